@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+using JaldaNex.AFDX.FilterBlock.Configuration;
+
+namespace JaldaNex.AFDX.FilterBlock.Controls
+{
+    /// <summary>
+    /// Where filter data is read from; the last value combines both sources.
+    /// </summary>
+    public enum EDataSource
+    {
+        kNone,
+        kDataModel,
+        kSystemVariable,
+        kDataModelAndSystemVariable
+    }
+}

@@ -1,0 +1,295 @@
+namespace JaldaNex.AFDX.FilterBlock
+{
+    partial class TxAppFilterView
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TxAppFilterView));
+            this.mGridControl = new DevExpress.XtraGrid.GridControl();
+            this.mContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.toolStripMenuItemAdd = new System.Windows.Forms.ToolStripMenuItem();
+            this.addFromDBCToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.activateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.deactivateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.selectAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.pasteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.deleteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.mGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.mActiveColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.mInPlaceEditEnabled = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+            this.mEsNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.mSourceIPColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.mApplicationNameColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.mPartitionColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.mIPMACColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+            ((System.ComponentModel.ISupportInitialize)(this.mBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mGridControl)).BeginInit();
+            this.mContextMenu.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.mGridView)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mInPlaceEditEnabled)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // mGridControl
+            // 
+            this.mGridControl.AllowDrop = true;
+            this.mGridControl.ContextMenuStrip = this.mContextMenu;
+            resources.ApplyResources(this.mGridControl, "mGridControl");
+            this.mGridControl.LookAndFeel.SkinName = "Caramel";
+            this.mGridControl.MainView = this.mGridView;
+            this.mGridControl.Name = "mGridControl";
+            this.mGridControl.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.mInPlaceEditEnabled});
+            this.mGridControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.mGridView});
+            // 
+            // mContextMenu
+            // 
+            this.mContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItemAdd,
+            this.addFromDBCToolStripMenuItem,
+            this.toolStripSeparator1,
+            this.activateToolStripMenuItem,
+            this.deactivateToolStripMenuItem,
+            this.selectAllToolStripMenuItem,
+            this.toolStripSeparator2,
+            this.pasteToolStripMenuItem,
+            this.deleteToolStripMenuItem});
+            this.mContextMenu.Name = "contextMenuStrip1";
+            resources.ApplyResources(this.mContextMenu, "mContextMenu");
+            this.mContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.ContextMenu_Opening);
+            // 
+            // toolStripMenuItemAdd
+            // 
+            this.toolStripMenuItemAdd.Name = "toolStripMenuItemAdd";
+            resources.ApplyResources(this.toolStripMenuItemAdd, "toolStripMenuItemAdd");
+            this.toolStripMenuItemAdd.Click += new System.EventHandler(this.MenuItemPacketAdd_Click);
+            // 
+            // addFromDBCToolStripMenuItem
+            // 
+            this.addFromDBCToolStripMenuItem.Name = "addFromDBCToolStripMenuItem";
+            resources.ApplyResources(this.addFromDBCToolStripMenuItem, "addFromDBCToolStripMenuItem");
+            this.addFromDBCToolStripMenuItem.Click += new System.EventHandler(this.AddFromDBCToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            resources.ApplyResources(this.toolStripSeparator1, "toolStripSeparator1");
+            // 
+            // activateToolStripMenuItem
+            // 
+            this.activateToolStripMenuItem.Name = "activateToolStripMenuItem";
+            resources.ApplyResources(this.activateToolStripMenuItem, "activateToolStripMenuItem");
+            // 
+            // deactivateToolStripMenuItem
+            // 
+            this.deactivateToolStripMenuItem.Name = "deactivateToolStripMenuItem";
+            resources.ApplyResources(this.deactivateToolStripMenuItem, "deactivateToolStripMenuItem");
+            // 
+            // selectAllToolStripMenuItem
+            // 
+            this.selectAllToolStripMenuItem.Name = "selectAllToolStripMenuItem";
+            resources.ApplyResources(this.selectAllToolStripMenuItem, "selectAllToolStripMenuItem");
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            resources.ApplyResources(this.toolStripSeparator2, "toolStripSeparator2");
+            // 
+            // pasteToolStripMenuItem
+            // 
+            this.pasteToolStripMenuItem.Name = "pasteToolStripMenuItem";
+            resources.ApplyResources(this.pasteToolStripMenuItem, "pasteToolStripMenuItem");
+            // 
+            // deleteToolStripMenuItem
+            // 
+            this.deleteToolStripMenuItem.Name = "deleteToolStripMenuItem";
+            resources.ApplyResources(this.deleteToolStripMenuItem, "deleteToolStripMenuItem");
+            this.deleteToolStripMenuItem.Click += new System.EventHandler(this.DeleteToolStripMenuItem_Click);
+            // 
+            // mGridView
+            // 
+            this.mGridView.ActiveFilterEnabled = false;
+            this.mGridView.Appearance.EvenRow.BackColor = ((System.Drawing.Color)(resources.GetObject("mGridView.Appearance.EvenRow.BackColor")));
+            this.mGridView.Appearance.EvenRow.Options.UseBackColor = true;
+            this.mGridView.Appearance.FocusedRow.BackColor = ((System.Drawing.Color)(resources.GetObject("mGridView.Appearance.FocusedRow.BackColor")));
+            this.mGridView.Appearance.FocusedRow.Options.UseBackColor = true;
+            this.mGridView.Appearance.HideSelectionRow.BackColor = ((System.Drawing.Color)(resources.GetObject("mGridView.Appearance.HideSelectionRow.BackColor")));
+            this.mGridView.Appearance.HideSelectionRow.ForeColor = ((System.Drawing.Color)(resources.GetObject("mGridView.Appearance.HideSelectionRow.ForeColor")));
+            this.mGridView.Appearance.HideSelectionRow.Options.UseBackColor = true;
+            this.mGridView.Appearance.HideSelectionRow.Options.UseForeColor = true;
+            this.mGridView.Appearance.HorzLine.BackColor = ((System.Drawing.Color)(resources.GetObject("mGridView.Appearance.HorzLine.BackColor")));
+            this.mGridView.Appearance.HorzLine.Options.UseBackColor = true;
+            this.mGridView.Appearance.VertLine.BackColor = ((System.Drawing.Color)(resources.GetObject("mGridView.Appearance.VertLine.BackColor")));
+            this.mGridView.Appearance.VertLine.Options.UseBackColor = true;
+            this.mGridView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.mActiveColumn,
+            this.mEsNameColumn,
+            this.mSourceIPColumn,
+            this.mApplicationNameColumn,
+            this.mPartitionColumn,
+            this.mIPMACColumn});
+            this.mGridView.FocusRectStyle = DevExpress.XtraGrid.Views.Grid.DrawFocusRectStyle.RowFocus;
+            this.mGridView.GridControl = this.mGridControl;
+            this.mGridView.OptionsView.GroupFooterShowMode = DevExpress.XtraGrid.Views.Grid.GroupFooterShowMode.Hidden;
+            this.mGridView.Name = "mGridView";
+            this.mGridView.OptionsBehavior.AllowAddRows = DevExpress.Utils.DefaultBoolean.False;
+            this.mGridView.OptionsBehavior.AllowDeleteRows = DevExpress.Utils.DefaultBoolean.False;
+            this.mGridView.OptionsBehavior.AllowFixedGroups = DevExpress.Utils.DefaultBoolean.False;
+            this.mGridView.OptionsBehavior.AutoUpdateTotalSummary = false;
+            this.mGridView.OptionsBehavior.EditorShowMode = DevExpress.Utils.EditorShowMode.MouseUp;
+            this.mGridView.OptionsBehavior.FocusLeaveOnTab = true;
+            this.mGridView.OptionsCustomization.AllowColumnMoving = false;
+            this.mGridView.OptionsCustomization.AllowFilter = false;
+            this.mGridView.OptionsCustomization.AllowGroup = false;
+            this.mGridView.OptionsCustomization.AllowQuickHideColumns = false;
+            this.mGridView.OptionsLayout.Columns.StoreAllOptions = true;
+            this.mGridView.OptionsLayout.Columns.StoreAppearance = true;
+            this.mGridView.OptionsLayout.StoreAllOptions = true;
+            this.mGridView.OptionsLayout.StoreAppearance = true;
+            this.mGridView.OptionsMenu.EnableColumnMenu = false;
+            this.mGridView.OptionsMenu.EnableFooterMenu = false;
+            this.mGridView.OptionsMenu.EnableGroupPanelMenu = false;
+            this.mGridView.OptionsNavigation.UseTabKey = false;
+            this.mGridView.OptionsSelection.EnableAppearanceHideSelection = false;
+            this.mGridView.OptionsSelection.MultiSelect = true;
+            this.mGridView.OptionsView.AnimationType = DevExpress.XtraGrid.Views.Base.GridAnimationType.NeverAnimate;
+            this.mGridView.OptionsView.EnableAppearanceEvenRow = true;
+            this.mGridView.OptionsView.ShowDetailButtons = false;
+            this.mGridView.OptionsView.ShowGroupExpandCollapseButtons = false;
+            this.mGridView.OptionsView.ShowGroupPanel = false;
+            this.mGridView.OptionsView.ShowIndicator = false;
+            this.mGridView.PaintStyleName = "WindowsXP";
+            this.mGridView.OptionsView.ShowButtonMode = DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum.Default;
+            this.mGridView.SortInfo.AddRange(new DevExpress.XtraGrid.Columns.GridColumnSortInfo[] {
+            new DevExpress.XtraGrid.Columns.GridColumnSortInfo(this.mApplicationNameColumn, DevExpress.Data.ColumnSortOrder.Ascending)});
+            this.mGridView.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.GridView_ShowingEditor);
+            this.mGridView.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.GridView_CellValueChanging);
+            // 
+            // mActiveColumn
+            // 
+            resources.ApplyResources(this.mActiveColumn, "mActiveColumn");
+            this.mActiveColumn.ColumnEdit = this.mInPlaceEditEnabled;
+            this.mActiveColumn.FieldName = "Enabled";
+            this.mActiveColumn.Name = "mActiveColumn";
+            this.mActiveColumn.OptionsColumn.AllowSize = false;
+            this.mActiveColumn.OptionsColumn.FixedWidth = true;
+            this.mActiveColumn.OptionsFilter.AllowAutoFilter = false;
+            this.mActiveColumn.OptionsFilter.AllowFilter = false;
+            this.mActiveColumn.OptionsFilter.AllowFilterModeChanging = DevExpress.Utils.DefaultBoolean.False;
+            this.mActiveColumn.OptionsFilter.ImmediateUpdateAutoFilter = false;
+            this.mActiveColumn.UnboundType = DevExpress.Data.UnboundColumnType.Boolean;
+            // 
+            // mInPlaceEditEnabled
+            // 
+            resources.ApplyResources(this.mInPlaceEditEnabled, "mInPlaceEditEnabled");
+            this.mInPlaceEditEnabled.Name = "mInPlaceEditEnabled";
+            // 
+            // mEsNameColumn
+            // 
+            resources.ApplyResources(this.mEsNameColumn, "mEsNameColumn");
+            this.mEsNameColumn.FieldName = "EsName";
+            this.mEsNameColumn.Name = "mEsNameColumn";
+            // 
+            // mSourceIPColumn
+            // 
+            resources.ApplyResources(this.mSourceIPColumn, "mSourceIPColumn");
+            this.mSourceIPColumn.FieldName = "SourceIP";
+            this.mSourceIPColumn.Name = "mSourceIPColumn";
+            this.mSourceIPColumn.OptionsColumn.AllowEdit = false;
+            this.mSourceIPColumn.OptionsColumn.AllowFocus = false;
+            this.mSourceIPColumn.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
+            this.mSourceIPColumn.OptionsColumn.AllowIncrementalSearch = false;
+            this.mSourceIPColumn.OptionsColumn.AllowMerge = DevExpress.Utils.DefaultBoolean.False;
+            this.mSourceIPColumn.OptionsColumn.AllowMove = false;
+            this.mSourceIPColumn.OptionsColumn.AllowShowHide = false;
+            this.mSourceIPColumn.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
+            this.mSourceIPColumn.OptionsColumn.ReadOnly = true;
+            this.mSourceIPColumn.OptionsFilter.AllowAutoFilter = false;
+            this.mSourceIPColumn.OptionsFilter.AllowFilter = false;
+            this.mSourceIPColumn.OptionsFilter.AllowFilterModeChanging = DevExpress.Utils.DefaultBoolean.False;
+            // 
+            // mApplicationNameColumn
+            // 
+            resources.ApplyResources(this.mApplicationNameColumn, "mApplicationNameColumn");
+            this.mApplicationNameColumn.FieldName = "ApplicationName";
+            this.mApplicationNameColumn.Name = "mApplicationNameColumn";
+            this.mApplicationNameColumn.SortMode = DevExpress.XtraGrid.ColumnSortMode.Value;
+            // 
+            // mPartitionColumn
+            // 
+            resources.ApplyResources(this.mPartitionColumn, "mPartitionColumn");
+            this.mPartitionColumn.FieldName = "Partition";
+            this.mPartitionColumn.Name = "mPartitionColumn";
+            // 
+            // mIPMACColumn
+            // 
+            resources.ApplyResources(this.mIPMACColumn, "mIPMACColumn");
+            this.mIPMACColumn.ColumnEdit = this.mInPlaceEditEnabled;
+            this.mIPMACColumn.FieldName = "IP_MAC";
+            this.mIPMACColumn.Name = "mIPMACColumn";
+            // 
+            // TxAppFilterView
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.mGridControl);
+            this.Name = "TxAppFilterView";
+            ((System.ComponentModel.ISupportInitialize)(this.mBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mGridControl)).EndInit();
+            this.mContextMenu.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.mGridView)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mInPlaceEditEnabled)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private DevExpress.XtraGrid.GridControl mGridControl;
+        private DevExpress.XtraGrid.Views.Grid.GridView mGridView;
+        private DevExpress.XtraGrid.Columns.GridColumn mSourceIPColumn;
+        private DevExpress.XtraGrid.Columns.GridColumn mApplicationNameColumn;
+        private DevExpress.XtraGrid.Columns.GridColumn mActiveColumn;
+        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit mInPlaceEditEnabled;        
+        private System.Windows.Forms.ContextMenuStrip mContextMenu;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAdd;
+        private System.Windows.Forms.ToolStripMenuItem deleteToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addFromDBCToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem activateToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem deactivateToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem selectAllToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem pasteToolStripMenuItem;
+        private DevExpress.XtraGrid.Columns.GridColumn mEsNameColumn;  	
+		private DevExpress.XtraGrid.Columns.GridColumn mIPMACColumn;
+		private DevExpress.XtraGrid.Columns.GridColumn mPartitionColumn;
+    }
+}

@@ -1,0 +1,27 @@
+using System.Windows.Forms;
+using System.Xml.Serialization;
+
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Nodes;
+using DevExpress.XtraTreeList.Menu;
+
+using JaldaNex.AFDX.IG.DataModel.ControlFlow;
+using JaldaNex.AFDX.IG.DataModel.Dataflow;
+using IG = JaldaNex.AFDX.IG;
+using JaldaNex.AFDX.IG.DataModel.IGBlocksAbstract;
+
+namespace JaldaNex.AFDX.IG
+{
+    public partial class AFDXIGBlockWnd : UserControl
+    {
+        #region Types
+
+        /// <summary>
+        /// Callback for user control hotkeys
+        /// </summary>
+        public delegate void ControlKeyHandler(object sender, KeyEventArgs e);
+
+        #endregion
+    }
+}

@@ -1,0 +1,353 @@
+using System;
+using System.Windows.Forms;
+
+namespace JaldaNex.FlexRay.FilterBlock.Controls
+{
+	/// <summary>
+	/// Modal dialog that edits the filter for one slot. The caller reads the getters after the
+	/// dialog closes with OK.
+	/// </summary>
+	public class AddRawFrameFilterWindow : Form
+	{
+		// fields
+		private int mSlotID; // 1 .. 2047
+		private int mBaseCycle; // 0 .. 63
+		private int mCycleRepetition; // 1,2,4, .. 64
+		private ChannelMask mChanneMask; // a or b or a&b
+		private int mChannel; // 1.. numChannels
+		// components
+		private System.ComponentModel.IContainer components;
+        private Label mLabelSlotID;
+        private TextBox mTextBoxSlotID;
+        private TextBox mTextBoxBaseCycle;
+        private Label mLabelBaseCycle;
+        private Label mLabelCycleRepetition;
+        private Label mLabelChannelMask;
+        private ComboBox mComboBoxChannelMask;
+        private ComboBox mComboBoxChannel;
+        private Label mLabelChannel;
+        private Button mButtonOK;
+        private Button mButtonCancel;
+        private ComboBox mComboBoxCycleRepetition;
+        // properties
+        public int SlotID { get { return mSlotID; } }
+        public int BaseCycle { get { return mBaseCycle; } }
+        public int CycleRepetition { get { return mCycleRepetition; } }
+        internal ChannelMask ChannelMask { get { return mChanneMask; } }
+        public int Channel { get { return mChannel; } }
+
+		// error provider for showing validation errors
+		private ErrorProvider mErrProvider = new ErrorProvider();
+
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        /// <param name="component">Component instance that is used for window initialization.</param>
+        internal AddRawFrameFilterWindow(IFlexRayFilterBlock component)
+		{
+			InitializeComponent();
+            Initialize(component);
+		}
+
+        /// <summary>
+        /// Both constructors call this. The editing constructor overwrites these defaults
+        /// afterwards, so it must run first.
+        /// </summary>
+        private void Initialize(IFlexRayFilterBlock component)
+        {
+            mErrProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
+            mErrProvider.SetIconAlignment(mTextBoxSlotID, ErrorIconAlignment.MiddleLeft);
+            mErrProvider.SetIconAlignment(mTextBoxBaseCycle, ErrorIconAlignment.MiddleLeft);
+
+            // fill channel and channel masks combo box
+            mChanneMask = new ChannelMask(ChannelMaskFlag.A);
+            mComboBoxChannelMask.Items.AddRange(ChannelMask.GetValues());
+            mComboBoxChannelMask.SelectedIndex = 0; // CM_A
+            // At least one FlexRay channel must be configured, because selecting index 0 of an
+            // empty list throws.
+            for (var i = 1; i <= component.Application.Configuration.GetChannels(JaldaNex.BusType.BUS_FLEXRAY); i++)
+                mComboBoxChannel.Items.Add(i.ToString());
+            mComboBoxChannel.SelectedIndex = 0; // 1
+
+            /*
+             * Valid default values must be implemented here, because 'ValidateData()' will fail, if there are any errors.
+             * This is:     default (valid) values are always set,
+             *              independent of the state of the (textbox) forms.
+             */
+            mSlotID = 1; // 1 .. 2047
+            mTextBoxSlotID.Text = mSlotID.ToString();
+
+            mBaseCycle = 0; // 0 .. 63
+            mTextBoxBaseCycle.Text = mBaseCycle.ToString();
+
+            mCycleRepetition = 1; // 1,2,4, .. 64
+            mComboBoxCycleRepetition.Items.Add("1");
+            mComboBoxCycleRepetition.Items.Add("2");
+            mComboBoxCycleRepetition.Items.Add("4");
+            mComboBoxCycleRepetition.Items.Add("8");
+            mComboBoxCycleRepetition.Items.Add("16");
+            mComboBoxCycleRepetition.Items.Add("32");
+            mComboBoxCycleRepetition.Items.Add("64");
+            mComboBoxCycleRepetition.SelectedIndex = 0;
+
+            // set texts
+            mLabelBaseCycle.Text = TextResources.TEXT_BASE_CYCLE;
+            mLabelCycleRepetition.Text = TextResources.TEXT_CYCLE_REPETITION;
+            mLabelSlotID.Text = TextResources.TEXT_SLOT_ID;
+        }
+
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        /// <param name="component">Component instance that is used for window initialization.</param>
+        /// <param name="frame">Currently selected configured frame filter that is used to initialize properties.</param>
+        internal AddRawFrameFilterWindow(IFlexRayFilterBlock component, IConfiguredFrameFilter frame)
+		{
+			InitializeComponent();
+            Initialize(component);
+            
+			// ... set channel masks and mask channel
+			mChanneMask = new ChannelMask(frame.ChannelMask);
+			// The selection works only if the mask's string form equals one of the entries from
+			// GetValues.
+			mComboBoxChannelMask.Text = mChanneMask.ToString();
+			// The list offers at least as many channels as the stored frame refers to, so its
+			// channel stays selectable even if the configuration now has fewer.
+			var ch = Math.Max(component.Application.Configuration.GetChannels(JaldaNex.BusType.BUS_FLEXRAY), frame.Channel);
+			// This drops the list built in Initialize so it can be rebuilt with the larger count.
+			mComboBoxChannel.Items.Clear();
+			for (var i = 1; i <= ch; i++)
+				mComboBoxChannel.Items.Add(i.ToString());
+			mComboBoxChannel.Text = frame.Channel.ToString();
+            // Set new values
+			mSlotID = frame.SlotID1;
+			mTextBoxSlotID.Text = mSlotID.ToString();
+
+            mBaseCycle = frame.BaseCycle;
+            mTextBoxBaseCycle.Text = mBaseCycle.ToString();
+
+			mCycleRepetition = frame.CycleRepetition;
+			mComboBoxCycleRepetition.Text = mCycleRepetition.ToString();
+		}
+
+		/// <summary>
+		/// validates the input fields and set an error, if the contents of the textbox is not correct or
+		/// clear error, if there is no error anymore.
+		/// </summary>
+		/// <returns>false, if no validation error is found</returns>
+		private bool ValidateData()
+		{
+			bool validationError = false; // Keep track used for DialogResult values and proper display of error icons
+
+			// ... try to parse user input values
+			mErrProvider.SetError(mTextBoxSlotID, String.Empty);
+			// Each error is cleared just before its check, so an icon from an earlier failed
+			// attempt disappears once the input is corrected.
+			int c;
+			// Only 1 through 2047 is accepted. Empty or non-numeric text fails the parse and sets
+			// the error.
+			if (int.TryParse(mTextBoxSlotID.Text, out c) && (c > 0) && (c < 2048))
+			{
+				// assign valid value
+				mSlotID = c;
+			}
+			else
+			{
+				validationError = true;
+				mErrProvider.SetError(mTextBoxSlotID, TextResources.TEXT_MSG_INVALID_SLOTID);
+			}
+
+			mErrProvider.SetError(mTextBoxBaseCycle, String.Empty);
+			int b;
+			if (int.TryParse(mTextBoxBaseCycle.Text, out b) && (b >= 0) && (b < 64))
+			{
+				// assign valid value
+				int cycleRepetition = 1;
+				int.TryParse(mComboBoxCycleRepetition.Text, out cycleRepetition);
+				// The base cycle is reduced into the range of the repetition. For example, 5 with
+				// repetition 4 gives 1, 63 with 64 stays 63, and any value with 1 gives 0. The
+				// text box is rewritten so the user sees the stored value.
+				mBaseCycle = b % cycleRepetition;
+				mTextBoxBaseCycle.Text = mBaseCycle.ToString();
+			}
+			else
+			{
+				validationError = true;
+				mErrProvider.SetError(mTextBoxBaseCycle, TextResources.TEXT_MSG_INVALID_BASE_CYCLE);
+			}
+
+			// True means at least one field is invalid.
+			return validationError;
+		}
+
+		#region event handlers
+
+		/// <summary>
+		/// Validate user inputs and accept close modal window, when all input is valid.
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		private void mButtonOK_Click(object sender, EventArgs e)
+		{
+			// ValidateData returns true when any input is invalid.
+			if (ValidateData())
+			{
+				MessageBox.Show(this, TextResources.TEXT_MSG_INVALID_INPUT + Environment.NewLine + TextResources.TEXT_MSG_SEE_ERROR_SYMBOL,
+					TextResources.TEXT_MSG_INVALID_INPUT,
+					MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				// The OK button already set DialogResult to OK before Click ran. Resetting it to
+				// None keeps the modal dialog open so the user can correct the input.
+				DialogResult = DialogResult.None;
+			}
+			else
+			{
+				// DialogResult.OK is already set while clicking on OK button,
+				// implicitly as part of OK button properties in designer.
+
+				// read combo boxes values.
+				// don't care, if we don't find the combo box items. this will lead to 
+				// assign 0 int value.
+				int.TryParse(mComboBoxCycleRepetition.Text, out mCycleRepetition);
+				
+				// This updates the mask instance that the ChannelMask property returns rather than
+				// replacing it.
+				mChanneMask.Text = mComboBoxChannelMask.Text;
+				int.TryParse(mComboBoxChannel.Text, out mChannel);
+			}
+		}
+
+		#endregion
+
+		#region component designer generated code
+
+		/// <summary> 
+		/// clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing && components != null )
+			{
+				components.Dispose();
+			}
+			base.Dispose( disposing );
+		}
+
+		private void InitializeComponent()
+		{
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AddRawFrameFilterWindow));
+            this.mLabelSlotID = new System.Windows.Forms.Label();
+            this.mTextBoxSlotID = new System.Windows.Forms.TextBox();
+            this.mTextBoxBaseCycle = new System.Windows.Forms.TextBox();
+            this.mLabelBaseCycle = new System.Windows.Forms.Label();
+            this.mLabelCycleRepetition = new System.Windows.Forms.Label();
+            this.mLabelChannelMask = new System.Windows.Forms.Label();
+            this.mComboBoxChannelMask = new System.Windows.Forms.ComboBox();
+            this.mComboBoxChannel = new System.Windows.Forms.ComboBox();
+            this.mLabelChannel = new System.Windows.Forms.Label();
+            this.mButtonOK = new System.Windows.Forms.Button();
+            this.mButtonCancel = new System.Windows.Forms.Button();
+            this.mComboBoxCycleRepetition = new System.Windows.Forms.ComboBox();
+            this.SuspendLayout();
+            // 
+            // mLabelSlotID
+            // 
+            resources.ApplyResources(this.mLabelSlotID, "mLabelSlotID");
+            this.mLabelSlotID.Name = "mLabelSlotID";
+            // 
+            // mTextBoxSlotID
+            // 
+            resources.ApplyResources(this.mTextBoxSlotID, "mTextBoxSlotID");
+            this.mTextBoxSlotID.Name = "mTextBoxSlotID";
+            // 
+            // mTextBoxBaseCycle
+            // 
+            resources.ApplyResources(this.mTextBoxBaseCycle, "mTextBoxBaseCycle");
+            this.mTextBoxBaseCycle.Name = "mTextBoxBaseCycle";
+            // 
+            // mLabelBaseCycle
+            // 
+            resources.ApplyResources(this.mLabelBaseCycle, "mLabelBaseCycle");
+            this.mLabelBaseCycle.Name = "mLabelBaseCycle";
+            // 
+            // mLabelCycleRepetition
+            // 
+            resources.ApplyResources(this.mLabelCycleRepetition, "mLabelCycleRepetition");
+            this.mLabelCycleRepetition.Name = "mLabelCycleRepetition";
+            // 
+            // mLabelChannelMask
+            // 
+            resources.ApplyResources(this.mLabelChannelMask, "mLabelChannelMask");
+            this.mLabelChannelMask.Name = "mLabelChannelMask";
+            // 
+            // mComboBoxChannelMask
+            // 
+            this.mComboBoxChannelMask.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.mComboBoxChannelMask.FormattingEnabled = true;
+            resources.ApplyResources(this.mComboBoxChannelMask, "mComboBoxChannelMask");
+            this.mComboBoxChannelMask.Name = "mComboBoxChannelMask";
+            // 
+            // mComboBoxChannel
+            // 
+            this.mComboBoxChannel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.mComboBoxChannel.FormattingEnabled = true;
+            resources.ApplyResources(this.mComboBoxChannel, "mComboBoxChannel");
+            this.mComboBoxChannel.Name = "mComboBoxChannel";
+            // 
+            // mLabelChannel
+            // 
+            resources.ApplyResources(this.mLabelChannel, "mLabelChannel");
+            this.mLabelChannel.Name = "mLabelChannel";
+            // 
+            // mButtonOK
+            // 
+            this.mButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            resources.ApplyResources(this.mButtonOK, "mButtonOK");
+            this.mButtonOK.Name = "mButtonOK";
+            this.mButtonOK.UseVisualStyleBackColor = true;
+            this.mButtonOK.Click += new System.EventHandler(this.mButtonOK_Click);
+            // 
+            // mButtonCancel
+            // 
+            this.mButtonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            resources.ApplyResources(this.mButtonCancel, "mButtonCancel");
+            this.mButtonCancel.Name = "mButtonCancel";
+            this.mButtonCancel.UseVisualStyleBackColor = true;
+            // 
+            // mComboBoxCycleRepetition
+            // 
+            this.mComboBoxCycleRepetition.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.mComboBoxCycleRepetition.FormattingEnabled = true;
+            resources.ApplyResources(this.mComboBoxCycleRepetition, "mComboBoxCycleRepetition");
+            this.mComboBoxCycleRepetition.Name = "mComboBoxCycleRepetition";
+            // 
+            // AddRawFrameFilterWindow
+            // 
+            this.AcceptButton = this.mButtonOK;
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoValidate = System.Windows.Forms.AutoValidate.EnableAllowFocusChange;
+            this.CancelButton = this.mButtonCancel;
+            this.Controls.Add(this.mComboBoxCycleRepetition);
+            this.Controls.Add(this.mButtonCancel);
+            this.Controls.Add(this.mButtonOK);
+            this.Controls.Add(this.mComboBoxChannel);
+            this.Controls.Add(this.mLabelChannel);
+            this.Controls.Add(this.mComboBoxChannelMask);
+            this.Controls.Add(this.mLabelChannelMask);
+            this.Controls.Add(this.mLabelCycleRepetition);
+            this.Controls.Add(this.mTextBoxBaseCycle);
+            this.Controls.Add(this.mLabelBaseCycle);
+            this.Controls.Add(this.mTextBoxSlotID);
+            this.Controls.Add(this.mLabelSlotID);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.Name = "AddRawFrameFilterWindow";
+            this.ShowInTaskbar = false;
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+		}
+
+		#endregion
+	}
+}

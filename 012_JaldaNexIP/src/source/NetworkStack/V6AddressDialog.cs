@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+using JaldaNex.IP.source.NetworkStack;
+
+namespace JaldaNex.IP.source.NetworkStack
+{
+  public partial class V6AddressDialog : Form
+  {
+  }
+}

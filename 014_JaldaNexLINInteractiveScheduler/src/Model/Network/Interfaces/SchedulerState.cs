@@ -1,0 +1,8 @@
+namespace JaldaNex.LIN.InteractiveScheduler.Model.Network.Interfaces
+{
+	public enum SchedulerState
+	{
+		Started = 0,
+		Stopped = 1
+	}
+}

@@ -1,0 +1,8 @@
+namespace JaldaNex.LIN.InteractiveScheduler.Model.Network.Interfaces
+{
+	public enum SleepState
+	{
+		Awake = 0,
+		Asleep = 1
+	}
+}

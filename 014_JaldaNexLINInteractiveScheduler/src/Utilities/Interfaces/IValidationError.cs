@@ -1,0 +1,20 @@
+namespace JaldaNex.LIN.InteractiveScheduler.Utilities.Interfaces
+{
+	public interface IValidationError
+	{
+		#region Properties
+
+		ErrorSeverity Severity
+		{
+			get;
+		}
+
+		string Message
+		{
+			get;
+		}
+		#endregion
+
+	}
+
+}

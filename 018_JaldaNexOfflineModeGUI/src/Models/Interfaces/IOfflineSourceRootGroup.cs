@@ -1,0 +1,11 @@
+namespace JaldaNex.OfflineMode.GUI.Models.Interfaces
+{
+    public interface IOfflineSourceRootGroup : IOfflineSourceGroup
+    {
+        /// <summary>
+        /// When set, replay skips ahead to the first recorded event instead of starting at time
+        /// zero.
+        /// </summary>
+        bool SkipTimeUpToFirstEvent { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace JaldaNex.Panels.Common
+{
+    /// <summary>
+    /// Host that sends the current value when asked.
+    /// </summary>
+    public interface ISendHost
+    {
+        void SendValue();
+    }
+}

@@ -1,0 +1,7 @@
+namespace JaldaNex.StateMonitor.Rendering
+{
+    /// <summary>
+    /// Highlight applied to one item on the foreground canvas.
+    /// </summary>
+    enum Effect { Glow, Shadow };
+}

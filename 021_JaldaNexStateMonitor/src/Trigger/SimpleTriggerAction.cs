@@ -1,0 +1,12 @@
+namespace JaldaNex.StateMonitor.Trigger
+{
+    /// <summary>
+    /// What happens when a simple trigger fires.
+    /// </summary>
+    enum SimpleTriggerAction
+    {
+        ActionNoAction,
+        ActionPause,
+        ActionMeasurementStop
+    }
+}

@@ -1,0 +1,14 @@
+using JaldaNex;
+
+namespace JaldaNex.VisualSequencer.Model
+{
+    /// <summary>
+    /// Strictness of validation, weakest first.
+    /// </summary>
+    enum ValidationType
+    {
+        None,
+        Weak,
+        Strong
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace JaldaNex.VisualSequencer.Syntax
+{
+    // represents a syntax item type defintion
+    enum SyntaxItemType
+    {
+        /// <summary>
+        /// The four kinds of syntax item.
+        /// </summary>
+        Command,
+        Object,
+        Operator,
+        Operand,
+    }
+}

@@ -1,0 +1,170 @@
+using ZenraRo.FunctionBus;
+using ZenraRo.FunctionBus.Editing;
+using System.Collections.Generic;
+using System;
+using ZenraRo.Util;
+
+
+
+namespace ZenraRo.FunctionBus.ApiImpl 
+{    
+    /// <summary>
+    /// A base struct class fiir classes that write values to a lsit
+    /// </summary>
+    internal abstract class EventGroupPDUMemberCollectionBase : SerializableBase
+    , System.Collections.Generic.IEnumerable<ZenraRo.FunctionBus.IEventGroupPDUMember>
+    , System.Collections.Generic.IEnumerable<ZenraRo.FunctionBus.Editing.IEventGroupPDUMember>
+    {
+
+    
+                
+        #region Members
+
+        
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Retrieves the value of the  property.
+        /// </summary>
+        public virtual uint Size
+        {
+            // Count is never negative, so the cast to uint cannot wrap.
+            get
+            {
+                return (uint)( mElements.Count );
+            }
+        }
+
+        
+        /// <summary>
+        /// Element access method.
+        /// </summary>
+        /// <param name="index">Index (zero-based).</param>
+        /// <returns>IEventGroupPDUMember element of the list. Elements are are returned in the order as they were added. There is no implied order based on the element's data itself.Will raise exception if index is out of bounds.
+        /// </returns>
+        public virtual ZenraRo.FunctionBus.Editing.IEventGroupPDUMember GetElement( uint index )
+        {            
+            // An index above int.MaxValue turns negative in the cast, so it fails with the same
+            // out-of-range exception as any index at or past Size.
+            return mElements[(int)index];
+        }
+
+        
+        
+        
+        
+        /// <summary>
+        /// Removes every element and leaves Size at 0.
+        /// </summary>
+        public virtual void Clear()
+        {
+            mElements.Clear();
+        }
+        
+        
+        /// <param name="element">IEventGroupPDUMember element of the list. Elements are are returned in the order as they were added. There is no implied order based on the element's data itself.
+        /// </param>
+        public virtual void AddElement( ZenraRo.FunctionBus.Editing.IEventGroupPDUMember element )
+        {
+            // Null and duplicate elements are accepted. A duplicate is stored again and counts
+            // toward Size.
+            mElements.Add(element);
+        }
+        
+        
+        /// <summary>
+        /// Removes first element that is equal to given 'element'.  If given element is not in list, nothing happens.
+        /// </summary>
+        /// <param name="element">IEventGroupPDUMember element of the list. Elements are are returned in the order as they were added. There is no implied order based on the element's data itself. Given element will be searched in the list and the first element equal
+        /// to the given element will be removed. If given element is not in list, no action is performed.
+        /// </param>
+        public virtual void RemoveElement( ZenraRo.FunctionBus.Editing.IEventGroupPDUMember element )
+        {
+            
+            // The bool returned by List.Remove is discarded, so a missing element is a silent
+            // no-op. Only the first entry equal by Equals is removed.
+            mElements.Remove(element);
+        }
+        
+
+        public virtual System.Collections.Generic.IEnumerator<ZenraRo.FunctionBus.Editing.IEventGroupPDUMember> GetEnumerator()
+        {
+            // This is the public enumerator over the editing element type. The non-generic path
+            // forwards here.
+            return new EditingEventGroupPduMemberEnumerator(this);
+        }
+
+        #endregion
+
+
+        #region Constructors
+
+        /// <summary>
+        /// Receive constructor
+        /// </summary>
+        protected EventGroupPDUMemberCollectionBase( BinaryReadArchive archive )
+        {
+            // The elements are read before the handle a derived constructor reads, matching
+            // SerializeData.
+            archive.Get( ref mElements );
+        }
+
+        /// <summary>
+        /// Create constructor
+        /// </summary>
+        protected EventGroupPDUMemberCollectionBase( )
+        {
+            // A newly created list starts empty and is never null.
+            mElements = new System.Collections.Generic.List<ZenraRo.FunctionBus.Editing.IEventGroupPDUMember>( );
+        }
+
+        #endregion
+
+        #region Data members
+
+        /// <summary>
+        /// List of elements.
+        /// </summary>
+        protected System.Collections.Generic.List<ZenraRo.FunctionBus.Editing.IEventGroupPDUMember> mElements;
+    
+        #endregion
+
+
+
+        #region Serialization
+        
+
+        /// <summary>
+        /// Send the VO to the given writer
+        /// </summary>
+        protected override void SerializeData( BinaryWriteArchive archive )
+        {
+            // The elements are written before the derived class appends the handle. Reading relies
+            // on this order.
+            archive.Add(mElements);
+        }
+
+        /// <summary>
+        /// The non-generic enumerator forwards to the editing enumerator.
+        /// </summary>
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() 
+        { 
+            return GetEnumerator( ); 
+        }
+
+
+        /// <summary>
+        /// This explicit implementation serves callers holding the read-only element type, over the
+        /// same list.
+        /// </summary>
+        System.Collections.Generic.IEnumerator<ZenraRo.FunctionBus.IEventGroupPDUMember> System.Collections.Generic.IEnumerable<ZenraRo.FunctionBus.IEventGroupPDUMember>.GetEnumerator()
+        {
+            return new EventGroupPduMemberEnumerator(this);
+        }
+
+        #endregion
+    }                            
+}

@@ -1,0 +1,144 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+namespace CANoe
+{
+	/// <summary>
+	/// Sink handed to the connection point. There is one instance per added handler, carrying that
+	/// handler and the cookie needed to detach it.
+	/// </summary>
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ClassInterface(ClassInterfaceType.None)]
+	public sealed class _IDatabaseSetupEvents_SinkHelper : _IDatabaseSetupEvents
+	{
+		public void OnChange()
+		{
+			// Advise runs before the delegate is stored, so an event arriving in that gap reaches
+			// a null delegate and is skipped.
+			bool flag = this.m_OnChangeDelegate != null;
+			if (flag)
+			{
+				this.m_OnChangeDelegate();
+			}
+		}
+		internal _IDatabaseSetupEvents_SinkHelper()
+		{
+			this.m_dwCookie = 0;
+			this.m_OnChangeDelegate = null;
+		}
+		public _IDatabaseSetupEvents_OnChangeEventHandler m_OnChangeDelegate;
+		public int m_dwCookie;
+	}
+	internal sealed partial class _IDatabaseSetupEvents_EventProvider : _IDatabaseSetupEvents_Event, IDisposable
+	{
+		/// <summary>
+		/// Same lazy lookup as the other providers. It runs again after the last handler is
+		/// removed.
+		/// </summary>
+		private void Init()
+		{
+			IConnectionPoint point = null;
+			Guid riid = new Guid(new byte[]
+			{
+				238,
+				118,
+				47,
+				158,
+				57,
+				210,
+				211,
+				17,
+				133,
+				230,
+				0,
+				16,
+				90,
+				62,
+				1,
+				123
+			});
+			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
+			this.m_ConnectionPoint = (IConnectionPoint)point;
+			this.m_aEventSinkHelpers = new ArrayList();
+		}
+		public void add_OnChange(_IDatabaseSetupEvents_OnChangeEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_ConnectionPoint == null;
+				if (flag)
+				{
+					this.Init();
+				}
+				_IDatabaseSetupEvents_SinkHelper _IDatabaseSetupEvents_SinkHelper = new _IDatabaseSetupEvents_SinkHelper();
+				int dwCookie = 0;
+				this.m_ConnectionPoint.Advise(_IDatabaseSetupEvents_SinkHelper, out dwCookie);
+				_IDatabaseSetupEvents_SinkHelper.m_dwCookie = dwCookie;
+				_IDatabaseSetupEvents_SinkHelper.m_OnChangeDelegate = A_1;
+				this.m_aEventSinkHelpers.Add(_IDatabaseSetupEvents_SinkHelper);
+			}
+		}
+		public void remove_OnChange(_IDatabaseSetupEvents_OnChangeEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_aEventSinkHelpers != null;
+				if (flag)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					int num = 0;
+					bool flag2 = 0 < count;
+					if (flag2)
+					{
+						do
+						{
+							_IDatabaseSetupEvents_SinkHelper _IDatabaseSetupEvents_SinkHelper = (_IDatabaseSetupEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							// Equals matches delegates with the same target and method, so an
+							// equal but separately created delegate removes the registration.
+							bool flag3 = _IDatabaseSetupEvents_SinkHelper.m_OnChangeDelegate != null && _IDatabaseSetupEvents_SinkHelper.m_OnChangeDelegate.Equals(A_1);
+							if (flag3)
+							{
+								this.m_aEventSinkHelpers.RemoveAt(num);
+								this.m_ConnectionPoint.Unadvise(_IDatabaseSetupEvents_SinkHelper.m_dwCookie);
+								// Compares the count taken before RemoveAt, so only the last
+								// removal releases the connection point.
+								bool flag4 = count > 1;
+								if (flag4)
+								{
+									break;
+								}
+								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								this.m_ConnectionPoint = null;
+								this.m_aEventSinkHelpers = null;
+								break;
+							}
+							else
+							{
+								num++;
+							}
+						}
+						while (num < count);
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// No connection is made here. The first add_OnChange opens it.
+		/// </summary>
+		public _IDatabaseSetupEvents_EventProvider(object A_1)
+		{
+			this.m_ConnectionPointContainer = (IConnectionPointContainer)A_1;
+		}
+		public void Dispose()
+		{
+			this.Finalize();
+			GC.SuppressFinalize(this);
+		}
+		private IConnectionPointContainer m_ConnectionPointContainer;
+		private ArrayList m_aEventSinkHelpers;
+		private IConnectionPoint m_ConnectionPoint;
+	}
+}

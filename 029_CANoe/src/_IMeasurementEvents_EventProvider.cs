@@ -1,0 +1,380 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+namespace CANoe
+{
+	/// <summary>
+	/// One sink per added handler. It has slots for all four events, but an add fills only one, so
+	/// the others stay null and are skipped.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	public sealed class _IMeasurementEvents_SinkHelper : _IMeasurementEvents
+	{
+		public void OnInit()
+		{
+			// Null whenever this sink was added for a different event, or when the event arrives
+			// between Advise and the slot being set.
+			bool flag = this.m_OnInitDelegate != null;
+			if (flag)
+			{
+				this.m_OnInitDelegate();
+			}
+		}
+		public void OnStart()
+		{
+			bool flag = this.m_OnStartDelegate != null;
+			if (flag)
+			{
+				this.m_OnStartDelegate();
+			}
+		}
+		public void OnStop()
+		{
+			bool flag = this.m_OnStopDelegate != null;
+			if (flag)
+			{
+				this.m_OnStopDelegate();
+			}
+		}
+		public void OnExit()
+		{
+			bool flag = this.m_OnExitDelegate != null;
+			if (flag)
+			{
+				this.m_OnExitDelegate();
+			}
+		}
+		/// <summary>
+		/// All slots start null, and an add then fills exactly one of them.
+		/// </summary>
+		internal _IMeasurementEvents_SinkHelper()
+		{
+			this.m_dwCookie = 0;
+			this.m_OnInitDelegate = null;
+			this.m_OnStartDelegate = null;
+			this.m_OnStopDelegate = null;
+			this.m_OnExitDelegate = null;
+		}
+		public _IMeasurementEvents_OnInitEventHandler m_OnInitDelegate;
+		public _IMeasurementEvents_OnStartEventHandler m_OnStartDelegate;
+		public _IMeasurementEvents_OnStopEventHandler m_OnStopDelegate;
+		public _IMeasurementEvents_OnExitEventHandler m_OnExitDelegate;
+		public int m_dwCookie;
+	}
+	internal sealed partial class _IMeasurementEvents_EventProvider : _IMeasurementEvents_Event, IDisposable
+	{
+		/// <summary>
+		/// Called only while the connection point is null, which here also means no sinks are
+		/// listed, so replacing the list loses nothing.
+		/// </summary>
+		private void Init()
+		{
+			IConnectionPoint point = null;
+			Guid riid = new Guid(new byte[]
+			{
+				183,
+				111,
+				134,
+				205,
+				191,
+				68,
+				211,
+				17,
+				133,
+				56,
+				0,
+				16,
+				90,
+				62,
+				1,
+				123
+			});
+			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
+			this.m_ConnectionPoint = (IConnectionPoint)point;
+			this.m_aEventSinkHelpers = new ArrayList();
+		}
+		/// <summary>
+		/// All four events share one connection point and one sink list. Each add advises a fresh
+		/// sink, whichever event it is for.
+		/// </summary>
+		public void add_OnInit(_IMeasurementEvents_OnInitEventHandler A_1)
+		{
+			object obj = this;
+			// Locks on the provider so adds and removes of all four events cannot interleave on
+			// the shared list.
+			lock (obj)
+			{
+				bool flag = this.m_ConnectionPoint == null;
+				if (flag)
+				{
+					this.Init();
+				}
+				_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = new _IMeasurementEvents_SinkHelper();
+				int dwCookie = 0;
+				// The returned cookie is the only handle Unadvise accepts, so it is stored on the
+				// sink.
+				this.m_ConnectionPoint.Advise(_IMeasurementEvents_SinkHelper, out dwCookie);
+				_IMeasurementEvents_SinkHelper.m_dwCookie = dwCookie;
+				_IMeasurementEvents_SinkHelper.m_OnInitDelegate = A_1;
+				this.m_aEventSinkHelpers.Add(_IMeasurementEvents_SinkHelper);
+			}
+		}
+		/// <summary>
+		/// Walks the shared list for the first sink whose OnInit slot equals the handler. Sinks for
+		/// Start, Stop or Exit have a null slot and are passed over.
+		/// </summary>
+		public void remove_OnInit(_IMeasurementEvents_OnInitEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_aEventSinkHelpers != null;
+				if (flag)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					int num = 0;
+					bool flag2 = 0 < count;
+					if (flag2)
+					{
+						do
+						{
+							_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnInitDelegate != null && _IMeasurementEvents_SinkHelper.m_OnInitDelegate.Equals(A_1);
+							if (flag3)
+							{
+								this.m_aEventSinkHelpers.RemoveAt(num);
+								this.m_ConnectionPoint.Unadvise(_IMeasurementEvents_SinkHelper.m_dwCookie);
+								// Example: with sinks for OnInit and OnStop, removing the OnInit
+								// handler sees count 2 and keeps the connection point. Removing
+								// OnStop next sees count 1 and releases it.
+								bool flag4 = count > 1;
+								if (flag4)
+								{
+									break;
+								}
+								// Releasing here and nulling both fields lets a later add of any
+								// event start over through Init.
+								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								this.m_ConnectionPoint = null;
+								this.m_aEventSinkHelpers = null;
+								break;
+							}
+							else
+							{
+								num++;
+							}
+						}
+						while (num < count);
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// Same as add_OnInit, but fills the OnStart slot.
+		/// </summary>
+		public void add_OnStart(_IMeasurementEvents_OnStartEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_ConnectionPoint == null;
+				if (flag)
+				{
+					this.Init();
+				}
+				_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = new _IMeasurementEvents_SinkHelper();
+				int dwCookie = 0;
+				this.m_ConnectionPoint.Advise(_IMeasurementEvents_SinkHelper, out dwCookie);
+				_IMeasurementEvents_SinkHelper.m_dwCookie = dwCookie;
+				_IMeasurementEvents_SinkHelper.m_OnStartDelegate = A_1;
+				this.m_aEventSinkHelpers.Add(_IMeasurementEvents_SinkHelper);
+			}
+		}
+		public void remove_OnStart(_IMeasurementEvents_OnStartEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_aEventSinkHelpers != null;
+				if (flag)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					int num = 0;
+					bool flag2 = 0 < count;
+					if (flag2)
+					{
+						do
+						{
+							_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnStartDelegate != null && _IMeasurementEvents_SinkHelper.m_OnStartDelegate.Equals(A_1);
+							if (flag3)
+							{
+								this.m_aEventSinkHelpers.RemoveAt(num);
+								this.m_ConnectionPoint.Unadvise(_IMeasurementEvents_SinkHelper.m_dwCookie);
+								bool flag4 = count > 1;
+								if (flag4)
+								{
+									break;
+								}
+								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								this.m_ConnectionPoint = null;
+								this.m_aEventSinkHelpers = null;
+								break;
+							}
+							else
+							{
+								num++;
+							}
+						}
+						while (num < count);
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// Same as add_OnInit, but fills the OnStop slot.
+		/// </summary>
+		public void add_OnStop(_IMeasurementEvents_OnStopEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_ConnectionPoint == null;
+				if (flag)
+				{
+					this.Init();
+				}
+				_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = new _IMeasurementEvents_SinkHelper();
+				int dwCookie = 0;
+				this.m_ConnectionPoint.Advise(_IMeasurementEvents_SinkHelper, out dwCookie);
+				_IMeasurementEvents_SinkHelper.m_dwCookie = dwCookie;
+				_IMeasurementEvents_SinkHelper.m_OnStopDelegate = A_1;
+				this.m_aEventSinkHelpers.Add(_IMeasurementEvents_SinkHelper);
+			}
+		}
+		public void remove_OnStop(_IMeasurementEvents_OnStopEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_aEventSinkHelpers != null;
+				if (flag)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					int num = 0;
+					bool flag2 = 0 < count;
+					if (flag2)
+					{
+						do
+						{
+							_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnStopDelegate != null && _IMeasurementEvents_SinkHelper.m_OnStopDelegate.Equals(A_1);
+							if (flag3)
+							{
+								this.m_aEventSinkHelpers.RemoveAt(num);
+								this.m_ConnectionPoint.Unadvise(_IMeasurementEvents_SinkHelper.m_dwCookie);
+								bool flag4 = count > 1;
+								if (flag4)
+								{
+									break;
+								}
+								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								this.m_ConnectionPoint = null;
+								this.m_aEventSinkHelpers = null;
+								break;
+							}
+							else
+							{
+								num++;
+							}
+						}
+						while (num < count);
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// Same as add_OnInit, but fills the OnExit slot.
+		/// </summary>
+		public void add_OnExit(_IMeasurementEvents_OnExitEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_ConnectionPoint == null;
+				if (flag)
+				{
+					this.Init();
+				}
+				_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = new _IMeasurementEvents_SinkHelper();
+				int dwCookie = 0;
+				this.m_ConnectionPoint.Advise(_IMeasurementEvents_SinkHelper, out dwCookie);
+				_IMeasurementEvents_SinkHelper.m_dwCookie = dwCookie;
+				_IMeasurementEvents_SinkHelper.m_OnExitDelegate = A_1;
+				this.m_aEventSinkHelpers.Add(_IMeasurementEvents_SinkHelper);
+			}
+		}
+		public void remove_OnExit(_IMeasurementEvents_OnExitEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_aEventSinkHelpers != null;
+				if (flag)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					int num = 0;
+					bool flag2 = 0 < count;
+					if (flag2)
+					{
+						do
+						{
+							_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnExitDelegate != null && _IMeasurementEvents_SinkHelper.m_OnExitDelegate.Equals(A_1);
+							if (flag3)
+							{
+								this.m_aEventSinkHelpers.RemoveAt(num);
+								this.m_ConnectionPoint.Unadvise(_IMeasurementEvents_SinkHelper.m_dwCookie);
+								bool flag4 = count > 1;
+								if (flag4)
+								{
+									break;
+								}
+								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								this.m_ConnectionPoint = null;
+								this.m_aEventSinkHelpers = null;
+								break;
+							}
+							else
+							{
+								num++;
+							}
+						}
+						while (num < count);
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// The argument must implement IConnectionPointContainer, or the cast throws
+		/// InvalidCastException.
+		/// </summary>
+		public _IMeasurementEvents_EventProvider(object A_1)
+		{
+			this.m_ConnectionPointContainer = (IConnectionPointContainer)A_1;
+		}
+		/// <summary>
+		/// Calls Finalize directly, then suppresses it so the GC does not run it a second time.
+		/// </summary>
+		public void Dispose()
+		{
+			this.Finalize();
+			GC.SuppressFinalize(this);
+		}
+		private IConnectionPointContainer m_ConnectionPointContainer;
+		private ArrayList m_aEventSinkHelpers;
+		private IConnectionPoint m_ConnectionPoint;
+	}
+}

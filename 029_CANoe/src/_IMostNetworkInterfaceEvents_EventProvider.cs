@@ -1,0 +1,1421 @@
+namespace CANoe
+{
+    // Type is a class.
+    using System;
+
+    internal sealed partial class _IMostNetworkInterfaceEvents_EventProvider : _IMostNetworkInterfaceEvents_Event, System.IDisposable
+    {
+        /// <summary>
+        /// Maps the .NET events of _IMostNetworkInterfaceEvents_Event onto the COM connection point
+        /// of the object given to the constructor. This field is set once in the constructor and
+        /// read only by Init to find the connection point.
+        /// </summary>
+        private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        /// <summary>
+        /// Holds one sink helper per registered handler, in registration order. It is null before
+        /// the first add and after the last removal, and non-null exactly when m_ConnectionPoint is
+        /// non-null.
+        /// </summary>
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        /// <summary>
+        /// Shared by all handlers of every event kind. It is released and nulled when the last
+        /// helper is removed.
+        /// </summary>
+        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+
+        /// <summary>
+        /// Called only under the lock and only while m_ConnectionPoint is null, which in this class
+        /// means the list is null as well. If FindConnectionPoint throws, neither field is
+        /// assigned, so the next add tries the lookup again.
+        /// </summary>
+        private void Init()
+        {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
+            // Identifier of the outgoing event interface whose connection point is requested.
+            // Handlers of every event kind share the one connection point found with it.
+            System.Guid tmp = new System.Guid(new byte[] {0xf2, 0xc1, 0x4d, 0x3a, 0x7c, 0xd2, 0x4d, 0x45, 0xb1, 0xd8, 0xb7, 0x6d, 0x53, 0xb7, 0xb0, 0x49});
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
+            // Assigned only after the lookup returns, so a failed lookup leaves the both-null
+            // state intact.
+            m_ConnectionPoint = pCP;
+            // A fresh list each time. Any earlier list was already nulled when the connection
+            // point was released.
+            m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+
+        /// <summary>
+        /// Registers one OnCMSRx handler: ensures the connection point exists, advises a new sink
+        /// for it, and records the cookie.
+        /// </summary>
+        public void add_OnCMSRx(_IMostNetworkInterfaceEvents_OnCMSRxEventHandler A_1)
+        {
+            // Every add and remove method locks this same instance, so the list and the connection
+            // point change as one unit across all event kinds. Any other code that locks this
+            // object contends with them.
+            System.Threading.Monitor.Enter(this);
+            try {
+                // The connection point is looked up lazily: on the first add of any event kind,
+                // and again after the last removal has released it.
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                // Every handler gets its own sink and its own Advise, even for the same event
+                // kind. So n handlers make n connections on one connection point, and the source
+                // calls each sink separately.
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                // Advise runs before the helper is stored. If it throws, nothing has been added to
+                // the list and the finally block still releases the lock.
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                // Kept with the helper because Unadvise needs this cookie to drop the connection
+                // later.
+                sinkHelper.m_dwCookie = cookie;
+                // Removal matches on this field, so it must hold the exact delegate the caller
+                // will later pass to remove_OnCMSRx.
+                sinkHelper.m_OnCMSRxDelegate = A_1;
+                // Only helpers whose Advise succeeded are listed, so every listed helper carries a
+                // cookie from a completed Advise.
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                // Releases the lock even when Init or Advise throws.
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose OnCMSRx delegate equals A_1 by delegate equality, meaning
+        /// the same target and method. A handler added twice needs two removals. A handler that was
+        /// never added, or null, matches nothing and the call does nothing.
+        /// </summary>
+        public void remove_OnCMSRx(_IMostNetworkInterfaceEvents_OnCMSRxEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                // A null list means no handler is registered, either never or since the last
+                // removal released everything, so removal does nothing.
+                if (m_aEventSinkHelpers != null) {
+                    // The count is read once and is stale after RemoveAt. That is harmless only
+                    // because every match breaks out of the loop straight after removing.
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        // Helpers made for other event kinds have this field null and are skipped,
+                        // because each add sets exactly one delegate on a fresh helper.
+                        if (((sinkHelper.m_OnCMSRxDelegate != null) 
+                                    && sinkHelper.m_OnCMSRxDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            // The cookie stored at registration names exactly this connection.
+                            // Connections of the other helpers are not affected.
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            // count was read before RemoveAt, so count > 1 means another handler
+                            // of any event kind still holds its own connection, and the shared
+                            // connection point is kept. With 3 helpers, removing one leaves 2 and
+                            // keeps it. With 1 helper, the list empties and the connection point
+                            // is released below.
+                            if ((count > 1)) {
+                                break;
+                            }
+                            // Drops this wrapper's reference to the connection point. The field is
+                            // nulled next so nothing calls into the released object, and the next
+                            // add looks it up afresh.
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            // Both fields are cleared together. The add methods test only
+                            // m_ConnectionPoint and then use the list, so Init has to run again
+                            // and recreate both before the next Advise.
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnCMSTx handler the same way as add_OnCMSRx and stores it in
+        /// m_OnCMSTxDelegate.
+        /// </summary>
+        public void add_OnCMSTx(_IMostNetworkInterfaceEvents_OnCMSTxEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnCMSTxDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnCMSTxDelegate equals A_1, with the same release rule
+        /// as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnCMSTx(_IMostNetworkInterfaceEvents_OnCMSTxEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnCMSTxDelegate != null) 
+                                    && sinkHelper.m_OnCMSTxDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnAMSRx handler the same way as add_OnCMSRx and stores it in
+        /// m_OnAMSRxDelegate.
+        /// </summary>
+        public void add_OnAMSRx(_IMostNetworkInterfaceEvents_OnAMSRxEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnAMSRxDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnAMSRxDelegate equals A_1, with the same release rule
+        /// as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnAMSRx(_IMostNetworkInterfaceEvents_OnAMSRxEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnAMSRxDelegate != null) 
+                                    && sinkHelper.m_OnAMSRxDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnAMSTx handler the same way as add_OnCMSRx and stores it in
+        /// m_OnAMSTxDelegate.
+        /// </summary>
+        public void add_OnAMSTx(_IMostNetworkInterfaceEvents_OnAMSTxEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnAMSTxDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnAMSTxDelegate equals A_1, with the same release rule
+        /// as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnAMSTx(_IMostNetworkInterfaceEvents_OnAMSTxEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnAMSTxDelegate != null) 
+                                    && sinkHelper.m_OnAMSTxDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnPacketRx handler the same way as add_OnCMSRx and stores it in
+        /// m_OnPacketRxDelegate.
+        /// </summary>
+        public void add_OnPacketRx(_IMostNetworkInterfaceEvents_OnPacketRxEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnPacketRxDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnPacketRxDelegate equals A_1, with the same release
+        /// rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnPacketRx(_IMostNetworkInterfaceEvents_OnPacketRxEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnPacketRxDelegate != null) 
+                                    && sinkHelper.m_OnPacketRxDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnPacketTx handler the same way as add_OnCMSRx and stores it in
+        /// m_OnPacketTxDelegate.
+        /// </summary>
+        public void add_OnPacketTx(_IMostNetworkInterfaceEvents_OnPacketTxEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnPacketTxDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnPacketTxDelegate equals A_1, with the same release
+        /// rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnPacketTx(_IMostNetworkInterfaceEvents_OnPacketTxEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnPacketTxDelegate != null) 
+                                    && sinkHelper.m_OnPacketTxDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnControlSpyCMS handler the same way as add_OnCMSRx and stores it in
+        /// m_OnControlSpyCMSDelegate.
+        /// </summary>
+        public void add_OnControlSpyCMS(_IMostNetworkInterfaceEvents_OnControlSpyCMSEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnControlSpyCMSDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnControlSpyCMSDelegate equals A_1, with the same
+        /// release rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnControlSpyCMS(_IMostNetworkInterfaceEvents_OnControlSpyCMSEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnControlSpyCMSDelegate != null) 
+                                    && sinkHelper.m_OnControlSpyCMSDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnControlSpyAMS handler the same way as add_OnCMSRx and stores it in
+        /// m_OnControlSpyAMSDelegate.
+        /// </summary>
+        public void add_OnControlSpyAMS(_IMostNetworkInterfaceEvents_OnControlSpyAMSEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnControlSpyAMSDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnControlSpyAMSDelegate equals A_1, with the same
+        /// release rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnControlSpyAMS(_IMostNetworkInterfaceEvents_OnControlSpyAMSEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnControlSpyAMSDelegate != null) 
+                                    && sinkHelper.m_OnControlSpyAMSDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnAsynchronousSpy handler the same way as add_OnCMSRx and stores it in
+        /// m_OnAsynchronousSpyDelegate.
+        /// </summary>
+        public void add_OnAsynchronousSpy(_IMostNetworkInterfaceEvents_OnAsynchronousSpyEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnAsynchronousSpyDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnAsynchronousSpyDelegate equals A_1, with the same
+        /// release rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnAsynchronousSpy(_IMostNetworkInterfaceEvents_OnAsynchronousSpyEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnAsynchronousSpyDelegate != null) 
+                                    && sinkHelper.m_OnAsynchronousSpyDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnLight handler the same way as add_OnCMSRx and stores it in
+        /// m_OnLightDelegate.
+        /// </summary>
+        public void add_OnLight(_IMostNetworkInterfaceEvents_OnLightEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnLightDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnLightDelegate equals A_1, with the same release rule
+        /// as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnLight(_IMostNetworkInterfaceEvents_OnLightEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnLightDelegate != null) 
+                                    && sinkHelper.m_OnLightDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnNoLight handler the same way as add_OnCMSRx and stores it in
+        /// m_OnNoLightDelegate.
+        /// </summary>
+        public void add_OnNoLight(_IMostNetworkInterfaceEvents_OnNoLightEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnNoLightDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnNoLightDelegate equals A_1, with the same release
+        /// rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnNoLight(_IMostNetworkInterfaceEvents_OnNoLightEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnNoLightDelegate != null) 
+                                    && sinkHelper.m_OnNoLightDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnStableLock handler the same way as add_OnCMSRx and stores it in
+        /// m_OnStableLockDelegate.
+        /// </summary>
+        public void add_OnStableLock(_IMostNetworkInterfaceEvents_OnStableLockEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnStableLockDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnStableLockDelegate equals A_1, with the same release
+        /// rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnStableLock(_IMostNetworkInterfaceEvents_OnStableLockEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnStableLockDelegate != null) 
+                                    && sinkHelper.m_OnStableLockDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnLock handler the same way as add_OnCMSRx and stores it in
+        /// m_OnLockDelegate.
+        /// </summary>
+        public void add_OnLock(_IMostNetworkInterfaceEvents_OnLockEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnLockDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnLockDelegate equals A_1, with the same release rule
+        /// as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnLock(_IMostNetworkInterfaceEvents_OnLockEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnLockDelegate != null) 
+                                    && sinkHelper.m_OnLockDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnUnlock handler the same way as add_OnCMSRx and stores it in
+        /// m_OnUnlockDelegate.
+        /// </summary>
+        public void add_OnUnlock(_IMostNetworkInterfaceEvents_OnUnlockEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnUnlockDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnUnlockDelegate equals A_1, with the same release rule
+        /// as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnUnlock(_IMostNetworkInterfaceEvents_OnUnlockEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnUnlockDelegate != null) 
+                                    && sinkHelper.m_OnUnlockDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnCriticalUnlock handler the same way as add_OnCMSRx and stores it in
+        /// m_OnCriticalUnlockDelegate.
+        /// </summary>
+        public void add_OnCriticalUnlock(_IMostNetworkInterfaceEvents_OnCriticalUnlockEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnCriticalUnlockDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnCriticalUnlockDelegate equals A_1, with the same
+        /// release rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnCriticalUnlock(_IMostNetworkInterfaceEvents_OnCriticalUnlockEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnCriticalUnlockDelegate != null) 
+                                    && sinkHelper.m_OnCriticalUnlockDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnNetState handler the same way as add_OnCMSRx and stores it in
+        /// m_OnNetStateDelegate.
+        /// </summary>
+        public void add_OnNetState(_IMostNetworkInterfaceEvents_OnNetStateEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnNetStateDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnNetStateDelegate equals A_1, with the same release
+        /// rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnNetState(_IMostNetworkInterfaceEvents_OnNetStateEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnNetStateDelegate != null) 
+                                    && sinkHelper.m_OnNetStateDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnAllocationTable handler the same way as add_OnCMSRx and stores it in
+        /// m_OnAllocationTableDelegate.
+        /// </summary>
+        public void add_OnAllocationTable(_IMostNetworkInterfaceEvents_OnAllocationTableEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnAllocationTableDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnAllocationTableDelegate equals A_1, with the same
+        /// release rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnAllocationTable(_IMostNetworkInterfaceEvents_OnAllocationTableEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnAllocationTableDelegate != null) 
+                                    && sinkHelper.m_OnAllocationTableDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnRegister handler the same way as add_OnCMSRx and stores it in
+        /// m_OnRegisterDelegate.
+        /// </summary>
+        public void add_OnRegister(_IMostNetworkInterfaceEvents_OnRegisterEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnRegisterDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnRegisterDelegate equals A_1, with the same release
+        /// rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnRegister(_IMostNetworkInterfaceEvents_OnRegisterEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnRegisterDelegate != null) 
+                                    && sinkHelper.m_OnRegisterDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnNodeAddress handler the same way as add_OnCMSRx and stores it in
+        /// m_OnNodeAddressDelegate.
+        /// </summary>
+        public void add_OnNodeAddress(_IMostNetworkInterfaceEvents_OnNodeAddressEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnNodeAddressDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnNodeAddressDelegate equals A_1, with the same release
+        /// rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnNodeAddress(_IMostNetworkInterfaceEvents_OnNodeAddressEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnNodeAddressDelegate != null) 
+                                    && sinkHelper.m_OnNodeAddressDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnGroupAddress handler the same way as add_OnCMSRx and stores it in
+        /// m_OnGroupAddressDelegate.
+        /// </summary>
+        public void add_OnGroupAddress(_IMostNetworkInterfaceEvents_OnGroupAddressEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnGroupAddressDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnGroupAddressDelegate equals A_1, with the same
+        /// release rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnGroupAddress(_IMostNetworkInterfaceEvents_OnGroupAddressEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnGroupAddressDelegate != null) 
+                                    && sinkHelper.m_OnGroupAddressDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnAlternativePacketAddress handler the same way as add_OnCMSRx and stores
+        /// it in m_OnAlternativePacketAddressDelegate.
+        /// </summary>
+        public void add_OnAlternativePacketAddress(_IMostNetworkInterfaceEvents_OnAlternativePacketAddressEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnAlternativePacketAddressDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnAlternativePacketAddressDelegate equals A_1, with the
+        /// same release rule as remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnAlternativePacketAddress(_IMostNetworkInterfaceEvents_OnAlternativePacketAddressEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnAlternativePacketAddressDelegate != null) 
+                                    && sinkHelper.m_OnAlternativePacketAddressDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnMPR handler the same way as add_OnCMSRx and stores it in m_OnMPRDelegate.
+        /// </summary>
+        public void add_OnMPR(_IMostNetworkInterfaceEvents_OnMPREventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnMPRDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnMPRDelegate equals A_1, with the same release rule as
+        /// remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnMPR(_IMostNetworkInterfaceEvents_OnMPREventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnMPRDelegate != null) 
+                                    && sinkHelper.m_OnMPRDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnNPR handler the same way as add_OnCMSRx and stores it in m_OnNPRDelegate.
+        /// </summary>
+        public void add_OnNPR(_IMostNetworkInterfaceEvents_OnNPREventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnNPRDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnNPRDelegate equals A_1, with the same release rule as
+        /// remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnNPR(_IMostNetworkInterfaceEvents_OnNPREventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnNPRDelegate != null) 
+                                    && sinkHelper.m_OnNPRDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Registers an OnSBC handler the same way as add_OnCMSRx and stores it in m_OnSBCDelegate.
+        /// </summary>
+        public void add_OnSBC(_IMostNetworkInterfaceEvents_OnSBCEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = new _IMostNetworkInterfaceEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnSBCDelegate = A_1;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Removes the first helper whose m_OnSBCDelegate equals A_1, with the same release rule as
+        /// remove_OnCMSRx.
+        /// </summary>
+        public void remove_OnSBC(_IMostNetworkInterfaceEvents_OnSBCEventHandler A_1)
+        {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_aEventSinkHelpers != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1)) {
+                        _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                        if (((sinkHelper.m_OnSBCDelegate != null) 
+                                    && sinkHelper.m_OnSBCDelegate.Equals(A_1))) {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Only casts the source; no COM call happens until the first handler is added. A_1 must
+        /// implement IConnectionPointContainer or the cast throws InvalidCastException. A null A_1
+        /// passes the cast and fails later in Init.
+        /// </summary>
+        public _IMostNetworkInterfaceEvents_EventProvider(object A_1)
+        {
+            m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(A_1));
+        }
+
+        /// <summary>
+        /// Disposes by running the finalization path directly.
+        /// </summary>
+        public void Dispose()
+        {
+            // Called explicitly here, so SuppressFinalize below keeps the GC from running it a
+            // second time for this instance.
+            this.Finalize();
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,142 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+namespace CANoe
+{
+	/// <summary>
+	/// One sink per added handler. It forwards the OnReportGenerated arguments unchanged to that
+	/// handler.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	public sealed class _ITestReportEvents_SinkHelper : _ITestReportEvents
+	{
+		public void OnReportGenerated(bool A_1, string A_2, string A_3)
+		{
+			// Checks for null because the sink is advised before its delegate is set.
+			bool flag = this.m_OnReportGeneratedDelegate != null;
+			if (flag)
+			{
+				this.m_OnReportGeneratedDelegate(A_1, A_2, A_3);
+			}
+		}
+		internal _ITestReportEvents_SinkHelper()
+		{
+			this.m_dwCookie = 0;
+			this.m_OnReportGeneratedDelegate = null;
+		}
+		public _ITestReportEvents_OnReportGeneratedEventHandler m_OnReportGeneratedDelegate;
+		public int m_dwCookie;
+	}
+	internal sealed partial class _ITestReportEvents_EventProvider : _ITestReportEvents_Event, IDisposable
+	{
+		private void Init()
+		{
+			IConnectionPoint point = null;
+			Guid riid = new Guid(new byte[]
+			{
+				171,
+				17,
+				181,
+				2,
+				252,
+				133,
+				193,
+				69,
+				169,
+				113,
+				125,
+				129,
+				183,
+				231,
+				196,
+				160
+			});
+			// A failed lookup throws and leaves the connection point null, so the next add tries
+			// again.
+			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
+			this.m_ConnectionPoint = (IConnectionPoint)point;
+			this.m_aEventSinkHelpers = new ArrayList();
+		}
+		public void add_OnReportGenerated(_ITestReportEvents_OnReportGeneratedEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_ConnectionPoint == null;
+				if (flag)
+				{
+					this.Init();
+				}
+				_ITestReportEvents_SinkHelper _ITestReportEvents_SinkHelper = new _ITestReportEvents_SinkHelper();
+				int dwCookie = 0;
+				// If Advise throws, the sink is never listed, so nothing is left here to unadvise
+				// later.
+				this.m_ConnectionPoint.Advise(_ITestReportEvents_SinkHelper, out dwCookie);
+				_ITestReportEvents_SinkHelper.m_dwCookie = dwCookie;
+				_ITestReportEvents_SinkHelper.m_OnReportGeneratedDelegate = A_1;
+				this.m_aEventSinkHelpers.Add(_ITestReportEvents_SinkHelper);
+			}
+		}
+		/// <summary>
+		/// Each call undoes one add of an equal handler. Unknown handlers, and calls after full
+		/// removal, are ignored.
+		/// </summary>
+		public void remove_OnReportGenerated(_ITestReportEvents_OnReportGeneratedEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_aEventSinkHelpers != null;
+				if (flag)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					int num = 0;
+					bool flag2 = 0 < count;
+					if (flag2)
+					{
+						do
+						{
+							_ITestReportEvents_SinkHelper _ITestReportEvents_SinkHelper = (_ITestReportEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							bool flag3 = _ITestReportEvents_SinkHelper.m_OnReportGeneratedDelegate != null && _ITestReportEvents_SinkHelper.m_OnReportGeneratedDelegate.Equals(A_1);
+							if (flag3)
+							{
+								this.m_aEventSinkHelpers.RemoveAt(num);
+								this.m_ConnectionPoint.Unadvise(_ITestReportEvents_SinkHelper.m_dwCookie);
+								bool flag4 = count > 1;
+								if (flag4)
+								{
+									break;
+								}
+								// With the last sink removed, release the connection point and
+								// clear state so a later add re-runs Init.
+								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								this.m_ConnectionPoint = null;
+								this.m_aEventSinkHelpers = null;
+								break;
+							}
+							else
+							{
+								num++;
+							}
+						}
+						while (num < count);
+					}
+				}
+			}
+		}
+		public _ITestReportEvents_EventProvider(object A_1)
+		{
+			this.m_ConnectionPointContainer = (IConnectionPointContainer)A_1;
+		}
+		public void Dispose()
+		{
+			this.Finalize();
+			GC.SuppressFinalize(this);
+		}
+		private IConnectionPointContainer m_ConnectionPointContainer;
+		private ArrayList m_aEventSinkHelpers;
+		private IConnectionPoint m_ConnectionPoint;
+	}
+}

@@ -1,0 +1,325 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+namespace CANoe
+{
+	internal sealed partial class _IViewSynchronizationEvents_EventProvider : _IViewSynchronizationEvents_Event, IDisposable
+	{
+		/// <summary>
+		/// Looks up this source's event connection point on first use and starts an empty sink
+		/// list. Runs again after the last handler is removed, since removal nulls both fields.
+		/// </summary>
+		private void Init()
+		{
+			IConnectionPoint point = null;
+			Guid riid = new Guid(new byte[]
+			{
+				231,
+				186,
+				138,
+				223,
+				47,
+				42,
+				46,
+				68,
+				163,
+				125,
+				171,
+				125,
+				219,
+				151,
+				75,
+				215
+			});
+			// A failed lookup surfaces as an exception and leaves the connection point null, so
+			// the next add retries it.
+			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
+			this.m_ConnectionPoint = (IConnectionPoint)point;
+			this.m_aEventSinkHelpers = new ArrayList();
+		}
+		/// <summary>
+		/// Each added handler gets its own sink and its own Advise cookie, so adding the same
+		/// handler twice registers it twice with the source.
+		/// </summary>
+		public void add_OnSynchronizationEnabled(_IViewSynchronizationEvents_OnSynchronizationEnabledEventHandler A_1)
+		{
+			object obj = this;
+			// Add and remove for every event of this source serialize on the provider itself,
+			// guarding the shared list and connection point.
+			lock (obj)
+			{
+				bool flag = this.m_ConnectionPoint == null;
+				if (flag)
+				{
+					this.Init();
+				}
+				_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = new _IViewSynchronizationEvents_SinkHelper();
+				int dwCookie = 0;
+				// If Advise throws, the sink never reaches the list, so a later remove has nothing
+				// to find for it.
+				this.m_ConnectionPoint.Advise(_IViewSynchronizationEvents_SinkHelper, out dwCookie);
+				// The cookie is kept on the sink because Unadvise needs it to detach exactly this
+				// registration.
+				_IViewSynchronizationEvents_SinkHelper.m_dwCookie = dwCookie;
+				_IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationEnabledDelegate = A_1;
+				this.m_aEventSinkHelpers.Add(_IViewSynchronizationEvents_SinkHelper);
+			}
+		}
+		/// <summary>
+		/// Removes the first sink whose delegate equals the given handler, so one call undoes one
+		/// add. An unknown handler, or a call before any add, does nothing.
+		/// </summary>
+		public void remove_OnSynchronizationEnabled(_IViewSynchronizationEvents_OnSynchronizationEnabledEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_aEventSinkHelpers != null;
+				if (flag)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					int num = 0;
+					bool flag2 = 0 < count;
+					if (flag2)
+					{
+						do
+						{
+							_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							// Sinks added for the other events never set this field, hence the
+							// null check before Equals.
+							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationEnabledDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationEnabledDelegate.Equals(A_1);
+							if (flag3)
+							{
+								this.m_aEventSinkHelpers.RemoveAt(num);
+								this.m_ConnectionPoint.Unadvise(_IViewSynchronizationEvents_SinkHelper.m_dwCookie);
+								// count was read before RemoveAt, so count > 1 means other sinks
+								// remain and the connection point must stay open.
+								bool flag4 = count > 1;
+								if (flag4)
+								{
+									break;
+								}
+								// The last sink is gone. Release the connection point and null
+								// both fields so the next add runs Init again.
+								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								this.m_ConnectionPoint = null;
+								this.m_aEventSinkHelpers = null;
+								break;
+							}
+							else
+							{
+								num++;
+							}
+						}
+						while (num < count);
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// Same scheme as OnSynchronizationEnabled, storing the handler in the sink's disabled
+		/// slot.
+		/// </summary>
+		public void add_OnSynchronizationDisabled(_IViewSynchronizationEvents_OnSynchronizationDisabledEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_ConnectionPoint == null;
+				if (flag)
+				{
+					this.Init();
+				}
+				_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = new _IViewSynchronizationEvents_SinkHelper();
+				int dwCookie = 0;
+				this.m_ConnectionPoint.Advise(_IViewSynchronizationEvents_SinkHelper, out dwCookie);
+				_IViewSynchronizationEvents_SinkHelper.m_dwCookie = dwCookie;
+				_IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationDisabledDelegate = A_1;
+				this.m_aEventSinkHelpers.Add(_IViewSynchronizationEvents_SinkHelper);
+			}
+		}
+		public void remove_OnSynchronizationDisabled(_IViewSynchronizationEvents_OnSynchronizationDisabledEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_aEventSinkHelpers != null;
+				if (flag)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					int num = 0;
+					bool flag2 = 0 < count;
+					if (flag2)
+					{
+						do
+						{
+							_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationDisabledDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationDisabledDelegate.Equals(A_1);
+							if (flag3)
+							{
+								this.m_aEventSinkHelpers.RemoveAt(num);
+								this.m_ConnectionPoint.Unadvise(_IViewSynchronizationEvents_SinkHelper.m_dwCookie);
+								bool flag4 = count > 1;
+								if (flag4)
+								{
+									break;
+								}
+								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								this.m_ConnectionPoint = null;
+								this.m_aEventSinkHelpers = null;
+								break;
+							}
+							else
+							{
+								num++;
+							}
+						}
+						while (num < count);
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// OnSetTime and OnSetTimeNS follow the same add and remove scheme, each with its own
+		/// delegate slot on the sink.
+		/// </summary>
+		public void add_OnSetTime(_IViewSynchronizationEvents_OnSetTimeEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_ConnectionPoint == null;
+				if (flag)
+				{
+					this.Init();
+				}
+				_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = new _IViewSynchronizationEvents_SinkHelper();
+				int dwCookie = 0;
+				this.m_ConnectionPoint.Advise(_IViewSynchronizationEvents_SinkHelper, out dwCookie);
+				_IViewSynchronizationEvents_SinkHelper.m_dwCookie = dwCookie;
+				_IViewSynchronizationEvents_SinkHelper.m_OnSetTimeDelegate = A_1;
+				this.m_aEventSinkHelpers.Add(_IViewSynchronizationEvents_SinkHelper);
+			}
+		}
+		public void remove_OnSetTime(_IViewSynchronizationEvents_OnSetTimeEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_aEventSinkHelpers != null;
+				if (flag)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					int num = 0;
+					bool flag2 = 0 < count;
+					if (flag2)
+					{
+						do
+						{
+							_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeDelegate.Equals(A_1);
+							if (flag3)
+							{
+								this.m_aEventSinkHelpers.RemoveAt(num);
+								this.m_ConnectionPoint.Unadvise(_IViewSynchronizationEvents_SinkHelper.m_dwCookie);
+								bool flag4 = count > 1;
+								if (flag4)
+								{
+									break;
+								}
+								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								this.m_ConnectionPoint = null;
+								this.m_aEventSinkHelpers = null;
+								break;
+							}
+							else
+							{
+								num++;
+							}
+						}
+						while (num < count);
+					}
+				}
+			}
+		}
+		public void add_OnSetTimeNS(_IViewSynchronizationEvents_OnSetTimeNSEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_ConnectionPoint == null;
+				if (flag)
+				{
+					this.Init();
+				}
+				_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = new _IViewSynchronizationEvents_SinkHelper();
+				int dwCookie = 0;
+				this.m_ConnectionPoint.Advise(_IViewSynchronizationEvents_SinkHelper, out dwCookie);
+				_IViewSynchronizationEvents_SinkHelper.m_dwCookie = dwCookie;
+				_IViewSynchronizationEvents_SinkHelper.m_OnSetTimeNSDelegate = A_1;
+				this.m_aEventSinkHelpers.Add(_IViewSynchronizationEvents_SinkHelper);
+			}
+		}
+		public void remove_OnSetTimeNS(_IViewSynchronizationEvents_OnSetTimeNSEventHandler A_1)
+		{
+			object obj = this;
+			lock (obj)
+			{
+				bool flag = this.m_aEventSinkHelpers != null;
+				if (flag)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					int num = 0;
+					bool flag2 = 0 < count;
+					if (flag2)
+					{
+						do
+						{
+							_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeNSDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeNSDelegate.Equals(A_1);
+							if (flag3)
+							{
+								this.m_aEventSinkHelpers.RemoveAt(num);
+								this.m_ConnectionPoint.Unadvise(_IViewSynchronizationEvents_SinkHelper.m_dwCookie);
+								bool flag4 = count > 1;
+								if (flag4)
+								{
+									break;
+								}
+								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								this.m_ConnectionPoint = null;
+								this.m_aEventSinkHelpers = null;
+								break;
+							}
+							else
+							{
+								num++;
+							}
+						}
+						while (num < count);
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// The source object must implement IConnectionPointContainer or the cast throws. No
+		/// connection is made until the first handler is added.
+		/// </summary>
+		public _IViewSynchronizationEvents_EventProvider(object A_1)
+		{
+			this.m_ConnectionPointContainer = (IConnectionPointContainer)A_1;
+		}
+		/// <summary>
+		/// Runs Finalize now, then tells the GC not to run it again for this instance.
+		/// </summary>
+		public void Dispose()
+		{
+			this.Finalize();
+			GC.SuppressFinalize(this);
+		}
+		private IConnectionPointContainer m_ConnectionPointContainer;
+		private ArrayList m_aEventSinkHelpers;
+		private IConnectionPoint m_ConnectionPoint;
+	}
+}

@@ -1,0 +1,1056 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Columns;
+using ZenraRo.ExecutionControl;
+using JaldaNex.BasicTypes;
+
+namespace ZenraRo.NodeSignalPanel
+{
+    /// <summary>
+    /// Exposes its grid, views, columns and per-bus editors so that the owning panel can bind data,
+    /// fill unbound cells and assign editors per row. The control holds no data itself.
+    /// </summary>
+    internal class VRxNodeControl : UserControl
+    {
+        private System.ComponentModel.IContainer components;
+
+        /// <summary>
+        /// Guards against disposing the component container twice.
+        /// </summary>
+        private bool mDisposed = false;
+
+        private DevExpress.XtraGrid.GridControl mGridControl;
+        private DevExpress.XtraGrid.Views.Grid.GridView mGridView;
+        private System.Windows.Forms.BindingSource vRxNodeListBindingSource;
+        private DevExpress.XtraGrid.Views.Grid.GridView mDetailView;
+        private DevExpress.XtraGrid.Columns.GridColumn colName1;
+        private DevExpress.XtraGrid.Columns.GridColumn colPhysValue;
+        private DevExpress.XtraGrid.Columns.GridColumn colRawValue;
+        private DevExpress.XtraGrid.Columns.GridColumn colTxMessageName;
+        private DevExpress.XtraGrid.Columns.GridColumn colName;
+        private DevExpress.XtraGrid.Columns.GridColumn colUnit;
+        private DevExpress.XtraGrid.Columns.GridColumn colSubframe;
+        private DevExpress.XtraGrid.Columns.GridColumn colMultiplexor;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit textEditPhys;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit textEditRaw;
+        private DevExpress.XtraGrid.Columns.GridColumn colTxNodeString;
+        private DevExpress.XtraGrid.Columns.GridColumn colSymbolicValue;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox comboSymbolicValue;
+        private DevExpress.XtraGrid.Columns.GridColumn colTxAck;
+        private DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit pictureTxAck;
+        private DevExpress.XtraGrid.Columns.GridColumn colSigLen;
+        private DevExpress.Utils.ImageCollection mPendingImageList;
+        private DevExpress.Utils.ImageCollection mSignalImageList;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditNameCAN;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditNameLIN;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditNameFR;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditNameETH;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditNameDefault;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditMuxCAN;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditMuxLIN;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditMuxFR;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditMuxETH;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditMuxDefault;
+        private DevExpress.Utils.ImageCollection mMuxImageList;
+        private DevExpress.Utils.ImageCollection mMessageImageList;
+        /// <summary>
+        /// The message and mux editors get no image list here (ImageList is set to null). Whoever
+        /// shows them with an icon must assign mMessageImageList or mMuxImageList, and an index,
+        /// from outside.
+        /// </summary>
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditMessageCAN;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditMessageLIN;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditMessageFR;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditMessageETH;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditMessageDefault;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditMessagePDU;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditNodeCAN;
+        private DevExpress.Utils.ImageCollection mNodeImageList;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditNodeLIN;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditNodeFR;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditNodeETH;
+        private Vector.Common.DevExpress.RepositoryItemImageTextEdit textEditNodeDefault;
+
+        public VRxNodeControl()
+        {
+            InitializeComponent();
+        }
+
+        #region Properties
+        public GridControl GridControl
+        {
+            get
+            {
+                return this.mGridControl;
+            }
+        }
+
+        public GridView GridView
+        {
+            get
+            {
+                return this.mGridView;
+            }
+        }
+
+        /// <summary>
+        /// The detail view is the template for the "SignalList" relation of each node row. A node
+        /// expands only if its data exposes a list under exactly that name.
+        /// </summary>
+        public GridView DetailView
+        {
+            get
+            {
+                return this.mDetailView;
+            }
+        }
+
+        public GridColumn RxNodeColumn
+        {
+            get
+            {
+                return this.colName;
+            }
+        }
+
+        public GridColumn TxNodeColumn
+        {
+            get
+            {
+                return this.colTxNodeString;
+            }
+        }
+
+        /// <summary>
+        /// Both the node column of the master view and this signal column of the detail view bind
+        /// to a field called "Name". They read different row types, so keep them apart when wiring
+        /// editors by column.
+        /// </summary>
+        public GridColumn SignalColumn
+        {
+            get
+            {
+                return this.colName1;
+            }
+        }
+
+        public GridColumn MuxColumn
+        {
+            get
+            {
+                return colMultiplexor;
+            }
+        }
+
+        public GridColumn SubframeColumn
+        {
+            get
+            {
+                return colSubframe;
+            }
+        }
+        
+        public GridColumn PhysColumn
+        {
+            get
+            {
+                return this.colPhysValue;
+            }
+        }
+
+        public GridColumn RawColumn
+        {
+            get
+            {
+                return this.colRawValue;
+            }
+        }
+
+        public GridColumn UnitColumn
+        {
+            get
+            {
+                return this.colUnit;
+            }
+        }
+
+        public GridColumn MessageColumn
+        {
+            get
+            {
+                return this.colTxMessageName;
+            }
+        }
+
+        /// <summary>
+        /// The physical and raw value columns are the only editable cells besides the symbolic
+        /// combo. Every other detail column sets AllowEdit off and ReadOnly on.
+        /// </summary>
+        public DevExpress.XtraEditors.Repository.RepositoryItemTextEdit TextEditPhysValue
+        {
+            get
+            {
+                return textEditPhys;
+            }
+        }
+
+        public DevExpress.XtraEditors.Repository.RepositoryItemTextEdit TextEditRawValue
+        {
+            get
+            {
+                return this.textEditRaw;
+            }
+        }
+
+        /// <summary>
+        /// Name editors carry a fixed icon index into mSignalImageList: CAN 0, LIN 1, FR 2, ETH 4
+        /// and Default 3.
+        /// </summary>
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditNameCAN
+        {
+            get
+            {
+                return this.textEditNameCAN;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditNameLIN
+        {
+            get
+            {
+                return this.textEditNameLIN;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditNameFR
+        {
+            get
+            {
+                return this.textEditNameFR;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditNameETH
+        {
+            get
+            {
+                return this.textEditNameETH;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditNameDefault
+        {
+            get
+            {
+                return this.textEditNameDefault;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditMuxCAN
+        {
+            get
+            {
+                return this.textEditMuxCAN;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditMuxLIN
+        {
+            get
+            {
+                return this.textEditMuxLIN;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditMuxFR
+        {
+            get
+            {
+                return this.textEditMuxFR;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditMuxETH
+        {
+            get
+            {
+                return this.textEditMuxETH;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditMuxDefault
+        {
+            get
+            {
+                return this.textEditMuxDefault;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditMessageCAN
+        {
+            get
+            {
+                return this.textEditMessageCAN;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditMessageLIN
+        {
+            get
+            {
+                return this.textEditMessageLIN;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditMessageFR
+        {
+            get
+            {
+                return this.textEditMessageFR;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditMessageETH
+        {
+            get
+            {
+                return this.textEditMessageETH;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditMessageDefault
+        {
+            get
+            {
+                return this.textEditMessageDefault;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditMessagePDU
+        {
+            get
+            {
+                return this.textEditMessagePDU;
+            }
+        }
+
+        /// <summary>
+        /// Node editors use mNodeImageList with the same indices as the signal name editors.
+        /// </summary>
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditNodeCAN
+        {
+            get
+            {
+                return this.textEditNodeCAN;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditNodeLIN
+        {
+            get
+            {
+                return this.textEditNodeLIN;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditNodeFR
+        {
+            get
+            {
+                return this.textEditNodeFR;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditNodeETH
+        {
+            get
+            {
+                return this.textEditNodeETH;
+            }
+        }
+
+        public Vector.Common.DevExpress.RepositoryItemImageTextEdit TextEditNodeDefault
+        {
+            get
+            {
+                return this.textEditNodeDefault;
+            }
+        }
+
+        public GridColumn TxAckColumn
+        {
+            get
+            {
+                return this.colTxAck;
+            }
+        }
+
+        /// <summary>
+        /// The pending icons follow the same bus order as the signal icons, so a signal's bus index
+        /// selects its pending icon directly.
+        /// </summary>
+        public ImageCollection PendingImageList
+        {
+            get
+            {
+                return this.mPendingImageList;
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Switches the caption of the sending-message column between PDU and message wording. Only
+        /// the caption changes; the bound field stays TxMessageName.
+        /// </summary>
+        public void Update(Boolean isPduDatabase)
+        {
+            this.MessageColumn.Caption = isPduDatabase ? GlobalResources.STR_PDU : GlobalResources.STR_MESSAGE;
+        }
+
+        /// <summary>
+        /// This column and TxAck are unbound Object columns whose field names match no data
+        /// property. Their cell values appear only if the owner supplies them through the grid's
+        /// unbound-data handling, so renaming the FieldName breaks that lookup.
+        /// </summary>
+        public GridColumn SymbolicValueColumn
+        {
+            get
+            {
+                return this.colSymbolicValue;
+            }
+        }
+
+        public DevExpress.XtraEditors.Repository.RepositoryItemComboBox ComboSymbolicValue
+        {
+            get
+            {
+                return this.comboSymbolicValue;
+            }
+        }
+
+        public GridColumn SigLenColumn
+        {
+            get
+            {
+                return this.colSigLen;
+            }
+        }
+
+        /// <summary>
+        /// mDisposed makes repeated calls harmless: the component container is released once, and
+        /// only on an explicit dispose. The base call still runs every time so the control's own
+        /// cleanup is not skipped.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (!mDisposed)
+            {
+                if (disposing && (components != null))
+                {
+                    components.Dispose();
+                }
+
+                mDisposed = true;
+            }
+
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Images are looked up by position, so the order in which each collection's key names are
+        /// set matters. The signal, node, mux and pending lists all use CAN 0, LIN 1, FR 2, Default
+        /// 3 and ETH 4. Default sits before ETH, so a new bus type must be appended, not inserted.
+        /// The message list differs: index 4 is PDU and ETH moves to 5. Anything choosing an image
+        /// from a bus type has to use the message list's own mapping.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VRxNodeControl));
+            DevExpress.XtraGrid.GridLevelNode gridLevelNode3 = new DevExpress.XtraGrid.GridLevelNode();
+            this.mDetailView = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.colName1 = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colMultiplexor = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colSubframe = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colPhysValue = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.textEditPhys = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            this.colRawValue = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.textEditRaw = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            this.colUnit = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colTxMessageName = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colTxNodeString = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colSymbolicValue = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.comboSymbolicValue = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            this.colTxAck = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.pictureTxAck = new DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit();
+            this.colSigLen = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.mGridControl = new DevExpress.XtraGrid.GridControl();
+            this.vRxNodeListBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.mGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.colName = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.textEditNameCAN = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.mSignalImageList = new DevExpress.Utils.ImageCollection(this.components);
+            this.textEditNameLIN = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditNameFR = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditNameETH = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditNameDefault = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditMuxCAN = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditMuxLIN = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditMuxFR = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditMuxETH = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditMuxDefault = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditMessageCAN = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditMessageLIN = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditMessageFR = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditMessageETH = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditMessageDefault = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditMessagePDU = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditNodeCAN = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.mNodeImageList = new DevExpress.Utils.ImageCollection(this.components);
+            this.textEditNodeLIN = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditNodeFR = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditNodeETH = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.textEditNodeDefault = new Vector.Common.DevExpress.RepositoryItemImageTextEdit();
+            this.mMuxImageList = new DevExpress.Utils.ImageCollection(this.components);
+            this.mMessageImageList = new DevExpress.Utils.ImageCollection(this.components);
+            this.mPendingImageList = new DevExpress.Utils.ImageCollection(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.mDetailView)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditPhys)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditRaw)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboSymbolicValue)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureTxAck)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mGridControl)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.vRxNodeListBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mGridView)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNameCAN)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mSignalImageList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNameLIN)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNameFR)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNameETH)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNameDefault)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMuxCAN)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMuxLIN)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMuxFR)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMuxETH)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMuxDefault)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMessageCAN)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMessageLIN)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMessageFR)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMessageETH)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMessageDefault)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMessagePDU)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNodeCAN)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mNodeImageList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNodeLIN)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNodeFR)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNodeETH)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNodeDefault)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mMuxImageList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mMessageImageList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mPendingImageList)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // mDetailView
+            // 
+            this.mDetailView.Appearance.HideSelectionRow.BackColor = System.Drawing.SystemColors.Control;
+            this.mDetailView.Appearance.HideSelectionRow.ForeColor = System.Drawing.Color.Black;
+            this.mDetailView.Appearance.HideSelectionRow.Options.UseBackColor = true;
+            this.mDetailView.Appearance.HideSelectionRow.Options.UseForeColor = true;
+            this.mDetailView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.colName1,
+            this.colMultiplexor,
+            this.colSubframe,
+            this.colPhysValue,
+            this.colRawValue,
+            this.colUnit,
+            this.colTxMessageName,
+            this.colTxNodeString,
+            this.colSymbolicValue,
+            this.colTxAck,
+            this.colSigLen});
+            this.mDetailView.GridControl = this.mGridControl;
+            this.mDetailView.Name = "mDetailView";
+            this.mDetailView.OptionsBehavior.EditorShowMode = DevExpress.Utils.EditorShowMode.MouseUp;
+            this.mDetailView.OptionsBehavior.ImmediateUpdateRowPosition = false;
+            this.mDetailView.OptionsCustomization.AllowFilter = false;
+            this.mDetailView.OptionsCustomization.AllowQuickHideColumns = false;
+            this.mDetailView.OptionsMenu.EnableFooterMenu = false;
+            this.mDetailView.OptionsMenu.EnableGroupPanelMenu = false;
+            this.mDetailView.OptionsSelection.MultiSelect = true;
+            this.mDetailView.OptionsView.ColumnAutoWidth = false;
+            this.mDetailView.OptionsView.ShowGroupPanel = false;
+            this.mDetailView.OptionsView.ShowIndicator = false;
+            this.mDetailView.PaintStyleName = "WindowsXP";
+            this.mDetailView.OptionsView.ShowButtonMode = DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum.ShowAlways;
+            // 
+            // colName1
+            // 
+            resources.ApplyResources(this.colName1, "colName1");
+            this.colName1.FieldName = "Name";
+            this.colName1.Name = "colName1";
+            this.colName1.OptionsColumn.AllowEdit = false;
+            this.colName1.OptionsColumn.AllowFocus = false;
+            this.colName1.OptionsColumn.ReadOnly = true;
+            // 
+            // colMultiplexor
+            // 
+            resources.ApplyResources(this.colMultiplexor, "colMultiplexor");
+            this.colMultiplexor.FieldName = "Multiplexor";
+            this.colMultiplexor.Name = "colMultiplexor";
+            this.colMultiplexor.OptionsColumn.AllowEdit = false;
+            this.colMultiplexor.OptionsColumn.AllowFocus = false;
+            this.colMultiplexor.OptionsColumn.ReadOnly = true;
+            // 
+            // colSubframe
+            // 
+            resources.ApplyResources(this.colSubframe, "colSubframe");
+            this.colSubframe.FieldName = "SubframeName";
+            this.colSubframe.Name = "colSubframe";
+            this.colSubframe.OptionsColumn.AllowEdit = false;
+            this.colSubframe.OptionsColumn.AllowFocus = false;
+            this.colSubframe.OptionsColumn.ReadOnly = true;
+            // 
+            // colPhysValue
+            // 
+            resources.ApplyResources(this.colPhysValue, "colPhysValue");
+            this.colPhysValue.ColumnEdit = this.textEditPhys;
+            this.colPhysValue.FieldName = "PhysValueString";
+            this.colPhysValue.Name = "colPhysValue";
+            this.colPhysValue.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
+            // 
+            // textEditPhys
+            // 
+            resources.ApplyResources(this.textEditPhys, "textEditPhys");
+            this.textEditPhys.Name = "textEditPhys";
+            // 
+            // colRawValue
+            // 
+            resources.ApplyResources(this.colRawValue, "colRawValue");
+            this.colRawValue.ColumnEdit = this.textEditRaw;
+            this.colRawValue.FieldName = "RawValueString";
+            this.colRawValue.Name = "colRawValue";
+            this.colRawValue.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
+            // 
+            // textEditRaw
+            // 
+            resources.ApplyResources(this.textEditRaw, "textEditRaw");
+            this.textEditRaw.Name = "textEditRaw";
+            // 
+            // colUnit
+            // 
+            resources.ApplyResources(this.colUnit, "colUnit");
+            this.colUnit.FieldName = "Unit";
+            this.colUnit.Name = "colUnit";
+            this.colUnit.OptionsColumn.AllowEdit = false;
+            this.colUnit.OptionsColumn.AllowFocus = false;
+            this.colUnit.OptionsColumn.ReadOnly = true;
+            // 
+            // colTxMessageName
+            // 
+            resources.ApplyResources(this.colTxMessageName, "colTxMessageName");
+            this.colTxMessageName.FieldName = "TxMessageName";
+            this.colTxMessageName.Name = "colTxMessageName";
+            this.colTxMessageName.OptionsColumn.AllowEdit = false;
+            this.colTxMessageName.OptionsColumn.AllowFocus = false;
+            this.colTxMessageName.OptionsColumn.ReadOnly = true;
+            // 
+            // colTxNodeString
+            // 
+            resources.ApplyResources(this.colTxNodeString, "colTxNodeString");
+            this.colTxNodeString.FieldName = "TxNodeString";
+            this.colTxNodeString.Name = "colTxNodeString";
+            this.colTxNodeString.OptionsColumn.AllowEdit = false;
+            this.colTxNodeString.OptionsColumn.AllowFocus = false;
+            this.colTxNodeString.OptionsColumn.ReadOnly = true;
+            // 
+            // colSymbolicValue
+            // 
+            resources.ApplyResources(this.colSymbolicValue, "colSymbolicValue");
+            this.colSymbolicValue.ColumnEdit = this.comboSymbolicValue;
+            this.colSymbolicValue.FieldName = "colSymbolicValue";
+            this.colSymbolicValue.Name = "colSymbolicValue";
+            this.colSymbolicValue.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
+            this.colSymbolicValue.UnboundType = DevExpress.Data.UnboundColumnType.Object;
+            // 
+            // comboSymbolicValue
+            // 
+            resources.ApplyResources(this.comboSymbolicValue, "comboSymbolicValue");
+            this.comboSymbolicValue.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("comboSymbolicValue.Buttons"))))});
+            this.comboSymbolicValue.Name = "comboSymbolicValue";
+            this.comboSymbolicValue.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
+            // 
+            // colTxAck
+            // 
+            resources.ApplyResources(this.colTxAck, "colTxAck");
+            this.colTxAck.ColumnEdit = this.pictureTxAck;
+            this.colTxAck.FieldName = "colTxAck";
+            this.colTxAck.Name = "colTxAck";
+            this.colTxAck.OptionsColumn.AllowEdit = false;
+            this.colTxAck.OptionsColumn.AllowFocus = false;
+            this.colTxAck.OptionsColumn.ReadOnly = true;
+            this.colTxAck.UnboundType = DevExpress.Data.UnboundColumnType.Object;
+            // 
+            // pictureTxAck
+            // 
+            this.pictureTxAck.Name = "pictureTxAck";
+            resources.ApplyResources(this.pictureTxAck, "pictureTxAck");
+            // 
+            // colSigLen
+            // 
+            resources.ApplyResources(this.colSigLen, "colSigLen");
+            this.colSigLen.FieldName = "Length";
+            this.colSigLen.Name = "colSigLen";
+            this.colSigLen.OptionsColumn.AllowEdit = false;
+            this.colSigLen.OptionsColumn.AllowFocus = false;
+            this.colSigLen.OptionsColumn.ReadOnly = true;
+            // 
+            // mGridControl
+            // 
+            this.mGridControl.DataSource = this.vRxNodeListBindingSource;
+            resources.ApplyResources(this.mGridControl, "mGridControl");
+            gridLevelNode3.LevelTemplate = this.mDetailView;
+            gridLevelNode3.RelationName = "SignalList";
+            this.mGridControl.LevelTree.Nodes.AddRange(new DevExpress.XtraGrid.GridLevelNode[] {
+            gridLevelNode3});
+            this.mGridControl.MainView = this.mGridView;
+            this.mGridControl.Name = "mGridControl";
+            this.mGridControl.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.textEditPhys,
+            this.textEditRaw,
+            this.comboSymbolicValue,
+            this.pictureTxAck,
+            this.textEditNameCAN,
+            this.textEditNameLIN,
+            this.textEditNameFR,
+            this.textEditNameETH,
+            this.textEditNameDefault,
+            this.textEditMuxCAN,
+            this.textEditMuxLIN,
+            this.textEditMuxFR,
+            this.textEditMuxETH,
+            this.textEditMuxDefault,
+            this.textEditMessageCAN,
+            this.textEditMessageLIN,
+            this.textEditMessageFR,
+            this.textEditMessageETH,
+            this.textEditMessageDefault,
+            this.textEditMessagePDU,
+            this.textEditNodeCAN,
+            this.textEditNodeLIN,
+            this.textEditNodeFR,
+            this.textEditNodeETH,
+            this.textEditNodeDefault});
+            this.mGridControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.mGridView,
+            this.mDetailView});
+            // 
+            // vRxNodeListBindingSource
+            // 
+            this.vRxNodeListBindingSource.DataSource = typeof(VRxNodeList);
+            // 
+            // mGridView
+            // 
+            this.mGridView.Appearance.HideSelectionRow.BackColor = System.Drawing.SystemColors.Control;
+            this.mGridView.Appearance.HideSelectionRow.ForeColor = System.Drawing.Color.Black;
+            this.mGridView.Appearance.HideSelectionRow.Options.UseBackColor = true;
+            this.mGridView.Appearance.HideSelectionRow.Options.UseForeColor = true;
+            this.mGridView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.colName});
+            this.mGridView.GridControl = this.mGridControl;
+            this.mGridView.Name = "mGridView";
+            this.mGridView.OptionsBehavior.EditorShowMode = DevExpress.Utils.EditorShowMode.MouseUp;
+            this.mGridView.OptionsBehavior.ImmediateUpdateRowPosition = false;
+            this.mGridView.OptionsCustomization.AllowFilter = false;
+            this.mGridView.OptionsCustomization.AllowQuickHideColumns = false;
+            this.mGridView.OptionsDetail.ShowDetailTabs = false;
+            this.mGridView.OptionsDetail.SmartDetailExpand = false;
+            this.mGridView.OptionsMenu.EnableFooterMenu = false;
+            this.mGridView.OptionsMenu.EnableGroupPanelMenu = false;
+            this.mGridView.OptionsSelection.MultiSelect = true;
+            this.mGridView.OptionsView.ColumnAutoWidth = false;
+            this.mGridView.OptionsView.ShowGroupPanel = false;
+            this.mGridView.OptionsView.ShowIndicator = false;
+            this.mGridView.PaintStyleName = "WindowsXP";
+            this.mGridView.OptionsView.ShowButtonMode = DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum.ShowAlways;
+            // 
+            // colName
+            // 
+            resources.ApplyResources(this.colName, "colName");
+            this.colName.FieldName = "Name";
+            this.colName.Name = "colName";
+            this.colName.OptionsColumn.AllowEdit = false;
+            this.colName.OptionsColumn.AllowFocus = false;
+            this.colName.OptionsColumn.ReadOnly = true;
+            // 
+            // textEditNameCAN
+            // 
+            resources.ApplyResources(this.textEditNameCAN, "textEditNameCAN");
+            this.textEditNameCAN.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditNameCAN.ImageIndex = 0;
+            this.textEditNameCAN.ImageList = this.mSignalImageList;
+            this.textEditNameCAN.Name = "textEditNameCAN";
+            this.textEditNameCAN.ReadOnly = true;
+            // 
+            // mSignalImageList
+            // 
+            this.mSignalImageList.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("mSignalImageList.ImageStream")));
+            this.mSignalImageList.Images.SetKeyName(0, "signalCAN.png");
+            this.mSignalImageList.Images.SetKeyName(1, "signalLIN.png");
+            this.mSignalImageList.Images.SetKeyName(2, "signalFR.png");
+            this.mSignalImageList.Images.SetKeyName(3, "signalDefault.png");
+            this.mSignalImageList.Images.SetKeyName(4, "signalETH.png");
+            // 
+            // textEditNameLIN
+            // 
+            resources.ApplyResources(this.textEditNameLIN, "textEditNameLIN");
+            this.textEditNameLIN.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditNameLIN.ImageIndex = 1;
+            this.textEditNameLIN.ImageList = this.mSignalImageList;
+            this.textEditNameLIN.Name = "textEditNameLIN";
+            this.textEditNameLIN.ReadOnly = true;
+            // 
+            // textEditNameFR
+            // 
+            resources.ApplyResources(this.textEditNameFR, "textEditNameFR");
+            this.textEditNameFR.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditNameFR.ImageIndex = 2;
+            this.textEditNameFR.ImageList = this.mSignalImageList;
+            this.textEditNameFR.Name = "textEditNameFR";
+            this.textEditNameFR.ReadOnly = true;
+            // 
+            // textEditNameETH
+            // 
+            this.textEditNameETH.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditNameETH.ImageIndex = 4;
+            this.textEditNameETH.ImageList = this.mSignalImageList;
+            this.textEditNameETH.Name = "textEditNameETH";
+            this.textEditNameETH.ReadOnly = true;
+            // 
+            // textEditNameDefault
+            // 
+            resources.ApplyResources(this.textEditNameDefault, "textEditNameDefault");
+            this.textEditNameDefault.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditNameDefault.ImageIndex = 3;
+            this.textEditNameDefault.ImageList = this.mSignalImageList;
+            this.textEditNameDefault.Name = "textEditNameDefault";
+            this.textEditNameDefault.ReadOnly = true;
+            // 
+            // textEditMuxCAN
+            // 
+            resources.ApplyResources(this.textEditMuxCAN, "textEditMuxCAN");
+            this.textEditMuxCAN.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditMuxCAN.ImageList = null;
+            this.textEditMuxCAN.Name = "textEditMuxCAN";
+            this.textEditMuxCAN.ReadOnly = true;
+            // 
+            // textEditMuxLIN
+            // 
+            resources.ApplyResources(this.textEditMuxLIN, "textEditMuxLIN");
+            this.textEditMuxLIN.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditMuxLIN.ImageList = null;
+            this.textEditMuxLIN.Name = "textEditMuxLIN";
+            this.textEditMuxLIN.ReadOnly = true;
+            // 
+            // textEditMuxFR
+            // 
+            resources.ApplyResources(this.textEditMuxFR, "textEditMuxFR");
+            this.textEditMuxFR.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditMuxFR.ImageList = null;
+            this.textEditMuxFR.Name = "textEditMuxFR";
+            this.textEditMuxFR.ReadOnly = true;
+            // 
+            // textEditMuxETH
+            // 
+            this.textEditMuxETH.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditMuxETH.ImageList = null;
+            this.textEditMuxETH.Name = "textEditMuxETH";
+            this.textEditMuxETH.ReadOnly = true;
+            // 
+            // textEditMuxDefault
+            // 
+            resources.ApplyResources(this.textEditMuxDefault, "textEditMuxDefault");
+            this.textEditMuxDefault.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditMuxDefault.ImageList = null;
+            this.textEditMuxDefault.Name = "textEditMuxDefault";
+            this.textEditMuxDefault.ReadOnly = true;
+            // 
+            // textEditMessageCAN
+            // 
+            resources.ApplyResources(this.textEditMessageCAN, "textEditMessageCAN");
+            this.textEditMessageCAN.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditMessageCAN.ImageList = null;
+            this.textEditMessageCAN.Name = "textEditMessageCAN";
+            this.textEditMessageCAN.ReadOnly = true;
+            // 
+            // textEditMessageLIN
+            // 
+            resources.ApplyResources(this.textEditMessageLIN, "textEditMessageLIN");
+            this.textEditMessageLIN.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditMessageLIN.ImageList = null;
+            this.textEditMessageLIN.Name = "textEditMessageLIN";
+            this.textEditMessageLIN.ReadOnly = true;
+            // 
+            // textEditMessageFR
+            // 
+            resources.ApplyResources(this.textEditMessageFR, "textEditMessageFR");
+            this.textEditMessageFR.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditMessageFR.ImageList = null;
+            this.textEditMessageFR.Name = "textEditMessageFR";
+            this.textEditMessageFR.ReadOnly = true;
+            // 
+            // textEditMessageETH
+            // 
+            this.textEditMessageETH.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditMessageETH.ImageList = null;
+            this.textEditMessageETH.Name = "textEditMessageETH";
+            this.textEditMessageETH.ReadOnly = true;
+            // 
+            // textEditMessageDefault
+            // 
+            resources.ApplyResources(this.textEditMessageDefault, "textEditMessageDefault");
+            this.textEditMessageDefault.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditMessageDefault.ImageList = null;
+            this.textEditMessageDefault.Name = "textEditMessageDefault";
+            this.textEditMessageDefault.ReadOnly = true;
+            // 
+            // textEditMessagePDU
+            // 
+            resources.ApplyResources(this.textEditMessagePDU, "textEditMessagePDU");
+            this.textEditMessagePDU.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditMessagePDU.ImageList = null;
+            this.textEditMessagePDU.Name = "textEditMessagePDU";
+            this.textEditMessagePDU.ReadOnly = true;
+            // 
+            // textEditNodeCAN
+            // 
+            resources.ApplyResources(this.textEditNodeCAN, "textEditNodeCAN");
+            this.textEditNodeCAN.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditNodeCAN.ImageIndex = 0;
+            this.textEditNodeCAN.ImageList = this.mNodeImageList;
+            this.textEditNodeCAN.Name = "textEditNodeCAN";
+            this.textEditNodeCAN.ReadOnly = true;
+            // 
+            // mNodeImageList
+            // 
+            this.mNodeImageList.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("mNodeImageList.ImageStream")));
+            this.mNodeImageList.Images.SetKeyName(0, "nodeCAN.png");
+            this.mNodeImageList.Images.SetKeyName(1, "nodeLIN.png");
+            this.mNodeImageList.Images.SetKeyName(2, "nodeFR.png");
+            this.mNodeImageList.Images.SetKeyName(3, "nodeDefault.png");
+            this.mNodeImageList.Images.SetKeyName(4, "nodeETH.png");
+            // 
+            // textEditNodeLIN
+            // 
+            resources.ApplyResources(this.textEditNodeLIN, "textEditNodeLIN");
+            this.textEditNodeLIN.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditNodeLIN.ImageIndex = 1;
+            this.textEditNodeLIN.ImageList = this.mNodeImageList;
+            this.textEditNodeLIN.Name = "textEditNodeLIN";
+            this.textEditNodeLIN.ReadOnly = true;
+            // 
+            // textEditNodeFR
+            // 
+            resources.ApplyResources(this.textEditNodeFR, "textEditNodeFR");
+            this.textEditNodeFR.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditNodeFR.ImageIndex = 2;
+            this.textEditNodeFR.ImageList = this.mNodeImageList;
+            this.textEditNodeFR.Name = "textEditNodeFR";
+            this.textEditNodeFR.ReadOnly = true;
+            // 
+            // textEditNodeETH
+            // 
+            this.textEditNodeETH.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditNodeETH.ImageIndex = 4;
+            this.textEditNodeETH.ImageList = this.mNodeImageList;
+            this.textEditNodeETH.Name = "textEditNodeETH";
+            this.textEditNodeETH.ReadOnly = true;
+            // 
+            // textEditNodeDefault
+            // 
+            resources.ApplyResources(this.textEditNodeDefault, "textEditNodeDefault");
+            this.textEditNodeDefault.ImageAlignment = DevExpress.Utils.HorzAlignment.Default;
+            this.textEditNodeDefault.ImageIndex = 3;
+            this.textEditNodeDefault.ImageList = this.mNodeImageList;
+            this.textEditNodeDefault.Name = "textEditNodeDefault";
+            this.textEditNodeDefault.ReadOnly = true;
+            // 
+            // mMuxImageList
+            // 
+            this.mMuxImageList.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("mMuxImageList.ImageStream")));
+            this.mMuxImageList.Images.SetKeyName(0, "signalMuxCAN.png");
+            this.mMuxImageList.Images.SetKeyName(1, "signalMuxLIN.png");
+            this.mMuxImageList.Images.SetKeyName(2, "signalMuxFR.png");
+            this.mMuxImageList.Images.SetKeyName(3, "signalMuxDefault.png");
+            this.mMuxImageList.Images.SetKeyName(4, "signalMuxETH.png");
+            // 
+            // mMessageImageList
+            // 
+            this.mMessageImageList.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("mMessageImageList.ImageStream")));
+            this.mMessageImageList.Images.SetKeyName(0, "messageCAN.png");
+            this.mMessageImageList.Images.SetKeyName(1, "messageLIN.png");
+            this.mMessageImageList.Images.SetKeyName(2, "messageFR.png");
+            this.mMessageImageList.Images.SetKeyName(3, "messageDefault.png");
+            this.mMessageImageList.Images.SetKeyName(4, "PDU.png");
+            this.mMessageImageList.Images.SetKeyName(5, "messageETH.png");
+            // 
+            // mPendingImageList
+            // 
+            this.mPendingImageList.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("mPendingImageList.ImageStream")));
+            resources.ApplyResources(this.mPendingImageList, "mPendingImageList");
+            this.mPendingImageList.Images.SetKeyName(0, "signalPendingCAN.ico");
+            this.mPendingImageList.Images.SetKeyName(1, "signalPendingLIN.ico");
+            this.mPendingImageList.Images.SetKeyName(2, "signalPendingFR.ico");
+            this.mPendingImageList.Images.SetKeyName(3, "signalPendingDefault.ico");
+            this.mPendingImageList.Images.SetKeyName(4, "signalPendingETH.ico");
+            // 
+            // VRxNodeControl
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.mGridControl);
+            this.Name = "VRxNodeControl";
+            ((System.ComponentModel.ISupportInitialize)(this.mDetailView)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditPhys)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditRaw)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboSymbolicValue)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureTxAck)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mGridControl)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.vRxNodeListBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mGridView)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNameCAN)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mSignalImageList)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNameLIN)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNameFR)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNameETH)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNameDefault)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMuxCAN)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMuxLIN)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMuxFR)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMuxETH)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMuxDefault)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMessageCAN)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMessageLIN)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMessageFR)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMessageETH)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMessageDefault)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditMessagePDU)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNodeCAN)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mNodeImageList)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNodeLIN)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNodeFR)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNodeETH)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditNodeDefault)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mMuxImageList)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mMessageImageList)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mPendingImageList)).EndInit();
+            this.ResumeLayout(false);
+        }
+    }
+}

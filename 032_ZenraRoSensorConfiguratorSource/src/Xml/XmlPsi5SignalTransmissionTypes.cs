@@ -1,0 +1,29 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace ZenraRo.SensorConfigurator.Source.Xml
+{
+    /// <remarks/>
+    [GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [SerializableAttribute()]
+    [XmlRootAttribute(Namespace = "", IsNullable = false)]
+    public enum XmlPsi5SignalTransmissionTypes
+    {
+
+        /// <remarks/>
+        frameControlBits,
+
+        /// <remarks/>
+        statusRegion,
+
+        /// <remarks/>
+        dataRegionB,
+
+        /// <remarks/>
+        dataRegionA,
+
+        /// <remarks/>
+        serialMessage,
+    }
+}

@@ -1,0 +1,31 @@
+namespace ZenraRo.SensorConfigurator.Source.Xml
+{
+   /// <remarks/>
+   [global::System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+   [global::System.SerializableAttribute()]
+   public enum XmlSentSerialMessagingModes {
+      
+      /// <remarks/>
+      @short,
+      
+      /// <remarks/>
+      extended,
+   }
+   
+   /// <remarks/>
+   [global::System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+   [global::System.SerializableAttribute()]
+   public enum XmlSentSignalTransmissionTypes {
+      
+      /// <remarks/>
+      dataRegion,
+      
+      /// <remarks/>
+      statusRegion,
+      
+      /// <remarks/>
+      serialMessage,
+   }
+}

@@ -1,0 +1,29 @@
+namespace ZenraRo.XCPConfigurator.Application
+{
+	/// <summary>
+	/// An enum to detect the current runtime action
+	/// </summary>
+	public enum EcuRtAction
+	{
+		/// <summary>
+		/// Trying to connect
+		/// </summary>
+		Connecting = 0,
+		/// <summary>
+		/// trying to disconnect
+		/// </summary>
+		Disconnecting = 1,
+		/// <summary>
+		/// The measurement calues changed
+		/// </summary>
+		SignalChanged = 2,
+		/// <summary>
+		/// The active measurement group changed
+		/// </summary>
+		MeasurementGroupActiveChanged = 3,
+		/// <summary>
+		/// Upload some values (port acquiring)
+		/// </summary>
+		Upload = 4,
+	}
+}

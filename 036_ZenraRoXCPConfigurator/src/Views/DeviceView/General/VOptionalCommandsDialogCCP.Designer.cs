@@ -1,0 +1,113 @@
+using System;
+using System.ComponentModel;
+
+namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
+{
+    partial class VOptionalCommandsDialogCCP
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+        private ZenraRo.XCPConfigurator.Model.VOptionalCommandSettings mData;
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VOptionalCommandsDialogCCP));
+            this.mOk = new System.Windows.Forms.Button();
+            this.mCancel = new System.Windows.Forms.Button();
+            this.mShortUpload = new System.Windows.Forms.CheckBox();
+            this.mSetSessionStatusCAL = new System.Windows.Forms.CheckBox();
+            this.mSetSessionStatusDAQ = new System.Windows.Forms.CheckBox();
+            this.mBoxOptionalCommands = new System.Windows.Forms.GroupBox();
+            this.mBoxOptionalCommands.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // mOk
+            // 
+            resources.ApplyResources(this.mOk, "mOk");
+            this.mOk.Name = "mOk";
+            this.mOk.UseVisualStyleBackColor = true;
+            this.mOk.Click += new System.EventHandler(this.mOk_Click);
+            // 
+            // mCancel
+            // 
+            resources.ApplyResources(this.mCancel, "mCancel");
+            this.mCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.mCancel.Name = "mCancel";
+            this.mCancel.UseVisualStyleBackColor = true;
+            // 
+            // mShortUpload
+            // 
+            resources.ApplyResources(this.mShortUpload, "mShortUpload");
+            this.mShortUpload.Name = "mShortUpload";
+            this.mShortUpload.UseVisualStyleBackColor = true;
+            // 
+            // mSetSessionStatusCAL
+            // 
+            resources.ApplyResources(this.mSetSessionStatusCAL, "mSetSessionStatusCAL");
+            this.mSetSessionStatusCAL.Name = "mSetSessionStatusCAL";
+            this.mSetSessionStatusCAL.UseVisualStyleBackColor = true;
+            // 
+            // mSetSessionStatusDAQ
+            // 
+            resources.ApplyResources(this.mSetSessionStatusDAQ, "mSetSessionStatusDAQ");
+            this.mSetSessionStatusDAQ.Name = "mSetSessionStatusDAQ";
+            this.mSetSessionStatusDAQ.UseVisualStyleBackColor = true;
+            // 
+            // mBoxOptionalCommands
+            // 
+            this.mBoxOptionalCommands.Controls.Add(this.mSetSessionStatusDAQ);
+            this.mBoxOptionalCommands.Controls.Add(this.mSetSessionStatusCAL);
+            this.mBoxOptionalCommands.Controls.Add(this.mShortUpload);
+            resources.ApplyResources(this.mBoxOptionalCommands, "mBoxOptionalCommands");
+            this.mBoxOptionalCommands.Name = "mBoxOptionalCommands";
+            this.mBoxOptionalCommands.TabStop = false;
+            // 
+            // VOptionalCommandsDialogCCP
+            // 
+            this.AcceptButton = this.mOk;
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.mCancel;
+            this.Controls.Add(this.mBoxOptionalCommands);
+            this.Controls.Add(this.mOk);
+            this.Controls.Add(this.mCancel);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "VOptionalCommandsDialogCCP";
+            this.ShowInTaskbar = false;
+            this.mBoxOptionalCommands.ResumeLayout(false);
+            this.mBoxOptionalCommands.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+
+        private System.Windows.Forms.Button mOk;
+        private System.Windows.Forms.Button mCancel;
+        private System.Windows.Forms.CheckBox mShortUpload;
+        private System.Windows.Forms.CheckBox mSetSessionStatusCAL;
+        private System.Windows.Forms.CheckBox mSetSessionStatusDAQ;
+        private System.Windows.Forms.GroupBox mBoxOptionalCommands;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Vector.Common.DevExpress
+{
+	public interface IIconSelector
+	{
+		/// <summary>
+		/// Raised when an icon is selected.
+		/// </summary>
+		event OnIconSelectionEventHandler OnIconSelection;
+	}
+}

@@ -1,0 +1,11 @@
+namespace Vector.Common
+{
+	/// <summary>
+	/// Number base used to display values.
+	/// </summary>
+	public enum NumericalMode
+	{
+		Decimal,
+		Hexadecimal
+	};
+}

@@ -1,0 +1,7 @@
+namespace Vector.SymbolAccess
+{
+	public interface IFunctionBusParameterValueEntityItem : IFunctionBusValueEntityItem
+	{
+		VParameterDirections  ParameterDirections { get; }
+	}
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+using ZenraRo.FunctionBus;
+
+namespace Vector.SymbolAccess
+{
+  /// <summary>
+  /// This class provides filtering possibilities for namespaces.
+  /// </summary>
+  internal class VFunctionBusNamespaceFilter : IFunctionBusNamespaceFilter
+  {
+    #region Constructor and destructor
+
+    /// <summary>
+    /// The finalizer only forwards to Dispose(false), which has nothing to release.
+    /// </summary>
+    ~VFunctionBusNamespaceFilter()
+    {
+      Dispose(false);
+    }
+
+    #endregion
+
+    #region GetItemMethod
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public virtual bool Accept(INamespace item)
+    {
+      // Only a null namespace is rejected, and every other namespace passes.
+      return (item != null) ? true : false;
+    }
+    #endregion
+
+    #region dispose
+
+    [HandleProcessCorruptedStateExceptions]
+    protected virtual void Dispose(bool disposing)
+    {
+    }
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+  }
+}

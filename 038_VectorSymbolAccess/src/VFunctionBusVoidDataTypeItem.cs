@@ -1,0 +1,91 @@
+using System;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+// Import VECTOR FUNCTIONBUS communication objects
+using ZenraRo.FunctionBus;
+
+/// <summary>
+///  Namespace for FUNCTIONBUS symbol access facilities.
+/// </summary>
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    ///  FunctionBus VoidDataType item.
+    /// </summary>
+    internal class VFunctionBusVoidDataTypeItem : VFunctionBusDataTypeItem,
+        IFunctionBusVoidDataTypeItem
+    {
+        /// <summary>
+        ///  Creates a new instance of this object.
+        /// </summary>
+        /// <param name="item">The FUNCTIONBUS VoidDataType.</param>
+        public VFunctionBusVoidDataTypeItem(IVoidDataType item) :
+            base(item)
+        {
+            // The field is assigned before the null check, so a null item reaches the base
+            // constructor before this constructor throws.
+            this.mFunctionBusVoidDataType = item;
+
+            // Check the parameters
+            if (item == null)
+            {
+                // ERROR: THIS ENTITY MUST NOT BE NULL
+                throw new System.ArgumentNullException("item");
+            }
+        }
+
+        /// <summary>
+        ///  Gets the FunctionBus VoidDataType.
+        /// </summary>
+        /// <returns>The FunctionBus VoidDataType.</returns>
+        internal virtual IVoidDataType GetFunctionBusVoidDataType()
+        {
+            return this.mFunctionBusVoidDataType;
+        }
+
+        /// <summary>
+        ///  Dispose the local managed variables. Each derived class is
+        ///  responsible for disposal of their local objects.
+        /// </summary>
+        /// <param name="disposing">True, if called from Dispose(), otherwhise no.</param>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)]  bool disposing)
+        {
+            // Each call with disposing true clears the reference and forwards to the base; nothing
+            // here guards against repeated calls.
+            if (disposing)
+            {
+                try
+                {
+                    // Set the managed objects to null
+                    this.mFunctionBusVoidDataType = null;
+                }
+                finally
+                {
+                    // Putting the base call in finally guarantees the base class is disposed even
+                    // if clearing the field throws.
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                try
+                {
+                }
+                finally
+                {
+                    // On the finalizer path there are no managed fields to clear; only the base
+                    // class is disposed.
+                    base.Dispose(false);
+                }
+            }
+        }
+
+        /// <summary>
+        ///  Holds the FunctionBus VoidDataType.
+        /// </summary>
+        private IVoidDataType mFunctionBusVoidDataType;
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.ExceptionServices;
+
+using ZenraRo.FunctionBus;
+
+namespace Vector.SymbolAccess
+{
+  /// <summary>
+  /// This class provides filtering possibilities for service fields.
+  /// </summary>
+  internal class VServiceFieldFilter : IServiceFieldFilter
+  {
+    #region Constructor and destructor
+
+    /// <summary>
+    /// There is nothing to release. Dispose() suppresses this finalizer, so only undisposed
+    /// instances reach it.
+    /// </summary>
+    ~VServiceFieldFilter()
+    {
+      Dispose(false);
+    }
+
+    #endregion
+
+    #region dispose
+
+    [HandleProcessCorruptedStateExceptions]
+    protected virtual void Dispose(bool disposing)
+    {
+    }
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+  }
+}
