@@ -1,0 +1,30 @@
+// Stand-in for the host serialization library's stored version (namespace JaldaNex.Serialization).
+using System;
+
+namespace JaldaNex.Serialization
+{
+    /// <summary>
+    /// A major.minor.patch version as written into serialized data.
+    /// </summary>
+    [Serializable]
+    public class SerializationVersion
+    {
+        public SerializationVersion(int major, int minor, int patch)
+        {
+            Major = major;
+            Minor = minor;
+            Patch = patch;
+        }
+
+        public int Major { get; private set; }
+
+        public int Minor { get; private set; }
+
+        public int Patch { get; private set; }
+
+        public static SerializationVersion MakeVersion(int major, int minor, int patch)
+        {
+            return new SerializationVersion(major, minor, patch);
+        }
+    }
+}

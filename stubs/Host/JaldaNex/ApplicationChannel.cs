@@ -1,0 +1,31 @@
+// Stand-in for the host's application channel (namespace JaldaNex): a channel number on a bus type.
+using System;
+
+namespace JaldaNex
+{
+    /// <summary>
+    /// A channel of the host application: its number and the bus it belongs to.
+    /// </summary>
+    [Serializable]
+    public class ApplicationChannel
+    {
+        private readonly uint mChannelNumber;
+        private readonly BusType mBusType;
+
+        public ApplicationChannel(uint channelNumber, BusType busType)
+        {
+            mChannelNumber = channelNumber;
+            mBusType = busType;
+        }
+
+        public uint ChannelNumber
+        {
+            get { return mChannelNumber; }
+        }
+
+        public BusType BusType
+        {
+            get { return mBusType; }
+        }
+    }
+}

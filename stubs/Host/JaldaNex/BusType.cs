@@ -1,0 +1,16 @@
+// Stand-in for the host's bus type enumeration (namespace JaldaNex); members are the ones the parts name.
+namespace JaldaNex
+{
+    /// <summary>
+    /// The kind of bus an application channel belongs to.
+    /// </summary>
+    public enum BusType
+    {
+        Unknown = 0,
+        CAN = 1,
+        LIN = 5,
+        FlexRay = 7,
+        Ethernet = 11,
+        A429 = 13,
+    }
+}

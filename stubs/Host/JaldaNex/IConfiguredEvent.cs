@@ -1,0 +1,10 @@
+// Stand-in for the host's configured event interface (namespace JaldaNex).
+namespace JaldaNex
+{
+    /// <summary>
+    /// An event configured by the user, for example a packet to send or to filter.
+    /// </summary>
+    public interface IConfiguredEvent
+    {
+    }
+}
