@@ -1,0 +1,442 @@
+// Function Bus core model enums, written by tools/gen_enums.py from tools/enums.spec.
+namespace ZenraRo.FunctionBus
+{
+    public enum SeverityLevel
+    {
+        IGNORED = 0,
+        Info = 1,
+        Information = Info,
+        VD_INFO = Info,
+        Suggestion = 2,
+        Warning = 3,
+        WARNING = Warning,
+        warning = Warning,
+        RecoverableError = 4,
+        Error = 5,
+        ERROR = Error,
+        error = Error,
+        SevereError = Error,
+    }
+
+    public enum IssueType
+    {
+        None = 0,
+        Completeness = 1,
+        Incomplete = Completeness,
+        INCOMPLETE_OBJECT = Completeness,
+        Inconsistency = 2,
+        Consistency = Inconsistency,
+        ModelConsistencyIssue = Inconsistency,
+        model_inconsistency = Inconsistency,
+        ModelIntegrity = Inconsistency,
+        InterfaceViolation = 3,
+        ErrorInModel = 4,
+        VI_ERROR = ErrorInModel,
+        BrokenReference = 5,
+        InvalidReference = BrokenReference,
+        XML_REFERENCE = BrokenReference,
+        Reference = BrokenReference,
+        MissingReference = BrokenReference,
+        Unresolved = BrokenReference,
+        InvalidObject = 6,
+        ObjectRemoved = 7,
+        DataTypes = 8,
+        DataType = DataTypes,
+        InternalViolation = 9,
+        Value = 10,
+        InvalidValue = Value,
+        WrongValue = Value,
+        NonRecommendedValue = 11,
+        InvalidTypeName = 12,
+        NotDefined = 13,
+        Plausibility = 14,
+        RedundantConfiguration = 15,
+        XML_ATTRIBUTE = 16,
+        InvalidName = 17,
+        Name = InvalidName,
+        NotImplemented = 18,
+        ImplementationError = NotImplemented,
+        schema_not_respected = 19,
+        INVALID_ELEMENT_CONTENT = schema_not_respected,
+        InvalidStructure = schema_not_respected,
+        FileNotFound = 20,
+        NotInitalized = 21,
+        Uninitialized = NotInitalized,
+        UninitializedObject = NotInitalized,
+        PropertyValueOutOfRange = 22,
+        OUT_OF_RANGE_PROPERTY = PropertyValueOutOfRange,
+        Range = PropertyValueOutOfRange,
+        InvalidMapping = 23,
+        MissingDefault = 24,
+        MissingElement = 25,
+        Other = 26,
+        DuplicateObject = 27,
+        NameDuplicate = DuplicateObject,
+        UniquenessViolation = DuplicateObject,
+        LoadError = 28,
+        ProviderNotFound = 29,
+        Timing = 30,
+        WrongFormat = 31,
+        Format = WrongFormat,
+        AmbiguousPath = 32,
+        Incompatibility = 33,
+        InvalidTypeDefinition = 34,
+        NotInterface = 35,
+        Profiling = 36,
+        WrongModelState = 37,
+        semantic_violation = 38,
+        Error = 39,
+    }
+
+    public enum MergeResult
+    {
+        Unchanged = 0,
+        NoChange = Unchanged,
+        Unmodified = Unchanged,
+        NoMergeRequired = Unchanged,
+        Clean = Unchanged,
+        Identical = Unchanged,
+        NoChaneNeeded = Unchanged,
+        NothingToMerge = Unchanged,
+        NoConflict = Unchanged,
+        NoChangeNoIncomingChanges = Unchanged,
+        NoChangesUsingOriginal = Unchanged,
+        OK = 1,
+        Merged = OK,
+        NoChangeOrConflictsResolved = OK,
+        UnAmbiguous = OK,
+        MergedUsingLocalAndIncomingChanges = OK,
+        Conflict = 2,
+        UnresolvedConflicts = Conflict,
+        RemovedLocalAndIncoming = 3,
+        NoBaseMerge = 4,
+        ChangedIncomingToMerged = 5,
+        TakeIncoming = ChangedIncomingToMerged,
+        UseIncoming = ChangedIncomingToMerged,
+        TakeOverIncomingChanges = ChangedIncomingToMerged,
+        NoChangeIncomingChanges = ChangedIncomingToMerged,
+        ChangedLocalToMerged = 6,
+        TakeLocal = ChangedLocalToMerged,
+        UseLocal = ChangedLocalToMerged,
+        UsedLocalVersion = ChangedLocalToMerged,
+        NoChangesUsingLocal = ChangedLocalToMerged,
+        TakeOverLocalChanges = ChangedLocalToMerged,
+        Error = 7,
+        MergeFailed = Error,
+        MergeAborted = Error,
+        MergeNotPossible = Error,
+        Incompatible = Error,
+        Swapped = 8,
+    }
+
+    public enum FunctionBusLibraryResult
+    {
+        Success = 0,
+        Failure = 1,
+        LoadError = 2,
+        IOError = 3,
+        ValidationError = 4,
+    }
+
+    public enum DefinitionProvider
+    {
+        Undefined = 0,
+        undefined = Undefined,
+        DefinitionProviderUndefined = Undefined,
+        DefinitionProviderDefaultValue = Undefined,
+        Unknown = Undefined,
+        Unspecified = Undefined,
+        None = 1,
+        Core = 2,
+        User = 3,
+        Derived = 4,
+        Persistency = 5,
+        DefinitionProviderImporterSemanticFunctionBus = 6,
+        MIPP = 7,
+        AUTOSARSomeIp = 8,
+        SOMEIPAdapter = AUTOSARSomeIp,
+        DefinitionProviderAutosarImporter = 9,
+        Gfm = 10,
+        IOExtension = 11,
+        ZenraRoUI = 12,
+    }
+
+    public enum DataTypeType
+    {
+        Undefined = 0,
+        Unknown = Undefined,
+        DataTypeNone = Undefined,
+        Null = Undefined,
+        Void = 1,
+        DtVoid = Void,
+        cVoid = Void,
+        cVoidDataType = Void,
+        Integer = 2,
+        Int = Integer,
+        integerType = Integer,
+        DataTypeInt = Integer,
+        INTEGER = Integer,
+        Uint = Integer,
+        PIIntegerData = Integer,
+        cIntegerDataType = Integer,
+        Class_FixedPointDataType = Integer,
+        Float = 3,
+        floatingPointType = Float,
+        DataTypeFloat = Float,
+        cFloatDataType = Float,
+        Class_FloatDataType = Float,
+        String = 4,
+        Str = String,
+        Stringx = String,
+        asciiStringType = String,
+        DataTypeString = String,
+        cStringDataType = String,
+        Bool = 5,
+        booleanType = Bool,
+        Enum = 6,
+        Enumeration = Enum,
+        Array = 7,
+        PIArrayData = Array,
+        Class_ArrayDataType = Array,
+        List = Array,
+        Map = 8,
+        PIMapData = Map,
+        Struct = 9,
+        Structure = Struct,
+        PIStructData = Struct,
+        Class_StructDataType = Struct,
+        Union = 10,
+        Class_UnionDataType = Union,
+        Class = 11,
+        FunctionPrototype = 12,
+        Method = FunctionPrototype,
+        PDU = 13,
+        pdu = PDU,
+        Class_PduDataType = PDU,
+        SignalGroup = 14,
+        CommunicationObject = 15,
+        Predefined = 16,
+        PISemanticData = 17,
+    }
+
+    public enum COType
+    {
+        undefined = 0,
+        Signal = 1,
+        signal = Signal,
+        PDU = 2,
+        pdu = PDU,
+        Pdu = PDU,
+        Function = 3,
+        function = Function,
+        Method = Function,
+        Field = 4,
+        field = Field,
+        Service = 5,
+        service = Service,
+        ServiceInterface = Service,
+        Event = 6,
+        Global = 7,
+        cPort = 8,
+    }
+
+    public enum COUsageType
+    {
+        none = 0,
+        implicitlyUsed = 1,
+        used = implicitlyUsed,
+        Provider = 2,
+        Service = 3,
+        Both = 4,
+        HomeBased = 5,
+        Semantic = 6,
+        UsageTypeEvent = 7,
+        UsageTypeInformationElement = 8,
+        Information = UsageTypeInformationElement,
+        subobject = 9,
+        Inport = 10,
+        Signal = 11,
+        UsageTypeParameter = 12,
+        access = 13,
+        Application = 14,
+        ElementType = 15,
+        Internal = 16,
+        Outport = 17,
+        Physical = 18,
+        RootExternal = 19,
+        RootInternal = 20,
+        TransmitOnly = 21,
+        root = 22,
+    }
+
+    public enum COCommunicationType
+    {
+        none = 0,
+        Default = none,
+        Broadcast = 1,
+        Bus = Broadcast,
+        confirmed = 2,
+        unconfirmed = 3,
+        CommunicationTypeSend = 4,
+        cSend = CommunicationTypeSend,
+        Inport = 5,
+        Outport = 6,
+        EventTriggered = 7,
+        CommunicationTypeInformationElementPdu = 8,
+        Signal = 9,
+        PointToPoint = 10,
+    }
+
+    public enum BindingType
+    {
+        Undefined = 0,
+        Unknown = Undefined,
+        Abstract = 1,
+        ABSTRACT = Abstract,
+        PDUMapping = 2,
+        BindingTypeCOPDUMapping = PDUMapping,
+        Mapping = PDUMapping,
+        AutoNamed = 3,
+        CanFD = 4,
+        External = 5,
+        Immediate = 6,
+        SOMEIP = 7,
+        SomeIP = SOMEIP,
+    }
+
+    public enum VariantType
+    {
+        Undefined = 0,
+        Empty = Undefined,
+        None = Undefined,
+        Unknown = Undefined,
+        Void = Undefined,
+        Int32 = 1,
+        vtInt32 = Int32,
+        Int = Int32,
+        UInt32 = 2,
+        vtUInt32 = UInt32,
+        UInt = UInt32,
+        Int64 = 3,
+        vtInt64 = Int64,
+        UInt64 = 4,
+        vtUInt64 = UInt64,
+        Double = 5,
+        vtDouble = Double,
+        Float64 = Double,
+        String = 6,
+        vtString = String,
+        ByteArray = 7,
+        Binary = ByteArray,
+        Array = 8,
+        Structure = 9,
+        Error = 10,
+    }
+
+    public enum StringEncoding
+    {
+        Undefined = 0,
+        None = Undefined,
+        NotSpecified = Undefined,
+        UTF8 = 1,
+        UTF_8 = UTF8,
+        StringEncodingUTF8 = UTF8,
+        UTF_16 = 2,
+        ISO_8859_1 = 3,
+        ISO_8859_2 = 4,
+        WINDOWS_1252 = 5,
+    }
+
+    public enum ValueRepresentation
+    {
+        DoNotCare = 0,
+        Raw = 1,
+        cRawValue = Raw,
+        vrRaw = Raw,
+    }
+
+    public enum ParameterDirection
+    {
+        In = 0,
+        ParameterDirectionIn = In,
+        eIn = In,
+        Out = 1,
+        eOut = Out,
+        InOut = 2,
+        PdInOut = InOut,
+        PdImplicitIn = 3,
+        PdImplicitOut = 4,
+    }
+
+    public enum ClassType
+    {
+        ClassTypeNormal = 0,
+        Interface = 1,
+        AssemblyInterface = 2,
+        Record = 3,
+    }
+
+    public enum FEPState
+    {
+        None = 0,
+        none = None,
+        Open = 1,
+        Active = 2,
+        running = Active,
+        Connected = 3,
+        Stimulated = 4,
+        NotStimulated = 5,
+        FEPStateCompatible = 6,
+        Common = FEPStateCompatible,
+        TestableWithForeignEcu = 7,
+        destroy = 8,
+        enumerated = 9,
+    }
+
+    public enum IssueEmitterType
+    {
+        Core = 0,
+        Custom = 1,
+    }
+
+    public enum DataFilterTypeEnum
+    {
+        Always = 0,
+        Never = 1,
+        Mask = 2,
+        MaskedEquals = 3,
+        MaskedNewDifferentSet = 4,
+        MaskedNewEqualSet = 5,
+        MaskedOldDifferentSet = 6,
+        MaskedOldEqualSet = 7,
+        OneEveryN = 8,
+    }
+
+    public enum VisitPhase
+    {
+        ResetReferences = 0,
+        UpdateGlobal = 1,
+        DerivablesUpdate = 2,
+        CompleteModel = 3,
+        Completion = 4,
+        VisitValidityAndConsistency = 5,
+        Validation = 6,
+    }
+
+    public enum ConflictResolution
+    {
+        KeepOwnChange = 0,
+        ChangeElement = 1,
+        DeleteElement = 2,
+        UseAdditionalInfo = 3,
+    }
+
+    public enum ConflictType
+    {
+        ChangeChange = 0,
+        AddAdd = 1,
+        ChangeRemove = 2,
+        RemoveChange = 3,
+    }
+
+}
