@@ -8,6 +8,7 @@ OUT = os.path.join(HERE, '..', 'src', 'Model')
 R = 'ZenraRo.FunctionBus.'
 E = 'ZenraRo.FunctionBus.Editing.'
 
+words_of = {}
 types = []  # (name, base, abstract, members)
 cur = None
 for line in open(os.path.join(HERE, 'model.spec')):
@@ -18,6 +19,7 @@ for line in open(os.path.join(HERE, 'model.spec')):
         words = rest.split()
         base = words[0] if words and words[0] != 'abstract' else None
         cur = (head.strip(), base, 'abstract' in words, [])
+        words_of[head.strip()] = words
         types.append(cur)
     else:
         cur[3].append(line.split())
@@ -30,6 +32,8 @@ def member(m):
     """-> (kind, name, type): kind prop/ro/list/olist/add"""
     if m[0].startswith('+'):
         return ('add', m[0][1:], m[1])
+    if m[0].startswith('-'):
+        return ('remove', m[0][1:], m[1])
     if m[1] in ('list', 'olist'):
         return ('olist', m[0], m[2])  # every model list is an object list
     return ('ro' if len(m) > 2 and m[2] == 'ro' else 'prop', m[0], m[1])
@@ -51,7 +55,7 @@ def prop_type(name, pname):
     while name:
         for m in bytype[name][3]:
             k, n, ty = member(m)
-            if n == pname and k != 'add':
+            if n == pname and k not in ('add', 'remove'):
                 return k, ty
         name = bytype[name][1]
     raise KeyError(pname)
@@ -65,16 +69,24 @@ root, edit, impl, fac = [HDR, 'namespace ZenraRo.FunctionBus\n{\n'], [HDR, 'name
 for name, base, abstract, members in types:
     rb = ' : I' + base if base else ''
     root.append('    public partial interface I%s%s\n    {\n' % (name, rb))
-    eb = ' : %sI%s%s' % (R, name, ', I' + base if base else '')
-    edit.append('    public partial interface I%s%s\n    {\n' % (name, eb))
+    rootonly = 'rootonly' in words_of[name]
+    ebase = base if base and 'rootonly' not in words_of[base] else None
+    eb = ' : %sI%s%s' % (R, name, ', I' + ebase if ebase else '')
+    if not rootonly:
+        edit.append('    public partial interface I%s%s\n    {\n' % (name, eb))
+    if base and not ebase:
+        for m in bytype[base][3]:
+            k, n, ty = member(m)
+            if k == 'prop' and ty not in names:
+                edit.append('        new %s %s { get; set; }\n' % (ty, n))
     ib = (' : %sImpl, ' % base) if base else ' : '
-    impl.append('    public %spartial class %sImpl%s%sI%s\n    {\n' % ('abstract ' if abstract else '', name, ib, E, name))
+    impl.append('    public %spartial class %sImpl%s%sI%s\n    {\n' % ('abstract ' if abstract else '', name, ib, R if rootonly else E, name))
     for m in members:
         k, n, ty = member(m)
-        if k == 'add':
+        if k in ('add', 'remove'):
             lk, lt = prop_type(name, ty)
-            edit.append('        void %s(I%s item);\n' % (n, lt))
-            impl.append('        public void %s(%s item) { %s.AddElement(item); }\n' % (n, t(E, lt), ty))
+            edit.append('        %s %s(I%s item);\n' % ('void' if k == 'add' else 'bool', n, lt))
+            impl.append('        public %s %s(%s item) { %s%s.%sElement(item); }\n' % ('void' if k == 'add' else 'bool', n, t(E, lt), '' if k == 'add' else 'return ', ty, 'Add' if k == 'add' else 'Remove'))
         elif k in ('list', 'olist'):
             lst = 'IEditableList' if k == 'list' else 'IEditableObjectList'
             root.append('        IList<I%s> %s { get; }\n' % (ty, n))
@@ -92,11 +104,12 @@ for name, base, abstract, members in types:
             impl.append('        %s %sI%s.%s { get { return %s; } }\n' % (t(R, ty), R, name, n, n))
         else:
             root.append('        %s %s { get; }\n' % (ty, n))
-            if k != 'ro':
+            if k != 'ro' and not rootonly:
                 edit.append('        new %s %s { get; set; }\n' % (ty, n))
             impl.append('        public virtual %s %s { get; set; }\n' % (ty, n))
     root.append('    }\n\n')
-    edit.append('    }\n\n')
+    if not rootonly:
+        edit.append('    }\n\n')
     impl.append('    }\n\n')
     if not abstract:
         fac.append('        public static I%s Create%s() { return new ApiImpl.%sImpl(); }\n' % (name, name, name))

@@ -2,20 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Partial implementation of merging two libraries that are each derived from a common base library
     /// </summary>
     public partial class BaseApiLibraryMerge : LibraryMergeImplBase
     {                
-        /// <summary>
-        /// Comparer to compare the base.dll data model
-        /// </summary>
-        protected GeneralApiComparer mGeneralApiComparer;
-
         #region ISimpleTiming
 
         protected void CopyPropertiesForISimpleTiming(ISimpleTiming source, ISimpleTiming dest)

@@ -1,9 +1,9 @@
 using System;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
     public partial class BaseApiLibraryMerge : LibraryMergeImplBase
     {
         /// <summary>

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
     public partial class BaseApiLibraryMerge
     {
         /// <summary>

@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using ZenraRo.FunctionBus.Editing;
-using Vector.Tools;
 using ZenraRo.FunctionBus.Persistency.Helpers;
-using ZenraRo.FunctionBus.ModelObject;
 
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
   /// <summary>
   /// Merge class for modules that are using the IService/IParticipant APIs of the Functionbus SDK
   /// (e.g. Simple Discovery Protocol, SOME/IP).

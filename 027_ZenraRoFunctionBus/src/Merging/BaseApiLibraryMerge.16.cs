@@ -1,12 +1,10 @@
-using ZenraRo.FunctionBus.Editing;
 using System;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
     public partial class BaseApiLibraryMerge : LibraryMergeImplBase
     {
-        protected GeneralApiComparer mGeneralApiComparer;
-
         /// <summary>
         /// Merges one namespace in place into merged, which the caller has already created. Each
         /// sub-merge result is folded into overallResult through UpdateOverallResult, so a conflict

@@ -1,14 +1,11 @@
 using System;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency;
-using ZenraRo.FunctionBus.Persistency.Utilities;
 
 namespace ZenraRo.FunctionBus.Merging
 {
-    public class BaseApiLibraryMerge : LibraryMergeImplBase
+    using ZenraRo.FunctionBus.Editing;
+    public partial class BaseApiLibraryMerge : LibraryMergeImplBase
     {
-        protected GeneralApiComparer mGeneralApiComparer;
-
         /// <summary>
         /// Merges the three simulator type settings one by one; each yields its own result, and the
         /// overall result comes from folding all three through UpdateOverallResult.

@@ -1,7 +1,7 @@
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
     public partial class BaseApiLibraryMerge : LibraryMergeImplBase
     {
 

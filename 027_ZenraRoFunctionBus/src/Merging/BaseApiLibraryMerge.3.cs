@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency;
-using Result = ZenraRo.FunctionBus.Editing.MergeResult;
+using Result = ZenraRo.FunctionBus.MergeResult;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
   public partial class BaseApiLibraryMerge : LibraryMergeImplBase
   {
     /// <summary>
@@ -142,7 +142,7 @@ namespace ZenraRo.FunctionBus.Merging
       UpdateOverallResult(ref overallResult, r);
 
       var mergedMaxLength = merged.MaxLength;
-      r = MergeSimpleProperty<int>(original.MaxLength, incoming.MaxLength, local.MaxLength,
+      r = MergeSimpleProperty<uint>(original.MaxLength, incoming.MaxLength, local.MaxLength,
           ref mergedMaxLength, merged, path + ".MaxLength", conflictHandler);
       merged.MaxLength = mergedMaxLength;
       UpdateOverallResult(ref overallResult, r);

@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
-using ZenraRo.FunctionBus.Persistency.Helpers.ApiLibraryMerging;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
 	public partial class BaseApiLibraryMerge : LibraryMergeImplBase
 	{
 		#region IFunctionPrototype

@@ -1,8 +1,8 @@
 using System;
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
     public partial class BaseApiLibraryMerge : LibraryMergeImplBase
     {
         /// <summary>

@@ -12,11 +12,6 @@ namespace ZenraRo.FunctionBus.Merging
     public partial class BaseApiLibraryMerge : LibraryMergeImplBase
     {
         /// <summary>
-        /// Utility that supports comparing for two objects.
-        /// </summary>
-        protected GeneralApiComparer mGeneralApiComparer;
-
-        /// <summary>
         /// Merge implementation based on declared type.
         /// </summary>
         protected virtual Tuple<MergeResult, FBEditing.IFunctionalEndPoint> MergeIFunctionalEndPoint( string path, IFBModelObject parent, FBEditing.IFunctionalEndPoint original, FBEditing.IFunctionalEndPoint incoming, FBEditing.IFunctionalEndPoint local, IConflictHandler conflictHandler )

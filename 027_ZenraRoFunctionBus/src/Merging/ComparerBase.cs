@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Comparison helpers shared by the merge. They treat two nulls as equal and exactly one null
     /// as unequal. Results can be cached per object pair.

@@ -1,6 +1,5 @@
 namespace ZenraRo.FunctionBus.Merging
 {
-	using ZenraRo.FunctionBus;
 	using System.Collections.Generic;
 	using ZenraRo.FunctionBus.Editing;
 	using System.Linq;

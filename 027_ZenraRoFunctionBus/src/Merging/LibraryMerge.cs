@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency;
-using ZenraRo.FunctionBus.Persistency.Utilities;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
     #region ListModifiers
     internal class FBObjectListHandler<T> : IListModifier<IEditableObjectList<T>, T> where T : IFunctionBusObject
     {

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Base class for library merge implementations.
     /// </summary>

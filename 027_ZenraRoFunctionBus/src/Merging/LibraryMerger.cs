@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency;
 using ZenraRo.FunctionBus.Persistency.Helpers;
-using ZenraRo.FunctionBus.Persistency.Utilities;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
     internal class LibraryMerger : BaseApiLibraryMerge
     {
         #region Constructor

@@ -63,7 +63,7 @@ namespace ZenraRo.FunctionBus
         void SetTargetPart(ILibraryPart targetPart);
         bool CompareAdditionalInfoObjects(IProviderSpecificInfo first, IProviderSpecificInfo second, bool deepCompare);
         IProviderSpecificInfo CloneAdditionalInfoObject(IProviderSpecificInfo source);
-        MergeResult MergeAdditionalInfoObjects(IProviderSpecificInfo original, IProviderSpecificInfo incoming, IProviderSpecificInfo local, out IProviderSpecificInfo merged, IFBModelObject parent, string path, IConflictHandler conflictHandler);
+        MergeResult MergeAdditionalInfoObjects(IProviderSpecificInfo original, IProviderSpecificInfo incoming, IProviderSpecificInfo local, out IFBModelObject merged, IFBModelObject parent, string path, IConflictHandler conflictHandler);
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ namespace ZenraRo.FunctionBus
         IEnumerable<Type> Types { get; }
         IAdditionalInfoVisitor CreateVisitor(ILibraryVisitor visitor, VisitPhase phase, List<IValidationIssue> issues = null);
         IMerger CreateMerger(Dictionary<DefinitionProvider, IMerger> mergers, List<Action> deferredActionsConditioned, List<Action> deferredActionsUnconditioned,
-            Dictionary<object, Tuple<string, ulong>> objectToPathAndId, Dictionary<ulong, string> idToPath, List<ConflictInfo> deferredConflicts, List<IValidationIssue> validationIssues);
+            MultiDictionary<string, object> objectFromPath, Dictionary<object, string> pathFromObject, List<ConflictInfo> deferredConflicts, List<IValidationIssue> validationIssues);
         void InitializeForLoad(Editing.ILibraryPart part, List<Action> actions, List<Action> laterActions, MultiDictionary<string, object> objectFromPath, Dictionary<object, string> pathFromObject);
         void InitializeForSave(Editing.ILibraryPart part);
         void LoadAdditionalInfoFromFile(ref Editing.IProviderSpecificInfo data, XElement element, out List<IValidationIssue> issues);
@@ -88,9 +88,9 @@ namespace ZenraRo.FunctionBus
     public interface IConflictHandler
     {
         ConflictResolution ResolveChangeChangeConflict(string path, IFBModelObject parent, object originalValue, object incomingValue, object localValue, ref object resolvedValue);
-        ConflictResolution ResolveAddAddConflict(string path, IFBModelObject parent, object incomingElement, object localElement, ref object additionalInfo);
-        ConflictResolution ResolveChangeRemoveConflict(string path, IFBModelObject parent, object originalElement, object changedElement, ref object additionalInfo);
-        ConflictResolution ResolveRemoveChangeConflict(string path, IFBModelObject parent, object originalElement, object changedElement, ref object additionalInfo);
+        ConflictResolution ResolveAddAddConflict(string path, IFBModelObject parent, object incomingElement, object localElement, ref IFBModelObject additionalInfo);
+        ConflictResolution ResolveChangeRemoveConflict(string path, IFBModelObject parent, object originalElement, object changedElement, ref IFBModelObject additionalInfo);
+        ConflictResolution ResolveRemoveChangeConflict(string path, IFBModelObject parent, object originalElement, object changedElement, ref IFBModelObject additionalInfo);
     }
 
     /// <summary>
@@ -117,8 +117,8 @@ namespace ZenraRo.FunctionBus
     {
         void AddElement(TList list, T element);
         void RemoveElement(TList list, T element);
-        void AddAll(TList list, IEnumerable<T> elements);
-        T FindElement(TList list, T element, Func<T, T, bool> comparer);
+        void AddAll(TList source, TList dest);
+        T FindElement(TList list, T element);
     }
 
     /// <summary>

@@ -1,14 +1,10 @@
 // Function Bus core model, written by tools/gen_model.py from tools/model.spec.
 namespace ZenraRo.FunctionBus.Editing
 {
-    public partial interface IFBModelObject : ZenraRo.FunctionBus.IFBModelObject
+    public partial interface IFunctionBusObject : ZenraRo.FunctionBus.IFunctionBusObject
     {
         new ulong Id { get; set; }
         new string Path { get; set; }
-    }
-
-    public partial interface IFunctionBusObject : ZenraRo.FunctionBus.IFunctionBusObject, IFBModelObject
-    {
         new string Name { get; set; }
         new string Comment { get; set; }
         new INamespace Namespace { get; set; }
@@ -62,10 +58,12 @@ namespace ZenraRo.FunctionBus.Editing
         new uint MaximumCapacity { get; set; }
     }
 
-    public partial interface IDiscriminatorValueRange : ZenraRo.FunctionBus.IDiscriminatorValueRange, IFBModelObject
+    public partial interface IDiscriminatorValueRange : ZenraRo.FunctionBus.IDiscriminatorValueRange
     {
-        new long LowerBound { get; set; }
-        new long UpperBound { get; set; }
+        new ulong Id { get; set; }
+        new string Path { get; set; }
+        new ulong LowerBound { get; set; }
+        new ulong UpperBound { get; set; }
     }
 
     public partial interface IDataTypeField : ZenraRo.FunctionBus.IDataTypeField, IFunctionBusObject
@@ -164,8 +162,10 @@ namespace ZenraRo.FunctionBus.Editing
         void AddPropertie(IDataTypeProperty item);
     }
 
-    public partial interface IEncoding : ZenraRo.FunctionBus.IEncoding, IFBModelObject
+    public partial interface IEncoding : ZenraRo.FunctionBus.IEncoding
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new Variant LowerBound { get; set; }
         new Variant UpperBound { get; set; }
     }
@@ -195,22 +195,28 @@ namespace ZenraRo.FunctionBus.Editing
         void AddEncoding(ILinearEncoding item);
     }
 
-    public partial interface IEncodings : ZenraRo.FunctionBus.IEncodings, IFBModelObject
+    public partial interface IEncodings : ZenraRo.FunctionBus.IEncodings
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new ILinearEncodings LinearEncodings { get; set; }
         new ITextualEncodings TextualEncodings { get; set; }
     }
 
-    public partial interface IBitFieldElement : ZenraRo.FunctionBus.IBitFieldElement, IFBModelObject
+    public partial interface IBitFieldElement : ZenraRo.FunctionBus.IBitFieldElement
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new ulong Value { get; set; }
         new ulong Mask { get; set; }
         new string TextualValue { get; set; }
         new string DisplayValue { get; set; }
     }
 
-    public partial interface INumericProperties : ZenraRo.FunctionBus.INumericProperties, IFBModelObject
+    public partial interface INumericProperties : ZenraRo.FunctionBus.INumericProperties
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new Variant MinValue { get; set; }
         new Variant MaxValue { get; set; }
         new bool IsBoolean { get; set; }
@@ -219,16 +225,20 @@ namespace ZenraRo.FunctionBus.Editing
         new IEditableObjectList<IBitFieldElement> BitFieldElements { get; }
     }
 
-    public partial interface ISemanticDataType : ZenraRo.FunctionBus.ISemanticDataType, IFBModelObject
+    public partial interface ISemanticDataType : ZenraRo.FunctionBus.ISemanticDataType
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new IDataType DataType { get; set; }
         new IDataType RawValueDataType { get; set; }
         new IDataType PhysValueDataType { get; set; }
         new INumericProperties NumericProperties { get; set; }
     }
 
-    public partial interface IProviderSpecificInfo : ZenraRo.FunctionBus.IProviderSpecificInfo, IFBModelObject
+    public partial interface IProviderSpecificInfo : ZenraRo.FunctionBus.IProviderSpecificInfo
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new DefinitionProvider ProviderType { get; set; }
         new DefinitionProvider Creator { get; set; }
         new ILibraryPart Part { get; set; }
@@ -246,6 +256,7 @@ namespace ZenraRo.FunctionBus.Editing
         new IFunctionalEndPoint ParentFEP { get; set; }
         new IEditableObjectList<IParticipant> Participants { get; }
         new IEditableObjectList<IProviderSpecificInfo> AdditionalInfo { get; }
+        void AddParticipant(IParticipant item);
     }
 
     public partial interface IPDUFEP : ZenraRo.FunctionBus.IPDUFEP, IFunctionalEndPoint
@@ -267,8 +278,10 @@ namespace ZenraRo.FunctionBus.Editing
         new bool InheritSDModelParameters { get; set; }
     }
 
-    public partial interface IClientServerModelData : ZenraRo.FunctionBus.IClientServerModelData, IFBModelObject
+    public partial interface IClientServerModelData : ZenraRo.FunctionBus.IClientServerModelData
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new IServiceFEP ClientFEP { get; set; }
         new IServiceFEP ServerFEP { get; set; }
         new bool SDModelActive { get; set; }
@@ -320,13 +333,15 @@ namespace ZenraRo.FunctionBus.Editing
     {
     }
 
-    public partial interface ITimingCondition : ZenraRo.FunctionBus.ITimingCondition, IFBModelObject
+    public partial interface ITimingCondition : ZenraRo.FunctionBus.ITimingCondition
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
     }
 
     public partial interface ITransmissionModeCondition : ZenraRo.FunctionBus.ITransmissionModeCondition, ITimingCondition
     {
-        new ISignal Signal { get; set; }
+        new string Signal { get; set; }
         new DataFilterTypeEnum DataFilterType { get; set; }
         new long Mask { get; set; }
         new long Max { get; set; }
@@ -336,27 +351,35 @@ namespace ZenraRo.FunctionBus.Editing
         new long X { get; set; }
     }
 
-    public partial interface ITimingTimeRange : ZenraRo.FunctionBus.ITimingTimeRange, IFBModelObject
+    public partial interface ITimingTimeRange : ZenraRo.FunctionBus.ITimingTimeRange
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new ulong Value { get; set; }
         new ulong AbsoluteTolerance { get; set; }
-        new int RelativeTolerance { get; set; }
+        new double RelativeTolerance { get; set; }
     }
 
-    public partial interface ICyclicTiming : ZenraRo.FunctionBus.ICyclicTiming, IFBModelObject
+    public partial interface ICyclicTiming : ZenraRo.FunctionBus.ICyclicTiming
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new ITimingTimeRange Offset { get; set; }
         new ITimingTimeRange Period { get; set; }
     }
 
-    public partial interface IEventControlledTiming : ZenraRo.FunctionBus.IEventControlledTiming, IFBModelObject
+    public partial interface IEventControlledTiming : ZenraRo.FunctionBus.IEventControlledTiming
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new ITimingTimeRange Period { get; set; }
         new uint NumberOfRepetitions { get; set; }
     }
 
-    public partial interface ITransmissionModeTiming : ZenraRo.FunctionBus.ITransmissionModeTiming, IFBModelObject
+    public partial interface ITransmissionModeTiming : ZenraRo.FunctionBus.ITransmissionModeTiming
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new ICyclicTiming CyclicTiming { get; set; }
         new IEventControlledTiming EventControlledTiming { get; set; }
     }
@@ -367,8 +390,10 @@ namespace ZenraRo.FunctionBus.Editing
         new ITransmissionModeTiming TransmissionModeFalseTiming { get; set; }
     }
 
-    public partial interface ICOTimingMapping : ZenraRo.FunctionBus.ICOTimingMapping, IFBModelObject
+    public partial interface ICOTimingMapping : ZenraRo.FunctionBus.ICOTimingMapping
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new ITimings Parent { get; set; }
         new IAbstractTiming Timing { get; set; }
         new bool IsActive { get; set; }
@@ -376,8 +401,10 @@ namespace ZenraRo.FunctionBus.Editing
         void AddTimingCondition(ITimingCondition item);
     }
 
-    public partial interface ITimings : ZenraRo.FunctionBus.ITimings, IFBModelObject
+    public partial interface ITimings : ZenraRo.FunctionBus.ITimings
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new ICommunicationObject CommunicationObject { get; set; }
         new IEditableObjectList<ICOTimingMapping> AllTimings { get; }
     }
@@ -396,6 +423,8 @@ namespace ZenraRo.FunctionBus.Editing
         new IEditableObjectList<IFunctionalEndPoint> TargetFEPs { get; }
         new ITimings Timings { get; set; }
         new IBindings Bindings { get; set; }
+        new IEditableObjectList<IPort> SourcePorts { get; }
+        new IEditableObjectList<IPort> TargetPorts { get; }
     }
 
     public partial interface IPort : ZenraRo.FunctionBus.IPort, IFunctionBusObject
@@ -422,14 +451,19 @@ namespace ZenraRo.FunctionBus.Editing
         new string OriginSourceID { get; set; }
     }
 
-    public partial interface IBindings : ZenraRo.FunctionBus.IBindings, IFBModelObject
+    public partial interface IBindings : ZenraRo.FunctionBus.IBindings
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new ICommunicationObject CommunicationObject { get; set; }
         new IEditableObjectList<IBinding> AllBindings { get; }
+        void AddToAllBindings(IBinding item);
     }
 
-    public partial interface IBinding : ZenraRo.FunctionBus.IBinding, IFBModelObject
+    public partial interface IBinding : ZenraRo.FunctionBus.IBinding
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new IBindings Bindings { get; set; }
         new ICommunicationObject CommunicationObject { get; set; }
         new ILibraryPart Part { get; set; }
@@ -442,8 +476,10 @@ namespace ZenraRo.FunctionBus.Editing
         new IProviderSpecificInfo AdditionalInfo { get; set; }
     }
 
-    public partial interface IInitialValue : ZenraRo.FunctionBus.IInitialValue, IFBModelObject
+    public partial interface IInitialValue : ZenraRo.FunctionBus.IInitialValue
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new string MemberPath { get; set; }
         new Variant Value { get; set; }
     }
@@ -470,8 +506,10 @@ namespace ZenraRo.FunctionBus.Editing
         void AddAdditionalInfo(IProviderSpecificInfo item);
     }
 
-    public partial interface IFEPMapping : ZenraRo.FunctionBus.IFEPMapping, IFBModelObject
+    public partial interface IFEPMapping : ZenraRo.FunctionBus.IFEPMapping
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new IFunctionalEndPoint FirstFEP { get; set; }
         new IFunctionalEndPoint SecondFEP { get; set; }
     }
@@ -553,6 +591,7 @@ namespace ZenraRo.FunctionBus.Editing
         new IEditableObjectList<IFunctionalEndPoint> AssignedFEPs { get; }
         new IEditableObjectList<IParticipant> SubParticipants { get; }
         new IEditableObjectList<IProviderSpecificInfo> AdditionalInfo { get; }
+        bool RemoveSubParticipant(IParticipant item);
     }
 
     public partial interface INamespace : ZenraRo.FunctionBus.INamespace, IFunctionBusObject
@@ -573,8 +612,10 @@ namespace ZenraRo.FunctionBus.Editing
         void AddTiming(IAbstractTiming item);
     }
 
-    public partial interface IStateDataTypes : ZenraRo.FunctionBus.IStateDataTypes, IFBModelObject
+    public partial interface IStateDataTypes : ZenraRo.FunctionBus.IStateDataTypes
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new ISemanticDataType ClientSideServiceState { get; set; }
         new ISemanticDataType ServerSideServiceState { get; set; }
         new ISemanticDataType ServerSideConnectionState { get; set; }
@@ -582,15 +623,19 @@ namespace ZenraRo.FunctionBus.Editing
         new ISemanticDataType ServerSideEventSubscriptionState { get; set; }
     }
 
-    public partial interface IVSIMDataTypes : ZenraRo.FunctionBus.IVSIMDataTypes, IFBModelObject
+    public partial interface IVSIMDataTypes : ZenraRo.FunctionBus.IVSIMDataTypes
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new ISemanticDataType SimulatorMode { get; set; }
         new ISemanticDataType ReturnDelay { get; set; }
         new ISemanticDataType InOutBehavior { get; set; }
     }
 
-    public partial interface IProviderApiVersion : ZenraRo.FunctionBus.IProviderApiVersion, IFBModelObject
+    public partial interface IProviderApiVersion : ZenraRo.FunctionBus.IProviderApiVersion
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new DefinitionProvider Provider { get; set; }
         new uint ApiVersion { get; set; }
     }
@@ -599,8 +644,10 @@ namespace ZenraRo.FunctionBus.Editing
     {
     }
 
-    public partial interface IFunctionBusLibrary : ZenraRo.FunctionBus.IFunctionBusLibrary, IFBModelObject
+    public partial interface IFunctionBusLibrary : ZenraRo.FunctionBus.IFunctionBusLibrary
     {
+        new ulong Id { get; set; }
+        new string Path { get; set; }
         new uint Version { get; set; }
         new IEditableObjectList<INamespace> Namespaces { get; }
         new IEditableObjectList<IBinding> Bindings { get; }
@@ -608,9 +655,20 @@ namespace ZenraRo.FunctionBus.Editing
         new IEditableObjectList<ILibraryPart> Parts { get; }
         new IStateDataTypes StateDataTypes { get; set; }
         new IVSIMDataTypes VSIMDataTypes { get; set; }
-        new IPredefinedDataTypes PredefinedDataTypeFactory { get; }
+        new IPredefinedDataTypes PredefinedDataTypeFactory { get; set; }
         void AddNamespace(INamespace item);
         void AddProviderInfo(IProviderSpecificInfo item);
+        new IEditableObjectList<ICommunicationObject> CommunicationObjects { get; }
+        new IEditableObjectList<INamespace> AllNamespaces { get; }
+        new IEditableObjectList<IDataType> DataTypes { get; }
+        new IEditableObjectList<IAbstractTiming> Timings { get; }
+        new IEditableObjectList<IPort> Ports { get; }
+        new IEditableObjectList<IFunctionalEndPoint> FunctionalEndPoints { get; }
+        new IEditableObjectList<ITextualEncodings> TextualEncodings { get; }
+        new IEditableObjectList<ILinearEncodings> LinearEncodings { get; }
+        new IEditableObjectList<IParticipant> Participants { get; }
+        new string OpenInfoString { get; set; }
+        new bool IsLibraryEmpty { get; set; }
     }
 
 }

@@ -95,11 +95,9 @@ namespace ZenraRo.FunctionBus
         Unmodified = Unchanged,
         NoMergeRequired = Unchanged,
         Clean = Unchanged,
-        Identical = Unchanged,
         NoChaneNeeded = Unchanged,
         NothingToMerge = Unchanged,
         NoConflict = Unchanged,
-        NoChangeNoIncomingChanges = Unchanged,
         NoChangesUsingOriginal = Unchanged,
         OK = 1,
         Merged = OK,
@@ -119,14 +117,16 @@ namespace ZenraRo.FunctionBus
         TakeLocal = ChangedLocalToMerged,
         UseLocal = ChangedLocalToMerged,
         UsedLocalVersion = ChangedLocalToMerged,
-        NoChangesUsingLocal = ChangedLocalToMerged,
         TakeOverLocalChanges = ChangedLocalToMerged,
         Error = 7,
         MergeFailed = Error,
         MergeAborted = Error,
         MergeNotPossible = Error,
-        Incompatible = Error,
         Swapped = 8,
+        Identical = 9,
+        NoChangesUsingLocal = 10,
+        NoChangeNoIncomingChanges = 11,
+        Incompatible = 12,
     }
 
     public enum FunctionBusLibraryResult
@@ -159,6 +159,9 @@ namespace ZenraRo.FunctionBus
         Gfm = 10,
         IOExtension = 11,
         ZenraRoUI = 12,
+        Invalid = 13,
+        SomeIPServiceInterfaceDefinition = 14,
+        CanFDDatabase = 15,
     }
 
     public enum DataTypeType
@@ -176,7 +179,6 @@ namespace ZenraRo.FunctionBus
         integerType = Integer,
         DataTypeInt = Integer,
         INTEGER = Integer,
-        Uint = Integer,
         PIIntegerData = Integer,
         cIntegerDataType = Integer,
         Class_FixedPointDataType = Integer,
@@ -202,7 +204,6 @@ namespace ZenraRo.FunctionBus
         Map = 8,
         PIMapData = Map,
         Struct = 9,
-        Structure = Struct,
         PIStructData = Struct,
         Class_StructDataType = Struct,
         Union = 10,
@@ -217,6 +218,8 @@ namespace ZenraRo.FunctionBus
         CommunicationObject = 15,
         Predefined = 16,
         PISemanticData = 17,
+        Uint = 18,
+        Structure = 19,
     }
 
     public enum COType
@@ -230,6 +233,7 @@ namespace ZenraRo.FunctionBus
         Function = 3,
         function = Function,
         Method = Function,
+        FunctionType = Function,
         Field = 4,
         field = Field,
         Service = 5,
@@ -440,3 +444,8 @@ namespace ZenraRo.FunctionBus
     }
 
 }
+
+namespace ZenraRo.FunctionBus.Editing
+{
+}
+

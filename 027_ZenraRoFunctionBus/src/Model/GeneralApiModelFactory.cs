@@ -6,7 +6,6 @@ namespace ZenraRo.FunctionBus.Editing
     /// </summary>
     public static partial class GeneralApiModelFactory
     {
-        public static IFBModelObject CreateFBModelObject() { return new ApiImpl.FBModelObjectImpl(); }
         public static IEditableObjectList<IFBModelObject> CreateFBModelObjectList() { return new ApiImpl.EditableObjectList<IFBModelObject>(); }
         public static IFunctionBusObject CreateFunctionBusObject() { return new ApiImpl.FunctionBusObjectImpl(); }
         public static IEditableObjectList<IFunctionBusObject> CreateFunctionBusObjectList() { return new ApiImpl.EditableObjectList<IFunctionBusObject>(); }

@@ -8,8 +8,8 @@ namespace ZenraRo.FunctionBus
     /// </summary>
     public interface IList<out T> : IEnumerable<T>
     {
-        int Size { get; }
-        T GetElement(int index);
+        uint Size { get; }
+        T GetElement(uint index);
     }
 
     /// <summary>
@@ -57,8 +57,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
     {
         protected readonly List<T> mElements = new List<T>();
 
-        public int Size { get { return mElements.Count; } }
-        public T GetElement(int index) { return mElements[index]; }
+        public uint Size { get { return (uint)mElements.Count; } }
+        public T GetElement(uint index) { return mElements[(int)index]; }
         public void AddElement(T element) { mElements.Add(element); }
         public bool RemoveElement(T element) { return mElements.Remove(element); }
         public bool Contains(T element) { return mElements.Contains(element); }

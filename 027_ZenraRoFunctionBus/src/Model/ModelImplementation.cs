@@ -1,7 +1,7 @@
 // Function Bus core model, written by tools/gen_model.py from tools/model.spec.
 namespace ZenraRo.FunctionBus.ApiImpl
 {
-    public partial class FBModelObjectImpl : ZenraRo.FunctionBus.Editing.IFBModelObject
+    public abstract partial class FBModelObjectImpl : ZenraRo.FunctionBus.IFBModelObject
     {
         public virtual ulong Id { get; set; }
         public virtual string Path { get; set; }
@@ -68,8 +68,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
     public partial class DiscriminatorValueRangeImpl : FBModelObjectImpl, ZenraRo.FunctionBus.Editing.IDiscriminatorValueRange
     {
-        public virtual long LowerBound { get; set; }
-        public virtual long UpperBound { get; set; }
+        public virtual ulong LowerBound { get; set; }
+        public virtual ulong UpperBound { get; set; }
     }
 
     public partial class DataTypeFieldImpl : FunctionBusObjectImpl, ZenraRo.FunctionBus.Editing.IDataTypeField
@@ -312,6 +312,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo> mAdditionalInfo = new EditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo> AdditionalInfo { get { return mAdditionalInfo; } }
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IProviderSpecificInfo> ZenraRo.FunctionBus.IFunctionalEndPoint.AdditionalInfo { get { return mAdditionalInfo; } }
+        public void AddParticipant(ZenraRo.FunctionBus.Editing.IParticipant item) { Participants.AddElement(item); }
     }
 
     public partial class PDUFEPImpl : FunctionalEndPointImpl, ZenraRo.FunctionBus.Editing.IPDUFEP
@@ -407,8 +408,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
     public partial class TransmissionModeConditionImpl : TimingConditionImpl, ZenraRo.FunctionBus.Editing.ITransmissionModeCondition
     {
-        public ZenraRo.FunctionBus.Editing.ISignal Signal { get; set; }
-        ZenraRo.FunctionBus.ISignal ZenraRo.FunctionBus.ITransmissionModeCondition.Signal { get { return Signal; } }
+        public virtual string Signal { get; set; }
         public virtual DataFilterTypeEnum DataFilterType { get; set; }
         public virtual long Mask { get; set; }
         public virtual long Max { get; set; }
@@ -422,7 +422,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
     {
         public virtual ulong Value { get; set; }
         public virtual ulong AbsoluteTolerance { get; set; }
-        public virtual int RelativeTolerance { get; set; }
+        public virtual double RelativeTolerance { get; set; }
     }
 
     public partial class CyclicTimingImpl : FBModelObjectImpl, ZenraRo.FunctionBus.Editing.ICyclicTiming
@@ -501,6 +501,12 @@ namespace ZenraRo.FunctionBus.ApiImpl
         ZenraRo.FunctionBus.ITimings ZenraRo.FunctionBus.ICommunicationObject.Timings { get { return Timings; } }
         public ZenraRo.FunctionBus.Editing.IBindings Bindings { get; set; }
         ZenraRo.FunctionBus.IBindings ZenraRo.FunctionBus.ICommunicationObject.Bindings { get { return Bindings; } }
+        private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IPort> mSourcePorts = new EditableObjectList<ZenraRo.FunctionBus.Editing.IPort>();
+        public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IPort> SourcePorts { get { return mSourcePorts; } }
+        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IPort> ZenraRo.FunctionBus.ICommunicationObject.SourcePorts { get { return mSourcePorts; } }
+        private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IPort> mTargetPorts = new EditableObjectList<ZenraRo.FunctionBus.Editing.IPort>();
+        public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IPort> TargetPorts { get { return mTargetPorts; } }
+        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IPort> ZenraRo.FunctionBus.ICommunicationObject.TargetPorts { get { return mTargetPorts; } }
     }
 
     public partial class PortImpl : FunctionBusObjectImpl, ZenraRo.FunctionBus.Editing.IPort
@@ -539,6 +545,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IBinding> mAllBindings = new EditableObjectList<ZenraRo.FunctionBus.Editing.IBinding>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IBinding> AllBindings { get { return mAllBindings; } }
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IBinding> ZenraRo.FunctionBus.IBindings.AllBindings { get { return mAllBindings; } }
+        public void AddToAllBindings(ZenraRo.FunctionBus.Editing.IBinding item) { AllBindings.AddElement(item); }
     }
 
     public partial class BindingImpl : FBModelObjectImpl, ZenraRo.FunctionBus.Editing.IBinding
@@ -731,6 +738,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo> mAdditionalInfo = new EditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo> AdditionalInfo { get { return mAdditionalInfo; } }
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IProviderSpecificInfo> ZenraRo.FunctionBus.IParticipant.AdditionalInfo { get { return mAdditionalInfo; } }
+        public bool RemoveSubParticipant(ZenraRo.FunctionBus.Editing.IParticipant item) { return SubParticipants.RemoveElement(item); }
     }
 
     public partial class NamespaceImpl : FunctionBusObjectImpl, ZenraRo.FunctionBus.Editing.INamespace
@@ -820,11 +828,39 @@ namespace ZenraRo.FunctionBus.ApiImpl
         ZenraRo.FunctionBus.IStateDataTypes ZenraRo.FunctionBus.IFunctionBusLibrary.StateDataTypes { get { return StateDataTypes; } }
         public ZenraRo.FunctionBus.Editing.IVSIMDataTypes VSIMDataTypes { get; set; }
         ZenraRo.FunctionBus.IVSIMDataTypes ZenraRo.FunctionBus.IFunctionBusLibrary.VSIMDataTypes { get { return VSIMDataTypes; } }
-        public ZenraRo.FunctionBus.Editing.IPredefinedDataTypes PredefinedDataTypeFactory { get { return mPredefinedDataTypeFactory; } }
-        protected ZenraRo.FunctionBus.Editing.IPredefinedDataTypes mPredefinedDataTypeFactory;
+        public ZenraRo.FunctionBus.Editing.IPredefinedDataTypes PredefinedDataTypeFactory { get; set; }
         ZenraRo.FunctionBus.IPredefinedDataTypes ZenraRo.FunctionBus.IFunctionBusLibrary.PredefinedDataTypeFactory { get { return PredefinedDataTypeFactory; } }
         public void AddNamespace(ZenraRo.FunctionBus.Editing.INamespace item) { Namespaces.AddElement(item); }
         public void AddProviderInfo(ZenraRo.FunctionBus.Editing.IProviderSpecificInfo item) { ProviderInfo.AddElement(item); }
+        private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.ICommunicationObject> mCommunicationObjects = new EditableObjectList<ZenraRo.FunctionBus.Editing.ICommunicationObject>();
+        public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.ICommunicationObject> CommunicationObjects { get { return mCommunicationObjects; } }
+        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.ICommunicationObject> ZenraRo.FunctionBus.IFunctionBusLibrary.CommunicationObjects { get { return mCommunicationObjects; } }
+        private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.INamespace> mAllNamespaces = new EditableObjectList<ZenraRo.FunctionBus.Editing.INamespace>();
+        public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.INamespace> AllNamespaces { get { return mAllNamespaces; } }
+        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.INamespace> ZenraRo.FunctionBus.IFunctionBusLibrary.AllNamespaces { get { return mAllNamespaces; } }
+        private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IDataType> mDataTypes = new EditableObjectList<ZenraRo.FunctionBus.Editing.IDataType>();
+        public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IDataType> DataTypes { get { return mDataTypes; } }
+        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IDataType> ZenraRo.FunctionBus.IFunctionBusLibrary.DataTypes { get { return mDataTypes; } }
+        private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IAbstractTiming> mTimings = new EditableObjectList<ZenraRo.FunctionBus.Editing.IAbstractTiming>();
+        public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IAbstractTiming> Timings { get { return mTimings; } }
+        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IAbstractTiming> ZenraRo.FunctionBus.IFunctionBusLibrary.Timings { get { return mTimings; } }
+        private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IPort> mPorts = new EditableObjectList<ZenraRo.FunctionBus.Editing.IPort>();
+        public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IPort> Ports { get { return mPorts; } }
+        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IPort> ZenraRo.FunctionBus.IFunctionBusLibrary.Ports { get { return mPorts; } }
+        private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IFunctionalEndPoint> mFunctionalEndPoints = new EditableObjectList<ZenraRo.FunctionBus.Editing.IFunctionalEndPoint>();
+        public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IFunctionalEndPoint> FunctionalEndPoints { get { return mFunctionalEndPoints; } }
+        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IFunctionalEndPoint> ZenraRo.FunctionBus.IFunctionBusLibrary.FunctionalEndPoints { get { return mFunctionalEndPoints; } }
+        private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.ITextualEncodings> mTextualEncodings = new EditableObjectList<ZenraRo.FunctionBus.Editing.ITextualEncodings>();
+        public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.ITextualEncodings> TextualEncodings { get { return mTextualEncodings; } }
+        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.ITextualEncodings> ZenraRo.FunctionBus.IFunctionBusLibrary.TextualEncodings { get { return mTextualEncodings; } }
+        private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.ILinearEncodings> mLinearEncodings = new EditableObjectList<ZenraRo.FunctionBus.Editing.ILinearEncodings>();
+        public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.ILinearEncodings> LinearEncodings { get { return mLinearEncodings; } }
+        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.ILinearEncodings> ZenraRo.FunctionBus.IFunctionBusLibrary.LinearEncodings { get { return mLinearEncodings; } }
+        private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IParticipant> mParticipants = new EditableObjectList<ZenraRo.FunctionBus.Editing.IParticipant>();
+        public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IParticipant> Participants { get { return mParticipants; } }
+        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IParticipant> ZenraRo.FunctionBus.IFunctionBusLibrary.Participants { get { return mParticipants; } }
+        public virtual string OpenInfoString { get; set; }
+        public virtual bool IsLibraryEmpty { get; set; }
     }
 
 }

@@ -64,8 +64,8 @@ namespace ZenraRo.FunctionBus
 
     public partial interface IDiscriminatorValueRange : IFBModelObject
     {
-        long LowerBound { get; }
-        long UpperBound { get; }
+        ulong LowerBound { get; }
+        ulong UpperBound { get; }
     }
 
     public partial interface IDataTypeField : IFunctionBusObject
@@ -321,7 +321,7 @@ namespace ZenraRo.FunctionBus
 
     public partial interface ITransmissionModeCondition : ITimingCondition
     {
-        ISignal Signal { get; }
+        string Signal { get; }
         DataFilterTypeEnum DataFilterType { get; }
         long Mask { get; }
         long Max { get; }
@@ -335,7 +335,7 @@ namespace ZenraRo.FunctionBus
     {
         ulong Value { get; }
         ulong AbsoluteTolerance { get; }
-        int RelativeTolerance { get; }
+        double RelativeTolerance { get; }
     }
 
     public partial interface ICyclicTiming : IFBModelObject
@@ -390,6 +390,8 @@ namespace ZenraRo.FunctionBus
         IList<IFunctionalEndPoint> TargetFEPs { get; }
         ITimings Timings { get; }
         IBindings Bindings { get; }
+        IList<IPort> SourcePorts { get; }
+        IList<IPort> TargetPorts { get; }
     }
 
     public partial interface IPort : IFunctionBusObject
@@ -589,6 +591,17 @@ namespace ZenraRo.FunctionBus
         IStateDataTypes StateDataTypes { get; }
         IVSIMDataTypes VSIMDataTypes { get; }
         IPredefinedDataTypes PredefinedDataTypeFactory { get; }
+        IList<ICommunicationObject> CommunicationObjects { get; }
+        IList<INamespace> AllNamespaces { get; }
+        IList<IDataType> DataTypes { get; }
+        IList<IAbstractTiming> Timings { get; }
+        IList<IPort> Ports { get; }
+        IList<IFunctionalEndPoint> FunctionalEndPoints { get; }
+        IList<ITextualEncodings> TextualEncodings { get; }
+        IList<ILinearEncodings> LinearEncodings { get; }
+        IList<IParticipant> Participants { get; }
+        string OpenInfoString { get; }
+        bool IsLibraryEmpty { get; }
     }
 
 }

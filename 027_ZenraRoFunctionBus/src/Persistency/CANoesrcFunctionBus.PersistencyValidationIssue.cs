@@ -59,6 +59,6 @@ namespace ZenraRo.FunctionBus.Persistency
         /// <value>
         /// The currently being processed part.
         /// </value>
-        public static ILibraryPart CurrentlyProcessedPart { get; set; }
+        public static Editing.ILibraryPart CurrentlyProcessedPart { get; set; }
     }
 }

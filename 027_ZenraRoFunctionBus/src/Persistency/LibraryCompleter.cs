@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 using ZenraRo.FunctionBus.Persistency.Internal;
 
 namespace ZenraRo.FunctionBus.Persistency
 {
+    using ZenraRo.FunctionBus.Editing;
   /// <summary>
   /// Completes the library -- this is normally done temporarily when opening a library, but
   /// will be done permanently when this class is called from LibraryPersistencyProvider::CompleteLibrary.

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using ZenraRo.FunctionBus.Persistency.Internal;
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.Persistency
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Holds the result of one library part together with its own loader issues.
     /// </summary>

@@ -5,13 +5,13 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Merging;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 using ZenraRo.FunctionBus.Persistency.Internal;
 
 namespace ZenraRo.FunctionBus.Persistency
 {
+    using ZenraRo.FunctionBus.Editing;
   /// <summary>
   /// Provider class the function bus library builder uses to load the library.
   /// </summary>

@@ -212,7 +212,7 @@ namespace ZenraRo.FunctionBus.Persistency.Helpers
         /// </summary>
         /// <param name="value">The value to write.</param>
         /// <returns>The complete string.</returns>
-        public static string WriteVariant(Variant value)
+        public static string WriteVariant(this Variant value)
         {
             // Null and Empty both serialize to an empty string, so the two cannot be told apart
             // when read back.

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.Persistency.Adapters;
 
 #endregion
 

@@ -4,14 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.Interface;
-using ZenraRo.FunctionBus.Editing;
-using ZenraRo.FunctionBus.Editing.Base;
-using ZenraRo.FunctionBus.Editing.Internal;
 #endregion
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
 	#region CompleteCOsVisitor
     /// <summary>
     /// Completes Communication Objects

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Post-load pass over the whole library: runs the data type, CO and FEP completion visitors
     /// first, then fills in service flags, member PDU names, mapping data type fields and
@@ -111,7 +111,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             {
 
                 // find the corresponding service CO object
-                ICommunicationObject service = (from co in Library.GetAllCommunicationObjects() where co is IService && ((IService)co).Interface == node.Class select co).FirstOrDefault();
+                ICommunicationObject service = (from co in Library.GetAllCommunicationObjects() where co is IService && ((IService)co).Interface == node.Class select (ICommunicationObject)co).FirstOrDefault();
                 // Candidates are the service's PDUs whose definition equals this member's
                 // definition; with no matching service the fallback name below is used.
                 IEnumerable<IPDU> possibleMatches = service == null ? Enumerable.Empty<IPDU>() : (from pdu in ((IService)service).PDUs where pdu.DataType.DataType == node.Definition select pdu);

@@ -6,11 +6,11 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using System.Xml.XPath;
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     #region LoadLibraryParser
     /// <summary>Parses library model objects from XML elements.</summary>
     internal sealed partial class LoadLibraryParser : LoadLibraryParserBase

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using System.Xml.Linq;
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     #region Generated Code
 
     internal sealed partial class LoadLibraryParser : LoadLibraryParserBase

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal {
+    using ZenraRo.FunctionBus.Editing;
 
 	internal sealed partial class LoadLibraryParser : LoadLibraryParserBase {
 		/// <summary>

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 using System.Xml.Linq;
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.Editing;
 
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
 	partial class LoadLibraryParser
 	{
         /// <summary>

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.ApiImpl;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
 	#region RefillCachesVisitor
 
 	internal sealed class RefillCachesVisitor : LibraryVisitor

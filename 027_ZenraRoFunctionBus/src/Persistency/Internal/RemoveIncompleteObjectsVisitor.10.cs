@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 using ZenraRo.FunctionBus.Persistency.Internal;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
   internal partial class RemoveIncompleteObjectsVisitor : LibraryVisitor
   {
     /// <summary>

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     internal partial class RemoveIncompleteObjectsVisitor : LibraryVisitor
 	{
         /// <summary>

@@ -1,9 +1,9 @@
 	using ZenraRo.FunctionBus.Persistency.Helpers;
 using System.Collections.Generic;
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     internal partial class RemoveIncompleteObjectsVisitor : LibraryVisitor
     {
         /// <summary>

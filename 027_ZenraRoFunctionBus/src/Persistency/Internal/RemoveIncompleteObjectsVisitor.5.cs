@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     internal partial class RemoveIncompleteObjectsVisitor : LibraryVisitor
     {
         /// <summary>

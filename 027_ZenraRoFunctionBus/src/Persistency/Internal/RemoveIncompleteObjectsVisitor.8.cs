@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// A mutating visitor responsible for identifying incomplete objects,
     /// and removing them from the library,

@@ -1,19 +1,16 @@
 using System.Collections.Generic;
 
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Visits model objects, removes references to incomplete objects and records one warning in
     /// issues for each removal.
     /// </summary>
-    internal class RemoveIncompleteObjectsVisitor : LibraryVisitor
+    internal partial class RemoveIncompleteObjectsVisitor : LibraryVisitor
     {
-        private List<IValidationIssue> issues;
-        private RemoveIncompleteObjectsData data;
-
         public override void Visit(IVSIMDataTypes node)
         {
             // Reset so a flag left over from an earlier node cannot mark this group incomplete.

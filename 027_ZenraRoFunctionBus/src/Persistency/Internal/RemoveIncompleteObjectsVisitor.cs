@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 #region FunctionBusLibrary
-using ZenraRo.FunctionBus.Editing;
 #endregion
 using ZenraRo.FunctionBus;
 using ZenraRo.FunctionBus.Persistency;
@@ -9,6 +8,7 @@ using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     internal partial class RemoveIncompleteObjectsVisitor : LibraryVisitor
     {
         private List<IValidationIssue> issues;

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZenraRo.FunctionBus.ApiImpl;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Assigns missing IDs, builds full paths and the two path lookups, and fills parent and index
     /// links on a walk over a loaded library.

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
         /// <summary>
         /// Visits all nodes below a given node and collects all validation issues found.
         /// </summary>
@@ -24,8 +24,8 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                 {
                     switch (node.CommunicationObject.ObjectType)
                     {
-                        case Editing.COType.Signal:
-                        case Editing.COType.Function:
+                        case COType.Signal:
+                        case COType.Function:
                             break;
                         default:
                             issues.Add(new ValidationIssue
@@ -74,7 +74,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     });
                 }
 
-                if (node.Provider == Editing.DefinitionProvider.Invalid)
+                if (node.Provider == DefinitionProvider.Invalid)
                 {
                     issues.Add(new ValidationIssue
                     {
@@ -242,7 +242,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                                         asParameter = asFunction.Prototype.Parameters.FindFirstElement(root);
                                     }
 
-                                    if (asParameter == null || asParameter.Direction == Editing.ParameterDirection.In)
+                                    if (asParameter == null || asParameter.Direction == ParameterDirection.In)
                                     {
                                         issues.Add(new ValidationIssue
                                         {
@@ -265,7 +265,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                                 {
                                     // A void result leaves objectDataType null, which skips the
                                     // value-type checks later on.
-                                    if (asFunction.Prototype.Result.DataType.TypeTag == Editing.DataTypeType.Void)
+                                    if (asFunction.Prototype.Result.DataType.TypeTag == DataTypeType.Void)
                                     {
                                         // if function type void, set initial value doesn't make sense
                                         issues.Add(new ValidationIssue
@@ -328,9 +328,9 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                 {
                     var hasInOutBehavior = false;
                     IDataType resolvedType = null;
-                    IArrayDataType arrayObjectDataType = null;
+                    ZenraRo.FunctionBus.IArrayDataType arrayObjectDataType = null;
 
-                    if (asParameter != null && asParameter.Direction == Editing.ParameterDirection.InOut)
+                    if (asParameter != null && asParameter.Direction == ParameterDirection.InOut)
                     {
                         // For inout parameters the member path must name either the behavior
                         // member or a value member. The behavior member has its own fixed data
@@ -363,7 +363,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 
                     if (resolvedType == null)
                     {
-                        resolvedType = objectDataType.AccessField(memberPath, Library, ref hasInOutBehavior,
+                        resolvedType = (IDataType)objectDataType.AccessField(memberPath, Library, ref hasInOutBehavior,
                                                                       out arrayObjectDataType);
                     }
                     
@@ -382,7 +382,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     // above.
                     if ((objectDataType is ISimpleDataType))
                     {
-                        if (asParameter == null || asParameter.Direction != Editing.ParameterDirection.InOut)
+                        if (asParameter == null || asParameter.Direction != ParameterDirection.InOut)
                         {
                             if (!String.IsNullOrEmpty(memberPath))
                             {
@@ -428,7 +428,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                         }
                     }
 
-                    if (asParameter != null && asParameter.Direction == Editing.ParameterDirection.InOut && memberPath == PathSeparators.cInOutBehaviorMemberName)
+                    if (asParameter != null && asParameter.Direction == ParameterDirection.InOut && memberPath == PathSeparators.cInOutBehaviorMemberName)
                     {
                         // Starts at UInt32.MaxValue so that any value type not listed below fails
                         // the range check that follows. Values of 64-bit or signed types are cast
@@ -496,7 +496,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                             });
                         }
                         else if (modeInitialValue == Library.VSIMDataTypes.SimulatorMode.NumericProperties.ImplToPhysEncodings.TextualEncodings.Encodings.First(e => e.TextualValue == "AutoField").LowerBound.UInt32Value
-                            && ((asFunction == null || asFunction.ParentCO == null || asFunction.ParentCO.ObjectType != Editing.COType.FunctionType)))
+                            && ((asFunction == null || asFunction.ParentCO == null || asFunction.ParentCO.ObjectType != COType.FunctionType)))
                         {
                             issues.Add(new ValidationIssue
                             {

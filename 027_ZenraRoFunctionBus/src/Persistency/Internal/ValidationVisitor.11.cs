@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     internal sealed partial class ValidationVisitor : LibraryVisitor
     {
         /// <summary>
@@ -268,7 +268,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                                                 newBinding.CommunicationObject = node;
                                                 newBinding.IsActive = true;
                                                 newBinding.Provider = DefinitionProvider.Persistency;
-                                                newBinding.Type = Editing.BindingType.PDUMapping;
+                                                newBinding.Type = BindingType.PDUMapping;
                                                 node.Bindings.AddToAllBindings(newBinding);
 
                                                 // The old active binding is turned off only after
@@ -343,7 +343,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                             Severity = SeverityLevel.Error,
                             Type = IssueType.MissingDefault,
                             Description = affectedSignal.ObjectName() + ": doesn't have a corresponding signal definition in its PDUDefinition.",
-                            AffectedElements = new List<IFBModelObject>(new[] { node, mapping }),
+                            AffectedElements = new List<IFBModelObject>(new IFBModelObject[] { node, mapping }),
                         });
                     }
                 }
@@ -372,7 +372,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                             Severity = SeverityLevel.Error,
                             Type = IssueType.DataTypes,
                             Description = node.ObjectName() + ": all mappings must be to global PDUs or all mappings must be to service PDUs.",
-                            AffectedElements = new List<IFBModelObject>(new[] { node, mapping }),
+                            AffectedElements = new List<IFBModelObject>(new IFBModelObject[] { node, mapping }),
                             AutoFixes = new List<IAutoFix>
                             {
                                 new AutoFix

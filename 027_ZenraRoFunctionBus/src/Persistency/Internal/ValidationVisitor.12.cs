@@ -1,18 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZenraRo.FunctionBus.Editing.Persistent;
-using ZenraRo.FunctionBus.Editing;
-using ZenraRo.FunctionBus.DocGeneration.Atoms;
-using ZenraRo.FunctionBus.DocGeneration.Orchestration;
-using ZenraRo.FunctionBus.Editing.Views;
-using ZenraRo.FunctionBus.Utilities;
 using ZenraRo.FunctionBus.Persistency.Helpers;
-using ZenraRo.FunctionBus.Model.CSharp;
 using ZenraRo.FunctionBus.Persistency.Internal;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     internal sealed partial class ValidationVisitor : LibraryVisitor
     {
         public override void Visit(IFunction node)

@@ -4,8 +4,6 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
     using System.Collections.Generic;
     using System.Linq;
 
-    using ZenraRo.FunctionBus.Common;
-    using ZenraRo.FunctionBus.Common.Base;
     using ZenraRo.FunctionBus.Editing;
     using ZenraRo.FunctionBus.Persistency.Helpers;
 

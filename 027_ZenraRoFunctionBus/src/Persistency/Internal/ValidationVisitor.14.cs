@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// The ValidationVisitor visits the Library hierarchy and generates validation issues to inform the user about possible inconsistencies.
     /// </summary>

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Internal;
 
 
@@ -16,6 +15,7 @@ using ZenraRo.FunctionBus.Persistency.Internal;
 namespace ZenraRo.FunctionBus.Persistency.Internal
 // ReSharper restore CheckNamespace
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Visits every node of a given library and checks the functional structure.
     /// </summary>

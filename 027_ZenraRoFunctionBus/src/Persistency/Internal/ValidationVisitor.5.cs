@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     internal sealed partial class ValidationVisitor : LibraryVisitor
     {
         /// <summary>

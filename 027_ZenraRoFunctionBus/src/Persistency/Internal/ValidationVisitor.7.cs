@@ -6,7 +6,6 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
-    using ZenraRo.FunctionBus;
     using ZenraRo.FunctionBus.Editing;
     using ZenraRo.FunctionBus.Persistency.Helpers;
 

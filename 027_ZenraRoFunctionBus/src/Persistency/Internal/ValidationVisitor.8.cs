@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     internal sealed partial class ValidationVisitor : LibraryVisitor
     {
         /// <summary>
@@ -45,7 +45,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                 // back to Abstract.
                 switch (node.Provider)
                 {
-                    case Editing.DefinitionProvider.SomeIPServiceInterfaceDefinition:
+                    case DefinitionProvider.SomeIPServiceInterfaceDefinition:
                         issues.Add(new ValidationIssue
                         {
                             Severity = SeverityLevel.Warning,
@@ -63,7 +63,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                         });
                         break;
 
-                    case Editing.DefinitionProvider.CanFDDatabase:
+                    case DefinitionProvider.CanFDDatabase:
                         issues.Add(new ValidationIssue
                         {
                             Severity = SeverityLevel.Warning,
@@ -127,7 +127,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 
             // The message lists the allowed values of FunctionBus.DefinitionProvider, while the
             // comparison uses Editing.DefinitionProvider.
-            if (node.Provider == Editing.DefinitionProvider.Undefined)
+            if (node.Provider == DefinitionProvider.Undefined)
             {
                 issues.Add(new ValidationIssue
                 {

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using ZenraRo.FunctionBus.Editing;
 using System.Xml.Linq;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 using ZenraRo.FunctionBus.ApiImpl;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Base for parsers that read one library part; it collects deferred actions that only run once
     /// the whole library is assembled in ResolveReferences.

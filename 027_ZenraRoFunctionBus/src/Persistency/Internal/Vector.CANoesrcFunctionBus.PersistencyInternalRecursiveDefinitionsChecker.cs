@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.Persistency.Internal
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Checks whether a given library contains any cycles in the datatype definitions.
     /// </summary>
