@@ -40,6 +40,12 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             .Where(m => m.Name == "Parse" && m.GetParameters().Length == 2 && m.GetParameters()[1].ParameterType == typeof(XElement))
             .ToDictionary(m => m.GetParameters()[0].ParameterType);
 
+        /// <summary>Properties that link an object to the object it is written in.</summary>
+        private static readonly HashSet<string> sOwnerLinks = new HashSet<string>
+        {
+            "Namespace", "ParentNamespace", "Parent", "ParentCO", "CommunicationObject", "Class", "PDUDefinition", "PDU", "Bindings"
+        };
+
         private void CreateLoadPropertyActions()
         {
             foreach (Type itf in typeof(GeneralApiModelFactory).Assembly.GetTypes()
@@ -92,13 +98,19 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             {
                 return (element, node) => LoadObject(element, node, property);
             }
-            MethodInfo parse = typeof(ExtensionMethods).GetMethods()
+            MethodInfo parse = typeof(Helpers.ExtensionMethods).GetMethods()
                 .First(m => m.Name == "ParseAttribute" && m.GetParameters().Length == 3).MakeGenericMethod(type);
             return (element, node) =>
             {
                 if (element.Attribute(property.Name) != null && property.CanWrite)
                 {
-                    property.SetValue(node, parse.Invoke(null, new object[] { element, property.Name, issues }));
+                    object value = parse.Invoke(null, new object[] { element, property.Name, issues });
+                    property.SetValue(node, value);
+                    if (node is Editing.IFunctionBusLibrary && property.Name == "Version")
+                    {
+                        // the library's version is the version of the part being loaded
+                        PartVersion = (uint)value;
+                    }
                 }
             };
         }
@@ -169,7 +181,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                 }
                 else
                 {
-                    MethodInfo resolve = typeof(ExtensionMethods).GetMethod("Resolve").MakeGenericMethod(type);
+                    MethodInfo resolve = typeof(Helpers.ExtensionMethods).GetMethod("Resolve").MakeGenericMethod(type);
                     actions.Add(() => property.SetValue(node, resolve.Invoke(null, new object[] { objectFromPath, identifier, node, property.Name, issues })));
                 }
             }
@@ -181,7 +193,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             {
                 property.SetValue(node, part);
             }
-            else
+            else if (sOwnerLinks.Contains(property.Name))
             {
                 // owner link: the nearest enclosing object of the property's type
                 foreach (XElement ancestor in element.Ancestors())
@@ -270,7 +282,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                 {
                     // a reference entry: its only attribute holds the path of the target
                     string identifier = entry.Attributes().First().Value;
-                    MethodInfo resolve = typeof(ExtensionMethods).GetMethod("Resolve").MakeGenericMethod(itemType);
+                    MethodInfo resolve = typeof(Helpers.ExtensionMethods).GetMethod("Resolve").MakeGenericMethod(itemType);
                     actions.Add(() =>
                     {
                         object target = resolve.Invoke(null, new object[] { objectFromPath, identifier, node, property.Name, issues });
