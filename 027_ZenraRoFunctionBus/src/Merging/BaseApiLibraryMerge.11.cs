@@ -198,7 +198,6 @@ namespace ZenraRo.FunctionBus.Merging
             switch (mergeResult.Item1)
             {
                 case MergeResult.Unchanged:
-                case MergeResult.Identical:
                 case MergeResult.Incompatible:
                     // early exit
                     return mergeResult;

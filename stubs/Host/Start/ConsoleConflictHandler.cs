@@ -1,12 +1,13 @@
 // Host stand-in: the host's merge conflict dialog (ZenraRo.FunctionBus.IConflictHandler, declared by
-// part 027), as console output; every conflict keeps the local change.
+// part 027), as console output; every conflict keeps the local version.
 using System;
 using ZenraRo.FunctionBus;
 
 namespace HostStart
 {
     /// <summary>
-    /// Prints each merge conflict and resolves it by keeping the local change.
+    /// Prints each merge conflict and resolves it by keeping the local version (for the merge,
+    /// DeleteElement is the local side in all four kinds of conflict).
     /// </summary>
     public class ConsoleConflictHandler : IConflictHandler
     {
@@ -15,8 +16,8 @@ namespace HostStart
         private ConflictResolution Report(string kind, string path)
         {
             Conflicts++;
-            Console.WriteLine("Conflict ({0}) at '{1}': keeping the local change.", kind, path);
-            return ConflictResolution.KeepOwnChange;
+            Console.WriteLine("Conflict ({0}) at '{1}': keeping the local version.", kind, path);
+            return ConflictResolution.DeleteElement;
         }
 
         public ConflictResolution ResolveChangeChangeConflict(string path, IFBModelObject parent, object originalValue, object incomingValue, object localValue, ref object resolvedValue)
