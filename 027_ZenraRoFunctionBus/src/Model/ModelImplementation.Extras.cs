@@ -140,3 +140,18 @@ namespace ZenraRo.FunctionBus.ApiImpl
     public partial class PDUDefinitionImpl { public PDUDefinitionImpl() { TypeTag = DataTypeType.PDU; } }
     public partial class SignalGroupDefinitionImpl { public SignalGroupDefinitionImpl() { TypeTag = DataTypeType.SignalGroup; } }
 }
+
+namespace ZenraRo.FunctionBus.ApiImpl
+{
+    public abstract partial class EncodingImpl
+    {
+        /// <summary>
+        /// The bounds of a new encoding are empty values.
+        /// </summary>
+        protected EncodingImpl()
+        {
+            LowerBound = new Variant();
+            UpperBound = new Variant();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+namespace ZenraRo.FunctionBus.Tests
+{
+    public class ValidateTests
+    {
+        [Fact]
+        public void IntegerWithoutFixedLayout_IsAnErrorWithAnAutoFix()
+        {
+            var library = Library.Load("Types.xml");
+            List<IValidationIssue> issues;
+
+            Assert.Equal(FunctionBusLibraryResult.ValidationError, Library.Provider.ValidateLibrary(library, out issues));
+            var issue = issues.Single(i => i.Severity == SeverityLevel.Error);
+            Assert.Contains("'Types::Int32'", issue.Description);
+
+            issue.AutoFixes.Single().Action();
+            Assert.Equal(FunctionBusLibraryResult.Success, Library.Provider.ValidateLibrary(library, out issues));
+        }
+    }
+}
