@@ -34,6 +34,8 @@ def member(m):
         return ('add', m[0][1:], m[1])
     if m[0].startswith('-'):
         return ('remove', m[0][1:], m[1])
+    if m[0].startswith('='):
+        return ('change', m[0][1:], m[1])
     if m[1] in ('list', 'olist'):
         return ('olist', m[0], m[2])  # every model list is an object list
     return ('ro' if len(m) > 2 and m[2] == 'ro' else 'prop', m[0], m[1])
@@ -55,7 +57,7 @@ def prop_type(name, pname):
     while name:
         for m in bytype[name][3]:
             k, n, ty = member(m)
-            if n == pname and k not in ('add', 'remove'):
+            if n == pname and k not in ('add', 'remove', 'change'):
                 return k, ty
         name = bytype[name][1]
     raise KeyError(pname)
@@ -83,7 +85,12 @@ for name, base, abstract, members in types:
     impl.append('    public %spartial class %sImpl%s%sI%s\n    {\n' % ('abstract ' if abstract else '', name, ib, R if rootonly else E, name))
     for m in members:
         k, n, ty = member(m)
-        if k in ('add', 'remove'):
+        if k == 'change':
+            lk, lt = prop_type(name, ty)
+            pt = ('I' + lt) if lt in names else lt
+            edit.append('        void %s(%s value);\n' % (n, pt))
+            impl.append('        public void %s(%s value) { %s = value; }\n' % (n, t(E, lt), ty))
+        elif k in ('add', 'remove'):
             lk, lt = prop_type(name, ty)
             edit.append('        %s %s(I%s item);\n' % ('void' if k == 'add' else 'bool', n, lt))
             impl.append('        public %s %s(%s item) { %s%s.%sElement(item); }\n' % ('void' if k == 'add' else 'bool', n, t(E, lt), '' if k == 'add' else 'return ', ty, 'Add' if k == 'add' else 'Remove'))

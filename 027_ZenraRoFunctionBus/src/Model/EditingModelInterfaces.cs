@@ -80,6 +80,7 @@ namespace ZenraRo.FunctionBus.Editing
         new uint RawBitcount { get; set; }
         new IEditableObjectList<IProviderSpecificInfo> AdditionalInfo { get; }
         new IEditableObjectList<ICommunicationObject> MappedCOs { get; }
+        void ChangeDataType(ISemanticDataType value);
     }
 
     public partial interface IDataTypeProperty : ZenraRo.FunctionBus.IDataTypeProperty, IFunctionBusObject
@@ -150,6 +151,8 @@ namespace ZenraRo.FunctionBus.Editing
         new IClass Class { get; set; }
         new IPDUDefinition Definition { get; set; }
         new IEditableObjectList<IProviderSpecificInfo> AdditionalInfo { get; }
+        void ChangeClass(IClass value);
+        void ChangeDefinition(IPDUDefinition value);
     }
 
     public partial interface IClass : ZenraRo.FunctionBus.IClass, ICompositeDataType
@@ -233,6 +236,8 @@ namespace ZenraRo.FunctionBus.Editing
         new IDataType RawValueDataType { get; set; }
         new IDataType PhysValueDataType { get; set; }
         new INumericProperties NumericProperties { get; set; }
+        void ChangeDataType(IDataType value);
+        void ChangeRawValueDataType(IDataType value);
     }
 
     public partial interface IProviderSpecificInfo : ZenraRo.FunctionBus.IProviderSpecificInfo
@@ -257,6 +262,8 @@ namespace ZenraRo.FunctionBus.Editing
         new IEditableObjectList<IParticipant> Participants { get; }
         new IEditableObjectList<IProviderSpecificInfo> AdditionalInfo { get; }
         void AddParticipant(IParticipant item);
+        void AddAdditionalInfo(IProviderSpecificInfo item);
+        void ChangeState(FEPState value);
     }
 
     public partial interface IPDUFEP : ZenraRo.FunctionBus.IPDUFEP, IFunctionalEndPoint
@@ -489,6 +496,7 @@ namespace ZenraRo.FunctionBus.Editing
         new IPDU PDU { get; set; }
         new ISignalGroupDefinition Definition { get; set; }
         new IDataType DataType { get; set; }
+        void ChangeDefinition(ISignalGroupDefinition value);
     }
 
     public partial interface IPDU : ZenraRo.FunctionBus.IPDU, ICommunicationObject
@@ -610,6 +618,7 @@ namespace ZenraRo.FunctionBus.Editing
         void AddParticipant(IParticipant item);
         void AddSubnamespace(INamespace item);
         void AddTiming(IAbstractTiming item);
+        void ChangePart(ILibraryPart value);
     }
 
     public partial interface IStateDataTypes : ZenraRo.FunctionBus.IStateDataTypes
@@ -669,6 +678,7 @@ namespace ZenraRo.FunctionBus.Editing
         new IEditableObjectList<IParticipant> Participants { get; }
         new string OpenInfoString { get; set; }
         new bool IsLibraryEmpty { get; set; }
+        bool RemoveProviderInfo(IProviderSpecificInfo item);
     }
 
 }

@@ -95,6 +95,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.ICommunicationObject> mMappedCOs = new EditableObjectList<ZenraRo.FunctionBus.Editing.ICommunicationObject>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.ICommunicationObject> MappedCOs { get { return mMappedCOs; } }
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.ICommunicationObject> ZenraRo.FunctionBus.IDataTypeField.MappedCOs { get { return mMappedCOs; } }
+        public void ChangeDataType(ZenraRo.FunctionBus.Editing.ISemanticDataType value) { DataType = value; }
     }
 
     public partial class DataTypePropertyImpl : FunctionBusObjectImpl, ZenraRo.FunctionBus.Editing.IDataTypeProperty
@@ -191,6 +192,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo> mAdditionalInfo = new EditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo> AdditionalInfo { get { return mAdditionalInfo; } }
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IProviderSpecificInfo> ZenraRo.FunctionBus.IMemberPDU.AdditionalInfo { get { return mAdditionalInfo; } }
+        public void ChangeClass(ZenraRo.FunctionBus.Editing.IClass value) { Class = value; }
+        public void ChangeDefinition(ZenraRo.FunctionBus.Editing.IPDUDefinition value) { Definition = value; }
     }
 
     public partial class ClassImpl : CompositeDataTypeImpl, ZenraRo.FunctionBus.Editing.IClass
@@ -284,6 +287,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
         ZenraRo.FunctionBus.IDataType ZenraRo.FunctionBus.ISemanticDataType.PhysValueDataType { get { return PhysValueDataType; } }
         public ZenraRo.FunctionBus.Editing.INumericProperties NumericProperties { get; set; }
         ZenraRo.FunctionBus.INumericProperties ZenraRo.FunctionBus.ISemanticDataType.NumericProperties { get { return NumericProperties; } }
+        public void ChangeDataType(ZenraRo.FunctionBus.Editing.IDataType value) { DataType = value; }
+        public void ChangeRawValueDataType(ZenraRo.FunctionBus.Editing.IDataType value) { RawValueDataType = value; }
     }
 
     public abstract partial class ProviderSpecificInfoImpl : FBModelObjectImpl, ZenraRo.FunctionBus.Editing.IProviderSpecificInfo
@@ -313,6 +318,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo> AdditionalInfo { get { return mAdditionalInfo; } }
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IProviderSpecificInfo> ZenraRo.FunctionBus.IFunctionalEndPoint.AdditionalInfo { get { return mAdditionalInfo; } }
         public void AddParticipant(ZenraRo.FunctionBus.Editing.IParticipant item) { Participants.AddElement(item); }
+        public void AddAdditionalInfo(ZenraRo.FunctionBus.Editing.IProviderSpecificInfo item) { AdditionalInfo.AddElement(item); }
+        public void ChangeState(FEPState value) { State = value; }
     }
 
     public partial class PDUFEPImpl : FunctionalEndPointImpl, ZenraRo.FunctionBus.Editing.IPDUFEP
@@ -582,6 +589,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         ZenraRo.FunctionBus.ISignalGroupDefinition ZenraRo.FunctionBus.ISignalGroup.Definition { get { return Definition; } }
         public ZenraRo.FunctionBus.Editing.IDataType DataType { get; set; }
         ZenraRo.FunctionBus.IDataType ZenraRo.FunctionBus.ISignalGroup.DataType { get { return DataType; } }
+        public void ChangeDefinition(ZenraRo.FunctionBus.Editing.ISignalGroupDefinition value) { Definition = value; }
     }
 
     public partial class PDUImpl : CommunicationObjectImpl, ZenraRo.FunctionBus.Editing.IPDU
@@ -773,6 +781,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         public void AddParticipant(ZenraRo.FunctionBus.Editing.IParticipant item) { Participants.AddElement(item); }
         public void AddSubnamespace(ZenraRo.FunctionBus.Editing.INamespace item) { Subnamespaces.AddElement(item); }
         public void AddTiming(ZenraRo.FunctionBus.Editing.IAbstractTiming item) { Timings.AddElement(item); }
+        public void ChangePart(ZenraRo.FunctionBus.Editing.ILibraryPart value) { Part = value; }
     }
 
     public partial class StateDataTypesImpl : FBModelObjectImpl, ZenraRo.FunctionBus.Editing.IStateDataTypes
@@ -861,6 +870,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IParticipant> ZenraRo.FunctionBus.IFunctionBusLibrary.Participants { get { return mParticipants; } }
         public virtual string OpenInfoString { get; set; }
         public virtual bool IsLibraryEmpty { get; set; }
+        public bool RemoveProviderInfo(ZenraRo.FunctionBus.Editing.IProviderSpecificInfo item) { return ProviderInfo.RemoveElement(item); }
     }
 
 }
