@@ -517,9 +517,43 @@ namespace CANoe
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            Cleanup();
             System.GC.SuppressFinalize((object)this);
             return;
+        }
+
+        ~_ITSTestModuleEvents_EventProvider()
+        {
+            this.Cleanup();
+        }
+
+        /// <summary>
+        /// Unadvises every sink still listed and releases the connection point; Dispose and the
+        /// finalizer both end here.
+        /// </summary>
+        private void Cleanup()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                    {
+                        this.m_ConnectionPoint.Unadvise(((_ITSTestModuleEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
 
@@ -850,9 +884,43 @@ namespace CANoe
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            Cleanup();
             System.GC.SuppressFinalize((object)this);
             return;
+        }
+
+        ~_IEnvironmentVariableEvents_EventProvider()
+        {
+            this.Cleanup();
+        }
+
+        /// <summary>
+        /// Unadvises every sink still listed and releases the connection point; Dispose and the
+        /// finalizer both end here.
+        /// </summary>
+        private void Cleanup()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                    {
+                        this.m_ConnectionPoint.Unadvise(((_IEnvironmentVariableEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
 

@@ -62,8 +62,32 @@ this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         /// run it a second time.
         /// </summary>
         public void Dispose() {
-            this.Finalize();
+            this.Cleanup();
             System.GC.SuppressFinalize(this);
+        }
+
+        ~_IMeasurementSetupEvents_EventProvider() {
+            this.Cleanup();
+        }
+
+        /// <summary>
+        /// Unadvises every sink still listed and releases the connection point; Dispose and the
+        /// finalizer both end here.
+        /// </summary>
+        private void Cleanup() {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (this.m_ConnectionPoint != null) {
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception) {
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
     
@@ -104,8 +128,32 @@ this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
         public void Dispose() {
-            this.Finalize();
+            this.Cleanup();
             System.GC.SuppressFinalize(this);
+        }
+
+        ~_ISimulationSetupEvents_EventProvider() {
+            this.Cleanup();
+        }
+
+        /// <summary>
+        /// Unadvises every sink still listed and releases the connection point; Dispose and the
+        /// finalizer both end here.
+        /// </summary>
+        private void Cleanup() {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (this.m_ConnectionPoint != null) {
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception) {
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
     
@@ -300,8 +348,35 @@ if (index < helperCount) {
         }
         
         public void Dispose() {
-            this.Finalize();
+            this.Cleanup();
             System.GC.SuppressFinalize(this);
+        }
+
+        ~_IApplicationSocketEvents_EventProvider() {
+            this.Cleanup();
+        }
+
+        /// <summary>
+        /// Unadvises every sink still listed and releases the connection point; Dispose and the
+        /// finalizer both end here.
+        /// </summary>
+        private void Cleanup() {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (this.m_ConnectionPoint != null) {
+                    for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++) {
+                        this.m_ConnectionPoint.Unadvise(((_IApplicationSocketEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception) {
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
     
@@ -413,8 +488,35 @@ if (index < helperCount) {
         }
         
         public void Dispose() {
-            this.Finalize();
+            this.Cleanup();
             System.GC.SuppressFinalize(this);
+        }
+
+        ~_ITestConfigurationReportEvents_EventProvider() {
+            this.Cleanup();
+        }
+
+        /// <summary>
+        /// Unadvises every sink still listed and releases the connection point; Dispose and the
+        /// finalizer both end here.
+        /// </summary>
+        private void Cleanup() {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (this.m_ConnectionPoint != null) {
+                    for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++) {
+                        this.m_ConnectionPoint.Unadvise(((_ITestConfigurationReportEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception) {
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
     
@@ -587,8 +689,35 @@ if (index < helperCount) {
         }
         
         public void Dispose() {
-            this.Finalize();
+            this.Cleanup();
             System.GC.SuppressFinalize(this);
+        }
+
+        ~_IVariableEvents_EventProvider() {
+            this.Cleanup();
+        }
+
+        /// <summary>
+        /// Unadvises every sink still listed and releases the connection point; Dispose and the
+        /// finalizer both end here.
+        /// </summary>
+        private void Cleanup() {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (this.m_ConnectionPoint != null) {
+                    for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++) {
+                        this.m_ConnectionPoint.Unadvise(((_IVariableEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception) {
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
     
@@ -632,8 +761,32 @@ this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
         public void Dispose() {
-            this.Finalize();
+            this.Cleanup();
             System.GC.SuppressFinalize(this);
+        }
+
+        ~_IGeneralSetupEvents_EventProvider() {
+            this.Cleanup();
+        }
+
+        /// <summary>
+        /// Unadvises every sink still listed and releases the connection point; Dispose and the
+        /// finalizer both end here.
+        /// </summary>
+        private void Cleanup() {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (this.m_ConnectionPoint != null) {
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception) {
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
     
@@ -802,8 +955,35 @@ if (index < helperCount) {
         }
         
         public void Dispose() {
-            this.Finalize();
+            this.Cleanup();
             System.GC.SuppressFinalize(this);
+        }
+
+        ~_IApplicationEvents_EventProvider() {
+            this.Cleanup();
+        }
+
+        /// <summary>
+        /// Unadvises every sink still listed and releases the connection point; Dispose and the
+        /// finalizer both end here.
+        /// </summary>
+        private void Cleanup() {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (this.m_ConnectionPoint != null) {
+                    for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++) {
+                        this.m_ConnectionPoint.Unadvise(((_IApplicationEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception) {
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
 }

@@ -366,12 +366,47 @@ namespace CANoe
 			this.m_ConnectionPointContainer = (IConnectionPointContainer)A_1;
 		}
 		/// <summary>
-		/// Calls Finalize directly, then suppresses it so the GC does not run it a second time.
+		/// Runs the finalizer's cleanup directly, then suppresses the finalizer so the GC does not run
+		/// it a second time.
 		/// </summary>
 		public void Dispose()
 		{
-			this.Finalize();
+			this.Cleanup();
 			GC.SuppressFinalize(this);
+		}
+
+		~_IMeasurementEvents_EventProvider()
+		{
+			this.Cleanup();
+		}
+
+		/// <summary>
+		/// Unadvises every sink still listed and releases the connection point; Dispose and the
+		/// finalizer both end here.
+		/// </summary>
+		private void Cleanup()
+		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (this.m_ConnectionPoint != null)
+				{
+					for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+					{
+						this.m_ConnectionPoint.Unadvise(((_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+					this.m_ConnectionPoint = null;
+					this.m_aEventSinkHelpers = null;
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
 		}
 		private IConnectionPointContainer m_ConnectionPointContainer;
 		private ArrayList m_aEventSinkHelpers;

@@ -1414,8 +1414,42 @@ namespace CANoe
         {
             // Called explicitly here, so SuppressFinalize below keeps the GC from running it a
             // second time for this instance.
-            this.Finalize();
+            this.Cleanup();
             System.GC.SuppressFinalize(this);
+        }
+
+        ~_IMostNetworkInterfaceEvents_EventProvider()
+        {
+            this.Cleanup();
+        }
+
+        /// <summary>
+        /// Unadvises every sink still listed and releases the connection point; Dispose and the
+        /// finalizer both end here.
+        /// </summary>
+        private void Cleanup()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                    {
+                        this.m_ConnectionPoint.Unadvise(((_IMostNetworkInterfaceEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
 }

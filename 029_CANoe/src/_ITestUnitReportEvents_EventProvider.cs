@@ -110,8 +110,42 @@ namespace CANoe
         {
             // SuppressFinalize stops the garbage collector from running the same cleanup a second
             // time.
-            this.Finalize();
+            this.Cleanup();
             GC.SuppressFinalize(this);
+        }
+
+        ~_ITestUnitReportEvents_EventProvider()
+        {
+            this.Cleanup();
+        }
+
+        /// <summary>
+        /// Unadvises every sink still listed and releases the connection point; Dispose and the
+        /// finalizer both end here.
+        /// </summary>
+        private void Cleanup()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                    {
+                        this.m_ConnectionPoint.Unadvise(((_ITestUnitReportEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
 }

@@ -1,0 +1,22 @@
+namespace CANoe
+{
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Configuration members that ConfigurationClass declares. Neither the interface ID nor the
+    /// interfaces between IConfiguration3 and this one are given by this code, so it stands alone
+    /// and is not marked ComImport.
+    /// </summary>
+    public interface IConfiguration15
+    {
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(13)]
+        void Save([In, Optional, MarshalAs(UnmanagedType.BStr)] string Name, [In, Optional] bool promptUser);
+
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(14)]
+        void SaveAs([In, MarshalAs(UnmanagedType.BStr)] string Name, [In] int major, [In] int minor, [In, Optional] bool promptUser);
+
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(17)]
+        void CompileAndVerify();
+    }
+}

@@ -1,0 +1,16 @@
+namespace CANoe
+{
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Database setup as DatabaseSetupClass declares it. No interface ID is given by this code,
+    /// so the interface is not marked ComImport.
+    /// </summary>
+    public interface IDatabaseSetup2
+    {
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(4)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetCODMFiles([In, MarshalAs(UnmanagedType.BStr)] string expectedFormatVersion, out bool clientIsFileOwner);
+    }
+}

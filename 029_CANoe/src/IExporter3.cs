@@ -1,0 +1,18 @@
+namespace CANoe
+{
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Exporter members that ExporterClass declares. No interface ID is given by this code, so the
+    /// interface is not marked ComImport.
+    /// </summary>
+    public interface IExporter3
+    {
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(8)]
+        void Save([Optional][In] bool noPromptUser);
+
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(9)]
+        void Load();
+    }
+}

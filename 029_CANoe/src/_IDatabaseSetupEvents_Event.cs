@@ -1,0 +1,16 @@
+namespace CANoe
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Event interface of DatabaseSetupClass and of _IDatabaseSetupEvents_EventProvider. The
+    /// coclass declares no event members and a ComImport class has to implement every member of its
+    /// interfaces, so none stands here; a client adds handlers through the provider's add_ and
+    /// remove_ methods.
+    /// </summary>
+    [ComVisible(false)]
+    [ComEventInterface(typeof(_IDatabaseSetupEvents), typeof(_IDatabaseSetupEvents_EventProvider))]
+    public interface _IDatabaseSetupEvents_Event
+    {
+    }
+}
