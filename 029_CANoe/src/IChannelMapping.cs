@@ -1,6 +1,5 @@
 namespace CANoe
 {
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -9,10 +8,10 @@ namespace CANoe
     /// </summary>
     public interface IChannelMapping
     {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(3)]
+        [DispId(3)]
         int Get([In] int src);
 
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(4)]
+        [DispId(4)]
         void Put([In] int src, [In] int dst);
     }
 }

@@ -1,6 +1,5 @@
 namespace CANoe
 {
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -10,13 +9,13 @@ namespace CANoe
     /// </summary>
     public interface IConfiguration15
     {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(13)]
+        [DispId(13)]
         void Save([In, Optional, MarshalAs(UnmanagedType.BStr)] string Name, [In, Optional] bool promptUser);
 
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(14)]
+        [DispId(14)]
         void SaveAs([In, MarshalAs(UnmanagedType.BStr)] string Name, [In] int major, [In] int minor, [In, Optional] bool promptUser);
 
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(17)]
+        [DispId(17)]
         void CompileAndVerify();
     }
 }

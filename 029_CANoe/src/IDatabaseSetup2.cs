@@ -1,6 +1,5 @@
 namespace CANoe
 {
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -9,7 +8,7 @@ namespace CANoe
     /// </summary>
     public interface IDatabaseSetup2
     {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(4)]
+        [DispId(4)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetCODMFiles([In, MarshalAs(UnmanagedType.BStr)] string expectedFormatVersion, out bool clientIsFileOwner);
     }

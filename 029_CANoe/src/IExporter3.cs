@@ -1,6 +1,5 @@
 namespace CANoe
 {
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -9,10 +8,10 @@ namespace CANoe
     /// </summary>
     public interface IExporter3
     {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(8)]
+        [DispId(8)]
         void Save([Optional][In] bool noPromptUser);
 
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(9)]
+        [DispId(9)]
         void Load();
     }
 }

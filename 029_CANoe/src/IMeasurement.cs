@@ -1,6 +1,5 @@
 namespace CANoe
 {
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -10,22 +9,22 @@ namespace CANoe
     /// </summary>
     public interface IMeasurement
     {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(3)]
+        [DispId(3)]
         void Start();
 
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(4)]
+        [DispId(4)]
         void Stop();
 
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(5)]
+        [DispId(5)]
         void Step();
 
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(6)]
+        [DispId(6)]
         void Animate();
 
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(7)]
+        [DispId(7)]
         void Break();
 
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(8)]
+        [DispId(8)]
         void Reset();
     }
 }

@@ -1,6 +1,5 @@
 namespace CANoe
 {
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -11,19 +10,15 @@ namespace CANoe
     public interface ITestEnvironment2 : ITestEnvironment
     {
         [DispId(7)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
         new void ExecuteAll();
 
         [DispId(11)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
         new void Save([In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object Name, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object promptUser);
 
         [DispId(12)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
         new void SaveAs([In()] [MarshalAs(UnmanagedType.BStr)] string Name, [In()] int major, [In()] int minor, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object promptUser);
 
         [DispId(15)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
         void StopSequence();
     }
 }

@@ -1,6 +1,5 @@
 namespace CANoe
 {
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -10,10 +9,10 @@ namespace CANoe
     /// </summary>
     public interface ITestReport5
     {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(10)]
+        [DispId(10)]
         void GenerateReport();
 
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(12)]
+        [DispId(12)]
         void GenerateReportAsync();
     }
 }

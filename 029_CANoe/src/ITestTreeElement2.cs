@@ -1,6 +1,5 @@
 namespace CANoe
 {
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -9,7 +8,6 @@ namespace CANoe
     /// </summary>
     public interface ITestTreeElement2
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
         bool ContainsId([In, MarshalAs(UnmanagedType.BStr)] string Id);
     }
 }

@@ -1,6 +1,5 @@
 namespace CANoe
 {
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -9,14 +8,14 @@ namespace CANoe
     /// </summary>
     public interface ITestUnit3
     {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(11)]
+        [DispId(11)]
         [return: MarshalAs(UnmanagedType.Struct)]
         object GetVariant([In, MarshalAs(UnmanagedType.BStr)] string Name);
 
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(12)]
+        [DispId(12)]
         void SetVariant([In, MarshalAs(UnmanagedType.BStr)] string Name, [In, MarshalAs(UnmanagedType.Struct)] object val);
 
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(19)]
+        [DispId(19)]
         bool ContainsId([In, MarshalAs(UnmanagedType.BStr)] string Id);
     }
 }
