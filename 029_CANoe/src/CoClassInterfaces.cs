@@ -5,7 +5,7 @@ namespace CANoe
     // Their interface IDs are not given by this code, so none is marked ComImport.
 
     /// <summary>
-    /// Coclass interface of CANoeServerClass.
+    /// Coclass interface of the server coclass.
     /// </summary>
     public interface CANoeServer : IMeasurement
     {

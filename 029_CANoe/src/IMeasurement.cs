@@ -3,9 +3,9 @@ namespace CANoe
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Measurement control of the server coclass (CANoeServerClass). The members and their
-    /// DispIds are the ones the coclass declares. The interface ID is not given by this code, so
-    /// the interface is not marked ComImport and carries no Guid.
+    /// Measurement control of the server coclass. The members and their DispIds are the ones the
+    /// coclass declares. The interface ID is not given by this code, so the interface is not
+    /// marked ComImport and carries no Guid.
     /// </summary>
     public interface IMeasurement
     {

@@ -32,10 +32,8 @@ namespace CANoe
             get;
         }
 
-        [ComAliasName("CANoe.eVerdictState")]
         eVerdictState Verdict
         {
-            [return: ComAliasName("CANoe.eVerdictState")]
             get;
         }
 
