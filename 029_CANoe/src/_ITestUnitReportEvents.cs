@@ -19,8 +19,8 @@ namespace CANoe
     /// <summary>
     /// Event interface of TestUnitReportClass and of _ITestUnitReportEvents_EventProvider. The
     /// coclass declares no event members and a ComImport class has to implement every member of its
-    /// interfaces, so none stands here; a client adds handlers through the provider's add_ and
-    /// remove_ methods.
+    /// interfaces, so none stands here; the provider's add_ and remove_ methods are reached only
+    /// inside this library.
     /// </summary>
     [ComVisible(false)]
     [ComEventInterface(typeof(_ITestUnitReportEvents), typeof(_ITestUnitReportEvents_EventProvider))]

@@ -23,8 +23,8 @@ namespace CANoe
     /// <summary>
     /// Event interface of ViewSynchronizationClass and of
     /// _IViewSynchronizationEvents_EventProvider. The coclass declares no event members and a
-    /// ComImport class has to implement every member of its interfaces, so none stands here; a
-    /// client adds handlers through the provider's add_ and remove_ methods.
+    /// ComImport class has to implement every member of its interfaces, so none stands here; the
+    /// provider's add_ and remove_ methods are reached only inside this library.
     /// </summary>
     [ComVisible(false)]
     [ComEventInterface(typeof(_IViewSynchronizationEvents), typeof(_IViewSynchronizationEvents_EventProvider))]
