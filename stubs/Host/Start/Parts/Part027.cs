@@ -44,6 +44,7 @@ namespace HostStart
             {
                 return 1;
             }
+            DataModelComponent.LibraryManager = new HostLibraryManager(library);
 
             List<IValidationIssue> issues;
             provider.CompleteLibrary(library, out issues);
