@@ -32,12 +32,12 @@ namespace HostStart
 
         public ConflictResolution ResolveChangeRemoveConflict(string path, IFBModelObject parent, object originalElement, object changedElement, ref IFBModelObject additionalInfo)
         {
-            return Report("changed locally, removed in incoming", path);
+            return Report("changed in incoming, removed locally", path);
         }
 
         public ConflictResolution ResolveRemoveChangeConflict(string path, IFBModelObject parent, object originalElement, object changedElement, ref IFBModelObject additionalInfo)
         {
-            return Report("removed locally, changed in incoming", path);
+            return Report("removed in incoming, changed locally", path);
         }
     }
 }
