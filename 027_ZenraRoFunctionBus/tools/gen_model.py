@@ -92,8 +92,8 @@ for name, base, abstract, members in types:
             impl.append('        public void %s(%s value) { %s = value; }\n' % (n, t(E, lt), ty))
         elif k in ('add', 'remove'):
             lk, lt = prop_type(name, ty)
-            edit.append('        %s %s(I%s item);\n' % ('void' if k == 'add' else 'bool', n, lt))
-            impl.append('        public %s %s(%s item) { %s%s.%sElement(item); }\n' % ('void' if k == 'add' else 'bool', n, t(E, lt), '' if k == 'add' else 'return ', ty, 'Add' if k == 'add' else 'Remove'))
+            edit.append('        void %s(I%s item);\n' % (n, lt))
+            impl.append('        public void %s(%s item) { %s.%sElement(item); }\n' % (n, t(E, lt), ty, 'Add' if k == 'add' else 'Remove'))
         elif k in ('list', 'olist'):
             lst = 'IEditableList' if k == 'list' else 'IEditableObjectList'
             root.append('        IList<I%s> %s { get; }\n' % (ty, n))

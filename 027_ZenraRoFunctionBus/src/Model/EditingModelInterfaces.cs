@@ -599,7 +599,7 @@ namespace ZenraRo.FunctionBus.Editing
         new IEditableObjectList<IFunctionalEndPoint> AssignedFEPs { get; }
         new IEditableObjectList<IParticipant> SubParticipants { get; }
         new IEditableObjectList<IProviderSpecificInfo> AdditionalInfo { get; }
-        bool RemoveSubParticipant(IParticipant item);
+        void RemoveSubParticipant(IParticipant item);
     }
 
     public partial interface INamespace : ZenraRo.FunctionBus.INamespace, IFunctionBusObject
@@ -678,7 +678,7 @@ namespace ZenraRo.FunctionBus.Editing
         new IEditableObjectList<IParticipant> Participants { get; }
         new string OpenInfoString { get; set; }
         new bool IsLibraryEmpty { get; set; }
-        bool RemoveProviderInfo(IProviderSpecificInfo item);
+        void RemoveProviderInfo(IProviderSpecificInfo item);
     }
 
 }

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ZenraRo.FunctionBus
 {
@@ -13,10 +14,14 @@ namespace ZenraRo.FunctionBus
     }
 
     /// <summary>
-    /// Read-only list of model objects.
+    /// Read-only list of model objects, searchable by path, id and name.
     /// </summary>
     public interface IObjectList<out T> : IList<T>
     {
+        T FindElement(string path);
+        T FindElement(ulong elementId);
+        IObjectList<T> FindElements(string name);
+        T FindFirstElement(string name);
     }
 }
 
@@ -28,7 +33,7 @@ namespace ZenraRo.FunctionBus.Editing
     public interface IEditableListBase<T> : ZenraRo.FunctionBus.IList<T>
     {
         void AddElement(T element);
-        bool RemoveElement(T element);
+        void RemoveElement(T element);
     }
 
     /// <summary>
@@ -36,7 +41,6 @@ namespace ZenraRo.FunctionBus.Editing
     /// </summary>
     public interface IEditableList<T> : IEditableListBase<T>
     {
-        bool Contains(T element);
         void Clear();
     }
 
@@ -60,8 +64,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         public uint Size { get { return (uint)mElements.Count; } }
         public T GetElement(uint index) { return mElements[(int)index]; }
         public void AddElement(T element) { mElements.Add(element); }
-        public bool RemoveElement(T element) { return mElements.Remove(element); }
-        public bool Contains(T element) { return mElements.Contains(element); }
+        public void RemoveElement(T element) { mElements.Remove(element); }
         public void Clear() { mElements.Clear(); }
         public IEnumerator<T> GetEnumerator() { return mElements.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -72,5 +75,26 @@ namespace ZenraRo.FunctionBus.ApiImpl
     /// </summary>
     public class EditableObjectList<T> : EditableList<T>, Editing.IEditableObjectList<T>
     {
+        public T FindElement(string path)
+        {
+            return mElements.FirstOrDefault(e => e is IFBModelObject && ((IFBModelObject)e).Path == path);
+        }
+
+        public T FindElement(ulong elementId)
+        {
+            return mElements.FirstOrDefault(e => e is IFBModelObject && ((IFBModelObject)e).Id == elementId);
+        }
+
+        public IObjectList<T> FindElements(string name)
+        {
+            var found = new EditableObjectList<T>();
+            found.mElements.AddRange(mElements.Where(e => e is IFunctionBusObject && ((IFunctionBusObject)e).Name == name));
+            return found;
+        }
+
+        public T FindFirstElement(string name)
+        {
+            return mElements.FirstOrDefault(e => e is IFunctionBusObject && ((IFunctionBusObject)e).Name == name);
+        }
     }
 }

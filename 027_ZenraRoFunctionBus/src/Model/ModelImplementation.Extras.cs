@@ -26,23 +26,6 @@ namespace ZenraRo.FunctionBus.Editing
     }
 }
 
-namespace ZenraRo.FunctionBus
-{
-    /// <summary>
-    /// Look-ups on the lists of the model.
-    /// </summary>
-    public static class ListExtensions
-    {
-        /// <summary>
-        /// The first element of the given name, or the default when there is none.
-        /// </summary>
-        public static T FindFirstElement<T>(this IList<T> list, string name) where T : IFunctionBusObject
-        {
-            return list.FirstOrDefault(e => e != null && e.Name == name);
-        }
-    }
-}
-
 namespace ZenraRo.FunctionBus.ApiImpl
 {
     using ZenraRo.FunctionBus.Editing;

@@ -746,7 +746,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo> mAdditionalInfo = new EditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IProviderSpecificInfo> AdditionalInfo { get { return mAdditionalInfo; } }
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IProviderSpecificInfo> ZenraRo.FunctionBus.IParticipant.AdditionalInfo { get { return mAdditionalInfo; } }
-        public bool RemoveSubParticipant(ZenraRo.FunctionBus.Editing.IParticipant item) { return SubParticipants.RemoveElement(item); }
+        public void RemoveSubParticipant(ZenraRo.FunctionBus.Editing.IParticipant item) { SubParticipants.RemoveElement(item); }
     }
 
     public partial class NamespaceImpl : FunctionBusObjectImpl, ZenraRo.FunctionBus.Editing.INamespace
@@ -870,7 +870,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IParticipant> ZenraRo.FunctionBus.IFunctionBusLibrary.Participants { get { return mParticipants; } }
         public virtual string OpenInfoString { get; set; }
         public virtual bool IsLibraryEmpty { get; set; }
-        public bool RemoveProviderInfo(ZenraRo.FunctionBus.Editing.IProviderSpecificInfo item) { return ProviderInfo.RemoveElement(item); }
+        public void RemoveProviderInfo(ZenraRo.FunctionBus.Editing.IProviderSpecificInfo item) { ProviderInfo.RemoveElement(item); }
     }
 
 }
