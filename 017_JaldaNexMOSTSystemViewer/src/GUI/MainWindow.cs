@@ -36,7 +36,7 @@ namespace JaldaNex.MOST.SystemViewer.GUI
 
         private readonly SystemViewer mController;
         private RingPanel mRingPanel;
-        private System.Windows.Forms.Font mDefaultStatusBarFont = new System.Drawing.Font("Tahoma",
+        private System.Drawing.Font mDefaultStatusBarFont = new System.Drawing.Font("Tahoma",
                                                                                            8.25F);
         #endregion
 

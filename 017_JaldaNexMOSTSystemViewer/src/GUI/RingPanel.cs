@@ -273,13 +273,12 @@ using JaldaNex.Serialization;
                     int index = 0;
                     foreach (DeviceBox box in mBoxesToDraw)
                     {
-                        // Point is a struct, so p is a copy and these assignments leave the stored
-                        // list unchanged; only the Add branch affects the list.
                         if (index < mStoredBoxLocations.Count)
                         {
                             Point p = mStoredBoxLocations[index];
                             p.X = box.Location.X;
                             p.Y = box.Location.Y;
+                            mStoredBoxLocations[index] = p;
                         }
                         else
                         {
@@ -961,6 +960,7 @@ using JaldaNex.Serialization;
                             Point p = mStoredBoxLocations[index];
                             p.X = box.Location.X;
                             p.Y = box.Location.Y;
+                            mStoredBoxLocations[index] = p;
                         }
                         else
                         {

@@ -10,7 +10,7 @@ namespace JaldaNex.MOST.SystemViewer.IniFile
     {
         // Declare all Dll external functions
         [DllImport("kernel32", EntryPoint = "WritePrivateProfileString")]
-        private static extern long WritePrivateProfileString(string section, string key, string val,string filePath);
+        private static extern int WritePrivateProfileString(string section, string key, string val,string filePath);
 
         [DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
         private static extern int GetPrivateProfileString(string section, string key,string def,
