@@ -74,7 +74,7 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
         return 0;
     if (!section || !key || !find_value(section, key, file, value, sizeof value)) {
         snprintf(value, sizeof value, "%s", def ? def : "");
-        snprintf(value, sizeof value, "%s", trim(value));
+        memmove(value, trim(value), strlen(trim(value)) + 1);
     }
     len = (int)strlen(value);
     if (len > size - 1)

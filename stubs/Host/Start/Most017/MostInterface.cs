@@ -44,7 +44,7 @@ namespace HostStart.Most017
                 new RingNode { ChipType = "INIC", NodeAddress = 0x100, GroupAddress = 0x300, MOSTVersion = "3.0", MacAddress = 0x0011223344A0, FBlockIds = new uint[] { 0x0100 } },
                 new RingNode { ChipType = "INIC", NodeAddress = 0x101, GroupAddress = 0x300, MOSTVersion = "3.0", MacAddress = 0x0011223344A1, FBlockIds = new uint[] { 0x0100, 0x2201 } },
                 new RingNode { ChipType = "NIC", NodeAddress = 0x102, GroupAddress = 0x300, MOSTVersion = "2.5", MacAddress = 0x0011223344A2, FBlockIds = new uint[] { 0x0100, 0x3101, 0x4001 } },
-                new RingNode { ChipType = "INIC", NodeAddress = 0x103, InBypass = true },
+                new RingNode { ChipType = "INIC", NodeAddress = 0x103, GroupAddress = 0x300, MOSTVersion = "3.0", MacAddress = 0x0011223344A3, FBlockIds = new uint[] { 0x0100 }, InBypass = true },
                 new RingNode { ChipType = "INIC", NodeAddress = 0x104, GroupAddress = 0x301, MOSTVersion = "3.0", MacAddress = 0x0011223344A4, FBlockIds = new uint[] { 0x0100, 0x0201, 0x0301 } },
             };
         }
