@@ -446,10 +446,6 @@ namespace JaldaNex.MOST.SystemViewer
             {
                 reason = Resources.NoScanSinceNoChannelActive;
             }
-            else if (!mMSVSettings.CanPerformScan)
-            {
-                reason = Resources.NoScanSinceServiceNotActive;
-            }
             else if (IsAnyBypassOpened(null))
             {
                 reason = Resources.NoScanSinceBypassActive + " " + Resources.AllHwBypassClosed;
