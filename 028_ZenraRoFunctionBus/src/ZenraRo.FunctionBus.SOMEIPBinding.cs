@@ -1084,6 +1084,27 @@ namespace ZenraRo.FunctionBus
 	}
 
 	/// <summary>
+	/// Describes the service discovery configuration of a client.
+	/// </summary>
+	public interface ISDClientConfig : ISDConfig
+	{
+	}
+
+	/// <summary>
+	/// Describes a functional endpoint for a signal PDU sender.
+	/// </summary>
+	public interface ISignalPDUSenderFEPConfig : IPDUFEPConfig
+	{
+	}
+
+	/// <summary>
+	/// Describes a functional endpoint for a signal PDU receiver.
+	/// </summary>
+	public interface ISignalPDUReceiverFEPConfig : IPDUFEPConfig
+	{
+	}
+
+	/// <summary>
 	/// Describes the concrete SD configuration of a server
 	/// </summary>
 	public interface ISDServerConfig : ISDConfig

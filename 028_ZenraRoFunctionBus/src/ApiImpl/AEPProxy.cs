@@ -2,8 +2,6 @@ namespace ZenraRo.FunctionBus.ApiImpl
 {
     using System.Runtime.InteropServices;
     using ZenraRo.FunctionBus;
-    using ZenraRo.FunctionBus.Api;
-    using ZenraRo.FunctionBus.ApiImplHelper.Accessors;
     using ZenraRo.FunctionBus.Editing;
     
     
@@ -116,7 +114,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// Factory handed to the class registry. The registry calls it when an archive names this
         /// class id.
         /// </summary>
-        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive)
+        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.BinaryReadArchive archive)
         {
             return new AEPProxy(archive);
         }
@@ -133,7 +131,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// Fields must be read in exactly the order SerializeData writes them: base data, then
         /// reliable, unreliable, multicast. Reordering either side shifts every later value.
         /// </summary>
-        protected AEPProxy(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive) : 
+        protected AEPProxy(global::ZenraRo.FunctionBus.BinaryReadArchive archive) : 
                 base(archive)
         {
             // The loaded object is delivered through the setter callback rather than returned. The
@@ -174,7 +172,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// The write order is the contract that the archive constructor reads back. Keep both in
         /// step when adding a field.
         /// </summary>
-        protected override void SerializeData(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected override void SerializeData(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             base.SerializeData(archive);
             archive.AddSerializableObject(this.ReliableAEP);

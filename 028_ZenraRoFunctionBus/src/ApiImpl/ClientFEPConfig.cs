@@ -2,8 +2,6 @@ namespace ZenraRo.FunctionBus.ApiImpl
 {
     using System.Runtime.InteropServices;
     using ZenraRo.FunctionBus;
-    using ZenraRo.FunctionBus.Api;
-    using ZenraRo.FunctionBus.ApiImplHelper.Accessors;
     using ZenraRo.FunctionBus.Editing;
     
     
@@ -70,6 +68,10 @@ namespace ZenraRo.FunctionBus.ApiImpl
             {
                 return this.FEP;
             }
+            set
+            {
+                this.FEP = value;
+            }
         }
     
         global::ZenraRo.FunctionBus.Editing.IAEPProxy global::ZenraRo.FunctionBus.Editing.IClientFEPConfig.AEPProxy
@@ -78,12 +80,16 @@ namespace ZenraRo.FunctionBus.ApiImpl
             {
                 return this.AEPProxy;
             }
+            set
+            {
+                this.AEPProxy = value;
+            }
         }
     
         #region ISerializable implementation
         internal static ZenraRo.FunctionBus.Uuid sClassId;
     
-        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive)
+        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.BinaryReadArchive archive)
         {
             return new ClientFEPConfig(archive);
         }
@@ -100,7 +106,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// Read order mirrors SerializeData: base fields and handle first, then the subscription,
         /// then ClientId. A mismatch misaligns the stream.
         /// </summary>
-        protected ClientFEPConfig(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive) : 
+        protected ClientFEPConfig(global::ZenraRo.FunctionBus.BinaryReadArchive archive) : 
                 base(archive)
         {
             archive.GetSerializableObject(SetClientServerEventGroupSubscription);
@@ -125,7 +131,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// The subscription is written before ClientId. The archive constructor relies on this
         /// order.
         /// </summary>
-        protected override void SerializeData(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected override void SerializeData(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             base.SerializeData(archive);
             archive.AddSerializableObject(this.ClientServerEventGroupSubscription);

@@ -4,8 +4,6 @@ namespace ZenraRo.FunctionBus.ApiImpl
     using System.Linq;
     using System.Runtime.InteropServices;
     using ZenraRo.FunctionBus;
-    using ZenraRo.FunctionBus.Api;
-    using ZenraRo.FunctionBus.ApiImplHelper.Accessors;
     using ZenraRo.FunctionBus.Editing;
     
     
@@ -107,7 +105,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         #region ISerializable implementation
         internal static ZenraRo.FunctionBus.Uuid sClassId;
     
-        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive)
+        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.BinaryReadArchive archive)
         {
             return new ClientServerEventGroupSubscription(archive);
         }
@@ -123,7 +121,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// <summary>
         /// Reads IsActive before the list, matching the write order in SerializeData.
         /// </summary>
-        protected ClientServerEventGroupSubscription(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive) : 
+        protected ClientServerEventGroupSubscription(global::ZenraRo.FunctionBus.BinaryReadArchive archive) : 
                 base(archive)
         {
             // Starts with no list. The list is assigned only if the archive delivers one through
@@ -155,7 +153,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// A null list is written with size 0. Example: a subscription whose list was never touched
         /// saves IsActive followed by an empty list of size 0.
         /// </summary>
-        protected override void SerializeData(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected override void SerializeData(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             base.SerializeData(archive);
             archive.Add(this.IsActive);

@@ -1,7 +1,6 @@
 using ZenraRo.FunctionBus;
 using ZenraRo.FunctionBus.Editing;
 using System.Collections.Generic;
-using ZenraRo.Util;
 
 
 

@@ -9,7 +9,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 	{
 
 		// constructors
-        protected EventConfigListBase(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive)
+        protected EventConfigListBase(ZenraRo.FunctionBus.BinaryReadArchive archive)
 			: base(archive)
         {
         }

@@ -36,7 +36,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
 
         // constructors
-		protected EventElementsBase(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive) 
+		protected EventElementsBase(ZenraRo.FunctionBus.BinaryReadArchive archive) 
 		{
 			archive.Get(ref mElements);
 		}

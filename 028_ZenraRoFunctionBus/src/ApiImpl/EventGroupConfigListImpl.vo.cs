@@ -1,6 +1,5 @@
 using ZenraRo.FunctionBus;
 using ZenraRo.FunctionBus.Editing;
-using ZenraRo.Util;
 
 
 

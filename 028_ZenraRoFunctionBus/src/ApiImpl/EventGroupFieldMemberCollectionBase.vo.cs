@@ -2,7 +2,6 @@ using ZenraRo.FunctionBus;
 using ZenraRo.FunctionBus.Editing;
 using System.Collections.Generic;
 using System;
-using ZenraRo.Util;
 
 
 

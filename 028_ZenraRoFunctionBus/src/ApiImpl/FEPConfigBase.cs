@@ -2,9 +2,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 {
     using System.Runtime.InteropServices;
     using ZenraRo.FunctionBus;
-    using ZenraRo.FunctionBus.Api;
     using ZenraRo.FunctionBus.Editing;
-    using ZenraRo.FunctionBus.Serialization;
     
     
     /// <summary>
@@ -14,6 +12,11 @@ namespace ZenraRo.FunctionBus.ApiImpl
     [ComVisible(false)]
     internal abstract class FEPConfigBase : SerializableBase, global::ZenraRo.FunctionBus.Editing.IFEPConfig
     {
+        /// <summary>
+        /// Id and path of the model object (IFBModelObject); they are not written to the archive.
+        /// </summary>
+        public virtual ulong Id { get; set; }
+        public virtual string Path { get; set; }
         private global::ZenraRo.FunctionBus.Editing.IServiceFEP mFEP;
         private global::ZenraRo.FunctionBus.Editing.IAEPProxy mAEPProxy;
     
@@ -73,7 +76,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// Reads FEP then the proxy, matching SerializeData. Derived classes read their own fields
         /// only after this runs.
         /// </summary>
-        protected FEPConfigBase(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive) : 
+        protected FEPConfigBase(global::ZenraRo.FunctionBus.BinaryReadArchive archive) : 
                 base(archive)
         {
             archive.GetSerializableObject(SetFEP);
@@ -84,7 +87,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         {
         }
     
-        protected override void SerializeData(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected override void SerializeData(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             base.SerializeData(archive);
             archive.AddSerializableObject(this.FEP);

@@ -9,7 +9,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 	{
 
 		// constructors
-        protected FieldConfigListBase(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive)
+        protected FieldConfigListBase(ZenraRo.FunctionBus.BinaryReadArchive archive)
 			: base(archive)
         {
         }

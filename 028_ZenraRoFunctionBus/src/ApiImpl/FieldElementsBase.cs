@@ -36,7 +36,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
 
         // constructors
-		protected FieldElementsBase(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive) 
+		protected FieldElementsBase(ZenraRo.FunctionBus.BinaryReadArchive archive) 
 		{
 			archive.Get(ref mElements);
 		}

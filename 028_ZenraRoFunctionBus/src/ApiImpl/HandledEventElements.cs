@@ -24,7 +24,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 		public virtual System.Boolean HasImplCache() { return false; }
 		public virtual void RefillImplCache() {; }
         // constructors
-		protected HandledEventElements(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive) : base(archive)
+		protected HandledEventElements(ZenraRo.FunctionBus.BinaryReadArchive archive) : base(archive)
 		{
             archive.Get(ref mHandle);
 		}

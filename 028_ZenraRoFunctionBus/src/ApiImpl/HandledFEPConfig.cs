@@ -2,9 +2,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 {
     using System.Runtime.InteropServices;
     using ZenraRo.FunctionBus;
-    using ZenraRo.FunctionBus.Api;
     using ZenraRo.FunctionBus.Editing;
-    using ZenraRo.FunctionBus.Serialization;
     
     
     /// <summary>
@@ -32,7 +30,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// <summary>
         /// The class id precedes all data, so the registry can select the matching factory on load.
         /// </summary>
-        public virtual void WriteToBinary(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        public virtual void WriteToBinary(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             this.PreSerialization(archive);
             archive.Add(this.UniqueClassId);
@@ -54,7 +52,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         {
         }
     
-        protected HandledFEPConfig(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive) : 
+        protected HandledFEPConfig(global::ZenraRo.FunctionBus.BinaryReadArchive archive) : 
                 base(archive)
         {
             // Reloaded objects keep their saved handle, which preserves identity across save and
@@ -67,17 +65,17 @@ namespace ZenraRo.FunctionBus.ApiImpl
             this.mHandle = HandleCreator.CreateObjectHandle();
         }
     
-        protected override void SerializeData(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected override void SerializeData(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             base.SerializeData(archive);
             archive.Add(this.mHandle);
         }
     
-        protected virtual void PreSerialization(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected virtual void PreSerialization(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
         }
     
-        protected virtual void PostSerialization(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected virtual void PostSerialization(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
         }
     }

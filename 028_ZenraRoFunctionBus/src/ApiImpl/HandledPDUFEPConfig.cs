@@ -2,9 +2,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 {
     using System.Runtime.InteropServices;
     using ZenraRo.FunctionBus;
-    using ZenraRo.FunctionBus.Api;
     using ZenraRo.FunctionBus.Editing;
-    using ZenraRo.FunctionBus.Serialization;
     
     
     /// <summary>
@@ -31,7 +29,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// <summary>
         /// The class id precedes all data, so the registry can select the factory on load.
         /// </summary>
-        public virtual void WriteToBinary(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        public virtual void WriteToBinary(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             this.PreSerialization(archive);
             archive.Add(this.UniqueClassId);
@@ -53,7 +51,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         {
         }
     
-        protected HandledPDUFEPConfig(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive) : 
+        protected HandledPDUFEPConfig(global::ZenraRo.FunctionBus.BinaryReadArchive archive) : 
                 base(archive)
         {
             // Reloaded objects keep their saved handle rather than receiving a new one.
@@ -65,17 +63,17 @@ namespace ZenraRo.FunctionBus.ApiImpl
             this.mHandle = HandleCreator.CreateObjectHandle();
         }
     
-        protected override void SerializeData(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected override void SerializeData(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             base.SerializeData(archive);
             archive.Add(this.mHandle);
         }
     
-        protected virtual void PreSerialization(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected virtual void PreSerialization(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
         }
     
-        protected virtual void PostSerialization(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected virtual void PostSerialization(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
         }
     }

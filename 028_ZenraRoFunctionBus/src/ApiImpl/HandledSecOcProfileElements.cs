@@ -24,7 +24,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 		public virtual System.Boolean HasImplCache() { return false; }
 		public virtual void RefillImplCache() {; }
         // constructors
-		protected HandledSecOcProfileElements(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive) : base(archive)
+		protected HandledSecOcProfileElements(ZenraRo.FunctionBus.BinaryReadArchive archive) : base(archive)
 		{
             archive.Get(ref mHandle);
 		}

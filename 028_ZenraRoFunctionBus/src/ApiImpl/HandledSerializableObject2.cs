@@ -2,9 +2,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 {
     using System.Runtime.InteropServices;
     using ZenraRo.FunctionBus;
-    using ZenraRo.FunctionBus.Api;
     using ZenraRo.FunctionBus.Editing;
-    using ZenraRo.FunctionBus.Serialization;
     
     
     /// <summary>
@@ -14,6 +12,11 @@ namespace ZenraRo.FunctionBus.ApiImpl
     [ComVisible(false)]
     internal abstract class HandledSerializableObject2 : SerializableBase, global::ZenraRo.FunctionBus.ISerializable, SOMEIPBindingTag, IFunctionObjectBase
     {
+        /// <summary>
+        /// Id and path of the model object (IFBModelObject); they are not written to the archive.
+        /// </summary>
+        public virtual ulong Id { get; set; }
+        public virtual string Path { get; set; }
         private readonly ulong mHandle;
     
         public abstract global::ZenraRo.FunctionBus.Uuid UniqueClassId
@@ -33,7 +36,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// Layout: the class id comes first so the registry can pick the factory, then the data,
         /// bracketed by the pre and post hooks.
         /// </summary>
-        public virtual void WriteToBinary(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        public virtual void WriteToBinary(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             this.PreSerialization(archive);
             archive.Add(this.UniqueClassId);
@@ -55,7 +58,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         {
         }
     
-        protected HandledSerializableObject2(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive) : 
+        protected HandledSerializableObject2(global::ZenraRo.FunctionBus.BinaryReadArchive archive) : 
                 base(archive)
         {
             // Reloaded objects keep their saved handle instead of receiving a new one, which
@@ -69,17 +72,17 @@ namespace ZenraRo.FunctionBus.ApiImpl
             this.mHandle = HandleCreator.CreateObjectHandle();
         }
     
-        protected override void SerializeData(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected override void SerializeData(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             base.SerializeData(archive);
             archive.Add(this.mHandle);
         }
     
-        protected virtual void PreSerialization(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected virtual void PreSerialization(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
         }
     
-        protected virtual void PostSerialization(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected virtual void PostSerialization(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
         }
     }

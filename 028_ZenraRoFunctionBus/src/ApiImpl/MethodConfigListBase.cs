@@ -9,7 +9,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 	{
 
 		// constructors
-        protected MethodConfigListBase(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive)
+        protected MethodConfigListBase(ZenraRo.FunctionBus.BinaryReadArchive archive)
 			: base(archive)
         {
         }

@@ -36,7 +36,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
 
         // constructors
-		protected MethodElementsBase(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive) 
+		protected MethodElementsBase(ZenraRo.FunctionBus.BinaryReadArchive archive) 
 		{
 			archive.Get(ref mElements);
 		}

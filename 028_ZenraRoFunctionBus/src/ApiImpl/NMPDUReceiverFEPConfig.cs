@@ -37,10 +37,12 @@ namespace ZenraRo.FunctionBus.ApiImpl
         ZenraRo.FunctionBus.Editing.IPDUFEP ZenraRo.FunctionBus.Editing.INMPDUReceiverFEPConfig.FEP
         {
             get { return FEP; }
+            set { FEP = value; }
         }
         ZenraRo.FunctionBus.Editing.IAEPProxy ZenraRo.FunctionBus.Editing.INMPDUReceiverFEPConfig.AEPProxy
         {
             get { return this.AEPProxy; }
+            set { this.AEPProxy = value; }
         }
         #endregion
         #region Unique Class Id

@@ -3,8 +3,6 @@ namespace ZenraRo.FunctionBus.ApiImpl
     using System;
     using System.Runtime.InteropServices;
     using ZenraRo.FunctionBus;
-    using ZenraRo.FunctionBus.Api;
-    using ZenraRo.FunctionBus.ApiImplHelper.Accessors;
     using ZenraRo.FunctionBus.Editing;
     
     
@@ -62,6 +60,10 @@ namespace ZenraRo.FunctionBus.ApiImpl
             {
                 return this.FEP;
             }
+            set
+            {
+                this.FEP = value;
+            }
         }
     
         global::ZenraRo.FunctionBus.Editing.IAEPProxy global::ZenraRo.FunctionBus.Editing.INMPDUSenderFEPConfig.AEPProxy
@@ -70,12 +72,16 @@ namespace ZenraRo.FunctionBus.ApiImpl
             {
                 return this.AEPProxy;
             }
+            set
+            {
+                this.AEPProxy = value;
+            }
         }
     
         #region ISerializable implementation
         internal static ZenraRo.FunctionBus.Uuid sClassId;
     
-        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive)
+        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.BinaryReadArchive archive)
         {
             return new NMPDUSenderFEPConfig(archive);
         }
@@ -92,7 +98,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// tmp14 is declared first but read second. The read order is MsgCycleOffset then NodeId,
         /// matching SerializeData.
         /// </summary>
-        protected NMPDUSenderFEPConfig(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive) : 
+        protected NMPDUSenderFEPConfig(global::ZenraRo.FunctionBus.BinaryReadArchive archive) : 
                 base(archive)
         {
             uint tmp14 = 0u;
@@ -115,7 +121,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// The write order is the double offset, then the uint node id. Swapping them corrupts the
         /// loaded values because the widths differ.
         /// </summary>
-        protected override void SerializeData(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected override void SerializeData(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             base.SerializeData(archive);
             archive.Add(this.MsgCycleOffset);

@@ -9,12 +9,12 @@ namespace ZenraRo.FunctionBus.ApiImpl
 		internal static ZenraRo.FunctionBus.Uuid sClassId;
 
 		// object read from binary
-		public static ISerializable CreateFromBinaryData(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive) { return new PDUConfigList(archive); }
+		public static ISerializable CreateFromBinaryData(ZenraRo.FunctionBus.BinaryReadArchive archive) { return new PDUConfigList(archive); }
         // ISerializable.GetUniqueClassId
         public override ZenraRo.FunctionBus.Uuid UniqueClassId { get { return sClassId; } }
 		
 		// constructors
-		protected PDUConfigList(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive) 
+		protected PDUConfigList(ZenraRo.FunctionBus.BinaryReadArchive archive) 
 			: base(archive) 
 		{
 		}
@@ -34,7 +34,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 		// operations
 		internal static void RegisterForSerialization() 
 		{ 
-			sClassId = ZenraRo.FunctionBus.ApiImpl.ClassRegistry.Instance.RegisterSerializableClass ("SOMEIPBindingTag::PDUConfigList", CreateFromBinaryData) ;
+			sClassId = ZenraRo.FunctionBus.ClassRegistry.Instance.RegisterSerializableClass ("SOMEIPBindingTag::PDUConfigList", CreateFromBinaryData) ;
 		}
 		// static object as null value
 internal static PDUConfigList sEmptyList = new PDUConfigList();

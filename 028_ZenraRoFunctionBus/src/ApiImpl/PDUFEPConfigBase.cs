@@ -2,9 +2,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 {
     using System.Runtime.InteropServices;
     using ZenraRo.FunctionBus;
-    using ZenraRo.FunctionBus.Api;
     using ZenraRo.FunctionBus.Editing;
-    using ZenraRo.FunctionBus.Serialization;
     
     
     /// <summary>
@@ -13,6 +11,11 @@ namespace ZenraRo.FunctionBus.ApiImpl
     [ComVisible(false)]
     internal abstract class PDUFEPConfigBase : SerializableBase, global::ZenraRo.FunctionBus.Editing.IPDUFEPConfig
     {
+        /// <summary>
+        /// Id and path of the model object (IFBModelObject); they are not written to the archive.
+        /// </summary>
+        public virtual ulong Id { get; set; }
+        public virtual string Path { get; set; }
         private global::ZenraRo.FunctionBus.Editing.IPDUFEP mFEP;
         private global::ZenraRo.FunctionBus.Editing.IAEPProxy mAEPProxy;
     
@@ -71,7 +74,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// <summary>
         /// Reads FEP then the proxy, matching SerializeData.
         /// </summary>
-        protected PDUFEPConfigBase(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive) : 
+        protected PDUFEPConfigBase(global::ZenraRo.FunctionBus.BinaryReadArchive archive) : 
                 base(archive)
         {
             archive.GetSerializableObject(SetFEP);
@@ -82,7 +85,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         {
         }
     
-        protected override void SerializeData(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected override void SerializeData(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             base.SerializeData(archive);
             archive.AddSerializableObject(this.FEP);

@@ -9,7 +9,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 	{
 
 		// constructors
-        protected PduConfigListBase(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive)
+        protected PduConfigListBase(ZenraRo.FunctionBus.BinaryReadArchive archive)
 			: base(archive)
         {
         }

@@ -36,7 +36,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
 
         // constructors
-		protected PduElementsBase(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive) 
+		protected PduElementsBase(ZenraRo.FunctionBus.BinaryReadArchive archive) 
 		{
 			archive.Get(ref mElements);
 		}

@@ -9,14 +9,19 @@ namespace ZenraRo.FunctionBus.ApiImpl
     internal abstract class ProviderSpecificBase : SerializableBase, ZenraRo.FunctionBus.Editing.IProviderSpecificInfo
     {
         /// <summary>
+        /// Id and path of the model object (IFBModelObject); they are not written to the archive.
+        /// </summary>
+        public virtual ulong Id { get; set; }
+        public virtual string Path { get; set; }
+        /// <summary>
         /// Which provider the definition belongs to; written as an enum right after the base data.
         /// </summary>
-        private ZenraRo.FunctionBus.Editing.DefinitionProvider mProviderType;
+        private ZenraRo.FunctionBus.DefinitionProvider mProviderType;
         /// <summary>
         /// The provider that created the object; written after ProviderType, and the read order
         /// must match.
         /// </summary>
-        private ZenraRo.FunctionBus.Editing.DefinitionProvider mCreator;
+        private ZenraRo.FunctionBus.DefinitionProvider mCreator;
         /// <summary>
         /// Association to a library part; it may be null and is written as a serializable object,
         /// not by value.
@@ -30,7 +35,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         {
             get { return this.ProviderType; }
         }
-        public virtual ZenraRo.FunctionBus.Editing.DefinitionProvider ProviderType
+        public virtual ZenraRo.FunctionBus.DefinitionProvider ProviderType
         {
             set { mProviderType = value; }
             get
@@ -44,7 +49,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// To modify an existing object, please use the corresponding Edit() method.
         /// Otherwise, your changes will be lost when reloading the configuration.
         /// </summary>
-        public virtual void ChangeProviderType(ZenraRo.FunctionBus.Editing.DefinitionProvider aEnum)
+        public virtual void ChangeProviderType(ZenraRo.FunctionBus.DefinitionProvider aEnum)
         {
             // Routed through the virtual setter so overrides apply.
             ProviderType = aEnum;
@@ -53,7 +58,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         {
             get { return this.Creator; }
         }
-        public virtual ZenraRo.FunctionBus.Editing.DefinitionProvider Creator
+        public virtual ZenraRo.FunctionBus.DefinitionProvider Creator
         {
             set { mCreator = value; }
             get
@@ -67,7 +72,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// To modify an existing object, please use the corresponding Edit() method.
         /// Otherwise, your changes will be lost when reloading the configuration.
         /// </summary>
-        public virtual void ChangeCreator(ZenraRo.FunctionBus.Editing.DefinitionProvider aEnum)
+        public virtual void ChangeCreator(ZenraRo.FunctionBus.DefinitionProvider aEnum)
         {
             Creator = aEnum;
         }
@@ -101,10 +106,10 @@ namespace ZenraRo.FunctionBus.ApiImpl
             : base(archive) 
         {
             /* Attributes from Model: IProviderSpecificInfo */
-            ZenraRo.FunctionBus.Editing.DefinitionProvider ProviderType = default(ZenraRo.FunctionBus.Editing.DefinitionProvider);
+            ZenraRo.FunctionBus.DefinitionProvider ProviderType = default(ZenraRo.FunctionBus.DefinitionProvider);
             // Locals shadow the properties, so the assignments below need "this." to reach the
             // properties.
-            ZenraRo.FunctionBus.Editing.DefinitionProvider Creator = default(ZenraRo.FunctionBus.Editing.DefinitionProvider);
+            ZenraRo.FunctionBus.DefinitionProvider Creator = default(ZenraRo.FunctionBus.DefinitionProvider);
             // Order is ProviderType, Creator, then Part; it must mirror SerializeData, or every
             // later field of every subclass is misread.
             archive.Get(ref ProviderType);

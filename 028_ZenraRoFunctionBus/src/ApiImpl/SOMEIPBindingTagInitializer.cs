@@ -1,16 +1,13 @@
-using System.Runtime.CompilerServices;
-
 namespace ZenraRo.FunctionBus.ApiImpl
 {
     /// <summary>
-    /// This class is only required for the .NET API. The .NET framework will ensure that
-    /// the InitializeModule() function is called when the assembly is loaded.
+    /// This class is only required for the .NET API. InitializeModule() must be called once
+    /// before any archive is read; SOMEIPBindingTagModelFactory calls it.
     /// </summary>
-    [ModuleInitializer]
     public class SOMEIPBindingTagInitializer
     {
         /// <summary>
-        /// Runs once when the assembly loads, so every list and object type below is registered
+        /// Runs once (the factory calls it), so every list and object type below is registered
         /// before any configuration is serialized or deserialized. A type left out of this list
         /// cannot take part in serialization.
         /// </summary>

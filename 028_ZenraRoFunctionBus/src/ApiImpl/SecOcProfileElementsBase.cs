@@ -36,7 +36,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
 
         // constructors
-		protected SecOcProfileElementsBase(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive) 
+		protected SecOcProfileElementsBase(ZenraRo.FunctionBus.BinaryReadArchive archive) 
 		{
 			archive.Get(ref mElements);
 		}

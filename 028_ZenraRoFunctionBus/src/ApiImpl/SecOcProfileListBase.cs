@@ -9,7 +9,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 	{
 
 		// constructors
-        protected SecOcProfileListBase(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive)
+        protected SecOcProfileListBase(ZenraRo.FunctionBus.BinaryReadArchive archive)
 			: base(archive)
         {
         }

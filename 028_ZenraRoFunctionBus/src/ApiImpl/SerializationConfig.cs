@@ -131,11 +131,11 @@ namespace ZenraRo.FunctionBus.ApiImpl
 			BOM = value;
 		}
 
-		ZenraRo.FunctionBus.Editing.IDataType ZenraRo.FunctionBus.Editing.ISerializationConfig.DataType => DataType;
+		ZenraRo.FunctionBus.Editing.IDataType ZenraRo.FunctionBus.Editing.ISerializationConfig.DataType { get { return DataType; } set { DataType = value; } }
 
-		ZenraRo.FunctionBus.Editing.ICommunicationObject ZenraRo.FunctionBus.Editing.ISerializationConfig.CO => CO;
+		ZenraRo.FunctionBus.Editing.ICommunicationObject ZenraRo.FunctionBus.Editing.ISerializationConfig.CO { get { return CO; } set { CO = value; } }
 
-		ZenraRo.FunctionBus.Editing.IFunctionalEndPoint ZenraRo.FunctionBus.Editing.ISerializationConfig.FEP => FEP;
+		ZenraRo.FunctionBus.Editing.IFunctionalEndPoint ZenraRo.FunctionBus.Editing.ISerializationConfig.FEP { get { return FEP; } set { FEP = value; } }
 
 		public override Uuid UniqueClassId => sClassId;
 

@@ -4,8 +4,6 @@ namespace ZenraRo.FunctionBus.ApiImpl
     using System.Linq;
     using System.Runtime.InteropServices;
     using ZenraRo.FunctionBus;
-    using ZenraRo.FunctionBus.Api;
-    using ZenraRo.FunctionBus.ApiImplHelper.Accessors;
     using ZenraRo.FunctionBus.Editing;
     
     
@@ -102,7 +100,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         #region ISerializable implementation
         internal static ZenraRo.FunctionBus.Uuid sClassId;
     
-        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive)
+        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.BinaryReadArchive archive)
         {
             return new ServerEventGroupSubscription(archive);
         }
@@ -118,7 +116,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// <summary>
         /// Reads IsActive before the client list, matching the write order.
         /// </summary>
-        protected ServerEventGroupSubscription(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive) : 
+        protected ServerEventGroupSubscription(global::ZenraRo.FunctionBus.BinaryReadArchive archive) : 
                 base(archive)
         {
             this.mStaticallySubscribedClients = default(ZenraRo.FunctionBus.ApiImpl.ServiceFEPList);
@@ -149,7 +147,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// A null list is saved as an empty list of size 0, so an untouched subscription still
         /// writes a count.
         /// </summary>
-        protected override void SerializeData(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected override void SerializeData(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             base.SerializeData(archive);
             archive.Add(this.IsActive);

@@ -2,8 +2,6 @@ namespace ZenraRo.FunctionBus.ApiImpl
 {
     using System.Runtime.InteropServices;
     using ZenraRo.FunctionBus;
-    using ZenraRo.FunctionBus.Api;
-    using ZenraRo.FunctionBus.ApiImplHelper.Accessors;
     using ZenraRo.FunctionBus.Editing;
     
     
@@ -66,6 +64,10 @@ namespace ZenraRo.FunctionBus.ApiImpl
             {
                 return this.FEP;
             }
+            set
+            {
+                this.FEP = value;
+            }
         }
     
         global::ZenraRo.FunctionBus.Editing.IAEPProxy global::ZenraRo.FunctionBus.Editing.IServerFEPConfig.AEPProxy
@@ -74,12 +76,16 @@ namespace ZenraRo.FunctionBus.ApiImpl
             {
                 return this.AEPProxy;
             }
+            set
+            {
+                this.AEPProxy = value;
+            }
         }
     
         #region ISerializable implementation
         internal static ZenraRo.FunctionBus.Uuid sClassId;
     
-        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive)
+        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.BinaryReadArchive archive)
         {
             return new ServerFEPConfig(archive);
         }
@@ -96,7 +102,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// Reads InstanceId before the subscription. This is the reverse of ClientFEPConfig's
         /// order, so each class must mirror only its own SerializeData.
         /// </summary>
-        protected ServerFEPConfig(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive) : 
+        protected ServerFEPConfig(global::ZenraRo.FunctionBus.BinaryReadArchive archive) : 
                 base(archive)
         {
             uint tmp3 = 0u;
@@ -122,7 +128,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// InstanceId is written before the subscription. The archive constructor relies on this
         /// order.
         /// </summary>
-        protected override void SerializeData(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected override void SerializeData(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             base.SerializeData(archive);
             archive.Add(this.InstanceId);

@@ -8,12 +8,12 @@ namespace ZenraRo.FunctionBus.ApiImpl
 		internal static ZenraRo.FunctionBus.Uuid sClassId;
 
 		// object read from binary
-		public static ISerializable CreateFromBinaryData(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive) { return new ServiceConfigList(archive); }
+		public static ISerializable CreateFromBinaryData(ZenraRo.FunctionBus.BinaryReadArchive archive) { return new ServiceConfigList(archive); }
         // ISerializable.GetUniqueClassId
         public override ZenraRo.FunctionBus.Uuid UniqueClassId { get { return sClassId; } }
 		
 		// constructors
-		protected ServiceConfigList(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive) 
+		protected ServiceConfigList(ZenraRo.FunctionBus.BinaryReadArchive archive) 
 			: base(archive) 
 		{
 		}
@@ -33,7 +33,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 		// operations
 		internal static void RegisterForSerialization() 
 		{ 
-			sClassId = ZenraRo.FunctionBus.ApiImpl.ClassRegistry.Instance.RegisterSerializableClass ("SOMEIPBindingTag::ServiceConfigList", CreateFromBinaryData) ;
+			sClassId = ZenraRo.FunctionBus.ClassRegistry.Instance.RegisterSerializableClass ("SOMEIPBindingTag::ServiceConfigList", CreateFromBinaryData) ;
 		}
 		// static object as null value
 internal static ServiceConfigList sEmptyList = new ServiceConfigList();

@@ -96,7 +96,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         }
 
 		// constructors
-        protected ServiceConfigListBase(ZenraRo.FunctionBus.ApiImpl.BinaryReadArchive archive)
+        protected ServiceConfigListBase(ZenraRo.FunctionBus.BinaryReadArchive archive)
 			: base(archive)
         {
             mLockObject = new object();

@@ -2,8 +2,6 @@ namespace ZenraRo.FunctionBus.ApiImpl
 {
     using System.Runtime.InteropServices;
     using ZenraRo.FunctionBus;
-    using ZenraRo.FunctionBus.Api;
-    using ZenraRo.FunctionBus.ApiImplHelper.Accessors;
     using ZenraRo.FunctionBus.Editing;
     
     
@@ -21,6 +19,10 @@ namespace ZenraRo.FunctionBus.ApiImpl
             {
                 return this.FEP;
             }
+            set
+            {
+                this.FEP = value;
+            }
         }
     
         global::ZenraRo.FunctionBus.Editing.IAEPProxy global::ZenraRo.FunctionBus.Editing.ISignalPDUSenderFEPConfig.AEPProxy
@@ -29,12 +31,16 @@ namespace ZenraRo.FunctionBus.ApiImpl
             {
                 return this.AEPProxy;
             }
+            set
+            {
+                this.AEPProxy = value;
+            }
         }
     
         #region ISerializable implementation
         internal static ZenraRo.FunctionBus.Uuid sClassId;
     
-        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive)
+        public static new global::ZenraRo.FunctionBus.ISerializable CreateFromBinaryData(global::ZenraRo.FunctionBus.BinaryReadArchive archive)
         {
             return new SignalPDUSenderFEPConfig(archive);
         }
@@ -51,7 +57,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// Reads nothing beyond the base data. Any field added later must be read here in the same
         /// order it is written.
         /// </summary>
-        protected SignalPDUSenderFEPConfig(global::ZenraRo.FunctionBus.Serialization.BinaryReadArchive archive) : 
+        protected SignalPDUSenderFEPConfig(global::ZenraRo.FunctionBus.BinaryReadArchive archive) : 
                 base(archive)
         {
         }
@@ -67,7 +73,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// <summary>
         /// Writes only the base data. Keep it symmetrical with the archive constructor.
         /// </summary>
-        protected override void SerializeData(global::ZenraRo.FunctionBus.Serialization.BinaryWriteArchive archive)
+        protected override void SerializeData(global::ZenraRo.FunctionBus.BinaryWriteArchive archive)
         {
             base.SerializeData(archive);
         }

@@ -73,11 +73,11 @@ namespace ZenraRo.FunctionBus.ApiImpl
 			((ZenraRo.FunctionBus.Editing.IEditableListBase<ZenraRo.FunctionBus.Editing.ITLVParameterConfig>)Tags).RemoveElement(aTLVParameterConfig);
 		}
 
-		ZenraRo.FunctionBus.Editing.IDataType ZenraRo.FunctionBus.Editing.ITLVMethodConfig.DataType => DataType;
+		ZenraRo.FunctionBus.Editing.IDataType ZenraRo.FunctionBus.Editing.ITLVMethodConfig.DataType { get { return DataType; } set { DataType = value; } }
 
-		ZenraRo.FunctionBus.Editing.ICommunicationObject ZenraRo.FunctionBus.Editing.ITLVMethodConfig.CO => CO;
+		ZenraRo.FunctionBus.Editing.ICommunicationObject ZenraRo.FunctionBus.Editing.ITLVMethodConfig.CO { get { return CO; } set { CO = value; } }
 
-		ZenraRo.FunctionBus.Editing.IFunctionalEndPoint ZenraRo.FunctionBus.Editing.ITLVMethodConfig.FEP => FEP;
+		ZenraRo.FunctionBus.Editing.IFunctionalEndPoint ZenraRo.FunctionBus.Editing.ITLVMethodConfig.FEP { get { return FEP; } set { FEP = value; } }
 
 		public override Uuid UniqueClassId => sClassId;
 

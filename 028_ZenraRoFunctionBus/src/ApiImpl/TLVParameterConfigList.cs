@@ -84,7 +84,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 	/// Adds a class id and a persistent object handle on top of the element list. The same handle
 	/// pattern is repeated in FunctionBusObjectBase, IPConfigObject and NEPObject.
 	/// </summary>
-	internal abstract class HandledSerializableObject : TLVParameterConfigContainer, ISerializable, ez, IFunctionObjectBase
+	internal abstract class HandledSerializableObject : TLVParameterConfigContainer, ISerializable, SOMEIPBindingTag, IFunctionObjectBase
 	{
 		#region IFunctionBusList Members
 
@@ -285,6 +285,14 @@ namespace ZenraRo.FunctionBus.ApiImpl
 				mComment = value;
 			}
 		}
+
+		/// <summary>
+		/// Namespace and hidden flag of the model object (IFunctionBusObject); they are not written
+		/// to the archive.
+		/// </summary>
+		public virtual ZenraRo.FunctionBus.Editing.INamespace Namespace { get; set; }
+		ZenraRo.FunctionBus.INamespace ZenraRo.FunctionBus.IFunctionBusObject.Namespace { get { return Namespace; } }
+		public virtual bool IsHidden { get; set; }
 
 		#endregion
 		/// <summary>
@@ -764,18 +772,21 @@ namespace ZenraRo.FunctionBus.ApiImpl
 		ZenraRo.FunctionBus.Editing.IAEP ZenraRo.FunctionBus.Editing.IIPv4Config.SDMulticastAEP
 		{
 		    get { return SDMulticastAEP; }
+		    set { SDMulticastAEP = value; }
 		}
 
 
 		ZenraRo.FunctionBus.Editing.IAEP ZenraRo.FunctionBus.Editing.IIPv4Config.MulticastAEP
 		{
 		    get { return MulticastAEP; }
+		    set { MulticastAEP = value; }
 		}
 
 
 		ZenraRo.FunctionBus.Editing.IEthernetSegment ZenraRo.FunctionBus.Editing.IIPv4Config.EthernetSegment
 		{
 		    get { return this.EthernetSegment; }
+		    set { this.EthernetSegment = value; }
 		}
 
 		#endregion
@@ -867,18 +878,21 @@ namespace ZenraRo.FunctionBus.ApiImpl
 		ZenraRo.FunctionBus.Editing.IAEP ZenraRo.FunctionBus.Editing.IIPv6Config.SDMulticastAEP
 		{
 		    get { return SDMulticastAEP; }
+		    set { SDMulticastAEP = value; }
 		}
 
 
 		ZenraRo.FunctionBus.Editing.IAEP ZenraRo.FunctionBus.Editing.IIPv6Config.MulticastAEP
 		{
 		    get { return MulticastAEP; }
+		    set { MulticastAEP = value; }
 		}
 
 
 		ZenraRo.FunctionBus.Editing.IEthernetSegment ZenraRo.FunctionBus.Editing.IIPv6Config.EthernetSegment
 		{
 		    get { return this.EthernetSegment; }
+		    set { this.EthernetSegment = value; }
 		}
 
 		#endregion
@@ -1134,12 +1148,14 @@ namespace ZenraRo.FunctionBus.ApiImpl
 		ZenraRo.FunctionBus.Editing.IMAC ZenraRo.FunctionBus.Editing.IIPv6NEP.MAC
 		{
 		    get { return this.MAC; }
+		    set { this.MAC = value; }
 		}
 
 
 		ZenraRo.FunctionBus.Editing.IEthernetSegment ZenraRo.FunctionBus.Editing.IIPv6NEP.EthernetSegment
 		{
 		    get { return this.EthernetSegment; }
+		    set { this.EthernetSegment = value; }
 		}
 
 		#endregion
@@ -1237,12 +1253,14 @@ namespace ZenraRo.FunctionBus.ApiImpl
 		ZenraRo.FunctionBus.Editing.IMAC ZenraRo.FunctionBus.Editing.IIPv4NEP.MAC
 		{
 		    get { return this.MAC; }
+		    set { this.MAC = value; }
 		}
 
 
 		ZenraRo.FunctionBus.Editing.IEthernetSegment ZenraRo.FunctionBus.Editing.IIPv4NEP.EthernetSegment
 		{
 		    get { return this.EthernetSegment; }
+		    set { this.EthernetSegment = value; }
 		}
 
 		#endregion

@@ -74,11 +74,11 @@ namespace ZenraRo.FunctionBus.ApiImpl
 			((ZenraRo.FunctionBus.Editing.IEditableListBase<ZenraRo.FunctionBus.Editing.ITLVDataTypeFieldConfig>)Tags).RemoveElement(aTLVDataTypeFieldConfig);
 		}
 
-		ZenraRo.FunctionBus.Editing.IDataType ZenraRo.FunctionBus.Editing.ITLVStructConfig.DataType => DataType;
+		ZenraRo.FunctionBus.Editing.IDataType ZenraRo.FunctionBus.Editing.ITLVStructConfig.DataType { get { return DataType; } set { DataType = value; } }
 
-		ZenraRo.FunctionBus.Editing.ICommunicationObject ZenraRo.FunctionBus.Editing.ITLVStructConfig.CO => CO;
+		ZenraRo.FunctionBus.Editing.ICommunicationObject ZenraRo.FunctionBus.Editing.ITLVStructConfig.CO { get { return CO; } set { CO = value; } }
 
-		ZenraRo.FunctionBus.Editing.IFunctionalEndPoint ZenraRo.FunctionBus.Editing.ITLVStructConfig.FEP => FEP;
+		ZenraRo.FunctionBus.Editing.IFunctionalEndPoint ZenraRo.FunctionBus.Editing.ITLVStructConfig.FEP { get { return FEP; } set { FEP = value; } }
 
 		public override Uuid UniqueClassId => sClassId;
 

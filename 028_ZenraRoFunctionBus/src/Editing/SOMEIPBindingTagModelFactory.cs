@@ -17,6 +17,11 @@ namespace ZenraRo.FunctionBus.Editing
         {
         }
 
+        static SOMEIPBindingTagModelFactory()
+        {
+            ApiImpl.SOMEIPBindingTagInitializer.InitializeModule();
+        }
+
         /// <summary>
         /// Service FEP lists are returned as IEditableObjectList rather than IEditableList. The
         /// same holds for service config and event group config lists, so code that consumes them
