@@ -146,5 +146,22 @@ namespace ZenraRo.FunctionBus.SOMEIPBinding.Tests
             library.AddProviderInfo(binding);
             Assert.IsAssignableFrom<ZenraRo.FunctionBus.ISOMEIPBinding>(library.ProviderInfo.GetElement(0));
         }
+        [Fact]
+        public void EveryFactoryObjectSurvivesBinarySaveAndLoad()
+        {
+            foreach (System.Reflection.MethodInfo create in typeof(SOMEIPBindingTagModelFactory).GetMethods().Where(m => m.IsStatic && m.Name.StartsWith("Create")))
+            {
+                object original = create.Invoke(null, null);
+                BinaryWriteArchive writer = new BinaryWriteArchive();
+                writer.AddSerializableObject(original);
+                writer.Add(0xC0FFEEu);
+                BinaryReadArchive reader = new BinaryReadArchive(writer.ToArray());
+                ISerializable loaded = null;
+                reader.GetSerializableObject(o => loaded = o);
+                uint end = 0;
+                reader.Get(ref end);
+                Assert.True(original.GetType() == loaded.GetType() && end == 0xC0FFEEu, create.Name);
+            }
+        }
     }
 }
