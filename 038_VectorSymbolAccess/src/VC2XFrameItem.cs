@@ -10,7 +10,7 @@ namespace Vector.SymbolAccess
 	/// Reports itself as a plain frame: both SymbolType and InterfaceType match VFrameItem rather
 	/// than a C2X-specific kind.
 	/// </summary>
-	internal class VC2XFrameItem : VFrameItem, IC2XFrameItem
+	internal partial class VC2XFrameItem : VFrameItem, IC2XFrameItem
 	{
 		/// <summary>
 		/// Not owned here; the base releases the native object, so this pointer is never deleted in

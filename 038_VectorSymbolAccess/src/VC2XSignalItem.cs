@@ -8,7 +8,7 @@ namespace Vector.SymbolAccess
     /// Wraps a native vehicle-to-X signal and reports it as a plain signal with no icon, no
     /// children and no multiplexor.
     /// </summary>
-    internal class VC2XSignalItem : VSignalItem, IC2XSignalItem
+    internal partial class VC2XSignalItem : VSignalItem, IC2XSignalItem
     {
         private bool mIsDisposed;
         private unsafe global::SymbolAccess.IC2XSignalItem* mC2XSignal;

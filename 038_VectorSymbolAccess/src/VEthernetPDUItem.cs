@@ -4,7 +4,7 @@ namespace Vector.SymbolAccess
     /// Ethernet PDU that keeps the kPDU symbol type of its base, so callers treat it like any other
     /// PDU.
     /// </summary>
-    internal class VEthernetPDUItem : VPDUItem, IEthernetPDUItem
+    internal partial class VEthernetPDUItem : VPDUItem, IEthernetPDUItem
     {
         private unsafe global::SymbolAccess.IEthernetPDUItem* mEthernetPDU;
 

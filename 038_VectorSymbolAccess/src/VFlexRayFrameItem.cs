@@ -10,7 +10,7 @@ namespace Vector.SymbolAccess
     /// Wraps a native FlexRay frame description as a managed symbol that reports itself as a
     /// generic frame.
     /// </summary>
-    class VFlexRayFrameItem : VFrameItem, IFlexRayFrameItem
+    partial class VFlexRayFrameItem : VFrameItem, IFlexRayFrameItem
     {
         #region Private Member
         unsafe global::SymbolAccess.IFlexRayFrameItem* mFlexRayFrame;

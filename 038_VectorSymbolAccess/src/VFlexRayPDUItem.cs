@@ -10,7 +10,7 @@ namespace Vector.SymbolAccess
     /// Wraps a native FlexRay PDU description as a managed symbol that reports itself as a generic
     /// PDU.
     /// </summary>
-    class VFlexRayPDUItem : VPDUItem, IFlexRayPDUItem
+    partial class VFlexRayPDUItem : VPDUItem, IFlexRayPDUItem
     {
         #region Private Member
         unsafe global::SymbolAccess.IFlexRayPDUItem* mFlexRayPDU;

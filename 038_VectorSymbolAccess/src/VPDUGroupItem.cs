@@ -6,7 +6,7 @@ namespace Vector.SymbolAccess
     /// <summary>
     /// Implemenation of a PDUGroup item.
     /// </summary>
-    class VPDUGroupItem : IPDUGroupItem
+    partial class VPDUGroupItem : IPDUGroupItem
     {
         #region Private members
 

@@ -2,7 +2,7 @@ using System;
 
 namespace Vector.SymbolAccess
 {
-    class VPredefinedEventItem : IPredefinedEventItem
+    partial class VPredefinedEventItem : IPredefinedEventItem
     {
         #region Private members
 

@@ -1839,7 +1839,7 @@ namespace Vector.SymbolAccess
     /// <summary>
     /// Item for a single ValueTableEntry.
     /// </summary>
-    internal class VValueTableEntry : Vector.SymbolAccess.IValueTableEntry
+    internal partial class VValueTableEntry : Vector.SymbolAccess.IValueTableEntry
     {
         /// <summary>
         /// The only state of this wrapper is a raw native pointer, which the garbage collector does

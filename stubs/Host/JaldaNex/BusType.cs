@@ -7,6 +7,7 @@ namespace JaldaNex
     public enum BusType
     {
         Unknown = 0,
+        None = Unknown,
         CAN = 1,
         LIN = 5,
         FlexRay = 7,

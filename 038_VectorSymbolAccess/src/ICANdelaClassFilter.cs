@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Filter for diagnostic classes.
+    /// </summary>
+    public interface ICANdelaClassFilter : ISymbolFilter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Filter for diagnostic trouble codes.
+    /// </summary>
+    public interface ICANdelaDTCFilter : ISymbolFilter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Filter for diagnostic services.
+    /// </summary>
+    public interface ICANdelaServiceFilter : ISymbolFilter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Filter for control variable namespaces.
+    /// </summary>
+    public interface IControlVariableNamespaceFilter : ISymbolFilter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Frame symbol.
+    /// </summary>
+    public interface IFrameItem : IFrameOrPDUItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Function Bus class data type symbol.
+    /// </summary>
+    public interface IFunctionBusClassDataTypeItem : IFunctionBusCompositeDataTypeItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Function Bus data type symbol.
+    /// </summary>
+    public interface IFunctionBusDataTypeItem : ISymbolItem
+    {
+    }
+}

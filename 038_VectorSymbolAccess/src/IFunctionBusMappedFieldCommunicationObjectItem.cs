@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Mapped Function Bus field communication object symbol.
+    /// </summary>
+    public interface IFunctionBusMappedFieldCommunicationObjectItem : IFunctionBusMappedCommunicationObjectItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Mapped Function Bus function communication object symbol.
+    /// </summary>
+    public interface IFunctionBusMappedFunctionCommunicationObjectItem : IFunctionBusMappedCommunicationObjectItem
+    {
+    }
+}

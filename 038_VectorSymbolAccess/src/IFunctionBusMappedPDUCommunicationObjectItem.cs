@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Mapped Function Bus PDU communication object symbol.
+    /// </summary>
+    public interface IFunctionBusMappedPDUCommunicationObjectItem : IFunctionBusMappedCommunicationObjectItem
+    {
+    }
+}

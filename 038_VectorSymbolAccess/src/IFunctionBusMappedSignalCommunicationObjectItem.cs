@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Mapped Function Bus signal communication object symbol.
+    /// </summary>
+    public interface IFunctionBusMappedSignalCommunicationObjectItem : IFunctionBusMappedCommunicationObjectItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Function Bus function parameter symbol.
+    /// </summary>
+    public interface IFunctionBusParameterItem : ISymbolItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Function Bus service end point symbol.
+    /// </summary>
+    public interface IFunctionBusServiceFunctionalEndPointItem : IFunctionBusFunctionalEndPointItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Function Bus struct data type symbol.
+    /// </summary>
+    public interface IFunctionBusStructDataTypeItem : IFunctionBusCompositeDataTypeItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Function Bus void data type symbol.
+    /// </summary>
+    public interface IFunctionBusVoidDataTypeItem : IFunctionBusDataTypeItem
+    {
+    }
+}

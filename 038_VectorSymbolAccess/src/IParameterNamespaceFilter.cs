@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Filter for parameter namespaces.
+    /// </summary>
+    public interface IParameterNamespaceFilter : ISymbolFilter
+    {
+    }
+}

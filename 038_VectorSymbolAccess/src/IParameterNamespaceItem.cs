@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Parameter namespace symbol.
+    /// </summary>
+    public interface IParameterNamespaceItem : ISymbolItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Filter for parameter struct lists.
+    /// </summary>
+    public interface IParameterStructListFilter : ISymbolFilter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Filter for Ethernet service events.
+    /// </summary>
+    public interface IServiceEventFilter : ISymbolFilter
+    {
+    }
+}

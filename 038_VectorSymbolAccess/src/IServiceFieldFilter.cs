@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Filter for Ethernet service fields.
+    /// </summary>
+    public interface IServiceFieldFilter : ISymbolFilter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Filter for Ethernet services.
+    /// </summary>
+    public interface IServiceFilter : ISymbolFilter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Filter for system variable interfaces.
+    /// </summary>
+    public interface ISysVarInterfaceFilter : ISymbolFilter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// System variable namespace symbol.
+    /// </summary>
+    public interface ISysVarNamespaceItem : ISymbolItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// One entry of a value table.
+    /// </summary>
+    public interface IValueTableEntry : ISymbolItem
+    {
+    }
+}

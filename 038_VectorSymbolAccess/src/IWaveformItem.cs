@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Waveform symbol.
+    /// </summary>
+    public interface IWaveformItem : ISymbolItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Waveform namespace symbol.
+    /// </summary>
+    public interface IWaveformNamespaceItem : ISymbolItem
+    {
+    }
+}

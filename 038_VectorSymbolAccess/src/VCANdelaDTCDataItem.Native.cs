@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// The native-backed half of VCANdelaDTCDataItem: the values come from the in-memory item the configurator loaded.
+    /// </summary>
+    internal partial class VCANdelaDTCDataItem
+    {
+        private VNativeItem mData;
+
+        internal VCANdelaDTCDataItem(VNativeItem data)
+        {
+            mData = data;
+        }
+
+        /// <summary>
+        /// The in-memory item behind this one.
+        /// </summary>
+        internal VNativeItem Data
+        {
+            get { return mData; }
+        }
+
+        public virtual string DTCDataQualifier
+        {
+            get { return mData.Get<string>("DTCDataQualifier"); }
+        }
+
+        public virtual string DTCName
+        {
+            get { return mData.Get<string>("DTCName"); }
+        }
+
+        public virtual string ECUQualifier
+        {
+            get { return mData.Get<string>("ECUQualifier"); }
+        }
+
+        public virtual byte ExtendedDataRecordNumber
+        {
+            get { return mData.Get<byte>("ExtendedDataRecordNumber"); }
+        }
+
+        public virtual string Comment
+        {
+            get { return mData.Get<string>("Comment"); }
+        }
+
+        public virtual int DisplayId
+        {
+            get { return mData.Get<int>("DisplayId"); }
+        }
+
+        public virtual string DisplayName
+        {
+            get { return mData.Get<string>("DisplayName"); }
+        }
+
+        public virtual string FullyQualifiedName
+        {
+            get { return mData.Get<string>("FullyQualifiedName"); }
+        }
+
+        public virtual bool HasChildren(VSymbolType type)
+        {
+            return mData.Get<bool>("HasChildren");
+        }
+
+        public virtual string Name
+        {
+            get { return mData.Get<string>("Name"); }
+        }
+
+        public virtual string UniqueKey
+        {
+            get { return mData.Get<string>("UniqueKey"); }
+        }
+
+        private void DisposeManagedResources()
+        {
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// The native-backed half of VCANdelaPrimitiveItem: the values come from the in-memory item the configurator loaded.
+    /// </summary>
+    internal partial class VCANdelaPrimitiveItem
+    {
+        private VNativeItem mData;
+
+        internal VCANdelaPrimitiveItem(VNativeItem data)
+        {
+            mData = data;
+        }
+
+        /// <summary>
+        /// The in-memory item behind this one.
+        /// </summary>
+        internal VNativeItem Data
+        {
+            get { return mData; }
+        }
+
+        public virtual string ClassQualifier
+        {
+            get { return mData.Get<string>("ClassQualifier"); }
+        }
+
+        public virtual string ECUQualifier
+        {
+            get { return mData.Get<string>("ECUQualifier"); }
+        }
+
+        public virtual string PrimitiveName
+        {
+            get { return mData.Get<string>("PrimitiveName"); }
+        }
+
+        public virtual uint PrimitiveOrder
+        {
+            get { return mData.Get<uint>("PrimitiveOrder"); }
+        }
+
+        public virtual string PrimitiveQualifier
+        {
+            get { return mData.Get<string>("PrimitiveQualifier"); }
+        }
+
+        public virtual VCANdelaPrimitiveType PrimitiveType
+        {
+            get { return mData.Get<VCANdelaPrimitiveType>("PrimitiveType"); }
+        }
+
+        public virtual string ServiceQualifier
+        {
+            get { return mData.Get<string>("ServiceQualifier"); }
+        }
+
+        public virtual string Comment
+        {
+            get { return mData.Get<string>("Comment"); }
+        }
+
+        public virtual int DisplayId
+        {
+            get { return mData.Get<int>("DisplayId"); }
+        }
+
+        public virtual string DisplayName
+        {
+            get { return mData.Get<string>("DisplayName"); }
+        }
+
+        public virtual string FullyQualifiedName
+        {
+            get { return mData.Get<string>("FullyQualifiedName"); }
+        }
+
+        public virtual bool HasChildren(VSymbolType type)
+        {
+            return mData.Get<bool>("HasChildren");
+        }
+
+        public virtual string Name
+        {
+            get { return mData.Get<string>("Name"); }
+        }
+
+        public virtual string UniqueKey
+        {
+            get { return mData.Get<string>("UniqueKey"); }
+        }
+
+        private void DisposeManagedResources()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Which diagnostic services are shown.
+    /// </summary>
+    public enum VCANdelaServiceType
+    {
+        kDefault,
+    }
+}

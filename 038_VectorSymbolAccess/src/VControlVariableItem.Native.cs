@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// The native-backed half of VControlVariableItem: the values come from the in-memory item the configurator loaded.
+    /// </summary>
+    internal partial class VControlVariableItem
+    {
+        private VNativeItem mData;
+
+        internal VControlVariableItem(VNativeItem data)
+        {
+            mData = data;
+        }
+
+        /// <summary>
+        /// The in-memory item behind this one.
+        /// </summary>
+        internal VNativeItem Data
+        {
+            get { return mData; }
+        }
+
+        public virtual VCtrlVarDataType DataType
+        {
+            get { return mData.Get<VCtrlVarDataType>("DataType"); }
+        }
+
+        public virtual string Namespace
+        {
+            get { return mData.Get<string>("Namespace"); }
+        }
+
+        public virtual IValueTableAccess ValueTableAccess
+        {
+            get { return mData.Get<IValueTableAccess>("ValueTableAccess"); }
+        }
+
+        public virtual string Comment
+        {
+            get { return mData.Get<string>("Comment"); }
+        }
+
+        public virtual int DisplayId
+        {
+            get { return mData.Get<int>("DisplayId"); }
+        }
+
+        public virtual string DisplayName
+        {
+            get { return mData.Get<string>("DisplayName"); }
+        }
+
+        public virtual string FullyQualifiedName
+        {
+            get { return mData.Get<string>("FullyQualifiedName"); }
+        }
+
+        public virtual string Name
+        {
+            get { return mData.Get<string>("Name"); }
+        }
+
+        public virtual string UniqueKey
+        {
+            get { return mData.Get<string>("UniqueKey"); }
+        }
+
+        private void ReleaseManagedResources()
+        {
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Data type kinds a filter lets pass.
+    /// </summary>
+    [System.Flags]
+    public enum VDataTypeTypes
+    {
+        None = 0,
+        Void = 0x1,
+        Integer = 0x2,
+        Float = 0x4,
+        String = 0x8,
+        Struct = 0x10,
+        Union = 0x20,
+        Array = 0x40,
+        Class = 0x80,
+        Function = 0x100,
+    }
+}

@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// The native-backed half of VEnvVarItem: the values come from the in-memory item the configurator loaded.
+    /// </summary>
+    internal partial class VEnvVarItem
+    {
+        private VNativeItem mData;
+
+        internal VEnvVarItem(VNativeItem data)
+        {
+            mData = data;
+        }
+
+        /// <summary>
+        /// The in-memory item behind this one.
+        /// </summary>
+        internal VNativeItem Data
+        {
+            get { return mData; }
+        }
+
+        public virtual VEnvVarAccessType AccessType
+        {
+            get { return mData.Get<VEnvVarAccessType>("AccessType"); }
+        }
+
+        public virtual VBusType BusType
+        {
+            get { return mData.Get<VBusType>("BusType"); }
+        }
+
+        public virtual VEnvVarDataType DataType
+        {
+            get { return mData.Get<VEnvVarDataType>("DataType"); }
+        }
+
+        public virtual string GetTooltipLine1()
+        {
+            return mData.Get<string>("GetTooltipLine1");
+        }
+
+        public virtual string GetTooltipLine2()
+        {
+            return mData.Get<string>("GetTooltipLine2");
+        }
+
+        public virtual IList<INodeItem> Nodes
+        {
+            get { return mData.Get<IList<INodeItem>>("Nodes"); }
+        }
+
+        public virtual bool TryGetMaxValue(out double value)
+        {
+            value = mData.Get<double>("MaxValue");
+            return mData.Has("MaxValue");
+        }
+
+        public virtual bool TryGetMinValue(out double value)
+        {
+            value = mData.Get<double>("MinValue");
+            return mData.Has("MinValue");
+        }
+
+        public virtual IValueTableAccess ValueTableAccess
+        {
+            get { return mData.Get<IValueTableAccess>("ValueTableAccess"); }
+        }
+
+        public virtual string Comment
+        {
+            get { return mData.Get<string>("Comment"); }
+        }
+
+        public virtual int DisplayId
+        {
+            get { return mData.Get<int>("DisplayId"); }
+        }
+
+        public virtual string DisplayName
+        {
+            get { return mData.Get<string>("DisplayName"); }
+        }
+
+        public virtual string FullyQualifiedName
+        {
+            get { return mData.Get<string>("FullyQualifiedName"); }
+        }
+
+        public virtual bool HasChildren(VSymbolType type)
+        {
+            return mData.Get<bool>("HasChildren");
+        }
+
+        public virtual string Name
+        {
+            get { return mData.Get<string>("Name"); }
+        }
+
+        public virtual string UniqueKey
+        {
+            get { return mData.Get<string>("UniqueKey"); }
+        }
+
+        private void DisposeManagedResources()
+        {
+        }
+    }
+}

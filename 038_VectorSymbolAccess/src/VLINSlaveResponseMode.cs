@@ -1,0 +1,11 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// Which LIN slave responses a filter lets pass.
+    /// </summary>
+    public enum VLINSlaveResponseMode
+    {
+        kNotSet,
+        kComplete,
+    }
+}

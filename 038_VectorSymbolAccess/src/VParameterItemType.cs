@@ -1,0 +1,10 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// The data type a filter lets pass (kAll: any).
+    /// </summary>
+    public enum VParameterItemType
+    {
+        kAll,
+    }
+}

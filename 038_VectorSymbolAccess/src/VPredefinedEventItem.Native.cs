@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// The native-backed half of VPredefinedEventItem: the values come from the in-memory item the configurator loaded.
+    /// </summary>
+    internal partial class VPredefinedEventItem
+    {
+        private VNativeItem mData;
+
+        internal VPredefinedEventItem(VNativeItem data)
+        {
+            mData = data;
+        }
+
+        /// <summary>
+        /// The in-memory item behind this one.
+        /// </summary>
+        internal VNativeItem Data
+        {
+            get { return mData; }
+        }
+
+        public virtual VBusType BusType
+        {
+            get { return mData.Get<VBusType>("BusType"); }
+        }
+
+        public virtual uint ID
+        {
+            get { return mData.Get<uint>("ID"); }
+        }
+
+        public virtual string Parent
+        {
+            get { return mData.Get<string>("Parent"); }
+        }
+
+        public virtual string Comment
+        {
+            get { return mData.Get<string>("Comment"); }
+        }
+
+        public virtual int DisplayId
+        {
+            get { return mData.Get<int>("DisplayId"); }
+        }
+
+        public virtual string DisplayName
+        {
+            get { return mData.Get<string>("DisplayName"); }
+        }
+
+        public virtual string FullyQualifiedName
+        {
+            get { return mData.Get<string>("FullyQualifiedName"); }
+        }
+
+        public virtual bool HasChildren(VSymbolType type)
+        {
+            return mData.Get<bool>("HasChildren");
+        }
+
+        public virtual string Name
+        {
+            get { return mData.Get<string>("Name"); }
+        }
+
+        public virtual string UniqueKey
+        {
+            get { return mData.Get<string>("UniqueKey"); }
+        }
+    }
+}

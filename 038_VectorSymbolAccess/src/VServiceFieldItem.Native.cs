@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// The native-backed half of VServiceFieldItem: the values come from the in-memory item the configurator loaded.
+    /// </summary>
+    internal partial class VServiceFieldItem
+    {
+        private VNativeItem mData;
+
+        internal VServiceFieldItem(VNativeItem data)
+        {
+            mData = data;
+        }
+
+        /// <summary>
+        /// The in-memory item behind this one.
+        /// </summary>
+        internal VNativeItem Data
+        {
+            get { return mData; }
+        }
+
+        public virtual IServiceFieldItem Clone()
+        {
+            return mData.Get<IServiceFieldItem>("Clone");
+        }
+
+        public virtual IList<long> DimensionUpperBounds
+        {
+            get { return mData.Get<IList<long>>("DimensionUpperBounds"); }
+        }
+
+        public virtual IList<string> EventGroups
+        {
+            get { return mData.Get<IList<string>>("EventGroups"); }
+        }
+
+        public virtual string LongName
+        {
+            get { return mData.Get<string>("LongName"); }
+        }
+
+        public virtual uint MajorVersion
+        {
+            get { return mData.Get<uint>("MajorVersion"); }
+        }
+
+        public virtual uint MinorVersion
+        {
+            get { return mData.Get<uint>("MinorVersion"); }
+        }
+
+        public virtual string Network
+        {
+            get { return mData.Get<string>("Network"); }
+        }
+
+        public virtual string NetworkName
+        {
+            get { return mData.Get<string>("NetworkName"); }
+        }
+
+        public virtual string PackageAndServiceInterface
+        {
+            get { return mData.Get<string>("PackageAndServiceInterface"); }
+        }
+
+        public virtual uint ServiceInstanceId
+        {
+            get { return mData.Get<uint>("ServiceInstanceId"); }
+        }
+
+        public virtual string TxNodeName
+        {
+            get { return mData.Get<string>("TxNodeName"); }
+        }
+
+        public virtual string Comment
+        {
+            get { return mData.Get<string>("Comment"); }
+        }
+
+        public virtual int DisplayId
+        {
+            get { return mData.Get<int>("DisplayId"); }
+        }
+
+        public virtual string DisplayName
+        {
+            get { return mData.Get<string>("DisplayName"); }
+        }
+
+        public virtual string FullyQualifiedName
+        {
+            get { return mData.Get<string>("FullyQualifiedName"); }
+        }
+
+        public virtual bool HasChildren(VSymbolType type)
+        {
+            return mData.Get<bool>("HasChildren");
+        }
+
+        public virtual string Name
+        {
+            get { return mData.Get<string>("Name"); }
+        }
+
+        public virtual string UniqueKey
+        {
+            get { return mData.Get<string>("UniqueKey"); }
+        }
+
+        private void ReleaseManagedResources()
+        {
+        }
+    }
+}

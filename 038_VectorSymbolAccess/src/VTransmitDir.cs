@@ -1,0 +1,13 @@
+namespace Vector.SymbolAccess
+{
+    /// <summary>
+    /// The transmit direction of a frame or signal.
+    /// </summary>
+    public enum VTransmitDir
+    {
+        kNotSet,
+        kTx,
+        kRx,
+        kTxRx,
+    }
+}

@@ -1,0 +1,58 @@
+// Stand-in for the host's basic types library (namespace JaldaNex.BasicTypes.NET): symbol kinds shared by the symbol access API.
+namespace JaldaNex.BasicTypes.NET
+{
+    /// <summary>
+    /// The kind of a symbol item.
+    /// </summary>
+    public enum VSymbolType
+    {
+        kNone,
+        kNetwork,
+        kNode,
+        kFrame,
+        kPDU,
+        kPDUGroup,
+        kSignal,
+        kEnvVar,
+        kSysVar,
+        kSysVarNamespace,
+        kSysVarInterface,
+        kValueTableEntry,
+        kCANdelaECU,
+        kCANdelaClass,
+        kCANdelaService,
+        kCANdelaPrimitive,
+        kCANdelaParameter,
+        kCANdelaDTC,
+        kCANdelaEnvData,
+        kCANdelaDTCData,
+        kCANdelaDTCParameter,
+        kParameter,
+        kParameterList,
+        kParameterStruct,
+        kParameterStructList,
+        kParameterNamespace,
+        kControlVariable,
+        kControlVariableNamespace,
+        kWaveform,
+        kWaveformNamespace,
+        kPhysicalNetwork,
+        kPredefinedSignal,
+        kPredefinedEvent,
+        kBusStatisticSignal,
+        kService,
+        kServiceEvent,
+        kServiceField,
+        kServiceParameter,
+        kFunctionBusNamespace,
+        kFunctionBusCommunicationObject,
+        kFunctionBusMappedCommunicationObject,
+        kFunctionBusDataType,
+        kFunctionBusParameter,
+        kFunctionBusSemanticDataType,
+        kFunctionBusFunctionalEndPoint,
+        kFunctionBusPort,
+        kFunctionBusParticipant,
+        kFunctionBusValueEntity,
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for the host's symbol item kinds of a selection record (namespace JaldaNex); members are the ones the parts name.
+namespace JaldaNex
+{
+    /// <summary>
+    /// The kind of symbol a <see cref="SymbolSelectionItem"/> stands for.
+    /// </summary>
+    public enum SymbolItemType
+    {
+        None = 0,
+        Network,
+        Node,
+        Message,
+        PDU,
+        Signal,
+        EnvVar,
+        SysVar,
+        Namespace,
+        FunctionalEndPoint,
+        Port,
+        kFunctionBusNamespace,
+        kFunctionBusCommunicationObject,
+        kFunctionBusDataType,
+        kFunctionBusParameter,
+        kFunctionBusSemanticDataType,
+        kFunctionBusFunctionalEndPoint,
+        kFunctionBusPort,
+        kFunctionBusParticipant,
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for the host's system variables (namespace ZenraRo.SystemVariables): one variable with its value.
+using System;
+
+namespace ZenraRo.SystemVariables
+{
+    /// <summary>
+    /// A system variable in a namespace; its value can be read and written.
+    /// </summary>
+    public interface ISystemVariable
+    {
+        string Namespace { get; }
+        string Name { get; }
+        string FullName { get; }
+        string Comment { get; }
+        object Value { get; set; }
+        event EventHandler ValueChanged;
+    }
+}

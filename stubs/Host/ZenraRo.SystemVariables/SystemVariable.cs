@@ -1,0 +1,38 @@
+// Stand-in for the host's system variables (namespace ZenraRo.SystemVariables): a variable that keeps its value in memory.
+using System;
+
+namespace ZenraRo.SystemVariables
+{
+    /// <summary>
+    /// A system variable that stores its value and raises ValueChanged when it is written.
+    /// </summary>
+    public class SystemVariable : ISystemVariable
+    {
+        private object mValue;
+
+        public SystemVariable(string nameSpace, string name, object value, string comment)
+        {
+            Namespace = nameSpace;
+            Name = name;
+            mValue = value;
+            Comment = comment ?? string.Empty;
+        }
+
+        public string Namespace { get; private set; }
+        public string Name { get; private set; }
+        public string FullName { get { return Namespace + "::" + Name; } }
+        public string Comment { get; private set; }
+
+        public object Value
+        {
+            get { return mValue; }
+            set
+            {
+                mValue = value;
+                ValueChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public event EventHandler ValueChanged;
+    }
+}
