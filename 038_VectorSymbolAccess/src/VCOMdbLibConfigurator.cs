@@ -5,7 +5,7 @@ using SymbolAccess;
 
 namespace Vector.SymbolAccess
 {
-    internal partial class VCOMdbLibConfigurator : SymbolAccess.ICOMdbLibConfigurator
+    internal partial class VCOMdbLibConfigurator : ICOMdbLibConfigurator
     {
         // Define a destructor for the class.
        ~VCOMdbLibConfigurator()

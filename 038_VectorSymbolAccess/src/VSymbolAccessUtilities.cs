@@ -161,7 +161,7 @@ namespace Vector.SymbolAccess
             // SymbolType.FunctionalEndPoint
             if (item.ItemType == SymbolItemType.FunctionalEndPoint)
             {
-                if (item.ID == 0 && item.BusType == BusType.Unknown)
+                if (item.ID == 0 && item.BusType == JaldaNex.BusType.Unknown)
                 {	// Nothing selected
                     return false;
                 }
@@ -174,7 +174,7 @@ namespace Vector.SymbolAccess
             // SymbolType.Port
             if (item.ItemType == SymbolItemType.Port)
             {
-                if (item.ID == 0 && item.BusType == BusType.Unknown)
+                if (item.ID == 0 && item.BusType == JaldaNex.BusType.Unknown)
                 {	// Nothing selected
                     return false;
                 }

@@ -5,7 +5,7 @@ using SymbolAccess;
 
 namespace Vector.SymbolAccess
 {
-    internal partial class VSysVarConfigurator : SymbolAccess.ISysVarConfigurator
+    internal partial class VSysVarConfigurator : ISysVarConfigurator
     {
         // Define a destructor for the class.
     ~VSysVarConfigurator()
