@@ -13,6 +13,7 @@ using System.Drawing;
 
 namespace Vector.SymbolAccess
 {
+using System.Collections.Generic;
 public partial class SymbolAccess : ISymbolAccess , IDisposable
 {
     ////

@@ -146,6 +146,9 @@ namespace Vector.SymbolAccess
                 frame["LongName"] = dbFrame.Name;
                 frame["Transmitter"] = dbFrame.Transmitter;
                 frame["TxNodesText"] = nodes.ContainsKey(dbFrame.Transmitter) ? dbFrame.Transmitter : string.Empty;
+                frame["TxNode"] = nodes.ContainsKey(dbFrame.Transmitter) ? new VNodeItem(nodes[dbFrame.Transmitter]) : null;
+                frame["TxNodes"] = NodeItems(nodes, new[] { dbFrame.Transmitter });
+                VFrameItem frameItem = new VFrameItem(frame);
                 frame["ArrayIndex"] = -1;
                 foreach (DatabaseSignal dbSignal in dbFrame.Signals)
                 {
@@ -167,6 +170,10 @@ namespace Vector.SymbolAccess
                     signal["TxNodesText"] = frame["TxNodesText"];
                     signal["Receivers"] = dbSignal.Receivers;
                     signal["RxNodesText"] = string.Join(",", dbSignal.Receivers);
+                    signal["FrameOrPDU"] = frameItem;
+                    signal["TxNode"] = frame["TxNode"];
+                    signal["TxNodes"] = frame["TxNodes"];
+                    signal["RxNodes"] = NodeItems(nodes, dbSignal.Receivers);
                     signal["ArrayIndex"] = -1;
                 }
             }
@@ -178,8 +185,23 @@ namespace Vector.SymbolAccess
                 envVar["MinValue"] = dbEnvVar.Minimum;
                 envVar["MaxValue"] = dbEnvVar.Maximum;
                 envVar["AccessNodes"] = dbEnvVar.Nodes;
+                envVar["Nodes"] = NodeItems(nodes, dbEnvVar.Nodes);
             }
             return network;
+        }
+
+        private static IList<INodeItem> NodeItems(Dictionary<string, VNativeItem> nodes, IEnumerable<string> names)
+        {
+            List<INodeItem> items = new List<INodeItem>();
+            foreach (string name in names)
+            {
+                VNativeItem node;
+                if (nodes.TryGetValue(name, out node))
+                {
+                    items.Add(new VNodeItem(node));
+                }
+            }
+            return items;
         }
     }
 }

@@ -1,7 +1,7 @@
 namespace Vector.SymbolAccess
 {
     using System;
-    using CANoe.FunctionBus;
+    using ZenraRo.FunctionBus;
 
     /// <summary>
     /// Array element of a port value entity; the data type comes from the array's base type, not

@@ -1,7 +1,7 @@
 namespace Vector.SymbolAccess
 {
     using System;
-    using CANoe.FunctionBus;
+    using ZenraRo.FunctionBus;
 
     /// <summary>
     /// Array element of a functional end point; it shares the disposal flag of its base class.

@@ -1,7 +1,7 @@
 namespace Vector.SymbolAccess
 {
     using System;
-    using CANoe.FunctionBus;
+    using ZenraRo.FunctionBus;
 
     /// <summary>
     /// Array element of a port parameter; both the array type and the parameter are required.

@@ -1,7 +1,7 @@
 namespace Vector.SymbolAccess
 {
     using System;
-    using CANoe.FunctionBus;
+    using ZenraRo.FunctionBus;
 
     /// <summary>
     /// Port value entity with a scalar data type, tied to a single parameter.

@@ -116,14 +116,14 @@ namespace Vector.SymbolAccess {
 		public virtual VCOType ObjectType {
 			get {
 				ThrowIfDisposed();
-				return mFunctionBusCommunicationObject.ObjectType;
+				return (VCOType)mFunctionBusCommunicationObject.ObjectType;
 			}
 		}
 
 		public virtual VCOUsageType UsageType {
 			get {
 				ThrowIfDisposed();
-				return mFunctionBusCommunicationObject.UsageType;
+				return (VCOUsageType)mFunctionBusCommunicationObject.UsageType;
 			}
 		}
 

@@ -7,7 +7,7 @@ namespace Vector.SymbolAccess
     /// Wraps a functional end point as a value entity item; every property below throws
     /// ObjectDisposedException once this item is disposed.
     /// </summary>
-    internal class VFunctionBusFunctionalEndPointValueEntityItem : VFunctionBusFunctionalEndPointValueEntityItemBase, IFunctionBusFunctionalEndPointValueEntityItem
+    internal partial class VFunctionBusFunctionalEndPointValueEntityItem : VFunctionBusFunctionalEndPointValueEntityItemBase, IFunctionBusFunctionalEndPointValueEntityItem
     {
         protected bool mIsDisposed;
 

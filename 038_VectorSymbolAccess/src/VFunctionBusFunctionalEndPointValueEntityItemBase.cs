@@ -1,7 +1,7 @@
 namespace Vector.SymbolAccess
 {
     using System;
-    using CANoe.FunctionBus;
+    using ZenraRo.FunctionBus;
 
     /// <summary>
     /// Base for value entities bound to a functional end point; they are never service, field or

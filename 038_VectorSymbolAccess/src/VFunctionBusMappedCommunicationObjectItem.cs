@@ -16,7 +16,7 @@ namespace Vector.SymbolAccess
     {
         private ZenraRo.FunctionBus.ICommunicationObject mFunctionBusCommunicationObject;
 
-        public VFunctionBusMappedCommunicationObjectItem(CANoe.FunctionBus.ICommunicationObject item)
+        public VFunctionBusMappedCommunicationObjectItem(ZenraRo.FunctionBus.ICommunicationObject item)
         {
             // The field is set before the null check, but a null item makes the constructor throw,
             // so no instance is left holding a null reference.
@@ -119,7 +119,7 @@ namespace Vector.SymbolAccess
         {
             get
             {
-                return mFunctionBusCommunicationObject.ObjectType;
+                return (VCOType)mFunctionBusCommunicationObject.ObjectType;
             }
         }
 
@@ -127,7 +127,7 @@ namespace Vector.SymbolAccess
         {
             get
             {
-                return mFunctionBusCommunicationObject.UsageType;
+                return (VCOUsageType)mFunctionBusCommunicationObject.UsageType;
             }
         }
 

@@ -152,7 +152,7 @@ namespace Vector.SymbolAccess
         /// </summary>
         /// <param name="filter">filter object.</param>
         /// <param name="participant">participant object.</param>
-        private bool All(IFunctionBusFunctionalEndPointFilter filter, CANoe.FunctionBus.IParticipant participant)
+        private bool All(IFunctionBusFunctionalEndPointFilter filter, ZenraRo.FunctionBus.IParticipant participant)
         {
             // Checks the participant's own assigned end points first, then each sub-participant
             // recursively. Stops at the first rejected end point. A participant with no end points
@@ -177,7 +177,7 @@ namespace Vector.SymbolAccess
                 }
             }
 
-            foreach (CANoe.FunctionBus.IParticipant it in participant.SubParticipants)
+            foreach (ZenraRo.FunctionBus.IParticipant it in participant.SubParticipants)
             {
                 if (!All(filter, it))
                 {
@@ -193,7 +193,7 @@ namespace Vector.SymbolAccess
         /// </summary>
         /// <param name="filter">filter object.</param>
         /// <param name="functionBusNamespace">functionBus namespace object.</param>
-        private bool All(IFunctionBusFunctionalEndPointFilter filter, CANoe.FunctionBus.INamespace functionBusNamespace)
+        private bool All(IFunctionBusFunctionalEndPointFilter filter, ZenraRo.FunctionBus.INamespace functionBusNamespace)
         {
             // The filter's IsCommunicationObjectBranch picks what is searched here: either the
             // source and then target end points of every communication object, or the
@@ -214,9 +214,9 @@ namespace Vector.SymbolAccess
 
             if (myfilter.IsCommunicationObjectBranch)
             {
-                foreach (CANoe.FunctionBus.ICommunicationObject co in functionBusNamespace.CommunicationObjects)
+                foreach (ZenraRo.FunctionBus.ICommunicationObject co in functionBusNamespace.CommunicationObjects)
                 {
-                    foreach (CANoe.FunctionBus.IFunctionalEndPoint it in co.SourceFEPs)
+                    foreach (ZenraRo.FunctionBus.IFunctionalEndPoint it in co.SourceFEPs)
                     {
                         if (!myfilter.Accept(it))
                         {
@@ -224,7 +224,7 @@ namespace Vector.SymbolAccess
                         }
                     }
 
-                    foreach (CANoe.FunctionBus.IFunctionalEndPoint it in co.TargetFEPs)
+                    foreach (ZenraRo.FunctionBus.IFunctionalEndPoint it in co.TargetFEPs)
                     {
                         if (!myfilter.Accept(it))
                         {
@@ -235,9 +235,9 @@ namespace Vector.SymbolAccess
             }
             else
             {
-                foreach (CANoe.FunctionBus.IParticipant participant in functionBusNamespace.Participants)
+                foreach (ZenraRo.FunctionBus.IParticipant participant in functionBusNamespace.Participants)
                 {
-                    foreach (CANoe.FunctionBus.IFunctionalEndPoint it in participant.AssignedFEPs)
+                    foreach (ZenraRo.FunctionBus.IFunctionalEndPoint it in participant.AssignedFEPs)
                     {
                         if (!myfilter.Accept(it))
                         {
@@ -252,7 +252,7 @@ namespace Vector.SymbolAccess
                 }
             }
 
-            foreach (CANoe.FunctionBus.INamespace it in functionBusNamespace.Subnamespaces)
+            foreach (ZenraRo.FunctionBus.INamespace it in functionBusNamespace.Subnamespaces)
             {
                 if (!All(filter, it))
                 {
@@ -289,7 +289,7 @@ namespace Vector.SymbolAccess
         /// </summary>
         /// <param name="filter">filter object.</param>
         /// <param name="participant">participant object.</param>
-        private bool Any(IFunctionBusFunctionalEndPointFilter filter, CANoe.FunctionBus.IParticipant participant)
+        private bool Any(IFunctionBusFunctionalEndPointFilter filter, ZenraRo.FunctionBus.IParticipant participant)
         {
             // Returns true at the first accepted end point, checking own end points before
             // sub-participants. If none is accepted, including when there are none at all, it
@@ -306,7 +306,7 @@ namespace Vector.SymbolAccess
 
             VFunctionBusFunctionalEndPointFilter myfilter = filter as VFunctionBusFunctionalEndPointFilter;
 
-            foreach (CANoe.FunctionBus.IFunctionalEndPoint it in participant.AssignedFEPs)
+            foreach (ZenraRo.FunctionBus.IFunctionalEndPoint it in participant.AssignedFEPs)
             {
                 if (myfilter.Accept(it))
                 {
@@ -314,7 +314,7 @@ namespace Vector.SymbolAccess
                 }
             }
 
-            foreach (CANoe.FunctionBus.IParticipant it in participant.SubParticipants)
+            foreach (ZenraRo.FunctionBus.IParticipant it in participant.SubParticipants)
             {
                 if (Any(filter, it))
                 {
@@ -330,7 +330,7 @@ namespace Vector.SymbolAccess
         /// </summary>
         /// <param name="filter">filter object.</param>
         /// <param name="functionBusNamespace">functionBus namespace object.</param>
-        private bool Any(IFunctionBusFunctionalEndPointFilter filter, CANoe.FunctionBus.INamespace functionBusNamespace)
+        private bool Any(IFunctionBusFunctionalEndPointFilter filter, ZenraRo.FunctionBus.INamespace functionBusNamespace)
         {
             // Uses the same branch choice and search order as the namespace overload of All, but
             // stops at the first accepted end point. An empty namespace yields false.
@@ -343,9 +343,9 @@ namespace Vector.SymbolAccess
 
             if (myfilter.IsCommunicationObjectBranch)
             {
-                foreach (CANoe.FunctionBus.ICommunicationObject co in functionBusNamespace.CommunicationObjects)
+                foreach (ZenraRo.FunctionBus.ICommunicationObject co in functionBusNamespace.CommunicationObjects)
                 {
-                    foreach (CANoe.FunctionBus.IFunctionalEndPoint it in co.SourceFEPs)
+                    foreach (ZenraRo.FunctionBus.IFunctionalEndPoint it in co.SourceFEPs)
                     {
                         if (myfilter.Accept(it))
                         {
@@ -353,7 +353,7 @@ namespace Vector.SymbolAccess
                         }
                     }
 
-                    foreach (CANoe.FunctionBus.IFunctionalEndPoint it in co.TargetFEPs)
+                    foreach (ZenraRo.FunctionBus.IFunctionalEndPoint it in co.TargetFEPs)
                     {
                         if (myfilter.Accept(it))
                         {
@@ -364,9 +364,9 @@ namespace Vector.SymbolAccess
             }
             else
             {
-                foreach (CANoe.FunctionBus.IParticipant participant in functionBusNamespace.Participants)
+                foreach (ZenraRo.FunctionBus.IParticipant participant in functionBusNamespace.Participants)
                 {
-                    foreach (CANoe.FunctionBus.IFunctionalEndPoint it in participant.AssignedFEPs)
+                    foreach (ZenraRo.FunctionBus.IFunctionalEndPoint it in participant.AssignedFEPs)
                     {
                         if (myfilter.Accept(it))
                         {
@@ -381,7 +381,7 @@ namespace Vector.SymbolAccess
                 }
             }
 
-            foreach (CANoe.FunctionBus.INamespace it in functionBusNamespace.Subnamespaces)
+            foreach (ZenraRo.FunctionBus.INamespace it in functionBusNamespace.Subnamespaces)
             {
                 if (Any(filter, it))
                 {

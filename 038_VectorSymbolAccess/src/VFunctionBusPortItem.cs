@@ -7,7 +7,7 @@ namespace Vector.SymbolAccess
     /// Wraps a function bus port under a caller-supplied name, and lazily builds and owns an item
     /// for its communication object.
     /// </summary>
-    class VFunctionBusPortItem  : IFunctionBusPortItem
+    partial class VFunctionBusPortItem  : IFunctionBusPortItem
     {
         #region Private members
 

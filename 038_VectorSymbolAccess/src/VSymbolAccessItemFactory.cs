@@ -6,7 +6,7 @@ namespace Vector.SymbolAccess
    /// <summary>
    /// Factory methods for creating various objects derived from the interface <see cref="IItem"/>.
    /// </summary>
-   internal static class VSymbolAccessItemFactory
+   internal static partial class VSymbolAccessItemFactory
    {
       /// <summary>
       /// Factory method for creating a <see cref="VFunctionBusParticipantItem" /> out of a <see cref="IParticipant" />.
@@ -757,39 +757,39 @@ namespace Vector.SymbolAccess
         {
           case DataTypeType.Void:
           {
-            return new VFunctionBusVoidDataTypeItem(dataType);
+            return new VFunctionBusVoidDataTypeItem((IVoidDataType)dataType);
           }
           case DataTypeType.Int:
           {
-            return new VFunctionBusIntegerDataTypeItem(dataType);
+            return new VFunctionBusIntegerDataTypeItem((IIntegerDataType)dataType);
           }
           case DataTypeType.Float:
           {
-            return new VFunctionBusFloatDataTypeItem(dataType);
+            return new VFunctionBusFloatDataTypeItem((IFloatDataType)dataType);
           }
           case DataTypeType.String:
           {
-            return new VFunctionBusStringDataTypeItem(dataType);
+            return new VFunctionBusStringDataTypeItem((IStringDataType)dataType);
           }
           case DataTypeType.Array:
           {
-            return new VFunctionBusArrayDataTypeItem(dataType);
+            return new VFunctionBusArrayDataTypeItem((IArrayDataType)dataType);
           }
           case DataTypeType.Struct:
           {
-            return new VFunctionBusStructDataTypeItem(dataType);
+            return new VFunctionBusStructDataTypeItem((IStructDataType)dataType);
           }
           case DataTypeType.Union:
           {
-            return new VFunctionBusUnionDataTypeItem(dataType);
+            return new VFunctionBusUnionDataTypeItem((IUnionDataType)dataType);
           }
           case DataTypeType.FunctionPrototype:
           {
-            return new VFunctionBusFunctionPrototypeItem(dataType);
+            return new VFunctionBusFunctionPrototypeItem((IFunctionPrototype)dataType);
           }
           case DataTypeType.Class:
           {
-            return new VFunctionBusClassDataTypeItem(dataType);
+            return new VFunctionBusClassDataTypeItem((IClass)dataType);
           }
        
           default:

@@ -5,7 +5,7 @@ namespace Vector.SymbolAccess
     using JaldaNex.BasicTypes;
     using ZenraRo.FunctionBus;
 
-    internal static class VSymbolAccessUtils
+    internal static partial class VSymbolAccessUtils
     {
         /// <summary>
         /// Unlisted data types map to None instead of throwing.
