@@ -1,0 +1,128 @@
+using System;
+using System.IO;
+using System.Linq;
+using JaldaNex;
+using Vector.SymbolAccess;
+using Xunit;
+using ZenraRo.SystemVariables;
+
+namespace Vector.SymbolAccess.Tests
+{
+    /// <summary>
+    /// The jobs of the symbol access, created as the host creates it: over Data/Powertrain.dbc and the variables of
+    /// Data/Variables.vsysvar.
+    /// </summary>
+    public class SymbolAccessJobsTests : IDisposable
+    {
+        private readonly SymbolAccess mSymbolAccess;
+        private readonly SystemVariablesManager mVariables = new SystemVariablesManager();
+
+        public SymbolAccessJobsTests()
+        {
+            mVariables.Load(Data("Variables.vsysvar"));
+            mSymbolAccess = new SymbolAccess();
+            Assert.Equal(0, mSymbolAccess.COMdbLibConfigurator.OpenDatabase(Data("Powertrain.dbc"), "PT"));
+            mSymbolAccess.SysVarConfigurator.SetManager(mVariables);
+        }
+
+        public void Dispose()
+        {
+            mSymbolAccess.Dispose();
+        }
+
+        private static string Data(string name)
+        {
+            return Path.Combine(Path.GetDirectoryName(typeof(SymbolAccessJobsTests).Assembly.Location), "Data", name);
+        }
+
+        [Fact]
+        public void Networks_Nodes_Frames_And_Signals_PerBusAndParent()
+        {
+            INetworkItem network = mSymbolAccess.GetCANNetworkSymbols(mSymbolAccess.CreateNetworkFilter()).Single();
+            Assert.Empty(mSymbolAccess.GetLINNetworkSymbols(mSymbolAccess.CreateNetworkFilter()));
+
+            var nodes = mSymbolAccess.GetCANNodeSymbols(mSymbolAccess.CreateNodeFilter(), network);
+            INodeItem engine = nodes.Single(n => n.Name == "Engine");
+            var engineFrames = mSymbolAccess.GetFrameOrPDUSymbols(mSymbolAccess.CreateFrameOrPDUFilter(), engine);
+            Assert.Equal(new[] { "EngineData" }, engineFrames.Select(f => f.Name));
+            Assert.Equal(2, mSymbolAccess.GetCANFrameSymbols(mSymbolAccess.CreateFrameOrPDUFilter(), network).Count);
+
+            var signals = mSymbolAccess.GetCANSignalSymbols(mSymbolAccess.CreateSignalFilter(), engineFrames[0]);
+            Assert.Equal(new[] { "EngineSpeed", "EngineTemp" }, signals.Select(s => s.Name));
+            Assert.Equal("EngineData", signals[0].FrameOrPDU.Name);
+            Assert.Equal(3, mSymbolAccess.GetSignalSymbols(mSymbolAccess.CreateSignalFilter()).Count);
+        }
+
+        [Fact]
+        public void EnvironmentAndSystemVariables()
+        {
+            Assert.Equal("EnvIgnition", mSymbolAccess.GetEnvVarSymbols(mSymbolAccess.CreateEnvVarFilter()).Single().Name);
+
+            ISysVarNamespaceFilter namespaceFilter = mSymbolAccess.CreateSysVarNamespaceFilter();
+            namespaceFilter.Namespace = "Vehicle::Doors";
+            ISysVarNamespaceItem doors = mSymbolAccess.GetAllSysVarNamespaceSymbols(namespaceFilter, null)
+                .Single(n => n.FullyQualifiedName == "Vehicle::Doors");
+            ISysVarItem locked = mSymbolAccess.GetAllSysVarSymbols(mSymbolAccess.CreateSysVarFilter(), doors).Single();
+            Assert.Equal("Vehicle::Doors::Locked", locked.FullyQualifiedName);
+            Assert.Equal(-1, locked.Index);
+
+            SymbolSelectionItem selection = mSymbolAccess.Translate(locked);
+            Assert.Equal(SymbolItemType.SysVar, selection.ItemType);
+            Assert.True(mSymbolAccess.IsSysVarItemVisible(selection, mSymbolAccess.CreateSysVarFilter()));
+            Assert.True(mSymbolAccess.HasAnySysVarChildren(doors, mSymbolAccess.CreateSysVarFilter()));
+        }
+
+        [Fact]
+        public void Diagnostics_Parameters_PhysicalNetworks_And_PredefinedSymbols()
+        {
+            Assert.NotEqual(0, mSymbolAccess.CANdelaConfigurator.OpenDatabase(Data("Powertrain.dbc")));
+            Assert.Empty(mSymbolAccess.GetCANdelaECUSymbols(mSymbolAccess.CreateCANdelaECUFilter()));
+            Assert.Empty(mSymbolAccess.GetAllParameterSymbols(mSymbolAccess.CreateParameterFilter(), null));
+
+            mSymbolAccess.PhysicalNetworkConfigurator.AddPhysicalNetwork("CAN1", BusType.kCAN, 1);
+            Assert.Equal("CAN1", mSymbolAccess.GetPhysicalNetworkSymbols(mSymbolAccess.CreatePhysicalNetworkFilter()).Single().Name);
+
+            mSymbolAccess.PredefinedSymbolConfigurator.AddBusStatisticSignal(7, "BusLoad", BusType.kCAN, 1, false, "CAN1", "load", "%");
+            Assert.Equal("BusLoad", mSymbolAccess.GetBusStatisticSignalSymbols(mSymbolAccess.CreatePredefinedSymbolFilter()).Single().Name);
+        }
+
+        [Fact]
+        public void EthernetServices_And_FunctionBus_WithoutSources_AreEmpty()
+        {
+            INodeItem engine = mSymbolAccess.GetNodeSymbols(mSymbolAccess.CreateNodeFilter(), (INetworkItem)null).First();
+            Assert.Empty(mSymbolAccess.GetEthernetServiceSymbols(mSymbolAccess.CreateServiceFilter(), engine));
+            Assert.Empty(mSymbolAccess.GetFunctionBusNamespaceSymbols(mSymbolAccess.CreateFunctionBusNamespaceFilter(), null));
+        }
+
+        [Fact]
+        public void Translate_SignalGivesBusAndNetwork()
+        {
+            ISignalItem signal = mSymbolAccess.GetSignalSymbols(mSymbolAccess.CreateSignalFilter()).First();
+            SymbolSelectionItem selection = mSymbolAccess.Translate(signal);
+            Assert.Equal(SymbolItemType.Signal, selection.ItemType);
+            Assert.Equal(JaldaNex.BusType.CAN, selection.BusType);
+            Assert.Equal("PT", selection.NetworkName);
+            Assert.Equal("PT::EngineData::EngineSpeed", selection.FullName);
+            Assert.Null(mSymbolAccess.Translate(null));
+        }
+
+        [Fact]
+        public void SuspendedUpdates_RaiseOneChange_AndTheReadOnlyViewRefusesLoading()
+        {
+            int changes = 0;
+            mSymbolAccess.DataSourcesChanged += (s, e) => changes++;
+            mSymbolAccess.SuspendUpdate();
+            mSymbolAccess.COMdbLibConfigurator.CloseDatabases();
+            mVariables.Define("Body", "Light", 0L, null);
+            Assert.Equal(0, changes);
+            mSymbolAccess.ResumeUpdate();
+            Assert.Equal(1, changes);
+            Assert.Empty(mSymbolAccess.GetNetworkSymbols(mSymbolAccess.CreateNetworkFilter()));
+
+            ISymbolAccess readOnly = mSymbolAccess.AsReadOnly();
+            Assert.True(readOnly.IsReadOnly);
+            Assert.NotEqual(0, readOnly.COMdbLibConfigurator.OpenDatabase(Data("Powertrain.dbc"), "PT"));
+            Assert.Empty(readOnly.GetNetworkSymbols(readOnly.CreateNetworkFilter()));
+        }
+    }
+}
