@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Vector.SymbolAccess
 {
@@ -80,7 +81,7 @@ namespace Vector.SymbolAccess
 
         public virtual bool HasChildren(VSymbolType type)
         {
-            return mData.Get<bool>("HasChildren");
+            return mData.Children.Any(c => c.SymbolType == type);
         }
 
         public virtual string Name

@@ -157,7 +157,7 @@ namespace Vector.SymbolAccess
                     signal["NetworkName"] = database.Name;
                     signal["LongName"] = dbSignal.Name;
                     signal["BitCount"] = (uint)dbSignal.Length;
-                    signal["StartBit"] = (uint)dbSignal.StartBit;
+                    signal["GetStartBit"] = (uint)dbSignal.StartBit;
                     signal["IsMotorola"] = dbSignal.IsMotorola;
                     signal["IsMultiplexor"] = dbSignal.Multiplex == "M";
                     signal["IsMultiplexed"] = dbSignal.Multiplex.StartsWith("m", StringComparison.Ordinal);

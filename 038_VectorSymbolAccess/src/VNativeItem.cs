@@ -20,6 +20,7 @@ namespace Vector.SymbolAccess
             mValues["FullyQualifiedName"] = fullyQualifiedName;
             mValues["UniqueKey"] = fullyQualifiedName;
             mValues["Comment"] = string.Empty;
+            mValues["SymbolType"] = symbolType;
         }
 
         public VSymbolType SymbolType { get; private set; }

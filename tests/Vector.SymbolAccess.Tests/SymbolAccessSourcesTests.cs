@@ -32,6 +32,8 @@ namespace Vector.SymbolAccess.Tests
             var networkItem = new VNetworkItem(network);
             Assert.Equal("PT", networkItem.Name);
             Assert.Equal(VBusType.kCAN, networkItem.BusType);
+            Assert.True(networkItem.HasChildren(VSymbolType.kFrame));
+            Assert.False(networkItem.HasChildren(VSymbolType.kPDU));
             Assert.Equal(new[] { "Engine", "Gateway", "Dashboard" },
                 network.Children.Where(c => c.SymbolType == VSymbolType.kNode).Select(c => new VNodeItem(c).Name));
 
@@ -44,6 +46,8 @@ namespace Vector.SymbolAccess.Tests
             var signal = new VSignalItem(frame.Children[1]);
             Assert.Equal("EngineTemp", signal.Name);
             Assert.Equal("Dashboard", signal.RxNodesText);
+            Assert.Equal("EngineData", signal.FrameOrPDU.Name);
+            Assert.Equal("Engine", signal.TxNode.Name);
             Assert.Equal(1, changes);
         }
 
