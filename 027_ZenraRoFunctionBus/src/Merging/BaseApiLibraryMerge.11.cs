@@ -1,9 +1,9 @@
 using System;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 
 namespace ZenraRo.FunctionBus.Merging
 {
+    using ZenraRo.FunctionBus.Editing;
     public partial class BaseApiLibraryMerge : LibraryMergeImplBase
     {
         /// <summary>
@@ -198,7 +198,6 @@ namespace ZenraRo.FunctionBus.Merging
             switch (mergeResult.Item1)
             {
                 case MergeResult.Unchanged:
-                case MergeResult.Identical:
                 case MergeResult.Incompatible:
                     // early exit
                     return mergeResult;
