@@ -71,7 +71,7 @@ internal class SymbolAccessHelpers
 			return Vector.SymbolAccess.VVEDataTypes.Struct;
 		case ZenraRo.FunctionBus.DataTypeType.Union:
 			return Vector.SymbolAccess.VVEDataTypes.Union;
-		case ZenraRo.FunctionBus.DataTypeType.Function:
+		case ZenraRo.FunctionBus.DataTypeType.FunctionPrototype:
 			return Vector.SymbolAccess.VVEDataTypes.Function;
 		case ZenraRo.FunctionBus.DataTypeType.Class:
 			return Vector.SymbolAccess.VVEDataTypes.Class;

@@ -5,7 +5,7 @@ namespace Vector.SymbolAccess
     using JaldaNex.BasicTypes;
     using ZenraRo.FunctionBus;
 
-    internal static class VSymbolAccessUtils
+    internal static partial class VSymbolAccessUtils
     {
         /// <summary>
         /// Unlisted data types map to None instead of throwing.
@@ -21,7 +21,7 @@ namespace Vector.SymbolAccess
                 case DataTypeType.Array: return VVEDataType.Array;
                 case DataTypeType.Struct: return VVEDataType.Struct;
                 case DataTypeType.Union: return VVEDataType.Union;
-                case DataTypeType.Function: return VVEDataType.Function;
+                case DataTypeType.FunctionPrototype: return VVEDataType.Function;
                 case DataTypeType.Class: return VVEDataType.Class;
                 case DataTypeType.PDU: return VVEDataType.PDU;
                 default: return VVEDataType.None;
@@ -252,16 +252,16 @@ namespace Vector.SymbolAccess
 
         /// <summary>
         /// Callers must pass a non-null item; only Bindings and the active binding are
-        /// null-checked. Missing bindings give BindingType.None.
+        /// null-checked. Missing bindings give BindingType.Undefined.
         /// </summary>
         public static BindingType GetActiveBindingType(ICommunicationObject item)
         {
             if (item.Bindings == null)
-                return BindingType.None;
+                return BindingType.Undefined;
 
             IBinding binding = item.Bindings.GetActiveCOBinding();
             if (binding == null)
-                return BindingType.None;
+                return BindingType.Undefined;
 
             return binding.Type;
         }
