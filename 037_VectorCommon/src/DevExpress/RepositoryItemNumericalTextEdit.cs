@@ -13,7 +13,6 @@ namespace Vector.Common.DevExpress
     using global::DevExpress.XtraEditors.Registrator;
     using global::DevExpress.XtraEditors.ViewInfo;
     using global::DevExpress.XtraEditors.Drawing;
-    using Vector.Common.General;
 
     /// <summary>
     /// A customized TextEdit which can restrict the type of input characters to a subset of legal

@@ -10,7 +10,7 @@ namespace Vector.Common.Forms
   /// Base dialog whose title-bar right-click shows mCaptionMenuStrip in place of the system menu.
   /// Its one item adds this dialog to the favourites.
   /// </summary>
-  public class DialogBaseForm : Form
+  public partial class DialogBaseForm : Form
   {
     #region Constructor
     public DialogBaseForm()

@@ -1,5 +1,4 @@
 using System;
-using Vector.CommonUtilities.Interfaces;
 
 namespace Vector.Common.Forms
 {

@@ -57,8 +57,8 @@ namespace Vector.Common.Forms
                 case NumericalMode.Decimal:
                     return doubleValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 case NumericalMode.Hexadecimal:
-                    // Hex output comes from formatting the double with "X".
-                    return doubleValue.ToString("X", System.Globalization.CultureInfo.InvariantCulture);
+                    // Hex output formats the value's integer part with "X", which takes integers only.
+                    return ((long)doubleValue).ToString("X", System.Globalization.CultureInfo.InvariantCulture);
                 default:
                     return string.Empty;
             }

@@ -1,5 +1,4 @@
 using Vector.Common.DotNetBar;
-using Vector.CommonUtilities.Interfaces;
 using System;
 using System.ComponentModel;
 using System.Drawing;

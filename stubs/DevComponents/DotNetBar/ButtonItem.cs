@@ -1,0 +1,24 @@
+// Stand-in for DevComponents.DotNetBar.ButtonItem (third-party DotNetBar): a button of an ItemPanel.
+using System.Drawing;
+
+namespace DevComponents.DotNetBar
+{
+    public class ButtonItem : BaseItem
+    {
+        public ButtonItem()
+        {
+        }
+
+        public ButtonItem(string name, string text)
+        {
+            Name = name;
+            Text = text;
+        }
+
+        public Color ForeColor { get; set; } = Color.Empty;
+        public eButtonColor ColorTable { get; set; }
+        public int ImagePaddingVertical { get; set; }
+        public Image Image { get; set; }
+        public bool Checked { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for DevComponents.DotNetBar.eBorderType (third-party DotNetBar).
+namespace DevComponents.DotNetBar
+{
+    public enum eBorderType
+    {
+        None,
+        SingleLine
+    }
+}

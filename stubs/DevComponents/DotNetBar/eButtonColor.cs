@@ -1,0 +1,9 @@
+// Stand-in for DevComponents.DotNetBar.eButtonColor (third-party DotNetBar): the button colour tables the callers name.
+namespace DevComponents.DotNetBar
+{
+    public enum eButtonColor
+    {
+        Flat,
+        OrangeWithBackground
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for DevComponents.DotNetBar.eColorSchemePart (third-party DotNetBar): the colour-scheme parts the callers name.
+namespace DevComponents.DotNetBar
+{
+    public enum eColorSchemePart
+    {
+        None,
+        BarDockedBackground,
+        ItemText,
+        PanelBorder,
+        PanelText
+    }
+}

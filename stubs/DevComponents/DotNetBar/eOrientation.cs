@@ -1,0 +1,9 @@
+// Stand-in for DevComponents.DotNetBar.eOrientation (third-party DotNetBar).
+namespace DevComponents.DotNetBar
+{
+    public enum eOrientation
+    {
+        Horizontal,
+        Vertical
+    }
+}

@@ -1,0 +1,50 @@
+// Stand-in for DevExpress.Utils.Images (third-party DevExpress): the images of an ImageCollection with their key names.
+using System.Collections.ObjectModel;
+using System.Drawing;
+
+namespace DevExpress.Utils
+{
+    public class Images : Collection<Image>
+    {
+        private readonly Collection<string> mKeys = new Collection<string>();
+
+        public void Add(Image image, string key)
+        {
+            Add(image);
+            mKeys[Count - 1] = key ?? "";
+        }
+
+        public void SetKeyName(int index, string key)
+        {
+            mKeys[index] = key ?? "";
+        }
+
+        public string GetKeyName(int index)
+        {
+            return mKeys[index];
+        }
+
+        public int IndexOfKey(string key)
+        {
+            return mKeys.IndexOf(key);
+        }
+
+        protected override void InsertItem(int index, Image item)
+        {
+            base.InsertItem(index, item);
+            mKeys.Insert(index, "");
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            mKeys.RemoveAt(index);
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            mKeys.Clear();
+        }
+    }
+}

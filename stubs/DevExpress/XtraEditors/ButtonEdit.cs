@@ -1,0 +1,45 @@
+// Stand-in for DevExpress.XtraEditors.ButtonEdit (third-party DevExpress): a text editor with buttons; a click on a
+// button raises ButtonClick.
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors.ViewInfo;
+
+namespace DevExpress.XtraEditors
+{
+    public class ButtonEdit : TextEdit
+    {
+        public override string EditorTypeName => "ButtonEdit";
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public new RepositoryItemButtonEdit Properties => base.Properties as RepositoryItemButtonEdit;
+
+        public event ButtonPressedEventHandler ButtonClick
+        {
+            add { Properties.ButtonClick += value; }
+            remove { Properties.ButtonClick -= value; }
+        }
+
+        public event ButtonPressedEventHandler ButtonPressed
+        {
+            add { Properties.ButtonPressed += value; }
+            remove { Properties.ButtonPressed -= value; }
+        }
+
+        public void PerformClick(EditorButton button)
+        {
+            Properties?.RaiseButtonClick(this, button);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            EditHitInfo hit = ViewInfo.CalcHitInfo(e.Location);
+            if (hit.HitTest == EditHitTest.Button && hit.HitObject is EditorButton button && button.Enabled)
+            {
+                PerformClick(button);
+            }
+        }
+    }
+}

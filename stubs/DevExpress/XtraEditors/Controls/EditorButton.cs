@@ -1,0 +1,55 @@
+// Stand-in for DevExpress.XtraEditors.Controls.EditorButton (third-party DevExpress): a button of a ButtonEdit.
+using System.Drawing;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public class EditorButton
+    {
+        public EditorButton()
+            : this(ButtonPredefines.Ellipsis)
+        {
+        }
+
+        public EditorButton(ButtonPredefines kind)
+        {
+            Kind = kind;
+        }
+
+        public ButtonPredefines Kind { get; set; }
+        public string Caption { get; set; } = "";
+        public Image Image { get; set; }
+        public bool Visible { get; set; } = true;
+        public bool Enabled { get; set; } = true;
+        public bool IsLeft { get; set; }
+        public int Width { get; set; } = -1;
+        public object Tag { get; set; }
+        public KeyShortcut Shortcut { get; set; } = KeyShortcut.Empty;
+
+        /// <summary>The text the stand-in shows on the button.</summary>
+        public string DisplayText
+        {
+            get
+            {
+                if (!string.IsNullOrEmpty(Caption))
+                {
+                    return Caption;
+                }
+                switch (Kind)
+                {
+                    case ButtonPredefines.Combo:
+                    case ButtonPredefines.Down:
+                        return "\u25BE";
+                    case ButtonPredefines.Close:
+                    case ButtonPredefines.Delete:
+                    case ButtonPredefines.Clear:
+                        return "x";
+                    case ButtonPredefines.Glyph:
+                        return "";
+                    default:
+                        return "...";
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox (third-party DevExpress): values shown as
+// text and image.
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemImageComboBox : RepositoryItemComboBox
+    {
+        public new ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
+
+        public object SmallImages { get; set; }
+        public object LargeImages { get; set; }
+
+        public override string GetDisplayText(object editValue)
+        {
+            ImageComboBoxItem item = Items.GetItem(editValue);
+            return item != null ? item.Description : base.GetDisplayText(editValue);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemPopupBase (third-party DevExpress): an editor with a popup.
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemPopupBase : RepositoryItemButtonEdit
+    {
+        public RepositoryItemPopupBase()
+        {
+            Buttons[0].Kind = ButtonPredefines.Combo;
+        }
+
+        public override string EditorTypeName => "PopupBaseEdit";
+
+        public KeyShortcut CloseUpKey { get; set; } = new KeyShortcut(Keys.F4);
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemTextEdit (third-party DevExpress).
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemTextEdit : RepositoryItem
+    {
+        public override string EditorTypeName => "TextEdit";
+
+        public int MaxLength { get; set; }
+        public char PasswordChar { get; set; }
+        public CharacterCasing CharacterCasing { get; set; }
+        public string NullText { get; set; } = "";
+    }
+}

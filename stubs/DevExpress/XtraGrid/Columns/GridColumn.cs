@@ -1,0 +1,72 @@
+// Stand-in for DevExpress.XtraGrid.Columns.GridColumn (third-party DevExpress): a column of a grid view bound to a field
+// of the rows. A new column is hidden (VisibleIndex -1) until Visible or VisibleIndex is set.
+using System.ComponentModel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public class GridColumn : Component
+    {
+        private string mCaption;
+        private int mVisibleIndex = -1;
+
+        public string Name { get; set; } = "";
+        public string FieldName { get; set; } = "";
+
+        public string Caption
+        {
+            get { return mCaption ?? FieldName; }
+            set { mCaption = value; }
+        }
+
+        public bool Visible
+        {
+            get { return mVisibleIndex >= 0; }
+            set
+            {
+                if (value && mVisibleIndex < 0)
+                {
+                    mVisibleIndex = View != null ? View.Columns.Count : 0;
+                }
+                else if (!value)
+                {
+                    mVisibleIndex = -1;
+                }
+                View?.LayoutChanged();
+            }
+        }
+
+        public int VisibleIndex
+        {
+            get { return mVisibleIndex; }
+            set
+            {
+                mVisibleIndex = value < 0 ? -1 : value;
+                View?.LayoutChanged();
+            }
+        }
+
+        public int Width { get; set; } = 75;
+        public int MinWidth { get; set; } = 20;
+        public int MaxWidth { get; set; }
+        public RepositoryItem ColumnEdit { get; set; }
+        public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+        public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+        public ColumnSortMode SortMode { get; set; }
+        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+        public object Tag { get; set; }
+
+        /// <summary>The view the column belongs to.</summary>
+        public ColumnView View { get; internal set; }
+
+        public int AbsoluteIndex => View != null ? View.Columns.IndexOf(this) : -1;
+
+        public override string ToString()
+        {
+            return Caption;
+        }
+    }
+}

@@ -1,0 +1,361 @@
+// Stand-in for DevExpress.XtraGrid.GridControl (third-party DevExpress): a DataGridView that shows the rows of its
+// DataSource through its MainView (a GridView) and passes keys, mouse, focus and painting on to the view.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid
+{
+    public class GridControl : DataGridView
+    {
+        public const int InvalidRowHandle = int.MinValue;
+        public const int NewItemRowHandle = int.MinValue + 1;
+        public const int AutoFilterRowHandle = int.MinValue + 2;
+
+        private BaseView mMainView;
+        private object mDataSource;
+        private IBindingList mBindingList;
+        private bool mFilling;
+        private int mLastRowHandle = InvalidRowHandle;
+        private GridColumn mLastColumn;
+
+        public GridControl()
+        {
+            AutoGenerateColumns = false;
+            AllowUserToAddRows = false;
+            AllowUserToDeleteRows = false;
+            AllowUserToResizeRows = false;
+            ReadOnly = true;
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            BackgroundColor = SystemColors.Window;
+            BorderStyle = BorderStyle.None;
+            EditMode = DataGridViewEditMode.EditProgrammatically;
+        }
+
+        /// <summary>Raised for a key pressed on the grid before the view handles it.</summary>
+        public event KeyEventHandler ProcessGridKey;
+
+        /// <summary>Raised for a key pressed in the open cell editor.</summary>
+        public event KeyEventHandler EditorKeyDown;
+
+        public BaseView MainView
+        {
+            get { return mMainView; }
+            set
+            {
+                mMainView = value;
+                if (value != null && value.GridControl != this)
+                {
+                    value.GridControl = this;
+                }
+                if (value != null && !ViewCollection.Contains(value))
+                {
+                    ViewCollection.Add(value);
+                }
+            }
+        }
+
+        public BaseView FocusedView => mMainView;
+
+        public ViewCollection ViewCollection { get; } = new ViewCollection();
+
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+
+        public new object DataSource
+        {
+            get { return mDataSource; }
+            set
+            {
+                if (mBindingList != null)
+                {
+                    mBindingList.ListChanged -= BindingList_ListChanged;
+                }
+                mDataSource = value;
+                mBindingList = DataList as IBindingList;
+                if (mBindingList != null)
+                {
+                    mBindingList.ListChanged += BindingList_ListChanged;
+                }
+                (mMainView as ColumnView)?.RefreshData();
+            }
+        }
+
+        /// <summary>The rows of the DataSource as a list.</summary>
+        public IList DataList
+        {
+            get
+            {
+                if (mDataSource is IListSource source)
+                {
+                    return source.GetList();
+                }
+                if (mDataSource is IList list)
+                {
+                    return list;
+                }
+                return (mDataSource as IEnumerable)?.Cast<object>().ToList();
+            }
+        }
+
+        public void RefreshDataSource()
+        {
+            (mMainView as ColumnView)?.RefreshData();
+        }
+
+        internal void RaiseEditorKeyDown(KeyEventArgs e)
+        {
+            EditorKeyDown?.Invoke(this, e);
+        }
+
+        internal void FillFromView(ColumnView view, List<object> rows)
+        {
+            if (view != mMainView)
+            {
+                return;
+            }
+            mFilling = true;
+            int rowIndex = CurrentCell?.RowIndex ?? 0;
+            int columnIndex = CurrentCell?.ColumnIndex ?? 0;
+            SuspendLayout();
+            Rows.Clear();
+            Columns.Clear();
+            List<GridColumn> columns = view.VisibleColumns;
+            foreach (GridColumn column in columns)
+            {
+                DataGridViewColumn gridColumn = column.ColumnEdit is RepositoryItemCheckEdit ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                gridColumn.HeaderText = column.OptionsColumn.ShowCaption ? column.Caption : "";
+                gridColumn.Tag = column;
+                gridColumn.MinimumWidth = Math.Max(2, column.MinWidth);
+                gridColumn.Width = Math.Max(gridColumn.MinimumWidth, column.MaxWidth > 0 ? Math.Min(column.Width, column.MaxWidth) : column.Width);
+                gridColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+                gridColumn.Resizable = column.OptionsColumn.AllowSize && !column.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
+                if (column.OptionsColumn.FixedWidth)
+                {
+                    gridColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                }
+                Columns.Add(gridColumn);
+            }
+            if (view is GridView gridView)
+            {
+                RowHeadersVisible = gridView.OptionsView.ShowIndicator;
+                ColumnHeadersVisible = gridView.OptionsView.ShowColumnHeaders;
+                MultiSelect = gridView.OptionsSelection.MultiSelect;
+                AllowUserToOrderColumns = gridView.OptionsCustomization.AllowColumnMoving;
+                AutoSizeColumnsMode = gridView.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+                AutoSizeRowsMode = gridView.OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
+                if (gridView.OptionsView.EnableAppearanceEvenRow && !gridView.Appearance.EvenRow.BackColor.IsEmpty)
+                {
+                    AlternatingRowsDefaultCellStyle.BackColor = gridView.Appearance.EvenRow.BackColor;
+                }
+                if (!gridView.Appearance.HorzLine.BackColor.IsEmpty)
+                {
+                    GridColor = gridView.Appearance.HorzLine.BackColor;
+                }
+            }
+            if (Columns.Count > 0)
+            {
+                foreach (object row in rows)
+                {
+                    PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(row);
+                    Rows.Add(columns.Select(c => properties[c.FieldName]?.GetValue(row)).ToArray());
+                }
+                if (Rows.Count > 0)
+                {
+                    CurrentCell = Rows[Math.Min(rowIndex, Rows.Count - 1)].Cells[Math.Min(columnIndex, Columns.Count - 1)];
+                }
+            }
+            ResumeLayout();
+            mFilling = false;
+            RaiseFocusChanges();
+        }
+
+        protected override void OnCurrentCellChanged(EventArgs e)
+        {
+            base.OnCurrentCellChanged(e);
+            if (!mFilling)
+            {
+                RaiseFocusChanges();
+            }
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            ProcessGridKey?.Invoke(this, e);
+            if (!e.Handled)
+            {
+                mMainView?.RaiseKeyDown(e);
+            }
+            if (!e.Handled && mMainView is ColumnView view && view.ActiveEditor == null && (e.KeyCode == Keys.F2 || e.KeyCode == Keys.Enter))
+            {
+                view.ShowEditor();
+                e.Handled = view.ActiveEditor != null;
+            }
+            if (!e.Handled)
+            {
+                base.OnKeyDown(e);
+            }
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            mMainView?.RaiseKeyPress(e);
+            if (!e.Handled && !char.IsControl(e.KeyChar) && mMainView is ColumnView view && view.ActiveEditor == null)
+            {
+                view.ShowEditor();
+                if (view.ActiveEditor is TextEdit textEdit)
+                {
+                    textEdit.Text = e.KeyChar.ToString();
+                    textEdit.SelectionStart = textEdit.Text.Length;
+                    e.Handled = true;
+                }
+            }
+            if (!e.Handled)
+            {
+                base.OnKeyPress(e);
+            }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            var gridView = mMainView as GridView;
+            GridHitInfo hit = gridView?.CalcHitInfo(e.Location);
+            bool wasFocused = hit != null && hit.InRowCell && hit.RowHandle == gridView.FocusedRowHandle && hit.Column == gridView.FocusedColumn;
+            gridView?.CloseEditor();
+            DXMouseEventArgs args = DXMouseEventArgs.GetMouseArgs(e);
+            mMainView?.RaiseMouseDown(args);
+            if (args.Handled)
+            {
+                return;
+            }
+            base.OnMouseDown(e);
+            if (gridView != null && hit.InRowCell && e.Button == MouseButtons.Left)
+            {
+                EditorShowMode mode = gridView.OptionsBehavior.EditorShowMode;
+                if (mode == EditorShowMode.MouseDown || ((mode == EditorShowMode.MouseDownFocused || mode == EditorShowMode.Default) && wasFocused))
+                {
+                    gridView.ShowEditor();
+                }
+            }
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            DXMouseEventArgs args = DXMouseEventArgs.GetMouseArgs(e);
+            mMainView?.RaiseMouseUp(args);
+            if (args.Handled)
+            {
+                return;
+            }
+            base.OnMouseUp(e);
+            if (mMainView is GridView gridView)
+            {
+                GridHitInfo hit = gridView.CalcHitInfo(e.Location);
+                if (e.Button == MouseButtons.Right)
+                {
+                    gridView.ShowMenu(hit, e.Location);
+                }
+                else if (e.Button == MouseButtons.Left && hit.InRowCell && gridView.OptionsBehavior.EditorShowMode == EditorShowMode.Click)
+                {
+                    gridView.ShowEditor();
+                }
+            }
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            mMainView?.RaiseClick(e);
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            mMainView?.RaiseDoubleClick(e as MouseEventArgs ?? new MouseEventArgs(MouseButtons.Left, 2, PointToClient(Cursor.Position).X, PointToClient(Cursor.Position).Y, 0));
+        }
+
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            base.OnCellFormatting(e);
+            if (e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column && column.ColumnEdit != null && !(column.ColumnEdit is RepositoryItemCheckEdit))
+            {
+                e.Value = column.ColumnEdit.GetDisplayText(e.Value);
+                e.FormattingApplied = true;
+            }
+        }
+
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            if (e.Handled || e.RowIndex < 0 || e.ColumnIndex < 0 || !(Columns[e.ColumnIndex].Tag is GridColumn column) || !(mMainView is GridView view))
+            {
+                return;
+            }
+            var appearance = new AppearanceObject { BackColor = e.CellStyle.BackColor, ForeColor = e.CellStyle.ForeColor, Font = e.CellStyle.Font };
+            object value = view.GetRowCellValue(e.RowIndex, column);
+            var args = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, appearance, e.RowIndex, column, value,
+                Convert.ToString(e.FormattedValue), view.GetViewInfo().GetGridCellInfo(e.RowIndex, column));
+            view.RaiseCustomDrawCell(args);
+            if (args.Handled)
+            {
+                e.Handled = true;
+                return;
+            }
+            e.CellStyle.ForeColor = appearance.ForeColor;
+            if (column.ColumnEdit is RepositoryItemImageComboBox imageCombo && imageCombo.Items.GetItem(value) is ImageComboBoxItem item)
+            {
+                Image image = ImageCollection.GetImageListImage(imageCombo.SmallImages, item.ImageIndex);
+                if (image != null)
+                {
+                    e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+                    e.Graphics.DrawImage(image, e.CellBounds.X + 2, e.CellBounds.Y + (e.CellBounds.Height - image.Height) / 2, image.Width, image.Height);
+                    e.Handled = true;
+                }
+            }
+        }
+
+        private void RaiseFocusChanges()
+        {
+            if (!(mMainView is ColumnView view))
+            {
+                return;
+            }
+            int rowHandle = view.FocusedRowHandle;
+            GridColumn column = view.FocusedColumn;
+            if (rowHandle != mLastRowHandle)
+            {
+                int previous = mLastRowHandle;
+                mLastRowHandle = rowHandle;
+                view.RaiseFocusedRowChanged(previous, rowHandle);
+            }
+            if (column != mLastColumn)
+            {
+                GridColumn previous = mLastColumn;
+                mLastColumn = column;
+                view.RaiseFocusedColumnChanged(previous, column);
+            }
+        }
+
+        private void BindingList_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.ItemChanged && mMainView is ColumnView view && view.ActiveEditor != null)
+            {
+                return;
+            }
+            (mMainView as ColumnView)?.RefreshData();
+        }
+    }
+}

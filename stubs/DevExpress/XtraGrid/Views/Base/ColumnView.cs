@@ -1,0 +1,484 @@
+// Stand-in for DevExpress.XtraGrid.Views.Base.ColumnView (third-party DevExpress): rows of the GridControl's DataSource
+// shown in its columns. Row handles are indexes into the filtered and sorted rows; the view fills its GridControl (a
+// DataGridView) with them and opens the columns' editors over the focused cell.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public class ColumnView : BaseView
+    {
+        private readonly List<object> mRows = new List<object>();
+        private string mFilterString = "";
+        private int mLockUpdate;
+        private int mLockSort;
+        private BaseEdit mActiveEditor;
+        private int mEditorRowHandle = GridControl.InvalidRowHandle;
+        private GridColumn mEditorColumn;
+        private GridColumn mSortColumn;
+        private bool mSortDescending;
+
+        public ColumnView()
+        {
+            Columns = new GridColumnCollection(this);
+            ActiveFilter = new ViewFilter(this);
+        }
+
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+        public event CellValueChangedEventHandler CellValueChanged;
+        public event CellValueChangedEventHandler CellValueChanging;
+        public event CancelEventHandler ShowingEditor;
+        public event EventHandler ShownEditor;
+        public event EventHandler HiddenEditor;
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+
+        public GridColumnCollection Columns { get; }
+
+        public List<GridColumn> VisibleColumns => Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+
+        public ViewFilter ActiveFilter { get; }
+
+        public string ActiveFilterString
+        {
+            get { return mFilterString; }
+            set
+            {
+                ActiveFilter.Reset();
+                SetFilterCore(value ?? "");
+            }
+        }
+
+        public int DataRowCount => mRows.Count;
+
+        public int RowCount => mRows.Count;
+
+        public BaseEdit ActiveEditor => mActiveEditor;
+
+        public bool IsEditing => mActiveEditor != null;
+
+        /// <summary>True while the view may open an editor on the focused cell (ShowingEditor is asked too).</summary>
+        public bool CanShowEditor
+        {
+            get
+            {
+                GridColumn column = FocusedColumn;
+                if (!IsEditable || column == null || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || !IsValidRowHandle(FocusedRowHandle))
+                {
+                    return false;
+                }
+                var e = new CancelEventArgs();
+                ShowingEditor?.Invoke(this, e);
+                return !e.Cancel;
+            }
+        }
+
+        protected virtual bool IsEditable => true;
+
+        public int FocusedRowHandle
+        {
+            get
+            {
+                DataGridViewCell cell = GridControl?.CurrentCell;
+                return cell != null && cell.RowIndex < mRows.Count ? cell.RowIndex : GridControl.InvalidRowHandle;
+            }
+            set
+            {
+                if (GridControl == null || !IsValidRowHandle(value) || value >= GridControl.Rows.Count)
+                {
+                    return;
+                }
+                CloseEditor();
+                int columnIndex = GridControl.CurrentCell?.ColumnIndex ?? FirstGridColumnIndex();
+                if (columnIndex >= 0)
+                {
+                    // A multi-row selection stays as it is when only the focus moves.
+                    int[] selected = GetSelectedRows();
+                    GridControl.CurrentCell = GridControl.Rows[value].Cells[columnIndex];
+                    if (selected.Length > 1)
+                    {
+                        foreach (int rowHandle in selected)
+                        {
+                            GridControl.Rows[rowHandle].Selected = true;
+                        }
+                    }
+                }
+            }
+        }
+
+        public GridColumn FocusedColumn
+        {
+            get
+            {
+                DataGridViewCell cell = GridControl?.CurrentCell;
+                return cell != null ? GridControl.Columns[cell.ColumnIndex].Tag as GridColumn : null;
+            }
+            set
+            {
+                int index = GridColumnIndex(value);
+                if (GridControl == null || index < 0 || GridControl.CurrentCell == null)
+                {
+                    return;
+                }
+                GridControl.CurrentCell = GridControl.Rows[GridControl.CurrentCell.RowIndex].Cells[index];
+            }
+        }
+
+        public bool IsValidRowHandle(int rowHandle)
+        {
+            return rowHandle >= 0 && rowHandle < mRows.Count;
+        }
+
+        public bool IsNewItemRow(int rowHandle)
+        {
+            return rowHandle == GridControl.NewItemRowHandle;
+        }
+
+        public object GetRow(int rowHandle)
+        {
+            return IsValidRowHandle(rowHandle) ? mRows[rowHandle] : null;
+        }
+
+        public object GetFocusedRow()
+        {
+            return GetRow(FocusedRowHandle);
+        }
+
+        public object GetRowCellValue(int rowHandle, GridColumn column)
+        {
+            object row = GetRow(rowHandle);
+            PropertyDescriptor property = row == null || column == null ? null : TypeDescriptor.GetProperties(row)[column.FieldName];
+            return property?.GetValue(row);
+        }
+
+        public object GetRowCellValue(int rowHandle, string fieldName)
+        {
+            return GetRowCellValue(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName });
+        }
+
+        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+        {
+            object row = GetRow(rowHandle);
+            PropertyDescriptor property = row == null || column == null ? null : TypeDescriptor.GetProperties(row)[column.FieldName];
+            if (property == null)
+            {
+                return;
+            }
+            if (value != null && !property.PropertyType.IsInstanceOfType(value))
+            {
+                TypeConverter converter = property.Converter;
+                value = converter != null && converter.CanConvertFrom(value.GetType()) ? converter.ConvertFrom(value) : Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
+            }
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
+            property.SetValue(row, value);
+            int index = GridColumnIndex(column);
+            if (index >= 0 && rowHandle < GridControl.Rows.Count && GridControl.Rows[rowHandle].Cells[index].Value != value)
+            {
+                GridControl.Rows[rowHandle].Cells[index].Value = value;
+            }
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
+        }
+
+        public void MoveNext()
+        {
+            if (IsValidRowHandle(FocusedRowHandle + 1))
+            {
+                FocusedRowHandle = FocusedRowHandle + 1;
+            }
+        }
+
+        public void MovePrev()
+        {
+            if (IsValidRowHandle(FocusedRowHandle - 1))
+            {
+                FocusedRowHandle = FocusedRowHandle - 1;
+            }
+        }
+
+        public void MoveFirst()
+        {
+            FocusedRowHandle = 0;
+        }
+
+        public void MoveLast()
+        {
+            FocusedRowHandle = mRows.Count - 1;
+        }
+
+        public int[] GetSelectedRows()
+        {
+            if (GridControl == null)
+            {
+                return new int[0];
+            }
+            return GridControl.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).Where(IsValidRowHandle).OrderBy(i => i).ToArray();
+        }
+
+        public int SelectedRowsCount => GetSelectedRows().Length;
+
+        public bool IsRowSelected(int rowHandle)
+        {
+            return GridControl != null && IsValidRowHandle(rowHandle) && rowHandle < GridControl.Rows.Count && GridControl.Rows[rowHandle].Selected;
+        }
+
+        public void SelectRow(int rowHandle)
+        {
+            if (IsRowSelected(rowHandle) || !IsValidRowHandle(rowHandle) || GridControl == null || rowHandle >= GridControl.Rows.Count)
+            {
+                return;
+            }
+            GridControl.Rows[rowHandle].Selected = true;
+        }
+
+        public void ClearSelection()
+        {
+            GridControl?.ClearSelection();
+        }
+
+        public void SelectAll()
+        {
+            GridControl?.SelectAll();
+        }
+
+        public void BeginUpdate()
+        {
+            mLockUpdate++;
+        }
+
+        public void EndUpdate()
+        {
+            if (--mLockUpdate <= 0)
+            {
+                mLockUpdate = 0;
+                RefreshData();
+            }
+        }
+
+        public void BeginSort()
+        {
+            mLockSort++;
+        }
+
+        public void EndSort()
+        {
+            if (--mLockSort <= 0)
+            {
+                mLockSort = 0;
+            }
+        }
+
+        public void SortBy(GridColumn column, bool descending)
+        {
+            mSortColumn = column;
+            mSortDescending = descending;
+            RefreshData();
+        }
+
+        public void ClearSorting()
+        {
+            mSortColumn = null;
+            RefreshData();
+        }
+
+        public void ShowEditor()
+        {
+            if (mActiveEditor != null || GridControl == null || !CanShowEditor)
+            {
+                return;
+            }
+            GridColumn column = FocusedColumn;
+            int rowHandle = FocusedRowHandle;
+            RepositoryItem item = column.ColumnEdit ?? new RepositoryItemTextEdit();
+            BaseEdit editor = item.CreateEditor();
+            editor.EditValue = GetRowCellValue(rowHandle, column);
+            editor.Bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), rowHandle, false);
+            editor.KeyDown += ActiveEditor_KeyDown;
+            mActiveEditor = editor;
+            mEditorRowHandle = rowHandle;
+            mEditorColumn = column;
+            GridControl.Controls.Add(editor);
+            editor.Focus();
+            ShownEditor?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void ShowEditorByMouse()
+        {
+            ShowEditor();
+        }
+
+        /// <summary>Writes the editor's value to the row and closes the editor.</summary>
+        public void CloseEditor()
+        {
+            if (mActiveEditor == null)
+            {
+                return;
+            }
+            object value = mActiveEditor.EditValue;
+            if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
+            {
+                SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
+            }
+            HideEditor();
+        }
+
+        /// <summary>Closes the editor without taking its value.</summary>
+        public void HideEditor()
+        {
+            BaseEdit editor = mActiveEditor;
+            if (editor == null)
+            {
+                return;
+            }
+            mActiveEditor = null;
+            GridControl?.Controls.Remove(editor);
+            editor.Dispose();
+            GridControl?.Focus();
+            HiddenEditor?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Reads the rows of the DataSource again and shows them.</summary>
+        public void RefreshData()
+        {
+            if (GridControl == null || mLockUpdate > 0)
+            {
+                return;
+            }
+            HideEditor();
+            mRows.Clear();
+            IList list = GridControl.DataList;
+            if (list != null)
+            {
+                if (Columns.Count == 0 && list.Count > 0)
+                {
+                    PopulateColumns(list[0]);
+                }
+                var filter = new CriteriaFilter(mFilterString);
+                foreach (object row in list)
+                {
+                    if (filter.IsEmpty || filter.Fits(row))
+                    {
+                        mRows.Add(row);
+                    }
+                }
+                if (mSortColumn != null)
+                {
+                    var sorted = mRows.OrderBy(r => TypeDescriptor.GetProperties(r)[mSortColumn.FieldName]?.GetValue(r) as IComparable).ToList();
+                    if (mSortDescending)
+                    {
+                        sorted.Reverse();
+                    }
+                    mRows.Clear();
+                    mRows.AddRange(sorted);
+                }
+            }
+            GridControl.FillFromView(this, mRows);
+        }
+
+        public void PopulateColumns()
+        {
+            IList list = GridControl?.DataList;
+            if (list != null && list.Count > 0)
+            {
+                PopulateColumns(list[0]);
+            }
+        }
+
+        public virtual void LayoutChanged()
+        {
+            RefreshData();
+        }
+
+        internal void SetFilterCore(string filterString)
+        {
+            mFilterString = filterString ?? "";
+            RefreshData();
+        }
+
+        internal void RaiseFocusedRowChanged(int previous, int current)
+        {
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, current));
+        }
+
+        internal void RaiseFocusedColumnChanged(GridColumn previous, GridColumn current)
+        {
+            FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(previous, current));
+        }
+
+        internal void RaiseCustomDrawCell(RowCellCustomDrawEventArgs e)
+        {
+            CustomDrawCell?.Invoke(this, e);
+        }
+
+        public override void EndInit()
+        {
+            base.EndInit();
+            RefreshData();
+        }
+
+        protected override void OnGridControlChanged()
+        {
+            RefreshData();
+        }
+
+        internal int GridColumnIndex(GridColumn column)
+        {
+            if (GridControl == null || column == null)
+            {
+                return -1;
+            }
+            foreach (DataGridViewColumn gridColumn in GridControl.Columns)
+            {
+                if (gridColumn.Tag == column)
+                {
+                    return gridColumn.Index;
+                }
+            }
+            return -1;
+        }
+
+        private int FirstGridColumnIndex()
+        {
+            return GridControl.Columns.Count > 0 ? 0 : -1;
+        }
+
+        private void PopulateColumns(object row)
+        {
+            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(row))
+            {
+                if (property.IsBrowsable)
+                {
+                    var column = new GridColumn { FieldName = property.Name, Caption = property.DisplayName, Name = "col" + property.Name };
+                    Columns.Add(column);
+                    column.VisibleIndex = Columns.Count - 1;
+                }
+            }
+        }
+
+        private void ActiveEditor_KeyDown(object sender, KeyEventArgs e)
+        {
+            GridControl?.RaiseEditorKeyDown(e);
+            if (e.Handled)
+            {
+                return;
+            }
+            if (e.KeyCode == Keys.Enter)
+            {
+                CloseEditor();
+                e.Handled = true;
+            }
+            else if (e.KeyCode == Keys.Escape)
+            {
+                HideEditor();
+                e.Handled = true;
+            }
+        }
+    }
+}

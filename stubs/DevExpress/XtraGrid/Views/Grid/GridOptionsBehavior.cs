@@ -1,0 +1,12 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid.GridOptionsBehavior (third-party DevExpress).
+using DevExpress.Utils;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridOptionsBehavior
+    {
+        public bool Editable { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public EditorShowMode EditorShowMode { get; set; }
+    }
+}

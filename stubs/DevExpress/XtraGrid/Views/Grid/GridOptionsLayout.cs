@@ -1,0 +1,9 @@
+// Stand-in for DevExpress.XtraGrid.OptionsLayoutGrid (third-party DevExpress).
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridOptionsLayout
+    {
+        public bool StoreAllOptions { get; set; }
+        public bool StoreAppearance { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid.GridOptionsNavigation (third-party DevExpress).
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridOptionsNavigation
+    {
+        public bool UseTabKey { get; set; } = true;
+    }
+}

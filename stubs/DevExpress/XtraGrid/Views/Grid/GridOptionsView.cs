@@ -1,0 +1,20 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid.GridOptionsView (third-party DevExpress).
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridOptionsView
+    {
+        public bool ColumnAutoWidth { get; set; } = true;
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
+        public bool RowAutoHeight { get; set; }
+        public bool ShowGroupPanel { get; set; } = true;
+        public bool ShowIndicator { get; set; } = true;
+        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowColumnHeaderDropDownButton { get; set; } = true;
+        public bool ShowAutoFilterRow { get; set; }
+        public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+        public ShowButtonModeEnum ShowButtonMode { get; set; }
+    }
+}

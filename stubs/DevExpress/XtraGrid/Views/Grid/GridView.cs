@@ -1,0 +1,117 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid.GridView (third-party DevExpress): the table view of a GridControl with its
+// options, appearances, hit test and column menu.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Localization;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridView : ColumnView
+    {
+        public GridView()
+        {
+        }
+
+        public GridView(GridControl gridControl)
+        {
+            GridControl = gridControl;
+        }
+
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public GridViewAppearances PaintAppearance => Appearance;
+        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
+        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
+        public GridOptionsLayout OptionsLayout { get; } = new GridOptionsLayout();
+        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public BorderStyles BorderStyle { get; set; }
+
+        /// <summary>The column chooser; the stand-in has none.</summary>
+        public Form CustomizationForm => null;
+
+        protected override bool IsEditable => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
+
+        public GridHitInfo CalcHitInfo(Point point)
+        {
+            var info = new GridHitInfo { HitPoint = point };
+            if (GridControl == null)
+            {
+                return info;
+            }
+            DataGridView.HitTestInfo hit = GridControl.HitTest(point.X, point.Y);
+            if (hit.ColumnIndex >= 0)
+            {
+                info.Column = GridControl.Columns[hit.ColumnIndex].Tag as GridColumn;
+            }
+            if (hit.Type == DataGridViewHitTestType.Cell && IsValidRowHandle(hit.RowIndex))
+            {
+                info.RowHandle = hit.RowIndex;
+                info.InRowCell = true;
+            }
+            else if (hit.Type == DataGridViewHitTestType.RowHeader && IsValidRowHandle(hit.RowIndex))
+            {
+                info.RowHandle = hit.RowIndex;
+            }
+            else if (hit.Type == DataGridViewHitTestType.ColumnHeader)
+            {
+                info.InColumn = true;
+            }
+            return info;
+        }
+
+        public GridViewInfo GetViewInfo()
+        {
+            return new GridViewInfo(this);
+        }
+
+        public bool GetMasterRowExpanded(int rowHandle)
+        {
+            return false;
+        }
+
+        public void BestFitColumns()
+        {
+            GridControl?.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+        }
+
+        /// <summary>Builds the menu for a right click and, unless a handler forbids it, shows it.</summary>
+        internal void ShowMenu(GridHitInfo hitInfo, Point point)
+        {
+            GridMenuType type = hitInfo.InColumn ? GridMenuType.Column : GridMenuType.Row;
+            var menu = new GridViewMenu(this, type);
+            if (type == GridMenuType.Column && hitInfo.Column != null)
+            {
+                GridColumn column = hitInfo.Column;
+                AddMenuItem(menu, GridStringId.MenuColumnSortAscending, false, () => SortBy(column, false));
+                AddMenuItem(menu, GridStringId.MenuColumnSortDescending, false, () => SortBy(column, true));
+                AddMenuItem(menu, GridStringId.MenuColumnClearSorting, false, ClearSorting);
+                AddMenuItem(menu, GridStringId.MenuColumnBestFit, true, () => GridControl.AutoResizeColumn(GridColumnIndex(column)));
+                AddMenuItem(menu, GridStringId.MenuColumnBestFitAllColumns, false, BestFitColumns);
+            }
+            var e = new PopupMenuShowingEventArgs(type, menu, hitInfo, point);
+            PopupMenuShowing?.Invoke(this, e);
+            if (e.Allow && e.Menu != null)
+            {
+                e.Menu.Show(GridControl, point);
+            }
+        }
+
+        private static void AddMenuItem(GridViewMenu menu, GridStringId id, bool beginGroup, Action action)
+        {
+            menu.Items.Add(new DXMenuItem(GridLocalizer.Active.GetLocalizedString(id), (s, e) => action()) { Tag = id, BeginGroup = beginGroup });
+        }
+    }
+}

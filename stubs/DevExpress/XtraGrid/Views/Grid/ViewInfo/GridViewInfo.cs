@@ -1,0 +1,50 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo (third-party DevExpress): the shown cells of a grid view.
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Registrator;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraGrid.Columns;
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public class GridViewInfo
+    {
+        private readonly GridView mView;
+
+        public GridViewInfo(GridView view)
+        {
+            mView = view;
+            GridControl grid = view.GridControl;
+            ViewRects.ColumnPanelWidth = grid?.DisplayRectangle.Width ?? 0;
+            ViewRects.ColumnTotalWidth = grid?.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) ?? 0;
+        }
+
+        public GridView View => mView;
+
+        public GridViewRects ViewRects { get; } = new GridViewRects();
+
+        public GridCellInfo GetGridCellInfo(GridHitInfo hitInfo)
+        {
+            return hitInfo == null || !hitInfo.InRowCell ? null : GetGridCellInfo(hitInfo.RowHandle, hitInfo.Column);
+        }
+
+        public GridCellInfo GetGridCellInfo(int rowHandle, GridColumn column)
+        {
+            int index = mView.GridColumnIndex(column);
+            if (index < 0 || !mView.IsValidRowHandle(rowHandle))
+            {
+                return null;
+            }
+            Rectangle bounds = mView.GridControl.GetCellDisplayRectangle(index, rowHandle, false);
+            RepositoryItem editor = column.ColumnEdit ?? new RepositoryItemTextEdit();
+            EditorClassInfo info = EditorRegistrationInfo.Default.Editors[editor.EditorTypeName];
+            BaseEditViewInfo viewInfo = info != null ? info.CreateViewInfo(editor) : new BaseEditViewInfo(editor);
+            viewInfo.EditValue = mView.GetRowCellValue(rowHandle, column);
+            viewInfo.Bounds = new Rectangle(Point.Empty, bounds.Size);
+            viewInfo.CalcViewInfo(null);
+            return new GridCellInfo(rowHandle, column, bounds, editor, viewInfo);
+        }
+    }
+}

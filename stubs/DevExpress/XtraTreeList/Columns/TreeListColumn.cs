@@ -1,0 +1,40 @@
+// Stand-in for DevExpress.XtraTreeList.Columns.TreeListColumn (third-party DevExpress): a column of a TreeList.
+using System;
+using System.ComponentModel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraTreeList.Columns
+{
+    public class TreeListColumn : Component
+    {
+        private string mCaption;
+
+        public string Name { get; set; } = "";
+        public string FieldName { get; set; } = "";
+
+        public string Caption
+        {
+            get { return mCaption ?? FieldName; }
+            set { mCaption = value; }
+        }
+
+        public bool Visible { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public int VisibleIndex { get; set; }
+        public int Width { get; set; } = 75;
+        public int MinWidth { get; set; } = 20;
+        public RepositoryItem ColumnEdit { get; set; }
+        public Type ColumnType { get; set; } = typeof(object);
+        public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
+        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+        public TreeList TreeList { get; internal set; }
+        public int AbsoluteIndex => TreeList != null ? TreeList.Columns.IndexOf(this) : -1;
+
+        public override string ToString()
+        {
+            return Caption;
+        }
+    }
+}

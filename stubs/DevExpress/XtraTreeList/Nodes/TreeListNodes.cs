@@ -1,0 +1,65 @@
+// Stand-in for DevExpress.XtraTreeList.Nodes.TreeListNodes (third-party DevExpress): the child nodes of a node or the
+// root nodes of a TreeList; each node is shown by a TreeNode of the TreeView the TreeList is.
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraTreeList.Nodes
+{
+    public class TreeListNodes : IEnumerable<TreeListNode>
+    {
+        private readonly List<TreeListNode> mNodes = new List<TreeListNode>();
+
+        internal TreeListNodes(TreeList treeList, TreeListNode parentNode)
+        {
+            TreeList = treeList;
+            ParentNode = parentNode;
+        }
+
+        public TreeList TreeList { get; }
+        public TreeListNode ParentNode { get; }
+        public int Count => mNodes.Count;
+        public TreeListNode this[int index] => mNodes[index];
+        public TreeListNode FirstNode => mNodes.Count > 0 ? mNodes[0] : null;
+        public TreeListNode LastNode => mNodes.Count > 0 ? mNodes[mNodes.Count - 1] : null;
+
+        public TreeListNode Add(object[] values)
+        {
+            var node = new TreeListNode(TreeList, ParentNode, values);
+            mNodes.Add(node);
+            OwnerTreeNodes.Add(node.TreeNode);
+            return node;
+        }
+
+        public void Remove(TreeListNode node)
+        {
+            if (mNodes.Remove(node))
+            {
+                node.TreeNode.Remove();
+            }
+        }
+
+        public void Clear()
+        {
+            mNodes.Clear();
+            OwnerTreeNodes.Clear();
+        }
+
+        public int IndexOf(TreeListNode node)
+        {
+            return mNodes.IndexOf(node);
+        }
+
+        public IEnumerator<TreeListNode> GetEnumerator()
+        {
+            return mNodes.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
+        private TreeNodeCollection OwnerTreeNodes => ParentNode != null ? ParentNode.TreeNode.Nodes : ((TreeView)TreeList).Nodes;
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for DevExpress.XtraTreeList.TreeListOptionsBehavior (third-party DevExpress).
+namespace DevExpress.XtraTreeList
+{
+    public class TreeListOptionsBehavior
+    {
+        public bool Editable { get; set; } = true;
+        public bool ShowEditorOnMouseUp { get; set; }
+        public bool AllowRecursiveNodeChecking { get; set; }
+        public TreeListEditorShowMode EditorShowMode { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for DevExpress.XtraTreeList.TreeListOptionsMenu (third-party DevExpress).
+namespace DevExpress.XtraTreeList
+{
+    public class TreeListOptionsMenu
+    {
+        public bool EnableColumnMenu { get; set; } = true;
+        public bool ShowExpandCollapseItems { get; set; } = true;
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for DevExpress.XtraTreeList.TreeListOptionsSelection (third-party DevExpress).
+namespace DevExpress.XtraTreeList
+{
+    public class TreeListOptionsSelection
+    {
+        public bool MultiSelect { get; set; }
+    }
+}

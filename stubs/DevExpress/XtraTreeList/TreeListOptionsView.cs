@@ -1,0 +1,28 @@
+// Stand-in for DevExpress.XtraTreeList.TreeListOptionsView (third-party DevExpress).
+namespace DevExpress.XtraTreeList
+{
+    public class TreeListOptionsView
+    {
+        private readonly TreeList mTreeList;
+
+        public TreeListOptionsView(TreeList treeList)
+        {
+            mTreeList = treeList;
+        }
+
+        public bool ShowRoot
+        {
+            get { return mTreeList.ShowRootLines; }
+            set { mTreeList.ShowRootLines = value; }
+        }
+
+        public bool ShowCheckBoxes
+        {
+            get { return mTreeList.CheckBoxes; }
+            set { mTreeList.CheckBoxes = value; }
+        }
+
+        public bool ShowColumns { get; set; } = true;
+        public bool ShowIndicator { get; set; } = true;
+    }
+}

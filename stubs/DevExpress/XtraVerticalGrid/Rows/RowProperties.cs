@@ -1,0 +1,21 @@
+// Stand-in for DevExpress.XtraVerticalGrid.Rows.RowProperties (third-party DevExpress): the field, caption and editor of a row.
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraVerticalGrid.Rows
+{
+    public class RowProperties
+    {
+        private string mCaption;
+
+        public string FieldName { get; set; } = "";
+
+        public string Caption
+        {
+            get { return mCaption ?? FieldName; }
+            set { mCaption = value; }
+        }
+
+        public RepositoryItem RowEdit { get; set; }
+        public bool ReadOnly { get; set; }
+    }
+}

@@ -1,0 +1,323 @@
+// Stand-in for DevExpress.XtraVerticalGrid.VGridControlBase (third-party DevExpress): a DataGridView that shows one row
+// per BaseRow (caption, then the row's value for each record) and opens the row's editor over the focused value.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraVerticalGrid.Events;
+using DevExpress.XtraVerticalGrid.Rows;
+using DevExpress.XtraVerticalGrid.ViewInfo;
+
+namespace DevExpress.XtraVerticalGrid
+{
+    public class VGridControlBase : DataGridView
+    {
+        private readonly List<BaseRow> mShownRows = new List<BaseRow>();
+        private BaseEdit mActiveEditor;
+        private BaseRow mEditorRow;
+        private int mEditorRecord;
+        private BaseRow mLastRow;
+        private int mLastRecord = -1;
+        private bool mFilling;
+
+        public VGridControlBase()
+        {
+            Rows = new VGridRows(this);
+            ViewInfo = new BaseViewInfo(this);
+            AllowUserToAddRows = false;
+            AllowUserToDeleteRows = false;
+            AllowUserToResizeRows = false;
+            ReadOnly = true;
+            RowHeadersVisible = false;
+            ColumnHeadersVisible = false;
+            EditMode = DataGridViewEditMode.EditProgrammatically;
+            BackgroundColor = SystemColors.Window;
+            SelectionMode = DataGridViewSelectionMode.CellSelect;
+            MultiSelect = false;
+        }
+
+        public event IndexChangedEventHandler FocusedRecordChanged;
+        public event IndexChangedEventHandler FocusedRecordCellChanged;
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+        public event CustomDrawRowValueCellEventHandler CustomDrawRowValueCell;
+        public event CancelEventHandler ShowingEditor;
+        public event EventHandler ShownEditor;
+
+        public new VGridRows Rows { get; }
+        public VGridAppearanceCollection Appearance { get; } = new VGridAppearanceCollection();
+        public VGridOptionsView OptionsView { get; } = new VGridOptionsView();
+        public VGridOptionsMenu OptionsMenu { get; } = new VGridOptionsMenu();
+        public VGridOptionsBehavior OptionsBehavior { get; } = new VGridOptionsBehavior();
+        public BaseViewInfo ViewInfo { get; }
+        public BaseEdit ActiveEditor => mActiveEditor;
+
+        /// <summary>The row chooser; the stand-in has none.</summary>
+        public Form CustomizationForm => null;
+
+        public int FocusedRecordCellIndex => 0;
+
+        public BaseRow FocusedRow
+        {
+            get
+            {
+                int index = CurrentCell?.RowIndex ?? -1;
+                return index >= 0 && index < mShownRows.Count ? mShownRows[index] : null;
+            }
+            set
+            {
+                int index = mShownRows.IndexOf(value);
+                if (index >= 0 && ColumnCount > 1)
+                {
+                    CurrentCell = base.Rows[index].Cells[Math.Max(1, CurrentCell?.ColumnIndex ?? 1)];
+                }
+            }
+        }
+
+        public int FocusedRecord
+        {
+            get { return CurrentCell != null && CurrentCell.ColumnIndex > 0 ? CurrentCell.ColumnIndex - 1 : (RecordCount > 0 ? 0 : -1); }
+            set
+            {
+                if (CurrentCell != null && value >= 0 && value < RecordCount)
+                {
+                    CurrentCell = base.Rows[CurrentCell.RowIndex].Cells[value + 1];
+                }
+            }
+        }
+
+        public virtual int RecordCount => 0;
+
+        public virtual object GetRecordObject(int recordIndex)
+        {
+            return null;
+        }
+
+        public object GetCellValue(BaseRow row, int recordIndex)
+        {
+            object record = GetRecordObject(recordIndex);
+            PropertyDescriptor property = record == null || row == null ? null : TypeDescriptor.GetProperties(record)[row.Properties.FieldName];
+            return property?.GetValue(record);
+        }
+
+        public void SetCellValue(BaseRow row, int recordIndex, object value)
+        {
+            object record = GetRecordObject(recordIndex);
+            PropertyDescriptor property = record == null || row == null ? null : TypeDescriptor.GetProperties(record)[row.Properties.FieldName];
+            if (property == null)
+            {
+                return;
+            }
+            if (value != null && !property.PropertyType.IsInstanceOfType(value) && property.Converter.CanConvertFrom(value.GetType()))
+            {
+                value = property.Converter.ConvertFrom(value);
+            }
+            property.SetValue(record, value);
+            RefreshGrid();
+        }
+
+        public VGridHitInfo CalcHitInfo(Point point)
+        {
+            var info = new VGridHitInfo { PtMouse = point };
+            HitTestInfo hit = HitTest(point.X, point.Y);
+            if (hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex < mShownRows.Count)
+            {
+                info.Row = mShownRows[hit.RowIndex];
+                info.HitInfoType = hit.ColumnIndex == 0 ? HitInfoTypeEnum.HeaderCell : HitInfoTypeEnum.Value;
+                info.RecordIndex = hit.ColumnIndex - 1;
+            }
+            return info;
+        }
+
+        public void ShowEditor()
+        {
+            BaseRow row = FocusedRow;
+            int record = FocusedRecord;
+            if (mActiveEditor != null || row == null || row is CategoryRow || record < 0 || !OptionsBehavior.Editable || row.Properties.ReadOnly)
+            {
+                return;
+            }
+            var e = new CancelEventArgs();
+            ShowingEditor?.Invoke(this, e);
+            if (e.Cancel)
+            {
+                return;
+            }
+            RepositoryItem item = row.Properties.RowEdit ?? new RepositoryItemTextEdit();
+            BaseEdit editor = item.CreateEditor();
+            editor.EditValue = GetCellValue(row, record);
+            editor.Bounds = GetCellDisplayRectangle(record + 1, CurrentCell.RowIndex, false);
+            editor.KeyDown += ActiveEditor_KeyDown;
+            mActiveEditor = editor;
+            mEditorRow = row;
+            mEditorRecord = record;
+            Controls.Add(editor);
+            editor.Focus();
+            ShownEditor?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void CloseEditor()
+        {
+            BaseEdit editor = mActiveEditor;
+            if (editor == null)
+            {
+                return;
+            }
+            mActiveEditor = null;
+            Controls.Remove(editor);
+            if (!Equals(editor.EditValue, GetCellValue(mEditorRow, mEditorRecord)))
+            {
+                SetCellValue(mEditorRow, mEditorRecord, editor.EditValue);
+            }
+            editor.Dispose();
+            Focus();
+        }
+
+        /// <summary>Shows the rows and records again.</summary>
+        public void RefreshGrid()
+        {
+            if (mFilling)
+            {
+                return;
+            }
+            mFilling = true;
+            int rowIndex = CurrentCell?.RowIndex ?? 0;
+            int columnIndex = CurrentCell?.ColumnIndex ?? 1;
+            base.Rows.Clear();
+            Columns.Clear();
+            mShownRows.Clear();
+            AddShownRows(Rows);
+            Columns.Add("Caption", "");
+            Columns[0].Width = 150;
+            Columns[0].DefaultCellStyle.BackColor = SystemColors.Control;
+            for (int i = 0; i < Math.Max(RecordCount, 1); i++)
+            {
+                Columns.Add("Record" + i, "");
+                Columns[i + 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            }
+            foreach (BaseRow row in mShownRows)
+            {
+                var values = new List<object> { row.Properties.Caption };
+                for (int i = 0; i < RecordCount; i++)
+                {
+                    object value = row is CategoryRow ? null : GetCellValue(row, i);
+                    values.Add(row.Properties.RowEdit != null ? row.Properties.RowEdit.GetDisplayText(value) : value);
+                }
+                int index = base.Rows.Add(values.ToArray());
+                if (row is CategoryRow)
+                {
+                    base.Rows[index].DefaultCellStyle.Font = new Font(Font, FontStyle.Bold);
+                    base.Rows[index].DefaultCellStyle.BackColor = SystemColors.ControlLight;
+                }
+            }
+            if (base.Rows.Count > 0)
+            {
+                CurrentCell = base.Rows[Math.Min(rowIndex, base.Rows.Count - 1)].Cells[Math.Min(Math.Max(columnIndex, 1), ColumnCount - 1)];
+            }
+            mFilling = false;
+            RaiseFocusChanges();
+        }
+
+        protected override void OnCurrentCellChanged(EventArgs e)
+        {
+            base.OnCurrentCellChanged(e);
+            if (!mFilling)
+            {
+                RaiseFocusChanges();
+            }
+        }
+
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            if (e.RowIndex < 0 || e.ColumnIndex < 1 || e.RowIndex >= mShownRows.Count)
+            {
+                return;
+            }
+            var appearance = new AppearanceObject { BackColor = e.CellStyle.BackColor, ForeColor = e.CellStyle.ForeColor, Font = e.CellStyle.Font };
+            var args = new CustomDrawRowValueCellEventArgs(e.Graphics, e.CellBounds, appearance, mShownRows[e.RowIndex], e.ColumnIndex - 1, 0);
+            CustomDrawRowValueCell?.Invoke(this, args);
+            e.Handled = args.Handled;
+            e.CellStyle.ForeColor = appearance.ForeColor;
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Left && CalcHitInfo(e.Location).HitInfoType == HitInfoTypeEnum.Value)
+            {
+                ShowEditor();
+            }
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (mActiveEditor == null && (e.KeyCode == Keys.F2 || e.KeyCode == Keys.Enter))
+            {
+                ShowEditor();
+                e.Handled = mActiveEditor != null;
+            }
+            if (!e.Handled)
+            {
+                base.OnKeyDown(e);
+            }
+        }
+
+        private void AddShownRows(IEnumerable<BaseRow> rows)
+        {
+            foreach (BaseRow row in rows)
+            {
+                row.Grid = this;
+                if (!row.Visible)
+                {
+                    continue;
+                }
+                mShownRows.Add(row);
+                if (row.Expanded)
+                {
+                    AddShownRows(row.ChildRows);
+                }
+            }
+        }
+
+        private void RaiseFocusChanges()
+        {
+            BaseRow row = FocusedRow;
+            int record = FocusedRecord;
+            if (row != mLastRow)
+            {
+                BaseRow old = mLastRow;
+                mLastRow = row;
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(row, old));
+            }
+            if (record != mLastRecord)
+            {
+                int old = mLastRecord;
+                mLastRecord = record;
+                FocusedRecordChanged?.Invoke(this, new IndexChangedEventArgs(record, old));
+            }
+        }
+
+        private void ActiveEditor_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                CloseEditor();
+                e.Handled = true;
+            }
+            else if (e.KeyCode == Keys.Escape)
+            {
+                BaseEdit editor = mActiveEditor;
+                mActiveEditor = null;
+                Controls.Remove(editor);
+                editor.Dispose();
+                e.Handled = true;
+            }
+        }
+    }
+}
