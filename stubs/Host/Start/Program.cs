@@ -31,6 +31,7 @@ namespace HostStart
                 return 2;
             }
             Application.EnableVisualStyles();
+            HostServices.Register();
             return part.Start(args.Skip(1).ToArray());
         }
     }
