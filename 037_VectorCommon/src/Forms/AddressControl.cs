@@ -126,7 +126,7 @@ namespace Vector.Common.Forms
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
-            if (FieldControls == null || DotControls == null)
+            if (FieldControls == null || DotControls == null || FieldControls.Concat<Control>(DotControls).Any(c => c == null))
             {
                 return;
             }

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace DevExpress.Utils
 {
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
         public ImageCollection()
         {
@@ -13,6 +13,14 @@ namespace DevExpress.Utils
         public ImageCollection(IContainer container)
         {
             container?.Add(this);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         public Size ImageSize { get; set; } = new Size(16, 16);

@@ -9,7 +9,7 @@ using DevExpress.XtraEditors.Registrator;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItem : Component
+    public class RepositoryItem : Component, ISupportInitialize
     {
         public event ConvertEditValueEventHandler ParseEditValue;
         public event ConvertEditValueEventHandler FormatEditValue;
@@ -39,6 +39,14 @@ namespace DevExpress.XtraEditors.Repository
             var editor = (BaseEdit)Activator.CreateInstance(info?.EditorType ?? typeof(TextEdit));
             editor.UseProperties(this);
             return editor;
+        }
+
+        public virtual void BeginInit()
+        {
+        }
+
+        public virtual void EndInit()
+        {
         }
 
         public virtual string GetDisplayText(object editValue)

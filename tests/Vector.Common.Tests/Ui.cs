@@ -1,0 +1,47 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+
+/// <summary>
+/// Reaches the controls a user would click (the designers keep them in private fields) and raises their events.
+/// </summary>
+internal static class Ui
+{
+    public static T Field<T>(object owner, string name)
+    {
+        for (Type type = owner.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+            if (field != null)
+            {
+                return (T)field.GetValue(owner);
+            }
+        }
+        throw new MissingFieldException(owner.GetType().Name, name);
+    }
+
+    public static void Raise(Control control, string onEvent, EventArgs e)
+    {
+        control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
+            .Invoke(control, new object[] { e });
+    }
+
+    /// <summary>
+    /// Clicks a tool strip button kept in a private field: the button's own click, then the strip's ItemClicked.
+    /// </summary>
+    public static void Click(object owner, string buttonField)
+    {
+        var button = Field<ToolStripItem>(owner, buttonField);
+        button.PerformClick();
+        Raise(button.Owner, "OnItemClicked", new ToolStripItemClickedEventArgs(button));
+    }
+
+    public static Form Show(params Control[] controls)
+    {
+        var form = new Form { Width = 800, Height = 600, ShowInTaskbar = false };
+        form.Controls.AddRange(controls);
+        form.Show();
+        Application.DoEvents();
+        return form;
+    }
+}
