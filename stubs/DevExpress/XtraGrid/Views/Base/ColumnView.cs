@@ -25,6 +25,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private GridColumn mEditorColumn;
         private GridColumn mSortColumn;
         private bool mSortDescending;
+        private bool mRefreshing;
 
         public ColumnView()
         {
@@ -347,37 +348,45 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Reads the rows of the DataSource again and shows them.</summary>
         public void RefreshData()
         {
-            if (GridControl == null || mLockUpdate > 0)
+            if (GridControl == null || mLockUpdate > 0 || mRefreshing)
             {
                 return;
             }
-            HideEditor();
-            mRows.Clear();
-            IList list = GridControl.DataList;
-            if (list != null)
+            mRefreshing = true;
+            try
             {
-                if (Columns.Count == 0 && list.Count > 0)
+                HideEditor();
+                mRows.Clear();
+                IList list = GridControl.DataList;
+                if (list != null)
                 {
-                    PopulateColumns(list[0]);
-                }
-                var filter = new CriteriaFilter(mFilterString);
-                foreach (object row in list)
-                {
-                    if (filter.IsEmpty || filter.Fits(row))
+                    if (Columns.Count == 0 && list.Count > 0)
                     {
-                        mRows.Add(row);
+                        PopulateColumns(list[0]);
+                    }
+                    var filter = new CriteriaFilter(mFilterString);
+                    foreach (object row in list)
+                    {
+                        if (filter.IsEmpty || filter.Fits(row))
+                        {
+                            mRows.Add(row);
+                        }
+                    }
+                    if (mSortColumn != null)
+                    {
+                        var sorted = mRows.OrderBy(r => TypeDescriptor.GetProperties(r)[mSortColumn.FieldName]?.GetValue(r) as IComparable).ToList();
+                        if (mSortDescending)
+                        {
+                            sorted.Reverse();
+                        }
+                        mRows.Clear();
+                        mRows.AddRange(sorted);
                     }
                 }
-                if (mSortColumn != null)
-                {
-                    var sorted = mRows.OrderBy(r => TypeDescriptor.GetProperties(r)[mSortColumn.FieldName]?.GetValue(r) as IComparable).ToList();
-                    if (mSortDescending)
-                    {
-                        sorted.Reverse();
-                    }
-                    mRows.Clear();
-                    mRows.AddRange(sorted);
-                }
+            }
+            finally
+            {
+                mRefreshing = false;
             }
             GridControl.FillFromView(this, mRows);
         }
