@@ -56,8 +56,50 @@ public class FormsTests
         public bool After(FileDialog dialog) => PostShowDialog(dialog);
     }
 
+    private class Page : IConfigurationPageController
+    {
+        private readonly string mName;
+        private readonly List<string> mLog;
+        private Control mView;
+
+        public Page(string name, List<string> log) { mName = name; mLog = log; }
+        public uint PageID => 1;
+        public uint HelpID => 7;
+        public Control ConfigurationPageView => mView ?? (mView = new ConfigurationPageView { Name = mName });
+        public bool SavePageData() { mLog.Add(mName + " saved"); return true; }
+        public void CancelPageData() => mLog.Add(mName + " cancelled");
+        public void OnViewOpening() => mLog.Add(mName + " opening");
+        public void OnViewOpened() => mLog.Add(mName + " opened");
+        public bool OnViewClosing(DialogResult closingReason) { mLog.Add(mName + " closing"); return true; }
+        public void OnViewClosed() => mLog.Add(mName + " closed");
+        public void Dispose() => mView?.Dispose();
+    }
+
     private class PagedDialog : ConfigurationDialogBaseForm
     {
+        private readonly List<string> mLog;
+        private readonly ButtonItem mBus = new ButtonItem("mBus", "Bus");
+        private readonly ButtonItem mTrace = new ButtonItem("mTrace", "Trace");
+
+        public PagedDialog(List<string> log)
+        {
+            mLog = log;
+            var pane = new NavigationPanel { Dock = DockStyle.Fill };
+            Group = new NavigationGroup { TitleText = "Settings" };
+            pane.Controls.Add(Group);
+            Group.Items.Add(mBus);
+            Group.Items.Add(mTrace);
+            mNavigationPanel.Controls.Add(pane);
+        }
+
+        public NavigationGroup Group { get; }
+        public Panel Page => mConfigurationPagePanel;
+
+        protected override void InitializeConfigurationPages()
+        {
+            AddConfigurationPage(mBus, new Page("Bus", mLog));
+            AddConfigurationPage(mTrace, new Page("Trace", mLog));
+        }
     }
 
     [Fact]
@@ -78,34 +120,31 @@ public class FormsTests
     }
 
     [Fact]
-    public void NavigationPane_ArrowKeysPageThroughTheButtonsOfTheGroups()
+    public void ConfigurationDialog_PagesThroughTheNavigationPaneAndSavesOnOk()
     {
-        var clicked = new List<string>();
-        var panel = new NavigationPanel { Dock = DockStyle.Left, Width = 200 };
-        var group = new NavigationGroup { TitleText = "Signals" };
-        panel.Controls.Add(group);
-        foreach (string name in new[] { "Y axis", "X axis" })
+        var log = new List<string>();
+        var dialog = new PagedDialog(log);
+        using (dialog)
         {
-            var button = new ButtonItem(name, name);
-            button.Click += (s, e) => clicked.Add(((ButtonItem)s).Text);
-            group.Items.Add(button);
-        }
-        bool? expanded = null;
-        group.ExpandedChanged += (s, e) => expanded = e.NewExpandedValue;
-        using (var dialog = new PagedDialog())
-        {
-            dialog.Controls.Add(panel);
             dialog.Show();
             Application.DoEvents();
-            Ui.Raise(Ui.Field<ConfigurationItemPanel>(group, "mButtonGroup"), "OnKeyDown", new KeyEventArgs(Keys.Down));
-            Ui.Raise(Ui.Field<ConfigurationItemPanel>(group, "mButtonGroup"), "OnKeyDown", new KeyEventArgs(Keys.Down));
-            Ui.Raise(Ui.Field<ConfigurationItemPanel>(group, "mButtonGroup"), "OnKeyDown", new KeyEventArgs(Keys.Up));
-            Assert.Equal(new[] { "Y axis", "X axis", "Y axis" }, clicked);
-            Assert.Equal(DockStyle.Top, group.Dock);
+            Assert.Equal(new[] { "Bus opening", "Bus opened" }, log);
+            Assert.Equal("Bus", dialog.Page.Controls[0].Name);
 
-            Ui.Field<ExpandablePanel>(group, "mExpandablePanel").Expanded = false;
+            log.Clear();
+            Ui.Raise(Ui.Field<ConfigurationItemPanel>(dialog.Group, "mButtonGroup"), "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Assert.Equal(new[] { "Bus closing", "Bus closed", "Trace opening", "Trace opened" }, log);
+            Assert.Equal(DockStyle.Top, dialog.Group.Dock);
+
+            log.Clear();
+            Ui.Field<Button>(dialog, "mOK").PerformClick();
+            Assert.Equal(new[] { "Bus saved", "Trace saved" }, log.Take(2));
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+
+            bool? expanded = null;
+            dialog.Group.ExpandedChanged += (s, e) => expanded = e.NewExpandedValue;
+            Ui.Field<ExpandablePanel>(dialog.Group, "mExpandablePanel").Expanded = false;
             Assert.False(expanded);
-            Assert.False(group.TabStop);
         }
     }
 

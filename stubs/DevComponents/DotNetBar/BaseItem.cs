@@ -16,6 +16,9 @@ namespace DevComponents.DotNetBar
         public event EventHandler Click;
         public event EventHandler TextChanged;
 
+        /// <summary>Raised when the look of the item changes (e.g. checked).</summary>
+        public event EventHandler Changed;
+
         public string Name { get; set; } = "";
 
         public string Text
@@ -31,6 +34,11 @@ namespace DevComponents.DotNetBar
         public SubItemsCollection SubItems { get; }
 
         public object Tag { get; set; }
+
+        protected void RaiseChanged()
+        {
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
 
         public void RaiseClick()
         {

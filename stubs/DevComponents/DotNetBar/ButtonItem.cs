@@ -19,6 +19,19 @@ namespace DevComponents.DotNetBar
         public eButtonColor ColorTable { get; set; }
         public int ImagePaddingVertical { get; set; }
         public Image Image { get; set; }
-        public bool Checked { get; set; }
+        private bool mChecked;
+
+        public bool Checked
+        {
+            get { return mChecked; }
+            set
+            {
+                if (mChecked != value)
+                {
+                    mChecked = value;
+                    RaiseChanged();
+                }
+            }
+        }
     }
 }

@@ -13,6 +13,7 @@ namespace DevComponents.DotNetBar
         public event EventHandler ItemTextChanged;
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public ColorScheme ColorScheme { get; } = new ColorScheme();
         public bool AntiAlias { get; set; }
         public bool FadeEffect { get; set; }
 

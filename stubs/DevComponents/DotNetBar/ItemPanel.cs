@@ -35,6 +35,11 @@ namespace DevComponents.DotNetBar
                 button.FlatAppearance.BorderSize = 0;
                 if (item is ButtonItem buttonItem)
                 {
+                    if (buttonItem.Checked)
+                    {
+                        button.BackColor = ColorScheme.ItemCheckedBackground.IsEmpty ? SystemColors.Highlight : ColorScheme.ItemCheckedBackground;
+                        button.ForeColor = ColorScheme.ItemCheckedText.IsEmpty ? SystemColors.HighlightText : ColorScheme.ItemCheckedText;
+                    }
                     button.Image = buttonItem.Image;
                     button.ImageAlign = ContentAlignment.MiddleLeft;
                     button.TextImageRelation = TextImageRelation.ImageBeforeText;
@@ -83,13 +88,20 @@ namespace DevComponents.DotNetBar
             if (added)
             {
                 item.TextChanged += Item_TextChanged;
+                item.Changed += Item_Changed;
                 OnItemAdded(item);
             }
             else
             {
                 item.TextChanged -= Item_TextChanged;
+                item.Changed -= Item_Changed;
                 OnItemRemoved(item);
             }
+            RecalcLayout();
+        }
+
+        private void Item_Changed(object sender, EventArgs e)
+        {
             RecalcLayout();
         }
 
