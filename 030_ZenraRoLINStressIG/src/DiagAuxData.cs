@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using Vector.Sax;
 using Vector.UI;
 using Vector.UI.Controls;
-using ZenraRo.Environment;
 using ZenraRo.Options.LIN;
 using ZenraRo.Options.LIN.Setup;
 using ZenraRo.StatisticMessages;

@@ -5,7 +5,6 @@ using ZenraRo.Threading;
 using Vector.Sax;
 using Vector.UI;
 using JaldaNex.LIN;
-using ZenraRo.Environment;
 using ZenraRo.StatisticMessages;
 using ZenraRo.Options.LIN.Setup;
 using ZenraRo.CAPL;

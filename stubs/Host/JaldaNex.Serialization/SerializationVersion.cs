@@ -26,5 +26,29 @@ namespace JaldaNex.Serialization
         {
             return new SerializationVersion(major, minor, patch);
         }
+
+        /// <summary>
+        /// True when this version is the given one or newer.
+        /// </summary>
+        public bool IsGreaterOrEqualTo(int major, int minor, int patch)
+        {
+            if (Major != major)
+            {
+                return Major > major;
+            }
+            if (Minor != minor)
+            {
+                return Minor > minor;
+            }
+            return Patch >= patch;
+        }
+
+        /// <summary>
+        /// True when this version is the given one or newer.
+        /// </summary>
+        public bool IsGreaterOrEqualTo(SerializationVersion version)
+        {
+            return IsGreaterOrEqualTo(version.Major, version.Minor, version.Patch);
+        }
     }
 }

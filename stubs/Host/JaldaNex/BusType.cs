@@ -12,5 +12,6 @@ namespace JaldaNex
         FlexRay = 7,
         Ethernet = 11,
         A429 = 13,
+        BusType_LIN = LIN,
     }
 }

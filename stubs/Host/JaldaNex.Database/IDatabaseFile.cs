@@ -1,0 +1,19 @@
+// Stand-in for the host's database file entry (namespace JaldaNex.Database).
+namespace JaldaNex.Database
+{
+    /// <summary>
+    /// A database file of the configuration.
+    /// </summary>
+    public interface IDatabaseFile
+    {
+        /// <summary>
+        /// The database's name.
+        /// </summary>
+        string Name { get; }
+
+        /// <summary>
+        /// The file's path.
+        /// </summary>
+        string Path { get; }
+    }
+}

@@ -1,0 +1,53 @@
+// Stand-in for the host's database library manager (namespace JaldaNex.DatabaseUtils): opens the
+// configuration's LIN database files (LDF) and serves their networks; the n-th LIN database file is
+// the network of LIN channel n.
+using System;
+using System.Collections.Generic;
+using JaldaNex.Database;
+using Vector.COMdbLib;
+
+namespace JaldaNex.DatabaseUtils
+{
+    /// <summary>
+    /// Gives access to the networks of the configuration's databases.
+    /// </summary>
+    public class DBLibManager : IDisposable
+    {
+        private readonly IDatabase mDatabase;
+
+        public DBLibManager(IDatabase database)
+        {
+            mDatabase = database;
+        }
+
+        /// <summary>
+        /// The LIN network assigned to the given channel (1-based), or null.
+        /// </summary>
+        public ILINBus GetLINNetworkForChannel(ushort channel)
+        {
+            if (mDatabase == null || channel == 0)
+            {
+                return null;
+            }
+            IList<IDatabaseFile> files = mDatabase.GetDatabaseFiles();
+            if (files == null || channel > files.Count)
+            {
+                return null;
+            }
+            IDatabaseFile file = files[channel - 1];
+            return LdfDatabase.Open(file.Path, file.Name);
+        }
+
+        /// <summary>
+        /// The name of the given network.
+        /// </summary>
+        public string GetNetworkName(ILINBus bus)
+        {
+            return bus == null ? "" : bus.Name;
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}

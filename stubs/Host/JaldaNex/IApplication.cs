@@ -1,0 +1,51 @@
+// Stand-in for the host's application interface (namespace JaldaNex): the host's services a part reaches through it.
+using System.Windows.Forms;
+
+namespace JaldaNex
+{
+    /// <summary>
+    /// The host application object handed to a part's start class.
+    /// </summary>
+    public interface IApplication
+    {
+        /// <summary>
+        /// The databases of the configuration.
+        /// </summary>
+        JaldaNex.Database.IDatabase Database { get; }
+
+        /// <summary>
+        /// The global options.
+        /// </summary>
+        IOptions Options { get; }
+
+        /// <summary>
+        /// The channel configuration.
+        /// </summary>
+        IConfiguration Configuration { get; }
+
+        /// <summary>
+        /// The host's write window.
+        /// </summary>
+        IWriteWindow WriteWindow { get; }
+
+        /// <summary>
+        /// Hands a key the part did not use to the host.
+        /// </summary>
+        void KeyDown(object sender, KeyEventArgs e);
+
+        /// <summary>
+        /// Hands a key the part did not use to the host.
+        /// </summary>
+        void KeyUp(object sender, KeyEventArgs e);
+
+        /// <summary>
+        /// Shows the online help page with the given id.
+        /// </summary>
+        void ShowHelp(uint helpId);
+
+        /// <summary>
+        /// Returns the host's symbol selection dialog.
+        /// </summary>
+        object GetSymbolSelectionDialog();
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in for the host's channel configuration (namespace JaldaNex).
+using System;
+
+namespace JaldaNex
+{
+    /// <summary>
+    /// The channel configuration of the host application.
+    /// </summary>
+    public interface IConfiguration
+    {
+        /// <summary>
+        /// Raised when the channel configuration has been changed.
+        /// </summary>
+        event EventHandler ChannelConfigurationChanged;
+
+        /// <summary>
+        /// Returns the number of channels of the given bus type.
+        /// </summary>
+        int GetChannels(BusType busType);
+    }
+}

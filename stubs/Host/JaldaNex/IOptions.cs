@@ -1,0 +1,26 @@
+// Stand-in for the host's global options (namespace JaldaNex).
+using System;
+
+namespace JaldaNex
+{
+    /// <summary>
+    /// The global options of the host application.
+    /// </summary>
+    public interface IOptions
+    {
+        /// <summary>
+        /// Raised when the options have been changed.
+        /// </summary>
+        event EventHandler OptionsChanged;
+
+        /// <summary>
+        /// True when numbers are shown in hexadecimal.
+        /// </summary>
+        bool HexadecimalNumberDisplay { get; }
+
+        /// <summary>
+        /// True when the measurement runs on real hardware, false when simulated.
+        /// </summary>
+        bool IsRealMode { get; }
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for the database library's signal (namespace Vector.COMdbLib).
+namespace Vector.COMdbLib
+{
+    /// <summary>
+    /// A signal of a database.
+    /// </summary>
+    public interface ISignal
+    {
+        string Name { get; }
+
+        /// <summary>
+        /// Length in bits.
+        /// </summary>
+        int BitCount { get; }
+
+        ulong InitialValue { get; }
+    }
+}

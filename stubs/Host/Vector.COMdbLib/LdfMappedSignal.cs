@@ -1,0 +1,95 @@
+// Stand-in for the database library's signal and its mapping (namespace Vector.COMdbLib): a signal read from a
+// LIN description file at its place in a frame; values are read and written little-endian from its start bit.
+using System;
+
+namespace Vector.COMdbLib
+{
+    /// <summary>
+    /// A signal of a LIN description file at its place in a frame.
+    /// </summary>
+    public class LdfMappedSignal : IMappedSignal, ISignal, ISignalRuntimeValue
+    {
+        public LdfMappedSignal(string name, int bitCount, ulong initialValue)
+        {
+            Name = name;
+            BitCount = bitCount;
+            InitialValue = initialValue;
+            Factor = 1.0;
+        }
+
+        public string Name { get; private set; }
+
+        public int BitCount { get; private set; }
+
+        public ulong InitialValue { get; private set; }
+
+        public int StartBit { get; private set; }
+
+        /// <summary>
+        /// Physical value = raw * Factor + Offset.
+        /// </summary>
+        public double Factor { get; set; }
+
+        public double Offset { get; set; }
+
+        public ISignal Signal
+        {
+            get { return this; }
+        }
+
+        public ISignalRuntimeValue SignalRuntimeValue
+        {
+            get { return this; }
+        }
+
+        /// <summary>
+        /// A copy of this signal mapped at the given start bit.
+        /// </summary>
+        public LdfMappedSignal MapAt(int startBit)
+        {
+            LdfMappedSignal mapped = (LdfMappedSignal)MemberwiseClone();
+            mapped.StartBit = startBit;
+            return mapped;
+        }
+
+        public void SetRawValueInt64(byte[] dataField, long rawValue)
+        {
+            for (int i = 0; i < BitCount; i++)
+            {
+                int bit = StartBit + i;
+                if (bit / 8 >= dataField.Length)
+                {
+                    break;
+                }
+                if (((rawValue >> i) & 1) != 0)
+                {
+                    dataField[bit / 8] |= (byte)(1 << (bit % 8));
+                }
+                else
+                {
+                    dataField[bit / 8] &= (byte)~(1 << (bit % 8));
+                }
+            }
+        }
+
+        public void GetRawPhysValuesInt64(byte[] dataField, ref long rawValue, ref double physValue)
+        {
+            long value = 0;
+            for (int i = 0; i < BitCount && i < 64; i++)
+            {
+                int bit = StartBit + i;
+                if (bit / 8 < dataField.Length && (dataField[bit / 8] & (1 << (bit % 8))) != 0)
+                {
+                    value |= 1L << i;
+                }
+            }
+            rawValue = value;
+            physValue = value * Factor + Offset;
+        }
+
+        public long PhysToRaw(double physValue)
+        {
+            return Factor == 0.0 ? 0 : (long)Math.Round((physValue - Offset) / Factor);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the bus filter of the host's symbol selection dialog (namespace Vector.SymbolSelection.Controls).
+namespace Vector.SymbolSelection.Controls
+{
+    /// <summary>
+    /// The buses whose symbols the dialog shows.
+    /// </summary>
+    public enum BusTypes
+    {
+        All = 0,
+        LIN = 1,
+    }
+}

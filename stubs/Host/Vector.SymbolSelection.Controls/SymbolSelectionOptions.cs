@@ -1,0 +1,13 @@
+// Stand-in for the options of the host's symbol selection dialog (namespace Vector.SymbolSelection.Controls).
+namespace Vector.SymbolSelection.Controls
+{
+    /// <summary>
+    /// What the symbol selection dialog offers.
+    /// </summary>
+    public class SymbolSelectionOptions
+    {
+        public bool MultiSelect { get; set; }
+
+        public BusTypes VisibleBusTypes { get; set; }
+    }
+}

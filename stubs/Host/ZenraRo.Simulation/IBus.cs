@@ -1,0 +1,25 @@
+// Stand-in for a bus of the host's simulation setup (namespace ZenraRo.Simulation).
+using System;
+using JaldaNex;
+
+namespace ZenraRo.Simulation
+{
+    /// <summary>
+    /// A bus of the simulation setup.
+    /// </summary>
+    public interface IBus
+    {
+        event EventHandler ChannelAttachmentChanged;
+
+        event EventHandler NameChanged;
+
+        BusType BusType { get; }
+
+        string Name { get; }
+
+        /// <summary>
+        /// True when the bus takes part in the measurement.
+        /// </summary>
+        bool Active { get; }
+    }
+}
