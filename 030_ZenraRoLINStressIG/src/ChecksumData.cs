@@ -192,7 +192,7 @@ namespace ZenraRo.LIN.StressIG
         }
         else
         {
-          ILINFrame frameInfo = channelData.GetFrameInfo(mHostEntry.Frame.NameInDb);
+          Vector.COMdbLib.ILINFrame frameInfo = channelData.GetFrameInfo(mHostEntry.Frame.NameInDb);
           // When the database gives no frame or no valid model, the enhanced model is assumed.
           Vector.COMdbLib.LinChecksumModel validModel = (frameInfo != null) && (Vector.COMdbLib.LinChecksumModel.LinChecksum_Invalid != frameInfo.CSModel) ? frameInfo.CSModel : Vector.COMdbLib.LinChecksumModel.LinChecksum_Enhanced;
           mValidModelCode = (Vector.COMdbLib.LinChecksumModel.LinChecksum_Enhanced == validModel) ? (int)LINChecksumModel.Enhanced : (int)LINChecksumModel.Classic;

@@ -98,17 +98,17 @@ namespace ZenraRo.LIN.StressIG
         private void AddFrame(System.Windows.Forms.TreeNode parentNode, Vector.COMdbLib.IConfigurableFrame cfgFrame, NodeProtocolVersion version)
         {
             string displayText = cfgFrame.LINFrame.Name;
-            if (version == NodeProtocolVersion.UpTo_LIN_1_3)
+            if (version == NodeProtocolVersion.LIN_2_0)
             {
                 uint msgId = 0xFFFF;
                 cfgFrame.GetMessageID(ref msgId);
-                displayText += " (" + JaldaNex.DatabaseUtils.Strings.STR_DIAG_DIALOG_FRAME_ID + "=" + mHostEntry.HostIG.AppData.GetHexDecNumberAsText(cfgFrame.LINFrame.ID) + ", " +
-                               JaldaNex.DatabaseUtils.Strings.STR_DIAG_DIALOG_MSG_ID   + "=" + mHostEntry.HostIG.AppData.GetHexDecNumberAsText((ushort)msgId)      + ")";
+                displayText += " (" + Strings.STR_DIAG_DIALOG_FRAME_ID + "=" + mHostEntry.HostIG.AppData.GetHexDecNumberAsText(cfgFrame.LINFrame.ID) + ", " +
+                               Strings.STR_DIAG_DIALOG_MSG_ID   + "=" + mHostEntry.HostIG.AppData.GetHexDecNumberAsText((ushort)msgId)      + ")";
             }
             else if (version == NodeProtocolVersion.LIN_2_1_And_Higher)
             {
-                displayText += " (" + JaldaNex.DatabaseUtils.Strings.STR_DIAG_DIALOG_FRAME_ID + "=" + mHostEntry.HostIG.AppData.GetHexDecNumberAsText(cfgFrame.LINFrame.ID) + ", " +
-                               JaldaNex.DatabaseUtils.Strings.STR_DIAG_DIALOG_POSITION_INDEX          + "=" + mHostEntry.HostIG.AppData.GetHexDecNumberAsText(cfgFrame.PositionIndex)           + ")";
+                displayText += " (" + Strings.STR_DIAG_DIALOG_FRAME_ID + "=" + mHostEntry.HostIG.AppData.GetHexDecNumberAsText(cfgFrame.LINFrame.ID) + ", " +
+                               Strings.STR_DIAG_DIALOG_POSITION_INDEX          + "=" + mHostEntry.HostIG.AppData.GetHexDecNumberAsText(cfgFrame.PositionIndex)           + ")";
             }
 
             parentNode.Nodes.Add(displayText);
@@ -132,7 +132,7 @@ namespace ZenraRo.LIN.StressIG
 
             // distinguish between message ID and position index
             uint msgIdOrPosIdx = 0xFFFF;
-            if (mNodeProtoVersion == NodeProtocolVersion.UpTo_LIN_1_3)
+            if (mNodeProtoVersion == NodeProtocolVersion.LIN_2_0)
             {
                 selCfgFrame.GetMessageID(ref msgIdOrPosIdx);
 

@@ -502,10 +502,10 @@ namespace ZenraRo.LIN.StressIG
                             }
                             else
                             {
-                                FRAME_TYPE frameType = data.Frame.GetFrameType();
+                                FrameData.FrameType frameType = data.Frame.GetFrameType();
                                 // Frame types other than normal have no signal table, and the
                                 // message label is shown instead.
-                                if (FRAME_TYPE.C_FRAME_TYPE_NORMAL == frameType)
+                                if (FrameData.FrameType.Unconditional == frameType)
                                 {
                                     // show this tab - only for the normal frames
                                     ShowSignalsDataView();

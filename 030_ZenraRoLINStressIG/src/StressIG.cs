@@ -155,7 +155,7 @@ namespace ZenraRo.LIN.StressIG
 			}
 
 			// register database change event handler
-			mApp.Database.DatabaseChanged += new Database.DatabaseChangedEventHandler( OnCANalyzer_DatabaseChanged );
+			mApp.Database.DatabaseChanged += new JaldaNex.Database.DatabaseChangedEventHandler( OnCANalyzer_DatabaseChanged );
 
 			// register hw change event handler
 			ILINApplication oLINAppli = mApp as ILINApplication;
@@ -252,7 +252,7 @@ namespace ZenraRo.LIN.StressIG
 				}
 
 				// unregister database change event handler
-				mApp.Database.DatabaseChanged -= new Database.DatabaseChangedEventHandler( OnCANalyzer_DatabaseChanged );			
+				mApp.Database.DatabaseChanged -= new JaldaNex.Database.DatabaseChangedEventHandler( OnCANalyzer_DatabaseChanged );			
 
 				// unregister hw change event handler
 				ILINApplication oLINAppli = mApp as ILINApplication;

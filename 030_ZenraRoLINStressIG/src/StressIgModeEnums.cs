@@ -2,7 +2,8 @@ namespace ZenraRo.LIN.StressIG {
 
     internal enum BaudrateMode {
         Automatic,
-        Manual
+        Manual,
+        Disabled
     }
 
     internal enum CANwinEvent {
@@ -223,6 +224,7 @@ namespace ZenraRo.LIN.StressIG {
 
     internal enum TimingUnits {
         Bits,
-        Milliseconds
+        Milliseconds,
+        None
     }
 }

@@ -10,7 +10,7 @@ namespace ZenraRo.LIN.StressIG {
     /// </summary>
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [DebuggerNonUserCode]
-    internal class Strings {
+    internal partial class Strings {
         private static ResourceManager resourceMan;
         private static CultureInfo resourceCulture;
 
