@@ -1,0 +1,150 @@
+// Host stand-in: the application object with the LIN services, the configuration's LIN databases (one LDF file per
+// LIN channel), options, channels, the simulation setup, the write window, help and the symbol selection dialog.
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using JaldaNex;
+using JaldaNex.Database;
+using JaldaNex.DatabaseUtils;
+using JaldaNex.LIN;
+using Vector.COMdbLib;
+using Vector.SymbolSelection.Controls;
+using ZenraRo.Simulation;
+
+namespace HostStart.Lin
+{
+    /// <summary>
+    /// The host application as a LIN application; saved configurations refer to it, not copy it.
+    /// </summary>
+    public class HostApplication : ZenraRo.IApplication, CANalyzer.LIN.ILINApplication, ISerializable
+    {
+        public HostApplication(params string[] databasePaths)
+        {
+            Database = new HostDatabase(databasePaths);
+            Options = new HostOptions();
+            Configuration = new HostConfiguration(Math.Max(1, databasePaths.Length));
+            WriteWindow = new HostWriteWindow();
+            LinRtTransmitter = new HostLinRtTransmitter();
+            HostSetup setup = new HostSetup();
+            for (int channel = 1; channel <= Configuration.GetChannels(BusType.LIN); channel++)
+            {
+                ILINBus bus = new DBLibManager(Database).GetLINNetworkForChannel((ushort)channel);
+                setup.Add(new HostBus(bus != null ? bus.Name : "LIN " + channel, (ushort)channel));
+            }
+            SimulationSetup = setup;
+            Current = this;
+        }
+
+        /// <summary>
+        /// The application the last started host runs; a loaded configuration is bound to it.
+        /// </summary>
+        public static HostApplication Current { get; private set; }
+
+        public IDatabase Database { get; private set; }
+
+        public IOptions Options { get; private set; }
+
+        public IConfiguration Configuration { get; private set; }
+
+        public IWriteWindow WriteWindow { get; private set; }
+
+        public ISetup SimulationSetup { get; private set; }
+
+        public ILINRtTransmitter LinRtTransmitter { get; private set; }
+
+        /// <summary>
+        /// The edition flags: false, so the configuration stays locked, unless a caller sets them.
+        /// </summary>
+        public bool IsCANoePro { get; set; }
+
+        public bool IsCANoeRun { get; set; }
+
+        /// <summary>
+        /// The help page last asked for.
+        /// </summary>
+        public uint? LastHelpId { get; private set; }
+
+        /// <summary>
+        /// The dialog GetSymbolSelectionDialog handed out last.
+        /// </summary>
+        public SymbolSelectionDialog LastSymbolSelectionDialog { get; private set; }
+
+        public event EventHandler LINHardwareCfgChanged;
+
+        public void KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        public void KeyUp(object sender, KeyEventArgs e)
+        {
+        }
+
+        public void ShowHelp(uint helpId)
+        {
+            LastHelpId = helpId;
+            Console.WriteLine("Help: page {0}", helpId);
+        }
+
+        /// <summary>
+        /// A symbol selection dialog offering the frames of the LIN databases.
+        /// </summary>
+        public object GetSymbolSelectionDialog()
+        {
+            List<SymbolSelectionItem> items = new List<SymbolSelectionItem>();
+            foreach (IDatabaseFile file in Database.GetDatabaseFiles())
+            {
+                ILINBus bus = LdfDatabase.Open(file.Path, file.Name);
+                if (bus == null)
+                    continue;
+                foreach (ILINFrame frame in bus.LINFrames)
+                {
+                    items.Add(new SymbolSelectionItem(BusType.LIN, file.Name, frame.Name, SymbolItemType.SymbolItemType_Message));
+                }
+            }
+            LastSymbolSelectionDialog = new SymbolSelectionDialog(items);
+            return LastSymbolSelectionDialog;
+        }
+
+        /// <summary>
+        /// The suppliers named by the slaves' product ids (supplier id, node name).
+        /// </summary>
+        public SortedList<ushort, string> GetLINSupplierInfos()
+        {
+            SortedList<ushort, string> suppliers = new SortedList<ushort, string>();
+            foreach (IDatabaseFile file in Database.GetDatabaseFiles())
+            {
+                ILINBus bus = LdfDatabase.Open(file.Path, file.Name);
+                if (bus == null)
+                    continue;
+                foreach (ILINSlaveNode slave in bus.LINSlaveNodes)
+                {
+                    uint supplier = 0xFFFF;
+                    slave.GetSupplierID(ref supplier);
+                    if (supplier != 0xFFFF && !suppliers.ContainsKey((ushort)supplier))
+                        suppliers.Add((ushort)supplier, slave.Name);
+                }
+            }
+            return suppliers;
+        }
+
+        public ILINNetworkInfo GetLinNetworkInfo(uint channel)
+        {
+            return new HostLinNetworkInfo(new DBLibManager(Database).GetLINNetworkForChannel((ushort)channel) as LdfBus);
+        }
+
+        /// <summary>
+        /// Tells the blocks that the LIN hardware configuration has changed.
+        /// </summary>
+        public void RaiseLINHardwareCfgChanged()
+        {
+            if (LINHardwareCfgChanged != null)
+                LINHardwareCfgChanged(this, EventArgs.Empty);
+        }
+
+        public void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.SetType(typeof(HostApplicationReference));
+        }
+    }
+}

@@ -1,0 +1,35 @@
+// Host stand-in: the channel configuration.
+using System;
+using JaldaNex;
+
+namespace HostStart.Lin
+{
+    /// <summary>
+    /// The channel configuration: the number of LIN channels.
+    /// </summary>
+    public class HostConfiguration : IConfiguration
+    {
+        public HostConfiguration(int linChannels)
+        {
+            LinChannels = linChannels;
+        }
+
+        public event EventHandler ChannelConfigurationChanged;
+
+        public int LinChannels { get; set; }
+
+        public int GetChannels(BusType busType)
+        {
+            return busType == BusType.LIN ? LinChannels : 0;
+        }
+
+        /// <summary>
+        /// Tells the blocks that the channel configuration was changed.
+        /// </summary>
+        public void RaiseChannelConfigurationChanged()
+        {
+            if (ChannelConfigurationChanged != null)
+                ChannelConfigurationChanged(this, EventArgs.Empty);
+        }
+    }
+}

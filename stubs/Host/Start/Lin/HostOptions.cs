@@ -1,0 +1,32 @@
+// Host stand-in: the global options.
+using System;
+using JaldaNex;
+
+namespace HostStart.Lin
+{
+    /// <summary>
+    /// The global options: number display and real or simulated mode.
+    /// </summary>
+    public class HostOptions : IOptions
+    {
+        public HostOptions()
+        {
+            IsRealMode = true;
+        }
+
+        public event EventHandler OptionsChanged;
+
+        public bool HexadecimalNumberDisplay { get; set; }
+
+        public bool IsRealMode { get; set; }
+
+        /// <summary>
+        /// Tells the blocks that the options were changed (OK in the options dialog).
+        /// </summary>
+        public void RaiseOptionsChanged()
+        {
+            if (OptionsChanged != null)
+                OptionsChanged(this, EventArgs.Empty);
+        }
+    }
+}

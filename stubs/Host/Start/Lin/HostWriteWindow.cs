@@ -1,0 +1,27 @@
+// Host stand-in: the write window; keeps and prints the messages.
+using System;
+using System.Collections.Generic;
+using JaldaNex;
+
+namespace HostStart.Lin
+{
+    /// <summary>
+    /// The host's message window.
+    /// </summary>
+    public class HostWriteWindow : IWriteWindow
+    {
+        public HostWriteWindow()
+        {
+            Lines = new List<string>();
+        }
+
+        public List<string> Lines { get; private set; }
+
+        public void Write(int level, int messageId, string[] arguments)
+        {
+            string line = string.Format("[{0}] message {1}: {2}", level, messageId, string.Join(", ", arguments));
+            Lines.Add(line);
+            Console.WriteLine("Write: {0}", line);
+        }
+    }
+}
