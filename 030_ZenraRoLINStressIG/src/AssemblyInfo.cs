@@ -19,6 +19,9 @@ using System.Runtime.InteropServices;
 // COM, set the ComVisible attribute to true on that type.
 [assembly: ComVisible(false)]
 
+// The unit tests reach the module's internal model and grids.
+[assembly: InternalsVisibleTo("ZenraRo.LIN.StressIG.Tests")]
+
 // The following GUID is for the ID of the typelib if this project is exposed to COM
 [assembly: Guid("0e3abaf6-87bb-4fef-ac01-4f44048c4bbe")]
 

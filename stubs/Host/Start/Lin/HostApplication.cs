@@ -17,6 +17,7 @@ namespace HostStart.Lin
     /// <summary>
     /// The host application as a LIN application; saved configurations refer to it, not copy it.
     /// </summary>
+    [Serializable]
     public class HostApplication : ZenraRo.IApplication, CANalyzer.LIN.ILINApplication, ISerializable
     {
         public HostApplication(params string[] databasePaths)
