@@ -33,6 +33,9 @@ namespace ZenraRo.LIN.StressIG
             Rows.Clear();
             if (entryData != null)
             {
+                // the bytes may have been edited in the raw data view
+                ChannelData chanData = entryData.GetChannelData();
+                entryData.Frame.UpdateSignalValuesFromRawDataBytes((chanData != null) ? chanData.GetFrameInfo(entryData.Frame.Id) : null);
                 foreach (SignalData signal in entryData.Frame.Signals)
                 {
                     int rowIndex = Rows.Add();

@@ -23,6 +23,31 @@ internal sealed class Harness : IDisposable
         App.IsCANoePro = configurationAllowed;
         Block = new StressIG(App);
         Form = (StressIGForm)Block.Control;
+        mWindow = new Form { Width = 900, Height = 640 };
+        Form.Dock = DockStyle.Fill;
+        mWindow.Controls.Add(Form);
+        mWindow.Show();
+        Pump();
+    }
+
+    private readonly Form mWindow;
+
+    /// <summary>
+    /// Lets the window handle what is queued (refreshes after edits).
+    /// </summary>
+    public static void Pump()
+    {
+        for (int i = 0; i < 5; i++)
+            Application.DoEvents();
+    }
+
+    /// <summary>
+    /// Types the value into the cell of the grid as the user does.
+    /// </summary>
+    public static void Type(DataGridView grid, int column, int row, object value)
+    {
+        grid.Rows[row].Cells[column].Value = value;
+        Pump();
     }
 
     public T Find<T>(string name) where T : Control
@@ -49,15 +74,16 @@ internal sealed class Harness : IDisposable
     public StressEntryData AddRawEntry(string frameId)
     {
         ToolItem("rawFrameToolStripMenuItem").PerformClick();
+        Pump();
         DataGridViewRow row = Entries.Rows[Entries.Rows.Count - 1];
-        row.Cells[(int)ColumnsEntries.FrameId].Value = frameId;
-        Entries.CurrentCell = row.Cells[(int)ColumnsEntries.FrameId];
+        Type(Entries, (int)ColumnsEntries.FrameId, row.Index, frameId);
         return (StressEntryData)row.Tag;
     }
 
     public void SelectView(EntryViews view)
     {
         Find<TabControl>("tabControlViews").SelectedIndex = (int)view;
+        Pump();
     }
 
     /// <summary>
@@ -86,10 +112,12 @@ internal sealed class Harness : IDisposable
     {
         typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
             .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+        Pump();
     }
 
     public void Dispose()
     {
         Block.Dispose();
+        mWindow.Dispose();
     }
 }

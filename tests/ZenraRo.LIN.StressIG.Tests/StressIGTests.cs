@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using HostStart;
 using HostStart.Lin;
@@ -56,6 +57,7 @@ public class StressIGTests
         using (Harness h = new Harness())
         {
             h.ToolItem("rawFrameToolStripMenuItem").PerformClick();
+            Harness.Pump();
             Harness.OnNextModal(dialog =>
             {
                 ListBox list = dialog.Controls.OfType<ListBox>().Single();
@@ -63,6 +65,7 @@ public class StressIGTests
                 dialog.DialogResult = DialogResult.OK;
             });
             h.ToolItem("symbolicFrameToolStripMenuItem").PerformClick();
+            Harness.Pump();
 
             Assert.Equal(2, h.Entries.Rows.Count);
             StressEntryData symbolic = (StressEntryData)h.Entries.Rows[1].Tag;
@@ -81,6 +84,7 @@ public class StressIGTests
             StressEntryData light = h.AddRawEntry("33");
             StressEntryData door = h.AddRawEntry("16");
             h.ToolItem("toolStripButtonMoveUp").PerformClick();
+            Harness.Pump();
             Assert.Same(door, h.Form.Data.Entries[0]);
 
             h.Entries.Sort(h.Entries.Columns[(int)ColumnsEntries.FrameId], System.ComponentModel.ListSortDirection.Descending);
@@ -89,6 +93,7 @@ public class StressIGTests
             h.Entries.CurrentCell = h.Entries.Rows[0].Cells[(int)ColumnsEntries.FrameId];
             Harness.OnNextModal(box => box.DialogResult = DialogResult.Yes);
             h.ToolItem("toolStripButtonRemove").PerformClick();
+            Harness.Pump();
             Assert.Equal(new[] { door }, h.Form.Data.Entries.ToArray());
         }
     }
@@ -130,22 +135,22 @@ public class StressIGTests
         {
             StressEntryData light = h.AddRawEntry("33");
             h.SelectView(EntryViews.RawData);
-            h.Find<RawDataGrid>("rawDataGridCtrl").Rows[0].Cells[0].Value = "7";
+            Harness.Type(h.Find<RawDataGrid>("rawDataGridCtrl"), 0, 0, "7");
             Assert.Equal(7, light.Frame.RawSettings.DataBytes[0]);
-            Assert.Equal(7UL, light.Frame.Signals.Single(s => s.Name == "LightCmd").RawValue);
-            // enhanced checksum over PID 0x61 and 07 03 FF FF
-            Assert.Equal(0x93, light.Frame.RawSettings.CSData.Value);
+            // enhanced checksum over PID 0x61 and 07 FF FF FF
+            Assert.Equal(0x97, light.Frame.RawSettings.CSData.Value);
 
             h.SelectView(EntryViews.SignalsData);
             DataGridView signals = h.Find<SignalDataGrid>("signalDataGridCtrl");
+            Assert.Equal(7UL, light.Frame.Signals.Single(s => s.Name == "LightCmd").RawValue);
             DataGridViewRow level = signals.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "LightLevel");
-            level.Cells[(int)ColSignalData.RawValue].Value = "9";
+            Harness.Type(signals, (int)ColSignalData.RawValue, level.Index, "9");
             Assert.Equal(0xF9, light.Frame.RawSettings.DataBytes[1]);
 
             h.SelectView(EntryViews.RawData);
             DataGridView checksum = h.Find<ChecksumDataGrid>("csDataGridCtrl");
-            checksum.Rows[0].Cells[(int)ColumnsCsData.CsType].Value = "STR_CSTYPE_MANUAL";
-            checksum.Rows[0].Cells[(int)ColumnsCsData.CsValue].Value = "1";
+            Harness.Type(checksum, (int)ColumnsCsData.CsType, 0, "STR_CSTYPE_MANUAL");
+            Harness.Type(checksum, (int)ColumnsCsData.CsValue, 0, "1");
             Assert.True(light.Frame.RawSettings.CSData.IsCsValueStressed());
             Assert.Equal(EntryAction.SendFrameError, light.GetCurrentAction());
         }
@@ -159,19 +164,22 @@ public class StressIGTests
             StressEntryData door = h.AddRawEntry("16");
             h.SelectView(EntryViews.HeaderData);
             DataGridView header = h.Find<HeaderDataGrid>("headerDataGridCtrl");
-            header.Rows[1].Cells[(int)ColHeaderData.SyncByte].Value = "0x54";
+            Harness.Type(header, (int)ColHeaderData.SyncByte, 1, "0x54");
             Assert.Equal(0x54, door.Frame.HeaderSettings.GetHeaderComponent(HeaderComponentType.SyncByte).Value);
             Assert.True(door.Frame.IsHeaderStressed());
 
-            CheckBox baudOverride = h.Find<CheckBox>("HdrBaudrateCheckBox");
+            // the baudrate page is taken off the tab control; its controls stay with the view manager
+            CheckBox baudOverride = (CheckBox)typeof(StressIGForm).GetField("HdrBaudrateCheckBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(h.Form);
             baudOverride.Checked = true;
+            Harness.Pump();
             Assert.Equal(BaudrateMode.Manual, door.Frame.HeaderSettings.Baudrate.Mode);
             baudOverride.Checked = false;
+            Harness.Pump();
             Assert.Equal(BaudrateMode.Disabled, door.Frame.HeaderSettings.Baudrate.Mode);
 
             h.SelectView(EntryViews.ResponseData);
             DataGridView response = h.Find<ResponseDataGrid>("RespDataGridCtrl");
-            response.Rows[0].Cells[(int)ColRespData.RespSpace].Value = "40";
+            Harness.Type(response, (int)ColRespData.RespSpace, 0, "40");
             Assert.Equal(40, door.Frame.ResponseSettings.GetComponentValue(1));
             Assert.True(door.Frame.ResponseSettings.IsStressed());
         }
@@ -187,8 +195,8 @@ public class StressIGTests
             Assert.True(h.Find<Panel>("SigDiagnosticPanel").Visible);
 
             DataGridView diag = h.Find<DiagnosticDataGrid>("diagnosticDataGridCtrl");
-            diag.Rows[(int)RowDiagData.RawByte2].Cells[(int)ColDiagData.RawValue].Value = "0x06";
-            diag.Rows[(int)RowDiagData.RawByte3].Cells[(int)ColDiagData.RawValue].Value = "0xB0";
+            Harness.Type(diag, (int)ColDiagData.RawValue, (int)RowDiagData.RawByte2, "0x06");
+            Harness.Type(diag, (int)ColDiagData.RawValue, (int)RowDiagData.RawByte3, "0xB0");
             Assert.Equal(ReconfCommandType.AssignNAD, DiagAuxData.GetReconfCommandType(request));
             Assert.Equal("STR_DIAG_NEW_NAD", diag.Rows[(int)RowDiagData.RawByte8].Cells[(int)ColDiagData.Field].Value);
 
