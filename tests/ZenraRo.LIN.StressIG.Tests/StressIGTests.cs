@@ -137,8 +137,8 @@ public class StressIGTests
             h.SelectView(EntryViews.RawData);
             Harness.Type(h.Find<RawDataGrid>("rawDataGridCtrl"), 0, 0, "7");
             Assert.Equal(7, light.Frame.RawSettings.DataBytes[0]);
-            // enhanced checksum over PID 0x61 and 07 FF FF FF
-            Assert.Equal(0x97, light.Frame.RawSettings.CSData.Value);
+            // enhanced checksum over PID 0x61 and 07 F3 FF FF (LightLevel starts at 3)
+            Assert.Equal(0xA3, light.Frame.RawSettings.CSData.Value);
 
             h.SelectView(EntryViews.SignalsData);
             DataGridView signals = h.Find<SignalDataGrid>("signalDataGridCtrl");
