@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using HostStart;
 using HostStart.Lin;
+using JaldaNex;
 using Vector.SymbolSelection.Controls;
 using ZenraRo.LIN.StressIG;
 using Xunit;

@@ -25,5 +25,6 @@ namespace JaldaNex
         kFunctionBusFunctionalEndPoint,
         kFunctionBusPort,
         kFunctionBusParticipant,
+        SymbolItemType_Message = Message,
     }
 }

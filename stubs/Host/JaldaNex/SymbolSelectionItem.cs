@@ -19,5 +19,10 @@ namespace JaldaNex
         public string FullName { get; set; }
         public string Description { get; set; }
         public string NetworkName { get; set; }
+
+        public override string ToString()
+        {
+            return DatabaseName + "::" + MessageName;
+        }
     }
 }

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using JaldaNex;
 
 namespace Vector.SymbolSelection.Controls
 {

@@ -100,7 +100,7 @@ namespace HostStart.Lin
                     continue;
                 foreach (ILINFrame frame in bus.LINFrames)
                 {
-                    items.Add(new SymbolSelectionItem(BusType.LIN, file.Name, frame.Name, SymbolItemType.SymbolItemType_Message));
+                    items.Add(new SymbolSelectionItem { BusType = BusType.LIN, DatabaseName = file.Name, MessageName = frame.Name, ItemType = SymbolItemType.SymbolItemType_Message });
                 }
             }
             LastSymbolSelectionDialog = new SymbolSelectionDialog(items);
