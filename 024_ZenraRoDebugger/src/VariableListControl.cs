@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
-using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
@@ -12,7 +11,6 @@ using DevExpress.XtraTreeList.ViewInfo;
 using Vector.Common.DevExpress;
 using Vector.Common.Forms;
 using System.Linq;
-using Vector.Common.Common.Filtering;
 
 namespace ZenraRo.Debugger
 {
@@ -26,7 +24,7 @@ namespace ZenraRo.Debugger
         protected DebuggerModel mModel = null;
         protected readonly bool mIsWatchList;
         private bool VisibleVariableValuesAreUpdating;
-        private SearchRequest mSearchRequest;
+        private SearchRequest mSearchRequest = new SearchRequest();
         /// <summary>
         /// Ids of expanded nodes, used to restore expansion when nodes are rebuilt.
         /// </summary>
@@ -60,7 +58,7 @@ namespace ZenraRo.Debugger
             }
             mTreeListService = new XtraTreeListGeneralService(mTreeListVariables);
             mKeyboardService = new XtraTreeListKeyboardNavigationService(mTreeListVariables);
-            TreeListControl.ToolTipController = new Common.DevExpress.XtraToolTipController();
+            TreeListControl.ToolTipController = new Vector.Common.DevExpress.XtraToolTipController();
             // Removed again in Dispose.
             mDebuggerComponent.Application.Options.OptionsChanged += Options_OptionsChanged;
         }
@@ -352,6 +350,21 @@ namespace ZenraRo.Debugger
         #endregion
 
         #region TreeList Event Handlers
+
+        private void mTreeListVariables_CreateCustomNode(object sender, DevExpress.XtraTreeList.CreateCustomNodeEventArgs e)
+        {
+            // Every node of the list is a TreeListNodeVariable; its tag is the variable (a
+            // WatchedVariable in the watch list).
+            e.Node = new TreeListNodeVariable(e.NodeID, e.Owner, (IVariable)e.Tag, GetVariableFromModel, AppendVariableNodesToTreeList);
+        }
+
+        /// <summary>
+        /// The model's variable with the Id, for reconnecting a watched variable; null while it does not exist.
+        /// </summary>
+        private IVariable GetVariableFromModel(string oVariableId)
+        {
+            return mModel != null ? mModel.FindVariable(oVariableId) : null;
+        }
 
         private void VariableListControl_Load(object sender, EventArgs e)
         {

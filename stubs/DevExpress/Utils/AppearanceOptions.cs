@@ -7,5 +7,6 @@ namespace DevExpress.Utils
         public bool UseBackColor { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseTextOptions { get; set; }
+        public bool UseImage { get; set; }
     }
 }

@@ -180,5 +180,7 @@ namespace DevExpress.Utils
             }
             base.Dispose(disposing);
         }
+        /// <summary>How long a hint stays (ms); the stand-in's hints stay until hidden.</summary>
+        public int AutoPopDelay { get; set; } = 5000;
     }
 }

@@ -11,6 +11,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Menu;
 using DevExpress.XtraTreeList.Nodes;
+using DevExpress.XtraTreeList.Nodes.Operations;
 using DevExpress.XtraTreeList.ViewInfo;
 
 namespace DevExpress.XtraTreeList
@@ -308,6 +309,278 @@ namespace DevExpress.XtraTreeList
                 HideEditor();
                 e.Handled = true;
             }
+        }
+
+        private int mUnboundLoad;
+        private int mReloadLock;
+        private int mNextNodeId;
+        private object mDataSource;
+        private object mStateImageList;
+
+        public event CreateCustomNodeEventHandler CreateCustomNode;
+        public new event BeforeExpandEventHandler BeforeExpand;
+        public new event BeforeCollapseEventHandler BeforeCollapse;
+        public new event NodeEventHandler AfterExpand;
+        public new event NodeEventHandler AfterCollapse;
+        public event NodeChangedEventHandler NodeChanged;
+        public event CompareNodeValuesEventHandler CompareNodeValues;
+        public event ValidateNodeEventHandler ValidateNode;
+        public event CalcNodeDragImageIndexEventHandler CalcNodeDragImageIndex;
+        public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
+        public event EventHandler TopVisibleNodeIndexChanged;
+        public event EventHandler EndSorting;
+        public event FilterNodeEventHandler FilterNode;
+        public event ColumnChangedEventHandler ColumnChanged;
+        public event GetStateImageEventHandler GetStateImage;
+        public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
+
+        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+        public TreeListOptionsNavigation OptionsNavigation { get; } = new TreeListOptionsNavigation();
+        public Rectangle CustomizationFormBounds { get; set; }
+        public string KeyFieldName { get; set; } = "ID";
+        public string ParentFieldName { get; set; } = "ParentID";
+        public TreeListNodesIterator NodesIterator => new TreeListNodesIterator(this);
+
+        /// <summary>True between BeginUnboundLoad and EndUnboundLoad.</summary>
+        protected internal bool IsUnboundLoad => mUnboundLoad > 0;
+
+        /// <summary>
+        /// The state images: an ImageCollection (or ImageList) whose images the nodes' state images index.
+        /// </summary>
+        public new object StateImageList
+        {
+            get { return mStateImageList; }
+            set
+            {
+                mStateImageList = value;
+                if (value is DevExpress.Utils.ImageCollection collection)
+                {
+                    var list = new ImageList { ImageSize = collection.ImageSize, ColorDepth = ColorDepth.Depth32Bit };
+                    foreach (Image image in collection.Images)
+                    {
+                        list.Images.Add(image);
+                    }
+                    base.StateImageList = list;
+                }
+                else
+                {
+                    base.StateImageList = value as ImageList;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The records shown (an IList or a BindingSource); each record is a node, its columns read the
+        /// record's fields and records with a ParentFieldName value are children of the record with that key.
+        /// </summary>
+        public object DataSource
+        {
+            get { return mDataSource; }
+            set
+            {
+                mDataSource = value;
+                ReloadNodes();
+            }
+        }
+
+        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag)
+        {
+            TreeListNodes owner = parentNode != null ? parentNode.Nodes : Nodes;
+            var e = new CreateCustomNodeEventArgs(mNextNodeId++, owner, tag);
+            CreateCustomNode?.Invoke(this, e);
+            if (e.Node == null)
+            {
+                TreeListNode node = AppendNode(nodeData, parentNode);
+                node.Tag = tag;
+                return node;
+            }
+            e.Node.Tag = tag;
+            e.Node.SetInitialValues(nodeData as object[] ?? new[] { nodeData });
+            owner.Add(e.Node);
+            return e.Node;
+        }
+
+        public void DeleteNode(TreeListNode node)
+        {
+            if (node == null)
+            {
+                return;
+            }
+            TreeListNodes owner = node.ParentNode != null ? node.ParentNode.Nodes : Nodes;
+            owner.Remove(node);
+            NodeChanged?.Invoke(this, new NodeChangedEventArgs(node, NodeChangeTypeEnum.Remove));
+        }
+
+        public void ClearNodes()
+        {
+            Nodes.Clear();
+        }
+
+        public void BeginUnboundLoad()
+        {
+            mUnboundLoad++;
+            BeginUpdate();
+        }
+
+        public void EndUnboundLoad()
+        {
+            if (mUnboundLoad > 0)
+            {
+                mUnboundLoad--;
+                EndUpdate();
+            }
+        }
+
+        /// <summary>
+        /// Asks FilterNode for every node; a node the handler does not decide stays shown.
+        /// </summary>
+        public void FilterNodes()
+        {
+            NodesIterator.DoOperation(node =>
+            {
+                var e = new FilterNodeEventArgs(node);
+                FilterNode?.Invoke(this, e);
+                if (!e.Handled)
+                {
+                    node.Visible = true;
+                }
+            });
+        }
+
+        /// <summary>
+        /// Writes the active editor's value into the focused cell.
+        /// </summary>
+        public void PostEditor()
+        {
+            if (mActiveEditor != null && !Equals(mActiveEditor.EditValue, mEditorNode.GetValue(mEditorColumn)))
+            {
+                mEditorNode.SetValue(mEditorColumn, mActiveEditor.EditValue);
+            }
+        }
+
+        /// <summary>
+        /// Shows the node's current values (of its record, for a bound node), state image and style.
+        /// </summary>
+        public void RefreshNode(TreeListNode node)
+        {
+            if (node == null)
+            {
+                return;
+            }
+            node.UpdateText();
+            if (GetStateImage != null)
+            {
+                var e = new GetStateImageEventArgs(node, -1);
+                GetStateImage(this, e);
+                node.TreeNode.StateImageIndex = e.NodeImageIndex;
+            }
+            if (NodeCellStyle != null && VisibleColumns.Count > 0)
+            {
+                var appearance = new DevExpress.Utils.AppearanceObject { Font = Font };
+                NodeCellStyle(this, new GetCustomNodeCellStyleEventArgs(node, VisibleColumns[0], appearance));
+                node.TreeNode.NodeFont = appearance.Font.Equals(Font) ? null : appearance.Font;
+            }
+        }
+
+        public void LockReloadNodes()
+        {
+            mReloadLock++;
+        }
+
+        public void UnlockReloadNodes()
+        {
+            if (mReloadLock > 0 && --mReloadLock == 0)
+            {
+                ReloadNodes();
+            }
+        }
+
+        protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeExpand(e);
+            if (e.Node.Tag is TreeListNode node)
+            {
+                if (node.Nodes.Count == 0 && e.Node.Nodes.Count == 1 && TreeListNode.IsPlaceholder(e.Node.Nodes[0]))
+                {
+                    e.Node.Nodes.Clear();
+                }
+                var args = new BeforeExpandEventArgs(node);
+                BeforeExpand?.Invoke(this, args);
+                e.Cancel = !args.CanExpand;
+            }
+        }
+
+        protected override void OnAfterExpand(TreeViewEventArgs e)
+        {
+            base.OnAfterExpand(e);
+            if (e.Node.Tag is TreeListNode node)
+            {
+                AfterExpand?.Invoke(this, new NodeEventArgs(node));
+            }
+        }
+
+        protected override void OnBeforeCollapse(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeCollapse(e);
+            if (e.Node.Tag is TreeListNode node)
+            {
+                var args = new BeforeCollapseEventArgs(node);
+                BeforeCollapse?.Invoke(this, args);
+                e.Cancel = !args.CanCollapse;
+            }
+        }
+
+        protected override void OnAfterCollapse(TreeViewEventArgs e)
+        {
+            base.OnAfterCollapse(e);
+            if (e.Node.Tag is TreeListNode node)
+            {
+                AfterCollapse?.Invoke(this, new NodeEventArgs(node));
+            }
+        }
+
+        private void ReloadNodes()
+        {
+            if (mReloadLock > 0)
+            {
+                return;
+            }
+            object source = mDataSource is BindingSource binding ? binding.List : mDataSource;
+            var records = (source as System.Collections.IEnumerable)?.Cast<object>().Where(r => r != null && !(r is Type)).ToList() ?? new List<object>();
+            BeginUpdate();
+            Nodes.Clear();
+            var nodesByKey = new Dictionary<object, TreeListNode>();
+            var pending = new List<object>(records);
+            while (pending.Count > 0)
+            {
+                int before = pending.Count;
+                foreach (object record in pending.ToList())
+                {
+                    object parentKey = TreeListNode.ReadField(record, ParentFieldName);
+                    TreeListNode parent = null;
+                    if (parentKey != null && !nodesByKey.TryGetValue(parentKey, out parent))
+                    {
+                        continue;
+                    }
+                    TreeListNodes owner = parent != null ? parent.Nodes : Nodes;
+                    TreeListNode node = owner.Add(new object[0]);
+                    node.Tag = record;
+                    object key = TreeListNode.ReadField(record, KeyFieldName);
+                    if (key != null)
+                    {
+                        nodesByKey[key] = node;
+                    }
+                    RefreshNode(node);
+                    pending.Remove(record);
+                }
+                if (pending.Count == before)
+                {
+                    break;
+                }
+            }
+            EndUpdate();
         }
     }
 }

@@ -4,5 +4,6 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsSelection
     {
         public bool MultiSelect { get; set; }
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
     }
 }

@@ -50,5 +50,15 @@ namespace JaldaNex.Serialization
         {
             return IsGreaterOrEqualTo(version.Major, version.Minor, version.Patch);
         }
+
+        public static bool operator >=(SerializationVersion left, SerializationVersion right)
+        {
+            return left.IsGreaterOrEqualTo(right);
+        }
+
+        public static bool operator <=(SerializationVersion left, SerializationVersion right)
+        {
+            return right.IsGreaterOrEqualTo(left);
+        }
     }
 }

@@ -277,7 +277,7 @@ namespace ZenraRo.Debugger.Windows.Breakpoints
     #endregion
 
     private DevExpress.XtraTreeList.TreeList mTreeListBreakpoints;
-    private Common.Forms.SearchControl mSearchControl;
+    private Vector.Common.Forms.SearchControl mSearchControl;
     private System.Windows.Forms.Label mSearchLabel;
     private System.Windows.Forms.ComboBox mComboBoxSearchColumns;
     private System.Windows.Forms.ToolStrip toolStrip1;

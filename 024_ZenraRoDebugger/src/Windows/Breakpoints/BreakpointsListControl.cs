@@ -8,7 +8,6 @@ namespace ZenraRo.Debugger.Windows.Breakpoints
   using System.Windows.Forms;
 
   using DevExpress.Utils;
-  using DevExpress.XtraEditors.Container;
   using DevExpress.XtraGrid;
   using DevExpress.XtraTreeList;
   using DevExpress.XtraTreeList.Columns;

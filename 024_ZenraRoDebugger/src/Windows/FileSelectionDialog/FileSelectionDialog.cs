@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Resources;
-using Vector.Common.Diagnostic;
 using Vector.Common.DevExpress;
 using Vector.Common.Forms;
 

@@ -16,7 +16,7 @@ namespace DevExpress.XtraEditors.ViewInfo
         }
 
         public ArrayList LeftButtons { get; } = new ArrayList();
-        public ArrayList RightButtons { get; } = new ArrayList();
+        public System.Collections.Generic.List<EditorButtonObjectInfoArgs> RightButtons { get; } = new System.Collections.Generic.List<EditorButtonObjectInfoArgs>();
 
         public override void CalcViewInfo(Graphics g)
         {

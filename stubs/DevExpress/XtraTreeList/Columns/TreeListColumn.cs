@@ -36,5 +36,7 @@ namespace DevExpress.XtraTreeList.Columns
         {
             return Caption;
         }
+        public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
+        public DevExpress.XtraTreeList.Data.UnboundColumnType UnboundType { get; set; }
     }
 }

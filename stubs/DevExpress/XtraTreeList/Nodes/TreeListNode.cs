@@ -27,7 +27,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNodes Nodes { get; }
         public object Tag { get; set; }
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
-        public bool HasChildren => Nodes.Count > 0;
 
         /// <summary>The TreeNode that shows this node.</summary>
         public TreeNode TreeNode { get; }
@@ -73,6 +72,10 @@ namespace DevExpress.XtraTreeList.Nodes
             {
                 return null;
             }
+            if (TreeList.DataSource != null && Tag != null && !string.IsNullOrEmpty(column.FieldName))
+            {
+                return ReadField(Tag, column.FieldName);
+            }
             if (mValues.TryGetValue(column, out object value))
             {
                 return value;
@@ -101,6 +104,132 @@ namespace DevExpress.XtraTreeList.Nodes
         internal void UpdateText()
         {
             TreeNode.Text = string.Join("   ", TreeList.VisibleColumns.Select(GetDisplayText));
+        }
+
+        private bool mHasChildrenSet;
+        private bool mVisible = true;
+        private static readonly object sPlaceholderTag = new object();
+
+        /// <summary>
+        /// A node a CreateCustomNode handler creates; AppendNode fills in its values and tag.
+        /// </summary>
+        protected TreeListNode(int id, TreeListNodes owner)
+        {
+            TreeList = owner.TreeList;
+            ParentNode = owner.ParentNode;
+            mInitialValues = new object[0];
+            Id = id;
+            Nodes = new TreeListNodes(TreeList, this);
+            TreeNode = new TreeNode { Tag = this };
+        }
+
+        public int Id { get; }
+
+        /// <summary>
+        /// Shows the expand button before the children are added (they are added when the node expands).
+        /// </summary>
+        public bool HasChildren
+        {
+            get { return Nodes.Count > 0 || mHasChildrenSet; }
+            set
+            {
+                mHasChildrenSet = value;
+                TreeNode placeholder = TreeNode.Nodes.Count == 1 && TreeNode.Nodes[0].Tag == sPlaceholderTag ? TreeNode.Nodes[0] : null;
+                if (value && Nodes.Count == 0 && TreeNode.Nodes.Count == 0)
+                {
+                    TreeNode.Nodes.Add(new TreeNode { Tag = sPlaceholderTag });
+                }
+                else if (!value && placeholder != null)
+                {
+                    placeholder.Remove();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Whether the node is shown (a filter hides nodes).
+        /// </summary>
+        public bool Visible
+        {
+            get { return mVisible; }
+            set
+            {
+                if (mVisible == value)
+                {
+                    return;
+                }
+                mVisible = value;
+                TreeListNodes owner = ParentNode != null ? ParentNode.Nodes : TreeList.Nodes;
+                owner.UpdateVisibility(this);
+            }
+        }
+
+        /// <summary>
+        /// The value of a column given as TreeListColumn, field name or column name; a bound node
+        /// without such a column reads the field of its record.
+        /// </summary>
+        public object this[object columnID]
+        {
+            get
+            {
+                TreeListColumn column = FindColumn(columnID);
+                if (column != null)
+                {
+                    return GetValue(column);
+                }
+                return columnID is string field ? ReadField(Tag, field) : null;
+            }
+            set
+            {
+                SetValue(columnID, value);
+            }
+        }
+
+        public void SetValue(object columnID, object value)
+        {
+            SetValue(FindColumn(columnID), value);
+        }
+
+        internal void SetInitialValues(object[] values)
+        {
+            for (int i = 0; values != null && i < values.Length && i < TreeList.Columns.Count; i++)
+            {
+                mValues[TreeList.Columns[i]] = values[i];
+            }
+            UpdateText();
+        }
+
+        internal static bool IsPlaceholder(TreeNode node)
+        {
+            return node != null && node.Tag == sPlaceholderTag;
+        }
+
+        internal static object ReadField(object record, string field)
+        {
+            System.Reflection.PropertyInfo property = record != null && !string.IsNullOrEmpty(field) ? record.GetType().GetProperty(field) : null;
+            if (property == null && record != null)
+            {
+                // an interface's property (records are often seen through an interface)
+                foreach (System.Type type in record.GetType().GetInterfaces())
+                {
+                    property = type.GetProperty(field);
+                    if (property != null)
+                    {
+                        break;
+                    }
+                }
+            }
+            return property != null ? property.GetValue(record, null) : null;
+        }
+
+        private TreeListColumn FindColumn(object columnID)
+        {
+            if (columnID is TreeListColumn column)
+            {
+                return column;
+            }
+            string name = columnID as string;
+            return name == null ? null : TreeList.Columns.FirstOrDefault(c => c.FieldName == name) ?? TreeList.Columns.FirstOrDefault(c => c.Name == name);
         }
     }
 }

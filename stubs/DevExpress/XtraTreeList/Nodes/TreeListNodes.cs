@@ -2,6 +2,7 @@
 // root nodes of a TreeList; each node is shown by a TreeNode of the TreeView the TreeList is.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraTreeList.Nodes
@@ -61,5 +62,32 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         private TreeNodeCollection OwnerTreeNodes => ParentNode != null ? ParentNode.TreeNode.Nodes : ((TreeView)TreeList).Nodes;
+
+        internal void Add(TreeListNode node)
+        {
+            mNodes.Add(node);
+            if (ParentNode != null && TreeListNode.IsPlaceholder(ParentNode.TreeNode.Nodes.Count == 1 ? ParentNode.TreeNode.Nodes[0] : null))
+            {
+                ParentNode.TreeNode.Nodes.Clear();
+            }
+            OwnerTreeNodes.Add(node.TreeNode);
+        }
+
+        /// <summary>
+        /// Shows or hides the node's TreeNode after its Visible changed, keeping the node order.
+        /// </summary>
+        internal void UpdateVisibility(TreeListNode node)
+        {
+            bool shown = node.TreeNode.TreeView != null;
+            if (node.Visible && !shown)
+            {
+                int position = mNodes.TakeWhile(n => n != node).Count(n => n.Visible && n.TreeNode.TreeView != null);
+                OwnerTreeNodes.Insert(position, node.TreeNode);
+            }
+            else if (!node.Visible && shown)
+            {
+                node.TreeNode.Remove();
+            }
+        }
     }
 }

@@ -13,5 +13,12 @@ namespace DevExpress.XtraTreeList.ViewInfo
         public RowInfoCollection RowsInfo { get; } = new RowInfoCollection();
 
         public int VisibleRowCount => mTreeList.VisibleCount;
+        /// <summary>
+        /// Takes the rows shown now into RowsInfo.Rows.
+        /// </summary>
+        public void CalcRowsInfo()
+        {
+            RowsInfo.TreeList = mTreeList;
+        }
     }
 }

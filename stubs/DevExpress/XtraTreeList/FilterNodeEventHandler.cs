@@ -1,0 +1,5 @@
+// Stand-in for DevExpress.XtraTreeList.FilterNodeEventHandler (third-party DevExpress).
+namespace DevExpress.XtraTreeList
+{
+    public delegate void FilterNodeEventHandler(object sender, FilterNodeEventArgs e);
+}

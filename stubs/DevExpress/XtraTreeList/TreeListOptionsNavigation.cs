@@ -1,0 +1,8 @@
+// Stand-in for DevExpress.XtraTreeList.TreeListOptionsNavigation (third-party DevExpress): keyboard navigation options.
+namespace DevExpress.XtraTreeList
+{
+    public class TreeListOptionsNavigation
+    {
+        public bool AutoMoveRowFocus { get; set; }
+    }
+}
