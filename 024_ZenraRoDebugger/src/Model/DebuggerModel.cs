@@ -18,7 +18,7 @@ namespace ZenraRo.Debugger
     {
         #region Fields
 
-        private readonly IApplication mApplication;
+        private readonly JaldaNex.IApplication mApplication;
         private IProgram mProgram;
         private readonly List<IFile> mOpenedFiles = new List<IFile>();
         private readonly Dictionary<int, FileBreakpoints> mFileBreakpoints = new Dictionary<int, FileBreakpoints>();
@@ -29,7 +29,7 @@ namespace ZenraRo.Debugger
 
         #endregion
 
-        public DebuggerModel(IApplication application)
+        public DebuggerModel(JaldaNex.IApplication application)
         {
             mApplication = application;
             FindWindowRect = Rectangle.Empty;
