@@ -1,0 +1,63 @@
+// Host stand-in for part 024: the application object the host hands the debugger; keys the debugger does not use and
+// help requests go to the host, which the stand-in notes.
+using System;
+using System.Windows.Forms;
+using JaldaNex;
+
+namespace HostStart.Debugger024
+{
+    public class DebuggerHostApplication : IApplication
+    {
+        public DebuggerHostApplication()
+        {
+            HostOptions = new HostOptions();
+        }
+
+        public HostOptions HostOptions { get; private set; }
+
+        /// <summary>The last key handed to the host (-1: none) and the last help page asked for.</summary>
+        public Keys LastKey { get; private set; } = Keys.None;
+
+        public uint? LastHelpId { get; private set; }
+
+        public JaldaNex.Database.IDatabase Database
+        {
+            get { return null; }
+        }
+
+        public IOptions Options
+        {
+            get { return HostOptions; }
+        }
+
+        public IConfiguration Configuration
+        {
+            get { return null; }
+        }
+
+        public IWriteWindow WriteWindow
+        {
+            get { return null; }
+        }
+
+        public void KeyDown(object sender, KeyEventArgs e)
+        {
+            LastKey = e.KeyData;
+        }
+
+        public void KeyUp(object sender, KeyEventArgs e)
+        {
+        }
+
+        public void ShowHelp(uint helpId)
+        {
+            LastHelpId = helpId;
+            Console.WriteLine("help page {0}", helpId);
+        }
+
+        public object GetSymbolSelectionDialog()
+        {
+            return null;
+        }
+    }
+}
