@@ -30,6 +30,8 @@ namespace ZenraRo.Debugger
         private DebuggerModel mModel;
         [NonSerialized]
         private DebuggerControl mControl;
+        [NonSerialized]
+        private List<WatchedVariable> mLoadedWatches;
 
         /// <summary>
         /// Creates the debugger for the host application.
@@ -51,7 +53,8 @@ namespace ZenraRo.Debugger
             mModel.FindWindowLookInType = (LookInComboBoxItem.LookInType)info.GetInt32("FindWindowLookInType");
             mModel.ShowOnlyValidVariables = info.GetBoolean("ShowOnlyValidVariables");
             mModel.ShowOnlyValidVariablesWatch = info.GetBoolean("ShowOnlyValidVariablesWatch");
-            mModel.WatchedVariables.AddRange((List<WatchedVariable>)info.GetValue("WatchedVariables", typeof(List<WatchedVariable>)));
+            // the list is filled when the whole configuration is read, so it is taken over in Attach
+            mLoadedWatches = (List<WatchedVariable>)info.GetValue("WatchedVariables", typeof(List<WatchedVariable>));
         }
 
         /// <summary>
@@ -70,7 +73,8 @@ namespace ZenraRo.Debugger
             mModel.FindWindowLookInType = loaded.FindWindowLookInType;
             mModel.ShowOnlyValidVariables = loaded.ShowOnlyValidVariables;
             mModel.ShowOnlyValidVariablesWatch = loaded.ShowOnlyValidVariablesWatch;
-            mModel.WatchedVariables.AddRange(loaded.WatchedVariables);
+            mModel.WatchedVariables.AddRange(mLoadedWatches ?? loaded.WatchedVariables);
+            mLoadedWatches = null;
         }
 
         /// <summary>

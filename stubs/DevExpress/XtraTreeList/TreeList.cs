@@ -474,7 +474,10 @@ namespace DevExpress.XtraTreeList
             {
                 var e = new GetStateImageEventArgs(node, -1);
                 GetStateImage(this, e);
-                node.TreeNode.StateImageIndex = e.NodeImageIndex;
+                if (base.StateImageList != null && e.NodeImageIndex < base.StateImageList.Images.Count)
+                {
+                    node.TreeNode.StateImageIndex = e.NodeImageIndex;
+                }
             }
             if (NodeCellStyle != null && VisibleColumns.Count > 0)
             {
