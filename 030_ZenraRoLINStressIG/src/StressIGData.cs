@@ -387,7 +387,7 @@ namespace ZenraRo.LIN.StressIG
                         && (item.DatabaseName != null)
                         && ("" != item.DatabaseName)
                         && (item.MessageName != null)
-                        && (item.ItemType == SymbolItemType.SymbolItemType_Message))
+                        && (item.ItemType == SymbolItemType.Message))
                     {
                         mSymSelEntry = new StressEntryData(this);
                         if (mSymSelEntry != null)

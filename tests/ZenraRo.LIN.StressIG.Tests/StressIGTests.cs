@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using HostStart;
 using HostStart.Lin;
-using Vector.SymbolSelection.Controls;
+using JaldaNex;
 using ZenraRo.LIN.StressIG;
 using Xunit;
 
