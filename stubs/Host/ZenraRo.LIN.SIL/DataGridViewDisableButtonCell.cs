@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace ZenraRo.LIN.SIL
 {
     /// <summary>
-    /// A button cell that is drawn grey and ignores clicks while disabled.
+    /// A button cell that is drawn grey while disabled; the grid checks Enabled before it acts on a click.
     /// </summary>
     public class DataGridViewDisableButtonCell : DataGridViewButtonCell
     {
