@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using HostStart;
 using HostStart.Lin;
 using JaldaNex;
-using Vector.SymbolSelection.Controls;
 using ZenraRo.LIN.StressIG;
 using Xunit;
 
