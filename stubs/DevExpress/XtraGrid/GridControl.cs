@@ -71,7 +71,7 @@ namespace DevExpress.XtraGrid
 
         public BaseView FocusedView => mMainView;
 
-        public ViewCollection ViewCollection { get; } = new ViewCollection();
+        public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
 
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 

@@ -4,7 +4,7 @@ using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid
 {
-    public class ViewCollection : Collection<BaseView>
+    public class ViewRepositoryCollection : Collection<BaseView>
     {
         public void AddRange(BaseView[] views)
         {

@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraGrid.OptionsLayoutGrid (third-party DevExpress).
-namespace DevExpress.XtraGrid.Views.Grid
+namespace DevExpress.XtraGrid
 {
-    public class GridOptionsLayout
+    public class OptionsLayoutGrid
     {
         public bool StoreAllOptions { get; set; }
         public bool StoreAppearance { get; set; }

@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraGrid.Views.Base.ColumnViewOptionsFind (third-party DevExpress).
-namespace DevExpress.XtraGrid.Views.Grid
+namespace DevExpress.XtraGrid.Views.Base
 {
-    public class GridOptionsFind
+    public class ColumnViewOptionsFind
     {
         public bool AllowFindPanel { get; set; } = true;
     }

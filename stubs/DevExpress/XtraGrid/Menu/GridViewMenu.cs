@@ -1,7 +1,8 @@
 // Stand-in for DevExpress.XtraGrid.Menu.GridViewMenu (third-party DevExpress): a grid's popup menu.
 using DevExpress.Utils.Menu;
+using DevExpress.XtraGrid.Views.Grid;
 
-namespace DevExpress.XtraGrid.Views.Grid
+namespace DevExpress.XtraGrid.Menu
 {
     public class GridViewMenu : DXPopupMenu
     {

@@ -1,5 +1,4 @@
-// Stand-in for the option groups of DevExpress.XtraTreeList.TreeList (third-party DevExpress).
-using DevExpress.Utils;
+// Stand-in for DevExpress.XtraTreeList.TreeListOptionsFind (third-party DevExpress).
 
 namespace DevExpress.XtraTreeList
 {
