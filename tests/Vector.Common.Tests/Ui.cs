@@ -2,6 +2,9 @@ using System;
 using System.Reflection;
 using System.Windows.Forms;
 
+// Windows Forms and GDI+ under Mono are not thread-safe: the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// Reaches the controls a user would click (the designers keep them in private fields) and raises their events.
 /// </summary>
