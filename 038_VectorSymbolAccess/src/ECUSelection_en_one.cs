@@ -523,17 +523,17 @@ namespace Vector.SymbolAccess
                 // object.
                 if (null == binding)
                     return true;
-                else if (BindingType.BindingTypePDUMapping == binding.Type && 0 != (BindingTypes & VBindingTypes.PDUMapping))
+                else if (BindingType.PDUMapping == binding.Type && 0 != (BindingTypes & VBindingTypes.PDUMapping))
                     return true;
-                else if (BindingType.BindingTypeAbstract   == binding.Type && 0 != (BindingTypes & VBindingTypes.Abstract))
+                else if (BindingType.Abstract   == binding.Type && 0 != (BindingTypes & VBindingTypes.Abstract))
                     return true;
                 else if (BindingType.BindingTypeVTTMapping == binding.Type && 0 != (BindingTypes & VBindingTypes.VTT))
                     return true;
-                else if (BindingType.BindingTypeExternal   == binding.Type && 0 != (BindingTypes & VBindingTypes.External))
+                else if (BindingType.External   == binding.Type && 0 != (BindingTypes & VBindingTypes.External))
                     return true;
-                else if (BindingType.BindingTypeSOMEIP     == binding.Type && 0 != (BindingTypes & VBindingTypes.SOMEIP))
+                else if (BindingType.SOMEIP     == binding.Type && 0 != (BindingTypes & VBindingTypes.SOMEIP))
                     return true;
-                else if (BindingType.BindingTypeCANFD      == binding.Type && 0 != (BindingTypes & VBindingTypes.CANFD))
+                else if (BindingType.CanFD      == binding.Type && 0 != (BindingTypes & VBindingTypes.CANFD))
                     return true;
                 return false;
             }
@@ -662,9 +662,9 @@ namespace Vector.SymbolAccess
             // direction that is none of In, Out or InOut is rejected.
             if (ParameterDirection.ParameterDirectionIn == item.Direction && 0 != (ParameterDirections & VParameterDirections.In))
                 return true;
-            else if (ParameterDirection.ParameterDirectionOut == item.Direction && 0 != (ParameterDirections & VParameterDirections.Out))
+            else if (ParameterDirection.Out == item.Direction && 0 != (ParameterDirections & VParameterDirections.Out))
                 return true;
-            else if (ParameterDirection.ParameterDirectionInOut == item.Direction && 0 != (ParameterDirections & VParameterDirections.InOut))
+            else if (ParameterDirection.InOut == item.Direction && 0 != (ParameterDirections & VParameterDirections.InOut))
                 return true;
     
             return false;
@@ -714,16 +714,16 @@ namespace Vector.SymbolAccess
             // would be filtered differently.
             switch(item.TypeTag)
             {
-                case ZenraRo.FunctionBus.DataTypeType.DataTypeTypeVoid: t=VVEDataTypes.Void; break;
-                case ZenraRo.FunctionBus.DataTypeType.DataTypeTypeInteger: t=VVEDataTypes.Integer; break;
-                case ZenraRo.FunctionBus.DataTypeType.DataTypeTypeFloat: t=VVEDataTypes.Float; break;
-                case ZenraRo.FunctionBus.DataTypeType.DataTypeTypeString: t=VVEDataTypes.String; break;
-                case ZenraRo.FunctionBus.DataTypeType.DataTypeTypeArray: t=VVEDataTypes.Array; break;
-                case ZenraRo.FunctionBus.DataTypeType.DataTypeTypeStruct: t=VVEDataTypes.Struct; break;
-                case ZenraRo.FunctionBus.DataTypeType.DataTypeTypeUnion: t=VVEDataTypes.Union; break;
-                case ZenraRo.FunctionBus.DataTypeType.DataTypeTypeFunction: t=VVEDataTypes.Function; break;
-                case ZenraRo.FunctionBus.DataTypeType.DataTypeTypeClass: t=VVEDataTypes.Class; break;
-                case ZenraRo.FunctionBus.DataTypeType.DataTypeTypePDU: t=VVEDataTypes.PDU; break;
+                case ZenraRo.FunctionBus.DataTypeType.Void: t=VVEDataTypes.Void; break;
+                case ZenraRo.FunctionBus.DataTypeType.Integer: t=VVEDataTypes.Integer; break;
+                case ZenraRo.FunctionBus.DataTypeType.Float: t=VVEDataTypes.Float; break;
+                case ZenraRo.FunctionBus.DataTypeType.String: t=VVEDataTypes.String; break;
+                case ZenraRo.FunctionBus.DataTypeType.Array: t=VVEDataTypes.Array; break;
+                case ZenraRo.FunctionBus.DataTypeType.Struct: t=VVEDataTypes.Struct; break;
+                case ZenraRo.FunctionBus.DataTypeType.Union: t=VVEDataTypes.Union; break;
+                case ZenraRo.FunctionBus.DataTypeType.FunctionPrototype: t=VVEDataTypes.Function; break;
+                case ZenraRo.FunctionBus.DataTypeType.Class: t=VVEDataTypes.Class; break;
+                case ZenraRo.FunctionBus.DataTypeType.PDU: t=VVEDataTypes.PDU; break;
                 default: t=VVEDataTypes.None; break;
             }
 

@@ -185,7 +185,7 @@ namespace Vector.SymbolAccess
 
                 // Binding types map to flags under other names: PDU to PDUMapping, MOSTVTT to VTT,
                 // ETHERNET to SOMEIP.
-                if (i_binding.Type == BindingType.PDU &&
+                if (i_binding.Type == BindingType.PDUMapping &&
                   (BindingTypes & VBindingTypes.PDUMapping) != 0)
                     return true;
 
@@ -201,11 +201,11 @@ namespace Vector.SymbolAccess
                     (BindingTypes & VBindingTypes.External) != 0)
                     return true;
 
-	             if (i_binding.Type == BindingType.ETHERNET && 
+	             if (i_binding.Type == BindingType.SOMEIP && 
 					 (BindingTypes & VBindingTypes.SOMEIP) != 0)
                     return true;
 
-	             if (i_binding.Type == BindingType.CANFD && 
+	             if (i_binding.Type == BindingType.CanFD && 
 					 (BindingTypes & VBindingTypes.CANFD) != 0)
                     return true;
 

@@ -93,7 +93,7 @@ namespace Vector.SymbolAccess
               (DataTypeTypes & VDataTypeTypes.Union) != 0)
                 return true;
 
-            if (item.TypeTag == DataTypeType.Function &&
+            if (item.TypeTag == DataTypeType.FunctionPrototype &&
               (DataTypeTypes & VDataTypeTypes.Function) != 0)
                 return true;
 
