@@ -527,7 +527,7 @@ namespace Vector.SymbolAccess
                     return true;
                 else if (BindingType.Abstract   == binding.Type && 0 != (BindingTypes & VBindingTypes.Abstract))
                     return true;
-                else if (BindingType.BindingTypeVTTMapping == binding.Type && 0 != (BindingTypes & VBindingTypes.VTT))
+                else if (BindingType.MOSTVTT == binding.Type && 0 != (BindingTypes & VBindingTypes.VTT))
                     return true;
                 else if (BindingType.External   == binding.Type && 0 != (BindingTypes & VBindingTypes.External))
                     return true;

@@ -271,6 +271,8 @@ namespace ZenraRo.FunctionBus
         Physical = 15,
         RootExternal = 16,
         RootInternal = 17,
+        Runtime = 18,
+        Test = 19,
     }
 
     public enum COCommunicationType
@@ -289,6 +291,7 @@ namespace ZenraRo.FunctionBus
         CommunicationTypeInformationElementPdu = 8,
         Signal = 9,
         PointToPoint = 10,
+        OnlineDataExchange = 11,
     }
 
     public enum BindingType
@@ -306,6 +309,8 @@ namespace ZenraRo.FunctionBus
         Immediate = 6,
         SOMEIP = 7,
         SomeIP = SOMEIP,
+        ServicePDU = 8,
+        MOSTVTT = 9,
     }
 
     public enum VariantType
@@ -395,6 +400,9 @@ namespace ZenraRo.FunctionBus
         TestableWithForeignEcu = 7,
         destroy = 8,
         enumerated = 9,
+        Real = 10,
+        Simulated = 11,
+        VTT = 12,
     }
 
     public enum IssueEmitterType

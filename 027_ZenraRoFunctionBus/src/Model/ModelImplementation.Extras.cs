@@ -22,7 +22,7 @@ namespace ZenraRo.FunctionBus.Editing
 
     public partial interface IBindings
     {
-        IBinding GetActiveCOBinding();
+        new IBinding GetActiveCOBinding();
     }
 }
 
@@ -108,6 +108,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
         {
             return AllBindings.FirstOrDefault(b => b != null && b.IsActive && !b.IsCallReturnBinding);
         }
+
+        ZenraRo.FunctionBus.IBinding ZenraRo.FunctionBus.IBindings.GetActiveCOBinding() { return GetActiveCOBinding(); }
     }
 
     public partial class IntegerDataTypeImpl { public IntegerDataTypeImpl() { TypeTag = DataTypeType.Integer; } }
@@ -136,5 +138,16 @@ namespace ZenraRo.FunctionBus.ApiImpl
             LowerBound = new Variant();
             UpperBound = new Variant();
         }
+    }
+}
+
+namespace ZenraRo.FunctionBus
+{
+    public partial interface IBindings
+    {
+        /// <summary>
+        /// The active binding of the communication object.
+        /// </summary>
+        IBinding GetActiveCOBinding();
     }
 }

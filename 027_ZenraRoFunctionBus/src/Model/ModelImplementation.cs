@@ -855,10 +855,10 @@ namespace ZenraRo.FunctionBus.ApiImpl
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IAbstractTiming> ZenraRo.FunctionBus.IFunctionBusLibrary.Timings { get { return mTimings; } }
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IPort> mPorts = new EditableObjectList<ZenraRo.FunctionBus.Editing.IPort>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IPort> Ports { get { return mPorts; } }
-        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IPort> ZenraRo.FunctionBus.IFunctionBusLibrary.Ports { get { return mPorts; } }
+        ZenraRo.FunctionBus.IObjectList<ZenraRo.FunctionBus.IPort> ZenraRo.FunctionBus.IFunctionBusLibrary.Ports { get { return mPorts; } }
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IFunctionalEndPoint> mFunctionalEndPoints = new EditableObjectList<ZenraRo.FunctionBus.Editing.IFunctionalEndPoint>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IFunctionalEndPoint> FunctionalEndPoints { get { return mFunctionalEndPoints; } }
-        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IFunctionalEndPoint> ZenraRo.FunctionBus.IFunctionBusLibrary.FunctionalEndPoints { get { return mFunctionalEndPoints; } }
+        ZenraRo.FunctionBus.IObjectList<ZenraRo.FunctionBus.IFunctionalEndPoint> ZenraRo.FunctionBus.IFunctionBusLibrary.FunctionalEndPoints { get { return mFunctionalEndPoints; } }
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.ITextualEncodings> mTextualEncodings = new EditableObjectList<ZenraRo.FunctionBus.Editing.ITextualEncodings>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.ITextualEncodings> TextualEncodings { get { return mTextualEncodings; } }
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.ITextualEncodings> ZenraRo.FunctionBus.IFunctionBusLibrary.TextualEncodings { get { return mTextualEncodings; } }

@@ -595,8 +595,8 @@ namespace ZenraRo.FunctionBus
         IList<INamespace> AllNamespaces { get; }
         IList<IDataType> DataTypes { get; }
         IList<IAbstractTiming> Timings { get; }
-        IList<IPort> Ports { get; }
-        IList<IFunctionalEndPoint> FunctionalEndPoints { get; }
+        IObjectList<IPort> Ports { get; }
+        IObjectList<IFunctionalEndPoint> FunctionalEndPoints { get; }
         IList<ITextualEncodings> TextualEncodings { get; }
         IList<ILinearEncodings> LinearEncodings { get; }
         IList<IParticipant> Participants { get; }
