@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using JaldaNex;
 using Vector.SymbolAccess;
 using Xunit;
 using ZenraRo.SystemVariables;
+using FB = ZenraRo.FunctionBus;
 
 namespace Vector.SymbolAccess.Tests
 {
@@ -92,6 +94,27 @@ namespace Vector.SymbolAccess.Tests
             INodeItem engine = mSymbolAccess.GetNodeSymbols(mSymbolAccess.CreateNodeFilter(), (INetworkItem)null).First();
             Assert.Empty(mSymbolAccess.GetEthernetServiceSymbols(mSymbolAccess.CreateServiceFilter(), engine));
             Assert.Empty(mSymbolAccess.GetFunctionBusNamespaceSymbols(mSymbolAccess.CreateFunctionBusNamespaceFilter(), null));
+        }
+
+        [Fact]
+        public void FunctionBus_NamespacesAndCommunicationObjects_OfTheLibrary()
+        {
+            FB.Editing.IFunctionBusLibrary library = FB.Editing.GeneralApiModelFactory.CreateFunctionBusLibrary();
+            FB.Editing.ILibraryPart part = FB.Editing.GeneralApiModelFactory.CreateLibraryPart();
+            part.FilePath = Data("Body.xml");
+            part.Name = "Body";
+            List<FB.IValidationIssue> issues;
+            Assert.Equal(FB.FunctionBusLibraryResult.Success, FB.Persistency.LibraryPersistencyProvider.Instance.AddLibraryParts(
+                library, new List<FB.Editing.ILibraryPart> { part }, out issues));
+            Assert.Equal(0, mSymbolAccess.FunctionBusConfigurator.SetFunctionBusLibrary(library));
+
+            IFunctionBusNamespaceItem body = mSymbolAccess.GetFunctionBusNamespaceSymbols(mSymbolAccess.CreateFunctionBusNamespaceFilter(), null).Single();
+            Assert.Equal("Body", body.Name);
+            IFunctionBusCommunicationObjectItem door = mSymbolAccess.GetFunctionBusCommunicationObjectSymbolsRecursive(
+                mSymbolAccess.CreateFunctionBusCommunicationObjectFilter(), body).Single();
+            Assert.Equal("DoorState", door.Name);
+            SymbolSelectionItem selection = mSymbolAccess.Translate(door);
+            Assert.Equal("Body::DoorState", selection.FullName);
         }
 
         [Fact]
