@@ -294,7 +294,7 @@ namespace ZenraRo.FBTypeLibGenerator
     private const String DATA_TYPE_UINT64 = "ulong";
     private const String DATA_TYPE_BOOL = "bool";
 
-    protected String GetPrimitiveType( IDataType dataType, Boolean isBoolean )
+    protected String GetPrimitiveType( IDataType dataType, Boolean isBoolean = false )
     {
       switch ( dataType.TypeTag )
       {

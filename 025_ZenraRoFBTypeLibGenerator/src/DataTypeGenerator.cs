@@ -54,13 +54,13 @@ namespace ZenraRo.FBTypeLibGenerator
 				foreach (EncodingsAccessor encoding in mEncodings.Values)
 				{
 					sw.Write(te.InstantiateTemplate("EncodingEnum", encoding));
-					progressPublisher.PublishProgress(1);
+					progressPublisher.PublishProgress(1, null);
 				}
 
 				foreach (DataTypeAccessor type in mDataTypes.Values)
 				{
 					sw.Write(te.InstantiateTemplate("DataType", type));
-					progressPublisher.PublishProgress(1);
+					progressPublisher.PublishProgress(1, null);
 				}
 			}
 			return generatedFile;
@@ -1160,7 +1160,7 @@ namespace ZenraRo.FBTypeLibGenerator
 				get
 				{
 					// Valid only for string types. Any other type gives null and throws.
-					return (ImplDataType as IStringDataType).MaxLength;
+					return (int)(ImplDataType as IStringDataType).MaxLength;
 				}
 			}
 			#endregion

@@ -5,7 +5,7 @@ using System.Text;
 using System.Reflection;
 using System.CodeDom.Compiler;
 using ZenraRo.FunctionBus;
-using ZenraRo.FunctionBus.DataModelComponent;
+using static ZenraRo.FunctionBus.DataModelComponent;
 using JaldaNex.TypeLibGenerator;
 using Vector.TemplateBasedGenerator;
 using ZenraRo.FunctionBus.Utils;

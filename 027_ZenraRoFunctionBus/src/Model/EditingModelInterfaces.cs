@@ -270,7 +270,7 @@ namespace ZenraRo.FunctionBus.Editing
     {
         new ISemanticDataType DataType { get; set; }
         new ValueRepresentation SignalTxValueRepresentation { get; set; }
-        new ValueRepresentation EffectiveSignalTxValueRepresentation { get; set; }
+        ValueRepresentation EffectiveSignalTxValueRepresentation { get; set; }
         new IEditableObjectList<IInitialValue> InitialValues { get; }
     }
 
@@ -302,10 +302,10 @@ namespace ZenraRo.FunctionBus.Editing
         new ValueRepresentation OutParamsValueRepresentation { get; set; }
         new ValueRepresentation DefaultParamsValueRepresentation { get; set; }
         new ValueRepresentation TxValueRepresentation { get; set; }
-        new ValueRepresentation EffectiveInParamsValueRepresentation { get; set; }
-        new ValueRepresentation EffectiveOutParamsValueRepresentation { get; set; }
-        new ValueRepresentation EffectiveDefaultParamsValueRepresentation { get; set; }
-        new ValueRepresentation EffectiveTxValueRepresentation { get; set; }
+        ValueRepresentation EffectiveInParamsValueRepresentation { get; set; }
+        ValueRepresentation EffectiveOutParamsValueRepresentation { get; set; }
+        ValueRepresentation EffectiveDefaultParamsValueRepresentation { get; set; }
+        ValueRepresentation EffectiveTxValueRepresentation { get; set; }
         new IEditableObjectList<IInitialValue> InitialValues { get; }
     }
 
@@ -313,7 +313,7 @@ namespace ZenraRo.FunctionBus.Editing
     {
         new ISemanticDataType DataType { get; set; }
         new ValueRepresentation TxValueRepresentation { get; set; }
-        new ValueRepresentation EffectiveTxValueRepresentation { get; set; }
+        ValueRepresentation EffectiveTxValueRepresentation { get; set; }
         new IEditableObjectList<IInitialValue> InitialValues { get; }
     }
 
@@ -323,9 +323,9 @@ namespace ZenraRo.FunctionBus.Editing
         new ValueRepresentation InParamsValueRepresentation { get; set; }
         new ValueRepresentation OutParamsValueRepresentation { get; set; }
         new ValueRepresentation DefaultParamsValueRepresentation { get; set; }
-        new ValueRepresentation EffectiveInParamsValueRepresentation { get; set; }
-        new ValueRepresentation EffectiveOutParamsValueRepresentation { get; set; }
-        new ValueRepresentation EffectiveDefaultParamsValueRepresentation { get; set; }
+        ValueRepresentation EffectiveInParamsValueRepresentation { get; set; }
+        ValueRepresentation EffectiveOutParamsValueRepresentation { get; set; }
+        ValueRepresentation EffectiveDefaultParamsValueRepresentation { get; set; }
         new IEditableObjectList<IInitialValue> InitialDefaultValues { get; }
     }
 
@@ -504,7 +504,7 @@ namespace ZenraRo.FunctionBus.Editing
         new ISemanticDataType DataType { get; set; }
         new bool IsBindingOnly { get; set; }
         new ValueRepresentation SignalTxValueRepresentation { get; set; }
-        new ValueRepresentation EffectiveSignalTxValueRepresentation { get; set; }
+        ValueRepresentation EffectiveSignalTxValueRepresentation { get; set; }
         new IEditableObjectList<IInitialValue> InitialValues { get; }
         new IEditableObjectList<ISignalGroup> SignalGroups { get; }
         new IEditableObjectList<ICOPDUMapping> MappedCOs { get; }

@@ -207,7 +207,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IMemberPDU> ZenraRo.FunctionBus.IClass.PDUs { get { return mPDUs; } }
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IDataTypeProperty> mProperties = new EditableObjectList<ZenraRo.FunctionBus.Editing.IDataTypeProperty>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IDataTypeProperty> Properties { get { return mProperties; } }
-        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IDataTypeProperty> ZenraRo.FunctionBus.IClass.Properties { get { return mProperties; } }
+        ZenraRo.FunctionBus.IObjectList<ZenraRo.FunctionBus.IDataTypeProperty> ZenraRo.FunctionBus.IClass.Properties { get { return mProperties; } }
         public void AddMethod(ZenraRo.FunctionBus.Editing.IMethod item) { Methods.AddElement(item); }
         public void AddPropertie(ZenraRo.FunctionBus.Editing.IDataTypeProperty item) { Properties.AddElement(item); }
     }
@@ -500,20 +500,20 @@ namespace ZenraRo.FunctionBus.ApiImpl
         ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IProviderSpecificInfo> ZenraRo.FunctionBus.ICommunicationObject.AdditionalInfo { get { return mAdditionalInfo; } }
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IFunctionalEndPoint> mSourceFEPs = new EditableObjectList<ZenraRo.FunctionBus.Editing.IFunctionalEndPoint>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IFunctionalEndPoint> SourceFEPs { get { return mSourceFEPs; } }
-        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IFunctionalEndPoint> ZenraRo.FunctionBus.ICommunicationObject.SourceFEPs { get { return mSourceFEPs; } }
+        ZenraRo.FunctionBus.IObjectList<ZenraRo.FunctionBus.IFunctionalEndPoint> ZenraRo.FunctionBus.ICommunicationObject.SourceFEPs { get { return mSourceFEPs; } }
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IFunctionalEndPoint> mTargetFEPs = new EditableObjectList<ZenraRo.FunctionBus.Editing.IFunctionalEndPoint>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IFunctionalEndPoint> TargetFEPs { get { return mTargetFEPs; } }
-        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IFunctionalEndPoint> ZenraRo.FunctionBus.ICommunicationObject.TargetFEPs { get { return mTargetFEPs; } }
+        ZenraRo.FunctionBus.IObjectList<ZenraRo.FunctionBus.IFunctionalEndPoint> ZenraRo.FunctionBus.ICommunicationObject.TargetFEPs { get { return mTargetFEPs; } }
         public ZenraRo.FunctionBus.Editing.ITimings Timings { get; set; }
         ZenraRo.FunctionBus.ITimings ZenraRo.FunctionBus.ICommunicationObject.Timings { get { return Timings; } }
         public ZenraRo.FunctionBus.Editing.IBindings Bindings { get; set; }
         ZenraRo.FunctionBus.IBindings ZenraRo.FunctionBus.ICommunicationObject.Bindings { get { return Bindings; } }
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IPort> mSourcePorts = new EditableObjectList<ZenraRo.FunctionBus.Editing.IPort>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IPort> SourcePorts { get { return mSourcePorts; } }
-        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IPort> ZenraRo.FunctionBus.ICommunicationObject.SourcePorts { get { return mSourcePorts; } }
+        ZenraRo.FunctionBus.IObjectList<ZenraRo.FunctionBus.IPort> ZenraRo.FunctionBus.ICommunicationObject.SourcePorts { get { return mSourcePorts; } }
         private ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IPort> mTargetPorts = new EditableObjectList<ZenraRo.FunctionBus.Editing.IPort>();
         public ZenraRo.FunctionBus.Editing.IEditableObjectList<ZenraRo.FunctionBus.Editing.IPort> TargetPorts { get { return mTargetPorts; } }
-        ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IPort> ZenraRo.FunctionBus.ICommunicationObject.TargetPorts { get { return mTargetPorts; } }
+        ZenraRo.FunctionBus.IObjectList<ZenraRo.FunctionBus.IPort> ZenraRo.FunctionBus.ICommunicationObject.TargetPorts { get { return mTargetPorts; } }
     }
 
     public partial class PortImpl : FunctionBusObjectImpl, ZenraRo.FunctionBus.Editing.IPort

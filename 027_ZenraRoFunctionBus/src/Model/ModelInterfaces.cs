@@ -158,7 +158,7 @@ namespace ZenraRo.FunctionBus
         ClassType Type { get; }
         IList<IMethod> Methods { get; }
         IList<IMemberPDU> PDUs { get; }
-        IList<IDataTypeProperty> Properties { get; }
+        IObjectList<IDataTypeProperty> Properties { get; }
     }
 
     public partial interface IEncoding : IFBModelObject
@@ -247,7 +247,6 @@ namespace ZenraRo.FunctionBus
     {
         ISemanticDataType DataType { get; }
         ValueRepresentation SignalTxValueRepresentation { get; }
-        ValueRepresentation EffectiveSignalTxValueRepresentation { get; }
         IList<IInitialValue> InitialValues { get; }
     }
 
@@ -277,10 +276,6 @@ namespace ZenraRo.FunctionBus
         ValueRepresentation OutParamsValueRepresentation { get; }
         ValueRepresentation DefaultParamsValueRepresentation { get; }
         ValueRepresentation TxValueRepresentation { get; }
-        ValueRepresentation EffectiveInParamsValueRepresentation { get; }
-        ValueRepresentation EffectiveOutParamsValueRepresentation { get; }
-        ValueRepresentation EffectiveDefaultParamsValueRepresentation { get; }
-        ValueRepresentation EffectiveTxValueRepresentation { get; }
         IList<IInitialValue> InitialValues { get; }
     }
 
@@ -288,7 +283,6 @@ namespace ZenraRo.FunctionBus
     {
         ISemanticDataType DataType { get; }
         ValueRepresentation TxValueRepresentation { get; }
-        ValueRepresentation EffectiveTxValueRepresentation { get; }
         IList<IInitialValue> InitialValues { get; }
     }
 
@@ -298,9 +292,6 @@ namespace ZenraRo.FunctionBus
         ValueRepresentation InParamsValueRepresentation { get; }
         ValueRepresentation OutParamsValueRepresentation { get; }
         ValueRepresentation DefaultParamsValueRepresentation { get; }
-        ValueRepresentation EffectiveInParamsValueRepresentation { get; }
-        ValueRepresentation EffectiveOutParamsValueRepresentation { get; }
-        ValueRepresentation EffectiveDefaultParamsValueRepresentation { get; }
         IList<IInitialValue> InitialDefaultValues { get; }
     }
 
@@ -386,12 +377,12 @@ namespace ZenraRo.FunctionBus
         ICommunicationObject ParentCO { get; }
         bool IsServiceOriented { get; }
         IList<IProviderSpecificInfo> AdditionalInfo { get; }
-        IList<IFunctionalEndPoint> SourceFEPs { get; }
-        IList<IFunctionalEndPoint> TargetFEPs { get; }
+        IObjectList<IFunctionalEndPoint> SourceFEPs { get; }
+        IObjectList<IFunctionalEndPoint> TargetFEPs { get; }
         ITimings Timings { get; }
         IBindings Bindings { get; }
-        IList<IPort> SourcePorts { get; }
-        IList<IPort> TargetPorts { get; }
+        IObjectList<IPort> SourcePorts { get; }
+        IObjectList<IPort> TargetPorts { get; }
     }
 
     public partial interface IPort : IFunctionBusObject
@@ -456,7 +447,6 @@ namespace ZenraRo.FunctionBus
         ISemanticDataType DataType { get; }
         bool IsBindingOnly { get; }
         ValueRepresentation SignalTxValueRepresentation { get; }
-        ValueRepresentation EffectiveSignalTxValueRepresentation { get; }
         IList<IInitialValue> InitialValues { get; }
         IList<ISignalGroup> SignalGroups { get; }
         IList<ICOPDUMapping> MappedCOs { get; }
