@@ -112,7 +112,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
         private static Editing.IPort CreatePort(Editing.ICommunicationObject node, Editing.IFunctionalEndPoint fep, bool isSource, uint index)
         {
             var port = GeneralApiModelFactory.CreatePort();
-            port.Name = fep.Name;
+            port.Name = node.Name + PathSeparators.cPortSeparator1 + fep.Name + PathSeparators.cPortSeparator2;
             port.CommunicationObject = node;
             port.IsSourcePort = isSource;
             port.PortIndex = index;

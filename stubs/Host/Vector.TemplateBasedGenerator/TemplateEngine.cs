@@ -261,7 +261,14 @@ namespace Vector.TemplateBasedGenerator
             }
             for (int i = 1; i < names.Length && value != null; i++)
             {
-                value = Member(value, names[i], templateName);
+                try
+                {
+                    value = Member(value, names[i], templateName);
+                }
+                catch (TargetInvocationException e)
+                {
+                    throw new InvalidOperationException("Template " + templateName + ": " + path + ": " + e.InnerException.Message, e.InnerException);
+                }
             }
             return value;
         }
