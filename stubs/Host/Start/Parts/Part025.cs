@@ -80,7 +80,6 @@ namespace HostStart
             catch (GeneratorException e)
             {
                 Console.WriteLine("Generation failed: " + e.Message);
-                Console.WriteLine(e.InnerException);
                 return 1;
             }
         }
