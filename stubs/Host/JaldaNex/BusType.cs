@@ -7,10 +7,12 @@ namespace JaldaNex
     public enum BusType
     {
         Unknown = 0,
+        None = Unknown,
         CAN = 1,
         LIN = 5,
         FlexRay = 7,
         Ethernet = 11,
         A429 = 13,
+        BusType_LIN = LIN,
     }
 }
