@@ -61,6 +61,7 @@ namespace ZenraRo.FBTypeLibGenerator.Tests
 
             Assert.Equal("Body::DoorState", types.GetType("Body.DoorState").GetField("Path").GetValue(null));
             Assert.Equal(types.GetType("Body.Position"), types.GetType("Body.SeatPosition").GetField("Value").FieldType);
+            Assert.True(types.GetType("Body.DoorStates").IsEnum);
             Assert.NotNull(types.GetType("Body.MoveProto"));
             Assert.NotNull(types.GetType("Body.MoveSeat"));
             Assert.NotNull(types.GetType("Body.DoorPdu"));
