@@ -72,13 +72,5 @@ namespace ZenraRo.FunctionBus.Utils
             var twin = pdu as Editing.IPDU;
             return Effective(twin != null ? twin.EffectiveSignalTxValueRepresentation : ValueRepresentation.DoNotCare, pdu.SignalTxValueRepresentation);
         }
-
-        /// <summary>
-        /// The active binding of the communication object (not a call-return binding), or null.
-        /// </summary>
-        public static IBinding GetActiveCOBinding(this IBindings bindings)
-        {
-            return bindings == null ? null : bindings.AllBindings.FirstOrDefault(b => b.IsActive && !b.IsCallReturnBinding);
-        }
     }
 }
