@@ -2,7 +2,9 @@ namespace ZenraRo.Debugger
 {
     /// <summary>
     /// The run state of the debugged program. The callers use two sets of names (e-prefixed and
-    /// plain); Inactive, Stopped and Running stand for eDisabled, eStopped and eRunning.
+    /// plain). The variable lists take values as valid while Stopped or Running and reconnect
+    /// watches after Inactive, so Stopped is the halt at a break, Running is eRunning and Inactive
+    /// is eStopped (no measurement).
     /// </summary>
     public enum ProgramState
     {
@@ -14,8 +16,8 @@ namespace ZenraRo.Debugger
         eBreakRequested,
         eStopRequested,
         eContinueRequested,
-        Inactive = eDisabled,
-        Stopped = eStopped,
+        Inactive = eStopped,
+        Stopped = eBreak,
         Running = eRunning
     }
 }
