@@ -14,5 +14,11 @@ namespace JaldaNex
         Ethernet = 11,
         A429 = 13,
         BusType_LIN = LIN,
+        BusType_MOST = 6,
+        BusType_AFDX = 12,
+        BusType_Ethernet = Ethernet,
+        kBusType_Ethernet = Ethernet,
+        kBusType_AFDX = BusType_AFDX,
+        kBusType_MOST = BusType_MOST,
     }
 }
