@@ -212,7 +212,7 @@ namespace JaldaNex.IP.NetworkStack
       // IPv4, IPv6
       // ------
       bool networkStackConfigVisible = (configuration.StackType == StackType.NodeNetworkStack && configuration.StackSelection == StackSelection.NodeNetworkStack)
-                                       || (configuration.StackType == StackType.CNLNetworkStack && configuration.StackSelection == StackSelection.CANwinNetworkStack);
+                                       || (configuration.StackType == StackType.CANwinNetworkStack && configuration.StackSelection == StackSelection.CANwinNetworkStack);
 
       mIPv6Group.Visible = networkStackConfigVisible;
       mIPv4Group.Visible = networkStackConfigVisible;

@@ -148,7 +148,7 @@ namespace JaldaNex.IP.NetworkStack
             // with node stack, or CANalyzer with the CANwin stack. A Windows stack selection shows
             // its info note instead.
             mVlanGroup.Visible = (((stackConfig.StackType == StackType.NodeNetworkStack) && (stackConfig.StackSelection == StackSelection.NodeNetworkStack)) ||
-                                  ((stackConfig.StackType == StackType.CanAlyzer) && (stackConfig.StackSelection == StackSelection.CANwinNetworkStack)));
+                                  ((stackConfig.StackType == StackType.CANwinNetworkStack) && (stackConfig.StackSelection == StackSelection.CANwinNetworkStack)));
             mWindowsStackGroup.Visible = (stackConfig.StackSelection == StackSelection.WindowsNetworkStack);
             mCANwinStackGroup.Visible = ((stackConfig.StackType == StackType.NodeNetworkStack) && (stackConfig.StackSelection == StackSelection.CANwinNetworkStack));
             UpdateControls();

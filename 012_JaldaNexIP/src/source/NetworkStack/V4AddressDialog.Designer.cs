@@ -33,7 +33,7 @@ namespace JaldaNex.IP.source.NetworkStack
     /// </summary>
     private void mIPv4Address_txt_Validating(object sender, System.ComponentModel.CancelEventArgs e)
     {
-      NIPB.NET.Address collidingAddr = null;
+      Address collidingAddr = null;
       string collidingName = null;
 
       try

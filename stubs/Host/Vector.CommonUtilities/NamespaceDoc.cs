@@ -1,0 +1,10 @@
+// Stand-in for the maker's utility library namespace Vector.CommonUtilities: parts import it; no type of it is called yet.
+namespace Vector.CommonUtilities
+{
+    /// <summary>
+    /// Makes the namespace exist for the parts' using directives.
+    /// </summary>
+    public static class NamespaceDoc
+    {
+    }
+}
