@@ -171,7 +171,7 @@ namespace DevExpress.XtraGrid
                 foreach (object row in rows)
                 {
                     PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(row);
-                    Rows.Add(columns.Select(c => properties[c.FieldName]?.GetValue(row)).ToArray());
+                    Rows.Add(columns.Select(c => properties[c.FieldName] != null ? properties[c.FieldName].GetValue(row) : ColumnView.GetFieldValue(row, c.FieldName)).ToArray());
                 }
                 if (Rows.Count > 0)
                 {

@@ -157,7 +157,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             object row = GetRow(rowHandle);
             PropertyDescriptor property = row == null || column == null ? null : TypeDescriptor.GetProperties(row)[column.FieldName];
-            return property?.GetValue(row);
+            return property != null ? property.GetValue(row) : GetFieldValue(row, column?.FieldName);
         }
 
         public object GetRowCellValue(int rowHandle, string fieldName)
@@ -563,6 +563,26 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void RaiseSelectionChanged()
         {
             SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs());
+        }
+
+        /// <summary>The value of a field path such as "ParentChannel.Name" (null where a step is missing).</summary>
+        internal static object GetFieldValue(object row, string fieldName)
+        {
+            if (row == null || string.IsNullOrEmpty(fieldName))
+            {
+                return null;
+            }
+            object value = row;
+            foreach (string step in fieldName.Split('.'))
+            {
+                PropertyDescriptor property = value == null ? null : TypeDescriptor.GetProperties(value)[step];
+                if (property == null)
+                {
+                    return null;
+                }
+                value = property.GetValue(value);
+            }
+            return value;
         }
     }
 }

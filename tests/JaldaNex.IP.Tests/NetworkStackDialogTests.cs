@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using JaldaNex;
+using JaldaNex.IP;
+using JaldaNex.IP.NetworkStack;
+using JaldaNex.IP.source.NetworkStack;
+using Xunit;
+
+public class NetworkStackDialogTests
+{
+    private static NetworkStackDialog Open(NetworkStackConfiguration configuration, TestApplication application)
+    {
+        var dialog = new NetworkStackDialog(new[] { configuration }, application, false);
+        dialog.Show();
+        Application.DoEvents();
+        return dialog;
+    }
+
+    private static TreeView Tree(NetworkStackDialog dialog)
+    {
+        return TestApplication.Field<TreeView>(dialog, "mNode_tree");
+    }
+
+    private static Control Page(NetworkStackDialog dialog)
+    {
+        return TestApplication.Field<Panel>(dialog, "mConfig_Panel").Controls[0];
+    }
+
+    [Fact]
+    public void Tree_ShowsStackParametersVlansChannels_AndSelectingANodeShowsItsPage()
+    {
+        var configuration = TestApplication.CreateConfiguration();
+        var vlan = configuration.Channels[0].CreateVlanConfigration();
+        vlan.ParentChannel = configuration.Channels[0];
+        vlan.Identifier = 10;
+        var dialog = Open(configuration, new TestApplication());
+
+        TreeNode root = Tree(dialog).Nodes[0];
+        Assert.IsType<NetworkStackSelectPage>(Page(dialog));
+        Assert.Equal(new[] { "Parameters", "VLANs", "Eth 1", "Eth 2" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+        Assert.Equal("VLAN 1.10", root.Nodes[2].Nodes[0].Text);
+
+        Tree(dialog).SelectedNode = root.Nodes[2].Nodes[0];
+        Assert.IsType<StackSettingsPage>(Page(dialog));
+        dialog.Hide();
+    }
+
+    [Fact]
+    public void ChoosingTheOsStack_StoresTheSelection()
+    {
+        var configuration = TestApplication.CreateConfiguration();
+        var dialog = Open(configuration, new TestApplication());
+
+        TestApplication.Field<RadioButton>(Page(dialog), "mCANoeStackSelectOS_btn").Checked = true;
+
+        Assert.Equal(StackSelection.WindowsNetworkStack, configuration.StackSelection);
+        dialog.Hide();
+    }
+
+    [Fact]
+    public void StackParameters_AreStoredWhenThePageIsLeft()
+    {
+        var configuration = TestApplication.CreateConfiguration();
+        var dialog = Open(configuration, new TestApplication());
+        TreeNode root = Tree(dialog).Nodes[0];
+
+        Tree(dialog).SelectedNode = root.Nodes[0];
+        TestApplication.Field<CheckBox>(Page(dialog), "mTcpDelayedAck").Checked = false;
+        TestApplication.Field<CheckBox>(Page(dialog), "mRoutingCheckBox").Checked = true;
+        Tree(dialog).SelectedNode = root.Nodes[1];
+
+        Assert.False(configuration.TcpDelayedAckEnabled);
+        Assert.True(configuration.RoutingEnabled);
+        dialog.Hide();
+    }
+
+    [Fact]
+    public void ChannelSettings_ManualMacAndMtu_AreStoredOnOk()
+    {
+        var configuration = TestApplication.CreateConfiguration();
+        var dialog = Open(configuration, new TestApplication());
+        Tree(dialog).SelectedNode = Tree(dialog).Nodes[0].Nodes[2];
+        Control page = Page(dialog);
+
+        TestApplication.Field<RadioButton>(page, "mUseManualMacAddressButton").Checked = true;
+        TestApplication.Field<MaskedTextBox>(page, "mMacAddressTextBox").Text = "02:00:00:00:00:AA";
+        TestApplication.Field<TextBox>(page, "mMtuText").Text = "1400";
+        TestApplication.Call(dialog, "mOK_btn_Click", dialog, EventArgs.Empty);
+
+        var channel = configuration.Channels[0];
+        Assert.False(channel.UseHardwareMacAddress);
+        Assert.Equal("02:00:00:00:00:AA", channel.MacAddress.ToString());
+        Assert.Equal(1400u, channel.Mtu.Value);
+        dialog.Hide();
+    }
+
+    [Fact]
+    public void ChannelSettings_AnMtuAbove1500_KeepsThePageOpen()
+    {
+        var configuration = TestApplication.CreateConfiguration();
+        var dialog = Open(configuration, new TestApplication());
+        Tree(dialog).SelectedNode = Tree(dialog).Nodes[0].Nodes[2];
+        Control page = Page(dialog);
+
+        TestApplication.Field<TextBox>(page, "mMtuText").Text = "1501";
+        var e = new CancelEventArgs();
+        TestApplication.Call(page, "ControlValidating", TestApplication.Field<TextBox>(page, "mMtuText"), e);
+
+        Assert.True(e.Cancel);
+        Assert.Equal(1500u, configuration.Channels[0].Mtu.Value);
+        dialog.Hide();
+    }
+
+    [Fact]
+    public void IPv4AddressDialog_TakesTheAddressAndItsClassMask()
+    {
+        var configuration = TestApplication.CreateConfiguration();
+        var dialog = Open(configuration, new TestApplication());
+        var addressDialog = new V4AddressDialog(configuration, configuration.Channels[0]);
+
+        TestApplication.Field<TextBox>(addressDialog, "mIPv4Address_txt").Text = "10.1.2.3";
+        var e = new CancelEventArgs();
+        TestApplication.Call(addressDialog, "mIPv4Address_txt_Validating", addressDialog, e);
+
+        Assert.False(e.Cancel);
+        Assert.Equal("10.1.2.3", addressDialog.IPv4Address.AddressText);
+        Assert.Equal("255.0.0.0", TestApplication.Field<TextBox>(addressDialog, "mIPv4Netmask_txt").Text);
+        dialog.Hide();
+    }
+
+    [Fact]
+    public void IPv6AddressDialog_TakesTheAddressWithPrefix64()
+    {
+        var configuration = TestApplication.CreateConfiguration();
+        var dialog = Open(configuration, new TestApplication());
+        var addressDialog = new V6AddressDialog(configuration, configuration.Channels[0]);
+
+        TestApplication.Field<TextBox>(addressDialog, "mIPv6Address_text").Text = "fd00:0:0:1::5";
+        TestApplication.Call(addressDialog, "mIPv6Address_text_Validating", addressDialog, new CancelEventArgs());
+
+        Assert.Equal("fd00:0:0:1::5", addressDialog.Address.Address6Text);
+        Assert.Equal("64", addressDialog.Address.Prefix);
+        dialog.Hide();
+    }
+
+    [Fact]
+    public void Vlans_AddedAndRemoved_FollowInTheTree()
+    {
+        var configuration = TestApplication.CreateConfiguration();
+        var dialog = Open(configuration, new TestApplication());
+        TreeNode channelNode = Tree(dialog).Nodes[0].Nodes[3];
+
+        var vlan = configuration.Channels[1].CreateVlanConfigration();
+        vlan.ParentChannel = configuration.Channels[1];
+        vlan.Identifier = 7;
+        dialog.AddVlan(configuration, vlan);
+        Assert.Equal("VLAN 2.7", channelNode.Nodes[0].Text);
+
+        dialog.RemoveVlan(configuration, vlan);
+        Assert.Equal(0, channelNode.Nodes.Count);
+        dialog.Hide();
+    }
+
+    [Fact]
+    public void AddressChecks_InUseSubnetMulticastAndVlanId()
+    {
+        var configuration = TestApplication.CreateConfiguration();
+        var dialog = Open(configuration, new TestApplication());
+        var errors = new ErrorProvider();
+        var box = new TextBox();
+
+        Assert.True(NetworkStackDialog.CheckAndShowAddressUsage(new IPv4Address(192, 168, 2, 1, 24), errors, box));
+        Assert.Equal("AddressAlreadyInUse", errors.GetError(box));
+        Assert.True(NetworkStackDialog.CheckAndShowAddressUsage(new IPv4Address(224, 0, 0, 5, 0), errors, box));
+        Assert.Equal("MulticastAddressNoAllowed", errors.GetError(box));
+        Assert.False(NetworkStackDialog.CheckAndShowAddressUsage(new IPv4Address(192, 168, 9, 1, 24), errors, box));
+
+        Address colliding = null;
+        string name = null;
+        Assert.True(configuration.SubnetAlreadyInUse(new IPv4Address(192, 168, 2, 77, 24), configuration.Channels[0], ref colliding, ref name));
+        Assert.Equal("192.168.2.1", colliding.ToString());
+        Assert.Equal("Eth 2", name);
+
+        var first = configuration.Channels[0].CreateVlanConfigration();
+        var second = configuration.Channels[0].CreateVlanConfigration();
+        first.ParentChannel = second.ParentChannel = configuration.Channels[0];
+        first.Identifier = second.Identifier = 5;
+        Assert.False(second.IsVlanIdUnique());
+        dialog.Hide();
+    }
+
+    [Fact]
+    public void OkCancelHelp_HelpGoesToTheHostAndTheButtonsCloseWithTheirResult()
+    {
+        var application = new TestApplication();
+        var dialog = Open(TestApplication.CreateConfiguration(), application);
+
+        TestApplication.Call(dialog, "mHelp_Click", dialog, EventArgs.Empty);
+        Assert.Equal(new List<uint> { 259u }, application.HelpTopics);
+
+        TestApplication.Field<Button>(dialog, "mCancel_btn").PerformClick();
+        Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+        TestApplication.Field<Button>(dialog, "mOK_btn").PerformClick();
+        Assert.Equal(DialogResult.OK, dialog.DialogResult);
+        dialog.Hide();
+    }
+}
