@@ -8,5 +8,6 @@ namespace DevExpress.LookAndFeel
         public bool UseDefaultLookAndFeel { get; set; } = true;
         public bool UseWindowsXPTheme { get; set; }
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
+        public LookAndFeelStyle Style { get; set; }
     }
 }
