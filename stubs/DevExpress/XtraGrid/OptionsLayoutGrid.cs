@@ -5,6 +5,6 @@ namespace DevExpress.XtraGrid
     {
         public bool StoreAllOptions { get; set; }
         public bool StoreAppearance { get; set; }
-        public OptionsColumnLayout Columns { get; } = new OptionsColumnLayout();
+        public DevExpress.Utils.OptionsColumnLayout Columns { get; } = new DevExpress.Utils.OptionsColumnLayout();
     }
 }

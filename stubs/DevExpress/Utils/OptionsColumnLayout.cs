@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Utils.OptionsColumnLayout (third-party DevExpress): how a saved layout treats columns (kept).
-namespace DevExpress.XtraGrid.Views.Grid
+namespace DevExpress.Utils
 {
     public class OptionsColumnLayout
     {
