@@ -147,20 +147,36 @@ public class NetworkStackDialogTests
     }
 
     [Fact]
-    public void Vlans_AddedAndRemoved_FollowInTheTree()
+    public void Vlans_AddedThroughTheAddDialogAndRemoved_FollowInTheTree()
     {
         var configuration = TestApplication.CreateConfiguration();
         var dialog = Open(configuration, new TestApplication());
-        TreeNode channelNode = Tree(dialog).Nodes[0].Nodes[3];
+        TreeNode root = Tree(dialog).Nodes[0];
+        Tree(dialog).SelectedNode = root.Nodes[1];
+        Control page = Page(dialog);
 
-        var vlan = configuration.Channels[1].CreateVlanConfigration();
-        vlan.ParentChannel = configuration.Channels[1];
-        vlan.Identifier = 7;
-        dialog.AddVlan(configuration, vlan);
-        Assert.Equal("VLAN 2.7", channelNode.Nodes[0].Text);
+        var accept = new Timer { Interval = 200 };
+        accept.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form is AddVlanDialog)
+                {
+                    accept.Stop();
+                    TestApplication.Field<Button>(form, "mOK_Btn").PerformClick();
+                    return;
+                }
+            }
+        };
+        accept.Start();
+        TestApplication.Call(page, "OnAddVlan", page, EventArgs.Empty);
+
+        VlanConfiguration vlan = configuration.Channels[0].Vlans.Single();
+        Assert.Equal(1, vlan.Identifier);
+        Assert.Equal("VLAN 1.1", root.Nodes[2].Nodes[0].Text);
 
         dialog.RemoveVlan(configuration, vlan);
-        Assert.Equal(0, channelNode.Nodes.Count);
+        Assert.Equal(0, root.Nodes[2].Nodes.Count);
         dialog.Hide();
     }
 

@@ -193,7 +193,7 @@ namespace JaldaNex.IP.NetworkStack
 			mVlan = new VlanConfiguration(channels[0].ApplicationChannel);
 			mChannel_txt.DataSource = mChannels;			
 			mChannel_txt.DisplayMember = this.Name;
-			mChannel_txt.SelectedItem = 1;
+			mChannel_txt.SelectedIndex = 0;
 			mVlanPrio_txt.SelectedIndex = 0;
 
 			// This proposes the lowest free identifier. If 1 and 2 are taken, it proposes 3.
