@@ -1,0 +1,20 @@
+// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): collects validation results and
+// shows them on a screen.
+namespace Vector.ValidationFramework
+{
+    public class GUIValidator
+    {
+        public GUIValidator()
+        {
+            ResultCollector = new ResultCollector();
+            General = new GeneralValidation(ResultCollector);
+            Grid = new GridValidation(ResultCollector);
+        }
+
+        public ResultCollector ResultCollector { get; private set; }
+
+        public GeneralValidation General { get; private set; }
+
+        public GridValidation Grid { get; private set; }
+    }
+}

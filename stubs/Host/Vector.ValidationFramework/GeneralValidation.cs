@@ -1,0 +1,43 @@
+// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): error providers per error class,
+// reset and the error query of a GUIValidator.
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Vector.ValidationFramework
+{
+    public class GeneralValidation
+    {
+        private readonly ResultCollector mResultCollector;
+        private readonly Dictionary<ValidationErrorClass, ErrorProvider> mErrorProviders = new Dictionary<ValidationErrorClass, ErrorProvider>();
+
+        internal GeneralValidation(ResultCollector resultCollector)
+        {
+            mResultCollector = resultCollector;
+        }
+
+        public void RegisterErrorProviderForErrorClass(ValidationErrorClass errorClass, ErrorProvider errorProvider)
+        {
+            mErrorProviders[errorClass] = errorProvider;
+        }
+
+        /// <summary>
+        /// Forgets the results collected so far (the flags say whether format and model results go; both do here).
+        /// </summary>
+        public void Reset(bool resetFormatErrors, bool resetModelErrors)
+        {
+            mResultCollector.Reset();
+        }
+
+        public bool HasErrors(ValidationErrorClass errorClass)
+        {
+            return mResultCollector.HasErrors(errorClass);
+        }
+
+        /// <summary>
+        /// Results are shown where they are mapped (grid cells); nothing else to show here.
+        /// </summary>
+        public void ActivateErrorProvidersForFormatAndModelErrors()
+        {
+        }
+    }
+}

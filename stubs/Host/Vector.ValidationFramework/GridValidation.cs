@@ -1,0 +1,45 @@
+// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): maps grid cells to the object
+// properties validated and marks a cell whose property has an error.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq.Expressions;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using Vector.CommonUtilities;
+
+namespace Vector.ValidationFramework
+{
+    public class GridValidation
+    {
+        private readonly ResultCollector mResultCollector;
+        private readonly Dictionary<Tuple<GridColumn, int>, Tuple<object, string>> mMappings = new Dictionary<Tuple<GridColumn, int>, Tuple<object, string>>();
+
+        internal GridValidation(ResultCollector resultCollector)
+        {
+            mResultCollector = resultCollector;
+        }
+
+        public void StoreMapping<T>(GridColumn column, int dataSourceRowIndex, object dataObject, Expression<Func<T>> property)
+        {
+            mMappings[Tuple.Create(column, dataSourceRowIndex)] = Tuple.Create(dataObject, NameOfHelper.GetNameOf(property));
+        }
+
+        public void DisplayError(GridColumn column, int dataSourceRowIndex, RowCellCustomDrawEventArgs e)
+        {
+            Tuple<object, string> mapping;
+            if (!mMappings.TryGetValue(Tuple.Create(column, dataSourceRowIndex), out mapping))
+            {
+                return;
+            }
+            foreach (ValidationErrorClass errorClass in Enum.GetValues(typeof(ValidationErrorClass)))
+            {
+                if (mResultCollector.GetErrorText(errorClass, mapping.Item1, mapping.Item2) != null)
+                {
+                    e.Appearance.BackColor = errorClass == ValidationErrorClass.LocalModelWarning ? Color.LightYellow : Color.MistyRose;
+                    return;
+                }
+            }
+        }
+    }
+}

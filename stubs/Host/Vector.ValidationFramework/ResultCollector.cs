@@ -1,0 +1,36 @@
+// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): the error texts found, per error
+// class, object and property.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using Vector.CommonUtilities;
+
+namespace Vector.ValidationFramework
+{
+    public class ResultCollector
+    {
+        private readonly Dictionary<Tuple<ValidationErrorClass, object, string>, string> mErrors = new Dictionary<Tuple<ValidationErrorClass, object, string>, string>();
+
+        public void SetErrorText<T>(ValidationErrorClass errorClass, object dataObject, Expression<Func<T>> property, string errorText)
+        {
+            mErrors[Tuple.Create(errorClass, dataObject, NameOfHelper.GetNameOf(property))] = errorText;
+        }
+
+        internal string GetErrorText(ValidationErrorClass errorClass, object dataObject, string propertyName)
+        {
+            string errorText;
+            return mErrors.TryGetValue(Tuple.Create(errorClass, dataObject, propertyName), out errorText) ? errorText : null;
+        }
+
+        internal bool HasErrors(ValidationErrorClass errorClass)
+        {
+            return mErrors.Keys.Any(key => key.Item1 == errorClass);
+        }
+
+        internal void Reset()
+        {
+            mErrors.Clear();
+        }
+    }
+}
