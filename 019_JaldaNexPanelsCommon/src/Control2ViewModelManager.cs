@@ -1,7 +1,6 @@
 using System.ComponentModel.Design;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using JaldaNex.Panels.Common.Properties;
 using JaldaNex.Panels.Design;
 using JaldaNex.Panels.Design.Properties;
 using JaldaNex.Panels.Common.ViewModel;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Vector.PopupList.Editors;
 using JaldaNex.Panels.Design;
 using JaldaNex.Panels.Design.Properties;
-using JaldaNex.Panels.Common.Properties;
 using Vector.WinFormsMvvm;
 using Vector.PopupList.Data;
 using System.Windows.Forms;

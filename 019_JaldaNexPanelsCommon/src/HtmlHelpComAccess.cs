@@ -479,6 +479,15 @@ namespace JaldaNex.Panels.Common
                 [In] int iLev);
 
         } // end of interface ITStorage
+
+        /// <summary>
+        /// The COM class that implements ITStorage (itss.dll); ChmFileReader creates it.
+        /// </summary>
+        [ComImport,
+        Guid("5D02926A-212E-11D0-9DF9-00A0C922E6EC")]
+        public class ITStorageClass
+        {
+        }
     }
 
 }

@@ -12,11 +12,9 @@ using System.ComponentModel.Design.Serialization;
 
 using System.Reflection;
 
-using JaldaNex.Panels.Common.Properties;
 using Vector.CommonControl.Ui.Windows.Forms.Design;
 using JaldaNex.Panels.Design.Properties;
 using System.Security.Permissions;
-using Vector.Panel.Control;
 
 namespace JaldaNex.Panels.Common
 {

@@ -2,7 +2,6 @@ namespace JaldaNex.Panels.Common
 {
     using System.ComponentModel;
     using System.Linq.Expressions;
-    using JaldaNex.Panels.Common.Designer;
     using JaldaNex.Panels.Design.Properties;
 	using Vector.CommonUtilities;
     using Vector.WinFormsMvvm;
@@ -120,7 +119,7 @@ namespace JaldaNex.Panels.Common
 				{
 					// Deserialize symbol (along with symbol properties)
 					SymbolConfiguration symbolConfiguration;
-					if (SerializationComponent.Deserialize<SymbolConfiguration>(symbolConfigurationBase64StringPair.Value, out symbolConfiguration) == false)
+					if (SerializationComponent.Deserialize(symbolConfigurationBase64StringPair.Value, out symbolConfiguration) == false)
 					{
 						success = false;
 					}

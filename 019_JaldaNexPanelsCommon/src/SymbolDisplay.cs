@@ -11,12 +11,11 @@ using System.Drawing;
 using JaldaNex.Panels.Design;
 using Vector.WinFormsMvvm;
 using JaldaNex.Panels.Common.ViewModel;
-using PopupList.Data;
-using PopupList.Editors;
+using Vector.PopupList.Data;
+using Vector.PopupList.Editors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
 using JaldaNex.Panels.Design.Properties;
-using JaldaNex.Panels.Design.Support;
 using System.Collections.Generic;
 
 namespace JaldaNex.Panels.Common
@@ -688,7 +687,7 @@ namespace JaldaNex.Panels.Common
                     }
 
                     // check for supported Symbol Types
-                    if (Utility.IsOneOrMoreSymbolTypeAllowedForControl(selectedFilter, controlUsingKind))
+                    if (Utility.IsOneOrMoreSymbolTypeAllowedForControl(selectedFilter, controlUsingKind, false))
                     {
                         if (ServiceContainer.Instance().SymbolProviderService != null)
                         {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using JaldaNex.Panels.Designer.UITypeEditors;
 using JaldaNex.Panels.Design;
 using Vector.PanelControlPlugin;
 

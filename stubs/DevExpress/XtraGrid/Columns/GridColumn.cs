@@ -68,5 +68,15 @@ namespace DevExpress.XtraGrid.Columns
         {
             return Caption;
         }
-    }
+    
+        /// <summary>Widens or narrows the column to its content.</summary>
+        public void BestFit()
+        {
+            ColumnView view = View;
+            if (view != null && view.GridControl != null && view.GridColumnIndex(this) >= 0)
+            {
+                view.GridControl.AutoResizeColumn(view.GridColumnIndex(this));
+            }
+        }
+}
 }

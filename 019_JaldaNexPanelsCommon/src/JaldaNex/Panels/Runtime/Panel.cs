@@ -13,6 +13,7 @@ namespace JaldaNex.Panels.Runtime
     using System.ComponentModel.Design;
 
     using JaldaNex.Panels.Common;
+    using ServiceContainer = JaldaNex.Panels.Common.ServiceContainer;
     using JaldaNex.Panels.Design.Properties;
 
     /// <summary>
@@ -1862,7 +1863,7 @@ namespace JaldaNex.Panels.Runtime
         {
             // No icon is made when no generator is active or the control is not a UserControl,
             // because the icon is placed among the control's parent's children.
-            if (control == null || state == SignalGeneratorState.NoSigGenerator || !(control is UserControl))
+            if (control == null || state == SignalGeneratorState.None || !(control is UserControl))
             {
                 return null;
             }

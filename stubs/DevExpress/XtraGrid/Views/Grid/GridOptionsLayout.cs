@@ -5,5 +5,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public bool StoreAllOptions { get; set; }
         public bool StoreAppearance { get; set; }
+        public OptionsColumnLayout Columns { get; } = new OptionsColumnLayout();
     }
 }

@@ -46,5 +46,30 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             viewInfo.CalcViewInfo(null);
             return new GridCellInfo(rowHandle, column, bounds, editor, viewInfo);
         }
-    }
+    
+        public ScrollBarPresence HScrollBarPresence
+        {
+            get
+            {
+                GridControl grid = mView.GridControl;
+                return grid != null && grid.Controls.OfType<HScrollBar>().Any(bar => bar.Visible) ? ScrollBarPresence.Visible : ScrollBarPresence.Hidden;
+            }
+        }
+
+        /// <summary>The height the header and all rows need, at most the bounds' height.</summary>
+        public int CalcRealViewHeight(Rectangle viewRect, bool includeHeader)
+        {
+            GridControl grid = mView.GridControl;
+            if (grid == null)
+            {
+                return 0;
+            }
+            int height = includeHeader && grid.ColumnHeadersVisible ? grid.ColumnHeadersHeight : 0;
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                height += row.Height;
+            }
+            return System.Math.Min(height + 2, viewRect.Height);
+        }
+}
 }

@@ -1,0 +1,9 @@
+namespace JaldaNex.Panels.Common
+{
+    /// <summary>
+    /// Host service, registered in the ServiceContainer.
+    /// </summary>
+    public interface INodeLayerService
+    {
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider (third-party DevExpress): the error provider
+// whose static GetErrorIcon event lets an application choose the icon of each error kind.
+using System.ComponentModel;
+using System.Drawing;
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+    public class DXErrorProvider : Component
+    {
+        public static event GetErrorIconEventHandler GetErrorIcon;
+
+        /// <summary>The icon the handlers choose for an error kind (null: the default icon).</summary>
+        public static Image GetErrorIconInternal(ErrorType errorType)
+        {
+            var e = new GetErrorIconEventArgs(errorType);
+            GetErrorIcon?.Invoke(e);
+            return e.ErrorIcon;
+        }
+    }
+}
