@@ -7,7 +7,7 @@ namespace JaldaNex.Panels.Common
     /// that locate it. The subclasses add the qualifiers of each symbol type; a configuration of
     /// an unknown type keeps only the string it was read from.
     /// </summary>
-    public class SymbolConfiguration
+    public class SymbolConfiguration : IComparable<SymbolConfiguration>
     {
         #region Fields
 
@@ -165,6 +165,14 @@ namespace JaldaNex.Panels.Common
         public override int GetHashCode()
         {
             return KeyName.GetHashCode();
+        }
+
+        /// <summary>
+        /// Orders by display name (the multi-symbol dialog lists the symbols sorted).
+        /// </summary>
+        public int CompareTo(SymbolConfiguration other)
+        {
+            return other == null ? 1 : string.CompareOrdinal(DisplaySymbolName, other.DisplaySymbolName);
         }
 
         public override string ToString()

@@ -25,6 +25,14 @@ namespace HostStart.Panels019
             mVariables[qualifiedName] = dataType;
         }
 
+        /// <summary>
+        /// The known variables with their data types.
+        /// </summary>
+        public IDictionary<string, SymbolDataTypes> Variables
+        {
+            get { return mVariables; }
+        }
+
         public void RegisterControl(IPanel panel, ISymbolControl symbolControl, string propertyName, SymbolConfiguration symbolConfiguration)
         {
             SymbolDataTypes dataType;

@@ -33,6 +33,7 @@ namespace HostStart
             container.AddService(typeof(IApplicationService), application);
             container.AddService(typeof(IApplicationEventsService), application);
             container.AddService(typeof(ISymbolService), symbols);
+            container.AddService(typeof(ISymbolProviderService), new SymbolProviderService019(symbols));
             container.AddService(typeof(IPanelSignalGeneratorService), services);
             container.AddService(typeof(IPanelAccessService), services);
             container.AddService(typeof(IApplicationSettingsService), services);
@@ -62,6 +63,8 @@ namespace HostStart
             errors = new List<GeneralError>();
             panel.Initialize(panelFile, ref errors);
             panel.DisplayErrorProvider();
+            // The host's option: show that a value has not been set yet.
+            panel.ShowValueNotSetIndicators = true;
             return panel;
         }
 
