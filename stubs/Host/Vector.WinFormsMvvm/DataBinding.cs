@@ -1,5 +1,6 @@
 // Stand-in for the maker's Windows Forms MVVM library (namespace Vector.WinFormsMvvm): binds one property path to another.
-// The target takes the source's value at once and whenever the source's owner reports a change (two way: also back).
+// The first path (target) takes the second's (source's) value at once and whenever the source's owner reports a change
+// (two way: also back).
 using System;
 using System.Globalization;
 using System.Linq.Expressions;
@@ -13,22 +14,22 @@ namespace Vector.WinFormsMvvm
         /// </summary>
         public static readonly object DoNothing = new object();
 
-        public static void BindToPropertyPathOneWay<TSource, TTarget>(Expression<Func<TSource>> source, Expression<Func<TTarget>> target)
+        public static void BindToPropertyPathOneWay<TTarget, TSource>(Expression<Func<TTarget>> target, Expression<Func<TSource>> source)
         {
             Bind(source, target, null, null, false);
         }
 
-        public static void BindToPropertyPathOneWay<TSource, TTarget>(Expression<Func<TSource>> source, Expression<Func<TTarget>> target, IValueConverter converter)
+        public static void BindToPropertyPathOneWay<TTarget, TSource>(Expression<Func<TTarget>> target, Expression<Func<TSource>> source, IValueConverter converter)
         {
             Bind(source, target, converter, null, false);
         }
 
-        public static void BindToPropertyPathOneWay<TSource, TTarget, TParameter>(Expression<Func<TSource>> source, Expression<Func<TTarget>> target, IValueConverter converter, Expression<Func<TParameter>> converterParameter)
+        public static void BindToPropertyPathOneWay<TTarget, TSource, TParameter>(Expression<Func<TTarget>> target, Expression<Func<TSource>> source, IValueConverter converter, Expression<Func<TParameter>> converterParameter)
         {
             Bind(source, target, converter, converterParameter, false);
         }
 
-        public static void BindToPropertyPathTwoWay<TSource, TTarget>(Expression<Func<TSource>> source, Expression<Func<TTarget>> target)
+        public static void BindToPropertyPathTwoWay<TTarget, TSource>(Expression<Func<TTarget>> target, Expression<Func<TSource>> source)
         {
             Bind(source, target, null, null, true);
         }
