@@ -24,6 +24,11 @@ namespace Vector.SymbolSelection.Controls
             Width = 420;
             Height = 360;
             mList.Dock = DockStyle.Fill;
+            mList.Format += delegate(object sender, ListControlConvertEventArgs e)
+            {
+                SymbolSelectionItem item = (SymbolSelectionItem)e.ListItem;
+                e.Value = item.DatabaseName + "::" + item.MessageName;
+            };
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
             Button apply = new Button { Text = "Apply", Dock = DockStyle.Right };
             Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
@@ -67,11 +72,11 @@ namespace Vector.SymbolSelection.Controls
             mList.Items.Clear();
             foreach (SymbolSelectionItem item in mItems)
             {
-                if (SelectableSymbolTypes == SymbolTypes.Messages && item.ItemType != SymbolItemType.SymbolItemType_Message)
+                if (SelectableSymbolTypes == SymbolTypes.Messages && item.ItemType != SymbolItemType.Message)
                 {
                     continue;
                 }
-                if (Options.VisibleBusTypes == BusTypes.LIN && item.BusType != JaldaNex.BusType.LIN)
+                if (Options.VisibleBusTypes == BusTypes.LIN && item.BusType != BusType.LIN)
                 {
                     continue;
                 }

@@ -1,0 +1,10 @@
+// Stand-in for DevExpress.XtraGrid.OptionsLayoutGrid (third-party DevExpress).
+namespace DevExpress.XtraGrid
+{
+    public class OptionsLayoutGrid
+    {
+        public bool StoreAllOptions { get; set; }
+        public bool StoreAppearance { get; set; }
+        public OptionsColumnLayout Columns { get; } = new OptionsColumnLayout();
+    }
+}
