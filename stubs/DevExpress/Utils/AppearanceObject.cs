@@ -60,10 +60,10 @@ namespace DevExpress.Utils
         {
             return cache.Graphics.MeasureString(text ?? "", Font, width, format);
         }
-    
+
         public int FontSizeDelta { get; set; }
         public FontStyle FontStyleDelta { get; set; }
         public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
         public Image Image { get; set; }
-}
+    }
 }

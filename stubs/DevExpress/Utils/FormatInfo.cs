@@ -7,6 +7,5 @@ namespace DevExpress.Utils
     {
         public IFormatProvider Format { get; set; }
         public string FormatString { get; set; } = "";
-        public FormatType FormatType { get; set; }
     }
 }

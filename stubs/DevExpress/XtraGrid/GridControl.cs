@@ -290,10 +290,6 @@ namespace DevExpress.XtraGrid
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
             base.OnCellFormatting(e);
-            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn styledColumn && mMainView is GridView styledView)
-            {
-                styledView.RaiseRowCellStyle(e.RowIndex, styledColumn, e.CellStyle, Rows[e.RowIndex].Cells[e.ColumnIndex]);
-            }
             if (e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column && column.ColumnEdit != null && !(column.ColumnEdit is RepositoryItemCheckEdit))
             {
                 e.Value = column.ColumnEdit.GetDisplayText(e.Value);
@@ -361,17 +357,5 @@ namespace DevExpress.XtraGrid
             }
             (mMainView as ColumnView)?.RefreshData();
         }
-
-        protected override void OnSelectionChanged(EventArgs e)
-        {
-            base.OnSelectionChanged(e);
-            if (!mFilling)
-            {
-                (mMainView as ColumnView)?.RaiseSelectionChanged();
-            }
-        }
-
-        /// <summary>The skin settings (kept, not applied).</summary>
-        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
     }
 }

@@ -5,6 +5,5 @@ namespace DevExpress.XtraGrid
     {
         public bool StoreAllOptions { get; set; }
         public bool StoreAppearance { get; set; }
-        public OptionsColumnLayout Columns { get; } = new OptionsColumnLayout();
     }
 }

@@ -68,7 +68,7 @@ namespace DevExpress.XtraGrid.Columns
         {
             return Caption;
         }
-    
+
         /// <summary>Widens or narrows the column to its content.</summary>
         public void BestFit()
         {
@@ -78,5 +78,5 @@ namespace DevExpress.XtraGrid.Columns
                 view.GridControl.AutoResizeColumn(view.GridColumnIndex(this));
             }
         }
-}
+    }
 }

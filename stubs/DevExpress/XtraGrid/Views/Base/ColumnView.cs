@@ -323,10 +323,13 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             }
             object value = mActiveEditor.EditValue;
-            if (!ValidateEditorValue(ref value))
+            var validate = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(value);
+            ValidatingEditor?.Invoke(this, validate);
+            if (!validate.Valid)
             {
                 return;
             }
+            value = validate.Value;
             if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
             {
                 SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
@@ -369,11 +372,9 @@ namespace DevExpress.XtraGrid.Views.Base
                         PopulateColumns(list[0]);
                     }
                     var filter = new CriteriaFilter(mFilterString);
-                    int listSourceRow = -1;
                     foreach (object row in list)
                     {
-                        listSourceRow++;
-                        if (FitsCustomRowFilter(listSourceRow, filter.IsEmpty || filter.Fits(row)))
+                        if (filter.IsEmpty || filter.Fits(row))
                         {
                             mRows.Add(row);
                         }
@@ -496,73 +497,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>Handlers may reject (Valid) or replace (Value) the editor's value before it is written.</summary>
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
-        public event DevExpress.XtraEditors.Controls.InvalidValueExceptionEventHandler InvalidValueException;
-        public event RowFilterEventHandler CustomRowFilter;
-        public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
-
-        private readonly Dictionary<GridColumn, string> mColumnErrors = new Dictionary<GridColumn, string>();
-
-        /// <summary>Marks a column with an error text (shown on the header); empty text clears it.</summary>
-        public void SetColumnError(GridColumn column, string errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType errorType)
-        {
-            if (column == null)
-            {
-                return;
-            }
-            if (string.IsNullOrEmpty(errorText))
-            {
-                mColumnErrors.Remove(column);
-            }
-            else
-            {
-                mColumnErrors[column] = errorText;
-            }
-            int index = GridColumnIndex(column);
-            if (index >= 0)
-            {
-                GridControl.Columns[index].HeaderCell.ErrorText = errorText ?? "";
-            }
-        }
-
-        public string GetColumnError(GridColumn column)
-        {
-            string text;
-            return column != null && mColumnErrors.TryGetValue(column, out text) ? text : "";
-        }
-
-        public void ClearColumnErrors()
-        {
-            foreach (GridColumn column in mColumnErrors.Keys.ToList())
-            {
-                SetColumnError(column, "", DevExpress.XtraEditors.DXErrorProvider.ErrorType.None);
-            }
-        }
-
-        /// <summary>ValidatingEditor handlers may reject or replace the editor's value; a rejected value raises InvalidValueException and keeps the editor open.</summary>
-        private bool ValidateEditorValue(ref object value)
-        {
-            var e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(value);
-            ValidatingEditor?.Invoke(this, e);
-            if (!e.Valid)
-            {
-                InvalidValueException?.Invoke(this, new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.ErrorText, value));
-                return false;
-            }
-            value = e.Value;
-            return true;
-        }
-
-        private bool FitsCustomRowFilter(int listSourceRow, bool visible)
-        {
-            var e = new RowFilterEventArgs(listSourceRow, visible);
-            CustomRowFilter?.Invoke(this, e);
-            return e.Handled ? e.Visible : visible;
-        }
-
-        internal void RaiseSelectionChanged()
-        {
-            SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs());
-        }
     }
 }

@@ -8,7 +8,5 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
         public EditorShowMode EditorShowMode { get; set; }
-        public bool AutoExpandAllGroups { get; set; }
-        public bool FocusLeaveOnTab { get; set; }
     }
 }

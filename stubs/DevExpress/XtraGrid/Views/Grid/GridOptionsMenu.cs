@@ -8,7 +8,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableFooterMenu { get; set; } = true;
         public bool EnableGroupPanelMenu { get; set; } = true;
         public bool ShowGroupSortSummaryItems { get; set; } = true;
-            public bool ShowAutoFilterRowItem { get; set; } = true;
+        public bool ShowAutoFilterRowItem { get; set; } = true;
         public bool ShowDateTimeGroupIntervalItems { get; set; } = true;
-}
+    }
 }

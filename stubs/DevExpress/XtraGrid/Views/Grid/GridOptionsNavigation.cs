@@ -4,6 +4,5 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsNavigation
     {
         public bool UseTabKey { get; set; } = true;
-        public bool AutoFocusNewRow { get; set; }
     }
 }

@@ -6,6 +6,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool MultiSelect { get; set; }
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceFocusedRow { get; set; } = true;
-            public GridMultiSelectMode MultiSelectMode { get; set; }
-}
+        public GridMultiSelectMode MultiSelectMode { get; set; }
+    }
 }

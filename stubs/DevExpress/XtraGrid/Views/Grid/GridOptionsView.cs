@@ -16,8 +16,5 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowAutoFilterRow { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
-        public GroupFooterShowMode GroupFooterShowMode { get; set; }
-        public bool ShowDetailButtons { get; set; } = true;
-        public bool ShowGroupExpandCollapseButtons { get; set; } = true;
     }
 }

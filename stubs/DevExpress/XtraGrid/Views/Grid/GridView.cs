@@ -115,46 +115,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             menu.Items.Add(new DXMenuItem(GridLocalizer.Active.GetLocalizedString(id), (s, e) => action()) { Tag = id, BeginGroup = beginGroup });
         }
 
-        public event RowCellStyleEventHandler RowCellStyle;
-
-        /// <summary>Lets RowCellStyle handlers set the colours of a cell; a row that reports errors (IDXDataErrorInfo) gets them on its cells.</summary>
-        internal void RaiseRowCellStyle(int rowHandle, GridColumn column, DataGridViewCellStyle style, DataGridViewCell cell)
-        {
-            var appearance = new AppearanceObject { BackColor = style.BackColor, ForeColor = style.ForeColor };
-            RowCellStyle?.Invoke(this, new RowCellStyleEventArgs(rowHandle, column, appearance));
-            style.BackColor = appearance.BackColor;
-            style.ForeColor = appearance.ForeColor;
-            if (GetRow(rowHandle) is DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo errorInfo)
-            {
-                var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
-                errorInfo.GetPropertyError(column.FieldName, info);
-                string errorText = info.ErrorType == DevExpress.XtraEditors.DXErrorProvider.ErrorType.None ? "" : info.ErrorText;
-                if (cell.ErrorText != errorText)
-                {
-                    cell.ErrorText = errorText;
-                }
-            }
-        }
-
-        public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
-        public GridOptionsHint OptionsHint { get; } = new GridOptionsHint();
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
 
-        /// <summary>The sort columns; the stand-in sorts by the first one when the view is initialized.</summary>
-        public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
-
-        /// <summary>The number of grouped columns (kept; the stand-in shows no groups).</summary>
-        public int GroupCount { get; set; }
-
-        public override void EndInit()
-        {
-            if (SortInfo.Count > 0 && SortInfo[0].SortOrder != DevExpress.Data.ColumnSortOrder.None)
-            {
-                SortBy(SortInfo[0].Column, SortInfo[0].SortOrder == DevExpress.Data.ColumnSortOrder.Descending);
-            }
-            base.EndInit();
-        }
-    
         /// <summary>The paint style's name (kept; the stand-in draws in the Windows look).</summary>
         public string PaintStyleName { get; set; } = "";
 
@@ -195,5 +157,5 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             return true;
         }
-}
+    }
 }

@@ -46,7 +46,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             viewInfo.CalcViewInfo(null);
             return new GridCellInfo(rowHandle, column, bounds, editor, viewInfo);
         }
-    
+
         public ScrollBarPresence HScrollBarPresence
         {
             get
@@ -71,5 +71,5 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             }
             return System.Math.Min(height + 2, viewRect.Height);
         }
-}
+    }
 }

@@ -1,5 +1,0 @@
-// Stand-in for DevExpress.XtraEditors.DXErrorProvider.GetErrorIconEventHandler (third-party DevExpress).
-namespace DevExpress.XtraEditors.DXErrorProvider
-{
-    public delegate void GetErrorIconEventHandler(GetErrorIconEventArgs e);
-}

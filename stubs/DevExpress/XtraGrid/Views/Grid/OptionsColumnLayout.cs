@@ -1,9 +1,0 @@
-// Stand-in for DevExpress.Utils.OptionsColumnLayout (third-party DevExpress): how a saved layout treats columns (kept).
-namespace DevExpress.XtraGrid.Views.Grid
-{
-    public class OptionsColumnLayout
-    {
-        public bool AddNewColumns { get; set; } = true;
-        public bool RemoveOldColumns { get; set; } = true;
-    }
-}
