@@ -327,6 +327,13 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
+            var validate = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(value);
+            ValidatingEditor?.Invoke(this, validate);
+            if (!validate.Valid)
+            {
+                return;
+            }
+            value = validate.Value;
             if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
             {
                 SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
@@ -584,5 +591,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             return value;
         }
+        /// <summary>Handlers may reject (Valid) or replace (Value) the editor's value before it is written.</summary>
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
     }
 }

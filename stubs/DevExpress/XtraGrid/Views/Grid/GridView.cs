@@ -153,6 +153,47 @@ namespace DevExpress.XtraGrid.Views.Grid
                 SortBy(SortInfo[0].Column, SortInfo[0].SortOrder == DevExpress.Data.ColumnSortOrder.Descending);
             }
             base.EndInit();
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+
+        /// <summary>The paint style's name (kept; the stand-in draws in the Windows look).</summary>
+        public string PaintStyleName { get; set; } = "";
+
+        /// <summary>The index in the DataSource of the row shown at this handle.</summary>
+        public int GetDataSourceRowIndex(int rowHandle)
+        {
+            System.Collections.IList list = GridControl?.DataSource as System.Collections.IList;
+            object row = GetRow(rowHandle);
+            return list != null && row != null ? list.IndexOf(row) : rowHandle;
+        }
+
+        public void Invalidate()
+        {
+            GridControl?.Invalidate();
+        }
+
+        public void BeginDataUpdate()
+        {
+            BeginUpdate();
+        }
+
+        public void EndDataUpdate()
+        {
+            EndUpdate();
+        }
+
+        /// <summary>Writes the open editor's value to the row; the editor stays open.</summary>
+        public bool PostEditor()
+        {
+            if (ActiveEditor == null)
+            {
+                return true;
+            }
+            object value = ActiveEditor.EditValue;
+            if (!Equals(value, GetRowCellValue(FocusedRowHandle, FocusedColumn)))
+            {
+                SetRowCellValue(FocusedRowHandle, FocusedColumn, value);
+            }
+            return true;
         }
     }
 }
