@@ -327,13 +327,6 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
-            var validate = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(value);
-            ValidatingEditor?.Invoke(this, validate);
-            if (!validate.Valid)
-            {
-                return;
-            }
-            value = validate.Value;
             if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
             {
                 SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
@@ -591,7 +584,5 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             return value;
         }
-        /// <summary>Handlers may reject (Valid) or replace (Value) the editor's value before it is written.</summary>
-        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
     }
 }

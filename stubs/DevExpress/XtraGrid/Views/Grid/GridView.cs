@@ -153,7 +153,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 SortBy(SortInfo[0].Column, SortInfo[0].SortOrder == DevExpress.Data.ColumnSortOrder.Descending);
             }
             base.EndInit();
-        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        }
 
         /// <summary>The paint style's name (kept; the stand-in draws in the Windows look).</summary>
         public string PaintStyleName { get; set; } = "";
