@@ -103,19 +103,19 @@ public class FormsTests
     }
 
     [Fact]
-    public void TitledGroup_HostsTheControlsOfItsGroupUnderTheTitle()
+    public void TitledGroup_HostsItsControlsUnderTheTitle()
     {
         var group = new TitledGroup { Title = "Channels", Size = new System.Drawing.Size(400, 200) };
         var box = new TextBox { Top = 30 };
-        group.Group.Controls.Add(box);
+        group.Controls.Add(box);
         var page = new ConfigurationPageView();
         page.Controls.Add(group);
         using (Form form = Ui.Show(page))
         {
             Assert.Equal("Channels", group.Title);
-            Assert.Same(group.Group, box.Parent);
             Assert.True(group.AutoSize);
-            Assert.True(group.Group.Bottom <= group.Height && group.Group.Height >= 200 - 1);
+            Assert.True(group.Group.Bottom <= box.Top);
+            Assert.Equal(group.Width - 2 * group.Group.Left, group.Group.Width);
         }
     }
 
