@@ -222,7 +222,7 @@ namespace ZenraRo.TestTrace
     /// Builds one CommandUI per command, in the same order as the array. An empty array gives an
     /// empty list; a null array throws on commands.Length.
     /// </summary>
-    internal UpdateCommandUIArgs( ControlCommand[] commands )
+    internal UpdateCommandUIArgs( params ControlCommand[] commands )
     {
       // The capacity is set to the command count, so filling the list never has to reallocate.
       mCommandUIs = new List<CommandUI>( commands.Length );

@@ -178,7 +178,7 @@ namespace Vector.Common.Forms
         {
             foreach (KeyValuePair<ButtonItem, IConfigurationPageController> page in mPages)
             {
-                page.Value.SavePageData();
+                DirtyFlag |= page.Value.SavePageData();
             }
             DialogResult = DialogResult.OK;
         }
@@ -319,5 +319,10 @@ namespace Vector.Common.Forms
             mButtonBar.ResumeLayout(false);
             ResumeLayout(false);
         }
+
+        /// <summary>
+        /// Whether a page reported a change when OK saved the pages.
+        /// </summary>
+        public bool DirtyFlag { get; private set; }
     }
 }

@@ -33,5 +33,9 @@ namespace DevComponents.DotNetBar
                 }
             }
         }
+
+        public eButtonStyle ButtonStyle { get; set; }
+
+        public string OptionGroup { get; set; }
     }
 }

@@ -100,5 +100,9 @@ namespace DevComponents.DotNetBar
             title.X += TitleStyle.MarginLeft + 2;
             TextRenderer.DrawText(e.Graphics, mTitleText, Font, title, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
         }
+
+        public int AnimationTime { get; set; }
+
+        public Rectangle ExpandedBounds { get; set; }
     }
 }

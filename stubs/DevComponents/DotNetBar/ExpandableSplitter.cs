@@ -30,5 +30,45 @@ namespace DevComponents.DotNetBar
         public eColorSchemePart HotGripDarkColorSchemePart { get; set; }
         public Color HotGripLightColor { get; set; }
         public eColorSchemePart HotGripLightColorSchemePart { get; set; }
-    }
+    
+        private bool mExpanded = true;
+
+        public event ExpandChangeEventHandler ExpandedChanged;
+
+        public int AnimationTime { get; set; }
+
+        public Control ExpandableControl { get; set; }
+
+        /// <summary>
+        /// Collapsing hides the control the splitter sizes (ExpandableControl);
+        /// expanding shows it again. A click on the splitter toggles it.
+        /// </summary>
+        public bool Expanded
+        {
+            get { return mExpanded; }
+            set { SetExpanded(value, eEventSource.Code); }
+        }
+
+        protected override void OnClick(System.EventArgs e)
+        {
+            base.OnClick(e);
+            SetExpanded(!mExpanded, eEventSource.Mouse);
+        }
+
+        private void SetExpanded(bool expanded, eEventSource source)
+        {
+            if (mExpanded == expanded)
+            {
+                return;
+            }
+            mExpanded = expanded;
+            if (ExpandableControl != null)
+            {
+                ExpandableControl.Visible = expanded;
+            }
+            ExpandedChangeEventArgs args = new ExpandedChangeEventArgs(expanded);
+            args.EventSource = source;
+            ExpandedChanged?.Invoke(this, args);
+        }
+}
 }

@@ -13,5 +13,7 @@ namespace DevComponents.DotNetBar
         public bool NewExpandedValue { get; }
 
         public bool Cancel { get; set; }
+
+        public eEventSource EventSource { get; set; }
     }
 }

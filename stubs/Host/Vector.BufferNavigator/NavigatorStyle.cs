@@ -1,0 +1,12 @@
+// Stand-in for the maker's buffer navigator control library (namespace Vector.BufferNavigator).
+namespace Vector.BufferNavigator
+{
+    /// <summary>
+    /// How the navigator is drawn.
+    /// </summary>
+    public enum NavigatorStyle
+    {
+        Vertical,
+        Slider
+    }
+}
