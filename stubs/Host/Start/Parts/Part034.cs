@@ -21,16 +21,27 @@ namespace HostStart.Parts
 
         public override int Start(string[] args)
         {
+            NativeTestTraceControl native;
+            TestTraceComponent component;
+            Application.Run(CreateWindow(out native, out component));
+            return 0;
+        }
+
+        /// <summary>
+        /// Builds the host window with the test trace in it (what Start shows).
+        /// </summary>
+        public static Form CreateWindow(out NativeTestTraceControl native, out TestTraceComponent component)
+        {
             Form window = new Form();
             window.Width = 1100;
             window.Height = 700;
 
             TestTraceViewController controller = new TestTraceViewController(null);
-            NativeTestTraceControl native = new NativeTestTraceControl(controller);
+            native = new NativeTestTraceControl(controller);
             native.AdviseNativeControl();
 
             // the component's constructor ignores the application object
-            TestTraceComponent component = new TestTraceComponent(null);
+            component = new TestTraceComponent(null);
             component.TestTraceServices = new TestTraceNet(controller, window);
             window.Text = component.Name;
             Control control = component.Control;
@@ -39,22 +50,23 @@ namespace HostStart.Parts
             native.AdviseMainView();
 
             // the host's measurement commands and its log
+            TestTraceHostApplication host = native.HostApplication;
             ToolStrip hostBar = new ToolStrip();
-            hostBar.Items.Add("Start measurement", null, delegate { native.HostApplication.StartMeasurement(); });
-            hostBar.Items.Add("Stop measurement", null, delegate { native.HostApplication.StopMeasurement(); });
+            hostBar.Items.Add("Start measurement", null, delegate { host.StartMeasurement(); });
+            hostBar.Items.Add("Stop measurement", null, delegate { host.StopMeasurement(); });
             window.Controls.Add(hostBar);
             StatusStrip status = new StatusStrip();
             ToolStripStatusLabel logLine = new ToolStripStatusLabel();
             status.Items.Add(logLine);
-            native.HostApplication.Logged += delegate { logLine.Text = native.HostApplication.Log[native.HostApplication.Log.Count - 1]; };
+            host.Logged += delegate { logLine.Text = host.Log[host.Log.Count - 1]; };
             window.Controls.Add(status);
 
             // the native trace grid hands its keys to the controller first (F3 searches again, Ctrl+F opens the search)
             native.MainView.KeyDown += delegate(object sender, KeyEventArgs e) { e.Handled = controller.ProcessKeyDownEvent((int)e.KeyCode); };
             native.MainView.KeyUp += delegate(object sender, KeyEventArgs e) { e.Handled = controller.ProcessKeyUpEvent((int)e.KeyCode); };
-            window.FormClosed += delegate { component.Dispose(); };
-            Application.Run(window);
-            return 0;
+            TestTraceComponent shown = component;
+            window.FormClosed += delegate { shown.Dispose(); };
+            return window;
         }
     }
 }

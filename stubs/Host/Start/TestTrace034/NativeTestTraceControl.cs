@@ -45,6 +45,7 @@ namespace HostStart.TestTrace034
             ConfigurationService = new TestTraceConfigurationService(this);
             MainView = new TraceRowsView();
             MainView.CellDoubleClick += new DataGridViewCellEventHandler(View_CellDoubleClick);
+            MainView.Scroll += delegate { Controller.OnUIUpdateRequired(new UIUpdateInfoArgs(UIUpdateElement.eAnalyseBufferTimestamp)); };
             mMeasurementTimer.Interval = 400;
             mMeasurementTimer.Tick += delegate { AddTestCase(); };
             HostApplication.MeasurementStarted += delegate { mPaused = false; mMeasurementTimer.Start(); UpdateToolbar(); };
@@ -55,7 +56,7 @@ namespace HostStart.TestTrace034
             controller.UpdateUIMenuItems += new UpdateUIMenuItemsHandler(Controller_UpdateUIMenuItems);
             controller.UpdateContextMenuPos += new UpdateContextMenuPosHandler(Controller_UpdateContextMenuPos);
             controller.MainBufferRangeRequested += delegate(object sender, BufferRangeEventArgs e) { SetRange(e, mRows); };
-            controller.ViewBufferRangeRequested += delegate(object sender, BufferRangeEventArgs e) { SetRange(e, mShownRows); };
+            controller.ViewBufferRangeRequested += delegate(object sender, BufferRangeEventArgs e) { SetRange(e, DisplayedRows(e.MainViewBuffer ? MainView : mAdditionalView)); };
             controller.NavigationEnded += new NavigationEndedHandler(Controller_NavigationEnded);
             controller.ReloadStarted += delegate { RefreshRows(); HostApplication.Write("View buffer reloaded"); };
             controller.ReloadStopped += delegate { HostApplication.Write("Reload stopped"); };
@@ -217,6 +218,7 @@ namespace HostStart.TestTrace034
             {
                 MainView.SelectRow(selected);
             }
+            Controller.OnUIUpdateRequired(new UIUpdateInfoArgs(UIUpdateElement.eAnalyseBufferTimestamp));
         }
 
         /// <summary>
@@ -564,6 +566,24 @@ namespace HostStart.TestTrace034
             }
             e.OldestTimestampNS = rows.Count > 0 ? oldest : 0;
             e.NewestTimestampNS = newest;
+        }
+
+        /// <summary>
+        /// The view buffer: the rows the grid displays now.
+        /// </summary>
+        private static IList<TraceRow> DisplayedRows(TraceRowsView view)
+        {
+            List<TraceRow> rows = new List<TraceRow>();
+            if (view != null && view.Rows.Count > 0)
+            {
+                int first = Math.Max(0, view.FirstDisplayedScrollingRowIndex);
+                int count = Math.Max(1, view.DisplayedRowCount(true));
+                for (int i = first; i < Math.Min(view.Rows.Count, first + count); i++)
+                {
+                    rows.Add(view.Rows[i].Tag as TraceRow);
+                }
+            }
+            return rows;
         }
 
         private string CellText(TraceRow row, int column)
