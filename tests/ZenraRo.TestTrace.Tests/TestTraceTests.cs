@@ -77,17 +77,20 @@ public class TestTraceTests
     }
 
     [Fact]
-    public void TextSearch_FromTheToolbar_SelectsTheMatchAndKeepsTheText()
+    public void SearchView_FindsTheTextAndPutsItInTheHistory()
     {
         using (Harness h = new Harness())
         {
-            h.Field<ToolStripComboBox>("mToolStripComboBox").Text = "door STATE";
-            h.Click("mToolStripButtonFindDown");
+            h.Click("mToolStripButtonSearch");
+            Control searchView = h.ExplorerContent;
+            Assert.Equal("SearchView", searchView.GetType().Name);
+            h.Find<ComboBox>(searchView, "mSearchText").Text = "door STATE";
+
+            h.Find<Button>(searchView, "mTextSearchButton").PerformClick();
+            Harness.Pump();
 
             Assert.Equal("Door state", h.Native.MainView.SelectedRow.Name);
-            List<string> history = new List<string>();
-            h.Native.SearchService.GetSearchTextHistory(history);
-            Assert.Equal(new[] { "door STATE" }, history);
+            Assert.Equal(new object[] { "door STATE" }, h.Field<ToolStripComboBox>("mToolStripComboBox").Items.Cast<object>().ToArray());
         }
     }
 
