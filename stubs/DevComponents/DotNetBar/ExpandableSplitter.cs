@@ -1,5 +1,6 @@
 // Stand-in for DevComponents.DotNetBar.ExpandableSplitter (third-party DotNetBar): a WinForms Splitter that
 // carries the colour properties the callers set.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -30,8 +31,9 @@ namespace DevComponents.DotNetBar
         public eColorSchemePart HotGripDarkColorSchemePart { get; set; }
         public Color HotGripLightColor { get; set; }
         public eColorSchemePart HotGripLightColorSchemePart { get; set; }
-    
+
         private bool mExpanded = true;
+        private Point mMouseDownAt;
 
         public event ExpandChangeEventHandler ExpandedChanged;
 
@@ -41,7 +43,7 @@ namespace DevComponents.DotNetBar
 
         /// <summary>
         /// Collapsing hides the control the splitter sizes (ExpandableControl);
-        /// expanding shows it again. A click on the splitter toggles it.
+        /// expanding shows it again. A click on the splitter (without dragging it) toggles it.
         /// </summary>
         public bool Expanded
         {
@@ -49,10 +51,19 @@ namespace DevComponents.DotNetBar
             set { SetExpanded(value, eEventSource.Code); }
         }
 
-        protected override void OnClick(System.EventArgs e)
+        protected override void OnMouseDown(MouseEventArgs e)
         {
-            base.OnClick(e);
-            SetExpanded(!mExpanded, eEventSource.Mouse);
+            base.OnMouseDown(e);
+            mMouseDownAt = e.Location;
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Left && Math.Abs(e.X - mMouseDownAt.X) < 3 && Math.Abs(e.Y - mMouseDownAt.Y) < 3)
+            {
+                SetExpanded(!mExpanded, eEventSource.Mouse);
+            }
         }
 
         private void SetExpanded(bool expanded, eEventSource source)
