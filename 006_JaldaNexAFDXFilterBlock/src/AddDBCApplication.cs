@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using NAFDX.AFDXDataModel.NET;
+using AFDXDataModel.NET;
 using JaldaNex;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -28,7 +28,7 @@ namespace JaldaNex.AFDX.FilterBlock
         public void Init()
         {
             // get the data 
-            NAFDX.AFDXDataModel.NET.ISystem system = NAFDX.AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem;
+            AFDXDataModel.NET.ISystem system = AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem;
 
             // Without a loaded system, the grid stays unbound and the list is unchanged.
             if (system != null && system.Equipments != null)
@@ -39,7 +39,7 @@ namespace JaldaNex.AFDX.FilterBlock
                 //get all applications to fill column data
                 foreach (IEquipment iter in system.Equipments.Values)
                 {
-                    foreach (NAFDX.AFDXDataModel.NET.IApplication iter2 in iter.Applications.Values)
+                    foreach (AFDXDataModel.NET.IApplication iter2 in iter.Applications.Values)
                     {
                         if (IsAddAllowed(iter2))
                         {
@@ -61,7 +61,7 @@ namespace JaldaNex.AFDX.FilterBlock
             }
         }
 
-        protected bool IsAddAllowed(NAFDX.AFDXDataModel.NET.IApplication app)
+        protected bool IsAddAllowed(AFDXDataModel.NET.IApplication app)
         {
             // Only applications with at least one transmit or receive virtual link are offered.
             return app.TxVirtualLinks.Count > 0 || app.RxVirtualLinks.Count > 0;

@@ -101,7 +101,7 @@ public class ApplicationBinding : Binding
             if (value.Equals(TextResources.TEXT_ANY_CHANNEL))
             {
                 // Needs a FilterCondition to be set first, otherwise this dereferences null.
-                mFilterCondition.AppChannel.ChannelNumber = CAN.ApplicationChannel.CHANNEL_WILDCARD;
+                mFilterCondition.AppChannel.ChannelNumber = JaldaNex.ApplicationChannel.CHANNEL_WILDCARD;
             }
             else
             {
@@ -146,7 +146,7 @@ public class ApplicationBinding : Binding
                 // already IPv4, Partition shows byte 3.
                 if (!value)
                 {
-                    if (mFilterCondition.Address.Type == AddressType.Virtual)
+                    if (mFilterCondition.Address.Type == AddressType.MacId)
                     {
                         mFilterCondition.Address = Extensions.AddressExtensions.ConvertAddress(mFilterCondition.Address);
                         Partition = "*";
@@ -160,7 +160,7 @@ public class ApplicationBinding : Binding
                 {
                     // Switching to MAC mode turns an IPv4 address into virtual form; a partition
                     // does not apply there.
-                    if (mFilterCondition.Address.Type == AddressType.IPV4)
+                    if (mFilterCondition.Address.Type == AddressType.IPv4)
                     {
                         mFilterCondition.Address = Extensions.AddressExtensions.ConvertAddress(mFilterCondition.Address);
                     }
@@ -184,7 +184,7 @@ public class ApplicationBinding : Binding
             Address = mFilterCondition.Address;
             EsName = mFilterCondition.Name;
             Enabled = mFilterCondition.Enabled;
-            if (mFilterCondition.AppChannel.ChannelNumber == CAN.ApplicationChannel.CHANNEL_WILDCARD)
+            if (mFilterCondition.AppChannel.ChannelNumber == JaldaNex.ApplicationChannel.CHANNEL_WILDCARD)
             {
                 Channel = TextResources.TEXT_ANY_CHANNEL;
             }
@@ -194,7 +194,7 @@ public class ApplicationBinding : Binding
             }
             // IP_MAC is set last, because it may rewrite the condition address that Address copied
             // above.
-            IP_MAC = mFilterCondition.Address.Type == AddressType.Virtual;
+            IP_MAC = mFilterCondition.Address.Type == AddressType.MacId;
         }
     }
 

@@ -16,7 +16,7 @@ namespace JaldaNex.AFDX.FilterBlock
     using JaldaNex.IP;
     using JaldaNex.IP.Protocols;
     using JaldaNex.Serialization;
-    using NAFDX.AFDXDataModel.NET;
+    using AFDXDataModel.NET;
 
     using IApplication = JaldaNex.IApplication;
 
@@ -454,7 +454,7 @@ namespace JaldaNex.AFDX.FilterBlock
             List<JaldaNex.IP.Address> configuredAddresses = new List<JaldaNex.IP.Address>();
             foreach(IEquipment equipment in sys.Equipments.Values)
             {
-                foreach(NAFDX.AFDXDataModel.NET.IApplication application in equipment.Applications.Values)
+                foreach(AFDXDataModel.NET.IApplication application in equipment.Applications.Values)
                 {
                     configuredAddresses.Add(application.SourceIPAddress.FromIPAddress());
 

@@ -101,7 +101,7 @@ namespace JaldaNex.AFDX.FilterBlock
                 mEnableFilterButton.ToolTipText = Properties.Resources.Activate;
             }
 
-            if (config.OperationMode == OperationMode.Pass)
+            if (config.OperationMode == OperationMode.PassFilter)
             {
                 mOverviewLabel.Text = Properties.Resources.LabelPassFilter;
             }

@@ -134,7 +134,7 @@ public class FilterChannel : IComparable
     /// <param name="text">The input text</param>
     private void InitFromString(String text)
     {
-        ushort channelNumber = CAN.ApplicationChannel.CHANNEL_WILDCARD;
+        ushort channelNumber = JaldaNex.ApplicationChannel.CHANNEL_WILDCARD;
         BusType busType = BusType.Unknown;
         int i = 0;
         // Text starting with "AFDX" is Ethernet and the rest is the number; any other text leaves
@@ -151,7 +151,7 @@ public class FilterChannel : IComparable
         else if (String.CompareOrdinal("All", 0, text, 0, 3) == 0)
         {
             busType = BusType.Unknown;
-            channelNumber = CAN.ApplicationChannel.CHANNEL_WILDCARD;
+            channelNumber = JaldaNex.ApplicationChannel.CHANNEL_WILDCARD;
             // Returns early, so the "All" text leaves the current channel unchanged.
             return;
         }
@@ -161,14 +161,14 @@ public class FilterChannel : IComparable
         }
         if (String.IsNullOrEmpty(text))
         {
-            channelNumber = CAN.ApplicationChannel.CHANNEL_WILDCARD;
+            channelNumber = JaldaNex.ApplicationChannel.CHANNEL_WILDCARD;
         }
         else
         {
             String textRemainder = text.Substring(i).Trim();
             if (String.CompareOrdinal("All", 0, textRemainder, 0, 3) == 0)
             {
-                channelNumber = CAN.ApplicationChannel.CHANNEL_WILDCARD;
+                channelNumber = JaldaNex.ApplicationChannel.CHANNEL_WILDCARD;
             }
             else
             {
@@ -180,13 +180,13 @@ public class FilterChannel : IComparable
 
                     if (channelNumber > 32)
                     {
-                        channelNumber = CAN.ApplicationChannel.CHANNEL_WILDCARD;
+                        channelNumber = JaldaNex.ApplicationChannel.CHANNEL_WILDCARD;
                     }
 
                 }
                 catch (FormatException)
                 {
-                    channelNumber = CAN.ApplicationChannel.CHANNEL_WILDCARD;
+                    channelNumber = JaldaNex.ApplicationChannel.CHANNEL_WILDCARD;
                 }
             }
         }
@@ -199,14 +199,14 @@ public class FilterChannel : IComparable
         {
             // Numbers at or above the wildcard value are written as "All", which InitFromString
             // reads back as the wildcard.
-            if (channelNumber >= CAN.ApplicationChannel.CHANNEL_WILDCARD)
+            if (channelNumber >= JaldaNex.ApplicationChannel.CHANNEL_WILDCARD)
                 return "AFDX All";
             else
                 return String.Format("AFDX {0}", channelNumber);
         }
         else
         {
-            if (channelNumber >= CAN.ApplicationChannel.CHANNEL_WILDCARD)
+            if (channelNumber >= JaldaNex.ApplicationChannel.CHANNEL_WILDCARD)
                 return "All";
             else
                 return String.Format("All {0}", channelNumber);

@@ -236,20 +236,20 @@ public class FilterCondition : BaseCondition
 
             switch (Address.Type)
             {
-                case AddressType.IPV4:
+                case AddressType.IPv4:
                     tokenDefinition = FindToken("ipv4.source");
                     break;
 
                 // A virtual link is matched on the Ethernet destination, while an IPv4 address is
                 // matched on the IPv4 source.
-                case AddressType.Virtual:
+                case AddressType.MacId:
                     tokenDefinition = FindToken("eth.destination");
                     break;
             }
             // If no token is found, the condition stays empty.
             if (tokenDefinition != null)
             {
-                condition.Items.Add(new ConditionItem(condition, tokenDefinition, Operation.Equals, Address));
+                condition.Items.Add(new ConditionItem(condition, tokenDefinition, Operation.IsEqual, Address));
                 condition.Resolve(TokenManager);
             }
         }

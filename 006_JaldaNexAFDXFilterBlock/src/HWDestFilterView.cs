@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using NAFDX.AFDXDataModel.NET;
+using AFDXDataModel.NET;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -330,7 +330,7 @@ namespace JaldaNex.AFDX.FilterBlock
 			vlBind.EndSystem = TextResources.TEXT_MINUS;
 			vlBind.Name = TextResources.TEXT_MINUS;
 
-			NAFDX.AFDXDataModel.NET.ISystem actualSystem = NAFDX.AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem;
+			AFDXDataModel.NET.ISystem actualSystem = AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem;
 
 			// Only the low 16 bits of Code are compared with the link identifier. This is lazy, so
 			// it is evaluated again in each loop pass and in the checks further down.

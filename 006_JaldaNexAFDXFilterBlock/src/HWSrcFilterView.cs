@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using NAFDX.AFDXDataModel.NET;
+using AFDXDataModel.NET;
 using JaldaNex.BasicTypes;
 
 namespace JaldaNex.AFDX.FilterBlock
@@ -300,7 +300,7 @@ namespace JaldaNex.AFDX.FilterBlock
         UInt32 combinedID = (UInt32)packet.PacketSymLink.ID;
         UInt16 vl = HiWord(combinedID);
         UInt16 sn = LowWord(combinedID);
-        CVirtualLinkID vLID = new NAFDX.AFDXDataModel.NET.CVirtualLinkID(vl);
+        CVirtualLinkID vLID = new AFDXDataModel.NET.CVirtualLinkID(vl);
         IMessage msg = CSystemFactory.Instance.ActualSystem.Messages.FindMessage(vLID, sn, sn);
         // Packets whose message is not in the network database are skipped. They are not counted
         // as ignored.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using NAFDX.AFDXDataModel.NET;
+using AFDXDataModel.NET;
 using JaldaNex.AFDX.FilterBlock.Properties;
 using JaldaNex.DataExchange;
 using DevExpress.XtraEditors.Controls;
@@ -74,7 +74,7 @@ namespace JaldaNex.AFDX.FilterBlock
         }
         else
         {
-          if (FilterBlock.Configuration.OperationMode == FilterBlockConfiguration.EOperationModes.Pass)
+          if (FilterBlock.Configuration.OperationMode == OperationMode.PassFilter)
             return TextResources.TEXT_FILTER_PASS;
           else
             return TextResources.TEXT_FILTER_STOP;

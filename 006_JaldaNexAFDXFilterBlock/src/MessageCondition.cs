@@ -21,7 +21,7 @@ namespace JaldaNex.AFDX.FilterBlock
     {
     }
 
-    public MessageCondition(FilterConfiguration config, NAFDX.AFDXDataModel.NET.IVirtualLink link)
+    public MessageCondition(FilterConfiguration config, AFDXDataModel.NET.IVirtualLink link)
       : base(config)
     {
     }

@@ -27,7 +27,7 @@ using System.Collections;
 using JaldaNex.IP.Protocols;
 using Vector.SymbolSelection;
 using Vector.SymbolSelection.Controls;
-using NAFDX.AFDXDataModel.NET;
+using AFDXDataModel.NET;
 
 namespace JaldaNex.AFDX.FilterBlock
 {

@@ -42,7 +42,7 @@ namespace JaldaNex.AFDX.FilterBlock
 
     public void SetPassStopColor(OperationMode filter)
     {
-      if (filter == OperationMode.Pass)
+      if (filter == OperationMode.PassFilter)
         mPassStopColumn.AppearanceCell.ForeColor = Color.Green;
       else
         mPassStopColumn.AppearanceCell.ForeColor = Color.Red;

@@ -13,7 +13,7 @@ using JaldaNex.DataExchange;
 using JaldaNex.IP;
 using JaldaNex.IP.Protocols;
 using ZenraRo.SystemVariables;
-using NAFDX.AFDXDataModel.NET;
+using AFDXDataModel.NET;
 
 namespace JaldaNex.AFDX.FilterBlock
 {

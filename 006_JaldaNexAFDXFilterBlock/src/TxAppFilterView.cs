@@ -172,7 +172,7 @@ namespace JaldaNex.AFDX.FilterBlock
                 // Each condition is matched with the application that sends from the same source
                 // IP. When several applications match, the last one found wins. A condition with
                 // no match keeps an empty end system name and tag.
-                var system = NAFDX.AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem;                
+                var system = AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem;                
                 foreach (var item in system.Equipments.Values)
                 {
                     foreach (var it in item.Applications.Values)
@@ -193,7 +193,7 @@ namespace JaldaNex.AFDX.FilterBlock
             GridControl.DataSource = mBindingSource;
         }
 
-        protected override bool IsContained(NAFDX.AFDXDataModel.NET.IApplication app)
+        protected override bool IsContained(AFDXDataModel.NET.IApplication app)
         {
             foreach (FilterCondition cond in FilterConditions)
             {
@@ -205,7 +205,7 @@ namespace JaldaNex.AFDX.FilterBlock
             return false;
         }
 
-        protected override bool IsAddAllowed(NAFDX.AFDXDataModel.NET.IApplication app)
+        protected override bool IsAddAllowed(AFDXDataModel.NET.IApplication app)
         {
             if (0 < app.TxVirtualLinks.Count || 0 < app.RxVirtualLinks.Count)
             {
@@ -288,9 +288,9 @@ namespace JaldaNex.AFDX.FilterBlock
                 UInt32 id = (UInt32)data.PacketSymLink.ID;
                 UInt16 hid = HiWord(id);
                 UInt16 lid = LowWord(id);
-                var system = NAFDX.AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem;
+                var system = AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem;
                 var messages = system.Messages;
-                var message = NAFDX.AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem.Messages.FindMessage(new NAFDX.AFDXDataModel.NET.CVirtualLinkID(hid), lid, lid);
+                var message = AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem.Messages.FindMessage(new AFDXDataModel.NET.CVirtualLinkID(hid), lid, lid);
                 if (null != message)
                 {
                     UInt32 srcIP = (UInt32)message.SrcIP;
@@ -318,7 +318,7 @@ namespace JaldaNex.AFDX.FilterBlock
                                 
                                 if (application.SourceIPAddress == (UInt32)message.SrcIP)
                                 {
-                                    NAFDX.AFDXDataModel.NET.IApplication existingApplication = null;
+                                    AFDXDataModel.NET.IApplication existingApplication = null;
                                     if(system.Applications.TryGetValue(application.Name, out existingApplication))
                                     {
                                         node.ApplicationName = existingApplication.Name;
@@ -396,7 +396,7 @@ namespace JaldaNex.AFDX.FilterBlock
             
             ApplicationBinding node = new ApplicationBinding();
             node.FilterCondition = cond;
-            var system = NAFDX.AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem;
+            var system = AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem;
             
             foreach (var item in system.Equipments.Values)
             {
@@ -504,7 +504,7 @@ namespace JaldaNex.AFDX.FilterBlock
                 // application in the database with virtual links sends from this address.
                 node.ApplicationName = TextResources.TEXT_MINUS;
 
-                var system = NAFDX.AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem;
+                var system = AFDXDataModel.NET.CSystemFactory.Instance.ActualSystem;
                 if(null != system && null != system.Equipments)
                 {
                     foreach (var value in system.Equipments.Values)
@@ -518,7 +518,7 @@ namespace JaldaNex.AFDX.FilterBlock
                                 if (app.SourceIPAddress == cond.Address.ToIPAddress())
                                 {
                                     node.EsName = value.Name;
-                                    NAFDX.AFDXDataModel.NET.IApplication existingApplication = null;
+                                    AFDXDataModel.NET.IApplication existingApplication = null;
                                     if(system.Applications.TryGetValue(app.Name, out existingApplication))
                                     {
                                         node.ApplicationName = existingApplication.Name;

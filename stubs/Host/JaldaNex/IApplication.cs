@@ -47,5 +47,9 @@ namespace JaldaNex
         /// Returns the host's symbol selection dialog.
         /// </summary>
         object GetSymbolSelectionDialog();
+
+        IConfiguredEventFactory ConfiguredEventFactory { get; }
+
+        IMeasurement Measurement { get; }
     }
 }

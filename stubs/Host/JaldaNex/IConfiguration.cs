@@ -17,5 +17,9 @@ namespace JaldaNex
         /// Returns the number of channels of the given bus type.
         /// </summary>
         int GetChannels(BusType busType);
+
+        event EventHandler CommitPendingActions;
+
+        void SetModified();
     }
 }

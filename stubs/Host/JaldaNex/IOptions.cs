@@ -22,5 +22,7 @@ namespace JaldaNex
         /// True when the measurement runs on real hardware, false when simulated.
         /// </summary>
         bool IsRealMode { get; }
+
+        string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue);
     }
 }

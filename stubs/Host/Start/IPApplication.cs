@@ -96,5 +96,18 @@ namespace HostStart
         {
             return null;
         }
+
+        /// <summary>
+        /// No configured events here (the AFDX filter block's host, Part006, has its own).
+        /// </summary>
+        public IConfiguredEventFactory ConfiguredEventFactory
+        {
+            get { return null; }
+        }
+
+        public IMeasurement Measurement
+        {
+            get { return null; }
+        }
     }
 }

@@ -24,5 +24,13 @@ namespace HostStart.Debugger024
                 OptionsChanged?.Invoke(this, EventArgs.Empty);
             }
         }
+
+        /// <summary>
+        /// The host's setting files are not here: every entry has its default.
+        /// </summary>
+        public string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue)
+        {
+            return defaultValue;
+        }
     }
 }

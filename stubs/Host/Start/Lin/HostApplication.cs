@@ -147,5 +147,18 @@ namespace HostStart.Lin
         {
             info.SetType(typeof(HostApplicationReference));
         }
+
+        /// <summary>
+        /// No configured events here (the AFDX filter block's host, Part006, has its own).
+        /// </summary>
+        public JaldaNex.IConfiguredEventFactory ConfiguredEventFactory
+        {
+            get { return null; }
+        }
+
+        public JaldaNex.IMeasurement Measurement
+        {
+            get { return null; }
+        }
     }
 }

@@ -31,5 +31,11 @@ namespace HostStart.Lin
             if (ChannelConfigurationChanged != null)
                 ChannelConfigurationChanged(this, EventArgs.Empty);
         }
+
+        public event EventHandler CommitPendingActions;
+
+        public void SetModified()
+        {
+        }
     }
 }

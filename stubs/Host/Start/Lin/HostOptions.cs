@@ -28,5 +28,13 @@ namespace HostStart.Lin
             if (OptionsChanged != null)
                 OptionsChanged(this, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// The host's setting files are not here: every entry has its default.
+        /// </summary>
+        public string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue)
+        {
+            return defaultValue;
+        }
     }
 }

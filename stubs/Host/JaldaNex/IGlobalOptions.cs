@@ -1,0 +1,14 @@
+// Stand-in for the host's global option files (namespace JaldaNex): the setting files an option is read from.
+namespace JaldaNex
+{
+    public interface IGlobalOptions
+    {
+        /// <summary>
+        /// The host's setting files.
+        /// </summary>
+        public enum SettingFile
+        {
+            MEASUREMENT
+        }
+    }
+}
