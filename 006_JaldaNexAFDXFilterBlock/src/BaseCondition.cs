@@ -24,7 +24,7 @@ namespace JaldaNex.AFDX.FilterBlock
     {
       this.mConfiguration = config;
       // A new condition matches both directions until one is set.
-      this.mDirection = new IPDirection(IPDirFlag.Rx | IPDirFlag.Tx);
+      this.mDirection = new IPDirection(IPDirFlag.RX | IPDirFlag.TX);
     }
 
     protected BaseCondition(SerializationInfo info, StreamingContext context)
@@ -32,7 +32,7 @@ namespace JaldaNex.AFDX.FilterBlock
       // The direction is stored as text, so it is rebuilt on a fresh Rx|Tx object before applying
       // the saved text.
       this.mConfiguration = (FilterConfiguration) info.GetValue("Configuration", typeof (FilterConfiguration));
-      this.mDirection = new IPDirection(IPDirFlag.Rx | IPDirFlag.Tx);
+      this.mDirection = new IPDirection(IPDirFlag.RX | IPDirFlag.TX);
       this.mDirection.Text = info.GetString("Direction");
     }
 

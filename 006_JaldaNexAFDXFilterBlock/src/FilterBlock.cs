@@ -243,17 +243,17 @@ namespace JaldaNex.AFDX.FilterBlock
                 List<FilterChannel> allChannels = new List<FilterChannel>();
                 
                 // How many configured channels do we have?
-                uint count = Application.Configuration.GetChannels(BusType.bus_afdx);
+                uint count = (uint)Application.Configuration.GetChannels(BusType.BusType_AFDX);
                 
                 // Always add "All Channels"
                 allChannels.Add(new FilterChannel((uint)ApplicationChannel.CHANNEL_WILDCARD,
-                    BusType.bus_afdx));
+                    BusType.BusType_AFDX));
 
                 // Iterate all configured channels and add them to list
                 for (uint iChannelIndex = 0; iChannelIndex < count; iChannelIndex++)
                 {
                     allChannels.Add(new FilterChannel(iChannelIndex,
-                                                          BusType.bus_afdx));
+                                                          BusType.BusType_AFDX));
                 }
                 
                 return allChannels.ToArray();

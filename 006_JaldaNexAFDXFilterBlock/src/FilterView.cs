@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using JaldaNex.AFDX;
 using JaldaNex;
-using JaldaNex.AFDX.FilterBlock.Configuration;
 using JaldaNex.Serialization;
 
 namespace JaldaNex.AFDX.FilterBlock

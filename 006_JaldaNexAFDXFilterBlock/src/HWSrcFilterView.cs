@@ -353,7 +353,7 @@ namespace JaldaNex.AFDX.FilterBlock
 
       foreach (IEquipment equip in aSys.Equipments.Values)
       {
-        foreach (IApplication appDef in equip.Applications.Values)
+        foreach (AFDXDataModel.NET.IApplication appDef in equip.Applications.Values)
         {
           // break leaves only the application loop. Equipment still to come can overwrite Name and
           // EndSystem with a later match.

@@ -84,7 +84,7 @@ namespace JaldaNex.AFDX.FilterBlock
         if (this.mMessageCondition == null)
           return;
         // This starts as Rx|Tx before parsing the text, so the default is both directions.
-        IPDirection direction = new IPDirection(IPDirFlag.Rx | IPDirFlag.Tx);
+        IPDirection direction = new IPDirection(IPDirFlag.RX | IPDirFlag.TX);
         direction.InitFromString(value);
         this.mMessageCondition.Direction = direction.ToInt();
       }

@@ -35,7 +35,7 @@ namespace JaldaNex.AFDX.FilterBlock
       // deserialized configuration, so the packet event may be registered during loading.
       this.Enabled = info.GetBoolean("Enable");
       this.MessageID = info.GetUInt32(nameof (MessageID));
-      IPDirection direction = new IPDirection(IPDirFlag.Rx | IPDirFlag.Tx);
+      IPDirection direction = new IPDirection(IPDirFlag.RX | IPDirFlag.TX);
       direction.InitFromString(info.GetString("Dir"));
       this.Direction = direction.ToInt();
     }
@@ -85,13 +85,13 @@ namespace JaldaNex.AFDX.FilterBlock
     {
       get
       {
-        IPDirection direction = new IPDirection(IPDirFlag.Rx | IPDirFlag.Tx);
+        IPDirection direction = new IPDirection(IPDirFlag.RX | IPDirFlag.TX);
         direction.InitFromInt(this.Direction);
         return direction.Text;
       }
       set
       {
-        IPDirection direction = new IPDirection(IPDirFlag.Rx | IPDirFlag.Tx);
+        IPDirection direction = new IPDirection(IPDirFlag.RX | IPDirFlag.TX);
         direction.InitFromString(value);
         this.Direction = direction.ToInt();
       }

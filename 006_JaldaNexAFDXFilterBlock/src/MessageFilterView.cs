@@ -19,7 +19,6 @@ using System.Drawing;
 using DevExpress.XtraGrid.Layout;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.BandedGrid.Customization;
-using JaldaNex.AFDX.FilterBlock.Helper;
 using JaldaNex.Serialization;
 using JaldaNex.IP;
 using JaldaNex.AFDX.TraceSourceDriver;
@@ -533,11 +532,11 @@ namespace JaldaNex.AFDX.FilterBlock
                 // the last matching equipment's name is shown.
                 foreach (IEquipment aEquipment in aSystem.Equipments.Values)
                 {
-                    foreach (IApplication appi in aEquipment.Applications.Values)
+                    foreach (AFDXDataModel.NET.IApplication appi in aEquipment.Applications.Values)
                     {
                         if (appi.SourceIPAddress == (uint)msg.SrcIP)
                         {
-                            IApplication aTmpApp = null;
+                            AFDXDataModel.NET.IApplication aTmpApp = null;
                             // An equipment name is taken only when its application is also listed
                             // in the system's Applications.
                             if (aSystem.Applications.TryGetValue(appi.Name, out aTmpApp))
@@ -848,7 +847,7 @@ namespace JaldaNex.AFDX.FilterBlock
                 return;
             // The dialog's earlier selection is cleared, so only items chosen this time are added.
             dialog.SelectedItems.Clear();
-            dialog.SelectableSymbolTypes = Vector.SymbolSelection.Controls.SymbolTypes.Message;
+            dialog.SelectableSymbolTypes = Vector.SymbolSelection.Controls.SymbolTypes.Messages;
             dialog.Options.MultiSelect = true;
             dialog.Options.Hexadecimal = this.FilterBlock.Application.Options.HexadecimalNumberDisplay;
             dialog.Options.VisibleBusTypes = Vector.SymbolSelection.Controls.BusTypes.AFDX;

@@ -350,11 +350,11 @@ namespace JaldaNex.AFDX.FilterBlock
                 {
                     FilterCondition fc = cond as FilterCondition;
 
-                    // Only conditions with an ApplicationIP address whose first byte is 3 belong
+                    // Only conditions with a virtual-link (MAC) address whose first byte is 3 belong
                     // in this grid. SetAddress writes that same first byte, so conditions created
                     // here are found again on reload.
                     if ((fc.Address != null) &&
-                        (fc.Address.Type == AddressType.ApplicationIP) &&
+                        (fc.Address.Type == AddressType.MacId) &&
                         (fc.Address.ToArray()[0] == 3))
                     {
                         CVirtualLinkID vl = new CVirtualLinkID(fc.Identifier);
@@ -414,7 +414,7 @@ namespace JaldaNex.AFDX.FilterBlock
         /// <returns>
         /// <c>true</c> if the virtual link is contained in the specified application; otherwise, <c>false</c>.
         /// </returns>
-        protected override bool IsContained(IApplication app)
+        protected override bool IsContained(AFDXDataModel.NET.IApplication app)
         {
             // Handles both receive and transmit message filters.
             foreach (var fc in this.FilterConditions)
@@ -441,7 +441,7 @@ namespace JaldaNex.AFDX.FilterBlock
         /// <returns>
         /// <c>true</c> if filter rows can be added; otherwise, <c>false</c>.
         /// </returns>
-        protected override bool IsAddAllowed(IApplication app)
+        protected override bool IsAddAllowed(AFDXDataModel.NET.IApplication app)
         {
             // Adding needs at least one receive or transmit virtual link in the application.
             return (((app.RxVirtualLinks.Count > 0) || 

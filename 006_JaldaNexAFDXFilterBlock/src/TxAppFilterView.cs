@@ -153,8 +153,8 @@ namespace JaldaNex.AFDX.FilterBlock
                     // is 2. Because && binds tighter than ||, that byte test applies only to the
                     // IPv6 case. Conditions with a null address are skipped, and so are conditions
                     // of any type other than FilterCondition.
-                    if (FilterCondition.Address != null && (FilterCondition.Address.Type == AddressType.Ipv4 || 
-                        FilterCondition.Address.Type == AddressType.Ipv6 && 2 == FilterCondition.Address.ToArray()[0]))
+                    if (FilterCondition.Address != null && (FilterCondition.Address.Type == AddressType.IPv4 || 
+                        FilterCondition.Address.Type == AddressType.IPv6 && 2 == FilterCondition.Address.ToArray()[0]))
                     {
                         FilterConditions.Add(FilterCondition);
                     }

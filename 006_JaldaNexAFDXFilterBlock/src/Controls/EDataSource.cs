@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using JaldaNex.AFDX.FilterBlock.Configuration;
 
 namespace JaldaNex.AFDX.FilterBlock.Controls
 {

@@ -5,5 +5,8 @@ namespace DevExpress.Utils
     {
         public bool AddNewColumns { get; set; } = true;
         public bool RemoveOldColumns { get; set; } = true;
+
+        public bool StoreAllOptions { get; set; }
+        public bool StoreAppearance { get; set; }
     }
 }

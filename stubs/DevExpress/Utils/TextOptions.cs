@@ -20,5 +20,7 @@ namespace DevExpress.Utils
             format.HotkeyPrefix = HotkeyPrefix == HKeyPrefix.Show ? System.Drawing.Text.HotkeyPrefix.Show : System.Drawing.Text.HotkeyPrefix.None;
             return format;
         }
+
+        public HorzAlignment HAlignment { get; set; }
     }
 }

@@ -82,6 +82,7 @@ namespace DevExpress.XtraEditors
         /// <summary>Takes the value the user's input gave, without asking EditValueChanging again.</summary>
         protected void SetEditValueCore(object value)
         {
+            OldEditValue = mEditValue;
             mEditValue = value;
             OnEditValueChanged();
         }
@@ -135,5 +136,8 @@ namespace DevExpress.XtraEditors
             }
             base.OnPaint(e);
         }
+
+        /// <summary>The value before the last change of EditValue.</summary>
+        public object OldEditValue { get; private set; }
     }
 }

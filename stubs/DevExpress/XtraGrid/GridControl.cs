@@ -362,6 +362,17 @@ namespace DevExpress.XtraGrid
             (mMainView as ColumnView)?.RefreshData();
         }
 
+        /// <summary>Editors shared with other grids.</summary>
+        public DevExpress.XtraEditors.Repository.PersistentRepository ExternalRepository { get; set; }
+
+        /// <summary>The record navigator (not shown by the stand-in).</summary>
+        public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
+
+        /// <summary>Shows the rows of the DataSource now.</summary>
+        public void ForceInitialize()
+        {
+            (MainView as ColumnView)?.RefreshData();
+        }
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
@@ -373,5 +384,7 @@ namespace DevExpress.XtraGrid
 
         /// <summary>The skin settings (kept, not applied).</summary>
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+        public bool ShowOnlyPredefinedDetails { get; set; }
     }
 }

@@ -27,5 +27,10 @@ namespace JaldaNex
         {
             get { return mBusType; }
         }
+
+        /// <summary>
+        /// The channel number that stands for any channel.
+        /// </summary>
+        public const ushort CHANNEL_WILDCARD = 0xFFFF;
     }
 }

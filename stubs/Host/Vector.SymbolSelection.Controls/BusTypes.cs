@@ -8,5 +8,6 @@ namespace Vector.SymbolSelection.Controls
     {
         All = 0,
         LIN = 1,
+        AFDX = 12,
     }
 }

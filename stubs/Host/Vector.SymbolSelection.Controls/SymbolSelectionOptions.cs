@@ -9,5 +9,7 @@ namespace Vector.SymbolSelection.Controls
         public bool MultiSelect { get; set; }
 
         public BusTypes VisibleBusTypes { get; set; }
+
+        public bool Hexadecimal { get; set; }
     }
 }

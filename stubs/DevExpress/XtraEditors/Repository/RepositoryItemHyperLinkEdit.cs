@@ -4,5 +4,9 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit
     {
         public override string EditorTypeName => "HyperLinkEdit";
+
+        public event DevExpress.XtraEditors.Controls.OpenLinkEventHandler OpenLink;
+
+        public bool SingleClick { get; set; }
     }
 }

@@ -78,5 +78,31 @@ namespace DevExpress.XtraGrid.Columns
                 view.GridControl.AutoResizeColumn(view.GridColumnIndex(this));
             }
         }
+
+        /// <summary>The editor the column's cells use: ColumnEdit, else a text editor.</summary>
+        public RepositoryItem RealColumnEdit
+        {
+            get { return ColumnEdit ?? new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit(); }
+        }
+
+        public DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum ShowButtonMode { get; set; }
+
+        /// <summary>The column's sort order; setting it sorts the view by this column.</summary>
+        public DevExpress.Data.ColumnSortOrder SortOrder
+        {
+            get { return mSortOrder; }
+            set
+            {
+                mSortOrder = value;
+                if (View != null && value != DevExpress.Data.ColumnSortOrder.None)
+                {
+                    View.SortBy(this, value == DevExpress.Data.ColumnSortOrder.Descending);
+                }
+            }
+        }
+
+        private DevExpress.Data.ColumnSortOrder mSortOrder;
+
+        public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
     }
 }

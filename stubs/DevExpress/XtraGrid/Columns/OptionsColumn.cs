@@ -13,5 +13,10 @@ namespace DevExpress.XtraGrid.Columns
         public bool FixedWidth { get; set; }
         public bool ReadOnly { get; set; }
         public bool ShowCaption { get; set; } = true;
+
+        public DevExpress.Utils.DefaultBoolean AllowGroup { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowMerge { get; set; }
+        public bool AllowIncrementalSearch { get; set; } = true;
+        public bool AllowShowHide { get; set; } = true;
     }
 }

@@ -5,5 +5,8 @@ namespace DevExpress.XtraGrid.Columns
     {
         public bool AllowAutoFilter { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
+
+        public DevExpress.Utils.DefaultBoolean AllowFilterModeChanging { get; set; }
+        public bool ImmediateUpdateAutoFilter { get; set; } = true;
     }
 }

@@ -10,5 +10,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public EditorShowMode EditorShowMode { get; set; }
         public bool AutoExpandAllGroups { get; set; }
         public bool FocusLeaveOnTab { get; set; }
+
+        public DevExpress.Utils.DefaultBoolean AllowAddRows { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowDeleteRows { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowFixedGroups { get; set; }
+        public bool AutoUpdateTotalSummary { get; set; } = true;
+        public bool ImmediateUpdateRowPosition { get; set; } = true;
     }
 }

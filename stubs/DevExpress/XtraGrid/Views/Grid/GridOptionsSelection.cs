@@ -7,5 +7,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceFocusedRow { get; set; } = true;
         public GridMultiSelectMode MultiSelectMode { get; set; }
+
+        public bool EnableAppearanceHideSelection { get; set; } = true;
     }
 }

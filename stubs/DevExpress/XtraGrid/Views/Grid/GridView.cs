@@ -195,5 +195,60 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             return true;
         }
+
+        public event DevExpress.XtraGrid.Views.Base.CustomColumnSortEventHandler CustomColumnSort;
+
+        public bool ActiveFilterEnabled { get; set; } = true;
+
+        /// <summary>The value in the open editor.</summary>
+        public object EditingValue
+        {
+            get { return ActiveEditor != null ? ActiveEditor.EditValue : null; }
+        }
+
+        /// <summary>Removes the selected rows from the DataSource.</summary>
+        public void DeleteSelectedRows()
+        {
+            System.Collections.IList list = GridControl != null ? GridControl.DataList : null;
+            if (list == null)
+            {
+                return;
+            }
+            System.Collections.Generic.List<object> rows = new System.Collections.Generic.List<object>();
+            foreach (int rowHandle in GetSelectedRows())
+            {
+                rows.Add(GetRow(rowHandle));
+            }
+            foreach (object row in rows)
+            {
+                list.Remove(row);
+            }
+            RefreshData();
+        }
+
+        public object GetFocusedRowCellValue(DevExpress.XtraGrid.Columns.GridColumn column)
+        {
+            return GetRowCellValue(FocusedRowHandle, column);
+        }
+
+        public void SetFocusedRowCellValue(DevExpress.XtraGrid.Columns.GridColumn column, object value)
+        {
+            SetRowCellValue(FocusedRowHandle, column, value);
+        }
+
+        public void MakeRowVisible(int rowHandle)
+        {
+        }
+
+        public void RefreshRow(int rowHandle)
+        {
+            RefreshData();
+        }
+
+        /// <summary>Writes the open editor's value into its row.</summary>
+        public void UpdateCurrentRow()
+        {
+            PostEditor();
+        }
     }
 }
