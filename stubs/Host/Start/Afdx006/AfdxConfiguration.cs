@@ -1,0 +1,42 @@
+// Host stand-in for part 006: the configuration (AFDX channel count, modified flag, pending actions before a save).
+using System;
+using JaldaNex;
+
+namespace HostStart.Afdx006
+{
+    public class AfdxConfiguration : IConfiguration
+    {
+        private readonly int mChannels;
+
+        public AfdxConfiguration(int channels)
+        {
+            mChannels = channels;
+        }
+
+        public event EventHandler ChannelConfigurationChanged;
+
+        public event EventHandler CommitPendingActions;
+
+        /// <summary>How often a block marked the configuration modified.</summary>
+        public int ModifiedCount { get; private set; }
+
+        public int GetChannels(BusType busType)
+        {
+            return busType == BusType.BusType_AFDX ? mChannels : 0;
+        }
+
+        public void SetModified()
+        {
+            ModifiedCount++;
+        }
+
+        /// <summary>What the host does before it saves: the open windows write their pending edits.</summary>
+        public void Commit()
+        {
+            if (CommitPendingActions != null)
+            {
+                CommitPendingActions(this, EventArgs.Empty);
+            }
+        }
+    }
+}
