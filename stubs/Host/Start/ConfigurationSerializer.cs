@@ -31,7 +31,9 @@ namespace HostStart
 
         public static object Load(Stream stream)
         {
-            return CreateFormatter().Deserialize(stream);
+            // Loading calls each class's deserialization constructor without the surrogate: Mono's formatter loses
+            // objects that refer back to a surrogate-loaded one (a block and its configuration).
+            return new BinaryFormatter(null, CreateFormatter().Context).Deserialize(stream);
         }
     }
 }
