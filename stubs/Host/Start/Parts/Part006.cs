@@ -37,6 +37,7 @@ namespace HostStart.Parts
 
             if (hardwareDialog)
             {
+                loaded.HWFilter = new System.Collections.ArrayList();
                 loaded.ShowHWDialog();
                 Console.WriteLine("Hardware filter: {0} elements", loaded.HWFilter == null ? 0 : loaded.HWFilter.Count);
                 return 0;

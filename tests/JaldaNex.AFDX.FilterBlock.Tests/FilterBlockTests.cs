@@ -1,0 +1,204 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CSystemFactory = AFDXDataModel.NET.CSystemFactory;
+using Application = System.Windows.Forms.Application;
+using HostStart.Afdx006;
+using HostStart.Parts;
+using JaldaNex.AFDX.FilterBlock;
+using JaldaNex.AFDX.FilterBlock.Controls;
+using Xunit;
+
+public class FilterBlockTests
+{
+    private sealed class Harness : IDisposable
+    {
+        public readonly AfdxApplication App = new AfdxApplication(2);
+        public readonly FilterBlock Block;
+        public readonly FilterBlockControl Control;
+
+        public Harness()
+        {
+            CSystemFactory.Instance.ActualSystem = AfdxNetwork.Create();
+            Block = new FilterBlock(App);
+            Control = (FilterBlockControl)Block.Control;
+        }
+
+        public AfdxFilterBlockHook Hook
+        {
+            get { return App.Hooks.Last(); }
+        }
+
+        public IList Conditions
+        {
+            get { return (IList)Get(Block.Configuration, "FilterConditions"); }
+        }
+
+        public void Dispose()
+        {
+            Block.Dispose();
+        }
+    }
+
+    private static object Get(object target, string name)
+    {
+        Type type = target.GetType();
+        while (type != null)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+                return field.GetValue(target);
+            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (property != null)
+                return property.GetValue(target);
+            type = type.BaseType;
+        }
+        throw new MissingMemberException(name);
+    }
+
+    private static void Call(object target, string name, params object[] args)
+    {
+        Type type = target.GetType();
+        while (type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly) == null)
+            type = type.BaseType;
+        type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly).Invoke(target, args);
+    }
+
+    /// <summary>Answers the next modal dialog of type T the way a user would.</summary>
+    private static void OnDialog<T>(Action<T> answer) where T : Form
+    {
+        EventHandler idle = null;
+        idle = delegate
+        {
+            T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            if (form != null)
+            {
+                Application.Idle -= idle;
+                answer(form);
+            }
+        };
+        Application.Idle += idle;
+    }
+
+    [Fact]
+    public void ModeAndEnableButton_SetTheHook()
+    {
+        using (Harness h = new Harness())
+        {
+            ToolStripComboBoxEx mode = (ToolStripComboBoxEx)Get(h.Control, "mTypeComboBox");
+            mode.ComboBoxExControl.SelectedIndex = (int)OperationMode.BlockFilter;
+            Assert.Equal(OperationMode.BlockFilter, h.Block.Configuration.OperationMode);
+            Assert.False(h.Hook.BlockUnconfigured);
+
+            bool enabled = h.Block.Configuration.FilterEnabled;
+            ((ToolStripButton)Get(h.Control, "mEnableFilterButton")).PerformClick();
+            Assert.Equal(!enabled, h.Hook.BlockEnabled);
+        }
+    }
+
+    [Fact]
+    public void MessageFromDatabase_BecomesAConfiguredEvent()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.SymbolPicks.Add("EngineSpeed");
+            Call(Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            MessageCondition condition = h.Conditions.OfType<MessageCondition>().Single();
+            Assert.Equal((0x0102u << 16) | 0x20u, condition.MessageID);
+            Assert.Contains(Get(condition, "ConfiguredPacket"), h.Hook.Checker.Events);
+        }
+    }
+
+    [Fact]
+    public void TxApplicationDialog_AddsASourceIPCondition()
+    {
+        using (Harness h = new Harness())
+        {
+            OnDialog<AddRawFrameFilterWindow>(form =>
+            {
+                form.Controls["Source IP"].Text = "10.1.1.2";
+                ((Button)form.Controls["OK"]).PerformClick();
+            });
+            Call(Get(h.Control, "mTxAppFilterView"), "MenuItemPacketAdd_Click", null, EventArgs.Empty);
+
+            FilterCondition condition = h.Conditions.OfType<FilterCondition>().Single();
+            Assert.Equal("10.1.1.2", condition.Address.ToString());
+        }
+    }
+
+    [Fact]
+    public void VLDialog_RejectsABadNumberAndTakesTheLink()
+    {
+        using (Harness h = new Harness())
+        {
+            OnDialog<AddVLMessageFilterWindow>(form =>
+            {
+                form.Controls["VL ID"].Text = "0x1zz";
+                ((Button)form.Controls["OK"]).PerformClick();
+                Assert.True(form.Visible);
+                form.Controls["VL ID"].Text = "0x201";
+                ((Button)form.Controls["OK"]).PerformClick();
+            });
+            Call(Get(h.Control, "mRxAppFilterView"), "ToolStripMenuItemAdd_Click", null, EventArgs.Empty);
+
+            FilterCondition condition = h.Conditions.OfType<FilterCondition>().Single();
+            Assert.Equal(0x201, condition.Identifier);
+            Assert.Equal("VL_Cabin", condition.Name);
+        }
+    }
+
+    [Fact]
+    public void Help_AsksTheHostForTheTabsTopic()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Block.HelpRequested();
+            Assert.Equal(33050u, h.App.HelpTopics.Last());
+        }
+    }
+
+    [Fact]
+    public void HardwareDialog_AddsADestinationFilter()
+    {
+        using (Harness h = new Harness())
+        {
+            FilterBlock block = new FilterBlock(h.App);
+            block.HWFilter = new ArrayList();
+            OnDialog<AddVLMessageFilterWindow>(form =>
+            {
+                form.Controls["VL ID"].Text = "0x101";
+                ((Button)form.Controls["OK"]).PerformClick();
+            });
+            OnDialog<HardwareFilterDlg>(dialog =>
+            {
+                Call(Get(dialog, "mHWDestFilterView"), "AddToolStripMenuItem_Click", null, EventArgs.Empty);
+                ((Button)Get(dialog, "mButtonOK")).PerformClick();
+            });
+            block.ShowHWDialog();
+
+            Assert.Contains(block.HWFilter.Cast<JaldaNex.IAFDXHWFilterBlockElement>(), e => e.Code == 0x030000000101L && e.Mask == 0xFFFF);
+            block.Dispose();
+        }
+    }
+
+    [Fact]
+    public void SavedBlock_LoadsWithItsConditions()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Block.Configuration.OperationMode = OperationMode.BlockFilter;
+            h.App.SymbolPicks.Add("Altitude");
+            Call(Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            FilterBlock loaded = Part006.SaveAndLoad(h.Block, h.App);
+
+            Assert.Equal(OperationMode.BlockFilter, loaded.Configuration.OperationMode);
+            MessageCondition condition = ((IList)Get(loaded.Configuration, "FilterConditions")).OfType<MessageCondition>().Single();
+            Assert.Equal((0x0101u << 16) | 0x10u, condition.MessageID);
+            loaded.Dispose();
+        }
+    }
+}
