@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,7 +12,26 @@ using Xunit;
 namespace JaldaNex.Panels.Common.Tests
 {
     /// <summary>
-    /// A value box on a design surface, as the panel designer edits it.
+    /// A gauge with two symbol properties, of the kind the host's control library brings.
+    /// </summary>
+    [SupportedSymbolTypes(SymbolTypes.SystemVariable)]
+    [SupportedSymbolDataTypes("Speed", SymbolDataTypes.Long | SymbolDataTypes.Double)]
+    [SupportedSymbolDataTypes("Gear", SymbolDataTypes.Long | SymbolDataTypes.Double)]
+    public class TestGauge : MultiSymbolPanelControl
+    {
+        protected override IDictionary<string, Func<Symbol, bool>> Property2OnRx
+        {
+            get { return new Dictionary<string, Func<Symbol, bool>> { { "Speed", symbol => true }, { "Gear", symbol => true } }; }
+        }
+
+        public override string GetSymbolPropertyDescription(string symbolPropertyName)
+        {
+            return symbolPropertyName;
+        }
+    }
+
+    /// <summary>
+    /// Panel controls on a design surface, as the panel designer edits them.
     /// </summary>
     public class DesignerTests
     {
@@ -44,6 +65,50 @@ namespace JaldaNex.Panels.Common.Tests
                 verbs.Single(v => v.Text == StringResources.VerbDetachSymbol).Invoke();
                 Assert.Null(box.SymbolConfiguration);
             }
+        }
+
+        [Fact]
+        public void MultiSymbolDialogAssignsDroppedSymbolsByNameAndDeletesThem()
+        {
+            ApplicationService019 application = new ApplicationService019();
+            SymbolService019 symbols = Part019.RegisterServices(application, new PanelServices019());
+            SymbolProviderService019 provider = (SymbolProviderService019)ServiceContainer.Instance().SymbolProviderService;
+
+            using (DesignSurface surface = new DesignSurface(typeof(UserControl)))
+            {
+                IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+                TestGauge gauge = (TestGauge)host.CreateComponent(typeof(TestGauge), "Gauge");
+                MultiSymbolPanelControlDesigner designer = Assert.IsType<MultiSymbolPanelControlDesigner>(host.GetDesigner(gauge));
+
+                // Two variables dropped on the gauge: each goes to the property of its name.
+                List<SymbolConfiguration> dropped = new List<SymbolConfiguration> { provider.CreateConfiguration("Panel019::Gear"), provider.CreateConfiguration("Panel019::Speed") };
+                using (MultiSymbolSelectionDialog dialog = new MultiSymbolSelectionDialog(dropped, designer, gauge, false))
+                {
+                    Click(Ui<Button>(dialog, "mButtonOK"));
+                }
+                Assert.Equal("Panel019::Speed", gauge.GetSymbolConfiguration("Speed").QualifiedName);
+                Assert.Equal("Panel019::Gear", gauge.GetSymbolConfiguration("Gear").QualifiedName);
+
+                // The delete dialog: the user deletes the gear's symbol.
+                using (MultiSymbolSelectionDialog dialog = new MultiSymbolSelectionDialog(new List<SymbolConfiguration>(), designer, gauge, false, true))
+                {
+                    MultiSymbolPropertyControl gear = Ui<List<MultiSymbolPropertyControl>>(dialog, "mMultiSymbolPropertyControlList").Single(p => p.PropertyName == "Gear");
+                    Click(Ui<Button>(gear, "mMultiSymbolPropertyButtonDelete"));
+                    Click(Ui<Button>(dialog, "mButtonOK"));
+                }
+                Assert.Null(gauge.GetSymbolConfiguration("Gear"));
+                Assert.Equal("Panel019::Speed", gauge.GetSymbolConfiguration("Speed").QualifiedName);
+            }
+        }
+
+        private static void Click(Button button)
+        {
+            typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        private static T Ui<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
         }
     }
 }
