@@ -23,6 +23,19 @@ namespace JaldaNex.Panels.Common.Tests
     }
 
     /// <summary>
+    /// A see-through control: it records the paints it is asked for.
+    /// </summary>
+    public class TestLayer : Control, ITransparencyControl
+    {
+        public List<Point> Paints { get; } = new List<Point>();
+
+        public void TransparencyPaint(Graphics graphics, Point origin)
+        {
+            Paints.Add(origin);
+        }
+    }
+
+    /// <summary>
     /// The part's other jobs: properties to strings, capability rules, the symbol assignment pane,
     /// the array/value range editor, help, relative paths and INI files.
     /// </summary>
@@ -180,6 +193,35 @@ namespace JaldaNex.Panels.Common.Tests
             finally
             {
                 Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void TransparentControlsPaintTheSiblingsBelowThem()
+        {
+            JaldaNex.Panels.Runtime.Panel panel = new JaldaNex.Panels.Runtime.Panel();
+            TestLayer below = new TestLayer { Bounds = new Rectangle(0, 0, 50, 50) };
+            TestLayer above = new TestLayer { Bounds = new Rectangle(30, 30, 50, 50) };
+            TestLayer apart = new TestLayer { Bounds = new Rectangle(200, 200, 20, 20) };
+            panel.Controls.Add(apart);
+            panel.Controls.Add(above);
+            panel.Controls.Add(below);
+            ITransparencyService transparency = ServiceContainer.Instance().TransparencyService;
+            transparency.RegisterPanel(panel);
+            try
+            {
+                using (Bitmap bitmap = new Bitmap(50, 50))
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    transparency.Update(above, graphics);
+                }
+                // The overlapped sibling paints into the upper control at its origin; the one apart does not.
+                Assert.Equal(new[] { new Point(30, 30) }, below.Paints);
+                Assert.Empty(apart.Paints);
+            }
+            finally
+            {
+                transparency.UnregisterPanel(panel);
             }
         }
 
