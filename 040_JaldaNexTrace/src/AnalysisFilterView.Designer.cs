@@ -14,7 +14,7 @@ namespace JaldaNex.Trace
     private System.Windows.Forms.ToolStripSeparator mFilterGroupToolStripSeparator;
     private System.Windows.Forms.ToolStripMenuItem mAddPassFilterToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem mAddStopFilterToolStripMenuItem;
-    private AutoScrollPanel mAnalysisFilterPanel;
+    private Vector.Common.Forms.AutoScrollPanel mAnalysisFilterPanel;
     private DevExpress.Utils.ImageCollection mEventImages;
     private System.Windows.Forms.ContextMenuStrip mAnalysisFilterContextMenuStrip;
     private System.Windows.Forms.ToolStripMenuItem mAddConditionToolStripMenuItem;
@@ -53,7 +53,7 @@ namespace JaldaNex.Trace
       this.mRenameFilterGroupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.mFilterGroupToolStripSeparator = new System.Windows.Forms.ToolStripSeparator();
       this.mEnableFilterGroupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-      this.mAnalysisFilterPanel = new AutoScrollPanel();
+      this.mAnalysisFilterPanel = new Vector.Common.Forms.AutoScrollPanel();
       this.mEventImages = new DevExpress.Utils.ImageCollection(this.components);
       this.mAnalysisFilterContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
       this.mAddConditionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();

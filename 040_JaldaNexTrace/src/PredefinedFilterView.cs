@@ -23,7 +23,7 @@ namespace JaldaNex.Trace
 
         private Panel mHintPanel;
 
-        private AutoScrollPanel mPredefFilterPanel;
+        private Vector.Common.Forms.AutoScrollPanel mPredefFilterPanel;
 
         private ScalableExpandablePanel mMSFiltersPanel;
 
@@ -396,7 +396,7 @@ namespace JaldaNex.Trace
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PredefinedFilterView));
             this.mHintPanel = new System.Windows.Forms.Panel();
-            this.mPredefFilterPanel = new AutoScrollPanel();
+            this.mPredefFilterPanel = new Vector.Common.Forms.AutoScrollPanel();
             this.mMSFiltersPanel = new ScalableExpandablePanel();
             this.mNoMsFilterLabel = new System.Windows.Forms.Label();
             this.mPredefFilterPanel.SuspendLayout();

@@ -6,7 +6,7 @@ namespace JaldaNex.Trace
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private Vector.Trace.TraceToolTipController mCondSearchToolTipController;
+        private JaldaNex.Trace.TraceToolTipController mCondSearchToolTipController;
         #region Component Designer generated code
 
         /// <summary> 
@@ -51,7 +51,7 @@ namespace JaldaNex.Trace
             this.mConditionSearchContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.mEditConditionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mCondSearchImages = new System.Windows.Forms.ImageList(this.components);
-            this.mCondSearchToolTipController = new Vector.Trace.TraceToolTipController(this.components);
+            this.mCondSearchToolTipController = new JaldaNex.Trace.TraceToolTipController(this.components);
             this.mConditionSearchCfgButton = new System.Windows.Forms.Button();
             this.mConditionSearchButton = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
@@ -548,7 +548,7 @@ namespace JaldaNex.Trace
         private DevExpress.XtraTreeList.Columns.TreeListColumn mConditionTreeColumn;
         private System.Windows.Forms.Label mPatternHintLabel;
         private System.Windows.Forms.CheckBox mSearchTextConsiderMarker;
-        private Common.Forms.AutoScrollPanel mSearchMainPanel;
+        private Vector.Common.Forms.AutoScrollPanel mSearchMainPanel;
         private System.Windows.Forms.Label mContextSearchTextLabel;
         private System.Windows.Forms.Label mPatternLabel;
     }

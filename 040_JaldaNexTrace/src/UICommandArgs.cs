@@ -109,7 +109,7 @@ namespace JaldaNex.Trace
     /// </summary>
     public class UpdateCommandUIArgs : EventArgs
     {
-        internal UpdateCommandUIArgs(ControlCommand[] commands)
+        internal UpdateCommandUIArgs(params ControlCommand[] commands)
         {
             mCommandUIs = new List<CommandUI>(commands.Length);
             foreach (ControlCommand c in commands)

@@ -178,7 +178,7 @@ namespace Vector.Common.Forms
         {
             foreach (KeyValuePair<ButtonItem, IConfigurationPageController> page in mPages)
             {
-                page.Value.SavePageData();
+                DirtyFlag |= page.Value.SavePageData();
             }
             DialogResult = DialogResult.OK;
         }
@@ -319,5 +319,10 @@ namespace Vector.Common.Forms
             mButtonBar.ResumeLayout(false);
             ResumeLayout(false);
         }
+
+        /// <summary>
+        /// Set when OK saved a change on one of the pages.
+        /// </summary>
+        public bool DirtyFlag { get; private set; }
     }
 }

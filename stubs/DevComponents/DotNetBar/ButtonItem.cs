@@ -33,5 +33,7 @@ namespace DevComponents.DotNetBar
                 }
             }
         }
+        public string OptionGroup { get; set; } = "";
+        public eButtonStyle ButtonStyle { get; set; }
     }
 }

@@ -100,5 +100,13 @@ namespace DevComponents.DotNetBar
             title.X += TitleStyle.MarginLeft + 2;
             TextRenderer.DrawText(e.Graphics, mTitleText, Font, title, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
         }
+        public int AnimationTime { get; set; }
+
+        /// <summary>The bounds of the panel when expanded.</summary>
+        public Rectangle ExpandedBounds
+        {
+            get { return mExpanded || mExpandedHeight <= mTitleHeight ? Bounds : new Rectangle(Location, new Size(Width, mExpandedHeight)); }
+            set { mExpandedHeight = value.Height; }
+        }
     }
 }

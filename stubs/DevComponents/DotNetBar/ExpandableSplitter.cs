@@ -30,5 +30,40 @@ namespace DevComponents.DotNetBar
         public eColorSchemePart HotGripDarkColorSchemePart { get; set; }
         public Color HotGripLightColor { get; set; }
         public eColorSchemePart HotGripLightColorSchemePart { get; set; }
+        private bool mExpanded = true;
+
+        public event ExpandChangeEventHandler ExpandedChanged;
+
+        public int AnimationTime { get; set; }
+
+        /// <summary>The control the splitter collapses and expands (hides and shows).</summary>
+        public Control ExpandableControl { get; set; }
+
+        public bool Expanded
+        {
+            get { return mExpanded; }
+            set { SetExpanded(value, eEventSource.Code); }
+        }
+
+        /// <summary>A double click collapses or expands the control.</summary>
+        protected override void OnDoubleClick(System.EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            SetExpanded(!mExpanded, eEventSource.Mouse);
+        }
+
+        private void SetExpanded(bool value, eEventSource source)
+        {
+            if (mExpanded == value)
+            {
+                return;
+            }
+            mExpanded = value;
+            if (ExpandableControl != null)
+            {
+                ExpandableControl.Visible = value;
+            }
+            ExpandedChanged?.Invoke(this, new ExpandedChangeEventArgs(source, value));
+        }
     }
 }

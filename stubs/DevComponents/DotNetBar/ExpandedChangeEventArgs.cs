@@ -13,5 +13,13 @@ namespace DevComponents.DotNetBar
         public bool NewExpandedValue { get; }
 
         public bool Cancel { get; set; }
+
+        public ExpandedChangeEventArgs(eEventSource eventSource, bool newExpandedValue)
+            : this(newExpandedValue)
+        {
+            EventSource = eventSource;
+        }
+
+        public eEventSource EventSource { get; }
     }
 }

@@ -14,5 +14,6 @@ namespace DevComponents.DotNetBar
         public int GradientAngle { get; set; }
         public int MarginLeft { get; set; }
         public bool UseMnemonic { get; set; } = true;
+        public eBorderSide BorderSide { get; set; } = eBorderSide.All;
     }
 }

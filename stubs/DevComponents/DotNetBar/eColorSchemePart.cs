@@ -7,6 +7,8 @@ namespace DevComponents.DotNetBar
         BarDockedBackground,
         ItemText,
         PanelBorder,
-        PanelText
+        PanelText,
+        BarDockedBorder,
+        ItemBorder
     }
 }

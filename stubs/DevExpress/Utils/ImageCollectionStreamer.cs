@@ -33,5 +33,10 @@ namespace DevExpress.Utils
                 info.AddValue("Image" + i, new Bitmap(Images[i]));
             }
         }
+
+        public ImageCollectionStreamer(ImageCollection collection)
+        {
+            Images.AddRange(collection.Images);
+        }
     }
 }

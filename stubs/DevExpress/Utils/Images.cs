@@ -46,5 +46,20 @@ namespace DevExpress.Utils
             base.ClearItems();
             mKeys.Clear();
         }
+
+        /// <summary>Adds the square images a strip holds side by side.</summary>
+        public void AddImageStrip(Image strip)
+        {
+            int size = strip.Height;
+            for (int x = 0; size > 0 && x + size <= strip.Width; x += size)
+            {
+                var image = new Bitmap(size, size);
+                using (Graphics g = Graphics.FromImage(image))
+                {
+                    g.DrawImage(strip, new Rectangle(0, 0, size, size), new Rectangle(x, 0, size, size), GraphicsUnit.Pixel);
+                }
+                Add(image);
+            }
+        }
     }
 }

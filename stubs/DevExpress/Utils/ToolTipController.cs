@@ -182,5 +182,34 @@ namespace DevExpress.Utils
         }
         /// <summary>How long a hint stays (ms); the stand-in's hints stay until hidden.</summary>
         public int AutoPopDelay { get; set; } = 5000;
+            /// <summary>The control the mouse is over (set by the caller).</summary>
+        public Control ActiveControl { get; set; }
+        /// <summary>The object the shown tooltip is about.</summary>
+        public ToolTipControlInfo ActiveObjectInfo { get; private set; }
+        public object ActiveObject => ActiveObjectInfo?.Object;
+        /// <summary>Controls whose tooltip objects another client gives.</summary>
+        protected System.Collections.Generic.Dictionary<object, object> ControlClientOwners { get; } = new System.Collections.Generic.Dictionary<object, object>();
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+        protected virtual void OnGetActiveObjectInfo(ToolTipControllerGetActiveObjectInfoEventArgs e)
+        {
+            GetActiveObjectInfo?.Invoke(this, e);
+        }
+
+        /// <summary>Shows the info's text at the mouse (another object than before), or hides the tooltip (null).</summary>
+        protected void SetActiveObjectInfo(ToolTipControlInfo info)
+        {
+            if (info == null || string.IsNullOrEmpty(info.Text))
+            {
+                ActiveObjectInfo = null;
+                HideHint();
+                return;
+            }
+            if (ActiveObjectInfo == null || !Equals(ActiveObjectInfo.Object, info.Object))
+            {
+                ActiveObjectInfo = info;
+                ShowHint(info.Text, Cursor.Position + new Size(8, 16));
+            }
+        }
     }
 }

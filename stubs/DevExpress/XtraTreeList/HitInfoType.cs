@@ -10,6 +10,7 @@ namespace DevExpress.XtraTreeList
         StateImage,
         SelectImage,
         Column,
-        Row
+        Row,
+        ButtonObject
     }
 }

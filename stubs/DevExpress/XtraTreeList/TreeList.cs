@@ -390,6 +390,7 @@ namespace DevExpress.XtraTreeList
             TreeListNodes owner = parentNode != null ? parentNode.Nodes : Nodes;
             var e = new CreateCustomNodeEventArgs(mNextNodeId++, owner, tag);
             CreateCustomNode?.Invoke(this, e);
+            e.Node = e.Node ?? CreateNode(e.NodeID, owner, tag);
             if (e.Node == null)
             {
                 TreeListNode node = AppendNode(nodeData, parentNode);
@@ -584,6 +585,96 @@ namespace DevExpress.XtraTreeList
                 }
             }
             EndUpdate();
+        }
+
+        public event CheckNodeEventHandler BeforeCheckNode;
+        public event BeforeDragNodeEventHandler BeforeDragNode;
+
+        /// <summary>Creates the node object for a new node (AppendNode with a tag); null: a plain node.</summary>
+        protected virtual TreeListNode CreateNode(int nodeID, TreeListNodes owner, object tag)
+        {
+            return null;
+        }
+
+        /// <summary>A drag of a node first asks BeforeDragNode (which starts the drag itself).</summary>
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            if ((e.Item as TreeNode)?.Tag is TreeListNode node)
+            {
+                BeforeDragNode?.Invoke(this, new BeforeDragNodeEventArgs(node));
+            }
+            base.OnItemDrag(e);
+        }
+
+        /// <summary>A click on a check box first asks BeforeCheckNode, which may keep the state.</summary>
+        protected override void OnBeforeCheck(TreeViewCancelEventArgs e)
+        {
+            if (e.Node?.Tag is TreeListNode node)
+            {
+                CheckState state = node.Checked ? CheckState.Unchecked : CheckState.Checked;
+                var args = new CheckNodeEventArgs(node, node.CheckState, state);
+                BeforeCheckNode?.Invoke(this, args);
+                e.Cancel = !args.CanCheck;
+            }
+            base.OnBeforeCheck(e);
+        }
+
+        public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
+        public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
+        public bool BestFitVisibleOnly { get; set; }
+        public bool UseDisabledStatePainter { get; set; } = true;
+        public ScrollVisibility VertScrollVisibility { get; set; } = ScrollVisibility.Auto;
+
+        /// <summary>The count of all nodes (at every level).</summary>
+        public int AllNodesCount => GetNodeCount(true);
+
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Default; }
+            set { base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.Fixed3D; }
+        }
+
+        /// <summary>
+        /// The node images (ImageIndex, SelectImageIndex): an ImageCollection or ImageList.
+        /// </summary>
+        public object SelectImageList
+        {
+            get { return mSelectImageList; }
+            set
+            {
+                mSelectImageList = value;
+                if (value is DevExpress.Utils.ImageCollection collection)
+                {
+                    var list = new ImageList { ImageSize = collection.ImageSize, ColorDepth = ColorDepth.Depth32Bit };
+                    foreach (Image image in collection.Images)
+                    {
+                        list.Images.Add(image);
+                    }
+                    ImageList = list;
+                }
+                else
+                {
+                    ImageList = value as ImageList;
+                }
+            }
+        }
+        private object mSelectImageList;
+
+        /// <summary>Appends a node under the node of the given Id (-1: at the root).</summary>
+        public TreeListNode AppendNode(object nodeData, int parentNodeId)
+        {
+            TreeListNode parent = null;
+            if (parentNodeId >= 0)
+            {
+                NodesIterator.DoOperation(n => { if (n.Id == parentNodeId) { parent = n; } });
+            }
+            return AppendNode(nodeData, parent, null);
+        }
+
+        /// <summary>The number of rows the expanded nodes show.</summary>
+        internal int GetVisibleNodeCount()
+        {
+            return GetVisibleNodes().Count;
         }
     }
 }

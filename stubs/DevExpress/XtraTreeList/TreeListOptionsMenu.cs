@@ -6,5 +6,6 @@ namespace DevExpress.XtraTreeList
         public bool EnableColumnMenu { get; set; } = true;
         public bool ShowExpandCollapseItems { get; set; } = true;
         public bool ShowAutoFilterRowItem { get; set; } = true;
+        public bool EnableFooterMenu { get; set; } = true;
     }
 }

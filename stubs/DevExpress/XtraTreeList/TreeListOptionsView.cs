@@ -25,5 +25,8 @@ namespace DevExpress.XtraTreeList
         public bool ShowColumns { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
+        public bool ShowVertLines { get; set; } = true;
+        public bool ShowHorzLines { get; set; } = true;
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
     }
 }

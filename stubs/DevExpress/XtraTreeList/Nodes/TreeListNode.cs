@@ -59,7 +59,11 @@ namespace DevExpress.XtraTreeList.Nodes
             set { TreeNode.Checked = value; }
         }
 
-        public bool Selected => TreeList.Selection.Contains(this);
+        public bool Selected
+        {
+            get { return TreeList.Selection.Contains(this); }
+            set { if (value) { TreeList.Selection.Add(this); } else { TreeList.Selection.Remove(this); } }
+        }
 
         public void ExpandAll()
         {
@@ -230,6 +234,23 @@ namespace DevExpress.XtraTreeList.Nodes
             }
             string name = columnID as string;
             return name == null ? null : TreeList.Columns.FirstOrDefault(c => c.FieldName == name) ?? TreeList.Columns.FirstOrDefault(c => c.Name == name);
+        }
+
+        public TreeListNode FirstNode => Nodes.FirstNode;
+        public TreeListNode LastNode => Nodes.LastNode;
+        public TreeListNode NextVisibleNode => TreeNode.NextVisibleNode?.Tag as TreeListNode;
+        public TreeListNode PrevVisibleNode => TreeNode.PrevVisibleNode?.Tag as TreeListNode;
+
+        public int ImageIndex
+        {
+            get { return TreeNode.ImageIndex; }
+            set { TreeNode.ImageIndex = value; }
+        }
+
+        public int SelectImageIndex
+        {
+            get { return TreeNode.SelectedImageIndex; }
+            set { TreeNode.SelectedImageIndex = value; }
         }
     }
 }

@@ -20,5 +20,11 @@ namespace DevExpress.XtraTreeList.ViewInfo
         {
             RowsInfo.TreeList = mTreeList;
         }
+        /// <summary>The height of a row (the tree's item height).</summary>
+        public int RowHeight => mTreeList.ItemHeight;
+        /// <summary>The stand-in shows no column header and no footer.</summary>
+        public int ColumnPanelHeight => 0;
+        public int FooterPanelHeight => 0;
+        public TreeListViewRects ViewRects => new TreeListViewRects(mTreeList.GetVisibleNodeCount() * RowHeight);
     }
 }

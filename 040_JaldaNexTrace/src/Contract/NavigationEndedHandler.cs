@@ -1,0 +1,7 @@
+namespace JaldaNex.Trace
+{
+    /// <summary>
+    /// A buffer navigation ended with its target.
+    /// </summary>
+    public delegate void NavigationEndedHandler(object sender, NavigationEventArgs e);
+}

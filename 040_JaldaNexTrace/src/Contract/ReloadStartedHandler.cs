@@ -1,0 +1,7 @@
+namespace JaldaNex.Trace
+{
+    /// <summary>
+    /// A reload of the view buffer starts.
+    /// </summary>
+    public delegate void ReloadStartedHandler(object sender, BufferEventArgs e);
+}

@@ -1,0 +1,9 @@
+namespace JaldaNex.Trace.TraceRecords
+{
+    /// <summary>
+    /// The namespace JaldaNex.Trace.TraceRecords, which the part's files import; nothing of it is used.
+    /// </summary>
+    internal static class TraceRecordsNamespace
+    {
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DevExpress.XtraTreeList.CheckNodeEventHandler (third-party DevExpress).
+namespace DevExpress.XtraTreeList
+{
+    public delegate void CheckNodeEventHandler(object sender, CheckNodeEventArgs e);
+}
