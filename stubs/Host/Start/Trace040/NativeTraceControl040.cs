@@ -87,7 +87,6 @@ namespace HostStart.Trace040
             controller.MainViewClosing += (s, e) => { };
             Control view = controller.View;
             controller.AdviseMainTraceView(EventList);
-            controller.AdviseNativeAnalysisTraceView(AnalysisView);
             controller.OnAdditionalViewStateChanged(new AdditionalViewStateChangedArgs { AdditionalViewAllowed = true });
             controller.OnUIUpdateRequired(new UIUpdateInfoArgs(UIUpdateElement.eToolbar));
         }
@@ -172,9 +171,10 @@ namespace HostStart.Trace040
             e.NewestTimestampNS = EventList.Rows.Count * 1000000L;
         }
 
-        /// <summary>The detail view shows the fields of the selected event.</summary>
+        /// <summary>The detail view (placed in the explorer) shows the fields of the selected event.</summary>
         private void ShowAnalysis(ControlCommand command)
         {
+            mController.AdviseNativeAnalysisTraceView(AnalysisView);
             AnalysisView.Items.Clear();
             if (EventList.SelectedItems.Count > 0)
             {
