@@ -1,3 +1,4 @@
+// Stand-in for DevExpress.LookAndFeel.LookAndFeelStyle (third-party DevExpress): the drawing style of a control.
 // Stand-in for DevExpress.LookAndFeel.LookAndFeelStyle (third-party DevExpress): the paint style of a control.
 namespace DevExpress.LookAndFeel
 {

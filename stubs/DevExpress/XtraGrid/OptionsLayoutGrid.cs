@@ -5,5 +5,6 @@ namespace DevExpress.XtraGrid
     {
         public bool StoreAllOptions { get; set; }
         public bool StoreAppearance { get; set; }
+        public DevExpress.Utils.OptionsColumnLayout Columns { get; } = new DevExpress.Utils.OptionsColumnLayout();
     }
 }
