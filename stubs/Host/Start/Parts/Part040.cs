@@ -44,7 +44,7 @@ namespace HostStart
                 new[] { "0.050000", "Message", "LIN 1  Id 0x12  2 bytes  AA 55" },
                 new[] { "0.060000", "GearBoxInfo", "CAN 1  Id 0x3FC  1 byte  03" },
             });
-            controller.OnUIUpdateRequired(new UIUpdateInfoArgs(UIUpdateElement.eMainBufferTimestamp));
+            controller.OnUIUpdateRequired(new UIUpdateInfoArgs(UIUpdateElement.eAnalyseBufferTimestamp));
             return host;
         }
     }

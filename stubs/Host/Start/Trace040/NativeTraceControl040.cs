@@ -74,7 +74,12 @@ namespace HostStart.Trace040
             controller.UpdateUIMenuItems += Controller_UpdateUIMenuItems;
             controller.UpdateContextMenuPos += (s, e) => Console.WriteLine("Context menu: " + e.GetType().Name);
             controller.MainBufferRangeRequested += Controller_BufferRangeRequested;
-            controller.ViewBufferRangeRequested += Controller_BufferRangeRequested;
+            controller.ViewBufferRangeRequested += (s, e) =>
+            {
+                // the view buffer holds the newer half of the events
+                Controller_BufferRangeRequested(s, e);
+                e.OldestTimestampNS = e.NewestTimestampNS / 2;
+            };
             controller.RefillStatusRequested += (s, e) => e.RefillStatus = RefillStatus;
             controller.NavigationStarting += (s, e) => { };
             controller.NavigationEnded += (s, e) => Navigations.Add(e);

@@ -40,6 +40,18 @@ namespace HostStart.Trace040
             mPredefFilters[2] = true;
         }
 
+        /// <summary>The names of the analysis filter groups.</summary>
+        public IEnumerable<string> GroupNames
+        {
+            get { return mGroups.Select(g => g.Name); }
+        }
+
+        /// <summary>Whether the predefined filter shows its events.</summary>
+        public bool IsPredefFilterShown(int filterID)
+        {
+            return mPredefFilters[filterID];
+        }
+
         /// <summary>The predefined filter last opened for configuration.</summary>
         public int LastPredefFilterCfgPage { get; private set; }
 

@@ -1,0 +1,183 @@
+using System.Linq;
+using System.Windows.Forms;
+using JaldaNex.Trace;
+using Vector.BufferNavigator;
+using Xunit;
+
+/// <summary>
+/// The jobs of the trace window, each from the start the host stand-in makes (HostStart 040).
+/// </summary>
+public class TraceTests
+{
+    [Fact]
+    public void ToolbarCommandGoesToTheHostAndItsStateComesBack()
+    {
+        using (var h = new Harness())
+        {
+            Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolStripButtonPauseResume"));
+
+            Assert.Contains(h.Host.Commands, c => c.ControlCommand == ControlCommand.PauseResume);
+            Assert.True(h.Controller.IsPaused);
+        }
+    }
+
+    [Fact]
+    public void ExplorerSwitchesBetweenItsViewsAndTheHostsDetailView()
+    {
+        using (var h = new Harness())
+        {
+            Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolStripButtonSearch"));
+            Assert.Equal(TraceExplorerContent.SearchView, h.View.TraceExplorerPanel.ActiveExplorerContent);
+            Assert.NotNull(Harness.Find<SearchView>(h.View.TraceExplorerPanel));
+
+            h.Host.EventList.Items[0].Selected = true;
+            Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolStripButtonDetails"));
+            Assert.Equal(TraceExplorerContent.DetailView, h.View.TraceExplorerPanel.ActiveExplorerContent);
+            Assert.Same(h.View.TraceExplorerPanel, h.Host.AnalysisView.Parent);
+            Assert.Equal("EngineData", h.Host.AnalysisView.Items[1].SubItems[1].Text);
+        }
+    }
+
+    [Fact]
+    public void AnalysisFilterConditionOnAnEventLeavesOnlyThatEvent()
+    {
+        using (var h = new Harness())
+        {
+            AnalysisFilterView view = OpenFilterGroup(h, out AnalysisFilterGroup group);
+            Harness.SetField(view, "mContextMenuControl", group);
+            Harness.Click(Harness.Field<ToolStripItem>(view, "mAddPassFilterToolStripMenuItem"));
+            AnalysisFilter filter = Harness.Find<AnalysisFilter>(group);
+
+            h.Host.EventList.Items[2].Selected = true;
+            Harness.SetField(view, "mContextMenuControl", filter);
+            Harness.Click(Harness.Field<ToolStripItem>(view, "mAddEventConditionToolStripMenuItem"));
+
+            Assert.Equal(new[] { "ErrorFrame" }, h.Host.EventList.ShownRows.Select(r => r[1]).ToArray());
+        }
+    }
+
+    [Fact]
+    public void RenameInlineRenamesTheFilterGroup()
+    {
+        using (var h = new Harness())
+        {
+            AnalysisFilterView view = OpenFilterGroup(h, out AnalysisFilterGroup group);
+            Harness.SetField(view, "mContextMenuControl", group);
+            Harness.Click(Harness.Field<ToolStripItem>(view, "mRenameFilterGroupToolStripMenuItem"));
+            RenameControl rename = Harness.Field<RenameControl>(view, "mRenameControl");
+            Harness.Field<TextBox>(rename, "mNameTextBox").Text = "Errors";
+            Harness.Field<PopupControl>(view, "mRenamePopup").Close();
+            Harness.Pump();
+
+            Assert.Equal(new[] { "Errors" }, h.Host.FilterService.GroupNames);
+            Assert.Equal("Errors", group.GroupName);
+        }
+    }
+
+    [Fact]
+    public void PredefinedFilterSwitchedOffReachesTheHost()
+    {
+        using (var h = new Harness())
+        {
+            Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolstripButtonPredefFilter"));
+            PredefFilterControl control = Harness.Find<PredefFilterControl>(h.View.TraceExplorerPanel);
+            int id = Harness.Field<PredefFilterData>(control, "mPredefFilterData").ID;
+
+            Harness.Field<CheckBox>(control, "mFilterVisibleCheckBox").Checked = false;
+
+            Assert.False(h.Host.FilterService.IsPredefFilterShown(id));
+        }
+    }
+
+    [Fact]
+    public void TextSearchSelectsTheNextMatchingEvent()
+    {
+        using (var h = new Harness())
+        {
+            Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolStripButtonSearch"));
+            SearchView search = Harness.Find<SearchView>(h.View.TraceExplorerPanel);
+            h.Host.EventList.Items[1].Selected = true;
+
+            Harness.Field<ComboBox>(search, "mSearchText").Text = "gearbox";
+            Harness.Field<Button>(search, "mTextSearchButton").PerformClick();
+
+            Assert.Equal(5, h.Host.EventList.SelectedIndices[0]);
+            Assert.Equal(SearchType.TextSearch, h.Host.SearchService.LastSearchType);
+        }
+    }
+
+    [Fact]
+    public void NavigationPastTheNewestEventMovesToTheNewestEvent()
+    {
+        using (var h = new Harness())
+        {
+            NavigatorControl navigator = Harness.Field<NavigatorControl>(Harness.Field<TraceOutputView>(h.View, "mMainOutputView"), "mBufferNavigator");
+            Assert.True(navigator.AllowNavigation);
+
+            navigator.Navigate(NavigationOption.eMoveToViewBufferMidTimestamp, 0);
+            navigator.Navigate(NavigationOption.eUserDefinedTimestamp, 1000000000000L);
+
+            Assert.Equal(new[] { NavigatonTarget.eMoveUp50, NavigatonTarget.eNewestEvent }, h.Host.Navigations.Select(n => n.NavigationTarget).ToArray());
+        }
+    }
+
+    [Fact]
+    public void ConfigurationDialogHandsChangedSettingsToTheHost()
+    {
+        using (var h = new Harness())
+        {
+            Harness.OnDialog<TraceConfigurationDialog>(dialog =>
+            {
+                Harness.Find<PageGeneralCfgView>(dialog).AbsoluteTimeMode = false;
+                Harness.Field<Button>(dialog, "mOK").PerformClick();
+            });
+
+            Assert.True(h.Controller.OnOpenConfigurationDialog(0));
+            Assert.False(h.Host.ConfigurationService.Settings.GeneralSettings.AbsoluteTimeMode);
+        }
+    }
+
+    [Fact]
+    public void ColumnLayoutDialogAddsALayoutFromATemplate()
+    {
+        var layouts = new HostStart.Trace040.TraceConfigurationService040().Settings.LayoutSettings.OwnLayouts;
+        using (var dialog = new ColumnLayoutCfgDialog(null))
+        {
+            dialog.OwnLayouts = layouts;
+            dialog.PredefinedLayouts = new System.Collections.Generic.List<ColumnLayout>();
+            dialog.ForeignLayouts = new System.Collections.Generic.Dictionary<string, ColumnLayout>();
+            dialog.Show();
+            Harness.Pump();
+
+            Harness.Field<Button>(dialog, "mNewFromTemplate").PerformClick();
+
+            Assert.True(dialog.Changed);
+            Assert.Equal(2, layouts.Count);
+            Assert.Equal(layouts[0].Columns.Count, layouts[1].Columns.Count);
+        }
+    }
+
+    [Fact]
+    public void WindowStateComesBackThroughTheHost()
+    {
+        GUIConfiguration state;
+        using (var h = new Harness())
+        {
+            Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolStripButtonSearch"));
+            state = h.Controller.GetSerializationData();
+        }
+        using (var h = new Harness(state))
+        {
+            Assert.Equal(TraceExplorerContent.SearchView, h.Controller.GetSerializationData().ActiveExplorerView);
+        }
+    }
+
+    private static AnalysisFilterView OpenFilterGroup(Harness h, out AnalysisFilterGroup group)
+    {
+        Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolStripButtonAnalysisFilter"));
+        AnalysisFilterView view = Harness.Find<AnalysisFilterView>(h.View.TraceExplorerPanel);
+        Harness.Click(Harness.Field<ToolStripItem>(view, "mAddNewFilterGroupToolStripMenuItem"));
+        group = Harness.Find<AnalysisFilterGroup>(view);
+        return view;
+    }
+}
