@@ -144,7 +144,7 @@ namespace HostStart.Trace040
             foreach (CommandUI ui in e.CommandUIs)
             {
                 ui.Checked = mChecked.Contains(ui.ControlCommand);
-                ui.Enabled = ui.ControlCommand != ControlCommand.DataHistoryFixedMode;
+                ui.Enabled = true;
                 ui.Visible = true;
             }
         }
