@@ -9,6 +9,7 @@ namespace DevComponents.DotNetBar
         PanelBorder,
         PanelText,
         BarDockedBorder,
-        PanelBackground
+        PanelBackground,
+        ItemBorder
     }
 }
