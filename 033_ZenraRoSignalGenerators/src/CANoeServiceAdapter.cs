@@ -365,22 +365,22 @@ namespace ZenraRo.SignalGenerators
     internal static void CreateSignalExtractor(string file, Model.Channel channel, SignalGeneratorList sgList , bool all)
     {
       // store for use in native SignalGeneratorManager
-      BusType busType;
+      JaldaNex.BusType busType;
       switch (channel.Type)
       {
         case Model.ChannelType.ctCAN:
-          busType = BusType.bt_CAN;
+          busType = JaldaNex.BusType.bt_CAN;
           break;
         case Model.ChannelType.ctLIN:
-          busType = BusType.bt_LIN;
+          busType = JaldaNex.BusType.bt_LIN;
           break;
         case Model.ChannelType.ctFlexRay:
-          busType = BusType.bt_FlexRay;
+          busType = JaldaNex.BusType.bt_FlexRay;
           break;
         // Undefined and any unknown channel type are both passed to the native side as bt_None.
         case Model.ChannelType.ctUndefined:
         default:
-          busType = BusType.bt_None;
+          busType = JaldaNex.BusType.bt_None;
           break;
       }
       // The channel number is cast to uint, so a negative number wraps to a large value.

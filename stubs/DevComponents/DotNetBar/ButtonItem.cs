@@ -33,5 +33,9 @@ namespace DevComponents.DotNetBar
                 }
             }
         }
+
+        public int ImagePaddingHorizontal { get; set; }
+
+        public bool ThemeAware { get; set; }
     }
 }

@@ -5,6 +5,7 @@ namespace DevComponents.DotNetBar
     {
         OfficeXP,
         Office2003,
-        Office2007
+        Office2007,
+        VS2005
     }
 }

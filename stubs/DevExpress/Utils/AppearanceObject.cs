@@ -60,5 +60,11 @@ namespace DevExpress.Utils
         {
             return cache.Graphics.MeasureString(text ?? "", Font, width, format);
         }
+
+        public void DrawString(GraphicsCache cache, string text, Rectangle bounds)
+        {
+            System.Windows.Forms.TextRenderer.DrawText(cache.Graphics, text, Font, bounds, ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor,
+                System.Windows.Forms.TextFormatFlags.VerticalCenter | System.Windows.Forms.TextFormatFlags.EndEllipsis);
+        }
     }
 }

@@ -357,5 +357,17 @@ namespace DevExpress.XtraGrid
             }
             (mMainView as ColumnView)?.RefreshData();
         }
+
+        /// <summary>Editors shared with other grids.</summary>
+        public DevExpress.XtraEditors.Repository.PersistentRepository ExternalRepository { get; set; }
+
+        /// <summary>The record navigator (not shown by the stand-in).</summary>
+        public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
+
+        /// <summary>Shows the rows of the DataSource now.</summary>
+        public void ForceInitialize()
+        {
+            (MainView as ColumnView)?.RefreshData();
+        }
     }
 }

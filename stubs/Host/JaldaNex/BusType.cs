@@ -14,5 +14,10 @@ namespace JaldaNex
         Ethernet = 11,
         A429 = 13,
         BusType_LIN = LIN,
+        bt_CAN = CAN,
+        bt_LIN = LIN,
+        bt_FlexRay = FlexRay,
+        bt_None = None,
+        bt_XCP = 20,
     }
 }

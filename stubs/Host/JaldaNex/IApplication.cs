@@ -47,5 +47,15 @@ namespace JaldaNex
         /// Returns the host's symbol selection dialog.
         /// </summary>
         object GetSymbolSelectionDialog();
+
+        /// <summary>
+        /// The host's system variables.
+        /// </summary>
+        ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager();
+
+        /// <summary>
+        /// The host's user interface helpers.
+        /// </summary>
+        IUtilityFunctions UtilityFunctions { get; }
     }
 }

@@ -22,5 +22,10 @@ namespace JaldaNex
         /// True when the measurement runs on real hardware, false when simulated.
         /// </summary>
         bool IsRealMode { get; }
+
+        /// <summary>
+        /// True when the host runs online (with a bus), false in offline mode.
+        /// </summary>
+        bool IsOnline { get; }
     }
 }

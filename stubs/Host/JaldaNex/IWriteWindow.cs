@@ -10,5 +10,10 @@ namespace JaldaNex
         /// Writes the message with the given id and arguments at the given level.
         /// </summary>
         void Write(int level, int messageId, string[] arguments);
+
+        /// <summary>
+        /// Writes the message with the given id and arguments for the given message type.
+        /// </summary>
+        void Write(uint messageType, uint messageId, string[] arguments);
     }
 }

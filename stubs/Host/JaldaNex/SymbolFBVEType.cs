@@ -22,5 +22,8 @@ namespace JaldaNex
         EventState,
         ServiceAPState,
         ServiceFEPState,
+        FBVEType_Property = 100,
+        FBVEType_Symbol = 101,
+        FBVEType_BuildIn = 102,
     }
 }

@@ -26,5 +26,16 @@ namespace JaldaNex
         kFunctionBusPort,
         kFunctionBusParticipant,
         SymbolItemType_Message = Message,
+        sitSignal = Signal,
+        sitEnvVar = EnvVar,
+        sitXCP = 100,
+        sitArrayframe = 101,
+        sitFBVE_Method = 102,
+        sitFBVE_NonMethod = 103,
+        SymbolItemTypeSignal = Signal,
+        SymbolItemTypeEnvVar = EnvVar,
+        SymbolItemTypeSysvar = SysVar,
+        SymbolItemTypeFbInterface = 104,
+        SymbolItemTypeFbUserVariable = 105,
     }
 }

@@ -79,5 +79,10 @@ namespace Vector.SymbolSelection.Controls
             }
             base.OnLoad(e);
         }
+
+        /// <summary>
+        /// Whether the Apply button is offered.
+        /// </summary>
+        public bool ShowApplyButton { get; set; } = true;
     }
 }

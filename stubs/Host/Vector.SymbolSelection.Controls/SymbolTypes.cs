@@ -8,5 +8,10 @@ namespace Vector.SymbolSelection.Controls
     {
         All = 0,
         Messages = 1,
+        Network = 2,
+        Node = 4,
+        EnvVar = 8,
+        SysVar = 16,
+        Signal = 32,
     }
 }

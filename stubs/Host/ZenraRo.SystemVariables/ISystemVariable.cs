@@ -6,7 +6,7 @@ namespace ZenraRo.SystemVariables
     /// <summary>
     /// A system variable in a namespace; its value can be read and written.
     /// </summary>
-    public interface ISystemVariable
+    public interface ISystemVariable : IElement
     {
         string Namespace { get; }
         string Name { get; }
@@ -14,5 +14,10 @@ namespace ZenraRo.SystemVariables
         string Comment { get; }
         object Value { get; set; }
         event EventHandler ValueChanged;
+
+        /// <summary>
+        /// The member (".x" or "[i]" path) of a struct or array variable, null when there is none.
+        /// </summary>
+        IElement FindMember(string memberPath, ISystemVariablesManager manager);
     }
 }

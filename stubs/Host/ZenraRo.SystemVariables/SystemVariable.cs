@@ -34,5 +34,21 @@ namespace ZenraRo.SystemVariables
         }
 
         public event EventHandler ValueChanged;
+
+        /// <summary>
+        /// No own icon.
+        /// </summary>
+        public int CustomIconIndex
+        {
+            get { return -1; }
+        }
+
+        /// <summary>
+        /// The variables of the stand-in are scalars: they have no members.
+        /// </summary>
+        public IElement FindMember(string memberPath, ISystemVariablesManager manager)
+        {
+            return null;
+        }
     }
 }

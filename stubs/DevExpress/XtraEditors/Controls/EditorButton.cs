@@ -51,5 +51,26 @@ namespace DevExpress.XtraEditors.Controls
                 }
             }
         }
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            EditorButtonImageOptions imageOptions, KeyShortcut shortcut, SerializableAppearanceObject appearance,
+            SerializableAppearanceObject appearanceHovered, SerializableAppearanceObject appearancePressed,
+            SerializableAppearanceObject appearanceDisabled, string toolTip, object tag, SuperToolTip superTip, ToolTipAnchor toolTipAnchor)
+            : this(kind)
+        {
+            Caption = caption ?? "";
+            Width = width;
+            Enabled = enabled;
+            Visible = visible;
+            IsLeft = isLeft;
+            Image = imageOptions != null ? imageOptions.Image : null;
+            Shortcut = shortcut;
+            Tag = tag;
+        }
+
+        internal EditorButtonCollection Collection { get; set; }
+
+        /// <summary>The position of the button among the editor's buttons.</summary>
+        public int Index => Collection != null ? Collection.IndexOf(this) : -1;
     }
 }

@@ -12,5 +12,11 @@ namespace DevExpress.XtraEditors.Controls
                 Add(button);
             }
         }
+
+        protected override void InsertItem(int index, EditorButton item)
+        {
+            base.InsertItem(index, item);
+            item.Collection = this;
+        }
     }
 }

@@ -6,5 +6,13 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName => "CheckEdit";
 
         public string Caption { get; set; } = "";
+
+        public event System.EventHandler CheckedChanged;
+
+        public override void RaiseEditValueChanged(object sender)
+        {
+            base.RaiseEditValueChanged(sender);
+            CheckedChanged?.Invoke(sender, System.EventArgs.Empty);
+        }
     }
 }

@@ -16,5 +16,13 @@ namespace DevExpress.XtraEditors.Repository
             ImageComboBoxItem item = Items.GetItem(editValue);
             return item != null ? item.Description : base.GetDisplayText(editValue);
         }
+
+        public event System.EventHandler SelectedValueChanged;
+
+        public override void RaiseEditValueChanged(object sender)
+        {
+            base.RaiseEditValueChanged(sender);
+            SelectedValueChanged?.Invoke(sender, System.EventArgs.Empty);
+        }
     }
 }

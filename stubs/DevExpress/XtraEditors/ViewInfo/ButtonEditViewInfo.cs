@@ -15,8 +15,8 @@ namespace DevExpress.XtraEditors.ViewInfo
         {
         }
 
-        public ArrayList LeftButtons { get; } = new ArrayList();
-        public ArrayList RightButtons { get; } = new ArrayList();
+        public EditorButtonObjectCollection LeftButtons { get; } = new EditorButtonObjectCollection();
+        public EditorButtonObjectCollection RightButtons { get; } = new EditorButtonObjectCollection();
 
         public override void CalcViewInfo(Graphics g)
         {

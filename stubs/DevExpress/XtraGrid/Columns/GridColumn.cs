@@ -68,5 +68,7 @@ namespace DevExpress.XtraGrid.Columns
         {
             return Caption;
         }
+
+        public DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum ShowButtonMode { get; set; }
     }
 }

@@ -13,5 +13,6 @@ namespace DevExpress.XtraGrid.Columns
         public bool FixedWidth { get; set; }
         public bool ReadOnly { get; set; }
         public bool ShowCaption { get; set; } = true;
+        public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;
     }
 }

@@ -147,5 +147,17 @@ namespace HostStart.Lin
         {
             info.SetType(typeof(HostApplicationReference));
         }
+
+        /// <summary>
+        /// The system variables of the configuration (none until a caller defines them).
+        /// </summary>
+        public ZenraRo.SystemVariables.SystemVariablesManager SystemVariables { get; } = new ZenraRo.SystemVariables.SystemVariablesManager();
+
+        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        {
+            return SystemVariables;
+        }
+
+        public IUtilityFunctions UtilityFunctions { get; } = new HostUtilityFunctions();
     }
 }

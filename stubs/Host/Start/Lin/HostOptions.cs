@@ -28,5 +28,10 @@ namespace HostStart.Lin
             if (OptionsChanged != null)
                 OptionsChanged(this, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// Online mode (with a bus); true unless a caller sets offline mode.
+        /// </summary>
+        public bool IsOnline { get; set; } = true;
     }
 }

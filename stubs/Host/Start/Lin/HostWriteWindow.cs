@@ -23,5 +23,10 @@ namespace HostStart.Lin
             Lines.Add(line);
             Console.WriteLine("Write: {0}", line);
         }
+
+        public void Write(uint messageType, uint messageId, string[] arguments)
+        {
+            Write((int)messageType, (int)messageId, arguments);
+        }
     }
 }

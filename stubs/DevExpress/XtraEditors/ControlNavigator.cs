@@ -1,0 +1,17 @@
+// Stand-in for DevExpress.XtraEditors.ControlNavigator (third-party DevExpress): the record navigator a grid can show;
+// the stand-in keeps its settings and shows nothing.
+using System.Windows.Forms;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors
+{
+    public class ControlNavigator
+    {
+        public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
+        public AnchorStyles Anchor { get; set; }
+        public ImageLayout BackgroundImageLayout { get; set; }
+        public ImeMode ImeMode { get; set; }
+        public NavigatorButtonsTextLocation TextLocation { get; set; }
+        public ToolTipIconType ToolTipIconType { get; set; }
+    }
+}

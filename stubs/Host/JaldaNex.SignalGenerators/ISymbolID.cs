@@ -1,0 +1,14 @@
+// Stand-in for the host's symbol reference of a generator (namespace JaldaNex.SignalGenerators).
+namespace JaldaNex.SignalGenerators
+{
+    /// <summary>
+    /// The symbol a generator writes.
+    /// </summary>
+    public interface ISymbolID
+    {
+        /// <summary>
+        /// The symbol's name.
+        /// </summary>
+        string Name { get; }
+    }
+}
