@@ -1,0 +1,57 @@
+// Host stand-in for part 033: the signal generators window with the host's in-memory generator manager; the host's
+// measurement commands start and stop the measurement.
+using System.Windows.Forms;
+using HostStart.Lin;
+using HostStart.SignalGenerators;
+using ZenraRo.SignalGenerators;
+using ZenraRo.SignalGenerators.Model;
+
+namespace HostStart.Parts
+{
+    public class Part033 : HostPart
+    {
+        public override string Number
+        {
+            get { return "033"; }
+        }
+
+        public override string Title
+        {
+            get { return "Signal generators"; }
+        }
+
+        public override int Start(string[] args)
+        {
+            HostApplication app = new HostApplication();
+            ComponentWrapper component = new ComponentWrapper(app);
+            HostSignalGeneratorManager manager = new HostSignalGeneratorManager();
+            manager.Component = component;
+            component.SignalGeneratorManager = manager;
+            component.IsNetworkNameNeeded = false;
+            component.InitializeGeneratorData(new SignalGeneratorList());
+
+            Form window = new Form();
+            window.Text = "Signal Generators";
+            window.Width = 1000;
+            window.Height = 600;
+            Control control = component.Control;
+            control.Dock = DockStyle.Fill;
+            window.Controls.Add(control);
+
+            // the host's measurement commands
+            ToolStrip hostBar = new ToolStrip();
+            hostBar.Items.Add("Start measurement", null, delegate { component.InitMeasurement(); component.StartMeasurement(); });
+            hostBar.Items.Add("Stop measurement", null, delegate { component.StopMeasurement(); component.EndMeasurement(); });
+            window.Controls.Add(hostBar);
+            window.KeyPreview = true;
+            window.KeyDown += delegate(object sender, KeyEventArgs e)
+            {
+                if (e.KeyCode == Keys.F1)
+                    component.HelpRequested();
+            };
+            window.FormClosed += delegate { component.Dispose(); };
+            Application.Run(window);
+            return 0;
+        }
+    }
+}
