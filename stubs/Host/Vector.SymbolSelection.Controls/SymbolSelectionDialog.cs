@@ -24,6 +24,14 @@ namespace Vector.SymbolSelection.Controls
             Width = 420;
             Height = 360;
             mList.Dock = DockStyle.Fill;
+            mList.Format += delegate(object sender, ListControlConvertEventArgs e)
+            {
+                SymbolSelectionItem item = e.ListItem as SymbolSelectionItem;
+                if (item != null && !string.IsNullOrEmpty(item.FullName))
+                {
+                    e.Value = item.FullName;
+                }
+            };
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
             Button apply = new Button { Text = "Apply", Dock = DockStyle.Right };
             Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
@@ -68,6 +76,10 @@ namespace Vector.SymbolSelection.Controls
             foreach (SymbolSelectionItem item in mItems)
             {
                 if (SelectableSymbolTypes == SymbolTypes.Messages && item.ItemType != SymbolItemType.SymbolItemType_Message)
+                {
+                    continue;
+                }
+                if ((SelectableSymbolTypes & (SymbolTypes.Signal | SymbolTypes.SysVar | SymbolTypes.EnvVar)) != 0 && item.ItemType == SymbolItemType.SymbolItemType_Message)
                 {
                     continue;
                 }

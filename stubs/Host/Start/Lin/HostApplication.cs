@@ -101,7 +101,15 @@ namespace HostStart.Lin
                 foreach (ILINFrame frame in bus.LINFrames)
                 {
                     items.Add(new SymbolSelectionItem { BusType = BusType.LIN, DatabaseName = file.Name, MessageName = frame.Name, ItemType = SymbolItemType.SymbolItemType_Message });
+                    foreach (IMappedSignal signal in frame.MappedSignals)
+                    {
+                        items.Add(new SymbolSelectionItem { BusType = BusType.LIN, DatabaseName = file.Name, MessageName = frame.Name, SignalName = signal.Signal.Name, NetworkName = bus.Name, ItemType = SymbolItemType.Signal, FullName = file.Name + "::" + frame.Name + "::" + signal.Signal.Name });
+                    }
                 }
+            }
+            foreach (ZenraRo.SystemVariables.ISystemVariable variable in SystemVariables.Variables)
+            {
+                items.Add(new SymbolSelectionItem { Name = variable.FullName, ItemType = SymbolItemType.SysVar, FullName = variable.FullName });
             }
             LastSymbolSelectionDialog = new SymbolSelectionDialog(items);
             return LastSymbolSelectionDialog;

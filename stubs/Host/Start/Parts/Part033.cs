@@ -1,5 +1,7 @@
-// Host stand-in for part 033: the signal generators window with the host's in-memory generator manager; the host's
-// measurement commands start and stop the measurement.
+// Host stand-in for part 033: the signal generators window with the host's in-memory generator manager, on the LIN
+// databases (LDF files) and the system variables file named on the command line; the host's measurement commands start
+// and stop the measurement.
+using System.Collections.Generic;
 using System.Windows.Forms;
 using HostStart.Lin;
 using HostStart.SignalGenerators;
@@ -17,12 +19,24 @@ namespace HostStart.Parts
 
         public override string Title
         {
-            get { return "Signal generators"; }
+            get { return "Signal generators ([database.ldf ...] [-s systemvariables.xml])"; }
         }
 
         public override int Start(string[] args)
         {
-            HostApplication app = new HostApplication();
+            List<string> databases = new List<string>();
+            string systemVariables = null;
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "-s" && i + 1 < args.Length)
+                    systemVariables = args[++i];
+                else
+                    databases.Add(args[i]);
+            }
+
+            HostApplication app = new HostApplication(databases.ToArray());
+            if (systemVariables != null)
+                app.SystemVariables.Load(systemVariables);
             ComponentWrapper component = new ComponentWrapper(app);
             HostSignalGeneratorManager manager = new HostSignalGeneratorManager();
             manager.Component = component;

@@ -1,0 +1,307 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using JaldaNex;
+using JaldaNex.DataExchange;
+using JaldaNex.SignalGenerators;
+using Vector.SymbolSelection.Controls;
+using Xunit;
+using ZenraRo.SignalGenerators;
+using ZenraRo.SignalGenerators.GUI;
+using ZenraRo.SignalGenerators.Model;
+
+public class SignalGeneratorsTests
+{
+    private static void ChooseInSymbolDialog(Func<SymbolSelectionItem, bool> which)
+    {
+        Harness.WhenShown<SymbolSelectionDialog>(dialog =>
+        {
+            ListBox list = dialog.Controls.OfType<ListBox>().First();
+            list.SelectedIndex = list.Items.Cast<SymbolSelectionItem>().ToList().FindIndex(i => which(i));
+            dialog.DialogResult = DialogResult.OK;
+        });
+    }
+
+    private static void AddSignal(Harness h, string signal)
+    {
+        ChooseInSymbolDialog(i => i.SignalName == signal);
+        Harness.Get<Button>(h.View, "mBtAddSignal").PerformClick();
+        Harness.Pump();
+    }
+
+    [Fact]
+    public void AddSignal_AddsAGeneratorForTheSignalChosenInTheSymbolDialog()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+
+            var row = Assert.Single(h.Rows);
+            Assert.Equal("DoorState", row.SymbolName);
+            Assert.Equal("DoorStatus", row.Message);
+            Assert.Equal((int)SymbolType.Signal, row.SymbolType);
+            Assert.True(h.Manager.Generators.ContainsKey(row.UniqueGeneratorID));
+        }
+    }
+
+    [Fact]
+    public void AddVariable_AddsAGeneratorForTheSystemVariable()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            ChooseInSymbolDialog(i => i.Name == "Test::Speed");
+            Harness.Get<Button>(h.View, "mBtAddVariable").PerformClick();
+            Harness.Pump();
+
+            var row = Assert.Single(h.Rows);
+            Assert.Equal((int)SymbolType.SysVar, row.SymbolType);
+            Assert.Equal("Test::Speed", row.SymbolName);
+        }
+    }
+
+    [Fact]
+    public void RestrictedVariant_OffersNoAdding()
+    {
+        using (var h = new Harness(null))
+        {
+            Assert.False(Harness.Get<Button>(h.View, "mBtAddSignal").Enabled);
+        }
+    }
+
+    [Fact]
+    public void AddReplayFile_ParsesTheLogFileAndAddsReplayGeneratorsForTheChosenSignals()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            string log = Path.Combine(Harness.DataDir, "run1.log");
+            Harness.WhenShown<Form>(form =>
+            {
+                if (form.GetType().Name != "LogFileParser")
+                    return;
+                Harness.Get<ComboBox>(form, "mCBChannels").SelectedIndex = 0;
+                Harness.Get<Button>(form, "mBtStartStop").PerformClick();
+                Harness.Pump();
+                Harness.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView").SelectAll();
+                Harness.Get<Button>(form, "mBTOk").PerformClick();
+            });
+            Harness.Call(h.View, "DoAddSymbolsToReplayFile", new ZenraRo.SignalGenerators.Model.File(log));
+
+            Assert.Equal(new[] { "DoorState", "LightLevel" }, h.Rows.Select(r => r.SymbolName).OrderBy(n => n));
+            Assert.All(h.Rows, r => Assert.Equal((int)GeneratorType.Replay, r.GeneratorType));
+        }
+    }
+
+    [Fact]
+    public void ChangeSymbol_PutsTheGeneratorOnTheNewSignal()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            h.Select(0);
+            ChooseInSymbolDialog(i => i.SignalName == "WindowPos");
+            var menu = Harness.Get<ToolStripMenuItem>(h.View, "mChangeSymbolToolStripMenuItem");
+            Harness.Call(h.View, "mChangeSymbolToolStripMenuItem_DropDownItemClicked", menu,
+                new ToolStripItemClickedEventArgs(Harness.Get<ToolStripItem>(h.View, "mChangeWithSignalToolStripMenuItem")));
+
+            Assert.Equal("WindowPos", Assert.Single(h.Rows).SymbolName);
+            Assert.Equal("WindowPos", h.Manager.Generators.Values.Single().Symbol.Name);
+        }
+    }
+
+    [Fact]
+    public void GeneratorTypeOfOtherComponents_ChangesTheRowAndTheGenerator()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            int id = h.Rows[0].UniqueGeneratorID;
+            ISignalGeneratorServices services = h.Component.SignalGeneratorServices;
+
+            services.SetGeneratorType(id, GeneratorType.Sine);
+
+            Assert.Equal(GeneratorType.Sine, services.GetGeneratorType(id));
+            Assert.Equal(GeneratorType.Sine, h.Manager.Generators[id].Type);
+        }
+    }
+
+    [Fact]
+    public void DuplicateThenDelete_AddsAnInactiveCopyAndRemovesIt()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            h.Select(0);
+            h.Menu("mDuplicateToolStripMenuItem");
+            Assert.Equal(2, h.Rows.Count);
+            Assert.Equal(2, h.Manager.Generators.Count);
+            var copy = h.Rows.Single(r => !r.Active);
+
+            var view = Harness.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewSignalGenerators");
+            view.RefreshData();
+            int handle = Enumerable.Range(0, view.RowCount).Single(i => view.GetDataRow(i) == copy);
+            h.Select(handle);
+            Harness.Call(h.View, "mGridViewSignalGenerators_KeyDown", view, new KeyEventArgs(Keys.Delete));
+
+            Assert.Single(h.Rows);
+            Assert.Single(h.Manager.Generators);
+        }
+    }
+
+    [Fact]
+    public void Deactivate_SwitchesTheGeneratorOffAndTellsOtherComponents()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            var changes = new List<ActivationEventArgs>();
+            h.Component.SignalGeneratorServices.GeneratorsActivationChanged += (s, e) => changes.Add(e);
+            h.Select(0);
+            h.Menu("mDeactivateToolStripMenuItem");
+
+            Assert.False(h.Rows[0].Active);
+            Assert.False(h.Manager.Generators.Values.Single().Active);
+            Assert.False(Assert.Single(changes).Activated);
+        }
+    }
+
+    [Fact]
+    public void StartAndPauseButtons_RunAndPauseTheGeneratorInAMeasurement()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            h.Component.InitMeasurement();
+            h.Component.StartMeasurement();
+            h.Select(0);
+            var buttons = Harness.Get<RepositoryItemButtonEdit>(h.View, "mRepoItemStartStopPauseButtonEdit").Buttons;
+
+            Harness.Call(h.View, "mRepoItemStartStopPauseButtonEdit_ButtonPressed", null, new ButtonPressedEventArgs(buttons[0]));
+            Assert.Equal((int)GeneratorState.GeneratorState_Running, h.Rows[0].GeneratorState);
+
+            Harness.Call(h.View, "mRepoItemStartStopPauseButtonEdit_ButtonPressed", null, new ButtonPressedEventArgs(buttons[2]));
+            Assert.Equal((int)GeneratorState.GeneratorState_Paused, h.Rows[0].GeneratorState);
+        }
+    }
+
+    [Fact]
+    public void SettingsOfAStandardGenerator_OpenTheHostsDialog()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            h.Select(0);
+            var item = Harness.Get<RepositoryItemButtonEdit>(h.View, "mRepoItemSettingsButtonEdit");
+            Harness.Call(h.View, "mRepoItemSettingsButtonEdit_ButtonClick", null, new ButtonPressedEventArgs(item.Buttons[0]));
+
+            Assert.Equal("DoorState", h.Manager.LastConfigured.Symbol.Name);
+        }
+    }
+
+    [Fact]
+    public void UserDefinedCurve_ImportedPointsGoToTheHost()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            int id = h.Rows[0].UniqueGeneratorID;
+            h.Component.SignalGeneratorServices.SetGeneratorType(id, GeneratorType.UserDefined);
+            string points = Path.Combine(Path.GetTempPath(), "sg033_points.txt");
+            System.IO.File.WriteAllText(points, "0 1\n100 5\n200 2\n");
+            Harness.WhenShown<UserDefinedConfig>(dialog =>
+            {
+                var manager = h.Manager;
+                IList<EditPoint> values;
+                string path = points;
+                manager.ShowImportDlgAndGetValues(out values, ref path);
+                bool adjusted;
+                dialog.SetPoints(values, out adjusted);
+                Harness.Get<Button>(dialog, "mBtnOK").PerformClick();
+            });
+            h.Component.SignalGeneratorServices.ConfigureSignalGenerator(id);
+
+            IList<EditPoint> stored;
+            h.Manager.GetEditPointsForUDGen(id, out stored);
+            Assert.Equal(new[] { 0.0, 100.0, 200.0 }, stored.Select(p => p.X));
+        }
+    }
+
+    [Fact]
+    public void DragOut_HandsTheGeneratorsSignalToTheDataExchange()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            var rows = new List<SignalGeneratorData.GeneratorRow> { h.Rows[0] };
+            typeof(SignalGeneratorData).Assembly.GetType("ZenraRo.SignalGenerators.Model.DataExchangeServer")
+                .GetMethod("DragData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { rows });
+
+            var list = (ExchangeDataList)DragAndDrop.LastDragData.GetData("JaldaNex.DataExchange.List");
+            var item = Assert.Single(list.Items);
+            Assert.Equal("DoorState", item.SignalName);
+            Assert.Equal(SymbolItemType.sitSignal, item.ItemType);
+        }
+    }
+
+    [Fact]
+    public void DropIn_AddsAGeneratorForTheDroppedSignal()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            var list = DataExchangeFactory.CreateExchangeDataList();
+            list.AddSymbolicData(new SymbolSelectionItem { ItemType = SymbolItemType.sitSignal, SignalName = "LightCmd", MessageName = "LightControl", DatabaseName = "body.ldf", NodeName = "", NetworkName = "CAN" }, null);
+            DragAndDrop.DragDataList(list);
+            var grid = Harness.Get<Control>(h.View, "mGridControlSignalGenerators");
+            var args = new DragEventArgs(DragAndDrop.LastDragData, 0, 10, 10, DragDropEffects.All, DragDropEffects.None);
+
+            Harness.Call(h.View, "mGridControlSignalGenerators_DragOver", grid, args);
+            Harness.Call(h.View, "mGridControlSignalGenerators_DragDrop", grid, args);
+
+            Assert.Equal("LightCmd", Assert.Single(h.Rows).SymbolName);
+        }
+    }
+
+    [Fact]
+    public void ServicesAddGenerator_RaisesGeneratorsAdded()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            ISignalGeneratorServices services = h.Component.SignalGeneratorServices;
+            var added = new List<AddedEventArgs>();
+            services.GeneratorsAdded += (s, e) => added.Add(e);
+
+            SymbolID symbol = services.CreateSysVarSymbol("Test::Speed");
+            services.AddGenerator(symbol);
+
+            Assert.Equal("Test::Speed", Assert.Single(Assert.Single(added).NewGenerators).Symbol.Name);
+        }
+    }
+
+    [Fact]
+    public void F1_ShowsTheHelpPageOfTheWindow()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            h.Component.HelpRequested();
+            Assert.Equal(13963u, h.App.LastHelpId);
+        }
+    }
+
+    [Fact]
+    public void MeasurementStop_WritesTheLogFileGeneratorsNotFound()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            h.Component.SignalGeneratorServices.SetGeneratorType(h.Rows[0].UniqueGeneratorID, GeneratorType.LogFile);
+            h.Component.InitMeasurement();
+            h.Component.StartMeasurement();
+            h.Component.StopMeasurement();
+
+            Assert.Contains(((HostStart.Lin.HostWriteWindow)h.App.WriteWindow).Lines, l => l.Contains("DoorState"));
+        }
+    }
+}
