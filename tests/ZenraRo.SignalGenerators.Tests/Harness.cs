@@ -108,10 +108,18 @@ internal sealed class Harness : IDisposable
     /// </summary>
     public static void WhenShown<T>(Action<T> act) where T : Form
     {
+        WhenShown<T>(typeof(T).Name, act);
+    }
+
+    /// <summary>
+    /// Acts on the next modal form of the named type once it shows.
+    /// </summary>
+    public static void WhenShown<T>(string typeName, Action<T> act) where T : Form
+    {
         var timer = new Timer { Interval = 50 };
         timer.Tick += delegate
         {
-            T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
             if (form == null)
                 return;
             timer.Stop();

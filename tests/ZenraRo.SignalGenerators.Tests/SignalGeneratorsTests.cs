@@ -78,10 +78,8 @@ public class SignalGeneratorsTests
         using (var h = new Harness(LicenseVariants.CANoe_PRO))
         {
             string log = Path.Combine(Harness.DataDir, "run1.log");
-            Harness.WhenShown<Form>(form =>
+            Harness.WhenShown<Form>("LogFileParser", form =>
             {
-                if (form.GetType().Name != "LogFileParser")
-                    return;
                 Harness.Get<ComboBox>(form, "mCBChannels").SelectedIndex = 0;
                 Harness.Get<Button>(form, "mBtStartStop").PerformClick();
                 Harness.Pump();
@@ -194,8 +192,11 @@ public class SignalGeneratorsTests
         {
             AddSignal(h, "DoorState");
             h.Select(0);
-            var item = Harness.Get<RepositoryItemButtonEdit>(h.View, "mRepoItemSettingsButtonEdit");
-            Harness.Call(h.View, "mRepoItemSettingsButtonEdit_ButtonClick", null, new ButtonPressedEventArgs(item.Buttons[0]));
+            var view = Harness.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewSignalGenerators");
+            view.FocusedColumn = Harness.Get<DevExpress.XtraGrid.Columns.GridColumn>(h.View, "mColSigSettings");
+            view.ShowEditor();
+            var editor = (DevExpress.XtraEditors.ButtonEdit)view.ActiveEditor;
+            editor.PerformClick(editor.Properties.Buttons[0]);
 
             Assert.Equal("DoorState", h.Manager.LastConfigured.Symbol.Name);
         }
