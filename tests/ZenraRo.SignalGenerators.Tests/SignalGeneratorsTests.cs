@@ -72,21 +72,30 @@ public class SignalGeneratorsTests
         }
     }
 
+    private static readonly string Log = Path.Combine(Harness.DataDir, "run1.log");
+
+    /// <summary>
+    /// Adds the replay generators of Data/run1.log as the parse dialog does when all found signals are chosen.
+    /// </summary>
+    private static void AddReplay(Harness h)
+    {
+        Harness.WhenShown<Form>("LogFileParser", form =>
+        {
+            Harness.Get<ComboBox>(form, "mCBChannels").SelectedIndex = 0;
+            Harness.Get<Button>(form, "mBtStartStop").PerformClick();
+            Harness.Pump();
+            Harness.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView").SelectAll();
+            Harness.Get<Button>(form, "mBTOk").PerformClick();
+        });
+        Harness.Call(h.View, "DoAddSymbolsToReplayFile", new ZenraRo.SignalGenerators.Model.File(Log));
+    }
+
     [Fact]
     public void AddReplayFile_ParsesTheLogFileAndAddsReplayGeneratorsForTheChosenSignals()
     {
         using (var h = new Harness(LicenseVariants.CANoe_PRO))
         {
-            string log = Path.Combine(Harness.DataDir, "run1.log");
-            Harness.WhenShown<Form>("LogFileParser", form =>
-            {
-                Harness.Get<ComboBox>(form, "mCBChannels").SelectedIndex = 0;
-                Harness.Get<Button>(form, "mBtStartStop").PerformClick();
-                Harness.Pump();
-                Harness.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView").SelectAll();
-                Harness.Get<Button>(form, "mBTOk").PerformClick();
-            });
-            Harness.Call(h.View, "DoAddSymbolsToReplayFile", new ZenraRo.SignalGenerators.Model.File(log));
+            AddReplay(h);
 
             Assert.Equal(new[] { "DoorState", "LightLevel" }, h.Rows.Select(r => r.SymbolName).OrderBy(n => n));
             Assert.All(h.Rows, r => Assert.Equal((int)GeneratorType.Replay, r.GeneratorType));
@@ -303,6 +312,72 @@ public class SignalGeneratorsTests
             h.Component.StopMeasurement();
 
             Assert.Contains(((HostStart.Lin.HostWriteWindow)h.App.WriteWindow).Lines, l => l.Contains("DoorState"));
+        }
+    }
+
+    [Fact]
+    public void VerifyReplayFile_RemovesTheGeneratorsRemovedInTheVerifyDialog()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddReplay(h);
+            Harness.WhenShown<Form>("LogFileParser", form =>
+            {
+                Harness.Get<Button>(form, "mBtStartStop").PerformClick();
+                Harness.Pump();
+                var grid = Harness.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView");
+                int handle = Enumerable.Range(0, grid.RowCount).Single(i => ((SignalGeneratorData.ParseVerifyRow)grid.GetDataRow(i)).SymbolName == "LightLevel");
+                grid.ClearSelection();
+                grid.FocusedRowHandle = handle;
+                grid.SelectRow(handle);
+                Harness.Call(form, "mVerifierContextMenuStrip_ItemClicked", Harness.Get<ContextMenuStrip>(form, "mVerifierContextMenuStrip"),
+                    new ToolStripItemClickedEventArgs(Harness.Get<ToolStripItem>(form, "mRemoveToolStripMenuItem")));
+                Harness.Get<Button>(form, "mBTOk").PerformClick();
+            });
+            Harness.Call(h.View, "DoVerifyLogfileContent", new ZenraRo.SignalGenerators.Model.File(Log));
+
+            Assert.Equal("DoorState", Assert.Single(h.Rows).SymbolName);
+        }
+    }
+
+    [Fact]
+    public void ReplayConfiguration_SwitchesTheReplayGeneratorOff()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddReplay(h);
+            int id = h.Rows.Single(r => r.SymbolName == "DoorState").UniqueGeneratorID;
+            Harness.WhenShown<Form>("LogFileConfig", form =>
+            {
+                var active = Harness.Get<CheckBox>(form, "mCbActive");
+                active.Checked = false;
+                Harness.Call(form, "mCbActive_Click", active, EventArgs.Empty);
+                Harness.Get<Button>(form, "mBtOK").PerformClick();
+            });
+            h.Component.SignalGeneratorServices.ConfigureSignalGenerator(id);
+
+            Assert.False(h.Table.FindByUniqueGeneratorID(id).Active);
+            Assert.False(h.Manager.Generators[id].Active);
+        }
+    }
+
+    [Fact]
+    public void CommonSettings_SetTheCycleTimeOfAllSelectedGenerators()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            AddSignal(h, "WindowPos");
+            h.Select(0, 1);
+            Harness.WhenShown<Form>("CommonConfiguration", form =>
+            {
+                Harness.Get<TextBox>(form, "mTbCycleTime").Text = "250";
+                Harness.Get<Button>(form, "mBtOK").PerformClick();
+            });
+            h.Menu("mCommonSettingsToolStripMenuItem");
+
+            // the dialog takes milliseconds, the generators keep nanoseconds
+            Assert.All(h.Manager.Generators.Values, g => Assert.Equal(250000000, g.CycleTime));
         }
     }
 }
