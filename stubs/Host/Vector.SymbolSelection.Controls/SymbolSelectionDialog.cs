@@ -26,11 +26,8 @@ namespace Vector.SymbolSelection.Controls
             mList.Dock = DockStyle.Fill;
             mList.Format += delegate(object sender, ListControlConvertEventArgs e)
             {
-                SymbolSelectionItem item = e.ListItem as SymbolSelectionItem;
-                if (item != null && !string.IsNullOrEmpty(item.FullName))
-                {
-                    e.Value = item.FullName;
-                }
+                SymbolSelectionItem item = (SymbolSelectionItem)e.ListItem;
+                e.Value = !string.IsNullOrEmpty(item.FullName) ? item.FullName : item.DatabaseName + "::" + item.MessageName;
             };
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
             Button apply = new Button { Text = "Apply", Dock = DockStyle.Right };
@@ -75,7 +72,7 @@ namespace Vector.SymbolSelection.Controls
             mList.Items.Clear();
             foreach (SymbolSelectionItem item in mItems)
             {
-                if (SelectableSymbolTypes == SymbolTypes.Messages && item.ItemType != SymbolItemType.SymbolItemType_Message)
+                if (SelectableSymbolTypes == SymbolTypes.Messages && item.ItemType != SymbolItemType.Message)
                 {
                     continue;
                 }
@@ -83,7 +80,7 @@ namespace Vector.SymbolSelection.Controls
                 {
                     continue;
                 }
-                if (Options.VisibleBusTypes == BusTypes.LIN && item.BusType != JaldaNex.BusType.LIN)
+                if (Options.VisibleBusTypes == BusTypes.LIN && item.BusType != BusType.LIN)
                 {
                     continue;
                 }

@@ -15,8 +15,8 @@ namespace DevExpress.XtraEditors.ViewInfo
         {
         }
 
-        public EditorButtonObjectCollection LeftButtons { get; } = new EditorButtonObjectCollection();
-        public EditorButtonObjectCollection RightButtons { get; } = new EditorButtonObjectCollection();
+        public ArrayList LeftButtons { get; } = new ArrayList();
+        public System.Collections.Generic.List<EditorButtonObjectInfoArgs> RightButtons { get; } = new System.Collections.Generic.List<EditorButtonObjectInfoArgs>();
 
         public override void CalcViewInfo(Graphics g)
         {
