@@ -120,17 +120,20 @@ public class SignalGeneratorsTests
     }
 
     [Fact]
-    public void GeneratorTypeOfOtherComponents_ChangesTheRowAndTheGenerator()
+    public void TypeCombo_ChangesTheGeneratorsType()
     {
         using (var h = new Harness(LicenseVariants.CANoe_PRO))
         {
             AddSignal(h, "DoorState");
             int id = h.Rows[0].UniqueGeneratorID;
-            ISignalGeneratorServices services = h.Component.SignalGeneratorServices;
+            h.Select(0);
+            var view = Harness.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewSignalGenerators");
+            view.FocusedColumn = Harness.Get<DevExpress.XtraGrid.Columns.GridColumn>(h.View, "mColSigGeneratorType");
+            view.ShowEditor();
+            view.ActiveEditor.EditValue = (int)GeneratorType.Sine;
+            Harness.Pump();
 
-            services.SetGeneratorType(id, GeneratorType.Sine);
-
-            Assert.Equal(GeneratorType.Sine, services.GetGeneratorType(id));
+            Assert.Equal(GeneratorType.Sine, h.Component.SignalGeneratorServices.GetGeneratorType(id));
             Assert.Equal(GeneratorType.Sine, h.Manager.Generators[id].Type);
         }
     }
@@ -378,6 +381,32 @@ public class SignalGeneratorsTests
 
             // the dialog takes milliseconds, the generators keep nanoseconds
             Assert.All(h.Manager.Generators.Values, g => Assert.Equal(250000000, g.CycleTime));
+        }
+    }
+
+    [Fact]
+    public void SigFile_ExportedCurveImportsBack()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            int id = h.Rows[0].UniqueGeneratorID;
+            h.Component.SignalGeneratorServices.SetGeneratorType(id, GeneratorType.UserDefined);
+            string sig = Path.Combine(Path.GetTempPath(), "sg033_curve.sig");
+            List<EditPoint> imported = null;
+            Harness.WhenShown<UserDefinedConfig>(dialog =>
+            {
+                bool adjusted;
+                dialog.SetPoints(new List<EditPoint> { new EditPoint { X = 0, Y = 1 }, new EditPoint { X = 10, Y = 4 } }, out adjusted);
+                Harness.Call(dialog, "ExportToSigFile", sig);
+                dialog.SetPoints(new List<EditPoint>(), out adjusted);
+                Assert.Equal(0, (int)Harness.Call(dialog, "ImportFromSigFile", sig));
+                imported = dialog.GetPoints();
+                Harness.Get<Button>(dialog, "mBtnCancel").PerformClick();
+            });
+            h.Component.SignalGeneratorServices.ConfigureSignalGenerator(id);
+
+            Assert.Equal(new[] { 1.0, 4.0 }, imported.Select(p => p.Y));
         }
     }
 }

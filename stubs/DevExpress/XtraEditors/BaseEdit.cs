@@ -71,7 +71,7 @@ namespace DevExpress.XtraEditors
                 {
                     return;
                 }
-                if (Properties.RaiseEditValueChanging(this, mEditValue, value))
+                if (!mInitializing && Properties.RaiseEditValueChanging(this, mEditValue, value))
                 {
                     return;
                 }
@@ -88,6 +88,11 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnEditValueChanged()
         {
+            if (mInitializing)
+            {
+                Invalidate();
+                return;
+            }
             Properties.RaiseEditValueChanged(this);
             EditValueChanged?.Invoke(this, EventArgs.Empty);
             Invalidate();
@@ -134,6 +139,22 @@ namespace DevExpress.XtraEditors
                 ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
             }
             base.OnPaint(e);
+        }
+
+        private bool mInitializing;
+
+        /// <summary>Shows the cell's value in an editor that a view opens, raising no change events.</summary>
+        internal void InitEditValue(object value)
+        {
+            mInitializing = true;
+            try
+            {
+                EditValue = value;
+            }
+            finally
+            {
+                mInitializing = false;
+            }
         }
     }
 }

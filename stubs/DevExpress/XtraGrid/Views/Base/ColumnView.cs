@@ -299,7 +299,7 @@ namespace DevExpress.XtraGrid.Views.Base
             int rowHandle = FocusedRowHandle;
             RepositoryItem item = column.ColumnEdit ?? new RepositoryItemTextEdit();
             BaseEdit editor = item.CreateEditor();
-            editor.EditValue = GetRowCellValue(rowHandle, column);
+            editor.InitEditValue(GetRowCellValue(rowHandle, column));
             editor.Bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), rowHandle, false);
             editor.KeyDown += ActiveEditor_KeyDown;
             mActiveEditor = editor;
