@@ -37,5 +37,8 @@ namespace DevComponents.DotNetBar
         public int ImagePaddingHorizontal { get; set; }
 
         public bool ThemeAware { get; set; }
+        public eButtonStyle ButtonStyle { get; set; }
+
+        public string OptionGroup { get; set; }
     }
 }

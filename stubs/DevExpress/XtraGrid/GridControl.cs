@@ -171,7 +171,7 @@ namespace DevExpress.XtraGrid
                 foreach (object row in rows)
                 {
                     PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(row);
-                    Rows.Add(columns.Select(c => properties[c.FieldName]?.GetValue(row)).ToArray());
+                    Rows.Add(columns.Select(c => properties[c.FieldName] != null ? properties[c.FieldName].GetValue(row) : ColumnView.GetFieldValue(row, c.FieldName)).ToArray());
                 }
                 if (Rows.Count > 0)
                 {
@@ -290,6 +290,10 @@ namespace DevExpress.XtraGrid
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
             base.OnCellFormatting(e);
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn styledColumn && mMainView is GridView styledView)
+            {
+                styledView.RaiseRowCellStyle(e.RowIndex, styledColumn, e.CellStyle, Rows[e.RowIndex].Cells[e.ColumnIndex]);
+            }
             if (e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column && column.ColumnEdit != null && !(column.ColumnEdit is RepositoryItemCheckEdit))
             {
                 e.Value = column.ColumnEdit.GetDisplayText(e.Value);
@@ -369,5 +373,16 @@ namespace DevExpress.XtraGrid
         {
             (MainView as ColumnView)?.RefreshData();
         }
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            if (!mFilling)
+            {
+                (mMainView as ColumnView)?.RaiseSelectionChanged();
+            }
+        }
+
+        /// <summary>The skin settings (kept, not applied).</summary>
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
     }
 }

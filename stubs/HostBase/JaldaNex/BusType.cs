@@ -19,5 +19,11 @@ namespace JaldaNex
         bt_FlexRay = FlexRay,
         bt_None = None,
         bt_XCP = 20,
+        BusType_MOST = 6,
+        BusType_AFDX = 12,
+        BusType_Ethernet = Ethernet,
+        kBusType_Ethernet = Ethernet,
+        kBusType_AFDX = BusType_AFDX,
+        kBusType_MOST = BusType_MOST,
     }
 }

@@ -70,5 +70,14 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         public DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum ShowButtonMode { get; set; }
+        /// <summary>Widens or narrows the column to its content.</summary>
+        public void BestFit()
+        {
+            ColumnView view = View;
+            if (view != null && view.GridControl != null && view.GridColumnIndex(this) >= 0)
+            {
+                view.GridControl.AutoResizeColumn(view.GridColumnIndex(this));
+            }
+        }
     }
 }
