@@ -56,4 +56,8 @@ public class TestApplication : IIPApplication, IApplication
     {
         owner.GetType().GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(owner, args);
     }
+
+    public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager() { return null; }
+
+    public IUtilityFunctions UtilityFunctions { get { return null; } }
 }

@@ -96,5 +96,15 @@ namespace HostStart
         {
             return null;
         }
+
+        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        {
+            return null;
+        }
+
+        public IUtilityFunctions UtilityFunctions
+        {
+            get { return null; }
+        }
     }
 }

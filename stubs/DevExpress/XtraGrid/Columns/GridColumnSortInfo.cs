@@ -1,4 +1,3 @@
-// Stand-in for DevExpress.XtraGrid.Columns.GridColumnSortInfo (third-party DevExpress): a column a view sorts by.
 // Stand-in for DevExpress.XtraGrid.Columns.GridColumnSortInfo (third-party DevExpress): a column and its sort
 // direction.
 using DevExpress.Data;
@@ -14,7 +13,6 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         public GridColumn Column { get; }
-
         public ColumnSortOrder SortOrder { get; }
     }
 }

@@ -1,17 +1,3 @@
-// Stand-in for DevExpress.XtraGrid.Columns.GridColumnSortInfoCollection (third-party DevExpress): the sort columns of a view.
-using System.Collections.ObjectModel;
-
-namespace DevExpress.XtraGrid.Columns
-{
-    public class GridColumnSortInfoCollection : Collection<GridColumnSortInfo>
-    {
-        public void AddRange(GridColumnSortInfo[] infos)
-        {
-            foreach (GridColumnSortInfo info in infos)
-            {
-                Add(info);
-            }
-        }
 // Stand-in for DevExpress.XtraGrid.Columns.GridColumnSortInfoCollection (third-party DevExpress): the sort columns of
 // a view; the first one sorts the view's rows.
 using System.Collections.Generic;

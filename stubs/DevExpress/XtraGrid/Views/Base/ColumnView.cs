@@ -496,60 +496,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        /// <summary>The data row shown at the row handle (rows of a DataView).</summary>
-        public System.Data.DataRow GetDataRow(int rowHandle)
-        {
-            object row = GetRow(rowHandle);
-            return row is System.Data.DataRowView view ? view.Row : row as System.Data.DataRow;
-        }
-
-        public System.Data.DataRow GetFocusedDataRow()
-        {
-            return GetDataRow(FocusedRowHandle);
-        }
-
-        /// <summary>The row handle of the DataSource's row at the given index.</summary>
-        public int GetRowHandle(int dataSourceIndex)
-        {
-            IList list = GridControl?.DataList;
-            if (list == null || dataSourceIndex < 0 || dataSourceIndex >= list.Count)
-            {
-                return GridControl.InvalidRowHandle;
-            }
-            int handle = mRows.IndexOf(list[dataSourceIndex]);
-            return handle >= 0 ? handle : GridControl.InvalidRowHandle;
-        }
-
-        /// <summary>Writes the open editor's value to the row; the editor stays open.</summary>
-        public void PostEditor()
-        {
-            if (mActiveEditor == null)
-            {
-                return;
-            }
-            object value = mActiveEditor.EditValue;
-            if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
-            {
-                SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
-            }
-        }
-
-        public void UnselectRow(int rowHandle)
-        {
-            if (GridControl != null && IsValidRowHandle(rowHandle) && rowHandle < GridControl.Rows.Count)
-            {
-                GridControl.Rows[rowHandle].Selected = false;
-            }
-        }
-
-        public void BeginDataUpdate()
-        {
-            BeginUpdate();
-        }
-
-        public void EndDataUpdate()
-        {
-            EndUpdate();
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event DevExpress.XtraEditors.Controls.InvalidValueExceptionEventHandler InvalidValueException;
         public event RowFilterEventHandler CustomRowFilter;
@@ -637,6 +583,62 @@ namespace DevExpress.XtraGrid.Views.Base
                 value = property.GetValue(value);
             }
             return value;
+        }
+
+        /// <summary>The data row shown at the row handle (rows of a DataView).</summary>
+        public System.Data.DataRow GetDataRow(int rowHandle)
+        {
+            object row = GetRow(rowHandle);
+            return row is System.Data.DataRowView view ? view.Row : row as System.Data.DataRow;
+        }
+
+        public System.Data.DataRow GetFocusedDataRow()
+        {
+            return GetDataRow(FocusedRowHandle);
+        }
+
+        /// <summary>The row handle of the DataSource's row at the given index.</summary>
+        public int GetRowHandle(int dataSourceIndex)
+        {
+            IList list = GridControl?.DataList;
+            if (list == null || dataSourceIndex < 0 || dataSourceIndex >= list.Count)
+            {
+                return GridControl.InvalidRowHandle;
+            }
+            int handle = mRows.IndexOf(list[dataSourceIndex]);
+            return handle >= 0 ? handle : GridControl.InvalidRowHandle;
+        }
+
+        /// <summary>Writes the open editor's value to the row; the editor stays open.</summary>
+        public void PostEditor()
+        {
+            if (mActiveEditor == null)
+            {
+                return;
+            }
+            object value = mActiveEditor.EditValue;
+            if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
+            {
+                SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
+            }
+        }
+
+        public void UnselectRow(int rowHandle)
+        {
+            if (GridControl != null && IsValidRowHandle(rowHandle) && rowHandle < GridControl.Rows.Count)
+            {
+                GridControl.Rows[rowHandle].Selected = false;
+            }
+        }
+
+        public void BeginDataUpdate()
+        {
+            BeginUpdate();
+        }
+
+        public void EndDataUpdate()
+        {
+            EndUpdate();
         }
     }
 }

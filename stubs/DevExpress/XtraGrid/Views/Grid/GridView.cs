@@ -115,38 +115,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             menu.Items.Add(new DXMenuItem(GridLocalizer.Active.GetLocalizedString(id), (s, e) => action()) { Tag = id, BeginGroup = beginGroup });
         }
 
-        /// <summary>The columns the view sorts by.</summary>
-        public DevExpress.XtraGrid.Columns.GridColumnSortInfoCollection SortInfo { get; } = new DevExpress.XtraGrid.Columns.GridColumnSortInfoCollection();
-
-        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
-
-        public string PaintStyleName { get; set; } = "";
-
-        /// <summary>The number of grouping columns; the stand-in shows no group rows: every row is a data row.</summary>
-        public int GroupCount { get; set; }
-
-        public bool IsGroupRow(int rowHandle)
-        {
-            return false;
-        }
-
-        public int GetChildRowCount(int rowHandle)
-        {
-            return 0;
-        }
-
-        public int GetChildRowHandle(int rowHandle, int childIndex)
-        {
-            return GridControl.InvalidRowHandle;
-        }
-
-        public int GetParentRowHandle(int rowHandle)
-        {
-            return GridControl.InvalidRowHandle;
-        }
-
-        public void ExpandGroupRow(int rowHandle)
-        {
         public event RowCellStyleEventHandler RowCellStyle;
 
         /// <summary>Lets RowCellStyle handlers set the colours of a cell; a row that reports errors (IDXDataErrorInfo) gets them on its cells.</summary>
@@ -226,6 +194,31 @@ namespace DevExpress.XtraGrid.Views.Grid
                 SetRowCellValue(FocusedRowHandle, FocusedColumn, value);
             }
             return true;
+        }
+
+        /// <summary>The stand-in shows no group rows: every row is a data row.</summary>
+        public bool IsGroupRow(int rowHandle)
+        {
+            return false;
+        }
+
+        public int GetChildRowCount(int rowHandle)
+        {
+            return 0;
+        }
+
+        public int GetChildRowHandle(int rowHandle, int childIndex)
+        {
+            return GridControl.InvalidRowHandle;
+        }
+
+        public int GetParentRowHandle(int rowHandle)
+        {
+            return GridControl.InvalidRowHandle;
+        }
+
+        public void ExpandGroupRow(int rowHandle)
+        {
         }
     }
 }
