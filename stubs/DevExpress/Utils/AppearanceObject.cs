@@ -61,6 +61,11 @@ namespace DevExpress.Utils
             return cache.Graphics.MeasureString(text ?? "", Font, width, format);
         }
 
+        public void DrawString(GraphicsCache cache, string text, Rectangle bounds)
+        {
+            System.Windows.Forms.TextRenderer.DrawText(cache.Graphics, text, Font, bounds, ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor,
+                System.Windows.Forms.TextFormatFlags.VerticalCenter | System.Windows.Forms.TextFormatFlags.EndEllipsis);
+        }
         public int FontSizeDelta { get; set; }
         public FontStyle FontStyleDelta { get; set; }
         public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }

@@ -69,6 +69,7 @@ namespace DevExpress.XtraGrid.Columns
             return Caption;
         }
 
+        public DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum ShowButtonMode { get; set; }
         /// <summary>Widens or narrows the column to its content.</summary>
         public void BestFit()
         {

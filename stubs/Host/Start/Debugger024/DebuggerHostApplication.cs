@@ -59,5 +59,17 @@ namespace HostStart.Debugger024
         {
             return null;
         }
+
+        /// <summary>
+        /// The system variables (none defined).
+        /// </summary>
+        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        {
+            return mSystemVariables;
+        }
+
+        private readonly ZenraRo.SystemVariables.SystemVariablesManager mSystemVariables = new ZenraRo.SystemVariables.SystemVariablesManager();
+
+        public IUtilityFunctions UtilityFunctions { get; } = new HostStart.Lin.HostUtilityFunctions();
     }
 }
