@@ -5,12 +5,12 @@ using System.Collections.Generic;
 using System.Linq;
 using ZenraRo.FunctionBus.AUTOSARImporter.Common;
 using ZenraRo.FunctionBus.AUTOSARImporter.Interface;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency.Helpers;
 using Vector.VTT.AnalysisModel.Asr4.Extensions;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
 {
+    using ZenraRo.FunctionBus.Editing;
     internal class FBModelMapperCommunication : FBModelMapperCommunicationBase
     {
         internal Dictionary<ISystemSignal, List<ICommunicationObject>> AddedCOsBasedOnArSystemSignal

@@ -4,10 +4,10 @@ using System.Linq;
 using GenTool_CsDataServerDomAsr4.Iface;
 using ZenraRo.FunctionBus.AUTOSARImporter.Common;
 using ZenraRo.FunctionBus.AUTOSARImporter.Interface;
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
 {
+    using ZenraRo.FunctionBus.Editing;
     internal class FBModelMapperCommunicationAdaptive : FBModelMapperCommunicationBase
     {
         public FBModelMapperCommunicationAdaptive(IFunctionBusLibrary fbLibrary, FBModelFactory modelFactory, FBDataTypeConverter dataTypeConverter, IAUTOSAR asrModel, ImportResult result) :

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using ZenraRo.FunctionBus.AUTOSARImporter.Common;
 using ZenraRo.FunctionBus.AUTOSARImporter.Interface;
-using ZenraRo.FunctionBus.Editing;
 
 using GenTool_CsDataServerDomAsr4.Iface;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// This class provides common functions for the model mapping classes of FunctionBus.AUTOSARImporter.Com
     /// </summary>

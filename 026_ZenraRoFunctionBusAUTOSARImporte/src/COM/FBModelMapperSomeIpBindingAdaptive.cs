@@ -4,10 +4,10 @@ using System.Collections.Generic;
 using System.Linq;
 using ZenraRo.FunctionBus.AUTOSARImporter.Common;
 using ZenraRo.FunctionBus.AUTOSARImporter.Common.Exceptions;
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Maps adaptive SOME/IP deployment data into the SOME/IP binding. Elements are mapped in this
     /// order: AEPs, NEPs, proxies, service configs, FEP configs and defaults.

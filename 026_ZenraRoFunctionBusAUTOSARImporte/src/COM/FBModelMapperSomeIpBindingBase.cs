@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.AUTOSARImporter.Common;
 
 using GenTool_CsDataServerDomAsr4.Iface;
@@ -11,6 +10,7 @@ using ZenraRo.FunctionBus.AUTOSARImporter.COM;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
 {
+    using ZenraRo.FunctionBus.Editing;
   /// <summary>
   /// Base class for all SomeIp Bindings.
   /// Contains all functionality which is the same for AUTOSAR 3.x and AUTOSAR 4.x.

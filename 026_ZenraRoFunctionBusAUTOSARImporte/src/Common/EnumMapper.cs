@@ -1,7 +1,7 @@
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
 {
+    using ZenraRo.FunctionBus.Editing;
     using Ds = GenTool_CsDataServerDomAsr4.Iface;
 
     /// <summary>

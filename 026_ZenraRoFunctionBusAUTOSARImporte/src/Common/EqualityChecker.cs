@@ -1,13 +1,9 @@
 using System;
 using System.Linq;
-using ZenraRo.FunctionBus.Editing;
-using ZenraRo.FunctionBus.Editing.AUTOSAR.Common;
-using ZenraRo.FunctionBus.ECUConfigService.Datatypes;
-using ZenraRo.FunctionBus.ECUConfigService.Diagnostic;
-using ZenraRo.FunctionBus.ECUConfigService.Networking;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
 {
+    using ZenraRo.FunctionBus.Editing;
     internal static class EqualityChecker
     {
         internal static bool Compare(this IService a, IService b)

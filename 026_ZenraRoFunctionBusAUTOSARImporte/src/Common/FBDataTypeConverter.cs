@@ -7,12 +7,12 @@ using System.Reflection;
 using GenTool_CsDataServerDomAsr4.Iface;
 using Meta.Iface;
 using ZenraRo.FunctionBus.AUTOSARImporter.Interface;
-using ZenraRo.FunctionBus.Editing;
 using Vector.VTT.AnalysisModel.Asr4;
 using Vector.VTT.AnalysisModel.Asr4.Extensions;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
 {
+    using ZenraRo.FunctionBus.Editing;
     internal partial class FBDataTypeConverter
     {
         private readonly Dictionary<ICompuMethod, IEncodings> mCompuMethodToEncodingsMapping;

@@ -4,13 +4,13 @@ using System.Linq;
 using GenTool_CsDataServerDomAsr4.Iface;
 using ZenraRo.FunctionBus.AUTOSARImporter.SWC;
 using ZenraRo.FunctionBus.AUTOSARImporter.COM;
-using ZenraRo.FunctionBus.Editing;
 using ZenraRo.FunctionBus.Persistency;
 using ZenraRo.FunctionBus.SystemManagement;
 using ZenraRo.FunctionBus.AUTOSARImporter.Interface;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Maps the imported models into the function bus library: creates the root namespaces of the
     /// selected layers, runs the communication and software-component mappers, then removes

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Builds function bus model elements for the AUTOSAR import and either creates new ones or
     /// reuses equal ones. One instance keeps the SOME/IP top-level names it has handed out, so
@@ -116,7 +116,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
                         stringType.TypeTag = dataTypeType;
                         stringType.Encoding = StringEncoding.StringEncodingUTF8;
                         // This rounds up to whole bytes, so 12 bits gives a MaxLength of 2.
-                        stringType.MaxLength = (int)(Math.Ceiling(bitCount / 8.0));
+                        stringType.MaxLength = (uint)(Math.Ceiling(bitCount / 8.0));
                         d = stringType;
                         break;
                     }

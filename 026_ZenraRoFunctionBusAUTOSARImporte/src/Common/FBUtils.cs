@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using ZenraRo.FunctionBus.Editing;
-using ZenraRo.FunctionBus.SOMEIPBinding;
 using INamespace = ZenraRo.FunctionBus.Editing.INamespace;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
 {
+    using ZenraRo.FunctionBus.Editing;
     internal static class FBUtils
     {
         /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CANoe.Domain.Analysis.Validation;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.Interface
 {

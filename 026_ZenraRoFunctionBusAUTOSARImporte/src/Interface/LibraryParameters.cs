@@ -1,7 +1,7 @@
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.Interface
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// The parameters which define the function bus library and part the import will be
     /// executed for.

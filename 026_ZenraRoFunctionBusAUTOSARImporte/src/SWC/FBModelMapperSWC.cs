@@ -6,13 +6,13 @@ using GenTool_CsDataServerDomAsr4.Iface;
 using ZenraRo.FunctionBus.AUTOSARImporter.Common;
 using ZenraRo.FunctionBus.AUTOSARImporter.Interface;
 using ZenraRo.FunctionBus.AUTOSARImporter.Parser;
-using ZenraRo.FunctionBus.Editing;
 using Vector.VTT.AnalysisModel;
 using Vector.VTT.AnalysisModel.Asr4;
 using Vector.VTT.AnalysisModel.Asr4.Extensions;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.SWC
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Mapper for composition SW components
     /// </summary>

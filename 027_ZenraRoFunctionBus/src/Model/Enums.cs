@@ -451,6 +451,30 @@ namespace ZenraRo.FunctionBus
         RemoveChange = 3,
     }
 
+    public enum LayerType
+    {
+        Undefined = 0,
+        Application = 1,
+    }
+
+    public enum PDUTypeType
+    {
+        Undefined = 0,
+        ContainerIPdu = 1,
+        DcmIPdu = 2,
+        GeneralPurposeIPdu = 3,
+        GeneralPurposePdu = 4,
+        ISignalIPdu = 5,
+        J1939DcmIPdu = 6,
+        MultiplexedIPdu = 7,
+        NmPdu = 8,
+        NPdu = 9,
+        SecuredIPdu = 10,
+        UserDefinedIPdu = 11,
+        UserDefinedPdu = 12,
+        XcpPdu = 13,
+    }
+
 }
 
 namespace ZenraRo.FunctionBus.Editing
