@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZenraRo.FunctionBus.AUTOSARImporter.Common;
-using ZenraRo.FunctionBus.AUTOSARImporter.Common.Exceptions;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
 {

@@ -5,7 +5,6 @@ using GenTool_CsDataServerDomAsr4.Iface;
 using ZenraRo.FunctionBus.AUTOSARImporter.SWC;
 using ZenraRo.FunctionBus.AUTOSARImporter.COM;
 using ZenraRo.FunctionBus.Persistency;
-using ZenraRo.FunctionBus.SystemManagement;
 using ZenraRo.FunctionBus.AUTOSARImporter.Interface;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.Common

@@ -1,4 +1,6 @@
-// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the base of every object of the AUTOSAR model.
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element ARObject (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
 using Meta.Iface;
 
 namespace GenTool_CsDataServerDomAsr4.Iface

@@ -1,4 +1,6 @@
-// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): an AR-PACKAGE with its elements and sub-packages.
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element ARPackage (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
 using Meta.Iface;
 
 namespace GenTool_CsDataServerDomAsr4.Iface

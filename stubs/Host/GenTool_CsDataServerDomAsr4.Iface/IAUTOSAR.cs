@@ -1,4 +1,6 @@
-// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the root of the AUTOSAR model of a domain.
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element AUTOSAR (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
 using Meta.Iface;
 
 namespace GenTool_CsDataServerDomAsr4.Iface
@@ -9,5 +11,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         IAUTOSAR Root { get; }
         ISpecializedMetaCollectionInstance<IARPackage> ArPackageList { get; }
         IMetaCollectionInstance<IARRef<IReferrable>> UnresolvedReferences { get; }
+        IEnumerable<IARObject> AllObjects { get; }
     }
 }

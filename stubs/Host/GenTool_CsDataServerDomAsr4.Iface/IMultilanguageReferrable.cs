@@ -1,7 +1,13 @@
-// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): a referrable with a long name.
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element MultilanguageReferrable (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
 namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IMultilanguageReferrable : IReferrable
     {
+        IMultiLanguageOverviewParagraph LongName { get; }
+        bool LongNameSpecified { get; }
     }
 }

@@ -1,4 +1,8 @@
-// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): an element of an AR-PACKAGE.
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element PackageableElement (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
 namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IPackageableElement : IIdentifiable

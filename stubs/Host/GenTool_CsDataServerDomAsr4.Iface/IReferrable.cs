@@ -1,4 +1,8 @@
-// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): an AUTOSAR object with a short name and a path.
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element Referrable (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
 namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IReferrable : IARObject
@@ -6,5 +10,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         string ShortName { get; }
         string AsrPath { get; }
         IReferrable Parent { get; }
+        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> ReferencedFromList { get; }
     }
 }

@@ -159,8 +159,24 @@ namespace GenTool_CsDataServerDomAsr4
         /// <summary>Reads the property of the given name and type from an element.</summary>
         internal object Read(XElement element, string name, Type type)
         {
+            if (element.Attribute("DEST") != null && element.Element("SHORT-NAME") == null)
+            {
+                switch (name)
+                {
+                    case "Value":
+                        return Text(element);
+                    case "DestType":
+                        return EnumValue(type, (string)element.Attribute("DEST"));
+                    case "ObjectList":
+                        return MakeCollection(type, new[] { Wrap(Resolve(Text(element)), CollectionItemType(type)) });
+                }
+            }
             switch (name)
             {
+                case "AllObjects":
+                    return mRoot.Descendants().Where(e => TypeOfTag(e.Name.LocalName) != null).Select(e => (IARObject)Wrap(e, typeof(IARObject))).ToList();
+                case "Value":
+                    return Convert(element.Element("VALUE") ?? element, type);
                 case "ShortName":
                     return Text(element.Element("SHORT-NAME"));
                 case "AsrPath":
@@ -304,6 +320,7 @@ namespace GenTool_CsDataServerDomAsr4
             }
             if (type.IsInterface)
             {
+                // Typed references (IXxx_Ref) are served by the same objects as the other elements.
                 return Wrap(element, type);
             }
             return null;

@@ -50,6 +50,10 @@ namespace GenTool_CsDataServerDomAsr4
                 case "ToString":
                     result = ArxmlDomain.PathOf(mElement);
                     break;
+                case "GetDesc":
+                    XElement paragraph = mElement.Element("DESC") != null ? mElement.Element("DESC").Element("L-2") : null;
+                    result = paragraph != null ? paragraph.Value.Trim() : string.Empty;
+                    break;
                 case "GetType":
                     result = mType;
                     break;

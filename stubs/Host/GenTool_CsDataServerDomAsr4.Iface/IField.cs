@@ -1,0 +1,17 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element Field (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface IField : IAutosarDataPrototype
+    {
+        bool HasGetter { get; }
+        bool HasGetterSpecified { get; }
+        bool HasSetter { get; }
+        bool HasSetterSpecified { get; }
+        bool HasNotifier { get; }
+        bool HasNotifierSpecified { get; }
+    }
+}

@@ -1,0 +1,16 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element ISignalTriggering (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface IISignalTriggering : IIdentifiable
+    {
+        IARRef<IReferrable> ISignal { get; }
+        bool ISignalSpecified { get; }
+        IARRef<IReferrable> ISignalGroup { get; }
+        bool ISignalGroupSpecified { get; }
+        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> ISignalPortList { get; }
+    }
+}

@@ -1,0 +1,16 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element RequiredSomeipServiceInstance (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface IRequiredSomeipServiceInstance : IAdaptivePlatformServiceInstance
+    {
+        AsrInt RequiredServiceInstanceId { get; }
+        bool RequiredServiceInstanceIdSpecified { get; }
+        ISpecializedMetaCollectionInstance<ISomeipRequiredEventGroup> RequiredEventGroupList { get; }
+        IARRef<IReferrable> SdClientConfig { get; }
+        bool SdClientConfigSpecified { get; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element SenderComSpec (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface ISenderComSpec : IPPortComSpec
+    {
+        IARRef<IReferrable> DataElement { get; }
+        bool DataElementSpecified { get; }
+        ISwDataDefProps NetworkRepresentation { get; }
+        bool NetworkRepresentationSpecified { get; }
+    }
+}

@@ -1,0 +1,12 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element SenderRecRecordTypeMapping (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface ISenderRecRecordTypeMapping : ISenderRecCompositeTypeMapping
+    {
+        ISpecializedMetaCollectionInstance<ISenderRecRecordElementMapping> RecordElementMappingList { get; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element SenderReceiverToSignalMapping (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface ISenderReceiverToSignalMapping : IDataMapping
+    {
+        IVariableDataPrototypeInSystemInstanceRef DataElement { get; }
+        bool DataElementSpecified { get; }
+        IARRef<IReferrable> SystemSignal { get; }
+        bool SystemSignalSpecified { get; }
+    }
+}

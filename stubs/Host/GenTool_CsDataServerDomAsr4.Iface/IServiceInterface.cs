@@ -1,0 +1,14 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element ServiceInterface (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface IServiceInterface : IPackageableElement
+    {
+        ISpecializedMetaCollectionInstance<IVariableDataPrototype> EventList { get; }
+        ISpecializedMetaCollectionInstance<IField> FieldList { get; }
+        ISpecializedMetaCollectionInstance<IClientServerOperation> MethodList { get; }
+    }
+}

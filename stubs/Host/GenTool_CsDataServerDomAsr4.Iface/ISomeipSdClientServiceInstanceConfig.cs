@@ -1,0 +1,15 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element SomeipSdClientServiceInstanceConfig (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface ISomeipSdClientServiceInstanceConfig : IPackageableElement
+    {
+        IInitialSdDelayConfig InitialFindBehavior { get; }
+        bool InitialFindBehaviorSpecified { get; }
+        AsrInt ServiceFindTimeToLive { get; }
+        bool ServiceFindTimeToLiveSpecified { get; }
+    }
+}

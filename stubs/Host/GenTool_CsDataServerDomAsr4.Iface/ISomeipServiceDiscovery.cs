@@ -1,0 +1,15 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element SomeipServiceDiscovery (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface ISomeipServiceDiscovery : IARObject
+    {
+        AsrInt SomeipServiceDiscoveryPort { get; }
+        bool SomeipServiceDiscoveryPortSpecified { get; }
+        IARRef<IReferrable> MulticastSdIpAddress { get; }
+        bool MulticastSdIpAddressSpecified { get; }
+    }
+}

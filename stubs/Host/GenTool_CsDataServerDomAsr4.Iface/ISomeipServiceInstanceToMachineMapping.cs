@@ -1,0 +1,15 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element SomeipServiceInstanceToMachineMapping (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface ISomeipServiceInstanceToMachineMapping : IServiceInstanceToMachineMapping
+    {
+        AsrInt UdpPort { get; }
+        bool UdpPortSpecified { get; }
+        AsrInt TcpPort { get; }
+        bool TcpPortSpecified { get; }
+    }
+}

@@ -1,0 +1,19 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element SwDataDefPropsConditional (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface ISwDataDefPropsConditional : IARObject
+    {
+        IARRef<IReferrable> BaseType { get; }
+        bool BaseTypeSpecified { get; }
+        IARRef<IReferrable> CompuMethod { get; }
+        bool CompuMethodSpecified { get; }
+        IARRef<IReferrable> ImplementationDataType { get; }
+        bool ImplementationDataTypeSpecified { get; }
+        IARRef<IReferrable> Unit { get; }
+        bool UnitSpecified { get; }
+    }
+}

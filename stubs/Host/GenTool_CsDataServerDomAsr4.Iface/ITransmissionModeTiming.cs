@@ -1,0 +1,15 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element TransmissionModeTiming (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface ITransmissionModeTiming : IARObject
+    {
+        ICyclicTiming CyclicTiming { get; }
+        bool CyclicTimingSpecified { get; }
+        IEventControlledTiming EventControlledTiming { get; }
+        bool EventControlledTimingSpecified { get; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element UdpNmNode (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface IUdpNmNode : IIdentifiable
+    {
+        double NmMsgCycleOffset { get; }
+        bool NmMsgCycleOffsetSpecified { get; }
+        AsrInt NmNodeId { get; }
+        bool NmNodeIdSpecified { get; }
+    }
+}
