@@ -790,9 +790,9 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
                     }
                     else
                     {
-                        // MOST_SIGNIFICANT_BYTE_LAST is treated as big-endian here. This matches
-                        // the rule used for individual signals.
-                        var isBigEndianCoded = signalGroupToPduMapping.PackingByteOrder == ByteOrderEnum.MOST_SIGNIFICANT_BYTE_LAST;
+                        // MOST-SIGNIFICANT-BYTE-FIRST is big-endian here. This matches the rule
+                        // used for individual signals.
+                        var isBigEndianCoded = signalGroupToPduMapping.PackingByteOrder == ByteOrderEnum.mostSignificantByteFirst;
                         uint fbSigGroup_ByteSize = 0;
                         uint fbSigGroup_RawBitSize = 0;
                         var newSigGroupDef = mModelFactory.CreateSignalGroupDefinition(sigGroupName, ModelUtils.GetDesc(sigGroup), pduDef, isBigEndianCoded, pduDef.Namespace);
@@ -970,7 +970,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
                     }
                     else
                     {
-                        bool isBigEndianCoded = pduSigMapping.PackingByteOrder == ByteOrderEnum.MOST_SIGNIFICANT_BYTE_LAST;
+                        bool isBigEndianCoded = pduSigMapping.PackingByteOrder == ByteOrderEnum.mostSignificantByteFirst;
                         newFbSig = CreateSignalDataTypeField(dsSignal, pduDef, isBigEndianCoded, myBitOffset);
 
                         // create parallel PDU interpretation:
@@ -1392,7 +1392,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
 
                                     var initVals = mDataTypeConverter.GetInitValues(mCOMSpecCache.GetInitValue(mappingSysSig), fbSigDataType.DataType);
 
-                                    bool isEventSigExisting = mModelFactory.CreateOrGetEventSignal(mappingSysSig.ShortName, ModelUtils.GetDesc(mappingSysSig), fbSigDataType, initVals, service, mappingSysSig.AsrPath, mLayer, out IEventSignal eventSignal);
+                                    bool isEventSigExisting = mModelFactory.CreateOrGetEventSignal(mappingSysSig.ShortName, ModelUtils.GetDesc(mappingSysSig), fbSigDataType, initVals, service, mappingSysSig.AsrPath, mLayer, out ISignal eventSignal);
                                     AddCObasedOnArSystemSignal(mappingSysSig, eventSignal);
 
                                     var newFieldName = eventSignal.Name + "_field";
@@ -1508,7 +1508,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
                                         var namespaceForFunction = fbService.Interface.Namespace;
                                         var fbFunctionPrototypeName = mModelFactory.CreateUniqueNameInFBObjectList(methodName + "_prototype", namespaceForFunction.DataTypes);
 
-                                        var returnType = voidDataType;
+                                        IDataType returnType = voidDataType;
                                         if (clientServerOperation.PossibleErrorList != null
                                             && clientServerOperation.PossibleErrorList.Count > 0)
                                         {

@@ -131,12 +131,12 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
                 }
                 //Map data types
                 IAutosarDataType dataType = clientServerParam.Type.ResolveLink<IAutosarDataType>();
-                ISemanticDataType semanticDataType = mDataTypeConverter.GetType(dataType, mModelFactory, mModelFactory.RootNsDataTypesCOM);
+                ISemanticDataType semanticDataType = mDataTypeConverter.GetType(dataType, mModelFactory, mModelFactory.RootNsDataTypesCOM, false);
                 // When the type cannot be converted, the parameter falls back to an 8-bit int type
                 // so it is still created.
                 if (semanticDataType == null)
                 {
-                    IIntDataType defaultType = mFBLibrary.PredefinedDataTypeFactory.GetIntDataType(false, 8u);
+                    IIntegerDataType defaultType = mFBLibrary.PredefinedDataTypeFactory.GetIntDataType(false, 8u);
                     semanticDataType = mDataTypeConverter.CreateSemanticDataType(defaultType);
                 }
 

@@ -451,7 +451,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
                         alignmentSet = true;
                     }
 
-                    if (entry.ByteOrderSpecified && serializationConfig.ByteOrder == ByteOrderType.None)
+                    if (entry.ByteOrderSpecified && serializationConfig.ByteOrder == ByteOrderType.Undefined)
                     {
                         serializationConfig.ChangeByteOrder(EnumMapper.MapByteOrder(entry.ByteOrder));
                         byteOrderSet = true;

@@ -59,9 +59,9 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
                 // Most significant byte first maps to BigEndian, and last maps to LittleEndian.
                 // Anything else maps to Undefined so that callers can detect it.
                 case Ds.ByteOrderEnum.mostSignificantByteFirst:
-                    return ByteOrderType.BigEndian;
+                    return ByteOrderType.MostSignificantFirst;
                 case Ds.ByteOrderEnum.mostSignificantByteLast:
-                    return ByteOrderType.LittleEndian;
+                    return ByteOrderType.MostSignificantLast;
                 default:
                     return ByteOrderType.Undefined;
             }

@@ -376,7 +376,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
             }
 
             // Converts the bit width to bytes, rounding up: 20 bits gives 3. A width of 0 gives
-            // -1, meaning no maximum.
+            // 0, meaning no maximum.
             uint maxLength = (uint)Math.Ceiling((typeInfo.Item2 / 8.0));
 
             IStringDataType newString = GeneralApiModelFactory.CreateStringDataType();
@@ -384,7 +384,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
             newString.BitCount = typeInfo.Item2;
             newString.TypeTag = DataTypeType.String;
             newString.Encoding = FBUtils.MapStringTypeEncoding(typeInfo.Item1);
-            newString.MaxLength = maxLength > 0 ? (int)maxLength : -1;
+            newString.MaxLength = maxLength > 0 ? (uint)maxLength : 0;
             newString.HasFixedBinaryLayout = typeInfo.Item3;
             newString.HasMotorolaByteOrder = isMotorola;
             newString.Namespace = nsDataTypes;
@@ -451,6 +451,22 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
                 }
             }
             return new List<IInitialValue>();
+        }
+
+        /// <summary>
+        /// Converts an AUTOSAR init value to the initial values of the given data type: a
+        /// numerical value gives one basic value for the whole type; no value or another kind of
+        /// value gives an empty list.
+        /// </summary>
+        internal List<IInitialValue> GetInitValues(IValueSpecification valueSpecification, IDataType dataType)
+        {
+            var initValues = new List<IInitialValue>();
+            var numericalValue = valueSpecification as INumericalValueSpecification;
+            if (numericalValue != null && numericalValue.ValueSpecified && numericalValue.Value != null)
+            {
+                initValues.Add(CreateBasicInitValue(numericalValue.Value.Value, dataType as ISimpleDataType));
+            }
+            return initValues;
         }
 
         private IInitialValue CreateBasicInitValue(string initialValue, ISimpleDataType dataType)

@@ -50,7 +50,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
     /// </summary>
     /// <param name="identifiable">The identifiable object.</param>
     /// <returns>The first paragraph (L2) of the description of <paramref name="identifiable"/> if it exists, else an empty string.</returns>
-    internal static string GetDesc(IIdentifiable identifiable)
+    internal static string GetDesc(this IIdentifiable identifiable)
     {
       if (identifiable != null && identifiable.DescSpecified)
       {
@@ -72,7 +72,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
     /// </summary>
     /// <param name="idescribable">The describable object.</param>
     /// <returns>The first paragraph (L2) of the description of <paramref name="idescribable"/> if it exists, else an empty string.</returns>
-    internal static string GetDesc(IDescribable idescribable)
+    internal static string GetDesc(this IDescribable idescribable)
     {
       if (idescribable != null && idescribable.DescSpecified)
       {
@@ -118,7 +118,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
     /// <param name="arRef">The AUTOSAR reference to resolve.</param>
     /// <typeparam name="TLinkTarget">The type of the resolved link target.</typeparam>
     /// <returns>The resolved link target, or <c>null</c> (do not change this delegate - the importer code relies on that)</returns>
-    internal static TLinkTarget ResolveLink<TLinkTarget>(IARRef arRef)
+    internal static TLinkTarget ResolveLink<TLinkTarget>(this IARRef arRef)
     {
       if (arRef != null)
       {
@@ -141,6 +141,14 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
       }
       // For value types this returns the type's default, not null.
       return default(TLinkTarget);
+    }
+
+    /// <summary>
+    /// Resolves a typed link to its element; the target type is the one the reference names.
+    /// </summary>
+    internal static TLinkTarget ResolveLink<TLinkTarget>(this IARRef<TLinkTarget> arRef)
+    {
+      return ResolveLink<TLinkTarget>((IARRef)arRef);
     }
 
     /// <summary>
@@ -195,7 +203,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
     /// </summary>
     /// <param name="asrInt">An AUTOSAR integer.</param>
     /// <returns>The C# integer representation of the AUTOSAR integer <paramref name="asrInt"/>.</returns>
-    internal static int GetAsrIntAsInt(AsrInt asrInt)
+    internal static int GetAsrIntAsInt(this AsrInt asrInt)
     {
       if (asrInt.Signed)
         return (int)asrInt.SignedValue;
@@ -208,7 +216,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
     /// </summary>
     /// <param name="asrInt">An AUTOSAR integer.</param>
     /// <returns>The C# Unsigned integer representation of the AUTOSAR integer <paramref name="asrInt"/>.</returns>
-    internal static uint GetAsrIntAsUInt(AsrInt asrInt)
+    internal static uint GetAsrIntAsUInt(this AsrInt asrInt)
     {
       if (!asrInt.Signed)
         return (uint)asrInt.UnsignedValue;
@@ -667,7 +675,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
     /// </summary>
     /// <param name="model">An ASR model.</param>
     /// <returns>The system element in <paramref name="model"/> if it is the only one, else null.</returns>
-    internal static ISystem GetSystem(IAUTOSAR model)
+    internal static ISystem GetSystem(this IAUTOSAR model)
     {
       if (model == null)
       {
@@ -1093,7 +1101,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
       return null;
     }
 
-    internal static IEnumerable<ISystemSignal> GetSRDataMappingSystemSignals(IDataMapping dataMapping)
+    internal static IEnumerable<ISystemSignal> GetSRDataMappingSystemSignals(this IDataMapping dataMapping)
     {
       List<ISystemSignal> systemSignalList = new List<ISystemSignal>();
 
@@ -1271,7 +1279,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
     /// </summary>
     /// <param name="scPduIDs">The socket connection IPdu identifiers.</param>
     /// <returns>The list of distinct routing groups.</returns>
-    internal static List<ISoAdRoutingGroup> GetSocketConnectionIPduIdentifierRoutingGroups(IEnumerable<ISocketConnectionIpduIdentifier> scPduIDs)
+    internal static List<ISoAdRoutingGroup> GetSocketConnectionIPduIdentifierRoutingGroups(this IEnumerable<ISocketConnectionIpduIdentifier> scPduIDs)
     {
       // Distinct removes routing groups shared by several identifiers.
       return scPduIDs.SelectMany(scPduID => ModelUtils.GetSocketConnectionIPduIdentifierRoutingGroups(scPduID)).Distinct().ToList();
@@ -1282,7 +1290,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
     /// </summary>
     /// <param name="scPduID">The socket connection IPdu identifier.</param>
     /// <returns>The list of resolved routing groups.</returns>
-    internal static List<ISoAdRoutingGroup> GetSocketConnectionIPduIdentifierRoutingGroups(ISocketConnectionIpduIdentifier scPduID)
+    internal static List<ISoAdRoutingGroup> GetSocketConnectionIPduIdentifierRoutingGroups(this ISocketConnectionIpduIdentifier scPduID)
     {
       var result = new List<ISoAdRoutingGroup>();
 
@@ -1416,7 +1424,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
     /// </summary>
     /// <param name="pdu">The PDU.</param>
     /// <returns>A collection of signal to PDU mappings for <paramref name="pdu"/>, empty for other PDU types.</returns>
-    internal static IEnumerable<IISignalToIPduMapping> GetSignalToPduMappings(IPdu pdu)
+    internal static IEnumerable<IISignalToIPduMapping> GetSignalToPduMappings(this IPdu pdu)
     {
       var mappings = new List<IISignalToIPduMapping>();
 
@@ -1833,7 +1841,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
       return result;
     }
 
-    internal static Tuple<string, int> GetApplicationEndpointPort(IApplicationEndpoint aep)
+    internal static Tuple<string, int> GetApplicationEndpointPort(this IApplicationEndpoint aep)
     {
       if (aep != null && aep.TpConfigurationSpecified)
       {
@@ -2015,7 +2023,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
       return null;
     }
 
-    internal static bool IsMulticastNEP(INetworkEndpoint nep)
+    internal static bool IsMulticastNEP(this INetworkEndpoint nep)
     {
       if (nep != null)
       {
@@ -2090,7 +2098,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
       return false;
     }
 
-    internal static bool IsConsumerAEP(IApplicationEndpoint aep)
+    internal static bool IsConsumerAEP(this IApplicationEndpoint aep)
     {
       var sola = aep.Parent as ISocketAddress;
 
@@ -2247,7 +2255,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
     /// <param name="ceventGroup">The ceventgroup.</param>
     /// <param name="importUnboundAEPs">if set to <c>true</c> the import of multicast unbound aeps is supported.</param>
     /// <returns></returns>
-    internal static uint GetConsumedEventGroupMulticastThreshold(IConsumedEventGroup ceventGroup, bool importUnboundAEPs)
+    internal static uint GetConsumedEventGroupMulticastThreshold(this IConsumedEventGroup ceventGroup, bool importUnboundAEPs)
     {
       foreach (var rf in ceventGroup.ReferencedFromList)
       {
@@ -2270,13 +2278,13 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
 
     #region channel
 
-    internal static bool IsSocketAddressUnbound(ISocketAddress socketAddress)
+    internal static bool IsSocketAddressUnbound(this ISocketAddress socketAddress)
     {
       // An address is unbound when it has neither a unicast connector nor any multicast connector.
       return socketAddress.MulticastConnectorList.Count == 0 && !socketAddress.ConnectorSpecified;
     }
 
-    internal static bool IsSocketAddressUsedForNM(ISocketAddress socketAddress)
+    internal static bool IsSocketAddressUsedForNM(this ISocketAddress socketAddress)
     {
       foreach (var connection in socketAddress.ReferencedFromList.Where(s => s.Owner is ISocketConnection).Select(s => s.Owner as ISocketConnection))
       {
@@ -2301,7 +2309,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
       return false;
     }
 
-    internal static Tuple<ITransformationTechnology, IEnumerable<ISOMEIPTransformationISignalPropsConditional>> GetSOMEIPTransformationTechnologyWithSignalProps(List<IAUTOSAR> asrModels)
+    internal static Tuple<ITransformationTechnology, IEnumerable<ISOMEIPTransformationISignalPropsConditional>> GetSOMEIPTransformationTechnologyWithSignalProps(this List<IAUTOSAR> asrModels)
     {
       var dataTransformationSets = new List<IDataTransformationSet>();
       foreach (var model in asrModels)
@@ -2337,7 +2345,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
       return null;
     }
 
-    internal static Tuple<ITransformationPropsSet, IEnumerable<IApSomeipTransformationProps>> GetSOMEIPTransformationPropsAdaptive(List<IAUTOSAR> asrModels)
+    internal static Tuple<ITransformationPropsSet, IEnumerable<IApSomeipTransformationProps>> GetSOMEIPTransformationPropsAdaptive(this List<IAUTOSAR> asrModels)
     {
       var transPropsSets = new List<ITransformationPropsSet>();
       foreach (var model in asrModels)
@@ -2396,7 +2404,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
       return e2eTransDescs;
     }
 
-    internal static int GetServiceID(IAbstractServiceInstance service)
+    internal static int GetServiceID(this IAbstractServiceInstance service)
     {
       if (service is IConsumedServiceInstance)
       {
@@ -2426,7 +2434,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
       return -1;
     }
 
-    internal static int GetServiceMajorVersion(IAbstractServiceInstance service)
+    internal static int GetServiceMajorVersion(this IAbstractServiceInstance service)
     {
       int majorVersion = -1;
 
@@ -2502,7 +2510,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
       return chanName;
     }
 
-    internal static uint GetSocketConnectionIPduIdentifierLowerID(ISocketConnectionIpduIdentifier scPduID)
+    internal static uint GetSocketConnectionIPduIdentifierLowerID(this ISocketConnectionIpduIdentifier scPduID)
     {
       if (scPduID != null)
       {
@@ -2519,7 +2527,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
       return 0;
     }
 
-    internal static List<string> GetNepIpAddresses(INetworkEndpoint nep)
+    internal static List<string> GetNepIpAddresses(this INetworkEndpoint nep)
     {
       var result = new List<string>();
 

@@ -7,7 +7,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Interface
     {
         public IAUTOSARImporter CreateAUTOSARImporter()
         {
-            return new ZenraRo.FunctionBus.AUTOSARImporter.AUTOSARImporter();
+            return new ZenraRo.FunctionBus.AUTOSARImporter.Interface.AUTOSARImporter();
         }
     }
 }

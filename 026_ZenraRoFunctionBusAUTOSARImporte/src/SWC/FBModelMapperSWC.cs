@@ -6,6 +6,7 @@ using GenTool_CsDataServerDomAsr4.Iface;
 using ZenraRo.FunctionBus.AUTOSARImporter.Common;
 using ZenraRo.FunctionBus.AUTOSARImporter.Interface;
 using ZenraRo.FunctionBus.AUTOSARImporter.Parser;
+using ZenraRo.FunctionBus.AUTOSARImporter.Parser.AnalysisModelExtensions;
 using Vector.VTT.AnalysisModel;
 using Vector.VTT.AnalysisModel.Asr4;
 using Vector.VTT.AnalysisModel.Asr4.Extensions;
@@ -855,7 +856,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.SWC
 
             // The return type is void, 8-bit unsigned when the interface lists possible errors,
             // and 32-bit unsigned whenever IsVttPro is set, which overrides both.
-            var tReturnType = FBLibrary.PredefinedDataTypeFactory.GetVoidDataType();
+            IDataType tReturnType = FBLibrary.PredefinedDataTypeFactory.GetVoidDataType();
             if (portInterface.PossibleErrorList != null && portInterface.PossibleErrorList.Count > 0)
             { 
                 tReturnType = FBLibrary.PredefinedDataTypeFactory.GetIntDataType(false, 8u);
@@ -923,14 +924,14 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.SWC
             // Both binding and its info are placed in the first part of the library, which is null
             // if there are no parts.
             tAdditionalInfo.Part = FBLibrary.Parts.FirstOrDefault();
-            tAdditionalInfo.ProviderType = DefinitionProvider.CANoeUI;
+            tAdditionalInfo.ProviderType = DefinitionProvider.ZenraRoUI;
             tAdditionalInfo.Name = "Immediate";
 
             var tBinding = GeneralApiModelFactory.CreateBinding();
             tBinding.Part = FBLibrary.Parts.FirstOrDefault();
             tBinding.ChangeIsActive(true);
             tBinding.Type = BindingType.Immediate;
-            tBinding.Provider = DefinitionProvider.CANoeUI;
+            tBinding.Provider = DefinitionProvider.ZenraRoUI;
             tBinding.AdditionalInfo = tAdditionalInfo;
 
             if (co.Bindings == null)

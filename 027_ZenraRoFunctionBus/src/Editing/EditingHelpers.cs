@@ -9,6 +9,15 @@ namespace ZenraRo.FunctionBus.Editing
 	public class EditingHelpers
 	{
         /// <summary>
+        /// Calculates the physical data type from the implementation and raw types and the
+        /// encodings from implementation to phys (no encodings from raw to phys).
+        /// </summary>
+		public static IDataType CalculatePhysDataType( IFunctionBusLibrary library, IDataType implDataType, IDataType rawDataType, ILinearEncodings implToPhysEncodings)
+        {
+			return CalculatePhysDataType(library, implDataType, rawDataType, implToPhysEncodings, null);
+        }
+
+        /// <summary>
         /// Calculates the physical data type after specified information.
         /// </summary>
         /// <param name="library">The library model.</param>

@@ -41,5 +41,14 @@ namespace ZenraRo.FunctionBus.Editing
         public static void AddInitialValue(this IFieldFEP obj, IInitialValue item) { obj.InitialValues.AddElement(item); }
         public static void ChangeFirstFEP(this IFEPMapping obj, IFunctionalEndPoint value) { obj.FirstFEP = value; }
         public static void ChangeSecondFEP(this IFEPMapping obj, IFunctionalEndPoint value) { obj.SecondFEP = value; }
+        public static void ChangeIsActive(this ICOTimingMapping obj, bool value) { obj.IsActive = value; }
+        public static void AddInitialValue(this IPDU obj, IInitialValue item) { obj.InitialValues.AddElement(item); }
+        public static void AddSignalGroup(this IPDUDefinition obj, ISignalGroupDefinition item) { obj.SignalGroups.AddElement(item); }
+        public static void ChangePDUDefinition(this ISignalGroupDefinition obj, IPDUDefinition value) { obj.PDUDefinition = value; }
+        public static void ChangeBitcount(this ICompositeDataType obj, uint value) { obj.Bitcount = value; }
+        public static void ChangeRawBitcount(this ICompositeDataType obj, uint value) { obj.RawBitcount = value; }
+        public static void AddToAllTimings(this ITimings obj, ICOTimingMapping item) { obj.AllTimings.AddElement(item); }
+        public static void ChangeSignal(this ITransmissionModeCondition obj, string value) { obj.Signal = value; }
+        public static void ChangeProviderType(this IProviderSpecificInfo obj, DefinitionProvider value) { obj.ProviderType = value; }
     }
 }

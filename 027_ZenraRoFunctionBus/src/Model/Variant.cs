@@ -37,12 +37,12 @@ namespace ZenraRo.FunctionBus
             ObjectValue = value;
         }
 
-        public int Int32Value { get { return Convert.ToInt32(ObjectValue); } }
-        public uint UInt32Value { get { return Convert.ToUInt32(ObjectValue); } }
-        public long Int64Value { get { return Convert.ToInt64(ObjectValue); } }
-        public ulong UInt64Value { get { return Convert.ToUInt64(ObjectValue); } }
-        public double DoubleValue { get { return Convert.ToDouble(ObjectValue, System.Globalization.CultureInfo.InvariantCulture); } }
-        public string StringValue { get { return ObjectValue as string; } }
+        public int Int32Value { get { return Convert.ToInt32(ObjectValue); } set { Set(VariantType.Int32, value); } }
+        public uint UInt32Value { get { return Convert.ToUInt32(ObjectValue); } set { Set(VariantType.UInt32, value); } }
+        public long Int64Value { get { return Convert.ToInt64(ObjectValue); } set { Set(VariantType.Int64, value); } }
+        public ulong UInt64Value { get { return Convert.ToUInt64(ObjectValue); } set { Set(VariantType.UInt64, value); } }
+        public double DoubleValue { get { return Convert.ToDouble(ObjectValue, System.Globalization.CultureInfo.InvariantCulture); } set { Set(VariantType.Double, value); } }
+        public string StringValue { get { return ObjectValue as string; } set { Set(value == null ? VariantType.Empty : VariantType.String, value); } }
         public byte[] ByteArrayValue { get { return ObjectValue as byte[]; } }
 
         public override bool Equals(object obj)

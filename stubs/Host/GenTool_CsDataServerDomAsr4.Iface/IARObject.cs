@@ -7,5 +7,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IARObject : IMetaObjectInstance
     {
+        IAUTOSAR Root { get; }
     }
 }

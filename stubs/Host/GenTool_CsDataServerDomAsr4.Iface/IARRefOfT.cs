@@ -3,7 +3,7 @@ using Meta.Iface;
 
 namespace GenTool_CsDataServerDomAsr4.Iface
 {
-    public interface IARRef<T> : IARRef
+    public interface IARRef<out T> : IARRef
     {
         IMetaCollectionInstance<T> ObjectList { get; }
     }

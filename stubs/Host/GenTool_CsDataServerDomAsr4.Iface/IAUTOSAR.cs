@@ -8,9 +8,9 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface IAUTOSAR : IARObject
     {
         IDomain Domain { get; }
-        IAUTOSAR Root { get; }
         ISpecializedMetaCollectionInstance<IARPackage> ArPackageList { get; }
         IMetaCollectionInstance<IARRef<IReferrable>> UnresolvedReferences { get; }
         IEnumerable<IARObject> AllObjects { get; }
+        IMetaCollectionInstance<IReferrable> Find(string asrPath);
     }
 }

@@ -7,5 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IAbsoluteTolerance : ITimeRangeTypeTolerance
     {
+        double Absolute { get; }
+        bool AbsoluteSpecified { get; }
     }
 }

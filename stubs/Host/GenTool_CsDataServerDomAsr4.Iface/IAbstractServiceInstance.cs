@@ -7,6 +7,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IAbstractServiceInstance : IIdentifiable
     {
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> RoutingGroupList { get; }
+        ISpecializedMetaCollectionInstance<IARRef<ISoAdRoutingGroup>> RoutingGroupList { get; }
     }
 }

@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IAdaptivePlatformServiceInstance : IPackageableElement
     {
-        IARRef<IReferrable> ServiceInterface { get; }
+        IARRef<ISomeipServiceInterfaceDeployment> ServiceInterface { get; }
         bool ServiceInterfaceSpecified { get; }
     }
 }

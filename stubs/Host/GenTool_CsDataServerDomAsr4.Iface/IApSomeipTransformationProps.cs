@@ -7,6 +7,8 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IApSomeipTransformationProps : ITransformationProps
     {
+        AsrInt Alignment { get; }
+        bool AlignmentSpecified { get; }
         AsrInt SizeOfArrayLengthField { get; }
         bool SizeOfArrayLengthFieldSpecified { get; }
         AsrInt SizeOfStructLengthField { get; }

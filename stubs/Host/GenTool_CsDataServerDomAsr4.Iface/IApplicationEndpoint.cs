@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IApplicationEndpoint : IIdentifiable
     {
-        IARRef<IReferrable> NetworkEndpoint { get; }
+        IARRef<INetworkEndpoint> NetworkEndpoint { get; }
         bool NetworkEndpointSpecified { get; }
         ITransportProtocolConfiguration TpConfiguration { get; }
         bool TpConfigurationSpecified { get; }

@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IAutosarDataPrototype : IIdentifiable
     {
-        IARRef<IReferrable> Type { get; }
+        IARRef<IAutosarDataType> Type { get; }
         bool TypeSpecified { get; }
     }
 }

@@ -5,7 +5,7 @@ using Meta.Iface;
 
 namespace GenTool_CsDataServerDomAsr4.Iface
 {
-    public interface IClientServerInterface : IPackageableElement
+    public interface IClientServerInterface : IPortInterface
     {
         ISpecializedMetaCollectionInstance<IClientServerOperation> OperationList { get; }
         ISpecializedMetaCollectionInstance<IApplicationError> PossibleErrorList { get; }

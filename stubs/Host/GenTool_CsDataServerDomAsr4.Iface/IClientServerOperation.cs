@@ -8,6 +8,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface IClientServerOperation : IIdentifiable
     {
         ISpecializedMetaCollectionInstance<IArgumentDataPrototype> ArgumentList { get; }
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> PossibleErrorList { get; }
+        ISpecializedMetaCollectionInstance<IARRef<IApplicationError>> PossibleErrorList { get; }
     }
 }

@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IClientServerOperationInSystemInstanceRef : IARObject
     {
-        IARRef<IReferrable> TargetOperation { get; }
+        IARRef<IClientServerOperation> TargetOperation { get; }
         bool TargetOperationSpecified { get; }
     }
 }

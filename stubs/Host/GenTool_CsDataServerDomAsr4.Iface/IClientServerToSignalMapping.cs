@@ -7,9 +7,9 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IClientServerToSignalMapping : IDataMapping
     {
-        IARRef<IReferrable> CallSignal { get; }
+        IARRef<ISystemSignal> CallSignal { get; }
         bool CallSignalSpecified { get; }
-        IARRef<IReferrable> ReturnSignal { get; }
+        IARRef<ISystemSignal> ReturnSignal { get; }
         bool ReturnSignalSpecified { get; }
         IClientServerOperationInSystemInstanceRef ClientServerOperation { get; }
         bool ClientServerOperationSpecified { get; }

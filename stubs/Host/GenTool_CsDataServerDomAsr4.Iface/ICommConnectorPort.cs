@@ -7,5 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ICommConnectorPort : IIdentifiable
     {
+        CommunicationDirectionType CommunicationDirection { get; }
+        bool CommunicationDirectionSpecified { get; }
     }
 }

@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ICommunicationConnector : IIdentifiable
     {
-        IARRef<IReferrable> CommController { get; }
+        IARRef<ICommunicationController> CommController { get; }
         bool CommControllerSpecified { get; }
         ISpecializedMetaCollectionInstance<ICommConnectorPort> EcuCommPortInstanceList { get; }
     }

@@ -8,5 +8,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface ICompu : IARObject
     {
         ICompuContent CompuContent { get; }
+        bool CompuContentSpecified { get; }
     }
 }

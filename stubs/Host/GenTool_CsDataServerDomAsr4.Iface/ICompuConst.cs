@@ -8,5 +8,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface ICompuConst : IARObject
     {
         ICompuConstContent CompuConstContentType { get; }
+        bool CompuConstContentTypeSpecified { get; }
     }
 }

@@ -8,5 +8,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface ICompuConstTextContent : ICompuConstContent
     {
         string Vt { get; }
+        bool VtSpecified { get; }
     }
 }

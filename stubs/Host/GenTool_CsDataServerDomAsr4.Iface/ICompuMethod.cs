@@ -9,7 +9,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     {
         ICompu CompuInternalToPhys { get; }
         bool CompuInternalToPhysSpecified { get; }
-        IARRef<IReferrable> Unit { get; }
+        IARRef<IUnit> Unit { get; }
         bool UnitSpecified { get; }
     }
 }

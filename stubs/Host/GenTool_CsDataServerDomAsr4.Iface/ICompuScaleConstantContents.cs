@@ -8,5 +8,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface ICompuScaleConstantContents : ICompuScaleContents
     {
         ICompuConst CompuConst { get; }
+        bool CompuConstSpecified { get; }
     }
 }

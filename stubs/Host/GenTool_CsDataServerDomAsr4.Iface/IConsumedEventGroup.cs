@@ -9,8 +9,10 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     {
         AsrInt EventGroupIdentifier { get; }
         bool EventGroupIdentifierSpecified { get; }
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> RoutingGroupList { get; }
-        IARRef<IReferrable> ApplicationEndpoint { get; }
+        ISpecializedMetaCollectionInstance<IARRef<ISoAdRoutingGroup>> RoutingGroupList { get; }
+        IARRef<IApplicationEndpoint> ApplicationEndpoint { get; }
         bool ApplicationEndpointSpecified { get; }
+        ISdClientConfig SdClientConfig { get; }
+        bool SdClientConfigSpecified { get; }
     }
 }

@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IConsumedServiceInstance : IAbstractServiceInstance
     {
-        IARRef<IReferrable> ProvidedServiceInstance { get; }
+        IARRef<IProvidedServiceInstance> ProvidedServiceInstance { get; }
         bool ProvidedServiceInstanceSpecified { get; }
         AsrInt ServiceIdentifier { get; }
         bool ServiceIdentifierSpecified { get; }

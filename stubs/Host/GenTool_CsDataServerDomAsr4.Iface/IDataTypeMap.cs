@@ -7,7 +7,9 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IDataTypeMap : IARObject
     {
-        IARRef<IReferrable> ApplicationDataType { get; }
-        IARRef<IReferrable> ImplementationDataType { get; }
+        IARRef<IApplicationDataType> ApplicationDataType { get; }
+        bool ApplicationDataTypeSpecified { get; }
+        IARRef<IImplementationDataType> ImplementationDataType { get; }
+        bool ImplementationDataTypeSpecified { get; }
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace GenTool_CsDataServerDomAsr4.Iface
 {
-    public interface IDomain
+    public interface IDomain : System.IDisposable
     {
         IAUTOSAR Model { get; }
         IEnumerable<IArxmlFile> Files { get; }

@@ -11,7 +11,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         bool CounterOffsetSpecified { get; }
         AsrInt CrcOffset { get; }
         bool CrcOffsetSpecified { get; }
-        string DataIdMode { get; }
+        DataIdModeEnum DataIdMode { get; }
         bool DataIdModeSpecified { get; }
         AsrInt DataIdNibbleOffset { get; }
         bool DataIdNibbleOffsetSpecified { get; }
@@ -33,7 +33,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         bool MinOkStateValidSpecified { get; }
         AsrInt Offset { get; }
         bool OffsetSpecified { get; }
-        string ProfileBehavior { get; }
+        EndToEndProfileBehaviorEnum ProfileBehavior { get; }
         bool ProfileBehaviorSpecified { get; }
         string ProfileName { get; }
         bool ProfileNameSpecified { get; }

@@ -7,5 +7,14 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IEndToEndTransformationISignalPropsConditional : IARObject
     {
+        ISpecializedMetaCollectionInstance<AsrInt> DataIdList { get; }
+        AsrInt DataLength { get; }
+        bool DataLengthSpecified { get; }
+        AsrInt MaxDataLength { get; }
+        bool MaxDataLengthSpecified { get; }
+        AsrInt MinDataLength { get; }
+        bool MinDataLengthSpecified { get; }
+        IARRef<ITransformationTechnology> Transformer { get; }
+        bool TransformerSpecified { get; }
     }
 }

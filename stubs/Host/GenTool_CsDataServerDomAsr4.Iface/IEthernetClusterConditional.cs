@@ -8,5 +8,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface IEthernetClusterConditional : IARObject
     {
         ISpecializedMetaCollectionInstance<IPhysicalChannel> PhysicalChannelList { get; }
+        ISpecializedMetaCollectionInstance<IMacMulticastGroup> MacMulticastGroupList { get; }
     }
 }

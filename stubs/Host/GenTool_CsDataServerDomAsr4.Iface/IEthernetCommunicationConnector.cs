@@ -7,5 +7,8 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IEthernetCommunicationConnector : ICommunicationConnector
     {
+        ISpecializedMetaCollectionInstance<INetworkEndpoint_Ref> NetworkEndpointList { get; }
+        INetworkEndpoint_Ref UnicastNetworkEndpoint { get; }
+        bool UnicastNetworkEndpointSpecified { get; }
     }
 }

@@ -11,7 +11,9 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         bool EventGroupIdentifierSpecified { get; }
         AsrInt MulticastThreshold { get; }
         bool MulticastThresholdSpecified { get; }
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> RoutingGroupList { get; }
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> ConsumedEventGroupList { get; }
+        ISpecializedMetaCollectionInstance<IARRef<ISoAdRoutingGroup>> RoutingGroupList { get; }
+        ISpecializedMetaCollectionInstance<IARRef<IConsumedEventGroup>> ConsumedEventGroupList { get; }
+        ISdServerConfig SdServerConfig { get; }
+        bool SdServerConfigSpecified { get; }
     }
 }

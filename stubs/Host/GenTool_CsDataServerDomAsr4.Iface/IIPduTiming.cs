@@ -5,7 +5,7 @@ using Meta.Iface;
 
 namespace GenTool_CsDataServerDomAsr4.Iface
 {
-    public interface IIPduTiming : IARObject
+    public interface IIPduTiming : IDescribable
     {
         double MinimumDelay { get; }
         bool MinimumDelaySpecified { get; }

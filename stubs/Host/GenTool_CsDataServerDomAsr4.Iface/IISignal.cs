@@ -15,7 +15,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         bool LengthSpecified { get; }
         ISwDataDefProps NetworkRepresentationProps { get; }
         bool NetworkRepresentationPropsSpecified { get; }
-        IARRef<IReferrable> SystemSignal { get; }
+        IARRef<ISystemSignal> SystemSignal { get; }
         bool SystemSignalSpecified { get; }
         ISpecializedMetaCollectionInstance<ITransformationISignalProps> TransformationISignalPropsList { get; }
     }

@@ -7,8 +7,8 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IISignalGroup : IPackageableElement
     {
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> ISignalList { get; }
-        IARRef<IReferrable> SystemSignalGroup { get; }
+        ISpecializedMetaCollectionInstance<IARRef<IISignal>> ISignalList { get; }
+        IARRef<ISystemSignalGroup> SystemSignalGroup { get; }
         bool SystemSignalGroupSpecified { get; }
         ISpecializedMetaCollectionInstance<ITransformationISignalProps> TransformationISignalPropsList { get; }
     }

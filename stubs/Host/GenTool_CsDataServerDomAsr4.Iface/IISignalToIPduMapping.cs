@@ -7,9 +7,9 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IISignalToIPduMapping : IIdentifiable
     {
-        IARRef<IReferrable> ISignal { get; }
+        IARRef<IISignal> ISignal { get; }
         bool ISignalSpecified { get; }
-        IARRef<IReferrable> ISignalGroup { get; }
+        IARRef<IISignalGroup> ISignalGroup { get; }
         bool ISignalGroupSpecified { get; }
         ByteOrderEnum PackingByteOrder { get; }
         AsrInt StartPosition { get; }

@@ -7,10 +7,10 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IISignalTriggering : IIdentifiable
     {
-        IARRef<IReferrable> ISignal { get; }
+        IARRef<IISignal> ISignal { get; }
         bool ISignalSpecified { get; }
-        IARRef<IReferrable> ISignalGroup { get; }
+        IARRef<IISignalGroup> ISignalGroup { get; }
         bool ISignalGroupSpecified { get; }
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> ISignalPortList { get; }
+        ISpecializedMetaCollectionInstance<IARRef<IISignalPort>> ISignalPortList { get; }
     }
 }

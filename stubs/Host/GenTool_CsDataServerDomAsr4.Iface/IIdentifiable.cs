@@ -13,6 +13,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         bool CategorySpecified { get; }
         IAdminData AdminData { get; }
         bool AdminDataSpecified { get; }
-        string GetDesc();
     }
 }

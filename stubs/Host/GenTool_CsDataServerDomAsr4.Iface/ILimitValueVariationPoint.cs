@@ -7,6 +7,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ILimitValueVariationPoint : IARObject
     {
-        double Value { get; }
+        string Value { get; }
     }
 }

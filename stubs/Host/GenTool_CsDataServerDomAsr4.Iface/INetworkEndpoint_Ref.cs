@@ -5,7 +5,7 @@ using Meta.Iface;
 
 namespace GenTool_CsDataServerDomAsr4.Iface
 {
-    public interface INetworkEndpoint_Ref : IARRef<IReferrable>
+    public interface INetworkEndpoint_Ref : IARRef<INetworkEndpoint>
     {
     }
 }

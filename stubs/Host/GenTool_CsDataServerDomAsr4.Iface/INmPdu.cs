@@ -7,5 +7,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface INmPdu : IPdu
     {
+        ISpecializedMetaCollectionInstance<IISignalToIPduMapping> ISignalToIPduMappingList { get; }
     }
 }

@@ -7,6 +7,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface INumericalValueVariationPoint : IARObject
     {
-        double Value { get; }
+        string Value { get; }
     }
 }

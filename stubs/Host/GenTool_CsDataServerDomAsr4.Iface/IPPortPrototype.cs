@@ -8,7 +8,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface IPPortPrototype : IPortPrototype
     {
         ISpecializedMetaCollectionInstance<IPPortComSpec> ProvidedComSpecList { get; }
-        IARRef<IReferrable> ProvidedInterface { get; }
+        IARRef<IPortInterface> ProvidedInterface { get; }
         bool ProvidedInterfaceSpecified { get; }
     }
 }

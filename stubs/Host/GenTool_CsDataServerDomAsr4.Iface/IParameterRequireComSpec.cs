@@ -9,5 +9,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     {
         IValueSpecification InitValue { get; }
         bool InitValueSpecified { get; }
+        IARRef<IAutosarDataPrototype> Parameter { get; }
+        bool ParameterSpecified { get; }
     }
 }

@@ -7,9 +7,9 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IPduTriggering : IIdentifiable
     {
-        IARRef<IReferrable> IPdu { get; }
+        IARRef<IPdu> IPdu { get; }
         bool IPduSpecified { get; }
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> IPduPortList { get; }
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> ISignalTriggeringList { get; }
+        ISpecializedMetaCollectionInstance<IARRef<IIPduPort>> IPduPortList { get; }
+        ISpecializedMetaCollectionInstance<IISignalTriggeringRefConditional> ISignalTriggeringList { get; }
     }
 }

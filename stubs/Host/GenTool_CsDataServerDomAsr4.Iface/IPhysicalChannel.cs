@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IPhysicalChannel : IIdentifiable
     {
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> CommConnectorList { get; }
+        ISpecializedMetaCollectionInstance<ICommunicationConnectorRefConditional> CommConnectorList { get; }
         ISpecializedMetaCollectionInstance<IPduTriggering> PduTriggeringList { get; }
         ISpecializedMetaCollectionInstance<IISignalTriggering> ISignalTriggeringList { get; }
     }

@@ -10,7 +10,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         AsrInt ServiceInstanceId { get; }
         bool ServiceInstanceIdSpecified { get; }
         ISpecializedMetaCollectionInstance<ISomeipProvidedEventGroup> EventGroupList { get; }
-        IARRef<IReferrable> SdServerConfig { get; }
+        ISomeipSdServerServiceInstanceConfig SdServerConfig { get; }
         bool SdServerConfigSpecified { get; }
     }
 }

@@ -8,7 +8,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface IRPortPrototype : IPortPrototype
     {
         ISpecializedMetaCollectionInstance<IRPortComSpec> RequiredComSpecList { get; }
-        IARRef<IReferrable> RequiredInterface { get; }
+        IARRef<IPortInterface> RequiredInterface { get; }
         bool RequiredInterfaceSpecified { get; }
     }
 }

@@ -7,6 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IReferrable : IARObject
     {
+        ReferrableType IdType { get; }
         string ShortName { get; }
         string AsrPath { get; }
         IReferrable Parent { get; }

@@ -7,5 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IRelativeTolerance : ITimeRangeTypeTolerance
     {
+        AsrInt Relative { get; }
+        bool RelativeSpecified { get; }
     }
 }

@@ -10,7 +10,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         AsrInt RequiredServiceInstanceId { get; }
         bool RequiredServiceInstanceIdSpecified { get; }
         ISpecializedMetaCollectionInstance<ISomeipRequiredEventGroup> RequiredEventGroupList { get; }
-        IARRef<IReferrable> SdClientConfig { get; }
+        ISomeipSdClientServiceInstanceConfig SdClientConfig { get; }
         bool SdClientConfigSpecified { get; }
     }
 }

@@ -7,6 +7,8 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISOMEIPTransformationDescription : ITransformationDescription
     {
+        AsrInt Alignment { get; }
+        bool AlignmentSpecified { get; }
         ByteOrderEnum ByteOrder { get; }
         bool ByteOrderSpecified { get; }
     }

@@ -8,6 +8,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface ISd : IARObject
     {
         string Gid { get; }
+        bool GidSpecified { get; }
         string Value { get; }
     }
 }

@@ -13,6 +13,8 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         bool RequestResponseDelaySpecified { get; }
         AsrInt ClientServiceMajorVersion { get; }
         bool ClientServiceMajorVersionSpecified { get; }
+        AsrInt ClientServiceMinorVersion { get; }
+        bool ClientServiceMinorVersionSpecified { get; }
         AsrInt Ttl { get; }
         bool TtlSpecified { get; }
         IReferrable Parent { get; }

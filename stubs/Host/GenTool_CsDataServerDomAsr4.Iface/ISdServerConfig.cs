@@ -15,6 +15,8 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         bool RequestResponseDelaySpecified { get; }
         AsrInt ServerServiceMajorVersion { get; }
         bool ServerServiceMajorVersionSpecified { get; }
+        AsrInt ServerServiceMinorVersion { get; }
+        bool ServerServiceMinorVersionSpecified { get; }
         AsrInt Ttl { get; }
         bool TtlSpecified { get; }
         IReferrable Parent { get; }

@@ -8,6 +8,8 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface ISdg : IARObject
     {
         string Gid { get; }
-        ISpecializedMetaCollectionInstance<ISd> SdList { get; }
+        bool GidSpecified { get; }
+        ISdgContents SdgContentsType { get; }
+        bool SdgContentsTypeSpecified { get; }
     }
 }

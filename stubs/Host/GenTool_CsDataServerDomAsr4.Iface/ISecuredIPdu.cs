@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISecuredIPdu : IPdu
     {
-        IARRef<IReferrable> Payload { get; }
+        IARRef<IPduTriggering> Payload { get; }
         bool PayloadSpecified { get; }
         ISecureCommunicationProps SecureCommunicationProps { get; }
         bool SecureCommunicationPropsSpecified { get; }

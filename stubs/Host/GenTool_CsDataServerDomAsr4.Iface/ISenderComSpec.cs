@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISenderComSpec : IPPortComSpec
     {
-        IARRef<IReferrable> DataElement { get; }
+        IARRef<IVariableDataPrototype> DataElement { get; }
         bool DataElementSpecified { get; }
         ISwDataDefProps NetworkRepresentation { get; }
         bool NetworkRepresentationSpecified { get; }

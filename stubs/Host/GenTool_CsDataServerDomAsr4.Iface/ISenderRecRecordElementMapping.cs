@@ -7,11 +7,11 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISenderRecRecordElementMapping : IARObject
     {
-        IARRef<IReferrable> SystemSignal { get; }
+        IARRef<ISystemSignal> SystemSignal { get; }
         bool SystemSignalSpecified { get; }
-        IARRef<IReferrable> ApplicationRecordElement { get; }
+        IARRef<IApplicationRecordElement> ApplicationRecordElement { get; }
         bool ApplicationRecordElementSpecified { get; }
-        IARRef<IReferrable> ImplementationRecordElement { get; }
+        IARRef<IImplementationDataTypeElement> ImplementationRecordElement { get; }
         bool ImplementationRecordElementSpecified { get; }
     }
 }

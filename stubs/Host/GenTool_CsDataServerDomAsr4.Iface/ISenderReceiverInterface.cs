@@ -5,7 +5,7 @@ using Meta.Iface;
 
 namespace GenTool_CsDataServerDomAsr4.Iface
 {
-    public interface ISenderReceiverInterface : IPackageableElement
+    public interface ISenderReceiverInterface : IPortInterface
     {
         ISpecializedMetaCollectionInstance<IVariableDataPrototype> DataElementList { get; }
     }

@@ -9,7 +9,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     {
         IVariableDataPrototypeInSystemInstanceRef DataElement { get; }
         bool DataElementSpecified { get; }
-        IARRef<IReferrable> SignalGroup { get; }
+        IARRef<ISystemSignalGroup> SignalGroup { get; }
         bool SignalGroupSpecified { get; }
         ISenderRecCompositeTypeMapping TypeMapping { get; }
         bool TypeMappingSpecified { get; }

@@ -9,7 +9,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     {
         IVariableDataPrototypeInSystemInstanceRef DataElement { get; }
         bool DataElementSpecified { get; }
-        IARRef<IReferrable> SystemSignal { get; }
+        IARRef<ISystemSignal> SystemSignal { get; }
         bool SystemSignalSpecified { get; }
     }
 }

@@ -7,8 +7,9 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IServiceInstanceToMachineMapping : IIdentifiable
     {
-        IARRef<IReferrable> CommunicationConnector { get; }
+        IARRef<ICommunicationConnector> CommunicationConnector { get; }
         bool CommunicationConnectorSpecified { get; }
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> ServiceInstanceList { get; }
+        IARRef<IAdaptivePlatformServiceInstance> ServiceInstance { get; }
+        bool ServiceInstanceSpecified { get; }
     }
 }

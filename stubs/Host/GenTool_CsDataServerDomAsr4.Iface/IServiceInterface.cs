@@ -5,7 +5,7 @@ using Meta.Iface;
 
 namespace GenTool_CsDataServerDomAsr4.Iface
 {
-    public interface IServiceInterface : IPackageableElement
+    public interface IServiceInterface : IPortInterface
     {
         ISpecializedMetaCollectionInstance<IVariableDataPrototype> EventList { get; }
         ISpecializedMetaCollectionInstance<IField> FieldList { get; }

@@ -10,6 +10,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         ISpecializedMetaCollectionInstance<ISomeipEventDeployment> EventDeploymentList { get; }
         ISpecializedMetaCollectionInstance<ISomeipFieldDeployment> FieldDeploymentList { get; }
         ISpecializedMetaCollectionInstance<ISomeipMethodDeployment> MethodDeploymentList { get; }
-        IARRef<IReferrable> ServiceInterface { get; }
+        IARRef<IServiceInterface> ServiceInterface { get; }
     }
 }

@@ -9,8 +9,8 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     {
         IApplicationEndpoint ApplicationEndpoint { get; }
         bool ApplicationEndpointSpecified { get; }
-        IARRef<IReferrable> Connector { get; }
+        IARRef<ICommunicationConnector> Connector { get; }
         bool ConnectorSpecified { get; }
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> MulticastConnectorList { get; }
+        ISpecializedMetaCollectionInstance<IARRef<IEthernetCommunicationConnector>> MulticastConnectorList { get; }
     }
 }

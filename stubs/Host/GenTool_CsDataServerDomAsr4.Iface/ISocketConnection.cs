@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISocketConnection : IARObject
     {
-        IARRef<IReferrable> ClientPort { get; }
+        IARRef<ISocketAddress> ClientPort { get; }
         bool ClientPortSpecified { get; }
         ISpecializedMetaCollectionInstance<ISocketConnectionIpduIdentifier> PduList { get; }
     }

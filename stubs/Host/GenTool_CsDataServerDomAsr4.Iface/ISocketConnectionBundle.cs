@@ -8,7 +8,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface ISocketConnectionBundle : IReferrable
     {
         ISpecializedMetaCollectionInstance<ISocketConnection> BundledConnectionList { get; }
-        IARRef<IReferrable> ServerPort { get; }
+        IARRef<ISocketAddress> ServerPort { get; }
         bool ServerPortSpecified { get; }
         ISpecializedMetaCollectionInstance<ISocketConnectionIpduIdentifier> PduList { get; }
     }

@@ -9,8 +9,8 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     {
         AsrInt HeaderId { get; }
         bool HeaderIdSpecified { get; }
-        IARRef<IReferrable> PduTriggering { get; }
+        IARRef<IPduTriggering> PduTriggering { get; }
         bool PduTriggeringSpecified { get; }
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> RoutingGroupList { get; }
+        ISpecializedMetaCollectionInstance<IARRef<ISoAdRoutingGroup>> RoutingGroupList { get; }
     }
 }

@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISomeipEventDeployment : IIdentifiable
     {
-        IARRef<IReferrable> Event { get; }
+        IARRef<IVariableDataPrototype> Event { get; }
         bool EventSpecified { get; }
         AsrInt EventId { get; }
         bool EventIdSpecified { get; }

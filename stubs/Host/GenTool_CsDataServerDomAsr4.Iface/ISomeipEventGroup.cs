@@ -9,6 +9,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     {
         AsrInt EventGroupId { get; }
         bool EventGroupIdSpecified { get; }
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> EventList { get; }
+        ISpecializedMetaCollectionInstance<IARRef<ISomeipEventDeployment>> EventList { get; }
     }
 }

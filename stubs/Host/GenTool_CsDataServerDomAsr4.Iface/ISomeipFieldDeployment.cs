@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISomeipFieldDeployment : IIdentifiable
     {
-        IARRef<IReferrable> Field { get; }
+        IARRef<IField> Field { get; }
         bool FieldSpecified { get; }
         ISomeipMethodDeployment Get { get; }
         bool GetSpecified { get; }

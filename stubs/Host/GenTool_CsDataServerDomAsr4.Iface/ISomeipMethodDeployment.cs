@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISomeipMethodDeployment : IIdentifiable
     {
-        IARRef<IReferrable> Method { get; }
+        IARRef<IClientServerOperation> Method { get; }
         bool MethodSpecified { get; }
         AsrInt MethodId { get; }
         bool MethodIdSpecified { get; }

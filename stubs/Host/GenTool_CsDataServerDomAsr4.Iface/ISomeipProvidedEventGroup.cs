@@ -7,7 +7,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISomeipProvidedEventGroup : IIdentifiable
     {
-        IARRef<IReferrable> EventGroup { get; }
+        IARRef<ISomeipEventGroup> EventGroup { get; }
         bool EventGroupSpecified { get; }
         AsrInt MulticastThreshold { get; }
         bool MulticastThresholdSpecified { get; }

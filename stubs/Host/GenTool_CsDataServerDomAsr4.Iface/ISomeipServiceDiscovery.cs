@@ -9,7 +9,7 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     {
         AsrInt SomeipServiceDiscoveryPort { get; }
         bool SomeipServiceDiscoveryPortSpecified { get; }
-        IARRef<IReferrable> MulticastSdIpAddress { get; }
+        IARRef<INetworkEndpoint> MulticastSdIpAddress { get; }
         bool MulticastSdIpAddressSpecified { get; }
     }
 }

@@ -8,6 +8,8 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface ISomeipServiceVersion : IARObject
     {
         string MajorVersion { get; }
+        bool MajorVersionSpecified { get; }
         string MinorVersion { get; }
+        bool MinorVersionSpecified { get; }
     }
 }

@@ -7,5 +7,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISwComponentType : IPackageableElement
     {
+        ISpecializedMetaCollectionInstance<IPortPrototype> PortList { get; }
     }
 }

@@ -7,13 +7,13 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISwDataDefPropsConditional : IARObject
     {
-        IARRef<IReferrable> BaseType { get; }
+        IARRef<IBaseType> BaseType { get; }
         bool BaseTypeSpecified { get; }
-        IARRef<IReferrable> CompuMethod { get; }
+        IARRef<ICompuMethod> CompuMethod { get; }
         bool CompuMethodSpecified { get; }
-        IARRef<IReferrable> ImplementationDataType { get; }
+        IARRef<IImplementationDataType> ImplementationDataType { get; }
         bool ImplementationDataTypeSpecified { get; }
-        IARRef<IReferrable> Unit { get; }
+        IARRef<IUnit> Unit { get; }
         bool UnitSpecified { get; }
     }
 }

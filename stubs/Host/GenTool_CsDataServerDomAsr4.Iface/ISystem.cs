@@ -8,6 +8,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface ISystem : IPackageableElement
     {
         ISpecializedMetaCollectionInstance<ISystemMapping> MappingList { get; }
-        IAUTOSAR Root { get; }
     }
 }

@@ -7,6 +7,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISystemSignalGroup : IPackageableElement
     {
-        ISpecializedMetaCollectionInstance<IARRef<IReferrable>> SystemSignalList { get; }
+        ISpecializedMetaCollectionInstance<IARRef<ISystemSignal>> SystemSignalList { get; }
     }
 }

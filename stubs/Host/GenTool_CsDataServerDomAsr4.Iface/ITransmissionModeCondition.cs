@@ -7,5 +7,9 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ITransmissionModeCondition : IARObject
     {
+        IDataFilter DataFilter { get; }
+        bool DataFilterSpecified { get; }
+        IARRef<IISignalToIPduMapping> ISignalInIPdu { get; }
+        bool ISignalInIPduSpecified { get; }
     }
 }

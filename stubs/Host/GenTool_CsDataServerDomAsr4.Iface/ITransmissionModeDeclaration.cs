@@ -8,5 +8,9 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface ITransmissionModeDeclaration : IARObject
     {
         ISpecializedMetaCollectionInstance<ITransmissionModeCondition> TransmissionModeConditionList { get; }
+        ITransmissionModeTiming TransmissionModeFalseTiming { get; }
+        bool TransmissionModeFalseTimingSpecified { get; }
+        ITransmissionModeTiming TransmissionModeTrueTiming { get; }
+        bool TransmissionModeTrueTimingSpecified { get; }
     }
 }

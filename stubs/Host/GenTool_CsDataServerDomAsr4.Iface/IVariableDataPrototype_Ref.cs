@@ -5,7 +5,7 @@ using Meta.Iface;
 
 namespace GenTool_CsDataServerDomAsr4.Iface
 {
-    public interface IVariableDataPrototype_Ref : IARRef<IReferrable>
+    public interface IVariableDataPrototype_Ref : IARRef<IVariableDataPrototype>
     {
     }
 }

@@ -173,12 +173,16 @@ namespace GenTool_CsDataServerDomAsr4
             }
             switch (name)
             {
+                case "Self":
+                    return MakeCollection(type, new[] { Wrap(element.Name.LocalName == "NONE" ? null : element, CollectionItemType(type)) });
                 case "AllObjects":
                     return mRoot.Descendants().Where(e => TypeOfTag(e.Name.LocalName) != null).Select(e => (IARObject)Wrap(e, typeof(IARObject))).ToList();
                 case "Value":
                     return Convert(element.Element("VALUE") ?? element, type);
                 case "ShortName":
                     return Text(element.Element("SHORT-NAME"));
+                case "IdType":
+                    return EnumValue(type, element.Name.LocalName);
                 case "AsrPath":
                     return PathOf(element);
                 case "Domain":
@@ -320,7 +324,12 @@ namespace GenTool_CsDataServerDomAsr4
             }
             if (type.IsInterface)
             {
-                // Typed references (IXxx_Ref) are served by the same objects as the other elements.
+                // Typed references (IXxx_Ref) are served by the same objects as the other elements;
+                // a reference read as the object it names is resolved.
+                if (element.Attribute("DEST") != null && !typeof(IARRef).IsAssignableFrom(type))
+                {
+                    return Wrap(Resolve(Text(element)), type);
+                }
                 return Wrap(element, type);
             }
             return null;
@@ -331,7 +340,9 @@ namespace GenTool_CsDataServerDomAsr4
             string key = (text ?? string.Empty).Replace("-", string.Empty).Replace("_", string.Empty);
             foreach (string name in Enum.GetNames(type))
             {
-                if (string.Equals(name.Replace("_", string.Empty), key, StringComparison.OrdinalIgnoreCase))
+                string plain = name.Replace("_", string.Empty);
+                if (string.Equals(plain, key, StringComparison.OrdinalIgnoreCase) ||
+                    plain.StartsWith("e") && string.Equals(plain.Substring(1), key, StringComparison.OrdinalIgnoreCase))
                 {
                     return Enum.Parse(type, name);
                 }

@@ -23,6 +23,16 @@ namespace GenTool_CsDataServerDomAsr4
             mType = type;
         }
 
+        internal XElement Element
+        {
+            get { return mElement; }
+        }
+
+        internal ArxmlDomain Domain
+        {
+            get { return mDomain; }
+        }
+
         public string TypeName
         {
             get { return mType.FullName; }
@@ -50,9 +60,8 @@ namespace GenTool_CsDataServerDomAsr4
                 case "ToString":
                     result = ArxmlDomain.PathOf(mElement);
                     break;
-                case "GetDesc":
-                    XElement paragraph = mElement.Element("DESC") != null ? mElement.Element("DESC").Element("L-2") : null;
-                    result = paragraph != null ? paragraph.Value.Trim() : string.Empty;
+                case "Find":
+                    result = mDomain.Read(mDomain.Resolve((string)call.Args[0]) ?? new XElement("NONE"), "Self", method.ReturnType);
                     break;
                 case "GetType":
                     result = mType;

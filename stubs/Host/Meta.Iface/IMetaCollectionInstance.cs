@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Meta.Iface
 {
-    public interface IMetaCollectionInstance<T> : IEnumerable<T>
+    public interface IMetaCollectionInstance<out T> : IEnumerable<T>
     {
         int Count { get; }
         T this[int index] { get; }

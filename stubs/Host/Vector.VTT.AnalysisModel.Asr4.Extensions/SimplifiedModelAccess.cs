@@ -6,5 +6,11 @@ namespace Vector.VTT.AnalysisModel.Asr4.Extensions
 {
     public static class SimplifiedModelAccess
     {
+        /// <summary>The element a reference names, or null where it names none.</summary>
+        public static IReferrable Object(this IARRef reference)
+        {
+            var typed = reference as IARRef<IReferrable>;
+            return typed != null ? typed.ObjectList.FirstOrDefault() : null;
+        }
     }
 }

@@ -1,0 +1,13 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element CommunicationConnectorRefConditional (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface ICommunicationConnectorRefConditional : IARObject
+    {
+        IARRef<ICommunicationConnector> CommunicationConnector { get; }
+        bool CommunicationConnectorSpecified { get; }
+    }
+}

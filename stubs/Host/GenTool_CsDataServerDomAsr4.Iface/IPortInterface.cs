@@ -1,0 +1,11 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element PortInterface (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface IPortInterface : IPackageableElement
+    {
+    }
+}

@@ -1,0 +1,12 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element SdgContents (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface ISdgContents : IARObject
+    {
+        ISpecializedMetaCollectionInstance<ISd> SdList { get; }
+    }
+}
