@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using GenTool_CsDataServerAsrBase;
@@ -19,6 +18,19 @@ namespace GenTool_CsDataServerDomAsr4
     internal class ArxmlDomain : IDomain, IDisposable
     {
         private static Dictionary<string, Type> mTypesByName;
+
+        /// <summary>
+        /// Properties whose content the file writes inline, in the element itself: the child that
+        /// shows it and the interface that reads it.
+        /// </summary>
+        private static readonly Dictionary<string, KeyValuePair<string, Type>[]> mInline = new Dictionary<string, KeyValuePair<string, Type>[]>
+        {
+            { "BaseTypeDefinition", new[] { new KeyValuePair<string, Type>("BASETYPESIZE", typeof(IBaseTypeDirectDefinition)) } },
+            { "CompuContent", new[] { new KeyValuePair<string, Type>("COMPUSCALES", typeof(ICompuScales)) } },
+            { "CompuScaleContents", new[] { new KeyValuePair<string, Type>("COMPUCONST", typeof(ICompuScaleConstantContents)), new KeyValuePair<string, Type>("COMPURATIONALCOEFFS", typeof(ICompuScaleRationalFormula)) } },
+            { "CompuConstContentType", new[] { new KeyValuePair<string, Type>("VT", typeof(ICompuConstTextContent)) } },
+            { "SdgContentsType", new[] { new KeyValuePair<string, Type>("SD", typeof(ISdgContents)) } },
+        };
 
         private readonly List<IArxmlFile> mFiles = new List<IArxmlFile>();
         private readonly XElement mRoot = new XElement("AUTOSAR", new XElement("AR-PACKAGES"));
@@ -114,22 +126,6 @@ namespace GenTool_CsDataServerDomAsr4
             return mTypesByName.TryGetValue("I" + tag.Replace("-", string.Empty), out result) ? result : null;
         }
 
-        /// <summary>The tag of a property name: ISignalIPdu: I-SIGNAL-I-PDU.</summary>
-        internal static string TagOf(string name)
-        {
-            var builder = new StringBuilder();
-            for (int i = 0; i < name.Length; i++)
-            {
-                char c = name[i];
-                if (i > 0 && char.IsUpper(c) && (!char.IsUpper(name[i - 1]) || (i + 1 < name.Length && char.IsLower(name[i + 1]))))
-                {
-                    builder.Append('-');
-                }
-                builder.Append(char.ToUpperInvariant(c));
-            }
-            return builder.ToString();
-        }
-
         internal object Wrap(XElement element, Type type)
         {
             if (element == null)
@@ -202,7 +198,12 @@ namespace GenTool_CsDataServerDomAsr4
             if (name.EndsWith("Specified") && name.Length > 9)
             {
                 string property = name.Substring(0, name.Length - 9);
-                return Find(element, property) != null || FindList(element, property + "List").Any();
+                return Find(element, property) != null || FindList(element, property + "List").Any() || Inline(element, property) != null;
+            }
+            Type inline = Find(element, name) == null ? Inline(element, name) : null;
+            if (inline != null)
+            {
+                return Wrap(element, inline);
             }
             Type itemType = CollectionItemType(type);
             if (itemType != null)
@@ -214,8 +215,8 @@ namespace GenTool_CsDataServerDomAsr4
 
         private XElement Find(XElement element, string name)
         {
-            string tag = TagOf(name);
-            return element.Element(tag) ?? element.Element(tag + "-REF") ?? element.Element(tag + "-IREF") ?? element.Element(tag + "-TREF");
+            string key = Key(name);
+            return Child(element, key) ?? Child(element, key + "REF") ?? Child(element, key + "IREF") ?? Child(element, key + "TREF");
         }
 
         private IEnumerable<XElement> FindList(XElement element, string name)
@@ -224,18 +225,38 @@ namespace GenTool_CsDataServerDomAsr4
             {
                 name = name.Substring(0, name.Length - 4);
             }
-            string tag = TagOf(name);
-            string[] containers = { tag + "S", tag + "ES", tag.EndsWith("Y") ? tag.Substring(0, tag.Length - 1) + "IES" : null, tag + "-REFS", tag + "-IREFS", tag };
+            string key = Key(name);
+            string[] containers = { key + "S", key + "ES", key.EndsWith("Y") ? key.Substring(0, key.Length - 1) + "IES" : null, key + "REFS", key + "IREFS", key };
             foreach (string container in containers.Where(c => c != null))
             {
-                XElement found = element.Element(container);
+                XElement found = Child(element, container);
                 if (found != null && found.Element("SHORT-NAME") == null && found.HasElements)
                 {
                     return found.Elements();
                 }
             }
-            var direct = element.Elements(tag).Concat(element.Elements(tag + "-REF")).Concat(element.Elements(tag + "-IREF")).ToList();
-            return direct;
+            return element.Elements().Where(e => Key(e.Name.LocalName) == key || Key(e.Name.LocalName) == key + "REF" || Key(e.Name.LocalName) == key + "IREF").ToList();
+        }
+
+        private static Type Inline(XElement element, string name)
+        {
+            KeyValuePair<string, Type>[] candidates;
+            if (mInline.TryGetValue(name, out candidates))
+            {
+                return candidates.Where(c => Child(element, c.Key) != null).Select(c => c.Value).FirstOrDefault();
+            }
+            return null;
+        }
+
+        /// <summary>A name without dashes in upper case: the tags I-PDU-PORT-REF and IPDU-PORT-REF match.</summary>
+        private static string Key(string name)
+        {
+            return name.Replace("-", string.Empty).ToUpperInvariant();
+        }
+
+        private static XElement Child(XElement element, string key)
+        {
+            return element.Elements().FirstOrDefault(e => Key(e.Name.LocalName) == key);
         }
 
         private static Type CollectionItemType(Type type)
