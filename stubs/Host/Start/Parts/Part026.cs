@@ -79,6 +79,10 @@ namespace HostStart
             ILibraryPersistencyProvider provider = LibraryPersistencyProvider.Instance;
             List<IValidationIssue> issues;
             provider.CompleteLibrary(library, out issues);
+            foreach (IValidationIssue issue in issues ?? new List<IValidationIssue>())
+            {
+                Console.WriteLine("  Complete: {0}: {1}", issue.Severity, issue.Description);
+            }
             Console.WriteLine("Store {0}: {1}", part.FilePath, provider.StoreLibraryPartToFile(library, part));
             return result.Result == ImportResultType.Success ? 0 : 1;
         }

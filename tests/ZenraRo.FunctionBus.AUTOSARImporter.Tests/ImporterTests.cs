@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GenTool_CsDataServerDomAsr4.Iface;
+using Xunit;
+using ZenraRo.FunctionBus.AUTOSARImporter.Interface;
+
+namespace ZenraRo.FunctionBus.AUTOSARImporter.Tests
+{
+    using ZenraRo.FunctionBus.Editing;
+
+    public class ImporterTests
+    {
+        private static readonly string Classic = Path.Combine(Path.GetDirectoryName(typeof(ImporterTests).Assembly.Location), "Files", "Classic.arxml");
+        private static readonly string Adaptive = Path.Combine(Path.GetDirectoryName(typeof(ImporterTests).Assembly.Location), "Files", "Adaptive.arxml");
+
+        private static IAUTOSARImporter PreImport(string file, out ImportParameters parameters)
+        {
+            IAUTOSARImporter importer = new ImporterModule().CreateAUTOSARImporter();
+            Assert.Equal(ImportResultType.Success, importer.PreImport(new[] { file }, out parameters).Result);
+            return importer;
+        }
+
+        private static IFunctionBusLibrary Import(string file, out IImportResult result)
+        {
+            ImportParameters parameters;
+            IAUTOSARImporter importer = PreImport(file, out parameters);
+            IFunctionBusLibrary library = GeneralApiModelFactory.CreateFunctionBusLibrary();
+            ILibraryPart part = GeneralApiModelFactory.CreateLibraryPart();
+            library.Parts.AddElement(part);
+            ImportParameters adapted;
+            result = importer.Import(parameters, new LibraryParameters { FBLibrary = library, LibraryPart = part }, out adapted);
+            return library;
+        }
+
+        private static IEnumerable<ICommunicationObject> AllObjects(IEnumerable<INamespace> namespaces)
+        {
+            return namespaces.SelectMany(n => n.CommunicationObjects.Concat(AllObjects(n.Subnamespaces)));
+        }
+
+        [Fact]
+        public void FileVersionsAndGrouping()
+        {
+            IAUTOSARImporter importer = new ImporterModule().CreateAUTOSARImporter();
+
+            var infos = importer.GetFileInfos(new[] { Classic, Adaptive });
+
+            Assert.Equal(new[] { "4-2-2", "00044" }, infos.Select(i => i.Version));
+            Assert.True(importer.SupportGrouping(new[] { Classic }));
+            Assert.False(importer.SupportGrouping(new[] { Classic, Adaptive }));
+        }
+
+        [Fact]
+        public void PreImportListsClustersAndPduTypes()
+        {
+            ImportParameters parameters;
+            PreImport(Classic, out parameters);
+
+            IClusterInfo cluster = parameters.Clusters.Single();
+            Assert.Equal("Eth", cluster.ShortName);
+            Assert.Equal(ProtocolType.ProtocolType_Ethernet, cluster.Protocol);
+            Assert.Equal("EthChannel", cluster.Channels.Single().ShortName);
+            Assert.Equal(new[] { "ISignalIPdu", "NmPdu", "SecuredIPdu" }, parameters.PDUTypes.Where(p => p.EnabledForImport).Select(p => p.ShortName));
+        }
+
+        [Fact]
+        public void PreImportRefusesDomainsOfAnotherKind()
+        {
+            ImportParameters parameters;
+            IImportResult result = new ImporterModule().CreateAUTOSARImporter().PreImport(new object[] { "no domain" }, out parameters);
+
+            Assert.Equal(ImportResultType.Failed, result.Result);
+        }
+
+        [Fact]
+        public void CancelAndResetReleaseTheDomains()
+        {
+            ImportParameters parameters;
+            IAUTOSARImporter importer = PreImport(Classic, out parameters);
+            IDomain domain = ((List<IDomain>)importer.Domains).Single();
+
+            importer.CancelPreImport();
+            Assert.True(domain.TryToCancelCurrentOperation);
+            importer.Reset();
+
+            Assert.Empty((List<IDomain>)importer.Domains);
+            ImportParameters adapted;
+            Assert.Equal(ImportResultType.Failed, importer.Import(parameters, new LibraryParameters(), out adapted).Result);
+        }
+
+        [Fact]
+        public void MergeKeepsTheOldChoices()
+        {
+            ImportParameters oldParameters;
+            ImportParameters newParameters;
+            PreImport(Classic, out oldParameters);
+            IAUTOSARImporter importer = PreImport(Classic, out newParameters);
+            ((ClusterInfo)oldParameters.Clusters.Single()).EnabledForImport = false;
+            oldParameters.DummyServiceFEPName = "Tester";
+
+            ImportParameters merged;
+            Assert.True(importer.MergeImportParameter(oldParameters, newParameters, out merged));
+
+            Assert.False(merged.Clusters.Single().EnabledForImport);
+            Assert.Equal("Tester", merged.DummyServiceFEPName);
+        }
+
+        [Fact]
+        public void ImportClassicCreatesServiceWithPduAndParticipants()
+        {
+            IImportResult result;
+            IFunctionBusLibrary library = Import(Classic, out result);
+
+            Assert.Equal(ImportResultType.Success, result.Result);
+            var service = AllObjects(library.Namespaces).OfType<IService>().Single();
+            Assert.Equal("SpeedService", service.Name);
+            Assert.Equal("SpeedPdu", service.PDUs.Single().Name);
+            Assert.Equal(new[] { "Env", "Server" }, service.SourceFEPs.Concat(service.TargetFEPs).Select(f => f.Name).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void ImportAdaptiveCreatesServiceWithEvent()
+        {
+            IImportResult result;
+            IFunctionBusLibrary library = Import(Adaptive, out result);
+
+            Assert.Equal(ImportResultType.Success, result.Result);
+            var service = AllObjects(library.Namespaces).OfType<IService>().Single();
+            Assert.Equal("Speedometer", service.Name);
+            Assert.Equal("Speed", service.Events.Single().Name);
+        }
+    }
+}
