@@ -13,6 +13,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Tests
     public class ImporterTests
     {
         private static readonly string Classic = Path.Combine(Path.GetDirectoryName(typeof(ImporterTests).Assembly.Location), "Files", "Classic.arxml");
+        private static readonly string Swc = Path.Combine(Path.GetDirectoryName(typeof(ImporterTests).Assembly.Location), "Files", "Swc.arxml");
         private static readonly string Adaptive = Path.Combine(Path.GetDirectoryName(typeof(ImporterTests).Assembly.Location), "Files", "Adaptive.arxml");
 
         private static IAUTOSARImporter PreImport(string file, out ImportParameters parameters)
@@ -22,10 +23,11 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Tests
             return importer;
         }
 
-        private static IFunctionBusLibrary Import(string file, out IImportResult result)
+        private static IFunctionBusLibrary Import(string file, out IImportResult result, AutosarLayer layer = AutosarLayer.Communication)
         {
             ImportParameters parameters;
             IAUTOSARImporter importer = PreImport(file, out parameters);
+            parameters.AutosarLayerToImport = layer;
             IFunctionBusLibrary library = GeneralApiModelFactory.CreateFunctionBusLibrary();
             ILibraryPart part = GeneralApiModelFactory.CreateLibraryPart();
             library.Parts.AddElement(part);
@@ -129,6 +131,19 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Tests
             var service = AllObjects(library.Namespaces).OfType<IService>().Single();
             Assert.Equal("Speedometer", service.Name);
             Assert.Equal("Speed", service.Events.Single().Name);
+        }
+
+        [Fact]
+        public void ImportSwcLayerConnectsTheEcusOfThePorts()
+        {
+            IImportResult result;
+            IFunctionBusLibrary library = Import(Swc, out result, AutosarLayer.SWC);
+
+            Assert.Equal(ImportResultType.Success, result.Result);
+            var signal = AllObjects(library.Namespaces).OfType<ISignal>().Single();
+            Assert.Equal("Speed", signal.Name);
+            Assert.Equal("SensorEcu", signal.SourceFEPs.Single().Name);
+            Assert.Equal("DisplayEcu", signal.TargetFEPs.Single().Name);
         }
     }
 }

@@ -255,11 +255,12 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
         }
 
         /// <summary>
-        /// Attaches a tag without a duplicate check. Null or empty paths are ignored.
+        /// Attaches a tag without a duplicate check. Null or empty paths and a FEP that was not
+        /// created (its name is taken) are ignored.
         /// </summary>
         public void CreateAutosarImporterProviderForFEP(IFunctionalEndPoint fep, string asrPath, LayerType layer, DefinitionProvider creator = cDefaultImporterProviderCreator)
         {
-            if (String.IsNullOrEmpty(asrPath))
+            if (fep == null || String.IsNullOrEmpty(asrPath))
                 return;
             fep.AddAdditionalInfo(CreateAutosarImporterProvider(asrPath, layer, creator));
         }
