@@ -122,6 +122,18 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Tests
         }
 
         [Fact]
+        public void ImportClassicFillsTheSomeIpBinding()
+        {
+            IImportResult result;
+            IFunctionBusLibrary library = Import(Classic, out result);
+
+            ISOMEIPBinding binding = library.ProviderInfo.OfType<ISOMEIPBinding>().Single();
+            Assert.Equal(4660u, binding.ServiceConfigs.Single().ServiceId);
+            Assert.Single(binding.AEPs);
+            Assert.Single(binding.NEPs);
+        }
+
+        [Fact]
         public void ImportAdaptiveCreatesServiceWithEvent()
         {
             IImportResult result;
