@@ -7,7 +7,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IApplicationError : IIdentifiable
     {
-        AsrInt ErrorCode { get; }
-        bool ErrorCodeSpecified { get; }
     }
 }

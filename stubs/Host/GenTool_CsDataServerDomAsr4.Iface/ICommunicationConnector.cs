@@ -9,6 +9,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     {
         IARRef<ICommunicationController> CommController { get; }
         bool CommControllerSpecified { get; }
-        ISpecializedMetaCollectionInstance<ICommConnectorPort> EcuCommPortInstanceList { get; }
     }
 }

@@ -9,7 +9,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     {
         ICompuNominatorDenominator CompuNumerator { get; }
         bool CompuNumeratorSpecified { get; }
-        ICompuNominatorDenominator CompuDenominator { get; }
-        bool CompuDenominatorSpecified { get; }
     }
 }

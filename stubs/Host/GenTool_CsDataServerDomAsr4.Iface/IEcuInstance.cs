@@ -7,7 +7,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IEcuInstance : IPackageableElement
     {
-        ISpecializedMetaCollectionInstance<ICommunicationController> CommControllerList { get; }
-        ISpecializedMetaCollectionInstance<ICommunicationConnector> ConnectorList { get; }
     }
 }

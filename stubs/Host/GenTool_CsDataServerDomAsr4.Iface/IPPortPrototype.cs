@@ -8,7 +8,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface IPPortPrototype : IPortPrototype
     {
         ISpecializedMetaCollectionInstance<IPPortComSpec> ProvidedComSpecList { get; }
-        IARRef<IPortInterface> ProvidedInterface { get; }
-        bool ProvidedInterfaceSpecified { get; }
     }
 }

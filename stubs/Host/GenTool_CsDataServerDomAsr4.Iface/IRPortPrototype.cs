@@ -8,7 +8,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     public interface IRPortPrototype : IPortPrototype
     {
         ISpecializedMetaCollectionInstance<IRPortComSpec> RequiredComSpecList { get; }
-        IARRef<IPortInterface> RequiredInterface { get; }
-        bool RequiredInterfaceSpecified { get; }
     }
 }

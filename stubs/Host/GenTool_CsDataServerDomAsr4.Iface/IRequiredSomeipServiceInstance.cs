@@ -7,9 +7,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IRequiredSomeipServiceInstance : IAdaptivePlatformServiceInstance
     {
-        AsrInt RequiredServiceInstanceId { get; }
-        bool RequiredServiceInstanceIdSpecified { get; }
-        ISpecializedMetaCollectionInstance<ISomeipRequiredEventGroup> RequiredEventGroupList { get; }
         ISomeipSdClientServiceInstanceConfig SdClientConfig { get; }
         bool SdClientConfigSpecified { get; }
     }

@@ -7,6 +7,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISOMEIPTransformationISignalProps : ITransformationISignalProps
     {
-        ISpecializedMetaCollectionInstance<ISOMEIPTransformationISignalPropsConditional> SOMEIPTransformationISignalPropsVariantList { get; }
     }
 }

@@ -11,7 +11,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
         bool SystemSignalSpecified { get; }
         IARRef<IApplicationRecordElement> ApplicationRecordElement { get; }
         bool ApplicationRecordElementSpecified { get; }
-        IARRef<IImplementationDataTypeElement> ImplementationRecordElement { get; }
-        bool ImplementationRecordElementSpecified { get; }
     }
 }

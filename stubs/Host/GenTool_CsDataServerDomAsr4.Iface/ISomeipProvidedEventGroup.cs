@@ -7,8 +7,6 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface ISomeipProvidedEventGroup : IIdentifiable
     {
-        IARRef<ISomeipEventGroup> EventGroup { get; }
-        bool EventGroupSpecified { get; }
         AsrInt MulticastThreshold { get; }
         bool MulticastThresholdSpecified { get; }
     }

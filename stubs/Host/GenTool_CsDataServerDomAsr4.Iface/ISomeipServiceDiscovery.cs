@@ -9,7 +9,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
     {
         AsrInt SomeipServiceDiscoveryPort { get; }
         bool SomeipServiceDiscoveryPortSpecified { get; }
-        IARRef<INetworkEndpoint> MulticastSdIpAddress { get; }
-        bool MulticastSdIpAddressSpecified { get; }
     }
 }

@@ -7,7 +7,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IUnit : IPackageableElement
     {
-        string DisplayName { get; }
-        bool DisplayNameSpecified { get; }
     }
 }

@@ -7,7 +7,5 @@ namespace GenTool_CsDataServerDomAsr4.Iface
 {
     public interface IVlanMembership : IARObject
     {
-        IARRef<IReferrable> VlanRef { get; }
-        bool VlanRefSpecified { get; }
     }
 }
