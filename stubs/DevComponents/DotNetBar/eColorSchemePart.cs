@@ -7,6 +7,9 @@ namespace DevComponents.DotNetBar
         BarDockedBackground,
         ItemText,
         PanelBorder,
-        PanelText
+        PanelText,
+        BarDockedBorder,
+        PanelBackground,
+        ItemBorder
     }
 }
