@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using ZenraRo.FunctionBus.AUTOSARImporter.Common;
 using ZenraRo.FunctionBus.AUTOSARImporter.Interface;
-using ZenraRo.FunctionBus.Editing;
 
 using GenTool_CsDataServerDomAsr4.Iface;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// This class provides common functions for the model mapping classes of FunctionBus.AUTOSARImporter.Com
     /// </summary>
@@ -131,12 +131,12 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
                 }
                 //Map data types
                 IAutosarDataType dataType = clientServerParam.Type.ResolveLink<IAutosarDataType>();
-                ISemanticDataType semanticDataType = mDataTypeConverter.GetType(dataType, mModelFactory, mModelFactory.RootNsDataTypesCOM);
+                ISemanticDataType semanticDataType = mDataTypeConverter.GetType(dataType, mModelFactory, mModelFactory.RootNsDataTypesCOM, false);
                 // When the type cannot be converted, the parameter falls back to an 8-bit int type
                 // so it is still created.
                 if (semanticDataType == null)
                 {
-                    IIntDataType defaultType = mFBLibrary.PredefinedDataTypeFactory.GetIntDataType(false, 8u);
+                    IIntegerDataType defaultType = mFBLibrary.PredefinedDataTypeFactory.GetIntDataType(false, 8u);
                     semanticDataType = mDataTypeConverter.CreateSemanticDataType(defaultType);
                 }
 

@@ -1,0 +1,15 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element PduTriggering (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface IPduTriggering : IIdentifiable
+    {
+        IARRef<IPdu> IPdu { get; }
+        bool IPduSpecified { get; }
+        ISpecializedMetaCollectionInstance<IARRef<IIPduPort>> IPduPortList { get; }
+        ISpecializedMetaCollectionInstance<IISignalTriggeringRefConditional> ISignalTriggeringList { get; }
+    }
+}
