@@ -33,9 +33,11 @@ namespace DevComponents.DotNetBar
                 }
             }
         }
+        public string OptionGroup { get; set; } = "";
 
+        public int ImagePaddingHorizontal { get; set; }
+
+        public bool ThemeAware { get; set; }
         public eButtonStyle ButtonStyle { get; set; }
-
-        public string OptionGroup { get; set; }
     }
 }

@@ -81,5 +81,5 @@ namespace DevComponents.DotNetBar
             args.EventSource = source;
             ExpandedChanged?.Invoke(this, args);
         }
-}
+    }
 }

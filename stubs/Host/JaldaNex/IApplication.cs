@@ -48,6 +48,16 @@ namespace JaldaNex
         /// </summary>
         object GetSymbolSelectionDialog();
 
+        /// <summary>
+        /// The host's system variables.
+        /// </summary>
+        ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager();
+
+        /// <summary>
+        /// The host's user interface helpers.
+        /// </summary>
+        IUtilityFunctions UtilityFunctions { get; }
+
         IConfiguredEventFactory ConfiguredEventFactory { get; }
 
         IMeasurement Measurement { get; }

@@ -23,6 +23,11 @@ namespace JaldaNex
         /// </summary>
         bool IsRealMode { get; }
 
+        /// <summary>
+        /// True when the host runs online (with a bus), false in offline mode.
+        /// </summary>
+        bool IsOnline { get; }
+
         string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue);
     }
 }

@@ -97,6 +97,16 @@ namespace HostStart
             return null;
         }
 
+        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        {
+            return null;
+        }
+
+        public IUtilityFunctions UtilityFunctions
+        {
+            get { return null; }
+        }
+
         /// <summary>
         /// No configured events here (the AFDX filter block's host, Part006, has its own).
         /// </summary>

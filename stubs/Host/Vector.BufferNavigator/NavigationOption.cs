@@ -1,4 +1,5 @@
-// Stand-in for the maker's buffer navigator control library (namespace Vector.BufferNavigator).
+// Stand-in for the maker's buffer navigator control library (namespace Vector.BufferNavigator): where a
+// navigation moves the view buffer; the names of both of its callers' versions, same meaning same value.
 namespace Vector.BufferNavigator
 {
     /// <summary>
@@ -12,6 +13,13 @@ namespace Vector.BufferNavigator
         NewestEvent,
         OldestEvent,
         SelectedTime,
-        LoadView
+        LoadView,
+        eMoveToViewBufferMidTimestamp,
+        eMoveToViewBufferMidTimestampInverse,
+        eCancel = Cancel,
+        eMoveToViewBufferOldestTimestamp = OldestEvent,
+        eMoveToViewBufferNewestTimestamp = NewestEvent,
+        eUserDefinedTimestamp = SelectedTime,
+        eReloadViewBuffer = LoadView
     }
 }

@@ -27,7 +27,7 @@ namespace Vector.SymbolSelection.Controls
             mList.Format += delegate(object sender, ListControlConvertEventArgs e)
             {
                 SymbolSelectionItem item = (SymbolSelectionItem)e.ListItem;
-                e.Value = item.DatabaseName + "::" + item.MessageName;
+                e.Value = !string.IsNullOrEmpty(item.FullName) ? item.FullName : item.DatabaseName + "::" + item.MessageName;
             };
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
             Button apply = new Button { Text = "Apply", Dock = DockStyle.Right };
@@ -76,6 +76,10 @@ namespace Vector.SymbolSelection.Controls
                 {
                     continue;
                 }
+                if ((SelectableSymbolTypes & (SymbolTypes.Signal | SymbolTypes.SysVar | SymbolTypes.EnvVar)) != 0 && item.ItemType == SymbolItemType.SymbolItemType_Message)
+                {
+                    continue;
+                }
                 if (Options.VisibleBusTypes == BusTypes.LIN && item.BusType != BusType.LIN)
                 {
                     continue;
@@ -84,5 +88,10 @@ namespace Vector.SymbolSelection.Controls
             }
             base.OnLoad(e);
         }
+
+        /// <summary>
+        /// Whether the Apply button is offered.
+        /// </summary>
+        public bool ShowApplyButton { get; set; } = true;
     }
 }

@@ -124,5 +124,15 @@ namespace HostStart.Afdx006
         {
             info.SetType(typeof(AfdxApplicationReference));
         }
+
+        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        {
+            return null;
+        }
+
+        public IUtilityFunctions UtilityFunctions
+        {
+            get { return null; }
+        }
     }
 }

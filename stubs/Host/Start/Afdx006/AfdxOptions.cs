@@ -32,5 +32,10 @@ namespace HostStart.Afdx006
         {
             return defaultValue;
         }
+
+        public bool IsOnline
+        {
+            get { return true; }
+        }
     }
 }

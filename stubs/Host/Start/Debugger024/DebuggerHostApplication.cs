@@ -61,6 +61,18 @@ namespace HostStart.Debugger024
         }
 
         /// <summary>
+        /// The system variables (none defined).
+        /// </summary>
+        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        {
+            return mSystemVariables;
+        }
+
+        private readonly ZenraRo.SystemVariables.SystemVariablesManager mSystemVariables = new ZenraRo.SystemVariables.SystemVariablesManager();
+
+        public IUtilityFunctions UtilityFunctions { get; } = new HostStart.Lin.HostUtilityFunctions();
+
+        /// <summary>
         /// No configured events here (the AFDX filter block's host, Part006, has its own).
         /// </summary>
         public IConfiguredEventFactory ConfiguredEventFactory

@@ -26,6 +26,14 @@ namespace HostStart.Debugger024
         }
 
         /// <summary>
+        /// Online mode (with a bus).
+        /// </summary>
+        public bool IsOnline
+        {
+            get { return true; }
+        }
+
+        /// <summary>
         /// The host's setting files are not here: every entry has its default.
         /// </summary>
         public string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue)

@@ -250,5 +250,29 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             PostEditor();
         }
+        /// <summary>The stand-in shows no group rows: every row is a data row.</summary>
+        public bool IsGroupRow(int rowHandle)
+        {
+            return false;
+        }
+
+        public int GetChildRowCount(int rowHandle)
+        {
+            return 0;
+        }
+
+        public int GetChildRowHandle(int rowHandle, int childIndex)
+        {
+            return GridControl.InvalidRowHandle;
+        }
+
+        public int GetParentRowHandle(int rowHandle)
+        {
+            return GridControl.InvalidRowHandle;
+        }
+
+        public void ExpandGroupRow(int rowHandle)
+        {
+        }
     }
 }
