@@ -201,4 +201,21 @@ public class FilterBlockTests
             loaded.Dispose();
         }
     }
+
+    [Fact]
+    public void PastedTracePacket_AddsItsMessage()
+    {
+        using (Harness h = new Harness())
+        {
+            JaldaNex.DataExchange.ExchangeDataList list = new JaldaNex.DataExchange.ExchangeDataList();
+            list.AddSymbolicData(new JaldaNex.SymbolSelectionItem { ItemType = JaldaNex.SymbolItemType.Message, ID = (0x0201 << 16) | 0x30 }, null);
+            JaldaNex.DataExchange.DragAndDrop.DragDataList(list);
+            JaldaNex.DataExchange.Clipboard.Data = JaldaNex.DataExchange.DragAndDrop.LastDragData;
+
+            Call(Get(h.Control, "mMessageFilterView"), "PasteToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            MessageCondition condition = h.Conditions.OfType<MessageCondition>().Single();
+            Assert.Equal((0x0201u << 16) | 0x30u, condition.MessageID);
+        }
+    }
 }

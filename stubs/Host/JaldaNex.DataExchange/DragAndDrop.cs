@@ -38,7 +38,13 @@ namespace JaldaNex.DataExchange
             if (list != null)
             {
                 foreach (SymbolSelectionItem item in list.Items)
-                    client.ProcessSymbolicInfo(item, null, null, 0);
+                {
+                    // A frame client (packets from a trace) takes each symbol with its frame.
+                    if (client is IFrameDataExchangeClient frameClient)
+                        frameClient.ProcessSymbolicInfoWithFrameData(item, new FrameData(), null, null, System.IntPtr.Zero);
+                    else
+                        client.ProcessSymbolicInfo(item, null, null, 0);
+                }
             }
             client.DataProcessingEnded();
         }
