@@ -1,10 +1,7 @@
 using System.Linq;
-using JaldaNex.Backend.DatamodelWrapper;
 using ZenraRo.BBGUI.SomeIP.DatamodelWrapper;
 using ZenraRo.BBGUI.SomeIP.Properties;
 using ZenraRo.FunctionBus.Editing;
-using ZenraRo.FunctionBus.SOMEIPBinding.Editing;
-using ZenraRo.FunctionBus.SOMEIPBinding.ModelEntities;
 
 namespace ZenraRo.BBGUI.SomeIP
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ZenraRo.BBGUI.SomeIP.DatamodelWrapper;
 using ZenraRo.FunctionBus.Editing;
+using FEPState = ZenraRo.FunctionBus.FEPState;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;

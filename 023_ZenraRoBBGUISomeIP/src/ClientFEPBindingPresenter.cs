@@ -1,5 +1,6 @@
 using System;
 using ZenraRo.FunctionBus.Editing;
+using FEPState = ZenraRo.FunctionBus.FEPState;
 using ZenraRo.BBGUI.SomeIP.DatamodelWrapper;
 using ZenraRo.BBGUI.SomeIP.Properties;
 

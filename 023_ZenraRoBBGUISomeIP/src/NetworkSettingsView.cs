@@ -109,10 +109,10 @@ namespace ZenraRo.BBGUI.SomeIP
 			mController = new NetworkSettingsController(mSomeIPConfigurationProvider);
 
 			// AEP Proxy Control
-			mAEPProxyGridGeneralService = new Common.DevExpress.XtraGridGeneralService(mGridViewAEPProxy);
+			mAEPProxyGridGeneralService = new Vector.Common.DevExpress.XtraGridGeneralService(mGridViewAEPProxy);
 
 			// Network Item Control
-			mTreeListGeneralService = new Common.DevExpress.XtraTreeListGeneralService(mTreeListElements);
+			mTreeListGeneralService = new Vector.Common.DevExpress.XtraTreeListGeneralService(mTreeListElements);
 
 			// Data Sources
 			mGridControlAEPProxy.DataSource = mController.AEPProxyPresenterList;
@@ -233,7 +233,7 @@ namespace ZenraRo.BBGUI.SomeIP
 			mAEPProxyGridGeneralService.InitAppearance();
 			mTreeListGeneralService.InitAppearance();
 
-			mTreeListElements.SetMinColumnWidths();
+			mTreeListGeneralService.SetMinColumnWidths();
 
 			mTreeListElements.SelectImageList = GlobalImageCollection.Instance;
 
@@ -1328,7 +1328,7 @@ namespace ZenraRo.BBGUI.SomeIP
 			mGridViewAEPProxy.OptionsSelection.MultiSelect = true;
 			mGridViewAEPProxy.OptionsView.EnableAppearanceEvenRow = true;
 			mGridViewAEPProxy.OptionsView.NewItemRowPosition = NewItemRowPosition.Bottom;
-			mGridViewAEPProxy.OptionsView.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
+			mGridViewAEPProxy.OptionsView.ShowButtonMode = DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum.ShowAlways;
 			mGridViewAEPProxy.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.Never;
 			mGridViewAEPProxy.OptionsView.ShowGroupPanel = false;
 			mGridViewAEPProxy.OptionsView.ShowIndicator = false;

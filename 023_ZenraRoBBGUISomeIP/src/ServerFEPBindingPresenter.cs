@@ -1,5 +1,6 @@
 using ZenraRo.BBGUI.SomeIP.DatamodelWrapper;
 using ZenraRo.FunctionBus.Editing;
+using FEPState = ZenraRo.FunctionBus.FEPState;
 
 namespace ZenraRo.BBGUI.SomeIP
 {

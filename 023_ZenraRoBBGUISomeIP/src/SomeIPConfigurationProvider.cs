@@ -8,6 +8,10 @@ using ZenraRo.BBGUI.SomeIP.DatamodelWrapper;
 using ZenraRo.FunctionBus;
 using ZenraRo.FunctionBus.Editing;
 using ISOMEIPBinding = ZenraRo.FunctionBus.Editing.ISOMEIPBinding;
+using IFunctionBusLibrary = ZenraRo.FunctionBus.Editing.IFunctionBusLibrary;
+using ILibraryPart = ZenraRo.FunctionBus.Editing.ILibraryPart;
+using ICommunicationObject = ZenraRo.FunctionBus.Editing.ICommunicationObject;
+using IServiceFEP = ZenraRo.FunctionBus.Editing.IServiceFEP;
 
 namespace ZenraRo.BBGUI.SomeIP
 {

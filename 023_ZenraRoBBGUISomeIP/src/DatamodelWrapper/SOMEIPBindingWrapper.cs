@@ -774,7 +774,7 @@ namespace ZenraRo.BBGUI.SomeIP.DatamodelWrapper
             newSerializationConfigTag.Name = "SerializationConfig_1";
             newSerializationConfigTag.LengthFieldBitLength = 0;
             newSerializationConfigTag.Alignment = 8;
-            newSerializationConfigTag.ByteOrder = ByteOrderType.BigEndian;
+            newSerializationConfigTag.ByteOrder = ByteOrderType.MostSignificantFirst;
 
             VSerializationConfig newClientSerializationConfig = new VSerializationConfig(newSerializationConfigTag, mSomeIPBinding);
             return newClientSerializationConfig;

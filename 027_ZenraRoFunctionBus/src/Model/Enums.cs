@@ -162,6 +162,8 @@ namespace ZenraRo.FunctionBus
         Invalid = 12,
         SomeIPServiceInterfaceDefinition = 13,
         CanFDDatabase = 14,
+        ClientBindingProvided = 15,
+        SomeIPBindingProvided = 16,
     }
 
     public enum DataTypeType
@@ -403,6 +405,12 @@ namespace ZenraRo.FunctionBus
         Real = 10,
         Simulated = 11,
         VTT = 12,
+        Enabled = Active,
+        Glued = Connected,
+        CONNECTED = Connected,
+        Unconnected = 13,
+        Unglued = Unconnected,
+        UNCONNECTED = Unconnected,
     }
 
     public enum IssueEmitterType

@@ -7,5 +7,7 @@ namespace DevExpress.LookAndFeel
         public string SkinName { get; set; } = "";
         public bool UseDefaultLookAndFeel { get; set; } = true;
         public bool UseWindowsXPTheme { get; set; }
+    
+        public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
     }
 }

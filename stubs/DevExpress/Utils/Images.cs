@@ -46,5 +46,12 @@ namespace DevExpress.Utils
             base.ClearItems();
             mKeys.Clear();
         }
+    
+        /// <summary>Adds an image and returns its index.</summary>
+        public new int Add(Image image)
+        {
+            base.Add(image);
+            return Count - 1;
+        }
     }
 }

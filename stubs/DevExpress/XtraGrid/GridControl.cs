@@ -357,5 +357,7 @@ namespace DevExpress.XtraGrid
             }
             (mMainView as ColumnView)?.RefreshData();
         }
+    
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
     }
 }

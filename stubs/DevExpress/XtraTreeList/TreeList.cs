@@ -116,9 +116,9 @@ namespace DevExpress.XtraTreeList
             return nodes.Add(nodeData as object[] ?? new[] { nodeData });
         }
 
-        public object GetDataRecordByNode(TreeListNode node)
+        public virtual object GetDataRecordByNode(TreeListNode node)
         {
-            return node?.Tag ?? node;
+            return mData != null && node != null ? mData.GetDataRow(node.Id) : node?.Tag ?? node;
         }
 
         public int GetVisibleIndexByNode(TreeListNode node)
@@ -245,6 +245,7 @@ namespace DevExpress.XtraTreeList
                 Selection.Clear();
             }
             Selection.Add(node);
+            OnSelectionChanged();
             if (node != mLastFocusedNode)
             {
                 TreeListNode old = mLastFocusedNode;
@@ -308,6 +309,271 @@ namespace DevExpress.XtraTreeList
                 HideEditor();
                 e.Handled = true;
             }
+        }
+    
+        private object mDataSource;
+        private DevExpress.XtraTreeList.Data.TreeListData mData;
+        private int mReloadLock;
+        private bool mReloadPending;
+        private BindingContext mOwnBindingContext;
+
+        public event EventHandler SelectionChanged;
+        public event EventHandler StartSorting;
+        public event CustomDrawNodeImagesEventHandler CustomDrawNodeImages;
+
+        /// <summary>Field of a record that is its key (bound mode).</summary>
+        public string KeyFieldName { get; set; } = "ID";
+
+        /// <summary>Field of a record that holds its parent's key (bound mode).</summary>
+        public string ParentFieldName { get; set; } = "ParentID";
+
+        /// <summary>Images of the nodes (an ImageCollection or ImageList); CustomDrawNodeImages picks the index.</summary>
+        public object SelectImageList
+        {
+            get { return mSelectImageList; }
+            set
+            {
+                mSelectImageList = value;
+                ImageList = ToImageList(value);
+                UpdateNodeImages(Nodes);
+            }
+        }
+
+        private object mSelectImageList;
+
+        public int FixedLineWidth { get; set; }
+        public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
+        public TreeListOptionsNavigation OptionsNavigation { get; } = new TreeListOptionsNavigation();
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+        public TreeListNodesIterator NodesIterator => new TreeListNodesIterator(this);
+        public int VisibleNodesCount => GetVisibleNodes().Count;
+
+        protected DevExpress.XtraTreeList.Data.TreeListData Data => mData;
+        protected DevExpress.XtraTreeList.Data.TreeListVirtualDataHelper VirtualDataHelper { get; } = new DevExpress.XtraTreeList.Data.TreeListVirtualDataHelper();
+
+        /// <summary>The currency manager of the data source (null when unbound).</summary>
+        protected CurrencyManager CurrencyManager
+        {
+            get
+            {
+                if (mDataSource == null)
+                {
+                    return null;
+                }
+                BindingContext context = BindingContext ?? (mOwnBindingContext ?? (mOwnBindingContext = new BindingContext()));
+                return context[mDataSource] as CurrencyManager;
+            }
+        }
+
+        /// <summary>A list (or list source) of records; nodes hang under the record their ParentFieldName names.</summary>
+        public object DataSource
+        {
+            get { return mDataSource; }
+            set
+            {
+                if (mDataSource is IBindingList oldList)
+                {
+                    oldList.ListChanged -= DataSource_ListChanged;
+                }
+                mDataSource = value;
+                if (mDataSource is IBindingList newList)
+                {
+                    newList.ListChanged += DataSource_ListChanged;
+                }
+                ReloadNodes();
+            }
+        }
+
+        public void LockReloadNodes()
+        {
+            mReloadLock++;
+        }
+
+        public void UnlockReloadNodes()
+        {
+            if (mReloadLock > 0 && --mReloadLock == 0 && mReloadPending)
+            {
+                ReloadNodes();
+            }
+        }
+
+        /// <summary>Builds the nodes from the data source again.</summary>
+        public void RefreshDataSource()
+        {
+            ReloadNodes();
+        }
+
+        public TreeListNode FindNodeByKeyID(object keyID)
+        {
+            return FindNode(Nodes, n => keyID != null && Equals(n.GetValue(KeyFieldName), keyID));
+        }
+
+        public TreeListNode FindNodeByID(int nodeID)
+        {
+            return FindNode(Nodes, n => n.Id == nodeID);
+        }
+
+        public void SetFocusedNode(TreeListNode node)
+        {
+            FocusedNode = node;
+        }
+
+        public int GetNodeIndex(TreeListNode node)
+        {
+            return node == null ? -1 : (node.ParentNode != null ? node.ParentNode.Nodes : Nodes).IndexOf(node);
+        }
+
+        public void BestFitColumns()
+        {
+        }
+
+        protected virtual DevExpress.XtraTreeList.Data.TreeListData CreateData()
+        {
+            var helper = new DevExpress.XtraTreeList.Data.TreeListDataHelper(this);
+            CurrencyManager manager = CurrencyManager;
+            return manager != null ? new DevExpress.XtraTreeList.Data.ListData(helper, manager.List) : (DevExpress.XtraTreeList.Data.TreeListData)new DevExpress.XtraTreeList.Data.UnboundData(helper);
+        }
+
+        /// <summary>Compares two nodes when a column sorts the tree; null sorts by the column's text.</summary>
+        protected virtual System.Collections.IComparer CreateNodesComparer()
+        {
+            return null;
+        }
+
+        protected virtual void OnSelectionChanged()
+        {
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal TreeListNode CreateDataNode(int nodeID, TreeListNode parentNode)
+        {
+            TreeListNode node = (parentNode != null ? parentNode.Nodes : Nodes).Add(null);
+            node.Id = nodeID;
+            node.UpdateText();
+            UpdateNodeImage(node);
+            return node;
+        }
+
+        internal bool IsBound => mData != null;
+
+        private void DataSource_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            ReloadNodes();
+        }
+
+        private void ReloadNodes()
+        {
+            if (mReloadLock > 0)
+            {
+                mReloadPending = true;
+                return;
+            }
+            mReloadPending = false;
+            var expanded = new HashSet<object>();
+            object focused = null;
+            if (mData != null)
+            {
+                foreach (TreeListNode node in AllNodes(Nodes))
+                {
+                    if (node.Expanded)
+                    {
+                        expanded.Add(GetDataRecordByNode(node));
+                    }
+                }
+                focused = GetDataRecordByNode(FocusedNode);
+            }
+            BeginUpdate();
+            Nodes.Clear();
+            mData = mDataSource != null ? CreateData() : null;
+            if (mData != null)
+            {
+                mData.CreateAllNodes();
+                SortNodes();
+                foreach (TreeListNode node in AllNodes(Nodes))
+                {
+                    object record = GetDataRecordByNode(node);
+                    if (record != null && expanded.Contains(record))
+                    {
+                        node.Expanded = true;
+                    }
+                    if (focused != null && ReferenceEquals(record, focused))
+                    {
+                        SelectedNode = node.TreeNode;
+                    }
+                }
+            }
+            EndUpdate();
+        }
+
+        /// <summary>Sorts the nodes of each level when a visible column has a sort order.</summary>
+        private void SortNodes()
+        {
+            TreeListColumn column = VisibleColumns.FirstOrDefault(c => c.SortOrder != SortOrder.None);
+            if (column == null)
+            {
+                return;
+            }
+            StartSorting?.Invoke(this, EventArgs.Empty);
+            System.Collections.IComparer comparer = CreateNodesComparer();
+            Comparison<TreeListNode> comparison = comparer != null
+                ? (Comparison<TreeListNode>)((a, b) => comparer.Compare(a, b))
+                : (a, b) => (column.SortOrder == SortOrder.Ascending ? 1 : -1) * string.Compare(a.GetDisplayText(column), b.GetDisplayText(column), StringComparison.CurrentCulture);
+            Nodes.Sort(comparison);
+        }
+
+        private void UpdateNodeImages(TreeListNodes nodes)
+        {
+            foreach (TreeListNode node in AllNodes(nodes))
+            {
+                UpdateNodeImage(node);
+            }
+        }
+
+        private void UpdateNodeImage(TreeListNode node)
+        {
+            var e = new CustomDrawNodeImagesEventArgs(node);
+            CustomDrawNodeImages?.Invoke(this, e);
+            if (e.SelectImageIndex >= 0)
+            {
+                node.TreeNode.ImageIndex = e.SelectImageIndex;
+                node.TreeNode.SelectedImageIndex = e.SelectImageIndex;
+            }
+        }
+
+        private static ImageList ToImageList(object images)
+        {
+            if (images is ImageList list)
+            {
+                return list;
+            }
+            var collection = images as DevExpress.Utils.ImageCollection;
+            if (collection == null)
+            {
+                return null;
+            }
+            var result = new ImageList { ImageSize = collection.ImageSize, ColorDepth = ColorDepth.Depth32Bit };
+            foreach (Image image in collection.Images)
+            {
+                result.Images.Add(image);
+            }
+            return result;
+        }
+
+        private static IEnumerable<TreeListNode> AllNodes(TreeListNodes nodes)
+        {
+            foreach (TreeListNode node in nodes)
+            {
+                yield return node;
+                foreach (TreeListNode child in AllNodes(node.Nodes))
+                {
+                    yield return child;
+                }
+            }
+        }
+
+        private static TreeListNode FindNode(TreeListNodes nodes, Func<TreeListNode, bool> match)
+        {
+            return AllNodes(nodes).FirstOrDefault(match);
         }
     }
 }

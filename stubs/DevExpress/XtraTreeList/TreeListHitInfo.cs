@@ -11,5 +11,8 @@ namespace DevExpress.XtraTreeList
         public HitInfoType HitInfoType { get; set; }
         public TreeListNode Node { get; set; }
         public TreeListColumn Column { get; set; }
+    
+        /// <summary>The row under the point (RowInfo null: no row).</summary>
+        public DevExpress.XtraTreeList.ViewInfo.TreeListHitTest HitTest => new DevExpress.XtraTreeList.ViewInfo.TreeListHitTest(Node);
     }
 }

@@ -7,5 +7,7 @@ namespace DevExpress.XtraTreeList
         public bool ShowEditorOnMouseUp { get; set; }
         public bool AllowRecursiveNodeChecking { get; set; }
         public TreeListEditorShowMode EditorShowMode { get; set; }
+    
+        public bool PopulateServiceColumns { get; set; }
     }
 }

@@ -13,5 +13,8 @@ namespace DevExpress.XtraVerticalGrid
         public AppearanceObject ModifiedRecordValue { get; } = new AppearanceObject();
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
         public AppearanceObject RecordValue { get; } = new AppearanceObject();
+    
+        public DevExpress.Utils.AppearanceObject ReadOnlyRow { get; } = new DevExpress.Utils.AppearanceObject();
+        public DevExpress.Utils.AppearanceObject ReadOnlyRecordValue { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

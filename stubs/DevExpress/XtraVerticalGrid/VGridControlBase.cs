@@ -113,6 +113,16 @@ namespace DevExpress.XtraVerticalGrid
             {
                 return;
             }
+            if (property.IsReadOnly)
+            {
+                // A read-only property takes a value only through its converter (which updates the object it holds).
+                if (value != null && property.Converter.CanConvertFrom(value.GetType()))
+                {
+                    property.Converter.ConvertFrom(new PropertyContext(record, property), System.Globalization.CultureInfo.CurrentCulture, value);
+                    RefreshGrid();
+                }
+                return;
+            }
             if (value != null && !property.PropertyType.IsInstanceOfType(value) && property.Converter.CanConvertFrom(value.GetType()))
             {
                 value = property.Converter.ConvertFrom(value);

@@ -5,5 +5,11 @@ namespace DevExpress.XtraVerticalGrid
     {
         public bool Editable { get; set; } = true;
         public bool ShowEditorOnMouseUp { get; set; }
+    
+        public PropertySort PropertySort { get; set; }
+        public bool ResizeHeaderPanel { get; set; } = true;
+        public bool ResizeRowHeaders { get; set; } = true;
+        public bool ResizeRowValues { get; set; } = true;
+        public bool UseTabKey { get; set; }
     }
 }

@@ -4,5 +4,7 @@ namespace DevExpress.XtraVerticalGrid
     public class VGridOptionsView
     {
         public int MinRowAutoHeight { get; set; }
+    
+        public int MaxRowAutoHeight { get; set; }
     }
 }

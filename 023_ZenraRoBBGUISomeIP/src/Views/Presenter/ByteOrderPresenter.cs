@@ -75,8 +75,8 @@ namespace ZenraRo.BBGUI.SomeIP.Views.Presenter
                 // The initial item is captured here, so GetInititalComboBoxItem is only meaningful
                 // after the items have been built.
                 mInitialItem = new StringPresenterItem(serializationConfig.ByteOrder.ToString());
-                comboBoxItems.Add(new StringPresenterItem(ByteOrderType.LittleEndian.ToString()));
-                comboBoxItems.Add(new StringPresenterItem(ByteOrderType.BigEndian.ToString()));
+                comboBoxItems.Add(new StringPresenterItem(ByteOrderType.MostSignificantLast.ToString()));
+                comboBoxItems.Add(new StringPresenterItem(ByteOrderType.MostSignificantFirst.ToString()));
             }
             return comboBoxItems;
         }
@@ -92,13 +92,13 @@ namespace ZenraRo.BBGUI.SomeIP.Views.Presenter
             var item = e.SelectedItem as StringPresenterItem;
             if (item != null)
             {
-                if (item.ToString() == ByteOrderType.LittleEndian.ToString())
+                if (item.ToString() == ByteOrderType.MostSignificantLast.ToString())
                 {
-                    mSerializationConfig.ByteOrder = ByteOrderType.LittleEndian;
+                    mSerializationConfig.ByteOrder = ByteOrderType.MostSignificantLast;
                 }
-                else if (item.ToString() == ByteOrderType.BigEndian.ToString())
+                else if (item.ToString() == ByteOrderType.MostSignificantFirst.ToString())
                 {
-                    mSerializationConfig.ByteOrder = ByteOrderType.BigEndian;
+                    mSerializationConfig.ByteOrder = ByteOrderType.MostSignificantFirst;
                 }
             }
         }

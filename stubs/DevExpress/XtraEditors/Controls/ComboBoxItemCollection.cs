@@ -12,5 +12,13 @@ namespace DevExpress.XtraEditors.Controls
                 Add(item);
             }
         }
+    
+        public void AddRange(System.Collections.ICollection items)
+        {
+            foreach (object item in items)
+            {
+                Add(item);
+            }
+        }
     }
 }

@@ -51,5 +51,21 @@ namespace DevExpress.XtraEditors.Controls
                 }
             }
         }
+    
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, DevExpress.XtraEditors.ImageLocation imageLocation, Image image, KeyShortcut shortcut, DevExpress.Utils.AppearanceObject appearance, string toolTip, object tag, DevExpress.Utils.SuperToolTip superTip, bool enableImageTransparency)
+        {
+            Kind = kind;
+            Caption = caption ?? "";
+            Width = width;
+            Enabled = enabled;
+            Visible = visible;
+            IsLeft = isLeft;
+            Image = image;
+            Shortcut = shortcut ?? KeyShortcut.Empty;
+            ToolTip = toolTip;
+            Tag = tag;
+        }
+
+        public string ToolTip { get; set; }
     }
 }

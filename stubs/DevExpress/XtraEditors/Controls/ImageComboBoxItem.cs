@@ -22,5 +22,10 @@ namespace DevExpress.XtraEditors.Controls
         {
             return Description ?? "";
         }
+    
+        public ImageComboBoxItem(object value, int imageIndex)
+            : this(value?.ToString(), value, imageIndex)
+        {
+        }
     }
 }

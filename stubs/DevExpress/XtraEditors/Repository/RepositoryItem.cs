@@ -80,5 +80,8 @@ namespace DevExpress.XtraEditors.Repository
         {
             EditValueChanged?.Invoke(sender, EventArgs.Empty);
         }
+    
+        /// <summary>Text shown for an empty value.</summary>
+        public string NullText { get; set; } = "";
     }
 }

@@ -8,5 +8,23 @@ namespace DevExpress.XtraEditors.Repository
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
 
         public bool Sorted { get; set; }
+    
+        /// <summary>Raised for each item as the drop-down list paints it.</summary>
+        public event ListBoxDrawItemEventHandler DrawItem;
+
+        /// <summary>Paints an item of the drop-down list through DrawItem; true when the handler painted it.</summary>
+        public bool RaiseDrawItem(ListBoxDrawItemEventArgs e)
+        {
+            DrawItem?.Invoke(this, e);
+            return e.Handled;
+        }
+    
+        /// <summary>Raised when the editor's selected item changes (the sender is the editor).</summary>
+        public event System.EventHandler SelectedIndexChanged;
+
+        public void RaiseSelectedIndexChanged(object sender)
+        {
+            SelectedIndexChanged?.Invoke(sender, System.EventArgs.Empty);
+        }
     }
 }

@@ -11,5 +11,11 @@ namespace DevExpress.XtraEditors.Repository
         public char PasswordChar { get; set; }
         public CharacterCasing CharacterCasing { get; set; }
         public string NullText { get; set; } = "";
+    
+        public DevExpress.XtraEditors.Mask.MaskProperties Mask { get; } = new DevExpress.XtraEditors.Mask.MaskProperties();
+        public string NullValuePrompt { get; set; } = "";
+        public bool NullValuePromptShowForEmptyValue { get; set; }
+        public string AccessibleName { get; set; }
+        public string AccessibleDescription { get; set; }
     }
 }

@@ -68,5 +68,10 @@ namespace DevExpress.XtraGrid.Columns
         {
             return Caption;
         }
+    
+        public string FieldNameSortGroup { get; set; } = "";
+
+        /// <summary>Width of the column on screen.</summary>
+        public int VisibleWidth => Visible ? Width : 0;
     }
 }

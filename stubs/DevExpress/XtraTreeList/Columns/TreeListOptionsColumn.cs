@@ -11,5 +11,7 @@ namespace DevExpress.XtraTreeList.Columns
         public bool ReadOnly { get; set; }
         public bool FixedWidth { get; set; }
         public bool ShowCaption { get; set; } = true;
+    
+        public bool ShowInCustomizationForm { get; set; } = true;
     }
 }

@@ -73,6 +73,10 @@ namespace DevExpress.XtraTreeList.Nodes
             {
                 return null;
             }
+            if (TreeList.IsBound && !string.IsNullOrEmpty(column.FieldName) && !mValues.ContainsKey(column))
+            {
+                return GetValue(column.FieldName);
+            }
             if (mValues.TryGetValue(column, out object value))
             {
                 return value;
@@ -101,6 +105,30 @@ namespace DevExpress.XtraTreeList.Nodes
         internal void UpdateText()
         {
             TreeNode.Text = string.Join("   ", TreeList.VisibleColumns.Select(GetDisplayText));
+        }
+    
+        /// <summary>Index of the node's record in the data source (bound mode), else the order of creation.</summary>
+        public int Id { get; internal set; }
+
+        public TreeListNode NextVisibleNode => TreeNode.NextVisibleNode?.Tag as TreeListNode;
+
+        public TreeListNode PrevVisibleNode => TreeNode.PrevVisibleNode?.Tag as TreeListNode;
+
+        public object this[object columnID]
+        {
+            get { return columnID is TreeListColumn column ? GetValue(column) : GetValue(columnID as string); }
+        }
+
+        /// <summary>The value of a field of the node's record.</summary>
+        public object GetValue(string fieldName)
+        {
+            object record = TreeList.GetDataRecordByNode(this);
+            if (record == null || string.IsNullOrEmpty(fieldName) || record == this)
+            {
+                return null;
+            }
+            System.ComponentModel.PropertyDescriptor property = System.ComponentModel.TypeDescriptor.GetProperties(record).Find(fieldName, false);
+            return property?.GetValue(record);
         }
     }
 }

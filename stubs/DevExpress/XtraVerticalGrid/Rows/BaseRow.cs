@@ -18,5 +18,7 @@ namespace DevExpress.XtraVerticalGrid.Rows
         public bool Expanded { get; set; } = true;
         public VGridControlBase Grid { get; internal set; }
         public BaseRow ParentRow { get; internal set; }
+    
+        public VGridRowOptions OptionsRow { get; } = new VGridRowOptions();
     }
 }

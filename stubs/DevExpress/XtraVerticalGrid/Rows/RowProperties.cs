@@ -17,5 +17,10 @@ namespace DevExpress.XtraVerticalGrid.Rows
 
         public RepositoryItem RowEdit { get; set; }
         public bool ReadOnly { get; set; }
+    
+        public string CustomizationCaption { get; set; } = "";
+        public int ImageIndex { get; set; } = -1;
+        public string ToolTip { get; set; } = "";
+        public object Value { get; set; }
     }
 }

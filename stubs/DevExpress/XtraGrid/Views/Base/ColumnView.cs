@@ -297,7 +297,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             GridColumn column = FocusedColumn;
             int rowHandle = FocusedRowHandle;
-            RepositoryItem item = column.ColumnEdit ?? new RepositoryItemTextEdit();
+            RepositoryItem item = GetRowCellRepositoryItem(rowHandle, column) ?? new RepositoryItemTextEdit();
             BaseEdit editor = item.CreateEditor();
             editor.EditValue = GetRowCellValue(rowHandle, column);
             editor.Bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), rowHandle, false);
@@ -488,6 +488,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 HideEditor();
                 e.Handled = true;
             }
+        }
+    
+        /// <summary>The editor of a cell: the column's (GridView asks CustomRowCellEdit).</summary>
+        internal virtual RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        {
+            return column.ColumnEdit;
         }
     }
 }

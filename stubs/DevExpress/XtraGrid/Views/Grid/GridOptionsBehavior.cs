@@ -8,5 +8,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
         public EditorShowMode EditorShowMode { get; set; }
+    
+        public bool AutoExpandAllGroups { get; set; }
+        public bool ImmediateUpdateRowPosition { get; set; } = true;
     }
 }

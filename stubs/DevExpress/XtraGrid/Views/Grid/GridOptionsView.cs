@@ -16,5 +16,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowAutoFilterRow { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
+    
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+        public GroupFooterShowMode GroupFooterShowMode { get; set; }
+        public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
     }
 }

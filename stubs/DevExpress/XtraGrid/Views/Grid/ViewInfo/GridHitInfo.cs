@@ -17,5 +17,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool InColumnPanel => InColumn;
 
         public bool IsValid => InRow || InColumn;
+    
+        public GridHitTest HitTest => InRowCell ? GridHitTest.RowCell : InColumn ? GridHitTest.Column : InRow ? GridHitTest.Row : GridHitTest.None;
     }
 }

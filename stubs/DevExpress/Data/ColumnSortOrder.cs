@@ -1,0 +1,10 @@
+// Stand-in for DevExpress.Data.ColumnSortOrder (third-party DevExpress): the sort order of a column.
+namespace DevExpress.Data
+{
+    public enum ColumnSortOrder
+    {
+        None,
+        Ascending,
+        Descending
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for DevExpress.LookAndFeel.LookAndFeelStyle (third-party DevExpress): the drawing style of a control (kept, not applied).
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle
+    {
+        Flat,
+        UltraFlat,
+        Style3D,
+        Office2003,
+        Skin
+    }
+}

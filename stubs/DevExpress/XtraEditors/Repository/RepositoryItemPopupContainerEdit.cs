@@ -1,0 +1,14 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit (third-party DevExpress): settings of
+// an editor whose drop-down shows PopupControl.
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit
+    {
+        public PopupContainerControl PopupControl { get; set; }
+    
+        public System.Drawing.Size PopupFormSize { get; set; }
+        public System.Drawing.Size PopupFormMinSize { get; set; }
+        public bool ShowPopupCloseButton { get; set; } = true;
+        public bool UsePopupControlMinSize { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for DevExpress.XtraGrid.Columns.GridColumnSortInfoCollection (third-party DevExpress): the sort columns of a
+// view (kept).
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public class GridColumnSortInfoCollection : Collection<GridColumnSortInfo>
+    {
+        public void AddRange(GridColumnSortInfo[] sortInfos)
+        {
+            foreach (GridColumnSortInfo sortInfo in sortInfos)
+            {
+                Add(sortInfo);
+            }
+        }
+    }
+}

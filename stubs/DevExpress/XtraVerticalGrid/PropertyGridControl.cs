@@ -1,0 +1,78 @@
+// Stand-in for DevExpress.XtraVerticalGrid.PropertyGridControl (third-party DevExpress): a vertical grid over the
+// properties of SelectedObject (one record). Rows the caller adds name the properties; without such rows the grid makes
+// one row per browsable property, under a category row per category.
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using DevExpress.LookAndFeel;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraVerticalGrid.Rows;
+
+namespace DevExpress.XtraVerticalGrid
+{
+    public class PropertyGridControl : VGridControlBase
+    {
+        private object mSelectedObject;
+        private bool mAutoRows;
+
+        public object SelectedObject
+        {
+            get { return mSelectedObject; }
+            set
+            {
+                mSelectedObject = value;
+                if (Rows.Count == 0 || mAutoRows)
+                {
+                    RetrieveFields();
+                }
+                RefreshGrid();
+            }
+        }
+
+        public PGridDefaultEditors DefaultEditors { get; } = new PGridDefaultEditors();
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        public ShowButtonModeEnum ShowButtonMode { get; set; }
+        public TreeButtonStyle TreeButtonStyle { get; set; }
+        public new BorderStyles BorderStyle { get; set; }
+
+        public override int RecordCount => mSelectedObject != null ? 1 : 0;
+
+        public override object GetRecordObject(int recordIndex)
+        {
+            return recordIndex == 0 ? mSelectedObject : null;
+        }
+
+        /// <summary>Makes the rows of the selected object's browsable properties, grouped by category.</summary>
+        public void RetrieveFields()
+        {
+            Rows.Clear();
+            mAutoRows = true;
+            if (mSelectedObject == null)
+            {
+                return;
+            }
+            var categories = new Dictionary<string, CategoryRow>();
+            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(mSelectedObject).Cast<PropertyDescriptor>().Where(p => p.IsBrowsable))
+            {
+                string category = property.Category ?? "";
+                CategoryRow categoryRow;
+                if (!categories.TryGetValue(category, out categoryRow))
+                {
+                    categoryRow = new CategoryRow(category);
+                    categories.Add(category, categoryRow);
+                }
+                var row = new PGridEditorRow(property.Name);
+                row.Properties.Caption = property.DisplayName;
+                row.Properties.RowEdit = DefaultEditors[property.PropertyType];
+                row.Properties.ReadOnly = property.IsReadOnly && row.Properties.RowEdit == null;
+                categoryRow.ChildRows.Add(row);
+            }
+            foreach (KeyValuePair<string, CategoryRow> category in categories.OrderBy(c => c.Key))
+            {
+                Rows.Add(category.Value);
+            }
+        }
+    }
+}
