@@ -9,7 +9,7 @@ namespace ZenraRo.BBGUI.SomeIP
     /// A row of the network element tree: wraps one model item and names its parent row, so the
     /// tree list builds the hierarchy from the ParentItem field.
     /// </summary>
-    internal abstract class TreeListItemPresenter : INotifyPropertyChanged, IDisposable
+    internal abstract class TreeListItemPresenter : INotifyPropertyChanged, IDisposable, IComparable
     {
         /// <summary>
         /// Kind of the network element shown in a row.
@@ -36,6 +36,15 @@ namespace ZenraRo.BBGUI.SomeIP
             mParentItem = parentItem;
             mItemType = itemType;
             mModelItem.ModelItemNameChanged += ModelItem_ModelItemNameChanged;
+        }
+
+        /// <summary>
+        /// Key of the row in the tree list (the tree's key field): the item itself, which the
+        /// ParentItem of its child rows names.
+        /// </summary>
+        public TreeListItemPresenter ID
+        {
+            get { return this; }
         }
 
         /// <summary>
@@ -93,6 +102,15 @@ namespace ZenraRo.BBGUI.SomeIP
                         return GlobalImageCollection.Instance.PortIndex;
                 }
             }
+        }
+
+        /// <summary>
+        /// Orders rows by their text, numbers by value.
+        /// </summary>
+        public int CompareTo(object obj)
+        {
+            var other = obj as TreeListItemPresenter;
+            return other == null ? 1 : NativeMethods.StrCmpLogicalW(DisplayName, other.DisplayName);
         }
 
         public void Dispose()

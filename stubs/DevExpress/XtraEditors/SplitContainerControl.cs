@@ -29,10 +29,32 @@ namespace DevExpress.XtraEditors
             set { mSplit.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
         }
 
+        /// <summary>Size of Panel1; kept until the control is large enough to show it.</summary>
         public int SplitterPosition
         {
-            get { return mSplit.SplitterDistance; }
-            set { mSplit.SplitterDistance = value; }
+            get { return mSplitterPosition > 0 ? mSplitterPosition : mSplit.SplitterDistance; }
+            set
+            {
+                mSplitterPosition = value;
+                ApplySplitterPosition();
+            }
+        }
+
+        private int mSplitterPosition;
+
+        protected override void OnSizeChanged(System.EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            ApplySplitterPosition();
+        }
+
+        private void ApplySplitterPosition()
+        {
+            int extent = Horizontal ? mSplit.Width : mSplit.Height;
+            if (mSplitterPosition > 0 && mSplitterPosition < extent - mSplit.SplitterWidth - 20)
+            {
+                mSplit.SplitterDistance = mSplitterPosition;
+            }
         }
 
         void ISupportInitialize.BeginInit()

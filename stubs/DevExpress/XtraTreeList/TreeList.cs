@@ -316,6 +316,7 @@ namespace DevExpress.XtraTreeList
         private int mReloadLock;
         private bool mReloadPending;
         private BindingContext mOwnBindingContext;
+        private System.Collections.IComparer mNodesComparer;
 
         public event EventHandler SelectionChanged;
         public event EventHandler StartSorting;
@@ -513,8 +514,8 @@ namespace DevExpress.XtraTreeList
             {
                 return;
             }
+            System.Collections.IComparer comparer = mNodesComparer ?? (mNodesComparer = CreateNodesComparer());
             StartSorting?.Invoke(this, EventArgs.Empty);
-            System.Collections.IComparer comparer = CreateNodesComparer();
             Comparison<TreeListNode> comparison = comparer != null
                 ? (Comparison<TreeListNode>)((a, b) => comparer.Compare(a, b))
                 : (a, b) => (column.SortOrder == SortOrder.Ascending ? 1 : -1) * string.Compare(a.GetDisplayText(column), b.GetDisplayText(column), StringComparison.CurrentCulture);

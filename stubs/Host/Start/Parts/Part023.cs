@@ -1,7 +1,8 @@
 // Host stand-in for part 023: the host's Function Bus editor with the SOME/IP binding page (an IFBBindingPlugin that
-// the host finds through MEF). It loads the library through 027, adds the part that takes the editor's bindings,
-// hands the library to the page and shows its two views as the editor does: the binding settings (network) and the
-// bindings of the selected communication objects.
+// the host finds through MEF). It loads the library through 027, adds the part that takes the editor's bindings and,
+// where the library has none, a SOME/IP binding with its global settings; it hands the library to the page and shows
+// its two views as the editor does: the binding settings (network) and the bindings of the selected communication
+// objects.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -74,7 +75,33 @@ namespace HostStart
                 bindingPart.ProviderType = DefinitionProvider.ClientBindingProvided;
                 library.Parts.AddElement(bindingPart);
             }
+            if (!library.ProviderInfo.Any(p => p is ZenraRo.FunctionBus.ISOMEIPBinding))
+            {
+                library.AddProviderInfo(CreateSOMEIPBinding(library.Parts.First(p => p.ProviderType == DefinitionProvider.ClientBindingProvided)));
+            }
             return library;
+        }
+
+        /// <summary>
+        /// The library's SOME/IP binding, with the global service discovery and serialization settings the host's
+        /// libraries carry.
+        /// </summary>
+        private static ISOMEIPBinding CreateSOMEIPBinding(ILibraryPart bindingPart)
+        {
+            ISOMEIPBinding binding = SOMEIPBindingTagModelFactory.CreateSOMEIPBinding();
+            binding.ChangePart(bindingPart);
+            binding.ProviderType = DefinitionProvider.SomeIPBindingProvided;
+            binding.Creator = DefinitionProvider.ClientBindingProvided;
+            ISDServerConfig server = SOMEIPBindingTagModelFactory.CreateSDServerConfig();
+            server.Name = "SDServerTiming_1";
+            binding.AddSDServerConfig(server);
+            ISDClientConfig client = SOMEIPBindingTagModelFactory.CreateSDClientConfig();
+            client.Name = "SDClientTiming_1";
+            binding.AddSDClientConfig(client);
+            ISerializationConfig serialization = SOMEIPBindingTagModelFactory.CreateSerializationConfig();
+            serialization.Name = "SerializationConfig_1";
+            binding.AddSerializationConfig(serialization);
+            return binding;
         }
 
         /// <summary>

@@ -1,0 +1,132 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Nodes;
+using HostStart;
+using Xunit;
+using ZenraRo.BBGUI.SomeIP.Utilities;
+using ZenraRo.BBGUI.SomeIP.Views.NetworkSettings.Model;
+
+namespace ZenraRo.BBGUI.SomeIP.Tests
+{
+    /// <summary>
+    /// The page as the host stand-in opens it on tests/.../Libraries/Seat.xml: the editor's selection creates the
+    /// binding, the network view edits it.
+    /// </summary>
+    public class NetworkSettingsTests
+    {
+        internal static SomeIPConfigurationProvider Open(out Form editor)
+        {
+            var plugin = new SomeIPConfigurationProvider();
+            editor = Part023.CreateEditor(plugin, Part023.LoadLibrary(new[] { Path.Combine("Libraries", "Seat.xml") }));
+            editor.CreateControl();
+            return plugin;
+        }
+
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static NetworkSettingsController Controller(SomeIPConfigurationProvider plugin)
+        {
+            return Field<NetworkSettingsController>(plugin.BindingView, "mController");
+        }
+
+        [Fact]
+        public void TreeShowsSegmentIPConfigNEPAndAEPNaturallySorted()
+        {
+            Form editor;
+            SomeIPConfigurationProvider plugin = Open(out editor);
+            NetworkSettingsController controller = Controller(plugin);
+            EthernetSegmentTreeListItem segment = controller.CreateEthernetSegment(false);
+            IPConfigTreeListItem ipConfig = controller.CreateIPConfig(segment, TreeListItemPresenter.TreeListItemType.IPv4Config);
+            NEPTreeListItem nep = controller.CreateNEP(ipConfig, TreeListItemPresenter.TreeListItemType.IPv4NEP);
+            controller.CreateAEP(nep);
+            controller.GetEthernetSegmentPresenter(segment).Name = "Seg10";
+            controller.GetEthernetSegmentPresenter(controller.CreateEthernetSegment(false)).Name = "Seg2";
+
+            OptimizedTreeList tree = Field<OptimizedTreeList>(plugin.BindingView, "mTreeListElements");
+            tree.Columns[0].SortOrder = SortOrder.Ascending;
+            tree.RefreshDataSource();
+
+            Assert.Equal(new[] { "Seg2", "Seg10" }, tree.Nodes.Select(n => ((TreeListItemPresenter)tree.GetDataRecordByNode(n)).DisplayName));
+            TreeListNode aepNode = tree.Nodes[1].Nodes[0].Nodes[0].Nodes[0];
+            Assert.Equal(TreeListItemPresenter.TreeListItemType.AEP, ((TreeListItemPresenter)tree.GetDataRecordByNode(aepNode)).ItemType);
+            editor.Dispose();
+        }
+
+        [Fact]
+        public void CreatedElementsAreDeletedChildrenFirst()
+        {
+            Form editor;
+            NetworkSettingsController controller = Controller(Open(out editor));
+            EthernetSegmentTreeListItem segment = controller.CreateEthernetSegment(false);
+            IPConfigTreeListItem ipConfig = controller.CreateIPConfig(segment, TreeListItemPresenter.TreeListItemType.IPv6Config);
+            NEPTreeListItem nep = controller.CreateNEP(ipConfig, TreeListItemPresenter.TreeListItemType.IPv6NEP);
+            AEPTreeListItem aep = controller.CreateAEP(nep);
+
+            Assert.True(controller.DeleteAEP(aep));
+            Assert.True(controller.DeleteNEP(nep));
+            Assert.True(controller.DeleteIPConfig(ipConfig));
+            Assert.True(controller.DeleteEthernetSegment(segment));
+            Assert.Empty(controller.GetAllEthernetSegmentPresenters());
+            Assert.Empty(controller.TreeItemsBindingList);
+            editor.Dispose();
+        }
+
+        [Fact]
+        public void PropertyEditsKeepOnlyValidValues()
+        {
+            Form editor;
+            NetworkSettingsController controller = Controller(Open(out editor));
+            IPConfigTreeListItem ipConfigItem = controller.CreateIPConfig(controller.CreateEthernetSegment(false), TreeListItemPresenter.TreeListItemType.IPv4Config);
+            IPConfigPresenter ipConfig = controller.GetIPConfigPresenter(ipConfigItem);
+            ipConfig.SubNetAddress = "192.168.7.0";
+            ipConfig.Prefix = 24;
+            ipConfig.SubNetMask = "255.0.255.0";
+
+            Assert.Equal("255.255.255.0", ipConfig.SubNetMask);
+            NEPPresenter nep = controller.GetNEPPresenter(controller.CreateNEP(ipConfigItem, TreeListItemPresenter.TreeListItemType.IPv4NEP));
+            Assert.Equal("192.168.7.1", nep.IPAddress);
+            nep.IPAddress = "192.168.7.300";
+            Assert.Equal("192.168.7.1", nep.IPAddress);
+            editor.Dispose();
+        }
+
+        [Fact]
+        public void AEPProxiesAreCreatedRenamedAndDeleted()
+        {
+            Form editor;
+            NetworkSettingsController controller = Controller(Open(out editor));
+            AEPProxyPresenter proxy = controller.CreateAEPProxy();
+            controller.RenameAEPProxy(proxy, "SeatProxy");
+
+            Assert.Contains(controller.AEPProxyPresenterList, p => p.AEPProxyName == "SeatProxy");
+            controller.DeleteAEPProxy(controller.AEPProxyPresenterList.Single(p => p.AEPProxyName == "SeatProxy"));
+            Assert.DoesNotContain(controller.AEPProxyPresenterList, p => p.AEPProxyName == "SeatProxy");
+            editor.Dispose();
+        }
+
+        [Fact]
+        public void TreeStateKeepsExpansionOverReload()
+        {
+            Form editor;
+            SomeIPConfigurationProvider plugin = Open(out editor);
+            NetworkSettingsController controller = Controller(plugin);
+            EthernetSegmentTreeListItem segment = controller.CreateEthernetSegment(false);
+            controller.CreateIPConfig(segment, TreeListItemPresenter.TreeListItemType.IPv4Config);
+            OptimizedTreeList tree = Field<OptimizedTreeList>(plugin.BindingView, "mTreeListElements");
+            tree.Nodes[0].Expanded = true;
+
+            tree.SaveState(false);
+            tree.Nodes[0].Expanded = false;
+            tree.LoadState();
+
+            Assert.True(tree.Nodes[0].Expanded);
+            editor.Dispose();
+        }
+    }
+}
