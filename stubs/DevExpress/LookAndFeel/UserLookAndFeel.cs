@@ -9,5 +9,6 @@ namespace DevExpress.LookAndFeel
         public bool UseWindowsXPTheme { get; set; }
     
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
+        public LookAndFeelStyle Style { get; set; }
     }
 }

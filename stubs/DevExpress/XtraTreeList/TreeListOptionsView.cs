@@ -27,5 +27,6 @@ namespace DevExpress.XtraTreeList
     
         public bool EnableAppearanceEvenRow { get; set; }
         public TreeListAnimationType AnimationType { get; set; }
+        public bool EnableAppearanceEvenRow { get; set; }
     }
 }

@@ -73,5 +73,15 @@ namespace DevExpress.XtraGrid.Columns
 
         /// <summary>Width of the column on screen.</summary>
         public int VisibleWidth => Visible ? Width : 0;
+
+        /// <summary>Widens or narrows the column to its content.</summary>
+        public void BestFit()
+        {
+            ColumnView view = View;
+            if (view != null && view.GridControl != null && view.GridColumnIndex(this) >= 0)
+            {
+                view.GridControl.AutoResizeColumn(view.GridColumnIndex(this));
+            }
+        }
     }
 }

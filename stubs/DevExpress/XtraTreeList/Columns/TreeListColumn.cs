@@ -40,5 +40,7 @@ namespace DevExpress.XtraTreeList.Columns
         public System.Windows.Forms.SortOrder SortOrder { get; set; }
 
         public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
+        public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
+        public DevExpress.XtraTreeList.Data.UnboundColumnType UnboundType { get; set; }
     }
 }

@@ -11,5 +11,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     
         public bool AutoExpandAllGroups { get; set; }
         public bool ImmediateUpdateRowPosition { get; set; } = true;
+        public bool AutoExpandAllGroups { get; set; }
+        public bool FocusLeaveOnTab { get; set; }
     }
 }

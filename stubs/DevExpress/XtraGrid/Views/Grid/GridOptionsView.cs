@@ -20,5 +20,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public NewItemRowPosition NewItemRowPosition { get; set; }
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
+        public GroupFooterShowMode GroupFooterShowMode { get; set; }
+        public bool ShowDetailButtons { get; set; } = true;
+        public bool ShowGroupExpandCollapseButtons { get; set; } = true;
     }
 }
