@@ -1,4 +1,3 @@
-// Stand-in for DevExpress.Data.ColumnSortOrder (third-party DevExpress): the sort order of a column.
 // Stand-in for DevExpress.Data.ColumnSortOrder (third-party DevExpress): the sort direction of a column.
 namespace DevExpress.Data
 {

@@ -1,4 +1,3 @@
-// Stand-in for DevExpress.LookAndFeel.LookAndFeelStyle (third-party DevExpress): the drawing style of a control (kept, not applied).
 // Stand-in for DevExpress.LookAndFeel.LookAndFeelStyle (third-party DevExpress): the drawing style of a control.
 // Stand-in for DevExpress.LookAndFeel.LookAndFeelStyle (third-party DevExpress): the paint style of a control.
 namespace DevExpress.LookAndFeel

@@ -7,8 +7,6 @@ namespace DevExpress.LookAndFeel
         public string SkinName { get; set; } = "";
         public bool UseDefaultLookAndFeel { get; set; } = true;
         public bool UseWindowsXPTheme { get; set; }
-    
-        public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
         public LookAndFeelStyle Style { get; set; }
     }
 }

@@ -361,7 +361,6 @@ namespace DevExpress.XtraGrid
             }
             (mMainView as ColumnView)?.RefreshData();
         }
-    
 
         protected override void OnSelectionChanged(EventArgs e)
         {

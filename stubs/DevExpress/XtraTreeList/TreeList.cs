@@ -119,7 +119,7 @@ namespace DevExpress.XtraTreeList
 
         public virtual object GetDataRecordByNode(TreeListNode node)
         {
-            return mData != null && node != null ? mData.GetDataRow(node.Id) : node?.Tag ?? node;
+            return node?.Tag ?? node;
         }
 
         public int GetVisibleIndexByNode(TreeListNode node)
@@ -311,63 +311,6 @@ namespace DevExpress.XtraTreeList
                 e.Handled = true;
             }
         }
-    
-        private object mDataSource;
-        private DevExpress.XtraTreeList.Data.TreeListData mData;
-        private int mReloadLock;
-        private bool mReloadPending;
-        private BindingContext mOwnBindingContext;
-        private System.Collections.IComparer mNodesComparer;
-
-        public event EventHandler SelectionChanged;
-        public event EventHandler StartSorting;
-        public event CustomDrawNodeImagesEventHandler CustomDrawNodeImages;
-
-        /// <summary>Field of a record that is its key (bound mode).</summary>
-        public string KeyFieldName { get; set; } = "ID";
-
-        /// <summary>Field of a record that holds its parent's key (bound mode).</summary>
-        public string ParentFieldName { get; set; } = "ParentID";
-
-        /// <summary>Images of the nodes (an ImageCollection or ImageList); CustomDrawNodeImages picks the index.</summary>
-        public object SelectImageList
-        {
-            get { return mSelectImageList; }
-            set
-            {
-                mSelectImageList = value;
-                ImageList = ToImageList(value);
-                UpdateNodeImages(Nodes);
-            }
-        }
-
-        private object mSelectImageList;
-
-        public int FixedLineWidth { get; set; }
-        public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
-        public TreeListOptionsNavigation OptionsNavigation { get; } = new TreeListOptionsNavigation();
-        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
-        public TreeListNodesIterator NodesIterator => new TreeListNodesIterator(this);
-        public int VisibleNodesCount => GetVisibleNodes().Count;
-
-        protected DevExpress.XtraTreeList.Data.TreeListData Data => mData;
-        protected DevExpress.XtraTreeList.Data.TreeListVirtualDataHelper VirtualDataHelper { get; } = new DevExpress.XtraTreeList.Data.TreeListVirtualDataHelper();
-
-        /// <summary>The currency manager of the data source (null when unbound).</summary>
-        protected CurrencyManager CurrencyManager
-        {
-            get
-            {
-                if (mDataSource == null)
-                {
-                    return null;
-                }
-                BindingContext context = BindingContext ?? (mOwnBindingContext ?? (mOwnBindingContext = new BindingContext()));
-                return context[mDataSource] as CurrencyManager;
-            }
-        }
-
-        /// <summary>A list (or list source) of records; nodes hang under the record their ParentFieldName names.</summary>
 
         private int mUnboundLoad;
         private int mReloadLock;
@@ -447,7 +390,6 @@ namespace DevExpress.XtraTreeList
                 {
                     newList.ListChanged += DataSource_ListChanged;
                 }
-                mDataSource = value;
                 ReloadNodes();
             }
         }
@@ -561,75 +503,12 @@ namespace DevExpress.XtraTreeList
 
         public void UnlockReloadNodes()
         {
-            if (mReloadLock > 0 && --mReloadLock == 0 && mReloadPending)
             if (mReloadLock > 0 && --mReloadLock == 0)
             {
                 ReloadNodes();
             }
         }
 
-        /// <summary>Builds the nodes from the data source again.</summary>
-        public void RefreshDataSource()
-        {
-            ReloadNodes();
-        }
-
-        public TreeListNode FindNodeByKeyID(object keyID)
-        {
-            return FindNode(Nodes, n => keyID != null && Equals(n.GetValue(KeyFieldName), keyID));
-        }
-
-        public TreeListNode FindNodeByID(int nodeID)
-        {
-            return FindNode(Nodes, n => n.Id == nodeID);
-        }
-
-        public void SetFocusedNode(TreeListNode node)
-        {
-            FocusedNode = node;
-        }
-
-        public int GetNodeIndex(TreeListNode node)
-        {
-            return node == null ? -1 : (node.ParentNode != null ? node.ParentNode.Nodes : Nodes).IndexOf(node);
-        }
-
-        public void BestFitColumns()
-        {
-        }
-
-        protected virtual DevExpress.XtraTreeList.Data.TreeListData CreateData()
-        {
-            var helper = new DevExpress.XtraTreeList.Data.TreeListDataHelper(this);
-            CurrencyManager manager = CurrencyManager;
-            return manager != null ? new DevExpress.XtraTreeList.Data.ListData(helper, manager.List) : (DevExpress.XtraTreeList.Data.TreeListData)new DevExpress.XtraTreeList.Data.UnboundData(helper);
-        }
-
-        /// <summary>Compares two nodes when a column sorts the tree; null sorts by the column's text.</summary>
-        protected virtual System.Collections.IComparer CreateNodesComparer()
-        {
-            return null;
-        }
-
-        protected virtual void OnSelectionChanged()
-        {
-            SelectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        internal TreeListNode CreateDataNode(int nodeID, TreeListNode parentNode)
-        {
-            TreeListNode node = (parentNode != null ? parentNode.Nodes : Nodes).Add(null);
-            node.Id = nodeID;
-            node.UpdateText();
-            UpdateNodeImage(node);
-            return node;
-        }
-
-        internal bool IsBound => mData != null;
-
-        private void DataSource_ListChanged(object sender, ListChangedEventArgs e)
-        {
-            ReloadNodes();
         protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
         {
             base.OnBeforeExpand(e);
@@ -678,46 +557,13 @@ namespace DevExpress.XtraTreeList
         {
             if (mReloadLock > 0)
             {
-                mReloadPending = true;
-                return;
-            }
-            mReloadPending = false;
-            var expanded = new HashSet<object>();
-            object focused = null;
-            if (mData != null)
-            {
-                foreach (TreeListNode node in AllNodes(Nodes))
-                {
-                    if (node.Expanded)
-                    {
-                        expanded.Add(GetDataRecordByNode(node));
-                    }
-                }
-                focused = GetDataRecordByNode(FocusedNode);
-            }
-            BeginUpdate();
-            Nodes.Clear();
-            mData = mDataSource != null ? CreateData() : null;
-            if (mData != null)
-            {
-                mData.CreateAllNodes();
-                SortNodes();
-                foreach (TreeListNode node in AllNodes(Nodes))
-                {
-                    object record = GetDataRecordByNode(node);
-                    if (record != null && expanded.Contains(record))
-                    {
-                        node.Expanded = true;
-                    }
-                    if (focused != null && ReferenceEquals(record, focused))
-                    {
-                        SelectedNode = node.TreeNode;
-                    }
                 return;
             }
             object source = mDataSource is BindingSource binding ? binding.List : mDataSource;
             var records = (source as System.Collections.IEnumerable)?.Cast<object>().Where(r => r != null && !(r is Type)).ToList() ?? new List<object>();
             BeginUpdate();
+            HashSet<object> expanded = SaveExpandedRecords();
+            mData = mDataSource != null ? CreateData() : null;
             Nodes.Clear();
             var nodesByKey = new Dictionary<object, TreeListNode>();
             var pending = new List<object>(records);
@@ -735,6 +581,7 @@ namespace DevExpress.XtraTreeList
                     TreeListNodes owner = parent != null ? parent.Nodes : Nodes;
                     TreeListNode node = owner.Add(new object[0]);
                     node.Tag = record;
+                    node.Id = records.IndexOf(record);
                     object key = TreeListNode.ReadField(record, KeyFieldName);
                     if (key != null)
                     {
@@ -748,7 +595,162 @@ namespace DevExpress.XtraTreeList
                     break;
                 }
             }
+            AfterReloadNodes(expanded);
             EndUpdate();
+        }
+    
+        private DevExpress.XtraTreeList.Data.TreeListData mData;
+        private BindingContext mOwnBindingContext;
+        private System.Collections.IComparer mNodesComparer;
+        private object mSelectImageList;
+        private object mFocusedRecord;
+
+        public event EventHandler SelectionChanged;
+        public event EventHandler StartSorting;
+        public event CustomDrawNodeImagesEventHandler CustomDrawNodeImages;
+
+        /// <summary>Images of the nodes (an ImageCollection or ImageList); CustomDrawNodeImages picks the index.</summary>
+        public object SelectImageList
+        {
+            get { return mSelectImageList; }
+            set
+            {
+                mSelectImageList = value;
+                ImageList = ToImageList(value);
+                UpdateNodeImages();
+            }
+        }
+
+        public int FixedLineWidth { get; set; }
+        public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
+        public int VisibleNodesCount => GetVisibleNodes().Count;
+
+        protected DevExpress.XtraTreeList.Data.TreeListData Data => mData;
+        protected DevExpress.XtraTreeList.Data.TreeListVirtualDataHelper VirtualDataHelper { get; } = new DevExpress.XtraTreeList.Data.TreeListVirtualDataHelper();
+
+        /// <summary>The currency manager of the data source (null when unbound).</summary>
+        protected CurrencyManager CurrencyManager
+        {
+            get
+            {
+                if (mDataSource == null)
+                {
+                    return null;
+                }
+                BindingContext context = BindingContext ?? (mOwnBindingContext ?? (mOwnBindingContext = new BindingContext()));
+                return context[mDataSource] as CurrencyManager;
+            }
+        }
+
+        /// <summary>Builds the nodes from the data source again.</summary>
+        public void RefreshDataSource()
+        {
+            ReloadNodes();
+        }
+
+        public TreeListNode FindNodeByKeyID(object keyID)
+        {
+            TreeListNode found = null;
+            NodesIterator.DoOperation(n =>
+            {
+                if (found == null && keyID != null && Equals(TreeListNode.ReadField(n.Tag, KeyFieldName), keyID))
+                {
+                    found = n;
+                }
+            });
+            return found;
+        }
+
+        public TreeListNode FindNodeByID(int nodeID)
+        {
+            TreeListNode found = null;
+            NodesIterator.DoOperation(n =>
+            {
+                if (found == null && n.Id == nodeID)
+                {
+                    found = n;
+                }
+            });
+            return found;
+        }
+
+        public void SetFocusedNode(TreeListNode node)
+        {
+            FocusedNode = node;
+        }
+
+        public int GetNodeIndex(TreeListNode node)
+        {
+            return node == null ? -1 : (node.ParentNode != null ? node.ParentNode.Nodes : Nodes).IndexOf(node);
+        }
+
+        public void BestFitColumns()
+        {
+        }
+
+        /// <summary>The records behind the nodes (bound mode); the node's Id is the record's index.</summary>
+        protected virtual DevExpress.XtraTreeList.Data.TreeListData CreateData()
+        {
+            var helper = new DevExpress.XtraTreeList.Data.TreeListDataHelper(this);
+            CurrencyManager manager = CurrencyManager;
+            return manager != null ? new DevExpress.XtraTreeList.Data.ListData(helper, manager.List) : (DevExpress.XtraTreeList.Data.TreeListData)new DevExpress.XtraTreeList.Data.UnboundData(helper);
+        }
+
+        /// <summary>Compares two nodes when a column sorts the tree; null sorts by the column's text.</summary>
+        protected virtual System.Collections.IComparer CreateNodesComparer()
+        {
+            return null;
+        }
+
+        protected virtual void OnSelectionChanged()
+        {
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal TreeListNode CreateDataNode(int nodeID, TreeListNode parentNode)
+        {
+            TreeListNode node = (parentNode != null ? parentNode.Nodes : Nodes).Add(new object[0]);
+            node.Id = nodeID;
+            node.Tag = mData?.GetDataRow(nodeID);
+            RefreshNode(node);
+            return node;
+        }
+
+        private void DataSource_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            ReloadNodes();
+        }
+
+        /// <summary>The records of the expanded nodes (and of the focused one), to show them so again after a reload.</summary>
+        private HashSet<object> SaveExpandedRecords()
+        {
+            var expanded = new HashSet<object>();
+            NodesIterator.DoOperation(n =>
+            {
+                if (n.Expanded && n.Tag != null)
+                {
+                    expanded.Add(n.Tag);
+                }
+            });
+            mFocusedRecord = FocusedNode?.Tag;
+            return expanded;
+        }
+
+        private void AfterReloadNodes(HashSet<object> expanded)
+        {
+            SortNodes();
+            NodesIterator.DoOperation(n =>
+            {
+                if (n.Tag != null && expanded.Contains(n.Tag))
+                {
+                    n.Expanded = true;
+                }
+                if (mFocusedRecord != null && ReferenceEquals(n.Tag, mFocusedRecord))
+                {
+                    SelectedNode = n.TreeNode;
+                }
+            });
+            UpdateNodeImages();
         }
 
         /// <summary>Sorts the nodes of each level when a visible column has a sort order.</summary>
@@ -767,23 +769,22 @@ namespace DevExpress.XtraTreeList
             Nodes.Sort(comparison);
         }
 
-        private void UpdateNodeImages(TreeListNodes nodes)
+        private void UpdateNodeImages()
         {
-            foreach (TreeListNode node in AllNodes(nodes))
+            if (CustomDrawNodeImages == null)
             {
-                UpdateNodeImage(node);
+                return;
             }
-        }
-
-        private void UpdateNodeImage(TreeListNode node)
-        {
-            var e = new CustomDrawNodeImagesEventArgs(node);
-            CustomDrawNodeImages?.Invoke(this, e);
-            if (e.SelectImageIndex >= 0)
+            NodesIterator.DoOperation(node =>
             {
-                node.TreeNode.ImageIndex = e.SelectImageIndex;
-                node.TreeNode.SelectedImageIndex = e.SelectImageIndex;
-            }
+                var e = new CustomDrawNodeImagesEventArgs(node);
+                CustomDrawNodeImages(this, e);
+                if (e.SelectImageIndex >= 0)
+                {
+                    node.TreeNode.ImageIndex = e.SelectImageIndex;
+                    node.TreeNode.SelectedImageIndex = e.SelectImageIndex;
+                }
+            });
         }
 
         private static ImageList ToImageList(object images)
@@ -803,23 +804,6 @@ namespace DevExpress.XtraTreeList
                 result.Images.Add(image);
             }
             return result;
-        }
-
-        private static IEnumerable<TreeListNode> AllNodes(TreeListNodes nodes)
-        {
-            foreach (TreeListNode node in nodes)
-            {
-                yield return node;
-                foreach (TreeListNode child in AllNodes(node.Nodes))
-                {
-                    yield return child;
-                }
-            }
-        }
-
-        private static TreeListNode FindNode(TreeListNodes nodes, Func<TreeListNode, bool> match)
-        {
-            return AllNodes(nodes).FirstOrDefault(match);
         }
     }
 }

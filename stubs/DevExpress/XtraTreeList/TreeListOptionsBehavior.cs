@@ -7,7 +7,6 @@ namespace DevExpress.XtraTreeList
         public bool ShowEditorOnMouseUp { get; set; }
         public bool AllowRecursiveNodeChecking { get; set; }
         public TreeListEditorShowMode EditorShowMode { get; set; }
-    
         public bool AutoSelectAllInEditor { get; set; } = true;
         public bool EnableFiltering { get; set; }
         public bool PopulateServiceColumns { get; set; }

@@ -1,10 +1,10 @@
-// Stand-in for DevExpress.XtraTreeList.TreeListOptionsNavigation (third-party DevExpress).
 // Stand-in for DevExpress.XtraTreeList.TreeListOptionsNavigation (third-party DevExpress): keyboard navigation options.
 namespace DevExpress.XtraTreeList
 {
     public class TreeListOptionsNavigation
     {
-        public bool AutoFocusNewNode { get; set; }
         public bool AutoMoveRowFocus { get; set; }
+    
+        public bool AutoFocusNewNode { get; set; }
     }
 }

@@ -24,9 +24,8 @@ namespace DevExpress.XtraTreeList
 
         public bool ShowColumns { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
+        public bool EnableAppearanceEvenRow { get; set; }
     
-        public bool EnableAppearanceEvenRow { get; set; }
         public TreeListAnimationType AnimationType { get; set; }
-        public bool EnableAppearanceEvenRow { get; set; }
     }
 }

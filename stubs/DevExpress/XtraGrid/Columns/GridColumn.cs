@@ -68,11 +68,6 @@ namespace DevExpress.XtraGrid.Columns
         {
             return Caption;
         }
-    
-        public string FieldNameSortGroup { get; set; } = "";
-
-        /// <summary>Width of the column on screen.</summary>
-        public int VisibleWidth => Visible ? Width : 0;
 
         /// <summary>Widens or narrows the column to its content.</summary>
         public void BestFit()
@@ -83,5 +78,10 @@ namespace DevExpress.XtraGrid.Columns
                 view.GridControl.AutoResizeColumn(view.GridColumnIndex(this));
             }
         }
+    
+        public string FieldNameSortGroup { get; set; } = "";
+
+        /// <summary>Width of the column on screen.</summary>
+        public int VisibleWidth => Visible ? Width : 0;
     }
 }

@@ -1,4 +1,3 @@
-// Stand-in for DevExpress.XtraGrid.Columns.GridColumnSortInfo (third-party DevExpress): a column and its sort order.
 // Stand-in for DevExpress.XtraGrid.Columns.GridColumnSortInfo (third-party DevExpress): a column and its sort
 // direction.
 using DevExpress.Data;

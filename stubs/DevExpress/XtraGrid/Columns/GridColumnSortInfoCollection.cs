@@ -1,18 +1,3 @@
-// Stand-in for DevExpress.XtraGrid.Columns.GridColumnSortInfoCollection (third-party DevExpress): the sort columns of a
-// view (kept).
-using System.Collections.ObjectModel;
-
-namespace DevExpress.XtraGrid.Columns
-{
-    public class GridColumnSortInfoCollection : Collection<GridColumnSortInfo>
-    {
-        public void AddRange(GridColumnSortInfo[] sortInfos)
-        {
-            foreach (GridColumnSortInfo sortInfo in sortInfos)
-            {
-                Add(sortInfo);
-            }
-        }
 // Stand-in for DevExpress.XtraGrid.Columns.GridColumnSortInfoCollection (third-party DevExpress): the sort columns of
 // a view; the first one sorts the view's rows.
 using System.Collections.Generic;

@@ -36,11 +36,9 @@ namespace DevExpress.XtraTreeList.Columns
         {
             return Caption;
         }
-    
-        public System.Windows.Forms.SortOrder SortOrder { get; set; }
-
-        public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
         public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
         public DevExpress.XtraTreeList.Data.UnboundColumnType UnboundType { get; set; }
+    
+        public System.Windows.Forms.SortOrder SortOrder { get; set; }
     }
 }

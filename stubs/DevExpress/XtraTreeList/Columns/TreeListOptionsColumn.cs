@@ -11,7 +11,6 @@ namespace DevExpress.XtraTreeList.Columns
         public bool ReadOnly { get; set; }
         public bool FixedWidth { get; set; }
         public bool ShowCaption { get; set; } = true;
-    
         public bool AllowMoveToCustomizationForm { get; set; } = true;
         public bool ShowInCustomizationForm { get; set; } = true;
     }

@@ -72,9 +72,6 @@ namespace DevExpress.XtraTreeList.Nodes
             {
                 return null;
             }
-            if (TreeList.IsBound && !string.IsNullOrEmpty(column.FieldName) && !mValues.ContainsKey(column))
-            {
-                return GetValue(column.FieldName);
             if (TreeList.DataSource != null && Tag != null && !string.IsNullOrEmpty(column.FieldName))
             {
                 return ReadField(Tag, column.FieldName);
@@ -108,29 +105,6 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             TreeNode.Text = string.Join("   ", TreeList.VisibleColumns.Select(GetDisplayText));
         }
-    
-        /// <summary>Index of the node's record in the data source (bound mode), else the order of creation.</summary>
-        public int Id { get; internal set; }
-
-        public TreeListNode NextVisibleNode => TreeNode.NextVisibleNode?.Tag as TreeListNode;
-
-        public TreeListNode PrevVisibleNode => TreeNode.PrevVisibleNode?.Tag as TreeListNode;
-
-        public object this[object columnID]
-        {
-            get { return columnID is TreeListColumn column ? GetValue(column) : GetValue(columnID as string); }
-        }
-
-        /// <summary>The value of a field of the node's record.</summary>
-        public object GetValue(string fieldName)
-        {
-            object record = TreeList.GetDataRecordByNode(this);
-            if (record == null || string.IsNullOrEmpty(fieldName) || record == this)
-            {
-                return null;
-            }
-            System.ComponentModel.PropertyDescriptor property = System.ComponentModel.TypeDescriptor.GetProperties(record).Find(fieldName, false);
-            return property?.GetValue(record);
 
         private bool mHasChildrenSet;
         private bool mVisible = true;
@@ -149,7 +123,7 @@ namespace DevExpress.XtraTreeList.Nodes
             TreeNode = new TreeNode { Tag = this };
         }
 
-        public int Id { get; }
+        public int Id { get; internal set; }
 
         /// <summary>
         /// Shows the expand button before the children are added (they are added when the node expands).
@@ -256,6 +230,16 @@ namespace DevExpress.XtraTreeList.Nodes
             }
             string name = columnID as string;
             return name == null ? null : TreeList.Columns.FirstOrDefault(c => c.FieldName == name) ?? TreeList.Columns.FirstOrDefault(c => c.Name == name);
+        }
+    
+        public TreeListNode NextVisibleNode => TreeNode.NextVisibleNode?.Tag as TreeListNode;
+
+        public TreeListNode PrevVisibleNode => TreeNode.PrevVisibleNode?.Tag as TreeListNode;
+
+        /// <summary>The value of a field of the node's record.</summary>
+        public object GetValue(string fieldName)
+        {
+            return ReadField(Tag, fieldName);
         }
     }
 }

@@ -62,19 +62,6 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         private TreeNodeCollection OwnerTreeNodes => ParentNode != null ? ParentNode.TreeNode.Nodes : ((TreeView)TreeList).Nodes;
-    
-        /// <summary>Sorts these nodes and, level by level, their children.</summary>
-        internal void Sort(System.Comparison<TreeListNode> comparison)
-        {
-            var sorted = new List<TreeListNode>(mNodes);
-            sorted.Sort(comparison);
-            mNodes.Clear();
-            mNodes.AddRange(sorted);
-            OwnerTreeNodes.Clear();
-            foreach (TreeListNode node in mNodes)
-            {
-                OwnerTreeNodes.Add(node.TreeNode);
-                node.Nodes.Sort(comparison);
 
         internal void Add(TreeListNode node)
         {
@@ -100,6 +87,21 @@ namespace DevExpress.XtraTreeList.Nodes
             else if (!node.Visible && shown)
             {
                 node.TreeNode.Remove();
+            }
+        }
+    
+        /// <summary>Sorts these nodes and, level by level, their children.</summary>
+        internal void Sort(System.Comparison<TreeListNode> comparison)
+        {
+            var sorted = new List<TreeListNode>(mNodes);
+            sorted.Sort(comparison);
+            mNodes.Clear();
+            mNodes.AddRange(sorted);
+            OwnerTreeNodes.Clear();
+            foreach (TreeListNode node in mNodes)
+            {
+                OwnerTreeNodes.Add(node.TreeNode);
+                node.Nodes.Sort(comparison);
             }
         }
     }

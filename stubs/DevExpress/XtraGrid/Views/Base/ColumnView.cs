@@ -495,11 +495,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 e.Handled = true;
             }
         }
-    
-        /// <summary>The editor of a cell: the column's (GridView asks CustomRowCellEdit).</summary>
-        internal virtual RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
-        {
-            return column.ColumnEdit;
 
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event DevExpress.XtraEditors.Controls.InvalidValueExceptionEventHandler InvalidValueException;
@@ -588,6 +583,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 value = property.GetValue(value);
             }
             return value;
+        }
+    
+        /// <summary>The editor of a cell: the column's (GridView asks CustomRowCellEdit).</summary>
+        internal virtual RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        {
+            return column.ColumnEdit;
         }
     }
 }

@@ -8,10 +8,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
         public EditorShowMode EditorShowMode { get; set; }
-    
-        public bool AutoExpandAllGroups { get; set; }
-        public bool ImmediateUpdateRowPosition { get; set; } = true;
         public bool AutoExpandAllGroups { get; set; }
         public bool FocusLeaveOnTab { get; set; }
+    
+        public bool ImmediateUpdateRowPosition { get; set; } = true;
     }
 }

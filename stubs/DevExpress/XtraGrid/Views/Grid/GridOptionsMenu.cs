@@ -1,4 +1,3 @@
-// Stand-in for DevExpress.XtraGrid.Views.Grid.GridOptionsMenu (third-party DevExpress): which menus a grid view shows.
 // Stand-in for DevExpress.XtraGrid.Views.Grid.GridOptionsMenu (third-party DevExpress): which context menus the view
 // offers (kept).
 namespace DevExpress.XtraGrid.Views.Grid

@@ -16,12 +16,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowAutoFilterRow { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
-    
-        public NewItemRowPosition NewItemRowPosition { get; set; }
-        public GroupFooterShowMode GroupFooterShowMode { get; set; }
-        public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
+    
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+        public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
     }
 }

@@ -114,61 +114,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             menu.Items.Add(new DXMenuItem(GridLocalizer.Active.GetLocalizedString(id), (s, e) => action()) { Tag = id, BeginGroup = beginGroup });
         }
-    
-        public event CustomRowCellEditEventHandler CustomRowCellEdit;
-
-        /// <summary>Raised for the cells whose appearance the caller sets (as the grid paints them).</summary>
-        public event RowCellStyleEventHandler RowCellStyle;
-
-        internal override DevExpress.XtraEditors.Repository.RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
-        {
-            var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
-            CustomRowCellEdit?.Invoke(this, e);
-            return RaiseCustomRowCellEditForEditing(rowHandle, column, e.RepositoryItem);
-        }
-
-        /// <summary>Asks RowCellStyle for the appearance of a cell.</summary>
-        public AppearanceObject GetRowCellStyle(int rowHandle, GridColumn column)
-        {
-            var e = new RowCellStyleEventArgs(rowHandle, column, new AppearanceObject());
-            RowCellStyle?.Invoke(this, e);
-            return e.Appearance;
-        }
-    
-        /// <summary>Raised when a cell's editor opens for editing; the handler may replace its repository item.</summary>
-        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
-
-        public event System.Windows.Forms.MouseEventHandler MouseMove;
-
-        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
-
-        public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
-
-        /// <summary>Number of grouping columns (the stand-in shows no groups).</summary>
-        public int GroupCount { get; set; }
-
-        /// <summary>The GridControl's data source.</summary>
-        public object DataSource => GridControl?.DataSource;
-
-        public void ExpandAllGroups()
-        {
-        }
-
-        public bool IsGroupRow(int rowHandle)
-        {
-            return false;
-        }
-
-        /// <summary>Index in the data source of the row a handle shows (-1: none).</summary>
-        public int GetDataSourceRowIndex(int rowHandle)
-        {
-            object row = GetRow(rowHandle);
-            System.Collections.IList list = GridControl?.DataList;
-            return row == null || list == null ? -1 : list.IndexOf(row);
-        }
-
-        /// <summary>Shows a row's values again.</summary>
-        public void RefreshRow(int rowHandle)
 
         public event RowCellStyleEventHandler RowCellStyle;
 
@@ -226,16 +171,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl?.Invalidate();
         }
 
-        /// <summary>Writes the open editor's value to the cell, leaving the editor open.</summary>
-        public void PostEditor()
-        {
-        }
-
-        internal DevExpress.XtraEditors.Repository.RepositoryItem RaiseCustomRowCellEditForEditing(int rowHandle, GridColumn column, DevExpress.XtraEditors.Repository.RepositoryItem item)
-        {
-            var e = new CustomRowCellEditEventArgs(rowHandle, column, item);
-            CustomRowCellEditForEditing?.Invoke(this, e);
-            return e.RepositoryItem;
         public void BeginDataUpdate()
         {
             BeginUpdate();
@@ -259,6 +194,39 @@ namespace DevExpress.XtraGrid.Views.Grid
                 SetRowCellValue(FocusedRowHandle, FocusedColumn, value);
             }
             return true;
+        }
+    
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+
+        /// <summary>Raised when a cell's editor opens for editing; the handler may replace its repository item.</summary>
+        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
+
+        public event System.Windows.Forms.MouseEventHandler MouseMove;
+
+        /// <summary>The GridControl's data source.</summary>
+        public object DataSource => GridControl?.DataSource;
+
+        public void ExpandAllGroups()
+        {
+        }
+
+        public bool IsGroupRow(int rowHandle)
+        {
+            return false;
+        }
+
+        /// <summary>Shows a row's values again.</summary>
+        public void RefreshRow(int rowHandle)
+        {
+            GridControl?.Invalidate();
+        }
+
+        internal override DevExpress.XtraEditors.Repository.RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        {
+            var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
+            CustomRowCellEdit?.Invoke(this, e);
+            CustomRowCellEditForEditing?.Invoke(this, e);
+            return e.RepositoryItem;
         }
     }
 }

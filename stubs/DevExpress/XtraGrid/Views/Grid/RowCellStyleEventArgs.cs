@@ -1,4 +1,3 @@
-// Stand-in for DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs (third-party DevExpress): the appearance of a cell.
 // Stand-in for DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs (third-party DevExpress): the appearance of one
 // cell, which a handler may change before the cell is shown.
 using System;

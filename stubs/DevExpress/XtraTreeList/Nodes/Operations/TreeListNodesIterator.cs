@@ -32,5 +32,10 @@ namespace DevExpress.XtraTreeList.Nodes.Operations
                 Collect(node.Nodes, result);
             }
         }
+    
+        public void DoOperation(TreeListOperation operation)
+        {
+            DoOperation(operation.Execute);
+        }
     }
 }
