@@ -1,5 +1,6 @@
 // Stand-in for DevComponents.DotNetBar.ExpandableSplitter (third-party DotNetBar): a WinForms Splitter that
 // carries the colour properties the callers set.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -30,5 +31,55 @@ namespace DevComponents.DotNetBar
         public eColorSchemePart HotGripDarkColorSchemePart { get; set; }
         public Color HotGripLightColor { get; set; }
         public eColorSchemePart HotGripLightColorSchemePart { get; set; }
-    }
+
+        private bool mExpanded = true;
+        private Point mMouseDownAt;
+
+        public event ExpandChangeEventHandler ExpandedChanged;
+
+        public int AnimationTime { get; set; }
+
+        public Control ExpandableControl { get; set; }
+
+        /// <summary>
+        /// Collapsing hides the control the splitter sizes (ExpandableControl);
+        /// expanding shows it again. A click on the splitter (without dragging it) toggles it.
+        /// </summary>
+        public bool Expanded
+        {
+            get { return mExpanded; }
+            set { SetExpanded(value, eEventSource.Code); }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            mMouseDownAt = e.Location;
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Left && Math.Abs(e.X - mMouseDownAt.X) < 3 && Math.Abs(e.Y - mMouseDownAt.Y) < 3)
+            {
+                SetExpanded(!mExpanded, eEventSource.Mouse);
+            }
+        }
+
+        private void SetExpanded(bool expanded, eEventSource source)
+        {
+            if (mExpanded == expanded)
+            {
+                return;
+            }
+            mExpanded = expanded;
+            if (ExpandableControl != null)
+            {
+                ExpandableControl.Visible = expanded;
+            }
+            ExpandedChangeEventArgs args = new ExpandedChangeEventArgs(expanded);
+            args.EventSource = source;
+            ExpandedChanged?.Invoke(this, args);
+        }
+}
 }
