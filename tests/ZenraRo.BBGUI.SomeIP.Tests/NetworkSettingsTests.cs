@@ -59,6 +59,29 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
         }
 
         [Fact]
+        public void ContextMenuCreatesAndShowsTheSelectedElement()
+        {
+            Form editor;
+            SomeIPConfigurationProvider plugin = Open(out editor);
+            var view = (NetworkSettingsView)plugin.BindingView;
+            OptimizedTreeList tree = Field<OptimizedTreeList>(view, "mTreeListElements");
+            var split = Field<DevExpress.XtraEditors.SplitContainerControl>(view, "mSplitContainerNetworkElements");
+
+            Invoke(view, "mTreeListElements_ContextMenu_CreateEthernetSegment");
+            tree.FocusedNode = tree.Nodes[0];
+            Invoke(view, "mTreeListElements_ContextMenu_CreateIPv4Config");
+
+            Assert.Equal(TreeListItemPresenter.TreeListItemType.IPv4Config, ((TreeListItemPresenter)tree.GetDataRecordByNode(tree.Nodes[0].Nodes[0])).ItemType);
+            Assert.IsType<IPConfigPropertyView>(split.Panel2.Controls[0]);
+            editor.Dispose();
+        }
+
+        private static void Invoke(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, System.EventArgs.Empty });
+        }
+
+        [Fact]
         public void CreatedElementsAreDeletedChildrenFirst()
         {
             Form editor;
