@@ -71,8 +71,15 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
             tree.FocusedNode = tree.Nodes[0];
             Invoke(view, "mTreeListElements_ContextMenu_CreateIPv4Config");
 
-            Assert.Equal(TreeListItemPresenter.TreeListItemType.IPv4Config, ((TreeListItemPresenter)tree.GetDataRecordByNode(tree.Nodes[0].Nodes[0])).ItemType);
             Assert.IsType<IPConfigPropertyView>(split.Panel2.Controls[0]);
+            tree.FocusedNode = tree.Nodes[0].Nodes[0];
+            Invoke(view, "mTreeListElements_ContextMenu_CreateIPv4NEP");
+            Assert.IsType<NEPPropertyView>(split.Panel2.Controls[0]);
+            tree.FocusedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+            Invoke(view, "mTreeListElements_ContextMenu_CreateAEP");
+
+            Assert.Equal(TreeListItemPresenter.TreeListItemType.AEP, ((TreeListItemPresenter)tree.GetDataRecordByNode(tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0])).ItemType);
+            Assert.IsType<AEPPropertyView>(split.Panel2.Controls[0]);
             editor.Dispose();
         }
 
