@@ -14,6 +14,12 @@ namespace DevComponents.DotNetBar
 
         public bool Cancel { get; set; }
 
+        public ExpandedChangeEventArgs(eEventSource eventSource, bool newExpandedValue)
+            : this(newExpandedValue)
+        {
+            EventSource = eventSource;
+        }
+
         public eEventSource EventSource { get; set; }
     }
 }

@@ -25,7 +25,9 @@ namespace DevExpress.XtraTreeList
         public bool ShowColumns { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
-    
+        public bool ShowVertLines { get; set; } = true;
+        public bool ShowHorzLines { get; set; } = true;
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
         public TreeListAnimationType AnimationType { get; set; }
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in for the maker's buffer navigator control library (namespace Vector.BufferNavigator): a bar that
-// shows the view buffer's time range within the main buffer's and navigates on mouse input.
+// Stand-in for the maker's buffer navigator library (Vector.BufferNavigator): the navigator strip beside a
+// buffered view. It draws the main buffer's time range with the view buffer's part of it and the info text,
+// offers the moves in its context menu (and Navigate) and reports them (NavigationStarting, NavigationStopped).
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -7,42 +8,54 @@ using System.Windows.Forms;
 
 namespace Vector.BufferNavigator
 {
-    /// <summary>
-    /// History buffer navigator: the bar stands for the main buffer (oldest at the top), the marked
-    /// part for the view buffer. A click on the top or bottom arrow moves half a screen, a click on the
-    /// bar goes to that time; the context menu goes to the oldest or newest event, reloads the view
-    /// or stops a reload. Each navigation raises NavigationStarting (cancelable), then NavigationStopped.
-    /// </summary>
     public class NavigatorControl : Control
     {
         public delegate void NavigationResultHandler(object sender, NavigationResultArgs e);
 
-        private const int ArrowHeight = 17;
-
-        public event CancelEventHandler NavigationStarting;
         public event NavigationResultHandler NavigationStopped;
+        public event CancelEventHandler NavigationStarting;
         public event EventHandler StopButtonClicked;
+
+        private readonly ContextMenuStrip mMenu = new ContextMenuStrip();
+        private readonly Button mStopButton = new Button();
+        private bool mAllowNavigation = true;
 
         public NavigatorControl()
         {
-            DoubleBuffered = true;
-            AllowNavigation = true;
-            DecimalPlaces = 3;
-            ContextMenuStrip menu = new ContextMenuStrip();
-            menu.Items.Add("Oldest event", null, delegate { Navigate(NavigationOption.OldestEvent, MainBufferOldestTimeStampNS); });
-            menu.Items.Add("Newest event", null, delegate { Navigate(NavigationOption.NewestEvent, MainBufferNewestTimeStampNS); });
-            menu.Items.Add("Reload view", null, delegate { Navigate(NavigationOption.LoadView, ViewBufferOldestTimeStampNS); });
-            menu.Items.Add("Stop", null, delegate { if (StopButtonClicked != null) StopButtonClicked(this, EventArgs.Empty); });
-            ContextMenuStrip = menu;
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
+            AddMenuItem("Oldest", NavigationOption.eMoveToViewBufferOldestTimestamp);
+            AddMenuItem("Up 50%", NavigationOption.eMoveToViewBufferMidTimestamp);
+            AddMenuItem("Down 50%", NavigationOption.eMoveToViewBufferMidTimestampInverse);
+            AddMenuItem("Newest", NavigationOption.eMoveToViewBufferNewestTimestamp);
+            AddMenuItem("Reload", NavigationOption.eReloadViewBuffer);
+            ContextMenuStrip = mMenu;
+            mStopButton.Text = "x";
+            mStopButton.Dock = DockStyle.Bottom;
+            mStopButton.Height = 17;
+            mStopButton.Visible = false;
+            mStopButton.Click += delegate { StopButtonClicked?.Invoke(this, EventArgs.Empty); };
+            Controls.Add(mStopButton);
         }
 
-        public NavigatorStyle NavigatorStyle { get; set; }
-
-        public bool AllowNavigation { get; set; }
+        public bool AllowNavigation
+        {
+            get { return mAllowNavigation; }
+            set { mAllowNavigation = value; mMenu.Enabled = value; }
+        }
 
         public string BufferInfoText { get; set; }
 
         public int DecimalPlaces { get; set; }
+
+        public NavigatorStyle NavigatorStyle { get; set; }
+
+        public bool NegativeNavigationTimePossible { get; set; }
+
+        public bool StopButtonVisible
+        {
+            get { return mStopButton.Visible; }
+            set { mStopButton.Visible = value; }
+        }
 
         public long MainBufferOldestTimeStampNS { get; private set; }
 
@@ -56,80 +69,58 @@ namespace Vector.BufferNavigator
         {
             MainBufferOldestTimeStampNS = oldestNS;
             MainBufferNewestTimeStampNS = newestNS;
+            Invalidate();
         }
 
         public void SetViewBufferTimeRangeNS(long oldestNS, long newestNS)
         {
             ViewBufferOldestTimeStampNS = oldestNS;
             ViewBufferNewestTimeStampNS = newestNS;
+            Invalidate();
         }
 
         /// <summary>
-        /// Raises NavigationStarting and, unless cancelled or navigation is not allowed, NavigationStopped.
+        /// Moves as the user would: NavigationStarting (which may cancel), then NavigationStopped with the
+        /// option (eCancel when cancelled) and the target time.
         /// </summary>
         public void Navigate(NavigationOption option, long targetTimeNS)
         {
-            if (!AllowNavigation && option != NavigationOption.LoadView)
+            if (!mAllowNavigation)
             {
                 return;
             }
             CancelEventArgs starting = new CancelEventArgs();
-            if (NavigationStarting != null)
-            {
-                NavigationStarting(this, starting);
-            }
-            if (NavigationStopped != null)
-            {
-                NavigationStopped(this, new NavigationResultArgs(starting.Cancel ? NavigationOption.Cancel : option, targetTimeNS));
-            }
-        }
-
-        protected override void OnMouseClick(MouseEventArgs e)
-        {
-            base.OnMouseClick(e);
-            if (e.Button != MouseButtons.Left)
-            {
-                return;
-            }
-            if (e.Y < ArrowHeight)
-            {
-                Navigate(NavigationOption.GoUpHalfScreen, ViewBufferOldestTimeStampNS);
-            }
-            else if (e.Y >= Height - ArrowHeight)
-            {
-                Navigate(NavigationOption.GoDownHalfScreen, ViewBufferNewestTimeStampNS);
-            }
-            else
-            {
-                Navigate(NavigationOption.SelectedTime, TimeAt(e.Y));
-            }
+            NavigationStarting?.Invoke(this, starting);
+            NavigationStopped?.Invoke(this, new NavigationResultArgs(starting.Cancel ? NavigationOption.eCancel : option, targetTimeNS));
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Graphics g = e.Graphics;
-            g.Clear(SystemColors.Control);
-            g.FillRectangle(SystemBrushes.ControlDark, 0, 0, Width, ArrowHeight);
-            g.FillRectangle(SystemBrushes.ControlDark, 0, Height - ArrowHeight, Width, ArrowHeight);
-            int top = YAt(ViewBufferOldestTimeStampNS);
-            int bottom = YAt(ViewBufferNewestTimeStampNS);
-            Brush view = AllowNavigation ? SystemBrushes.Highlight : SystemBrushes.GrayText;
-            g.FillRectangle(view, 2, top, Math.Max(1, Width - 4), Math.Max(2, bottom - top));
+            Rectangle bar = new Rectangle(2, 2, Math.Max(1, Width - 5), Math.Max(1, Height - 5 - (mStopButton.Visible ? mStopButton.Height : 0)));
+            e.Graphics.FillRectangle(SystemBrushes.ControlDark, bar);
+            long range = MainBufferNewestTimeStampNS - MainBufferOldestTimeStampNS;
+            if (range > 0)
+            {
+                int top = bar.Top + (int)((ViewBufferOldestTimeStampNS - MainBufferOldestTimeStampNS) * bar.Height / range);
+                int bottom = bar.Top + (int)((ViewBufferNewestTimeStampNS - MainBufferOldestTimeStampNS) * bar.Height / range);
+                e.Graphics.FillRectangle(SystemBrushes.Highlight, bar.Left, top, bar.Width, Math.Max(2, bottom - top));
+            }
+            if (!string.IsNullOrEmpty(BufferInfoText))
+            {
+                e.Graphics.DrawString(BufferInfoText, Font, SystemBrushes.ControlText, bar.Location);
+            }
         }
 
-        private long TimeAt(int y)
+        private void AddMenuItem(string text, NavigationOption option)
         {
-            int range = Math.Max(1, Height - 2 * ArrowHeight);
-            double share = Math.Min(1.0, Math.Max(0.0, (y - ArrowHeight) / (double)range));
-            return MainBufferOldestTimeStampNS + (long)(share * (MainBufferNewestTimeStampNS - MainBufferOldestTimeStampNS));
-        }
-
-        private int YAt(long timeNS)
-        {
-            long span = MainBufferNewestTimeStampNS - MainBufferOldestTimeStampNS;
-            double share = span > 0 ? (timeNS - MainBufferOldestTimeStampNS) / (double)span : 0.0;
-            return ArrowHeight + (int)(Math.Min(1.0, Math.Max(0.0, share)) * Math.Max(1, Height - 2 * ArrowHeight));
+            ToolStripMenuItem item = new ToolStripMenuItem(text);
+            item.Click += delegate
+            {
+                long target = option == NavigationOption.eMoveToViewBufferOldestTimestamp ? MainBufferOldestTimeStampNS : MainBufferNewestTimeStampNS;
+                Navigate(option, target);
+            };
+            mMenu.Items.Add(item);
         }
     }
 }

@@ -7,6 +7,8 @@ namespace Vector.BufferNavigator
     public enum NavigatorStyle
     {
         Vertical,
+        OnlineOffline,
+        Continuous,
         Slider
     }
 }
