@@ -28,5 +28,6 @@ namespace DevExpress.XtraTreeList
         public bool ShowVertLines { get; set; } = true;
         public bool ShowHorzLines { get; set; } = true;
         public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public TreeListAnimationType AnimationType { get; set; }
     }
 }

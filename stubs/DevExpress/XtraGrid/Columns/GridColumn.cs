@@ -79,5 +79,10 @@ namespace DevExpress.XtraGrid.Columns
                 view.GridControl.AutoResizeColumn(view.GridColumnIndex(this));
             }
         }
+    
+        public string FieldNameSortGroup { get; set; } = "";
+
+        /// <summary>Width of the column on screen.</summary>
+        public int VisibleWidth => Visible ? Width : 0;
     }
 }

@@ -196,6 +196,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             return true;
         }
 
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+
+        /// <summary>Raised when a cell's editor opens for editing; the handler may replace its repository item.</summary>
+        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
+
+        public event System.Windows.Forms.MouseEventHandler MouseMove;
+
+        /// <summary>The GridControl's data source.</summary>
+        public object DataSource => GridControl?.DataSource;
+
+        public void ExpandAllGroups()
+        {
+        }
+
         /// <summary>The stand-in shows no group rows: every row is a data row.</summary>
         public bool IsGroupRow(int rowHandle)
         {
@@ -219,6 +233,20 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void ExpandGroupRow(int rowHandle)
         {
+        }
+
+        /// <summary>Shows a row's values again.</summary>
+        public void RefreshRow(int rowHandle)
+        {
+            GridControl?.Invalidate();
+        }
+
+        internal override DevExpress.XtraEditors.Repository.RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        {
+            var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
+            CustomRowCellEdit?.Invoke(this, e);
+            CustomRowCellEditForEditing?.Invoke(this, e);
+            return e.RepositoryItem;
         }
     }
 }
