@@ -117,7 +117,7 @@ namespace DevExpress.XtraTreeList
             return nodes.Add(nodeData as object[] ?? new[] { nodeData });
         }
 
-        public object GetDataRecordByNode(TreeListNode node)
+        public virtual object GetDataRecordByNode(TreeListNode node)
         {
             return node?.Tag ?? node;
         }
@@ -246,6 +246,7 @@ namespace DevExpress.XtraTreeList
                 Selection.Clear();
             }
             Selection.Add(node);
+            OnSelectionChanged();
             if (node != mLastFocusedNode)
             {
                 TreeListNode old = mLastFocusedNode;
@@ -380,7 +381,15 @@ namespace DevExpress.XtraTreeList
             get { return mDataSource; }
             set
             {
+                if (mDataSource is IBindingList oldList)
+                {
+                    oldList.ListChanged -= DataSource_ListChanged;
+                }
                 mDataSource = value;
+                if (mDataSource is IBindingList newList)
+                {
+                    newList.ListChanged += DataSource_ListChanged;
+                }
                 ReloadNodes();
             }
         }
@@ -554,6 +563,8 @@ namespace DevExpress.XtraTreeList
             object source = mDataSource is BindingSource binding ? binding.List : mDataSource;
             var records = (source as System.Collections.IEnumerable)?.Cast<object>().Where(r => r != null && !(r is Type)).ToList() ?? new List<object>();
             BeginUpdate();
+            HashSet<object> expanded = SaveExpandedRecords();
+            mData = mDataSource != null ? CreateData() : null;
             Nodes.Clear();
             var nodesByKey = new Dictionary<object, TreeListNode>();
             var pending = new List<object>(records);
@@ -571,6 +582,7 @@ namespace DevExpress.XtraTreeList
                     TreeListNodes owner = parent != null ? parent.Nodes : Nodes;
                     TreeListNode node = owner.Add(new object[0]);
                     node.Tag = record;
+                    node.Id = records.IndexOf(record);
                     object key = TreeListNode.ReadField(record, KeyFieldName);
                     if (key != null)
                     {
@@ -584,8 +596,18 @@ namespace DevExpress.XtraTreeList
                     break;
                 }
             }
+            AfterReloadNodes(expanded);
             EndUpdate();
         }
+        private DevExpress.XtraTreeList.Data.TreeListData mData;
+        private BindingContext mOwnBindingContext;
+        private System.Collections.IComparer mNodesComparer;
+        private object mFocusedRecord;
+
+        public event EventHandler SelectionChanged;
+        public event EventHandler StartSorting;
+        public event CustomDrawNodeImagesEventHandler CustomDrawNodeImages;
+
 
         public event CheckNodeEventHandler BeforeCheckNode;
         public event BeforeDragNodeEventHandler BeforeDragNode;
@@ -675,6 +697,190 @@ namespace DevExpress.XtraTreeList
         internal int GetVisibleNodeCount()
         {
             return GetVisibleNodes().Count;
+        }
+
+        public int FixedLineWidth { get; set; }
+        public int VisibleNodesCount => GetVisibleNodes().Count;
+
+        protected DevExpress.XtraTreeList.Data.TreeListData Data => mData;
+        protected DevExpress.XtraTreeList.Data.TreeListVirtualDataHelper VirtualDataHelper { get; } = new DevExpress.XtraTreeList.Data.TreeListVirtualDataHelper();
+
+        /// <summary>The currency manager of the data source (null when unbound).</summary>
+        protected CurrencyManager CurrencyManager
+        {
+            get
+            {
+                if (mDataSource == null)
+                {
+                    return null;
+                }
+                BindingContext context = BindingContext ?? (mOwnBindingContext ?? (mOwnBindingContext = new BindingContext()));
+                return context[mDataSource] as CurrencyManager;
+            }
+        }
+
+        /// <summary>Builds the nodes from the data source again.</summary>
+        public void RefreshDataSource()
+        {
+            ReloadNodes();
+        }
+
+        public TreeListNode FindNodeByKeyID(object keyID)
+        {
+            TreeListNode found = null;
+            NodesIterator.DoOperation(n =>
+            {
+                if (found == null && keyID != null && Equals(TreeListNode.ReadField(n.Tag, KeyFieldName), keyID))
+                {
+                    found = n;
+                }
+            });
+            return found;
+        }
+
+        public TreeListNode FindNodeByID(int nodeID)
+        {
+            TreeListNode found = null;
+            NodesIterator.DoOperation(n =>
+            {
+                if (found == null && n.Id == nodeID)
+                {
+                    found = n;
+                }
+            });
+            return found;
+        }
+
+        public void SetFocusedNode(TreeListNode node)
+        {
+            FocusedNode = node;
+        }
+
+        public int GetNodeIndex(TreeListNode node)
+        {
+            return node == null ? -1 : (node.ParentNode != null ? node.ParentNode.Nodes : Nodes).IndexOf(node);
+        }
+
+        public void BestFitColumns()
+        {
+        }
+
+        /// <summary>The records behind the nodes (bound mode); the node's Id is the record's index.</summary>
+        protected virtual DevExpress.XtraTreeList.Data.TreeListData CreateData()
+        {
+            var helper = new DevExpress.XtraTreeList.Data.TreeListDataHelper(this);
+            CurrencyManager manager = CurrencyManager;
+            return manager != null ? new DevExpress.XtraTreeList.Data.ListData(helper, manager.List) : (DevExpress.XtraTreeList.Data.TreeListData)new DevExpress.XtraTreeList.Data.UnboundData(helper);
+        }
+
+        /// <summary>Compares two nodes when a column sorts the tree; null sorts by the column's text.</summary>
+        protected virtual System.Collections.IComparer CreateNodesComparer()
+        {
+            return null;
+        }
+
+        protected virtual void OnSelectionChanged()
+        {
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal TreeListNode CreateDataNode(int nodeID, TreeListNode parentNode)
+        {
+            TreeListNode node = (parentNode != null ? parentNode.Nodes : Nodes).Add(new object[0]);
+            node.Id = nodeID;
+            node.Tag = mData?.GetDataRow(nodeID);
+            RefreshNode(node);
+            return node;
+        }
+
+        private void DataSource_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            ReloadNodes();
+        }
+
+        /// <summary>The records of the expanded nodes (and of the focused one), to show them so again after a reload.</summary>
+        private HashSet<object> SaveExpandedRecords()
+        {
+            var expanded = new HashSet<object>();
+            NodesIterator.DoOperation(n =>
+            {
+                if (n.Expanded && n.Tag != null)
+                {
+                    expanded.Add(n.Tag);
+                }
+            });
+            mFocusedRecord = FocusedNode?.Tag;
+            return expanded;
+        }
+
+        private void AfterReloadNodes(HashSet<object> expanded)
+        {
+            SortNodes();
+            NodesIterator.DoOperation(n =>
+            {
+                if (n.Tag != null && expanded.Contains(n.Tag))
+                {
+                    n.Expanded = true;
+                }
+                if (mFocusedRecord != null && ReferenceEquals(n.Tag, mFocusedRecord))
+                {
+                    SelectedNode = n.TreeNode;
+                }
+            });
+            UpdateNodeImages();
+        }
+
+        /// <summary>Sorts the nodes of each level when a visible column has a sort order.</summary>
+        private void SortNodes()
+        {
+            TreeListColumn column = VisibleColumns.FirstOrDefault(c => c.SortOrder != SortOrder.None);
+            if (column == null)
+            {
+                return;
+            }
+            System.Collections.IComparer comparer = mNodesComparer ?? (mNodesComparer = CreateNodesComparer());
+            StartSorting?.Invoke(this, EventArgs.Empty);
+            Comparison<TreeListNode> comparison = comparer != null
+                ? (Comparison<TreeListNode>)((a, b) => comparer.Compare(a, b))
+                : (a, b) => (column.SortOrder == SortOrder.Ascending ? 1 : -1) * string.Compare(a.GetDisplayText(column), b.GetDisplayText(column), StringComparison.CurrentCulture);
+            Nodes.Sort(comparison);
+        }
+
+        private void UpdateNodeImages()
+        {
+            if (CustomDrawNodeImages == null)
+            {
+                return;
+            }
+            NodesIterator.DoOperation(node =>
+            {
+                var e = new CustomDrawNodeImagesEventArgs(node);
+                CustomDrawNodeImages(this, e);
+                if (e.SelectImageIndex >= 0)
+                {
+                    node.TreeNode.ImageIndex = e.SelectImageIndex;
+                    node.TreeNode.SelectedImageIndex = e.SelectImageIndex;
+                }
+            });
+        }
+
+        private static ImageList ToImageList(object images)
+        {
+            if (images is ImageList list)
+            {
+                return list;
+            }
+            var collection = images as DevExpress.Utils.ImageCollection;
+            if (collection == null)
+            {
+                return null;
+            }
+            var result = new ImageList { ImageSize = collection.ImageSize, ColorDepth = ColorDepth.Depth32Bit };
+            foreach (Image image in collection.Images)
+            {
+                result.Images.Add(image);
+            }
+            return result;
         }
     }
 }

@@ -79,13 +79,17 @@ namespace DevExpress.XtraGrid.Columns
                 view.GridControl.AutoResizeColumn(view.GridColumnIndex(this));
             }
         }
+    
+        public string FieldNameSortGroup { get; set; } = "";
+
+        /// <summary>Width of the column on screen.</summary>
+        public int VisibleWidth => Visible ? Width : 0;
 
         /// <summary>The editor the column's cells use: ColumnEdit, else a text editor.</summary>
         public RepositoryItem RealColumnEdit
         {
             get { return ColumnEdit ?? new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit(); }
         }
-
 
         /// <summary>The column's sort order; setting it sorts the view by this column.</summary>
         public DevExpress.Data.ColumnSortOrder SortOrder

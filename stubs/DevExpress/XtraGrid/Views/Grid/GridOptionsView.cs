@@ -19,9 +19,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
+    
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+        public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
 
         public DevExpress.XtraGrid.Views.Base.GridAnimationType AnimationType { get; set; }
-        public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowPreviewRowLines { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowVerticalLines { get; set; }
     }
