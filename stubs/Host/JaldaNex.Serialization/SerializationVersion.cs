@@ -60,5 +60,15 @@ namespace JaldaNex.Serialization
         {
             return right.IsGreaterOrEqualTo(left);
         }
+
+        public static bool operator >(SerializationVersion left, SerializationVersion right)
+        {
+            return !right.IsGreaterOrEqualTo(left);
+        }
+
+        public static bool operator <(SerializationVersion left, SerializationVersion right)
+        {
+            return !left.IsGreaterOrEqualTo(right);
+        }
     }
 }

@@ -6,5 +6,7 @@ namespace JaldaNex
         IAFDXConfiguredPacket CreateAFDXConfiguredPacket();
 
         IConfiguredEvent CreateIPConfiguredPacket(BusType busType);
+
+        JaldaNex.Wlan.IConfiguredGeoCoordinate CreateConfiguredGeoCoordinate(JaldaNex.Wlan.IGeoNetworkingAddress address);
     }
 }

@@ -1,0 +1,19 @@
+// Stand-in for the host's typed views of a Car2x application event (namespace JaldaNex.Wlan).
+namespace JaldaNex.Wlan
+{
+    /// <summary>
+    /// Gives an application event as its kind, or null when it is of another kind.
+    /// </summary>
+    public static class Car2xAppEventData
+    {
+        public static Car2xAppEvEUDENMGeneric AsDENMGeneric(Car2xApplicationEvent applicationEvent)
+        {
+            return applicationEvent as Car2xAppEvEUDENMGeneric;
+        }
+
+        public static Car2xAppEvUSBSMEvents AsUSBSMEvents(Car2xApplicationEvent applicationEvent)
+        {
+            return applicationEvent as Car2xAppEvUSBSMEvents;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the host's overlapped region event data (namespace JaldaNex.Wlan).
+using System;
+
+namespace JaldaNex.Wlan
+{
+    /// <summary>
+    /// The region of the window that other windows overlap.
+    /// </summary>
+    public class SetOverlappedRegionEventArgs : EventArgs
+    {
+    }
+}

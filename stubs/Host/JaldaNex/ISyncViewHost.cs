@@ -1,0 +1,19 @@
+// Stand-in for the host's global time synchronisation of windows (namespace JaldaNex).
+using System;
+
+namespace JaldaNex
+{
+    /// <summary>
+    /// The host's global sync: on/off and the global time cursor.
+    /// </summary>
+    public interface ISyncViewHost
+    {
+        bool GetSyncState();
+
+        void ActivateGlobalSync();
+
+        void DeactivateGlobalSync();
+
+        void SetGlobalSyncTime(long time);
+    }
+}
