@@ -902,21 +902,21 @@ namespace JaldaNex.MapWindow
                 {
                     gridColumnShow.Width = confColumn.Width;
                     gridColumnShow.SortIndex = confColumn.SortIndex;
-                    gridColumnShow.SortOrder = confColumn.SortOrder;
+                    gridColumnShow.SortOrder = (DevExpress.Data.ColumnSortOrder)confColumn.SortOrder;
                 }
 
                 if (configView.Columns.TryGetValue(Column.Color, out confColumn))
                 {
                     gridColumnColor.Width = confColumn.Width;
                     gridColumnColor.SortIndex = confColumn.SortIndex;
-                    gridColumnColor.SortOrder = confColumn.SortOrder;
+                    gridColumnColor.SortOrder = (DevExpress.Data.ColumnSortOrder)confColumn.SortOrder;
                 }
 
                 if (configView.Columns.TryGetValue(Column.Name, out confColumn))
                 {
                     gridColumnName.Width = confColumn.Width;
                     gridColumnName.SortIndex = confColumn.SortIndex;
-                    gridColumnName.SortOrder = confColumn.SortOrder;
+                    gridColumnName.SortOrder = (DevExpress.Data.ColumnSortOrder)confColumn.SortOrder;
                 }
             }           
         }
@@ -939,21 +939,21 @@ namespace JaldaNex.MapWindow
                 {
                     confColumn.Width = gridColumnShow.Width;
                     confColumn.SortIndex = gridColumnShow.SortIndex;
-                    confColumn.SortOrder = gridColumnShow.SortOrder;
+                    confColumn.SortOrder = (SortOrder)gridColumnShow.SortOrder;
                 }
 
                 if (configView.Columns.TryGetValue(Column.Color, out confColumn))
                 {
                     confColumn.Width = gridColumnColor.Width;
                     confColumn.SortIndex = gridColumnColor.SortIndex;
-                    confColumn.SortOrder = gridColumnColor.SortOrder;
+                    confColumn.SortOrder = (SortOrder)gridColumnColor.SortOrder;
                 }
 
                 if (configView.Columns.TryGetValue(Column.Name, out confColumn))
                 {
                     confColumn.Width = gridColumnName.Width;
                     confColumn.SortIndex = gridColumnName.SortIndex;
-                    confColumn.SortOrder = gridColumnName.SortOrder;
+                    confColumn.SortOrder = (SortOrder)gridColumnName.SortOrder;
                 }
             }
         }

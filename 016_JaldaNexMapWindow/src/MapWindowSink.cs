@@ -1000,7 +1000,7 @@ namespace JaldaNex.MapWindow
             {
                 // Set the settings in the working directory       
                 string settingsFolder = application.CANoeSettingsFolder + "\\OSM\\";
-                if (Directory.Exists(settingsFolder))
+                if (System.IO.Directory.Exists(settingsFolder))
                 {
                     // Get the Path
                     IntPtr ptr = Marshal.StringToBSTR(settingsFolder);

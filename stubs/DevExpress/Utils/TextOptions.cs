@@ -22,5 +22,8 @@ namespace DevExpress.Utils
         }
 
         public HorzAlignment HAlignment { get; set; }
+    
+
+        public VertAlignment VAlignment { get; set; }
     }
 }

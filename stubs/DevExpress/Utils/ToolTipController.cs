@@ -211,5 +211,14 @@ namespace DevExpress.Utils
                 ShowHint(info.Text, Cursor.Position + new Size(8, 16));
             }
         }
+    
+
+        public void SetToolTipIconType(System.Windows.Forms.Control control, ToolTipIconType type)
+        {
+        }
+
+        public void SetAllowHtmlText(System.Windows.Forms.Control control, DefaultBoolean allow)
+        {
+        }
     }
 }

@@ -19,5 +19,8 @@ namespace DevExpress.XtraEditors
         public System.Drawing.Image BackgroundImage { get; set; }
         public string AccessibleName { get; set; }
         public string AccessibleDescription { get; set; }
+    
+
+        public System.Drawing.Size MaximumSize { get; set; }
     }
 }

@@ -66,5 +66,29 @@ namespace DevExpress.XtraEditors
         }
     
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+    
+
+        public event SplitGroupPanelCollapsedEventHandler SplitGroupPanelCollapsed;
+
+        public SplitCollapsePanel CollapsePanel { get; set; }
+
+        /// <summary>Hides the collapse panel (Panel1 or Panel2) or shows it again.</summary>
+        public bool Collapsed
+        {
+            get { return mCollapsed; }
+            set
+            {
+                if (mCollapsed == value)
+                {
+                    return;
+                }
+                mCollapsed = value;
+                mSplit.Panel1Collapsed = value && CollapsePanel == SplitCollapsePanel.Panel1;
+                mSplit.Panel2Collapsed = value && CollapsePanel == SplitCollapsePanel.Panel2;
+                SplitGroupPanelCollapsed?.Invoke(this, new SplitGroupPanelCollapsedEventArgs(CollapsePanel == SplitCollapsePanel.Panel2 ? Panel2 : Panel1, value));
+            }
+        }
+
+        private bool mCollapsed;
     }
 }

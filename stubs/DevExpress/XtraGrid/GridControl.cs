@@ -386,5 +386,15 @@ namespace DevExpress.XtraGrid
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 
         public bool ShowOnlyPredefinedDetails { get; set; }
+    
+
+        public GridLevelNode LevelTree { get; } = new GridLevelNode();
+
+        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+
+        public DevExpress.XtraGrid.Views.Base.BaseView GetViewAt(System.Drawing.Point point)
+        {
+            return MainView;
+        }
     }
 }

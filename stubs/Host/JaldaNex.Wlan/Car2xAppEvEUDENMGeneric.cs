@@ -4,7 +4,7 @@ namespace JaldaNex.Wlan
     /// <summary>
     /// A DENM: cause code and sub cause code.
     /// </summary>
-    public class Car2xAppEvEUDENMGeneric : Car2xApplicationEvent
+    public class Car2xAppEvEUDENMGeneric : Car2xAppEvEUBase
     {
         public WlanCauseCodeType EventCode { get; set; }
 

@@ -7,5 +7,7 @@ namespace JaldaNex.Wlan
     public class Car2xAppEvUSBSMEvents : Car2xApplicationEvent
     {
         public VehicleEventFlagsUSBBSM VehicleEventFlags { get; set; }
+
+        public GeoPosLonLatAlt[] PathHistoryGeoPos { get; set; }
     }
 }

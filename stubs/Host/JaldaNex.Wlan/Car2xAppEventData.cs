@@ -15,5 +15,21 @@ namespace JaldaNex.Wlan
         {
             return applicationEvent as Car2xAppEvUSBSMEvents;
         }
+
+        public static Car2xAppEvEUEmcyVehWarning AsEmcyVehWarning(Car2xApplicationEvent applicationEvent)
+        {
+            return applicationEvent as Car2xAppEvEUEmcyVehWarning;
+        }
+
+        public static Car2xAppEvEUBase AsEEBL(Car2xApplicationEvent applicationEvent)
+        {
+            return applicationEvent != null && applicationEvent.AppEventType == WlanAppEventType.EmergencyElectronicBrakeLight
+                ? applicationEvent as Car2xAppEvEUBase : null;
+        }
+
+        public static Car2xAppEvEURWW AsRWW(Car2xApplicationEvent applicationEvent)
+        {
+            return applicationEvent as Car2xAppEvEURWW;
+        }
     }
 }

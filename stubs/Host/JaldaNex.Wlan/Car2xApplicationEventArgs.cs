@@ -10,9 +10,9 @@ namespace JaldaNex.Wlan
     {
         public Car2xApplicationEventArgs(Car2xApplicationEvent applicationEvent)
         {
-            ApplicationEvent = applicationEvent;
+            Event = applicationEvent;
         }
 
-        public Car2xApplicationEvent ApplicationEvent { get; private set; }
+        public Car2xApplicationEvent Event { get; private set; }
     }
 }

@@ -21,9 +21,9 @@ namespace JaldaNex.Wlan
 
         public uint DeviceId { get; set; }
 
-        public bool Manually
+        public ManuallyFlag Manually
         {
-            get { return (Raw >> 63) != 0; }
+            get { return (Raw >> 63) != 0 ? ManuallyFlag.MANUALLY : ManuallyFlag.NON_MANUALLY; }
         }
 
         public StationSubType StationSub

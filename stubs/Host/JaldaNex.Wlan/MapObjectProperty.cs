@@ -5,19 +5,29 @@ using System.Globalization;
 namespace JaldaNex.Wlan
 {
     /// <summary>
-    /// A property of a map object: id, value type, value.
+    /// A property of a map object: template property name, value type, value.
     /// </summary>
     public class MapObjectProperty
     {
-        public int PropertyId { get; set; }
+        public string Name { get; set; }
 
-        public MapPropertyType PropertyType { get; set; }
+        public MapPropertyType DataType { get; set; }
 
         public object Value { get; set; }
 
         public double GetValueAsDouble()
         {
             return Convert.ToDouble(Value, CultureInfo.InvariantCulture);
+        }
+
+        public int GetValueAsInt32()
+        {
+            return Convert.ToInt32(Value, CultureInfo.InvariantCulture);
+        }
+
+        public string GetValueAsString()
+        {
+            return Convert.ToString(Value, CultureInfo.InvariantCulture);
         }
     }
 }

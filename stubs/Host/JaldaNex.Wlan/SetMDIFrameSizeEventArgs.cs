@@ -8,5 +8,12 @@ namespace JaldaNex.Wlan
     /// </summary>
     public class SetMDIFrameSizeEventArgs : EventArgs
     {
+        public int X { get; set; }
+
+        public int Y { get; set; }
+
+        public int Width { get; set; }
+
+        public int Height { get; set; }
     }
 }

@@ -8,5 +8,8 @@ namespace JaldaNex.Wlan
     /// </summary>
     public class SetOverlappedRegionEventArgs : EventArgs
     {
+        public System.IntPtr Window { get; set; }
+
+        public bool UpdateParent { get; set; }
     }
 }

@@ -51,5 +51,16 @@ namespace JaldaNex
         IConfiguredEventFactory ConfiguredEventFactory { get; }
 
         IMeasurement Measurement { get; }
+    
+
+        /// <summary>
+        /// True from the start of a measurement until its end.
+        /// </summary>
+        bool IsMeasurementRunning { get; }
+
+        /// <summary>
+        /// The host's settings folder (the name the callers use).
+        /// </summary>
+        string CANoeSettingsFolder { get; }
     }
 }

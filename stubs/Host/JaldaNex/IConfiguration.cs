@@ -21,5 +21,11 @@ namespace JaldaNex
         event EventHandler CommitPendingActions;
 
         void SetModified();
+    
+
+        /// <summary>
+        /// The path of the configuration file.
+        /// </summary>
+        string ConfigurationPath { get; }
     }
 }

@@ -8,7 +8,8 @@ namespace JaldaNex
         /// </summary>
         public enum SettingFile
         {
-            MEASUREMENT
+            MEASUREMENT,
+            ConfigDotIni
         }
     }
 }

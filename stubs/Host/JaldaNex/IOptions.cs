@@ -24,5 +24,11 @@ namespace JaldaNex
         bool IsRealMode { get; }
 
         string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue);
+    
+
+        /// <summary>
+        /// True when the host runs online (with a bus), false in offline mode.
+        /// </summary>
+        bool IsOnline { get; }
     }
 }

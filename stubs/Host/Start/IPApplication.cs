@@ -109,5 +109,10 @@ namespace HostStart
         {
             get { return null; }
         }
+    
+
+        public bool IsMeasurementRunning { get { return false; } }
+
+        public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
     }
 }

@@ -20,5 +20,6 @@ namespace JaldaNex
         kBusType_Ethernet = Ethernet,
         kBusType_AFDX = BusType_AFDX,
         kBusType_MOST = BusType_MOST,
+        BUS_WLAN = 9,
     }
 }

@@ -6,5 +6,19 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName => "CheckEdit";
 
         public string Caption { get; set; } = "";
+    
+
+        public event System.EventHandler CheckedChanged;
+
+        public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
+
+        public System.Drawing.Image PictureChecked { get; set; }
+
+        public System.Drawing.Image PictureUnchecked { get; set; }
+
+        public void RaiseCheckedChanged(object sender)
+        {
+            CheckedChanged?.Invoke(sender, System.EventArgs.Empty);
+        }
     }
 }

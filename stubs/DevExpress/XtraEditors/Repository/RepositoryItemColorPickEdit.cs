@@ -7,5 +7,10 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemColorPickEdit : RepositoryItemPopupBase
     {
         public Color AutomaticColor { get; set; }
+    
+
+        public event System.EventHandler ColorChanged;
+
+        public DevExpress.Utils.HorzAlignment ColorAlignment { get; set; }
     }
 }

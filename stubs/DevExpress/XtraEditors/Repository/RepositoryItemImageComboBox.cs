@@ -16,5 +16,10 @@ namespace DevExpress.XtraEditors.Repository
             ImageComboBoxItem item = Items.GetItem(editValue);
             return item != null ? item.Description : base.GetDisplayText(editValue);
         }
+    
+
+        public DevExpress.XtraEditors.Controls.BorderStyles ButtonsStyle { get; set; }
+
+        public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
     }
 }

@@ -104,5 +104,8 @@ namespace DevExpress.XtraGrid.Columns
         private DevExpress.Data.ColumnSortOrder mSortOrder;
 
         public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
+    
+
+        public int SortIndex { get; set; } = -1;
     }
 }

@@ -18,5 +18,12 @@ namespace DevExpress.XtraGrid.Columns
         public DevExpress.Utils.DefaultBoolean AllowMerge { get; set; }
         public bool AllowIncrementalSearch { get; set; } = true;
         public bool AllowShowHide { get; set; } = true;
+    
+
+        public bool TabStop { get; set; } = true;
+
+        public bool ShowInExpressionEditor { get; set; } = true;
+
+        public bool ShowInCustomizationForm { get; set; } = true;
     }
 }

@@ -72,5 +72,10 @@ namespace HostStart.Debugger024
         {
             get { return null; }
         }
+    
+
+        public bool IsMeasurementRunning { get { return false; } }
+
+        public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
     }
 }

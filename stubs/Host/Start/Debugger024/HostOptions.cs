@@ -32,5 +32,8 @@ namespace HostStart.Debugger024
         {
             return defaultValue;
         }
+    
+
+        public bool IsOnline { get { return false; } }
     }
 }

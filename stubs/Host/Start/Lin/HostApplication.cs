@@ -160,5 +160,10 @@ namespace HostStart.Lin
         {
             get { return null; }
         }
+    
+
+        public bool IsMeasurementRunning { get { return false; } }
+
+        public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
     }
 }

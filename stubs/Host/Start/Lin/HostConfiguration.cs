@@ -37,5 +37,8 @@ namespace HostStart.Lin
         public void SetModified()
         {
         }
+    
+
+        public string ConfigurationPath { get { return System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Host.cfg"); } }
     }
 }

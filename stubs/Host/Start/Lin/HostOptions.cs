@@ -36,5 +36,8 @@ namespace HostStart.Lin
         {
             return defaultValue;
         }
+    
+
+        public bool IsOnline { get { return false; } }
     }
 }

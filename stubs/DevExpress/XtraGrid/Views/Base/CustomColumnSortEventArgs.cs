@@ -18,5 +18,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public object RowObject2 { get; private set; }
         public int Result { get; set; }
         public bool Handled { get; set; }
+    
+
+        public DevExpress.Data.ColumnSortOrder SortOrder { get { return Column != null ? Column.SortOrder : DevExpress.Data.ColumnSortOrder.None; } }
     }
 }

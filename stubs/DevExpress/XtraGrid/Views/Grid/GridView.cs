@@ -250,5 +250,44 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             PostEditor();
         }
+    
+
+        public event RowStyleEventHandler RowStyle;
+
+        public event RowClickEventHandler RowClick;
+
+        public event System.Windows.Forms.MouseEventHandler MouseMove;
+
+        /// <summary>The columns the rows are sorted by, in sort order.</summary>
+        public System.Collections.Generic.List<GridColumn> SortedColumns
+        {
+            get
+            {
+                System.Collections.Generic.List<GridColumn> sorted = new System.Collections.Generic.List<GridColumn>();
+                foreach (GridColumn column in Columns)
+                {
+                    if (column.SortOrder != DevExpress.Data.ColumnSortOrder.None)
+                    {
+                        sorted.Add(column);
+                    }
+                }
+                return sorted;
+            }
+        }
+
+        public void RaiseRowStyle(int rowHandle, AppearanceObject appearance)
+        {
+            RowStyle?.Invoke(this, new RowStyleEventArgs(rowHandle, appearance));
+        }
+
+        public void RaiseRowClick(System.Windows.Forms.MouseEventArgs e, int rowHandle)
+        {
+            RowClick?.Invoke(this, new RowClickEventArgs(e, rowHandle));
+        }
+
+        public void RaiseMouseMove(System.Windows.Forms.MouseEventArgs e)
+        {
+            MouseMove?.Invoke(this, e);
+        }
     }
 }

@@ -17,5 +17,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool InColumnPanel => InColumn;
 
         public bool IsValid => InRow || InColumn;
+    
+
+        public GridHitTest HitTest => InRowCell ? GridHitTest.RowCell : InRow ? GridHitTest.Row : InColumn ? GridHitTest.Column : GridHitTest.None;
     }
 }
