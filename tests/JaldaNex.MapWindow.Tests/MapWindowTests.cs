@@ -1,0 +1,75 @@
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Drawing;
+using JaldaNex.Serialization;
+using JaldaNex.Wlan;
+using Xunit;
+
+namespace JaldaNex.MapWindow.Tests
+{
+    public class MapWindowTests
+    {
+        private static readonly GeoNetworkingAddress Car = new GeoNetworkingAddress(0x0400112233445566UL, 7u);
+
+        [Fact]
+        public void ReplayShowsTheNewestPositionOfAStation()
+        {
+            var buffer = new GeoBuffer();
+            var simulation = new Simulation(buffer, buffer, buffer, null);
+            long reported = 0;
+            simulation.Updated += (s, e) => reported = e.Time;
+            simulation.Start();
+            buffer.Feed(Car, 10, 48.1, 9.1);
+            buffer.Feed(Car, 20, 48.2, 9.2);
+
+            simulation.Update();
+
+            Assert.Equal(48.2, simulation.GetLatitude(Car));
+            Assert.Equal(20, reported);
+            Assert.True(simulation.NewObjectsInfo.ContainsKey(Car));
+        }
+
+        [Fact]
+        public void SyncToATimeShowsThePositionAtThatTime()
+        {
+            var buffer = new GeoBuffer();
+            var simulation = new Simulation(buffer, buffer, buffer, null);
+            buffer.Feed(Car, 10, 48.1, 9.1);
+            buffer.Feed(Car, 20, 48.2, 9.2);
+
+            simulation.SyncTo(15);
+
+            Assert.Equal(9.1, simulation.GetLongitude(Car));
+        }
+
+        [Fact]
+        public void RemovedStationIsNoLongerShown()
+        {
+            var buffer = new GeoBuffer();
+            var simulation = new Simulation(buffer, buffer, buffer, null);
+            buffer.Feed(Car, 10, 48.1, 9.1);
+            simulation.Update();
+
+            simulation.RemoveAddress(Car);
+
+            Assert.False(simulation.ContainsObject(Car));
+        }
+
+        [Fact]
+        public void SavedStationLoadsWithItsSettings()
+        {
+            var saved = new ConfigObject(Car, Color.Red, "Car 1", true, false, true, 0, GeoEventProtocolType.GeoBeacon, false);
+            var formatter = new BinaryFormatter(null, new StreamingContext(StreamingContextStates.All, new SerializationVersion(4, 11, 0)));
+            var stream = new MemoryStream();
+
+            formatter.Serialize(stream, saved);
+            stream.Position = 0;
+            var loaded = (ConfigObject)formatter.Deserialize(stream);
+
+            Assert.Equal(Car, loaded.Address);
+            Assert.Equal("Car 1", loaded.Name);
+            Assert.Equal(7u, loaded.Address.DeviceId);
+        }
+    }
+}
