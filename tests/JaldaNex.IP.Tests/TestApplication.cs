@@ -56,4 +56,12 @@ public class TestApplication : IIPApplication, IApplication
     {
         owner.GetType().GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(owner, args);
     }
+
+    public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager() { return null; }
+
+    public IUtilityFunctions UtilityFunctions { get { return null; } }
+    public IConfiguredEventFactory ConfiguredEventFactory { get { return null; } }
+    public IMeasurement Measurement { get { return null; } }
+    public bool IsMeasurementRunning { get { return false; } }
+    public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
 }

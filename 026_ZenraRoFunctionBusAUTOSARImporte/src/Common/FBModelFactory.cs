@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ZenraRo.FunctionBus.Editing;
 
 namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
 {
+    using ZenraRo.FunctionBus.Editing;
     /// <summary>
     /// Builds function bus model elements for the AUTOSAR import and either creates new ones or
     /// reuses equal ones. One instance keeps the SOME/IP top-level names it has handed out, so
@@ -116,7 +116,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
                         stringType.TypeTag = dataTypeType;
                         stringType.Encoding = StringEncoding.StringEncodingUTF8;
                         // This rounds up to whole bytes, so 12 bits gives a MaxLength of 2.
-                        stringType.MaxLength = (int)(Math.Ceiling(bitCount / 8.0));
+                        stringType.MaxLength = (uint)(Math.Ceiling(bitCount / 8.0));
                         d = stringType;
                         break;
                     }
@@ -255,11 +255,12 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
         }
 
         /// <summary>
-        /// Attaches a tag without a duplicate check. Null or empty paths are ignored.
+        /// Attaches a tag without a duplicate check. Null or empty paths and a FEP that was not
+        /// created (its name is taken) are ignored.
         /// </summary>
         public void CreateAutosarImporterProviderForFEP(IFunctionalEndPoint fep, string asrPath, LayerType layer, DefinitionProvider creator = cDefaultImporterProviderCreator)
         {
-            if (String.IsNullOrEmpty(asrPath))
+            if (fep == null || String.IsNullOrEmpty(asrPath))
                 return;
             fep.AddAdditionalInfo(CreateAutosarImporterProvider(asrPath, layer, creator));
         }

@@ -71,7 +71,7 @@ namespace DevExpress.XtraEditors
                 {
                     return;
                 }
-                if (Properties.RaiseEditValueChanging(this, mEditValue, value))
+                if (!mInitializing && Properties.RaiseEditValueChanging(this, mEditValue, value))
                 {
                     return;
                 }
@@ -89,6 +89,11 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnEditValueChanged()
         {
+            if (mInitializing)
+            {
+                Invalidate();
+                return;
+            }
             Properties.RaiseEditValueChanged(this);
             EditValueChanged?.Invoke(this, EventArgs.Empty);
             Invalidate();
@@ -139,5 +144,20 @@ namespace DevExpress.XtraEditors
 
         /// <summary>The value before the last change of EditValue.</summary>
         public object OldEditValue { get; private set; }
+        private bool mInitializing;
+
+        /// <summary>Shows the cell's value in an editor that a view opens, raising no change events.</summary>
+        internal void InitEditValue(object value)
+        {
+            mInitializing = true;
+            try
+            {
+                EditValue = value;
+            }
+            finally
+            {
+                mInitializing = false;
+            }
+        }
     }
 }

@@ -62,5 +62,14 @@ namespace JaldaNex
         /// The host's settings folder (the name the callers use).
         /// </summary>
         string CANoeSettingsFolder { get; }
+        /// <summary>
+        /// The host's system variables.
+        /// </summary>
+        ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager();
+
+        /// <summary>
+        /// The host's user interface helpers.
+        /// </summary>
+        IUtilityFunctions UtilityFunctions { get; }
     }
 }

@@ -114,5 +114,14 @@ namespace HostStart
         public bool IsMeasurementRunning { get { return false; } }
 
         public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
+        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        {
+            return null;
+        }
+
+        public IUtilityFunctions UtilityFunctions
+        {
+            get { return null; }
+        }
     }
 }

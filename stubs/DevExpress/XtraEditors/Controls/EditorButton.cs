@@ -51,5 +51,42 @@ namespace DevExpress.XtraEditors.Controls
                 }
             }
         }
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            EditorButtonImageOptions imageOptions, KeyShortcut shortcut, SerializableAppearanceObject appearance,
+            SerializableAppearanceObject appearanceHovered, SerializableAppearanceObject appearancePressed,
+            SerializableAppearanceObject appearanceDisabled, string toolTip, object tag, SuperToolTip superTip, ToolTipAnchor toolTipAnchor)
+            : this(kind)
+        {
+            Caption = caption ?? "";
+            Width = width;
+            Enabled = enabled;
+            Visible = visible;
+            IsLeft = isLeft;
+            Image = imageOptions != null ? imageOptions.Image : null;
+            Shortcut = shortcut;
+            Tag = tag;
+        }
+
+        internal EditorButtonCollection Collection { get; set; }
+
+        /// <summary>The position of the button among the editor's buttons.</summary>
+        public int Index => Collection != null ? Collection.IndexOf(this) : -1;
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, DevExpress.XtraEditors.ImageLocation imageLocation, Image image, KeyShortcut shortcut, DevExpress.Utils.AppearanceObject appearance, string toolTip, object tag, DevExpress.Utils.SuperToolTip superTip, bool enableImageTransparency)
+            : this(kind)
+        {
+            Caption = caption ?? "";
+            Width = width;
+            Enabled = enabled;
+            Visible = visible;
+            IsLeft = isLeft;
+            Image = image;
+            Shortcut = shortcut ?? KeyShortcut.Empty;
+            ToolTip = toolTip;
+            Tag = tag;
+        }
+
+        public string ToolTip { get; set; }
     }
 }

@@ -22,5 +22,15 @@ namespace DevExpress.XtraEditors.Controls
         {
             return Description ?? "";
         }
+
+        public ImageComboBoxItem(object value)
+        {
+            Value = value;
+        }
+
+        public ImageComboBoxItem(object value, int imageIndex)
+            : this(value?.ToString(), value, imageIndex)
+        {
+        }
     }
 }

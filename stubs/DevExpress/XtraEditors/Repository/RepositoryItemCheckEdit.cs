@@ -8,16 +8,18 @@ namespace DevExpress.XtraEditors.Repository
         public string Caption { get; set; } = "";
     
 
-        public event System.EventHandler CheckedChanged;
-
         public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
 
         public System.Drawing.Image PictureChecked { get; set; }
 
         public System.Drawing.Image PictureUnchecked { get; set; }
 
-        public void RaiseCheckedChanged(object sender)
+
+        public event System.EventHandler CheckedChanged;
+
+        public override void RaiseEditValueChanged(object sender)
         {
+            base.RaiseEditValueChanged(sender);
             CheckedChanged?.Invoke(sender, System.EventArgs.Empty);
         }
     }

@@ -21,5 +21,13 @@ namespace DevExpress.XtraEditors.Repository
         public DevExpress.XtraEditors.Controls.BorderStyles ButtonsStyle { get; set; }
 
         public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
+
+        public event System.EventHandler SelectedValueChanged;
+
+        public override void RaiseEditValueChanged(object sender)
+        {
+            base.RaiseEditValueChanged(sender);
+            SelectedValueChanged?.Invoke(sender, System.EventArgs.Empty);
+        }
     }
 }

@@ -69,6 +69,7 @@ namespace DevExpress.XtraGrid.Columns
             return Caption;
         }
 
+        public DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum ShowButtonMode { get; set; }
         /// <summary>Widens or narrows the column to its content.</summary>
         public void BestFit()
         {
@@ -85,7 +86,6 @@ namespace DevExpress.XtraGrid.Columns
             get { return ColumnEdit ?? new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit(); }
         }
 
-        public DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum ShowButtonMode { get; set; }
 
         /// <summary>The column's sort order; setting it sorts the view by this column.</summary>
         public DevExpress.Data.ColumnSortOrder SortOrder
@@ -107,5 +107,10 @@ namespace DevExpress.XtraGrid.Columns
     
 
         public int SortIndex { get; set; } = -1;
+    
+        public string FieldNameSortGroup { get; set; } = "";
+
+        /// <summary>Width of the column on screen.</summary>
+        public int VisibleWidth => Visible ? Width : 0;
     }
 }

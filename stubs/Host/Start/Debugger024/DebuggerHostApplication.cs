@@ -77,5 +77,15 @@ namespace HostStart.Debugger024
         public bool IsMeasurementRunning { get { return false; } }
 
         public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
+        /// The system variables (none defined).
+        /// </summary>
+        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        {
+            return mSystemVariables;
+        }
+
+        private readonly ZenraRo.SystemVariables.SystemVariablesManager mSystemVariables = new ZenraRo.SystemVariables.SystemVariablesManager();
+
+        public IUtilityFunctions UtilityFunctions { get; } = new HostStart.Lin.HostUtilityFunctions();
     }
 }

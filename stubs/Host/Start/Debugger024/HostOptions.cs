@@ -32,8 +32,11 @@ namespace HostStart.Debugger024
         {
             return defaultValue;
         }
-    
-
-        public bool IsOnline { get { return false; } }
+        /// Online mode (with a bus).
+        /// </summary>
+        public bool IsOnline
+        {
+            get { return true; }
+        }
     }
 }

@@ -36,8 +36,9 @@ namespace HostStart.Lin
         {
             return defaultValue;
         }
-    
-
-        public bool IsOnline { get { return false; } }
+        /// <summary>
+        /// Online mode (with a bus); true unless a caller sets offline mode.
+        /// </summary>
+        public bool IsOnline { get; set; } = true;
     }
 }

@@ -8,6 +8,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
         public EditorShowMode EditorShowMode { get; set; }
+        public bool ImmediateUpdateRowPosition { get; set; } = true;
         public bool AutoExpandAllGroups { get; set; }
         public bool FocusLeaveOnTab { get; set; }
 
@@ -15,6 +16,5 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DevExpress.Utils.DefaultBoolean AllowDeleteRows { get; set; }
         public DevExpress.Utils.DefaultBoolean AllowFixedGroups { get; set; }
         public bool AutoUpdateTotalSummary { get; set; } = true;
-        public bool ImmediateUpdateRowPosition { get; set; } = true;
     }
 }

@@ -21,8 +21,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
 
         public DevExpress.XtraGrid.Views.Base.GridAnimationType AnimationType { get; set; }
-        public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowPreviewRowLines { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowVerticalLines { get; set; }
+    
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+        public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
     }
 }

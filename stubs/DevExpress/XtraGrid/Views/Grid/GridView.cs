@@ -240,11 +240,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
         }
 
-        public void RefreshRow(int rowHandle)
-        {
-            RefreshData();
-        }
-
         /// <summary>Writes the open editor's value into its row.</summary>
         public void UpdateCurrentRow()
         {
@@ -255,8 +250,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowStyleEventHandler RowStyle;
 
         public event RowClickEventHandler RowClick;
-
-        public event System.Windows.Forms.MouseEventHandler MouseMove;
 
         /// <summary>The columns the rows are sorted by, in sort order.</summary>
         public System.Collections.Generic.List<GridColumn> SortedColumns
@@ -288,6 +281,59 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void RaiseMouseMove(System.Windows.Forms.MouseEventArgs e)
         {
             MouseMove?.Invoke(this, e);
+        }
+
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+
+        /// <summary>Raised when a cell's editor opens for editing; the handler may replace its repository item.</summary>
+        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
+
+        public event System.Windows.Forms.MouseEventHandler MouseMove;
+
+        /// <summary>The GridControl's data source.</summary>
+        public object DataSource => GridControl?.DataSource;
+
+        public void ExpandAllGroups()
+        {
+        }
+
+        /// <summary>The stand-in shows no group rows: every row is a data row.</summary>
+        public bool IsGroupRow(int rowHandle)
+        {
+            return false;
+        }
+
+        public int GetChildRowCount(int rowHandle)
+        {
+            return 0;
+        }
+
+        public int GetChildRowHandle(int rowHandle, int childIndex)
+        {
+            return GridControl.InvalidRowHandle;
+        }
+
+        public int GetParentRowHandle(int rowHandle)
+        {
+            return GridControl.InvalidRowHandle;
+        }
+
+        public void ExpandGroupRow(int rowHandle)
+        {
+        }
+
+        /// <summary>Shows a row's values again.</summary>
+        public void RefreshRow(int rowHandle)
+        {
+            GridControl?.Invalidate();
+        }
+
+        internal override DevExpress.XtraEditors.Repository.RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        {
+            var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
+            CustomRowCellEdit?.Invoke(this, e);
+            CustomRowCellEditForEditing?.Invoke(this, e);
+            return e.RepositoryItem;
         }
     }
 }

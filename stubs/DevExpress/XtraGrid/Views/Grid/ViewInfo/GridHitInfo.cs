@@ -18,7 +18,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public bool IsValid => InRow || InColumn;
     
-
-        public GridHitTest HitTest => InRowCell ? GridHitTest.RowCell : InRow ? GridHitTest.Row : InColumn ? GridHitTest.Column : GridHitTest.None;
+        public GridHitTest HitTest => InRowCell ? GridHitTest.RowCell : InColumn ? GridHitTest.Column : InRow ? GridHitTest.Row : GridHitTest.None;
     }
 }

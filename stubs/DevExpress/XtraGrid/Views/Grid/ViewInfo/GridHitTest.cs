@@ -1,11 +1,12 @@
-// Stand-in for DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest (third-party DevExpress): what a point of a grid hits.
+// Stand-in for DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest (third-party DevExpress): the element of a grid under a point.
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
     public enum GridHitTest
     {
         None,
-        Row,
+        Column,
         RowCell,
-        Column
+        Row,
+        EmptyRow
     }
 }
