@@ -60,4 +60,8 @@ public class TestApplication : IIPApplication, IApplication
     public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager() { return null; }
 
     public IUtilityFunctions UtilityFunctions { get { return null; } }
+    public IConfiguredEventFactory ConfiguredEventFactory { get { return null; } }
+    public IMeasurement Measurement { get { return null; } }
+    public bool IsMeasurementRunning { get { return false; } }
+    public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
 }

@@ -48,6 +48,20 @@ namespace JaldaNex
         /// </summary>
         object GetSymbolSelectionDialog();
 
+        IConfiguredEventFactory ConfiguredEventFactory { get; }
+
+        IMeasurement Measurement { get; }
+    
+
+        /// <summary>
+        /// True from the start of a measurement until its end.
+        /// </summary>
+        bool IsMeasurementRunning { get; }
+
+        /// <summary>
+        /// The host's settings folder (the name the callers use).
+        /// </summary>
+        string CANoeSettingsFolder { get; }
         /// <summary>
         /// The host's system variables.
         /// </summary>
@@ -58,8 +72,6 @@ namespace JaldaNex
         /// </summary>
         IUtilityFunctions UtilityFunctions { get; }
 
-        IConfiguredEventFactory ConfiguredEventFactory { get; }
 
-        IMeasurement Measurement { get; }
     }
 }

@@ -119,5 +119,9 @@ namespace HostStart
         {
             get { return null; }
         }
+
+        public bool IsMeasurementRunning { get { return false; } }
+
+        public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
     }
 }

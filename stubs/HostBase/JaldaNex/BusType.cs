@@ -25,5 +25,6 @@ namespace JaldaNex
         kBusType_Ethernet = Ethernet,
         kBusType_AFDX = BusType_AFDX,
         kBusType_MOST = BusType_MOST,
+        BUS_WLAN = 9,
     }
 }

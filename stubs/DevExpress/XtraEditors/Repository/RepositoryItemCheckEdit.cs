@@ -6,6 +6,14 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName => "CheckEdit";
 
         public string Caption { get; set; } = "";
+    
+
+        public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
+
+        public System.Drawing.Image PictureChecked { get; set; }
+
+        public System.Drawing.Image PictureUnchecked { get; set; }
+
 
         public event System.EventHandler CheckedChanged;
 

@@ -16,6 +16,11 @@ namespace DevExpress.XtraEditors.Repository
             ImageComboBoxItem item = Items.GetItem(editValue);
             return item != null ? item.Description : base.GetDisplayText(editValue);
         }
+    
+
+        public DevExpress.XtraEditors.Controls.BorderStyles ButtonsStyle { get; set; }
+
+        public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
 
         public event System.EventHandler SelectedValueChanged;
 

@@ -91,6 +91,7 @@ namespace DevExpress.XtraGrid.Columns
             get { return ColumnEdit ?? new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit(); }
         }
 
+
         /// <summary>The column's sort order; setting it sorts the view by this column.</summary>
         public DevExpress.Data.ColumnSortOrder SortOrder
         {
@@ -108,5 +109,9 @@ namespace DevExpress.XtraGrid.Columns
         private DevExpress.Data.ColumnSortOrder mSortOrder;
 
         public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
+    
+
+        public int SortIndex { get; set; } = -1;
+    
     }
 }

@@ -134,5 +134,9 @@ namespace HostStart.Afdx006
         {
             get { return null; }
         }
+
+        public bool IsMeasurementRunning { get { return false; } }
+
+        public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
     }
 }

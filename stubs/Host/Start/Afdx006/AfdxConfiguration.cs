@@ -38,5 +38,7 @@ namespace HostStart.Afdx006
                 CommitPendingActions(this, EventArgs.Empty);
             }
         }
+
+        public string ConfigurationPath { get { return System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Host.cfg"); } }
     }
 }

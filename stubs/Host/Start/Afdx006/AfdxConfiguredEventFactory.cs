@@ -14,5 +14,10 @@ namespace HostStart.Afdx006
         {
             return new IPConfiguredPacket();
         }
+
+        public JaldaNex.Wlan.IConfiguredGeoCoordinate CreateConfiguredGeoCoordinate(JaldaNex.Wlan.IGeoNetworkingAddress address)
+        {
+            return null;
+        }
     }
 }

@@ -26,6 +26,12 @@ namespace HostStart.Debugger024
         }
 
         /// <summary>
+        /// The host's setting files are not here: every entry has its default.
+        /// </summary>
+        public string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue)
+        {
+            return defaultValue;
+        }
         /// Online mode (with a bus).
         /// </summary>
         public bool IsOnline
@@ -33,12 +39,5 @@ namespace HostStart.Debugger024
             get { return true; }
         }
 
-        /// <summary>
-        /// The host's setting files are not here: every entry has its default.
-        /// </summary>
-        public string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue)
-        {
-            return defaultValue;
-        }
     }
 }

@@ -26,5 +26,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DevExpress.XtraGrid.Views.Base.GridAnimationType AnimationType { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowPreviewRowLines { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowVerticalLines { get; set; }
+
     }
 }

@@ -196,6 +196,93 @@ namespace DevExpress.XtraGrid.Views.Grid
             return true;
         }
 
+        public event DevExpress.XtraGrid.Views.Base.CustomColumnSortEventHandler CustomColumnSort;
+
+        public bool ActiveFilterEnabled { get; set; } = true;
+
+        /// <summary>The value in the open editor.</summary>
+        public object EditingValue
+        {
+            get { return ActiveEditor != null ? ActiveEditor.EditValue : null; }
+        }
+
+        /// <summary>Removes the selected rows from the DataSource.</summary>
+        public void DeleteSelectedRows()
+        {
+            System.Collections.IList list = GridControl != null ? GridControl.DataList : null;
+            if (list == null)
+            {
+                return;
+            }
+            System.Collections.Generic.List<object> rows = new System.Collections.Generic.List<object>();
+            foreach (int rowHandle in GetSelectedRows())
+            {
+                rows.Add(GetRow(rowHandle));
+            }
+            foreach (object row in rows)
+            {
+                list.Remove(row);
+            }
+            RefreshData();
+        }
+
+        public object GetFocusedRowCellValue(DevExpress.XtraGrid.Columns.GridColumn column)
+        {
+            return GetRowCellValue(FocusedRowHandle, column);
+        }
+
+        public void SetFocusedRowCellValue(DevExpress.XtraGrid.Columns.GridColumn column, object value)
+        {
+            SetRowCellValue(FocusedRowHandle, column, value);
+        }
+
+        public void MakeRowVisible(int rowHandle)
+        {
+        }
+
+        /// <summary>Writes the open editor's value into its row.</summary>
+        public void UpdateCurrentRow()
+        {
+            PostEditor();
+        }
+    
+
+        public event RowStyleEventHandler RowStyle;
+
+        public event RowClickEventHandler RowClick;
+
+        /// <summary>The columns the rows are sorted by, in sort order.</summary>
+        public System.Collections.Generic.List<GridColumn> SortedColumns
+        {
+            get
+            {
+                System.Collections.Generic.List<GridColumn> sorted = new System.Collections.Generic.List<GridColumn>();
+                foreach (GridColumn column in Columns)
+                {
+                    if (column.SortOrder != DevExpress.Data.ColumnSortOrder.None)
+                    {
+                        sorted.Add(column);
+                    }
+                }
+                return sorted;
+            }
+        }
+
+        public void RaiseRowStyle(int rowHandle, AppearanceObject appearance)
+        {
+            RowStyle?.Invoke(this, new RowStyleEventArgs(rowHandle, appearance));
+        }
+
+        public void RaiseRowClick(System.Windows.Forms.MouseEventArgs e, int rowHandle)
+        {
+            RowClick?.Invoke(this, new RowClickEventArgs(e, rowHandle));
+        }
+
+        public void RaiseMouseMove(System.Windows.Forms.MouseEventArgs e)
+        {
+            MouseMove?.Invoke(this, e);
+        }
+
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
 
         /// <summary>Raised when a cell's editor opens for editing; the handler may replace its repository item.</summary>
@@ -247,56 +334,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             CustomRowCellEdit?.Invoke(this, e);
             CustomRowCellEditForEditing?.Invoke(this, e);
             return e.RepositoryItem;
-        }
-
-        public event DevExpress.XtraGrid.Views.Base.CustomColumnSortEventHandler CustomColumnSort;
-
-        public bool ActiveFilterEnabled { get; set; } = true;
-
-        /// <summary>The value in the open editor.</summary>
-        public object EditingValue
-        {
-            get { return ActiveEditor != null ? ActiveEditor.EditValue : null; }
-        }
-
-        /// <summary>Removes the selected rows from the DataSource.</summary>
-        public void DeleteSelectedRows()
-        {
-            System.Collections.IList list = GridControl != null ? GridControl.DataList : null;
-            if (list == null)
-            {
-                return;
-            }
-            System.Collections.Generic.List<object> rows = new System.Collections.Generic.List<object>();
-            foreach (int rowHandle in GetSelectedRows())
-            {
-                rows.Add(GetRow(rowHandle));
-            }
-            foreach (object row in rows)
-            {
-                list.Remove(row);
-            }
-            RefreshData();
-        }
-
-        public object GetFocusedRowCellValue(DevExpress.XtraGrid.Columns.GridColumn column)
-        {
-            return GetRowCellValue(FocusedRowHandle, column);
-        }
-
-        public void SetFocusedRowCellValue(DevExpress.XtraGrid.Columns.GridColumn column, object value)
-        {
-            SetRowCellValue(FocusedRowHandle, column, value);
-        }
-
-        public void MakeRowVisible(int rowHandle)
-        {
-        }
-
-        /// <summary>Writes the open editor's value into its row.</summary>
-        public void UpdateCurrentRow()
-        {
-            PostEditor();
         }
     }
 }
