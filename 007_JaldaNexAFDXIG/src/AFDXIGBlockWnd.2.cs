@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTreeList.Nodes;
 
-using JaldaNex.AFDX.IG.Dialogs;
 using JaldaNex.AFDX.IG.Bindings;
 using JaldaNex.AFDX.IG.COMdbAccess;
-using AFDXDataModel;
 
 namespace JaldaNex.AFDX.IG
 {
@@ -145,7 +143,7 @@ namespace JaldaNex.AFDX.IG
         /// </summary>
         /// <param name="symSelItem"></param>
         /// <returns></returns>
-        private COMdbLib.IFrame GetMessageBySymbolSel(SymbolSelectionItem symSelItem)
+        private Vector.COMdbLib.IFrame GetMessageBySymbolSel(SymbolSelectionItem symSelItem)
         {
             if (symSelItem != null)
             {
@@ -153,17 +151,17 @@ namespace JaldaNex.AFDX.IG
                 // returns null.
                 if (symSelItem.ItemType == SymbolItemType.Frame || symSelItem.ItemType == SymbolItemType.PDU)
                 {
-                    COMdbLib.IFrameSet frameSet = mBlock.DatabaseProvider.GetNetworkMessages(symSelItem.DatabaseName);
+                    Vector.COMdbLib.IFrameSet frameSet = mBlock.DatabaseProvider.GetNetworkMessages(symSelItem.DatabaseName);
                     if (frameSet != null)
                     {
-                        COMdbLib.IFrame frame = frameSet.GetFrameByName(symSelItem.MessageName);
+                        Vector.COMdbLib.IFrame frame = frameSet.GetFrameByName(symSelItem.MessageName);
                         if (frame == null)
                         {
                             // A name that is not a frame is looked up as a frame or PDU, and the
                             // frame of its first mapping is used. A PDU with no mapping returns
                             // null.
-                            COMdbLib.IFrameOrPDUSet frameOrPDUs = mBlock.DatabaseProvider.GetFrameOrPDUs(symSelItem.DatabaseName);
-                            COMdbLib.IFrameOrPDU frameOrPDU = frameOrPDUs.GetFrameOrPDUByName(symSelItem.MessageName);
+                            Vector.COMdbLib.IFrameOrPDUSet frameOrPDUs = mBlock.DatabaseProvider.GetFrameOrPDUs(symSelItem.DatabaseName);
+                            Vector.COMdbLib.IFrameOrPDU frameOrPDU = frameOrPDUs.GetFrameOrPDUByName(symSelItem.MessageName);
 
                             if (frameOrPDU != null && frameOrPDU.MappedPDUs.Count > 0)
                             {
@@ -513,7 +511,7 @@ namespace JaldaNex.AFDX.IG
                         if (signalType == eAfdxSigtype.eAfdxSigPadBits || signalType == eAfdxSigtype.eAfdxSigBool)
                         {
                             editorCb.Properties.Items.Clear();
-                            foreach (COMdbLib.ITextualEncoding textualEncoding in row.DbcSig.Signal.TextualEncodingAccess.TextualEncodings.GetTextualEncodingsSortedByIndex(true))
+                            foreach (Vector.COMdbLib.ITextualEncoding textualEncoding in row.DbcSig.Signal.TextualEncodingAccess.TextualEncodings.GetTextualEncodingsSortedByIndex(true))
                             {
                                 editorCb.Properties.Items.Add((AFDXIGBlock.IsHex ? textualEncoding.UpperBound.ToString("X") : textualEncoding.UpperBound.ToString("d")) + " - " + textualEncoding.Text);
                             }

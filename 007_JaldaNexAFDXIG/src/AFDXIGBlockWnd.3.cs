@@ -17,9 +17,7 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraGrid;
 
 using JaldaNex.DataExchange;
-using JaldaNex.SymbSel;
 using JaldaNex.BasicTypes;
-using JaldaNex.Utilities;
 using JaldaNex.AFDX.IG.AFDXDBAdapter;
 using JaldaNex.AFDX.IG.Properties;
 using JaldaNex.AFDX.IG.COMdbAccess;
@@ -316,14 +314,14 @@ namespace JaldaNex.AFDX.IG
 
         void OnControlKeyDown(object sender, KeyEventArgs e)
         {
-            if (this.ak != null)
-                this.ak(this, e);
+            if (this.ControlKeyDownHandler != null)
+                this.ControlKeyDownHandler(this, e);
         }
 
         void OnControlKeyUp(object sender, KeyEventArgs e)
         {
-            if (this.al != null)
-                this.al(this, e);
+            if (this.ControlKeyUpHandler != null)
+                this.ControlKeyUpHandler(this, e);
         }
 
         void OnSymbolSelectionPacketsOrSignalsAdded(System.Collections.IList list)

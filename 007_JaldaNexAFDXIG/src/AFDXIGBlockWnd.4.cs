@@ -7,29 +7,24 @@ using System.Linq; //Needed for Lambdas and other extension methods.
 using System.Net;
 
 using JaldaNex.AFDX.IG.Bindings;
-using JaldaNex.AFDX.IG.Graphic;
 using JaldaNex.AFDX.IG.Properties;
 
-using Vector.DBDB;
 
 using Vector.COMdbLib; //Needed for DBInterpretation COM
 
 using JaldaNex.AFDX.IG.COMdbAccess;
-using JaldaNex.AFDX.IG.DBUtils;
 using System.ComponentModel;
 using JaldaNex.AFDX.IG.Persistors;
 using JaldaNex.AFDX.IG.AFDXDBAdapter;
 
 using JaldaNex.BasicTypes;
 using JaldaNex;
-using Vector.DBContainer;
 
 using JaldaNex.DataExchange;
 using Vector.SymbolSelection.Controls;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 using System.IO;
-using JaldaNex.AFDX.IG.Serializer;
 using DevExpress.XtraEditors.Repository;
 
 namespace JaldaNex.AFDX.IG

@@ -19,16 +19,10 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.ViewInfo;
-using JaldaNex.AFDX.IG.AFDXInternalModel;
-using JaldaNex.AFDX.IG.AfdxSignalAddress;
-using JaldaNex.AFDX.IG.Binding.FileServer;
 using JaldaNex.AFDX.IG.Bindings;
 using JaldaNex.AFDX.IG.COMdbAccess;
-using JaldaNex.AFDX.IG.ExtendedSignalGraph;
 using JaldaNex.AFDX.IG.Properties;
-using JaldaNex.AFDX.IG.Signal;
 using JaldaNex.BasicTypes;
-using BusConnectionConfiguration = JaldaNex.BasicTypes.BusConnectionConfiguration;
 
 namespace JaldaNex.AFDX.IG
 {

@@ -19,10 +19,8 @@ using System.Windows.Forms;
 using JaldaNex.BasicTypes;
 using JaldaNex.DataExchange;
 using JaldaNex.DatabaseUtils;
-using JaldaNex.Protocol;
 using JaldaNex.Serialization;
 using Vector.CommonUtilities;
-using Vector.CommonUtilities.DataTypes;
 using Vector.SymbolSelection;
 
 namespace JaldaNex.AFDX.IG

@@ -6,10 +6,7 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Menu;
 
-using JaldaNex.AFDX.IG.DataModel.ControlFlow;
-using JaldaNex.AFDX.IG.DataModel.Dataflow;
 using IG = JaldaNex.AFDX.IG;
-using JaldaNex.AFDX.IG.DataModel.IGBlocksAbstract;
 
 namespace JaldaNex.AFDX.IG
 {

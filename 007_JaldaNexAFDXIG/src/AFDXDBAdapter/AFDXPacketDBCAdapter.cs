@@ -112,7 +112,7 @@ namespace JaldaNex.AFDX.IG.AFDXDBAdapter
                 try
                 {
                     uint destIP = 0;
-                    COMdbAccessor.StrToIP(COMdbAccessor.AttributeStrValueLookup(this.mPacket, AFDXDBConst.AttrDestinationIP), out destIP);
+                    COMdbAccessor.StrToIP(COMdbAccessor.AttributeStrValueLookup(this.mPacket, AFDXDBConst.AttrDestinationIP), ref destIP);
 
                     return destIP;
                 }
@@ -143,7 +143,7 @@ namespace JaldaNex.AFDX.IG.AFDXDBAdapter
                 try
                 {
                     uint sourceIP = 0;
-                    COMdbAccessor.StrToIP(COMdbAccessor.AttributeStrValueLookup(this.mPacket, AFDXDBConst.AttrSourceIP), out sourceIP);
+                    COMdbAccessor.StrToIP(COMdbAccessor.AttributeStrValueLookup(this.mPacket, AFDXDBConst.AttrSourceIP), ref sourceIP);
                     return sourceIP;
                 }
                 catch

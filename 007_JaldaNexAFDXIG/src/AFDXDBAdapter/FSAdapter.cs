@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Vector.COMdbLib;
 using JaldaNex.AFDX.IG.COMdbAccess;
-using E_Abstract_DataModel;
 
 namespace JaldaNex.AFDX.IG.AFDXDBAdapter
 {

@@ -2,7 +2,6 @@ using System;
 using JaldaNex.AFDX.IG.COMdbAccess;
 using Vector.COMdbLib;
 using JaldaNex.AFDX.IG.Persistors;
-using E_Abstract_DataModel;
 
 namespace JaldaNex.AFDX.IG.Bindings
 {

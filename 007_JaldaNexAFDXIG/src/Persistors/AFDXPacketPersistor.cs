@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using JaldaNex.Serialization;
-using E_Abstract_DataModel;
 
 namespace JaldaNex.AFDX.IG.Persistors
 {

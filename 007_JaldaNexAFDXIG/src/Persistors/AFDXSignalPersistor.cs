@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using JaldaNex.Serialization;
 using Vector.COMdbLib;
-using E_Abstract_DataModel;
 
 namespace JaldaNex.AFDX.IG.Persistors
 {
