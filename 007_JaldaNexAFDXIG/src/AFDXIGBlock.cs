@@ -16,7 +16,7 @@ namespace JaldaNex.AFDX.IG
     /// window sends to the host's AFDX runtime.
     /// </summary>
     [Serializable]
-    public class AFDXIGBlock : ISerializable, IControlProvider, IMeasurementClient, IDisposable
+    public partial class AFDXIGBlock : ISerializable, IDisposable
     {
         private IApplication mApplication;
 
@@ -25,8 +25,6 @@ namespace JaldaNex.AFDX.IG
         private AFDXDatabase mDatabaseProvider;
 
         private BlockConfigPersistor mBlockConfiguration;
-
-        private AFDXIGBlockWnd mWindow;
 
         private bool mActivated = true;
 
@@ -83,37 +81,10 @@ namespace JaldaNex.AFDX.IG
             get { return mApplication; }
         }
 
-        public bool Activated
-        {
-            get { return mActivated; }
-            set
-            {
-                mActivated = value;
-                if (mWindow != null)
-                {
-                    mWindow.OnActivatedChanged(value);
-                }
-            }
-        }
-
         /// <summary>
         /// True once the configuration changed since it was saved.
         /// </summary>
         public bool Modified { get; private set; }
-
-        public Control Control
-        {
-            get
-            {
-                if (mWindow == null || mWindow.IsDisposed)
-                {
-                    mWindow = new AFDXIGBlockWnd(this);
-                    mWindow.ControlKeyDownHandler += (s, e) => mApplication.KeyDown(s, e);
-                    mWindow.ControlKeyUpHandler += (s, e) => mApplication.KeyUp(s, e);
-                }
-                return mWindow;
-            }
-        }
 
         public void SetModifiedFlag()
         {
@@ -127,7 +98,7 @@ namespace JaldaNex.AFDX.IG
 
         public void ReportErrorModal(string message, bool isWarning)
         {
-            MessageBox.Show(mWindow, message, "AFDX IG", MessageBoxButtons.OK, isWarning ? MessageBoxIcon.Warning : MessageBoxIcon.Error);
+            MessageBox.Show(message, "AFDX IG", MessageBoxButtons.OK, isWarning ? MessageBoxIcon.Warning : MessageBoxIcon.Error);
         }
 
         public void ReportErrorToWriteWindow(string message, bool isWarning)
@@ -187,30 +158,6 @@ namespace JaldaNex.AFDX.IG
                 Name = name, SourceIP = srcIP, DestIP = destIP, VLID = vlID, Channel = channel,
                 CycleCmd = (int)cycleCmd, Line = (int)line, Payload = payload, SingleShot = singleShot
             });
-        }
-
-        public void InitMeasurement()
-        {
-        }
-
-        public void StartMeasurement()
-        {
-            if (mWindow != null)
-            {
-                mWindow.OnStartMeasurement();
-            }
-        }
-
-        public void StopMeasurement()
-        {
-            if (mWindow != null)
-            {
-                mWindow.OnStopMeasurement();
-            }
-        }
-
-        public void EndMeasurement()
-        {
         }
 
         public void Dispose()

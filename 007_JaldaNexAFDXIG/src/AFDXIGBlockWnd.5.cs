@@ -183,7 +183,7 @@ namespace JaldaNex.AFDX.IG
                     // of configured AFDX channels is highlighted as invalid. Example: with 2
                     // channels, 3 is marked.
                     uint value = (uint)e.CellValue;
-                    var nrAFDX = (ushort)mBlock.CANwinApp.Configuration.GetChannels(BusType.bAfdx);
+                    var nrAFDX = (ushort)mBlock.CANwinApp.Configuration.GetChannels(BusType.BusType_AFDX);
                     cellInfo.Appearance.BackColor = value > nrAFDX ? mColorInvalidMsg : System.Drawing.Color.White;
                 }
             }

@@ -416,7 +416,7 @@ namespace JaldaNex.AFDX.IG
         {
             menuItemSetChannel.DropDownItems.Clear();
 
-            ushort channelCount = mBlock.CANwinApp.Configuration.GetChannels(BusType.BUS_AFDX);
+            ushort channelCount = mBlock.CANwinApp.Configuration.GetChannels(BusType.BusType_AFDX);
 
             for (ushort i = 0; i < channelCount; i++)
             {
@@ -439,7 +439,7 @@ namespace JaldaNex.AFDX.IG
             // menu and clicking an item.
             uint afdxChannel = (uint)item.Tag;
 
-            if (afdxChannel > 0 && afdxChannel <= mBlock.CANwinApp.Configuration.GetChannels(BusType.BUS_AFDX))
+            if (afdxChannel > 0 && afdxChannel <= mBlock.CANwinApp.Configuration.GetChannels(BusType.BusType_AFDX))
             {
                 List<AFDXPacketGridRow> rows = new List<AFDXPacketGridRow>();
 

@@ -861,7 +861,7 @@ namespace JaldaNex.AFDX.IG
                 uint packetChannel = packet.cfFr.Channel;
                 bool isError = false;
 
-                ushort channelCount = mBlock.CANwinApp.Configuration.GetChannels(BusType.Afdx);
+                ushort channelCount = (ushort)mBlock.CANwinApp.Configuration.GetChannels(BusType.BusType_AFDX);
 
                 for (ushort i = 0; i < channelCount; i++)
                 {

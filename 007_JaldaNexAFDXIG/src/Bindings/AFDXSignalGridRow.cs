@@ -170,7 +170,7 @@ namespace JaldaNex.AFDX.IG.Bindings
             get
             {
                 string errorDescription = string.Empty;
-                AFDXDBConst.SignalValueState state = JaldaNex.AFDX.IG.AfdxSignalValue.ValidateSignalValue(this.DbcSig, this.Type, this.SignalValue, out errorDescription);
+                AFDXDBConst.SignalValueState state = JaldaNex.AFDX.IG.AfdxSignalValue.ValidateSignalValue(this.DbcSig, this.Type, this.SignalValue, ref errorDescription);
                 this.ErrorDescription = errorDescription;
 
                 // An empty value with the FS state NO replaces the validator's text, yet this case

@@ -59,7 +59,7 @@ namespace JaldaNex.AFDX.IG.COMdbAccess
         public List<IFrameSet> GetChannelMessages(uint channel)
         {
             List<IFrameSet> msgSets = new List<IFrameSet>();
-            ApplicationChannel appChannel = new ApplicationChannel(channel, BusType.BUS_AFDX);
+            ApplicationChannel appChannel = new ApplicationChannel(channel, BusType.BusType_AFDX);
 
             IDBNetworkSet networks = mDbLibManager.GetAllNetworksForAppChannel(appChannel);
 

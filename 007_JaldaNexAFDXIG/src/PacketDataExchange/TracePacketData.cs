@@ -31,7 +31,7 @@ namespace JaldaNex.AFDX.IG.PacketDataExchange
             #region Check Applicability
             SymbolItemType type = PacketSymLink.ItemType;
 
-            if (type == SymbolItemType.IOT_MESSAGE || type == SymbolItemType.IOT_FRAME)
+            if (type == SymbolItemType.Message)
             {
                 IFrameSet databasePackets = databaseProvider.GetNetworkMessages(PacketSymLink.DatabaseName);
 

@@ -49,5 +49,23 @@ namespace JaldaNex.DatabaseUtils
         public void Dispose()
         {
         }
+    
+        /// <summary>
+        /// The database's networks; none here for AFDX unless the database serves them.
+        /// </summary>
+        public IDBNetworkSet GetAllNetworksForAppChannel(JaldaNex.ApplicationChannel appChannel)
+        {
+            return new DBNetworkList();
+        }
+
+        public IDBNetwork GetNetwork(string networkName)
+        {
+            return null;
+        }
+
+        public AppChannelMapping GetAppChannelMapping(IDBNetwork network)
+        {
+            return new AppChannelMapping();
+        }
     }
 }

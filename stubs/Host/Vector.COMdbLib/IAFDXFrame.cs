@@ -1,7 +1,9 @@
-// Stand-in for the host database COM interop interface Vector.COMdbLib.IAFDXFrame.
+// Stand-in for the host database COM interop type Vector.COMdbLib.IAFDXFrame.
+using System.Collections;
 namespace Vector.COMdbLib
 {
-    public interface IAFDXFrame
+    public interface IAFDXFrame : IFrame
     {
+        IEnumerable MappedPDUs { get; }
     }
 }

@@ -1,7 +1,9 @@
-// Stand-in for the host database COM interop interface Vector.COMdbLib.IAttributeDefinition.
+// Stand-in for the host database COM interop type Vector.COMdbLib.IAttributeDefinition.
+
 namespace Vector.COMdbLib
 {
     public interface IAttributeDefinition
     {
+        ITextualEncodingAccess TextualEncodingAccess { get; }
     }
 }

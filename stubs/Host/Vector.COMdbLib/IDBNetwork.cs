@@ -1,7 +1,17 @@
-// Stand-in for the host database COM interop interface Vector.COMdbLib.IDBNetwork.
+// Stand-in for the host database COM interop type Vector.COMdbLib.IDBNetwork.
+
 namespace Vector.COMdbLib
 {
     public interface IDBNetwork
     {
+        string Name { get; }
+
+        IDatabaseObject Database { get; }
+
+        IFrameSet Frames { get; }
+
+        IFrameOrPDUSet FrameOrPDUs { get; }
+
+        IAttributeValueSet Attributes { get; }
     }
 }

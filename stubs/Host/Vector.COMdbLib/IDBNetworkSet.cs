@@ -1,7 +1,9 @@
-// Stand-in for the host database COM interop interface Vector.COMdbLib.IDBNetworkSet.
+// Stand-in for the host database COM interop type Vector.COMdbLib.IDBNetworkSet.
+using System.Collections;
 namespace Vector.COMdbLib
 {
-    public interface IDBNetworkSet
+    public interface IDBNetworkSet : IEnumerable
     {
+        int Count { get; }
     }
 }

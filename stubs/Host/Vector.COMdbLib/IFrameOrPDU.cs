@@ -1,7 +1,9 @@
-// Stand-in for the host database COM interop interface Vector.COMdbLib.IFrameOrPDU.
+// Stand-in for the host database COM interop type Vector.COMdbLib.IFrameOrPDU.
+
 namespace Vector.COMdbLib
 {
     public interface IFrameOrPDU
     {
+        string Name { get; }
     }
 }

@@ -1,7 +1,9 @@
-// Stand-in for the host database COM interop interface Vector.COMdbLib.IFrameOrPDUSet.
+// Stand-in for the host database COM interop type Vector.COMdbLib.IFrameOrPDUSet.
+using System.Collections;
 namespace Vector.COMdbLib
 {
-    public interface IFrameOrPDUSet
+    public interface IFrameOrPDUSet : IEnumerable
     {
+        IFrameOrPDU GetFrameOrPDUByName(string name);
     }
 }

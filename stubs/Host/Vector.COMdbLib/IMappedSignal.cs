@@ -17,5 +17,9 @@ namespace Vector.COMdbLib
         /// Reads and writes the signal's value in a data field.
         /// </summary>
         ISignalRuntimeValue SignalRuntimeValue { get; }
+    
+        uint Startbit { get; }
+
+        IFrameOrPDU FrameOrPDU { get; }
     }
 }

@@ -14,5 +14,19 @@ namespace Vector.COMdbLib
         int BitCount { get; }
 
         ulong InitialValue { get; }
+    
+        uint Bitcount { get; }
+
+        double Min { get; }
+
+        double Max { get; }
+
+        RuntimeValueType ValueType { get; }
+
+        IAttributeValueSet Attributes { get; }
+
+        ITextualEncodingAccess TextualEncodingAccess { get; }
+
+        string GetHeuristicalUnit();
     }
 }

@@ -91,5 +91,23 @@ namespace Vector.COMdbLib
         {
             return Factor == 0.0 ? 0 : (long)Math.Round((physValue - Offset) / Factor);
         }
+    
+        uint ISignal.Bitcount => (uint)((ISignal)this).BitCount;
+
+        double ISignal.Min => 0;
+
+        double ISignal.Max => 0;
+
+        RuntimeValueType ISignal.ValueType => RuntimeValueType.IntegerValue;
+
+        IAttributeValueSet ISignal.Attributes => null;
+
+        ITextualEncodingAccess ISignal.TextualEncodingAccess => null;
+
+        uint IMappedSignal.Startbit => (uint)((IMappedSignal)this).StartBit;
+
+        string ISignal.GetHeuristicalUnit() => "";
+
+        IFrameOrPDU IMappedSignal.FrameOrPDU => null;
     }
 }

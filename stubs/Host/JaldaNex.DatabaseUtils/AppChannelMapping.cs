@@ -1,0 +1,31 @@
+// Stand-in for the host's mapping of a database network to application channels (namespace JaldaNex.DatabaseUtils).
+using System.Collections.Generic;
+using JaldaNex;
+
+namespace JaldaNex.DatabaseUtils
+{
+    public class AppChannelMapping
+    {
+        private readonly List<ushort> mChannels = new List<ushort>();
+
+        public AppChannelMapping(params ushort[] channels)
+        {
+            mChannels.AddRange(channels);
+        }
+
+        public bool IsSingleChannel()
+        {
+            return mChannels.Count == 1;
+        }
+
+        public ApplicationChannel ConvertToAppChannel()
+        {
+            return new ApplicationChannel(mChannels[0], BusType.BusType_AFDX);
+        }
+
+        public IList<ushort> GetAllAppChannelNumbers()
+        {
+            return mChannels;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the host database COM interop type Vector.COMdbLib.AttributeResult.
+
+namespace Vector.COMdbLib
+{
+    public enum AttributeResult
+    {
+        AR_OK = 0,
+        AR_NOT_FOUND = 1,
+    }
+}

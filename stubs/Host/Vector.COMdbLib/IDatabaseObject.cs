@@ -1,0 +1,9 @@
+// Stand-in for the host database COM interop type Vector.COMdbLib.IDatabaseObject.
+
+namespace Vector.COMdbLib
+{
+    public interface IDatabaseObject
+    {
+        bool SupportsPDUModel { get; }
+    }
+}
