@@ -95,7 +95,7 @@ namespace JaldaNex.AFDX.IG.PacketDataExchange
             }
             // Only message items are kept, and other symbol types are ignored. A missing frame
             // gives a packet with a null payload.
-            if (symbolicData.ItemType == SymbolItemType.TYPE_MESSAGE)
+            if (symbolicData.ItemType == SymbolItemType.Message)
             {
                 // Copies the payload, so later changes to frameData.Payload do not reach the
                 // stored packet.

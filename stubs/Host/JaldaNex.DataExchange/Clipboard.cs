@@ -1,0 +1,21 @@
+// Stand-in for the host's symbol clipboard (namespace JaldaNex.DataExchange): the list copied last is pasted to a client.
+namespace JaldaNex.DataExchange
+{
+    public static class Clipboard
+    {
+        /// <summary>
+        /// The data the host copied last.
+        /// </summary>
+        public static System.Windows.Forms.IDataObject Data { get; set; }
+
+        public static int ExtractTransferFormat()
+        {
+            return DragAndDrop.ExtractTransferFormat(Data);
+        }
+
+        public static void Paste(IDataExchangeClient client)
+        {
+            DragAndDrop.Drop(Data, client);
+        }
+    }
+}
