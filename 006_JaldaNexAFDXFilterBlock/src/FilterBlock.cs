@@ -16,7 +16,7 @@ namespace JaldaNex.AFDX.FilterBlock
     using JaldaNex.IP;
     using JaldaNex.IP.Protocols;
     using JaldaNex.Serialization;
-    using NAFDX.AFDXDataModel.NET;
+    using AFDXDataModel.NET;
 
     using IApplication = JaldaNex.IApplication;
 
@@ -243,17 +243,17 @@ namespace JaldaNex.AFDX.FilterBlock
                 List<FilterChannel> allChannels = new List<FilterChannel>();
                 
                 // How many configured channels do we have?
-                uint count = Application.Configuration.GetChannels(BusType.bus_afdx);
+                uint count = (uint)Application.Configuration.GetChannels(BusType.BusType_AFDX);
                 
                 // Always add "All Channels"
                 allChannels.Add(new FilterChannel((uint)ApplicationChannel.CHANNEL_WILDCARD,
-                    BusType.bus_afdx));
+                    BusType.BusType_AFDX));
 
                 // Iterate all configured channels and add them to list
                 for (uint iChannelIndex = 0; iChannelIndex < count; iChannelIndex++)
                 {
                     allChannels.Add(new FilterChannel(iChannelIndex,
-                                                          BusType.bus_afdx));
+                                                          BusType.BusType_AFDX));
                 }
                 
                 return allChannels.ToArray();
@@ -454,7 +454,7 @@ namespace JaldaNex.AFDX.FilterBlock
             List<JaldaNex.IP.Address> configuredAddresses = new List<JaldaNex.IP.Address>();
             foreach(IEquipment equipment in sys.Equipments.Values)
             {
-                foreach(NAFDX.AFDXDataModel.NET.IApplication application in equipment.Applications.Values)
+                foreach(AFDXDataModel.NET.IApplication application in equipment.Applications.Values)
                 {
                     configuredAddresses.Add(application.SourceIPAddress.FromIPAddress());
 

@@ -82,6 +82,7 @@ namespace DevExpress.XtraEditors
         /// <summary>Takes the value the user's input gave, without asking EditValueChanging again.</summary>
         protected void SetEditValueCore(object value)
         {
+            OldEditValue = mEditValue;
             mEditValue = value;
             OnEditValueChanged();
         }
@@ -141,6 +142,8 @@ namespace DevExpress.XtraEditors
             base.OnPaint(e);
         }
 
+        /// <summary>The value before the last change of EditValue.</summary>
+        public object OldEditValue { get; private set; }
         private bool mInitializing;
 
         /// <summary>Shows the cell's value in an editor that a view opens, raising no change events.</summary>

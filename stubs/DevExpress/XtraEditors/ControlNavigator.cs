@@ -13,5 +13,11 @@ namespace DevExpress.XtraEditors
         public ImeMode ImeMode { get; set; }
         public NavigatorButtonsTextLocation TextLocation { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
+
+        public string ToolTip { get; set; }
+        public string ToolTipTitle { get; set; }
+        public System.Drawing.Image BackgroundImage { get; set; }
+        public string AccessibleName { get; set; }
+        public string AccessibleDescription { get; set; }
     }
 }

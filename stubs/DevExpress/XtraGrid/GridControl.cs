@@ -384,5 +384,7 @@ namespace DevExpress.XtraGrid
 
         /// <summary>The skin settings (kept, not applied).</summary>
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+        public bool ShowOnlyPredefinedDetails { get; set; }
     }
 }

@@ -57,5 +57,9 @@ namespace JaldaNex
         /// The host's user interface helpers.
         /// </summary>
         IUtilityFunctions UtilityFunctions { get; }
+
+        IConfiguredEventFactory ConfiguredEventFactory { get; }
+
+        IMeasurement Measurement { get; }
     }
 }

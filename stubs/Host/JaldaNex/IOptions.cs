@@ -27,5 +27,7 @@ namespace JaldaNex
         /// True when the host runs online (with a bus), false in offline mode.
         /// </summary>
         bool IsOnline { get; }
+
+        string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue);
     }
 }

@@ -27,5 +27,10 @@ namespace DevExpress.XtraEditors.Controls
         {
             Value = value;
         }
+
+        public ImageComboBoxItem(object value, int imageIndex)
+            : this(value?.ToString(), value, imageIndex)
+        {
+        }
     }
 }

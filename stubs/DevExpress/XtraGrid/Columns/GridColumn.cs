@@ -79,5 +79,34 @@ namespace DevExpress.XtraGrid.Columns
                 view.GridControl.AutoResizeColumn(view.GridColumnIndex(this));
             }
         }
+    
+        public string FieldNameSortGroup { get; set; } = "";
+
+        /// <summary>Width of the column on screen.</summary>
+        public int VisibleWidth => Visible ? Width : 0;
+
+        /// <summary>The editor the column's cells use: ColumnEdit, else a text editor.</summary>
+        public RepositoryItem RealColumnEdit
+        {
+            get { return ColumnEdit ?? new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit(); }
+        }
+
+        /// <summary>The column's sort order; setting it sorts the view by this column.</summary>
+        public DevExpress.Data.ColumnSortOrder SortOrder
+        {
+            get { return mSortOrder; }
+            set
+            {
+                mSortOrder = value;
+                if (View != null && value != DevExpress.Data.ColumnSortOrder.None)
+                {
+                    View.SortBy(this, value == DevExpress.Data.ColumnSortOrder.Descending);
+                }
+            }
+        }
+
+        private DevExpress.Data.ColumnSortOrder mSortOrder;
+
+        public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
     }
 }

@@ -127,7 +127,7 @@ namespace DevExpress.XtraTreeList.Nodes
             TreeNode = new TreeNode { Tag = this };
         }
 
-        public int Id { get; }
+        public int Id { get; internal set; }
 
         /// <summary>
         /// Shows the expand button before the children are added (they are added when the node expands).
@@ -234,6 +234,12 @@ namespace DevExpress.XtraTreeList.Nodes
             }
             string name = columnID as string;
             return name == null ? null : TreeList.Columns.FirstOrDefault(c => c.FieldName == name) ?? TreeList.Columns.FirstOrDefault(c => c.Name == name);
+        }
+
+        /// <summary>The value of a field of the node's record.</summary>
+        public object GetValue(string fieldName)
+        {
+            return ReadField(Tag, fieldName);
         }
 
         public TreeListNode FirstNode => Nodes.FirstNode;

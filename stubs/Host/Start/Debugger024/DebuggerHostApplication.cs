@@ -71,5 +71,18 @@ namespace HostStart.Debugger024
         private readonly ZenraRo.SystemVariables.SystemVariablesManager mSystemVariables = new ZenraRo.SystemVariables.SystemVariablesManager();
 
         public IUtilityFunctions UtilityFunctions { get; } = new HostStart.Lin.HostUtilityFunctions();
+
+        /// <summary>
+        /// No configured events here (the AFDX filter block's host, Part006, has its own).
+        /// </summary>
+        public IConfiguredEventFactory ConfiguredEventFactory
+        {
+            get { return null; }
+        }
+
+        public IMeasurement Measurement
+        {
+            get { return null; }
+        }
     }
 }

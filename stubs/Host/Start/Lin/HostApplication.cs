@@ -167,5 +167,18 @@ namespace HostStart.Lin
         }
 
         public IUtilityFunctions UtilityFunctions { get; } = new HostUtilityFunctions();
+
+        /// <summary>
+        /// No configured events here (the AFDX filter block's host, Part006, has its own).
+        /// </summary>
+        public JaldaNex.IConfiguredEventFactory ConfiguredEventFactory
+        {
+            get { return null; }
+        }
+
+        public JaldaNex.IMeasurement Measurement
+        {
+            get { return null; }
+        }
     }
 }

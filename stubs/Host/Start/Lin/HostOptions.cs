@@ -33,5 +33,13 @@ namespace HostStart.Lin
         /// Online mode (with a bus); true unless a caller sets offline mode.
         /// </summary>
         public bool IsOnline { get; set; } = true;
+
+        /// <summary>
+        /// The host's setting files are not here: every entry has its default.
+        /// </summary>
+        public string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue)
+        {
+            return defaultValue;
+        }
     }
 }

@@ -297,7 +297,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             GridColumn column = FocusedColumn;
             int rowHandle = FocusedRowHandle;
-            RepositoryItem item = column.ColumnEdit ?? new RepositoryItemTextEdit();
+            RepositoryItem item = GetRowCellRepositoryItem(rowHandle, column) ?? new RepositoryItemTextEdit();
             BaseEdit editor = item.CreateEditor();
             editor.InitEditValue(GetRowCellValue(rowHandle, column));
             editor.Bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), rowHandle, false);
@@ -639,6 +639,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public void EndDataUpdate()
         {
             EndUpdate();
+        }
+
+        /// <summary>The editor of a cell: the column's (GridView asks CustomRowCellEdit).</summary>
+        internal virtual RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        {
+            return column.ColumnEdit;
         }
     }
 }

@@ -11,5 +11,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ImmediateUpdateRowPosition { get; set; } = true;
         public bool AutoExpandAllGroups { get; set; }
         public bool FocusLeaveOnTab { get; set; }
+
+        public DevExpress.Utils.DefaultBoolean AllowAddRows { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowDeleteRows { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowFixedGroups { get; set; }
+        public bool AutoUpdateTotalSummary { get; set; } = true;
     }
 }

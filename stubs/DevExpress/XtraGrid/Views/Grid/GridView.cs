@@ -196,6 +196,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             return true;
         }
 
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+
+        /// <summary>Raised when a cell's editor opens for editing; the handler may replace its repository item.</summary>
+        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
+
+        public event System.Windows.Forms.MouseEventHandler MouseMove;
+
+        /// <summary>The GridControl's data source.</summary>
+        public object DataSource => GridControl?.DataSource;
+
+        public void ExpandAllGroups()
+        {
+        }
+
         /// <summary>The stand-in shows no group rows: every row is a data row.</summary>
         public bool IsGroupRow(int rowHandle)
         {
@@ -219,6 +233,70 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void ExpandGroupRow(int rowHandle)
         {
+        }
+
+        /// <summary>Shows a row's values again.</summary>
+        public void RefreshRow(int rowHandle)
+        {
+            GridControl?.Invalidate();
+        }
+
+        internal override DevExpress.XtraEditors.Repository.RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        {
+            var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
+            CustomRowCellEdit?.Invoke(this, e);
+            CustomRowCellEditForEditing?.Invoke(this, e);
+            return e.RepositoryItem;
+        }
+
+        public event DevExpress.XtraGrid.Views.Base.CustomColumnSortEventHandler CustomColumnSort;
+
+        public bool ActiveFilterEnabled { get; set; } = true;
+
+        /// <summary>The value in the open editor.</summary>
+        public object EditingValue
+        {
+            get { return ActiveEditor != null ? ActiveEditor.EditValue : null; }
+        }
+
+        /// <summary>Removes the selected rows from the DataSource.</summary>
+        public void DeleteSelectedRows()
+        {
+            System.Collections.IList list = GridControl != null ? GridControl.DataList : null;
+            if (list == null)
+            {
+                return;
+            }
+            System.Collections.Generic.List<object> rows = new System.Collections.Generic.List<object>();
+            foreach (int rowHandle in GetSelectedRows())
+            {
+                rows.Add(GetRow(rowHandle));
+            }
+            foreach (object row in rows)
+            {
+                list.Remove(row);
+            }
+            RefreshData();
+        }
+
+        public object GetFocusedRowCellValue(DevExpress.XtraGrid.Columns.GridColumn column)
+        {
+            return GetRowCellValue(FocusedRowHandle, column);
+        }
+
+        public void SetFocusedRowCellValue(DevExpress.XtraGrid.Columns.GridColumn column, object value)
+        {
+            SetRowCellValue(FocusedRowHandle, column, value);
+        }
+
+        public void MakeRowVisible(int rowHandle)
+        {
+        }
+
+        /// <summary>Writes the open editor's value into its row.</summary>
+        public void UpdateCurrentRow()
+        {
+            PostEditor();
         }
     }
 }
