@@ -19,16 +19,10 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.ViewInfo;
-using JaldaNex.AFDX.IG.AFDXInternalModel;
-using JaldaNex.AFDX.IG.AfdxSignalAddress;
-using JaldaNex.AFDX.IG.Binding.FileServer;
 using JaldaNex.AFDX.IG.Bindings;
 using JaldaNex.AFDX.IG.COMdbAccess;
-using JaldaNex.AFDX.IG.ExtendedSignalGraph;
 using JaldaNex.AFDX.IG.Properties;
-using JaldaNex.AFDX.IG.Signal;
 using JaldaNex.BasicTypes;
-using BusConnectionConfiguration = JaldaNex.BasicTypes.BusConnectionConfiguration;
 
 namespace JaldaNex.AFDX.IG
 {
@@ -422,7 +416,7 @@ namespace JaldaNex.AFDX.IG
         {
             menuItemSetChannel.DropDownItems.Clear();
 
-            ushort channelCount = mBlock.CANwinApp.Configuration.GetChannels(BusType.BUS_AFDX);
+            ushort channelCount = mBlock.CANwinApp.Configuration.GetChannels(BusType.BusType_AFDX);
 
             for (ushort i = 0; i < channelCount; i++)
             {
@@ -445,7 +439,7 @@ namespace JaldaNex.AFDX.IG
             // menu and clicking an item.
             uint afdxChannel = (uint)item.Tag;
 
-            if (afdxChannel > 0 && afdxChannel <= mBlock.CANwinApp.Configuration.GetChannels(BusType.BUS_AFDX))
+            if (afdxChannel > 0 && afdxChannel <= mBlock.CANwinApp.Configuration.GetChannels(BusType.BusType_AFDX))
             {
                 List<AFDXPacketGridRow> rows = new List<AFDXPacketGridRow>();
 

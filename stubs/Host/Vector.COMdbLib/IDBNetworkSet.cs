@@ -1,0 +1,9 @@
+// Stand-in for the host database COM interop type Vector.COMdbLib.IDBNetworkSet.
+using System.Collections;
+namespace Vector.COMdbLib
+{
+    public interface IDBNetworkSet : IEnumerable
+    {
+        int Count { get; }
+    }
+}
