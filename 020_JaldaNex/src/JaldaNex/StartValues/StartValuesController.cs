@@ -75,7 +75,7 @@ namespace JaldaNex.StartValues
     /// <summary>
     /// Reference to CANoe application
     /// </summary>
-    CANoe.IApplication mCANoeApplication;
+    ZenraRo.IApplication mCANoeApplication;
 
     /// <summary>
     /// Reference to StartValuesManager
@@ -190,7 +190,7 @@ namespace JaldaNex.StartValues
       ReadIniFile();
 
       // This is cached once here; IsCANoePEX instead checks the application type on every call.
-      mIsCANoe = mApplication as CANoe.IApplication != null;
+      mIsCANoe = mApplication as ZenraRo.IApplication != null;
       mStartValuesManager = mApplication.CreateStartValuesManager();
       mIsMeasurementRunning = mApplication.IsMeasurementRunning;
       // The model is initialized last because it receives this controller and may use the manager
@@ -493,11 +493,11 @@ namespace JaldaNex.StartValues
     {
       get
       {
-        if (mApplication is CANoe.IApplication)
+        if (mApplication is ZenraRo.IApplication)
         {
           // This caches the cast application in mCANoeApplication as a side effect of reading the
           // property.
-          mCANoeApplication = (CANoe.IApplication)mApplication;
+          mCANoeApplication = (ZenraRo.IApplication)mApplication;
           return mCANoeApplication.IsCANoePex;
         }
         return false;
@@ -600,7 +600,7 @@ namespace JaldaNex.StartValues
     /// Gets the list of available database files
     /// </summary>
     /// <returns></returns>
-    internal IList<CANalyzer.Database.IDatabaseFile> GetDatabaseFiles()
+    internal IList<JaldaNex.Database.IDatabaseFile> GetDatabaseFiles()
     {
       return mApplication.Database.GetDatabaseFiles();
     }
@@ -609,19 +609,19 @@ namespace JaldaNex.StartValues
     /// Gets the system variables manager
     /// </summary>
     /// <returns></returns>
-    internal CANoe.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+    internal ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
     {
-      return mApplication.GetSystemVariablesManager() as CANoe.SystemVariables.ISystemVariablesManager;
+      return mApplication.GetSystemVariablesManager() as ZenraRo.SystemVariables.ISystemVariablesManager;
     }
 
     /// <summary>
     /// Gets the system variables
     /// </summary>
     /// <returns></returns>
-    internal CANoe.SystemVariables.ISystemVariables GetSystemVariables()
+    internal ZenraRo.SystemVariables.ISystemVariables GetSystemVariables()
     {
-      CANoe.SystemVariables.ISystemVariablesManager manager =
-        mApplication.GetSystemVariablesManager() as CANoe.SystemVariables.ISystemVariablesManager;
+      ZenraRo.SystemVariables.ISystemVariablesManager manager =
+        mApplication.GetSystemVariablesManager() as ZenraRo.SystemVariables.ISystemVariablesManager;
       if (manager == null)
       {
         return null;

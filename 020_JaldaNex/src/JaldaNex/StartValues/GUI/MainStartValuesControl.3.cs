@@ -10,9 +10,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 using Vector.Common.DevExpress;
-using Vector.Common.HelpSystem;
-using Vector.Common.Diagnostics;
-using Vector.Common.DevExpress.DevExpressToolbarHelper;
 
 using JaldaNex.Serialization;
 using JaldaNex.StartValues.Presenter;
@@ -22,8 +19,6 @@ using JaldaNex.StartValues.Helpers.Commands;
 using JaldaNex.StartValues.Helpers.DataExchange;
 
 using Vector.PopupList.Editors;
-using JaldaNex.StartValues.GUI.DropDownList;
-using JaldaNex.StartValues.GUI.ToolBars;
 
 namespace JaldaNex.StartValues.GUI
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using JaldaNex.StartValues.Controller;
 using JaldaNex.StartValues.Helpers;
 using JaldaNex.StartValues.Model;
 using JaldaNex.StartValues.Presenter;

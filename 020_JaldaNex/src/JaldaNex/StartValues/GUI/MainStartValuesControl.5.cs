@@ -21,7 +21,6 @@ using JaldaNex.StartValues.Properties;
 using Vector.SymbolAccess;
 using Vector.PopupList.Editors;
 using Vector.PopupList.Data;
-using JaldaNex.StartValues.GUI.PopupListGUI;
 using JaldaNex.StartValues.Helpers.Commands;
 using Vector.SymbolSelection.Controls;
 

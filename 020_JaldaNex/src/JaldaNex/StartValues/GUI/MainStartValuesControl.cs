@@ -24,7 +24,6 @@ using JaldaNex.StartValues.Model;
 using JaldaNex.StartValues.Presenter;
 using JaldaNex.StartValues.Properties;
 using Vector.Common.DevExpress;
-using Vector.Common.GUI;
 using ZenraRo.SystemVariables;
 using Vector.PopupList.Editors;
 
@@ -154,7 +153,6 @@ namespace JaldaNex.StartValues.GUI
 
         #region Designer Member
 
-        private IContainer components;
         private ToolStrip mTreeListToolStrip;
         private ToolStripButton mActivateStartValueList;
         private ToolStripSeparator toolStripSeparator1;

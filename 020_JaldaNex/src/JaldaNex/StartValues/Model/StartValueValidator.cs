@@ -3,7 +3,6 @@ using System.Linq;
 using Vector.COMdbLib;
 using JaldaNex.BasicTypes;
 using JaldaNex.DatabaseUtils;
-using JaldaNex.StartValues.Data;
 using JaldaNex.StartValues.Presenter;
 using JaldaNex.StartValues.Properties;
 using ZenraRo.SystemVariables;
@@ -12,6 +11,7 @@ using Vector.SymbolSelection.Data;
 using Vector.ValidationFramework;
 using JaldaNex.ValueObjects;
 using JaldaNex.StartValues.Helpers;
+using SVDataType = JaldaNex.ValueObjects.SVDataType;
 
 namespace JaldaNex.StartValues.Model
 {

@@ -7,7 +7,6 @@ using JaldaNex.CDBAccess;
 using JaldaNex.Serialization;
 using JaldaNex.StartValues.Presenter;
 using JaldaNex.StartValuesService;
-using JaldaNex.SymbolAccess;
 using JaldaNex.SystemVariables;
 using ZenraRo;
 using Vector.PopupList.Data;

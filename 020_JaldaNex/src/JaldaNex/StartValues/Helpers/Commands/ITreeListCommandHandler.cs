@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using JaldaNex.StartValues.Adapter;
 using JaldaNex.StartValues.GUI;
 using JaldaNex.StartValues.Helpers.DataExchange;
 using JaldaNex.StartValues.Presenter;

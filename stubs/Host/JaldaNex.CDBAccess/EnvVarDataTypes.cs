@@ -1,0 +1,14 @@
+// Stand-in for the environment-variable data-type filter of the host's database access (namespace JaldaNex.CDBAccess).
+
+namespace JaldaNex.CDBAccess
+{
+    public enum EnvVarDataTypes
+    {
+        None = 0,
+        Int = 1,
+        Float = 2,
+        String = 4,
+        Data = 8,
+        Array_Float_Int_String = 16,
+    }
+}

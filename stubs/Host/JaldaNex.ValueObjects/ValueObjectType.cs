@@ -1,0 +1,18 @@
+// Stand-in for the kinds of the host's value objects (namespace JaldaNex.ValueObjects).
+
+namespace JaldaNex.ValueObjects
+{
+    public enum ValueObjectType
+    {
+        Signal,
+        RawSignal,
+        SV,
+        SVMember,
+        EnvVar,
+        CAN,
+        LIN,
+        FlexRay,
+        Ethernet,
+        AFDX,
+    }
+}
