@@ -1,15 +1,25 @@
-// Stand-in for the host's value object: one symbol's value, types, ranges and value table (namespace JaldaNex.ValueObjects).
-using System;
-
+// Stand-in for the host's runtime value object of a configured object (namespace JaldaNex.ValueObjects).
 namespace JaldaNex.ValueObjects
 {
-    public interface IValueObject : IDisposable
+    /// <summary>
+    /// runtime value object of a configured object
+    /// </summary>
+    public interface IValueObject : System.IDisposable
     {
+        System.Type ValueType { get; }
+
+        double RangeMin { get; }
+
+        double RangeMax { get; }
+
+        IValueTable ValueTable { get; }
+
+        bool GetInitialValue(ref double value);
+    
+
         ValueObjectType ObjectType { get; }
 
-        Type ValueType { get; }
-
-        Type RawValueType { get; }
+        System.Type RawValueType { get; }
 
         double HeuristicalFactor { get; }
 
@@ -21,10 +31,8 @@ namespace JaldaNex.ValueObjects
 
         object DataTypeMax { get; }
 
-        IValueTable ValueTable { get; }
-
         object GetUnderlyingObject();
 
-        object GetInitialValue();
-    }
+        bool GetInitialValue(out object value);
+}
 }

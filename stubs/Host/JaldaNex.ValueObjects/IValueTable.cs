@@ -1,14 +1,18 @@
-// Stand-in for the host's value table of a symbol (namespace JaldaNex.ValueObjects).
-using System.Collections.Generic;
-
+// Stand-in for the host's value table of a database object (namespace JaldaNex.ValueObjects).
 namespace JaldaNex.ValueObjects
 {
+    /// <summary>
+    /// value table of a database object
+    /// </summary>
     public interface IValueTable
     {
-        IList<IValueTableEntry> GetEntries();
+        string GetDescription(int value);
+
+        System.Collections.Generic.IEnumerable<IValueTableEntry> GetEntries();
+    
 
         string GetDescription(long value);
 
-        long GetMaxValue();
-    }
+        bool GetMaxValue(string description, out long value);
+}
 }

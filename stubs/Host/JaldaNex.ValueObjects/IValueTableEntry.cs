@@ -1,10 +1,14 @@
-// Stand-in for one entry of the host's value table (namespace JaldaNex.ValueObjects).
-
+// Stand-in for the host's entry (value range and text) of a value table (namespace JaldaNex.ValueObjects).
 namespace JaldaNex.ValueObjects
 {
+    /// <summary>
+    /// Entry (value range and text) of a value table.
+    /// </summary>
     public interface IValueTableEntry
     {
-        long Value { get; }
+        double MinValue { get; }
+
+        double MaxValue { get; }
 
         string Description { get; }
     }

@@ -1,10 +1,11 @@
-// Stand-in for the host's configured symbol of one kind (namespace JaldaNex).
-using JaldaNex.ValueObjects;
-
+// Stand-in for the host's configured database signal (namespace JaldaNex).
 namespace JaldaNex
 {
-    public interface IConfiguredDBSignal
+    /// <summary>
+    /// configured database signal
+    /// </summary>
+    public interface IConfiguredDBSignal : IConfiguredValueObject, IConfiguredEvent
     {
-        object DBSignal { get; }
+        Vector.COMdbLib.ISignal DBSignal { get; }
     }
 }

@@ -1,10 +1,14 @@
-// Stand-in for the host's configured symbol of one kind (namespace JaldaNex).
-using JaldaNex.ValueObjects;
-
+// Stand-in for the host's configured environment variable (namespace JaldaNex).
 namespace JaldaNex
 {
-    public interface IConfiguredEnvVar
+    /// <summary>
+    /// configured environment variable
+    /// </summary>
+    public interface IConfiguredEnvVar : IConfiguredValueObject, IConfiguredEvent
     {
+        /// <summary>
+        /// The environment variable of the database, null while it is not found.
+        /// </summary>
         object EnvVar { get; }
     }
 }

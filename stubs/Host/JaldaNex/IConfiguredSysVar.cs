@@ -1,10 +1,11 @@
-// Stand-in for the host's configured symbol of one kind (namespace JaldaNex).
-using JaldaNex.ValueObjects;
-
+// Stand-in for the host's configured system variable (namespace JaldaNex).
 namespace JaldaNex
 {
-    public interface IConfiguredSysVar
+    /// <summary>
+    /// configured system variable
+    /// </summary>
+    public interface IConfiguredSysVar : IConfiguredValueObject, IConfiguredEvent
     {
-        ZenraRo.SystemVariables.ISystemVariable SysVar { get; }
+        ZenraRo.SystemVariables.IElement SysVar { get; }
     }
 }

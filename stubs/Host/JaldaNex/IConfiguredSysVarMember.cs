@@ -1,10 +1,18 @@
-// Stand-in for the host's configured symbol of one kind (namespace JaldaNex).
-using JaldaNex.ValueObjects;
-
+// Stand-in for the host's configured system variable member (namespace JaldaNex): a member of a structured variable.
 namespace JaldaNex
 {
-    public interface IConfiguredSysVarMember
+    /// <summary>
+    /// Configured member of a structured system variable.
+    /// </summary>
+    public interface IConfiguredSysVarMember : IConfiguredValueObject, IConfiguredEvent
     {
-        IMember SysVarMember { get; }
-    }
+        ZenraRo.SystemVariables.IElement Member { get; }
+    
+
+        JaldaNex.ValueObjects.IMember SysVarMember { get; }
+
+        ZenraRo.SystemVariables.IElement SysVar { get; }
+
+        int ArrayIndex { get; }
+}
 }

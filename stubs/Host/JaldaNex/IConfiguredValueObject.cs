@@ -1,40 +1,82 @@
-// Stand-in for the host's configured symbol reference (a signal, variable or member the configuration names); the host declares it as an abstract class with a nested event-args type (namespace JaldaNex).
+// Stand-in for the host's configured value object (namespace JaldaNex): a measurement object bound to a database or variable definition.
 using System;
+using System.Drawing;
 using JaldaNex.ValueObjects;
 
 namespace JaldaNex
 {
-    [Serializable]
-    public abstract class IConfiguredValueObject : IDisposable
+    /// <summary>
+    /// A configured object whose value the host can record.
+    /// </summary>
+    public interface IConfiguredValueObject : IConfiguredEvent
     {
+        /// <summary>
+        /// How the name of the object is shown.
+        /// </summary>
+        public enum NameDisplay
+        {
+            Short,
+            ShortName,
+            ShortWithAliasPrio,
+            Left,
+            NodeOnly,
+            PhysComplete,
+            NameDisplay_SystemValueName
+        }
+
+        /// <summary>
+        /// The result of binding the object to its definition (database, variables), the fullest set
+        /// of names its callers use.
+        /// </summary>
+        public enum DBChangeResult
+        {
+            NoConnection,
+            NotConnected,
+            Connected,
+            Disconnected,
+            Changed,
+            FullMatch,
+            DBChange_Found,
+            DBChange_NoError,
+            DBChange_NotFound,
+            DBChanged,
+            DBLoaded,
+            DBUnloaded,
+            NewDB,
+            NewDatabaseLoaded,
+            DatabaseLoadedWithSameName,
+            DatabaseRemoved
+        }
+
+        /// <summary>
+        /// Tells how the definition of the object changed.
+        /// </summary>
         public class ValueObjectChangedEventArgs : EventArgs
         {
-        }
-
-        public event EventHandler<ValueObjectChangedEventArgs> ValueObjectChanged;
-
-        public abstract IValueObject GetValueObject();
-
-        public abstract SymbolSelectionItem GetSymbolicData();
-
-        public virtual string NameDisplay { get { return GetNameForDisplay(); } }
-
-        public virtual string GetNameForDisplay()
-        {
-            SymbolSelectionItem item = GetSymbolicData();
-            return item == null ? string.Empty : item.FullName;
-        }
-
-        protected void OnValueObjectChanged()
-        {
-            if (ValueObjectChanged != null)
+            public ValueObjectChangedEventArgs(DBChangeResult changeResult)
             {
-                ValueObjectChanged(this, new ValueObjectChangedEventArgs());
+                ChangeResult = changeResult;
             }
+
+            public DBChangeResult ChangeResult { get; private set; }
         }
 
-        public virtual void Dispose()
-        {
-        }
-    }
+        event EventHandler<ValueObjectChangedEventArgs> ValueObjectChanged;
+
+        IValueObject GetValueObject();
+
+        DBChangeResult CheckDBConnection();
+
+        string GetNameForDisplay(NameDisplay display);
+
+        string GetShortenedNameForDisplay(NameDisplay display, Graphics g, Font f, int maxWidth);
+
+        IConfiguredEvent CreateOldObjectForOldPersistencyFormats();
+        string GetFirstTooltipLine();
+
+        string GetSecondTooltipLine();
+    
+
+        string GetNameForDisplay();
+}
 }
