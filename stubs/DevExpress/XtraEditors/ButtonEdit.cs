@@ -41,5 +41,10 @@ namespace DevExpress.XtraEditors
                 PerformClick(button);
             }
         }
-    }
+    
+
+        protected virtual void OnClickButton(DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs buttonInfo)
+        {
+        }
+}
 }

@@ -80,5 +80,11 @@ namespace DevExpress.XtraEditors.Repository
         {
             EditValueChanged?.Invoke(sender, EventArgs.Empty);
         }
-    }
+    
+
+        protected virtual bool ActivationKeysContains(System.Windows.Forms.Keys key)
+        {
+            return false;
+        }
+}
 }

@@ -13,6 +13,8 @@ using DevExpress.XtraEditors.Controls;
 using JaldaNex.StartValues.ArrayEdit;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.LookAndFeel;
+using CellValueChangedEventArgs = DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs;
+using FocusedColumnChangedEventArgs = DevExpress.XtraGrid.Views.Base.FocusedColumnChangedEventArgs;
 
 namespace Vector.Common.DevExpress
 {

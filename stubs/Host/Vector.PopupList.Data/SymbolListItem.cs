@@ -1,0 +1,16 @@
+// Stand-in for the maker popup list's symbol entry (namespace Vector.PopupList.Data).
+using JaldaNex;
+
+namespace Vector.PopupList.Data
+{
+    public class SymbolListItem : PopupListItem
+    {
+        public SymbolListItem(SymbolSelectionItem symbol)
+            : base(symbol == null ? string.Empty : symbol.FullName)
+        {
+            Symbol = symbol;
+        }
+
+        public SymbolSelectionItem Symbol { get; private set; }
+    }
+}
