@@ -11,5 +11,10 @@ namespace JaldaNex.StartValuesService
         ResetStartValuesSignals,
         ResetStartValuesSysVars,
         ResetStartValuesEnvVars,
-    }
+    
+        eSetInitialStartValue,
+        MANUAL,
+        OnRequest,
+        OnMeasurementStart,
+}
 }

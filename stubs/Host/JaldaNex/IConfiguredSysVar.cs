@@ -7,5 +7,8 @@ namespace JaldaNex
     public interface IConfiguredSysVar : IConfiguredValueObject, IConfiguredEvent
     {
         ZenraRo.SystemVariables.IElement SysVar { get; }
-    }
+    
+
+        int ArrayIndex { get; }
+}
 }

@@ -75,8 +75,5 @@ namespace JaldaNex
         string GetFirstTooltipLine();
 
         string GetSecondTooltipLine();
-    
-
-        string GetNameForDisplay();
-}
+    }
 }

@@ -8,5 +8,10 @@ namespace Vector.SymbolSelection.Controls
     {
         All = 0,
         Messages = 1,
-    }
+    
+        Signal = 2,
+        Env = 4,
+        SysVar = 8,
+        Export2Signal = 16,
+}
 }

@@ -20,5 +20,9 @@ namespace JaldaNex
         kBusType_Ethernet = Ethernet,
         kBusType_AFDX = BusType_AFDX,
         kBusType_MOST = BusType_MOST,
-    }
+    
+        btyEthernet = Ethernet,
+        bsMostLight = BusType_MOST,
+        bsMostLight150 = 14,
+}
 }

@@ -26,5 +26,12 @@ namespace JaldaNex
         kFunctionBusPort,
         kFunctionBusParticipant,
         SymbolItemType_Message = Message,
-    }
+    
+        itySignal = Signal,
+        itySysVar = SysVar,
+        Frame = Message,
+        itySymbolicValue = 100,
+        itySignal_SomeIp_ServiceSignal = 101,
+        SomeIPServiceParameter = 102,
+}
 }

@@ -224,6 +224,26 @@ namespace JaldaNex.StartValues.Helpers
         }
 
         /// <summary>
+        /// Gives the array index of a system variable (member) and the length of its array value;
+        /// arrayIndex -1 means the whole array, arrayLength 0 that the value is no array.
+        /// </summary>
+        public static void GetSystemVariableArrayInfo(IConfiguredValueObject configuredValueObject, out int arrayIndex, out int arrayLength)
+        {
+            arrayIndex = GetArrayIndex(configuredValueObject);
+            arrayLength = 0;
+            IValueObject valueObject = configuredValueObject == null ? null : configuredValueObject.GetValueObject();
+            if (valueObject != null)
+            {
+                var element = valueObject.GetUnderlyingObject() as IElement;
+                Array value = element == null ? null : element.Value as Array;
+                if (value != null)
+                {
+                    arrayLength = value.Length;
+                }
+            }
+        }
+
+        /// <summary>
         /// -1 means the object is not an array element, or it is not a system variable or system
         /// variable member.
         /// </summary>
