@@ -162,6 +162,8 @@ namespace ZenraRo.FunctionBus
         Invalid = 12,
         SomeIPServiceInterfaceDefinition = 13,
         CanFDDatabase = 14,
+        ClientBindingProvided = 15,
+        SomeIPBindingProvided = 16,
     }
 
     public enum DataTypeType
@@ -403,6 +405,12 @@ namespace ZenraRo.FunctionBus
         Real = 10,
         Simulated = 11,
         VTT = 12,
+        Enabled = Active,
+        Glued = Connected,
+        CONNECTED = Connected,
+        Unconnected = 13,
+        Unglued = Unconnected,
+        UNCONNECTED = Unconnected,
     }
 
     public enum IssueEmitterType
@@ -449,6 +457,30 @@ namespace ZenraRo.FunctionBus
         AddAdd = 1,
         ChangeRemove = 2,
         RemoveChange = 3,
+    }
+
+    public enum LayerType
+    {
+        Undefined = 0,
+        Application = 1,
+    }
+
+    public enum PDUTypeType
+    {
+        Undefined = 0,
+        ContainerIPdu = 1,
+        DcmIPdu = 2,
+        GeneralPurposeIPdu = 3,
+        GeneralPurposePdu = 4,
+        ISignalIPdu = 5,
+        J1939DcmIPdu = 6,
+        MultiplexedIPdu = 7,
+        NmPdu = 8,
+        NPdu = 9,
+        SecuredIPdu = 10,
+        UserDefinedIPdu = 11,
+        UserDefinedPdu = 12,
+        XcpPdu = 13,
     }
 
 }

@@ -1,5 +1,4 @@
 // Stand-in for DevExpress.Utils.ToolTipIconType (third-party DevExpress).
-
 namespace DevExpress.Utils
 {
     public enum ToolTipIconType
@@ -13,6 +12,6 @@ namespace DevExpress.Utils
         Information,
         Question,
         Warning,
-        WindLogo,
+        WindLogo
     }
 }

@@ -4,5 +4,7 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsNavigation
     {
         public bool AutoMoveRowFocus { get; set; }
+    
+        public bool AutoFocusNewNode { get; set; }
     }
 }

@@ -17,7 +17,6 @@ namespace JaldaNex.DataExchange
         {
             DragAndDrop.Drop(Data, client);
         }
-    
 
         public static void CopySymbolicData(SymbolSelectionItem symbolicData, object controlData, string text)
         {
@@ -31,5 +30,5 @@ namespace JaldaNex.DataExchange
             DragAndDrop.DragDataList(dataList);
             Data = DragAndDrop.LastDragData;
         }
-}
+    }
 }

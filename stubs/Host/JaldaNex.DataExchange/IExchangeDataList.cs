@@ -9,8 +9,7 @@ namespace JaldaNex.DataExchange
     public interface IExchangeDataList
     {
         void AddSymbolicData(SymbolSelectionItem symbolicData, object controlData);
-    
 
         void Dispose();
-}
+    }
 }

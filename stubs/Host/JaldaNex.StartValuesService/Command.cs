@@ -11,10 +11,10 @@ namespace JaldaNex.StartValuesService
         ResetStartValuesSignals,
         ResetStartValuesSysVars,
         ResetStartValuesEnvVars,
-    
+
         eSetInitialStartValue,
         MANUAL,
         OnRequest,
         OnMeasurementStart,
-}
+    }
 }

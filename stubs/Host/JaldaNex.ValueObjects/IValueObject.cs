@@ -15,7 +15,6 @@ namespace JaldaNex.ValueObjects
         IValueTable ValueTable { get; }
 
         bool GetInitialValue(ref double value);
-    
 
         ValueObjectType ObjectType { get; }
 
@@ -34,5 +33,5 @@ namespace JaldaNex.ValueObjects
         object GetUnderlyingObject();
 
         bool GetInitialValue(out object value);
-}
+    }
 }

@@ -9,10 +9,9 @@ namespace JaldaNex.ValueObjects
         string GetDescription(int value);
 
         System.Collections.Generic.IEnumerable<IValueTableEntry> GetEntries();
-    
 
         string GetDescription(long value);
 
         bool GetMaxValue(string description, out long value);
-}
+    }
 }

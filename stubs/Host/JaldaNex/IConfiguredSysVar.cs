@@ -7,8 +7,7 @@ namespace JaldaNex
     public interface IConfiguredSysVar : IConfiguredValueObject, IConfiguredEvent
     {
         ZenraRo.SystemVariables.IElement SysVar { get; }
-    
 
         int ArrayIndex { get; }
-}
+    }
 }

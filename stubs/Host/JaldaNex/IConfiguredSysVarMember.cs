@@ -7,12 +7,11 @@ namespace JaldaNex
     public interface IConfiguredSysVarMember : IConfiguredValueObject, IConfiguredEvent
     {
         ZenraRo.SystemVariables.IElement Member { get; }
-    
 
         JaldaNex.ValueObjects.IMember SysVarMember { get; }
 
         ZenraRo.SystemVariables.IElement SysVar { get; }
 
         int ArrayIndex { get; }
-}
+    }
 }

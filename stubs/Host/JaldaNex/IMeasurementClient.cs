@@ -1,8 +1,8 @@
-// Stand-in for the host's measurement client interface (namespace JaldaNex).
+// Stand-in for the host's measurement client interface (namespace JaldaNex): a component told about measurement start and stop.
 namespace JaldaNex
 {
     /// <summary>
-    /// A component the host informs about the phases of a measurement.
+    /// A component that follows the host's measurement.
     /// </summary>
     public interface IMeasurementClient
     {

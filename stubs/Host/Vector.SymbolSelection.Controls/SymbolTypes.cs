@@ -8,10 +8,12 @@ namespace Vector.SymbolSelection.Controls
     {
         All = 0,
         Messages = 1,
-    
-        Signal = 2,
-        Env = 4,
-        SysVar = 8,
-        Export2Signal = 16,
-}
+        Network = 2,
+        Node = 4,
+        EnvVar = 8,
+        SysVar = 16,
+        Signal = 32,
+        Env = 64,
+        Export2Signal = 128,
+    }
 }

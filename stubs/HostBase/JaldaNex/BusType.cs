@@ -14,15 +14,20 @@ namespace JaldaNex
         Ethernet = 11,
         A429 = 13,
         BusType_LIN = LIN,
+        bt_CAN = CAN,
+        bt_LIN = LIN,
+        bt_FlexRay = FlexRay,
+        bt_None = None,
+        bt_XCP = 20,
         BusType_MOST = 6,
         BusType_AFDX = 12,
         BusType_Ethernet = Ethernet,
         kBusType_Ethernet = Ethernet,
         kBusType_AFDX = BusType_AFDX,
         kBusType_MOST = BusType_MOST,
-    
+
         btyEthernet = Ethernet,
         bsMostLight = BusType_MOST,
         bsMostLight150 = 14,
-}
+    }
 }

@@ -26,12 +26,22 @@ namespace JaldaNex
         kFunctionBusPort,
         kFunctionBusParticipant,
         SymbolItemType_Message = Message,
-    
+        sitSignal = Signal,
+        sitEnvVar = EnvVar,
+        sitXCP = 100,
+        sitArrayframe = 101,
+        sitFBVE_Method = 102,
+        sitFBVE_NonMethod = 103,
+        SymbolItemTypeSignal = Signal,
+        SymbolItemTypeEnvVar = EnvVar,
+        SymbolItemTypeSysvar = SysVar,
+        SymbolItemTypeFbInterface = 104,
+        SymbolItemTypeFbUserVariable = 105,
         itySignal = Signal,
         itySysVar = SysVar,
         Frame = Message,
-        itySymbolicValue = 100,
-        itySignal_SomeIp_ServiceSignal = 101,
-        SomeIPServiceParameter = 102,
-}
+        itySymbolicValue = 110,
+        itySignal_SomeIp_ServiceSignal = 111,
+        SomeIPServiceParameter = 112,
+    }
 }

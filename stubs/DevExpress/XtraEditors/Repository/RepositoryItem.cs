@@ -81,10 +81,12 @@ namespace DevExpress.XtraEditors.Repository
             EditValueChanged?.Invoke(sender, EventArgs.Empty);
         }
     
+        /// <summary>Text shown for an empty value.</summary>
+        public string NullText { get; set; } = "";
 
         protected virtual bool ActivationKeysContains(System.Windows.Forms.Keys key)
         {
             return false;
         }
-}
+    }
 }

@@ -69,6 +69,7 @@ namespace DevExpress.XtraGrid.Columns
             return Caption;
         }
 
+        public DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum ShowButtonMode { get; set; }
         /// <summary>Widens or narrows the column to its content.</summary>
         public void BestFit()
         {
@@ -78,5 +79,10 @@ namespace DevExpress.XtraGrid.Columns
                 view.GridControl.AutoResizeColumn(view.GridColumnIndex(this));
             }
         }
+    
+        public string FieldNameSortGroup { get; set; } = "";
+
+        /// <summary>Width of the column on screen.</summary>
+        public int VisibleWidth => Visible ? Width : 0;
     }
 }

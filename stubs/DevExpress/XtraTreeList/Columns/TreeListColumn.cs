@@ -38,5 +38,7 @@ namespace DevExpress.XtraTreeList.Columns
         }
         public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
         public DevExpress.XtraTreeList.Data.UnboundColumnType UnboundType { get; set; }
+    
+        public System.Windows.Forms.SortOrder SortOrder { get; set; }
     }
 }

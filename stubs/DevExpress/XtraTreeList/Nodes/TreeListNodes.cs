@@ -89,5 +89,20 @@ namespace DevExpress.XtraTreeList.Nodes
                 node.TreeNode.Remove();
             }
         }
+    
+        /// <summary>Sorts these nodes and, level by level, their children.</summary>
+        internal void Sort(System.Comparison<TreeListNode> comparison)
+        {
+            var sorted = new List<TreeListNode>(mNodes);
+            sorted.Sort(comparison);
+            mNodes.Clear();
+            mNodes.AddRange(sorted);
+            OwnerTreeNodes.Clear();
+            foreach (TreeListNode node in mNodes)
+            {
+                OwnerTreeNodes.Add(node.TreeNode);
+                node.Nodes.Sort(comparison);
+            }
+        }
     }
 }

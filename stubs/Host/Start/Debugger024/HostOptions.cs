@@ -24,5 +24,13 @@ namespace HostStart.Debugger024
                 OptionsChanged?.Invoke(this, EventArgs.Empty);
             }
         }
+
+        /// <summary>
+        /// Online mode (with a bus).
+        /// </summary>
+        public bool IsOnline
+        {
+            get { return true; }
+        }
     }
 }

@@ -297,9 +297,9 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             GridColumn column = FocusedColumn;
             int rowHandle = FocusedRowHandle;
-            RepositoryItem item = column.ColumnEdit ?? new RepositoryItemTextEdit();
+            RepositoryItem item = GetRowCellRepositoryItem(rowHandle, column) ?? new RepositoryItemTextEdit();
             BaseEdit editor = item.CreateEditor();
-            editor.EditValue = GetRowCellValue(rowHandle, column);
+            editor.InitEditValue(GetRowCellValue(rowHandle, column));
             editor.Bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), rowHandle, false);
             editor.KeyDown += ActiveEditor_KeyDown;
             mActiveEditor = editor;
@@ -583,6 +583,68 @@ namespace DevExpress.XtraGrid.Views.Base
                 value = property.GetValue(value);
             }
             return value;
+        }
+
+        /// <summary>The data row shown at the row handle (rows of a DataView).</summary>
+        public System.Data.DataRow GetDataRow(int rowHandle)
+        {
+            object row = GetRow(rowHandle);
+            return row is System.Data.DataRowView view ? view.Row : row as System.Data.DataRow;
+        }
+
+        public System.Data.DataRow GetFocusedDataRow()
+        {
+            return GetDataRow(FocusedRowHandle);
+        }
+
+        /// <summary>The row handle of the DataSource's row at the given index.</summary>
+        public int GetRowHandle(int dataSourceIndex)
+        {
+            IList list = GridControl?.DataList;
+            if (list == null || dataSourceIndex < 0 || dataSourceIndex >= list.Count)
+            {
+                return GridControl.InvalidRowHandle;
+            }
+            int handle = mRows.IndexOf(list[dataSourceIndex]);
+            return handle >= 0 ? handle : GridControl.InvalidRowHandle;
+        }
+
+        /// <summary>Writes the open editor's value to the row; the editor stays open.</summary>
+        public void PostEditor()
+        {
+            if (mActiveEditor == null)
+            {
+                return;
+            }
+            object value = mActiveEditor.EditValue;
+            if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
+            {
+                SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
+            }
+        }
+
+        public void UnselectRow(int rowHandle)
+        {
+            if (GridControl != null && IsValidRowHandle(rowHandle) && rowHandle < GridControl.Rows.Count)
+            {
+                GridControl.Rows[rowHandle].Selected = false;
+            }
+        }
+
+        public void BeginDataUpdate()
+        {
+            BeginUpdate();
+        }
+
+        public void EndDataUpdate()
+        {
+            EndUpdate();
+        }
+
+        /// <summary>The editor of a cell: the column's (GridView asks CustomRowCellEdit).</summary>
+        internal virtual RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        {
+            return column.ColumnEdit;
         }
     }
 }

@@ -195,5 +195,58 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             return true;
         }
+
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+
+        /// <summary>Raised when a cell's editor opens for editing; the handler may replace its repository item.</summary>
+        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
+
+        public event System.Windows.Forms.MouseEventHandler MouseMove;
+
+        /// <summary>The GridControl's data source.</summary>
+        public object DataSource => GridControl?.DataSource;
+
+        public void ExpandAllGroups()
+        {
+        }
+
+        /// <summary>The stand-in shows no group rows: every row is a data row.</summary>
+        public bool IsGroupRow(int rowHandle)
+        {
+            return false;
+        }
+
+        public int GetChildRowCount(int rowHandle)
+        {
+            return 0;
+        }
+
+        public int GetChildRowHandle(int rowHandle, int childIndex)
+        {
+            return GridControl.InvalidRowHandle;
+        }
+
+        public int GetParentRowHandle(int rowHandle)
+        {
+            return GridControl.InvalidRowHandle;
+        }
+
+        public void ExpandGroupRow(int rowHandle)
+        {
+        }
+
+        /// <summary>Shows a row's values again.</summary>
+        public void RefreshRow(int rowHandle)
+        {
+            GridControl?.Invalidate();
+        }
+
+        internal override DevExpress.XtraEditors.Repository.RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        {
+            var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
+            CustomRowCellEdit?.Invoke(this, e);
+            CustomRowCellEditForEditing?.Invoke(this, e);
+            return e.RepositoryItem;
+        }
     }
 }

@@ -1,0 +1,14 @@
+// Stands in for the maker's ARXML data server (GenTool_CsDataServerDomAsr4): the AUTOSAR element Sd (read from the loaded files).
+using System.Collections.Generic;
+using GenTool_CsDataServerAsrBase;
+using Meta.Iface;
+
+namespace GenTool_CsDataServerDomAsr4.Iface
+{
+    public interface ISd : IARObject
+    {
+        string Gid { get; }
+        bool GidSpecified { get; }
+        string Value { get; }
+    }
+}
