@@ -41,5 +41,9 @@ namespace DevExpress.XtraEditors
                 PerformClick(button);
             }
         }
+
+        protected virtual void OnClickButton(DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs buttonInfo)
+        {
+        }
     }
 }

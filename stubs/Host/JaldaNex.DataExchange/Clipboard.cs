@@ -17,5 +17,18 @@ namespace JaldaNex.DataExchange
         {
             DragAndDrop.Drop(Data, client);
         }
+
+        public static void CopySymbolicData(SymbolSelectionItem symbolicData, object controlData, string text)
+        {
+            ExchangeDataList list = new ExchangeDataList();
+            list.AddSymbolicData(symbolicData, controlData);
+            CopyDataList(list);
+        }
+
+        public static void CopyDataList(IExchangeDataList dataList)
+        {
+            DragAndDrop.DragDataList(dataList);
+            Data = DragAndDrop.LastDragData;
+        }
     }
 }

@@ -13,5 +13,7 @@ namespace Vector.SymbolSelection.Controls
         EnvVar = 8,
         SysVar = 16,
         Signal = 32,
+        Env = 64,
+        Export2Signal = 128,
     }
 }

@@ -26,5 +26,9 @@ namespace JaldaNex
         kBusType_AFDX = BusType_AFDX,
         kBusType_MOST = BusType_MOST,
         BUS_WLAN = 9,
+
+        btyEthernet = Ethernet,
+        bsMostLight = BusType_MOST,
+        bsMostLight150 = 14,
     }
 }

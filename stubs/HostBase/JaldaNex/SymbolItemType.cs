@@ -37,5 +37,11 @@ namespace JaldaNex
         SymbolItemTypeSysvar = SysVar,
         SymbolItemTypeFbInterface = 104,
         SymbolItemTypeFbUserVariable = 105,
+        itySignal = Signal,
+        itySysVar = SysVar,
+        Frame = Message,
+        itySymbolicValue = 110,
+        itySignal_SomeIp_ServiceSignal = 111,
+        SomeIPServiceParameter = 112,
     }
 }

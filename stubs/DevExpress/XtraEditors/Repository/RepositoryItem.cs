@@ -83,5 +83,10 @@ namespace DevExpress.XtraEditors.Repository
     
         /// <summary>Text shown for an empty value.</summary>
         public string NullText { get; set; } = "";
+
+        protected virtual bool ActivationKeysContains(System.Windows.Forms.Keys key)
+        {
+            return false;
+        }
     }
 }

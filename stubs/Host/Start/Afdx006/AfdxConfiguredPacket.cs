@@ -41,5 +41,10 @@ namespace HostStart.Afdx006
         public void Dispose()
         {
         }
+
+        public SymbolSelectionItem GetSymbolicData()
+        {
+            return null;
+        }
     }
 }

@@ -27,5 +27,10 @@ namespace HostStart.Afdx006
         public void Dispose()
         {
         }
+
+        public SymbolSelectionItem GetSymbolicData()
+        {
+            return null;
+        }
     }
 }

@@ -1,0 +1,11 @@
+// Stand-in for the host's configured database signal (namespace JaldaNex).
+namespace JaldaNex
+{
+    /// <summary>
+    /// configured database signal
+    /// </summary>
+    public interface IConfiguredDBSignal : IConfiguredValueObject, IConfiguredEvent
+    {
+        Vector.COMdbLib.ISignal DBSignal { get; }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the host's configured system variable (namespace JaldaNex).
+namespace JaldaNex
+{
+    /// <summary>
+    /// configured system variable
+    /// </summary>
+    public interface IConfiguredSysVar : IConfiguredValueObject, IConfiguredEvent
+    {
+        ZenraRo.SystemVariables.IElement SysVar { get; }
+
+        int ArrayIndex { get; }
+    }
+}
