@@ -30,7 +30,7 @@ namespace JaldaNex.CAN.FilterBlock
     {
       // The check state is taken from the index when the menu item is built. Changing
       // CurrentGroupIndex later does not update an item that was already built.
-      MenuItemBuilder bldr = new CheckedMenuItemBuilder(this, (CurrentGroupIndex == mIndex) ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked);
+      IMenuItemBuilder bldr = new CheckedMenuItemBuilder(this, (CurrentGroupIndex == mIndex) ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked);
 
       return bldr;
     }

@@ -199,7 +199,7 @@ namespace JaldaNex.CAN.FilterBlock
             {
                 // In Absolute mode both Enabled and Ignored filters are listed; in any other mode
                 // only Enabled ones are. The mode is read again for every filter.
-                if (mComponent.ApplicationInterface.ComponentConfiguration.FilterMode == FilterMode.Absolute)
+                if (mComponent.ApplicationInterface.ComponentConfiguration.FilterMode == OperationMode.PassFilter)
                 {
                     if (item.Enabled.Value == ActivationFlag.Enabled || 
                         item.Enabled.Value == ActivationFlag.Ignored)

@@ -209,7 +209,7 @@ namespace JaldaNex.CAN.FilterBlock
             ApplicationInterface.Hook.BlockEnabled = true;
             // The hook's unconfigured flag is true exactly when the stored filter mode is
             // Configured. Any other mode sets it to false.
-            ApplicationInterface.Hook.BlockUnconfigured = mConfiguration.FilterMode == FilterMode.Configured;
+            ApplicationInterface.Hook.BlockUnconfigured = mConfiguration.FilterMode == OperationMode.PassFilter;
         }
         #endregion
 

@@ -347,7 +347,7 @@ namespace JaldaNex.CAN.FilterBlock
         /// </summary>
         internal void EnableFilter(IConfiguredFilter filter, ActivationFlag enable)
         {
-            if (mComponent.ComponentConfiguration.FilterMode == OperationMode.Stop)
+            if (mComponent.ComponentConfiguration.FilterMode == OperationMode.PassFilter)
             {
                 // stop mode - either ignore or disable!
                 if (enable == ActivationFlag.Ignored || enable == ActivationFlag.Enabled)

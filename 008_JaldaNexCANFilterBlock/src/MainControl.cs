@@ -75,7 +75,7 @@ namespace JaldaNex.CAN.FilterBlock
             filterModeCBox.AdjustSizeToItems();
             // Item order must match the two adds above: index 0 is Pass, anything else is Block,
             // and the SelectedIndexChanged handler uses the same mapping.
-            filterModeCBox.SelectedIndex = (mComponent.ComponentConfiguration.FilterMode == OperationMode.Pass) ? 0 : 1;
+            filterModeCBox.SelectedIndex = (mComponent.ComponentConfiguration.FilterMode == OperationMode.PassFilter) ? 0 : 1;
             // Attached after the initial selection so that setting the index from the
             // configuration does not write it straight back.
             filterModeCBox.SelectedIndexChanged += new EventHandler(mToolStripComboBoxFilterType_SelectedIndexChanged);
@@ -264,7 +264,7 @@ namespace JaldaNex.CAN.FilterBlock
 
         void mToolStripComboBoxFilterType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            mComponent.ComponentConfiguration.FilterMode = mFilterTypeToolStripComboBox.ComboBoxExControl.SelectedIndex == 0 ? OperationMode.Pass : OperationMode.Block;
+            mComponent.ComponentConfiguration.FilterMode = mFilterTypeToolStripComboBox.ComboBoxExControl.SelectedIndex == 0 ? OperationMode.PassFilter : OperationMode.BlockFilter;
         }
 
         private void mToolStripDropDownButtonEdit_DropDownOpening(object sender, EventArgs e)

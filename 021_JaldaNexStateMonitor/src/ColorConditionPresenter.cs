@@ -1,4 +1,5 @@
 using JaldaNex.StateMonitor.Resources;
+using JaldaNex.StateMonitor.Signals;
 
 namespace JaldaNex.StateMonitor
 {

@@ -3,6 +3,7 @@ using System.Globalization;
 using JaldaNex.StateMonitor.Interfaces;
 using JaldaNex.StateMonitor.Trigger;
 using JaldaNex.StateMonitor.Utils;
+using JaldaNex.StateMonitor.Signals;
 
 namespace JaldaNex.StateMonitor
 {

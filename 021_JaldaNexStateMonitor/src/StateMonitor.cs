@@ -43,7 +43,7 @@ namespace JaldaNex.StateMonitor
 		private ComponentConfiguration mComponentConfig;
 		private bool mRunning;
 
-		private CANoe.SystemVariables.ISystemVariablesManager mSVManager;
+		private ZenraRo.SystemVariables.ISystemVariablesManager mSVManager;
 		private DBLibManager mDBManager;
 
 		/// <summary>
@@ -78,7 +78,7 @@ namespace JaldaNex.StateMonitor
 
             mDBManager = new DBLibManager(mApplication.Database);
             // get SV Manager
-            mSVManager = mApplication.GetSystemVariablesManager() as CANoe.SystemVariables.ISystemVariablesManager;
+            mSVManager = mApplication.GetSystemVariablesManager() as ZenraRo.SystemVariables.ISystemVariablesManager;
 
             // The core component of the StateMonitor wich implements all defined functionality
             mComponent = new Component.StateMonitorComponent(this);
@@ -89,9 +89,9 @@ namespace JaldaNex.StateMonitor
             // Listen for Configuration events
             mApplication.Configuration.ConfigurationOpened += new EventHandler(Configuration_ConfigurationOpened);
 
-            if (mApplication is CANoe.IApplication)
+            if (mApplication is ZenraRo.IApplication)
             {
-                ((CANoe.IApplication)mApplication).SimulationSetup.SimulationSetupChanged += SimulationSetup_SimulationSetupChanged;
+                ((ZenraRo.IApplication)mApplication).SimulationSetup.SimulationSetupChanged += SimulationSetup_SimulationSetupChanged;
             }
         }
 
@@ -194,7 +194,7 @@ namespace JaldaNex.StateMonitor
             get { return this.mComponentConfig; }
         }
 
-        public CANoe.SystemVariables.ISystemVariablesManager SVManager
+        public ZenraRo.SystemVariables.ISystemVariablesManager SVManager
         {
             get { return mSVManager; }
         }
@@ -252,9 +252,9 @@ namespace JaldaNex.StateMonitor
                 mApplication.Options.OptionsChanged -= new EventHandler(Options_OptionsChanged);
                 mApplication.Configuration.ConfigurationOpened -= new EventHandler(Configuration_ConfigurationOpened);
 
-                if (mApplication is CANoe.IApplication)
+                if (mApplication is ZenraRo.IApplication)
                 {
-                    ((CANoe.IApplication)mApplication).SimulationSetup.SimulationSetupChanged -= SimulationSetup_SimulationSetupChanged;
+                    ((ZenraRo.IApplication)mApplication).SimulationSetup.SimulationSetupChanged -= SimulationSetup_SimulationSetupChanged;
                 }                
                 if (mComponent != null)
                 {

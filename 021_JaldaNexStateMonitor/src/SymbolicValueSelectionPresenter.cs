@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using JaldaNex.StateMonitor.Interfaces;
+using JaldaNex.StateMonitor.Signals;
 
 namespace JaldaNex.StateMonitor
 {

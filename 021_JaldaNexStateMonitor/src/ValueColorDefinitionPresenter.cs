@@ -1,4 +1,5 @@
 using System.Globalization;
+using JaldaNex.StateMonitor.Signals;
 
 namespace JaldaNex.StateMonitor
 {

@@ -585,7 +585,7 @@ namespace ZenraRo.NodeSignalPanel
             VUtilFunctions.Instance.Resize(view);
 
             if (!mMultiSelectEditServiceDictionary.ContainsKey(view))
-                mMultiSelectEditServiceDictionary.Add(view, new Common.DevExpress.XtraGridMultiSelectEditService(view,
+                mMultiSelectEditServiceDictionary.Add(view, new Vector.Common.DevExpress.XtraGridMultiSelectEditService(view,
                     new GridColumn[] { view.Columns["RawValueString"], view.Columns["PhysValueString"] }));
         }
 
@@ -950,7 +950,7 @@ namespace ZenraRo.NodeSignalPanel
 
             // Press, release and value change are passed to the view's multi-select service when
             // one is registered.
-            Common.DevExpress.XtraGridMultiSelectEditService service;
+            Vector.Common.DevExpress.XtraGridMultiSelectEditService service;
             mMultiSelectEditServiceDictionary.TryGetValue(gridView, out service);
             if (service != null)
                 service.MouseDown(e);
@@ -962,7 +962,7 @@ namespace ZenraRo.NodeSignalPanel
             if (gridView == null)
                 return;
 
-            Common.DevExpress.XtraGridMultiSelectEditService service;
+            Vector.Common.DevExpress.XtraGridMultiSelectEditService service;
             mMultiSelectEditServiceDictionary.TryGetValue(gridView, out service);
             if (service != null)
                 service.MouseUp(e);
@@ -974,7 +974,7 @@ namespace ZenraRo.NodeSignalPanel
             if (gridView == null)
                 return;
 
-            Common.DevExpress.XtraGridMultiSelectEditService service;
+            Vector.Common.DevExpress.XtraGridMultiSelectEditService service;
             mMultiSelectEditServiceDictionary.TryGetValue(gridView, out service);
             if (service != null)
                 service.CellValueChanged(e);

@@ -173,7 +173,7 @@ namespace ZenraRo.NodeSignalPanel
         {
             // The channel number is cast to uint. The value must be positive for the network
             // lookup to be meaningful.
-            var appChannel = new CANalyzer.ApplicationChannel((uint)AppChannel, BusType);
+            var appChannel = new JaldaNex.ApplicationChannel((uint)AppChannel, BusType);
             return mApplication.Configuration.GetNetworkName(appChannel);
         }
 
@@ -278,7 +278,7 @@ namespace ZenraRo.NodeSignalPanel
 
             if (BusContext && mDbManager != null && AppChannel > 0)
             {
-                var appChannel = new CANalyzer.ApplicationChannel((uint)AppChannel, BusType);
+                var appChannel = new JaldaNex.ApplicationChannel((uint)AppChannel, BusType);
                 var networks = mDbManager.GetAllNetworksForAppChannel(appChannel);
                 if (networks != null)
                 {
@@ -341,7 +341,7 @@ namespace ZenraRo.NodeSignalPanel
                     // added. Without this, each reload would stack another callback per message.
                     mMainApplication.NodeSignalPanelHelper.RemoveOnMessageEnabledHandler(mAppChannel, RaiseOnMessageEnabled);
 
-                    var appChannel = new CANalyzer.ApplicationChannel((uint)mAppChannel, BusType);
+                    var appChannel = new JaldaNex.ApplicationChannel((uint)mAppChannel, BusType);
                     var networks = mDbManager.GetAllNetworksForAppChannel(appChannel);
                     IDBNetwork network = null;
                     if (networks != null)

@@ -22,7 +22,7 @@ namespace ZenraRo.NodeSignalPanel
     /// attribute decides which keys an older stream contains.
     /// </summary>
     [Serializable]
-    [JaldaNex.Serialization.VersionableAttribute(0x1, 0x0, 0x2)]
+    [JaldaNex.Serialization.Versionable(0x1, 0x0, 0x2)]
     internal class VRxNodeView : IView, ICommandProvider, ISerializable
     {
         #region Construction

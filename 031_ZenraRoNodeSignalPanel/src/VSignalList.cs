@@ -22,7 +22,7 @@ namespace ZenraRo.NodeSignalPanel
             }
         }
 
-        public VSignal GetSignal(COMdbLib.IMappedSignal signal)
+        public VSignal GetSignal(Vector.COMdbLib.IMappedSignal signal)
         {
             foreach (VSignal varSignal in this)
             {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using JaldaNex.GlobalMarkers;
 using JaldaNex.GlobalMarkers.Dialogs;
 using JaldaNex.SharedUtilsNET;
-using JaldaNex.StateMonitor.Component.GlobalMarkers;
 using JaldaNex.StateMonitor.Interfaces;
 using JaldaNex.StateMonitor.Resources;
 

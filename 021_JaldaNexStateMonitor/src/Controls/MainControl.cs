@@ -378,9 +378,9 @@ namespace JaldaNex.StateMonitor.Controls
 
         private void TriggerMarker_MarkerStateChanged(object sender, EventArgs e)
         {
-            // A disabled marker is removed. Any other state moves the view to the marker time with
+            // A reset marker is removed. Any other state moves the view to the marker time with
             // its value.
-            if (mComponent.TriggerMarker.State == TriggerMarker.MarkerState.Disabled)
+            if (mComponent.TriggerMarker.State == TriggerMarker.MarkerState.Init)
             {
                 DisableTemporaryMarker();
             }

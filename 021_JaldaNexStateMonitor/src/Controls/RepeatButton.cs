@@ -12,7 +12,7 @@ namespace JaldaNex.StateMonitor.Controls
         /// <summary>
         /// A Windows Forms timer, so Tick and the repeated clicks run on the UI thread.
         /// </summary>
-        private Timer mTimer;
+        private System.Windows.Forms.Timer mTimer;
         private bool mDown;
         private bool mOnce;
         private int mInitdelay = 500;
@@ -68,7 +68,7 @@ namespace JaldaNex.StateMonitor.Controls
             this.MouseUp += new MouseEventHandler(RepeatButton_MouseUp);
             this.MouseDown += new MouseEventHandler(RepeatButton_MouseDown);
             this.MouseLeave += new EventHandler(RepeatButton_MouseLeave);
-            mTimer = new Timer();
+            mTimer = new System.Windows.Forms.Timer();
             mTimer.Tick += new EventHandler(timerproc);
             mTimer.Enabled = false;
         }

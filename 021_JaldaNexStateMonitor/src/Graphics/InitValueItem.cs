@@ -50,7 +50,7 @@ namespace JaldaNex.StateMonitor.Graphics
         {
             if (mRect == null)
             {
-                mRect = Helpers.CreateRectangleFromTimestamps(background, mStartTimeNs, mEndtimeNs);
+                mRect = Helpers.CreateRectangleFromTimestamps(background, mStartTimeNs, mEndtimeNs, 0);
                 StringTag = null;
             }
 

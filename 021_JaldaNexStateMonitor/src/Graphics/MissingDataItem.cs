@@ -56,7 +56,7 @@ namespace JaldaNex.StateMonitor.Graphics
             Rectangle<long> r = mRect;
             if (r == null)
             {
-                r = Helpers.CreateRectangleFromTimestamps(background, mStartTimeNs, mEndtimeNs);
+                r = Helpers.CreateRectangleFromTimestamps(background, mStartTimeNs, mEndtimeNs, 0);
                 mRect = r;
                 StringTag = null;
             }

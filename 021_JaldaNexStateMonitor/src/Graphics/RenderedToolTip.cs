@@ -163,5 +163,47 @@ namespace JaldaNex.StateMonitor.Graphics
             }
             return width;
         }
+            /// <summary>
+        /// Lays the tooltip out before drawing: beside the owner's time, at the desired y position,
+        /// wide enough for the longest line. An owner left or right of the visible range gets the
+        /// tooltip at that edge, marked with arrows.
+        /// </summary>
+        public void PreDraw(IForegroundCanvas foreground)
+        {
+            if (DisplayedLines == null || DisplayedLines.Length == 0)
+            {
+                mLinesToPrint = null;
+                return;
+            }
+            IWorldSection ws = foreground.WorldSection;
+            int x = mOwner != null ? ws.XCoordToScreenPx(mOwner.Time) : 0;
+            int screenLeft = ws.ScreenOffset.x;
+            int screenRight = ws.ScreenOffset.x + ws.ScreenWidth;
+
+            mLinesToPrint = (string[])DisplayedLines.Clone();
+            if (x < screenLeft)
+            {
+                mLinesToPrint[0] = csArrowsLeft + mLinesToPrint[0];
+            }
+            else if (x > screenRight)
+            {
+                mLinesToPrint[0] = mLinesToPrint[0] + csArrowsRight;
+            }
+
+            int indexOfLongestLine;
+            int width = CalculateRectWidth(foreground, out indexOfLongestLine);
+            int height = mLinesToPrint.Length * lineHeight + textOffset;
+
+            // Right of the owner when it fits, else left of it; always inside the screen.
+            int left = x + textOffset;
+            if (left + width > screenRight)
+                left = x - textOffset - width;
+            if (left + width > screenRight)
+                left = screenRight - width;
+            if (left < screenLeft)
+                left = screenLeft;
+
+            mTooltipRect = new Rectangle<int>(left, DesiredYPos, width, height);
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace JaldaNex.StateMonitor.Signals
     {
         public override String GetTextValueForMainView(Value val)
         {
-            if (val.Options == ValueOption.OptionNoValue)
+            if (val.Options == Value.ValueFieldOptions.eOptionNone)
                 return String.Empty;
 
             String txt = String.Empty;

@@ -19,7 +19,7 @@ namespace JaldaNex.StateMonitor.Signals
         public abstract String GetTextValueForMainView(Value val);
         public MinMaxOptions DescriptionOptions
         {
-            get { return MinMaxOptions.HasNone; }
+            get { return (MinMaxOptions)0; }
         }
         public double Min
         {

@@ -12,7 +12,7 @@ namespace JaldaNex.StateMonitor.Signals
         public override String GetTextValueForMainView(Value val)
         {
             // A field with no value shows as empty text in every display mode.
-            if (val.Options == ValueOption.OptionNoValue)
+            if (val.Options == Value.ValueFieldOptions.eOptionNone)
                 return String.Empty;
             
             // Name resolution belongs to the owning network; its result is used only in symbolic

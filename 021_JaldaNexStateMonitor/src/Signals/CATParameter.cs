@@ -179,7 +179,7 @@ namespace JaldaNex.StateMonitor.Signals
             }
         } // ToolTipText
 
-        public override string GetDynamicDisplayText(Graphics g, Font f, int maxWdth)
+        public override string GetDynamicDisplayText(System.Drawing.Graphics g, Font f, int maxWdth)
         {
             return mQualifier.GetShortenedNameForDisplay(IConfiguredValueObject.NameDisplay.PhysComplete, g, f, maxWdth);
         } // GetDynamicDisplayText()

@@ -4,12 +4,9 @@ using System.Windows;
 using System.Windows.Forms;
 
 using JaldaNex;
-using JaldaNex.Application;
 using JaldaNex.Database;
 
-using JaldaNex.StateMonitor.Forms;
 using JaldaNex.StateMonitor.Interfaces;
-using JaldaNex.StateMonitor.Properties;
 using JaldaNex.StateMonitor.Rendering;
 using JaldaNex.StateMonitor.Resources;
 using JaldaNex.Serialization;

@@ -3,6 +3,7 @@ using System.Runtime.Serialization;
 using Vector.CAN;
 using JaldaNex.BasicTypes.Adapter.ProjectObjects;
 using JaldaNex.StateMonitor.Interfaces;
+using JaldaNex.StateMonitor.Rendering;
 using Vector.COMdbLib;
 using Vector.SymbolSelection;
 using JaldaNex.StateMonitor.Resources;

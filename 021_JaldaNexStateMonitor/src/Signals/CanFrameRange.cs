@@ -17,7 +17,7 @@ namespace JaldaNex.StateMonitor.Signals
 	/// <summary>
 	/// Object to monitor a range of CAN IDs
 	/// </summary>
-	[VersionableAttribute(versionMajor: 1, versionMinor: 0, versionMicro: 0)]
+	[Versionable(1, 0, 0)]
 	[Serializable]
 	internal class CanFrameRange : CanFrameBase
 	{

@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using Vector.CAN;
 using JaldaNex.BasicTypes.Adapter.ProjectObjects;
 using JaldaNex.Serialization;
-using JaldaNex.StateMonitor.Assistant;
 using JaldaNex.StateMonitor.Interfaces;
 using JaldaNex.StateMonitor.Trigger;
 using Vector.COMdbLib;

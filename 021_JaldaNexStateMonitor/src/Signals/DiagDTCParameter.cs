@@ -27,7 +27,7 @@ namespace JaldaNex.StateMonitor.Signals
         /// </summary>
         protected override IConfiguredDiagDTCParameter GetDiagDTCParameter()
         {
-            return mQualifier;
+            return (IConfiguredDiagDTCParameter)mQualifier;
         }
 
         /// <summary>

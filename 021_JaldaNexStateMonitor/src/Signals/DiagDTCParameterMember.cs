@@ -5,7 +5,6 @@ using System.Windows.Forms.Integration;
 using JaldaNex.Serialization;
 using JaldaNex.StateMonitor.Controls;
 using JaldaNex.StateMonitor.Resources;
-using JaldaNex.StateMonitor.Controls.Diagnostics;
 using Interop.CANdb;
 using System.Drawing.Design;
 
@@ -25,7 +24,7 @@ namespace JaldaNex.StateMonitor.Signals
         {
         }
 
-        protected override CANdb.IConfiguredDiagDTCParameter GetDiagDTCParameter()
+        protected override IConfiguredDiagDTCParameter GetDiagDTCParameter()
         {
             // Throws InvalidCastException if mQualifier is not a configured DTC parameter.
             return (IConfiguredDiagDTCParameter)mQualifier;
@@ -38,7 +37,7 @@ namespace JaldaNex.StateMonitor.Signals
             return hasDBConnection ? Images.DiagnosticsSignal : Images.DiagnosticsSignalNoDatabase;
         }
 
-        internal static DiagDTCParameterMember Create(CANdb.IConfiguredDiagDTCParameter parms, IStateMonitor sm)
+        internal static DiagDTCParameterMember Create(IConfiguredDiagDTCParameter parms, IStateMonitor sm)
         {
             DiagDTCParameterMember p = new DiagDTCParameterMember(sm);
             // Defaults from the parameter are applied only here, not when the object is

@@ -5,7 +5,6 @@ using System.Windows.Forms.Integration;
 using Interop.CANdb;
 using JaldaNex.Serialization;
 using JaldaNex.StateMonitor.Controls;
-using JaldaNex.StateMonitor.Controls.Diagnostics;
 using JaldaNex.StateMonitor.Interfaces;
 using JaldaNex.StateMonitor.Resources;
 
@@ -23,7 +22,7 @@ namespace JaldaNex.StateMonitor.Signals
         {
         }
 
-        protected override CANdb.IConfiguredDiagParameter GetDiagParameter()
+        protected override IConfiguredDiagParameter GetDiagParameter()
         {
             // The cast throws InvalidCastException if mQualifier holds anything other than a
             // configured diagnostic parameter.
@@ -36,7 +35,7 @@ namespace JaldaNex.StateMonitor.Signals
             return hasDBConnection ? Images.DiagnosticsSignal : Images.DiagnosticsSignalNoDatabase;
         }
 
-        internal static DiagParameter Create(CANdb.IConfiguredDiagParameter parms, IStateMonitor sm)
+        internal static DiagParameter Create(IConfiguredDiagParameter parms, IStateMonitor sm)
         {
             DiagParameter p = new DiagParameter(sm);
             // Defaults come from the given parameter only on this path; deserialized instances get

@@ -173,7 +173,7 @@ namespace JaldaNex.StateMonitor.Signals
       get { return Common.CreateToolTipText(mQualifier); }
     }
 
-    public override string GetDynamicDisplayText(Graphics g, Font f, int maxWdth)
+    public override string GetDynamicDisplayText(System.Drawing.Graphics g, Font f, int maxWdth)
     {
       return mQualifier.GetShortenedNameForDisplay(IConfiguredValueObject.NameDisplay.Left, g, f, maxWdth);
     }

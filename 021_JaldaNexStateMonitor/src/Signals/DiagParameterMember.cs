@@ -5,7 +5,6 @@ using System.Windows.Forms.Integration;
 using JaldaNex.Serialization;
 using JaldaNex.StateMonitor.Controls;
 using JaldaNex.StateMonitor.Resources;
-using JaldaNex.StateMonitor.Controls.Diagnostics;
 
 namespace JaldaNex.StateMonitor.Signals
 {
@@ -24,7 +23,7 @@ namespace JaldaNex.StateMonitor.Signals
         {
         }
 
-        protected override CANdb.IConfiguredDiagParameter GetDiagParameter()
+        protected override IConfiguredDiagParameter GetDiagParameter()
         {
            // Throws InvalidCastException if mQualifier is not a configured diagnostic parameter.
            return (IConfiguredDiagParameter)mQualifier;
@@ -35,7 +34,7 @@ namespace JaldaNex.StateMonitor.Signals
             return hasDBConnection ? Images.DiagnosticsSignal : Images.DiagnosticsSignalNoDatabase;
         }
 
-        internal static DiagParameterMember Create(CANdb.IConfiguredDiagParameter parms, IStateMonitor sm)
+        internal static DiagParameterMember Create(IConfiguredDiagParameter parms, IStateMonitor sm)
         {
             DiagParameterMember p = new DiagParameterMember(sm);
             // Only this factory applies defaults from the parameter; the serialization constructor

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using JaldaNex.Serialization;
-using JaldaNex.StateMonitor.Database;
 using JaldaNex.StateMonitor.Interfaces;
 using JaldaNex.StateMonitor.Rendering;
 using JaldaNex.StateMonitor.Resources;
@@ -177,7 +176,7 @@ namespace JaldaNex.StateMonitor.Signals
       }
     }
 
-    public override string GetDynamicDisplayText(Graphics g, Font f, int maxWdth)
+    public override string GetDynamicDisplayText(System.Drawing.Graphics g, Font f, int maxWdth)
     {
       return mQualifier.GetShortenedNameForDisplay(IConfiguredValueObject.NameDisplay.NameDisplay_SystemValueName, g, f, maxWdth);
     }

@@ -146,7 +146,7 @@ namespace JaldaNex.StateMonitor.Signals
       }
     }
 
-    public override string GetDynamicDisplayText(Graphics g, Font f, int maxWdth)
+    public override string GetDynamicDisplayText(System.Drawing.Graphics g, Font f, int maxWdth)
     {
       return mQualifier.GetShortenedNameForDisplay(IConfiguredValueObject.NameDisplay.NameDisplay_SystemValueName, g, f, maxWdth);
     }

@@ -5,7 +5,6 @@ using Vector.CAN;
 using JaldaNex.StateMonitor.Interfaces;
 using Vector.COMdbLib;
 using Vector.CommonUtils;
-using JaldaNex.StateMonitor.Assistant;
 using JaldaNex.StateMonitor.Rendering;
 using JaldaNex.StateMonitor.Utils;
 using JaldaNex.BasicTypes.Adapter.ProjectObjects;
@@ -185,7 +184,7 @@ namespace JaldaNex.StateMonitor.Signals
                 return Common.CreateToolTipText(mQualifier);
             }
         }
-        public override string GetDynamicDisplayText(Graphics g, Font f, int maxWdth)
+        public override string GetDynamicDisplayText(System.Drawing.Graphics g, Font f, int maxWdth)
         {
             return mQualifier.GetShortenedNameForDisplay(IConfiguredValueObject.NameDisplay.ShortName, g, f, maxWdth);
         }
@@ -364,6 +363,20 @@ namespace JaldaNex.StateMonitor.Signals
                 return null; // could not find such a field or event.
             }
         }
+        /// <summary>
+        /// The data type an alias stands for, following chains of aliases; other types are
+        /// returned as they are.
+        /// </summary>
+        private static IDataType FollowAliases(IDataType dataType)
+        {
+            IDataType current = dataType;
+            while (current is IAliasDataType)
+            {
+                current = ((IAliasDataType)current).TargetDataType;
+            }
+            return current;
+        }
+
         internal static string ServiceInterface(SymbolSelectionItem item)
         {
             // LastIndexOf takes the last delimiter, so nested package paths stay whole in

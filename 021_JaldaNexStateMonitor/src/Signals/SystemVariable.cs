@@ -1,8 +1,6 @@
 using System;
 
 using JaldaNex.StateMonitor.Interfaces;
-using JaldaNex.StateMonitor.Events;
-using JaldaNex.StateMonitor.Trigger.Event;
 using JaldaNex.StateMonitor.Utils;
 using System.Drawing;
 using JaldaNex.StateMonitor.Controls;

@@ -204,7 +204,7 @@ namespace JaldaNex.StateMonitor.Signals
             }
         }
 
-        public override string GetDynamicDisplayText(Graphics g, Font f, int maxWdth)
+        public override string GetDynamicDisplayText(System.Drawing.Graphics g, Font f, int maxWdth)
         {
             return mQualifier.GetShortenedNameForDisplay(IConfiguredValueObject.NameDisplay.ShortWithAliasPrio, g, f, maxWdth);
         }
@@ -253,7 +253,7 @@ namespace JaldaNex.StateMonitor.Signals
             OnDefinitionChanged(null);
         }
 
-        public override JaldaNex.StateMonitor.Value GetInitialValue()
+        public override JaldaNex.StateMonitor.Signals.Value GetInitialValue()
         {
             // Unless the option asks to reset on measurement start, the last seen value carries
             // over; otherwise the table's initial value is used, or an empty Value if none is
@@ -264,7 +264,7 @@ namespace JaldaNex.StateMonitor.Signals
             double initialValue;
             string errMsg;
             if (mValTable.GetInitialValue(out initialValue, out errMsg))
-                return new JaldaNex.StateMonitor.Value(initialValue, initialValue);
+                return new JaldaNex.StateMonitor.Signals.Value(initialValue, initialValue);
             else
                 return new Value();
         }

@@ -77,7 +77,7 @@ namespace JaldaNex.StateMonitor.Trigger
         private bool mShowMarker;
         private List<SimpleTrigger> mRegisteredTriggerList;
         private TriggerSystemState mState;
-        private Timer mTriggerTimer;
+        private System.Windows.Forms.Timer mTriggerTimer;
 
         #endregion
 
@@ -93,7 +93,7 @@ namespace JaldaNex.StateMonitor.Trigger
             mStateMonitor = sm;
             mComponent = component;
 
-            mTriggerTimer = new Timer();
+            mTriggerTimer = new System.Windows.Forms.Timer();
             mTriggerTimer.Tick += new EventHandler(OnTriggerTimerTick);
             mRegisteredTriggerList = new List<SimpleTrigger>();
 
@@ -391,7 +391,7 @@ namespace JaldaNex.StateMonitor.Trigger
                 return;
 
             // state NO Action of selected to this trigger
-            if (simpleTrigger.Action == SimpleTriggerAction.ActionNone)
+            if (simpleTrigger.Action == SimpleTriggerAction.ActionNoAction)
                 return;
 
             // Post Delay set and trigger still active (i.e. NO second action by this or another trigger until the delay time ran out)
@@ -476,7 +476,7 @@ namespace JaldaNex.StateMonitor.Trigger
                     // Enabled turn false.
                     Paused = true;
                     break;
-                case SimpleTriggerAction.ActionNone:                    
+                case SimpleTriggerAction.ActionNoAction:                    
                     break;
             }
         }
@@ -487,7 +487,7 @@ namespace JaldaNex.StateMonitor.Trigger
         /// </summary>
         internal void RegisterTrigger(SimpleTrigger simpleTrigger)
         {
-            if (simpleTrigger.Action != SimpleTriggerAction.ActionNone)
+            if (simpleTrigger.Action != SimpleTriggerAction.ActionNoAction)
             {
                 AddTrigger(simpleTrigger);
             }

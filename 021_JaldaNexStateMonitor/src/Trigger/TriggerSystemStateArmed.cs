@@ -34,7 +34,7 @@ namespace JaldaNex.StateMonitor.Trigger
         {
             // The display text comes from the localized string resources, so it follows the UI
             // language.
-            return StateMonitor.Resources.Strings.STR_TRIGGER_STATE_ARMED;
+            return Resources.Strings.STR_TRIGGER_STATE_ARMED;
         }
     }
 }

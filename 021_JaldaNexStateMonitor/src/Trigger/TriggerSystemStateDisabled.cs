@@ -33,7 +33,7 @@ namespace JaldaNex.StateMonitor.Trigger
         {
             // The display text is read from the localized string resources, like the other trigger
             // states.
-            return StateMonitor.Resources.Strings.STR_TRIGGER_STATE_DISABLED;
+            return Resources.Strings.STR_TRIGGER_STATE_DISABLED;
         }
     }
 }

@@ -33,7 +33,7 @@ namespace JaldaNex.StateMonitor.Trigger
         {
             // This returns the same resource string as the triggered state, so users see one label
             // for both states.
-            return StateMonitor.Resources.Strings.STR_TRIGGER_STATE_TRIGGED;
+            return Resources.Strings.STR_TRIGGER_STATE_TRIGGED;
         }
     }
 }

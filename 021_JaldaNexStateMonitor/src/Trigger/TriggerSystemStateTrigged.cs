@@ -34,7 +34,7 @@ namespace JaldaNex.StateMonitor.Trigger
         {
             // This text is shown in the UI, so it must stay a localized resource and not a
             // literal.
-            return StateMonitor.Resources.Strings.STR_TRIGGER_STATE_TRIGGED;
+            return Resources.Strings.STR_TRIGGER_STATE_TRIGGED;
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
-using JaldaNex.Application.InteropServices;
 
 using JaldaNex.Serialization;
 using JaldaNex.StateMonitor.Interfaces;

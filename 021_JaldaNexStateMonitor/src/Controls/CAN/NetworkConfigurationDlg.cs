@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using JaldaNex;
 using JaldaNex.StateMonitor.Interfaces;
-using JaldaNex.StateMonitor.Properties;
 using JaldaNex.StateMonitor.Resources;
 
 namespace JaldaNex.StateMonitor.Controls.CAN

@@ -48,9 +48,9 @@ namespace JaldaNex.StateMonitor.Controls.CAN
       List<ChannelNetworkPresenter>   list = new List<ChannelNetworkPresenter>();
 
       // Channels are numbered from 1 up to and including the count.
-      for (int i = 1; i <= sm.Application.Configuration.GetChannels(CANalyzer.BusType.BUS_CAN); i++)
+      for (int i = 1; i <= sm.Application.Configuration.GetChannels(JaldaNex.BusType.CAN); i++)
       {
-        string  networkName = sm.Application.Configuration.GetNetworkName(new CANalyzer.ApplicationChannel((uint)i, CANalyzer.BusType.BUS_CAN));
+        string  networkName = sm.Application.Configuration.GetNetworkName(new JaldaNex.ApplicationChannel((uint)i, JaldaNex.BusType.CAN));
         list.Add(new ChannelNetworkPresenter((uint)i, networkName));
       }
       mComboBoxNetworks.Items.AddRange(list.ToArray());

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using JaldaNex.StateMonitor.Component.ComponentConfiguration;
+using static JaldaNex.StateMonitor.Component.ComponentConfiguration;
 
 namespace JaldaNex.StateMonitor.Controls.Configuration
 {

@@ -3,7 +3,6 @@ using JaldaNex.StateMonitor.Interfaces;
 using JaldaNex.StateMonitor.Trigger;
 using JaldaNex.StateMonitor.Signals;
 using System.Windows;
-using JaldaNex.StateMonitor.SignalBuffers;
 
 namespace JaldaNex.StateMonitor.Controls.Navigation
 {

@@ -216,8 +216,8 @@ namespace JaldaNex.StateMonitor.Controls.Trigger
 				}
 				else
 				{
-					double doubleValue1;
-					double doubleValue2;
+					double doubleValue1 = 0;
+					double doubleValue2 = 0;
 					// If either text fails to parse, each unparsable side falls back to the
 					// selected entry of its combo box.
 					if ( !Utils.Parser.ParseValue( mCBLowerLimit.Text, isPhysicalExpected, out doubleValue1 ) || !Utils.Parser.ParseValue( mCBUpperLimit.Text, isPhysicalExpected, out doubleValue2 ) )

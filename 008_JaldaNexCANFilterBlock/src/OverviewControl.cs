@@ -1,0 +1,266 @@
+namespace JaldaNex.CAN.FilterBlock
+{
+	using System;
+	using System.ComponentModel;
+	using System.Drawing;
+	using System.Windows.Forms;
+    using System.Collections.Generic;
+
+	using DevExpress.XtraGrid.Views.Grid;
+	using DevExpress.XtraGrid;
+	using DevExpress.XtraGrid.Columns;
+    using DevExpress.XtraEditors.Controls;
+
+    /// <summary>
+    /// Grid listing the filter views, one row per view. The name cell is a hyperlink that raises
+    /// OnItemClicked with the view of the focused row.
+    /// </summary>
+    internal class OverviewControl : System.Windows.Forms.UserControl
+    {
+        internal delegate void ItemEventHandler(object sender, IFilterControlView e);
+
+        internal event ItemEventHandler OnItemClicked;
+        private System.ComponentModel.IContainer components;
+
+        private List<IFilterControlView> mViewSet;
+
+		private System.Windows.Forms.BindingSource mControlItemBindingSource;
+        private DevExpress.XtraGrid.GridControl mGridControl;
+        private DevExpress.XtraGrid.Views.Grid.GridView mGridView;
+        private DevExpress.XtraGrid.Columns.GridColumn colName;
+        private DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit mInPlaceEditLink;
+        private DevExpress.XtraGrid.Columns.GridColumn colText;
+
+        internal int RowHeight
+        {
+            get
+            {
+                // Fixed pixel height, not scaled by DPI, unlike GetDesiredHeight.
+                return (int)20;
+            }
+        }
+
+        internal OverviewControl()
+        {
+            this.InitializeComponent();
+            mViewSet = new List<IFilterControlView>();
+        }
+
+        internal void AddControlView(IFilterControlView viewControl)
+        {
+            // A view already in the set is ignored, so each view gets at most one row.
+            if (!mViewSet.Contains(viewControl))
+            {
+                mViewSet.Add(viewControl);
+                mControlItemBindingSource.Add(new ControlItem(viewControl));
+            }
+        }
+
+        internal void RemoveControlView(IFilterControlView viewControl)
+        {
+            if (mViewSet.Contains(viewControl))
+            {
+                // The rows are rebuilt from mViewSet instead of removing one row, so the grid
+                // order always follows mViewSet. A view that is not in the set changes nothing.
+                mControlItemBindingSource.Clear();
+                mViewSet.Remove(viewControl);
+                foreach (IFilterControlView view in mViewSet)
+                {
+                    mControlItemBindingSource.Add(new ControlItem(view));
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// OnClick of hyper link
+        /// </summary>
+        private void mInPlaceEditLink_Click(object sender, EventArgs e)
+        {
+            if (this.OnItemClicked != null)
+            {
+                this.OnItemClicked(this, GetSelectedItem().ControlView);
+            }
+        }
+
+        internal int GetDesiredHeight()
+        {
+            int height;
+            using (Graphics graphics = CreateGraphics())
+            {
+                // Scales from the 96 DPI baseline. At 144 DPI the scale is 1.5 and the height is
+                // 195; at 120 DPI it is 130 * 1.25 = 162.5, rounded up to 163.
+                double dpiScale = graphics.DpiY / 96.0f;
+                height = (int)(Math.Ceiling(130 * dpiScale));
+            }
+
+            return height;
+        }
+
+        private ControlItem GetSelectedItem()
+        {
+            ControlItem item = mGridView.GetRow(mGridView.FocusedRowHandle) as ControlItem;
+            return item;
+        }
+
+        private void mInPlaceEditLink_OpenLink(object sender, OpenLinkEventArgs e)
+        {
+            // Marks the link as handled so the editor's default link handling does not run; the
+            // click is reported only through OnItemClicked.
+            e.Handled = true;
+            if (this.OnItemClicked != null)
+            {
+                this.OnItemClicked(this, GetSelectedItem().ControlView);
+            }
+        }
+
+        /// <summary>
+        /// Each call adds another set of handlers, so call it once per block and model. Every list
+        /// event only refreshes the grid, so the row values shown are read again.
+        /// </summary>
+        internal void Initialize(FilterBlockComponent fb, FilterModel fm)
+        {
+            fb.ComponentConfiguration.OnFilterSettingsChanged += delegate(object sender, OperationMode mode) { mGridView.RefreshData(); };
+
+            fm.FrameFilters.OnFilterAdded += delegate(object sender, IConfiguredFrameFilter data) { mGridView.RefreshData(); };
+            fm.FrameFilters.OnFilterRemoved += delegate(object sender, IConfiguredFrameFilter data) { mGridView.RefreshData(); };
+            fm.FrameFilters.OnFilterPropertyChanged += delegate(object sender, IConfiguredFrameFilter data, string property) { mGridView.RefreshData(); };
+
+            fm.ECUFilters.OnFilterAdded += delegate(object sender, IConfiguredECUFilter data) { mGridView.RefreshData(); };
+            fm.ECUFilters.OnFilterRemoved += delegate(object sender, IConfiguredECUFilter data) { mGridView.RefreshData(); };
+            fm.ECUFilters.OnFilterPropertyChanged += delegate(object sender, IConfiguredECUFilter data, string property) { mGridView.RefreshData(); };
+
+            fm.EventFilters.OnFilterPropertyChanged += delegate(object sender, IConfiguredEventFilter data, string property) { mGridView.RefreshData(); };
+        }
+
+		/// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose( bool disposing )
+        {
+            if( disposing )
+            {
+                if (components != null) 
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose( disposing );
+        }
+        /// <summary>
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.mControlItemBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.mGridControl = new DevExpress.XtraGrid.GridControl();
+            this.mGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.colName = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.mInPlaceEditLink = new DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit();
+            this.colText = new DevExpress.XtraGrid.Columns.GridColumn();
+            ((System.ComponentModel.ISupportInitialize)(this.mControlItemBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mGridControl)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mGridView)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mInPlaceEditLink)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // mControlItemBindingSource
+            // 
+            this.mControlItemBindingSource.DataSource = typeof(JaldaNex.CAN.FilterBlock.ControlItem);
+            // 
+            // mGridControl
+            // 
+            this.mGridControl.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.mGridControl.DataSource = this.mControlItemBindingSource;
+            this.mGridControl.Location = new System.Drawing.Point(0, 0);
+            this.mGridControl.MainView = this.mGridView;
+            this.mGridControl.Name = "mGridControl";
+            this.mGridControl.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.mInPlaceEditLink});
+            this.mGridControl.Size = new System.Drawing.Size(501, 151);
+            this.mGridControl.TabIndex = 2;
+            this.mGridControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.mGridView});
+            // 
+            // mGridView
+            // 
+            this.mGridView.Appearance.EvenRow.BackColor = System.Drawing.Color.White;
+            this.mGridView.Appearance.EvenRow.Options.UseBackColor = true;
+            this.mGridView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.colName,
+            this.colText});
+            this.mGridView.GridControl = this.mGridControl;
+            this.mGridView.Name = "mGridView";
+            this.mGridView.OptionsBehavior.ImmediateUpdateRowPosition = false;
+            this.mGridView.OptionsCustomization.AllowColumnMoving = false;
+            this.mGridView.OptionsCustomization.AllowFilter = false;
+            this.mGridView.OptionsMenu.EnableColumnMenu = false;
+            this.mGridView.OptionsMenu.EnableFooterMenu = false;
+            this.mGridView.OptionsMenu.EnableGroupPanelMenu = false;
+            this.mGridView.OptionsSelection.EnableAppearanceFocusedCell = false;
+            this.mGridView.OptionsSelection.EnableAppearanceFocusedRow = false;
+            this.mGridView.OptionsView.ShowColumnHeaders = false;
+            this.mGridView.OptionsView.ShowFilterPanelMode = DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode.Never;
+            this.mGridView.OptionsView.ShowGroupPanel = false;
+            this.mGridView.OptionsView.ShowHorizontalLines = DevExpress.Utils.DefaultBoolean.False;
+            this.mGridView.OptionsView.ShowIndicator = false;
+            this.mGridView.OptionsView.ShowVerticalLines = DevExpress.Utils.DefaultBoolean.False;
+            this.mGridView.PaintStyleName = "WindowsXP";
+            // 
+            // colName
+            // 
+            this.colName.AppearanceCell.Font = new System.Drawing.Font("Tahoma", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))));
+            this.colName.AppearanceCell.ForeColor = System.Drawing.Color.Blue;
+            this.colName.AppearanceCell.Options.UseForeColor = true;
+            this.colName.Caption = "Name";
+            this.colName.ColumnEdit = this.mInPlaceEditLink;
+            this.colName.FieldName = "Name";
+            this.colName.Name = "colName";
+            this.colName.OptionsColumn.FixedWidth = true;
+            this.colName.OptionsColumn.ReadOnly = true;
+            this.colName.ShowButtonMode = DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum.ShowAlways;
+            this.colName.Visible = true;
+            this.colName.VisibleIndex = 0;
+            this.colName.Width = 135;
+            // 
+            // mInPlaceEditLink
+            // 
+            this.mInPlaceEditLink.AutoHeight = false;
+            this.mInPlaceEditLink.Name = "mInPlaceEditLink";
+            this.mInPlaceEditLink.ReadOnly = true;
+            this.mInPlaceEditLink.SingleClick = true;
+            this.mInPlaceEditLink.OpenLink += new DevExpress.XtraEditors.Controls.OpenLinkEventHandler(this.mInPlaceEditLink_OpenLink);
+            this.mInPlaceEditLink.Click += new System.EventHandler(this.mInPlaceEditLink_Click);
+            // 
+            // colText
+            // 
+            this.colText.Caption = "Text";
+            this.colText.FieldName = "Text";
+            this.colText.Name = "colText";
+            this.colText.OptionsColumn.AllowEdit = false;
+            this.colText.OptionsColumn.ReadOnly = true;
+            this.colText.Visible = true;
+            this.colText.VisibleIndex = 1;
+            this.colText.Width = 364;
+            // 
+            // OverviewControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.mGridControl);
+            this.Name = "OverviewControl";
+            this.Size = new System.Drawing.Size(501, 173);
+            ((System.ComponentModel.ISupportInitialize)(this.mControlItemBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mGridControl)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mGridView)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mInPlaceEditLink)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace ZenraRo.NodeSignalPanel
+{
+    class VMessageList : List<VMessage>
+    {
+    }
+}

@@ -1,0 +1,130 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using HostStart.Lin;
+using JaldaNex.StateMonitor;
+using JaldaNex.StateMonitor.Controls;
+using JaldaNex.StateMonitor.Controls.Views;
+using JaldaNex.StateMonitor.Signals;
+using JaldaNex.StateMonitor.Utils;
+using Xunit;
+
+/// <summary>
+/// The state monitor as the host stand-in starts it, shown in a window.
+/// </summary>
+internal sealed class Harness : IDisposable
+{
+    public HostApplication App = new HostApplication();
+    public StateMonitor Monitor;
+    public MainControl Main;
+    private readonly Form mWindow = new Form { Width = 1000, Height = 600 };
+
+    public Harness()
+    {
+        Monitor = new StateMonitor(App);
+        Main = (MainControl)Monitor.Control;
+        Main.Dock = DockStyle.Fill;
+        mWindow.Controls.Add(Main);
+        mWindow.Show();
+        Application.DoEvents();
+    }
+
+    public StateViewControl View
+    {
+        get { return (StateViewControl)typeof(MainControl).GetField("mStateViewControl", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Main); }
+    }
+
+    public void Dispose()
+    {
+        // The host takes the window's control back before it disposes the component, so the
+        // control is disposed once.
+        mWindow.Controls.Remove(Main);
+        mWindow.Close();
+        Monitor.Dispose();
+    }
+}
+
+public class StateMonitorTests
+{
+    [Fact]
+    public void ViewDrawsTheTimeAxisOfTheDisplayedRange()
+    {
+        using (var h = new Harness())
+        {
+            var layout = h.Monitor.Component.LayoutManager;
+            h.View.SetTimeRange(0L, 10000000000L);
+            using (var bitmap = new System.Drawing.Bitmap(h.View.Width, h.View.Height))
+            {
+                h.View.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height));
+                // the x axis lies below the marker bar, above the states (y 21 .. 55)
+                bool drawn = Enumerable.Range(0, bitmap.Width).Any(x => Enumerable.Range(21, 34).Any(y => bitmap.GetPixel(x, y).ToArgb() != h.View.BackColor.ToArgb()));
+                Assert.True(drawn);
+            }
+            Assert.Equal(10000000000L, layout.DisplayedTimeRangeNS);
+        }
+    }
+
+    [Fact]
+    public void ZoomInNarrowsTheRangeAndUndoRestoresIt()
+    {
+        using (var h = new Harness())
+        {
+            var layout = h.Monitor.Component.LayoutManager;
+            h.View.SetTimeRange(0L, 9000000000L);
+            h.View.ZoomIn();
+            Assert.True(layout.DisplayedTimeRangeNS < 9000000000L);
+            Assert.True(h.Monitor.Component.ZoomHistory.CanUndo());
+            h.Main.Undo();
+            Assert.Equal(9000000000L, layout.DisplayedTimeRangeNS);
+        }
+    }
+
+    [Fact]
+    public void CursorGoesToTheGivenTime()
+    {
+        using (var h = new Harness())
+        {
+            h.View.SetTimeRange(0L, 10000000000L);
+            h.View.SetCursorTime(20000000000L);
+            Assert.True(h.View.CursorVisible);
+            var layout = h.Monitor.Component.LayoutManager;
+            Assert.InRange(20000000000L, layout.XMin, layout.XMax);
+        }
+    }
+
+    [Fact]
+    public void GlobalMarkerIsCreatedInTheHostsService()
+    {
+        using (var h = new Harness())
+        {
+            h.Monitor.Component.GlobalMarkerManager.CreateMarkerAndGroup(1000000000L);
+            var group = h.App.GetGlobalMarkersService().Groups.Single();
+            Assert.Equal(1000000000L, group.Markers.Single().Time);
+        }
+    }
+
+    [Fact]
+    public void HelpAsksTheHostForTheStateMonitorPage()
+    {
+        using (var h = new Harness())
+        {
+            Assert.True(h.Monitor.HelpRequested());
+            Assert.Equal(269u, h.App.LastHelpId);
+        }
+    }
+
+    [Fact]
+    public void ParserReadsRangesOfCanIdsAndColourConditions()
+    {
+        Assert.Equal(new uint[] { 0x10, 0x20 }, Parser.ParseCANIds("0x10-0x20").ToArray());
+        Assert.Equal(new uint[] { 0x80000100 }, Parser.ParseCANIds("0x100x").ToArray());
+        Assert.Empty(Parser.ParseCANIds("0x10-0x20-0x30"));
+        double lower, upper;
+        ColorCondition.ConditionType condition;
+        Assert.True(Parser.ParseColorValue("<= 5", out lower, out upper, out condition));
+        Assert.Equal(ColorCondition.ConditionType.CondSmallerOrEqual, condition);
+        Assert.True(Parser.ParseColorValue("1 - 3", out lower, out upper, out condition));
+        Assert.Equal(ColorCondition.ConditionType.CondInRange, condition);
+        Assert.Equal(3.0, upper);
+    }
+}
