@@ -68,6 +68,11 @@ namespace JaldaNex.MapWindow.Tests
         public IConfiguredGeoCoordinate CreateConfiguredGeoCoordinate(IGeoNetworkingAddress address) { return new Configured { Address = address }; }
         public IAFDXConfiguredPacket CreateAFDXConfiguredPacket() { return null; }
         public IConfiguredEvent CreateIPConfiguredPacket(BusType busType) { return null; }
+        public IConfiguredEvent CreateCANConfiguredFrame(string name, string sendNode, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateCANConfiguredFrame(uint id, uint channel) { return null; }
+        public IConfiguredEvent CreateCANConfiguredIDRange(uint id1, uint id2, uint channel) { return null; }
+        public IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask) { return null; }
 
         public ICar2xNode GetItsNodeByDeviceId(uint deviceId) { return null; }
         public void NodeRename(ICar2xNode node, string name) { }

@@ -39,5 +39,8 @@ namespace DevComponents.DotNetBar
 
         public bool ThemeAware { get; set; }
         public eButtonStyle ButtonStyle { get; set; }
+
+        public bool GlobalItem { get; set; }
+        public eDotNetBarStyle Style { get; set; }
     }
 }

@@ -61,5 +61,7 @@ namespace DevComponents.DotNetBar
                 pevent.Graphics.FillPolygon(SystemBrushes.ControlText, new[] { new Point(x, y), new Point(x + 6, y), new Point(x + 3, y + 3) });
             }
         }
+
+        public eButtonColor ColorTable { get; set; }
     }
 }

@@ -67,5 +67,10 @@ namespace JaldaNex.DatabaseUtils
         {
             return new AppChannelMapping();
         }
+
+        public IList<IDatabaseFile> GetDatabaseFiles()
+        {
+            return mDatabase == null ? null : mDatabase.GetDatabaseFiles();
+        }
     }
 }

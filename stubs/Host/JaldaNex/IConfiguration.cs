@@ -27,5 +27,9 @@ namespace JaldaNex
         /// The path of the configuration file.
         /// </summary>
         string ConfigurationPath { get; }
+
+        event EventHandler ConfigurationOpened;
+
+        string GetNetworkName(ApplicationChannel channel);
     }
 }

@@ -8,5 +8,14 @@ namespace JaldaNex
         IConfiguredEvent CreateIPConfiguredPacket(BusType busType);
 
         JaldaNex.Wlan.IConfiguredGeoCoordinate CreateConfiguredGeoCoordinate(JaldaNex.Wlan.IGeoNetworkingAddress address);
+        IConfiguredEvent CreateCANConfiguredFrame(string name, string sendNode, string databaseName, string networkName);
+
+        IConfiguredEvent CreateCANConfiguredFrame(uint id, uint channel);
+
+        IConfiguredEvent CreateCANConfiguredIDRange(uint id1, uint id2, uint channel);
+
+        IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName);
+
+        IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask);
     }
 }

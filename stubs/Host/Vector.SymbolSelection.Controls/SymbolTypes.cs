@@ -15,5 +15,7 @@ namespace Vector.SymbolSelection.Controls
         Signal = 32,
         Env = 64,
         Export2Signal = 128,
+        CANFrame = 256,
+        AllECU = 512,
     }
 }

@@ -30,5 +30,6 @@ namespace JaldaNex
         btyEthernet = Ethernet,
         bsMostLight = BusType_MOST,
         bsMostLight150 = 14,
+        BUS_CAN = CAN,
     }
 }

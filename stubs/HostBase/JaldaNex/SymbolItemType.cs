@@ -43,5 +43,7 @@ namespace JaldaNex
         itySymbolicValue = 110,
         itySignal_SomeIp_ServiceSignal = 111,
         SomeIPServiceParameter = 112,
+        MessageFrame = Message,
+        ECU = Node,
     }
 }

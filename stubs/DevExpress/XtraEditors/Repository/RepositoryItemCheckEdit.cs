@@ -22,5 +22,7 @@ namespace DevExpress.XtraEditors.Repository
             base.RaiseEditValueChanged(sender);
             CheckedChanged?.Invoke(sender, System.EventArgs.Empty);
         }
+        public object ValueChecked { get; set; } = true;
+        public object ValueUnchecked { get; set; } = false;
     }
 }

@@ -19,5 +19,7 @@ namespace DevExpress.XtraEditors.Repository
         public string AccessibleDescription { get; set; }
 
         public event System.ComponentModel.CancelEventHandler Validating;
+
+        public event System.EventHandler Leave;
     }
 }

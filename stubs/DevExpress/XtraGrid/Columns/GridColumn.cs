@@ -113,5 +113,13 @@ namespace DevExpress.XtraGrid.Columns
 
         public int SortIndex { get; set; } = -1;
     
+
+        public int GroupIndex { get; set; } = -1;
+        public System.Collections.Generic.List<GridSummaryItem> Summary { get; } = new System.Collections.Generic.List<GridSummaryItem>();
+
+        public string GetCaption()
+        {
+            return Caption;
+        }
     }
 }

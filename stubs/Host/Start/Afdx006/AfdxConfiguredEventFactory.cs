@@ -19,5 +19,31 @@ namespace HostStart.Afdx006
         {
             return null;
         }
+
+        // The CAN configured events are made by part 008's stand-in factory; the AFDX host has none.
+        public IConfiguredEvent CreateCANConfiguredFrame(string name, string sendNode, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredFrame(uint id, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredIDRange(uint id1, uint id2, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask)
+        {
+            return null;
+        }
     }
 }

@@ -1,0 +1,8 @@
+// Stand-in for the host's configured bus event type (namespace JaldaNex): bus events (error frames etc.) the host filters on.
+namespace JaldaNex
+{
+    public interface IConfiguredEventType : IConfiguredEvent
+    {
+        int EventType { get; }
+    }
+}

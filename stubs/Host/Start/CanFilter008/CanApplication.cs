@@ -1,0 +1,92 @@
+// Host stand-in for part 008: the application object the CAN filter block gets; it is also the host's CAN service
+// (filter block hooks, GMLan channels) and serves the database files given on the command line.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using HostStart.Afdx006;
+using HostStart.Lin;
+using JaldaNex;
+
+namespace HostStart.CanFilter008
+{
+    public class CanApplication : JaldaNex.IApplication, ICANApplication, IGMLanUtils
+    {
+        public CanApplication(int channels, IEnumerable<string> databaseFiles)
+        {
+            Options = new AfdxOptions();
+            Configuration = new AfdxConfiguration(channels);
+            Measurement = new AfdxMeasurement();
+            ConfiguredEventFactory = new CanConfiguredEventFactory();
+            Database = new HostDatabase(databaseFiles);
+        }
+
+        public List<CanFilterBlockHook> Hooks { get; } = new List<CanFilterBlockHook>();
+
+        public List<uint> HelpTopics { get; } = new List<uint>();
+
+        public JaldaNex.Database.IDatabase Database { get; private set; }
+
+        public IOptions Options { get; private set; }
+
+        public IConfiguration Configuration { get; private set; }
+
+        public IWriteWindow WriteWindow
+        {
+            get { return null; }
+        }
+
+        public IConfiguredEventFactory ConfiguredEventFactory { get; private set; }
+
+        public IMeasurement Measurement { get; private set; }
+
+        public IGMLanUtils GMLanUtils
+        {
+            get { return this; }
+        }
+
+        public bool IsGMLan(ushort channel)
+        {
+            return false;
+        }
+
+        public void KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        public void KeyUp(object sender, KeyEventArgs e)
+        {
+        }
+
+        public void ShowHelp(uint helpId)
+        {
+            HelpTopics.Add(helpId);
+            Console.WriteLine("Help topic {0}", helpId);
+        }
+
+        public object GetSymbolSelectionDialog()
+        {
+            return new Vector.SymbolSelection.Controls.SymbolSelectionDialog(new List<SymbolSelectionItem>());
+        }
+
+        public ICANFilterBlockHook CreateCANFilterBlockHook(object filterBlock)
+        {
+            CanFilterBlockHook hook = new CanFilterBlockHook();
+            Hooks.Add(hook);
+            return hook;
+        }
+
+        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        {
+            return null;
+        }
+
+        public IUtilityFunctions UtilityFunctions
+        {
+            get { return null; }
+        }
+
+        public bool IsMeasurementRunning { get { return false; } }
+
+        public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
+    }
+}

@@ -1,0 +1,50 @@
+// Host stand-in for part 008: makes the CAN configured events (frames, ID ranges, ECUs, bus event types).
+using JaldaNex;
+
+namespace HostStart.CanFilter008
+{
+    public class CanConfiguredEventFactory : IConfiguredEventFactory
+    {
+        public IAFDXConfiguredPacket CreateAFDXConfiguredPacket()
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateIPConfiguredPacket(BusType busType)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredFrame(string name, string sendNode, string databaseName, string networkName)
+        {
+            return new CanConfiguredFrame { Name = name, SendNode = sendNode, DatabaseName = databaseName, NetworkName = networkName, ChannelNumber = 1 };
+        }
+
+        public IConfiguredEvent CreateCANConfiguredFrame(uint id, uint channel)
+        {
+            return new CanConfiguredFrame { ID = id, ChannelNumber = channel, Name = "" };
+        }
+
+        public IConfiguredEvent CreateCANConfiguredIDRange(uint id1, uint id2, uint channel)
+        {
+            CanConfiguredIDRange range = new CanConfiguredIDRange { ChannelNumber = channel };
+            range.SetIDRange(id1, id2);
+            return range;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName)
+        {
+            return new CanConfiguredECU { Name = name, ChannelNumber = channel, DatabaseName = databaseName, NetworkName = networkName };
+        }
+
+        public IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask)
+        {
+            return new CanConfiguredEventType { EventType = eventType, EventMask = eventMask };
+        }
+
+        public JaldaNex.Wlan.IConfiguredGeoCoordinate CreateConfiguredGeoCoordinate(JaldaNex.Wlan.IGeoNetworkingAddress address)
+        {
+            return null;
+        }
+    }
+}
