@@ -41,6 +41,53 @@ namespace JaldaNex.J1587.FilterBlock
 
 		#endregion
 
+		#region Construction
+
+		public ApplicationProxy(IApplication application)
+		{
+			// The hook is obtained from the application, so the application is set first.
+			Application = application;
+			Hook = ((IJ1587Application)Application).CreateJ1587FilterBlockHook(this);
+			mConfiguration = new ComponentConfiguration();
+			mSerializedFilters = new List<IConfiguredFilter>();
+
+			mComponent = new FilterBlockComponent(this);
+
+			InitializeEventHandlers();
+		}
+
+		protected ApplicationProxy(SerializationInfo info, StreamingContext context)
+		{
+			Application = (IApplication)info.GetValue("Application", typeof(IApplication));
+			mConfiguration = (ComponentConfiguration)info.GetValue("Configuration", typeof(ComponentConfiguration));
+			mSerializedFilters = new List<IConfiguredFilter>();
+
+			// Filters are stored under "Filter_0" up to "Filter_{n-1}", the count under "FiltersCount".
+			int count = (int)info.GetValue("FiltersCount", typeof(int));
+			for (int i = 0; i < count; ++i)
+			{
+				IConfiguredFilter filter = (IConfiguredFilter)info.GetValue("Filter_" + i.ToString(), typeof(IConfiguredFilter));
+				if (filter != null)
+				{
+					mSerializedFilters.Add(filter);
+				}
+			}
+
+			// The hook is recreated rather than restored.
+			Hook = ((IJ1587Application)Application).CreateJ1587FilterBlockHook(this);
+			if (mConfiguration == null)
+			{
+				mConfiguration = new ComponentConfiguration();
+			}
+
+			mComponent = new FilterBlockComponent(this);
+			mComponent.Model.LoadSerializedFilters();
+
+			InitializeEventHandlers();
+		}
+
+		#endregion
+
 		#region Properties
 
 		public IApplication Application

@@ -1,4 +1,3 @@
-using JaldaNex.J1587.Filter;
 
 namespace JaldaNex.J1587.FilterBlock
 {

@@ -69,10 +69,6 @@ namespace JaldaNex.J1587.FilterBlock
         {
         }
 
-        public void ProcessSymbolicInfo(SymbolSelectionItem symbolicData, object controlData, CANalyzer.ISignalInfo signalInfo, IntPtr dataValues)
-        {
-        }
-
         /// <summary>
         /// Symbols are recorded only after a drag has finished, not while one is still moving, and
         /// they must match both bus and kind. Duplicates are not filtered out.

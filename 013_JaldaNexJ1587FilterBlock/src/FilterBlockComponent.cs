@@ -38,6 +38,24 @@ namespace JaldaNex.J1587.FilterBlock
 
     #region Construction
 
+    /// <summary>
+    /// Creates the component of the given proxy: its configuration, the filter model and the
+    /// J1708 node names of the host.
+    /// </summary>
+    public FilterBlockComponent(ApplicationProxy appProxy)
+    {
+      ApplicationInterface = appProxy;
+
+      mConfiguration = ApplicationInterface.ComponentConfiguration;
+      mConfiguration.SetComponent(this);
+      mJ1708Dictionary = ((IJ1587Application)ApplicationInterface.Application).J1708NetworkDictionary;
+
+      this.Model = new FilterModel(this);
+      ApplicationInterface.Hook.BlockEnabled = true;
+      // Unconfigured traffic is blocked exactly in pass-filter mode.
+      ApplicationInterface.Hook.BlockUnconfigured = mConfiguration.FilterMode == OperationMode.PassFilter;
+    }
+
     public static System.Globalization.CultureInfo Culture
     {
       get

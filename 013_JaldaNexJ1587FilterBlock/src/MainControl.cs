@@ -69,10 +69,10 @@ namespace JaldaNex.J1587.FilterBlock
             // Reordering the designer items moves it.
             mToolStrip.Items.Insert(3, this.mToolStripComboBoxFilterType);
             this.mToolStripComboBoxFilterType.ComboBoxExControl.AdjustSizeToItems();
-            // Index 0 is the pass item and maps to Passive, index 1 is block and maps to Active.
+            // Index 0 is the pass item and maps to PassFilter, index 1 is block and maps to BlockFilter.
             // This must follow the order of the two Items.Add calls above and the mapping in the
             // SelectedIndexChanged handler.
-            this.mToolStripComboBoxFilterType.ComboBoxExControl.SelectedIndex = mComponent.ComponentConfiguration.FilterMode == OperationMode.Passive ? 0 : 1;
+            this.mToolStripComboBoxFilterType.ComboBoxExControl.SelectedIndex = mComponent.ComponentConfiguration.FilterMode == OperationMode.PassFilter ? 0 : 1;
             // Subscribed only after the saved mode is selected, so restoring it does not write
             // FilterMode back.
             this.mToolStripComboBoxFilterType.ComboBoxExControl.SelectedIndexChanged += mToolStripComboBoxFilterType_SelectedIndexChanged;
@@ -185,7 +185,7 @@ namespace JaldaNex.J1587.FilterBlock
 
         private void mToolStripComboBoxFilterType_SelectedIndexChanged( object sender, EventArgs e )
         {
-             mComponent.ComponentConfiguration.FilterMode = mToolStripComboBoxFilterType.ComboBoxExControl.SelectedIndex == 0 ? OperationMode.Passive : OperationMode.Active;
+             mComponent.ComponentConfiguration.FilterMode = mToolStripComboBoxFilterType.ComboBoxExControl.SelectedIndex == 0 ? OperationMode.PassFilter : OperationMode.BlockFilter;
         }
 
         private void mToolStripDropDownButtonEdit_DropDownOpening( object sender, EventArgs e )

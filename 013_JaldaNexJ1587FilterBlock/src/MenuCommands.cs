@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using JaldaNex.BasicTypes;
-using JaldaNex.J1587.FilterBlock.Properties;
 
 namespace JaldaNex.J1587.FilterBlock
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using JaldaNex.BasicTypes;
-using JaldaNex.J1587.FilterBlock.Properties;
 
 namespace JaldaNex.J1587.FilterBlock
 {

@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
-using JaldaNex.J1587.FilterBlock.FilterBlockSerialization;
 using Vector.Common.DevExpress;
 using JaldaNex.J1587.FilterBlock.Controls;
 
@@ -1150,7 +1149,7 @@ namespace JaldaNex.J1587.FilterBlock
             int tempAdr = 0;
             
             // input must be valid node source address
-            if (ctrl.Text.Equals("*") || !Utils.AddressFromText(ctrl.Text, mComponent.ApplicationInterface.Application.Options.HexadecimalNumberDisplay, out tempAdr))
+            if (ctrl.Text.Equals("*") || !Utils.AddressFromText(ctrl.Text, mComponent.ApplicationInterface.Application.Options.HexadecimalNumberDisplay, ref tempAdr))
             {
                 mCurrentValidationError = TextResources.TEXT_MSG_INVALID_ADDRESS_NO_ASTERISK;
                 e.Cancel = true;

@@ -109,7 +109,7 @@ namespace JaldaNex.J1587.FilterBlock
         {
             component.OnConfigurationChanged += new EventHandler(component_OnConfigurationChanged);
 
-            var config = component.ApplicationInterface;
+            var config = (IFilterBlock)component.ApplicationInterface;
             config.Configuration.OnFilterSettingsChanged += new ComponentConfiguration.FilterSettingsChanged(componentConfiguration_OnFilterSettingsChanged);
 
             fm.ParameterFilters.OnFilterAdded +=new GenericFilterList<IConfiguredParameterFilter>.FilterAddedHandler(UniversalHandler);
@@ -121,8 +121,8 @@ namespace JaldaNex.J1587.FilterBlock
             fm.NodeFilters.OnFilterPropertyChanged +=new GenericFilterList<IConfiguredNodeFilter>.FilterPropertyChangedHandler(UniversalHandler);
 
 
-            // Any mode other than PASSALL shows the "blocked" heading.
-            mText = config.Configuration.FilterMode == OperationMode.PASSALL ? TextResources.TEXT_OVERVIEW_ITEMS_PASSED : TextResources.TEXT_OVERVIEW_ITEMS_BLOCKED;
+            // Any mode other than PassFilter shows the "blocked" heading.
+            mText = config.Configuration.FilterMode == OperationMode.PassFilter ? TextResources.TEXT_OVERVIEW_ITEMS_PASSED : TextResources.TEXT_OVERVIEW_ITEMS_BLOCKED;
             this.FilterConfig.Text = mText;
         }
 
@@ -142,7 +142,7 @@ namespace JaldaNex.J1587.FilterBlock
 
         private void componentConfiguration_OnFilterSettingsChanged(object sender, OperationMode mode)
         {
-            mText = mode == OperationMode.PASSALL ? TextResources.TEXT_OVERVIEW_ITEMS_PASSED : TextResources.TEXT_OVERVIEW_ITEMS_BLOCKED;
+            mText = mode == OperationMode.PassFilter ? TextResources.TEXT_OVERVIEW_ITEMS_PASSED : TextResources.TEXT_OVERVIEW_ITEMS_BLOCKED;
             this.FilterConfig.Text = mText;
         }
     }

@@ -13,14 +13,12 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using JaldaNex;
-using JaldaNex.Controls;
 using JaldaNex.DataExchange;
 using JaldaNex.DatabaseUtils;
 using Vector.CommonUtilities.Windows;
 using Vector.Common.DevExpress;
 using JaldaNex.J1587.FilterBlock.Controls;
 using JaldaNex.J1587;
-using JaldaNex.J1587.FilterBlock.Serialization;
 
 namespace JaldaNex.J1587.FilterBlock
 {
@@ -554,7 +552,7 @@ namespace JaldaNex.J1587.FilterBlock
             // channel are offered, after the "*" entry.
             for (Int32 i = 0; i < 256; i++)
             {
-                if (mComponent.J1708Dictionary.GetDisplayFullName(channel, (byte)i, ref helpText) == true)
+                if (mComponent.J1708Dictionary.GetDisplayFullName(channel, (byte)i, out helpText) == true)
                 {
                     mInPlaceEditDisp.Items.Add(helpText);
                 }
@@ -752,7 +750,7 @@ namespace JaldaNex.J1587.FilterBlock
         //*************************************************************************
         public List<IConfiguredFilter> GetSelectedItems()
         {
-            return JaldaNex.Controls.Utils.GetSelectedGridRowItems(mGridViewPGs);
+            return Utils.GetSelectedGridRowItems(mGridViewPGs);
         }
 
         //*************************************************************************
@@ -951,12 +949,12 @@ namespace JaldaNex.J1587.FilterBlock
         //*************************************************************************
         void mGridViewPGs_MouseDown(object sender, MouseEventArgs e)
         {
-            JaldaNex.Controls.Utils.ShowCheckBoxEditorOnMouseDown(mGridViewPGs, e);
+            Utils.ShowCheckBoxEditorOnMouseDown(mGridViewPGs, e);
             this.multiSelectHelper.MouseDown(e);
         }
         void mGridViewPGs_MouseUp(object sender, MouseEventArgs e)
         {
-            JaldaNex.Controls.Utils.ResortEnabledColumnOnMouseUp(mGridViewPGs, e);
+            Utils.ResortEnabledColumnOnMouseUp(mGridViewPGs, e);
             this.multiSelectHelper.MouseUp(e);
         }
 

@@ -1,5 +1,4 @@
 using System;
-using JaldaNex.J1587.Filter;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using JaldaNex;

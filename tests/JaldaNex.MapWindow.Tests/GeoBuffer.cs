@@ -73,6 +73,11 @@ namespace JaldaNex.MapWindow.Tests
         public IConfiguredEvent CreateCANConfiguredIDRange(uint id1, uint id2, uint channel) { return null; }
         public IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName) { return null; }
         public IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask) { return null; }
+        public IConfiguredEvent CreateJ1587ConfiguredParameter(string fullName, uint channel) { return null; }
+        public IConfiguredEvent CreateJ1587ConfiguredParameter(uint id, uint parameterType, uint channel) { return null; }
+        public IConfiguredEvent CreateJ1587ConfiguredParameterRange(uint id1, uint id2, uint parameterType, uint channel) { return null; }
+        public IConfiguredEvent CreateJ1708ConfiguredNode(string fullName, uint channel) { return null; }
+        public IConfiguredEvent CreateJ1708ConfiguredNode(uint address, uint channel) { return null; }
 
         public ICar2xNode GetItsNodeByDeviceId(uint deviceId) { return null; }
         public void NodeRename(ICar2xNode node, string name) { }

@@ -4,6 +4,7 @@ namespace DevComponents.DotNetBar
     public enum eButtonColor
     {
         Flat,
-        OrangeWithBackground
+        OrangeWithBackground,
+        Blue
     }
 }

@@ -91,6 +91,7 @@ namespace DevExpress.XtraGrid
                     mBindingList.ListChanged += BindingList_ListChanged;
                 }
                 (mMainView as ColumnView)?.RefreshData();
+                (mMainView as ColumnView)?.RaiseDataSourceChanged();
             }
         }
 

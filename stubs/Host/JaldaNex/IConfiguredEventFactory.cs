@@ -17,5 +17,15 @@ namespace JaldaNex
         IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName);
 
         IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask);
+
+        IConfiguredEvent CreateJ1587ConfiguredParameter(string fullName, uint channel);
+
+        IConfiguredEvent CreateJ1587ConfiguredParameter(uint id, uint parameterType, uint channel);
+
+        IConfiguredEvent CreateJ1587ConfiguredParameterRange(uint id1, uint id2, uint parameterType, uint channel);
+
+        IConfiguredEvent CreateJ1708ConfiguredNode(string fullName, uint channel);
+
+        IConfiguredEvent CreateJ1708ConfiguredNode(uint address, uint channel);
     }
 }

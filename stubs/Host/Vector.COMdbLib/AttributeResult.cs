@@ -6,5 +6,7 @@ namespace Vector.COMdbLib
     {
         AR_OK = 0,
         AR_NOT_FOUND = 1,
+        ValueFound = AR_OK,
+        ValueNotFound = AR_NOT_FOUND,
     }
 }

@@ -5,5 +5,7 @@ namespace Vector.COMdbLib
     public interface IAttributeDefinition
     {
         ITextualEncodingAccess TextualEncodingAccess { get; }
+
+        COMdbLibObjectType ObjectType { get; }
     }
 }

@@ -2,12 +2,14 @@
 
 namespace Vector.COMdbLib
 {
-    public interface IAttributeValueSet
+    public interface IAttributeValueSet : IAttributeAccess
     {
         AttributeResult GetStringValue(string name, ref string value);
 
         AttributeResult GetNumberValue(string name, ref double value);
 
         IAttributeDefinitionSet AttributeDefinitionsOfObject { get; }
+
+        IAttributeValue GetAttributeValueByName(string name);
     }
 }

@@ -5,5 +5,9 @@ namespace Vector.COMdbLib
     public interface IFrameOrPDU
     {
         string Name { get; }
+
+        uint ID { get; }
+
+        IAttributeAccess Attributes { get; }
     }
 }

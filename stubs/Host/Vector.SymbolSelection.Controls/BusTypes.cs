@@ -10,5 +10,6 @@ namespace Vector.SymbolSelection.Controls
         LIN = 1,
         AFDX = 12,
         CAN = 2,
+        J1587 = 16,
     }
 }

@@ -17,5 +17,6 @@ namespace Vector.SymbolSelection.Controls
         Export2Signal = 128,
         CANFrame = 256,
         AllECU = 512,
+        Nodes = Node,
     }
 }

@@ -31,5 +31,9 @@ namespace JaldaNex
         bsMostLight = BusType_MOST,
         bsMostLight150 = 14,
         BUS_CAN = CAN,
+        J1708 = 8,
+        J1587 = J1708,
+        Bus_J1587 = J1587,
+        BUS_J1708 = J1708,
     }
 }

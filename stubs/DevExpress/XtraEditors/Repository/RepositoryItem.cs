@@ -88,5 +88,13 @@ namespace DevExpress.XtraEditors.Repository
         {
             return false;
         }
+
+        public void BeginUpdate()
+        {
+        }
+
+        public void EndUpdate()
+        {
+        }
     }
 }

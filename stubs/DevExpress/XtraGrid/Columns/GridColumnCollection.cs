@@ -68,5 +68,17 @@ namespace DevExpress.XtraGrid.Columns
             base.ClearItems();
             mView?.LayoutChanged();
         }
+
+        public GridColumn ColumnByName(string name)
+        {
+            foreach (GridColumn column in this)
+            {
+                if (column.Name == name)
+                {
+                    return column;
+                }
+            }
+            return null;
+        }
     }
 }

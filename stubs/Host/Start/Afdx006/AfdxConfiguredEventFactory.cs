@@ -45,5 +45,31 @@ namespace HostStart.Afdx006
         {
             return null;
         }
+
+        // The J1587 configured events are made by part 013's stand-in factory.
+        public IConfiguredEvent CreateJ1587ConfiguredParameter(string fullName, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateJ1587ConfiguredParameter(uint id, uint parameterType, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateJ1587ConfiguredParameterRange(uint id1, uint id2, uint parameterType, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateJ1708ConfiguredNode(string fullName, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateJ1708ConfiguredNode(uint address, uint channel)
+        {
+            return null;
+        }
     }
 }

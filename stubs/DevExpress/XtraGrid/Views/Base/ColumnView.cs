@@ -646,5 +646,14 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             return column.ColumnEdit;
         }
+
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
+        public event EventHandler DataSourceChanged;
+
+        internal void RaiseDataSourceChanged()
+        {
+            DataSourceChanged?.Invoke(this, EventArgs.Empty);
+        }
     }
 }

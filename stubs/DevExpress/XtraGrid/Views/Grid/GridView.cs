@@ -347,5 +347,25 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             GroupCount = 0;
         }
+
+        /// <summary>The columns the rows are grouped by, in grouping order.</summary>
+        public System.Collections.Generic.List<GridColumn> GroupedColumns
+        {
+            get
+            {
+                var grouped = new System.Collections.Generic.List<GridColumn>();
+                foreach (GridColumn column in Columns)
+                {
+                    if (column.GroupIndex >= 0)
+                    {
+                        grouped.Add(column);
+                    }
+                }
+                grouped.Sort((a, b) => a.GroupIndex.CompareTo(b.GroupIndex));
+                return grouped;
+            }
+        }
+
+        public int FixedLineWidth { get; set; }
     }
 }

@@ -1,7 +1,7 @@
-// Stand-in for DevExpress.XtraGrid.Views.Grid.GridRowCellState (third-party DevExpress): the state flags of a drawn cell.
+// Stand-in for DevExpress.XtraGrid.Views.Base.GridRowCellState (third-party DevExpress): the state flags of a drawn cell.
 using System;
 
-namespace DevExpress.XtraGrid.Views.Grid
+namespace DevExpress.XtraGrid.Views.Base
 {
     [Flags]
     public enum GridRowCellState

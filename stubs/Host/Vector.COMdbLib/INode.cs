@@ -1,0 +1,10 @@
+// Stand-in for the host database COM interop type Vector.COMdbLib.INode.
+namespace Vector.COMdbLib
+{
+    public interface INode
+    {
+        string Name { get; }
+
+        IAttributeAccess Attributes { get; }
+    }
+}
