@@ -92,12 +92,15 @@ namespace JaldaNex.J1587.FilterBlock.Controls
         {
             ea.DrawBackground();
             ea.DrawFocusRectangle();
+            if (ea.Index < 0)
+            {
+                return;
+            }
 
             ComboBoxExItem item;
             Rectangle oBounds = ea.Bounds;
             using (SolidBrush b = new SolidBrush(ea.ForeColor))
             {
-                // ea.Index is used unchecked, so it is taken to be a valid item index.
                 item = ((ComboBoxExItem)Items[ea.Index]);
                 if (item.Icon != null)
                 {          

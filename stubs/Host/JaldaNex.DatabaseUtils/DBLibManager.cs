@@ -60,12 +60,27 @@ namespace JaldaNex.DatabaseUtils
 
         public IDBNetwork GetNetwork(string networkName)
         {
+            // A CAN database file (DBC) of the configuration is the network of the channel of its position.
+            IList<IDatabaseFile> files = mDatabase == null ? null : mDatabase.GetDatabaseFiles();
+            for (int i = 0; files != null && i < files.Count; i++)
+            {
+                if (files[i].Name == networkName && string.Equals(System.IO.Path.GetExtension(files[i].Path), ".dbc", StringComparison.OrdinalIgnoreCase))
+                {
+                    DbcBus bus = DbcDatabase.Open(files[i].Path, files[i].Name);
+                    if (bus != null)
+                    {
+                        bus.AppChannel = (ushort)(i + 1);
+                    }
+                    return bus;
+                }
+            }
             return null;
         }
 
         public AppChannelMapping GetAppChannelMapping(IDBNetwork network)
         {
-            return new AppChannelMapping();
+            DbcBus dbc = network as DbcBus;
+            return dbc != null ? new AppChannelMapping(dbc.AppChannel) : new AppChannelMapping();
         }
 
         public IList<IDatabaseFile> GetDatabaseFiles()

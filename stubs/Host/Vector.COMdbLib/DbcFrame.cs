@@ -1,0 +1,19 @@
+// Stand-in for the database library's CAN message (namespace Vector.COMdbLib): a message of a CAN database file.
+namespace Vector.COMdbLib
+{
+    public class DbcFrame : IFrameOrPDU
+    {
+        public DbcFrame(string name, uint id, IAttributeAccess attributes)
+        {
+            Name = name;
+            ID = id;
+            Attributes = attributes;
+        }
+
+        public string Name { get; private set; }
+
+        public uint ID { get; private set; }
+
+        public IAttributeAccess Attributes { get; private set; }
+    }
+}
