@@ -64,4 +64,10 @@ public class TestApplication : IIPApplication, IApplication
     public IMeasurement Measurement { get { return null; } }
     public bool IsMeasurementRunning { get { return false; } }
     public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
+    public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
+    public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
+    public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
+    public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
+    public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
+    public bool IsCANalyzerFun { get { return false; } }
 }

@@ -92,5 +92,10 @@ namespace JaldaNex.MapWindow.Tests
             public SampledGeoCoordinate Current() { return Sample; }
             public void Dispose() { }
         }
+
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            return null;
+        }
     }
 }

@@ -73,6 +73,7 @@ namespace DevExpress.Utils
                 return;
             }
             CurrentShowArgs = args;
+            RaiseBeforeShow(args);
             ViewInfo = CreateViewInfo();
             ViewInfo.AllowHtmlText = args.AllowHtmlText == DefaultBoolean.True || (AllowHtmlText && args.AllowHtmlText == DefaultBoolean.Default);
             Point location = args.ToolTipLocation == Point.Empty ? Cursor.Position : args.ToolTipLocation;
@@ -219,6 +220,15 @@ namespace DevExpress.Utils
 
         public void SetAllowHtmlText(System.Windows.Forms.Control control, DefaultBoolean allow)
         {
+        }
+
+        /// <summary>Raised before a hint is shown; handlers may change its arguments.</summary>
+        public event ToolTipControllerBeforeShowEventHandler BeforeShow;
+
+        /// <summary>Lets the BeforeShow handlers change the arguments of a hint about to be shown.</summary>
+        protected void RaiseBeforeShow(ToolTipControllerShowEventArgs e)
+        {
+            BeforeShow?.Invoke(this, e);
         }
     }
 }

@@ -14,5 +14,7 @@ namespace DevExpress.Utils
         public Image ToolTipImage { get; set; }
         public Point ToolTipLocation { get; set; } = Point.Empty;
         public object SelectedObject { get; set; }
+
+        public ToolTipIconType IconType { get; set; } = ToolTipIconType.None;
     }
 }

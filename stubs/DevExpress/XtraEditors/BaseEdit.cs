@@ -159,5 +159,14 @@ namespace DevExpress.XtraEditors
                 mInitializing = false;
             }
         }
+
+        /// <summary>The icon editors show next to an invalid value.</summary>
+        public static Image DefaultErrorIcon { get; set; } = SystemIcons.Error.ToBitmap();
+
+        /// <summary>Shows the display text of the current value again.</summary>
+        protected void UpdateDisplayText()
+        {
+            OnEditValueChanged();
+        }
     }
 }

@@ -23,5 +23,7 @@ namespace DevExpress.XtraTreeList
         public object NodeValue2 { get; }
         public TreeListColumn Column { get; }
         public int Result { get; set; }
+
+        public System.Windows.Forms.SortOrder SortOrder => Column == null ? System.Windows.Forms.SortOrder.None : Column.SortOrder;
     }
 }

@@ -191,6 +191,12 @@ namespace DevExpress.XtraTreeList
             TreeListNode node = FocusedNode;
             TreeListColumn column = FocusedColumn;
             RepositoryItem item = column.ColumnEdit ?? new RepositoryItemTextEdit();
+            if (CustomNodeCellEdit != null)
+            {
+                var args = new GetCustomNodeCellEditEventArgs(node, column, item);
+                CustomNodeCellEdit(this, args);
+                item = args.RepositoryItem ?? item;
+            }
             BaseEdit editor = item.CreateEditor();
             editor.EditValue = node.GetValue(column);
             Rectangle bounds = node.TreeNode.Bounds;
@@ -300,6 +306,11 @@ namespace DevExpress.XtraTreeList
 
         private void ActiveEditor_KeyDown(object sender, KeyEventArgs e)
         {
+            EditorKeyDown?.Invoke(sender, e);
+            if (e.Handled)
+            {
+                return;
+            }
             if (e.KeyCode == Keys.Enter)
             {
                 CloseEditor();
@@ -881,6 +892,54 @@ namespace DevExpress.XtraTreeList
                 result.Images.Add(image);
             }
             return result;
+        }
+
+        public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
+        public event DevExpress.XtraEditors.Controls.InvalidValueExceptionEventHandler InvalidValueException;
+        public event DragObjectOverEventHandler DragObjectOver;
+        public event KeyEventHandler EditorKeyDown;
+
+        /// <summary>The number of shown rows (visible nodes).</summary>
+        public int RowCount => GetVisibleNodes().Count;
+
+        /// <summary>The index of the focused node among the shown rows.</summary>
+        public int FocusedRowIndex
+        {
+            get { return FocusedNode == null ? -1 : GetVisibleNodes().IndexOf(FocusedNode); }
+            set { FocusedNode = GetVisibleNodes().ElementAtOrDefault(value); }
+        }
+
+        /// <summary>Editing while an editor is open, else regular.</summary>
+        public TreeListState State => mActiveEditor != null ? TreeListState.Editing : TreeListState.Regular;
+
+        public void InvalidateNode(TreeListNode node)
+        {
+            if (node != null)
+            {
+                RefreshNode(node);
+            }
+            Invalidate();
+        }
+
+        public void ForceInitialize()
+        {
+            CreateControl();
+        }
+
+        /// <summary>Tells the handlers that an edited value was rejected; returns the arguments they saw.</summary>
+        public DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs RaiseInvalidValueException(string errorText, object value)
+        {
+            var args = new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(errorText, value);
+            InvalidValueException?.Invoke(this, args);
+            return args;
+        }
+
+        /// <summary>Asks the handlers where a dragged object may be dropped.</summary>
+        public DragObjectOverEventArgs RaiseDragObjectOver(object dragObject, DragObjectDropInfo dropInfo)
+        {
+            var args = new DragObjectOverEventArgs(dragObject, dropInfo);
+            DragObjectOver?.Invoke(this, args);
+            return args;
         }
     }
 }

@@ -6,5 +6,6 @@ namespace DevExpress.XtraTreeList
         public bool AutoMoveRowFocus { get; set; }
     
         public bool AutoFocusNewNode { get; set; }
+        public bool UseTabKey { get; set; }
     }
 }

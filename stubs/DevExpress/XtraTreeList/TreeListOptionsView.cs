@@ -29,5 +29,6 @@ namespace DevExpress.XtraTreeList
         public bool ShowHorzLines { get; set; } = true;
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public TreeListAnimationType AnimationType { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
     }
 }

@@ -12,5 +12,10 @@ namespace JaldaNex.CDBAccess
         MostLight = 8,
         MostLight150 = 16,
         Ethernet = 32,
+        CAN = Can,
+        LIN = Lin,
+        FlexRay = Flexray,
+        CanFd = Can,
+        AFDX = 128,
     }
 }

@@ -2,6 +2,7 @@
 
 namespace JaldaNex.CDBAccess
 {
+    [System.Flags]
     public enum EnvVarDataTypes
     {
         None = 0,
@@ -9,6 +10,6 @@ namespace JaldaNex.CDBAccess
         Float = 2,
         String = 4,
         Data = 8,
-        Array_Float_Int_String = 16,
+        Array_Float_Int_String = Int | Float | String | Data,
     }
 }

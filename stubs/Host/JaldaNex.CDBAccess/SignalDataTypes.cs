@@ -2,6 +2,7 @@
 
 namespace JaldaNex.CDBAccess
 {
+    [System.Flags]
     public enum SignalDataTypes
     {
         None = 0,
@@ -10,6 +11,6 @@ namespace JaldaNex.CDBAccess
         String = 4,
         Byte = 8,
         Double = 16,
-        Int_Float_Logical_String_Table = 32,
+        Int_Float_Logical_String_Table = Int | Float | String | Double,
     }
 }

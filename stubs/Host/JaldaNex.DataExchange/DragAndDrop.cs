@@ -16,11 +16,12 @@ namespace JaldaNex.DataExchange
         /// </summary>
         public static DataObject LastDragData { get; private set; }
 
-        public static void DragDataList(IExchangeDataList list)
+        public static DragResult DragDataList(IExchangeDataList list)
         {
             DataObject data = new DataObject();
             data.SetData(cFormat, list);
             LastDragData = data;
+            return DragResult.NONE;
         }
 
         /// <summary>
@@ -37,13 +38,19 @@ namespace JaldaNex.DataExchange
             client.DataProcessingStarting();
             if (list != null)
             {
-                foreach (SymbolSelectionItem item in list.Items)
+                foreach (var entry in list.Entries)
                 {
+                    SymbolSelectionItem item = entry.Key;
+                    if (item == null)
+                    {
+                        client.ProcessControlData(entry.Value);
+                        continue;
+                    }
                     // A frame client (packets from a trace) takes each symbol with its frame.
                     if (client is IFrameDataExchangeClient frameClient)
                         frameClient.ProcessSymbolicInfoWithFrameData(item, new FrameData(), null, null, System.IntPtr.Zero);
                     else
-                        client.ProcessSymbolicInfo(item, null, null, 0);
+                        client.ProcessSymbolicInfo(item, entry.Value, null, 0);
                 }
             }
             client.DataProcessingEnded();

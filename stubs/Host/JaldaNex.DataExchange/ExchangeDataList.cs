@@ -20,10 +20,29 @@ namespace JaldaNex.DataExchange
         public void AddSymbolicData(SymbolSelectionItem symbolicData, object controlData)
         {
             mItems.Add(symbolicData);
+            mEntries.Add(new KeyValuePair<SymbolSelectionItem, object>(symbolicData, controlData));
         }
 
         public void Dispose()
         {
+        }
+
+        private readonly List<KeyValuePair<SymbolSelectionItem, object>> mEntries = new List<KeyValuePair<SymbolSelectionItem, object>>();
+
+        /// <summary>
+        /// The entries in the order they were added: a symbol with its control data, or control data alone (no symbol).
+        /// </summary>
+        public IList<KeyValuePair<SymbolSelectionItem, object>> Entries
+        {
+            get { return mEntries; }
+        }
+
+        /// <summary>
+        /// Adds data of the sending window that carries no symbol (e.g. a group).
+        /// </summary>
+        public void AddControlData(object controlData)
+        {
+            mEntries.Add(new KeyValuePair<SymbolSelectionItem, object>(null, controlData));
         }
     }
 }

@@ -11,5 +11,7 @@ namespace JaldaNex.DataExchange
         void AddSymbolicData(SymbolSelectionItem symbolicData, object controlData);
 
         void Dispose();
+
+        void AddControlData(object controlData);
     }
 }

@@ -70,5 +70,21 @@ namespace JaldaNex.Serialization
         {
             return !left.IsGreaterOrEqualTo(right);
         }
+
+        /// <summary>
+        /// The version as a versionable attribute gives it.
+        /// </summary>
+        public SerializationVersion(uint major, uint minor, uint patch)
+            : this((int)major, (int)minor, (int)patch)
+        {
+        }
+
+        /// <summary>
+        /// Version 0.0.0, for a class without a versionable attribute.
+        /// </summary>
+        public SerializationVersion()
+            : this(0, 0, 0)
+        {
+        }
     }
 }

@@ -5,5 +5,15 @@ namespace JaldaNex.StartValuesService
     public interface IStartValue
     {
         IConfiguredValueObject ConfiguredValueObject { get; }
+
+        /// <summary>
+        /// The value to write, in the raw representation of the symbol.
+        /// </summary>
+        object RawValue { get; }
+
+        /// <summary>
+        /// True when the value is written.
+        /// </summary>
+        bool Active { get; }
     }
 }

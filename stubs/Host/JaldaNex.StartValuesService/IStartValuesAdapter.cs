@@ -4,5 +4,18 @@ namespace JaldaNex.StartValuesService
 {
     public interface IStartValuesAdapter
     {
+        void RequestStartValues(Command command, string groupName);
+
+        bool ImportStartValueList(string filePath, ref string errorMessage);
+
+        bool AppendStartValueList(string filePath, ref string errorMessage);
+
+        bool ExportStartValueList(string filePath, ref string errorMessage);
+
+        bool DeleteStartValueList(ref string errorMessage);
+
+        void UpdateStartValues(string groupName, bool onlyActiveStartValues);
+
+        void UpdateSymbols(string groupName);
     }
 }

@@ -26,9 +26,9 @@ namespace JaldaNex.ValueObjects
 
         string Unit { get; }
 
-        object DataTypeMin { get; }
+        double DataTypeMin { get; }
 
-        object DataTypeMax { get; }
+        double DataTypeMax { get; }
 
         object GetUnderlyingObject();
 

@@ -73,5 +73,35 @@ namespace JaldaNex
         IUtilityFunctions UtilityFunctions { get; }
 
 
+
+        /// <summary>
+        /// The host's global lock of the user interface (held while the host loads or changes the configuration).
+        /// </summary>
+        IGlobalGUILock GlobalGUILock { get; }
+
+        /// <summary>
+        /// The host's symbol access (part 038).
+        /// </summary>
+        Vector.SymbolAccess.ISymbolAccess SymbolAccess { get; }
+
+        /// <summary>
+        /// The host's list of the symbols used last.
+        /// </summary>
+        Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList();
+
+        /// <summary>
+        /// The host's tool tips of symbols.
+        /// </summary>
+        ISymbolTooltipProvider GetSymbolTooltipProvider();
+
+        /// <summary>
+        /// Creates the host's start-value service for a start values window.
+        /// </summary>
+        JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager();
+
+        /// <summary>
+        /// True for the reduced edition that shows no start values window.
+        /// </summary>
+        bool IsCANalyzerFun { get; }
     }
 }

@@ -27,5 +27,10 @@ namespace JaldaNex
         /// The path of the configuration file.
         /// </summary>
         string ConfigurationPath { get; }
+
+        /// <summary>
+        /// The bus types of the configuration's channels.
+        /// </summary>
+        System.Collections.Generic.IList<BusType> Buses { get; }
     }
 }

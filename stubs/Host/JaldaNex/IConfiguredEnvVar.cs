@@ -9,6 +9,6 @@ namespace JaldaNex
         /// <summary>
         /// The environment variable of the database, null while it is not found.
         /// </summary>
-        object EnvVar { get; }
+        Vector.COMdbLib.IEnvVar EnvVar { get; }
     }
 }

@@ -8,5 +8,10 @@ namespace JaldaNex
         IConfiguredEvent CreateIPConfiguredPacket(BusType busType);
 
         JaldaNex.Wlan.IConfiguredGeoCoordinate CreateConfiguredGeoCoordinate(JaldaNex.Wlan.IGeoNetworkingAddress address);
+
+        /// <summary>
+        /// Creates the configured object (signal, variable, frame, ...) of a symbol, null when the symbol is unknown.
+        /// </summary>
+        IConfiguredEvent Create(SymbolSelectionItem symbolicData);
     }
 }

@@ -21,7 +21,8 @@ namespace JaldaNex
             Left,
             NodeOnly,
             PhysComplete,
-            NameDisplay_SystemValueName
+            NameDisplay_SystemValueName,
+            UseSymbolAlias
         }
 
         /// <summary>

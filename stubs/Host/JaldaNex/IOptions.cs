@@ -31,5 +31,20 @@ namespace JaldaNex
         /// </summary>
         bool IsOnline { get; }
 
+
+        /// <summary>
+        /// True when signals get their initial values at measurement start.
+        /// </summary>
+        bool ResetSignalsOnMeasurementStart { get; set; }
+
+        /// <summary>
+        /// True when environment variables get their initial values at measurement start.
+        /// </summary>
+        bool ResetEnvVarsOnMeasurementStart { get; set; }
+
+        /// <summary>
+        /// True when system variables get their initial values at measurement start.
+        /// </summary>
+        bool ResetSysVarsOnMeasurementStart { get; set; }
     }
 }

@@ -123,5 +123,20 @@ namespace HostStart
         public bool IsMeasurementRunning { get { return false; } }
 
         public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
+
+        /// <summary>
+        /// No start values window here: no lock, symbol access, recent symbols, tool tips or start-value service.
+        /// </summary>
+        public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
+
+        public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
+
+        public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
+
+        public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
+
+        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
+
+        public bool IsCANalyzerFun { get { return false; } }
     }
 }

@@ -5,5 +5,15 @@ namespace Vector.COMdbLib
     public interface IFrameOrPDU
     {
         string Name { get; }
+
+        /// <summary>
+        /// The nodes that send the frame or PDU.
+        /// </summary>
+        System.Collections.Generic.ICollection<string> TxNodes { get; }
+
+        /// <summary>
+        /// The signals mapped into the frame or PDU (IMappedSignal).
+        /// </summary>
+        System.Collections.Generic.IEnumerable<IMappedSignal> MappedSignals { get; }
     }
 }

@@ -28,5 +28,10 @@ namespace Vector.COMdbLib
         ITextualEncodingAccess TextualEncodingAccess { get; }
 
         string GetHeuristicalUnit();
+
+        /// <summary>
+        /// The network (CAN bus, LIN bus, FlexRay or Ethernet cluster, AFDX bus) the signal belongs to.
+        /// </summary>
+        object DBNetwork { get; }
     }
 }

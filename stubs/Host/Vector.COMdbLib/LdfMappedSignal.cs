@@ -109,5 +109,10 @@ namespace Vector.COMdbLib
         string ISignal.GetHeuristicalUnit() => "";
 
         IFrameOrPDU IMappedSignal.FrameOrPDU => null;
+
+        /// <summary>
+        /// The LIN bus the signal was read from, once a caller sets it.
+        /// </summary>
+        public object DBNetwork { get; set; }
     }
 }

@@ -12,5 +12,23 @@ namespace Vector.PopupList.Data
         }
 
         public SymbolSelectionItem Symbol { get; private set; }
+
+        /// <summary>
+        /// The symbol of the entry (the name the callers use).
+        /// </summary>
+        public SymbolSelectionItem SymbolSelectionItem
+        {
+            get { return Symbol; }
+        }
+
+        public static SymbolListItem Create(SymbolSelectionItem symbol)
+        {
+            return new SymbolListItem(symbol);
+        }
+
+        public object Clone()
+        {
+            return new SymbolListItem(Symbol);
+        }
     }
 }

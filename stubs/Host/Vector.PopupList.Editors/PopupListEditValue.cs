@@ -30,5 +30,14 @@ namespace Vector.PopupList.Editors
         {
             return Text;
         }
+
+        /// <summary>
+        /// A value with its own text and the list item it stands for.
+        /// </summary>
+        public PopupListEditValue(string text, PopupListItem item)
+        {
+            Text = text ?? string.Empty;
+            Item = item;
+        }
     }
 }

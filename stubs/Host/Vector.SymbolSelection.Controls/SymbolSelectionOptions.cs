@@ -11,5 +11,19 @@ namespace Vector.SymbolSelection.Controls
         public BusTypes VisibleBusTypes { get; set; }
 
         public bool Hexadecimal { get; set; }
+
+        public bool ShowSymbolsWithoutTxNode { get; set; }
+
+        public JaldaNex.CDBAccess.SignalDataTypes VisibleSignalDataTypes { get; set; }
+
+        public JaldaNex.CDBAccess.EnvVarDataTypes VisibleEnvVarDataTypes { get; set; }
+
+        public JaldaNex.CDBAccess.EnvVarAccessTypes VisibleEnvVarAccessTypes { get; set; }
+
+        public JaldaNex.SystemVariables.SysVarDataTypes VisibleSysVarDataTypes { get; set; }
+
+        public JaldaNex.SystemVariables.SysVarAccessTypes VisibleSysVarAccessTypes { get; set; }
+
+        public JaldaNex.SystemVariables.SysVarAnlyzLocalModes VisibleSysVarAnlyzLocalModes { get; set; }
     }
 }

@@ -16,5 +16,20 @@ namespace Vector.ValidationFramework
         public GeneralValidation General { get; private set; }
 
         public GridValidation Grid { get; private set; }
+
+        private TreeListValidation mTreeList;
+
+        /// <summary>
+        /// The validation of tree list cells.
+        /// </summary>
+        public TreeListValidation TreeList
+        {
+            get { return mTreeList ?? (mTreeList = new TreeListValidation(ResultCollector)); }
+        }
+
+        public void Dispose()
+        {
+            ResultCollector.Reset();
+        }
     }
 }

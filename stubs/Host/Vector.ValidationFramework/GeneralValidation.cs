@@ -39,5 +39,13 @@ namespace Vector.ValidationFramework
         public void ActivateErrorProvidersForFormatAndModelErrors()
         {
         }
+
+        /// <summary>
+        /// True when an error is kept for the model element (object and column handle).
+        /// </summary>
+        public bool HasErrors(object dataObject, int columnHandle)
+        {
+            return mResultCollector.GetErrorText(dataObject, columnHandle) != null;
+        }
     }
 }

@@ -41,5 +41,10 @@ namespace Vector.ValidationFramework
                 }
             }
         }
+
+        /// <summary>
+        /// Whether the active editor shows the error icon of its cell.
+        /// </summary>
+        public bool ShowErrorIconInActiveEditor { get; set; }
     }
 }

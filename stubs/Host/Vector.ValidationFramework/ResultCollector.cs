@@ -8,7 +8,7 @@ using Vector.CommonUtilities;
 
 namespace Vector.ValidationFramework
 {
-    public class ResultCollector
+    public class ResultCollector : IModelValidationResultCollector
     {
         private readonly Dictionary<Tuple<ValidationErrorClass, object, string>, string> mErrors = new Dictionary<Tuple<ValidationErrorClass, object, string>, string>();
 
@@ -31,6 +31,32 @@ namespace Vector.ValidationFramework
         internal void Reset()
         {
             mErrors.Clear();
+            mHandleErrors.Clear();
+        }
+
+        private readonly Dictionary<Tuple<uint, object, int>, string> mHandleErrors = new Dictionary<Tuple<uint, object, int>, string>();
+
+        /// <summary>
+        /// Keeps the error text of a model element (object and column handle) for an error class given by number.
+        /// </summary>
+        public void SetErrorText(uint errorClass, object dataObject, int columnHandle, string errorText)
+        {
+            mHandleErrors[Tuple.Create(errorClass, dataObject, columnHandle)] = errorText;
+        }
+
+        /// <summary>
+        /// The first error text kept for the model element, null when there is none.
+        /// </summary>
+        internal string GetErrorText(object dataObject, int columnHandle)
+        {
+            foreach (KeyValuePair<Tuple<uint, object, int>, string> error in mHandleErrors)
+            {
+                if (Equals(error.Key.Item2, dataObject) && error.Key.Item3 == columnHandle)
+                {
+                    return error.Value;
+                }
+            }
+            return null;
         }
     }
 }

@@ -22,5 +22,10 @@ namespace ZenraRo
         /// True for the run-time edition.
         /// </summary>
         bool IsCANoeRun { get; }
+
+        /// <summary>
+        /// True for the edition with the extended test features.
+        /// </summary>
+        bool IsCANoePex { get; }
     }
 }

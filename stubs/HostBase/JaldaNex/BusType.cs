@@ -30,5 +30,11 @@ namespace JaldaNex
         btyEthernet = Ethernet,
         bsMostLight = BusType_MOST,
         bsMostLight150 = 14,
+
+        bsCAN = CAN,
+        bsFlexRay = FlexRay,
+        bsLIN = LIN,
+        bsEthernet = Ethernet,
+        Bus_AFDXLine = 16,
     }
 }

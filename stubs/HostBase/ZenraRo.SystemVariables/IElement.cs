@@ -10,5 +10,10 @@ namespace ZenraRo.SystemVariables
         /// The index of the element's own icon among the custom icons, -1 for none.
         /// </summary>
         int CustomIconIndex { get; }
+
+        /// <summary>
+        /// The data type of the element.
+        /// </summary>
+        SVDataType DataType { get; }
     }
 }

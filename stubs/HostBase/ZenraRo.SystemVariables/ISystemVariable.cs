@@ -19,5 +19,10 @@ namespace ZenraRo.SystemVariables
         /// The member (".x" or "[i]" path) of a struct or array variable, null when there is none.
         /// </summary>
         IElement FindMember(string memberPath, ISystemVariablesManager manager);
+
+        /// <summary>
+        /// True when the variable may not be written by the user.
+        /// </summary>
+        bool ReadOnly { get; }
     }
 }

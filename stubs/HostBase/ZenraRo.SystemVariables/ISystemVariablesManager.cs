@@ -10,5 +10,10 @@ namespace ZenraRo.SystemVariables
     {
         event EventHandler SVDefinitionsChanged;
         ISystemVariable GetSystemVariable(string path);
+
+        /// <summary>
+        /// The set of defined variables.
+        /// </summary>
+        ISystemVariables GetSystemVariables();
     }
 }

@@ -50,5 +50,41 @@ namespace ZenraRo.SystemVariables
         {
             return null;
         }
+
+        /// <summary>
+        /// The data type of the value the variable holds.
+        /// </summary>
+        public SVDataType DataType
+        {
+            get
+            {
+                if (mValue is double || mValue is float)
+                {
+                    return SVDataType.SVDataTypeDouble;
+                }
+                if (mValue is string)
+                {
+                    return SVDataType.SVDataTypeString;
+                }
+                if (mValue is byte[])
+                {
+                    return SVDataType.SVDataTypeData;
+                }
+                if (mValue is int[] || mValue is long[])
+                {
+                    return SVDataType.SVDataTypeIntegerArray;
+                }
+                if (mValue is double[])
+                {
+                    return SVDataType.SVDataTypeDoubleArray;
+                }
+                return SVDataType.SVDataTypeInteger;
+            }
+        }
+
+        /// <summary>
+        /// Variables are writable unless a caller says otherwise.
+        /// </summary>
+        public bool ReadOnly { get; set; }
     }
 }

@@ -64,5 +64,10 @@ namespace ZenraRo.SystemVariables
             mVariables.Clear();
             SVDefinitionsChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        public ISystemVariables GetSystemVariables()
+        {
+            return this;
+        }
     }
 }

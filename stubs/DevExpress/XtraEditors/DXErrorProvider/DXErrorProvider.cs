@@ -16,5 +16,20 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             GetErrorIcon?.Invoke(e);
             return e.ErrorIcon;
         }
+
+        public DXErrorProvider()
+        {
+        }
+
+        public DXErrorProvider(IContainer container)
+        {
+            container?.Add(this);
+        }
+
+        /// <summary>The rows (IDXDataErrorInfo) whose errors are shown.</summary>
+        public object DataSource { get; set; }
+
+        /// <summary>The control that shows the errors.</summary>
+        public System.Windows.Forms.ContainerControl ContainerControl { get; set; }
     }
 }

@@ -37,5 +37,7 @@ namespace DevExpress.XtraEditors.Repository
             add { SelectedIndexChanged += value; }
             remove { SelectedIndexChanged -= value; }
         }
+
+        public int DropDownRows { get; set; } = 7;
     }
 }

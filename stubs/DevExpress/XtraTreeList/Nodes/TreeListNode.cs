@@ -258,5 +258,19 @@ namespace DevExpress.XtraTreeList.Nodes
             get { return TreeNode.SelectedImageIndex; }
             set { TreeNode.SelectedImageIndex = value; }
         }
+
+        /// <summary>The next node of the same parent, null for the last.</summary>
+        public TreeListNode NextNode => TreeNode.NextNode?.Tag as TreeListNode;
+
+        /// <summary>The previous node of the same parent, null for the first.</summary>
+        public TreeListNode PrevNode => TreeNode.PrevNode?.Tag as TreeListNode;
+
+        public bool Focused => TreeList.FocusedNode == this;
+
+        public string GetDisplayText(string fieldName)
+        {
+            TreeListColumn column = TreeList.Columns.ColumnByFieldName(fieldName);
+            return column == null ? string.Empty : GetDisplayText(column);
+        }
     }
 }

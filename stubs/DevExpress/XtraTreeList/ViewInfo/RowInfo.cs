@@ -31,5 +31,8 @@ namespace DevExpress.XtraTreeList.ViewInfo
                 return new CellInfo(column, item, viewInfo);
             }
         }
+
+        /// <summary>The bounds of the shown node.</summary>
+        public System.Drawing.Rectangle Bounds => Node.TreeNode.Bounds;
     }
 }

@@ -19,5 +19,13 @@ namespace HostStart.Afdx006
         {
             return null;
         }
+
+        /// <summary>
+        /// No configured objects of symbols here.
+        /// </summary>
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            return null;
+        }
     }
 }

@@ -39,5 +39,14 @@ namespace HostStart.Debugger024
             get { return true; }
         }
 
+
+        /// <summary>
+        /// The reset options of the start values window, off unless a caller sets them.
+        /// </summary>
+        public bool ResetSignalsOnMeasurementStart { get; set; }
+
+        public bool ResetEnvVarsOnMeasurementStart { get; set; }
+
+        public bool ResetSysVarsOnMeasurementStart { get; set; }
     }
 }

@@ -40,5 +40,10 @@ namespace HostStart.Lin
     
 
         public string ConfigurationPath { get { return System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Host.cfg"); } }
+
+        /// <summary>
+        /// The bus types of the channels.
+        /// </summary>
+        public System.Collections.Generic.IList<BusType> Buses { get { return new System.Collections.Generic.List<BusType>(); } }
     }
 }

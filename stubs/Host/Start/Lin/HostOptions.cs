@@ -41,5 +41,14 @@ namespace HostStart.Lin
         {
             return defaultValue;
         }
+
+        /// <summary>
+        /// The reset options of the start values window, off unless a caller sets them.
+        /// </summary>
+        public bool ResetSignalsOnMeasurementStart { get; set; }
+
+        public bool ResetEnvVarsOnMeasurementStart { get; set; }
+
+        public bool ResetSysVarsOnMeasurementStart { get; set; }
     }
 }

@@ -491,7 +491,7 @@ namespace JaldaNex.StartValues.GUI
             symbSel.SelectableSymbolTypes = selectableSymbolTypes;
             symbSel.Options.MultiSelect = true;
             symbSel.Options.ShowSymbolsWithoutTxNode = mModel.ShowSymbolsWithoutTxNode;
-            symbSel.Options.VisibleBusTypes = mModel.SignalBusFilterType;
+            symbSel.Options.VisibleBusTypes = (Vector.SymbolSelection.Controls.BusTypes)mModel.SignalBusFilterType;
             symbSel.Options.VisibleSignalDataTypes = mModel.SignalDataType;
             symbSel.Options.VisibleEnvVarDataTypes = mModel.EnvVarDataType;
             symbSel.Options.VisibleEnvVarAccessTypes = mModel.EnvVarAccessType;

@@ -477,30 +477,30 @@ namespace JaldaNex.StartValues.Helpers
                 // default = message signal
                 imageIndex = 2;
 
-                Vector.SymbolSelection.SymbolSelectionItem symbolSelectionItem = configuredValueObject.GetSymbolicData();
+                JaldaNex.SymbolSelectionItem symbolSelectionItem = configuredValueObject.GetSymbolicData();
                 if (symbolSelectionItem != null)
                 {
-                    if (symbolSelectionItem.BusType == JaldaNex.BasicTypes.BusType.Bus_CAN)
+                    if (symbolSelectionItem.BusType == JaldaNex.BusType.CAN)
                     {
                         imageIndex = 3;
                     }
-                    else if (symbolSelectionItem.BusType == JaldaNex.BasicTypes.BusType.Bus_FlexRay)
+                    else if (symbolSelectionItem.BusType == JaldaNex.BusType.FlexRay)
                     {
                         imageIndex = 4;
                     }
-                    else if (symbolSelectionItem.BusType == JaldaNex.BasicTypes.BusType.Bus_LIN)
+                    else if (symbolSelectionItem.BusType == JaldaNex.BusType.LIN)
                     {
                         imageIndex = 5;
                     }
-                    else if (symbolSelectionItem.BusType == JaldaNex.BasicTypes.BusType.Bus_AFDX)
+                    else if (symbolSelectionItem.BusType == JaldaNex.BusType.BusType_AFDX)
                     {
                         imageIndex = 7;
                     }
-                    else if (symbolSelectionItem.BusType == JaldaNex.BasicTypes.BusType.Bus_AFDXLine)
+                    else if (symbolSelectionItem.BusType == JaldaNex.BusType.Bus_AFDXLine)
                     {
                         imageIndex = 8;
                     }
-                    else if (symbolSelectionItem.BusType == JaldaNex.BasicTypes.BusType.Bus_Ethernet)
+                    else if (symbolSelectionItem.BusType == JaldaNex.BusType.Ethernet)
                     {
                         imageIndex = 9;
                     }

@@ -12,6 +12,10 @@ using Vector.ValidationFramework;
 using JaldaNex.ValueObjects;
 using JaldaNex.StartValues.Helpers;
 using SVDataType = JaldaNex.ValueObjects.SVDataType;
+using SysVarDataTypes = JaldaNex.SystemVariables.SysVarDataTypes;
+using EnvVarDataTypes = JaldaNex.CDBAccess.EnvVarDataTypes;
+using SignalDataTypes = JaldaNex.CDBAccess.SignalDataTypes;
+using SignalBusFilterTypes = JaldaNex.CDBAccess.BusTypes;
 
 namespace JaldaNex.StartValues.Model
 {

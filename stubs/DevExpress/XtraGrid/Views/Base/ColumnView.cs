@@ -646,5 +646,10 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             return column.ColumnEdit;
         }
+
+        private DevExpress.Data.CurrencyDataController mDataController;
+
+        /// <summary>The rows of the view and the errors they report.</summary>
+        public DevExpress.Data.CurrencyDataController DataController => mDataController ?? (mDataController = new DevExpress.Data.CurrencyDataController(this));
     }
 }

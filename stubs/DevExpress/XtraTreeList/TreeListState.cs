@@ -1,0 +1,9 @@
+// Stand-in for DevExpress.XtraTreeList.TreeListState (third-party DevExpress).
+namespace DevExpress.XtraTreeList
+{
+    public enum TreeListState
+    {
+        Regular,
+        Editing,
+    }
+}

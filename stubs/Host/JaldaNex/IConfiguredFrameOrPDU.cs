@@ -1,0 +1,11 @@
+// Stand-in for the host's configured frame or PDU (namespace JaldaNex).
+namespace JaldaNex
+{
+    /// <summary>
+    /// configured frame or PDU
+    /// </summary>
+    public interface IConfiguredFrameOrPDU : IConfiguredEvent
+    {
+        Vector.COMdbLib.IFrameOrPDU GetFrameOrPDU();
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the database library's data type declaration of a service parameter (namespace Vector.COMdbLib).
+namespace Vector.COMdbLib
+{
+    public interface IDataTypeDeclaration
+    {
+        string Name { get; }
+    }
+}

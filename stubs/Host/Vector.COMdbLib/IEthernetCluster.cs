@@ -1,0 +1,8 @@
+// Stand-in for the database library's Ethernet cluster (namespace Vector.COMdbLib).
+namespace Vector.COMdbLib
+{
+    public interface IEthernetCluster
+    {
+        string Name { get; }
+    }
+}

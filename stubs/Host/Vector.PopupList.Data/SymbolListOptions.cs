@@ -1,0 +1,25 @@
+// Stand-in for the maker popup list's symbol filter (namespace Vector.PopupList.Data).
+using JaldaNex.CDBAccess;
+using JaldaNex.SystemVariables;
+
+namespace Vector.PopupList.Data
+{
+    public class SymbolListOptions
+    {
+        public SignalDataTypes VisibleSignalDataTypes { get; set; }
+
+        public EnvVarDataTypes VisibleEnvVarDataTypes { get; set; }
+
+        public SysVarDataTypes VisibleSysVarDataTypes { get; set; }
+
+        public BusTypes VisibleBusTypes { get; set; }
+
+        public EnvVarAccessTypes VisibleEnvVarAccessTypes { get; set; }
+
+        public SysVarAnlyzLocalModes VisibleSysVarAnlyzLocalModes { get; set; }
+
+        public SysVarAccessTypes VisibleSysVarAccessTypes { get; set; }
+
+        public bool ShowSymbolsWithoutTxNode { get; set; }
+    }
+}
