@@ -31,5 +31,9 @@ namespace JaldaNex
         event EventHandler ConfigurationOpened;
 
         string GetNetworkName(ApplicationChannel channel);
+        /// <summary>
+        /// The bus types of the configuration's channels.
+        /// </summary>
+        System.Collections.Generic.IList<BusType> Buses { get; }
     }
 }

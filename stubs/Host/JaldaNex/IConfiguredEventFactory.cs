@@ -17,5 +17,10 @@ namespace JaldaNex
         IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName);
 
         IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask);
+
+        /// <summary>
+        /// Creates the configured object (signal, variable, frame, ...) of a symbol, null when the symbol is unknown.
+        /// </summary>
+        IConfiguredEvent Create(SymbolSelectionItem symbolicData);
     }
 }

@@ -31,5 +31,11 @@ namespace JaldaNex
         bsMostLight = BusType_MOST,
         bsMostLight150 = 14,
         BUS_CAN = CAN,
+
+        bsCAN = CAN,
+        bsFlexRay = FlexRay,
+        bsLIN = LIN,
+        bsEthernet = Ethernet,
+        Bus_AFDXLine = 16,
     }
 }

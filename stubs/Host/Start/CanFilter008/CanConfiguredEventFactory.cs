@@ -46,5 +46,13 @@ namespace HostStart.CanFilter008
         {
             return null;
         }
+
+        /// <summary>
+        /// No configured objects of symbols here.
+        /// </summary>
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            return null;
+        }
     }
 }

@@ -47,5 +47,9 @@ namespace HostStart.Lin
         {
             return string.Empty;
         }
+        /// <summary>
+        /// The bus types of the channels.
+        /// </summary>
+        public System.Collections.Generic.IList<BusType> Buses { get { return new System.Collections.Generic.List<BusType>(); } }
     }
 }
