@@ -3,7 +3,6 @@ using System;
 
 namespace JaldaNex.FlexRay.FilterBlock
 {
-    using ChannelMaskFlag = CANalyzer.BusMasks.ChannelMaskFlag;
     /// <summary>
     /// Holds one FlexRay channel selection and converts it between the text form "A", "B", "AB" and
     /// the integer form 1, 2, 3.

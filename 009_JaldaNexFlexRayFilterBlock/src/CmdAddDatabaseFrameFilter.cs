@@ -77,8 +77,8 @@ namespace JaldaNex.FlexRay.FilterBlock
             foreach (SymbolSelectionItem currentSymbol in items)
             {
                 //filter symbol database frames from FlexRay bus
-                if (currentSymbol.BusType == CANalyzer.BusType.FlexRay
-                    && currentSymbol.ItemType == CANalyzer.SymbolItemType.DatabaseMessage)
+                if (currentSymbol.BusType == JaldaNex.BusType.FlexRay
+                    && currentSymbol.ItemType == JaldaNex.SymbolItemType.DatabaseMessage)
                 {
                     Int32 slotId;
                     Int32 baseCycle;

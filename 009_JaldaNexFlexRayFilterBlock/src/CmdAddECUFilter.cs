@@ -78,7 +78,7 @@ namespace JaldaNex.FlexRay.FilterBlock
             foreach (SymbolSelectionItem currentSymbol in items)
             {
                 //filter symbol database nodes from FlexRay bus
-                if (currentSymbol.BusType == CANalyzer.BusType.FlexRay && currentSymbol.ItemType == CANalyzer.SymbolItemType.DatabaseNode)
+                if (currentSymbol.BusType == JaldaNex.BusType.FlexRay && currentSymbol.ItemType == JaldaNex.SymbolItemType.DatabaseNode)
                 {
                     ActionParams data = new ActionParams();
                     data.ecuName = currentSymbol.NodeName;

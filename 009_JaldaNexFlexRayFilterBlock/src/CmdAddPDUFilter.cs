@@ -80,10 +80,10 @@ namespace JaldaNex.FlexRay.FilterBlock
             }
             foreach (SymbolSelectionItem currentSymbol in items)
             {
-                if (currentSymbol.BusType == CANalyzer.BusType.FlexRay)
+                if (currentSymbol.BusType == JaldaNex.BusType.FlexRay)
                 {
                     //select pdu
-                    if (currentSymbol.ItemType == CANalyzer.SymbolItemType.DatabasePdu)
+                    if (currentSymbol.ItemType == JaldaNex.SymbolItemType.DatabasePdu)
                     {
                        
                         ActionParams data = new ActionParams();
@@ -93,7 +93,7 @@ namespace JaldaNex.FlexRay.FilterBlock
                         ActionDelegate(data);
                     }
                     //select frames mapped pdu
-                    if (currentSymbol.ItemType == CANalyzer.SymbolItemType.DatabaseMessage)
+                    if (currentSymbol.ItemType == JaldaNex.SymbolItemType.DatabaseMessage)
                     {
                         // The database is looked up for each selected frame; a frame without
                         // mapped PDUs adds nothing.

@@ -1,5 +1,4 @@
 using System;
-using JaldaNex.FlexRay.FilterBlock.Data;
 using System.Windows.Forms;
 using JaldaNex.FlexRay.FilterBlock;
 

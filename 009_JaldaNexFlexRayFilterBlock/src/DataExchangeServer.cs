@@ -99,11 +99,11 @@ namespace JaldaNex.FlexRay.FilterBlock
             // access.
             using (DBLibManager mgr = new DBLibManager(component.ApplicationInterface.Application.Database))
             {
-              COMdbLib.IFlexRayCluster fr = mgr.GetNetwork(pdu.DatabaseName) as COMdbLib.IFlexRayCluster;
+              Vector.COMdbLib.IFlexRayCluster fr = mgr.GetNetwork(pdu.DatabaseName) as Vector.COMdbLib.IFlexRayCluster;
               if (fr != null)
               {
                 // PDUs not found by name in their cluster are dropped silently from the payload.
-                COMdbLib.IFlexRayPDU pduDB = fr.FlexRayPDUs.GetFlexRayPDUByName(pdu.Name);
+                Vector.COMdbLib.IFlexRayPDU pduDB = fr.FlexRayPDUs.GetFlexRayPDUByName(pdu.Name);
                 if (pduDB != null)
                 {
 	                exchangeItem.BusType = JaldaNex.BusType.FlexRay;

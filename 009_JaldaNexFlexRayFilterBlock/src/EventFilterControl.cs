@@ -20,10 +20,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using JaldaNex.BasicTypes;
-using Vector.Common.ApplicationInterface;
-using Vector.Common.BasicTypes;
-using Vector.Common.ComponentModel;
-using Vector.Common.DataStructures;
 using Vector.Common.DevExpress;
 
 namespace JaldaNex.FlexRay.FilterBlock
@@ -46,7 +42,7 @@ namespace JaldaNex.FlexRay.FilterBlock
 
         private CmdGeneralAction mCmdSelectAll;
 
-        private Common.DevExpress.XtraGridMultiSelectEditService mMultiSelectEditService;
+        private Vector.Common.DevExpress.XtraGridMultiSelectEditService mMultiSelectEditService;
 
         private System.ComponentModel.IContainer components;
         private GridControl mGridControlEvents;
@@ -281,7 +277,7 @@ namespace JaldaNex.FlexRay.FilterBlock
             {
                 // In PassFilter mode, Ignored counts as passing and is listed. In any other mode,
                 // only Enabled filters are listed.
-                if (mComponent.ApplicationInterface.Configuration.FilterMode == FilterMode.PassFilter)
+                if (mComponent.ApplicationInterface.Configuration.FilterMode == OperationMode.PassFilter)
                 {
                     if (filter.Enabled.Value == ActivationFlag.Enabled ||
                         filter.Enabled.Value == ActivationFlag.Ignored)

@@ -110,7 +110,7 @@ namespace JaldaNex.FlexRay.FilterBlock
             ApplicationInterface.Hook.BlockEnabled = true;
             // BlockUnconfigured is set from the filter mode once, at construction: true in accept
             // mode, false in reject mode.
-            ApplicationInterface.Hook.BlockUnconfigured = (mComponentConfiguration.FilterMode == Mode.Accept);
+            ApplicationInterface.Hook.BlockUnconfigured = (mComponentConfiguration.FilterMode == OperationMode.PassFilter);
             //init data
             mDataExchangeServer = new DataExchangeServer();            
         }

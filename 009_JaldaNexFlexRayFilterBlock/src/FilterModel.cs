@@ -433,7 +433,7 @@ namespace JaldaNex.FlexRay.FilterBlock
         /// </summary>
         internal void EnableFilter(IConfiguredFilter filter, ActivationFlag enable)
         {
-            if (mComponent.ApplicationInterface.Configuration.FilterMode == Mode.Accept)
+            if (mComponent.ApplicationInterface.Configuration.FilterMode == OperationMode.PassFilter)
             {
                 if (enable == ActivationFlag.Ignored || enable == ActivationFlag.Enabled)
                 {

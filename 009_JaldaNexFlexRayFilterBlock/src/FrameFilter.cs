@@ -232,7 +232,7 @@ namespace JaldaNex.FlexRay.FilterBlock
     } //Cycle2
 
     /// <summary> Determines the service type apart from classic ID/DLC filtering. </summary>
-    public string ServiceType { get { return mServiceType.Type == global::JaldaNex.FlexRay.FilterBlock.ServiceType.ServiceTypeValue.SERVICE_TYPE_NONE ? string.Empty : mServiceType.ToString(); } }
+    public string ServiceType { get { return mServiceType.Type == (FlexRayServiceType)(-1) ? string.Empty : mServiceType.ToString(); } }
 
     /// <summary> Determines the segment type of this item. Static (A) or Dynamic (B). </summary>
     public ScheduleSegment Schedule

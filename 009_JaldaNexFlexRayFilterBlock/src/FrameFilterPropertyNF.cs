@@ -1,4 +1,3 @@
-using JaldaNex.FlexRay.FilterBlock.Properties;
 
 namespace JaldaNex.FlexRay.FilterBlock
 {

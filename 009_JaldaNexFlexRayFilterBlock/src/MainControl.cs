@@ -96,7 +96,7 @@ namespace JaldaNex.FlexRay.FilterBlock
             comboBox.AdjustSizeToItems();
             // Index 0 stands for Pass and 1 for Block; the change handler below maps the index
             // back the same way, so the two must keep the same item order.
-            comboBox.SelectedIndex = mComponent.ComponentConfiguration.FilterMode == OperationMode.Pass ? 0 : 1;
+            comboBox.SelectedIndex = mComponent.ComponentConfiguration.FilterMode == OperationMode.PassFilter ? 0 : 1;
             // Subscribed only after the initial selection, so restoring the stored mode does not
             // write it straight back into the configuration.
             comboBox.SelectedIndexChanged += new EventHandler(mToolStripComboBoxFilterType_SelectedIndexChanged);
@@ -299,7 +299,7 @@ namespace JaldaNex.FlexRay.FilterBlock
         private void mToolStripComboBoxFilterType_SelectedIndexChanged(object sender, EventArgs e)
         {
             mComponent.ApplicationInterface.Configuration.FilterMode =
-                mToolStripComboBoxFilterType.ComboBoxExControl.SelectedIndex == 0 ? OperationMode.Pass : OperationMode.Block;
+                mToolStripComboBoxFilterType.ComboBoxExControl.SelectedIndex == 0 ? OperationMode.PassFilter : OperationMode.BlockFilter;
         }
 
         private void mToolStripDropDownButtonEdit_DropDownOpening(object sender, EventArgs e)

@@ -140,7 +140,7 @@ namespace JaldaNex.FlexRay.FilterBlock
 
             // The label shows whether matching items pass or are blocked; the settings-changed
             // handler keeps it current.
-            mText = (fb.Configuration.FilterMode == OperationMode.Pass) ? TextResources.TEXT_OVERVIEW_ITEMS_PASSED : TextResources.TEXT_OVERVIEW_ITEMS_BLOCKED;
+            mText = (fb.Configuration.FilterMode == OperationMode.PassFilter) ? TextResources.TEXT_OVERVIEW_ITEMS_PASSED : TextResources.TEXT_OVERVIEW_ITEMS_BLOCKED;
             this.label1.Text = mText;
         }
 
@@ -200,7 +200,7 @@ namespace JaldaNex.FlexRay.FilterBlock
         private void componentConfiguration_OnFilterSettingsChanged(object sender, OperationMode mode)
         {
             // Uses the mode carried by the event, then refreshes the rows.
-            mText = (mode == OperationMode.Pass) ? TextResources.TEXT_OVERVIEW_ITEMS_PASSED : TextResources.TEXT_OVERVIEW_ITEMS_BLOCKED;
+            mText = (mode == OperationMode.PassFilter) ? TextResources.TEXT_OVERVIEW_ITEMS_PASSED : TextResources.TEXT_OVERVIEW_ITEMS_BLOCKED;
             this.label1.Text = mText;
             mGridView.RefreshData();
         }

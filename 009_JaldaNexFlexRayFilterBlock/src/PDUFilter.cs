@@ -211,7 +211,7 @@ namespace JaldaNex.FlexRay.FilterBlock
                 using (DBLibManager dbManager = mModel.CreateDBLibManager())
                 {
                     var network = dbManager == null ? null : dbManager.GetNetwork(mDatabaseName);
-                    var cluster = network == null ? null : network as COMdbLib.IFlexRayCluster;
+                    var cluster = network == null ? null : network as Vector.COMdbLib.IFlexRayCluster;
 
                     // A missing manager, a missing network or a network that is not a FlexRay
                     // cluster leaves the database-derived fields unchanged.
@@ -220,7 +220,7 @@ namespace JaldaNex.FlexRay.FilterBlock
                         return;
                     }
 
-                    COMdbLib.IFlexRayPDU pdu = cluster.FlexRayPDUs.GetFlexRayPDUByName(mName);
+                    Vector.COMdbLib.IFlexRayPDU pdu = cluster.FlexRayPDUs.GetFlexRayPDUByName(mName);
 
                     // A PDU that is not found by name leaves the database-derived fields unchanged
                     // as well.
@@ -229,7 +229,7 @@ namespace JaldaNex.FlexRay.FilterBlock
                         mChannelMask = new ChannelMask((int)pdu.ChannelMask).Mask;
 
                         mSendNode = string.Empty;
-                        foreach (COMdbLib.IFlexRayNode node in pdu.TxNodes)
+                        foreach (Vector.COMdbLib.IFlexRayNode node in pdu.TxNodes)
                         {
                             if (mSendNode.Length > 0)
                             {
@@ -241,13 +241,13 @@ namespace JaldaNex.FlexRay.FilterBlock
                         mTiming = string.Empty;
                         // Replaced on each refresh so that service types do not pile up.
                         mServiceTypes = new List<ServiceType>();
-                        foreach (COMdbLib.IMappedPDU mappedPDU in pdu.MappedPDUs)
+                        foreach (Vector.COMdbLib.IMappedPDU mappedPDU in pdu.MappedPDUs)
                         {
-                            COMdbLib.IFlexRayFrame frame = mappedPDU.Frame as COMdbLib.IFlexRayFrame;
+                            Vector.COMdbLib.IFlexRayFrame frame = mappedPDU.Frame as Vector.COMdbLib.IFlexRayFrame;
                             if (frame != null)
                             {
                                 mServiceTypes.Add(new ServiceType((int)frame.ServiceType));
-                                foreach (COMdbLib.IAbsolutelyScheduledTiming timing in frame.AbsolutelyScheduledTimings)
+                                foreach (Vector.COMdbLib.IAbsolutelyScheduledTiming timing in frame.AbsolutelyScheduledTimings)
                                 {
                                     if (mTiming.Length > 0)
                                     {

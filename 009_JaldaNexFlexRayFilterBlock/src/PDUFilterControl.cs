@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using JaldaNex.DataExchange;
-using JaldaNex.FlexRay.FilterBlock.Data;
 using JaldaNex.FlexRay.FilterBlock.Controls;
 using JaldaNex.FlexRay.FilterBlock.Utils;
 using Vector.Common.DevExpress;

@@ -68,6 +68,15 @@ namespace JaldaNex.MapWindow.Tests
         public IConfiguredGeoCoordinate CreateConfiguredGeoCoordinate(IGeoNetworkingAddress address) { return new Configured { Address = address }; }
         public IAFDXConfiguredPacket CreateAFDXConfiguredPacket() { return null; }
         public IConfiguredEvent CreateIPConfiguredPacket(BusType busType) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, uint channel) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredSlotRange(int slotId1, int slotId2, int baseCycle, int cycleRepetition, int channelMask, uint channel) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredPDU(int pduId, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredECU(string ecuName, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredStartCycle() { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredStatus() { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredError() { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredFrameError() { return null; }
 
         public ICar2xNode GetItsNodeByDeviceId(uint deviceId) { return null; }
         public void NodeRename(ICar2xNode node, string name) { }

@@ -27,5 +27,14 @@ namespace JaldaNex
         /// The path of the configuration file.
         /// </summary>
         string ConfigurationPath { get; }
+
+        event EventHandler ConfigurationOpened;
+
+        string GetNetworkName(ApplicationChannel channel);
+
+        /// <summary>
+        /// True where the channel's network is a PDU network (frames carry PDUs).
+        /// </summary>
+        bool IsPDUNetwork(ApplicationChannel channel);
     }
 }

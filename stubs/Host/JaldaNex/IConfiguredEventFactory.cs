@@ -8,5 +8,23 @@ namespace JaldaNex
         IConfiguredEvent CreateIPConfiguredPacket(BusType busType);
 
         JaldaNex.Wlan.IConfiguredGeoCoordinate CreateConfiguredGeoCoordinate(JaldaNex.Wlan.IGeoNetworkingAddress address);
+
+        IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName);
+
+        IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, uint channel);
+
+        IConfiguredEvent CreateFlexRayConfiguredSlotRange(int slotId1, int slotId2, int baseCycle, int cycleRepetition, int channelMask, uint channel);
+
+        IConfiguredEvent CreateFlexRayConfiguredPDU(int pduId, string databaseName, string networkName);
+
+        IConfiguredEvent CreateFlexRayConfiguredECU(string ecuName, string databaseName, string networkName);
+
+        IConfiguredEvent CreateFlexRayConfiguredStartCycle();
+
+        IConfiguredEvent CreateFlexRayConfiguredStatus();
+
+        IConfiguredEvent CreateFlexRayConfiguredError();
+
+        IConfiguredEvent CreateFlexRayConfiguredFrameError();
     }
 }

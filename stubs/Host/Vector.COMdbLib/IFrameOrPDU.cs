@@ -5,5 +5,7 @@ namespace Vector.COMdbLib
     public interface IFrameOrPDU
     {
         string Name { get; }
+
+        uint ID { get; }
     }
 }

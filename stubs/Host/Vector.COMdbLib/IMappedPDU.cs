@@ -7,5 +7,7 @@ namespace Vector.COMdbLib
         IFrameOrPDU PDU { get; }
 
         uint Startbit { get; }
+
+        IFrameOrPDU Frame { get; }
     }
 }

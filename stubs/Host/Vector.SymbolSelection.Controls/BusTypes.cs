@@ -9,5 +9,6 @@ namespace Vector.SymbolSelection.Controls
         All = 0,
         LIN = 1,
         AFDX = 12,
+        FlexRay = 7,
     }
 }

@@ -15,5 +15,8 @@ namespace Vector.SymbolSelection.Controls
         Signal = 32,
         Env = 64,
         Export2Signal = 128,
+        DatabaseMessages = Messages,
+        DatabaseNodes = Node,
+        DatabasePdus = 256,
     }
 }

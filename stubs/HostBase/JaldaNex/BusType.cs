@@ -30,5 +30,8 @@ namespace JaldaNex
         btyEthernet = Ethernet,
         bsMostLight = BusType_MOST,
         bsMostLight150 = 14,
+        BUS_FLEXRAY = FlexRay,
+        BusType_FlexRay = FlexRay,
+        btFlexray = FlexRay,
     }
 }

@@ -43,5 +43,11 @@ namespace JaldaNex
         itySymbolicValue = 110,
         itySignal_SomeIp_ServiceSignal = 111,
         SomeIPServiceParameter = 112,
+        DatabaseMessage = Message,
+        DatabaseNode = Node,
+        DatabasePdu = PDU,
+        Symbol_FlexRay_PDU = PDU,
+        Symbol_FlexRay_EcuInst = Node,
+        ItemType_Signal = Signal,
     }
 }

@@ -13,5 +13,10 @@ namespace DevExpress.Utils.Drawing
                 cache.Graphics.DrawImage(image, bounds);
             }
         }
+
+        public void DrawFocusRectangle(System.Drawing.Graphics graphics, System.Drawing.Rectangle rectangle, System.Drawing.Color foreColor, System.Drawing.Color backColor)
+        {
+            System.Windows.Forms.ControlPaint.DrawFocusRectangle(graphics, rectangle, foreColor, backColor);
+        }
     }
 }

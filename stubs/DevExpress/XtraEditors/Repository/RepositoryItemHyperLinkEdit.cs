@@ -8,5 +8,7 @@ namespace DevExpress.XtraEditors.Repository
         public event DevExpress.XtraEditors.Controls.OpenLinkEventHandler OpenLink;
 
         public bool SingleClick { get; set; }
+
+        public event System.EventHandler Click;
     }
 }

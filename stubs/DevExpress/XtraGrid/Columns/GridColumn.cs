@@ -112,6 +112,7 @@ namespace DevExpress.XtraGrid.Columns
     
 
         public int SortIndex { get; set; } = -1;
-    
+
+        public int GroupIndex { get; set; } = -1;
     }
 }

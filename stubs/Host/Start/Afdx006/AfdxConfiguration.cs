@@ -40,5 +40,17 @@ namespace HostStart.Afdx006
         }
 
         public string ConfigurationPath { get { return System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Host.cfg"); } }
+
+        public event EventHandler ConfigurationOpened;
+
+        public string GetNetworkName(ApplicationChannel channel)
+        {
+            return string.Empty;
+        }
+
+        public bool IsPDUNetwork(ApplicationChannel channel)
+        {
+            return false;
+        }
     }
 }

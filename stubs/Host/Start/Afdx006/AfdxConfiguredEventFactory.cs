@@ -19,5 +19,51 @@ namespace HostStart.Afdx006
         {
             return null;
         }
+
+        // The FlexRay configured events are made by part 009's stand-in factory; the AFDX host has none.
+        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredSlotRange(int slotId1, int slotId2, int baseCycle, int cycleRepetition, int channelMask, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredPDU(int pduId, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredECU(string ecuName, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredStartCycle()
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredStatus()
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredError()
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredFrameError()
+        {
+            return null;
+        }
     }
 }

@@ -335,5 +335,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             CustomRowCellEditForEditing?.Invoke(this, e);
             return e.RepositoryItem;
         }
+
+        public int TopRowIndex { get; set; }
+
+        public void MakeRowVisible(int rowHandle, bool invalidate)
+        {
+            MakeRowVisible(rowHandle);
+        }
+
+        public void ClearGrouping()
+        {
+            GroupCount = 0;
+        }
     }
 }

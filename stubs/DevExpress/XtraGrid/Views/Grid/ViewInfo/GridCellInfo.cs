@@ -23,5 +23,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public Rectangle Bounds { get; }
         public RepositoryItem Editor { get; }
         public BaseEditViewInfo ViewInfo { get; }
+
+        public DevExpress.XtraGrid.Views.Grid.GridRowCellState State { get; set; }
     }
 }

@@ -1,0 +1,11 @@
+// Stand-in for DevExpress.XtraEditors.ViewInfo.ComboBoxViewInfo (third-party DevExpress): the shown state of a combo box cell.
+namespace DevExpress.XtraEditors.ViewInfo
+{
+    public class ComboBoxViewInfo : ButtonEditViewInfo
+    {
+        public ComboBoxViewInfo(DevExpress.XtraEditors.Repository.RepositoryItem item)
+            : base(item)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the DevExpress.XtraGrid.Registrator namespace (third-party DevExpress); the parts import the namespace.
+namespace DevExpress.XtraGrid.Registrator
+{
+    internal static class RegistratorNamespace
+    {
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for the host database COM interop type Vector.COMdbLib.FlexRayServiceType: the service a FlexRay frame or PDU carries.
+namespace Vector.COMdbLib
+{
+    public enum FlexRayServiceType
+    {
+        E_SERVICETYPE_APPLICATION = 0,
+        E_SERVICETYPE_NM = 1,
+        E_SERVICETYPE_DIAG_STATE = 2,
+        E_SERVICETYPE_DIAG_REQUEST = 3,
+        E_SERVICETYPE_DIAG_RESPONSE = 4,
+        E_SERVICETYPE_TPL = 5,
+        E_SERVICETYPE_OTHER = 6,
+        E_SERVICETYPE_XCP_PRE_CONFIGURED = 7,
+        E_SERVICETYPE_XCP_RUNTIME_CONFIGURED = 8,
+        E_SERVICETYPE_SERVICE = 9,
+        E_SERVICETYPE_BAP = 10,
+    }
+}

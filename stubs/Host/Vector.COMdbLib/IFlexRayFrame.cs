@@ -1,0 +1,15 @@
+// Stand-in for the host database COM interop type Vector.COMdbLib.IFlexRayFrame: a FlexRay frame (slot timing, senders, the PDUs it carries).
+
+namespace Vector.COMdbLib
+{
+    public interface IFlexRayFrame : IFrameOrPDU
+    {
+        FlexRayServiceType ServiceType { get; }
+
+        IFlexRayNodeSet TxNodes { get; }
+
+        System.Collections.Generic.IEnumerable<IMappedPDU> MappedPDUs { get; }
+
+        System.Collections.Generic.IEnumerable<IAbsolutelyScheduledTiming> AbsolutelyScheduledTimings { get; }
+    }
+}
