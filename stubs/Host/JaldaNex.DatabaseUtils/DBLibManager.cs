@@ -60,7 +60,7 @@ namespace JaldaNex.DatabaseUtils
 
         public IDBNetwork GetNetwork(string networkName)
         {
-            return null;
+            return FlexRayDatabase.Find(mDatabase, networkName);
         }
 
         public AppChannelMapping GetAppChannelMapping(IDBNetwork network)
