@@ -30,6 +30,7 @@ namespace JaldaNex
         btyEthernet = Ethernet,
         bsMostLight = BusType_MOST,
         bsMostLight150 = 14,
+        BUS_CAN = CAN,
         BUS_FLEXRAY = FlexRay,
         BusType_FlexRay = FlexRay,
         btFlexray = FlexRay,

@@ -43,6 +43,8 @@ namespace JaldaNex
         itySymbolicValue = 110,
         itySignal_SomeIp_ServiceSignal = 111,
         SomeIPServiceParameter = 112,
+        MessageFrame = Message,
+        ECU = Node,
         DatabaseMessage = Message,
         DatabaseNode = Node,
         DatabasePdu = PDU,

@@ -120,5 +120,30 @@ namespace HostStart.FlexRay009
         {
             return null;
         }
+
+        public IConfiguredEvent CreateCANConfiguredFrame(string name, string sendNode, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredFrame(uint id, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredIDRange(uint id1, uint id2, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask)
+        {
+            return null;
+        }
     }
 }
