@@ -35,5 +35,10 @@ namespace JaldaNex
         /// The bus types of the configuration's channels.
         /// </summary>
         System.Collections.Generic.IList<BusType> Buses { get; }
+
+        /// <summary>
+        /// True where the channel's network is a PDU network (frames carry PDUs).
+        /// </summary>
+        bool IsPDUNetwork(ApplicationChannel channel);
     }
 }
