@@ -78,6 +78,15 @@ namespace JaldaNex.MapWindow.Tests
         public IConfiguredEvent CreateJ1587ConfiguredParameterRange(uint id1, uint id2, uint parameterType, uint channel) { return null; }
         public IConfiguredEvent CreateJ1708ConfiguredNode(string fullName, uint channel) { return null; }
         public IConfiguredEvent CreateJ1708ConfiguredNode(uint address, uint channel) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, uint channel) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredSlotRange(int slotId1, int slotId2, int baseCycle, int cycleRepetition, int channelMask, uint channel) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredPDU(int pduId, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredECU(string ecuName, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredStartCycle() { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredStatus() { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredError() { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredFrameError() { return null; }
 
         public ICar2xNode GetItsNodeByDeviceId(uint deviceId) { return null; }
         public void NodeRename(ICar2xNode node, string name) { }
@@ -101,6 +110,11 @@ namespace JaldaNex.MapWindow.Tests
             public bool Next() { bool has = !mRead && Sample != null; mRead = true; return has; }
             public SampledGeoCoordinate Current() { return Sample; }
             public void Dispose() { }
+        }
+
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            return null;
         }
     }
 }

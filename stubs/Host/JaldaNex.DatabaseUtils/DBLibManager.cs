@@ -74,7 +74,7 @@ namespace JaldaNex.DatabaseUtils
                     return bus;
                 }
             }
-            return null;
+            return FlexRayDatabase.Find(mDatabase, networkName);
         }
 
         public AppChannelMapping GetAppChannelMapping(IDBNetwork network)

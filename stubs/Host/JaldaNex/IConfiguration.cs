@@ -31,5 +31,14 @@ namespace JaldaNex
         event EventHandler ConfigurationOpened;
 
         string GetNetworkName(ApplicationChannel channel);
+        /// <summary>
+        /// The bus types of the configuration's channels.
+        /// </summary>
+        System.Collections.Generic.IList<BusType> Buses { get; }
+
+        /// <summary>
+        /// True where the channel's network is a PDU network (frames carry PDUs).
+        /// </summary>
+        bool IsPDUNetwork(ApplicationChannel channel);
     }
 }

@@ -18,6 +18,28 @@ namespace JaldaNex
 
         IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask);
 
+        /// <summary>
+        /// Creates the configured object (signal, variable, frame, ...) of a symbol, null when the symbol is unknown.
+        /// </summary>
+        IConfiguredEvent Create(SymbolSelectionItem symbolicData);
+        IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName);
+
+        IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, uint channel);
+
+        IConfiguredEvent CreateFlexRayConfiguredSlotRange(int slotId1, int slotId2, int baseCycle, int cycleRepetition, int channelMask, uint channel);
+
+        IConfiguredEvent CreateFlexRayConfiguredPDU(int pduId, string databaseName, string networkName);
+
+        IConfiguredEvent CreateFlexRayConfiguredECU(string ecuName, string databaseName, string networkName);
+
+        IConfiguredEvent CreateFlexRayConfiguredStartCycle();
+
+        IConfiguredEvent CreateFlexRayConfiguredStatus();
+
+        IConfiguredEvent CreateFlexRayConfiguredError();
+
+        IConfiguredEvent CreateFlexRayConfiguredFrameError();
+
         IConfiguredEvent CreateJ1587ConfiguredParameter(string fullName, uint channel);
 
         IConfiguredEvent CreateJ1587ConfiguredParameter(uint id, uint parameterType, uint channel);

@@ -52,8 +52,13 @@ namespace Vector.COMdbLib
                 }
                 else if ((m = sMessage.Match(line)).Success)
                 {
-                    bus.FrameList.Add(new DbcFrame(m.Groups[2].Value, uint.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture),
-                        new DbcAttributes(definitions, COMdbLibObjectType.aotMessage)));
+                    DbcFrame frame = new DbcFrame(m.Groups[2].Value, uint.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture),
+                        new DbcAttributes(definitions, COMdbLibObjectType.aotMessage));
+                    if (m.Groups[4].Value.Length > 0)
+                    {
+                        frame.TxNodes.Add(m.Groups[4].Value);
+                    }
+                    bus.FrameList.Add(frame);
                 }
                 else if ((m = sDefinition.Match(line)).Success)
                 {

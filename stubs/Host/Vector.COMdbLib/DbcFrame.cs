@@ -15,5 +15,12 @@ namespace Vector.COMdbLib
         public uint ID { get; private set; }
 
         public IAttributeAccess Attributes { get; private set; }
+
+        public System.Collections.Generic.ICollection<string> TxNodes { get; } = new System.Collections.Generic.List<string>();
+
+        public System.Collections.Generic.IEnumerable<IMappedSignal> MappedSignals
+        {
+            get { return new IMappedSignal[0]; }
+        }
     }
 }

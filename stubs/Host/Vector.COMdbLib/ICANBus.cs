@@ -1,7 +1,8 @@
-// Stand-in for the host database COM interop type Vector.COMdbLib.ICANBus: a CAN-type network (also J1708 databases).
+// Stand-in for the database library's CAN bus (namespace Vector.COMdbLib): a CAN-type network (also J1708 databases).
 namespace Vector.COMdbLib
 {
     public interface ICANBus : IDBNetwork
     {
+        string Name { get; }
     }
 }

@@ -10,6 +10,7 @@ namespace Vector.SymbolSelection.Controls
         LIN = 1,
         AFDX = 12,
         CAN = 2,
+        FlexRay = 7,
         J1587 = 16,
     }
 }

@@ -47,5 +47,14 @@ namespace HostStart.Afdx006
         {
             return string.Empty;
         }
+        /// <summary>
+        /// The bus types of the channels.
+        /// </summary>
+        public System.Collections.Generic.IList<BusType> Buses { get { return new System.Collections.Generic.List<BusType>(); } }
+
+        public bool IsPDUNetwork(ApplicationChannel channel)
+        {
+            return false;
+        }
     }
 }

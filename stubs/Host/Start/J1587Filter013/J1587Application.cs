@@ -207,5 +207,17 @@ namespace HostStart.J1587Filter013
         {
             info.SetType(typeof(J1587ApplicationReference));
         }
+
+        public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
+
+        public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
+
+        public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
+
+        public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
+
+        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
+
+        public bool IsCANalyzerFun { get { return false; } }
     }
 }

@@ -60,5 +60,15 @@ namespace HostStart.J1587Filter013
         {
             return string.Empty;
         }
+
+        public System.Collections.Generic.IList<BusType> Buses
+        {
+            get { return new System.Collections.Generic.List<BusType> { BusType.J1708 }; }
+        }
+
+        public bool IsPDUNetwork(ApplicationChannel channel)
+        {
+            return false;
+        }
     }
 }

@@ -94,5 +94,58 @@ namespace HostStart.J1587Filter013
         {
             return null;
         }
+
+        /// <summary>
+        /// No configured objects of symbols here.
+        /// </summary>
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredSlotRange(int slotId1, int slotId2, int baseCycle, int cycleRepetition, int channelMask, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredPDU(int pduId, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredECU(string ecuName, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredStartCycle()
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredStatus()
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredError()
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredFrameError()
+        {
+            return null;
+        }
     }
 }
