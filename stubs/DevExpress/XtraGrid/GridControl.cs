@@ -397,5 +397,25 @@ namespace DevExpress.XtraGrid
         {
             return MainView;
         }
+
+        /// <summary>The base grid rebinds (and empties) itself when it is placed on a form; the view's rows are shown again.</summary>
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            bool filling = mFilling;
+            mFilling = true;
+            base.OnBindingContextChanged(e);
+            mFilling = filling;
+            (mMainView as ColumnView)?.RefreshData();
+        }
+
+        /// <summary>The base grid rebinds (and empties) itself when its window is made; the view's rows are shown again.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            bool filling = mFilling;
+            mFilling = true;
+            base.OnHandleCreated(e);
+            mFilling = filling;
+            (mMainView as ColumnView)?.RefreshData();
+        }
     }
 }
