@@ -223,6 +223,14 @@ public class FilterBlockTests
 
             Assert.Equal(DragDropEffects.Copy, drag.Effect);
             Assert.Equal("84", h.Model.ParameterFilters.Single().ParameterText);
+
+            list = new ExchangeDataList();
+            list.AddSymbolicData(new SymbolSelectionItem { BusType = BusType.J1587, ItemType = SymbolItemType.Node, DatabaseName = "J1708", NodeName = "Engine", FullName = "J1708::Engine" }, null);
+            DragAndDrop.DragDataList(list);
+            drag = new DragEventArgs(DragAndDrop.LastDragData, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+            Call(h.Nodes, "mGridControlNodes_DragOver", null, drag);
+            Call(h.Nodes, "mGridControlNodes_DragDrop", null, drag);
+            Assert.Equal(128, ((J1708ConfiguredNode)h.Model.NodeFilters.Single().ConfigEvent).Addr);
         }
     }
 
@@ -285,6 +293,19 @@ public class FilterBlockTests
             h.Model.CreateRawParameterFilter(190, JaldaNex.J1587.FilterBlock.Parameters.ParameterType.None, 1);
             ((HostStart.Afdx006.AfdxOptions)h.App.Options).HexadecimalNumberDisplay = true;
             Assert.Equal("BEh", h.Model.ParameterFilters.Single().ParameterText);
+        }
+    }
+
+    [Fact]
+    public void DatabaseChange_SetsTypedParametersAsideWithoutTheirDatabase()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Model.CreateRawParameterFilter(12, JaldaNex.J1587.FilterBlock.Parameters.ParameterType.PID, 1);
+            h.Model.CreateRawParameterFilter(84, JaldaNex.J1587.FilterBlock.Parameters.ParameterType.None, 1);
+            ((HostStart.Lin.HostDatabase)h.App.Database).RaiseDatabaseChanged();
+
+            Assert.Equal(new[] { true, false }, h.Model.ParameterFilters.Select(f => f.RuntimeIgnored));
         }
     }
 
