@@ -1,10 +1,7 @@
 using System.Windows.Forms;
-using JaldaNex.IO.Application;
 using JaldaNex.IO.Properties;
-using JaldaNex.IO.View.CAB;
 using JaldaNex.IO.View.IOCab;
 using JaldaNex.IO.View.VN1630IO;
-using JaldaNex.IO.WindowMessages;
 
 namespace JaldaNex.IO.View
 {

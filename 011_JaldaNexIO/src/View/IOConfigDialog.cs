@@ -8,7 +8,6 @@ using JaldaNex.IO.FileHandling;
 using JaldaNex.IO.Properties;
 using JaldaNex.IO.View.Helper;
 using JaldaNex.IO.View.Navigator;
-using JaldaNex.IO.View.Observer;
 using System.Globalization;
 
 namespace JaldaNex.IO.View
@@ -111,7 +110,7 @@ namespace JaldaNex.IO.View
             mNavTreeList.SelectedDeviceChanged += mNavTree_SelectedDeviceChanged;
 
             //Set size
-            Size size = GUIPersistance.DialogSize;
+            System.Drawing.Size size = GUIPersistance.DialogSize;
             // A persisted size is used only when both sides are positive. Otherwise the designer
             // size stays.
             if ((size.Height > 0) && (GUIPersistance.DialogSize.Width > 0))
@@ -618,7 +617,7 @@ namespace JaldaNex.IO.View
         {
             try
             {
-                if (mIOService.FeatureMode == IOFeatureMode.None)
+                if (mIOService.FeatureMode == IOFeatureMode.Disabled)
                 {
                     ErrorMessageShower.ShowErrorMessage(LocalStrings.WrongLicence);
                     Close();

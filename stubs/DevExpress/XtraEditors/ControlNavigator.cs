@@ -5,7 +5,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public class ControlNavigator
+    public class ControlNavigator : BaseControl
     {
         public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
         public AnchorStyles Anchor { get; set; }

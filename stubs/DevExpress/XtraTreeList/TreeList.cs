@@ -29,7 +29,8 @@ namespace DevExpress.XtraTreeList
             Nodes = new TreeListNodes(this, null);
             Columns = new TreeListColumnCollection(this);
             OptionsView = new TreeListOptionsView(this);
-            ViewInfo = new TreeListViewInfo(this);
+            ViewInfo = CreateViewInfo();
+            ViewInfo.CreateResources();
             HideSelection = false;
         }
 
@@ -881,6 +882,12 @@ namespace DevExpress.XtraTreeList
                 result.Images.Add(image);
             }
             return result;
+        }
+
+        /// <summary>Creates the view info; a subclass may return its own.</summary>
+        protected virtual TreeListViewInfo CreateViewInfo()
+        {
+            return new TreeListViewInfo(this);
         }
     }
 }

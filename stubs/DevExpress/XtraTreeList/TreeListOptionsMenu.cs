@@ -7,5 +7,7 @@ namespace DevExpress.XtraTreeList
         public bool ShowExpandCollapseItems { get; set; } = true;
         public bool ShowAutoFilterRowItem { get; set; } = true;
         public bool EnableFooterMenu { get; set; } = true;
+
+        public bool ShowConditionalFormattingItem { get; set; } = true;
     }
 }

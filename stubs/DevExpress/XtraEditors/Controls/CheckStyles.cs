@@ -4,6 +4,8 @@ namespace DevExpress.XtraEditors.Controls
     public enum CheckStyles
     {
         Standard,
-        UserDefined
+        UserDefined,
+        Radio,
+        Style1
     }
 }

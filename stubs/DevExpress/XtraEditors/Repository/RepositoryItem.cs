@@ -88,5 +88,11 @@ namespace DevExpress.XtraEditors.Repository
         {
             return false;
         }
+
+        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
+
+        /// <summary>Whether the editor may take the focus (kept).</summary>
+        public bool AllowFocused { get; set; } = true;
     }
 }

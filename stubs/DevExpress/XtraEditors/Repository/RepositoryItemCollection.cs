@@ -12,5 +12,21 @@ namespace DevExpress.XtraEditors.Repository
                 Add(item);
             }
         }
+
+        /// <summary>The item of this name, or null.</summary>
+        public RepositoryItem this[string name]
+        {
+            get
+            {
+                foreach (RepositoryItem item in this)
+                {
+                    if (item.Name == name)
+                    {
+                        return item;
+                    }
+                }
+                return null;
+            }
+        }
     }
 }

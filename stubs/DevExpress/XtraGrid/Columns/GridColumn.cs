@@ -113,5 +113,7 @@ namespace DevExpress.XtraGrid.Columns
 
         public int SortIndex { get; set; } = -1;
     
+
+        public System.Collections.Generic.List<GridSummaryItem> Summary { get; } = new System.Collections.Generic.List<GridSummaryItem>();
     }
 }

@@ -26,5 +26,24 @@ namespace DevExpress.XtraTreeList.ViewInfo
         public int ColumnPanelHeight => 0;
         public int FooterPanelHeight => 0;
         public TreeListViewRects ViewRects => new TreeListViewRects(mTreeList.GetVisibleNodeCount() * RowHeight);
+
+        private ResourceInfo mRC;
+
+        /// <summary>The sizes the view info keeps.</summary>
+        public ResourceInfo RC
+        {
+            get { return mRC ?? (mRC = CreateResourceCache()); }
+        }
+
+        protected virtual ResourceInfo CreateResourceCache()
+        {
+            return new ResourceInfo(this);
+        }
+
+        /// <summary>(Re)creates the sizes; the tree list calls it once it has its view info.</summary>
+        public virtual void CreateResources()
+        {
+            mRC = CreateResourceCache();
+        }
     }
 }

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using JaldaNex.IO.View.VectorGraphics.Common;
-using JaldaNex.IO.View.VN1630IO.Utils;
 using JaldaNex.IO.View.VN1630IO.VectorDrawings;
 
 namespace JaldaNex.IO.View.VN1630IO.MainControls

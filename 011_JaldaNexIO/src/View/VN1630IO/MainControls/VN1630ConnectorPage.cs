@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using JaldaNex.IO.Utils;
-using JaldaNex.IO.View.VN1630IO.Utils;
 using JaldaNex.IO.View.VN1630IO.VectorDrawings;
 using JaldaNex.IO.VN1630IO;
 

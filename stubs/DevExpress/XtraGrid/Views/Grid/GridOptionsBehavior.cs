@@ -16,5 +16,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DevExpress.Utils.DefaultBoolean AllowDeleteRows { get; set; }
         public DevExpress.Utils.DefaultBoolean AllowFixedGroups { get; set; }
         public bool AutoUpdateTotalSummary { get; set; } = true;
+
+        public DevExpress.Data.CacheRowValuesMode CacheValuesOnRowUpdating { get; set; }
     }
 }

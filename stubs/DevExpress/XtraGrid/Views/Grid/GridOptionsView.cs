@@ -27,5 +27,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DevExpress.Utils.DefaultBoolean ShowPreviewRowLines { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowVerticalLines { get; set; }
 
+
+        public bool AllowCellMerge { get; set; }
     }
 }

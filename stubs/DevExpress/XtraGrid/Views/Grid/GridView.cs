@@ -335,5 +335,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             CustomRowCellEditForEditing?.Invoke(this, e);
             return e.RepositoryItem;
         }
+
+        public GridHitInfo CalcHitInfo(int x, int y)
+        {
+            return CalcHitInfo(new Point(x, y));
+        }
+
+        /// <summary>Asked whether two cells of a column show as one (the stand-in draws each cell).</summary>
+        public event CellMergeEventHandler CellMerge;
+
+        /// <summary>Raised when a row fails validation.</summary>
+        public event InvalidRowExceptionEventHandler InvalidRowException;
     }
 }
