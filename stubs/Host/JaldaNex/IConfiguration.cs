@@ -27,5 +27,13 @@ namespace JaldaNex
         /// The path of the configuration file.
         /// </summary>
         string ConfigurationPath { get; }
+
+        event EventHandler ConfigurationOpened;
+
+        string GetNetworkName(ApplicationChannel channel);
+        /// <summary>
+        /// The bus types of the configuration's channels.
+        /// </summary>
+        System.Collections.Generic.IList<BusType> Buses { get; }
     }
 }

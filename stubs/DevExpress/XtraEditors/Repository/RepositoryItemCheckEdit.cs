@@ -22,6 +22,8 @@ namespace DevExpress.XtraEditors.Repository
             base.RaiseEditValueChanged(sender);
             CheckedChanged?.Invoke(sender, System.EventArgs.Empty);
         }
+        public object ValueChecked { get; set; } = true;
+        public object ValueUnchecked { get; set; } = false;
 
         public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
     }

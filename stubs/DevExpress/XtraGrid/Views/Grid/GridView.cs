@@ -336,6 +336,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             return e.RepositoryItem;
         }
 
+        public int TopRowIndex { get; set; }
+
+        public void MakeRowVisible(int rowHandle, bool invalidate)
+        {
+            MakeRowVisible(rowHandle);
+        }
+
+        public void ClearGrouping()
+        {
+            GroupCount = 0;
+        }
+
         public GridHitInfo CalcHitInfo(int x, int y)
         {
             return CalcHitInfo(new Point(x, y));
