@@ -24,5 +24,7 @@ namespace DevExpress.XtraEditors.Repository
         }
         public object ValueChecked { get; set; } = true;
         public object ValueUnchecked { get; set; } = false;
+
+        public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
     }
 }
