@@ -39,5 +39,15 @@ namespace JaldaNex
         IConfiguredEvent CreateFlexRayConfiguredError();
 
         IConfiguredEvent CreateFlexRayConfiguredFrameError();
+
+        IConfiguredEvent CreateJ1587ConfiguredParameter(string fullName, uint channel);
+
+        IConfiguredEvent CreateJ1587ConfiguredParameter(uint id, uint parameterType, uint channel);
+
+        IConfiguredEvent CreateJ1587ConfiguredParameterRange(uint id1, uint id2, uint parameterType, uint channel);
+
+        IConfiguredEvent CreateJ1708ConfiguredNode(string fullName, uint channel);
+
+        IConfiguredEvent CreateJ1708ConfiguredNode(uint address, uint channel);
     }
 }

@@ -11,5 +11,6 @@ namespace Vector.SymbolSelection.Controls
         AFDX = 12,
         CAN = 2,
         FlexRay = 7,
+        J1587 = 16,
     }
 }

@@ -94,5 +94,12 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>Whether the editor may take the focus (kept).</summary>
         public bool AllowFocused { get; set; } = true;
+        public void BeginUpdate()
+        {
+        }
+
+        public void EndUpdate()
+        {
+        }
     }
 }

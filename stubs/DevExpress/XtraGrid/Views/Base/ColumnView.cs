@@ -651,5 +651,14 @@ namespace DevExpress.XtraGrid.Views.Base
 
         /// <summary>The rows of the view and the errors they report.</summary>
         public DevExpress.Data.CurrencyDataController DataController => mDataController ?? (mDataController = new DevExpress.Data.CurrencyDataController(this));
+
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
+        public event EventHandler DataSourceChanged;
+
+        internal void RaiseDataSourceChanged()
+        {
+            DataSourceChanged?.Invoke(this, EventArgs.Empty);
+        }
     }
 }
