@@ -480,7 +480,7 @@ namespace JaldaNex.Graphic
 
         #endregion
 
-        private BufferNavigator.NavigatorControl mNavigatorControl;
+        private Vector.BufferNavigator.NavigatorControl mNavigatorControl;
         private System.Windows.Forms.ContextMenuStrip mContextMenuStrip;
         private System.Windows.Forms.ContextMenuStrip mGraphicControlContextMenuStrip;
         private System.Windows.Forms.ContextMenuStrip mMarkerBarContextMenuStrip;

@@ -307,13 +307,39 @@ namespace JaldaNex.Graphic
         {
         }
 
-        private void mNavigatorControl_NavigationStopped(object sender, BufferNavigator.NavigationResultArgs e)
+        private void mNavigatorControl_NavigationStopped(object sender, Vector.BufferNavigator.NavigationResultArgs e)
         {
             // Repackages the navigator's result as this view's own event, with the target time and
             // range in ns.
             OnNavigationCompleted(
-                new NavigationEventArgs(e.Option, e.TargetTimeNS, e.TimeRangeNS)
+                new NavigationEventArgs(ToNavigationTarget(e.Option), e.TargetTimeNS, e.TimeRangeNS)
             );
+        }
+
+        /// <summary>
+        /// The navigator's move as this view's navigation target.
+        /// </summary>
+        private static NavigationTarget ToNavigationTarget(Vector.BufferNavigator.NavigationOption option)
+        {
+            switch (option)
+            {
+                case Vector.BufferNavigator.NavigationOption.OldestEvent:
+                    return NavigationTarget.MoveToOldest;
+                case Vector.BufferNavigator.NavigationOption.NewestEvent:
+                    return NavigationTarget.MoveToNewest;
+                case Vector.BufferNavigator.NavigationOption.GoUpHalfScreen:
+                case Vector.BufferNavigator.NavigationOption.eMoveToViewBufferMidTimestamp:
+                    return NavigationTarget.MoveBack50;
+                case Vector.BufferNavigator.NavigationOption.GoDownHalfScreen:
+                case Vector.BufferNavigator.NavigationOption.eMoveToViewBufferMidTimestampInverse:
+                    return NavigationTarget.MoveForward50;
+                case Vector.BufferNavigator.NavigationOption.SelectedTime:
+                    return NavigationTarget.MoveToTimestamp;
+                case Vector.BufferNavigator.NavigationOption.LoadView:
+                    return NavigationTarget.Reload;
+                default:
+                    return NavigationTarget.Cancel;
+            }
         }
 
 

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Linq;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Vector.Common.DevExpress;
 using JaldaNex.Graphic.GUI;

@@ -36,7 +36,7 @@ namespace JaldaNex.Graphic
     /// The two lists run in parallel: commandStates[i] is the state for commandIDs[i], so both must
     /// have the same length and order.
     /// </summary>
-    void UpdateCommandUI(IList<GraphicCommandID> commandIDs, IList<Vector.Buffer.Controls.GraphicCommandState> commandStates);
+    void UpdateCommandUI(IList<GraphicCommandID> commandIDs, IList<GraphicCommandState> commandStates);
 
     void InvokeCommand(GraphicCommandID commandID);
   }
@@ -61,9 +61,9 @@ namespace JaldaNex.Graphic
 
     event EventHandler<NavigationEventArgs> NavigationCompleted;
 
-    void SetViewBufferTimeRange(JaldaNex.TimeRange range);
+    void SetViewBufferTimeRange(TimeRange range);
 
-    void SetMainBufferTimeRange(JaldaNex.TimeRange range);
+    void SetMainBufferTimeRange(TimeRange range);
 
 
     /// <summary>
@@ -354,6 +354,9 @@ namespace JaldaNex.Graphic
     ShiftDifferenceCursorRight,
 
     CaptureScreenshot,
+
+    Insert,
+    InsertExtern,
   }
 
   public enum Position

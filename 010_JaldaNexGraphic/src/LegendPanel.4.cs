@@ -15,6 +15,7 @@ using System;
         using DevExpress.XtraGrid.Views.Base;
         using DevExpress.XtraGrid.Views.Grid;
         using DevExpress.XtraGrid.Views.Layout;
+        using Vector.ValidationFramework;
 
 namespace JaldaNex.Graphic
 {
@@ -168,18 +169,18 @@ namespace JaldaNex.Graphic
 
                     mMenuItemLine.Visible = true;
                     mMenuItemLine.Enabled = !this.XSignalSelected();
-                    mMenuItemLine.Checked = this.AllValidSymbolHasLineType((Int32)LineType.LineWithStraight);
+                    mMenuItemLine.Checked = this.AllValidSymbolHasLineType((Int32)ConnectionType.Line);
                     mMenuItemSteps.Visible = true;
                     // Steps and Horizontal are blocked in XY mode. The other line and sample
                     // styles are blocked only while the x signal is selected.
                     mMenuItemSteps.Enabled = !this.IsXYMode();
-                    mMenuItemSteps.Checked = this.AllValidSymbolHasLineType((Int32)LineType.LineAsSteps);
+                    mMenuItemSteps.Checked = this.AllValidSymbolHasLineType((Int32)ConnectionType.Steps);
                     mMenuItemDots.Visible = true;
                     mMenuItemDots.Enabled = !this.XSignalSelected();
-                    mMenuItemDots.Checked = this.AllValidSymbolHasLineType((Int32)LineType.Dots);
+                    mMenuItemDots.Checked = this.AllValidSymbolHasLineType((Int32)ConnectionType.Dot);
                     mMenuItemHorizontal.Visible = true;
                     mMenuItemHorizontal.Enabled = !this.IsXYMode();
-                    mMenuItemHorizontal.Checked = this.AllValidSymbolHasLineType((Int32)LineType.Horizontal);
+                    mMenuItemHorizontal.Checked = this.AllValidSymbolHasLineType((Int32)ConnectionType.Horizontal);
 
                     mMenuItemSamples.Visible = this.OneOrMoreValidSymbolsSelected();
                     mMenuItemSamples.Enabled = this.OneOrMoreValidSymbolsSelected();
@@ -443,42 +444,42 @@ namespace JaldaNex.Graphic
             /// <param name="e"></param>
             private void mMenuItemAddSignals_Click(object sender, EventArgs e)
             {
-                mGraphicView.AddSymbols((Int32)SymbolAddType.Signals);
+                mGraphicView.AddSymbols((Int32)AddSymbolType.Signal);
             }
 
             private void mMenuItemAddMOSTSignals_Click(object sender, EventArgs e)
             {
-                mGraphicView.AddSymbols((Int32)SymbolAddType.MOSTSignals);
+                mGraphicView.AddSymbols((Int32)AddSymbolType.MOSTSignal);
             }
 
             private void mMenuItemAddVariables_Click(object sender, EventArgs e)
             {
-                mGraphicView.AddSymbols((Int32)SymbolAddType.Variables);
+                mGraphicView.AddSymbols((Int32)AddSymbolType.Variable);
             }
 
             private void mMenuItemAddSysVar_Click(object sender, EventArgs e)
             {
-                mGraphicView.AddSymbols((Int32)SymbolAddType.SystemVariables);
+                mGraphicView.AddSymbols((Int32)AddSymbolType.SysVar);
             }
 
             private void mMenuItemAddDiagParams_Click(object sender, EventArgs e)
             {
-                mGraphicView.AddSymbols((Int32)SymbolAddType.DiagnosticParameters);
+                mGraphicView.AddSymbols((Int32)AddSymbolType.Diagnostic);
             }
 
             private void mMenuItemCANSignals_Click(object sender, EventArgs e)
             {
-                mGraphicView.AddSymbols((Int32)SymbolAddType.CanMessageSignals);
+                mGraphicView.AddSymbols((Int32)AddSymbolType.CANSignal);
             }
 
             private void mMenuItemJ1939ParmGroup_Click(object sender, EventArgs e)
             {
-                mGraphicView.AddSymbols((Int32)SymbolAddType.J1939ParameterGroupSignals);
+                mGraphicView.AddSymbols((Int32)AddSymbolType.J1939ParmGroup);
             }
 
             private void mMenuItemAddFunctionBusValues_Click(object sender, EventArgs e)
             {
-                mGraphicView.AddSymbols((Int32)SymbolAddType.FunctionBusValues);
+                mGraphicView.AddSymbols((Int32)AddSymbolType.FunctionBusValue);
             }
 
             private void mMenuItemEdit_Click(object sender, EventArgs e)
@@ -519,22 +520,22 @@ namespace JaldaNex.Graphic
 
             private void mMenuItemLine_Click(object sender, EventArgs e)
             {
-                SetConnectionType((Int32)LineType.LineWithStraight);
+                SetConnectionType((Int32)ConnectionType.Line);
             }
 
             private void mMenuItemSteps_Click(object sender, EventArgs e)
             {
-                SetConnectionType((Int32)LineType.LineAsSteps);
+                SetConnectionType((Int32)ConnectionType.Steps);
             }
 
             private void mMenuItemDots_Click(object sender, EventArgs e)
             {
-                SetConnectionType((Int32)LineType.Dots);
+                SetConnectionType((Int32)ConnectionType.Dot);
             }
 
             private void mMenuItemHorizontal_Click(object sender, EventArgs e)
             {
-                SetConnectionType((Int32)LineType.Horizontal);
+                SetConnectionType((Int32)ConnectionType.Horizontal);
             }
 
             /// <summary>
@@ -880,7 +881,7 @@ namespace JaldaNex.Graphic
                     double value = 0;
                     // A parsed offset is stored at once. On a parse failure the last good XOffset
                     // stays unchanged and only an error is recorded.
-                    if (Vector.ValidationFramework.StandardValueParsers.Double.ParseValue(item.XOffsetString, out value))
+                    if (Vector.ValidationFramework.StandardValueParsers.Double.ParseValue(item.XOffsetString, ref value))
                     {
                         item.XOffset = value;
                     }
@@ -902,7 +903,7 @@ namespace JaldaNex.Graphic
                     }
                 }
                 // end validation
-                mGuiValidator.Groups.UpdateValidationDisplayDepthAfterValidation(ValidationFramework.ValidationDisplayDepth.FirstError);
+                mGuiValidator.Groups.UpdateValidationDisplayDepthAfterValidation(Vector.ValidationFramework.ValidationDisplayDepth.FirstError);
                 mGuiValidator.General.ActivateErrorProvidersForFormatAndModelErrors();
                 mGraphicLegendGridView.Invalidate();
 

@@ -87,7 +87,7 @@ namespace JaldaNex.Graphic
 
         private List<bool> mColumnVisible = new List<bool>(ColumnsCount);
 
-        private ValidationFramework.GUIValidator mGuiValidator;
+        private Vector.ValidationFramework.GUIValidator mGuiValidator;
 
         private bool mShowColorsAlways = true;
   

@@ -43,7 +43,7 @@ namespace JaldaNex.Graphic.ConfigurationDialog {
 			this.mRbBlack = new System.Windows.Forms.RadioButton();
 			this.mRbWhite = new System.Windows.Forms.RadioButton();
 			this.mGridPanel = new System.Windows.Forms.Panel();
-			this.mBtnColor = new JaldaNex.Graphic.ColorPickerButton();
+			this.mBtnColor = new JaldaNex.Graphic.ConfigurationDialog.ColorPickerButton();
 			this.mBtnReset = new System.Windows.Forms.Button();
 			this.label5 = new System.Windows.Forms.Label();
 			this.label6 = new System.Windows.Forms.Label();

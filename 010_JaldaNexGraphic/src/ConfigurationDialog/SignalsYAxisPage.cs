@@ -80,7 +80,7 @@ namespace JaldaNex.Graphic.ConfigurationDialog
         /// <summary>
         /// gui validator
         /// </summary>
-        private ValidationFramework.GUIValidator mGuiValidator = new Vector.ValidationFramework.GUIValidator();
+        private Vector.ValidationFramework.GUIValidator mGuiValidator = new Vector.ValidationFramework.GUIValidator();
 
         /// <summary>
         /// data to validate
@@ -1215,8 +1215,8 @@ namespace JaldaNex.Graphic.ConfigurationDialog
                 if (item.IsGroup || item.AxisGroup.IsSingleAxis)
                 {
                     double min = 0d, max = 0d;
-                    var bMinValid = ValidationFramework.StandardValueParsers.Double.ParseValue(item.Min, ref min);
-                    var bMaxValid = ValidationFramework.StandardValueParsers.Double.ParseValue(item.Max, ref max);
+                    var bMinValid = Vector.ValidationFramework.StandardValueParsers.Double.ParseValue(item.Min, ref min);
+                    var bMaxValid = Vector.ValidationFramework.StandardValueParsers.Double.ParseValue(item.Max, ref max);
 
                     if (!bMinValid)
                     {

@@ -10,6 +10,7 @@ namespace DevComponents.DotNetBar
         PanelText,
         BarDockedBorder,
         PanelBackground,
-        ItemBorder
+        ItemBorder,
+        ItemPressedBackground
     }
 }

@@ -25,5 +25,7 @@ namespace DevExpress.Utils
     
 
         public VertAlignment VAlignment { get; set; }
+
+        public Trimming Trimming { get; set; }
     }
 }

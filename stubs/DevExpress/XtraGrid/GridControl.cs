@@ -20,7 +20,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid
 {
-    public class GridControl : DataGridView
+    public class GridControl : DevExpress.XtraEditors.Container.EditorContainer
     {
         public const int InvalidRowHandle = int.MinValue;
         public const int NewItemRowHandle = int.MinValue + 1;
@@ -299,6 +299,11 @@ namespace DevExpress.XtraGrid
                 e.Value = column.ColumnEdit.GetDisplayText(e.Value);
                 e.FormattingApplied = true;
             }
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn textColumn && mMainView is GridView textView)
+            {
+                e.Value = textView.RaiseCustomColumnDisplayText(e.RowIndex, textColumn, textView.GetRowCellValue(e.RowIndex, textColumn), Convert.ToString(e.Value));
+                e.FormattingApplied = true;
+            }
         }
 
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
@@ -390,11 +395,42 @@ namespace DevExpress.XtraGrid
 
         public GridLevelNode LevelTree { get; } = new GridLevelNode();
 
-        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
-
         public DevExpress.XtraGrid.Views.Base.BaseView GetViewAt(System.Drawing.Point point)
         {
             return MainView;
+        }
+
+        /// <summary>Raised when the grid is created on its form.</summary>
+        public event EventHandler Load;
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            Load?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
+        {
+            base.OnColumnWidthChanged(e);
+            if (e.Column.Tag is GridColumn column && mMainView is GridView view)
+            {
+                view.RaiseColumnWidthChanged(column);
+            }
+        }
+
+        protected override void OnColumnDisplayIndexChanged(DataGridViewColumnEventArgs e)
+        {
+            base.OnColumnDisplayIndexChanged(e);
+            if (e.Column.Tag is GridColumn column && mMainView is GridView view)
+            {
+                view.RaiseColumnPositionChanged(column);
+            }
+        }
+
+        protected override void OnLostFocus(EventArgs e)
+        {
+            base.OnLostFocus(e);
+            (mMainView as GridView)?.RaiseLostFocus();
         }
     }
 }

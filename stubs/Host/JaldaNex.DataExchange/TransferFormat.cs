@@ -8,5 +8,7 @@ namespace JaldaNex.DataExchange
     {
         public const int EMPTY = 0;
         public const int LIST = 2;
+        public const int UNKNOWN = -1;
+        public const int USERDEFINED_SIGNAL = 10;
     }
 }

@@ -15,5 +15,10 @@ namespace JaldaNex.Serialization
         }
 
         public short Version { get; private set; }
+
+        public RequiredApplicationVersionAttribute(CanalyzerVersion version)
+            : this((short)version)
+        {
+        }
     }
 }

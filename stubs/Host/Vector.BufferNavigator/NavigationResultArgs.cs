@@ -17,5 +17,10 @@ namespace Vector.BufferNavigator
         public NavigationOption Option { get; private set; }
 
         public long TargetTimeNS { get; private set; }
+
+        /// <summary>
+        /// The length of the view buffer's time range after the navigation, in ns.
+        /// </summary>
+        public long TimeRangeNS { get; set; }
     }
 }

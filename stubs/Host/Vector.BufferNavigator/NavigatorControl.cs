@@ -91,7 +91,7 @@ namespace Vector.BufferNavigator
             }
             CancelEventArgs starting = new CancelEventArgs();
             NavigationStarting?.Invoke(this, starting);
-            NavigationStopped?.Invoke(this, new NavigationResultArgs(starting.Cancel ? NavigationOption.eCancel : option, targetTimeNS));
+            NavigationStopped?.Invoke(this, new NavigationResultArgs(starting.Cancel ? NavigationOption.eCancel : option, targetTimeNS) { TimeRangeNS = ViewBufferNewestTimeStampNS - ViewBufferOldestTimeStampNS });
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -122,5 +122,9 @@ namespace Vector.BufferNavigator
             };
             mMenu.Items.Add(item);
         }
+
+        public Orientation Orientation { get; set; }
+
+        public bool DisplayMainBufferOldestTimestamp { get; set; }
     }
 }

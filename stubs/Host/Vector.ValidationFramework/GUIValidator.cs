@@ -16,5 +16,32 @@ namespace Vector.ValidationFramework
         public GeneralValidation General { get; private set; }
 
         public GridValidation Grid { get; private set; }
+
+        private ControlValidation mControl;
+        private GroupValidation mGroups;
+
+        public ControlValidation Control
+        {
+            get
+            {
+                if (mControl == null)
+                {
+                    mControl = new ControlValidation(ResultCollector);
+                }
+                return mControl;
+            }
+        }
+
+        public GroupValidation Groups
+        {
+            get
+            {
+                if (mGroups == null)
+                {
+                    mGroups = new GroupValidation();
+                }
+                return mGroups;
+            }
+        }
     }
 }

@@ -34,10 +34,29 @@ namespace Vector.ValidationFramework
         }
 
         /// <summary>
-        /// Results are shown where they are mapped (grid cells); nothing else to show here.
+        /// Results are shown where they are mapped (grid cells); format errors of input controls on the format error provider.
         /// </summary>
         public void ActivateErrorProvidersForFormatAndModelErrors()
         {
+            ErrorProvider provider;
+            if (mErrorProviders.TryGetValue(ValidationErrorClass.FormatError, out provider))
+            {
+                provider.Clear();
+                foreach (KeyValuePair<Control, string> entry in mResultCollector.ControlErrors)
+                {
+                    provider.SetError(entry.Key, entry.Value);
+                }
+            }
+        }
+
+        public void RegisterErrorProviderForErrorClass(uint errorClass, ErrorProvider errorProvider)
+        {
+            RegisterErrorProviderForErrorClass((ValidationErrorClass)errorClass, errorProvider);
+        }
+
+        public bool HasErrors(uint errorClass)
+        {
+            return HasErrors((ValidationErrorClass)errorClass);
         }
     }
 }

@@ -41,5 +41,10 @@ namespace Vector.ValidationFramework
                 }
             }
         }
+
+        public void ResetMapping()
+        {
+            mMappings.Clear();
+        }
     }
 }

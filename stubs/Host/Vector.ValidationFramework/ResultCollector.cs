@@ -31,6 +31,30 @@ namespace Vector.ValidationFramework
         internal void Reset()
         {
             mErrors.Clear();
+            mControlErrors.Clear();
+        }
+
+        private readonly Dictionary<System.Windows.Forms.Control, string> mControlErrors = new Dictionary<System.Windows.Forms.Control, string>();
+
+        /// <summary>
+        /// The input controls whose text did not parse, with the error text.
+        /// </summary>
+        internal Dictionary<System.Windows.Forms.Control, string> ControlErrors
+        {
+            get { return mControlErrors; }
+        }
+
+        /// <summary>
+        /// The error class given as its number (callers that keep the classes as numbers); the handle names the input.
+        /// </summary>
+        public void SetErrorText(uint errorClass, object dataObject, int handle, string errorText)
+        {
+            mErrors[Tuple.Create((ValidationErrorClass)errorClass, dataObject, handle.ToString())] = errorText;
+        }
+
+        public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText)
+        {
+            SetErrorText((ValidationErrorClass)errorClass, dataObject, property, errorText);
         }
     }
 }

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils.Menu
 {
-    public class DXPopupMenu : DXMenuItem
+    public class DXPopupMenu : DXSubMenuItem
     {
-        public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
-
         public ContextMenuStrip CreateContextMenuStrip()
         {
             var strip = new ContextMenuStrip();

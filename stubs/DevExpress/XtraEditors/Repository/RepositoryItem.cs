@@ -88,5 +88,36 @@ namespace DevExpress.XtraEditors.Repository
         {
             return false;
         }
+
+        private int mUpdateCount;
+
+        public void BeginUpdate()
+        {
+            mUpdateCount++;
+        }
+
+        public void EndUpdate()
+        {
+            if (mUpdateCount > 0)
+            {
+                mUpdateCount--;
+            }
+        }
+
+        /// <summary>
+        /// Copies the settings of another item.
+        /// </summary>
+        public virtual void Assign(RepositoryItem item)
+        {
+            if (item == null)
+            {
+                return;
+            }
+            Name = item.Name;
+            ReadOnly = item.ReadOnly;
+            BorderStyle = item.BorderStyle;
+            AutoHeight = item.AutoHeight;
+            Tag = item.Tag;
+        }
     }
 }

@@ -22,5 +22,7 @@ namespace DevExpress.XtraEditors.Repository
             base.RaiseEditValueChanged(sender);
             CheckedChanged?.Invoke(sender, System.EventArgs.Empty);
         }
+
+        public bool AutoWidth { get; set; }
     }
 }

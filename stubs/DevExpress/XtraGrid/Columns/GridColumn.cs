@@ -113,5 +113,8 @@ namespace DevExpress.XtraGrid.Columns
 
         public int SortIndex { get; set; } = -1;
     
+
+        /// <summary>The column's position among the grouped columns; -1 when the rows are not grouped by it.</summary>
+        public int GroupIndex { get; set; } = -1;
     }
 }

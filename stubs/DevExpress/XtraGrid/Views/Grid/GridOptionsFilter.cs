@@ -4,5 +4,11 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsFilter
     {
         public bool AllowFilterEditor { get; set; } = true;
+        public bool AllowColumnMRUFilterList { get; set; } = true;
+        public bool AllowFilterIncrementalSearch { get; set; } = true;
+        public bool AllowMRUFilterList { get; set; } = true;
+        public bool AllowMultiSelectInCheckedFilterPopup { get; set; } = true;
+        public bool FilterEditorUseMenuForOperandsAndOperators { get; set; } = true;
+        public bool ShowAllTableValuesInCheckedFilterPopup { get; set; } = true;
     }
 }

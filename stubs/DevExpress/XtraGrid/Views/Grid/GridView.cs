@@ -204,6 +204,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object EditingValue
         {
             get { return ActiveEditor != null ? ActiveEditor.EditValue : null; }
+            set { if (ActiveEditor != null) ActiveEditor.EditValue = value; }
         }
 
         /// <summary>Removes the selected rows from the DataSource.</summary>
@@ -334,6 +335,118 @@ namespace DevExpress.XtraGrid.Views.Grid
             CustomRowCellEdit?.Invoke(this, e);
             CustomRowCellEditForEditing?.Invoke(this, e);
             return e.RepositoryItem;
+        }
+
+        public event DragObjectOverEventHandler DragObjectOver;
+        public event RowAllowEventHandler GroupRowCollapsing;
+        public event EventHandler EndGrouping;
+        public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+        public event EventHandler LostFocus;
+        public event ColumnEventHandler ColumnWidthChanged;
+        public event EventHandler ColumnPositionChanged;
+
+        /// <summary>The indent of a group level (kept; the rows are not grouped here).</summary>
+        public int LevelIndent { get; set; }
+
+        /// <summary>The first row shown at the top of the grid.</summary>
+        public int TopRowIndex
+        {
+            get { return GridControl != null ? Math.Max(0, GridControl.FirstDisplayedScrollingRowIndex) : 0; }
+            set
+            {
+                if (GridControl != null && value >= 0 && value < GridControl.RowCount)
+                {
+                    GridControl.FirstDisplayedScrollingRowIndex = value;
+                }
+            }
+        }
+
+        public void RefreshRowCell(int rowHandle, GridColumn column)
+        {
+            int index = GridColumnIndex(column);
+            if (GridControl != null && IsValidRowHandle(rowHandle) && index >= 0)
+            {
+                GridControl.InvalidateCell(index, rowHandle);
+            }
+        }
+
+        public void RefreshEditor(bool updateEditorValue)
+        {
+            GridControl?.Invalidate();
+        }
+
+        /// <summary>The data row shown for a group row; rows are not grouped here, so a data row stands for itself.</summary>
+        public int GetDataRowHandleByGroupRowHandle(int rowHandle)
+        {
+            return IsValidRowHandle(rowHandle) ? rowHandle : GridControl.InvalidRowHandle;
+        }
+
+        public int GetFocusedDataSourceRowIndex()
+        {
+            return GetDataSourceRowIndex(FocusedRowHandle);
+        }
+
+        /// <summary>Selects the rows from start to end (either order).</summary>
+        public void SelectRows(int startRowHandle, int endRowHandle)
+        {
+            int first = Math.Min(startRowHandle, endRowHandle);
+            int last = Math.Max(startRowHandle, endRowHandle);
+            for (int rowHandle = first; rowHandle <= last; rowHandle++)
+            {
+                SelectRow(rowHandle);
+            }
+        }
+
+        public void InvertRowSelection(int rowHandle)
+        {
+            if (IsRowSelected(rowHandle))
+            {
+                UnselectRow(rowHandle);
+            }
+            else
+            {
+                SelectRow(rowHandle);
+            }
+        }
+
+        /// <summary>The handle of the row that shows the given object; InvalidRowHandle when none does.</summary>
+        public int FindRow(object row)
+        {
+            for (int rowHandle = 0; rowHandle < RowCount; rowHandle++)
+            {
+                if (Equals(GetRow(rowHandle), row))
+                {
+                    return rowHandle;
+                }
+            }
+            return GridControl.InvalidRowHandle;
+        }
+
+        internal string RaiseCustomColumnDisplayText(int rowHandle, GridColumn column, object value, string displayText)
+        {
+            if (CustomColumnDisplayText == null)
+            {
+                return displayText;
+            }
+            CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(rowHandle, column, value, displayText, GetDataSourceRowIndex(rowHandle));
+            CustomColumnDisplayText(this, e);
+            return e.DisplayText;
+        }
+
+        internal void RaiseColumnWidthChanged(GridColumn column)
+        {
+            ColumnWidthChanged?.Invoke(this, new ColumnEventArgs(column));
+        }
+
+        internal void RaiseColumnPositionChanged(GridColumn column)
+        {
+            ColumnPositionChanged?.Invoke(column, EventArgs.Empty);
+        }
+
+        internal void RaiseLostFocus()
+        {
+            LostFocus?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -15,5 +15,22 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
+        public AppearanceObject Empty { get; } = new AppearanceObject();
+
+        /// <summary>Every appearance of the grid's parts.</summary>
+        public System.Collections.Generic.IEnumerator<AppearanceObject> GetEnumerator()
+        {
+            yield return Row;
+            yield return EvenRow;
+            yield return OddRow;
+            yield return SelectedRow;
+            yield return FocusedRow;
+            yield return FocusedCell;
+            yield return HideSelectionRow;
+            yield return HorzLine;
+            yield return VertLine;
+            yield return HeaderPanel;
+            yield return Empty;
+        }
     }
 }

@@ -7,6 +7,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         Column,
         RowCell,
         Row,
-        EmptyRow
+        EmptyRow,
+        GroupRowCell
     }
 }

@@ -71,5 +71,17 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             }
             return System.Math.Min(height + 2, viewRect.Height);
         }
+
+        /// <summary>The shown row with the given handle and its bounds; null when it is not shown.</summary>
+        public GridRowInfo GetGridRowInfo(int rowHandle)
+        {
+            GridControl grid = mView.GridControl;
+            if (grid == null || !mView.IsValidRowHandle(rowHandle))
+            {
+                return null;
+            }
+            Rectangle bounds = grid.GetRowDisplayRectangle(rowHandle, false);
+            return bounds.IsEmpty ? null : new GridRowInfo(rowHandle, bounds);
+        }
     }
 }

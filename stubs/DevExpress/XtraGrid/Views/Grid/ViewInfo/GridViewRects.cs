@@ -5,5 +5,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         public int ColumnPanelWidth { get; set; }
         public int ColumnTotalWidth { get; set; }
+        public System.Drawing.Rectangle EmptyRows { get; set; }
     }
 }

@@ -1,0 +1,9 @@
+// Stand-in for DevComponents.DotNetBar.eSplitterStyle (third-party DotNetBar): the look of an expandable splitter.
+namespace DevComponents.DotNetBar
+{
+    public enum eSplitterStyle
+    {
+        Default,
+        Office2007
+    }
+}

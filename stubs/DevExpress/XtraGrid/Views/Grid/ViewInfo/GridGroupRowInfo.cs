@@ -1,0 +1,17 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid.ViewInfo.GridGroupRowInfo (third-party DevExpress): a shown group row with
+// its text.
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public class GridGroupRowInfo : GridRowInfo
+    {
+        public GridGroupRowInfo(int rowHandle, System.Drawing.Rectangle bounds, string groupText)
+            : base(rowHandle, bounds)
+        {
+            GroupText = groupText;
+        }
+
+        public string GroupText { get; set; }
+
+        public override bool IsGroupRow => true;
+    }
+}

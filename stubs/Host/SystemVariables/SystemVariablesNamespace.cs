@@ -1,0 +1,7 @@
+// Stand-in for a host library namespace (namespace SystemVariables); the parts import the namespace.
+namespace SystemVariables
+{
+    internal static class SystemVariablesNamespace
+    {
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): how many of the errors found
+// are shown.
+namespace Vector.ValidationFramework
+{
+    public enum ValidationDisplayDepth
+    {
+        FirstError,
+        AllErrors
+    }
+}
