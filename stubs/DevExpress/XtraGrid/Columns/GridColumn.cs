@@ -114,7 +114,12 @@ namespace DevExpress.XtraGrid.Columns
         public int SortIndex { get; set; } = -1;
     
 
-        /// <summary>The column's position among the grouped columns; -1 when the rows are not grouped by it.</summary>
         public int GroupIndex { get; set; } = -1;
+        public System.Collections.Generic.List<GridSummaryItem> Summary { get; } = new System.Collections.Generic.List<GridSummaryItem>();
+
+        public string GetCaption()
+        {
+            return Caption;
+        }
     }
 }

@@ -337,6 +337,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             return e.RepositoryItem;
         }
 
+        public int TopRowIndex { get; set; }
+
+        public void MakeRowVisible(int rowHandle, bool invalidate)
+        {
+            MakeRowVisible(rowHandle);
+        }
+
+        public void ClearGrouping()
+        {
+            GroupCount = 0;
+        }
+
         public event DragObjectOverEventHandler DragObjectOver;
         public event RowAllowEventHandler GroupRowCollapsing;
         public event EventHandler EndGrouping;
@@ -348,19 +360,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>The indent of a group level (kept; the rows are not grouped here).</summary>
         public int LevelIndent { get; set; }
-
-        /// <summary>The first row shown at the top of the grid.</summary>
-        public int TopRowIndex
-        {
-            get { return GridControl != null ? Math.Max(0, GridControl.FirstDisplayedScrollingRowIndex) : 0; }
-            set
-            {
-                if (GridControl != null && value >= 0 && value < GridControl.RowCount)
-                {
-                    GridControl.FirstDisplayedScrollingRowIndex = value;
-                }
-            }
-        }
 
         public void RefreshRowCell(int rowHandle, GridColumn column)
         {
