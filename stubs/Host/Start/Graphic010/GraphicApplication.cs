@@ -1,0 +1,91 @@
+// Host stand-in for part 010: the application object the graphics window gets (options, help); it records the help
+// topics shown. Serializable, so a saved window layout carries it.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using JaldaNex;
+
+namespace HostStart.Graphic010
+{
+    [Serializable]
+    public class GraphicApplication : JaldaNex.IApplication
+    {
+        private readonly GraphicOptions mOptions = new GraphicOptions();
+
+        public List<uint> HelpTopics { get; } = new List<uint>();
+
+        public GraphicOptions GraphicOptions
+        {
+            get { return mOptions; }
+        }
+
+        public JaldaNex.Database.IDatabase Database
+        {
+            get { return null; }
+        }
+
+        public IOptions Options
+        {
+            get { return mOptions; }
+        }
+
+        public IConfiguration Configuration
+        {
+            get { return null; }
+        }
+
+        public IWriteWindow WriteWindow
+        {
+            get { return null; }
+        }
+
+        public IConfiguredEventFactory ConfiguredEventFactory
+        {
+            get { return null; }
+        }
+
+        public IMeasurement Measurement
+        {
+            get { return null; }
+        }
+
+        public void KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        public void KeyUp(object sender, KeyEventArgs e)
+        {
+        }
+
+        public void ShowHelp(uint helpId)
+        {
+            HelpTopics.Add(helpId);
+            Console.WriteLine("Help topic {0}", helpId);
+        }
+
+        public object GetSymbolSelectionDialog()
+        {
+            return null;
+        }
+
+        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        {
+            return null;
+        }
+
+        public IUtilityFunctions UtilityFunctions
+        {
+            get { return null; }
+        }
+
+        public bool IsMeasurementRunning
+        {
+            get { return false; }
+        }
+
+        public string CANoeSettingsFolder
+        {
+            get { return System.IO.Path.GetTempPath(); }
+        }
+    }
+}

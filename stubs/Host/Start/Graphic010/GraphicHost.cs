@@ -1,0 +1,459 @@
+// Host stand-in for part 010: the host side of the graphics window (its IGraphicControlProxy). It keeps the signals of
+// the window in memory, applies what the legend changes (name, colour, activity, offset, line and marker, axis,
+// removal, move, cut/copy/paste, drop), feeds the legend back through IGraphicControl, answers the context menu
+// states, opens the configuration dialog with the host's data and imports signal names from a text file (first line:
+// the names, separated by ';' or ',').
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using JaldaNex;
+using JaldaNex.DataExchange;
+using JaldaNex.Graphic;
+
+namespace HostStart.Graphic010
+{
+    public class GraphicHost : IGraphicControlProxy
+    {
+        private static readonly int[] sColors = { 0x0000FF, 0x008000, 0xFF0000, 0x800080, 0x008080, 0x000080 };
+
+        private readonly GraphicCommandService mCommandService;
+        private readonly List<LegendSignalInfoDataNet> mClipboard = new List<LegendSignalInfoDataNet>();
+        private List<int> mSelection = new List<int>();
+        private int mLastPage;
+        private int mAdded;
+
+        public GraphicHost()
+        {
+            mCommandService = new GraphicCommandService(this);
+        }
+
+        /// <summary>The window the host drives (set by Attach).</summary>
+        public IGraphicControl Control { get; private set; }
+
+        public List<LegendSignalInfoDataNet> Signals { get; } = new List<LegendSignalInfoDataNet>();
+
+        public List<LegendAxisDataNet> Axes { get; } = new List<LegendAxisDataNet>();
+
+        public GraphicCommandService CommandService
+        {
+            get { return mCommandService; }
+        }
+
+        /// <summary>The configuration the host keeps for the dialog.</summary>
+        public ConfigurationDataNet Configuration { get; private set; } = CreateConfiguration();
+
+        /// <summary>What the host was asked to do that it only records (font dialog, axis side, history, ...).</summary>
+        public List<string> Log { get; } = new List<string>();
+
+        /// <summary>The file the import dialog starts with, and the one it last imported.</summary>
+        public string ImportPath { get; set; } = "";
+
+        /// <summary>The import data the dialog handed back on OK.</summary>
+        public ImportDialogData LastImport { get; private set; }
+
+        public void Attach(IGraphicControl control)
+        {
+            Control = control;
+            control.GraphicControlProxy = this;
+        }
+
+        /// <summary>Adds a signal as the host's symbol dialog would.</summary>
+        public LegendSignalInfoDataNet AddSignal(string name, int axisId)
+        {
+            LegendSignalInfoDataNet signal = new LegendSignalInfoDataNet();
+            signal.mName = name;
+            signal.mFullName = name;
+            signal.mDetailedName = name;
+            signal.mUnit = "";
+            signal.mIsActive = true;
+            signal.mIsValid = true;
+            signal.mSignalColor = sColors[Signals.Count % sColors.Length];
+            signal.mAxisId = axisId;
+            signal.mY = Signals.Count;
+            signal.mYDefined = true;
+            signal.mMaxY = 10;
+            signal.mYAxisCaption = name;
+            Signals.Add(signal);
+            if (!Axes.Any(a => a.mAxisId == axisId))
+            {
+                Axes.Add(new LegendAxisDataNet { mAxisId = axisId, mAxisName = name, mAxisCaption = name, mAxisColor = signal.mSignalColor });
+            }
+            return signal;
+        }
+
+        /// <summary>Hands the current signals to the legend.</summary>
+        public void Push()
+        {
+            if (Control == null)
+            {
+                return;
+            }
+            LegendInfoDataNet info = new LegendInfoDataNet();
+            info.mSignalList = new List<LegendSignalInfoDataNet>(Signals);
+            info.mAxisList = new List<LegendAxisDataNet>(Axes);
+            info.mTimeInfo = new List<string> { "", "", "", "", "", "", "" };
+            info.mColumnVisible = new List<bool>();
+            info.mColumnWidth = new List<int>();
+            info.mColumnPosition = new List<int>();
+            info.mFontName = "Microsoft Sans Serif";
+            info.mFontSize = 8;
+            info.mSelectedIndex = mSelection.Count > 0 ? mSelection[0] : -1;
+            Control.SetLegendData(info, new List<int>(mSelection.Where(i => i < Signals.Count)), false);
+            (Control as ComponentWrapper)?.Control.Invalidate(true);
+        }
+
+        public void Import()
+        {
+            string path = ImportPath;
+            ImportDialogData data = new ImportDialogData();
+            if (Control.ShowImportDialog(ref path, data, "Text files (*.txt;*.csv)|*.txt;*.csv", 10))
+            {
+                ImportPath = path;
+                LastImport = data;
+                foreach (SignalMapping mapping in data.SignalMappings.Where(m => m.SelectedForImport))
+                {
+                    if (mapping.Action == ImportAction.Add)
+                    {
+                        AddSignal(data.ImportedSignals[mapping.ImportedIndex], Axes.Count);
+                    }
+                    else if (mapping.ExistingNewIndex >= 0 && mapping.ExistingNewIndex < Signals.Count)
+                    {
+                        Signals[mapping.ExistingNewIndex].mName = data.ImportedSignals[mapping.ImportedIndex];
+                    }
+                }
+                Push();
+            }
+        }
+
+        private static ConfigurationDataNet CreateConfiguration()
+        {
+            ConfigurationDataNet data = new ConfigurationDataNet();
+            data.mXAxisData.ReferenceDate = new JaldaNex.SharedUtilsNET.VAbsoluteTime(new DateTime(2020, 1, 1));
+            data.mXAxisData.Length = 10000000000L;
+            data.mXAxisData.Max = 10000000000L;
+            data.mXAxisData.ShiftPercentage = 50;
+            data.mOptimizationData.MinRefreshTime = 10;
+            data.mOptimizationData.MaxRefreshTime = 10000;
+            data.mOptimizationData.RefreshTime = 100;
+            data.mDiagramData.ToolTipMaxWidth = 100;
+            return data;
+        }
+
+        /// <summary>The signals as the configuration dialog groups them (one group per axis).</summary>
+        private void FillConfigurationGroups()
+        {
+            Configuration.mSignalsYAxisData.Groups.Clear();
+            Configuration.mXAxisModeData.Signals.Clear();
+            for (int i = 0; i < Signals.Count; i++)
+            {
+                SignalsGroupNet group = new SignalsGroupNet(true);
+                SignalNet signal = new SignalNet();
+                signal.OriginalIndex = i;
+                signal.Name = Signals[i].mName;
+                signal.Color = Signals[i].mSignalColor;
+                signal.Active = Signals[i].mIsActive;
+                signal.Max = 10;
+                signal.DefaultMax = 10;
+                signal.YAxisCaption = Signals[i].mYAxisCaption ?? "";
+                group.Name = signal.Name;
+                group.Color = signal.Color;
+                group.Max = 10;
+                group.DefaultMax = 10;
+                group.Signals.Add(signal);
+                Configuration.mSignalsYAxisData.Groups.Add(group);
+                Configuration.mXAxisModeData.Signals.Add(new SignalNet(signal));
+            }
+        }
+
+        #region IGraphicControlProxy
+
+        public object GetService(Type service)
+        {
+            return service == typeof(IGraphicCommandService) ? mCommandService : null;
+        }
+
+        public bool IsVarUsedInContextMenu()
+        {
+            return true;
+        }
+
+        public void ColumnVisibleChanged(int columnIndex)
+        {
+            Log.Add("ColumnVisibleChanged " + columnIndex);
+        }
+
+        public void SelectedIndexChanged(int displayListIndex)
+        {
+            mSelection = new List<int> { displayListIndex };
+        }
+
+        public void SelectedSymbolsChanged(ref List<int> symbolIndexList)
+        {
+            mSelection = new List<int>(symbolIndexList);
+        }
+
+        public void NameChanged(string name, int displayListIndex)
+        {
+            Signals[displayListIndex].mName = name;
+            Push();
+        }
+
+        public void XOffsetChanged(long xoffset, int displayListIndex)
+        {
+            Signals[displayListIndex].mXOffset = xoffset;
+        }
+
+        public void ActiveChanged(bool isActive, int displayListIndex)
+        {
+            Signals[displayListIndex].mIsActive = isActive;
+        }
+
+        public void SignalColorChanged(int Color, int displayListIndex)
+        {
+            Signals[displayListIndex].mSignalColor = Color;
+            Push();
+        }
+
+        public void RemoveSignals(ref List<int> symbolIndexList)
+        {
+            foreach (int index in symbolIndexList.OrderByDescending(i => i))
+            {
+                Signals.RemoveAt(index);
+            }
+            mSelection.Clear();
+            Push();
+        }
+
+        public void MoveSignals(ref List<int> symbolIndexList, ref List<LegendAxisDataNet> targetAxisIdList)
+        {
+            for (int i = 0; i < symbolIndexList.Count && i < targetAxisIdList.Count; i++)
+            {
+                LegendAxisDataNet axis = targetAxisIdList[i];
+                Signals[symbolIndexList[i]].mAxisId = axis.mAxisId;
+                if (!Axes.Any(a => a.mAxisId == axis.mAxisId))
+                {
+                    Axes.Add(axis);
+                }
+            }
+            Push();
+        }
+
+        public void AddSymbols(int symbolType)
+        {
+            mAdded++;
+            AddSignal("Signal" + mAdded, Axes.Count == 0 ? 0 : Axes.Max(a => a.mAxisId) + 1);
+            Log.Add("AddSymbols " + symbolType);
+            Push();
+        }
+
+        public void EditSymbol(int displayListIndex)
+        {
+            Log.Add("EditSymbol " + displayListIndex);
+        }
+
+        public void ChangeValue(int displayListIndex)
+        {
+            Log.Add("ChangeValue " + displayListIndex);
+        }
+
+        public void ConnectionTypeChanged(ref List<int> symbolIndexList, int connectionType)
+        {
+            foreach (int index in symbolIndexList)
+            {
+                Signals[index].mLineType = connectionType;
+            }
+            Push();
+        }
+
+        public void ToggleShowSamples()
+        {
+            Log.Add("ToggleShowSamples");
+        }
+
+        public void SampleTypeChanged(ref List<int> symbolIndexList, int sampleType)
+        {
+            foreach (int index in symbolIndexList)
+            {
+                Signals[index].mSampleType = sampleType;
+            }
+            Push();
+        }
+
+        public void DisplayTypeChanged(ref List<int> symbolIndexList, bool isRawDisplay)
+        {
+            foreach (int index in symbolIndexList)
+            {
+                Signals[index].mRawDisplay = isRawDisplay;
+            }
+            Push();
+        }
+
+        public void J1939IndicatorEnabledChanged(ref List<int> symbolIndexList, bool isEnabled)
+        {
+            foreach (int index in symbolIndexList)
+            {
+                Signals[index].mJ1939Enabled = isEnabled;
+            }
+        }
+
+        public void ToggleYAxisLeftRight(ref List<int> selectedIndexList)
+        {
+            Log.Add("ToggleYAxisLeftRight " + string.Join(",", selectedIndexList));
+        }
+
+        public void ChangeGraphicMode()
+        {
+            Log.Add("ChangeGraphicMode");
+        }
+
+        public void ShowConfigDialog()
+        {
+            FillConfigurationGroups();
+            if (Control.ShowConfigurationDialog(Configuration, ref mLastPage))
+            {
+                Log.Add("ConfigurationApplied");
+            }
+        }
+
+        public void SetLegendGridLayout(ref List<bool> columnVisible, ref List<int> columnPosition, ref List<int> columnWidth)
+        {
+            Log.Add("SetLegendGridLayout " + columnVisible.Count);
+        }
+
+        public void GetContextMenuInfoForSymbols(ref List<int> selectedIndexList, int selectedIndex, ref List<ContextMenuInfoNet> contextMenuInfoList, ref bool showSamples)
+        {
+            contextMenuInfoList = new List<ContextMenuInfoNet>();
+            for (int i = 0; i < 40; i++)
+            {
+                contextMenuInfoList.Add(new ContextMenuInfoNet { mIsVisible = true, mIsEnabled = true, mShowShortCut = true });
+            }
+        }
+
+        public int CopySymbols(ref List<int> selectedIndexList)
+        {
+            mClipboard.Clear();
+            foreach (int index in selectedIndexList)
+            {
+                mClipboard.Add(Signals[index]);
+            }
+            return mClipboard.Count;
+        }
+
+        public int CutSymbols(ref List<int> selectedIndexList)
+        {
+            int count = CopySymbols(ref selectedIndexList);
+            RemoveSignals(ref selectedIndexList);
+            return count;
+        }
+
+        public int PasteSymbols(int insertIndex)
+        {
+            int index = Math.Max(0, Math.Min(insertIndex, Signals.Count));
+            foreach (LegendSignalInfoDataNet signal in mClipboard)
+            {
+                LegendSignalInfoDataNet copy = AddSignal(signal.mName, signal.mAxisId);
+                copy.mSignalColor = signal.mSignalColor;
+                Signals.Remove(copy);
+                Signals.Insert(index++, copy);
+            }
+            Push();
+            return mClipboard.Count;
+        }
+
+        public void ShowFontDialog(int page)
+        {
+            Log.Add("ShowFontDialog " + page);
+        }
+
+        public void ShowDataHistory()
+        {
+            Log.Add("ShowDataHistory");
+        }
+
+        public void LoadSignalInformation(string filePath, ImportDialogData data)
+        {
+            string header = File.Exists(filePath) ? File.ReadLines(filePath).FirstOrDefault() ?? "" : "";
+            data.ImportedSignals.AddRange(header.Split(';', ',').Select(n => n.Trim()).Where(n => n.Length > 0));
+            data.ExistingSignals.AddRange(Signals.Select(s => s.mName));
+            Control.SetProgress(50);
+            Control.SetProgress(100);
+        }
+
+        public void StopLoadSignalInformation()
+        {
+            Log.Add("StopLoadSignalInformation");
+        }
+
+        public void DragList(ref List<int> indexList)
+        {
+            mSelection = new List<int>(indexList);
+            Log.Add("DragList " + string.Join(",", indexList));
+        }
+
+        /// <summary>
+        /// A drop of host symbols adds them as signals; a drop from this legend itself was a reordering.
+        /// </summary>
+        public void Drop(IDataObject netDataObject, bool rightMouseDrag)
+        {
+            ExchangeDataList list = netDataObject != null ? netDataObject.GetData("JaldaNex.DataExchange.List") as ExchangeDataList : null;
+            if (list != null)
+            {
+                foreach (SymbolSelectionItem item in list.Items)
+                {
+                    AddSignal(item.Name, Axes.Count);
+                }
+            }
+            Push();
+        }
+
+        public bool CanDrop(IDataObject netDataObject)
+        {
+            return netDataObject != null;
+        }
+
+        public bool IsOwnDraggedData()
+        {
+            return false;
+        }
+
+        public void LockUpdate()
+        {
+        }
+
+        public void UnlockUpdate()
+        {
+        }
+
+        public void GetAllShortenedSignalNames(IList<string> resultList, Graphics g, Font font, int maxWidth)
+        {
+            foreach (LegendSignalInfoDataNet signal in Signals)
+            {
+                resultList.Add(signal.mName);
+            }
+        }
+
+        public ContextMenuTarget GetContextMenuTarget(Point location)
+        {
+            return location.Y < 20 ? ContextMenuTarget.MarkerBar : ContextMenuTarget.GraphicControl;
+        }
+
+        public void GetContextMenuStates(List<ContextMenuItemState> states)
+        {
+            for (int i = 0; i < 60; i++)
+            {
+                states.Add(new ContextMenuItemState(true, true));
+            }
+        }
+
+        public void GetMarkerBarCommands(List<MarkerBarCommand> items)
+        {
+            items.Add(new MarkerBarCommand(GraphicCommandID.NewMarker, "NewMarker"));
+            items.Add(new MarkerBarCommand(GraphicCommandID.DeleteMarkers, "DeleteMarkers"));
+        }
+
+        #endregion
+    }
+}
