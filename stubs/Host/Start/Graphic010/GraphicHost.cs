@@ -139,6 +139,8 @@ namespace HostStart.Graphic010
             data.mOptimizationData.MaxRefreshTime = 10000;
             data.mOptimizationData.RefreshTime = 100;
             data.mDiagramData.ToolTipMaxWidth = 100;
+            data.mXAxisModeData.DeleteEveryXSeconds = 30;
+            data.mXAxisModeData.ShowLastXSeconds = 30;
             return data;
         }
 
@@ -378,6 +380,19 @@ namespace HostStart.Graphic010
             string header = File.Exists(filePath) ? File.ReadLines(filePath).FirstOrDefault() ?? "" : "";
             data.ImportedSignals.AddRange(header.Split(';', ',').Select(n => n.Trim()).Where(n => n.Length > 0));
             data.ExistingSignals.AddRange(Signals.Select(s => s.mName));
+            for (int i = 0; i < data.ImportedSignals.Count; i++)
+            {
+                int existing = data.ExistingSignals.IndexOf(data.ImportedSignals[i]);
+                data.UserDefinedSignals.Add(data.ImportedSignals[i]);
+                data.SignalMappings.Add(new SignalMapping
+                {
+                    SelectedForImport = true,
+                    ImportedIndex = i,
+                    Action = existing >= 0 ? ImportAction.Replace : ImportAction.Add,
+                    ExistingNewIndex = existing,
+                    Name = data.ImportedSignals[i]
+                });
+            }
             Control.SetProgress(50);
             Control.SetProgress(100);
         }

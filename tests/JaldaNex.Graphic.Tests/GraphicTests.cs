@@ -1,0 +1,283 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HostStart;
+using HostStart.Graphic010;
+using JaldaNex;
+using JaldaNex.DataExchange;
+using JaldaNex.Graphic;
+using JaldaNex.Graphic.ConfigurationDialog;
+using JaldaNex.SharedUtilsNET;
+using Vector.BufferNavigator;
+using Xunit;
+
+public class GraphicTests
+{
+    /// <summary>The window as the host stand-in opens it: component, host side, plot area, two signals.</summary>
+    private sealed class Harness : IDisposable
+    {
+        public readonly GraphicApplication App = new GraphicApplication();
+        public readonly GraphicHost Host = new GraphicHost();
+        public readonly ComponentWrapper Window;
+        public readonly Form Form = new Form();
+
+        public Harness()
+        {
+            Window = new ComponentWrapper(App);
+            Host.Attach(Window);
+            Host.AddSignal("EngineSpeed", 0);
+            Host.AddSignal("VehicleSpeed", 1);
+            Control control = Window.Control;
+            control.Dock = DockStyle.Fill;
+            Form.Controls.Add(control);
+            Window.AdviseNestedControl(new PlotControl(Host));
+            Form.Show();
+            Host.Push();
+            Application.DoEvents();
+        }
+
+        public GraphicView View
+        {
+            get { return (GraphicView)Window.Control; }
+        }
+
+        public LegendPanel Legend
+        {
+            get { return (LegendPanel)Get(View, "mLegendPanel"); }
+        }
+
+        public DevExpress.XtraGrid.Views.Grid.GridView LegendGrid
+        {
+            get { return (DevExpress.XtraGrid.Views.Grid.GridView)Get(Legend, "mGraphicLegendGridView"); }
+        }
+
+        public void Dispose()
+        {
+            Form.Close();
+            Window.Dispose();
+            Form.Dispose();
+        }
+    }
+
+    private static object Get(object target, string name)
+    {
+        for (Type type = target.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+                return field.GetValue(target);
+        }
+        throw new MissingMemberException(name);
+    }
+
+    private static object Call(object target, string name, params object[] args)
+    {
+        for (Type type = target.GetType(); type != null; type = type.BaseType)
+        {
+            MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
+                .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
+            if (method != null)
+                return method.Invoke(target, args);
+        }
+        throw new MissingMethodException(name);
+    }
+
+    /// <summary>Runs action on the first open form of type T once a modal loop is running.</summary>
+    private static void WhenShown<T>(Action<T> action) where T : Form
+    {
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += delegate
+        {
+            T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+            if (form != null && form.Visible)
+            {
+                timer.Stop();
+                timer.Dispose();
+                action(form);
+            }
+        };
+        timer.Start();
+    }
+
+    [Fact]
+    public void ToolbarButtonKeyAndIdleStateReachTheCommandService()
+    {
+        using (Harness h = new Harness())
+        {
+            var buttons = (Dictionary<GraphicCommandID, ToolStripItem>)Get(h.View, "mIDsAndButtons");
+            ToolStripButton pause = (ToolStripButton)buttons[GraphicCommandID.Pause];
+            pause.PerformClick();
+            Call(h.View, "OnIdle", null, EventArgs.Empty);
+
+            Message msg = new Message();
+            Call(h.View, "ProcessCmdKey", msg, Keys.Control | Keys.I);
+
+            Assert.Contains(GraphicCommandID.Pause, h.Host.CommandService.Invoked);
+            Assert.True(pause.Checked);
+            Assert.Equal(3, h.Host.Signals.Count);
+        }
+    }
+
+    [Fact]
+    public void AutoRepeatButtonRepeatsItsClickWhileHeld()
+    {
+        ToolStripAutoRepeatButton button = new ToolStripAutoRepeatButton();
+        int clicks = 0;
+        button.Click += delegate { clicks++; };
+        ToolStrip strip = new ToolStrip();
+        strip.Items.Add(button);
+        Call(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+        DateTime end = DateTime.Now.AddMilliseconds(1500);
+        while (DateTime.Now < end)
+        {
+            Application.DoEvents();
+        }
+        Call(button, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+        Assert.True(clicks > 1);
+    }
+
+    [Fact]
+    public void LegendMenuSetsStepsAndRemovesTheSelectedSignal()
+    {
+        using (Harness h = new Harness())
+        {
+            h.LegendGrid.ClearSelection();
+            h.LegendGrid.FocusedRowHandle = 1;
+            h.LegendGrid.SelectRow(1);
+            Call(h.Legend, "mMenuItemSteps_Click", null, EventArgs.Empty);
+            Assert.Equal(1, h.Host.Signals[1].mLineType);
+
+            Call(h.Legend, "mMenuItemRemove_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "EngineSpeed" }, h.Host.Signals.Select(s => s.mName));
+        }
+    }
+
+    [Fact]
+    public void CommonAxisPutsTheSelectedSignalsOnOneAxis()
+    {
+        using (Harness h = new Harness())
+        {
+            h.LegendGrid.SelectRows(0, 1);
+            WhenShown<AxisNameDialog>(dialog =>
+            {
+                dialog.AxisName = "Speeds";
+                dialog.DialogResult = DialogResult.OK;
+            });
+            Call(h.Legend, "mMenuItemCommonAxis_Click", null, EventArgs.Empty);
+            Assert.Equal(h.Host.Signals[0].mAxisId, h.Host.Signals[1].mAxisId);
+        }
+    }
+
+    [Fact]
+    public void SymbolsDroppedOnTheLegendAreAdded()
+    {
+        using (Harness h = new Harness())
+        {
+            ExchangeDataList list = new ExchangeDataList();
+            list.AddSymbolicData(new SymbolSelectionItem { Name = "Dropped" }, null);
+            DragAndDrop.DragDataList(list);
+            object grid = Get(h.Legend, "mGraphicLegendGridControl");
+            DragEventArgs e = new DragEventArgs(DragAndDrop.LastDragData, 0, 10, 10, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+            Call(h.Legend, "mGraphicLegendGridControl_DragEnter", grid, e);
+            Call(h.Legend, "mGraphicLegendGridControl_DragDrop", grid, e);
+            Assert.Equal(DragDropEffects.Copy, e.Effect);
+            Assert.Equal("Dropped", h.Host.Signals.Last().mName);
+        }
+    }
+
+    [Fact]
+    public void NavigatorMoveIsReportedAsNavigationCompleted()
+    {
+        using (Harness h = new Harness())
+        {
+            NavigationEventArgs reported = null;
+            h.Window.NavigationCompleted += (s, e) => reported = e;
+            h.Window.SetMainBufferTimeRange(new TimeRange(0, 20000000000L));
+            h.Window.SetViewBufferTimeRange(new TimeRange(5000000000L, 15000000000L));
+            object output = Get(h.View, "mGraphicOutputView");
+            NavigatorControl navigator = (NavigatorControl)Get(output, "mNavigatorControl");
+            navigator.Navigate(NavigationOption.NewestEvent, 20000000000L);
+            Assert.NotNull(reported);
+            Assert.Equal(NavigationTarget.MoveToNewest, reported.Target);
+            Assert.Equal(10000000000L, reported.TimeSpanNS);
+        }
+    }
+
+    [Fact]
+    public void ConfigurationDialogOpensEveryPageAndAppliesThem()
+    {
+        using (Harness h = new Harness())
+        {
+            int visited = 0;
+            WhenShown<ConfigDialog>(dialog =>
+            {
+                for (int i = 0; i < 7; i++)
+                {
+                    dialog.SelectPage(true);
+                    Application.DoEvents();
+                    visited++;
+                }
+                ((Button)Get(dialog, "mOK")).PerformClick();
+            });
+            h.Host.ShowConfigDialog();
+            Assert.Equal(7, visited);
+            Assert.Contains("ConfigurationApplied", h.Host.Log);
+        }
+    }
+
+    [Fact]
+    public void ImportReadsTheSignalNamesOfTheFile()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "graphic010-import.csv");
+        File.WriteAllText(file, "Time;Current;Voltage\n0;1;2\n");
+        using (Harness h = new Harness())
+        {
+            h.Host.ImportPath = file;
+            WhenShown<ImportDialog>(dialog =>
+            {
+                Call(dialog, "LoadData");
+                ((Button)Get(dialog, "mOKButton")).PerformClick();
+            });
+            h.Host.Import();
+            Assert.Equal(new[] { "Time", "Current", "Voltage" }, h.Host.LastImport.ImportedSignals);
+            Assert.Contains("Voltage", h.Host.Signals.Select(s => s.mName));
+        }
+    }
+
+    [Fact]
+    public void SavedLayoutLoadsWithTheWindowAndHelpGoesToTheHost()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Window.LegendPosition = Position.Right;
+            h.Window.NavigatorVisible = false;
+            MemoryStream stream = new MemoryStream();
+            ConfigurationSerializer.Save(h.Window, stream);
+            stream.Position = 0;
+            ComponentWrapper loaded = (ComponentWrapper)ConfigurationSerializer.Load(stream);
+            Assert.Equal(Position.Right, loaded.LegendPosition);
+            Assert.False(loaded.NavigatorVisible);
+
+            Call(h.Window, "ShowHelp", 277u);
+            Assert.Equal(new uint[] { 277 }, h.App.HelpTopics);
+        }
+    }
+
+    [Fact]
+    public void XAxisTimesAreParsedInEachDisplayMode()
+    {
+        long value = 0;
+        VString text = new VString("1.5");
+        VAbsoluteTime reference = new VAbsoluteTime(new DateTime(2020, 1, 1));
+        Assert.True(VXAxisScalingStrategyFactory.CreateTextFormatter(XAxisMode.eSeconds).ParseDialogDifferenceTimeString(ref value, ref text));
+        Assert.Equal(1500000000L, value);
+        text = new VString("00:00:02.000000");
+        Assert.True(VXAxisScalingStrategyFactory.CreateTextFormatter(XAxisMode.eAbsoluteTime).ParseDialogTimeString(ref value, ref text, 2020, 1, 1, ref reference));
+        Assert.Equal(2000000000L, value);
+        text = new VString("abc");
+        Assert.False(VXAxisScalingStrategyFactory.CreateTextFormatter(XAxisMode.eLongTime).ParseDialogDifferenceTimeString(ref value, ref text));
+    }
+}
