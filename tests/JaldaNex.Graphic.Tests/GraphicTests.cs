@@ -280,4 +280,51 @@ public class GraphicTests
         text = new VString("abc");
         Assert.False(VXAxisScalingStrategyFactory.CreateTextFormatter(XAxisMode.eLongTime).ParseDialogDifferenceTimeString(ref value, ref text));
     }
+
+    [Fact]
+    public void ColourPickerOfTheDiagramPageSetsTheGridColour()
+    {
+        using (Harness h = new Harness())
+        {
+            System.Drawing.Color before = System.Drawing.Color.Empty, after = System.Drawing.Color.Empty;
+            WhenShown<ConfigDialog>(dialog =>
+            {
+                for (int i = 0; i < 4; i++)
+                {
+                    dialog.SelectPage(true);
+                }
+                DiagramPage page = FindAll(dialog).OfType<DiagramPage>().First();
+                Button colorButton = (Button)Get(page, "mBtnColor");
+                before = (System.Drawing.Color)colorButton.GetType().GetProperty("SelectedColor").GetValue(colorButton);
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    Form picker = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != dialog && f != h.Form && f.Visible);
+                    if (picker != null)
+                    {
+                        timer.Stop();
+                        picker.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                Call(page, "mBtnColor_Click", null, EventArgs.Empty);
+                after = (System.Drawing.Color)colorButton.GetType().GetProperty("SelectedColor").GetValue(colorButton);
+                ((Button)Get(dialog, "mOK")).PerformClick();
+            });
+            h.Host.ShowConfigDialog();
+            Assert.NotEqual(before, after);
+        }
+    }
+
+    private static IEnumerable<Control> FindAll(Control parent)
+    {
+        foreach (Control child in parent.Controls)
+        {
+            yield return child;
+            foreach (Control grandChild in FindAll(child))
+            {
+                yield return grandChild;
+            }
+        }
+    }
 }

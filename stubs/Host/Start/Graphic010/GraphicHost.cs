@@ -139,6 +139,9 @@ namespace HostStart.Graphic010
             data.mOptimizationData.MaxRefreshTime = 10000;
             data.mOptimizationData.RefreshTime = 100;
             data.mDiagramData.ToolTipMaxWidth = 100;
+            data.mDiagramData.IsBackgroundWhite = true;
+            data.mDiagramData.WhiteGridColor = 0xB2B2B2;
+            data.mDiagramData.BlackGridColor = 0x008000;
             data.mXAxisModeData.DeleteEveryXSeconds = 30;
             data.mXAxisModeData.ShowLastXSeconds = 30;
             return data;
