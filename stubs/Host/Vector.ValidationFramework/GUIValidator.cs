@@ -17,6 +17,21 @@ namespace Vector.ValidationFramework
 
         public GridValidation Grid { get; private set; }
 
+        private TreeListValidation mTreeList;
+
+        /// <summary>
+        /// The validation of tree list cells.
+        /// </summary>
+        public TreeListValidation TreeList
+        {
+            get { return mTreeList ?? (mTreeList = new TreeListValidation(ResultCollector)); }
+        }
+
+        public void Dispose()
+        {
+            ResultCollector.Reset();
+        }
+
         private ControlValidation mControl;
         private GroupValidation mGroups;
 

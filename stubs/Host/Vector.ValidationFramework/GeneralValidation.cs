@@ -58,5 +58,13 @@ namespace Vector.ValidationFramework
         {
             return HasErrors((ValidationErrorClass)errorClass);
         }
+
+        /// <summary>
+        /// True when an error is kept for the model element (object and column handle).
+        /// </summary>
+        public bool HasErrors(object dataObject, int columnHandle)
+        {
+            return mResultCollector.GetErrorText(dataObject, columnHandle) != null;
+        }
     }
 }

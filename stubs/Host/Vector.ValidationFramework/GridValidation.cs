@@ -42,6 +42,11 @@ namespace Vector.ValidationFramework
             }
         }
 
+        /// <summary>
+        /// Whether the active editor shows the error icon of its cell.
+        /// </summary>
+        public bool ShowErrorIconInActiveEditor { get; set; }
+
         public void ResetMapping()
         {
             mMappings.Clear();

@@ -8,7 +8,7 @@ using Vector.CommonUtilities;
 
 namespace Vector.ValidationFramework
 {
-    public class ResultCollector
+    public class ResultCollector : IModelValidationResultCollector
     {
         private readonly Dictionary<Tuple<ValidationErrorClass, object, string>, string> mErrors = new Dictionary<Tuple<ValidationErrorClass, object, string>, string>();
 
@@ -31,7 +31,34 @@ namespace Vector.ValidationFramework
         internal void Reset()
         {
             mErrors.Clear();
+            mHandleErrors.Clear();
             mControlErrors.Clear();
+        }
+
+        private readonly Dictionary<Tuple<uint, object, int>, string> mHandleErrors = new Dictionary<Tuple<uint, object, int>, string>();
+
+        /// <summary>
+        /// Keeps the error text of a model element (object and column handle) for an error class given by number.
+        /// </summary>
+        public void SetErrorText(uint errorClass, object dataObject, int columnHandle, string errorText)
+        {
+            mHandleErrors[Tuple.Create(errorClass, dataObject, columnHandle)] = errorText;
+            mErrors[Tuple.Create((ValidationErrorClass)errorClass, dataObject, columnHandle.ToString())] = errorText;
+        }
+
+        /// <summary>
+        /// The first error text kept for the model element, null when there is none.
+        /// </summary>
+        internal string GetErrorText(object dataObject, int columnHandle)
+        {
+            foreach (KeyValuePair<Tuple<uint, object, int>, string> error in mHandleErrors)
+            {
+                if (Equals(error.Key.Item2, dataObject) && error.Key.Item3 == columnHandle)
+                {
+                    return error.Value;
+                }
+            }
+            return null;
         }
 
         private readonly Dictionary<System.Windows.Forms.Control, string> mControlErrors = new Dictionary<System.Windows.Forms.Control, string>();
@@ -42,14 +69,6 @@ namespace Vector.ValidationFramework
         internal Dictionary<System.Windows.Forms.Control, string> ControlErrors
         {
             get { return mControlErrors; }
-        }
-
-        /// <summary>
-        /// The error class given as its number (callers that keep the classes as numbers); the handle names the input.
-        /// </summary>
-        public void SetErrorText(uint errorClass, object dataObject, int handle, string errorText)
-        {
-            mErrors[Tuple.Create((ValidationErrorClass)errorClass, dataObject, handle.ToString())] = errorText;
         }
 
         public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText)

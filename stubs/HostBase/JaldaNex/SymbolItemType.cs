@@ -45,5 +45,11 @@ namespace JaldaNex
         SomeIPServiceParameter = 112,
         MessageFrame = Message,
         ECU = Node,
+        DatabaseMessage = Message,
+        DatabaseNode = Node,
+        DatabasePdu = PDU,
+        Symbol_FlexRay_PDU = PDU,
+        Symbol_FlexRay_EcuInst = Node,
+        ItemType_Signal = Signal,
     }
 }

@@ -87,5 +87,17 @@ namespace HostStart.Graphic010
         {
             get { return System.IO.Path.GetTempPath(); }
         }
+
+        public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
+
+        public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
+
+        public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
+
+        public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
+
+        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
+
+        public bool IsCANalyzerFun { get { return false; } }
     }
 }

@@ -33,5 +33,11 @@ namespace HostStart.Graphic010
         {
             get { return true; }
         }
+
+        public bool ResetSignalsOnMeasurementStart { get; set; }
+
+        public bool ResetEnvVarsOnMeasurementStart { get; set; }
+
+        public bool ResetSysVarsOnMeasurementStart { get; set; }
     }
 }
