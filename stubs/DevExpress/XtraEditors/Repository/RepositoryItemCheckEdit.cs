@@ -26,5 +26,7 @@ namespace DevExpress.XtraEditors.Repository
         public object ValueUnchecked { get; set; } = false;
 
         public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
+
+        public bool AutoWidth { get; set; }
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventArgs (third-party DevExpress): asks the text shown for a cell value.
+// Stand-in for DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventArgs (third-party DevExpress): the text a
+// cell shows for its value.
 using System;
 using DevExpress.XtraGrid.Columns;
 
@@ -6,15 +7,20 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public class CustomColumnDisplayTextEventArgs : EventArgs
     {
-        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText)
+        public CustomColumnDisplayTextEventArgs(int rowHandle, GridColumn column, object value, string displayText, int listSourceRowIndex)
         {
+            RowHandle = rowHandle;
             Column = column;
             Value = value;
             DisplayText = displayText;
+            ListSourceRowIndex = listSourceRowIndex;
         }
 
-        public GridColumn Column { get; private set; }
-        public object Value { get; private set; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public object Value { get; }
         public string DisplayText { get; set; }
+        public int ListSourceRowIndex { get; }
+        public bool IsForGroupRow => false;
     }
 }
