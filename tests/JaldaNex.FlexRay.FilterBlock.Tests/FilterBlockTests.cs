@@ -1,0 +1,278 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Views.Grid;
+using HostStart.Parts;
+using JaldaNex.DataExchange;
+using JaldaNex.FlexRay.FilterBlock;
+using JaldaNex.FlexRay.FilterBlock.Controls;
+using Xunit;
+using static Harness;
+
+public class FilterBlockTests
+{
+    private static object Only(IList list)
+    {
+        Assert.Single(list);
+        return list[0];
+    }
+
+    [Fact]
+    public void ToggleAndMode_SetTheHook()
+    {
+        using (Harness h = new Harness())
+        {
+            ToolStripButton toggle = (ToolStripButton)Get(h.Main, "mToolStripButtonToggle");
+            toggle.Checked = false;
+            toggle.PerformClick();
+            Assert.True(h.Hook.BlockEnabled);
+            Assert.Equal(toggle.Checked, h.Hook.Activated);
+
+            ToolStripComboBoxEx mode = (ToolStripComboBoxEx)Get(h.Main, "mToolStripComboBoxFilterType");
+            mode.ComboBoxExControl.SelectedIndex = 1;
+            Assert.Equal(OperationMode.BlockFilter, Get(h.Configuration, "FilterMode"));
+            Assert.False(h.Hook.BlockUnconfigured);
+            mode.ComboBoxExControl.SelectedIndex = 0;
+            Assert.True(h.Hook.BlockUnconfigured);
+        }
+    }
+
+    [Fact]
+    public void AddFromDatabase_FramePduAndEcu()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.SymbolPicks.Add("BrakeStatus");
+            h.Run("mFrameFilterControl", "mCommandAddFromDatabase");
+            object frame = Only(h.Filters("FrameFilters"));
+            Assert.Equal("BrakeStatus", Get(frame, "Name"));
+            Assert.Equal(12, Get(frame, "SlotID1"));
+            Assert.Equal("Brake", Get(frame, "SendNode"));
+
+            h.App.SymbolPicks.Clear();
+            h.App.SymbolPicks.Add("EngineStatus");
+            h.Run("mPDUFilterControl", "mCommandAddFromDatabase");
+            Assert.Equal(new[] { "EngineSpeed", "EngineTemp" }, h.Filters("PDUFilters").Cast<object>().Select(p => (string)Get(p, "Name")));
+
+            h.App.SymbolPicks.Clear();
+            h.App.SymbolPicks.Add("Gateway");
+            h.Run("mECUFilterControl", "mCommandAddFromDatabase");
+            Assert.Equal("Gateway", Get(Only(h.Filters("ECUFilters")), "Name"));
+            Assert.Contains(Get(frame, "ConfigEvent"), h.Hook.Checker.Events);
+        }
+    }
+
+    [Fact]
+    public void RawFrameAndSlotRangeDialogs_AddFilters()
+    {
+        using (Harness h = new Harness())
+        {
+            OnDialog<AddRawFrameFilterWindow>(form =>
+            {
+                ((TextBox)Get(form, "mTextBoxSlotID")).Text = "7";
+                ((TextBox)Get(form, "mTextBoxBaseCycle")).Text = "6";
+                ((ComboBox)Get(form, "mComboBoxCycleRepetition")).Text = "4";
+                ((Button)Get(form, "mButtonOK")).PerformClick();
+            });
+            h.Run("mFrameFilterControl", "mCommandAddRawFrameFilter");
+            object raw = Only(h.Filters("FrameFilters"));
+            Assert.Equal(7, Get(raw, "SlotID1"));
+            Assert.Equal(2, Get(raw, "BaseCycle"));
+            Assert.Equal(4, Get(raw, "CycleRepetition"));
+            Assert.False((bool)Get(raw, "HasDBConnection"));
+
+            OnDialog<AddSlotRangeFilterWindow>(form =>
+            {
+                ((TextBox)Get(form, "mTextBoxSlotID1")).Text = "3";
+                ((TextBox)Get(form, "mTextBoxSlotID2")).Text = "9";
+                ((Button)Get(form, "mButtonOK")).PerformClick();
+            });
+            h.Run("mFrameFilterControl", "mCommandAddSlotRangeFilter");
+            object range = h.Filters("FrameFilters")[1];
+            Assert.Equal(3, Get(range, "SlotID1"));
+            Assert.Equal(9, Get(range, "SlotID2"));
+        }
+    }
+
+    [Fact]
+    public void SlotButton_EditsTheRawFrame()
+    {
+        using (Harness h = new Harness())
+        {
+            Call(h.Model, "CreateRawFrameFilter", 4, 0, 1, 1, 1);
+            Control view = h.View("mFrameFilterControl");
+            GridView grid = (GridView)Get(view, "mGridViewFrames");
+            grid.FocusedRowHandle = 0;
+            grid.SelectRow(0);
+            OnDialog<AddRawFrameFilterWindow>(form =>
+            {
+                Assert.Equal("4", ((TextBox)Get(form, "mTextBoxSlotID")).Text);
+                ((TextBox)Get(form, "mTextBoxSlotID")).Text = "21";
+                ((Button)Get(form, "mButtonOK")).PerformClick();
+            });
+            Call(view, "mInPlaceEditSlots_ButtonClick", null, new ButtonPressedEventArgs(new EditorButton()));
+            Assert.Equal(21, Get(Only(h.Filters("FrameFilters")), "SlotID1"));
+        }
+    }
+
+    [Fact]
+    public void UpdateBitCommands_SetTheCondition()
+    {
+        using (Harness h = new Harness())
+        {
+            Call(h.Model, "CreatePDUFilter", 103, h.App.NetworkName, h.App.NetworkName);
+            h.Run("mPDUFilterControl", "mCmdSelectAll");
+            h.Run("mPDUFilterControl", "mCommandSetUBit_1");
+            object pdu = Only(h.Filters("PDUFilters"));
+            Assert.Equal("1", Get(pdu, "UpdateBit"));
+            h.Run("mPDUFilterControl", "mCommandSetUBit_Ignore");
+            Assert.Equal("*", Get(pdu, "UpdateBit"));
+        }
+    }
+
+    [Fact]
+    public void DragAndDrop_FramesInAndOut()
+    {
+        using (Harness h = new Harness())
+        {
+            ExchangeDataList list = new ExchangeDataList();
+            list.AddSymbolicData(new JaldaNex.SymbolSelectionItem
+            {
+                BusType = JaldaNex.BusType.FlexRay, ItemType = JaldaNex.SymbolItemType.Signal, MessageName = "GatewayDiag",
+                ID = 45 | (2 << 22) | (2 << 24), DatabaseName = h.App.NetworkName, NetworkName = h.App.NetworkName
+            }, null);
+            DragAndDrop.DragDataList(list);
+            DataObject data = DragAndDrop.LastDragData;
+            Control view = h.View("mFrameFilterControl");
+            DragEventArgs e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+            Call(view, "mGridControlFrames_DragOver", null, e);
+            Assert.Equal(DragDropEffects.Copy, e.Effect);
+            Call(view, "mGridControlFrames_DragDrop", null, e);
+            object frame = Only(h.Filters("FrameFilters"));
+            Assert.Equal("GatewayDiag", Get(frame, "Name"));
+
+            Call(Get(Get(h.Block, "mComponent"), "DataExchangeServer"), "DragFrameData",
+                Call(h.Model, "GetDynamicFilters"), Get(h.Block, "mComponent"));
+            JaldaNex.SymbolSelectionItem dragged = ((ExchangeDataList)DragAndDrop.LastDragData.GetData("JaldaNex.DataExchange.List")).Items.Single();
+            Assert.Equal("GatewayDiag", dragged.MessageName);
+            Assert.Equal(45 | (2 << 22) | (2 << 24), dragged.ID);
+        }
+    }
+
+    [Fact]
+    public void FrameRows_EnableCopyPasteGroupAndDelete()
+    {
+        using (Harness h = new Harness())
+        {
+            Call(h.Model, "CreateRawFrameFilter", 4, 0, 1, 1, 1);
+            h.Run("mFrameFilterControl", "mCmdSelectAll");
+            h.Run("mFrameFilterControl", "mCmdDeactivate");
+            object frame = Only(h.Filters("FrameFilters"));
+            Assert.False((bool)Get(frame, "Enabled"));
+            Assert.DoesNotContain(Get(frame, "ConfigEvent"), h.Hook.Checker.Events);
+
+            h.Run("mFrameFilterControl", "mCmdCopy");
+            h.Run("mFrameFilterControl", "mCmdPaste");
+            Assert.Equal(2, h.Filters("FrameFilters").Count);
+            Assert.Equal(4, Get(h.Filters("FrameFilters")[1], "SlotID1"));
+
+            h.Run("mFrameFilterControl", "mCommandGroupChannelAndMask");
+            Assert.Equal(2, Get(Get(h.View("mFrameFilterControl"), "mConfig"), "GroupIndex"));
+            Assert.Equal(1, ((DevExpress.XtraGrid.Columns.GridColumn)Get(h.View("mFrameFilterControl"), "colChannelMask")).GroupIndex);
+
+            h.Run("mFrameFilterControl", "mCmdSelectAll");
+            OnDialog<Form>(box =>
+            {
+                box.DialogResult = DialogResult.Yes;
+            });
+            h.Run("mFrameFilterControl", "mDeleteSelectedFilters");
+            Assert.Empty(h.Filters("FrameFilters"));
+        }
+    }
+
+    [Fact]
+    public void PropertyGrid_EditsTheSelectedFrame()
+    {
+        using (Harness h = new Harness())
+        {
+            Call(h.Model, "CreateRawFrameFilter", 4, 0, 8, 1, 1);
+            Control view = h.View("mFrameFilterControl");
+            GridView grid = (GridView)Get(view, "mGridViewFrames");
+            grid.FocusedRowHandle = 0;
+            grid.SelectRow(0);
+            Call(view, "UpdatePropertiesViewSelectedItem");
+            IList properties = (IList)((DevExpress.XtraGrid.GridControl)Get(view, "mGridControlFrameProperties")).DataSource;
+            object baseCycle = properties.Cast<object>().Single(p => p.GetType().Name == "FrameFilterPropertyBaseCycle");
+            Set(baseCycle, "Value", "5");
+            object frame = Only(h.Filters("FrameFilters"));
+            Assert.Equal(5, Get(frame, "BaseCycle"));
+            Set(baseCycle, "Value", "70");
+            Assert.Equal(5, Get(frame, "BaseCycle"));
+        }
+    }
+
+    [Fact]
+    public void EventFilters_OnOffAndIgnored()
+    {
+        using (Harness h = new Harness())
+        {
+            IList events = h.Filters("EventFilters");
+            Assert.Equal(4, events.Count);
+            h.Run("mEventFilterControl", "mCmdSelectAll");
+            h.Run("mEventFilterControl", "mCmdActivate");
+            Assert.All(events.Cast<object>(), e => Assert.Contains(Get(e, "ConfigEvent"), h.Hook.Checker.Events));
+            h.Run("mEventFilterControl", "mCmdDeactivateAll");
+            Assert.All(events.Cast<object>(), e => Assert.DoesNotContain(Get(e, "ConfigEvent"), h.Hook.Checker.Events));
+            h.Run("mEventFilterControl", "mCmdIgnoreAll");
+            // In pass mode an ignored bus event passes.
+            Assert.All(events.Cast<object>(), e => Assert.Equal("Ignored", Get(Get(e, "Enabled"), "Value").ToString()));
+            Assert.All(events.Cast<object>(), e => Assert.Contains(Get(e, "ConfigEvent"), h.Hook.Checker.Events));
+        }
+    }
+
+    [Fact]
+    public void SavedBlock_LoadsWithFiltersAndSettings()
+    {
+        using (Harness h = new Harness())
+        {
+            Call(h.Model, "CreateSlotRangeFilter", 3, 9, 0, 1, 3, 2);
+            Call(h.Model, "CreateECUFilter", "Brake", h.App.NetworkName, h.App.NetworkName);
+            ((ToolStripComboBoxEx)Get(h.Main, "mToolStripComboBoxFilterType")).ComboBoxExControl.SelectedIndex = 1;
+            h.Run("mEventFilterControl", "mCmdIgnoreAll");
+
+            ApplicationProxy loaded = Part009.SaveAndLoad(h.Block, h.App);
+            h.Block.Dispose();
+            h.Block = loaded;
+            object range = Only(h.Filters("FrameFilters"));
+            Assert.Equal(9, Get(range, "SlotID2"));
+            Assert.Equal(2, Get(range, "Channel"));
+            Assert.Equal("Brake", Get(Only(h.Filters("ECUFilters")), "Name"));
+            Assert.Equal(OperationMode.BlockFilter, Get(h.Configuration, "FilterMode"));
+            Assert.Equal("Ignored", Get(Get(h.Filters("EventFilters")[0], "Enabled"), "Value").ToString());
+        }
+    }
+
+    [Fact]
+    public void OverviewHelpAndChipConfiguration()
+    {
+        using (Harness h = new Harness())
+        {
+            ToolStripMenuItem overview = (ToolStripMenuItem)Get(h.Main, "mMenuButtonOverview");
+            overview.Checked = false;
+            overview.PerformClick();
+            Assert.Equal(overview.Checked, Get(h.Configuration, "OverviewVisible"));
+
+            Assert.True(h.Block.HelpRequested());
+            Assert.Equal(27221u, h.App.HelpTopics.Last());
+
+            // Slot 45 lies beyond the 30 static slots of the cluster: a dynamic frame.
+            Call(h.Model, "CreateRawFrameFilter", 45, 0, 1, 1, 1);
+            object frame = Only(h.Filters("FrameFilters"));
+            Assert.Equal("Dynamic", Get(frame, "Schedule").ToString());
+            h.App.RaiseChipCfgChanged();
+            Assert.Equal("Dynamic", Get(frame, "Schedule").ToString());
+        }
+    }
+}
