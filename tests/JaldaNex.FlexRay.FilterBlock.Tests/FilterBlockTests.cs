@@ -273,6 +273,12 @@ public class FilterBlockTests
             Assert.Equal("Dynamic", Get(frame, "Schedule").ToString());
             h.App.RaiseChipCfgChanged();
             Assert.Equal("Dynamic", Get(frame, "Schedule").ToString());
+
+            Call(h.Model, "CreatePDUFilter", 104, h.App.NetworkName, h.App.NetworkName);
+            object pdu = Only(h.Filters("PDUFilters"));
+            ((HostStart.Lin.HostDatabase)h.App.Database).RaiseDatabaseChanged();
+            Assert.Equal("DiagRequest", Get(pdu, "Name"));
+            Assert.Equal("Gateway", Get(pdu, "SendNode"));
         }
     }
 }
