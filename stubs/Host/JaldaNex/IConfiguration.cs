@@ -31,6 +31,10 @@ namespace JaldaNex
         event EventHandler ConfigurationOpened;
 
         string GetNetworkName(ApplicationChannel channel);
+        /// <summary>
+        /// The bus types of the configuration's channels.
+        /// </summary>
+        System.Collections.Generic.IList<BusType> Buses { get; }
 
         /// <summary>
         /// True where the channel's network is a PDU network (frames carry PDUs).

@@ -18,6 +18,10 @@ namespace JaldaNex
 
         IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask);
 
+        /// <summary>
+        /// Creates the configured object (signal, variable, frame, ...) of a symbol, null when the symbol is unknown.
+        /// </summary>
+        IConfiguredEvent Create(SymbolSelectionItem symbolicData);
         IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName);
 
         IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, uint channel);

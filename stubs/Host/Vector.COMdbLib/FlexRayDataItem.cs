@@ -45,6 +45,16 @@ namespace Vector.COMdbLib
             get { return new IAbsolutelyScheduledTiming[] { this }; }
         }
 
+        ICollection<string> IFrameOrPDU.TxNodes
+        {
+            get { return Senders.ConvertAll(n => n.Name); }
+        }
+
+        IEnumerable<IMappedSignal> IFrameOrPDU.MappedSignals
+        {
+            get { return new IMappedSignal[0]; }
+        }
+
         /// <summary>
         /// A PDU placed in a frame.
         /// </summary>

@@ -31,6 +31,12 @@ namespace JaldaNex
         bsMostLight = BusType_MOST,
         bsMostLight150 = 14,
         BUS_CAN = CAN,
+
+        bsCAN = CAN,
+        bsFlexRay = FlexRay,
+        bsLIN = LIN,
+        bsEthernet = Ethernet,
+        Bus_AFDXLine = 16,
         BUS_FLEXRAY = FlexRay,
         BusType_FlexRay = FlexRay,
         btFlexray = FlexRay,

@@ -46,6 +46,14 @@ namespace HostStart.Afdx006
             return null;
         }
 
+        /// <summary>
+        /// No configured objects of symbols here.
+        /// </summary>
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            return null;
+        }
+
         // The FlexRay configured events are made by part 009's stand-in factory; the AFDX host has none.
         public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName)
         {

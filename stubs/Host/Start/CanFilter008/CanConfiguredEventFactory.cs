@@ -47,6 +47,14 @@ namespace HostStart.CanFilter008
             return null;
         }
 
+        /// <summary>
+        /// No configured objects of symbols here.
+        /// </summary>
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            return null;
+        }
+
         // The FlexRay configured events are made by part 009's stand-in factory; the CAN host has none.
         public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName)
         {

@@ -74,5 +74,10 @@ namespace HostStart.FlexRay009
                 ChannelConfigurationChanged(this, EventArgs.Empty);
             }
         }
+
+        /// <summary>
+        /// The bus types of the channels.
+        /// </summary>
+        public System.Collections.Generic.IList<BusType> Buses { get { return new System.Collections.Generic.List<BusType>(); } }
     }
 }

@@ -145,5 +145,13 @@ namespace HostStart.FlexRay009
         {
             return null;
         }
+
+        /// <summary>
+        /// No configured objects of symbols here.
+        /// </summary>
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            return null;
+        }
     }
 }
