@@ -37,11 +37,11 @@ namespace Vector.COMdbLib
         }
 
         /// <summary>
-        /// The cluster of the file, or null where the file is no FlexRay database; a file is read once.
+        /// The cluster of the file, or null where the file is no FlexRay database (XML); a file is read once.
         /// </summary>
         public static FlexRayClusterData Open(string path, string name)
         {
-            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+            if (string.IsNullOrEmpty(path) || !File.Exists(path) || !path.EndsWith(".xml", StringComparison.OrdinalIgnoreCase))
             {
                 return null;
             }
