@@ -16,6 +16,8 @@ namespace HostStart.FlexRay009
             ServiceType = -1;
             SingleSlot = true;
             CycleRepetition = 1;
+            // A new filter does not care about the header flags ("*").
+            NullframeFlag = SyncFlag = StartupFlag = PPFlag = -1;
         }
 
         public int SlotID

@@ -11,6 +11,7 @@ namespace HostStart.FlexRay009
             : base(kind)
         {
             ServiceType = -1;
+            UpdateBit = -1;
         }
 
         public int UpdateBit { get; set; }
