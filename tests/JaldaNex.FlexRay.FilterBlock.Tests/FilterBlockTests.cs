@@ -158,7 +158,31 @@ public class FilterBlockTests
             JaldaNex.SymbolSelectionItem dragged = ((ExchangeDataList)DragAndDrop.LastDragData.GetData("JaldaNex.DataExchange.List")).Items.Single();
             Assert.Equal("GatewayDiag", dragged.MessageName);
             Assert.Equal(45 | (2 << 22) | (2 << 24), dragged.ID);
+
+            // PDUs and ECUs dropped from the host's symbol lists.
+            Drop(h, "mPDUFilterControl", "mGridControlPDUs", new JaldaNex.SymbolSelectionItem
+            {
+                BusType = JaldaNex.BusType.FlexRay, ItemType = JaldaNex.SymbolItemType.PDU, ID = 102,
+                DatabaseName = h.App.NetworkName, NetworkName = h.App.NetworkName
+            });
+            Assert.Equal("EngineTemp", Get(Only(h.Filters("PDUFilters")), "Name"));
+            Drop(h, "mECUFilterControl", "mGridControlECUs", new JaldaNex.SymbolSelectionItem
+            {
+                BusType = JaldaNex.BusType.FlexRay, ItemType = JaldaNex.SymbolItemType.Node, Name = "Brake",
+                DatabaseName = h.App.NetworkName, NetworkName = h.App.NetworkName
+            });
+            Assert.Equal("Brake", Get(Only(h.Filters("ECUFilters")), "Name"));
         }
+    }
+
+    private static void Drop(Harness h, string view, string grid, JaldaNex.SymbolSelectionItem item)
+    {
+        ExchangeDataList list = new ExchangeDataList();
+        list.AddSymbolicData(item, null);
+        DragAndDrop.DragDataList(list);
+        DragEventArgs e = new DragEventArgs(DragAndDrop.LastDragData, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+        Call(h.View(view), grid + "_DragOver", null, e);
+        Call(h.View(view), grid + "_DragDrop", null, e);
     }
 
     [Fact]
