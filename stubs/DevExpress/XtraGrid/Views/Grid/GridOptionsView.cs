@@ -28,6 +28,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DevExpress.Utils.DefaultBoolean ShowVerticalLines { get; set; }
 
 
+        public bool AllowCellMerge { get; set; }
         public bool ShowGroupedColumns { get; set; }
     }
 }
