@@ -24,6 +24,7 @@ namespace Vector.SymbolSelection.Controls
             Width = 420;
             Height = 360;
             mList.Dock = DockStyle.Fill;
+            mList.FormattingEnabled = true;
             mList.Format += delegate(object sender, ListControlConvertEventArgs e)
             {
                 SymbolSelectionItem item = (SymbolSelectionItem)e.ListItem;
