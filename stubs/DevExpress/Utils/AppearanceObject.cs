@@ -70,5 +70,17 @@ namespace DevExpress.Utils
         public FontStyle FontStyleDelta { get; set; }
         public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
         public Image Image { get; set; }
+
+        /// <summary>Fills the bounds with the back color.</summary>
+        public void DrawBackground(GraphicsCache cache, Rectangle bounds)
+        {
+            if (cache?.Graphics != null && !BackColor.IsEmpty)
+            {
+                using (var brush = new SolidBrush(BackColor))
+                {
+                    cache.Graphics.FillRectangle(brush, bounds);
+                }
+            }
+        }
     }
 }

@@ -159,5 +159,8 @@ namespace DevExpress.XtraEditors
                 mInitializing = false;
             }
         }
+
+        /// <summary>True while the editor is an open in-place editor or has the focus.</summary>
+        public bool IsEditorActive => Focused || ContainsFocus || Parent is DevExpress.XtraTreeList.TreeList;
     }
 }

@@ -45,5 +45,10 @@ namespace DevExpress.XtraEditors
         protected virtual void OnClickButton(DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs buttonInfo)
         {
         }
+
+        public BaseEditViewInfo GetViewInfo()
+        {
+            return ViewInfo;
+        }
     }
 }

@@ -27,5 +27,15 @@ namespace DevExpress.XtraTreeList
         public TreeListColumn Column { get; }
         public BaseEditViewInfo EditViewInfo { get; }
         public bool Handled { get; set; }
+
+        /// <summary>The text the cell shows.</summary>
+        public string CellText { get; set; }
+
+        public DevExpress.Utils.Drawing.GraphicsCache Cache => mCache ?? (mCache = new DevExpress.Utils.Drawing.GraphicsCache(Graphics));
+
+        private DevExpress.Utils.Drawing.GraphicsCache mCache;
+
+        /// <summary>True for the focused cell.</summary>
+        public bool Focused => Node != null && Node.TreeList != null && Node.TreeList.FocusedNode == Node && Node.TreeList.FocusedColumn == Column;
     }
 }

@@ -107,7 +107,9 @@ namespace DevExpress.XtraTreeList
                 }
                 var e = new CancelEventArgs();
                 ShowingEditor?.Invoke(this, e);
-                return !e.Cancel;
+                bool cancel = e.Cancel;
+                RaiseShowingEditor(ref cancel);
+                return !cancel;
             }
         }
 
@@ -190,7 +192,7 @@ namespace DevExpress.XtraTreeList
             }
             TreeListNode node = FocusedNode;
             TreeListColumn column = FocusedColumn;
-            RepositoryItem item = column.ColumnEdit ?? new RepositoryItemTextEdit();
+            RepositoryItem item = GetCellEdit(node, column) ?? new RepositoryItemTextEdit();
             BaseEdit editor = item.CreateEditor();
             editor.EditValue = node.GetValue(column);
             Rectangle bounds = node.TreeNode.Bounds;
@@ -229,7 +231,7 @@ namespace DevExpress.XtraTreeList
             Controls.Remove(editor);
             editor.Dispose();
             Focus();
-            HiddenEditor?.Invoke(this, EventArgs.Empty);
+            RaiseHiddenEditor();
         }
 
         internal void RaiseCellValueChanged(TreeListNode node, TreeListColumn column, object value)
@@ -251,7 +253,7 @@ namespace DevExpress.XtraTreeList
             {
                 TreeListNode old = mLastFocusedNode;
                 mLastFocusedNode = node;
-                FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
+                RaiseFocusedNodeChanged(old, node);
             }
         }
 
@@ -261,7 +263,7 @@ namespace DevExpress.XtraTreeList
             if (e.Button == MouseButtons.Right)
             {
                 var args = new PopupMenuShowingEventArgs(new TreeListMenu(this, TreeListMenuType.Node), e.Location);
-                PopupMenuShowing?.Invoke(this, args);
+                RaisePopupMenuShowing(args);
                 if (args.Allow && args.Menu != null)
                 {
                     args.Menu.Show(this, e.Location);
@@ -390,7 +392,7 @@ namespace DevExpress.XtraTreeList
                 {
                     newList.ListChanged += DataSource_ListChanged;
                 }
-                ReloadNodes();
+                DoDataSourceChanged();
             }
         }
 
@@ -575,7 +577,7 @@ namespace DevExpress.XtraTreeList
                 {
                     object parentKey = TreeListNode.ReadField(record, ParentFieldName);
                     TreeListNode parent = null;
-                    if (parentKey != null && !nodesByKey.TryGetValue(parentKey, out parent))
+                    if (parentKey != null && !nodesByKey.TryGetValue(parentKey, out parent) && !IsOrphan(parentKey, pending, before))
                     {
                         continue;
                     }
@@ -591,10 +593,11 @@ namespace DevExpress.XtraTreeList
                     RefreshNode(node);
                     pending.Remove(record);
                 }
-                if (pending.Count == before)
+                if (pending.Count == before && mOrphansPassed == before)
                 {
                     break;
                 }
+                mOrphansPassed = pending.Count == before ? before : -1;
             }
             AfterReloadNodes(expanded);
             EndUpdate();
@@ -795,7 +798,7 @@ namespace DevExpress.XtraTreeList
 
         private void DataSource_ListChanged(object sender, ListChangedEventArgs e)
         {
-            ReloadNodes();
+            OnDataListChanged(sender, e);
         }
 
         /// <summary>The records of the expanded nodes (and of the focused one), to show them so again after a reload.</summary>
@@ -881,6 +884,162 @@ namespace DevExpress.XtraTreeList
                 result.Images.Add(image);
             }
             return result;
+        }
+
+        // A record whose parent key is the key of no record left is a root (as DevExpress shows it) once a pass has
+        // placed no record.
+        private int mOrphansPassed = -1;
+
+        private bool IsOrphan(object parentKey, List<object> pending, int pendingBefore)
+        {
+            return mOrphansPassed == pendingBefore && !pending.Any(r => Equals(TreeListNode.ReadField(r, KeyFieldName), parentKey));
+        }
+
+        private DevExpress.XtraTreeList.Handler.TreeListHandler mHandler;
+
+        /// <summary>The input handler (CreateHandler's).</summary>
+        protected DevExpress.XtraTreeList.Handler.TreeListHandler Handler => mHandler ?? (mHandler = CreateHandler());
+
+        protected virtual DevExpress.XtraTreeList.Handler.TreeListHandler CreateHandler()
+        {
+            return new DevExpress.XtraTreeList.Handler.TreeListHandler(this);
+        }
+
+        /// <summary>The DataSource was set: the nodes are built from it.</summary>
+        protected virtual void DoDataSourceChanged()
+        {
+            ReloadNodes();
+        }
+
+        /// <summary>The data source's list changed: the nodes are built again.</summary>
+        protected virtual void OnDataListChanged(object sender, ListChangedEventArgs e)
+        {
+            ReloadNodes();
+        }
+
+        protected virtual void OnAfterChangeExpanded(TreeListNode node, int prevIndex)
+        {
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            OnLoaded();
+        }
+
+        /// <summary>The control was created and is shown.</summary>
+        protected virtual void OnLoaded()
+        {
+        }
+
+        protected virtual void RaiseCustomDrawNodeCell(CustomDrawNodeCellEventArgs e)
+        {
+            CustomDrawNodeCell?.Invoke(this, e);
+        }
+
+        protected virtual void RaiseEditorKeyDown(KeyEventArgs e)
+        {
+        }
+
+        protected virtual void RaiseFocusedColumnChanged(int newVisibleIndex, int oldVisibleIndex)
+        {
+        }
+
+        protected virtual void RaiseFocusedNodeChanged(TreeListNode oldNode, TreeListNode newNode)
+        {
+            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(oldNode, newNode));
+        }
+
+        protected virtual void RaiseGetCustomNodeCellEdit(GetCustomNodeCellEditEventArgs e, ref DevExpress.XtraEditors.Repository.RepositoryItem item)
+        {
+        }
+
+        protected virtual void RaiseHiddenEditor()
+        {
+            HiddenEditor?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected virtual void RaiseInvalidValueException(DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs e)
+        {
+        }
+
+        protected virtual void RaisePopupMenuShowing(PopupMenuShowingEventArgs e)
+        {
+            PopupMenuShowing?.Invoke(this, e);
+        }
+
+        protected virtual void RaiseShowingEditor(ref bool cancel)
+        {
+        }
+
+        private int mLockUpdate;
+
+        public new void BeginUpdate()
+        {
+            mLockUpdate++;
+            base.BeginUpdate();
+        }
+
+        public new void EndUpdate()
+        {
+            mLockUpdate = Math.Max(0, mLockUpdate - 1);
+            base.EndUpdate();
+        }
+
+        /// <summary>True between BeginUpdate and EndUpdate.</summary>
+        public bool IsLockUpdate => mLockUpdate > 0;
+
+        public DevExpress.XtraEditors.Repository.PersistentRepository ExternalRepository { get; set; }
+
+        public void ClearSorting()
+        {
+            foreach (TreeListColumn column in Columns)
+            {
+                column.SortOrder = SortOrder.None;
+            }
+        }
+
+        /// <summary>Drops the value typed into the open editor.</summary>
+        public void CancelCurrentEdit()
+        {
+            HideEditor();
+        }
+
+        public TreeListColumn GetColumnByVisibleIndex(int visibleIndex)
+        {
+            return VisibleColumns.FirstOrDefault(c => c.VisibleIndex == visibleIndex);
+        }
+
+        public void InvalidateFocusedRowCells()
+        {
+            if (FocusedNode != null)
+            {
+                RefreshNode(FocusedNode);
+            }
+        }
+
+        /// <summary>Writes an edited cell to its record through the data (bound mode); false when unbound.</summary>
+        internal bool SetDataValue(TreeListNode node, TreeListColumn column, object value)
+        {
+            if (mData == null || node.Tag == null || string.IsNullOrEmpty(column.FieldName))
+            {
+                return false;
+            }
+            mData.SetValue(node.Id, column.FieldName, value);
+            return true;
+        }
+
+        /// <summary>Lets the caller choose the editor of a cell.</summary>
+        public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
+
+        /// <summary>The editor of the cell: the column's, or what CustomNodeCellEdit and RaiseGetCustomNodeCellEdit choose.</summary>
+        protected internal DevExpress.XtraEditors.Repository.RepositoryItem GetCellEdit(TreeListNode node, TreeListColumn column)
+        {
+            var e = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
+            CustomNodeCellEdit?.Invoke(this, e);
+            DevExpress.XtraEditors.Repository.RepositoryItem item = e.RepositoryItem;
+            RaiseGetCustomNodeCellEdit(e, ref item);
+            return item;
         }
     }
 }

@@ -10,5 +10,6 @@ namespace DevExpress.XtraTreeList
         public bool AutoSelectAllInEditor { get; set; } = true;
         public bool EnableFiltering { get; set; }
         public bool PopulateServiceColumns { get; set; }
+        public bool ImmediateEditor { get; set; } = true;
     }
 }

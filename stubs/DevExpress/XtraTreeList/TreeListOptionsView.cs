@@ -29,5 +29,7 @@ namespace DevExpress.XtraTreeList
         public bool ShowHorzLines { get; set; } = true;
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public TreeListAnimationType AnimationType { get; set; }
+
+        public bool AutoWidth { get; set; } = true;
     }
 }

@@ -23,5 +23,13 @@ namespace DevExpress.XtraVerticalGrid
                 return type != null && mEditors.TryGetValue(type, out editor) ? editor : null;
             }
         }
+
+        public void AddRange(DevExpress.XtraVerticalGrid.Rows.DefaultEditor[] editors)
+        {
+            foreach (DevExpress.XtraVerticalGrid.Rows.DefaultEditor editor in editors)
+            {
+                Add(editor.EditingType, editor.Edit);
+            }
+        }
     }
 }

@@ -74,5 +74,30 @@ namespace DevExpress.XtraVerticalGrid
                 Rows.Add(category.Value);
             }
         }
+
+        /// <summary>The descriptor of the property a row shows ("A.B" for a nested property).</summary>
+        public PropertyDescriptor GetPropertyDescriptor(BaseRow row)
+        {
+            if (row == null || mSelectedObject == null || string.IsNullOrEmpty(row.Properties.FieldName))
+            {
+                return null;
+            }
+            object owner = mSelectedObject;
+            PropertyDescriptor descriptor = null;
+            foreach (string name in row.Properties.FieldName.Split('.'))
+            {
+                if (owner == null)
+                {
+                    return null;
+                }
+                descriptor = TypeDescriptor.GetProperties(owner)[name];
+                if (descriptor == null)
+                {
+                    return null;
+                }
+                owner = descriptor.GetValue(owner);
+            }
+            return descriptor;
+        }
     }
 }

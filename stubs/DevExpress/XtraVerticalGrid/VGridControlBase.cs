@@ -158,7 +158,7 @@ namespace DevExpress.XtraVerticalGrid
             {
                 return;
             }
-            RepositoryItem item = row.Properties.RowEdit ?? new RepositoryItemTextEdit();
+            RepositoryItem item = GetRowEdit(row, record) ?? new RepositoryItemTextEdit();
             BaseEdit editor = item.CreateEditor();
             editor.EditValue = GetCellValue(row, record);
             editor.Bounds = GetCellDisplayRectangle(record + 1, CurrentCell.RowIndex, false);
@@ -329,5 +329,93 @@ namespace DevExpress.XtraVerticalGrid
                 e.Handled = true;
             }
         }
+
+        public event DevExpress.XtraVerticalGrid.Events.GetCustomRowCellEditEventHandler CustomRecordCellEdit;
+        public event DevExpress.XtraVerticalGrid.Events.RowChangedEventHandler RowChanged;
+        public event EventHandler HiddenEditor;
+        public event DevExpress.XtraEditors.Controls.InvalidValueExceptionEventHandler InvalidValueException;
+
+        /// <summary>The editor of a row's cell: the row's, or what CustomRecordCellEdit chooses.</summary>
+        protected RepositoryItem GetRowEdit(BaseRow row, int record)
+        {
+            var e = new DevExpress.XtraVerticalGrid.Events.GetCustomRowCellEditEventArgs(row, record, row.Properties.RowEdit);
+            CustomRecordCellEdit?.Invoke(this, e);
+            return e.RepositoryItem;
+        }
+
+        protected void RaiseRowChanged(BaseRow row, DevExpress.XtraVerticalGrid.Events.RowChangeTypeEnum changeType)
+        {
+            RowChanged?.Invoke(this, new DevExpress.XtraVerticalGrid.Events.RowChangedEventArgs(row, changeType));
+        }
+
+        protected void RaiseInvalidValueException(DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs e)
+        {
+            InvalidValueException?.Invoke(this, e);
+        }
+
+        /// <summary>Closes the open editor without taking its value.</summary>
+        public void HideEditor()
+        {
+            BaseEdit editor = mActiveEditor;
+            if (editor == null)
+            {
+                return;
+            }
+            mActiveEditor = null;
+            Controls.Remove(editor);
+            editor.Dispose();
+            HiddenEditor?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Takes the open editor's value.</summary>
+        public void PostEditor()
+        {
+            if (mActiveEditor != null && !Equals(mActiveEditor.EditValue, GetCellValue(mEditorRow, mEditorRecord)))
+            {
+                SetCellValue(mEditorRow, mEditorRecord, mActiveEditor.EditValue);
+            }
+        }
+
+        public void InvalidateRow(BaseRow row)
+        {
+            Invalidate();
+        }
+
+        private int mUpdateCount;
+
+        public void BeginUpdate()
+        {
+            mUpdateCount++;
+        }
+
+        public void EndUpdate()
+        {
+            mUpdateCount = Math.Max(0, mUpdateCount - 1);
+            if (mUpdateCount == 0)
+            {
+                RefreshGrid();
+            }
+        }
+
+        public void ExpandAllRows()
+        {
+            RowsIterator.DoOperation(new ExpandRowOperation());
+        }
+
+        private class ExpandRowOperation : RowOperation
+        {
+            public override void Execute(BaseRow row)
+            {
+                row.Expanded = true;
+            }
+        }
+
+        public VGridRowsIterator RowsIterator => new VGridRowsIterator(this);
+
+        public void BestFit()
+        {
+        }
+
+        public DevExpress.XtraEditors.Repository.PersistentRepository ExternalRepository { get; set; }
     }
 }

@@ -11,5 +11,6 @@ namespace DevExpress.XtraVerticalGrid
         public bool ResizeRowHeaders { get; set; } = true;
         public bool ResizeRowValues { get; set; } = true;
         public bool UseTabKey { get; set; }
+        public bool AutoSelectAllInEditor { get; set; } = true;
     }
 }

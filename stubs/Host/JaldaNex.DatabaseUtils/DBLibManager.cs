@@ -67,5 +67,25 @@ namespace JaldaNex.DatabaseUtils
         {
             return new AppChannelMapping();
         }
+
+        /// <summary>
+        /// The LIN networks of all database files of the configuration.
+        /// </summary>
+        public IList<ILINBus> GetAllLINBuses()
+        {
+            List<ILINBus> buses = new List<ILINBus>();
+            if (mDatabase != null)
+            {
+                foreach (IDatabaseFile file in mDatabase.GetDatabaseFiles())
+                {
+                    ILINBus bus = LdfDatabase.Open(file.Path, file.Name);
+                    if (bus != null)
+                    {
+                        buses.Add(bus);
+                    }
+                }
+            }
+            return buses;
+        }
     }
 }

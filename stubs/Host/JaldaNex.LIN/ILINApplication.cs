@@ -28,5 +28,20 @@ namespace JaldaNex.LIN
         /// The real-time transmitter of the LIN hardware.
         /// </summary>
         ILINRtTransmitter LinRtTransmitter { get; }
+
+        /// <summary>
+        /// The LIN real-time events (wake-up and sleep frames sent, ...).
+        /// </summary>
+        ILINRtEvent LinRtEvent { get; }
+
+        /// <summary>
+        /// The state changes of the LIN channels (master mode, baudrate, schedule table, ...).
+        /// </summary>
+        ILINChannelStateEvent LinChannelStateEvent { get; }
+
+        /// <summary>
+        /// The LIN network management window: the start-up sleep state of each channel.
+        /// </summary>
+        ILINNMWindow LinNMWindow { get; }
     }
 }

@@ -22,5 +22,10 @@ namespace JaldaNex.LIN
         /// The checksum of the given frame's first length data bytes under the given model.
         /// </summary>
         int GetChecksumValue(byte frameId, ushort length, LinChecksumModel model, ReadOnlyCollection<byte> dataBytes);
+
+        /// <summary>
+        /// True when the channel works as LIN master.
+        /// </summary>
+        bool IsMasterModeActivated();
     }
 }

@@ -32,5 +32,40 @@ namespace JaldaNex.LIN
         /// Sets the data length of the given frame id.
         /// </summary>
         void ChangeDLC(ushort channel, byte frameId, int dlc);
+
+        /// <summary>
+        /// True when the master mode of the channel may be switched while a measurement runs.
+        /// </summary>
+        bool CanSetMasterModeDuringMeasurement(ushort channel);
+
+        /// <summary>
+        /// Switches the master mode (and with it the master's responses) of the channel.
+        /// </summary>
+        void SetMasterMode(ushort channel, bool masterMode, bool masterResponses);
+
+        void StartScheduler(ushort channel);
+
+        void StopScheduler(ushort channel);
+
+        /// <summary>
+        /// Runs the schedule table with the given index from now on.
+        /// </summary>
+        void ChangeScheduleTable(ushort channel, uint tableIndex);
+
+        /// <summary>
+        /// Runs the schedule table with the given index once, then the previous one again.
+        /// </summary>
+        void SendScheduleTableOnce(ushort channel, uint tableIndex);
+
+        void SendSleep(ushort channel, bool silent, bool restartScheduler, uint sleepFrameCount);
+
+        void SendWakeup(ushort channel);
+
+        void SendWakeup(ushort channel, uint retransmissionDelay, uint retransmissionCount, uint length);
+
+        /// <summary>
+        /// How many times the master answers the given frame id (255: always, 0: never).
+        /// </summary>
+        void SetResponseCounter(ushort channel, byte frameId, byte count);
     }
 }

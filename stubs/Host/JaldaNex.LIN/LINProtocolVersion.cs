@@ -29,5 +29,16 @@ namespace JaldaNex.LIN
         LIN21 = ProtVers_2_1,
         LIN22 = ProtVers_2_2,
         J2602 = ProtVers_J2602,
+        LIN_PROTOCOL_1_1 = ProtVers_1_1,
+        LIN_PROTOCOL_1_2 = ProtVers_1_2,
+        LIN_PROTOCOL_1_3 = ProtVers_1_3,
+        LIN_PROTOCOL_2_0 = ProtVers_2_0,
+        LIN_PROTOCOL_2_1 = ProtVers_2_1,
+        LIN_PROTOCOL_2_2 = ProtVers_2_2,
+        LIN_SAE_J2602 = ProtVers_J2602,
+        LIN_ISO17987_2015 = ISO17897,
+        LIN_VAR_SPEC = 16,
+        LIN_VAR_COOL = 17,
+        LIN_VAR_OEM = 18,
     }
 }

@@ -9,11 +9,11 @@ namespace JaldaNex.Serialization
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, AllowMultiple = false)]
     public class Versionable : Attribute
     {
-        public Versionable(uint major, uint minor, uint patch)
+        public Versionable(uint major, uint minor, uint revision)
         {
             Major = major;
             Minor = minor;
-            Patch = patch;
+            Patch = revision;
         }
 
         public uint Major { get; private set; }

@@ -4,7 +4,7 @@ namespace Vector.COMdbLib
     /// <summary>
     /// A LIN frame of a database.
     /// </summary>
-    public interface ILINFrame
+    public interface ILINFrame : ICOMdbLibObject
     {
         uint ID { get; }
 

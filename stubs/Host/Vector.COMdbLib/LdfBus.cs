@@ -7,7 +7,7 @@ namespace Vector.COMdbLib
     /// <summary>
     /// A LIN network read from a LIN description file; it is also its own frame collection.
     /// </summary>
-    public class LdfBus : ILINBus, ILINFrameSet
+    public class LdfBus : ILINBus, ILINFrameSet, ILINDatabase
     {
         private readonly List<ILINFrame> mFrames = new List<ILINFrame>();
         private readonly LdfSlaveNodeSet mSlaves = new LdfSlaveNodeSet();
@@ -65,5 +65,29 @@ namespace Vector.COMdbLib
         {
             return mFrames.GetEnumerator();
         }
+
+        private readonly LdfScheduleTableSet mScheduleTables = new LdfScheduleTableSet();
+
+        public ILINScheduleTableSet LINScheduleTables
+        {
+            get { return mScheduleTables; }
+        }
+
+        public void AddScheduleTable(LdfScheduleTable table)
+        {
+            mScheduleTables.Add(table);
+        }
+
+        public ILINMasterNode LINMasterNode { get; set; }
+
+        public ILINDatabase Database
+        {
+            get { return this; }
+        }
+
+        /// <summary>
+        /// The full path of the file the network was read from.
+        /// </summary>
+        public string DatabaseFile { get; set; }
     }
 }

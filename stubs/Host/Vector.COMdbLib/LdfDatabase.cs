@@ -32,6 +32,7 @@ namespace Vector.COMdbLib
                 if (!sOpened.TryGetValue(key, out bus))
                 {
                     bus = Read(File.ReadAllText(path), name);
+                    bus.DatabaseFile = Path.GetFullPath(path);
                     sOpened[key] = bus;
                 }
                 return bus;
@@ -192,6 +193,7 @@ namespace Vector.COMdbLib
                 }
                 bus.AddSlave(slave);
             }
+            ReadMasterAndScheduleTables(items, bus);
             return bus;
         }
 
@@ -311,6 +313,89 @@ namespace Vector.COMdbLib
             }
             if (current.Head.Count > 0) items.Add(current);
             return items;
+        }
+
+        // The master node with the frames it publishes, and the schedule tables: "Frame delay 10 ms;" is a frame slot,
+        // "AssignNAD { node } delay 10 ms;" a command slot (the command's block, then its delay).
+        private static void ReadMasterAndScheduleTables(List<LdfItem> items, LdfBus bus)
+        {
+            foreach (LdfItem item in Children(items, "Nodes"))
+            {
+                List<string> v = Values(item.Head);
+                if (v.Count >= 2 && v[0] == "Master")
+                {
+                    bus.LINMasterNode = new LdfMasterNode(v[1]);
+                }
+            }
+            if (bus.LINMasterNode != null)
+            {
+                foreach (LdfItem item in Children(items, "Frames"))
+                {
+                    List<string> v = Values(item.Head);
+                    ILINFrame frame = v.Count >= 3 && v[2] == bus.LINMasterNode.Name ? bus.GetLINFrameByName(v[0]) : null;
+                    if (frame != null)
+                    {
+                        ((LdfMasterNode)bus.LINMasterNode).AddTxFrame(frame);
+                    }
+                }
+            }
+            foreach (LdfItem tableItem in Children(items, "Schedule_tables"))
+            {
+                LdfScheduleTable table = new LdfScheduleTable(tableItem.Head[0]);
+                LdfItem command = null;
+                foreach (LdfItem entry in tableItem.Children)
+                {
+                    List<string> v = Values(entry.Head);
+                    if (entry.Children.Count > 0)
+                    {
+                        command = entry;
+                        continue;
+                    }
+                    int delayAt = v.IndexOf("delay");
+                    double delay = delayAt >= 0 && delayAt + 1 < v.Count ? ParseDouble(v[delayAt + 1]) : 0.0;
+                    if (command != null && delayAt == 0)
+                    {
+                        List<byte> data = new List<byte>();
+                        foreach (LdfItem dataItem in command.Children)
+                        {
+                            foreach (string t in Values(dataItem.Head))
+                            {
+                                if (t.Length > 0 && char.IsDigit(t[0]))
+                                {
+                                    data.Add((byte)ParseNumber(t));
+                                }
+                            }
+                        }
+                        table.Add(new LdfScheduleTableSlot(CommandSlotType(command.Head[0]), delay, null, data.ToArray()));
+                        command = null;
+                    }
+                    else if (v.Count > 0)
+                    {
+                        LdfFrame frame = bus.GetLINFrameByName(v[0]) as LdfFrame;
+                        LINSlotType type = frame == null ? LINSlotType.SporadicFrameSlot
+                            : frame.FrameType == LINFrameType.LINFrameType_ETF ? LINSlotType.EventTriggeredFrameSlot
+                            : frame.FrameType == LINFrameType.LINFrameType_Diagnostic ? LINSlotType.DiagnosticFrameSlot
+                            : LINSlotType.UnconditionalFrameSlot;
+                        table.Add(new LdfScheduleTableSlot(type, delay, frame, new byte[0]));
+                    }
+                }
+                bus.AddScheduleTable(table);
+            }
+        }
+
+        private static LINSlotType CommandSlotType(string command)
+        {
+            switch (command)
+            {
+                case "AssignNAD": return LINSlotType.AssignNADSlot;
+                case "ConditionalChangeNAD": return LINSlotType.ConditionalChangeNADSlot;
+                case "DataDump": return LINSlotType.DataDumpSlot;
+                case "SaveConfiguration": return LINSlotType.SaveConfigurationSlot;
+                case "AssignFrameIdRange": return LINSlotType.AssignFrameIdRangeSlot;
+                case "AssignFrameId": return LINSlotType.AssignFrameIdSlot;
+                case "UnassignFrameId": return LINSlotType.UnassignFrameIdSlot;
+                default: return LINSlotType.FreeFormatSlot;
+            }
         }
 
         private class LdfItem

@@ -16,5 +16,18 @@ namespace Vector.ValidationFramework
         public GeneralValidation General { get; private set; }
 
         public GridValidation Grid { get; private set; }
+
+        private TreeListValidation mTreeList;
+        private PropertyGridValidation mPropertyGrid;
+
+        public TreeListValidation TreeList
+        {
+            get { return mTreeList ?? (mTreeList = new TreeListValidation(ResultCollector, General)); }
+        }
+
+        public PropertyGridValidation PropertyGrid
+        {
+            get { return mPropertyGrid ?? (mPropertyGrid = new PropertyGridValidation(ResultCollector, General)); }
+        }
     }
 }

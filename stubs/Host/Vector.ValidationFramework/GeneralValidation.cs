@@ -39,5 +39,19 @@ namespace Vector.ValidationFramework
         public void ActivateErrorProvidersForFormatAndModelErrors()
         {
         }
+
+        private readonly Dictionary<uint, ErrorProvider> mNumberedErrorProviders = new Dictionary<uint, ErrorProvider>();
+
+        public void RegisterErrorProviderForErrorClass(uint errorClass, ErrorProvider errorProvider)
+        {
+            mNumberedErrorProviders[errorClass] = errorProvider;
+        }
+
+        /// <summary>The error provider (icon) of a numbered error class, or null.</summary>
+        public ErrorProvider GetErrorProvider(uint errorClass)
+        {
+            ErrorProvider provider;
+            return mNumberedErrorProviders.TryGetValue(errorClass, out provider) ? provider : null;
+        }
     }
 }

@@ -32,5 +32,51 @@ namespace Vector.ValidationFramework
         {
             mErrors.Clear();
         }
+
+        // Results of the error classes a caller numbers itself (format error, model info, warning, error, ...).
+        private readonly Dictionary<Tuple<uint, object, string>, string> mNumberedErrors = new Dictionary<Tuple<uint, object, string>, string>();
+
+        public void SetErrorText(uint errorClass, object dataObject, string propertyName, string errorText)
+        {
+            mNumberedErrors[Tuple.Create(errorClass, dataObject, propertyName)] = errorText;
+        }
+
+        public string GetErrorText(uint errorClass, object dataObject, string propertyName)
+        {
+            string errorText;
+            return mNumberedErrors.TryGetValue(Tuple.Create(errorClass, dataObject, propertyName), out errorText) ? errorText : null;
+        }
+
+        /// <summary>The first error text of any numbered class for the object's property, with its class.</summary>
+        public string GetAnyErrorText(object dataObject, string propertyName, out uint errorClass)
+        {
+            foreach (KeyValuePair<Tuple<uint, object, string>, string> error in mNumberedErrors.OrderByDescending(e => e.Key.Item1))
+            {
+                if (Equals(error.Key.Item2, dataObject) && error.Key.Item3 == propertyName)
+                {
+                    errorClass = error.Key.Item1;
+                    return error.Value;
+                }
+            }
+            errorClass = 0;
+            return null;
+        }
+
+        public void ResetAllErrorsOfClass(uint errorClass)
+        {
+            foreach (Tuple<uint, object, string> key in mNumberedErrors.Keys.Where(k => k.Item1 == errorClass).ToList())
+            {
+                mNumberedErrors.Remove(key);
+            }
+        }
+
+        /// <summary>Removes the model results: every numbered class but the format errors (class 0).</summary>
+        public void ResetAllModelErrors()
+        {
+            foreach (Tuple<uint, object, string> key in mNumberedErrors.Keys.Where(k => k.Item1 != 0).ToList())
+            {
+                mNumberedErrors.Remove(key);
+            }
+        }
     }
 }

@@ -21,5 +21,10 @@ namespace ZenraRo.Simulation
         /// True when the bus takes part in the measurement.
         /// </summary>
         bool Active { get; }
+
+        /// <summary>
+        /// The application channel the bus is attached to.
+        /// </summary>
+        ushort Channel { get; }
     }
 }

@@ -20,5 +20,16 @@ namespace ZenraRo.Simulation
         /// The bus of the given type on the given channel, or null.
         /// </summary>
         IBus GetBus(BusType busType, ushort channel);
+
+        /// <summary>
+        /// Raised when a network is attached to another channel.
+        /// </summary>
+        event NetworkChangedHandler ChannelChanged;
+
+        event NetworkChangedHandler NetworkNameChanged;
+
+        event NetworkChangedHandler NetworkActivated;
+
+        event NetworkChangedHandler NetworkDeactivated;
     }
 }

@@ -22,5 +22,10 @@ namespace ZenraRo
         /// True for the run-time edition.
         /// </summary>
         bool IsCANoeRun { get; }
+
+        /// <summary>
+        /// True for the edition whose configuration is read-only.
+        /// </summary>
+        bool IsCANoePex { get; }
     }
 }

@@ -41,7 +41,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
 
         public ushort NumberOfLINChannels
         {
-            get { return mConfiguration.GetChannels(BusType.btLIN); }
+            get { return (ushort)mConfiguration.GetChannels(BusType.bt_LIN); }
         }
         /// <summary>
         /// True when the application is not a CANoe application, because only then is no simulation
@@ -147,7 +147,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
         {
             foreach (var network in mNetworks)
                 ((NetworkPermissions)network.Permissions).CanSwitchMasterMode 
-                    = mLINApplication != null && network.Channel.BusType == BusType.btLIN
+                    = mLINApplication != null && network.Channel.BusType == BusType.bt_LIN
                       && mLINApplication.LinRtTransmitter.CanSetMasterModeDuringMeasurement((ushort)network.Channel.ChannelNumber);
         }
 
@@ -298,7 +298,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
                 var network = mNetworks.ElementAt(channel - 1);
 
                 network.Name = string.Format("{0} {1}", Resources.ChannelCaption, channel);
-                network.Channel = new ApplicationChannel((uint)channel, BusType.btLIN);
+                network.Channel = new ApplicationChannel((uint)channel, BusType.bt_LIN);
 
                 if (mLINApplication != null)
                 {
@@ -591,7 +591,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
         /// </summary>
         private bool IsNetworkChannelConfigValid(INetwork network)
         {
-            return network != null && network.Channel.BusType == BusType.btLIN
+            return network != null && network.Channel.BusType == BusType.bt_LIN
                 && network.Channel.ChannelNumber > 0 && network.Channel.ChannelNumber <= BusChannelsMax.MaxLinNo;
         }
 
@@ -607,7 +607,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
                 ILINBus database = null;
 
                 // First try to assign ldf programmatically
-                if (network.Channel.BusType == BusType.btLIN && network.Channel.ChannelNumber > 0)
+                if (network.Channel.BusType == BusType.bt_LIN && network.Channel.ChannelNumber > 0)
                     database = mDbManager.GetLINNetworkForChannel((ushort)network.Channel.ChannelNumber);
 
                 // Fallback onto ldf file specified in configuration of interactive scheduler window
@@ -644,7 +644,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
 
             foreach (var network in mNetworks)
             {
-                if (network.Channel.BusType == BusType.btLIN && network.Channel.ChannelNumber != 0)
+                if (network.Channel.BusType == BusType.bt_LIN && network.Channel.ChannelNumber != 0)
                 {
                     ILINNetworkInfo networkInfo = mLINApplication.GetLinNetworkInfo(network.Channel.ChannelNumber);
 
@@ -654,8 +654,8 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
                     if (version != network.ProtocolVersion)
                         network.WakeUpParameters.SetToDefaultParameters(network.ProtocolVersion);
 
-                    network.CurrentState.Baudrate = networkInfo.GetBaudrate();
-                    InternalSetNetworkMasterModeState(network, networkInfo.IsMasterModeActivated() ? MasterMode.Active : MasterMode.Passive,
+                    network.CurrentState.Baudrate = (uint)networkInfo.GetBaudrate();
+                    InternalSetNetworkMasterModeState(network, networkInfo.IsMasterModeActivated() ? MasterMode.Active : MasterMode.Inactive,
                         setStartUpState: setStartUpMode);
 
                     if (setStartUpMode)
@@ -740,7 +740,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
             // Baudrate is rounded!
             foreach (var network in mNetworks)
             {
-                if (network.Channel.BusType == BusType.btLIN && network.Channel.ChannelNumber == e.Channel)
+                if (network.Channel.BusType == BusType.bt_LIN && network.Channel.ChannelNumber == e.Channel)
                 {
                     network.CurrentState.Baudrate = e.Baudrate;
                     break;
@@ -753,7 +753,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
             // Values are rounded!
             foreach (var network in mNetworks)
             {
-                if (network.Channel.BusType == BusType.btLIN && network.Channel.ChannelNumber == e.Channel)
+                if (network.Channel.BusType == BusType.bt_LIN && network.Channel.ChannelNumber == e.Channel)
                 {
                     network.CurrentState.SyncBreakLength = e.SyncBreakLength;
                     network.CurrentState.SyncDelimiterLength = e.SyncDelimiterLength;
@@ -765,9 +765,9 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
         {
             foreach (var network in mNetworks)
             {
-                if (network.Channel.BusType == BusType.btLIN && network.Channel.ChannelNumber == e.Channel)
+                if (network.Channel.BusType == BusType.bt_LIN && network.Channel.ChannelNumber == e.Channel)
                 {
-                    InternalSetNetworkMasterModeState(network, e.MasterMode ? MasterMode.Active : MasterMode.Passive, setStartUpState: false);
+                    InternalSetNetworkMasterModeState(network, e.MasterMode ? MasterMode.Active : MasterMode.Inactive, setStartUpState: false);
                     break;
                 }
             }
@@ -781,7 +781,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
             // Assume there is only one network!
             var network = mNetworks.First();
 
-            if (IsAssignedToSimulationNetwork && network.Channel.BusType == BusType.btLIN && network.Channel.ChannelNumber == e.Channel)
+            if (IsAssignedToSimulationNetwork && network.Channel.BusType == BusType.bt_LIN && network.Channel.ChannelNumber == e.Channel)
             {
                 network.CurrentState.CurrentMasterNode = e.ClientIndex;
 
@@ -793,7 +793,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
         {
             foreach (var network in mNetworks)
             {
-                if (network.Channel.BusType == BusType.btLIN && network.Channel.ChannelNumber == e.Channel)
+                if (network.Channel.BusType == BusType.bt_LIN && network.Channel.ChannelNumber == e.Channel)
                 {
                     InternalChangeNetworkScheduleTable(network, e.NewTableIndex, false, true, false);
 
@@ -806,7 +806,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
         {
             foreach (var network in mNetworks)
             {
-                if (network.Channel.BusType == BusType.btLIN && network.Channel.ChannelNumber == e.Channel)
+                if (network.Channel.BusType == BusType.bt_LIN && network.Channel.ChannelNumber == e.Channel)
                 {
                     InternalSetNetworkSchedulerState(network, e.Running ? SchedulerState.Started : SchedulerState.Stopped, setDirectly: true, setStartUpState: false);
                     break;
@@ -822,7 +822,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
         {
             foreach (var network in mNetworks)
             {
-                if (network.Channel.BusType == BusType.btLIN && network.Channel.ChannelNumber == e.Channel)
+                if (network.Channel.BusType == BusType.bt_LIN && network.Channel.ChannelNumber == e.Channel)
                 {
                     var sleepState = e.ChannelStartUpState == ChannelStartUpState.cssLINNLAsleep ? SleepState.Asleep : SleepState.Awake;
                     InternalSetNetworkSleepState(network, sleepState, setDirectly: true,
@@ -842,7 +842,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.NetworkManagement
 
             foreach (var network in mNetworks)
             {
-                if (network.Channel.BusType == BusType.btLIN && network.Channel.ChannelNumber == e.Channel)
+                if (network.Channel.BusType == BusType.bt_LIN && network.Channel.ChannelNumber == e.Channel)
                 {
                     var sleepState = e.Type == LINRtEventType.lrsTxSleepFrameSent ? SleepState.Asleep : SleepState.Awake;
                     InternalSetNetworkSleepState(network, sleepState, setDirectly: true, setCurrentState: true, setStartUpState: false);

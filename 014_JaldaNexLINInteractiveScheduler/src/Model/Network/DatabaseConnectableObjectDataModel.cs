@@ -9,7 +9,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
 {
     [Serializable]
     [Versionable(1, 0, 0)]
-    internal abstract class DatabaseConnectableObjectDataModel : Utilities.SerializablePropertyList, Interfaces.IDatabaseConnectableObject
+    internal abstract class DatabaseConnectableObjectDataModel : Utilities.Containers.SerializablePropertyList, Interfaces.IDatabaseConnectableObject
     {
         [Browsable(false)]
         [System.Runtime.Serialization.IgnoreDataMember]

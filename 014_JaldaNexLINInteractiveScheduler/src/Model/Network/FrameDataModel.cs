@@ -19,7 +19,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
     [Versionable(1, 0, 0)]
     class FrameDataModel :
         RuntimeConfigurationEntry,
-        IFrame
+        Interfaces.IFrame
     {
         #region Properties
 

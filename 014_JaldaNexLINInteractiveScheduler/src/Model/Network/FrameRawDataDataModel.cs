@@ -11,7 +11,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
     /// </summary>
     [Serializable]
     [Versionable(1, 0, 0)]
-    internal class FrameRawDataDataModel : Utilities.SerializablePropertyList, Interfaces.IFrameRawData
+    internal class FrameRawDataDataModel : Utilities.Containers.SerializablePropertyList, Interfaces.IFrameRawData
     {
         public byte B0
         {
@@ -144,7 +144,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
                 if (parentFrame != null &&
                     Byte.TryParse(propertyName[1].ToString(), out byteIndex))
                 {
-                    return byteIndex >= parentFrame.Dlc;
+                    return byteIndex >= (byte)parentFrame.Dlc;
                 }
 
                 // With no frame parent, or a non-digit second character, the byte is read-only.

@@ -270,7 +270,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
             : base(1u)
         {
             Active = true;
-            Channel = new ApplicationChannel(ApplicationChannel.CHANNEL_WILDCARD, BusType.BUS_LIN);
+            Channel = new ApplicationChannel(ApplicationChannel.CHANNEL_WILDCARD, BusType.BusType_LIN);
             StartUpState = new NetworkStateDataModel();
             CurrentState = new NetworkStateDataModel();
             // ProtocolVersion still has its default here, because it is read before any value is
@@ -543,14 +543,14 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
                 // Permissions is disposed first, while the states and lists it was built on still
                 // exist.
                 Permissions.Dispose();
-                DisposePropertyAndSetToNull(t => t.CurrentState);
-                DisposePropertyAndSetToNull(t => t.StartUpState);
-                DisposePropertyAndSetToNull(t => t.Nodes);
+                DisposePropertyAndSetToNull(this, t => t.CurrentState);
+                DisposePropertyAndSetToNull(this, t => t.StartUpState);
+                DisposePropertyAndSetToNull(this, t => t.Nodes);
                 // Unsubscribes before disposal so that removals made while the list is being torn
                 // down do not reach the handler after CurrentState has been set to null.
                 ScheduleTables.ListChanged -= ScheduleTables_ListChanged;
-                DisposePropertyAndSetToNull(t => t.ScheduleTables);
-                DisposePropertyAndSetToNull(t => t.WakeUpParameters);
+                DisposePropertyAndSetToNull(this, t => t.ScheduleTables);
+                DisposePropertyAndSetToNull(this, t => t.WakeUpParameters);
             }
             base.Dispose(disposing);
         }
@@ -566,7 +566,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
             // Silent mode is exported as 1 when the start-up scheduler is stopped, and as 0
             // otherwise.
             RuntimeProperties[RuntimeProperty.StartUpScheduleTableIndex] = StartUpState.RunningScheduleTableIndex;
-            RuntimeProperties[RuntimeProperty.StartUpSilentMode] =
+            RuntimeProperties[RuntimeProperty.StartUpSchedulerRunningState] =
                 StartUpState.SchedulerState == SchedulerState.Stopped ? 1 : 0;
             RuntimeProperties[RuntimeProperty.StartUpMasterSimulationState] =
                 StartUpState.MasterSimState == MasterSimState.Simulated ? 1 : 0;

@@ -5,28 +5,6 @@ using JaldaNex.Miscellaneous.InteractiveGenerator;
 
 namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
 {
-    /// <summary>
-    /// The gap after SentBytes is intentional in the numbering. Data bytes run contiguously, so
-    /// DataByteN = DataByte0 + N, for example DataByte3 = 8 + 3 = 11.
-    /// </summary>
-    internal enum RuntimeProperty : uint
-    {
-        None = 0,
-        ComplementMode = 1,
-        ErrorFlags = 2,
-        DataLengthSentByFrame = 3,
-        SentBytes = 4,
-        DataByte0 = 8,
-        DataByte1 = 9,
-        DataByte2 = 10,
-        DataByte3 = 11,
-        DataByte4 = 12,
-        DataByte5 = 13,
-        DataByte6 = 14,
-        DataByte7 = 15,
-        DataByte8 = 16,
-    }
-
     internal class RuntimeProperties : IMessageProperties, IEquatable<IMessageProperties>, ICloneable
     {
         #region Properties

@@ -197,7 +197,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
             // thrown because of trying to access a disposed object inside of ModelNodeViewAdapter.AdjustPropertyGridItem(...)
             if (disposing)
             {
-                this.DisposePropertyAndSetToNull((ScheduleTableDataModel t) => t.Slots, true);
+                DisposePropertyAndSetToNull(this, t => t.Slots, true);
             }
 
             base.Dispose(disposing);

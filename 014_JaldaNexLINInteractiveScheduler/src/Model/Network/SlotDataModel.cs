@@ -66,9 +66,9 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
         [LocalizableCategory("Category_FrameProperties")]
         [LocalizableDisplayName("DisplayName_Frame")]
         [TypeConverter(typeof(NestedPropertyListObjectConverter))]
-        public IFrame Frame
+        public Interfaces.IFrame Frame
         {
-            get { return GetPropertyValue<IFrame>(); }
+            get { return GetPropertyValue<Interfaces.IFrame>(); }
             protected set { SetPropertyValue(value); }
         }
 
@@ -161,7 +161,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
             {
                 ILINScheduleTableSlot slot = (ILINScheduleTableSlot)DatabaseObject;
 
-                SlotType type = slot.SlotType;
+                SlotType type = (SlotType)slot.SlotType;
 
                 byte[] rData = slot.GetDataBytes();
 
@@ -203,7 +203,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
             if (disposing)
             {
                 // Dispose Frame
-                this.DisposePropertyAndSetToNull((SlotDataModel t) => t.Frame, true);
+                DisposePropertyAndSetToNull(this, t => t.Frame, true);
             }
 
             base.Dispose(disposing);

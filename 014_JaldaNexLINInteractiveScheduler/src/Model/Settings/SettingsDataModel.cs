@@ -40,7 +40,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Settings
         {
             if (disposing)
             {
-                this.DisposePropertyAndSetToNull(t => t.CaplFilterSettings, true);
+                DisposePropertyAndSetToNull(this, t => t.CaplFilterSettings, true);
             }
             base.Dispose(disposing);
         }

@@ -64,7 +64,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.View
         {
             if (disposing)
             {
-                this.DisposePropertyAndSetToNull(t => t.ColumnSettings, true);
+                DisposePropertyAndSetToNull(this, t => t.ColumnSettings, true);
             }
             base.Dispose(disposing);
         }

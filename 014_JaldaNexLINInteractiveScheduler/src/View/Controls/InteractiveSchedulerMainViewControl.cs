@@ -18,8 +18,8 @@ namespace JaldaNex.LIN.InteractiveScheduler.View.Controls
         private readonly InteractiveSchedulerDataModel mInteractiveSchedulerData;
         private readonly ViewSettings mViewSettings;
         private INetwork mSelectedNetwork;
-        private Utilities.Interfaces.ICloneableObject mSelectedNetworkTreeElement;
-        private Utilities.Interfaces.ICloneableObject mSelectedTreeListItem;
+        private InteractiveScheduler.Utilities.Interfaces.ICloneableObject mSelectedNetworkTreeElement;
+        private InteractiveScheduler.Utilities.Interfaces.ICloneableObject mSelectedTreeListItem;
         private bool mInitializingView;
         private bool mLoaded;
 
@@ -50,7 +50,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.View.Controls
 
         #region Properties
 
-        public Utilities.Interfaces.ICloneableObject SelectedNetworkTreeElement
+        public InteractiveScheduler.Utilities.Interfaces.ICloneableObject SelectedNetworkTreeElement
         {
             get { return mSelectedNetworkTreeElement; }
 
@@ -65,7 +65,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.View.Controls
             }
         }
 
-        public Utilities.Interfaces.ICloneableObject SelectedTreeListItem
+        public InteractiveScheduler.Utilities.Interfaces.ICloneableObject SelectedTreeListItem
         {
             get { return mSelectedTreeListItem; }
 
@@ -267,7 +267,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.View.Controls
             }
             else
             {
-                mDualPropertyControl.UpperPanelPropertyObject = SelectedTreeListItem as Utilities.Interfaces.IPropertyList;
+                mDualPropertyControl.UpperPanelPropertyObject = SelectedTreeListItem as InteractiveScheduler.Utilities.Interfaces.IPropertyList;
                 // The lower panel shows the owning node of an INodeMember, so a frame's node
                 // appears beside it.
                 mDualPropertyControl.LowerPanelPropertyObject = (SelectedTreeListItem as INodeMember)?.Node;

@@ -161,7 +161,6 @@ namespace JaldaNex.LIN.InteractiveScheduler.View.Controls
             this.mTreeList.ViewSettingsChanged += mTreeList_ViewSettingsChanged;
             this.mTreeList.CustomNodeCellEdit += mTreeList_CustomNodeCellEdit;
             this.mTreeList.ShownEditor += mTreeList_ShownEditor;
-            this.mTreeList.CustomDrawColumnHeader += mTreeList_CustomDrawColumnHeader;
             this.mTreeList.CustomDrawNodeCell += mTreeList_CustomDrawNodeCell;
             // 
             // mColumnName

@@ -420,7 +420,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.View.Controls
                     tip = Resources.ToolTipMasterSimStateDeactivated;
                 else if (isReadOnly)
                     tip = Resources.ToolTipMasterSimStateReadOnly;
-                else if (buttonIsDisabled && network.CurrentState.MasterMode == MasterMode.Undefined)
+                else if (buttonIsDisabled && network.CurrentState.MasterMode == MasterMode.Inactive)
                     tip = Resources.ToolTipMasterSimStateNoMasterMode;
                 else if (isMeasurementRunning && buttonIsDisabled && !isCurrentMaster)
                     tip = Resources.ToolTipMasterSimStateNotCurrentMaster;

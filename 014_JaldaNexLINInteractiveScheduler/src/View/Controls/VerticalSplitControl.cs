@@ -208,7 +208,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.View.Controls
   /// <summary> Provides support for the designer for the VerticalSplitControl.</summary>
   internal class VerticalSplitControlDesigner : System.Windows.Forms.Design.ControlDesigner
   {
-    public override void Initialize(IComponent comp)
+    public override void Initialize(System.ComponentModel.IComponent comp)
     {
       base.Initialize(comp);
       VerticalSplitControl control = (VerticalSplitControl)comp;

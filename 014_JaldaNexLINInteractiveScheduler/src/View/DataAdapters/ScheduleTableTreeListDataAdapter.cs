@@ -45,7 +45,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.View.DataAdapters
       // The handler is hooked before the slots are enumerated, so slots that are added later reach
       // the tree through SlotsListChanged.
       table.Slots.ListChanged += SlotsListChanged;
-      Add(new ScheduleTableTreeListData(TreeList, table));
+      Add(new ScheduleTableTreeListData(TreeList, table, null));
 
       foreach (var slot in table.Slots)
       {

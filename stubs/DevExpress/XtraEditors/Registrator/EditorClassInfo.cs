@@ -43,5 +43,13 @@ namespace DevExpress.XtraEditors.Registrator
         {
             return (BaseEditViewInfo)Activator.CreateInstance(ViewInfoType, item);
         }
+
+        public EditorClassInfo(string name, Type editorType, Type propertiesType, Type viewInfoType, BaseEditPainter painter, bool designTimeVisible, Image image, Type accessibleType)
+            : this(name, editorType, propertiesType, viewInfoType, painter, designTimeVisible, image)
+        {
+            AccessibleType = accessibleType;
+        }
+
+        public Type AccessibleType { get; }
     }
 }

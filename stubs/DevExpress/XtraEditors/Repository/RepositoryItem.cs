@@ -51,6 +51,11 @@ namespace DevExpress.XtraEditors.Repository
 
         public virtual string GetDisplayText(object editValue)
         {
+            return GetDisplayText(DisplayFormat, editValue);
+        }
+
+        public virtual string GetDisplayText(FormatInfo format, object editValue)
+        {
             var e = new ConvertEditValueEventArgs(editValue);
             FormatEditValue?.Invoke(this, e);
             if (e.Value is IFormattable formattable && !string.IsNullOrEmpty(DisplayFormat.FormatString))
@@ -64,7 +69,7 @@ namespace DevExpress.XtraEditors.Repository
         public virtual object RaiseParseEditValue(object value)
         {
             var e = new ConvertEditValueEventArgs(value);
-            ParseEditValue?.Invoke(this, e);
+            RaiseParseEditValue(e);
             return e.Value;
         }
 
@@ -78,7 +83,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public virtual void RaiseEditValueChanged(object sender)
         {
-            EditValueChanged?.Invoke(sender, EventArgs.Empty);
+            mEditValueChangedSender = sender;
+            RaiseEditValueChanged(EventArgs.Empty);
         }
     
         /// <summary>Text shown for an empty value.</summary>
@@ -88,5 +94,47 @@ namespace DevExpress.XtraEditors.Repository
         {
             return false;
         }
+
+        private object mEditValueChangedSender;
+
+        protected virtual void RaiseParseEditValue(ConvertEditValueEventArgs e)
+        {
+            ParseEditValue?.Invoke(this, e);
+        }
+
+        protected virtual void RaiseEditValueChanged(EventArgs e)
+        {
+            EditValueChanged?.Invoke(mEditValueChangedSender ?? this, e);
+        }
+
+        /// <summary>Takes over the settings of another item.</summary>
+        public virtual void Assign(RepositoryItem item)
+        {
+            if (item == null)
+            {
+                return;
+            }
+            Name = item.Name;
+            ReadOnly = item.ReadOnly;
+            AutoHeight = item.AutoHeight;
+            BorderStyle = item.BorderStyle;
+            NullText = item.NullText;
+            Tag = item.Tag;
+        }
+
+        private int mUpdateCount;
+
+        public virtual void BeginUpdate()
+        {
+            mUpdateCount++;
+        }
+
+        public virtual void EndUpdate()
+        {
+            mUpdateCount = Math.Max(0, mUpdateCount - 1);
+        }
+
+        /// <summary>True between BeginUpdate and EndUpdate.</summary>
+        public bool IsLockUpdate => mUpdateCount > 0;
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemCollection (third-party DevExpress).
 using System.Collections.ObjectModel;
+using System.Linq;
 
 namespace DevExpress.XtraEditors.Repository
 {
@@ -12,5 +13,8 @@ namespace DevExpress.XtraEditors.Repository
                 Add(item);
             }
         }
+
+        /// <summary>The item with the given name, or null.</summary>
+        public RepositoryItem this[string name] => this.FirstOrDefault(i => i.Name == name);
     }
 }

@@ -2,7 +2,7 @@
 // an editor whose drop-down shows PopupControl.
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit
+    public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
         public PopupContainerControl PopupControl { get; set; }
     
@@ -10,5 +10,7 @@ namespace DevExpress.XtraEditors.Repository
         public System.Drawing.Size PopupFormMinSize { get; set; }
         public bool ShowPopupCloseButton { get; set; } = true;
         public bool UsePopupControlMinSize { get; set; }
+        public bool PopupSizeable { get; set; } = true;
+        public bool ShowPopupShadow { get; set; } = true;
     }
 }

@@ -40,5 +40,8 @@ namespace DevExpress.XtraTreeList.Columns
         public DevExpress.XtraTreeList.Data.UnboundColumnType UnboundType { get; set; }
     
         public System.Windows.Forms.SortOrder SortOrder { get; set; }
+
+        /// <summary>The position among the sorted columns (-1: not sorted).</summary>
+        public int SortIndex { get; set; } = -1;
     }
 }

@@ -20,5 +20,49 @@ namespace DevExpress.XtraTreeList.Data
         protected internal virtual void CreateAllNodes()
         {
         }
+
+        /// <summary>The value of the field (a column's FieldName) of the record with the given index.</summary>
+        public virtual object GetValue(int nodeID, object columnID)
+        {
+            mLastNodeID = nodeID;
+            DataColumnInfo info = GetColumnInfo(columnID);
+            object record = GetDataRow(nodeID);
+            return info != null && record != null ? info.Descriptor.GetValue(record) : null;
+        }
+
+        /// <summary>Writes a value to the field of the record with the given index.</summary>
+        public bool SetValue(int nodeID, object columnID, object value)
+        {
+            return SetValueCore(nodeID, columnID, value);
+        }
+
+        protected virtual bool SetValueCore(int nodeID, object columnID, object value)
+        {
+            mLastNodeID = nodeID;
+            DataColumnInfo info = GetColumnInfo(columnID);
+            object record = GetDataRow(nodeID);
+            if (info == null || record == null || info.Descriptor.IsReadOnly)
+            {
+                return false;
+            }
+            SetValueCore(info, nodeID, record, value);
+            return true;
+        }
+
+        protected virtual void SetValueCore(DataColumnInfo info, int nodeID, object listItem, object value)
+        {
+            info.Descriptor.SetValue(listItem, value);
+        }
+
+        private int mLastNodeID;
+
+        protected DataColumnInfo GetColumnInfo(object columnID)
+        {
+            string field = columnID as string ?? (columnID as DevExpress.XtraTreeList.Columns.TreeListColumn)?.FieldName;
+            object record = GetDataRow(mLastNodeID);
+            System.ComponentModel.PropertyDescriptor descriptor = record != null && !string.IsNullOrEmpty(field)
+                ? System.ComponentModel.TypeDescriptor.GetProperties(record).Find(field, false) : null;
+            return descriptor != null ? new DataColumnInfo(descriptor) : null;
+        }
     }
 }

@@ -100,7 +100,10 @@ namespace DevExpress.XtraTreeList.Nodes
             {
                 return;
             }
-            mValues[column] = value;
+            if (!TreeList.SetDataValue(this, column, value))
+            {
+                mValues[column] = value;
+            }
             UpdateText();
             TreeList.RaiseCellValueChanged(this, column, value);
         }

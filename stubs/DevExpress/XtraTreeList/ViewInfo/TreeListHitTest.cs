@@ -12,5 +12,8 @@ namespace DevExpress.XtraTreeList.ViewInfo
         }
 
         public RowInfo RowInfo { get; }
+
+        /// <summary>The cell under the point with its editor's view info (null: not known here).</summary>
+        public CellInfo CellInfo { get; set; }
     }
 }

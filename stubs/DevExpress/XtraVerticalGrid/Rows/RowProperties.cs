@@ -22,5 +22,16 @@ namespace DevExpress.XtraVerticalGrid.Rows
         public int ImageIndex { get; set; } = -1;
         public string ToolTip { get; set; } = "";
         public object Value { get; set; }
+
+        /// <summary>Copies these properties to another row's.</summary>
+        public void AssignTo(RowProperties destination)
+        {
+            destination.FieldName = FieldName;
+            destination.Caption = Caption;
+            destination.RowEdit = RowEdit;
+            destination.ReadOnly = ReadOnly;
+            destination.ToolTip = ToolTip;
+            destination.ImageIndex = ImageIndex;
+        }
     }
 }

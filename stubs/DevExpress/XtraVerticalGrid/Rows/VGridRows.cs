@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraVerticalGrid.Rows.VGridRows (third-party DevExpress): the rows of a grid or a parent row.
 using System.Collections.ObjectModel;
+using System.Linq;
 
 namespace DevExpress.XtraVerticalGrid.Rows
 {
@@ -32,5 +33,9 @@ namespace DevExpress.XtraVerticalGrid.Rows
             base.InsertItem(index, item);
             (mGrid ?? mParent?.Grid)?.RefreshGrid();
         }
+
+        public bool HasVisibleItems => this.Any(r => r.Visible);
+
+        public BaseRow FirstVisible => this.FirstOrDefault(r => r.Visible);
     }
 }

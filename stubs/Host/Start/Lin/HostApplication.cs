@@ -26,7 +26,7 @@ namespace HostStart.Lin
             Options = new HostOptions();
             Configuration = new HostConfiguration(Math.Max(1, databasePaths.Length));
             WriteWindow = new HostWriteWindow();
-            LinRtTransmitter = new HostLinRtTransmitter();
+            LinRtTransmitter = new HostLinRtTransmitter { Events = LinEvents };
             HostSetup setup = new HostSetup();
             for (int channel = 1; channel <= Configuration.GetChannels(BusType.LIN); channel++)
             {
@@ -186,5 +186,30 @@ namespace HostStart.Lin
 
         public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
 
+
+        /// <summary>
+        /// The edition with a read-only configuration: true (the licence limit of the stand-in), unless a caller clears it.
+        /// </summary>
+        public bool IsCANoePex { get; set; } = true;
+
+        /// <summary>
+        /// The LIN runtime's reports and the network management window.
+        /// </summary>
+        public HostLinEvents LinEvents { get; } = new HostLinEvents();
+
+        public ILINRtEvent LinRtEvent
+        {
+            get { return LinEvents; }
+        }
+
+        public ILINChannelStateEvent LinChannelStateEvent
+        {
+            get { return LinEvents; }
+        }
+
+        public ILINNMWindow LinNMWindow
+        {
+            get { return LinEvents; }
+        }
     }
 }

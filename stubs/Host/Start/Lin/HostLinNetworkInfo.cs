@@ -69,5 +69,13 @@ namespace HostStart.Lin
             }
             return (~sum) & 0xFF;
         }
+
+        /// <summary>
+        /// The channel starts as LIN master.
+        /// </summary>
+        public bool IsMasterModeActivated()
+        {
+            return true;
+        }
     }
 }

@@ -62,5 +62,73 @@ namespace HostStart.Lin
             Records.Add(record);
             Console.WriteLine("LIN RT: {0}", record);
         }
+
+        /// <summary>
+        /// Where the transmitter reports what the runtime did (as the LIN hardware would).
+        /// </summary>
+        public HostLinEvents Events { get; set; }
+
+        public bool CanSetMasterModeDuringMeasurement(ushort channel)
+        {
+            return true;
+        }
+
+        public void SetMasterMode(ushort channel, bool masterMode, bool masterResponses)
+        {
+            SetMasterMode(channel, masterMode);
+            Add(new LinRtRecord("SetMasterMode " + masterMode, channel, -1, null, 0));
+            if (Events != null)
+                Events.RaiseMasterModeChanged(channel, masterMode);
+        }
+
+        public void StartScheduler(ushort channel)
+        {
+            Add(new LinRtRecord("StartScheduler", channel, -1, null, 0));
+            if (Events != null)
+                Events.RaiseSchedulerRunStateChanged(channel, true);
+        }
+
+        public void StopScheduler(ushort channel)
+        {
+            Add(new LinRtRecord("StopScheduler", channel, -1, null, 0));
+            if (Events != null)
+                Events.RaiseSchedulerRunStateChanged(channel, false);
+        }
+
+        public void ChangeScheduleTable(ushort channel, uint tableIndex)
+        {
+            Add(new LinRtRecord("ChangeScheduleTable " + tableIndex, channel, -1, null, 0));
+            if (Events != null)
+                Events.RaiseScheduleTableChanged(channel, (int)tableIndex);
+        }
+
+        public void SendScheduleTableOnce(ushort channel, uint tableIndex)
+        {
+            Add(new LinRtRecord("SendScheduleTableOnce " + tableIndex, channel, -1, null, 0));
+        }
+
+        public void SendSleep(ushort channel, bool silent, bool restartScheduler, uint sleepFrameCount)
+        {
+            Add(new LinRtRecord("SendSleep", channel, -1, null, 0));
+            if (Events != null)
+                Events.RaiseRtEvent(channel, LINRtEventType.lrsTxSleepFrameSent);
+        }
+
+        public void SendWakeup(ushort channel)
+        {
+            SendWakeup(channel, 0, 0, 0);
+        }
+
+        public void SendWakeup(ushort channel, uint retransmissionDelay, uint retransmissionCount, uint length)
+        {
+            Add(new LinRtRecord("SendWakeup " + length, channel, -1, null, 0));
+            if (Events != null)
+                Events.RaiseRtEvent(channel, LINRtEventType.lrsTxWakeupSent);
+        }
+
+        public void SetResponseCounter(ushort channel, byte frameId, byte count)
+        {
+            Add(new LinRtRecord("SetResponseCounter " + count, channel, frameId, null, 0));
+        }
     }
 }

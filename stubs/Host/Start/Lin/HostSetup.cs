@@ -37,5 +37,23 @@ namespace HostStart.Lin
             if (SimulationSetupChanged != null)
                 SimulationSetupChanged();
         }
+
+        public event NetworkChangedHandler ChannelChanged;
+
+        public event NetworkChangedHandler NetworkNameChanged;
+
+        public event NetworkChangedHandler NetworkActivated;
+
+        public event NetworkChangedHandler NetworkDeactivated;
+
+        /// <summary>
+        /// Renames a bus and tells the components.
+        /// </summary>
+        public void RenameBus(HostBus bus, string name)
+        {
+            bus.Name = name;
+            if (NetworkNameChanged != null)
+                NetworkNameChanged(new ApplicationChannel(bus.Channel, bus.BusType), name);
+        }
     }
 }

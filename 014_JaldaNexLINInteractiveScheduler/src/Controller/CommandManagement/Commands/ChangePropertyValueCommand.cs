@@ -153,12 +153,12 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Command
                 return null;
             }
             IPayloadProvider payload = commandArgs.PropertyObject.Parent as IPayloadProvider;
-            if (payload != null && payload.EntryType != InteractiveSchedulerEntryType.None)
+            if (payload != null && payload.EntryType != InteractiveSchedulerEntryType.Invalid)
             {
                 return payload.GetPayload();
             }
             IRuntimeConfigurationEntry entry = commandArgs.PropertyObject as IRuntimeConfigurationEntry;
-            if (entry != null && entry.EntryType != InteractiveSchedulerEntryType.None)
+            if (entry != null && entry.EntryType != InteractiveSchedulerEntryType.Invalid)
             {
                 return entry.GetRuntimeProperties();
             }

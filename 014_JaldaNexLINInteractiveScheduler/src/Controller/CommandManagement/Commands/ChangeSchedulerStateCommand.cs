@@ -31,7 +31,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Command
             }
 
             // Only LIN channels have a scheduler; any other bus type is refused.
-            if (commandArgs.Network.Channel.BusType != JaldaNex.BusType.TSCAN_BUS_TYPE_LIN)
+            if (commandArgs.Network.Channel.BusType != JaldaNex.BusType.BusType_LIN)
             {
                 return false;
             }
@@ -59,7 +59,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Command
             commandArgs.CommandExecutionSucceeded = 
                 CommandManager.Controller.NetworkManager.SetNetworkSchedulerState(
                 commandArgs.Network, 
-                commandArgs.StopScheduler ? SchedulerState.Stopped : SchedulerState.Running);
+                commandArgs.StopScheduler ? SchedulerState.Stopped : SchedulerState.Started);
             // With CanExecuteOnRuntimeKernel left false, this base call returns without sending
             // anything.
             base.Execute(commandArgs);

@@ -93,8 +93,8 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Command
                 }
                 return;
             }
-            // Any state other than Active switches to Active. Only Active switches to Sleep.
-            MasterMode masterMode = (mCurrentMasterControllingNetwork.CurrentState.MasterMode == MasterMode.Active) ? MasterMode.Sleep : MasterMode.Active;
+            // Any state other than Active switches to Active. Only Active switches to Inactive.
+            MasterMode masterMode = (mCurrentMasterControllingNetwork.CurrentState.MasterMode == MasterMode.Active) ? MasterMode.Inactive : MasterMode.Active;
             mCommandExecuting = true;
             // Raised before the switch so the UI disables the command while mCommandExecuting is
             // set.

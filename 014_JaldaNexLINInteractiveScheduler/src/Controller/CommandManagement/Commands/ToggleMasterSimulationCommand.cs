@@ -44,7 +44,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Command
             if (base.CanExecute(commandArgs) &&
                 commandArgs != null &&
                 commandArgs.Network != null &&
-                ((JaldaNex.ApplicationChannel)commandArgs.Network.Channel).BusType == JaldaNex.BusType.BusTypeLin  &&
+                ((JaldaNex.ApplicationChannel)commandArgs.Network.Channel).BusType == JaldaNex.BusType.BusType_LIN  &&
                 commandArgs.Network.Channel.ChannelNumber > 0)
             {
                 // Allowed when this network's master is Active. Outside CANoe it is also allowed
@@ -52,7 +52,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Command
                 if (commandArgs.Network.CurrentState.MasterMode == MasterMode.Active ||
                     !CommandManager.IsCANoe && !CommandManager.IsMeasurementRunning)
                 {
-                    if (commandArgs.Network.CurrentState.MasterSimState != MasterSimState.NotApplicable)
+                    if (commandArgs.Network.CurrentState.MasterSimState != MasterSimState.SuppressedByMasterMode)
                     {
                         // In CANoe during a measurement, only the client that owns the master, or
                         // any client when no master node is set (0), may toggle.

@@ -5,5 +5,15 @@ namespace DevExpress.XtraTreeList.Nodes.Operations
     public abstract class TreeListOperation
     {
         public abstract void Execute(TreeListNode node);
+
+        public virtual bool CanContinueIteration(TreeListNode node)
+        {
+            return true;
+        }
+
+        public virtual bool NeedsVisitChildren(TreeListNode node)
+        {
+            return true;
+        }
     }
 }

@@ -1,0 +1,9 @@
+namespace JaldaNex.LIN.InteractiveScheduler.Model.Network.Interfaces
+{
+	/// <summary>
+	/// The master node of a network.
+	/// </summary>
+	public interface IMasterNode : INode
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using JaldaNex.LIN.InteractiveScheduler.Utilities.Interfaces;
+
+namespace JaldaNex.LIN.InteractiveScheduler.Model.Network.Interfaces
+{
+	/// <summary>
+	/// The nodes of a container, bindable and saved with it.
+	/// </summary>
+	public interface INodeList : IPropertyListContainer<INode>
+	{
+	}
+}

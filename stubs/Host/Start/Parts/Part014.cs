@@ -1,0 +1,99 @@
+// Host stand-in for part 014: the LIN interactive scheduler on the LIN database named on the command line (LDF file); a
+// saved configuration, when given with -c, is loaded instead of a new scheduler. The host assigns the block to the
+// simulation network of the database, hands it its native configuration and command interface, and runs measurements.
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using HostStart.Lin;
+using JaldaNex.LIN.InteractiveScheduler.Controller;
+
+namespace HostStart.Parts
+{
+    public class Part014 : HostPart
+    {
+        public override string Number
+        {
+            get { return "014"; }
+        }
+
+        public override string Title
+        {
+            get { return "LIN interactive scheduler ([database.ldf] [-c configuration])"; }
+        }
+
+        public override int Start(string[] args)
+        {
+            List<string> databases = new List<string>();
+            string configuration = null;
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "-c" && i + 1 < args.Length)
+                    configuration = args[++i];
+                else
+                    databases.Add(args[i]);
+            }
+
+            HostApplication app = new HostApplication(databases.ToArray());
+            CANwinGateway gateway;
+            if (configuration != null && File.Exists(configuration))
+            {
+                using (FileStream stream = File.OpenRead(configuration))
+                {
+                    gateway = (CANwinGateway)ConfigurationSerializer.Load(stream);
+                }
+            }
+            else
+            {
+                gateway = new CANwinGateway(app);
+            }
+            HostSchedulerConfiguration native = new HostSchedulerConfiguration();
+            HostCommandInterface commands = new HostCommandInterface();
+            gateway.SetInteractiveSchedulerNativeConfiguration(native);
+            ZenraRo.Simulation.IBus bus = app.SimulationSetup.GetAllBuses().Count > 0 ? app.SimulationSetup.GetAllBuses()[0] : null;
+            native.AssignSimulationNetwork(bus != null ? bus.Name : null, databases.Count > 0 ? Path.GetFullPath(databases[0]) : null);
+            gateway.SetCommandInterface(commands);
+
+            Form window = new Form();
+            window.Text = "LIN Interactive Scheduler";
+            window.Width = 1000;
+            window.Height = 700;
+            Control control = gateway.Control;
+            control.Dock = DockStyle.Fill;
+            window.Controls.Add(control);
+
+            // the host's measurement, configuration and help commands
+            ToolStrip hostBar = new ToolStrip();
+            hostBar.Items.Add("Start measurement", null, delegate
+            {
+                gateway.InitMeasurement();
+                foreach (JaldaNex.Miscellaneous.InteractiveGenerator.ICommand command in gateway.GetInitialConfigurationCommands())
+                    commands.ExecuteCommand(command);
+                gateway.StartMeasurement();
+            });
+            hostBar.Items.Add("Stop measurement", null, delegate { gateway.StopMeasurement(); gateway.EndMeasurement(); });
+            hostBar.Items.Add("Save configuration", null, delegate
+            {
+                using (SaveFileDialog dialog = new SaveFileDialog())
+                {
+                    if (dialog.ShowDialog(window) == DialogResult.OK)
+                    {
+                        using (FileStream stream = File.Create(dialog.FileName))
+                        {
+                            ConfigurationSerializer.Save(gateway, stream);
+                        }
+                    }
+                }
+            });
+            window.Controls.Add(hostBar);
+            window.KeyPreview = true;
+            window.KeyDown += delegate(object sender, KeyEventArgs e)
+            {
+                if (e.KeyCode == Keys.F1)
+                    gateway.HelpRequested();
+            };
+            window.FormClosed += delegate { gateway.Dispose(); };
+            Application.Run(window);
+            return 0;
+        }
+    }
+}
