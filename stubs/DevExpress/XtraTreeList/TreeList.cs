@@ -29,7 +29,8 @@ namespace DevExpress.XtraTreeList
             Nodes = new TreeListNodes(this, null);
             Columns = new TreeListColumnCollection(this);
             OptionsView = new TreeListOptionsView(this);
-            ViewInfo = new TreeListViewInfo(this);
+            ViewInfo = CreateViewInfo();
+            ViewInfo.CreateResources();
             HideSelection = false;
         }
 
@@ -302,6 +303,11 @@ namespace DevExpress.XtraTreeList
 
         private void ActiveEditor_KeyDown(object sender, KeyEventArgs e)
         {
+            EditorKeyDown?.Invoke(sender, e);
+            if (e.Handled)
+            {
+                return;
+            }
             if (e.KeyCode == Keys.Enter)
             {
                 CloseEditor();
@@ -939,6 +945,7 @@ namespace DevExpress.XtraTreeList
 
         protected virtual void RaiseEditorKeyDown(KeyEventArgs e)
         {
+            EditorKeyDown?.Invoke(this, e);
         }
 
         protected virtual void RaiseFocusedColumnChanged(int newVisibleIndex, int oldVisibleIndex)
@@ -961,6 +968,7 @@ namespace DevExpress.XtraTreeList
 
         protected virtual void RaiseInvalidValueException(DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs e)
         {
+            InvalidValueException?.Invoke(this, e);
         }
 
         protected virtual void RaisePopupMenuShowing(PopupMenuShowingEventArgs e)
@@ -1029,9 +1037,6 @@ namespace DevExpress.XtraTreeList
             return true;
         }
 
-        /// <summary>Lets the caller choose the editor of a cell.</summary>
-        public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
-
         /// <summary>The editor of the cell: the column's, or what CustomNodeCellEdit and RaiseGetCustomNodeCellEdit choose.</summary>
         protected internal DevExpress.XtraEditors.Repository.RepositoryItem GetCellEdit(TreeListNode node, TreeListColumn column)
         {
@@ -1040,6 +1045,60 @@ namespace DevExpress.XtraTreeList
             DevExpress.XtraEditors.Repository.RepositoryItem item = e.RepositoryItem;
             RaiseGetCustomNodeCellEdit(e, ref item);
             return item;
+        }
+
+        public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
+        public event DevExpress.XtraEditors.Controls.InvalidValueExceptionEventHandler InvalidValueException;
+        public event DragObjectOverEventHandler DragObjectOver;
+        public event KeyEventHandler EditorKeyDown;
+
+        /// <summary>The number of shown rows (visible nodes).</summary>
+        public int RowCount => GetVisibleNodes().Count;
+
+        /// <summary>The index of the focused node among the shown rows.</summary>
+        public int FocusedRowIndex
+        {
+            get { return FocusedNode == null ? -1 : GetVisibleNodes().IndexOf(FocusedNode); }
+            set { FocusedNode = GetVisibleNodes().ElementAtOrDefault(value); }
+        }
+
+        /// <summary>Editing while an editor is open, else regular.</summary>
+        public TreeListState State => mActiveEditor != null ? TreeListState.Editing : TreeListState.Regular;
+
+        public void InvalidateNode(TreeListNode node)
+        {
+            if (node != null)
+            {
+                RefreshNode(node);
+            }
+            Invalidate();
+        }
+
+        public void ForceInitialize()
+        {
+            CreateControl();
+        }
+
+        /// <summary>Tells the handlers that an edited value was rejected; returns the arguments they saw.</summary>
+        public DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs RaiseInvalidValueException(string errorText, object value)
+        {
+            var args = new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(errorText, value);
+            InvalidValueException?.Invoke(this, args);
+            return args;
+        }
+
+        /// <summary>Asks the handlers where a dragged object may be dropped.</summary>
+        public DragObjectOverEventArgs RaiseDragObjectOver(object dragObject, DragObjectDropInfo dropInfo)
+        {
+            var args = new DragObjectOverEventArgs(dragObject, dropInfo);
+            DragObjectOver?.Invoke(this, args);
+            return args;
+        }
+
+        /// <summary>Creates the view info; a subclass may return its own.</summary>
+        protected virtual TreeListViewInfo CreateViewInfo()
+        {
+            return new TreeListViewInfo(this);
         }
     }
 }

@@ -31,5 +31,9 @@ namespace DevExpress.XtraTreeList
         public TreeListAnimationType AnimationType { get; set; }
 
         public bool AutoWidth { get; set; } = true;
+
+        public bool EnableAppearanceOddRow { get; set; }
+
+        public bool ShowButtons { get; set; } = true;
     }
 }

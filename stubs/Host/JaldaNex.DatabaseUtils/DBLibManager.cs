@@ -60,7 +60,7 @@ namespace JaldaNex.DatabaseUtils
 
         public IDBNetwork GetNetwork(string networkName)
         {
-            return null;
+            return FlexRayDatabase.Find(mDatabase, networkName);
         }
 
         public AppChannelMapping GetAppChannelMapping(IDBNetwork network)
@@ -86,6 +86,11 @@ namespace JaldaNex.DatabaseUtils
                 }
             }
             return buses;
+        }
+
+        public IList<IDatabaseFile> GetDatabaseFiles()
+        {
+            return mDatabase == null ? null : mDatabase.GetDatabaseFiles();
         }
     }
 }

@@ -9,5 +9,7 @@ namespace Vector.SymbolSelection.Controls
         All = 0,
         LIN = 1,
         AFDX = 12,
+        CAN = 2,
+        FlexRay = 7,
     }
 }

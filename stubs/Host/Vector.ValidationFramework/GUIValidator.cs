@@ -20,14 +20,22 @@ namespace Vector.ValidationFramework
         private TreeListValidation mTreeList;
         private PropertyGridValidation mPropertyGrid;
 
-        public TreeListValidation TreeList
-        {
-            get { return mTreeList ?? (mTreeList = new TreeListValidation(ResultCollector, General)); }
-        }
-
         public PropertyGridValidation PropertyGrid
         {
             get { return mPropertyGrid ?? (mPropertyGrid = new PropertyGridValidation(ResultCollector, General)); }
+        }
+
+        /// <summary>
+        /// The validation of tree list cells.
+        /// </summary>
+        public TreeListValidation TreeList
+        {
+            get { return mTreeList ?? (mTreeList = new TreeListValidation(ResultCollector)); }
+        }
+
+        public void Dispose()
+        {
+            ResultCollector.Reset();
         }
     }
 }

@@ -53,5 +53,13 @@ namespace Vector.ValidationFramework
             ErrorProvider provider;
             return mNumberedErrorProviders.TryGetValue(errorClass, out provider) ? provider : null;
         }
+
+        /// <summary>
+        /// True when an error is kept for the model element (object and column handle).
+        /// </summary>
+        public bool HasErrors(object dataObject, int columnHandle)
+        {
+            return mResultCollector.GetErrorText(dataObject, columnHandle) != null;
+        }
     }
 }

@@ -1,5 +1,7 @@
-// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): shows the results of a tree list
-// cell's model elements as the cell's error text.
+// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): marks a tree list cell whose
+// model element (object and column handle) has an error.
+using System.Collections.Generic;
+using System.Drawing;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 
@@ -8,27 +10,57 @@ namespace Vector.ValidationFramework
     public class TreeListValidation
     {
         private readonly ResultCollector mResultCollector;
-        private readonly GeneralValidation mGeneral;
 
-        internal TreeListValidation(ResultCollector resultCollector, GeneralValidation general)
+        internal TreeListValidation(ResultCollector resultCollector)
         {
             mResultCollector = resultCollector;
-            mGeneral = general;
         }
 
-        /// <summary>The error text found for the cell's elements, or null; it is put in the cell's tooltip text.</summary>
-        public string DisplayErrorWithoutMapping(TreeListColumn column, int rowHandle, CustomDrawNodeCellEventArgs e, ModelElementCollection elements)
+        /// <summary>
+        /// The error text of the cell painted last, null when it has none.
+        /// </summary>
+        public string LastErrorText { get; private set; }
+
+        public void ResetMapping()
         {
-            foreach (var element in elements.Elements)
+            LastErrorText = null;
+        }
+
+        /// <summary>
+        /// Paints the cell as an error when one of the model elements has an error.
+        /// </summary>
+        public void DisplayErrorWithoutMapping(TreeListColumn column, int focusedRowIndex, CustomDrawNodeCellEventArgs e, List<KeyValuePair<object, int>> modelElements)
+        {
+            LastErrorText = null;
+            foreach (KeyValuePair<object, int> element in modelElements)
             {
-                uint errorClass;
-                string text = mResultCollector.GetAnyErrorText(element.Item1, element.Item2, out errorClass);
-                if (text != null)
+                string errorText = mResultCollector.GetErrorText(element.Key, element.Value);
+                if (errorText != null)
                 {
-                    return text;
+                    LastErrorText = errorText;
+                    e.Appearance.BackColor = Color.MistyRose;
+                    return;
                 }
             }
-            return null;
+        }
+
+        /// <summary>
+        /// Paints the cell as an error when one of the model elements (object and property name) has an error.
+        /// </summary>
+        public void DisplayErrorWithoutMapping(TreeListColumn column, int focusedRowIndex, CustomDrawNodeCellEventArgs e, ModelElementCollection modelElements)
+        {
+            LastErrorText = null;
+            foreach (var element in modelElements.Elements)
+            {
+                uint errorClass;
+                string errorText = mResultCollector.GetAnyErrorText(element.Item1, element.Item2, out errorClass);
+                if (errorText != null)
+                {
+                    LastErrorText = errorText;
+                    e.Appearance.BackColor = Color.MistyRose;
+                    return;
+                }
+            }
         }
     }
 }

@@ -24,7 +24,7 @@ namespace ZenraRo
         bool IsCANoeRun { get; }
 
         /// <summary>
-        /// True for the edition whose configuration is read-only.
+        /// True for the edition with the extended test features.
         /// </summary>
         bool IsCANoePex { get; }
     }

@@ -3,9 +3,9 @@ namespace DevExpress.XtraEditors.Controls
 {
     public enum ExceptionMode
     {
-        DisplayError,
-        ThrowException,
-        NoAction,
-        Ignore,
+        DisplayError = 0,
+        ThrowException = 1,
+        NoAction = 2,
+        Ignore = 3,
     }
 }

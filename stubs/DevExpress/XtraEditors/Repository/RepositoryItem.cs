@@ -136,5 +136,11 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>True between BeginUpdate and EndUpdate.</summary>
         public bool IsLockUpdate => mUpdateCount > 0;
+
+        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
+
+        /// <summary>Whether the editor may take the focus (kept).</summary>
+        public bool AllowFocused { get; set; } = true;
     }
 }

@@ -14,7 +14,20 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
-        /// <summary>The item with the given name, or null.</summary>
-        public RepositoryItem this[string name] => this.FirstOrDefault(i => i.Name == name);
+        /// <summary>The item of this name, or null.</summary>
+        public RepositoryItem this[string name]
+        {
+            get
+            {
+                foreach (RepositoryItem item in this)
+                {
+                    if (item.Name == name)
+                    {
+                        return item;
+                    }
+                }
+                return null;
+            }
+        }
     }
 }

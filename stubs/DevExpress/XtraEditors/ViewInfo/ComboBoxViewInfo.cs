@@ -1,11 +1,9 @@
-// Stand-in for DevExpress.XtraEditors.ViewInfo.ComboBoxViewInfo (third-party DevExpress).
-using DevExpress.XtraEditors.Repository;
-
+// Stand-in for DevExpress.XtraEditors.ViewInfo.ComboBoxViewInfo (third-party DevExpress): the shown state of a combo box cell.
 namespace DevExpress.XtraEditors.ViewInfo
 {
     public class ComboBoxViewInfo : ButtonEditViewInfo
     {
-        public ComboBoxViewInfo(RepositoryItem item)
+        public ComboBoxViewInfo(DevExpress.XtraEditors.Repository.RepositoryItem item)
             : base(item)
         {
         }

@@ -187,10 +187,6 @@ namespace HostStart.Lin
         public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
 
 
-        /// <summary>
-        /// The edition with a read-only configuration: true (the licence limit of the stand-in), unless a caller clears it.
-        /// </summary>
-        public bool IsCANoePex { get; set; } = true;
 
         /// <summary>
         /// The LIN runtime's reports and the network management window.
@@ -211,5 +207,24 @@ namespace HostStart.Lin
         {
             get { return LinEvents; }
         }
+
+        /// No start values window here: no lock, symbol access, recent symbols, tool tips or start-value service.
+        /// </summary>
+        public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
+
+        public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
+
+        public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
+
+        public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
+
+        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
+
+        public bool IsCANalyzerFun { get { return false; } }
+
+        /// <summary>
+        /// The edition with a read-only configuration (set by the host part that runs it).
+        /// </summary>
+        public bool IsCANoePex { get; set; }
     }
 }

@@ -34,6 +34,7 @@ namespace HostStart.Parts
             }
 
             HostApplication app = new HostApplication(databases.ToArray());
+            app.IsCANoePex = true;
             CANwinGateway gateway;
             if (configuration != null && File.Exists(configuration))
             {
