@@ -98,11 +98,6 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
             base.Dispose(disposing);
         }
 
-        public override string ToString()
-        {
-            return Name ?? base.ToString();
-        }
-
         #endregion
     }
 }

@@ -329,6 +329,15 @@ namespace JaldaNex.LIN.InteractiveScheduler.Utilities.Containers
 		}
 
 		#endregion
+
+		/// <summary>
+		/// The name of an object that has one (a "Name" property), else the type name.
+		/// </summary>
+		public override string ToString()
+		{
+			object name;
+			return mPropertyValues != null && mPropertyValues.TryGetValue("Name", out name) && name is string ? (string)name : base.ToString();
+		}
 	}
 
 }

@@ -52,7 +52,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Command
                 if (commandArgs.Network.CurrentState.MasterMode == MasterMode.Active ||
                     !CommandManager.IsCANoe && !CommandManager.IsMeasurementRunning)
                 {
-                    if (commandArgs.Network.CurrentState.MasterSimState != MasterSimState.SuppressedByMasterMode)
+                    if (commandArgs.Network.CurrentState.MasterSimState != MasterSimState.NotApplicable)
                     {
                         // In CANoe during a measurement, only the client that owns the master, or
                         // any client when no master node is set (0), may toggle.

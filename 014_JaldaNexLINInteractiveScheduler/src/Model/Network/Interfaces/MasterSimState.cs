@@ -7,6 +7,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network.Interfaces
 	{
 		SuppressedByMasterMode = 0,
 		NotSimulated = 1,
-		Simulated = 2
+		Simulated = 2,
+		NotApplicable = 3
 	}
 }

@@ -1,0 +1,190 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HostStart;
+using JaldaNex.LIN.InteractiveScheduler.Controller;
+using JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.CommandArgs;
+using JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Interfaces;
+using JaldaNex.LIN.InteractiveScheduler.Model.Network.Interfaces;
+using JaldaNex.LIN.InteractiveScheduler.View.Controls;
+using JaldaNex.Miscellaneous.InteractiveGenerator;
+using Xunit;
+
+public class SchedulerTests
+{
+    [Fact]
+    public void FollowsTheDatabaseOfTheAssignedNetwork()
+    {
+        using (var h = new Harness())
+        {
+            INetwork network = h.Network;
+            Assert.Equal("scheduler", network.Name);
+            Assert.Equal(new[] { "Normal", "Diagnostic" }, network.ScheduleTables.Select(t => t.Name).ToArray());
+            Assert.Equal(3, network.ScheduleTables.ElementAt(1).Slots.Count);
+            Assert.Equal(SlotType.AssignNADSlot, network.ScheduleTables.ElementAt(1).Slots.ElementAt(2).Type);
+            Assert.Equal("SeatCommand", network.ScheduleTables.ElementAt(0).Slots.ElementAt(0).Frame.Name);
+        }
+    }
+
+    [Fact]
+    public void FollowsTheRuntimeEventsOfItsChannel()
+    {
+        using (var h = new Harness())
+        {
+            h.StartMeasurement();
+            h.App.LinEvents.RaiseBaudrateChanged(1, 9600);
+            h.App.LinEvents.RaiseMasterModeChanged(1, false);
+            Assert.Equal(9600u, h.Network.CurrentState.Baudrate);
+            Assert.Equal(MasterMode.Inactive, h.Network.CurrentState.MasterMode);
+            Assert.False(h.Network.Permissions.CanControlScheduler);
+        }
+    }
+
+    [Fact]
+    public void SendsTheInitialConfigurationAtMeasurementStart()
+    {
+        using (var h = new Harness())
+        {
+            h.StartMeasurement();
+            var additions = h.Commands.Commands.OfType<IMessageAddition>().ToList();
+            Assert.Equal((uint)InteractiveSchedulerEntryType.Network, additions[0].MessageType);
+            Assert.Equal(2, additions.Count(a => a.MessageType == (uint)InteractiveSchedulerEntryType.ScheduleTable));
+            Assert.Equal(5, additions.Count(a => a.MessageType == (uint)InteractiveSchedulerEntryType.ScheduleTableSlot));
+        }
+    }
+
+    [Fact]
+    public void StopsTheSchedulerAndSwitchesTheTable()
+    {
+        using (var h = new Harness())
+        {
+            h.StartMeasurement();
+            INetwork network = h.Network;
+            h.Manager.ChangeSchedulerStateCommand.Execute(new ChangeSchedulerStateCommandArgs(network, true));
+            h.Manager.ChangeScheduleTableCommand.Execute(new ChangeScheduleTableCommandArgs(network.ScheduleTables.ElementAt(1), true));
+            Assert.True(h.Sent("StopScheduler"));
+            Assert.True(h.Sent("ChangeScheduleTable 1"));
+            Assert.Equal(SchedulerState.Stopped, network.CurrentState.SchedulerState);
+            Assert.Equal(1, network.CurrentState.RunningScheduleTableIndex);
+        }
+    }
+
+    [Fact]
+    public void SendsSleepAndWakeUp()
+    {
+        using (var h = new Harness())
+        {
+            h.StartMeasurement();
+            INetwork network = h.Network;
+            h.Manager.ChangeSleepStateCommand.Execute(new ChangeSleepStateCommandArgs(network, true));
+            Assert.Equal(SleepState.Asleep, network.CurrentState.SleepState);
+            h.Manager.ChangeSleepStateCommand.Execute(new ChangeSleepStateCommandArgs(network, false));
+            Assert.Equal(SleepState.Awake, network.CurrentState.SleepState);
+            Assert.True(h.Sent("SendSleep") && h.Sent("SendWakeup"));
+        }
+    }
+
+    [Fact]
+    public void ToolbarTogglesMasterModeAndCaplFilters()
+    {
+        using (var h = new Harness())
+        {
+            h.StartMeasurement();
+            bool filter = h.Native.FilterSchedulerCommands;
+            h.ToolButton("tsbToggleSchedulerCommands").PerformClick();
+            Assert.Equal(!filter, h.Native.FilterSchedulerCommands);
+            h.ToolButton("tsbToggleMasterMode").PerformClick();
+            Assert.True(h.Sent("SetMasterMode False"));
+            Assert.Equal(MasterMode.Inactive, h.Network.CurrentState.MasterMode);
+        }
+    }
+
+    [Fact]
+    public void TogglesTheMasterSimulation()
+    {
+        using (var h = new Harness())
+        {
+            h.StartMeasurement();
+            INetwork network = h.Network;
+            MasterSimState before = network.CurrentState.MasterSimState;
+            h.Manager.ToggleMasterSimulationCommand.Execute(new ToggleMasterSimulationCommandArgs(network));
+            Assert.NotEqual(before, network.CurrentState.MasterSimState);
+            Assert.Equal(network.CurrentState.MasterSimState == MasterSimState.Simulated ? 1u : 0u, h.Native.MasterSimulationChannel);
+        }
+    }
+
+    [Fact]
+    public void EditedPayloadAndPropertyGoToTheRuntime()
+    {
+        using (var h = new Harness())
+        {
+            h.StartMeasurement();
+            IFrame frame = h.Network.ScheduleTables.ElementAt(0).Slots.ElementAt(0).Frame;
+            h.Manager.ChangePropertyValueCommand.Execute(new ChangePropertyValueCommandArgs(frame.RawData, "B1", (byte)0x55));
+            var payload = h.Commands.Commands.OfType<IMessagePayloadChange>().Last();
+            Assert.Equal((uint)frame.ID, payload.ItemID);
+            Assert.Equal(0x55, payload.GetPayload().GetPayload()[1]);
+            h.Manager.ChangePropertyValueCommand.Execute(new ChangePropertyValueCommandArgs(h.Network, "SyncBreakLength", 20.0));
+            Assert.Equal(20.0, h.Network.SyncBreakLength);
+        }
+    }
+
+    [Fact]
+    public void ReadOnlyEditionRefusesEdits()
+    {
+        using (var h = new Harness(readOnlyEdition: true))
+        {
+            INetwork network = h.Network;
+            var args = new ChangePropertyValueCommandArgs(network, "SyncBreakLength", 20.0);
+            Assert.False(h.Manager.ChangePropertyValueCommand.CanExecute(args));
+        }
+    }
+
+    [Fact]
+    public void TriggerModeTakesTheKeyPressed()
+    {
+        using (var h = new Harness())
+        {
+            var control = new TriggerModeControl();
+            Type triggerType = typeof(CANwinGateway).Assembly.GetType("JaldaNex.LIN.InteractiveScheduler.Model.Network.FrameTriggerDataModel");
+            control.InitializeEditValue((IFrameTrigger)Activator.CreateInstance(triggerType, true));
+            TextBox key = (TextBox)control.Controls.Find("mTextBoxKey", true).First();
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(key, new object[] { new KeyEventArgs(Keys.B) });
+            Assert.Equal((uint)'b', control.EditValue.KeyCode);
+            Assert.Equal("b", control.EditValue.KeyString);
+        }
+    }
+
+    [Fact]
+    public void HelpKeyOpensTheHelpPage()
+    {
+        using (var h = new Harness())
+        {
+            h.Manager.ShowHelpCommand.Execute(new ShowHelpCommandArgs());
+            Assert.NotNull(h.App.LastHelpId);
+        }
+    }
+
+    [Fact]
+    public void SavedConfigurationLoadsBack()
+    {
+        CANwinGateway loaded;
+        bool filter;
+        using (var h = new Harness())
+        {
+            h.ToolButton("tsbToggleMasterCommands").PerformClick();
+            filter = h.Native.FilterMasterCommands;
+            var stream = new MemoryStream();
+            ConfigurationSerializer.Save(h.Gateway, stream);
+            stream.Position = 0;
+            loaded = (CANwinGateway)ConfigurationSerializer.Load(stream);
+        }
+        using (var h = new Harness(gateway: loaded))
+        {
+            Assert.Equal(filter, h.Native.FilterMasterCommands);
+            Assert.Equal(2, h.Network.ScheduleTables.Count);
+        }
+    }
+}
