@@ -83,6 +83,26 @@ namespace JaldaNex.DatabaseUtils
             return dbc != null ? new AppChannelMapping(dbc.AppChannel) : new AppChannelMapping();
         }
 
+        /// <summary>
+        /// The LIN networks of all database files of the configuration.
+        /// </summary>
+        public IList<ILINBus> GetAllLINBuses()
+        {
+            List<ILINBus> buses = new List<ILINBus>();
+            if (mDatabase != null)
+            {
+                foreach (IDatabaseFile file in mDatabase.GetDatabaseFiles())
+                {
+                    ILINBus bus = LdfDatabase.Open(file.Path, file.Name);
+                    if (bus != null)
+                    {
+                        buses.Add(bus);
+                    }
+                }
+            }
+            return buses;
+        }
+
         public IList<IDatabaseFile> GetDatabaseFiles()
         {
             return mDatabase == null ? null : mDatabase.GetDatabaseFiles();

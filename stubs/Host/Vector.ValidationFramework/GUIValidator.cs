@@ -18,6 +18,12 @@ namespace Vector.ValidationFramework
         public GridValidation Grid { get; private set; }
 
         private TreeListValidation mTreeList;
+        private PropertyGridValidation mPropertyGrid;
+
+        public PropertyGridValidation PropertyGrid
+        {
+            get { return mPropertyGrid ?? (mPropertyGrid = new PropertyGridValidation(ResultCollector, General)); }
+        }
 
         /// <summary>
         /// The validation of tree list cells.

@@ -59,6 +59,13 @@ namespace Vector.ValidationFramework
             return HasErrors((ValidationErrorClass)errorClass);
         }
 
+        /// <summary>The error provider (icon) of a numbered error class, or null.</summary>
+        public ErrorProvider GetErrorProvider(uint errorClass)
+        {
+            ErrorProvider provider;
+            return mErrorProviders.TryGetValue((ValidationErrorClass)errorClass, out provider) ? provider : null;
+        }
+
         /// <summary>
         /// True when an error is kept for the model element (object and column handle).
         /// </summary>
