@@ -263,6 +263,50 @@ public class IOConfigDialogTests
         }
     }
 
+    [Fact]
+    public void TreeMenu_AddsDevices()
+    {
+        using (var h = new Harness())
+        {
+            ContextMenuStrip menu = JaldaNex.IO.View.Navigator.ContextMenuFactory.CreateGeneralMenu(h.Dialog);
+            menu.Items[1].PerformClick();
+            JaldaNex.IO.View.Navigator.ContextMenuFactory.CreateGeneralMenu(h.Dialog).Items[2].PerformClick();
+
+            Assert.Equal(new[] { "IOcab", "IOpiggy", "VN1630/40 I/O" }, h.Working.Select(c => c.Name).ToArray());
+        }
+    }
+
+    [Fact]
+    public void DraggingANodeOntoAnother_ReordersTheDevices()
+    {
+        using (var h = new Harness())
+        {
+            h.Dialog.AddIOPiggyConfig();
+            var tree = h.Field<JaldaNex.IO.View.Navigator.NavigationTree>("mNavTreeList");
+            System.Drawing.Rectangle target = tree.Nodes[1].TreeNode.Bounds;
+            System.Drawing.Point screen = tree.PointToScreen(new System.Drawing.Point(target.X + 2, target.Y + target.Height / 2));
+            var data = new DataObject(typeof(DevExpress.XtraTreeList.Nodes.TreeListNode).FullName, tree.Nodes[0]);
+
+            typeof(JaldaNex.IO.View.Navigator.NavigationTree).GetMethod("NavigationTree_DragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tree, new object[] { tree, new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.Move, DragDropEffects.Move) });
+
+            Assert.Equal(new[] { "IOpiggy", "IOcab" }, h.Working.Select(c => c.Name).ToArray());
+        }
+    }
+
+    [Fact]
+    public void ModeColumnOfTheTree_SwitchesTheDevicesMode()
+    {
+        using (var h = new Harness())
+        {
+            var tree = h.Field<JaldaNex.IO.View.Navigator.NavigationTree>("mNavTreeList");
+            tree.Nodes[0].SetValue(tree.Columns[1], (int)ConfigType.Custom);
+
+            Assert.Equal(ConfigType.Custom, h.Working[0].ConfigType);
+            Assert.Contains("Pin usage", h.TabTitles);
+        }
+    }
+
     private static DragDropEffects DragOver(Harness h, DataObject data)
     {
         var e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
