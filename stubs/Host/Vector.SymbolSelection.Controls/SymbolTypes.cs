@@ -17,5 +17,8 @@ namespace Vector.SymbolSelection.Controls
         Export2Signal = 128,
         CANFrame = 256,
         AllECU = 512,
+        DatabaseMessages = Messages,
+        DatabaseNodes = Node,
+        DatabasePdus = 1024,
     }
 }

@@ -37,5 +37,8 @@ namespace JaldaNex
         bsLIN = LIN,
         bsEthernet = Ethernet,
         Bus_AFDXLine = 16,
+        BUS_FLEXRAY = FlexRay,
+        BusType_FlexRay = FlexRay,
+        btFlexray = FlexRay,
     }
 }

@@ -51,5 +51,10 @@ namespace HostStart.Lin
         /// The bus types of the channels.
         /// </summary>
         public System.Collections.Generic.IList<BusType> Buses { get { return new System.Collections.Generic.List<BusType>(); } }
+
+        public bool IsPDUNetwork(ApplicationChannel channel)
+        {
+            return false;
+        }
     }
 }
