@@ -57,11 +57,13 @@ public class PagesTests
             Control grid = h.Tabs.SelectedTab.Controls[0];
             var rows = (System.Collections.IList)grid.GetType().GetField("mRows", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
 
-            rows[2].GetType().GetProperty("Mode").SetValue(rows[2], IOMode.Function1);
+            var gridControl = grid.Controls.OfType<DevExpress.XtraGrid.GridControl>().First();
+            ClickCell(gridControl, 2, "colFunction1");
             Assert.Equal(IOMode.Function1, cab.DigiIOPins[2].Mode);
             Assert.Equal(IOMode.Function1, cab.DigiIOPins[3].Mode);
 
-            rows[2].GetType().GetProperty("Mode").SetValue(rows[2], IOMode.Function3);
+            ClickCell(gridControl, 3, "colFunction3");
+            Assert.Equal(IOMode.Function3, cab.DigiIOPins[2].Mode);
             Assert.Equal(IOMode.Function3, cab.DigiIOPins[3].Mode);
         }
     }
@@ -133,6 +135,18 @@ public class PagesTests
             Assert.Equal(4.2, saved.DigiSettings.InputThreshold, 6);
             Assert.Equal(0.0005, saved.DigiSettings.HighHoldTime, 9);
         }
+    }
+
+    /// <summary>
+    /// A click on the cell of that row and column, as the mouse gives it.
+    /// </summary>
+    private static void ClickCell(DevExpress.XtraGrid.GridControl grid, int row, string columnName)
+    {
+        int column = grid.Columns.Cast<DataGridViewColumn>().First(c => ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag).Name == columnName).Index;
+        System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+        var e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+        typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
+        Harness.Pump();
     }
 
     private static ErrorInfo NameError(object row, string name)
