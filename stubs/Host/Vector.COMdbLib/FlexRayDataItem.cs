@@ -73,5 +73,10 @@ namespace Vector.COMdbLib
 
             public uint Startbit { get; private set; }
         }
+
+        IAttributeAccess IFrameOrPDU.Attributes
+        {
+            get { return null; }
+        }
     }
 }

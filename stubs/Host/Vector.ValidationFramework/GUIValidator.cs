@@ -31,5 +31,32 @@ namespace Vector.ValidationFramework
         {
             ResultCollector.Reset();
         }
+
+        private ControlValidation mControl;
+        private GroupValidation mGroups;
+
+        public ControlValidation Control
+        {
+            get
+            {
+                if (mControl == null)
+                {
+                    mControl = new ControlValidation(ResultCollector);
+                }
+                return mControl;
+            }
+        }
+
+        public GroupValidation Groups
+        {
+            get
+            {
+                if (mGroups == null)
+                {
+                    mGroups = new GroupValidation();
+                }
+                return mGroups;
+            }
+        }
     }
 }

@@ -46,5 +46,10 @@ namespace Vector.ValidationFramework
         /// Whether the active editor shows the error icon of its cell.
         /// </summary>
         public bool ShowErrorIconInActiveEditor { get; set; }
+
+        public void ResetMapping()
+        {
+            mMappings.Clear();
+        }
     }
 }

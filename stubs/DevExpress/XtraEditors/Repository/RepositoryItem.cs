@@ -94,5 +94,36 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>Whether the editor may take the focus (kept).</summary>
         public bool AllowFocused { get; set; } = true;
+
+        private int mUpdateCount;
+
+        public void BeginUpdate()
+        {
+            mUpdateCount++;
+        }
+
+        public void EndUpdate()
+        {
+            if (mUpdateCount > 0)
+            {
+                mUpdateCount--;
+            }
+        }
+
+        /// <summary>
+        /// Copies the settings of another item.
+        /// </summary>
+        public virtual void Assign(RepositoryItem item)
+        {
+            if (item == null)
+            {
+                return;
+            }
+            Name = item.Name;
+            ReadOnly = item.ReadOnly;
+            BorderStyle = item.BorderStyle;
+            AutoHeight = item.AutoHeight;
+            Tag = item.Tag;
+        }
     }
 }
