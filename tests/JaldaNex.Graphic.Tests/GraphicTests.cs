@@ -316,6 +316,24 @@ public class GraphicTests
         }
     }
 
+    [Fact]
+    public void XAxisPageRejectsAShiftPercentageOutsideItsRange()
+    {
+        using (Harness h = new Harness())
+        using (ConfigDialog dialog = new ConfigDialog(h.Host, h.Host.Configuration, h.Window))
+        {
+            XAxisPageController controller = new XAxisPageController(dialog);
+            XAxisPage page = (XAxisPage)controller.ConfigurationPageView;
+            ((RadioButton)Get(page, "mRbShiftGraphic")).Checked = true;
+            ((TextBox)Get(page, "mTxtShiftPercentage")).Text = "150";
+            Assert.False(page.ValidateInput());
+            Assert.True(page.HasErrors());
+
+            ((TextBox)Get(page, "mTxtShiftPercentage")).Text = "50";
+            Assert.True(page.ValidateInput());
+        }
+    }
+
     private static IEnumerable<Control> FindAll(Control parent)
     {
         foreach (Control child in parent.Controls)
