@@ -334,6 +334,24 @@ public class GraphicTests
         }
     }
 
+    [Fact]
+    public void MarkerBarMenuOffersTheHostsMarkerCommands()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Host.ContextMenuTargetOverride = ContextMenuTarget.MarkerBar;
+            object output = Get(h.View, "mGraphicOutputView");
+            // As after an earlier opening: Mono's RevertMerge throws when nothing was merged yet.
+            ToolStripManager.Merge((ToolStrip)Get(output, "mGraphicControlContextMenuStrip"), (ToolStrip)Get(output, "mContextMenuStrip"));
+            Call(output, "mContextMenuStrip_Opening", null, new System.ComponentModel.CancelEventArgs());
+            ToolStripMenuItem show = (ToolStripMenuItem)Get(output, "mShowToolStripMenuItem");
+            Assert.Equal(new[] { "NewMarker", "DeleteMarkers" }, show.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+
+            show.DropDownItems[1].PerformClick();
+            Assert.Equal(GraphicCommandID.DeleteMarkers, h.Host.CommandService.Invoked.Last());
+        }
+    }
+
     private static IEnumerable<Control> FindAll(Control parent)
     {
         foreach (Control child in parent.Controls)

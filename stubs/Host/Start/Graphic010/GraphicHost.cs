@@ -453,8 +453,15 @@ namespace HostStart.Graphic010
             }
         }
 
+        /// <summary>The area the host reports under the mouse when set (else the top 20 pixels are the marker bar).</summary>
+        public ContextMenuTarget? ContextMenuTargetOverride { get; set; }
+
         public ContextMenuTarget GetContextMenuTarget(Point location)
         {
+            if (ContextMenuTargetOverride.HasValue)
+            {
+                return ContextMenuTargetOverride.Value;
+            }
             return location.Y < 20 ? ContextMenuTarget.MarkerBar : ContextMenuTarget.GraphicControl;
         }
 
