@@ -359,12 +359,30 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Raised when a row fails validation.</summary>
         public event InvalidRowExceptionEventHandler InvalidRowException;
+        /// <summary>The columns the rows are grouped by, in grouping order.</summary>
+        public System.Collections.Generic.List<GridColumn> GroupedColumns
+        {
+            get
+            {
+                var grouped = new System.Collections.Generic.List<GridColumn>();
+                foreach (GridColumn column in Columns)
+                {
+                    if (column.GroupIndex >= 0)
+                    {
+                        grouped.Add(column);
+                    }
+                }
+                grouped.Sort((a, b) => a.GroupIndex.CompareTo(b.GroupIndex));
+                return grouped;
+            }
+        }
+
+        public int FixedLineWidth { get; set; }
 
         public event DragObjectOverEventHandler DragObjectOver;
         public event RowAllowEventHandler GroupRowCollapsing;
         public event EventHandler EndGrouping;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
-        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event EventHandler LostFocus;
         public event ColumnEventHandler ColumnWidthChanged;
         public event EventHandler ColumnPositionChanged;
@@ -431,17 +449,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
             }
             return GridControl.InvalidRowHandle;
-        }
-
-        internal string RaiseCustomColumnDisplayText(int rowHandle, GridColumn column, object value, string displayText)
-        {
-            if (CustomColumnDisplayText == null)
-            {
-                return displayText;
-            }
-            CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(rowHandle, column, value, displayText, GetDataSourceRowIndex(rowHandle));
-            CustomColumnDisplayText(this, e);
-            return e.DisplayText;
         }
 
         internal void RaiseColumnWidthChanged(GridColumn column)
