@@ -20,5 +20,6 @@ namespace Vector.SymbolSelection.Controls
         DatabaseMessages = Messages,
         DatabaseNodes = Node,
         DatabasePdus = 1024,
+        Nodes = Node,
     }
 }

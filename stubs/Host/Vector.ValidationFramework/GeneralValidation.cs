@@ -34,24 +34,29 @@ namespace Vector.ValidationFramework
         }
 
         /// <summary>
-        /// Results are shown where they are mapped (grid cells); nothing else to show here.
+        /// Results are shown where they are mapped (grid cells); format errors of input controls on the format error provider.
         /// </summary>
         public void ActivateErrorProvidersForFormatAndModelErrors()
         {
+            ErrorProvider provider;
+            if (mErrorProviders.TryGetValue(ValidationErrorClass.FormatError, out provider))
+            {
+                provider.Clear();
+                foreach (KeyValuePair<Control, string> entry in mResultCollector.ControlErrors)
+                {
+                    provider.SetError(entry.Key, entry.Value);
+                }
+            }
         }
-
-        private readonly Dictionary<uint, ErrorProvider> mNumberedErrorProviders = new Dictionary<uint, ErrorProvider>();
 
         public void RegisterErrorProviderForErrorClass(uint errorClass, ErrorProvider errorProvider)
         {
-            mNumberedErrorProviders[errorClass] = errorProvider;
+            RegisterErrorProviderForErrorClass((ValidationErrorClass)errorClass, errorProvider);
         }
 
-        /// <summary>The error provider (icon) of a numbered error class, or null.</summary>
-        public ErrorProvider GetErrorProvider(uint errorClass)
+        public bool HasErrors(uint errorClass)
         {
-            ErrorProvider provider;
-            return mNumberedErrorProviders.TryGetValue(errorClass, out provider) ? provider : null;
+            return HasErrors((ValidationErrorClass)errorClass);
         }
 
         /// <summary>

@@ -32,6 +32,7 @@ namespace Vector.ValidationFramework
         {
             mErrors.Clear();
             mHandleErrors.Clear();
+            mControlErrors.Clear();
         }
 
         private readonly Dictionary<Tuple<uint, object, int>, string> mHandleErrors = new Dictionary<Tuple<uint, object, int>, string>();
@@ -42,6 +43,7 @@ namespace Vector.ValidationFramework
         public void SetErrorText(uint errorClass, object dataObject, int columnHandle, string errorText)
         {
             mHandleErrors[Tuple.Create(errorClass, dataObject, columnHandle)] = errorText;
+            mErrors[Tuple.Create((ValidationErrorClass)errorClass, dataObject, columnHandle.ToString())] = errorText;
         }
 
         /// <summary>
@@ -103,6 +105,21 @@ namespace Vector.ValidationFramework
             {
                 mNumberedErrors.Remove(key);
             }
+        }
+
+        private readonly Dictionary<System.Windows.Forms.Control, string> mControlErrors = new Dictionary<System.Windows.Forms.Control, string>();
+
+        /// <summary>
+        /// The input controls whose text did not parse, with the error text.
+        /// </summary>
+        internal Dictionary<System.Windows.Forms.Control, string> ControlErrors
+        {
+            get { return mControlErrors; }
+        }
+
+        public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText)
+        {
+            SetErrorText((ValidationErrorClass)errorClass, dataObject, property, errorText);
         }
     }
 }

@@ -40,5 +40,9 @@ namespace JaldaNex
         BUS_FLEXRAY = FlexRay,
         BusType_FlexRay = FlexRay,
         btFlexray = FlexRay,
+        J1708 = 8,
+        J1587 = J1708,
+        Bus_J1587 = J1587,
+        BUS_J1708 = J1708,
     }
 }

@@ -160,7 +160,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
         /// </summary>
         [Browsable(false)]
         [System.Runtime.Serialization.IgnoreDataMember]
-        public INode Node
+        public Interfaces.INode Node
         {
             get { return Parent is INodeMember ? (Parent as INodeMember).Node : null; }
         }

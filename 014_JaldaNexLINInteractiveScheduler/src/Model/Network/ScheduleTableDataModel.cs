@@ -94,7 +94,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
 
         [IgnoreDataMember()]
         [Browsable(false)]
-        public  INode Node
+        public  Interfaces.INode Node
         {
             get 
             {

@@ -88,7 +88,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
 
         [IgnoreDataMember()]
         [Browsable(false)]
-        public INode Node
+        public Interfaces.INode Node
         {
             get 
             {

@@ -107,33 +107,6 @@ namespace DevExpress.XtraEditors.Repository
             EditValueChanged?.Invoke(mEditValueChangedSender ?? this, e);
         }
 
-        /// <summary>Takes over the settings of another item.</summary>
-        public virtual void Assign(RepositoryItem item)
-        {
-            if (item == null)
-            {
-                return;
-            }
-            Name = item.Name;
-            ReadOnly = item.ReadOnly;
-            AutoHeight = item.AutoHeight;
-            BorderStyle = item.BorderStyle;
-            NullText = item.NullText;
-            Tag = item.Tag;
-        }
-
-        private int mUpdateCount;
-
-        public virtual void BeginUpdate()
-        {
-            mUpdateCount++;
-        }
-
-        public virtual void EndUpdate()
-        {
-            mUpdateCount = Math.Max(0, mUpdateCount - 1);
-        }
-
         /// <summary>True between BeginUpdate and EndUpdate.</summary>
         public bool IsLockUpdate => mUpdateCount > 0;
 
@@ -142,5 +115,36 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>Whether the editor may take the focus (kept).</summary>
         public bool AllowFocused { get; set; } = true;
+
+        private int mUpdateCount;
+
+        public void BeginUpdate()
+        {
+            mUpdateCount++;
+        }
+
+        public void EndUpdate()
+        {
+            if (mUpdateCount > 0)
+            {
+                mUpdateCount--;
+            }
+        }
+
+        /// <summary>
+        /// Copies the settings of another item.
+        /// </summary>
+        public virtual void Assign(RepositoryItem item)
+        {
+            if (item == null)
+            {
+                return;
+            }
+            Name = item.Name;
+            ReadOnly = item.ReadOnly;
+            BorderStyle = item.BorderStyle;
+            AutoHeight = item.AutoHeight;
+            Tag = item.Tag;
+        }
     }
 }

@@ -651,5 +651,25 @@ namespace DevExpress.XtraGrid.Views.Base
 
         /// <summary>The rows of the view and the errors they report.</summary>
         public DevExpress.Data.CurrencyDataController DataController => mDataController ?? (mDataController = new DevExpress.Data.CurrencyDataController(this));
+
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
+        internal string RaiseCustomColumnDisplayText(int rowHandle, GridColumn column, object value, string displayText)
+        {
+            if (CustomColumnDisplayText == null)
+            {
+                return displayText;
+            }
+            CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(rowHandle, column, value, displayText, this is DevExpress.XtraGrid.Views.Grid.GridView grid ? grid.GetDataSourceRowIndex(rowHandle) : rowHandle);
+            CustomColumnDisplayText(this, e);
+            return e.DisplayText;
+        }
+
+        public event EventHandler DataSourceChanged;
+
+        internal void RaiseDataSourceChanged()
+        {
+            DataSourceChanged?.Invoke(this, EventArgs.Empty);
+        }
     }
 }
