@@ -140,7 +140,7 @@ public class GraphicTests
     }
 
     [Fact]
-    public void LegendMenuSetsStepsAndRemovesTheSelectedSignal()
+    public void LegendMenuSetsStepsRemovesCopiesAndPastes()
     {
         using (Harness h = new Harness())
         {
@@ -152,6 +152,12 @@ public class GraphicTests
 
             Call(h.Legend, "mMenuItemRemove_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { "EngineSpeed" }, h.Host.Signals.Select(s => s.mName));
+
+            h.LegendGrid.FocusedRowHandle = 0;
+            h.LegendGrid.SelectRow(0);
+            Call(h.Legend, "mMenuItemCopy_Click", null, EventArgs.Empty);
+            Call(h.Legend, "mMenuItemPaste_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "EngineSpeed", "EngineSpeed" }, h.Host.Signals.Select(s => s.mName));
         }
     }
 

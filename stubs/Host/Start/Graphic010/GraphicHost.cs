@@ -344,14 +344,14 @@ namespace HostStart.Graphic010
             {
                 mClipboard.Add(Signals[index]);
             }
-            return mClipboard.Count;
+            return 0;
         }
 
         public int CutSymbols(ref List<int> selectedIndexList)
         {
-            int count = CopySymbols(ref selectedIndexList);
+            int result = CopySymbols(ref selectedIndexList);
             RemoveSignals(ref selectedIndexList);
-            return count;
+            return result;
         }
 
         public int PasteSymbols(int insertIndex)
@@ -365,7 +365,7 @@ namespace HostStart.Graphic010
                 Signals.Insert(index++, copy);
             }
             Push();
-            return mClipboard.Count;
+            return 0;
         }
 
         public void ShowFontDialog(int page)
