@@ -19,7 +19,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
     [Versionable(1, 0, 0)]
     class FrameDataModel :
         RuntimeConfigurationEntry,
-        IFrame
+        Interfaces.IFrame
     {
         #region Properties
 
@@ -160,7 +160,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
         /// </summary>
         [Browsable(false)]
         [System.Runtime.Serialization.IgnoreDataMember]
-        public INode Node
+        public Interfaces.INode Node
         {
             get { return Parent is INodeMember ? (Parent as INodeMember).Node : null; }
         }
