@@ -140,7 +140,7 @@ public class GraphicTests
     }
 
     [Fact]
-    public void LegendMenuSetsStepsAndRemovesTheSelectedSignal()
+    public void LegendMenuSetsStepsRemovesCopiesAndPastes()
     {
         using (Harness h = new Harness())
         {
@@ -152,6 +152,12 @@ public class GraphicTests
 
             Call(h.Legend, "mMenuItemRemove_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { "EngineSpeed" }, h.Host.Signals.Select(s => s.mName));
+
+            h.LegendGrid.FocusedRowHandle = 0;
+            h.LegendGrid.SelectRow(0);
+            Call(h.Legend, "mMenuItemCopy_Click", null, EventArgs.Empty);
+            Call(h.Legend, "mMenuItemPaste_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "EngineSpeed", "EngineSpeed" }, h.Host.Signals.Select(s => s.mName));
         }
     }
 
@@ -313,6 +319,42 @@ public class GraphicTests
             });
             h.Host.ShowConfigDialog();
             Assert.NotEqual(before, after);
+        }
+    }
+
+    [Fact]
+    public void XAxisPageRejectsAShiftPercentageOutsideItsRange()
+    {
+        using (Harness h = new Harness())
+        using (ConfigDialog dialog = new ConfigDialog(h.Host, h.Host.Configuration, h.Window))
+        {
+            XAxisPageController controller = new XAxisPageController(dialog);
+            XAxisPage page = (XAxisPage)controller.ConfigurationPageView;
+            ((RadioButton)Get(page, "mRbShiftGraphic")).Checked = true;
+            ((TextBox)Get(page, "mTxtShiftPercentage")).Text = "150";
+            Assert.False(page.ValidateInput());
+            Assert.True(page.HasErrors());
+
+            ((TextBox)Get(page, "mTxtShiftPercentage")).Text = "50";
+            Assert.True(page.ValidateInput());
+        }
+    }
+
+    [Fact]
+    public void MarkerBarMenuOffersTheHostsMarkerCommands()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Host.ContextMenuTargetOverride = ContextMenuTarget.MarkerBar;
+            object output = Get(h.View, "mGraphicOutputView");
+            // As after an earlier opening: Mono's RevertMerge throws when nothing was merged yet.
+            ToolStripManager.Merge((ToolStrip)Get(output, "mGraphicControlContextMenuStrip"), (ToolStrip)Get(output, "mContextMenuStrip"));
+            Call(output, "mContextMenuStrip_Opening", null, new System.ComponentModel.CancelEventArgs());
+            ToolStripMenuItem show = (ToolStripMenuItem)Get(output, "mShowToolStripMenuItem");
+            Assert.Equal(new[] { "NewMarker", "DeleteMarkers" }, show.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+
+            show.DropDownItems[1].PerformClick();
+            Assert.Equal(GraphicCommandID.DeleteMarkers, h.Host.CommandService.Invoked.Last());
         }
     }
 

@@ -160,6 +160,9 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>True while the editor is an open in-place editor or has the focus.</summary>
+        public bool IsEditorActive => Focused || ContainsFocus || Parent is DevExpress.XtraTreeList.TreeList;
+
         /// <summary>The icon editors show next to an invalid value.</summary>
         public static Image DefaultErrorIcon { get; set; } = SystemIcons.Error.ToBitmap();
 

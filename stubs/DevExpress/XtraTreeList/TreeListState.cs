@@ -5,5 +5,6 @@ namespace DevExpress.XtraTreeList
     {
         Regular,
         Editing,
+        NodePressed,
     }
 }

@@ -51,6 +51,11 @@ namespace DevExpress.XtraEditors.Repository
 
         public virtual string GetDisplayText(object editValue)
         {
+            return GetDisplayText(DisplayFormat, editValue);
+        }
+
+        public virtual string GetDisplayText(FormatInfo format, object editValue)
+        {
             var e = new ConvertEditValueEventArgs(editValue);
             FormatEditValue?.Invoke(this, e);
             if (e.Value is IFormattable formattable && !string.IsNullOrEmpty(DisplayFormat.FormatString))
@@ -64,7 +69,7 @@ namespace DevExpress.XtraEditors.Repository
         public virtual object RaiseParseEditValue(object value)
         {
             var e = new ConvertEditValueEventArgs(value);
-            ParseEditValue?.Invoke(this, e);
+            RaiseParseEditValue(e);
             return e.Value;
         }
 
@@ -78,7 +83,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public virtual void RaiseEditValueChanged(object sender)
         {
-            EditValueChanged?.Invoke(sender, EventArgs.Empty);
+            mEditValueChangedSender = sender;
+            RaiseEditValueChanged(EventArgs.Empty);
         }
     
         /// <summary>Text shown for an empty value.</summary>
@@ -89,30 +95,19 @@ namespace DevExpress.XtraEditors.Repository
             return false;
         }
 
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
+        private object mEditValueChangedSender;
 
-        /// <summary>Whether the editor may take the focus (kept).</summary>
-        public bool AllowFocused { get; set; } = true;
-
-        private int mUpdateCount;
-
-        public void BeginUpdate()
+        protected virtual void RaiseParseEditValue(ConvertEditValueEventArgs e)
         {
-            mUpdateCount++;
+            ParseEditValue?.Invoke(this, e);
         }
 
-        public void EndUpdate()
+        protected virtual void RaiseEditValueChanged(EventArgs e)
         {
-            if (mUpdateCount > 0)
-            {
-                mUpdateCount--;
-            }
+            EditValueChanged?.Invoke(mEditValueChangedSender ?? this, e);
         }
 
-        /// <summary>
-        /// Copies the settings of another item.
-        /// </summary>
+        /// <summary>Takes over the settings of another item.</summary>
         public virtual void Assign(RepositoryItem item)
         {
             if (item == null)
@@ -121,9 +116,31 @@ namespace DevExpress.XtraEditors.Repository
             }
             Name = item.Name;
             ReadOnly = item.ReadOnly;
-            BorderStyle = item.BorderStyle;
             AutoHeight = item.AutoHeight;
+            BorderStyle = item.BorderStyle;
+            NullText = item.NullText;
             Tag = item.Tag;
         }
+
+        private int mUpdateCount;
+
+        public virtual void BeginUpdate()
+        {
+            mUpdateCount++;
+        }
+
+        public virtual void EndUpdate()
+        {
+            mUpdateCount = Math.Max(0, mUpdateCount - 1);
+        }
+
+        /// <summary>True between BeginUpdate and EndUpdate.</summary>
+        public bool IsLockUpdate => mUpdateCount > 0;
+
+        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
+
+        /// <summary>Whether the editor may take the focus (kept).</summary>
+        public bool AllowFocused { get; set; } = true;
     }
 }

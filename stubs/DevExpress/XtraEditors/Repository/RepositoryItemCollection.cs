@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemCollection (third-party DevExpress).
 using System.Collections.ObjectModel;
+using System.Linq;
 
 namespace DevExpress.XtraEditors.Repository
 {

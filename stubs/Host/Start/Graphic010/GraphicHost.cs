@@ -344,14 +344,14 @@ namespace HostStart.Graphic010
             {
                 mClipboard.Add(Signals[index]);
             }
-            return mClipboard.Count;
+            return 0;
         }
 
         public int CutSymbols(ref List<int> selectedIndexList)
         {
-            int count = CopySymbols(ref selectedIndexList);
+            int result = CopySymbols(ref selectedIndexList);
             RemoveSignals(ref selectedIndexList);
-            return count;
+            return result;
         }
 
         public int PasteSymbols(int insertIndex)
@@ -365,7 +365,7 @@ namespace HostStart.Graphic010
                 Signals.Insert(index++, copy);
             }
             Push();
-            return mClipboard.Count;
+            return 0;
         }
 
         public void ShowFontDialog(int page)
@@ -453,8 +453,15 @@ namespace HostStart.Graphic010
             }
         }
 
+        /// <summary>The area the host reports under the mouse when set (else the top 20 pixels are the marker bar).</summary>
+        public ContextMenuTarget? ContextMenuTargetOverride { get; set; }
+
         public ContextMenuTarget GetContextMenuTarget(Point location)
         {
+            if (ContextMenuTargetOverride.HasValue)
+            {
+                return ContextMenuTargetOverride.Value;
+            }
             return location.Y < 20 ? ContextMenuTarget.MarkerBar : ContextMenuTarget.GraphicControl;
         }
 
