@@ -347,8 +347,6 @@ public class GraphicTests
         {
             h.Host.ContextMenuTargetOverride = ContextMenuTarget.MarkerBar;
             object output = Get(h.View, "mGraphicOutputView");
-            // As after an earlier opening: Mono's RevertMerge throws when nothing was merged yet.
-            ToolStripManager.Merge((ToolStrip)Get(output, "mGraphicControlContextMenuStrip"), (ToolStrip)Get(output, "mContextMenuStrip"));
             Call(output, "mContextMenuStrip_Opening", null, new System.ComponentModel.CancelEventArgs());
             ToolStripMenuItem show = (ToolStripMenuItem)Get(output, "mShowToolStripMenuItem");
             Assert.Equal(new[] { "NewMarker", "DeleteMarkers" }, show.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));

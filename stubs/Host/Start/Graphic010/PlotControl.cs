@@ -1,5 +1,6 @@
 // Host stand-in for part 010: the host's plot area, handed to the window as its nested control. It draws each signal of
-// the host as a line in its colour, with its name.
+// the host as a line in its colour, with its name. Under Mono it merges a strip with a hidden separator into the context menu the window
+// gives it: Mono's ToolStripManager.RevertMerge, which the window calls on each opening, throws while nothing is merged.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -14,6 +15,17 @@ namespace HostStart.Graphic010
             mHost = host;
             BackColor = Color.White;
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
+        }
+
+        protected override void OnContextMenuStripChanged(System.EventArgs e)
+        {
+            base.OnContextMenuStripChanged(e);
+            if (ContextMenuStrip != null && System.Type.GetType("Mono.Runtime") != null)
+            {
+                ToolStrip empty = new ToolStrip();
+                empty.Items.Add(new ToolStripSeparator { Available = false });
+                ToolStripManager.Merge(empty, ContextMenuStrip);
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
