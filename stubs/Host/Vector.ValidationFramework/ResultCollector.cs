@@ -61,21 +61,6 @@ namespace Vector.ValidationFramework
             return null;
         }
 
-        private readonly Dictionary<System.Windows.Forms.Control, string> mControlErrors = new Dictionary<System.Windows.Forms.Control, string>();
-
-        /// <summary>
-        /// The input controls whose text did not parse, with the error text.
-        /// </summary>
-        internal Dictionary<System.Windows.Forms.Control, string> ControlErrors
-        {
-            get { return mControlErrors; }
-        }
-
-        public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText)
-        {
-            SetErrorText((ValidationErrorClass)errorClass, dataObject, property, errorText);
-        }
-
         // Results of the error classes a caller numbers itself (format error, model info, warning, error, ...).
         private readonly Dictionary<Tuple<uint, object, string>, string> mNumberedErrors = new Dictionary<Tuple<uint, object, string>, string>();
 
@@ -120,6 +105,21 @@ namespace Vector.ValidationFramework
             {
                 mNumberedErrors.Remove(key);
             }
+        }
+
+        private readonly Dictionary<System.Windows.Forms.Control, string> mControlErrors = new Dictionary<System.Windows.Forms.Control, string>();
+
+        /// <summary>
+        /// The input controls whose text did not parse, with the error text.
+        /// </summary>
+        internal Dictionary<System.Windows.Forms.Control, string> ControlErrors
+        {
+            get { return mControlErrors; }
+        }
+
+        public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText)
+        {
+            SetErrorText((ValidationErrorClass)errorClass, dataObject, property, errorText);
         }
     }
 }
