@@ -1,0 +1,128 @@
+// Host stand-in for part 020: the start values window over a database file (CAN database in its text form) and the
+// system variables of a definition file, both named on the command line; a saved configuration, when given with -c,
+// is loaded instead of a new window. The host's measurement start has its start-value service write the window's
+// active start values into the variables and signals.
+using System;
+using System.IO;
+using System.Windows.Forms;
+using HostStart.StartValues020;
+using JaldaNex.StartValues;
+using ZenraRo.SystemVariables;
+
+namespace HostStart.Parts
+{
+    public class Part020 : HostPart
+    {
+        public override string Number
+        {
+            get { return "020"; }
+        }
+
+        public override string Title
+        {
+            get { return "Start values ([database.dbc] [-v variables.xml] [-s settings folder] [-c configuration])"; }
+        }
+
+        public override int Start(string[] args)
+        {
+            string database = null;
+            string variables = null;
+            string settings = null;
+            string configuration = null;
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "-c" && i + 1 < args.Length)
+                    configuration = args[++i];
+                else if (args[i] == "-v" && i + 1 < args.Length)
+                    variables = args[++i];
+                else if (args[i] == "-s" && i + 1 < args.Length)
+                    settings = args[++i];
+                else
+                    database = args[i];
+            }
+
+            StartValuesApplication app = new StartValuesApplication(database, settings);
+            if (variables != null)
+                app.LoadSystemVariables(variables);
+            StartValuesController controller;
+            if (configuration != null && File.Exists(configuration))
+            {
+                using (FileStream stream = File.OpenRead(configuration))
+                {
+                    controller = (StartValuesController)ConfigurationSerializer.Load(stream);
+                }
+            }
+            else
+            {
+                controller = new StartValuesController(app);
+            }
+            app.StartValuesManager.Adapter = controller;
+
+            Form window = new Form();
+            window.Text = "Start Values";
+            window.Width = 1000;
+            window.Height = 560;
+            Control control = controller.Control;
+            control.Dock = DockStyle.Fill;
+            window.Controls.Add(control);
+
+            // the host's measurement and configuration commands
+            ToolStrip hostBar = new ToolStrip();
+            hostBar.Items.Add("Start measurement", null, delegate
+            {
+                app.StartValuesManager.MeasurementStart();
+                app.IsMeasurementRunning = true;
+                controller.InitMeasurement();
+                controller.StartMeasurement();
+                PrintValues(app);
+            });
+            hostBar.Items.Add("Stop measurement", null, delegate
+            {
+                controller.StopMeasurement();
+                controller.EndMeasurement();
+                app.IsMeasurementRunning = false;
+            });
+            hostBar.Items.Add("Save configuration", null, delegate
+            {
+                using (SaveFileDialog dialog = new SaveFileDialog())
+                {
+                    if (dialog.ShowDialog(window) == DialogResult.OK)
+                    {
+                        ((HostStart.Afdx006.AfdxConfiguration)app.Configuration).Commit();
+                        using (FileStream stream = File.Create(dialog.FileName))
+                        {
+                            ConfigurationSerializer.Save(controller, stream);
+                        }
+                    }
+                }
+            });
+            window.Controls.Add(hostBar);
+            window.FormClosed += delegate { controller.Dispose(); };
+            Application.Run(window);
+            return 0;
+        }
+
+        /// <summary>
+        /// Writes the values of the variables and signals to the console (the host's write window).
+        /// </summary>
+        private static void PrintValues(StartValuesApplication app)
+        {
+            foreach (ISystemVariable variable in app.SystemVariables.Variables)
+            {
+                object value = variable.Value;
+                Console.WriteLine("{0} = {1}", variable.FullName, value is Array ? string.Join(" ", (object[])ToObjects((Array)value)) : value);
+            }
+            foreach (var signal in app.SignalValues)
+            {
+                Console.WriteLine("{0} = {1}", signal.Key, signal.Value);
+            }
+        }
+
+        private static object[] ToObjects(Array array)
+        {
+            object[] items = new object[array.Length];
+            array.CopyTo(items, 0);
+            return items;
+        }
+    }
+}

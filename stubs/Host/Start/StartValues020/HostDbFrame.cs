@@ -1,0 +1,40 @@
+// Host stand-in for part 020: a frame of the database file with its sender and signals.
+using System.Collections.Generic;
+using JaldaNex.DataAccessLayer.NET;
+using Vector.COMdbLib;
+
+namespace HostStart.StartValues020
+{
+    public class HostDbFrame : IFrameOrPDU
+    {
+        private readonly List<IMappedSignal> mSignals = new List<IMappedSignal>();
+
+        public HostDbFrame(string networkName, DatabaseFrame frame)
+        {
+            Frame = frame;
+            Network = new HostCanBus(networkName);
+            // The database's placeholder node names no sender.
+            TxNodes = string.IsNullOrEmpty(frame.Transmitter) || frame.Transmitter == "Vector__XXX" ? new List<string>() : new List<string> { frame.Transmitter };
+            foreach (DatabaseSignal signal in frame.Signals)
+            {
+                mSignals.Add(new HostDbSignal(this, signal));
+            }
+        }
+
+        public DatabaseFrame Frame { get; private set; }
+
+        public HostCanBus Network { get; private set; }
+
+        public string Name
+        {
+            get { return Frame.Name; }
+        }
+
+        public ICollection<string> TxNodes { get; private set; }
+
+        public IEnumerable<IMappedSignal> MappedSignals
+        {
+            get { return mSignals; }
+        }
+    }
+}
