@@ -579,6 +579,8 @@ namespace DevExpress.XtraTreeList
             Nodes.Clear();
             var nodesByKey = new Dictionary<object, TreeListNode>();
             var pending = new List<object>(records);
+            // A record whose parent value names no record's key is a root node.
+            var keys = new HashSet<object>(records.Select(r => TreeListNode.ReadField(r, KeyFieldName)).Where(k => k != null));
             while (pending.Count > 0)
             {
                 int before = pending.Count;
@@ -586,7 +588,7 @@ namespace DevExpress.XtraTreeList
                 {
                     object parentKey = TreeListNode.ReadField(record, ParentFieldName);
                     TreeListNode parent = null;
-                    if (parentKey != null && !nodesByKey.TryGetValue(parentKey, out parent))
+                    if (parentKey != null && !nodesByKey.TryGetValue(parentKey, out parent) && keys.Contains(parentKey))
                     {
                         continue;
                     }

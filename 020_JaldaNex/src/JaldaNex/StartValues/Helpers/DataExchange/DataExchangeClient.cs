@@ -72,11 +72,11 @@ namespace JaldaNex.StartValues.Helpers.DataExchange
             // ItemType before calling this.
             switch (format)
             {
-                case 0:
-                case 1:
-                case 3:
-                case 9:
-                case 30:
+                case (int)SymbolItemType.Signal:
+                case (int)SymbolItemType.EnvVar:
+                case (int)SymbolItemType.Frame:
+                case (int)SymbolItemType.SysVar:
+                case (int)SymbolItemType.SomeIPServiceParameter:
                     return true;
 
                 default:
