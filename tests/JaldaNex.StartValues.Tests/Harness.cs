@@ -120,6 +120,14 @@ namespace JaldaNex.StartValues.Tests
             Tree.Selection.Add(node);
         }
 
+        /// <summary>
+        /// The application turns idle: the window validates its changes.
+        /// </summary>
+        public void Idle()
+        {
+            Application.RaiseIdle(EventArgs.Empty);
+        }
+
         public void Dispose()
         {
             Form.Dispose();

@@ -1,5 +1,6 @@
-// Stand-in for the host start-value service's command kinds (namespace JaldaNex.StartValuesService).
-
+// Stand-in for the host start-value service's command kinds (namespace JaldaNex.StartValuesService). The names come
+// from several versions of the callers; names of one meaning share a value: all start values (the toolbar's commands,
+// a request of the host), the selected rows (the context menu), those due at measurement start.
 namespace JaldaNex.StartValuesService
 {
     public enum Command
@@ -7,14 +8,14 @@ namespace JaldaNex.StartValuesService
         All,
         Selected,
         Analyz,
-        ResetAllStartValues,
-        ResetStartValuesSignals,
-        ResetStartValuesSysVars,
-        ResetStartValuesEnvVars,
+        ResetAllStartValues = All,
+        ResetStartValuesSignals = All,
+        ResetStartValuesSysVars = All,
+        ResetStartValuesEnvVars = All,
 
-        eSetInitialStartValue,
-        MANUAL,
-        OnRequest,
-        OnMeasurementStart,
+        eSetInitialStartValue = Selected,
+        MANUAL = 3,
+        OnRequest = All,
+        OnMeasurementStart = Analyz,
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for the data types of the host's variable elements (namespace JaldaNex.ValueObjects).
-
+// Stand-in for the data types of the host's variable elements (namespace JaldaNex.ValueObjects). The callers use the
+// names of two versions; names of one type share a value.
 namespace JaldaNex.ValueObjects
 {
     public enum SVDataType
@@ -11,15 +11,15 @@ namespace JaldaNex.ValueObjects
         Data,
         IntegerArray,
         DoubleArray,
-        UnicodeString,
-        DATA,
-        DATA_TYPES,
-        ENUM,
-        FLOAT,
-        INTEGER,
-        LONG_DATA,
-        QUEUE,
-        STRING,
-        UNKNOWN,
+        UnicodeString = String,
+        DATA = Data,
+        DATA_TYPES = 7,
+        ENUM = 8,
+        FLOAT = Float,
+        INTEGER = Integer,
+        LONG_DATA = 9,
+        QUEUE = 10,
+        STRING = String,
+        UNKNOWN = 11,
     }
 }
