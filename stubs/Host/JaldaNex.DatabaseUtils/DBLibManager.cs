@@ -60,12 +60,17 @@ namespace JaldaNex.DatabaseUtils
 
         public IDBNetwork GetNetwork(string networkName)
         {
-            return null;
+            return FlexRayDatabase.Find(mDatabase, networkName);
         }
 
         public AppChannelMapping GetAppChannelMapping(IDBNetwork network)
         {
             return new AppChannelMapping();
+        }
+
+        public IList<IDatabaseFile> GetDatabaseFiles()
+        {
+            return mDatabase == null ? null : mDatabase.GetDatabaseFiles();
         }
     }
 }

@@ -28,9 +28,17 @@ namespace JaldaNex
         /// </summary>
         string ConfigurationPath { get; }
 
+        event EventHandler ConfigurationOpened;
+
+        string GetNetworkName(ApplicationChannel channel);
         /// <summary>
         /// The bus types of the configuration's channels.
         /// </summary>
         System.Collections.Generic.IList<BusType> Buses { get; }
+
+        /// <summary>
+        /// True where the channel's network is a PDU network (frames carry PDUs).
+        /// </summary>
+        bool IsPDUNetwork(ApplicationChannel channel);
     }
 }

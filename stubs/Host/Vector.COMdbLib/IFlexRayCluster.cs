@@ -1,8 +1,11 @@
-// Stand-in for the database library's FlexRay cluster (namespace Vector.COMdbLib).
+// Stand-in for the host database COM interop type Vector.COMdbLib.IFlexRayCluster: a FlexRay network of a database.
+
 namespace Vector.COMdbLib
 {
-    public interface IFlexRayCluster
+    public interface IFlexRayCluster : IDBNetwork
     {
-        string Name { get; }
+        IFlexRayFrameSet FlexRayFrames { get; }
+
+        IFlexRayPDUSet FlexRayPDUs { get; }
     }
 }

@@ -15,5 +15,6 @@ namespace Vector.COMdbLib
         /// The signals mapped into the frame or PDU (IMappedSignal).
         /// </summary>
         System.Collections.Generic.IEnumerable<IMappedSignal> MappedSignals { get; }
+        uint ID { get; }
     }
 }

@@ -15,5 +15,10 @@ namespace Vector.SymbolSelection.Controls
         Signal = 32,
         Env = 64,
         Export2Signal = 128,
+        CANFrame = 256,
+        AllECU = 512,
+        DatabaseMessages = Messages,
+        DatabaseNodes = Node,
+        DatabasePdus = 1024,
     }
 }

@@ -30,11 +30,15 @@ namespace JaldaNex
         btyEthernet = Ethernet,
         bsMostLight = BusType_MOST,
         bsMostLight150 = 14,
+        BUS_CAN = CAN,
 
         bsCAN = CAN,
         bsFlexRay = FlexRay,
         bsLIN = LIN,
         bsEthernet = Ethernet,
         Bus_AFDXLine = 16,
+        BUS_FLEXRAY = FlexRay,
+        BusType_FlexRay = FlexRay,
+        btFlexray = FlexRay,
     }
 }
