@@ -41,5 +41,77 @@ namespace HostStart.StartValues020
         {
             return null;
         }
+
+        // No frames, ranges, nodes or FlexRay events for the start values window.
+
+        public IConfiguredEvent CreateCANConfiguredFrame(string name, string sendNode, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredFrame(uint id, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredIDRange(uint id1, uint id2, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredSlotRange(int slotId1, int slotId2, int baseCycle, int cycleRepetition, int channelMask, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredPDU(int pduId, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredECU(string ecuName, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredStartCycle()
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredStatus()
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredError()
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateFlexRayConfiguredFrameError()
+        {
+            return null;
+        }
     }
 }

@@ -36,5 +36,10 @@ namespace HostStart.StartValues020
         {
             get { return mSignals; }
         }
+
+        public uint ID
+        {
+            get { return Frame.ID; }
+        }
     }
 }
