@@ -38,7 +38,7 @@ namespace JaldaNex.StartValues.Tests
             Control = Controller.Control;
             Control.Dock = DockStyle.Fill;
             Form.Controls.Add(Control);
-            Form.CreateControl();
+            Form.Show();
         }
 
         public string Settings { get; private set; }
@@ -125,6 +125,7 @@ namespace JaldaNex.StartValues.Tests
         /// </summary>
         public void Idle()
         {
+            Application.DoEvents();
             Application.RaiseIdle(EventArgs.Empty);
         }
 

@@ -18,10 +18,6 @@ namespace JaldaNex.StartValues.Tests
             return h;
         }
 
-        private static void Dump(Harness h)
-        {
-            Console.WriteLine(string.Join("|", h.Rows()) + "  //  " + string.Join("|", h.Rows("PhysValue")) + "  //  " + string.Join("|", h.Rows("RawValue")));
-        }
 
         [Fact]
         public void Tree_ShowsDefaultGroupAndColumns()
@@ -39,7 +35,6 @@ namespace JaldaNex.StartValues.Tests
             using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
             {
                 h.Click("addEmptyGroupToolStripMenuItem_Click");
-                Dump(h);
                 Assert.Contains("  Test::Gear", h.Rows());
                 Assert.Contains("  Engine::EngineData::EngineSpeed", h.Rows());
                 Assert.Equal(2, h.Rows().Count(r => r.StartsWith("General")));
@@ -55,7 +50,6 @@ namespace JaldaNex.StartValues.Tests
                 h.Click("deleteToolStripMenuItem_Click");
                 Assert.Null(h.Node("Test::Gear"));
                 h.Click("undoToolStripMenuItem_Click");
-                Dump(h);
                 Assert.NotNull(h.Node("Test::Gear"));
             }
         }
@@ -69,7 +63,6 @@ namespace JaldaNex.StartValues.Tests
                 h.Click("copyToolStripMenuItem_Click");
                 h.Select(h.Tree.Nodes[0]);
                 h.Click("pasteToolStripMenuItem_Click");
-                Dump(h);
                 Assert.Equal(2, h.Rows().Count(r => r.Trim() == "Test::Gear"));
             }
         }
@@ -81,7 +74,6 @@ namespace JaldaNex.StartValues.Tests
             {
                 h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 4L;
                 h.Click("mSetAllSVToCurrentValues_Click");
-                Dump(h);
                 h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 2L;
                 h.App.StartValuesManager.MeasurementStart();
                 Assert.Equal(4L, h.App.SystemVariables.GetSystemVariable("Test::Gear").Value);
@@ -97,12 +89,10 @@ namespace JaldaNex.StartValues.Tests
             {
                 string error = null;
                 Assert.True(h.Controller.ExportStartValueList(file, ref error), error);
-                Console.WriteLine(File.ReadAllText(file));
                 Assert.True(h.Controller.DeleteStartValueList(ref error), error);
                 Assert.Null(h.Node("Test::Gear"));
                 Assert.True(h.Controller.ImportStartValueList(file, ref error), error);
                 h.Call("RefreshData");
-                Dump(h);
                 Assert.NotNull(h.Node("Test::Gear"));
             }
         }
@@ -120,7 +110,6 @@ namespace JaldaNex.StartValues.Tests
             var loaded = (StartValuesController)ConfigurationSerializer.Load(stream);
             using (var h = new Harness(loaded))
             {
-                Dump(h);
                 Assert.NotNull(h.Node("Test::Gear"));
             }
         }
@@ -134,6 +123,104 @@ namespace JaldaNex.StartValues.Tests
                 Assert.Equal(207u, h.App.LastHelpId);
                 h.Click("mGlobalOptionDlgLink_Click");
                 Assert.True(h.App.StartValuesManager.OptionsDialogOpened);
+            }
+        }
+
+        [Fact]
+        public void EditValue_AndDeactivateList()
+        {
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            {
+                h.Node("Test::Gear").SetValue("PhysValue", "3");
+                h.Node("Engine::EngineData::EngineSpeed").SetValue("PhysValue", "100");
+                h.Idle();
+                h.App.StartValuesManager.MeasurementStart();
+                Assert.Equal(3L, h.App.SystemVariables.GetSystemVariable("Test::Gear").Value);
+                Assert.Equal(400u, h.App.SignalValues["Engine::EngineData::EngineSpeed"]);
+
+                // the list's activation off: nothing is written at measurement start
+                h.Click("mActivateStartValueList_Click");
+                h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 5L;
+                h.App.StartValuesManager.MeasurementStart();
+                Assert.Equal(5L, h.App.SystemVariables.GetSystemVariable("Test::Gear").Value);
+            }
+        }
+
+        [Fact]
+        public void ResetSymbols_ToInitialValues_AndUpdateSymbols()
+        {
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.Node("Test::Gear").SetValue("PhysValue", "3");
+                h.Idle();
+                h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 9L;
+                h.Click("mResetAllValuesToDBValues_Click");
+                Assert.Equal(1L, h.App.SystemVariables.GetSystemVariable("Test::Gear").Value);
+
+                // the host's service: symbols to the start values, start values to the current values
+                h.Controller.UpdateSymbols(string.Empty);
+                Assert.Equal(3L, h.App.SystemVariables.GetSystemVariable("Test::Gear").Value);
+                h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 6L;
+                h.Controller.UpdateStartValues(string.Empty, true);
+                Assert.Equal("6", h.Node("Test::Gear").GetDisplayText("PhysValue"));
+            }
+        }
+
+        [Fact]
+        public void ResetButton_ShownByIniSetting()
+        {
+            using (var h = new Harness())
+            {
+                Assert.False(ShowResetButton(h.Controller));
+            }
+            string settings = Path.Combine(Path.GetTempPath(), "sv020-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(settings);
+            File.WriteAllText(Path.Combine(settings, "can.ini"), "[StartValues]\nShowResetSymbolsButton=1\n");
+            var app = new HostStart.StartValues020.StartValuesApplication(null, settings);
+            var controller = new StartValuesController(app);
+            Assert.True(ShowResetButton(controller));
+            controller.Dispose();
+        }
+
+        private static bool ShowResetButton(StartValuesController controller)
+        {
+            return (bool)typeof(StartValuesController).GetProperty("ShowResetButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(controller);
+        }
+
+        [Fact]
+        public void Find_Collapse_ValidationOff()
+        {
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            {
+                var search = (System.Windows.Forms.ToolStripComboBox)h.Field("mSearchToolStripComboBox");
+                search.Text = "Speed";
+                h.Click("FindNextToolStripButton_Click");
+                Assert.Equal("Engine::EngineData::EngineSpeed", h.Tree.FocusedNode.GetDisplayText("Name"));
+
+                h.Click("mCollapseAll_Click");
+                Assert.False(h.Tree.Nodes[0].Expanded);
+                h.Click("mExpandAll_Click");
+                Assert.True(h.Tree.Nodes[0].Expanded);
+
+                var validation = (System.Windows.Forms.ToolStripButton)h.Field("mValidationToolStripButton");
+                validation.Checked = false;
+                h.Click("mValidationToolStripButton_Click");
+                Assert.Equal("Activate validation for all values in the start value list", validation.ToolTipText);
+            }
+        }
+
+        [Fact]
+        public void AppendList_KeepsEntries()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "sv020-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(file, "0,1,Added,[%C]-[%C]\n0,1,SysVar::Test::Speed,2.5,[%C]-[%C]\n");
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                string error = null;
+                Assert.True(h.Controller.AppendStartValueList(file, ref error), error);
+                h.Call("RefreshData");
+                Assert.NotNull(h.Node("Test::Gear"));
+                Assert.Equal("2.5", h.Node("Test::Speed").GetDisplayText("PhysValue"));
             }
         }
     }

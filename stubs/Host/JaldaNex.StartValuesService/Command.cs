@@ -1,6 +1,6 @@
 // Stand-in for the host start-value service's command kinds (namespace JaldaNex.StartValuesService). The names come
 // from several versions of the callers; names of one meaning share a value: all start values (the toolbar's commands,
-// a request of the host), the selected rows (the context menu), those due at measurement start.
+// a request of the host, measurement start) or the selected rows (the context menu).
 namespace JaldaNex.StartValuesService
 {
     public enum Command
@@ -16,6 +16,6 @@ namespace JaldaNex.StartValuesService
         eSetInitialStartValue = Selected,
         MANUAL = 3,
         OnRequest = All,
-        OnMeasurementStart = Analyz,
+        OnMeasurementStart = All,
     }
 }

@@ -100,6 +100,10 @@ namespace DevExpress.XtraTreeList.Nodes
             {
                 return;
             }
+            if (TreeList.DataSource != null && Tag != null && !string.IsNullOrEmpty(column.FieldName))
+            {
+                WriteField(Tag, column.FieldName, value);
+            }
             mValues[column] = value;
             UpdateText();
             TreeList.RaiseCellValueChanged(this, column, value);
@@ -271,6 +275,21 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             TreeListColumn column = TreeList.Columns.ColumnByFieldName(fieldName);
             return column == null ? string.Empty : GetDisplayText(column);
+        }
+
+        /// <summary>Writes an edited value into the field of a bound node's record (converted to the field's type).</summary>
+        internal static void WriteField(object record, string field, object value)
+        {
+            System.Reflection.PropertyInfo property = record.GetType().GetProperty(field);
+            if (property == null || !property.CanWrite || property.GetSetMethod() == null)
+            {
+                return;
+            }
+            if (value != null && !property.PropertyType.IsInstanceOfType(value) && value is System.IConvertible)
+            {
+                value = System.Convert.ChangeType(value, property.PropertyType, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            property.SetValue(record, value, null);
         }
     }
 }
