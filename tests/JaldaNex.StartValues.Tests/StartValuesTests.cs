@@ -223,5 +223,35 @@ namespace JaldaNex.StartValues.Tests
                 Assert.Equal("2.5", h.Node("Test::Speed").GetDisplayText("PhysValue"));
             }
         }
+
+        [Fact]
+        public void DragAndDrop_MovesRow()
+        {
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            {
+                h.Select(h.Node("Engine::EngineData::EngineSpeed"));
+                h.Control.GetType().GetField("mMouseDownInTree", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(h.Control, true);
+                ((JaldaNex.StartValues.GUI.DragDropTreeList)h.Tree).DragTargetNode = h.Node("Test::Gear");
+                var move = System.Windows.Forms.DragDropEffects.Move;
+                h.Call("mTreeList_DragDrop", h.Tree, new System.Windows.Forms.DragEventArgs(new System.Windows.Forms.DataObject(), 0, 0, 0, move, move));
+                var rows = h.Rows().Select(r => r.Trim()).ToList();
+                Assert.True(rows.IndexOf("Engine::EngineData::EngineSpeed") < rows.IndexOf("Test::Gear"), string.Join("|", rows));
+            }
+        }
+
+        [Fact]
+        public void CsvFileDrop_Appends()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "sv020-" + Guid.NewGuid().ToString("N") + ".svc");
+            File.WriteAllText(file, "0,1,Dropped,[%C]-[%C]\n0,1,SysVar::Test::Speed,2.5,[%C]-[%C]\n");
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                var data = new System.Windows.Forms.DataObject(System.Windows.Forms.DataFormats.FileDrop, new[] { file });
+                ((System.Windows.Forms.ToolStripMenuItem)h.Field("mToolStripMenuItemFileDropAppend")).Tag = data;
+                h.Click("mToolStripMenuItemFileDropAppend_Click");
+                Assert.NotNull(h.Node("Test::Gear"));
+                Assert.NotNull(h.Node("Test::Speed"));
+            }
+        }
     }
 }
