@@ -52,5 +52,10 @@ namespace Vector.COMdbLib
         {
             get { return null; }
         }
+
+        INodeSet IDBNetwork.Nodes
+        {
+            get { return null; }
+        }
     }
 }

@@ -16,5 +16,7 @@ namespace Vector.COMdbLib
         /// </summary>
         System.Collections.Generic.IEnumerable<IMappedSignal> MappedSignals { get; }
         uint ID { get; }
+
+        IAttributeAccess Attributes { get; }
     }
 }

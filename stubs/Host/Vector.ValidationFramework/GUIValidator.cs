@@ -18,6 +18,12 @@ namespace Vector.ValidationFramework
         public GridValidation Grid { get; private set; }
 
         private TreeListValidation mTreeList;
+        private PropertyGridValidation mPropertyGrid;
+
+        public PropertyGridValidation PropertyGrid
+        {
+            get { return mPropertyGrid ?? (mPropertyGrid = new PropertyGridValidation(ResultCollector, General)); }
+        }
 
         /// <summary>
         /// The validation of tree list cells.
@@ -30,6 +36,33 @@ namespace Vector.ValidationFramework
         public void Dispose()
         {
             ResultCollector.Reset();
+        }
+
+        private ControlValidation mControl;
+        private GroupValidation mGroups;
+
+        public ControlValidation Control
+        {
+            get
+            {
+                if (mControl == null)
+                {
+                    mControl = new ControlValidation(ResultCollector);
+                }
+                return mControl;
+            }
+        }
+
+        public GroupValidation Groups
+        {
+            get
+            {
+                if (mGroups == null)
+                {
+                    mGroups = new GroupValidation();
+                }
+                return mGroups;
+            }
         }
     }
 }

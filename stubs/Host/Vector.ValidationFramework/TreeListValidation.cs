@@ -43,5 +43,24 @@ namespace Vector.ValidationFramework
                 }
             }
         }
+
+        /// <summary>
+        /// Paints the cell as an error when one of the model elements (object and property name) has an error.
+        /// </summary>
+        public void DisplayErrorWithoutMapping(TreeListColumn column, int focusedRowIndex, CustomDrawNodeCellEventArgs e, ModelElementCollection modelElements)
+        {
+            LastErrorText = null;
+            foreach (var element in modelElements.Elements)
+            {
+                uint errorClass;
+                string errorText = mResultCollector.GetAnyErrorText(element.Item1, element.Item2, out errorClass);
+                if (errorText != null)
+                {
+                    LastErrorText = errorText;
+                    e.Appearance.BackColor = Color.MistyRose;
+                    return;
+                }
+            }
+        }
     }
 }
