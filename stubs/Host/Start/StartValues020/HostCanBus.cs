@@ -11,5 +11,31 @@ namespace HostStart.StartValues020
         }
 
         public string Name { get; private set; }
+
+        // The start values window reads only the network's kind and name.
+        public IDatabaseObject Database
+        {
+            get { return null; }
+        }
+
+        public IFrameSet Frames
+        {
+            get { return null; }
+        }
+
+        public IFrameOrPDUSet FrameOrPDUs
+        {
+            get { return null; }
+        }
+
+        public IAttributeValueSet Attributes
+        {
+            get { return null; }
+        }
+
+        public INodeSet Nodes
+        {
+            get { return null; }
+        }
     }
 }

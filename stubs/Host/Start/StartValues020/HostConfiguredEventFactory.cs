@@ -113,5 +113,30 @@ namespace HostStart.StartValues020
         {
             return null;
         }
+
+        public IConfiguredEvent CreateJ1587ConfiguredParameter(string fullName, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateJ1587ConfiguredParameter(uint id, uint parameterType, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateJ1587ConfiguredParameterRange(uint id1, uint id2, uint parameterType, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateJ1708ConfiguredNode(string fullName, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateJ1708ConfiguredNode(uint address, uint channel)
+        {
+            return null;
+        }
     }
 }

@@ -41,5 +41,10 @@ namespace HostStart.StartValues020
         {
             get { return Frame.ID; }
         }
+
+        public IAttributeAccess Attributes
+        {
+            get { return null; }
+        }
     }
 }
