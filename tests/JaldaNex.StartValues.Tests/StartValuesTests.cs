@@ -253,5 +253,21 @@ namespace JaldaNex.StartValues.Tests
                 Assert.NotNull(h.Node("Test::Speed"));
             }
         }
+
+        [Fact]
+        public void ArrayEditor_EditsElements()
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var value = (Vector.Common.DevExpress.ArrayEditValue)Activator.CreateInstance(typeof(Vector.Common.DevExpress.ArrayEditValue), flags, null, new object[] { true, "1;2;3" }, null);
+            using (var form = new Vector.Common.DevExpress.ArrayEditorForm { Array = value })
+            {
+                form.Show();
+                var list = (System.ComponentModel.BindingList<Vector.Common.DevExpress.ArrayElement>)typeof(Vector.Common.DevExpress.ArrayEditorForm).GetField("mList", flags).GetValue(form);
+                Assert.Equal(new[] { "[0]", "[1]", "[2]" }, list.Select(e => e.Index).ToArray());
+                list[1].Value = "7";
+                typeof(Vector.Common.DevExpress.ArrayEditorForm).GetMethod("mOKButton_Click", flags).Invoke(form, new object[] { form, EventArgs.Empty });
+                Assert.Equal(new[] { "1", "7", "3" }, (string[])typeof(Vector.Common.DevExpress.ArrayEditValue).GetProperty("StringAsArray", flags).GetValue(value));
+            }
+        }
     }
 }

@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public class DXErrorProvider : Component
+    public class DXErrorProvider : Component, ISupportInitialize
     {
         public static event GetErrorIconEventHandler GetErrorIcon;
 
@@ -31,5 +31,13 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
         /// <summary>The control that shows the errors.</summary>
         public System.Windows.Forms.ContainerControl ContainerControl { get; set; }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
     }
 }
