@@ -1,0 +1,273 @@
+using System;
+using System.IO;
+using System.Linq;
+using HostStart;
+using JaldaNex.StartValuesService;
+using Xunit;
+
+namespace JaldaNex.StartValues.Tests
+{
+    public class StartValuesTests
+    {
+        private static Harness WithSymbols(params string[] fullNames)
+        {
+            var h = new Harness();
+            h.Select(h.Tree.Nodes[0]);
+            h.InsertSymbols(fullNames);
+            h.Idle();
+            return h;
+        }
+
+
+        [Fact]
+        public void Tree_ShowsDefaultGroupAndColumns()
+        {
+            using (var h = new Harness())
+            {
+                Assert.Equal(new[] { "General1", "  " }, h.Rows());
+                Assert.Contains(h.Tree.Columns, c => c.FieldName == "PhysValue" && c.Visible);
+            }
+        }
+
+        [Fact]
+        public void Insert_VariableSignalAndGroup()
+        {
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            {
+                h.Click("addEmptyGroupToolStripMenuItem_Click");
+                Assert.Contains("  Test::Gear", h.Rows());
+                Assert.Contains("  Engine::EngineData::EngineSpeed", h.Rows());
+                Assert.Equal(2, h.Rows().Count(r => r.StartsWith("General")));
+            }
+        }
+
+        [Fact]
+        public void DeleteAndUndo()
+        {
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.Select(h.Node("Test::Gear"));
+                h.Click("deleteToolStripMenuItem_Click");
+                Assert.Null(h.Node("Test::Gear"));
+                h.Click("undoToolStripMenuItem_Click");
+                Assert.NotNull(h.Node("Test::Gear"));
+            }
+        }
+
+        [Fact]
+        public void CopyAndPaste()
+        {
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.Select(h.Node("Test::Gear"));
+                h.Click("copyToolStripMenuItem_Click");
+                h.Select(h.Tree.Nodes[0]);
+                h.Click("pasteToolStripMenuItem_Click");
+                Assert.Equal(2, h.Rows().Count(r => r.Trim() == "Test::Gear"));
+            }
+        }
+
+        [Fact]
+        public void StartValues_FromCurrentValues_WrittenAtMeasurementStart()
+        {
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            {
+                h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 4L;
+                h.Click("mSetAllSVToCurrentValues_Click");
+                h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 2L;
+                h.App.StartValuesManager.MeasurementStart();
+                Assert.Equal(4L, h.App.SystemVariables.GetSystemVariable("Test::Gear").Value);
+                Assert.Equal(0u, h.App.SignalValues["Engine::EngineData::EngineSpeed"]);
+            }
+        }
+
+        [Fact]
+        public void ExportAndImport()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "sv020-" + Guid.NewGuid().ToString("N") + ".csv");
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            {
+                string error = null;
+                Assert.True(h.Controller.ExportStartValueList(file, ref error), error);
+                Assert.True(h.Controller.DeleteStartValueList(ref error), error);
+                Assert.Null(h.Node("Test::Gear"));
+                Assert.True(h.Controller.ImportStartValueList(file, ref error), error);
+                h.Call("RefreshData");
+                Assert.NotNull(h.Node("Test::Gear"));
+            }
+        }
+
+        [Fact]
+        public void SaveAndLoad()
+        {
+            var stream = new MemoryStream();
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                ((HostStart.Afdx006.AfdxConfiguration)h.App.Configuration).Commit();
+                ConfigurationSerializer.Save(h.Controller, stream);
+            }
+            stream.Position = 0;
+            var loaded = (StartValuesController)ConfigurationSerializer.Load(stream);
+            using (var h = new Harness(loaded))
+            {
+                Assert.NotNull(h.Node("Test::Gear"));
+            }
+        }
+
+        [Fact]
+        public void Help_And_Options()
+        {
+            using (var h = new Harness())
+            {
+                Assert.True(h.Controller.HelpRequested());
+                Assert.Equal(207u, h.App.LastHelpId);
+                h.Click("mGlobalOptionDlgLink_Click");
+                Assert.True(h.App.StartValuesManager.OptionsDialogOpened);
+            }
+        }
+
+        [Fact]
+        public void EditValue_AndDeactivateList()
+        {
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            {
+                h.Node("Test::Gear").SetValue("PhysValue", "3");
+                h.Node("Engine::EngineData::EngineSpeed").SetValue("PhysValue", "100");
+                h.Idle();
+                h.App.StartValuesManager.MeasurementStart();
+                Assert.Equal(3L, h.App.SystemVariables.GetSystemVariable("Test::Gear").Value);
+                Assert.Equal(400u, h.App.SignalValues["Engine::EngineData::EngineSpeed"]);
+
+                // the list's activation off: nothing is written at measurement start
+                h.Click("mActivateStartValueList_Click");
+                h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 5L;
+                h.App.StartValuesManager.MeasurementStart();
+                Assert.Equal(5L, h.App.SystemVariables.GetSystemVariable("Test::Gear").Value);
+            }
+        }
+
+        [Fact]
+        public void ResetSymbols_ToInitialValues_AndUpdateSymbols()
+        {
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.Node("Test::Gear").SetValue("PhysValue", "3");
+                h.Idle();
+                h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 9L;
+                h.Click("mResetAllValuesToDBValues_Click");
+                Assert.Equal(1L, h.App.SystemVariables.GetSystemVariable("Test::Gear").Value);
+
+                // the host's service: symbols to the start values, start values to the current values
+                h.Controller.UpdateSymbols(string.Empty);
+                Assert.Equal(3L, h.App.SystemVariables.GetSystemVariable("Test::Gear").Value);
+                h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 6L;
+                h.Controller.UpdateStartValues(string.Empty, true);
+                Assert.Equal("6", h.Node("Test::Gear").GetDisplayText("PhysValue"));
+            }
+        }
+
+        [Fact]
+        public void ResetButton_ShownByIniSetting()
+        {
+            using (var h = new Harness())
+            {
+                Assert.False(ShowResetButton(h.Controller));
+            }
+            string settings = Path.Combine(Path.GetTempPath(), "sv020-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(settings);
+            File.WriteAllText(Path.Combine(settings, "can.ini"), "[StartValues]\nShowResetSymbolsButton=1\n");
+            var app = new HostStart.StartValues020.StartValuesApplication(null, settings);
+            var controller = new StartValuesController(app);
+            Assert.True(ShowResetButton(controller));
+            controller.Dispose();
+        }
+
+        private static bool ShowResetButton(StartValuesController controller)
+        {
+            return (bool)typeof(StartValuesController).GetProperty("ShowResetButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(controller);
+        }
+
+        [Fact]
+        public void Find_Collapse_ValidationOff()
+        {
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            {
+                var search = (System.Windows.Forms.ToolStripComboBox)h.Field("mSearchToolStripComboBox");
+                search.Text = "Speed";
+                h.Click("FindNextToolStripButton_Click");
+                Assert.Equal("Engine::EngineData::EngineSpeed", h.Tree.FocusedNode.GetDisplayText("Name"));
+
+                h.Click("mCollapseAll_Click");
+                Assert.False(h.Tree.Nodes[0].Expanded);
+                h.Click("mExpandAll_Click");
+                Assert.True(h.Tree.Nodes[0].Expanded);
+
+                var validation = (System.Windows.Forms.ToolStripButton)h.Field("mValidationToolStripButton");
+                validation.Checked = false;
+                h.Click("mValidationToolStripButton_Click");
+                Assert.Equal("Activate validation for all values in the start value list", validation.ToolTipText);
+            }
+        }
+
+        [Fact]
+        public void AppendList_KeepsEntries()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "sv020-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(file, "0,1,Added,[%C]-[%C]\n0,1,SysVar::Test::Speed,2.5,[%C]-[%C]\n");
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                string error = null;
+                Assert.True(h.Controller.AppendStartValueList(file, ref error), error);
+                h.Call("RefreshData");
+                Assert.NotNull(h.Node("Test::Gear"));
+                Assert.Equal("2.5", h.Node("Test::Speed").GetDisplayText("PhysValue"));
+            }
+        }
+
+        [Fact]
+        public void DragAndDrop_MovesRow()
+        {
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            {
+                h.Select(h.Node("Engine::EngineData::EngineSpeed"));
+                h.Control.GetType().GetField("mMouseDownInTree", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(h.Control, true);
+                ((JaldaNex.StartValues.GUI.DragDropTreeList)h.Tree).DragTargetNode = h.Node("Test::Gear");
+                var move = System.Windows.Forms.DragDropEffects.Move;
+                h.Call("mTreeList_DragDrop", h.Tree, new System.Windows.Forms.DragEventArgs(new System.Windows.Forms.DataObject(), 0, 0, 0, move, move));
+                var rows = h.Rows().Select(r => r.Trim()).ToList();
+                Assert.True(rows.IndexOf("Engine::EngineData::EngineSpeed") < rows.IndexOf("Test::Gear"), string.Join("|", rows));
+            }
+        }
+
+        [Fact]
+        public void CsvFileDrop_Appends()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "sv020-" + Guid.NewGuid().ToString("N") + ".svc");
+            File.WriteAllText(file, "0,1,Dropped,[%C]-[%C]\n0,1,SysVar::Test::Speed,2.5,[%C]-[%C]\n");
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                var data = new System.Windows.Forms.DataObject(System.Windows.Forms.DataFormats.FileDrop, new[] { file });
+                ((System.Windows.Forms.ToolStripMenuItem)h.Field("mToolStripMenuItemFileDropAppend")).Tag = data;
+                h.Click("mToolStripMenuItemFileDropAppend_Click");
+                Assert.NotNull(h.Node("Test::Gear"));
+                Assert.NotNull(h.Node("Test::Speed"));
+            }
+        }
+
+        [Fact]
+        public void ArrayEditor_EditsElements()
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var value = (Vector.Common.DevExpress.ArrayEditValue)Activator.CreateInstance(typeof(Vector.Common.DevExpress.ArrayEditValue), flags, null, new object[] { true, "1;2;3" }, null);
+            using (var form = new Vector.Common.DevExpress.ArrayEditorForm { Array = value })
+            {
+                form.Show();
+                var list = (System.ComponentModel.BindingList<Vector.Common.DevExpress.ArrayElement>)typeof(Vector.Common.DevExpress.ArrayEditorForm).GetField("mList", flags).GetValue(form);
+                Assert.Equal(new[] { "[0]", "[1]", "[2]" }, list.Select(e => e.Index).ToArray());
+                list[1].Value = "7";
+                typeof(Vector.Common.DevExpress.ArrayEditorForm).GetMethod("mOKButton_Click", flags).Invoke(form, new object[] { form, EventArgs.Empty });
+                Assert.Equal(new[] { "1", "7", "3" }, (string[])typeof(Vector.Common.DevExpress.ArrayEditValue).GetProperty("StringAsArray", flags).GetValue(value));
+            }
+        }
+    }
+}
