@@ -416,6 +416,22 @@ namespace JaldaNex.A429.IG.Controller
 		}
 
 		/// <summary>
+		/// Gets the value of a system variable as text, as the variable configuration shows it as init value.
+		/// </summary>
+		/// <param name="path">The system variable path.</param>
+		/// <returns>The value as text; an empty string if the system variable does not exist or has no value.</returns>
+		internal string GetSystemVariableInitValue(string path)
+		{
+			ZenraRo.SystemVariables.ISystemVariablesManager manager = this.mCANwinInterface.SystemVariableManagerWritable as ZenraRo.SystemVariables.ISystemVariablesManager;
+			ZenraRo.SystemVariables.ISystemVariable systemVariable = manager != null ? manager.GetSystemVariable(path) : null;
+			if (systemVariable == null || systemVariable.Value == null)
+			{
+				return string.Empty;
+			}
+			return Convert.ToString(systemVariable.Value, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
 		/// Shows the online help page.
 		/// </summary>
 		internal void ShowOnlineHelpPage()
@@ -528,7 +544,7 @@ namespace JaldaNex.A429.IG.Controller
 		/// <returns>Number of A429 channels.</returns>
 		internal uint GetNumberOfA429Channels()
 		{
-			return this.mCANwinInterface.Configuration.GetChannels(BusType.A429);
+			return (uint)this.mCANwinInterface.Configuration.GetChannels(BusType.A429);
 		}
 
 		internal ISerializationTargetChooser CreateSerializationTargetChooser(SerializationTarget target)

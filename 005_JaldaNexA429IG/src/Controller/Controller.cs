@@ -963,7 +963,7 @@ namespace JaldaNex.A429.IG.Controller
 
         private void ChangeSignalGeneratorState(SignalPresenter presenter)
         {
-            var command = new ChangeSignalGeneratorState(presenter, mMeasurementRunning);
+            var command = new GUICommands.ChangeSignalGeneratorState(presenter, mMeasurementRunning);
             ExecuteCommand(command);
         }
 
@@ -1069,7 +1069,7 @@ namespace JaldaNex.A429.IG.Controller
                 {
                     TriggerConditionBase triggerCondition = null;
 
-                    COMdbLib.IFrameOrPDU databaseObject = mModel.DataBaseAdapter.GetCOMdbLibEntryForDatabaseID(e.DatabaseID);
+                    Vector.COMdbLib.IFrameOrPDU databaseObject = mModel.DataBaseAdapter.GetCOMdbLibEntryForDatabaseID(e.DatabaseID);
                     if (databaseObject != null)
                     {
                         double? cycleAttributeValue = databaseObject.Attributes.GetDBAttributeByName("A429Cycle");
@@ -1226,7 +1226,7 @@ namespace JaldaNex.A429.IG.Controller
             // Unlike signal properties, the frame properties command runs even when validation
             // finds errors. Validation only sets the error marks shown in the grid.
             ModelValidator.ValidateFramePresenter(framePresenter, false, validationResultContainer, mView.GetCANoeSettings().NumberOfA429Channels);
-            IGUICommand command = new ChangeCANFrameProperties(
+            IGUICommand command = new GUICommands.ChangeCANFrameProperties(
                 item.Frame,
                 framePresenter,
                 mModel);

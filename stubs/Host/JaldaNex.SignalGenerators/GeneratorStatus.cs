@@ -11,5 +11,15 @@ namespace JaldaNex.SignalGenerators
         Paused = 2,
         Undefined = 3,
         gsStop = Idle,
+        Pause = 100,
+        IsOff = 101,
+        Inactive = 102,
+        GeneratorStatusUndefined = 103,
+        Active = 104,
+        On = 105,
+        Off = 106,
+        GeneratorStatusStop = 107,
+        GeneratorStatusPlay = 108,
+        GeneratorStatusPause = 109,
     }
 }

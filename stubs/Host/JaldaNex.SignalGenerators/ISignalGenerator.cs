@@ -10,5 +10,23 @@ namespace JaldaNex.SignalGenerators
         /// A copy that shares nothing with this generator.
         /// </summary>
         ISignalGenerator DeepCopy();
+
+        int SignalGeneratorID { get; set; }
+
+        GeneratorStatus State { get; set; }
+
+        GeneratorType Type { get; set; }
+
+        ISymbolID SymbolID { get; }
+
+        bool Repetitive { get; set; }
+
+        bool AutomaticStart { get; set; }
+
+        string LogFilePath { get; set; }
+
+        long CycleTime { get; set; }
+
+        bool Active { get; set; }
     }
 }

@@ -7,5 +7,7 @@ namespace JaldaNex.SignalGenerators
     public enum RangeMinMaxType
     {
         SIG_MIN_MAX_TYPE = 0,
+        UseTypeLimits = 100,
+        UseMinMaxFromDB = 101,
     }
 }

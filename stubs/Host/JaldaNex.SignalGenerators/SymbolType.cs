@@ -31,5 +31,6 @@ namespace JaldaNex.SignalGenerators
         stSignal = Signal,
         synSignal = Signal,
         synBusSymbol = 13,
+        Frame = 100,
     }
 }

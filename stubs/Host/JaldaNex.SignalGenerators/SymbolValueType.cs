@@ -14,5 +14,9 @@ namespace JaldaNex.SignalGenerators
         SIG_VALTYPE_FLOAT,
         SIG_VALTYPE_DOUBLE,
         SIG_VALTYPE_FLOAT64,
+        SymDBValTypeReal = 100,
+        SymDBValTypePureBin = 101,
+        SymDBValTypeEnum = 102,
+        SymDBValTypeBinary = 103,
     }
 }

@@ -32,5 +32,10 @@ namespace JaldaNex
         /// The channel number that stands for any channel.
         /// </summary>
         public const ushort CHANNEL_WILDCARD = 0xFFFF;
+
+        public ApplicationChannel(uint channelNumber, JaldaNex.Bus.BusType busType)
+            : this(channelNumber, (BusType)(int)busType)
+        {
+        }
     }
 }

@@ -103,5 +103,13 @@ namespace JaldaNex
         /// True for the reduced edition that shows no start values window.
         /// </summary>
         bool IsCANalyzerFun { get; }
+
+        bool IsCANalyzerExpert { get; }
+
+        bool IsCANalyzerPro { get; }
+
+        object SystemVariableManagerWritable { get; }
+
+        ISerializationTargetChooser CreateSerializationTargetChooser(SerializationTarget target);
     }
 }

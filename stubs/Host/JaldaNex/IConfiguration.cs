@@ -40,5 +40,7 @@ namespace JaldaNex
         /// True where the channel's network is a PDU network (frames carry PDUs).
         /// </summary>
         bool IsPDUNetwork(ApplicationChannel channel);
+
+        ApplicationChannel GetApplicationChannel(string networkName);
     }
 }

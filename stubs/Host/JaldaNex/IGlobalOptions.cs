@@ -10,7 +10,9 @@ namespace JaldaNex
         {
             MEASUREMENT,
             ConfigDotIni,
-            eSystem
+            eSystem,
+            SYSTEM_SETTINGS,
+            ApplicationSettings
         }
     }
 }

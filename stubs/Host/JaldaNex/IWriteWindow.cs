@@ -15,5 +15,22 @@ namespace JaldaNex
         /// Writes the message with the given id and arguments for the given message type.
         /// </summary>
         void Write(uint messageType, uint messageId, string[] arguments);
+
+        void Write(EDisplayVerboseLevel level, ESink sink, ESeverity severity, string text, object source);
+
+        public enum EDisplayVerboseLevel
+        {
+            DISPLAY_VERBOSE_LEVEL_ALWAYS
+        }
+
+        public enum ESink
+        {
+            SINK_GUI
+        }
+
+        public enum ESeverity
+        {
+            SEVERITY_ERROR
+        }
     }
 }

@@ -138,5 +138,13 @@ namespace HostStart
         public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
 
         public bool IsCANalyzerFun { get { return false; } }
+
+        public bool IsCANalyzerExpert { get { return false; } }
+
+        public bool IsCANalyzerPro { get { return false; } }
+
+        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
+
+        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
     }
 }

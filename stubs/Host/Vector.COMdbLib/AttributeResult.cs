@@ -8,5 +8,7 @@ namespace Vector.COMdbLib
         AR_NOT_FOUND = 1,
         ValueFound = AR_OK,
         ValueNotFound = AR_NOT_FOUND,
+        AttributeResult_OK = AR_OK,
+        ATTRIBUTE_NO_ERROR = AR_OK,
     }
 }

@@ -8,5 +8,7 @@ namespace Vector.COMdbLib
         Float,
         String,
         Data,
+        envDataTypeInteger = 100,
+        envDataTypeFloat = 101,
     }
 }

@@ -12,5 +12,7 @@ namespace Vector.SymbolSelection.Controls
         CAN = 2,
         FlexRay = 7,
         J1587 = 16,
+        BusType_A429 = 13,
+        A429 = 13,
     }
 }

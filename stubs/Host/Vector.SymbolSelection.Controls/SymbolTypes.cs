@@ -21,5 +21,8 @@ namespace Vector.SymbolSelection.Controls
         DatabaseNodes = Node,
         DatabasePdus = 1024,
         Nodes = Node,
+        Variables = 1<<24,
+        SystemVariables = 1<<25,
+        Message = Messages,
     }
 }

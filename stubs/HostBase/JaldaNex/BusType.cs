@@ -44,5 +44,12 @@ namespace JaldaNex
         J1587 = J1708,
         Bus_J1587 = J1587,
         BUS_J1708 = J1708,
+        BUS_A429 = A429,
+        BusType_A429 = A429,
+        Bus_A429 = A429,
+        bus429 = A429,
+        BUS_NONE = None,
+        INTERNAL = 1000,
+        BUS_SPECIFIC_START = 1001,
     }
 }

@@ -51,5 +51,9 @@ namespace JaldaNex
         Symbol_FlexRay_PDU = PDU,
         Symbol_FlexRay_EcuInst = Node,
         ItemType_Signal = Signal,
+        A429Word = 1000,
+        SystemVariable = 1001,
+        SymbolItemTypeMessage = 1002,
+        EnvironmentVariable = 1003,
     }
 }

@@ -11,5 +11,8 @@ namespace ZenraRo.SystemVariables
         SVDataTypeIntegerArray,
         SVDataTypeDoubleArray,
         SVDataTypeDataArray,
+        INTEGER = SVDataTypeInteger,
+        DOUBLE = SVDataTypeDouble,
+        LONGLONG = 102,
     }
 }

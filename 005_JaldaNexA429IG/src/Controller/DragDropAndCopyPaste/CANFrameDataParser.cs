@@ -73,11 +73,11 @@ namespace JaldaNex.A429.IG.Controller.DragDropAndCopyPaste
 
                                 uint parityRead;
                                 isValidFrameHandle = uint.TryParse(propertiesAsString[4], out parityRead);
-                                // Parity is accepted only within the Even to NoneSentZero range,
+                                // Parity is accepted only within the Hardware to Even range,
                                 // so an out-of-range number never becomes an enum value.
                                 if (isValidFrameHandle
-                                    && parityRead >= (uint)A429Parity.Even
-                                    && parityRead <= (uint)A429Parity.NoneSentZero)
+                                    && parityRead >= (uint)A429Parity.Hardware
+                                    && parityRead <= (uint)A429Parity.Even)
                                 {
                                     properties.Parity = (A429Parity)parityRead;
 

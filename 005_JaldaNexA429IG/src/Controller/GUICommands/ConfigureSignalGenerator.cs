@@ -120,8 +120,8 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
             // when adding/configuring the generator, attention must be paid to restore the status of the generator. this is neccessary when
             // for example an undo of the command is triggered, because the whole generator will be deleted before in runtime.
             SignalGeneratorState generatorState = SignalGeneratorHelper.GetSignalGeneratorStatusForRuntimePart(addSignal.ValueGenerator.State);
-            ChangeSignalGeneratorState changeStateCommand =
-                        new ChangeSignalGeneratorState(this.mAffectedItem.ItemID, signalIdentifier, generatorState, this.mAffectedItem.IsValid());
+            RuntimeCommands.ChangeSignalGeneratorState changeStateCommand =
+                        new RuntimeCommands.ChangeSignalGeneratorState(this.mAffectedItem.ItemID, signalIdentifier, generatorState, this.mAffectedItem.IsValid());
             // The item's current validity goes with every runtime command, as for the create
             // command above.
             communicator.ExecuteCommand(changeStateCommand);
@@ -178,7 +178,7 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
             SignalGeneratorState generatorState = SignalGeneratorHelper.GetSignalGeneratorStatusForRuntimePart(this.mOldGeneratorStatus);
             // Uses the saved old status, not the current model state, so runtime matches what the
             // signal had before the command.
-            ChangeSignalGeneratorState changeStateCommand = new ChangeSignalGeneratorState(this.mAffectedItem.ItemID, signalIdentifier, generatorState, this.mAffectedItem.IsValid());
+            RuntimeCommands.ChangeSignalGeneratorState changeStateCommand = new RuntimeCommands.ChangeSignalGeneratorState(this.mAffectedItem.ItemID, signalIdentifier, generatorState, this.mAffectedItem.IsValid());
             communicator.ExecuteCommand(changeStateCommand);
         }
 

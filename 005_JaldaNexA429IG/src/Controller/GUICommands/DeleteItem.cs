@@ -125,7 +125,7 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
             commandList.Add(changeTrigger);
 
             // we need to restore the signal generators 
-            List<ICommand>  signalGeneratorCreationCommands = Controller.SignalGeneratorHelper.CreateSignalGeneratorConfigurationCommands(mItemToDelete, communicator);
+            List<ICommand>  signalGeneratorCreationCommands = SignalGeneratorHelper.CreateSignalGeneratorConfigurationCommands(mItemToDelete, communicator);
             commandList.AddRange(signalGeneratorCreationCommands);
 
             // all the above mentioned commands are executed in one big step

@@ -150,7 +150,7 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
                         properties.Parity = A429Parity.Disabled;
                         break;
                     // Hardware, Undefined and any unknown value all fall back to hardware parity.
-                    case A429ParityCalcMode.Hardware:
+                    case A429ParityCalcMode.Default:
                     case A429ParityCalcMode.Undefined:
                     default:
                         properties.Parity = A429Parity.Hardware;

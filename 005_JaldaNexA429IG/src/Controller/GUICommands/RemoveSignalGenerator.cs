@@ -85,8 +85,8 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
             if (mOldGeneratorStatus == GeneratorStatus.On)
             {
                 SignalGeneratorState generatorState = SignalGeneratorHelper.GetSignalGeneratorStatusForRuntimePart(this.mOldGeneratorStatus);
-                ChangeSignalGeneratorState changeStateCommand =
-                        new ChangeSignalGeneratorState(this.mAffectedItem.ItemID, signalIdentifier, generatorState, this.mAffectedItem.IsValid());
+                RuntimeCommands.ChangeSignalGeneratorState changeStateCommand =
+                        new RuntimeCommands.ChangeSignalGeneratorState(this.mAffectedItem.ItemID, signalIdentifier, generatorState, this.mAffectedItem.IsValid());
                 communicator.ExecuteCommand(changeStateCommand);
             }
         }

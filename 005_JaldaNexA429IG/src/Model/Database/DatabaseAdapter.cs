@@ -44,7 +44,7 @@ namespace JaldaNex.A429.IG.Model.Database
         {
             ThrowDisposedExceptionIfNecessary();
 
-            COMdbLib.IFrameOrPDU dbEntry = GetCOMdbLibEntryForDatabaseID( dbID );
+            Vector.COMdbLib.IFrameOrPDU dbEntry = GetCOMdbLibEntryForDatabaseID( dbID );
             if( dbEntry != null )
             {
                 DatabaseFrameEntry retVal = new DatabaseFrameEntry( dbID );
@@ -75,7 +75,7 @@ namespace JaldaNex.A429.IG.Model.Database
         {
             ThrowDisposedExceptionIfNecessary();
 
-            COMdbLib.IFrameOrPDU dbEntry = GetCOMdbLibEntryForChannelAndFrameID( channel,
+            Vector.COMdbLib.IFrameOrPDU dbEntry = GetCOMdbLibEntryForChannelAndFrameID( channel,
                 canIDWithIdentifierExtensionBit );
 
             if( dbEntry != null )
@@ -99,7 +99,7 @@ namespace JaldaNex.A429.IG.Model.Database
             return null;
         }
 
-        internal string GetDatabaseName( COMdbLib.IDBNetwork database )
+        internal string GetDatabaseName( Vector.COMdbLib.IDBNetwork database )
         {
             if( database == null )
             {
@@ -113,13 +113,13 @@ namespace JaldaNex.A429.IG.Model.Database
         /// Networks are searched in the order the manager returns them, and the first one holding
         /// the ID wins. Returns null when no network has it.
         /// </summary>
-        internal COMdbLib.IFrameOrPDU GetCOMdbLibEntryForChannelAndFrameID( ApplicationChannel channel,
+        internal Vector.COMdbLib.IFrameOrPDU GetCOMdbLibEntryForChannelAndFrameID( ApplicationChannel channel,
             uint canID )
         {
-            IEnumerable<COMdbLib.IDBNetwork> networks = mDbManager.GetAllNetworksForAppChannel( channel );
-            COMdbLib.IFrameOrPDU matchingFrame;
+            IEnumerable<Vector.COMdbLib.IDBNetwork> networks = mDbManager.GetAllNetworksForAppChannel( channel );
+            Vector.COMdbLib.IFrameOrPDU matchingFrame;
 
-            foreach( COMdbLib.IDBNetwork network in networks )
+            foreach( Vector.COMdbLib.IDBNetwork network in networks )
             {
                 matchingFrame = network.FrameOrPDUs.GetFrameOrPDUByID( canID );
                 if( matchingFrame != null )
@@ -133,13 +133,13 @@ namespace JaldaNex.A429.IG.Model.Database
         /// <summary>
         /// Returns null when the database name is unknown.
         /// </summary>
-        internal COMdbLib.IFrameOrPDU GetCOMdbLibEntryForDatabaseID( DatabaseFrameID dbID )
+        internal Vector.COMdbLib.IFrameOrPDU GetCOMdbLibEntryForDatabaseID( DatabaseFrameID dbID )
         {
-            COMdbLib.IDBNetwork network = mDbManager.GetNetwork( dbID.DatabaseName );
+            Vector.COMdbLib.IDBNetwork network = mDbManager.GetNetwork( dbID.DatabaseName );
 
             if( network != null )
             {
-                COMdbLib.IFrameOrPDU frame = network.FrameOrPDUs.GetFrameOrPDUByName( dbID.FrameName );
+                Vector.COMdbLib.IFrameOrPDU frame = network.FrameOrPDUs.GetFrameOrPDUByName( dbID.FrameName );
                 return frame;
             }
 
@@ -149,7 +149,7 @@ namespace JaldaNex.A429.IG.Model.Database
         /// <summary>
         /// Returns null, not an empty list, when the network has no channel mapping.
         /// </summary>
-        internal IList<ApplicationChannel> GetAllApplicationChannels( COMdbLib.IDBNetwork network )
+        internal IList<ApplicationChannel> GetAllApplicationChannels( Vector.COMdbLib.IDBNetwork network )
         {
             AppChannelMapping mapping = mDbManager.GetAppChannelMapping( network );
             if( mapping != null )
@@ -161,7 +161,7 @@ namespace JaldaNex.A429.IG.Model.Database
 
         internal ApplicationChannel GetApplicationChannel( DatabaseFrameID dataBaseFrameId )
         {
-            COMdbLib.IFrameOrPDU dbEntry = GetCOMdbLibEntryForDatabaseID( dataBaseFrameId );
+            Vector.COMdbLib.IFrameOrPDU dbEntry = GetCOMdbLibEntryForDatabaseID( dataBaseFrameId );
             if( dbEntry != null )
             {
                 // Get all network for given database
@@ -188,18 +188,18 @@ namespace JaldaNex.A429.IG.Model.Database
         {
             // The name match is exact and case-sensitive, and the first variable with that name is
             // used.
-            COMdbLib.IEnvVar envVar = mDbManager.EnvVars.FirstOrDefault( v => v.Name == name );
+            Vector.COMdbLib.IEnvVar envVar = mDbManager.EnvVars.FirstOrDefault( v => v.Name == name );
 
             return !( envVar == null );
         }
 
         internal bool IsValidEnvironmentVariable( string name )
         {
-            COMdbLib.IEnvVar envVar = mDbManager.EnvVars.FirstOrDefault( v => v.Name == name );
+            Vector.COMdbLib.IEnvVar envVar = mDbManager.EnvVars.FirstOrDefault( v => v.Name == name );
 
             return ( envVar != null )
-                && ( ( envVar.DataType == COMdbLib.EnvVarDataType.envDataTypeFloat )
-                    || ( envVar.DataType == COMdbLib.EnvVarDataType.envDataTypeInteger ) );
+                && ( ( envVar.DataType == Vector.COMdbLib.EnvVarDataType.envDataTypeFloat )
+                    || ( envVar.DataType == Vector.COMdbLib.EnvVarDataType.envDataTypeInteger ) );
         }
 
         /// <summary>
@@ -210,17 +210,17 @@ namespace JaldaNex.A429.IG.Model.Database
         {
             string value = string.Empty;
 
-            COMdbLib.IEnvVar envVar = mDbManager.EnvVars.FirstOrDefault( v => v.Name == name );
+            Vector.COMdbLib.IEnvVar envVar = mDbManager.EnvVars.FirstOrDefault( v => v.Name == name );
 
             if( envVar != null )
             {
                 switch( envVar.DataType )
                 {
-                    case COMdbLib.EnvVarDataType.envDataTypeFloat:
+                    case Vector.COMdbLib.EnvVarDataType.envDataTypeFloat:
                         // Uses the current culture, so the decimal separator may be a comma.
                         value = envVar.StartValue.ToString();
                         break;
-                    case COMdbLib.EnvVarDataType.envDataTypeInteger:
+                    case Vector.COMdbLib.EnvVarDataType.envDataTypeInteger:
                         // The value is cast to int before hex formatting, so any fraction is
                         // dropped. A start value of 255 gives "0xFF", and -1 gives "0xFFFFFFFF".
                         value = "0x" + ( (int)envVar.StartValue ).ToString( "X" );

@@ -88,7 +88,7 @@ namespace JaldaNex.A429.IG.Model.Database
 
             // initialy we assume, that the database contains our messages
             HasDbConnection = true;
-            COMdbLib.IFrameOrPDU dbEntry = null;
+            Vector.COMdbLib.IFrameOrPDU dbEntry = null;
 
             string oldSendNodeName = this.DatabaseID.NodeName;
 
@@ -228,7 +228,7 @@ namespace JaldaNex.A429.IG.Model.Database
             set;
         }
 
-        private void GetDatabaseInformation( COMdbLib.IFrameOrPDU dbEntry,
+        private void GetDatabaseInformation( Vector.COMdbLib.IFrameOrPDU dbEntry,
             DatabaseAdapter dbAdapter,
             string oldSendNodeName )
         {
@@ -281,11 +281,11 @@ namespace JaldaNex.A429.IG.Model.Database
             mSignalsReadOnly = new ReadOnlyCollection<DatabaseSignalEntry>( mSignals );
         }
 
-        private List<DatabaseSignalEntry> GetSignalsFromDB( COMdbLib.IFrameOrPDU dbEntry )
+        private List<DatabaseSignalEntry> GetSignalsFromDB( Vector.COMdbLib.IFrameOrPDU dbEntry )
         {
             List<DatabaseSignalEntry> newSignals = new List<DatabaseSignalEntry>();
 
-            foreach( COMdbLib.IMappedSignal signal in dbEntry.MappedSignals )
+            foreach( Vector.COMdbLib.IMappedSignal signal in dbEntry.MappedSignals )
             {
                 // Each signal is tied to the frame's DatabaseID as it is at this point.
                 newSignals.Add( new DatabaseSignalEntry( signal, DatabaseID ) );

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using JaldaNex.A429.IG.Controller;
-using JaldaNex.A429.IG.Model.CalculationModel;
 using JaldaNex.A429.IG.Model.Database;
-using JaldaNex.A429.IG.Serialization;
 using JaldaNex.A429.IG.Util;
 using JaldaNex.Database;
 using JaldaNex.Serialization;
@@ -251,7 +249,7 @@ namespace JaldaNex.A429.IG.Model.SendItemList
             return mDbAdapter.CreateDBEntryForFrame(DatabaseID);
         }
 
-        internal DatabaseFrameEntry GetDBEntryForFrame(CANalyzer.A429.IG.Model.FrameModel.ARINC429Word frame, uint databaseFrameIdWithIdentifierExtensionBit)
+        internal DatabaseFrameEntry GetDBEntryForFrame(JaldaNex.A429.IG.Model.FrameModel.ARINC429Word frame, uint databaseFrameIdWithIdentifierExtensionBit)
         {
             // The entry is looked up on the frame's current channel.
             return mDbAdapter.CreateDBEntryForFrame(frame.Channel, databaseFrameIdWithIdentifierExtensionBit);
@@ -408,7 +406,7 @@ namespace JaldaNex.A429.IG.Model.SendItemList
         /// <param name="oldFrameID"></param>
         /// <param name="newFrameIDWithIdentifierExtensionBit"></param>
         /// <returns>True if the frame database entry was updated.</returns>
-        internal bool WouldFrameDatabaseEntryChange(CANalyzer.A429.IG.Model.FrameModel.ARINC429Word frame, uint oldFrameIdWithIdentifierExtensionBit,
+        internal bool WouldFrameDatabaseEntryChange(JaldaNex.A429.IG.Model.FrameModel.ARINC429Word frame, uint oldFrameIdWithIdentifierExtensionBit,
                                                     uint newFrameIDWithIdentifierExtensionBit, ApplicationChannel oldAppChannel)
         {
             // For example, a change from id 5 to id 7 is enough on its own, whatever the channel.
@@ -420,7 +418,7 @@ namespace JaldaNex.A429.IG.Model.SendItemList
             return (SelectedFrameChanged || ChannelChanged);
         }
 
-        internal void UpdateFrameDatabaseEntry(CANalyzer.A429.IG.Model.FrameModel.ARINC429Word frame, uint oldFrameIdWithIdentifierExtensionBit,
+        internal void UpdateFrameDatabaseEntry(JaldaNex.A429.IG.Model.FrameModel.ARINC429Word frame, uint oldFrameIdWithIdentifierExtensionBit,
                                                uint newFrameIDWithIdentifierExtensionBit, ApplicationChannel oldAppChannel)
         {
             if (WouldFrameDatabaseEntryChange(frame, oldFrameIdWithIdentifierExtensionBit, newFrameIDWithIdentifierExtensionBit, oldAppChannel))

@@ -107,16 +107,16 @@ namespace JaldaNex.A429.IG.Model.SignalModel
 
             switch (this.mDBEntry.ValueType)
             {
-                case COMdbLib.RuntimeValueType.rvtPhys:
+                case Vector.COMdbLib.RuntimeValueType.rvtPhys:
                     generatorDialogSymbolInfo.Type = JaldaNex.SignalGenerators.SymbolValueType.SymDBValTypeReal;
                     break;
-                case COMdbLib.RuntimeValueType.rvtBit:
+                case Vector.COMdbLib.RuntimeValueType.rvtBit:
                     generatorDialogSymbolInfo.Type = JaldaNex.SignalGenerators.SymbolValueType.SymDBValTypeBinary;
                     break;
-                case COMdbLib.RuntimeValueType.rvtState:
+                case Vector.COMdbLib.RuntimeValueType.rvtState:
                     generatorDialogSymbolInfo.Type = JaldaNex.SignalGenerators.SymbolValueType.SymDBValTypeEnum;
                     break;
-                case COMdbLib.RuntimeValueType.rvtRaw:
+                case Vector.COMdbLib.RuntimeValueType.rvtRaw:
                 default:
                     generatorDialogSymbolInfo.Type = JaldaNex.SignalGenerators.SymbolValueType.SymDBValTypePureBin;
                     break;

@@ -2,9 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Vector.Common.ValidationFramework;
 using JaldaNex.A429.IG.Model;
-using JaldaNex.A429.IG.Resources;
 using JaldaNex.A429.IG.Util;
 using JaldaNex.A429.IG.View.Presenters;
 using DevExpress.XtraGrid.Columns;
@@ -15,7 +13,6 @@ using System.Drawing;
 using DevExpress.XtraEditors.Controls;
 using JaldaNex.A429.IG.Model.SendItemList;
 using System.ComponentModel;
-using Vector.Common.Basics;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;

@@ -21,7 +21,6 @@ using JaldaNex.A429.IG.Model.Persistence.GUI;
 using JaldaNex.A429.IG.Model.SendItemList;
 using JaldaNex.A429.IG.Model.SignalModel;
 using JaldaNex.A429.IG.Util;
-using JaldaNex.A429.IG.View.Commands;
 using JaldaNex.A429.IG.View.Presenters;
 using JaldaNex.SignalGenerators;
 using Vector.Common.DevExpress;
@@ -210,8 +209,8 @@ namespace JaldaNex.A429.IG.View.FrameSignalPayloadView
 
 		private void InitializeVectorServices()
 		{
-			XtraGridUtilityService = new Common.DevExpress.XtraGridGeneralService(GetXtraGridView());
-			XtraGridKeyboardNavigationService = new Common.DevExpress.XtraGridKeyboardNavigationService(GetXtraGridView());
+			XtraGridUtilityService = new Vector.Common.DevExpress.XtraGridGeneralService(GetXtraGridView());
+			XtraGridKeyboardNavigationService = new Vector.Common.DevExpress.XtraGridKeyboardNavigationService(GetXtraGridView());
 		}
 
 		internal void ApplySettings(GridViewSettings settings)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using JaldaNex.A429.IG.Model.Database;
-using JaldaNex.A429.IG.Model.FrameModel.Payload;
 using JaldaNex.A429.IG.Model.SendItemList;
 using JaldaNex.A429.IG.Model.SignalModel;
 using JaldaNex.A429.IG.Util;

@@ -10,5 +10,15 @@ namespace DevExpress.XtraEditors.Repository
         public System.Drawing.Size PopupFormMinSize { get; set; }
         public bool ShowPopupCloseButton { get; set; } = true;
         public bool UsePopupControlMinSize { get; set; }
+
+        /// <summary>Raised before the popup opens; a handler may cancel it.</summary>
+        public event System.ComponentModel.CancelEventHandler QueryPopUp;
+
+        public bool RaiseQueryPopUp(object sender)
+        {
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            QueryPopUp?.Invoke(sender, e);
+            return !e.Cancel;
+        }
     }
 }

@@ -56,5 +56,7 @@ namespace HostStart.Afdx006
         {
             return false;
         }
+
+        public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
     }
 }

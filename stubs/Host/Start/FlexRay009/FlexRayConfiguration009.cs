@@ -79,5 +79,7 @@ namespace HostStart.FlexRay009
         /// The bus types of the channels.
         /// </summary>
         public System.Collections.Generic.IList<BusType> Buses { get { return new System.Collections.Generic.List<BusType>(); } }
+
+        public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
     }
 }

@@ -70,5 +70,7 @@ namespace HostStart.J1587Filter013
         {
             return false;
         }
+
+        public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
     }
 }

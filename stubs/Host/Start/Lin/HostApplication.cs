@@ -203,5 +203,13 @@ namespace HostStart.Lin
         public bool IsCANalyzerFun { get { return false; } }
 
         public bool IsCANoePex { get { return false; } }
+
+        public bool IsCANalyzerExpert { get { return false; } }
+
+        public bool IsCANalyzerPro { get { return false; } }
+
+        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
+
+        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
     }
 }

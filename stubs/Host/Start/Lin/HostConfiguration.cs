@@ -56,5 +56,7 @@ namespace HostStart.Lin
         {
             return false;
         }
+
+        public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
     }
 }

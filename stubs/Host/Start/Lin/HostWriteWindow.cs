@@ -28,5 +28,11 @@ namespace HostStart.Lin
         {
             Write((int)messageType, (int)messageId, arguments);
         }
+
+        public void Write(IWriteWindow.EDisplayVerboseLevel level, IWriteWindow.ESink sink, IWriteWindow.ESeverity severity, string text, object source)
+        {
+            Lines.Add(text);
+            Console.WriteLine("Write: [{0}] {1}", severity, text);
+        }
     }
 }

@@ -1,8 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using JaldaNex.A429.IG.Model.FrameDB;
-using JaldaNex.A429.IG.Model.Frame;
-using JaldaNex.A429.IG.Model.Label;
 using JaldaNex.A429.IG.Model.SendItemList;
 using JaldaNex.Serialization;
 using JaldaNex.A429.IG.Util;

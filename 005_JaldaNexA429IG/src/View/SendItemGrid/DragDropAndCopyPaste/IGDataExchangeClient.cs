@@ -52,7 +52,7 @@ namespace JaldaNex.A429.IG.View.SendItemGrid.DragDropAndCopyPaste
                     JaldaNex.DataExchange.DragAndDrop.Drop(args.Data, this);
                 }
             }
-            else if (dropOrPasteEventArgs.DataType == TypeOfInsert.CopyPaste)
+            else if (dropOrPasteEventArgs.DataType == TypeOfInsert.Paste)
             {
                 //PERF: user clipboard only when necessary
                 if (IsSupportedDropFormat(JaldaNex.DataExchange.Clipboard.ExtractTransferFormat()))

@@ -1,0 +1,12 @@
+// Stand-in for DevExpress.XtraEditors.ImageComboBoxEdit (third-party DevExpress): a combo box of image items.
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class ImageComboBoxEdit : ComboBoxEdit
+    {
+        public override string EditorTypeName => "ImageComboBoxEdit";
+
+        public new RepositoryItemImageComboBox Properties => base.Properties as RepositoryItemImageComboBox;
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit (third-party DevExpress): values picked from
+// a data source by ValueMember, shown by DisplayMember.
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemLookUpEdit : RepositoryItemPopupBaseAutoSearch
+    {
+        public override string EditorTypeName => "LookUpEdit";
+
+        public object DataSource { get; set; }
+        public string DisplayMember { get; set; } = "";
+        public string ValueMember { get; set; } = "";
+    }
+}
