@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.PopupCloseMode (third-party DevExpress): why a popup closed.
+// Stand-in for DevExpress.XtraEditors.PopupCloseMode (third-party DevExpress): how a popup editor's popup closes.
 namespace DevExpress.XtraEditors
 {
     public enum PopupCloseMode
@@ -7,6 +7,6 @@ namespace DevExpress.XtraEditors
         Cancel,
         Immediate,
         CloseUpKey,
-        ButtonClick
+        ButtonClick,
     }
 }

@@ -1,9 +1,12 @@
-// Stand-in for the host's interactive generator command channel (the host's runtime and signal generator services) (namespace JaldaNex.Miscellaneous.InteractiveGenerator).
-using System.Collections.Generic;
+// Stand-in for the host's Interactive Generator command sink (using System.Collections.Generic;
 using JaldaNex.SignalGenerators;
 
+namespace JaldaNex.Miscellaneous.InteractiveGenerator).
 namespace JaldaNex.Miscellaneous.InteractiveGenerator
 {
+    /// <summary>
+    /// Takes runtime commands during a measurement.
+    /// </summary>
     public interface ICommandInterface
     {
         void ExecuteCommand(ICommand command);

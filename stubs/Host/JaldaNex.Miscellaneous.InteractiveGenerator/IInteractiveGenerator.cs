@@ -1,26 +1,18 @@
-// Stand-in for the host's interactive generator block interface (what the host calls on an interactive generator) (namespace JaldaNex.Miscellaneous.InteractiveGenerator).
-using System;
+// Stand-in for the host's Interactive Generator block interface (namespace JaldaNex.Miscellaneous.InteractiveGenerator).
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 
 namespace JaldaNex.Miscellaneous.InteractiveGenerator
 {
-    public interface IInteractiveGenerator : ISerializable, IDisposable
+    /// <summary>
+    /// A component that drives the Interactive Generator block.
+    /// </summary>
+    public interface IInteractiveGenerator
     {
-        bool Activated { get; set; }
-
-        void SetCommandInterface(ICommandInterface commandInterface);
-
+        /// <summary>
+        /// The commands that set the block up at measurement start.
+        /// </summary>
         IList<ICommand> GetInitialConfigurationCommands();
 
-        void InitMeasurement();
-
-        void StartMeasurement();
-
-        void StopMeasurement();
-
-        void EndMeasurement();
-
-        bool HelpRequested();
+        void SetCommandInterface(ICommandInterface commandInterface);
     }
 }

@@ -1,12 +1,15 @@
-// Stand-in for the host's interactive generator add-message command (namespace JaldaNex.Miscellaneous.InteractiveGenerator).
+// Stand-in for the host's Interactive Generator "add entry" command (namespace JaldaNex.Miscellaneous.InteractiveGenerator).
 namespace JaldaNex.Miscellaneous.InteractiveGenerator
 {
+    /// <summary>
+    /// Adds an entry with its data and properties.
+    /// </summary>
     public interface IMessageAddition : ICommand
     {
-        IMessageProperties GetMessageProperties();
+        uint MessageType { get; }
 
         IMessagePayload GetMessagePayload();
 
-        uint MessageType { get; }
+        IMessageProperties GetMessageProperties();
     }
 }

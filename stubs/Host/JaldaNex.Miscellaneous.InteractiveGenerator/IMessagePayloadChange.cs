@@ -1,8 +1,13 @@
-// Stand-in for the host's interactive generator payload change command (namespace JaldaNex.Miscellaneous.InteractiveGenerator).
+// Stand-in for the host's Interactive Generator "change data" command (namespace JaldaNex.Miscellaneous.InteractiveGenerator).
 namespace JaldaNex.Miscellaneous.InteractiveGenerator
 {
-    public interface IMessagePayloadChange : IDataChange
+    /// <summary>
+    /// Changes the data bytes of an entry.
+    /// </summary>
+    public interface IMessagePayloadChange : ICommand
     {
+        VPropertyType PropertyType { get; }
+
         IMessagePayload GetPayload();
     }
 }

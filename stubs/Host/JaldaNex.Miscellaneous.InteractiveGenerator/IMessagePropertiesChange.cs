@@ -1,10 +1,15 @@
-// Stand-in for the host's interactive generator message property change command (namespace JaldaNex.Miscellaneous.InteractiveGenerator).
+// Stand-in for the host's Interactive Generator "change properties" command (namespace JaldaNex.Miscellaneous.InteractiveGenerator).
 namespace JaldaNex.Miscellaneous.InteractiveGenerator
 {
-    public interface IMessagePropertiesChange : IDataChange
+    /// <summary>
+    /// Changes the properties of an entry.
+    /// </summary>
+    public interface IMessagePropertiesChange : ICommand
     {
-        IMessageProperties GetMessageProperties();
+        VPropertyType PropertyType { get; }
 
         uint MessageType { get; }
+
+        IMessageProperties GetMessageProperties();
     }
 }

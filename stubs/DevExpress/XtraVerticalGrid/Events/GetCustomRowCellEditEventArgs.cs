@@ -1,5 +1,5 @@
-// Stand-in for DevExpress.XtraVerticalGrid.Events.GetCustomRowCellEditEventArgs (third-party DevExpress): the editor a
-// row's cell opens with; the handler may replace RepositoryItem.
+// Stand-in for DevExpress.XtraVerticalGrid.Events.GetCustomRowCellEditEventArgs (third-party DevExpress): lets the
+// caller choose the editor of a row's cell.
 using System;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid.Rows;
@@ -17,6 +17,7 @@ namespace DevExpress.XtraVerticalGrid.Events
 
         public BaseRow Row { get; }
         public int RecordIndex { get; }
+        public int CellIndex => 0;
         public RepositoryItem RepositoryItem { get; set; }
     }
 }
