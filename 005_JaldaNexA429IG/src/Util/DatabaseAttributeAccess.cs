@@ -7,12 +7,12 @@ namespace JaldaNex.A429.IG.Util
     {
         #region internal_methods
 
-        internal static double? GetDBAttributeByName(IAttributeAccess attributeSource, string attributeName)
+        internal static double? GetDBAttributeByName(this IAttributeAccess attributeSource, string attributeName)
         {
             double attributeValue = 0;
             // Any result other than no-error, including a missing attribute, yields null rather
             // than 0.
-            AttributeResult result = attributeSource.GetNumberValue(attributeName, out attributeValue);
+            AttributeResult result = attributeSource.GetNumberValue(attributeName, ref attributeValue);
 
             if (result == AttributeResult.ATTRIBUTE_NO_ERROR) {
                 return attributeValue;

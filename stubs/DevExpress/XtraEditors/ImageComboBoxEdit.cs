@@ -8,5 +8,13 @@ namespace DevExpress.XtraEditors
         public override string EditorTypeName => "ImageComboBoxEdit";
 
         public new RepositoryItemImageComboBox Properties => base.Properties as RepositoryItemImageComboBox;
+
+        public event System.EventHandler SelectedValueChanged;
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            SelectedValueChanged?.Invoke(this, System.EventArgs.Empty);
+        }
     }
 }

@@ -12,5 +12,7 @@ namespace DevExpress.XtraEditors
         }
 
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

@@ -99,5 +99,15 @@ namespace DevExpress.XtraVerticalGrid
             }
             return descriptor;
         }
+
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
+
+        public void BeginDataUpdate()
+        {
+        }
+
+        public void EndDataUpdate()
+        {
+        }
     }
 }

@@ -30,5 +30,13 @@ namespace JaldaNex.DataExchange
             DragAndDrop.DragDataList(dataList);
             Data = DragAndDrop.LastDragData;
         }
+
+        /// <summary>Copies a control's own data (no symbol) to the clipboard.</summary>
+        public static void CopyControlData(object controlData)
+        {
+            ExchangeDataList list = new ExchangeDataList();
+            list.AddSymbolicData(null, controlData);
+            CopyDataList(list);
+        }
     }
 }

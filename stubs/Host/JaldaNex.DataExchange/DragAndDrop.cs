@@ -55,5 +55,13 @@ namespace JaldaNex.DataExchange
             }
             client.DataProcessingEnded();
         }
+
+        /// <summary>Starts a drag of a control's own data (no symbol).</summary>
+        public static DragResult DragControlData(object controlData)
+        {
+            ExchangeDataList list = new ExchangeDataList();
+            list.AddSymbolicData(null, controlData);
+            return DragDataList(list);
+        }
     }
 }

@@ -4,5 +4,8 @@ namespace JaldaNex.DataExchange
     public class FrameData
     {
         public byte[] Payload { get; set; }
+
+        /// <summary>The frame's handle (database reference) as bytes; null for raw bus data.</summary>
+        public byte[] FrameHandle { get; set; }
     }
 }

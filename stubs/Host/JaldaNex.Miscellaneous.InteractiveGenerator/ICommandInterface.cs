@@ -1,7 +1,7 @@
-// Stand-in for the host's Interactive Generator command sink (using System.Collections.Generic;
+// Stand-in for the host's Interactive Generator command sink (namespace JaldaNex.Miscellaneous.InteractiveGenerator).
+using System.Collections.Generic;
 using JaldaNex.SignalGenerators;
 
-namespace JaldaNex.Miscellaneous.InteractiveGenerator).
 namespace JaldaNex.Miscellaneous.InteractiveGenerator
 {
     /// <summary>

@@ -24,5 +24,19 @@ namespace DevExpress.XtraEditors.Controls
             }
             return null;
         }
+
+        /// <summary>Adds an item per value of the enumeration, described by the converter.</summary>
+        public void AddEnum<TEnum>(System.Converter<TEnum, string> displayTextConverter)
+        {
+            foreach (TEnum value in System.Enum.GetValues(typeof(TEnum)))
+                Add(new ImageComboBoxItem(displayTextConverter(value), value, -1));
+        }
+
+        /// <summary>Removes the item with the value.</summary>
+        public bool Remove(object value)
+        {
+            ImageComboBoxItem item = GetItem(value);
+            return item != null && base.Remove(item);
+        }
     }
 }

@@ -31,5 +31,23 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
         /// <summary>The control that shows the errors.</summary>
         public System.Windows.Forms.ContainerControl ContainerControl { get; set; }
+
+        private readonly System.Collections.Generic.Dictionary<System.Windows.Forms.Control, string> mErrors = new System.Collections.Generic.Dictionary<System.Windows.Forms.Control, string>();
+
+        public void SetError(System.Windows.Forms.Control control, string errorText)
+        {
+            mErrors[control] = errorText;
+        }
+
+        public string GetError(System.Windows.Forms.Control control)
+        {
+            string text;
+            return mErrors.TryGetValue(control, out text) ? text : "";
+        }
+
+        public void ClearErrors()
+        {
+            mErrors.Clear();
+        }
     }
 }

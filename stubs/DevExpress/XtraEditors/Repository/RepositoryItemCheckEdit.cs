@@ -28,5 +28,9 @@ namespace DevExpress.XtraEditors.Repository
         public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
 
         public bool AutoWidth { get; set; }
+
+        public event DevExpress.XtraEditors.Controls.QueryCheckStateByValueEventHandler QueryCheckStateByValue;
+
+        public event DevExpress.XtraEditors.Controls.QueryValueByCheckStateEventHandler QueryValueByCheckState;
     }
 }

@@ -29,5 +29,7 @@ namespace DevExpress.XtraEditors.Repository
             base.RaiseEditValueChanged(sender);
             SelectedValueChanged?.Invoke(sender, System.EventArgs.Empty);
         }
+
+        public DevExpress.Utils.DefaultBoolean ShowToolTipForTrimmedText { get; set; }
     }
 }

@@ -9,5 +9,12 @@ namespace DevExpress.XtraEditors.Repository
         public object DataSource { get; set; }
         public string DisplayMember { get; set; } = "";
         public string ValueMember { get; set; } = "";
+
+        public DevExpress.XtraEditors.Controls.LookUpColumnInfoCollection Columns { get; } = new DevExpress.XtraEditors.Controls.LookUpColumnInfoCollection();
+        public bool ThrowExceptionOnInvalidLookUpEditValueType { get; set; }
+        public int AutoSearchColumnIndex { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; }
+        public DevExpress.XtraEditors.Controls.BestFitMode BestFitMode { get; set; }
+        public event DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler CustomDisplayText;
     }
 }

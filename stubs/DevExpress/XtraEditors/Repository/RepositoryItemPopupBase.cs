@@ -15,5 +15,15 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName => "PopupBaseEdit";
 
         public KeyShortcut CloseUpKey { get; set; } = new KeyShortcut(Keys.F4);
+
+        /// <summary>Raised when the popup has closed.</summary>
+        public event ClosedEventHandler Closed;
+
+        /// <summary>Raised when the popup opens.</summary>
+        public event System.EventHandler Popup;
+
+        public bool CloseOnOuterMouseClick { get; set; } = true;
+
+        public PopupBorderStyles PopupBorderStyle { get; set; }
     }
 }

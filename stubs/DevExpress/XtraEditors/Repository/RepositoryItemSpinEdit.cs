@@ -9,5 +9,7 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MaxValue { get; set; }
         public decimal Increment { get; set; } = 1;
         public bool IsFloatValue { get; set; } = true;
+
+        public bool ValidateOnEnterKey { get; set; }
     }
 }

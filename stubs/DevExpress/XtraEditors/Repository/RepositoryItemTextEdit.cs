@@ -21,5 +21,13 @@ namespace DevExpress.XtraEditors.Repository
         public event System.ComponentModel.CancelEventHandler Validating;
 
         public event System.EventHandler Leave;
+
+        public bool UseReadOnlyAppearance { get; set; } = true;
+
+        public event KeyEventHandler KeyDown;
+
+        public ContextMenuStrip ContextMenuStrip { get; set; }
+
+        public System.Drawing.Image ContextImage { get; set; }
     }
 }

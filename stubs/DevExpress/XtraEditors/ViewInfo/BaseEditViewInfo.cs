@@ -35,5 +35,9 @@ namespace DevExpress.XtraEditors.ViewInfo
         {
             return new EditHitInfo(p, EditHitTest.None, null);
         }
+
+        public System.Drawing.Image ErrorIcon { get; set; }
+        public bool ShowErrorIcon { get; set; }
+        public string ErrorIconText { get; set; }
     }
 }

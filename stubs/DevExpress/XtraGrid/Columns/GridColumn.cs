@@ -123,5 +123,10 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         public string ToolTip { get; set; } = "";
+
+        /// <summary>The column's handle (its index in the view's columns).</summary>
+        public int ColumnHandle => AbsoluteIndex;
+
+        public DevExpress.XtraGrid.ColumnGroupInterval GroupInterval { get; set; }
     }
 }

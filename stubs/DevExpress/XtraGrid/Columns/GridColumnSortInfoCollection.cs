@@ -6,5 +6,11 @@ namespace DevExpress.XtraGrid.Columns
 {
     public class GridColumnSortInfoCollection : List<GridColumnSortInfo>
     {
+
+        public void ClearAndAddRange(GridColumnSortInfo[] sortInfos)
+        {
+            Clear();
+            AddRange(sortInfos);
+        }
     }
 }

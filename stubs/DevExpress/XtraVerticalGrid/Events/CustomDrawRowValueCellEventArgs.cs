@@ -25,5 +25,8 @@ namespace DevExpress.XtraVerticalGrid.Events
         public int RecordIndex { get; }
         public int CellIndex { get; }
         public bool Handled { get; set; }
+
+        public object CellValue { get; set; }
+        public string CellText { get; set; }
     }
 }

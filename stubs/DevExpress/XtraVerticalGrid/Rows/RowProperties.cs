@@ -33,5 +33,7 @@ namespace DevExpress.XtraVerticalGrid.Rows
             destination.ToolTip = ToolTip;
             destination.ImageIndex = ImageIndex;
         }
+
+        public DevExpress.Utils.FormatInfo Format { get; } = new DevExpress.Utils.FormatInfo();
     }
 }

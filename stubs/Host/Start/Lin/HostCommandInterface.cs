@@ -78,7 +78,7 @@ namespace HostStart.Lin
         public void RetrieveUserDefinedSignalGeneratorInfo(JaldaNex.SignalGenerators.ISignalGenerator generator, out IList<JaldaNex.SignalGenerators.EditPoint> points, out JaldaNex.SignalGenerators.UserDefinedConfigInfo configInfo)
         {
             points = new List<JaldaNex.SignalGenerators.EditPoint>();
-            configInfo = null;
+            configInfo = new JaldaNex.SignalGenerators.UserDefinedConfigInfo();
         }
 
         public void UpdateVariableSignalGenerator(JaldaNex.SignalGenerators.ISignalGenerator generator, string name, string dbName, bool envVar) { }

@@ -71,5 +71,11 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             MouseUp?.Invoke(this, e);
         }
+
+        /// <summary>The editor open in a cell (column views), or null.</summary>
+        public DevExpress.XtraEditors.BaseEdit ActiveEditor
+        {
+            get { return this is ColumnView ? ((ColumnView)this).ActiveEditor : null; }
+        }
     }
 }

@@ -21,5 +21,21 @@ namespace DevExpress.XtraGrid.Views.Base
     
 
         public DevExpress.Data.ColumnSortOrder SortOrder { get { return Column != null ? Column.SortOrder : DevExpress.Data.ColumnSortOrder.None; } }
+
+        /// <summary>The column's value of the first row.</summary>
+        public object Value1 { get { return GetValue(RowObject1); } }
+
+        /// <summary>The column's value of the second row.</summary>
+        public object Value2 { get { return GetValue(RowObject2); } }
+
+        public int ListSourceRowIndex1 { get; set; } = -1;
+        public int ListSourceRowIndex2 { get; set; } = -1;
+
+        private object GetValue(object row)
+        {
+            if (row == null || Column == null) return null;
+            System.ComponentModel.PropertyDescriptor property = System.ComponentModel.TypeDescriptor.GetProperties(row)[Column.FieldName];
+            return property != null ? property.GetValue(row) : null;
+        }
     }
 }

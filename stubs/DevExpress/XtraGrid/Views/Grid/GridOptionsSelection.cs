@@ -9,5 +9,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridMultiSelectMode MultiSelectMode { get; set; }
 
         public bool EnableAppearanceHideSelection { get; set; } = true;
+
+        public bool UseIndicatorForSelection { get; set; } = true;
     }
 }

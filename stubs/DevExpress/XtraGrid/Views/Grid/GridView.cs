@@ -465,5 +465,65 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             LostFocus?.Invoke(this, EventArgs.Empty);
         }
+
+        private readonly System.Collections.Generic.List<DevExpress.XtraGrid.Views.Base.GridCell> mSelectedCells = new System.Collections.Generic.List<DevExpress.XtraGrid.Views.Base.GridCell>();
+
+        /// <summary>The cells selected by SelectCell/SelectCells.</summary>
+        public DevExpress.XtraGrid.Views.Base.GridCell[] GetSelectedCells()
+        {
+            return mSelectedCells.ToArray();
+        }
+
+        public void SelectCell(int rowHandle, GridColumn column)
+        {
+            if (!mSelectedCells.Exists(c => c.RowHandle == rowHandle && c.Column == column))
+                mSelectedCells.Add(new DevExpress.XtraGrid.Views.Base.GridCell(rowHandle, column));
+        }
+
+        /// <summary>Selects the block of cells between two corners (rows and visible columns).</summary>
+        public void SelectCells(int startRowHandle, GridColumn startColumn, int endRowHandle, GridColumn endColumn)
+        {
+            int firstColumn = System.Math.Min(startColumn.AbsoluteIndex, endColumn.AbsoluteIndex);
+            int lastColumn = System.Math.Max(startColumn.AbsoluteIndex, endColumn.AbsoluteIndex);
+            for (int row = System.Math.Min(startRowHandle, endRowHandle); row <= System.Math.Max(startRowHandle, endRowHandle); row++)
+                for (int column = firstColumn; column <= lastColumn; column++)
+                    SelectCell(row, Columns[column]);
+        }
+
+        public bool Focus()
+        {
+            return GridControl != null && GridControl.Focus();
+        }
+
+        /// <summary>Raised when the column chooser closes.</summary>
+        public event System.EventHandler HideCustomizationForm;
+
+        /// <summary>Opens the column chooser (the stand-in has none to show).</summary>
+        public void ColumnsCustomization()
+        {
+        }
+
+        public void DestroyCustomization()
+        {
+            HideCustomizationForm?.Invoke(this, System.EventArgs.Empty);
+        }
+
+        public object GetListSourceRowCellValue(int listSourceRowIndex, string fieldName)
+        {
+            return GetRowCellValue(GetRowHandle(listSourceRowIndex), fieldName);
+        }
+
+        public int RowHeight { get; set; } = -1;
+
+        public int IndicatorWidth { get; set; } = -1;
+
+        public void InvalidateRow(int rowHandle)
+        {
+            Invalidate();
+        }
+
+        public event System.EventHandler EndSorting;
+
+        public bool DisableCurrencyManager { get; set; }
     }
 }

@@ -8,6 +8,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         RowCell,
         Row,
         EmptyRow,
-        GroupRowCell
+        GroupRowCell,
+        RowIndicator
     }
 }

@@ -1,0 +1,9 @@
+// Stand-in for DevExpress.XtraEditors.Controls.LookUpColumnInfoCollection (third-party DevExpress).
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
+    {
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using JaldaNex.A429.IG.Model;
+using JaldaNex.A429.IG.Persistency;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The A429 interactive generator's jobs that run without the database model: the *.a429x file and the
+/// channel settings read from the host's system variables. Internal classes are reached by reflection.
+/// </summary>
+public class A429IGTests
+{
+    private static readonly Assembly sPart = typeof(A429IGWordDefinitions).Assembly;
+
+    private static object Call(object target, string method, params object[] args)
+    {
+        Type type = target as Type ?? target.GetType();
+        return type.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+            .Invoke(target is Type ? null : target, args);
+    }
+
+    private static object Get(object target, string property)
+    {
+        Type type = target as Type ?? target.GetType();
+        return type.GetProperty(property, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+            .GetValue(target is Type ? null : target);
+    }
+
+    [Fact]
+    public void A429xFile_SavedWordsLoadBack()
+    {
+        object file = Activator.CreateInstance(sPart.GetType("JaldaNex.A429.IG.A429IGConfigFileExport"), true);
+        A429IGWordDefinitions words = new A429IGWordDefinitions();
+        A429IGWordEntry word = new A429IGWordEntry();
+        word.Channel = 2;
+        word.Label = 0xCC;
+        word.Payload = new byte[] { 0xCC, 0x12, 0x34, 0x56 };
+        word.Name = "Altitude";
+        word.Comment = "from test";
+        word.ParityMode = A429ParityCalcMode.Odd;
+        word.CycleTime = 100;
+        words.A429IGWordSequence.Add(word);
+        string path = Path.Combine(Path.GetTempPath(), "a429ig-test.a429x");
+
+        Assert.True((bool)Call(file, "Save", path, words));
+        A429IGWordDefinitions loaded = (A429IGWordDefinitions)Call(file, "Load", path);
+
+        A429IGWordEntry back = Assert.Single(loaded.A429IGWordSequence);
+        Assert.Equal(2, back.Channel);
+        Assert.Equal(0xCC, back.Label);
+        Assert.Equal(new byte[] { 0xCC, 0x12, 0x34, 0x56 }, back.Payload);
+        Assert.Equal("Altitude", back.Name);
+        Assert.Equal(A429ParityCalcMode.Odd, back.ParityMode);
+        Assert.Equal(100u, back.CycleTime);
+        File.Delete(path);
+    }
+
+    [Fact]
+    public void A429xFile_UnreadableFileLoadsNothing()
+    {
+        object file = Activator.CreateInstance(sPart.GetType("JaldaNex.A429.IG.A429IGConfigFileExport"), true);
+        string path = Path.Combine(Path.GetTempPath(), "a429ig-broken.a429x");
+        File.WriteAllText(path, "no xml");
+
+        Assert.Null(Call(file, "Load", path));
+        File.Delete(path);
+    }
+
+    private class ChannelVariables : ZenraRo.SystemVariables.ISystemVariablesValueManager
+    {
+        public Dictionary<string, object> Values = new Dictionary<string, object>();
+
+        public object GetValue(string path)
+        {
+            object value;
+            return Values.TryGetValue(path, out value) ? value : null;
+        }
+    }
+
+    [Fact]
+    public void ChannelSettings_ComeFromTheChannelVariables()
+    {
+        Type providerType = sPart.GetType("JaldaNex.A429.IG.Util.A429ChannelSettingsProvider");
+        object provider = Get(providerType, "Instance");
+        ChannelVariables variables = new ChannelVariables();
+        variables.Values["A429::Channel2::Active"] = 1;
+        variables.Values["A429::Channel2::Tx"] = 1;
+        variables.Values["A429::Channel2::Parity"] = (int)A429Parity.Even;
+        variables.Values["A429::Channel2::Baudrate"] = 12500;
+        Call(provider, "Initialize", variables);
+
+        object settings = Call(provider, "GetCurrentChannelSettings", 2u);
+
+        Assert.True((bool)Get(settings, "ChannelActive"));
+        Assert.True((bool)Get(settings, "TxChannel"));
+        Assert.Equal(A429Parity.Even, Get(settings, "Parity"));
+        Assert.Equal(12500u, Get(settings, "Baudrate"));
+        Assert.Equal(4.5, Get(settings, "Gap"));
+        Assert.Equal(2u, Call(provider, "FindFirstActiveTxChannel"));
+        Call(provider, "Initialize", new object[] { null });
+        Assert.Null(Call(provider, "GetCurrentChannelSettings", 2u));
+    }
+}
