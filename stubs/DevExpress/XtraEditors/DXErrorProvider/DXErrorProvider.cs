@@ -39,5 +39,23 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         void ISupportInitialize.EndInit()
         {
         }
+
+        private readonly System.Collections.Generic.Dictionary<System.Windows.Forms.Control, string> mErrors = new System.Collections.Generic.Dictionary<System.Windows.Forms.Control, string>();
+
+        public void SetError(System.Windows.Forms.Control control, string errorText)
+        {
+            mErrors[control] = errorText;
+        }
+
+        public string GetError(System.Windows.Forms.Control control)
+        {
+            string text;
+            return mErrors.TryGetValue(control, out text) ? text : "";
+        }
+
+        public void ClearErrors()
+        {
+            mErrors.Clear();
+        }
     }
 }

@@ -226,5 +226,13 @@ namespace HostStart.Lin
         /// The edition with a read-only configuration (set by the host part that runs it).
         /// </summary>
         public bool IsCANoePex { get; set; }
+
+        public bool IsCANalyzerExpert { get { return false; } }
+
+        public bool IsCANalyzerPro { get { return false; } }
+
+        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
+
+        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
     }
 }

@@ -1,0 +1,20 @@
+// Stand-in for DevExpress.XtraEditors.ImageComboBoxEdit (third-party DevExpress): a combo box of image items.
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class ImageComboBoxEdit : ComboBoxEdit
+    {
+        public override string EditorTypeName => "ImageComboBoxEdit";
+
+        public new RepositoryItemImageComboBox Properties => base.Properties as RepositoryItemImageComboBox;
+
+        public event System.EventHandler SelectedValueChanged;
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            SelectedValueChanged?.Invoke(this, System.EventArgs.Empty);
+        }
+    }
+}
