@@ -64,4 +64,18 @@ public class TestApplication : IIPApplication, IApplication
     public IMeasurement Measurement { get { return null; } }
     public bool IsMeasurementRunning { get { return false; } }
     public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
+
+    public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component) { return null; }
+
+    public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService() { return null; }
+
+    public ITimer CreateAnlyzTimer() { return null; }
+
+    public ITimer CreateGUITimer() { return null; }
+
+    public void ShowSymbolMonitor(IntPtr parentWindow, IList<SymbolSelectionItem> symbols) { }
+
+    public void StopMeasurement() { }
+
+    public void WriteToTrcWin(string text) { }
 }

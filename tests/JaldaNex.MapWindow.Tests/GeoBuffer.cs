@@ -73,6 +73,13 @@ namespace JaldaNex.MapWindow.Tests
         public IConfiguredEvent CreateCANConfiguredIDRange(uint id1, uint id2, uint channel) { return null; }
         public IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName) { return null; }
         public IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask) { return null; }
+        public IConfiguredSysVar CreateConfiguredSysVar(SymbolSelectionItem item) { return null; }
+        public IConfiguredEnvVar CreateConfiguredEnvVar(SymbolSelectionItem item) { return null; }
+        public IConfiguredDBSignal CreateConfiguredDBSignal(SymbolSelectionItem item) { return null; }
+        public IConfiguredCANFrame CreateConfiguredCANFrame(SymbolSelectionItem item) { return null; }
+        public IConfiguredCANECU CreateConfiguredCANECU(SymbolSelectionItem item) { return null; }
+        public IConfiguredCANIDRange CreateConfiguredCANIDRange(uint id1, uint id2, uint channel) { return null; }
+        public IConfiguredEventType CreateConfiguredEventType(BusType busType, uint channel) { return null; }
 
         public ICar2xNode GetItsNodeByDeviceId(uint deviceId) { return null; }
         public void NodeRename(ICar2xNode node, string name) { }

@@ -12,6 +12,7 @@ using JaldaNex.StateMonitor.Utils;
 
 namespace JaldaNex.StateMonitor.Signals
 {
+    using Common = JaldaNex.StateMonitor.Utils.Common; // JaldaNex.Common (a host namespace) would hide the class
   /// <summary>
   /// Base for diagnostic parameter signals; subclasses supply the parameter lookup and the icon,
   /// and the lookup result decides whether the signal is active.

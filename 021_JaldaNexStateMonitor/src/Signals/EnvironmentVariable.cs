@@ -12,6 +12,7 @@ using JaldaNex.ValueObjects;
 
 namespace JaldaNex.StateMonitor.Signals
 {
+    using Common = JaldaNex.StateMonitor.Utils.Common; // JaldaNex.Common (a host namespace) would hide the class
   /// <summary>
   /// Serialized through ISerializable with a versioned layout; fields added after the first layout
   /// are read only when the stored version is high enough.

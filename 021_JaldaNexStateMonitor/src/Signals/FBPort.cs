@@ -11,6 +11,7 @@ using JaldaNex.StateMonitor.Resources;
 
 namespace JaldaNex.StateMonitor.Signals
 {
+    using Common = JaldaNex.StateMonitor.Utils.Common; // JaldaNex.Common (a host namespace) would hide the class
   [Serializable]
   [Versionable(1, 0, 2)]
   internal class FBPort : MonitoredSignal, ISerializable

@@ -15,6 +15,7 @@ using JaldaNex.StateMonitor.Resources;
 
 namespace JaldaNex.StateMonitor.Signals
 {
+    using Common = JaldaNex.StateMonitor.Utils.Common; // JaldaNex.Common (a host namespace) would hide the class
     [Versionable(1, 0, 0)]
     [Serializable]
     internal partial class ServiceSignal : MonitoredSignal, ISerializable

@@ -8,9 +8,11 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 
 using ZenraRo.SystemVariables;
+using IElement = ZenraRo.SystemVariables.IElement;
 
 namespace JaldaNex.StateMonitor.Signals
 {
+    using Common = JaldaNex.StateMonitor.Utils.Common; // JaldaNex.Common (a host namespace) would hide the class
     /// <summary>
     /// Shared monitoring logic for system variables; subclasses supply the element lookup and
     /// default icons, and SetDefaults or deserialization must run before any member that reads

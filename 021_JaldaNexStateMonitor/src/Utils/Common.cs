@@ -245,7 +245,7 @@ namespace JaldaNex.StateMonitor.Utils
                 BusType busType = BusType.BusType_Undefined;
                 string touuseattributeName = "BusType";
 
-                Vector.COMdbLib.IDatabase dbNetData = dbNetwork.Database;
+                Vector.COMdbLib.IDatabaseObject dbNetData = dbNetwork.Database;
                 Vector.COMdbLib.IAttributeDefinition att = dbNetData.AttributeDefinitions.GetAttributeDefinitionByName(touuseattributeName);
                 // The attribute is read only when it is defined as a string on network objects;
                 // otherwise the type is inferred from the network's interface.

@@ -4,6 +4,7 @@ namespace DevComponents.DotNetBar
     public enum eBorderType
     {
         None,
-        SingleLine
+        SingleLine,
+        RaisedInner
     }
 }

@@ -396,5 +396,23 @@ namespace DevExpress.XtraGrid
         {
             return MainView;
         }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            (mMainView as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseMouseMove(e);
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            (mMainView as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseMouseWheel(e);
+        }
+
+        protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
+        {
+            base.OnColumnWidthChanged(e);
+            (mMainView as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnWidthChanged(e.Column.Tag as DevExpress.XtraGrid.Columns.GridColumn);
+        }
     }
 }

@@ -16,11 +16,12 @@ namespace JaldaNex.DataExchange
         /// </summary>
         public static DataObject LastDragData { get; private set; }
 
-        public static void DragDataList(IExchangeDataList list)
+        public static DragResult DragDataList(IExchangeDataList list)
         {
             DataObject data = new DataObject();
             data.SetData(cFormat, list);
             LastDragData = data;
+            return DragResult.None;
         }
 
         /// <summary>

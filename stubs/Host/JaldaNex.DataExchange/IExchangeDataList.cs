@@ -1,4 +1,5 @@
 // Stand-in for the host's data exchange list (namespace JaldaNex.DataExchange): the symbols of a drag.
+using System;
 using JaldaNex;
 
 namespace JaldaNex.DataExchange
@@ -6,7 +7,7 @@ namespace JaldaNex.DataExchange
     /// <summary>
     /// The items a drag or copy hands over.
     /// </summary>
-    public interface IExchangeDataList
+    public interface IExchangeDataList : IDisposable
     {
         void AddSymbolicData(SymbolSelectionItem symbolicData, object controlData);
 

@@ -72,5 +72,14 @@ namespace JaldaNex.DatabaseUtils
         {
             return mDatabase == null ? null : mDatabase.GetDatabaseFiles();
         }
+
+        /// <summary>
+        /// The CAN networks of the databases assigned to the given CAN channel; the stand-in reads
+        /// LIN description files only, so there are none.
+        /// </summary>
+        public IEnumerable<ICANBus> GetAllCANNetworksForChannel(ushort channel)
+        {
+            return new List<ICANBus>();
+        }
     }
 }

@@ -21,5 +21,13 @@ namespace JaldaNex.Serialization
         public uint Minor { get; private set; }
 
         public uint Patch { get; private set; }
+
+        /// <summary>
+        /// The version as { major, minor, patch }.
+        /// </summary>
+        public Versionable(ushort[] version)
+            : this(version[0], version[1], version[2])
+        {
+        }
     }
 }

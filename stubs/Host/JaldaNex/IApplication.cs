@@ -73,5 +73,39 @@ namespace JaldaNex
         IUtilityFunctions UtilityFunctions { get; }
 
 
+        /// <summary>
+        /// Creates the data path of a state monitor window.
+        /// </summary>
+        JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component);
+
+        /// <summary>
+        /// Returns the global markers service.
+        /// </summary>
+        JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService();
+
+        /// <summary>
+        /// Creates a timer that ticks in the analysis thread.
+        /// </summary>
+        ITimer CreateAnlyzTimer();
+
+        /// <summary>
+        /// Creates a timer that ticks in the GUI thread.
+        /// </summary>
+        ITimer CreateGUITimer();
+
+        /// <summary>
+        /// Shows the symbol monitor for the given symbols.
+        /// </summary>
+        void ShowSymbolMonitor(System.IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols);
+
+        /// <summary>
+        /// Stops the measurement.
+        /// </summary>
+        void StopMeasurement();
+
+        /// <summary>
+        /// Writes a line into the trace window.
+        /// </summary>
+        void WriteToTrcWin(string text);
     }
 }

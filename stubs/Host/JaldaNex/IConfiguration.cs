@@ -31,5 +31,10 @@ namespace JaldaNex
         event EventHandler ConfigurationOpened;
 
         string GetNetworkName(ApplicationChannel channel);
+
+        /// <summary>
+        /// Raised when the user clears the measurement data.
+        /// </summary>
+        event EventHandler ClearMeasurementData;
     }
 }

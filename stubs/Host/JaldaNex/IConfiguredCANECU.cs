@@ -1,7 +1,7 @@
 // Stand-in for the host's configured CAN ECU (namespace JaldaNex): the frames a database node sends, which the host filters on.
 namespace JaldaNex
 {
-    public interface IConfiguredCANECU : IConfiguredEvent
+    public interface IConfiguredCANECU : IConfiguredValueObject, IConfiguredEvent
     {
         string Name { get; }
 

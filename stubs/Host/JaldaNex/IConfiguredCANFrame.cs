@@ -1,7 +1,7 @@
 // Stand-in for the host's configured CAN frame (namespace JaldaNex): a frame (from the database or a raw ID) the host filters on.
 namespace JaldaNex
 {
-    public interface IConfiguredCANFrame : IConfiguredEvent
+    public interface IConfiguredCANFrame : IConfiguredValueObject, IConfiguredEvent
     {
         uint ID { get; set; }
 

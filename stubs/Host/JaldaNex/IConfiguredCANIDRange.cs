@@ -1,7 +1,7 @@
 // Stand-in for the host's configured CAN ID range (namespace JaldaNex): the frames with IDs ID1..ID2 the host filters on.
 namespace JaldaNex
 {
-    public interface IConfiguredCANIDRange : IConfiguredEvent
+    public interface IConfiguredCANIDRange : IConfiguredValueObject, IConfiguredEvent
     {
         uint ID1 { get; }
 

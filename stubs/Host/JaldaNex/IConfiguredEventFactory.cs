@@ -17,5 +17,19 @@ namespace JaldaNex
         IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName);
 
         IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask);
+
+        IConfiguredSysVar CreateConfiguredSysVar(SymbolSelectionItem item);
+
+        IConfiguredEnvVar CreateConfiguredEnvVar(SymbolSelectionItem item);
+
+        IConfiguredDBSignal CreateConfiguredDBSignal(SymbolSelectionItem item);
+
+        IConfiguredCANFrame CreateConfiguredCANFrame(SymbolSelectionItem item);
+
+        IConfiguredCANECU CreateConfiguredCANECU(SymbolSelectionItem item);
+
+        IConfiguredCANIDRange CreateConfiguredCANIDRange(uint id1, uint id2, uint channel);
+
+        IConfiguredEventType CreateConfiguredEventType(BusType busType, uint channel);
     }
 }

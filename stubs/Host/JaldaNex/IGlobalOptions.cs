@@ -9,7 +9,8 @@ namespace JaldaNex
         public enum SettingFile
         {
             MEASUREMENT,
-            ConfigDotIni
+            ConfigDotIni,
+            Global
         }
     }
 }

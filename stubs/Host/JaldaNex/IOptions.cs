@@ -31,5 +31,14 @@ namespace JaldaNex
         /// </summary>
         bool IsOnline { get; }
 
+        /// <summary>
+        /// True when environment variables are reset on measurement start.
+        /// </summary>
+        bool ResetEnvVarsOnMeasurementStart { get; }
+
+        /// <summary>
+        /// True when system variables are reset on measurement start.
+        /// </summary>
+        bool ResetSysVarsOnMeasurementStart { get; }
     }
 }

@@ -15,5 +15,20 @@ namespace JaldaNex
         void DeactivateGlobalSync();
 
         void SetGlobalSyncTime(long time);
+
+        /// <summary>
+        /// The time all synchronised windows show (the state monitor's spelling).
+        /// </summary>
+        public class SyncViewEventArgs : EventArgs
+        {
+            public long mSyncTime;
+
+            public SyncViewEventArgs(long syncTime)
+            {
+                mSyncTime = syncTime;
+            }
+        }
+
+        event EventHandler<SyncViewEventArgs> GlobalSyncTimeChanged;
     }
 }

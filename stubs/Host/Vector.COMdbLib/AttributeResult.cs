@@ -6,5 +6,7 @@ namespace Vector.COMdbLib
     {
         AR_OK = 0,
         AR_NOT_FOUND = 1,
+        AttributeResult_NoError = AR_OK,
+        AttributeResult_NotFound = AR_NOT_FOUND,
     }
 }

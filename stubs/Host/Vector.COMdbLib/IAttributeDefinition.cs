@@ -5,5 +5,9 @@ namespace Vector.COMdbLib
     public interface IAttributeDefinition
     {
         ITextualEncodingAccess TextualEncodingAccess { get; }
+
+        COMdbLibObjectType ObjectType { get; }
+
+        COMdbLibDataType DataType { get; }
     }
 }

@@ -5,5 +5,9 @@ namespace Vector.COMdbLib
     public interface IDatabaseObject
     {
         bool SupportsPDUModel { get; }
+
+        string Name { get; }
+
+        IAttributeDefinitions AttributeDefinitions { get; }
     }
 }

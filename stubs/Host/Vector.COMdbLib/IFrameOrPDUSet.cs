@@ -5,5 +5,7 @@ namespace Vector.COMdbLib
     public interface IFrameOrPDUSet : IEnumerable
     {
         IFrameOrPDU GetFrameOrPDUByName(string name);
+
+        int Count { get; }
     }
 }

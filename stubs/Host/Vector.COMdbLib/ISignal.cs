@@ -28,5 +28,9 @@ namespace Vector.COMdbLib
         ITextualEncodingAccess TextualEncodingAccess { get; }
 
         string GetHeuristicalUnit();
+
+        bool HasTextualEncodings { get; }
+
+        IValueConversion ValueConversion { get; }
     }
 }

@@ -7,5 +7,7 @@ namespace Vector.COMdbLib
         long UpperBound { get; }
 
         string Text { get; }
+
+        long LowerBound { get; }
     }
 }

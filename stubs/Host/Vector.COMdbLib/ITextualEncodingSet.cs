@@ -7,5 +7,7 @@ namespace Vector.COMdbLib
         int Count { get; }
 
         IEnumerable GetTextualEncodingsSortedByIndex(bool ascending);
+
+        System.Collections.IEnumerator GetEnumerator();
     }
 }

@@ -109,5 +109,9 @@ namespace Vector.COMdbLib
         string ISignal.GetHeuristicalUnit() => "";
 
         IFrameOrPDU IMappedSignal.FrameOrPDU => null;
+
+        bool ISignal.HasTextualEncodings => false;
+
+        IValueConversion ISignal.ValueConversion => null;
     }
 }

@@ -11,5 +11,8 @@ namespace Vector.SymbolSelection.Controls
         public BusTypes VisibleBusTypes { get; set; }
 
         public bool Hexadecimal { get; set; }
+        public bool ShowPredefinedSignals { get; set; }
+
+        public bool ShowBusStatisticSignals { get; set; }
     }
 }

@@ -31,5 +31,18 @@ namespace JaldaNex
         bsMostLight = BusType_MOST,
         bsMostLight150 = 14,
         BUS_CAN = CAN,
+        BusType_CAN = CAN,
+        busCAN = CAN,
+        BusType_FLEXRAY = FlexRay,
+        BusType_Unspecified = Unknown,
+        BusType_Undefined = Unknown,
+        Other = 100,
+        BusType_VAN = 101,
+        BusType_TTP = 102,
+        BusType_J1708 = 103,
+        BusType_BEAN = 104,
+        BusType_Other = Other,
+        BusType_System_Variable = 105,
+        BusType_Environment_Variable = 106,
     }
 }

@@ -45,5 +45,6 @@ namespace JaldaNex
         SomeIPServiceParameter = 112,
         MessageFrame = Message,
         ECU = Node,
+        SystemVariable = SysVar,
     }
 }

@@ -24,5 +24,6 @@ namespace JaldaNex
         {
             return DatabaseName + "::" + MessageName;
         }
+        public SymbolVariableType VariableType { get; set; }
     }
 }

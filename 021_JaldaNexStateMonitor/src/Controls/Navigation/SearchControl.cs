@@ -15,6 +15,7 @@ using JaldaNex.SharedUtilsNET;
 
 namespace JaldaNex.StateMonitor.Controls.Navigation
 {
+    using Common = JaldaNex.StateMonitor.Utils.Common; // JaldaNex.Common (a host namespace) would hide the class
     /// <summary>
     /// This panel lets the user search the samples of one signal for a condition and marks the
     /// value and time of the match.

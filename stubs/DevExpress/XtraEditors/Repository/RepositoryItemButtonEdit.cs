@@ -26,5 +26,6 @@ namespace DevExpress.XtraEditors.Repository
             ButtonPressed?.Invoke(sender, e);
             ButtonClick?.Invoke(sender, e);
         }
+        public bool HideSelection { get; set; } = true;
     }
 }

@@ -47,5 +47,7 @@ namespace HostStart.Afdx006
         {
             return string.Empty;
         }
+
+        public event EventHandler ClearMeasurementData;
     }
 }

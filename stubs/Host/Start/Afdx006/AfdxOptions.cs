@@ -37,5 +37,9 @@ namespace HostStart.Afdx006
         {
             get { return true; }
         }
+
+        public bool ResetEnvVarsOnMeasurementStart { get { return false; } }
+
+        public bool ResetSysVarsOnMeasurementStart { get { return false; } }
     }
 }

@@ -45,5 +45,42 @@ namespace HostStart.CanFilter008
         {
             Disposed = true;
         }
+
+        public event EventHandler<IConfiguredValueObject.ValueObjectChangedEventArgs> ValueObjectChanged;
+
+        public JaldaNex.ValueObjects.IValueObject GetValueObject()
+        {
+            return null;
+        }
+
+        public IConfiguredValueObject.DBChangeResult CheckDBConnection()
+        {
+            return HasDBConnection ? IConfiguredValueObject.DBChangeResult.Connected : IConfiguredValueObject.DBChangeResult.NoConnection;
+        }
+
+        public string GetNameForDisplay(IConfiguredValueObject.NameDisplay display)
+        {
+            return Name;
+        }
+
+        public string GetShortenedNameForDisplay(IConfiguredValueObject.NameDisplay display, System.Drawing.Graphics g, System.Drawing.Font f, int maxWidth)
+        {
+            return Name;
+        }
+
+        public IConfiguredEvent CreateOldObjectForOldPersistencyFormats()
+        {
+            return this;
+        }
+
+        public string GetFirstTooltipLine()
+        {
+            return Name;
+        }
+
+        public string GetSecondTooltipLine()
+        {
+            return DatabaseName;
+        }
     }
 }

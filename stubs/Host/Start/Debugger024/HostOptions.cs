@@ -39,5 +39,14 @@ namespace HostStart.Debugger024
             get { return true; }
         }
 
+        public bool ResetEnvVarsOnMeasurementStart
+        {
+            get { return false; }
+        }
+
+        public bool ResetSysVarsOnMeasurementStart
+        {
+            get { return false; }
+        }
     }
 }

@@ -169,11 +169,11 @@ namespace HostStart.Lin
         public IUtilityFunctions UtilityFunctions { get; } = new HostUtilityFunctions();
 
         /// <summary>
-        /// No configured events here (the AFDX filter block's host, Part006, has its own).
+        /// The configured events (measurement objects) for symbols; part 021's stand-in factory.
         /// </summary>
         public JaldaNex.IConfiguredEventFactory ConfiguredEventFactory
         {
-            get { return null; }
+            get { return mConfiguredEventFactory; }
         }
 
         public JaldaNex.IMeasurement Measurement
@@ -186,5 +186,53 @@ namespace HostStart.Lin
 
         public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
 
+        /// <summary>
+        /// The state monitor hooks handed out, with the buffer of recorded values they share.
+        /// </summary>
+        public StateMonitor021.HostStateMonitorBuffer StateMonitorBuffer { get; } = new StateMonitor021.HostStateMonitorBuffer();
+
+        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component)
+        {
+            return new StateMonitor021.HostStateMonitorHook(StateMonitorBuffer);
+        }
+
+        private readonly StateMonitor021.HostGlobalMarkersService mGlobalMarkers = new StateMonitor021.HostGlobalMarkersService();
+
+        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService()
+        {
+            return mGlobalMarkers;
+        }
+
+        private readonly StateMonitor021.HostConfiguredEventFactory mConfiguredEventFactory = new StateMonitor021.HostConfiguredEventFactory();
+
+        public ITimer CreateAnlyzTimer()
+        {
+            return new StateMonitor021.HostTimer();
+        }
+
+        public ITimer CreateGUITimer()
+        {
+            return new StateMonitor021.HostTimer();
+        }
+
+        public void ShowSymbolMonitor(IntPtr parentWindow, IList<SymbolSelectionItem> symbols)
+        {
+            Console.WriteLine("Symbol monitor: {0} symbol(s)", symbols.Count);
+        }
+
+        /// <summary>
+        /// True once a window asked to stop the measurement.
+        /// </summary>
+        public bool StopRequested { get; set; }
+
+        public void StopMeasurement()
+        {
+            StopRequested = true;
+        }
+
+        public void WriteToTrcWin(string text)
+        {
+            Console.WriteLine(text);
+        }
     }
 }

@@ -36,6 +36,7 @@ namespace HostStart.Lin
 
         public void SetModified()
         {
+            Modified = true;
         }
     
 
@@ -46,6 +47,22 @@ namespace HostStart.Lin
         public string GetNetworkName(ApplicationChannel channel)
         {
             return string.Empty;
+        }
+
+        public event EventHandler ClearMeasurementData;
+
+        /// <summary>
+        /// True once a window marked the configuration as changed.
+        /// </summary>
+        public bool Modified { get; private set; }
+
+        /// <summary>
+        /// Tells the windows that the configuration was opened.
+        /// </summary>
+        public void RaiseConfigurationOpened()
+        {
+            if (ConfigurationOpened != null)
+                ConfigurationOpened(this, EventArgs.Empty);
         }
     }
 }

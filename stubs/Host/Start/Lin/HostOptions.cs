@@ -41,5 +41,9 @@ namespace HostStart.Lin
         {
             return defaultValue;
         }
+
+        public bool ResetEnvVarsOnMeasurementStart { get; set; }
+
+        public bool ResetSysVarsOnMeasurementStart { get; set; }
     }
 }

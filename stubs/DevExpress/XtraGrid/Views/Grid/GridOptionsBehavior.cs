@@ -16,5 +16,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DevExpress.Utils.DefaultBoolean AllowDeleteRows { get; set; }
         public DevExpress.Utils.DefaultBoolean AllowFixedGroups { get; set; }
         public bool AutoUpdateTotalSummary { get; set; } = true;
+        public bool SmartVertScrollBar { get; set; } = true;
     }
 }

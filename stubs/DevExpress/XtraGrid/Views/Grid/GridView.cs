@@ -336,8 +336,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return e.RepositoryItem;
         }
 
-        public int TopRowIndex { get; set; }
-
         public void MakeRowVisible(int rowHandle, bool invalidate)
         {
             MakeRowVisible(rowHandle);
@@ -347,5 +345,40 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             GroupCount = 0;
         }
+
+        public event MouseEventHandler MouseWheel;
+        public event DevExpress.XtraGrid.Views.Base.ColumnEventHandler ColumnWidthChanged;
+
+        public int RowHeight { get; set; } = -1;
+        public int ColumnPanelRowHeight { get; set; } = -1;
+        public ScrollStyleFlags ScrollStyle { get; set; }
+        public DevExpress.XtraGrid.Views.Base.ScrollVisibility VertScrollVisibility { get; set; }
+
+        /// <summary>The first row shown at the top.</summary>
+        public int TopRowIndex
+        {
+            get { return GridControl != null && GridControl.FirstDisplayedScrollingRowIndex >= 0 ? GridControl.FirstDisplayedScrollingRowIndex : 0; }
+            set
+            {
+                if (GridControl != null && value >= 0 && value < GridControl.Rows.Count)
+                    GridControl.FirstDisplayedScrollingRowIndex = value;
+            }
+        }
+
+        public void Focus() => GridControl?.Focus();
+
+        public RowVisibleState IsRowVisible(int rowHandle)
+        {
+            if (GridControl == null || rowHandle < 0 || rowHandle >= GridControl.Rows.Count)
+                return RowVisibleState.Hidden;
+            if (!GridControl.Rows[rowHandle].Displayed)
+                return RowVisibleState.Hidden;
+            Rectangle row = GridControl.GetRowDisplayRectangle(rowHandle, false);
+            Rectangle full = GridControl.GetRowDisplayRectangle(rowHandle, true);
+            return row.Height == full.Height ? RowVisibleState.Visible : RowVisibleState.Partially;
+        }
+
+        protected internal void RaiseMouseWheel(MouseEventArgs e) => MouseWheel?.Invoke(this, e);
+        protected internal void RaiseColumnWidthChanged(GridColumn column) => ColumnWidthChanged?.Invoke(this, new DevExpress.XtraGrid.Views.Base.ColumnEventArgs(column));
     }
 }

@@ -24,6 +24,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public RepositoryItem Editor { get; }
         public BaseEditViewInfo ViewInfo { get; }
 
-        public DevExpress.XtraGrid.Views.Grid.GridRowCellState State { get; set; }
+        public DevExpress.XtraGrid.Views.Base.GridRowCellState State { get; set; }
     }
 }

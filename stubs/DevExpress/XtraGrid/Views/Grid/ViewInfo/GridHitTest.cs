@@ -7,6 +7,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         Column,
         RowCell,
         Row,
-        EmptyRow
+        EmptyRow,
+        RowIndicator,
+        RowGroupButton
     }
 }

@@ -1,0 +1,87 @@
+// Host stand-in: the factory of configured events (measurement objects). The stand-in configuration
+// has no CAN, FlexRay or Ethernet database and no bound variables yet, so it knows no symbol.
+using JaldaNex;
+
+namespace HostStart.StateMonitor021
+{
+    /// <summary>
+    /// Creates configured events for symbols.
+    /// </summary>
+    public class HostConfiguredEventFactory : IConfiguredEventFactory
+    {
+        public IConfiguredSysVar CreateConfiguredSysVar(SymbolSelectionItem item)
+        {
+            return null;
+        }
+
+        public IConfiguredEnvVar CreateConfiguredEnvVar(SymbolSelectionItem item)
+        {
+            return null;
+        }
+
+        public IConfiguredDBSignal CreateConfiguredDBSignal(SymbolSelectionItem item)
+        {
+            return null;
+        }
+
+        public IConfiguredCANFrame CreateConfiguredCANFrame(SymbolSelectionItem item)
+        {
+            return null;
+        }
+
+        public IConfiguredCANECU CreateConfiguredCANECU(SymbolSelectionItem item)
+        {
+            return null;
+        }
+
+        public IConfiguredCANIDRange CreateConfiguredCANIDRange(uint id1, uint id2, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEventType CreateConfiguredEventType(BusType busType, uint channel)
+        {
+            return null;
+        }
+
+        public IAFDXConfiguredPacket CreateAFDXConfiguredPacket()
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateIPConfiguredPacket(BusType busType)
+        {
+            return null;
+        }
+
+        public JaldaNex.Wlan.IConfiguredGeoCoordinate CreateConfiguredGeoCoordinate(JaldaNex.Wlan.IGeoNetworkingAddress address)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredFrame(string name, string sendNode, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredFrame(uint id, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredIDRange(uint id1, uint id2, uint channel)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName)
+        {
+            return null;
+        }
+
+        public IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask)
+        {
+            return null;
+        }
+    }
+}
