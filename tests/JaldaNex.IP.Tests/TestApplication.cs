@@ -78,4 +78,10 @@ public class TestApplication : IIPApplication, IApplication
     public void StopMeasurement() { }
 
     public void WriteToTrcWin(string text) { }
+    public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
+    public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
+    public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
+    public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
+    public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
+    public bool IsCANalyzerFun { get { return false; } }
 }

@@ -1,10 +1,13 @@
-// Stand-in for the host's data exchange (namespace JaldaNex.DataExchange): how a drag operation ended.
+// Stand-in for the result of the host's symbol drag (namespace JaldaNex.DataExchange).
 namespace JaldaNex.DataExchange
 {
     public enum DragResult
     {
-        None = 0,
-        Copy = 1,
-        Move = 2
+        NONE,
+        COPY,
+        MOVE,
+        None = NONE,
+        Copy = COPY,
+        Move = MOVE,
     }
 }

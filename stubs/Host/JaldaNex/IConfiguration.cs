@@ -36,5 +36,9 @@ namespace JaldaNex
         /// Raised when the user clears the measurement data.
         /// </summary>
         event EventHandler ClearMeasurementData;
+        /// <summary>
+        /// The bus types of the configuration's channels.
+        /// </summary>
+        System.Collections.Generic.IList<BusType> Buses { get; }
     }
 }

@@ -31,5 +31,10 @@ namespace JaldaNex
         IConfiguredCANIDRange CreateConfiguredCANIDRange(uint id1, uint id2, uint channel);
 
         IConfiguredEventType CreateConfiguredEventType(BusType busType, uint channel);
+
+        /// <summary>
+        /// Creates the configured object (signal, variable, frame, ...) of a symbol, null when the symbol is unknown.
+        /// </summary>
+        IConfiguredEvent Create(SymbolSelectionItem symbolicData);
     }
 }

@@ -2,10 +2,13 @@
 namespace JaldaNex
 {
     /// <summary>
-    /// configured SOME/IP service parameter
+    /// configured parameter of a SOME/IP service
     /// </summary>
     public interface IConfiguredSomeIpServiceParameter : IConfiguredValueObject, IConfiguredEvent
     {
+        /// <summary>
+        /// The data type of the parameter, null while it is not found.
+        /// </summary>
         Vector.COMdbLib.IDataTypeDeclaration DataTypeDeclaration { get; }
     }
 }

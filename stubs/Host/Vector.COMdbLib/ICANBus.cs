@@ -1,12 +1,12 @@
-// Stand-in for the host's CAN network of a database (namespace Vector.COMdbLib).
+// Stand-in for the database library's CAN bus (namespace Vector.COMdbLib).
 namespace Vector.COMdbLib
 {
-    /// <summary>
-    /// CAN network of a database
-    /// </summary>
     public interface ICANBus : IDBNetwork
     {
+        string Name { get; }
+
         INodes Nodes { get; }
+
         ICANFrames CANFrames { get; }
     }
 }

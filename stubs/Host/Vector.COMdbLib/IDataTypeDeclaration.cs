@@ -1,11 +1,10 @@
-// Stand-in for the host's data type declaration of a service model (namespace Vector.COMdbLib).
+// Stand-in for the database library's data type declaration of a service parameter (namespace Vector.COMdbLib).
 namespace Vector.COMdbLib
 {
-    /// <summary>
-    /// data type declaration of a service model
-    /// </summary>
     public interface IDataTypeDeclaration
     {
+        string Name { get; }
+
         IDataType DataType { get; }
 
         ISignalEncodingAccess SignalEncodingAccess { get; }

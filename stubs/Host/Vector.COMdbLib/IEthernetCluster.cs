@@ -1,11 +1,10 @@
-// Stand-in for the host's Ethernet cluster (namespace Vector.COMdbLib).
+// Stand-in for the database library's Ethernet cluster (namespace Vector.COMdbLib).
 namespace Vector.COMdbLib
 {
-    /// <summary>
-    /// Ethernet cluster
-    /// </summary>
     public interface IEthernetCluster
     {
+        string Name { get; }
+
         System.Collections.Generic.IEnumerable<IEthernetNode> EthernetNodes { get; }
     }
 }

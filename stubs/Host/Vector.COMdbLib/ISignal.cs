@@ -32,5 +32,9 @@ namespace Vector.COMdbLib
         bool HasTextualEncodings { get; }
 
         IValueConversion ValueConversion { get; }
+        /// <summary>
+        /// The network (CAN bus, LIN bus, FlexRay or Ethernet cluster, AFDX bus) the signal belongs to.
+        /// </summary>
+        object DBNetwork { get; }
     }
 }

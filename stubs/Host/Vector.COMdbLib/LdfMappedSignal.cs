@@ -113,5 +113,9 @@ namespace Vector.COMdbLib
         bool ISignal.HasTextualEncodings => false;
 
         IValueConversion ISignal.ValueConversion => null;
+        /// <summary>
+        /// The LIN bus the signal was read from, once a caller sets it.
+        /// </summary>
+        public object DBNetwork { get; set; }
     }
 }

@@ -14,5 +14,19 @@ namespace Vector.SymbolSelection.Controls
         public bool ShowPredefinedSignals { get; set; }
 
         public bool ShowBusStatisticSignals { get; set; }
+
+        public bool ShowSymbolsWithoutTxNode { get; set; }
+
+        public JaldaNex.CDBAccess.SignalDataTypes VisibleSignalDataTypes { get; set; }
+
+        public JaldaNex.CDBAccess.EnvVarDataTypes VisibleEnvVarDataTypes { get; set; }
+
+        public JaldaNex.CDBAccess.EnvVarAccessTypes VisibleEnvVarAccessTypes { get; set; }
+
+        public JaldaNex.SystemVariables.SysVarDataTypes VisibleSysVarDataTypes { get; set; }
+
+        public JaldaNex.SystemVariables.SysVarAccessTypes VisibleSysVarAccessTypes { get; set; }
+
+        public JaldaNex.SystemVariables.SysVarAnlyzLocalModes VisibleSysVarAnlyzLocalModes { get; set; }
     }
 }

@@ -44,5 +44,11 @@ namespace JaldaNex
         BusType_Other = Other,
         BusType_System_Variable = 105,
         BusType_Environment_Variable = 106,
+
+        bsCAN = CAN,
+        bsFlexRay = FlexRay,
+        bsLIN = LIN,
+        bsEthernet = Ethernet,
+        Bus_AFDXLine = 16,
     }
 }

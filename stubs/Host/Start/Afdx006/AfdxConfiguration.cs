@@ -49,5 +49,9 @@ namespace HostStart.Afdx006
         }
 
         public event EventHandler ClearMeasurementData;
+        /// <summary>
+        /// The bus types of the channels.
+        /// </summary>
+        public System.Collections.Generic.IList<BusType> Buses { get { return new System.Collections.Generic.List<BusType>(); } }
     }
 }

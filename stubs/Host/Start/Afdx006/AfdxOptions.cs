@@ -38,8 +38,13 @@ namespace HostStart.Afdx006
             get { return true; }
         }
 
-        public bool ResetEnvVarsOnMeasurementStart { get { return false; } }
+        /// <summary>
+        /// The reset options of the start values window, off unless a caller sets them.
+        /// </summary>
+        public bool ResetSignalsOnMeasurementStart { get; set; }
 
-        public bool ResetSysVarsOnMeasurementStart { get { return false; } }
+        public bool ResetEnvVarsOnMeasurementStart { get; set; }
+
+        public bool ResetSysVarsOnMeasurementStart { get; set; }
     }
 }

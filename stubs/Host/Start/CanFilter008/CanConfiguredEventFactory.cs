@@ -81,5 +81,13 @@ namespace HostStart.CanFilter008
         {
             return null;
         }
+
+        /// <summary>
+        /// No configured objects of symbols here.
+        /// </summary>
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            return null;
+        }
     }
 }

@@ -64,5 +64,9 @@ namespace HostStart.Lin
             if (ConfigurationOpened != null)
                 ConfigurationOpened(this, EventArgs.Empty);
         }
+        /// <summary>
+        /// The bus types of the channels.
+        /// </summary>
+        public System.Collections.Generic.IList<BusType> Buses { get { return new System.Collections.Generic.List<BusType>(); } }
     }
 }

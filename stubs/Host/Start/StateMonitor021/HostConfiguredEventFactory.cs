@@ -83,5 +83,10 @@ namespace HostStart.StateMonitor021
         {
             return null;
         }
+
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            return null;
+        }
     }
 }
