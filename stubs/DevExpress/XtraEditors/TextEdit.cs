@@ -127,5 +127,7 @@ namespace DevExpress.XtraEditors
             SetEditValueCore(base.Properties.RaiseParseEditValue(text));
             OnTextChanged(EventArgs.Empty);
         }
+
+        public bool IsModified { get; set; }
     }
 }

@@ -414,5 +414,16 @@ namespace DevExpress.XtraGrid
             base.OnColumnWidthChanged(e);
             (mMainView as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnWidthChanged(e.Column.Tag as DevExpress.XtraGrid.Columns.GridColumn);
         }
+
+        public event EventHandler Load;
+        public event ViewOperationEventHandler ViewRegistered;
+        public event ViewOperationEventHandler ViewRemoved;
+        public event ViewFocusEventHandler FocusedViewChanged;
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Load?.Invoke(this, EventArgs.Empty);
+        }
     }
 }

@@ -20,12 +20,25 @@ namespace JaldaNex.DatabaseUtils
 
         public ApplicationChannel ConvertToAppChannel()
         {
-            return new ApplicationChannel(mChannels[0], BusType.BusType_AFDX);
+            return AppChannel ?? new ApplicationChannel(mChannels[0], BusType.BusType_AFDX);
         }
 
         public IList<ushort> GetAllAppChannelNumbers()
         {
             return mChannels;
+        }
+
+        public AppChannelMapping(ApplicationChannel appChannel)
+        {
+            AppChannel = appChannel;
+            mChannels.Add((ushort)appChannel.ChannelNumber);
+        }
+
+        public ApplicationChannel AppChannel { get; private set; }
+
+        public BusType BusType
+        {
+            get { return AppChannel != null ? AppChannel.BusType : BusType.BusType_AFDX; }
         }
     }
 }

@@ -55,7 +55,15 @@ namespace JaldaNex.DatabaseUtils
         /// </summary>
         public IDBNetworkSet GetAllNetworksForAppChannel(JaldaNex.ApplicationChannel appChannel)
         {
-            return new DBNetworkList();
+            DBNetworkList networks = new DBNetworkList();
+            foreach (IDBNetwork network in mNetworks)
+            {
+                if (mMappings[network].AppChannel.ChannelNumber == appChannel.ChannelNumber && mMappings[network].BusType == appChannel.BusType)
+                {
+                    networks.Add(network);
+                }
+            }
+            return networks;
         }
 
         public IDBNetwork GetNetwork(string networkName)
@@ -65,7 +73,8 @@ namespace JaldaNex.DatabaseUtils
 
         public AppChannelMapping GetAppChannelMapping(IDBNetwork network)
         {
-            return new AppChannelMapping();
+            AppChannelMapping mapping;
+            return network != null && mMappings.TryGetValue(network, out mapping) ? mapping : new AppChannelMapping();
         }
 
         public IList<IDatabaseFile> GetDatabaseFiles()
@@ -81,5 +90,25 @@ namespace JaldaNex.DatabaseUtils
         {
             return new List<ICANBus>();
         }
+
+        public string GetNetworkName(IDBNetwork network)
+        {
+            string name;
+            return network != null && mNames.TryGetValue(network, out name) ? name : "";
+        }
+
+        /// <summary>
+        /// Makes a network known to every manager on an application channel (the host does this when it loads a database).
+        /// </summary>
+        public static void AddNetwork(IDBNetwork network, string name, ApplicationChannel appChannel)
+        {
+            mNetworks.Add(network);
+            mNames[network] = name;
+            mMappings[network] = new AppChannelMapping(appChannel);
+        }
+
+        private static readonly List<IDBNetwork> mNetworks = new List<IDBNetwork>();
+        private static readonly Dictionary<IDBNetwork, string> mNames = new Dictionary<IDBNetwork, string>();
+        private static readonly Dictionary<IDBNetwork, AppChannelMapping> mMappings = new Dictionary<IDBNetwork, AppChannelMapping>();
     }
 }

@@ -12,5 +12,7 @@ namespace JaldaNex
             ConfigDotIni,
             Global
         }
+
+        bool HexadecimalNumberDisplay { get; }
     }
 }

@@ -8,5 +8,7 @@ namespace Vector.COMdbLib
         AR_NOT_FOUND = 1,
         AttributeResult_NoError = AR_OK,
         AttributeResult_NotFound = AR_NOT_FOUND,
+        Success = AR_OK,
+        NotFound = AR_NOT_FOUND,
     }
 }

@@ -22,5 +22,10 @@ namespace Vector.COMdbLib
         {
             return mNetworks.GetEnumerator();
         }
+
+        IEnumerator<IDBNetwork> IEnumerable<IDBNetwork>.GetEnumerator()
+        {
+            return mNetworks.GetEnumerator();
+        }
     }
 }

@@ -13,5 +13,7 @@ namespace Vector.COMdbLib
         IFrameOrPDUSet FrameOrPDUs { get; }
 
         IAttributeValueSet Attributes { get; }
+
+        INodeSet Nodes { get; }
     }
 }

@@ -9,11 +9,19 @@ namespace Vector.COMdbLib
         /// <summary>
         /// The nodes that send the frame or PDU.
         /// </summary>
-        System.Collections.Generic.ICollection<string> TxNodes { get; }
+        INodeSet TxNodes { get; }
 
         /// <summary>
         /// The signals mapped into the frame or PDU (IMappedSignal).
         /// </summary>
-        System.Collections.Generic.IEnumerable<IMappedSignal> MappedSignals { get; }
+        IMappedSignalSet MappedSignals { get; }
+
+        uint ID { get; }
+
+        uint Bytecount { get; }
+
+        IDBNetwork DBNetwork { get; }
+
+        INodeSet RxNodes { get; }
     }
 }

@@ -25,5 +25,7 @@ namespace Vector.COMdbLib
         LinChecksumModel CSModel { get; }
 
         IMappedSignalSet MappedSignals { get; }
+
+        uint Bytecount { get; }
     }
 }

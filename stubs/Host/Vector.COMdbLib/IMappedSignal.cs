@@ -21,5 +21,13 @@ namespace Vector.COMdbLib
         uint Startbit { get; }
 
         IFrameOrPDU FrameOrPDU { get; }
+
+        bool IsMotorola { get; }
+
+        bool IsMultiplexor { get; }
+
+        IMappedSignal Multiplexor { get; }
+
+        IMultiplexorValueRangeSet MultiplexorValueRanges { get; }
     }
 }

@@ -36,5 +36,9 @@ namespace Vector.COMdbLib
         /// The network (CAN bus, LIN bus, FlexRay or Ethernet cluster, AFDX bus) the signal belongs to.
         /// </summary>
         object DBNetwork { get; }
+
+        bool IsSigned { get; }
+
+        ISignalSpecialValues XMLSignalSpecialValues { get; }
     }
 }

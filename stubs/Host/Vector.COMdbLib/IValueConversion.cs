@@ -11,5 +11,11 @@ namespace Vector.COMdbLib
         int Raw2TextualValueUInt32(uint raw, ref string text);
 
         int Phys2RawUInt32(double phys, ref uint raw);
+
+        void Phys2RawDouble(double phys, ref double raw);
+
+        void Phys2RawInt64(double phys, ref long raw);
+
+        void Raw2PhysDouble(double raw, ref double phys);
     }
 }

@@ -59,5 +59,10 @@ namespace Vector.COMdbLib
         {
             return mSignals.GetEnumerator();
         }
+
+        public uint Bytecount
+        {
+            get { return Size; }
+        }
     }
 }

@@ -102,20 +102,41 @@ namespace Vector.COMdbLib
 
         IAttributeValueSet ISignal.Attributes => null;
 
-        ITextualEncodingAccess ISignal.TextualEncodingAccess => null;
+        ITextualEncodingAccess ISignal.TextualEncodingAccess => mTextualEncodings;
 
         uint IMappedSignal.Startbit => (uint)((IMappedSignal)this).StartBit;
 
-        string ISignal.GetHeuristicalUnit() => "";
+        string ISignal.GetHeuristicalUnit() => Unit ?? "";
 
-        IFrameOrPDU IMappedSignal.FrameOrPDU => null;
+        IFrameOrPDU IMappedSignal.FrameOrPDU => FrameOrPDU;
 
         bool ISignal.HasTextualEncodings => false;
 
-        IValueConversion ISignal.ValueConversion => null;
+        IValueConversion ISignal.ValueConversion => new LinearValueConversion(Factor, Offset);
         /// <summary>
         /// The LIN bus the signal was read from, once a caller sets it.
         /// </summary>
         public object DBNetwork { get; set; }
+
+        public bool IsMotorola { get; set; }
+
+        public bool IsMultiplexor { get; set; }
+
+        public IMappedSignal Multiplexor { get; set; }
+
+        public IMultiplexorValueRangeSet MultiplexorValueRanges { get; } = new ObjectSet();
+
+        public bool IsSigned { get; set; }
+
+        public ISignalSpecialValues XMLSignalSpecialValues { get; set; }
+
+        private readonly ObjectSet mTextualEncodings = new ObjectSet();
+
+        /// <summary>
+        /// The frame the signal is mapped into, once a caller sets it.
+        /// </summary>
+        public IFrameOrPDU FrameOrPDU { get; set; }
+
+        public string Unit { get; set; }
     }
 }

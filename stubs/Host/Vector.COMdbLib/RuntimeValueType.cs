@@ -8,5 +8,14 @@ namespace Vector.COMdbLib
         FloatValue = 1,
         StringValue = 2,
         RawArray = 3,
+        rvtInt64 = IntegerValue,
+        rvtSingle = FloatValue,
+        rvtDouble = 4,
+        vInteger = rvtInt64,
+        vFloat = rvtDouble,
+        vPhysRange = 5,
+        rtIntValue = rvtInt64,
+        rtFloatValue = rvtSingle,
+        rtDoubleValue = rvtDouble,
     }
 }

@@ -20,5 +20,7 @@ namespace ZenraRo.Simulation
         /// The bus of the given type on the given channel, or null.
         /// </summary>
         IBus GetBus(BusType busType, ushort channel);
+
+        event SimulationSetupCleanupHandler SimulationSetupCleanup;
     }
 }

@@ -46,5 +46,9 @@ namespace JaldaNex
         MessageFrame = Message,
         ECU = Node,
         SystemVariable = SysVar,
+        SITNode = Node,
+        SITMessage = Message,
+        SITFlxRayPDU = PDU,
+        SITSignal = Signal,
     }
 }

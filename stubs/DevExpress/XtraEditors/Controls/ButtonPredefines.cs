@@ -22,6 +22,7 @@ namespace DevExpress.XtraEditors.Controls
         Plus = 16,
         Minus = 17,
         Search = 18,
-        Clear = 19
+        Clear = 19,
+        DropDown = Combo
     }
 }

@@ -88,5 +88,7 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public string ToolTip { get; set; }
+
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

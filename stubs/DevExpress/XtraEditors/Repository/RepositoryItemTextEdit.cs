@@ -21,5 +21,7 @@ namespace DevExpress.XtraEditors.Repository
         public event System.ComponentModel.CancelEventHandler Validating;
 
         public event System.EventHandler Leave;
+
+        public event System.Windows.Forms.KeyEventHandler KeyDown;
     }
 }

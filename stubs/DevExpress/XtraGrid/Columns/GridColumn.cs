@@ -121,5 +121,7 @@ namespace DevExpress.XtraGrid.Columns
         {
             return Caption;
         }
+
+        public FixedStyle Fixed { get; set; }
     }
 }

@@ -37,5 +37,7 @@ namespace HostStart.Lin
             if (SimulationSetupChanged != null)
                 SimulationSetupChanged();
         }
+
+        public event SimulationSetupCleanupHandler SimulationSetupCleanup;
     }
 }

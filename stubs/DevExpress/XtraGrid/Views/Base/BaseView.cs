@@ -71,5 +71,13 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             MouseUp?.Invoke(this, e);
         }
+
+        public virtual void RefreshData()
+        {
+        }
+
+        public virtual void LayoutChanged()
+        {
+        }
     }
 }

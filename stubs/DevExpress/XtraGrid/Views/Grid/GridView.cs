@@ -380,5 +380,32 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected internal void RaiseMouseWheel(MouseEventArgs e) => MouseWheel?.Invoke(this, e);
         protected internal void RaiseColumnWidthChanged(GridColumn column) => ColumnWidthChanged?.Invoke(this, new DevExpress.XtraGrid.Views.Base.ColumnEventArgs(column));
+
+        public event EventHandler ColumnPositionChanged;
+        public event DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler CustomUnboundColumnData;
+        public event DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+        public event CustomMasterRowEventHandler MasterRowExpanded;
+        public int FixedLineWidth { get; set; } = 2;
+
+        public void BeginSelection()
+        {
+        }
+
+        public void EndSelection()
+        {
+        }
+
+        public DevExpress.XtraGrid.Views.Base.BaseView GetDetailView(int rowHandle, int relationIndex)
+        {
+            return null;
+        }
+
+        public void CollapseAllDetails()
+        {
+        }
+
+        public void ShowCustomization()
+        {
+        }
     }
 }

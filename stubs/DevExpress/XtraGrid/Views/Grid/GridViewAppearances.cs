@@ -15,5 +15,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
+
+        public AppearanceObject FixedLine { get; } = new AppearanceObject();
     }
 }
