@@ -9,7 +9,8 @@ using JaldaNex;
 
 namespace HostStart.CanFilter008
 {
-    public class CanApplication : JaldaNex.IApplication, ICANApplication, IGMLanUtils
+    [Serializable]
+    public class CanApplication : JaldaNex.IApplication, ICANApplication, IGMLanUtils, System.Runtime.Serialization.ISerializable
     {
         public CanApplication(int channels, IEnumerable<string> databaseFiles)
         {
@@ -18,6 +19,7 @@ namespace HostStart.CanFilter008
             Measurement = new AfdxMeasurement();
             ConfiguredEventFactory = new CanConfiguredEventFactory();
             Database = new HostDatabase(databaseFiles);
+            Current = this;
         }
 
         public List<CanFilterBlockHook> Hooks { get; } = new List<CanFilterBlockHook>();
@@ -134,5 +136,13 @@ namespace HostStart.CanFilter008
         public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
 
         public bool IsCANalyzerFun { get { return false; } }
+
+        /// <summary>The running application (what a loaded configuration binds to).</summary>
+        public static CanApplication Current { get; private set; }
+
+        public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            info.SetType(typeof(CanApplicationReference));
+        }
     }
 }

@@ -1,7 +1,7 @@
 // Host stand-in for part 008: the CAN filter block of the measurement setup. The stand-in creates the block with an
 // application that is also the host's CAN service (hook, configured-event factory, the database files given on the
 // command line, channels, options), runs a measurement through it (init, start and stop on a host thread, end),
-// and shows the block's window. The host does the filtering with the hook's configured events.
+// saves and loads it, and shows the block's window. The host does the filtering with the hook's configured events.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -39,6 +39,15 @@ namespace HostStart.Parts
             thread.Join();
             ((AfdxMeasurement)application.Measurement).Stop();
             block.EndMeasurement();
+
+            // The host saves the block with its configuration and loads it again.
+            using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
+            {
+                ConfigurationSerializer.Save(block, stream);
+                block.Dispose();
+                stream.Position = 0;
+                block = (ApplicationProxy)ConfigurationSerializer.Load(stream);
+            }
 
             Form host = new Form();
             host.Text = "Host - CAN filter block";

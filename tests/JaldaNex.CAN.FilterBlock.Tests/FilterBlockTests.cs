@@ -1,0 +1,207 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HostStart;
+using HostStart.CanFilter008;
+using JaldaNex;
+using JaldaNex.CAN.FilterBlock;
+using JaldaNex.CAN.FilterBlock.Controls;
+using Xunit;
+
+public class FilterBlockTests
+{
+    private sealed class Harness : IDisposable
+    {
+        public readonly CanApplication App = new CanApplication(2, new List<string>());
+        public readonly ApplicationProxy Block;
+        public readonly Control Control;
+
+        public Harness()
+        {
+            Block = new ApplicationProxy(App);
+            Control = Block.Control;
+        }
+
+        public CanFilterBlockHook Hook
+        {
+            get { return App.Hooks.Last(); }
+        }
+
+        public object Component
+        {
+            get { return Get(Block, "mComponent"); }
+        }
+
+        public object Model
+        {
+            get { return Get(Component, "Model"); }
+        }
+
+        public IList Frames
+        {
+            get { return (IList)Get(Model, "FrameFilters"); }
+        }
+
+        public void Dispose()
+        {
+            Block.Dispose();
+        }
+    }
+
+    private static object Get(object target, string name)
+    {
+        Type type = target.GetType();
+        while (type != null)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+                return field.GetValue(target);
+            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (property != null)
+                return property.GetValue(target);
+            type = type.BaseType;
+        }
+        throw new MissingMemberException(name);
+    }
+
+    private static object Call(object target, string name, params object[] args)
+    {
+        MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+            .First(m => m.Name == name && m.GetParameters().Length == args.Length
+                && m.GetParameters().Select((p, i) => args[i] == null || p.ParameterType.IsInstanceOfType(args[i])).All(ok => ok));
+        return method.Invoke(target, args);
+    }
+
+    /// <summary>A member of one of the part's own (internal) enums.</summary>
+    private static object Flag(string type, string name)
+    {
+        return Enum.Parse(typeof(ApplicationProxy).Assembly.GetType("JaldaNex.CAN.FilterBlock." + type), name);
+    }
+
+    private static object Filter(Harness h, int index)
+    {
+        return h.Frames[index];
+    }
+
+    [Fact]
+    public void ToggleAndMode_SetTheHookAndTheConfiguration()
+    {
+        using (Harness h = new Harness())
+        {
+            ToolStripButton toggle = (ToolStripButton)Get(h.Control, "mToolStripButtonToggle");
+            toggle.PerformClick();
+            Assert.Equal(toggle.Checked, h.Hook.Activated);
+
+            ToolStripComboBoxEx mode = (ToolStripComboBoxEx)Get(h.Control, "mFilterTypeToolStripComboBox");
+            mode.ComboBoxExControl.SelectedIndex = 1;
+            Assert.Equal(Flag("OperationMode", "BlockFilter"), Get(Get(h.Component, "ComponentConfiguration"), "FilterMode"));
+        }
+    }
+
+    [Fact]
+    public void FrameAndECUFromDatabase_BecomeConfiguredEvents()
+    {
+        using (Harness h = new Harness())
+        {
+            Call(h.Model, "CreateDatabaseFrameFilter", new SymbolSelectionItem { Name = "EngineData", NodeName = "Engine", DatabaseName = "Powertrain", NetworkName = "CAN1" });
+            Call(h.Model, "CreateECUFilter", "Gateway", "Powertrain", "CAN1");
+
+            IConfiguredCANFrame frame = (IConfiguredCANFrame)Get(Filter(h, 0), "ConfigEvent");
+            Assert.Equal("EngineData", frame.Name);
+            Assert.Contains(frame, h.Hook.Checker.Events);
+            IConfiguredCANECU ecu = h.Hook.Checker.Events.OfType<IConfiguredCANECU>().Single();
+            Assert.Equal("Gateway", ecu.Name);
+        }
+    }
+
+    [Fact]
+    public void RawIdAndIdRange_AreAddedWithTheirIds()
+    {
+        using (Harness h = new Harness())
+        {
+            Call(h.Model, "CreateRawFrameFilter", 0x123, 1);
+            Call(h.Model, "CreateIDRangeFilter", 0x100, 0x1FF, 2);
+
+            Assert.Equal(2, h.Frames.Count);
+            Assert.Equal(0x123u, h.Hook.Checker.Events.OfType<IConfiguredCANFrame>().Single().ID);
+            IConfiguredCANIDRange range = h.Hook.Checker.Events.OfType<IConfiguredCANIDRange>().Single();
+            Assert.Equal(0x100u, range.ID1);
+            Assert.Equal(0x1FFu, range.ID2);
+            Assert.Equal(2u, range.ChannelNumber);
+        }
+    }
+
+    [Fact]
+    public void DisableCopyAndDelete_KeepTheHookInStep()
+    {
+        using (Harness h = new Harness())
+        {
+            Call(h.Model, "CreateRawFrameFilter", 0x10, 1);
+            object filter = Filter(h, 0);
+            IConfiguredEvent configured = (IConfiguredEvent)Get(filter, "ConfigEvent");
+
+            Call(h.Model, "EnableFilter", filter, Flag("ActivationFlag", "Disabled"));
+            Assert.DoesNotContain(configured, h.Hook.Checker.Events);
+
+            IList copies = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(typeof(ApplicationProxy).Assembly.GetType("JaldaNex.CAN.FilterBlock.IConfiguredFilter")));
+            copies.Add(filter);
+            Call(h.Model, "CreateClonedFilters", copies);
+            Assert.Equal(2, h.Frames.Count);
+
+            Call(h.Model, "DeleteFilters", copies, true);
+            Assert.Equal(1, h.Frames.Count);
+            Assert.NotSame(filter, Filter(h, 0));
+        }
+    }
+
+    [Fact]
+    public void BusEventFilter_IgnoredInBlockModeIsOff()
+    {
+        using (Harness h = new Harness())
+        {
+            Get(h.Component, "ComponentConfiguration").GetType().GetProperty("FilterMode", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .SetValue(Get(h.Component, "ComponentConfiguration"), Flag("OperationMode", "BlockFilter"));
+            object eventFilter = ((IList)Get(h.Model, "EventFilters"))[0];
+            IConfiguredEvent configured = (IConfiguredEvent)Get(eventFilter, "ConfigEvent");
+
+            Call(h.Model, "EnableFilter", eventFilter, Flag("ActivationFlag", "Enabled"));
+            Assert.Contains(configured, h.Hook.Checker.Events);
+            Call(h.Model, "EnableFilter", eventFilter, Flag("ActivationFlag", "Ignored"));
+            Assert.DoesNotContain(configured, h.Hook.Checker.Events);
+        }
+    }
+
+    [Fact]
+    public void Help_AsksTheHostForItsTopic()
+    {
+        using (Harness h = new Harness())
+        {
+            Call(h.Component, "ShowHelpPage");
+            Assert.Equal(27237u, h.App.HelpTopics.Last());
+        }
+    }
+
+    [Fact]
+    public void SavedBlock_LoadsWithItsFilters()
+    {
+        using (Harness h = new Harness())
+        {
+            Call(h.Model, "CreateRawFrameFilter", 0x321, 1);
+            ApplicationProxy loaded;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                ConfigurationSerializer.Save(h.Block, stream);
+                stream.Position = 0;
+                loaded = (ApplicationProxy)ConfigurationSerializer.Load(stream);
+            }
+            IList frames = (IList)Get(Get(Get(loaded, "mComponent"), "Model"), "FrameFilters");
+            Assert.Equal(1, frames.Count);
+            Assert.Equal(0x321u, ((IConfiguredCANFrame)Get(frames[0], "ConfigEvent")).ID);
+            loaded.Dispose();
+        }
+    }
+}
