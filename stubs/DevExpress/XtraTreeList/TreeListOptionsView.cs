@@ -30,5 +30,7 @@ namespace DevExpress.XtraTreeList
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public TreeListAnimationType AnimationType { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
+
+        public bool ShowButtons { get; set; } = true;
     }
 }

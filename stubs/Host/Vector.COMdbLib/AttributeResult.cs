@@ -10,5 +10,7 @@ namespace Vector.COMdbLib
         AttributeResult_NotFound = AR_NOT_FOUND,
         Success = AR_OK,
         NotFound = AR_NOT_FOUND,
+        ValueFound = AR_OK,
+        ValueNotFound = AR_NOT_FOUND,
     }
 }

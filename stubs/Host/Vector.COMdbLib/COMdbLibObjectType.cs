@@ -1,11 +1,14 @@
-// Stand-in for the database library's kind of database object an attribute belongs to (namespace Vector.COMdbLib).
+// Stand-in for the host database COM interop type Vector.COMdbLib.COMdbLibObjectType: the kind of object an attribute is defined for.
 namespace Vector.COMdbLib
 {
     public enum COMdbLibObjectType
     {
-        COMdbLibObjectType_Network = 0,
-        COMdbLibObjectType_Node = 1,
-        COMdbLibObjectType_Message = 2,
-        COMdbLibObjectType_Signal = 3
+        aotBusDB = 0,
+        aotNode = 1,
+        aotMessage = 2,
+        COMdbLibObjectType_Network = aotBusDB,
+        COMdbLibObjectType_Node = aotNode,
+        COMdbLibObjectType_Message = aotMessage,
+        COMdbLibObjectType_Signal = 3,
     }
 }

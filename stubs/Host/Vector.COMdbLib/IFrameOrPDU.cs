@@ -23,5 +23,7 @@ namespace Vector.COMdbLib
         IDBNetwork DBNetwork { get; }
 
         INodeSet RxNodes { get; }
+
+        IAttributeAccess Attributes { get; }
     }
 }

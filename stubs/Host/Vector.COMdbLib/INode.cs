@@ -1,9 +1,11 @@
-// Stand-in for the database library's node (ECU) (namespace Vector.COMdbLib).
+// Stand-in for the host database COM interop type Vector.COMdbLib.INode.
 namespace Vector.COMdbLib
 {
     public interface INode
     {
         string Name { get; }
+
+        IAttributeAccess Attributes { get; }
 
         IDBNetwork DBNetwork { get; }
 

@@ -1,14 +1,14 @@
-// Stand-in for the database library's collection of nodes (namespace Vector.COMdbLib).
+// Stand-in for the host database COM interop type Vector.COMdbLib.INodeSet.
 using System.Collections;
 
 namespace Vector.COMdbLib
 {
     public interface INodeSet : IEnumerable
     {
+        INode GetNodeByName(string name);
+
         int Count { get; }
 
         INode this[int index] { get; }
-
-        INode GetNodeByName(string name);
     }
 }

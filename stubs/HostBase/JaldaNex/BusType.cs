@@ -61,7 +61,6 @@ namespace JaldaNex
         BusJ1708 = BusType_J1708,
         BusEthernet = Ethernet,
         BusWildcard = 0xFF,
-        BusType_FlexRay = FlexRay,
         btCAN = CAN,
         btLIN = LIN,
         bt_FLEXRAY = FlexRay,
@@ -72,5 +71,12 @@ namespace JaldaNex
         bcLIN = LIN,
         bcFlexRay = FlexRay,
         bcEthernet = Ethernet,
+        BUS_FLEXRAY = FlexRay,
+        BusType_FlexRay = FlexRay,
+        btFlexray = FlexRay,
+        J1708 = 8,
+        J1587 = J1708,
+        Bus_J1587 = J1587,
+        BUS_J1708 = J1708,
     }
 }

@@ -50,5 +50,11 @@ namespace JaldaNex
         SITMessage = Message,
         SITFlxRayPDU = PDU,
         SITSignal = Signal,
+        DatabaseMessage = Message,
+        DatabaseNode = Node,
+        DatabasePdu = PDU,
+        Symbol_FlexRay_PDU = PDU,
+        Symbol_FlexRay_EcuInst = Node,
+        ItemType_Signal = Signal,
     }
 }

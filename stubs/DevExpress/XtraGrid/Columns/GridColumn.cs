@@ -123,5 +123,6 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         public FixedStyle Fixed { get; set; }
+        public string ToolTip { get; set; } = "";
     }
 }

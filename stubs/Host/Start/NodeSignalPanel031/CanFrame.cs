@@ -3,7 +3,7 @@ using Vector.COMdbLib;
 
 namespace HostStart.NodeSignalPanel031
 {
-    public class CanFrame : ICANFrame, IAttributes
+    public class CanFrame : ICANFrame, IAttributes, IAttributeAccess
     {
         public CanFrame(string name, uint id, int dlc, IDBNetwork network)
         {
@@ -45,6 +45,26 @@ namespace HostStart.NodeSignalPanel031
         public AttributeResult GetStringValue(string name, ref string value)
         {
             return AttributeResult.NotFound;
+        }
+
+        IAttributeAccess IFrameOrPDU.Attributes
+        {
+            get { return this; }
+        }
+
+        public bool IsAttributeDefault(string name)
+        {
+            return true;
+        }
+
+        public IAttributeDefinitionSet AllAttributeDefinitions
+        {
+            get { return null; }
+        }
+
+        public IAttributeValueSet AttributeValues
+        {
+            get { return null; }
         }
     }
 }

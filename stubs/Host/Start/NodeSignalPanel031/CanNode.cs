@@ -3,7 +3,7 @@ using Vector.COMdbLib;
 
 namespace HostStart.NodeSignalPanel031
 {
-    public class CanNode : INode
+    public class CanNode : INode, IAttributeAccess
     {
         public CanNode(string name, IDBNetwork network)
         {
@@ -20,5 +20,35 @@ namespace HostStart.NodeSignalPanel031
         public IFrameOrPDUSet RxFrameOrPDUs { get; } = new ObjectSet();
 
         public IFrameOrPDUSet TxFrameOrPDUs { get; } = new ObjectSet();
+
+        public IAttributeAccess Attributes
+        {
+            get { return this; }
+        }
+
+        public AttributeResult GetStringValue(string name, ref string value)
+        {
+            return AttributeResult.NotFound;
+        }
+
+        public AttributeResult GetNumberValue(string name, ref double value)
+        {
+            return AttributeResult.NotFound;
+        }
+
+        public bool IsAttributeDefault(string name)
+        {
+            return true;
+        }
+
+        public IAttributeDefinitionSet AllAttributeDefinitions
+        {
+            get { return null; }
+        }
+
+        public IAttributeValueSet AttributeValues
+        {
+            get { return null; }
+        }
     }
 }

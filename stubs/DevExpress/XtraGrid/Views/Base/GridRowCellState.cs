@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraGrid.Views.Base.GridRowCellState (third-party DevExpress): the state of a painted cell.
+// Stand-in for DevExpress.XtraGrid.Views.Base.GridRowCellState (third-party DevExpress): the state flags of a drawn cell.
 using System;
 
 namespace DevExpress.XtraGrid.Views.Base
@@ -7,14 +7,14 @@ namespace DevExpress.XtraGrid.Views.Base
     public enum GridRowCellState
     {
         Default = 0,
-        Dirty = 1,
-        Focused = 2,
-        Selected = 4,
+        Focused = 1,
+        Selected = 2,
+        GridFocused = 4,
         FocusedCell = 8,
-        GridFocused = 16,
+        Dirty = 16,
         FocusedAndGridFocused = Focused | GridFocused,
         Hot = 32,
         Even = 64,
-        Odd = 128
+        Odd = 128,
     }
 }

@@ -385,7 +385,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler CustomUnboundColumnData;
         public event DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event CustomMasterRowEventHandler MasterRowExpanded;
-        public int FixedLineWidth { get; set; } = 2;
 
         public void BeginSelection()
         {
@@ -407,5 +406,34 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void ShowCustomization()
         {
         }
+        public GridHitInfo CalcHitInfo(int x, int y)
+        {
+            return CalcHitInfo(new Point(x, y));
+        }
+
+        /// <summary>Asked whether two cells of a column show as one (the stand-in draws each cell).</summary>
+        public event CellMergeEventHandler CellMerge;
+
+        /// <summary>Raised when a row fails validation.</summary>
+        public event InvalidRowExceptionEventHandler InvalidRowException;
+        /// <summary>The columns the rows are grouped by, in grouping order.</summary>
+        public System.Collections.Generic.List<GridColumn> GroupedColumns
+        {
+            get
+            {
+                var grouped = new System.Collections.Generic.List<GridColumn>();
+                foreach (GridColumn column in Columns)
+                {
+                    if (column.GroupIndex >= 0)
+                    {
+                        grouped.Add(column);
+                    }
+                }
+                grouped.Sort((a, b) => a.GroupIndex.CompareTo(b.GroupIndex));
+                return grouped;
+            }
+        }
+
+        public int FixedLineWidth { get; set; }
     }
 }
