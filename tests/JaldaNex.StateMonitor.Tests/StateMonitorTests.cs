@@ -128,3 +128,38 @@ public class StateMonitorTests
         Assert.Equal(3.0, upper);
     }
 }
+
+public class StateMonitorVariableTests
+{
+    [Fact]
+    public void SystemVariablePickedInTheDialogBecomesAnItem()
+    {
+        using (Harness h = new Harness())
+        {
+            ZenraRo.SystemVariables.ISystemVariable speed = h.App.SystemVariables.Define("Engine", "Speed", 0, "");
+            object component = typeof(StateMonitor).GetField("mComponent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(h.Monitor);
+            var items = new System.Collections.ArrayList { new JaldaNex.SymbolSelectionItem { ItemType = JaldaNex.SymbolItemType.SysVar, Name = speed.Name, FullName = speed.FullName } };
+
+            component.GetType().GetMethod("AddVariablesFromSymbolicData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(component, new object[] { items, true });
+
+            var configured = (System.Collections.IEnumerable)component.GetType().GetProperty("ConfiguredObjects").GetValue(component);
+            Assert.IsType<SystemVariable>(configured.Cast<object>().Single());
+        }
+    }
+
+    [Fact]
+    public void MeasurementStartsAndStopsTheHostsTimers()
+    {
+        using (Harness h = new Harness())
+        {
+            Exception error = Record.Exception(() =>
+            {
+                h.Monitor.InitMeasurement();
+                h.Monitor.StartMeasurement();
+                h.Monitor.StopMeasurement();
+                h.Monitor.EndMeasurement();
+            });
+            Assert.Null(error);
+        }
+    }
+}

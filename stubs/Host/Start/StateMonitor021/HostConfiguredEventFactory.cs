@@ -1,5 +1,5 @@
-// Host stand-in: the factory of configured events (measurement objects). The stand-in configuration
-// has no CAN, FlexRay or Ethernet database and no bound variables yet, so it knows no symbol.
+// Host stand-in: the factory of configured events (measurement objects). It binds the system variables of the
+// configuration; the stand-in configuration has no CAN, FlexRay or Ethernet database, so it knows no other symbol.
 using JaldaNex;
 
 namespace HostStart.StateMonitor021
@@ -11,7 +11,9 @@ namespace HostStart.StateMonitor021
     {
         public IConfiguredSysVar CreateConfiguredSysVar(SymbolSelectionItem item)
         {
-            return null;
+            Lin.HostApplication application = Lin.HostApplication.Current;
+            ZenraRo.SystemVariables.ISystemVariable sysVar = application == null ? null : application.SystemVariables.GetSystemVariable(item.FullName ?? item.Name);
+            return sysVar == null ? null : new HostConfiguredSysVar(sysVar, item);
         }
 
         public IConfiguredEnvVar CreateConfiguredEnvVar(SymbolSelectionItem item)

@@ -5,9 +5,9 @@ using JaldaNex;
 namespace HostStart.StateMonitor021
 {
     /// <summary>
-    /// A timer created by the host.
+    /// A timer created by the host; its owner disposes it.
     /// </summary>
-    public class HostTimer : ITimer
+    public class HostTimer : ITimer, IDisposable
     {
         private readonly System.Windows.Forms.Timer mTimer = new System.Windows.Forms.Timer();
 
@@ -32,6 +32,11 @@ namespace HostStart.StateMonitor021
         public void Stop()
         {
             mTimer.Stop();
+        }
+
+        public void Dispose()
+        {
+            mTimer.Dispose();
         }
     }
 }
