@@ -1,0 +1,71 @@
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using HostStart.NodeSignalPanel031;
+using HostStart.Parts;
+using Xunit;
+using ZenraRo.NodeSignalPanel;
+
+public class PanelJobsTests
+{
+    private const BindingFlags cAll = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+    private readonly NodeSignalPanelHelper mHelper = new NodeSignalPanelHelper();
+    private readonly object mModel;
+
+    public PanelJobsTests()
+    {
+        string db = Path.Combine(Path.GetDirectoryName(typeof(Part031).Assembly.Location), "Data", "NodeSignalPanel031.txt");
+        VMainApplication panel = Part031.Create(db, "Engine", mHelper);
+        mModel = typeof(VMainApplication).GetField("mModel", cAll).GetValue(panel);
+    }
+
+    private static object Get(object target, string name)
+    {
+        return target.GetType().GetProperty(name, cAll).GetValue(target);
+    }
+
+    private static object Call(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethod(name, cAll).Invoke(target, args);
+    }
+
+    private static string[] Names(object list)
+    {
+        return ((IEnumerable)list).Cast<object>().Select(o => (string)Get(o, "Name")).OrderBy(n => n).ToArray();
+    }
+
+    private object Message(string name)
+    {
+        return ((IEnumerable)Get(mModel, "MessageList")).Cast<object>().Single(m => (string)Get(m, "Name") == name);
+    }
+
+    [Fact]
+    public void NodeLoadsItsTxMessagesWithTheirSignals()
+    {
+        Assert.Equal(new[] { "EngineData", "EngineStatus" }, Names(Get(mModel, "MessageList")));
+        Assert.Equal(new[] { "EngineSpeed", "EngineTemp" }, Names(Get(Message("EngineData"), "SignalList")));
+    }
+
+    [Fact]
+    public void DisablingAMessageTellsTheHelper()
+    {
+        object message = Message("EngineStatus");
+        Call(message, "DoEnable", mHelper, mModel, false);
+        Assert.False(mHelper.IsMessageEnabled(1, (Vector.COMdbLib.IFrameOrPDU)Get(message, "DatabaseMessage")));
+    }
+
+    [Fact]
+    public void PhysicalValueIsTakenAndResetRestoresTheStartValue()
+    {
+        object temp = ((IEnumerable)Get(Message("EngineData"), "SignalList")).Cast<object>().Single(s => (string)Get(s, "Name") == "EngineTemp");
+        PropertyInfo phys = temp.GetType().GetProperty("PhysValue", cAll);
+        double start = (double)phys.GetValue(temp);
+
+        phys.SetValue(temp, 90.0);
+        Assert.Equal(90.0, (double)phys.GetValue(temp));
+
+        Call(temp, "Reset");
+        Assert.Equal(start, (double)phys.GetValue(temp));
+    }
+}
