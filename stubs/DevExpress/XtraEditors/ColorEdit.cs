@@ -1,7 +1,5 @@
-// Stand-in for DevExpress.XtraEditors.ColorEdit (third-party DevExpress): an editor whose value is a colour; the popup
-// button opens the colour dialog.
+// Stand-in for DevExpress.XtraEditors.ColorEdit (third-party DevExpress): an editor whose value is a colour.
 using System.Drawing;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -21,9 +19,9 @@ namespace DevExpress.XtraEditors
         public override void ShowPopup()
         {
             base.ShowPopup();
-            using (ColorDialog dialog = new ColorDialog() { Color = Color })
+            using (System.Windows.Forms.ColorDialog dialog = new System.Windows.Forms.ColorDialog() { Color = Color })
             {
-                if (dialog.ShowDialog(this) == DialogResult.OK)
+                if (dialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                 {
                     Color = dialog.Color;
                 }

@@ -29,6 +29,9 @@ namespace DevExpress.XtraTreeList
         public bool ShowHorzLines { get; set; } = true;
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public TreeListAnimationType AnimationType { get; set; }
+
+        public bool AutoWidth { get; set; } = true;
+
         public bool EnableAppearanceOddRow { get; set; }
 
         public bool ShowButtons { get; set; } = true;

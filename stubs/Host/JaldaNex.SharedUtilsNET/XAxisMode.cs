@@ -1,12 +1,12 @@
-// Stand-in for the host's shared utilities (namespace JaldaNex.SharedUtilsNET): how a time axis shows times.
+// Stand-in for the host's shared value types (namespace JaldaNex.SharedUtilsNET): the text format of the time axis.
 namespace JaldaNex.SharedUtilsNET
 {
-    /// <summary>
-    /// How times are shown.
-    /// </summary>
     public enum XAxisMode
     {
-        XAxisModeTimeAbsolute = 0,
-        FractionalAbsTimeSeconds = 1
+        eSeconds,
+        eLongTime,
+        eAbsoluteTime,
+        XAxisModeTimeAbsolute = 10,
+        FractionalAbsTimeSeconds = 11
     }
 }

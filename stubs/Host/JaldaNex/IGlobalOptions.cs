@@ -10,6 +10,7 @@ namespace JaldaNex
         {
             MEASUREMENT,
             ConfigDotIni,
+            eSystem,
             Global
         }
 

@@ -32,6 +32,7 @@ namespace Vector.ValidationFramework
         {
             mErrors.Clear();
             mHandleErrors.Clear();
+            mControlErrors.Clear();
         }
 
         private readonly Dictionary<Tuple<uint, object, int>, string> mHandleErrors = new Dictionary<Tuple<uint, object, int>, string>();
@@ -42,6 +43,7 @@ namespace Vector.ValidationFramework
         public void SetErrorText(uint errorClass, object dataObject, int columnHandle, string errorText)
         {
             mHandleErrors[Tuple.Create(errorClass, dataObject, columnHandle)] = errorText;
+            mErrors[Tuple.Create((ValidationErrorClass)errorClass, dataObject, columnHandle.ToString())] = errorText;
         }
 
         /// <summary>
@@ -57,6 +59,67 @@ namespace Vector.ValidationFramework
                 }
             }
             return null;
+        }
+
+        // Results of the error classes a caller numbers itself (format error, model info, warning, error, ...).
+        private readonly Dictionary<Tuple<uint, object, string>, string> mNumberedErrors = new Dictionary<Tuple<uint, object, string>, string>();
+
+        public void SetErrorText(uint errorClass, object dataObject, string propertyName, string errorText)
+        {
+            mNumberedErrors[Tuple.Create(errorClass, dataObject, propertyName)] = errorText;
+        }
+
+        public string GetErrorText(uint errorClass, object dataObject, string propertyName)
+        {
+            string errorText;
+            return mNumberedErrors.TryGetValue(Tuple.Create(errorClass, dataObject, propertyName), out errorText) ? errorText : null;
+        }
+
+        /// <summary>The first error text of any numbered class for the object's property, with its class.</summary>
+        public string GetAnyErrorText(object dataObject, string propertyName, out uint errorClass)
+        {
+            foreach (KeyValuePair<Tuple<uint, object, string>, string> error in mNumberedErrors.OrderByDescending(e => e.Key.Item1))
+            {
+                if (Equals(error.Key.Item2, dataObject) && error.Key.Item3 == propertyName)
+                {
+                    errorClass = error.Key.Item1;
+                    return error.Value;
+                }
+            }
+            errorClass = 0;
+            return null;
+        }
+
+        public void ResetAllErrorsOfClass(uint errorClass)
+        {
+            foreach (Tuple<uint, object, string> key in mNumberedErrors.Keys.Where(k => k.Item1 == errorClass).ToList())
+            {
+                mNumberedErrors.Remove(key);
+            }
+        }
+
+        /// <summary>Removes the model results: every numbered class but the format errors (class 0).</summary>
+        public void ResetAllModelErrors()
+        {
+            foreach (Tuple<uint, object, string> key in mNumberedErrors.Keys.Where(k => k.Item1 != 0).ToList())
+            {
+                mNumberedErrors.Remove(key);
+            }
+        }
+
+        private readonly Dictionary<System.Windows.Forms.Control, string> mControlErrors = new Dictionary<System.Windows.Forms.Control, string>();
+
+        /// <summary>
+        /// The input controls whose text did not parse, with the error text.
+        /// </summary>
+        internal Dictionary<System.Windows.Forms.Control, string> ControlErrors
+        {
+            get { return mControlErrors; }
+        }
+
+        public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText)
+        {
+            SetErrorText((ValidationErrorClass)errorClass, dataObject, property, errorText);
         }
     }
 }

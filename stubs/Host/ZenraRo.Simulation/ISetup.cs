@@ -21,6 +21,17 @@ namespace ZenraRo.Simulation
         /// </summary>
         IBus GetBus(BusType busType, ushort channel);
 
+        /// <summary>
+        /// Raised when a network is attached to another channel.
+        /// </summary>
+        event NetworkChangedHandler ChannelChanged;
+
+        event NetworkChangedHandler NetworkNameChanged;
+
+        event NetworkChangedHandler NetworkActivated;
+
+        event NetworkChangedHandler NetworkDeactivated;
+
         event SimulationSetupCleanupHandler SimulationSetupCleanup;
     }
 }

@@ -26,7 +26,7 @@ namespace HostStart.Lin
             Options = new HostOptions();
             Configuration = new HostConfiguration(Math.Max(1, databasePaths.Length));
             WriteWindow = new HostWriteWindow();
-            LinRtTransmitter = new HostLinRtTransmitter();
+            LinRtTransmitter = new HostLinRtTransmitter { Events = LinEvents };
             HostSetup setup = new HostSetup();
             for (int channel = 1; channel <= Configuration.GetChannels(BusType.LIN); channel++)
             {
@@ -235,7 +235,27 @@ namespace HostStart.Lin
             Console.WriteLine(text);
         }
 
+
         /// <summary>
+        /// The LIN runtime's reports and the network management window.
+        /// </summary>
+        public HostLinEvents LinEvents { get; } = new HostLinEvents();
+
+        public ILINRtEvent LinRtEvent
+        {
+            get { return LinEvents; }
+        }
+
+        public ILINChannelStateEvent LinChannelStateEvent
+        {
+            get { return LinEvents; }
+        }
+
+        public ILINNMWindow LinNMWindow
+        {
+            get { return LinEvents; }
+        }
+
         /// No start values window here: no lock, symbol access, recent symbols, tool tips or start-value service.
         /// </summary>
         public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
@@ -250,6 +270,9 @@ namespace HostStart.Lin
 
         public bool IsCANalyzerFun { get { return false; } }
 
-        public bool IsCANoePex { get { return false; } }
+        /// <summary>
+        /// The edition with a read-only configuration (set by the host part that runs it).
+        /// </summary>
+        public bool IsCANoePex { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraGrid.Views.Base.ColumnEventArgs (third-party DevExpress): the column an event is about.
+// Stand-in for DevExpress.XtraGrid.Views.Base.ColumnEventArgs (third-party DevExpress): an event about a column.
 using System;
 using DevExpress.XtraGrid.Columns;
 

@@ -654,6 +654,17 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
 
+        internal string RaiseCustomColumnDisplayText(int rowHandle, GridColumn column, object value, string displayText)
+        {
+            if (CustomColumnDisplayText == null)
+            {
+                return displayText;
+            }
+            CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(rowHandle, column, value, displayText, this is DevExpress.XtraGrid.Views.Grid.GridView grid ? grid.GetDataSourceRowIndex(rowHandle) : rowHandle);
+            CustomColumnDisplayText(this, e);
+            return e.DisplayText;
+        }
+
         public event EventHandler DataSourceChanged;
 
         internal void RaiseDataSourceChanged()

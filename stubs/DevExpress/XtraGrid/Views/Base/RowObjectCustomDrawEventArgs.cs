@@ -1,22 +1,19 @@
-// Stand-in for DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs (third-party DevExpress) (namespace DevExpress.XtraGrid.Views.Base).
+// Stand-in for DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs (third-party DevExpress): a row part (e.g. a
+// group row) about to be painted; Info holds the painter's data.
 using System.Drawing;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public class RowObjectCustomDrawEventArgs : System.EventArgs
+    public class RowObjectCustomDrawEventArgs : CustomDrawObjectEventArgs
     {
-        public RowObjectCustomDrawEventArgs(Graphics graphics, Rectangle bounds, int rowHandle, object info)
+        public RowObjectCustomDrawEventArgs(GraphicsCache cache, int rowHandle, ObjectInfoArgs info, AppearanceObject appearance)
+            : base(cache, info, appearance)
         {
-            Graphics = graphics;
-            Bounds = bounds;
             RowHandle = rowHandle;
-            Info = info;
         }
 
-        public Graphics Graphics { get; }
-        public Rectangle Bounds { get; }
         public int RowHandle { get; }
-        public object Info { get; }
-        public bool Handled { get; set; }
     }
 }

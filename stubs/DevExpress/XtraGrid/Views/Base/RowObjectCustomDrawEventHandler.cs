@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventHandler (third-party DevExpress) (namespace DevExpress.XtraGrid.Views.Base).
+// Stand-in for DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventHandler (third-party DevExpress).
 namespace DevExpress.XtraGrid.Views.Base
 {
     public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);

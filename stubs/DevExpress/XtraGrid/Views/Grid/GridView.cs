@@ -204,6 +204,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object EditingValue
         {
             get { return ActiveEditor != null ? ActiveEditor.EditValue : null; }
+            set { if (ActiveEditor != null) ActiveEditor.EditValue = value; }
         }
 
         /// <summary>Removes the selected rows from the DataSource.</summary>
@@ -347,7 +348,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public event MouseEventHandler MouseWheel;
-        public event DevExpress.XtraGrid.Views.Base.ColumnEventHandler ColumnWidthChanged;
 
         public int RowHeight { get; set; } = -1;
         public int ColumnPanelRowHeight { get; set; } = -1;
@@ -379,11 +379,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         protected internal void RaiseMouseWheel(MouseEventArgs e) => MouseWheel?.Invoke(this, e);
-        protected internal void RaiseColumnWidthChanged(GridColumn column) => ColumnWidthChanged?.Invoke(this, new DevExpress.XtraGrid.Views.Base.ColumnEventArgs(column));
 
-        public event EventHandler ColumnPositionChanged;
         public event DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler CustomUnboundColumnData;
-        public event DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event CustomMasterRowEventHandler MasterRowExpanded;
 
         public void BeginSelection()
@@ -435,5 +432,92 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public int FixedLineWidth { get; set; }
+
+        public event DragObjectOverEventHandler DragObjectOver;
+        public event RowAllowEventHandler GroupRowCollapsing;
+        public event EventHandler EndGrouping;
+        public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+        public event EventHandler LostFocus;
+        public event ColumnEventHandler ColumnWidthChanged;
+        public event EventHandler ColumnPositionChanged;
+
+        /// <summary>The indent of a group level (kept; the rows are not grouped here).</summary>
+        public int LevelIndent { get; set; }
+
+        public void RefreshRowCell(int rowHandle, GridColumn column)
+        {
+            int index = GridColumnIndex(column);
+            if (GridControl != null && IsValidRowHandle(rowHandle) && index >= 0)
+            {
+                GridControl.InvalidateCell(index, rowHandle);
+            }
+        }
+
+        public void RefreshEditor(bool updateEditorValue)
+        {
+            GridControl?.Invalidate();
+        }
+
+        /// <summary>The data row shown for a group row; rows are not grouped here, so a data row stands for itself.</summary>
+        public int GetDataRowHandleByGroupRowHandle(int rowHandle)
+        {
+            return IsValidRowHandle(rowHandle) ? rowHandle : GridControl.InvalidRowHandle;
+        }
+
+        public int GetFocusedDataSourceRowIndex()
+        {
+            return GetDataSourceRowIndex(FocusedRowHandle);
+        }
+
+        /// <summary>Selects the rows from start to end (either order).</summary>
+        public void SelectRows(int startRowHandle, int endRowHandle)
+        {
+            int first = Math.Min(startRowHandle, endRowHandle);
+            int last = Math.Max(startRowHandle, endRowHandle);
+            for (int rowHandle = first; rowHandle <= last; rowHandle++)
+            {
+                SelectRow(rowHandle);
+            }
+        }
+
+        public void InvertRowSelection(int rowHandle)
+        {
+            if (IsRowSelected(rowHandle))
+            {
+                UnselectRow(rowHandle);
+            }
+            else
+            {
+                SelectRow(rowHandle);
+            }
+        }
+
+        /// <summary>The handle of the row that shows the given object; InvalidRowHandle when none does.</summary>
+        public int FindRow(object row)
+        {
+            for (int rowHandle = 0; rowHandle < RowCount; rowHandle++)
+            {
+                if (Equals(GetRow(rowHandle), row))
+                {
+                    return rowHandle;
+                }
+            }
+            return GridControl.InvalidRowHandle;
+        }
+
+        internal void RaiseColumnWidthChanged(GridColumn column)
+        {
+            ColumnWidthChanged?.Invoke(this, new ColumnEventArgs(column));
+        }
+
+        internal void RaiseColumnPositionChanged(GridColumn column)
+        {
+            ColumnPositionChanged?.Invoke(column, EventArgs.Empty);
+        }
+
+        internal void RaiseLostFocus()
+        {
+            LostFocus?.Invoke(this, EventArgs.Empty);
+        }
     }
 }
