@@ -18,6 +18,20 @@ namespace JaldaNex
 
         IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask);
 
+        IConfiguredSysVar CreateConfiguredSysVar(SymbolSelectionItem item);
+
+        IConfiguredEnvVar CreateConfiguredEnvVar(SymbolSelectionItem item);
+
+        IConfiguredDBSignal CreateConfiguredDBSignal(SymbolSelectionItem item);
+
+        IConfiguredCANFrame CreateConfiguredCANFrame(SymbolSelectionItem item);
+
+        IConfiguredCANECU CreateConfiguredCANECU(SymbolSelectionItem item);
+
+        IConfiguredCANIDRange CreateConfiguredCANIDRange(uint id1, uint id2, uint channel);
+
+        IConfiguredEventType CreateConfiguredEventType(BusType busType, uint channel);
+
         /// <summary>
         /// Creates the configured object (signal, variable, frame, ...) of a symbol, null when the symbol is unknown.
         /// </summary>

@@ -12,7 +12,10 @@ namespace JaldaNex
             ConfigDotIni,
             eSystem,
             SYSTEM_SETTINGS,
-            ApplicationSettings
+            ApplicationSettings,
+            Global
         }
+
+        bool HexadecimalNumberDisplay { get; }
     }
 }

@@ -20,5 +20,7 @@ namespace Vector.COMdbLib
         {
             get { return null; }
         }
+
+        public COMdbLibDataType DataType { get; set; }
     }
 }

@@ -11,6 +11,9 @@ namespace Vector.SymbolSelection.Controls
         public BusTypes VisibleBusTypes { get; set; }
 
         public bool Hexadecimal { get; set; }
+        public bool ShowPredefinedSignals { get; set; }
+
+        public bool ShowBusStatisticSignals { get; set; }
 
         public bool ShowSymbolsWithoutTxNode { get; set; }
 

@@ -9,7 +9,8 @@ using JaldaNex;
 
 namespace HostStart.CanFilter008
 {
-    public class CanApplication : JaldaNex.IApplication, ICANApplication, IGMLanUtils
+    [Serializable]
+    public class CanApplication : JaldaNex.IApplication, ICANApplication, IGMLanUtils, System.Runtime.Serialization.ISerializable
     {
         public CanApplication(int channels, IEnumerable<string> databaseFiles)
         {
@@ -18,6 +19,7 @@ namespace HostStart.CanFilter008
             Measurement = new AfdxMeasurement();
             ConfiguredEventFactory = new CanConfiguredEventFactory();
             Database = new HostDatabase(databaseFiles);
+            Current = this;
         }
 
         public List<CanFilterBlockHook> Hooks { get; } = new List<CanFilterBlockHook>();
@@ -89,6 +91,37 @@ namespace HostStart.CanFilter008
 
         public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
 
+        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component)
+        {
+            return null;
+        }
+
+        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService()
+        {
+            return null;
+        }
+
+        public ITimer CreateAnlyzTimer()
+        {
+            return null;
+        }
+
+        public ITimer CreateGUITimer()
+        {
+            return null;
+        }
+
+        public void ShowSymbolMonitor(IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols)
+        {
+        }
+
+        public void StopMeasurement()
+        {
+        }
+
+        public void WriteToTrcWin(string text)
+        {
+        }
         /// <summary>
         /// No start values window here: no lock, symbol access, recent symbols, tool tips or start-value service.
         /// </summary>
@@ -111,5 +144,12 @@ namespace HostStart.CanFilter008
         public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
 
         public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
+        /// <summary>The running application (what a loaded configuration binds to).</summary>
+        public static CanApplication Current { get; private set; }
+
+        public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            info.SetType(typeof(CanApplicationReference));
+        }
     }
 }

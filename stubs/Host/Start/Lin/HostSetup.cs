@@ -55,5 +55,7 @@ namespace HostStart.Lin
             if (NetworkNameChanged != null)
                 NetworkNameChanged(new ApplicationChannel(bus.Channel, bus.BusType), name);
         }
+
+        public event SimulationSetupCleanupHandler SimulationSetupCleanup;
     }
 }

@@ -32,5 +32,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             yield return HeaderPanel;
             yield return Empty;
         }
+
+        public AppearanceObject FixedLine { get; } = new AppearanceObject();
     }
 }
