@@ -28,6 +28,9 @@ public class TestApplication : IIPApplication, IApplication
     public void KeyDown(object sender, KeyEventArgs e) { }
     public void KeyUp(object sender, KeyEventArgs e) { }
     public object GetSymbolSelectionDialog() { return null; }
+    public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
+    public ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
+    public ISymbolMRUList GetSymbolMRUList() { return null; }
 
     public static NetworkStackConfiguration CreateConfiguration()
     {

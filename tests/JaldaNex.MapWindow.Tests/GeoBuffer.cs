@@ -69,6 +69,8 @@ namespace JaldaNex.MapWindow.Tests
         public IAFDXConfiguredPacket CreateAFDXConfiguredPacket() { return null; }
         public IConfiguredEvent CreateIPConfiguredPacket(BusType busType) { return null; }
 
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData) { return null; }
+
         public ICar2xNode GetItsNodeByDeviceId(uint deviceId) { return null; }
         public void NodeRename(ICar2xNode node, string name) { }
         public void NodeSetColor(ICar2xNode node, uint color) { }

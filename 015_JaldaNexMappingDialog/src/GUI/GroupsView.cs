@@ -8,7 +8,7 @@ namespace JaldaNex.MappingDialog.GUI
   using DevExpress.XtraTreeList.Columns;
   using Helpers;
   using Interfaces;
-  using INotifyPropertyChangedExtensions;
+  using Vector.INotifyPropertyChangedExtensions;
   using System;
   using System.Collections.Generic;
   using System.ComponentModel;
@@ -16,13 +16,13 @@ namespace JaldaNex.MappingDialog.GUI
   using System.Drawing;
   using System.Linq;
   using System.Windows.Forms;
-  using Utilities;
-  using ValidationFramework;
+  using Vector.Utilities;
+  using Vector.ValidationFramework;
   using ViewModel;
-  using Windows.Input.Commands;
-  using ViewModelUtilities;
-  using WinFormsMvvm;
-  using WinFormsMvvmUtils;
+  using Vector.Windows.Input.Commands;
+  using Vector.ViewModelUtilities;
+  using Vector.WinFormsMvvm;
+  using Vector.WinFormsMvvmUtils;
   using Converter;
 
   public partial class GroupsView : UserControl

@@ -14,7 +14,6 @@ namespace JaldaNex.MappingDialog.GUI
     using DevExpress.XtraTreeList.Nodes;
     using DevExpress.XtraTreeList.Nodes.Operations;
     using DevComponents.DotNetBar;
-    using JaldaNex.MappingDialog.GUI.Mapping;
     using JaldaNex.MappingDialog.ViewModel;
     using Vector.WinFormsMvvm;
 

@@ -13,6 +13,7 @@ using JaldaNex.MappingDialog.ViewModel.Helpers;
 using JaldaNex.MappingDialog.Helpers;
 using Vector.ValidationFramework;
 using JaldaNex.MappingDialog.Validation;
+using ValidationErrorClass = JaldaNex.MappingDialog.Validation.ValidationErrorClass;
 using JaldaNex.CommonDialogs.WarnInfoDialog;
 using JaldaNex.BasicTypes;
 

@@ -29,6 +29,7 @@ using JaldaNex.MappingDialog.Helpers;
 using JaldaNex.MappingDialog.Interfaces;
 using JaldaNex.MappingDialog.ViewModel;
 using JaldaNex.MappingDialog.Validation;
+using ValidationErrorClass = JaldaNex.MappingDialog.Validation.ValidationErrorClass;
 using JaldaNex.MappingDialog.Properties;
 using Vector.Common.DevExpress;
 using Vector.PopupList.Editors;
@@ -37,7 +38,7 @@ using Vector.SymbolSelection.Controls;
 using Vector.ValidationFramework;
 using Vector.WinFormsMvvm;
 using JaldaNex.InternalExchangeDataServer;
-using Vector.SymbolAccess.Symbol;
+
 using SymbolTypes = Vector.SymbolSelection.Controls.SymbolTypes;
 
 namespace JaldaNex.MappingDialog.GUI
@@ -593,7 +594,7 @@ namespace JaldaNex.MappingDialog.GUI
                     // mapping type, and a row with no view model at all, get the editor offering
                     // both symbols and namespaces. A symbol mapping gets symbols only. Every other
                     // mapping type gets namespaces only.
-                    if (viewModel.Model == null || viewModel.MappingType == MappingTypes.eUndefined)
+                    if (viewModel.Model == null || viewModel.MappingType == MappingTypes.eNone)
                     {
                         e.RepositoryItem = mAllRepositoryItemPopupListEdit;
                         return;

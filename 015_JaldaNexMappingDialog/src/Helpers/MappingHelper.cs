@@ -63,12 +63,12 @@ namespace JaldaNex.MappingDialog.Helpers
             mDialog = dlg;
             mApplication = app;
             // CANalyzer isn't able to cast but only CANoe
-            if (mApplication is CANoe.IApplication)
+            if (mApplication is ZenraRo.IApplication)
             {
                 // mIsCANoePEX stays false unless the application is a CANoe one, because only that
                 // interface exposes IsCANoePex.
                 mIsCANoe = true;
-                CANoe.IApplication canoeApp = (CANoe.IApplication)mApplication;
+                ZenraRo.IApplication canoeApp = (ZenraRo.IApplication)mApplication;
                 mIsCANoePEX = canoeApp.IsCANoePex;
             }
             else
@@ -432,6 +432,30 @@ namespace JaldaNex.MappingDialog.Helpers
             }
             return type;
         }
+
+        /// <summary>
+        /// Returns the number of elements of an array value object (a system variable's current array, else the
+        /// initial value's); 0 for a scalar, an unknown object or null.
+        /// </summary>
+        internal int GetArrayLength(IConfiguredValueObject configValueObject)
+        {
+            if (configValueObject == null)
+            {
+                return 0;
+            }
+            IConfiguredSysVar configuredSysVar = configValueObject as IConfiguredSysVar;
+            if (configuredSysVar != null && configuredSysVar.SysVar != null && configuredSysVar.SysVar.Value is Array)
+            {
+                return ((Array)configuredSysVar.SysVar.Value).Length;
+            }
+            JaldaNex.ValueObjects.IValueObject valueObject = configValueObject.GetValueObject();
+            object initialValue;
+            if (valueObject != null && valueObject.GetInitialValue(out initialValue) && initialValue is Array)
+            {
+                return ((Array)initialValue).Length;
+            }
+            return 0;
+        }
         #endregion
 
         #region Messsage write window
@@ -502,7 +526,7 @@ namespace JaldaNex.MappingDialog.Helpers
             }
 
             // NOTE: only entries added to the end are allowed because of index access to these elements
-            foreach (Icon icon in CANoe.SystemVariables.StaticGlobalParameters.GetCustomIcons())
+            foreach (Icon icon in ZenraRo.SystemVariables.StaticGlobalParameters.GetCustomIcons())
             {
                 mTypeImageList.Images.Add(icon);
             }
@@ -746,27 +770,27 @@ namespace JaldaNex.MappingDialog.Helpers
             // it must only be filled once, from the constructor.
             if ((AllowedSignalBusFilterTypes & BusTypes.eBUSTYPE_CAN) == BusTypes.eBUSTYPE_CAN)
             {
-                SignalBusTypes.Add(Vector.SymbolAccess.BusType.eBUS_CAN);
+                SignalBusTypes.Add(Vector.SymbolAccess.BusType.kCAN);
             }
             if ((AllowedSignalBusFilterTypes & BusTypes.eBUSTYPE_LIN) == BusTypes.eBUSTYPE_LIN)
             {
-                SignalBusTypes.Add(Vector.SymbolAccess.BusType.eBUS_LIN);
+                SignalBusTypes.Add(Vector.SymbolAccess.BusType.kLIN);
             }
             if ((AllowedSignalBusFilterTypes & BusTypes.eBUSTYPE_FLEXRAY) == BusTypes.eBUSTYPE_FLEXRAY)
             {
-                SignalBusTypes.Add(Vector.SymbolAccess.BusType.eBUS_FLEXRAY);
+                SignalBusTypes.Add(Vector.SymbolAccess.BusType.kFlexRay);
             }
             if ((AllowedSignalBusFilterTypes & BusTypes.eBUSTYPE_ETHERNET) == BusTypes.eBUSTYPE_ETHERNET)
             {
-                SignalBusTypes.Add(Vector.SymbolAccess.BusType.eBUS_ETHERNET);
+                SignalBusTypes.Add(Vector.SymbolAccess.BusType.kEthernet);
             }
             if ((AllowedSignalBusFilterTypes & BusTypes.eBUSTYPE_AFDX) == BusTypes.eBUSTYPE_AFDX)
             {
-                SignalBusTypes.Add(Vector.SymbolAccess.BusType.eBUS_AFDX);
+                SignalBusTypes.Add(Vector.SymbolAccess.BusType.kAFDX);
             }
             if ((AllowedSignalBusFilterTypes & BusTypes.eBUSTYPE_A429) == BusTypes.eBUSTYPE_A429)
             {
-                SignalBusTypes.Add(Vector.SymbolAccess.BusType.eBUS_A429);
+                SignalBusTypes.Add(Vector.SymbolAccess.BusType.kA429);
             }
 
 

@@ -5,7 +5,7 @@ using JaldaNex.MappingDialog.Interfaces;
 using JaldaNex.MappingDialog.Properties;
 using Vector.ValidationFramework;
 using Vector.WinFormsMvvm;
-using SIT = Vector.SymbolSelection.SymbolItemType;
+using SIT = JaldaNex.SymbolItemType;
 
 namespace JaldaNex.MappingDialog.Validation
 {
@@ -282,7 +282,7 @@ namespace JaldaNex.MappingDialog.Validation
                                         // source in it is a data-type member assigned with
                                         // eAssignYield. A single source of another kind is enough
                                         // to suppress the report.
-                                        if (sourceItem.ItemType != SIT.sDataTypeMember || mappingConnections[sourceItem].Assignment != MappingAssignmentTypes.eAssignYield)
+                                        if (sourceItem.ItemType != SIT.sDataTypeMember || mappingConnections[sourceItem].Assignment != AssignmentType.OnUpdate)
                                             hasOnlyMultipleDataTypeFunctionalAssignments = false;
                                     }
                                     if (hasOnlyMultipleDataTypeFunctionalAssignments)

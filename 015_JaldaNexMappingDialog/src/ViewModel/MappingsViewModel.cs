@@ -216,7 +216,7 @@ namespace JaldaNex.MappingDialog.ViewModel
                                 // Invalid rows accept either kind of symbol. A symbol mapping
                                 // rejects a namespace, and a namespace mapping accepts only a
                                 // namespace, so a drop cannot change the mapping kind of a row.
-                                if (target != null && target.MappingType != MappingTypes.eInvalidMapping)
+                                if (target != null && target.MappingType != MappingTypes.eNone)
                                 {
                                     if (target.MappingType == MappingTypes.eSymbolMapping && ssi.ItemType == SymbolItemType.eNamespace ||
                                         target.MappingType == MappingTypes.eNamespaceMapping && ssi.ItemType != SymbolItemType.eNamespace)
@@ -689,7 +689,7 @@ namespace JaldaNex.MappingDialog.ViewModel
         /// </summary>
         private bool CanCopySymbolToRelation(SymbolSelectionItem ssi, MappingRelationViewModel relation)
         {
-            if (relation.MappingType == MappingTypes.eInvalidMapping ||
+            if (relation.MappingType == MappingTypes.eNone ||
                 (relation.MappingType == MappingTypes.eNamespaceMapping && ssi.ItemType == SymbolItemType.eNamespace) ||
                 (relation.MappingType == MappingTypes.eSymbolMapping && ssi.ItemType != SymbolItemType.eNamespace))
             {

@@ -72,7 +72,7 @@ namespace JaldaNex.MappingDialog.Views
       if (mRelationModel.SourceSsi != null && mRelationModel.DestSsi != null)
       {
         mSymbol1DisplayName = mRelationModel.SourceSsi.Name;
-        if ((mRelationModel.SourceSsi.ItemType == SymbolItemType.vspITChannelItem) && (mRelationModel.SourceSsi.BusType != SymbolBusType.vspBTUndefined))
+        if ((mRelationModel.SourceSsi.ItemType == SymbolItemType.vspITChannelItem) && (mRelationModel.SourceSsi.BusType != BusType.vspBTUndefined))
         {
           mSymbol1DisplayName += "[";
           mSymbol1DisplayName += ((int)mRelationModel.SourceSsi.BusType).ToString();
@@ -80,7 +80,7 @@ namespace JaldaNex.MappingDialog.Views
         }
 
         mSymbol2DisplayName = mRelationModel.DestSsi.Name;
-        if ((mRelationModel.DestSsi.ItemType == SymbolItemType.vspITChannelItem) && (mRelationModel.DestSsi.BusType != SymbolBusType.vspBTUndefined))
+        if ((mRelationModel.DestSsi.ItemType == SymbolItemType.vspITChannelItem) && (mRelationModel.DestSsi.BusType != BusType.vspBTUndefined))
         {
           mSymbol2DisplayName += "[";
           mSymbol2DisplayName += ((int)mRelationModel.DestSsi.BusType).ToString();
@@ -270,7 +270,7 @@ namespace JaldaNex.MappingDialog.Views
     private void SetValue(TextBox textBox, double value, bool valueIsNAN = false)
     {
       if (valueIsNAN)
-        textBox.Text = CANalyzer.MappingDialog.Properties.Resources.FormulaAssistant_FactorIsNAN;
+        textBox.Text = JaldaNex.MappingDialog.Properties.Resources.FormulaAssistant_FactorIsNAN;
       else
         textBox.Text = value.ToString(CultureInfo.CurrentCulture);
     }

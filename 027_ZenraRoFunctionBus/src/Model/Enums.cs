@@ -244,6 +244,12 @@ namespace ZenraRo.FunctionBus
         Event = 6,
         Global = 7,
         cPort = 8,
+        eSignal = Signal,
+        eFunction = Function,
+        eBusMessage = 9,
+        eRawBusMessage = 10,
+        eAttribute = 11,
+        eOther = 12,
     }
 
     public enum COUsageType

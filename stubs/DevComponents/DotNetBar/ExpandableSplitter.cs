@@ -81,5 +81,7 @@ namespace DevComponents.DotNetBar
             args.EventSource = source;
             ExpandedChanged?.Invoke(this, args);
         }
+
+        public eSplitterStyle Style { get; set; }
     }
 }

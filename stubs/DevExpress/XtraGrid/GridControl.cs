@@ -396,5 +396,8 @@ namespace DevExpress.XtraGrid
         {
             return MainView;
         }
+
+        /// <summary>The bar manager whose menus the grid uses.</summary>
+        public object MenuManager { get; set; }
     }
 }

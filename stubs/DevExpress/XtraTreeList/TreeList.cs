@@ -882,5 +882,11 @@ namespace DevExpress.XtraTreeList
             }
             return result;
         }
+
+        /// <summary>Raised for a key pressed in the open cell editor.</summary>
+        public event KeyEventHandler EditorKeyDown;
+
+        /// <summary>Raised to ask for the editor of a cell.</summary>
+        public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
     }
 }

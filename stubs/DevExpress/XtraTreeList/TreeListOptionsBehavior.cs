@@ -10,5 +10,11 @@ namespace DevExpress.XtraTreeList
         public bool AutoSelectAllInEditor { get; set; } = true;
         public bool EnableFiltering { get; set; }
         public bool PopulateServiceColumns { get; set; }
+
+        public bool ImmediateEditor { get; set; } = true;
+
+        public bool AutoChangeParent { get; set; } = true;
+
+        public bool AllowExpandOnDblClick { get; set; } = true;
     }
 }

@@ -6,5 +6,7 @@ namespace DevExpress.XtraTreeList
         public bool AllowColumnMoving { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
         public bool AllowQuickHideColumns { get; set; } = true;
+
+        public bool AllowSort { get; set; } = true;
     }
 }

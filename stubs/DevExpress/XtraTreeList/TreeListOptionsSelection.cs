@@ -5,5 +5,7 @@ namespace DevExpress.XtraTreeList
     {
         public bool MultiSelect { get; set; }
         public bool EnableAppearanceFocusedCell { get; set; } = true;
+
+        public bool SelectNodesOnRightClick { get; set; }
     }
 }

@@ -14,5 +14,9 @@ namespace JaldaNex.ValueObjects
         FlexRay,
         Ethernet,
         AFDX,
+        eSystemVariable = SV,
+        eSystemVariableMember = SVMember,
+        eSignalMessage = 20,
+        cVOTArray = 21,
     }
 }

@@ -72,6 +72,19 @@ namespace JaldaNex
         /// </summary>
         IUtilityFunctions UtilityFunctions { get; }
 
+        /// <summary>
+        /// The host's symbol access (part 038).
+        /// </summary>
+        Vector.SymbolAccess.ISymbolAccess SymbolAccess { get; }
 
+        /// <summary>
+        /// The host's tooltips of symbols; null where it has none.
+        /// </summary>
+        ISymbolTooltipProvider GetSymbolTooltipProvider();
+
+        /// <summary>
+        /// The symbols picked last; null where the host keeps none.
+        /// </summary>
+        ISymbolMRUList GetSymbolMRUList();
     }
 }

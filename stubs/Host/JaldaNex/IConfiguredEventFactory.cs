@@ -8,5 +8,11 @@ namespace JaldaNex
         IConfiguredEvent CreateIPConfiguredPacket(BusType busType);
 
         JaldaNex.Wlan.IConfiguredGeoCoordinate CreateConfiguredGeoCoordinate(JaldaNex.Wlan.IGeoNetworkingAddress address);
+
+        /// <summary>
+        /// Creates the configured object of a symbol (a configured value object for signals and variables); null where
+        /// the symbol is unknown.
+        /// </summary>
+        IConfiguredEvent Create(SymbolSelectionItem symbolicData);
     }
 }

@@ -6,7 +6,7 @@ namespace JaldaNex
     /// </summary>
     public interface IConfiguredSysVar : IConfiguredValueObject, IConfiguredEvent
     {
-        ZenraRo.SystemVariables.IElement SysVar { get; }
+        ZenraRo.SystemVariables.ISystemVariable SysVar { get; }
 
         int ArrayIndex { get; }
     }

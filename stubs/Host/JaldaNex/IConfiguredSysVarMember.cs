@@ -10,7 +10,7 @@ namespace JaldaNex
 
         JaldaNex.ValueObjects.IMember SysVarMember { get; }
 
-        ZenraRo.SystemVariables.IElement SysVar { get; }
+        ZenraRo.SystemVariables.ISystemVariable SysVar { get; }
 
         int ArrayIndex { get; }
     }

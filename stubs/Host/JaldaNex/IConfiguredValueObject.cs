@@ -21,7 +21,9 @@ namespace JaldaNex
             Left,
             NodeOnly,
             PhysComplete,
-            NameDisplay_SystemValueName
+            NameDisplay_SystemValueName,
+            eBaseName = Short,
+            Name = ShortName
         }
 
         /// <summary>
@@ -75,5 +77,10 @@ namespace JaldaNex
         string GetFirstTooltipLine();
 
         string GetSecondTooltipLine();
+
+        /// <summary>
+        /// The id of the value object ("namespace|name" for a system variable).
+        /// </summary>
+        string GetValueObjectId();
     }
 }

@@ -15,5 +15,31 @@ namespace JaldaNex
         /// Writes the message with the given id and arguments for the given message type.
         /// </summary>
         void Write(uint messageType, uint messageId, string[] arguments);
+
+        enum EDisplayVerboseLevel
+        {
+            eSHOW_LOW,
+            eSHOW_MEDIUM,
+            eSHOW_HIGH
+        }
+
+        enum ESink
+        {
+            eSINK_THIS_WINDOW,
+            eSINK_ALL_WINDOWS
+        }
+
+        enum ESeverity
+        {
+            eSEVERITY_SUCCESS,
+            eSEVERITY_INFORMATION,
+            eSEVERITY_WARNING,
+            eSEVERITY_ERROR
+        }
+
+        /// <summary>
+        /// Writes a text at a verbosity and severity to a sink.
+        /// </summary>
+        void Write(EDisplayVerboseLevel verboseLevel, ESink sink, ESeverity severity, string text, string source);
     }
 }

@@ -123,5 +123,20 @@ namespace HostStart
         public bool IsMeasurementRunning { get { return false; } }
 
         public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
+
+        public Vector.SymbolAccess.ISymbolAccess SymbolAccess
+        {
+            get { return null; }
+        }
+
+        public ISymbolTooltipProvider GetSymbolTooltipProvider()
+        {
+            return null;
+        }
+
+        public ISymbolMRUList GetSymbolMRUList()
+        {
+            return null;
+        }
     }
 }

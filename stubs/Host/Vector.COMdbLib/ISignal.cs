@@ -28,5 +28,10 @@ namespace Vector.COMdbLib
         ITextualEncodingAccess TextualEncodingAccess { get; }
 
         string GetHeuristicalUnit();
+
+        /// <summary>
+        /// The network the signal belongs to (a CAN, LIN, FlexRay, AFDX or Ethernet network).
+        /// </summary>
+        object DBNetwork { get; }
     }
 }

@@ -109,5 +109,7 @@ namespace Vector.COMdbLib
         string ISignal.GetHeuristicalUnit() => "";
 
         IFrameOrPDU IMappedSignal.FrameOrPDU => null;
+
+        object ISignal.DBNetwork => null;
     }
 }

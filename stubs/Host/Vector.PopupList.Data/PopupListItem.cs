@@ -14,5 +14,10 @@ namespace Vector.PopupList.Data
         {
             return Text;
         }
+
+        public virtual PopupListItem Clone()
+        {
+            return (PopupListItem)MemberwiseClone();
+        }
     }
 }

@@ -12,5 +12,15 @@ namespace Vector.PopupList.Data
         }
 
         public SymbolSelectionItem Symbol { get; private set; }
+
+        public SymbolSelectionItem SymbolSelectionItem
+        {
+            get { return Symbol; }
+        }
+
+        public static SymbolListItem Create(SymbolSelectionItem symbol)
+        {
+            return new SymbolListItem(symbol);
+        }
     }
 }

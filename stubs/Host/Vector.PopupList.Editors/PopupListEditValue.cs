@@ -30,5 +30,11 @@ namespace Vector.PopupList.Editors
         {
             return Text;
         }
+
+        public PopupListEditValue(string text, PopupListItem item)
+        {
+            Text = text;
+            Item = item;
+        }
     }
 }

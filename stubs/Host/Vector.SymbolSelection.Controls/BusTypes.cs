@@ -9,5 +9,12 @@ namespace Vector.SymbolSelection.Controls
         All = 0,
         LIN = 1,
         AFDX = 12,
+        eNONE = 0,
+        eBUSTYPE_CAN = 0x100,
+        eBUSTYPE_LIN = 0x200,
+        eBUSTYPE_FLEXRAY = 0x400,
+        eBUSTYPE_ETHERNET = 0x800,
+        eBUSTYPE_AFDX = 0x1000,
+        eBUSTYPE_A429 = 0x2000,
     }
 }

@@ -11,5 +11,21 @@ namespace Vector.SymbolSelection.Controls
         public BusTypes VisibleBusTypes { get; set; }
 
         public bool Hexadecimal { get; set; }
+
+        public SignalDataTypes VisibleSignalDataTypes { get; set; }
+
+        public EnvVarDataTypes VisibleEnvVarDataTypes { get; set; }
+
+        public SysVarDataTypes VisibleSysVarDataTypes { get; set; }
+
+        public Vector.SymbolSelection.SysVarAccessTypes VisibleSysVarAccessTypes { get; set; }
+
+        public SysVarAnlyzLocalModes VisibleSysVarAnlyzLocalModes { get; set; }
+
+        public bool ShowSymbolsWithoutTxNode { get; set; }
+
+        public bool ShowPredefinedSignals { get; set; }
+
+        public bool ShowSubCommunicationObjects { get; set; }
     }
 }

@@ -2,7 +2,7 @@
 // shows them on a screen.
 namespace Vector.ValidationFramework
 {
-    public class GUIValidator
+    public class GUIValidator : IGUIValidatorGroups
     {
         public GUIValidator()
         {
@@ -16,5 +16,22 @@ namespace Vector.ValidationFramework
         public GeneralValidation General { get; private set; }
 
         public GridValidation Grid { get; private set; }
+        private ValidationGroups mGroups;
+        private TreeListValidation mTreeList;
+
+        public ValidationGroups Groups
+        {
+            get { return mGroups ?? (mGroups = new ValidationGroups()); }
+        }
+
+        public TreeListValidation TreeList
+        {
+            get { return mTreeList ?? (mTreeList = new TreeListValidation(ResultCollector)); }
+        }
+
+        public IValidationGroup CreateValidationGroup(object modelElement, string propertyName)
+        {
+            return Groups.Add(modelElement, propertyName);
+        }
     }
 }

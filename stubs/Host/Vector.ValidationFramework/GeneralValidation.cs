@@ -39,5 +39,19 @@ namespace Vector.ValidationFramework
         public void ActivateErrorProvidersForFormatAndModelErrors()
         {
         }
+        public void RegisterErrorProviderForErrorClass(uint errorClass, ErrorProvider errorProvider)
+        {
+            RegisterErrorProviderForErrorClass((ValidationErrorClass)errorClass, errorProvider);
+        }
+
+        public bool HasErrors(uint errorClass)
+        {
+            return mResultCollector.HasErrors(new[] { errorClass });
+        }
+
+        public bool HasErrors(object dataObject, string propertyName)
+        {
+            return mResultCollector.GetErrorText(dataObject, propertyName) != null;
+        }
     }
 }

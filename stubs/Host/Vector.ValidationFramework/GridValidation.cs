@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Linq.Expressions;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using Vector.CommonUtilities;
+using Vector.WinFormsMvvm;
 
 namespace Vector.ValidationFramework
 {
@@ -40,6 +40,24 @@ namespace Vector.ValidationFramework
                     return;
                 }
             }
+        }
+        private readonly Dictionary<Tuple<GridColumn, int>, ModelElementCollection> mDrawnElements = new Dictionary<Tuple<GridColumn, int>, ModelElementCollection>();
+
+        public bool ShowErrorIconInActiveEditor { get; set; }
+
+        public void DisplayErrorWithoutMapping(GridColumn column, int dataSourceRowIndex, RowCellCustomDrawEventArgs e, ModelElementCollection elements)
+        {
+            mDrawnElements[Tuple.Create(column, dataSourceRowIndex)] = elements;
+            if (mResultCollector.HasErrors(elements))
+            {
+                e.Appearance.BackColor = Color.MistyRose;
+            }
+        }
+
+        public bool HasErrors(GridColumn column, int dataSourceRowIndex)
+        {
+            ModelElementCollection elements;
+            return mDrawnElements.TryGetValue(Tuple.Create(column, dataSourceRowIndex), out elements) && mResultCollector.HasErrors(elements);
         }
     }
 }

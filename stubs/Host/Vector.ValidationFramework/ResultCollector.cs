@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using Vector.CommonUtilities;
+using Vector.WinFormsMvvm;
 
 namespace Vector.ValidationFramework
 {
@@ -31,6 +31,96 @@ namespace Vector.ValidationFramework
         internal void Reset()
         {
             mErrors.Clear();
+        }
+
+        public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText, ValidationResultDepth resultDepth)
+        {
+            SetErrorText(errorClass, dataObject, NameOfHelper.GetNameOf(property), errorText, resultDepth);
+        }
+
+        public void SetErrorText(uint errorClass, object dataObject, string propertyName, string errorText, ValidationResultDepth resultDepth)
+        {
+            mErrors[Tuple.Create((ValidationErrorClass)errorClass, dataObject, propertyName)] = errorText;
+        }
+
+        public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText)
+        {
+            SetErrorText(errorClass, dataObject, NameOfHelper.GetNameOf(property), errorText);
+        }
+
+        public void SetErrorText(uint errorClass, object dataObject, string propertyName, string errorText)
+        {
+            mErrors[Tuple.Create((ValidationErrorClass)errorClass, dataObject, propertyName)] = errorText;
+        }
+
+        public void SetErrorText(uint errorClass, object dataObject, int columnHandle, string errorText, ValidationResultDepth resultDepth)
+        {
+            SetErrorText(errorClass, dataObject, columnHandle.ToString(), errorText, resultDepth);
+        }
+
+        public void SetErrorText(uint errorClass, object dataObject, int columnHandle, string errorText)
+        {
+            SetErrorText(errorClass, dataObject, columnHandle.ToString(), errorText);
+        }
+
+        public bool HasErrors(params uint[] errorClasses)
+        {
+            return mErrors.Keys.Any(key => errorClasses.Contains((uint)key.Item1));
+        }
+
+        /// <summary>
+        /// The first error text of any class for the object's property, or null.
+        /// </summary>
+        public string GetErrorText(object dataObject, string propertyName)
+        {
+            return mErrors.Where(pair => Equals(pair.Key.Item2, dataObject) && pair.Key.Item3 == propertyName).Select(pair => pair.Value).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// True where a property of the elements has an error of any class.
+        /// </summary>
+        internal bool HasErrors(ModelElementCollection elements)
+        {
+            foreach (Tuple<object, string> element in elements.Elements)
+            {
+                if (GetErrorText(element.Item1, element.Item2) != null)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public void ResetAllErrorsOfClass(uint errorClass)
+        {
+            foreach (var key in mErrors.Keys.Where(key => (uint)key.Item1 == errorClass).ToList())
+            {
+                mErrors.Remove(key);
+            }
+        }
+
+        public void ResetAllErrorsOfGroup(IValidationGroup validationGroup)
+        {
+            foreach (var key in mErrors.Keys.Where(key => Equals(key.Item2, validationGroup.ModelElement) && key.Item3 == validationGroup.PropertyName).ToList())
+            {
+                mErrors.Remove(key);
+            }
+        }
+
+        public void ResetAllErrorsOfGroupAndDescendantGroups(IValidationGroup validationGroup)
+        {
+            ResetAllErrorsOfGroup(validationGroup);
+        }
+
+        /// <summary>
+        /// Forgets every error but the format errors.
+        /// </summary>
+        public void ResetAllModelErrors()
+        {
+            foreach (var key in mErrors.Keys.Where(key => key.Item1 != ValidationErrorClass.FormatError).ToList())
+            {
+                mErrors.Remove(key);
+            }
         }
     }
 }

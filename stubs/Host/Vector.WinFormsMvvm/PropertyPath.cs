@@ -3,7 +3,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq.Expressions;
-using Vector.CommonUtilities;
 using System.Reflection;
 
 namespace Vector.WinFormsMvvm
@@ -11,12 +10,14 @@ namespace Vector.WinFormsMvvm
     internal class PropertyPath
     {
         private readonly Expression mOwnerExpression;
+        private readonly Expression mPathBody;
 
         public PropertyPath(LambdaExpression path)
         {
             MemberExpression member = NameOfHelper.GetMember(path.Body);
             Member = member.Member;
             mOwnerExpression = member.Expression;
+            mPathBody = path.Body;
         }
 
         public MemberInfo Member { get; private set; }
@@ -28,18 +29,26 @@ namespace Vector.WinFormsMvvm
 
         public object Owner
         {
-            get { return mOwnerExpression == null ? null : Expression.Lambda(mOwnerExpression).Compile().DynamicInvoke(); }
+            get { return mOwnerExpression == null ? null : Evaluate(mOwnerExpression); }
         }
 
         public object GetValue()
         {
             object owner = Owner;
+            if (owner == null && !IsStatic)
+            {
+                return null;
+            }
             return Member is PropertyInfo ? ((PropertyInfo)Member).GetValue(owner, null) : ((FieldInfo)Member).GetValue(owner);
         }
 
         public void SetValue(object value)
         {
             object owner = Owner;
+            if ((owner == null && !IsStatic) || (value == null && ValueType.IsValueType))
+            {
+                return;
+            }
             if (Member is PropertyInfo)
             {
                 ((PropertyInfo)Member).SetValue(owner, value, null);
@@ -51,24 +60,82 @@ namespace Vector.WinFormsMvvm
         }
 
         /// <summary>
-        /// Calls the handler whenever the owner reports a change of this property.
+        /// Calls the handler whenever an owner along the path reports a change of its property (through
+        /// INotifyPropertyChanged or a Name + "Changed" event); a changed owner is followed.
         /// </summary>
         public bool Subscribe(Action handler)
         {
-            INotifyPropertyChanged owner = Owner as INotifyPropertyChanged;
-            if (owner == null)
+            var subscriptions = new System.Collections.Generic.List<Action>();
+            Action resubscribe = null;
+            resubscribe = () =>
             {
-                return false;
-            }
-            string name = Member.Name;
-            owner.PropertyChanged += (sender, e) =>
-            {
-                if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == name)
+                foreach (Action unsubscribe in subscriptions)
                 {
-                    handler();
+                    unsubscribe();
+                }
+                subscriptions.Clear();
+                Expression level = mPathBody;
+                while (level is MemberExpression || level is UnaryExpression)
+                {
+                    MemberExpression member = NameOfHelper.GetMember(level);
+                    object owner = member.Expression == null ? null : Evaluate(member.Expression);
+                    bool last = level == mPathBody;
+                    Action changed = last ? handler : () => { resubscribe(); handler(); };
+                    Action unsubscribe = SubscribeTo(owner, member.Member.Name, changed);
+                    if (unsubscribe != null)
+                    {
+                        subscriptions.Add(unsubscribe);
+                    }
+                    level = member.Expression;
                 }
             };
-            return true;
+            resubscribe();
+            return subscriptions.Count > 0;
+        }
+
+        private static Action SubscribeTo(object owner, string name, Action changed)
+        {
+            INotifyPropertyChanged notifier = owner as INotifyPropertyChanged;
+            if (notifier != null)
+            {
+                PropertyChangedEventHandler onChanged = (sender, e) =>
+                {
+                    if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == name)
+                    {
+                        changed();
+                    }
+                };
+                notifier.PropertyChanged += onChanged;
+                return () => notifier.PropertyChanged -= onChanged;
+            }
+            EventInfo changedEvent = owner == null ? null : owner.GetType().GetEvent(name + "Changed");
+            if (changedEvent != null && changedEvent.EventHandlerType == typeof(EventHandler))
+            {
+                EventHandler onEvent = (sender, e) => changed();
+                changedEvent.AddEventHandler(owner, onEvent);
+                return () => changedEvent.RemoveEventHandler(owner, onEvent);
+            }
+            return null;
+        }
+
+        private bool IsStatic
+        {
+            get { return mOwnerExpression == null; }
+        }
+
+        /// <summary>
+        /// The value of a path part; null where a part before it is null.
+        /// </summary>
+        private static object Evaluate(Expression expression)
+        {
+            try
+            {
+                return Expression.Lambda(expression).Compile().DynamicInvoke();
+            }
+            catch (TargetInvocationException e) when (e.InnerException is NullReferenceException)
+            {
+                return null;
+            }
         }
     }
 }

@@ -2,7 +2,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq.Expressions;
-using Vector.CommonUtilities;
 
 namespace Vector.WinFormsMvvm
 {

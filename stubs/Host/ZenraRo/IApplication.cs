@@ -22,5 +22,10 @@ namespace ZenraRo
         /// True for the run-time edition.
         /// </summary>
         bool IsCANoeRun { get; }
+
+        /// <summary>
+        /// True for the licence variant that locks editing (the name the callers use).
+        /// </summary>
+        bool IsCANoePex { get; }
     }
 }

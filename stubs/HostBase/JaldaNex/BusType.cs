@@ -30,5 +30,9 @@ namespace JaldaNex
         btyEthernet = Ethernet,
         bsMostLight = BusType_MOST,
         bsMostLight150 = 14,
+        AFDX = BusType_AFDX,
+        ETHERNET = Ethernet,
+        BUSTYPE_UNKNOWN = Unknown,
+        vspBTUndefined = Unknown,
     }
 }

@@ -24,5 +24,12 @@ namespace JaldaNex
         {
             return DatabaseName + "::" + MessageName;
         }
+
+        /// <summary>
+        /// True where the symbol needs its message (the name the callers use).
+        /// </summary>
+        public bool NeedsNessage { get; set; }
+
+        public SymbolVariableType VariableType { get; set; }
     }
 }

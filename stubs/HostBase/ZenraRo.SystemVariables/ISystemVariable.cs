@@ -19,5 +19,11 @@ namespace ZenraRo.SystemVariables
         /// The member (".x" or "[i]" path) of a struct or array variable, null when there is none.
         /// </summary>
         IElement FindMember(string memberPath, ISystemVariablesManager manager);
+
+        AnlyzLocalType AnlyzLocal { get; }
+
+        bool ReadOnly { get; }
+
+        bool HasSeparateTransmissionsInSimulationStep { get; }
     }
 }

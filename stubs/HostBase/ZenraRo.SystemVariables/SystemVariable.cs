@@ -50,5 +50,11 @@ namespace ZenraRo.SystemVariables
         {
             return null;
         }
+
+        public AnlyzLocalType AnlyzLocal { get; set; }
+
+        public bool ReadOnly { get; set; }
+
+        public bool HasSeparateTransmissionsInSimulationStep { get; set; }
     }
 }

@@ -14,5 +14,7 @@ namespace DevExpress.XtraEditors.Controls
 
         public string ErrorText { get; set; }
         public object Value { get; }
+
+        public ExceptionMode ExceptionMode { get; set; } = ExceptionMode.DisplayError;
     }
 }

@@ -37,5 +37,7 @@ namespace DevExpress.XtraEditors.Repository
             add { SelectedIndexChanged += value; }
             remove { SelectedIndexChanged -= value; }
         }
+
+        public DevExpress.Utils.AppearanceObject AppearanceDisabled { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

@@ -24,6 +24,8 @@ namespace DevExpress.XtraGrid.Localization
         MenuFooterSum,
         FilterSelectAll,
         FilterSelectBlanks,
-        FilterSelectNonBlanks
+        FilterSelectNonBlanks,
+        MenuRowDeleteRow,
+        MenuRowDeleteRows
     }
 }

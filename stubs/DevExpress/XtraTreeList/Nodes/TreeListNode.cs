@@ -258,5 +258,8 @@ namespace DevExpress.XtraTreeList.Nodes
             get { return TreeNode.SelectedImageIndex; }
             set { TreeNode.SelectedImageIndex = value; }
         }
+
+        /// <summary>True where the node is the tree's focused node.</summary>
+        public bool Focused => TreeList != null && TreeList.FocusedNode == this;
     }
 }

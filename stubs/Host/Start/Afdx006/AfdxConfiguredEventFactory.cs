@@ -19,5 +19,10 @@ namespace HostStart.Afdx006
         {
             return null;
         }
+
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            return null;
+        }
     }
 }

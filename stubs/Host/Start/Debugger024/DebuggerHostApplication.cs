@@ -90,5 +90,19 @@ namespace HostStart.Debugger024
 
         public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
 
+        public Vector.SymbolAccess.ISymbolAccess SymbolAccess
+        {
+            get { return null; }
+        }
+
+        public ISymbolTooltipProvider GetSymbolTooltipProvider()
+        {
+            return null;
+        }
+
+        public ISymbolMRUList GetSymbolMRUList()
+        {
+            return null;
+        }
     }
 }

@@ -186,5 +186,24 @@ namespace HostStart.Lin
 
         public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
 
+        public Vector.SymbolAccess.ISymbolAccess SymbolAccess
+        {
+            get { return null; }
+        }
+
+        public ISymbolTooltipProvider GetSymbolTooltipProvider()
+        {
+            return null;
+        }
+
+        public ISymbolMRUList GetSymbolMRUList()
+        {
+            return null;
+        }
+
+        public bool IsCANoePex
+        {
+            get { return false; }
+        }
     }
 }

@@ -28,5 +28,12 @@ namespace HostStart.Lin
         {
             Write((int)messageType, (int)messageId, arguments);
         }
+
+        public void Write(IWriteWindow.EDisplayVerboseLevel verboseLevel, IWriteWindow.ESink sink, IWriteWindow.ESeverity severity, string text, string source)
+        {
+            string line = string.Format("[{0}] {1}", severity, text);
+            Lines.Add(line);
+            Console.WriteLine("Write: {0}", line);
+        }
     }
 }

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using JaldaNex.Panels.Common;
 using Vector.PopupList.Data;
+using SymbolTypes = JaldaNex.Panels.Common.SymbolTypes;
 
 namespace HostStart.Panels019
 {

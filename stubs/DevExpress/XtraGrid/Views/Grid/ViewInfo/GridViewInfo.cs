@@ -71,5 +71,16 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             }
             return System.Math.Min(height + 2, viewRect.Height);
         }
+
+        /// <summary>The shown row of a handle; null where the row is not shown.</summary>
+        public GridRowInfo GetGridRowInfo(int rowHandle)
+        {
+            GridControl grid = mView.GridControl;
+            if (grid == null || !mView.IsValidRowHandle(rowHandle) || rowHandle >= grid.Rows.Count || !grid.Rows[rowHandle].Displayed)
+            {
+                return null;
+            }
+            return new GridRowInfo(rowHandle, grid.GetRowDisplayRectangle(rowHandle, false));
+        }
     }
 }

@@ -1,8 +1,8 @@
-// Stand-in for the maker's common utilities (namespace Vector.CommonUtilities): names of members given as expressions.
+// Stand-in for the maker's Windows Forms MVVM library (namespace Vector.WinFormsMvvm): names of members given as expressions.
 using System;
 using System.Linq.Expressions;
 
-namespace Vector.CommonUtilities
+namespace Vector.WinFormsMvvm
 {
     public static class NameOfHelper
     {

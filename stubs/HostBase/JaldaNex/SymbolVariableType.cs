@@ -1,0 +1,12 @@
+// Stand-in for the host's kinds of variables of a selection record (namespace JaldaNex).
+namespace JaldaNex
+{
+    public enum SymbolVariableType
+    {
+        None = 0,
+        Integer,
+        Float,
+        String,
+        Data
+    }
+}
