@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Vector.PopupList.Data;
+using ISymbolMRUList = Vector.SymbolSelection.Controls.ISymbolMRUList;
 
 namespace JaldaNex.MappingDialog.Helpers
 {

@@ -1,5 +1,5 @@
 // Stand-in for the host's symbol access helper base (namespace JaldaNex.Common.SymbolAccessControl): the bus filter
-// bits, as Vector.SymbolAccess.BusTypes has them.
+// bits, as Vector.PopupList.Data.BusTypes has them.
 namespace JaldaNex.Common.SymbolAccessControl
 {
     public class MappingHelperBase
@@ -9,9 +9,9 @@ namespace JaldaNex.Common.SymbolAccessControl
             CAN = 1,
             LIN = 2,
             FLEXRAY = 4,
-            ETH = 8,
-            AFDX = 16,
-            A429 = 32
+            ETH = 32,
+            AFDX = 128,
+            A429 = 256
         }
     }
 }

@@ -22,6 +22,7 @@ namespace JaldaNex
             NodeOnly,
             PhysComplete,
             NameDisplay_SystemValueName,
+            UseSymbolAlias,
             eBaseName = Short,
             Name = ShortName
         }

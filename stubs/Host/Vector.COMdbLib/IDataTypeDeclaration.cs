@@ -1,7 +1,8 @@
-// Stand-in for the host's database library (namespace Vector.COMdbLib): a data type declaration a value object can stand on.
+// Stand-in for the database library's data type declaration of a service parameter (namespace Vector.COMdbLib).
 namespace Vector.COMdbLib
 {
     public interface IDataTypeDeclaration
     {
+        string Name { get; }
     }
 }

@@ -1,7 +1,8 @@
-// Stand-in for the host's database library (namespace Vector.COMdbLib): a network kind a signal's network is tested for.
+// Stand-in for the database library's Ethernet cluster (namespace Vector.COMdbLib).
 namespace Vector.COMdbLib
 {
     public interface IEthernetCluster
     {
+        string Name { get; }
     }
 }

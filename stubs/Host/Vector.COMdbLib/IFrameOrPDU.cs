@@ -7,8 +7,14 @@ namespace Vector.COMdbLib
         string Name { get; }
 
         /// <summary>
-        /// The nodes sending the frame or PDU.
+        /// The nodes that send the frame or PDU.
         /// </summary>
-        System.Collections.Generic.IList<object> TxNodes { get; }
+        System.Collections.Generic.ICollection<string> TxNodes { get; }
+
+        /// <summary>
+        /// The signals mapped into the frame or PDU (IMappedSignal).
+        /// </summary>
+        System.Collections.Generic.IEnumerable<IMappedSignal> MappedSignals { get; }
+        uint ID { get; }
     }
 }

@@ -30,7 +30,7 @@ namespace Vector.COMdbLib
         string GetHeuristicalUnit();
 
         /// <summary>
-        /// The network the signal belongs to (a CAN, LIN, FlexRay, AFDX or Ethernet network).
+        /// The network (CAN bus, LIN bus, FlexRay or Ethernet cluster, AFDX bus) the signal belongs to.
         /// </summary>
         object DBNetwork { get; }
     }

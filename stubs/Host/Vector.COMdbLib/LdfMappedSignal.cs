@@ -110,6 +110,9 @@ namespace Vector.COMdbLib
 
         IFrameOrPDU IMappedSignal.FrameOrPDU => null;
 
-        object ISignal.DBNetwork => null;
+        /// <summary>
+        /// The LIN bus the signal was read from, once a caller sets it.
+        /// </summary>
+        public object DBNetwork { get; set; }
     }
 }

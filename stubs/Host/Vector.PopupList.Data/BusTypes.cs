@@ -1,20 +1,28 @@
-// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): a filter of symbol lists.
-using System;
-
+// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the buses whose signals a symbol list offers.
 namespace Vector.PopupList.Data
 {
-    /// <summary>
-    /// The buses whose signals a symbol filter lets pass.
-    /// </summary>
-    [Flags]
+    [System.Flags]
     public enum BusTypes
     {
-        eNONE = 0,
-        eBUSTYPE_CAN = 1,
-        eBUSTYPE_LIN = 2,
-        eBUSTYPE_FLEXRAY = 4,
-        eBUSTYPE_ETHERNET = 8,
-        eBUSTYPE_AFDX = 16,
-        eBUSTYPE_A429 = 32,
+        None = 0,
+        Can = 1,
+        Lin = 2,
+        Flexray = 4,
+        MostLight = 8,
+        MostLight150 = 16,
+        Ethernet = 32,
+        CAN = Can,
+        LIN = Lin,
+        FlexRay = Flexray,
+        CanFd = Can,
+        AFDX = 128,
+        A429 = 256,
+        eNONE = None,
+        eBUSTYPE_CAN = Can,
+        eBUSTYPE_LIN = Lin,
+        eBUSTYPE_FLEXRAY = Flexray,
+        eBUSTYPE_ETHERNET = Ethernet,
+        eBUSTYPE_AFDX = AFDX,
+        eBUSTYPE_A429 = A429,
     }
 }

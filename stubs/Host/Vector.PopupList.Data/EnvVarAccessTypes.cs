@@ -1,14 +1,11 @@
-// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the environment variable accesses a
-// popup list offers.
-using System;
-
+// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the environment variable accesses a symbol list offers.
 namespace Vector.PopupList.Data
 {
-    [Flags]
+    [System.Flags]
     public enum EnvVarAccessTypes
     {
-        None = 0,
+        ReadAndWrite = 0,
         Get = 1,
-        Set = 2
+        Set = 2,
     }
 }

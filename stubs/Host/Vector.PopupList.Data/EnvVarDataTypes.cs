@@ -1,23 +1,21 @@
-// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): a filter of symbol lists.
-using System;
-
+// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the environment variable data types a symbol list offers.
 namespace Vector.PopupList.Data
 {
-    /// <summary>
-    /// The environment variable data types a symbol filter lets pass.
-    /// </summary>
-    [Flags]
+    [System.Flags]
     public enum EnvVarDataTypes
     {
-        eNONE = 0,
-        eENVVAR_INT = 1,
-        eENVVAR_UINT = 2,
-        eENVVAR_FLOAT = 4,
-        eENVVAR_STRING = 8,
-        None = eNONE,
-        Integer = eENVVAR_INT,
-        Float = eENVVAR_FLOAT,
-        String = eENVVAR_STRING,
-        Data = 16,
+        None = 0,
+        Int = 1,
+        Float = 2,
+        String = 4,
+        Data = 8,
+        Array_Float_Int_String = Int | Float | String | Data,
+        UInt = 16,
+        eNONE = None,
+        eENVVAR_INT = Int,
+        eENVVAR_UINT = UInt,
+        eENVVAR_FLOAT = Float,
+        eENVVAR_STRING = String,
+        Integer = Int,
     }
 }

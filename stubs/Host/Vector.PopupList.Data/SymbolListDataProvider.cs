@@ -16,63 +16,118 @@ namespace Vector.PopupList.Data
             get { return mItems; }
         }
 
-        private readonly SymbolDataSources mDataSources = new SymbolDataSources();
+        private readonly SymbolListDataSources mDataSources = new SymbolListDataSources();
         private readonly SymbolListOptions mOptions = new SymbolListOptions();
-        private int mUpdateSuspended;
-        private bool mFilled;
+        private int mSuspendCount;
 
-        public SymbolDataSources DataSources
+        /// <summary>
+        /// Raised when the popup list needs the tool tip of an entry.
+        /// </summary>
+        public event System.EventHandler<PopupListItemToolTipTextNeededEventArgs> ItemToolTipTextNeeded;
+
+
+        /// <summary>
+        /// The symbol sources the entries are read from.
+        /// </summary>
+        public SymbolListDataSources DataSources
         {
             get { return mDataSources; }
         }
 
-        public SymbolTypes SelectableSymbolTypes { get; set; }
-
+        /// <summary>
+        /// The filter of the entries.
+        /// </summary>
         public SymbolListOptions Options
         {
             get { return mOptions; }
         }
 
         /// <summary>
-        /// The dialog the popup's "more" entry opens.
+        /// The kinds of symbols offered.
         /// </summary>
-        public object SymbolSelectionDialog { get; private set; }
+        public SymbolTypes SelectableSymbolTypes { get; set; }
+
+        /// <summary>
+        /// The symbol selection dialog the list's button opens.
+        /// </summary>
+        public Vector.SymbolSelection.Controls.SymbolSelectionDialog SymbolSelectionDialog { get; private set; }
+
+        /// <summary>
+        /// True while updates are suspended.
+        /// </summary>
+        public bool IsUpdateSuspended
+        {
+            get { return mSuspendCount > 0; }
+        }
 
         public void SuspendUpdate()
         {
-            mUpdateSuspended++;
+            mSuspendCount++;
         }
 
         public void ResumeUpdate()
         {
-            if (mUpdateSuspended > 0)
+            if (mSuspendCount > 0)
             {
-                mUpdateSuspended--;
+                mSuspendCount--;
             }
-            mFilled = false;
         }
 
-        public void AdviseSymbolSelectionDialog(object dialog)
+        public void AdviseSymbolSelectionDialog(Vector.SymbolSelection.Controls.SymbolSelectionDialog dialog)
         {
             SymbolSelectionDialog = dialog;
         }
 
         /// <summary>
-        /// The recently used symbols come first in the list.
+        /// Puts the symbols at the top of the entries used last.
         /// </summary>
-        public void InsertMRUSymbols(SymbolSelectionItem[] symbols)
+        public void InsertMRUSymbols(JaldaNex.SymbolSelectionItem[] symbols)
         {
-            ((List<PopupListItem>)MRUItems).InsertRange(0, symbols.Select(symbol => (PopupListItem)new SymbolListItem(symbol)));
+            foreach (JaldaNex.SymbolSelectionItem symbol in symbols)
+            {
+                MRUItems.Insert(0, new SymbolListItem(symbol));
+            }
         }
 
+        /// <summary>
+        /// The tool tip of an entry, as the handlers of ItemToolTipTextNeeded give it.
+        /// </summary>
+        public string GetToolTipText(PopupListItem item)
+        {
+            PopupListItemToolTipTextNeededEventArgs args = new PopupListItemToolTipTextNeededEventArgs(item);
+            if (ItemToolTipTextNeeded != null)
+            {
+                ItemToolTipTextNeeded(this, args);
+            }
+            return args.ToolTipText;
+        }
+
+        public void Dispose()
+        {
+            ItemToolTipTextNeeded = null;
+            MRUItems.Clear();
+        }
+
+        private bool mFilled;
+
+        /// <summary>
+        /// The entries for the typed text: the used ones first, then the symbols of the advised symbol accesses
+        /// (namespaces where SelectableSymbolTypes has VNamespace, other symbols where it has other kinds), or the
+        /// Items given.
+        /// </summary>
         public override IList<PopupListItem> GetItems(string text)
         {
-            if (!mFilled && mUpdateSuspended == 0 && mDataSources.Count > 0)
+            SymbolDataSources sources = new SymbolDataSources();
+            foreach (Vector.SymbolAccess.ISymbolAccess source in mDataSources.Sources.OfType<Vector.SymbolAccess.ISymbolAccess>())
+            {
+                sources.AdviseDataSource(source);
+            }
+            if (!mFilled && !IsUpdateSuspended && sources.Count > 0)
             {
                 mItems.Clear();
                 bool namespaces = (SelectableSymbolTypes & SymbolTypes.VNamespace) != 0;
                 bool symbols = (SelectableSymbolTypes & ~SymbolTypes.VNamespace) != 0;
-                foreach (SymbolSelectionItem symbol in mDataSources.ReadSymbols(namespaces))
+                foreach (SymbolSelectionItem symbol in sources.ReadSymbols(namespaces))
                 {
                     if ((symbol.ItemType == SymbolItemType.Namespace) ? namespaces : symbols)
                     {

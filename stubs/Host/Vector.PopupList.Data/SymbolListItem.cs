@@ -13,6 +13,9 @@ namespace Vector.PopupList.Data
 
         public SymbolSelectionItem Symbol { get; private set; }
 
+        /// <summary>
+        /// The symbol of the entry (the name the callers use).
+        /// </summary>
         public SymbolSelectionItem SymbolSelectionItem
         {
             get { return Symbol; }
@@ -21,6 +24,11 @@ namespace Vector.PopupList.Data
         public static SymbolListItem Create(SymbolSelectionItem symbol)
         {
             return new SymbolListItem(symbol);
+        }
+
+        public override PopupListItem Clone()
+        {
+            return new SymbolListItem(Symbol);
         }
     }
 }

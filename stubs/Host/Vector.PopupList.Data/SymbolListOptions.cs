@@ -1,4 +1,4 @@
-// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the filter of a symbol popup list.
+// Stand-in for the maker popup list's symbol filter (namespace Vector.PopupList.Data).
 
 namespace Vector.PopupList.Data
 {
@@ -10,13 +10,13 @@ namespace Vector.PopupList.Data
 
         public SysVarDataTypes VisibleSysVarDataTypes { get; set; }
 
-        public EnvVarAccessTypes VisibleEnvVarAccessTypes { get; set; }
-
-        public SysVarAccessTypes VisibleSysVarAccessTypes { get; set; }
-
         public BusTypes VisibleBusTypes { get; set; }
 
+        public EnvVarAccessTypes VisibleEnvVarAccessTypes { get; set; }
+
         public SysVarAnlyzLocalModes VisibleSysVarAnlyzLocalModes { get; set; }
+
+        public SysVarAccessTypes VisibleSysVarAccessTypes { get; set; }
 
         public bool ShowSymbolsWithoutTxNode { get; set; }
 

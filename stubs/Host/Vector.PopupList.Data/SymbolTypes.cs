@@ -1,17 +1,22 @@
-// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the kinds of symbols a popup list offers.
-using System;
-
+// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the kinds of symbols a symbol list offers.
 namespace Vector.PopupList.Data
 {
-    [Flags]
+    [System.Flags]
     public enum SymbolTypes
     {
-        eNONE = 0,
-        eSIGNAL = 1,
-        eSYS_VAR = 2,
-        eENV_VAR = 4,
-        eSCALING_FACTORS = 8,
-        eVAR_FUNCTION_BUS_SIGNAL_LABEL = 16,
-        VNamespace = 32,
+        None = 0,
+        Signal = 1,
+        EnvironmentVariable = 2,
+        SystemVariable = 4,
+        ScalingFactors = 8,
+        FunctionBusSignalLabel = 16,
+        Namespace = 32,
+        eNONE = None,
+        eSIGNAL = Signal,
+        eENV_VAR = EnvironmentVariable,
+        eSYS_VAR = SystemVariable,
+        eSCALING_FACTORS = ScalingFactors,
+        eVAR_FUNCTION_BUS_SIGNAL_LABEL = FunctionBusSignalLabel,
+        VNamespace = Namespace,
     }
 }

@@ -1,14 +1,11 @@
-// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the system variable accesses a popup
-// list offers.
-using System;
-
+// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the system variable accesses a symbol list offers.
 namespace Vector.PopupList.Data
 {
-    [Flags]
+    [System.Flags]
     public enum SysVarAccessTypes
     {
-        None = 0,
+        ReadAndWrite = 0,
         Get = 1,
-        Set = 2
+        Set = 2,
     }
 }

@@ -1,14 +1,10 @@
-// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): a filter of symbol lists.
-using System;
-
+// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the system variable analysis modes a symbol list offers.
 namespace Vector.PopupList.Data
 {
-    /// <summary>
-    /// The system variable analysis modes a symbol filter lets pass.
-    /// </summary>
-    [Flags]
+    [System.Flags]
     public enum SysVarAnlyzLocalModes
     {
+        Local_Analysis_AllowedSimulationNotRunning = 0,
         eSTATISTIC_NONE = 0,
         eSTATISTIC_R = 1,
         eSTATISTIC_W = 2,

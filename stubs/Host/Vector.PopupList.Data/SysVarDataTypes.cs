@@ -1,29 +1,32 @@
-// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): a filter of symbol lists.
-using System;
-
+// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the system variable data types a symbol list offers.
 namespace Vector.PopupList.Data
 {
-    /// <summary>
-    /// The system variable data types a symbol filter lets pass.
-    /// </summary>
-    [Flags]
+    [System.Flags]
     public enum SysVarDataTypes
     {
-        eNONE = 0,
-        eSV_INT = 1,
-        eSV_UINT = 2,
-        eSV_DOUBLE = 4,
-        eSV_STRING = 8,
-        eSV_TABLE = 16,
-        eSV_INT64 = 32,
-        eSV_UINT64 = 64,
-        None = eNONE,
-        Integer = eSV_INT,
-        Float = eSV_DOUBLE,
-        String = eSV_STRING,
-        Int64 = eSV_INT64,
-        IntArray = eSV_TABLE,
-        FloatArray = eSV_TABLE,
-        Bytes = eSV_TABLE,
+        None = 0,
+        Integer = 1,
+        Float = 2,
+        String = 4,
+        Data = 8,
+        Enum = 16,
+        LongData = 32,
+        DataTypes = 64,
+        All = 127,
+        UInt = 128,
+        Table = 256,
+        ULongData = 512,
+        eNONE = None,
+        eSV_INT = Integer,
+        eSV_UINT = UInt,
+        eSV_DOUBLE = Float,
+        eSV_STRING = String,
+        eSV_TABLE = Table,
+        eSV_INT64 = LongData,
+        eSV_UINT64 = ULongData,
+        Int64 = LongData,
+        IntArray = Table,
+        FloatArray = Table,
+        Bytes = Table,
     }
 }

@@ -31,9 +31,12 @@ namespace Vector.PopupList.Editors
             return Text;
         }
 
+        /// <summary>
+        /// A value with its own text and the list item it stands for.
+        /// </summary>
         public PopupListEditValue(string text, PopupListItem item)
         {
-            Text = text;
+            Text = text ?? string.Empty;
             Item = item;
         }
     }

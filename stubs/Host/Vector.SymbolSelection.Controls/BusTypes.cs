@@ -9,6 +9,7 @@ namespace Vector.SymbolSelection.Controls
         All = 0,
         LIN = 1,
         AFDX = 12,
+        CAN = 2,
         eNONE = 0,
         eBUSTYPE_CAN = 0x100,
         eBUSTYPE_LIN = 0x200,

@@ -16,7 +16,7 @@ namespace Vector.SymbolSelection.Controls
 
         public SymbolSelectionControl()
         {
-            Options = new SymbolSelectionOptions();
+            Options = new SymbolSelectionControlOptions();
             DataSources = new SymbolDataSources();
             DataSources.Changed += (sender, e) => Fill();
             mList.Dock = DockStyle.Fill;
@@ -30,7 +30,7 @@ namespace Vector.SymbolSelection.Controls
 
         public SymbolTypes SelectableSymbolTypes { get; set; }
 
-        public SymbolSelectionOptions Options { get; private set; }
+        public SymbolSelectionControlOptions Options { get; private set; }
 
         public SymbolDataSources DataSources { get; private set; }
 

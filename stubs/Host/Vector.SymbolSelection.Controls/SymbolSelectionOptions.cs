@@ -12,20 +12,18 @@ namespace Vector.SymbolSelection.Controls
 
         public bool Hexadecimal { get; set; }
 
-        public SignalDataTypes VisibleSignalDataTypes { get; set; }
-
-        public EnvVarDataTypes VisibleEnvVarDataTypes { get; set; }
-
-        public SysVarDataTypes VisibleSysVarDataTypes { get; set; }
-
-        public Vector.SymbolSelection.SysVarAccessTypes VisibleSysVarAccessTypes { get; set; }
-
-        public SysVarAnlyzLocalModes VisibleSysVarAnlyzLocalModes { get; set; }
-
         public bool ShowSymbolsWithoutTxNode { get; set; }
 
-        public bool ShowPredefinedSignals { get; set; }
+        public Vector.PopupList.Data.SignalDataTypes VisibleSignalDataTypes { get; set; }
 
-        public bool ShowSubCommunicationObjects { get; set; }
+        public Vector.PopupList.Data.EnvVarDataTypes VisibleEnvVarDataTypes { get; set; }
+
+        public Vector.PopupList.Data.EnvVarAccessTypes VisibleEnvVarAccessTypes { get; set; }
+
+        public Vector.PopupList.Data.SysVarDataTypes VisibleSysVarDataTypes { get; set; }
+
+        public Vector.PopupList.Data.SysVarAccessTypes VisibleSysVarAccessTypes { get; set; }
+
+        public Vector.PopupList.Data.SysVarAnlyzLocalModes VisibleSysVarAnlyzLocalModes { get; set; }
     }
 }

@@ -15,6 +15,8 @@ namespace Vector.SymbolSelection.Controls
         Signal = 32,
         Env = 64,
         Export2Signal = 128,
+        CANFrame = 256,
+        AllECU = 512,
         eSIGNAL = Signal,
         eSYSTEM_VARIABLE = SysVar,
         eENVIRONMENT_VARIABLE = EnvVar,

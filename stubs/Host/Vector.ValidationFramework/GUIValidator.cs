@@ -16,17 +16,27 @@ namespace Vector.ValidationFramework
         public GeneralValidation General { get; private set; }
 
         public GridValidation Grid { get; private set; }
-        private ValidationGroups mGroups;
+
         private TreeListValidation mTreeList;
+
+        /// <summary>
+        /// The validation of tree list cells.
+        /// </summary>
+        public TreeListValidation TreeList
+        {
+            get { return mTreeList ?? (mTreeList = new TreeListValidation(ResultCollector)); }
+        }
+
+        public void Dispose()
+        {
+            ResultCollector.Reset();
+        }
+
+        private ValidationGroups mGroups;
 
         public ValidationGroups Groups
         {
             get { return mGroups ?? (mGroups = new ValidationGroups()); }
-        }
-
-        public TreeListValidation TreeList
-        {
-            get { return mTreeList ?? (mTreeList = new TreeListValidation(ResultCollector)); }
         }
 
         public IValidationGroup CreateValidationGroup(object modelElement, string propertyName)

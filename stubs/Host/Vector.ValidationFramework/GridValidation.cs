@@ -41,9 +41,13 @@ namespace Vector.ValidationFramework
                 }
             }
         }
-        private readonly Dictionary<Tuple<GridColumn, int>, ModelElementCollection> mDrawnElements = new Dictionary<Tuple<GridColumn, int>, ModelElementCollection>();
 
+        /// <summary>
+        /// Whether the active editor shows the error icon of its cell.
+        /// </summary>
         public bool ShowErrorIconInActiveEditor { get; set; }
+
+        private readonly Dictionary<Tuple<GridColumn, int>, ModelElementCollection> mDrawnElements = new Dictionary<Tuple<GridColumn, int>, ModelElementCollection>();
 
         public void DisplayErrorWithoutMapping(GridColumn column, int dataSourceRowIndex, RowCellCustomDrawEventArgs e, ModelElementCollection elements)
         {

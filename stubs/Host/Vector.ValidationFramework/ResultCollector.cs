@@ -8,7 +8,7 @@ using Vector.WinFormsMvvm;
 
 namespace Vector.ValidationFramework
 {
-    public class ResultCollector
+    public class ResultCollector : IModelValidationResultCollector
     {
         private readonly Dictionary<Tuple<ValidationErrorClass, object, string>, string> mErrors = new Dictionary<Tuple<ValidationErrorClass, object, string>, string>();
 
@@ -31,6 +31,32 @@ namespace Vector.ValidationFramework
         internal void Reset()
         {
             mErrors.Clear();
+            mHandleErrors.Clear();
+        }
+
+        private readonly Dictionary<Tuple<uint, object, int>, string> mHandleErrors = new Dictionary<Tuple<uint, object, int>, string>();
+
+        /// <summary>
+        /// Keeps the error text of a model element (object and column handle) for an error class given by number.
+        /// </summary>
+        public void SetErrorText(uint errorClass, object dataObject, int columnHandle, string errorText)
+        {
+            mHandleErrors[Tuple.Create(errorClass, dataObject, columnHandle)] = errorText;
+        }
+
+        /// <summary>
+        /// The first error text kept for the model element, null when there is none.
+        /// </summary>
+        internal string GetErrorText(object dataObject, int columnHandle)
+        {
+            foreach (KeyValuePair<Tuple<uint, object, int>, string> error in mHandleErrors)
+            {
+                if (Equals(error.Key.Item2, dataObject) && error.Key.Item3 == columnHandle)
+                {
+                    return error.Value;
+                }
+            }
+            return null;
         }
 
         public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText, ValidationResultDepth resultDepth)
@@ -55,17 +81,12 @@ namespace Vector.ValidationFramework
 
         public void SetErrorText(uint errorClass, object dataObject, int columnHandle, string errorText, ValidationResultDepth resultDepth)
         {
-            SetErrorText(errorClass, dataObject, columnHandle.ToString(), errorText, resultDepth);
-        }
-
-        public void SetErrorText(uint errorClass, object dataObject, int columnHandle, string errorText)
-        {
-            SetErrorText(errorClass, dataObject, columnHandle.ToString(), errorText);
+            SetErrorText(errorClass, dataObject, columnHandle, errorText);
         }
 
         public bool HasErrors(params uint[] errorClasses)
         {
-            return mErrors.Keys.Any(key => errorClasses.Contains((uint)key.Item1));
+            return mErrors.Keys.Any(key => errorClasses.Contains((uint)key.Item1)) || mHandleErrors.Keys.Any(key => errorClasses.Contains(key.Item1));
         }
 
         /// <summary>
@@ -97,6 +118,10 @@ namespace Vector.ValidationFramework
             {
                 mErrors.Remove(key);
             }
+            foreach (var key in mHandleErrors.Keys.Where(key => key.Item1 == errorClass).ToList())
+            {
+                mHandleErrors.Remove(key);
+            }
         }
 
         public void ResetAllErrorsOfGroup(IValidationGroup validationGroup)
@@ -120,6 +145,10 @@ namespace Vector.ValidationFramework
             foreach (var key in mErrors.Keys.Where(key => key.Item1 != ValidationErrorClass.FormatError).ToList())
             {
                 mErrors.Remove(key);
+            }
+            foreach (var key in mHandleErrors.Keys.Where(key => key.Item1 != (uint)ValidationErrorClass.FormatError).ToList())
+            {
+                mHandleErrors.Remove(key);
             }
         }
     }

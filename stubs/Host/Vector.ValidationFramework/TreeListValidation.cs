@@ -1,5 +1,6 @@
-// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): marks a tree cell whose model
-// properties have an error.
+// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): marks a tree list cell whose
+// model element (object and column handle) has an error.
+using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
@@ -15,11 +16,49 @@ namespace Vector.ValidationFramework
             mResultCollector = resultCollector;
         }
 
+        /// <summary>
+        /// The error text of the cell painted last, null when it has none.
+        /// </summary>
+        public string LastErrorText { get; private set; }
+
+        public void ResetMapping()
+        {
+            LastErrorText = null;
+        }
+
+        /// <summary>
+        /// Paints the cell as an error when one of the model elements has an error.
+        /// </summary>
+        public void DisplayErrorWithoutMapping(TreeListColumn column, int focusedRowIndex, CustomDrawNodeCellEventArgs e, List<KeyValuePair<object, int>> modelElements)
+        {
+            LastErrorText = null;
+            foreach (KeyValuePair<object, int> element in modelElements)
+            {
+                string errorText = mResultCollector.GetErrorText(element.Key, element.Value);
+                if (errorText != null)
+                {
+                    LastErrorText = errorText;
+                    e.Appearance.BackColor = Color.MistyRose;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Paints the cell as an error when a property of the model elements has an error.
+        /// </summary>
         public void DisplayErrorWithoutMapping(TreeListColumn column, int dataSourceRowIndex, CustomDrawNodeCellEventArgs e, ModelElementCollection elements)
         {
-            if (mResultCollector.HasErrors(elements))
+            LastErrorText = null;
+            foreach (System.Tuple<object, string> element in elements.Elements)
             {
-                e.Appearance.BackColor = Color.MistyRose;
+                string errorText = mResultCollector.GetErrorText(element.Item1, element.Item2);
+                if (errorText != null)
+                {
+                    LastErrorText = errorText;
+                    e.Appearance.BackColor = Color.MistyRose;
+                    return;
+                }
             }
         }
     }

@@ -24,7 +24,7 @@ namespace ZenraRo
         bool IsCANoeRun { get; }
 
         /// <summary>
-        /// True for the licence variant that locks editing (the name the callers use).
+        /// True for the edition with the extended test features.
         /// </summary>
         bool IsCANoePex { get; }
     }

@@ -30,6 +30,13 @@ namespace JaldaNex
         btyEthernet = Ethernet,
         bsMostLight = BusType_MOST,
         bsMostLight150 = 14,
+        BUS_CAN = CAN,
+
+        bsCAN = CAN,
+        bsFlexRay = FlexRay,
+        bsLIN = LIN,
+        bsEthernet = Ethernet,
+        Bus_AFDXLine = 16,
         AFDX = BusType_AFDX,
         ETHERNET = Ethernet,
         BUSTYPE_UNKNOWN = Unknown,

@@ -20,9 +20,11 @@ namespace ZenraRo.SystemVariables
         /// </summary>
         IElement FindMember(string memberPath, ISystemVariablesManager manager);
 
-        AnlyzLocalType AnlyzLocal { get; }
-
+        /// <summary>
+        /// True when the variable may not be written by the user.
+        /// </summary>
         bool ReadOnly { get; }
+        AnlyzLocalType AnlyzLocal { get; }
 
         bool HasSeparateTransmissionsInSimulationStep { get; }
     }

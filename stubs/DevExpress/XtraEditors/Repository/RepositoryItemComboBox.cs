@@ -38,6 +38,7 @@ namespace DevExpress.XtraEditors.Repository
             remove { SelectedIndexChanged -= value; }
         }
 
+        public int DropDownRows { get; set; } = 7;
         public DevExpress.Utils.AppearanceObject AppearanceDisabled { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

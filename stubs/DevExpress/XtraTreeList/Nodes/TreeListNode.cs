@@ -259,7 +259,17 @@ namespace DevExpress.XtraTreeList.Nodes
             set { TreeNode.SelectedImageIndex = value; }
         }
 
-        /// <summary>True where the node is the tree's focused node.</summary>
-        public bool Focused => TreeList != null && TreeList.FocusedNode == this;
-    }
+        /// <summary>The next node of the same parent, null for the last.</summary>
+        public TreeListNode NextNode => TreeNode.NextNode?.Tag as TreeListNode;
+
+        /// <summary>The previous node of the same parent, null for the first.</summary>
+        public TreeListNode PrevNode => TreeNode.PrevNode?.Tag as TreeListNode;
+
+        public bool Focused => TreeList.FocusedNode == this;
+
+        public string GetDisplayText(string fieldName)
+        {
+            TreeListColumn column = TreeList.Columns.ColumnByFieldName(fieldName);
+            return column == null ? string.Empty : GetDisplayText(column);
+        }    }
 }

@@ -26,6 +26,7 @@ using JaldaNex.StartValues.Presenter;
 using JaldaNex.StartValues.Helpers;
 using Vector.SymbolSelection.Controls;
 using JaldaNex.StartValues.Properties;
+using SymbolTypes = Vector.SymbolSelection.Controls.SymbolTypes;
 
 
 namespace JaldaNex.StartValues.GUI

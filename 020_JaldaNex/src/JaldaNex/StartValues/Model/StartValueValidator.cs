@@ -12,6 +12,10 @@ using Vector.ValidationFramework;
 using JaldaNex.ValueObjects;
 using JaldaNex.StartValues.Helpers;
 using SVDataType = JaldaNex.ValueObjects.SVDataType;
+using SysVarDataTypes = Vector.PopupList.Data.SysVarDataTypes;
+using EnvVarDataTypes = Vector.PopupList.Data.EnvVarDataTypes;
+using SignalDataTypes = Vector.PopupList.Data.SignalDataTypes;
+using SignalBusFilterTypes = Vector.PopupList.Data.BusTypes;
 
 namespace JaldaNex.StartValues.Model
 {
