@@ -10,6 +10,7 @@ namespace Vector.SymbolSelection.Controls
         LIN = 1,
         AFDX = 12,
         CAN = 2,
+        FlexRay = 7,
         eNONE = 0,
         eBUSTYPE_CAN = 0x100,
         eBUSTYPE_LIN = 0x200,
