@@ -60,11 +60,19 @@ namespace JaldaNex.MappingDialog.ViewModel.Helpers
       }
     }
 
+    /// <summary>
+    /// Shows the formula assistant; OK stores its factor and offset in the relation.
+    /// </summary>
     public DialogResult ShowFormulaDialog(IMappingRelationModel selectedMappingRelation)
     {
       using (FormulaDialog dialog = new FormulaDialog(selectedMappingRelation))
       {
-        return dialog.ShowDialog(Owner);
+        DialogResult result = dialog.ShowDialog(Owner);
+        if (result == DialogResult.OK)
+        {
+          dialog.StoreValues();
+        }
+        return result;
       }
     }
 

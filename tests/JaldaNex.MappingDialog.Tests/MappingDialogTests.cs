@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using JaldaNex.MappingDialog.GUI;
+using JaldaNex.MappingDialog.Helpers;
+using JaldaNex.MappingDialog.Interfaces;
+using Vector.ValidationFramework;
+using JaldaNex.MappingDialog.ViewModel;
+using JaldaNex.MappingDialog.Views;
+using Xunit;
+
+namespace JaldaNex.MappingDialog.Tests
+{
+    public class MappingDialogTests
+    {
+        private static MappingRelationsView RelationsView(DialogFixture fixture)
+        {
+            return DialogFixture.Get<MappingRelationsView>(DialogFixture.Get<MappingControl>(fixture.Dialog, "mMappingControl"), "mMappingRelationsView");
+        }
+
+        /// <summary>
+        /// Adds a relation by row and fills its source and destination by the picker's symbols.
+        /// </summary>
+        private static MappingRelationViewModel AddRelation(DialogFixture fixture, string source, string destination)
+        {
+            LogicalGroupViewModel group = fixture.FocusLogicalGroup();
+            MappingRelationsView view = RelationsView(fixture);
+            GridColumn sourceColumn = DialogFixture.Get<GridColumn>(view, "mColSourceName");
+            GridColumn destColumn = DialogFixture.Get<GridColumn>(view, "mColDestName");
+            fixture.Mappings.InsertNewRelationCommand.Execute(Tuple.Create(group, (MappingRelationViewModel)null));
+            MappingRelationViewModel relation = group.MappingRelationsViewModelList.Last();
+            fixture.Mappings.AssignSymbolCommand.Execute(new object[] { new List<SymbolSelectionItem> { fixture.Variable(source) }, relation, sourceColumn });
+            fixture.Mappings.AssignSymbolCommand.Execute(new object[] { new List<SymbolSelectionItem> { fixture.Variable(destination) }, relation, destColumn });
+            return relation;
+        }
+
+        [Fact]
+        public void RelationsAreAddedFilledAndDeleted()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                MappingRelationViewModel relation = AddRelation(fixture, "Speed", "SpeedDisplay");
+                LogicalGroupViewModel group = fixture.FocusLogicalGroup();
+
+                Assert.EndsWith("Speed", relation.Model.SourceSsi.FullName);
+                Assert.EndsWith("SpeedDisplay", relation.Model.DestSsi.FullName);
+                Assert.True(fixture.Dialog.IsModified);
+
+                fixture.Mappings.DeleteMappingRelationsCommand.Execute(Tuple.Create(group, (IList<MappingRelationViewModel>)new List<MappingRelationViewModel> { relation }));
+                Assert.Empty(group.MappingRelationsViewModelList);
+            }
+        }
+
+        [Fact]
+        public void RelationsAreCopiedPastedAndDeactivated()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                MappingRelationViewModel relation = AddRelation(fixture, "Gear", "GearDisplay");
+                LogicalGroupViewModel group = fixture.FocusLogicalGroup();
+                List<MappingRelationViewModel> selection = new List<MappingRelationViewModel> { relation };
+
+                fixture.Mappings.CopyMappingRelationCommand.Execute(selection);
+                fixture.Mappings.PasteCommand.Execute(Tuple.Create(group, (MappingRelationViewModel)null, (GridColumn)null));
+                Assert.Equal(2, group.MappingRelationsViewModelList.Count);
+
+                fixture.Mappings.DeactivateCommand.Execute(selection);
+                Assert.False(relation.Model.Active);
+                fixture.Mappings.ActivateCommand.Execute(selection);
+                Assert.True(relation.Model.Active);
+            }
+        }
+
+        [Fact]
+        public void FormulaAssistantStoresFactorAndOffsetOfTwoSamplingPoints()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                MappingRelationViewModel relation = AddRelation(fixture, "Speed", "SpeedDisplay");
+                using (FormulaDialog dialog = new FormulaDialog(relation.Model))
+                {
+                    dialog.Show();
+                    Application.DoEvents();
+                    Find<TextBox>(dialog, "mTextBoxPoint1Source").Text = "0";
+                    Find<TextBox>(dialog, "mTextBoxPoint1Destination").Text = "10";
+                    Find<TextBox>(dialog, "mTextBoxPoint2Source").Text = "1";
+                    Find<TextBox>(dialog, "mTextBoxPoint2Destination").Text = "12";
+                    dialog.StoreValues();
+                }
+                Assert.Equal(2, relation.Model.Factor, 6);
+                Assert.Equal(10, relation.Model.Offset, 6);
+            }
+        }
+
+        [Fact]
+        public void GroupsAreAddedAndRemoved()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                int before = fixture.Groups.TreeListViewModelList.Count;
+                LogicalGroupViewModel group = fixture.FocusLogicalGroup();
+                Assert.True(fixture.Groups.TreeListViewModelList.Count > before);
+
+                fixture.Groups.AddNewLogicalGroupToRtGroupCommand.Execute(fixture.Groups.TreeListViewModelList.OfType<RtGroupViewModel>().First());
+                int logicalGroups = fixture.Groups.TreeListViewModelList.OfType<LogicalGroupViewModel>().Count();
+                fixture.Groups.RemoveGroupCommand.Execute(group);
+                Assert.Equal(logicalGroups - 1, fixture.Groups.TreeListViewModelList.OfType<LogicalGroupViewModel>().Count());
+            }
+        }
+
+        [Fact]
+        public void SearchFocusesTheRowOfTheText()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                AddRelation(fixture, "Speed", "SpeedDisplay");
+                AddRelation(fixture, "Gear", "GearDisplay");
+                Application.DoEvents();
+                MappingRelationsView view = RelationsView(fixture);
+                GridView grid = DialogFixture.Get<GridView>(view, "mGridView");
+                GridViewSearchHelper helper = DialogFixture.Get<GridViewSearchHelper>(view, "mSearchHelper");
+                helper.SearchText = "GearDisplay";
+
+                fixture.Search.SearchCommand.Execute(Tuple.Create(helper, true, "GearDisplay"));
+
+                MappingRelationViewModel focused = (MappingRelationViewModel)grid.GetRow(grid.FocusedRowHandle);
+                Assert.EndsWith("GearDisplay", focused.Model.DestSsi.FullName);
+            }
+        }
+
+        [Fact]
+        public void ValidationFindsARelationMappingASymbolOnItself()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                AddRelation(fixture, "Speed", "Speed");
+                IValidationService service = DialogFixture.Get<IValidationService>(fixture.Dialog, "mValidationService");
+
+                service.Validate(ValidationDisplayDepth.Full, true);
+
+                Assert.False(service.IsValid);
+            }
+        }
+
+        [Fact]
+        public void MappingsAreExportedAndImportedThroughTheHostCalls()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "Mapping015Test.vmap");
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                AddRelation(fixture, "Gear", "GearDisplay");
+                string error = string.Empty;
+                Assert.True(fixture.Dialog.SaveMappingFile(file, ref error), error);
+            }
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                string error = string.Empty;
+                Assert.True(fixture.Dialog.LoadMappingFile(file, ref error), error);
+                var relations = fixture.Dialog.GetMappingGroups().SelectMany(g => g.LogicalGroupModelList).SelectMany(l => l.MappingRelationModelList).ToList();
+                Assert.Single(relations);
+                Assert.EndsWith("GearDisplay", relations[0].DestSsi.FullName);
+            }
+        }
+
+        [Fact]
+        public void ContextMenuOffersTheRelationCommands()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                fixture.FocusLogicalGroup();
+                MappingRelationsViewContextMenu menu = DialogFixture.Get<MappingRelationsViewContextMenu>(RelationsView(fixture), "mContextMenu");
+                menu.Build();
+                Assert.Contains(menu.Menu.Items.OfType<ToolStripMenuItem>(), item => item.Text == "AddMappingRelation" && item.Enabled);
+            }
+        }
+
+        [Fact]
+        public void HelpShowsTheMappingTopic()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                MappingHelper.GetInstance().ShowHelp(MappingHelper.HelpContext.Main);
+                Assert.Contains(211u, fixture.App.HelpIds);
+            }
+        }
+
+        [Fact]
+        public void TheLicenceVariantLocksEditing()
+        {
+            using (DialogFixture fixture = new DialogFixture(clearPex: false))
+            {
+                Assert.False(fixture.Groups.AddNewRtGroupCommand.CanExecute(null));
+                string error = string.Empty;
+                Assert.False(fixture.Dialog.LoadMappingFile(Path.GetTempFileName(), ref error));
+            }
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+    }
+}
