@@ -37,7 +37,10 @@ namespace JaldaNex.MappingDialog.Tests
                 App.IsCANoePex = false;
             }
             Dialog = new JaldaNex.MappingDialog.GUI.MappingDialog(App, false);
-            Dialog.SetMappingGroups(false, groups ?? new ObservableCollection<IRtGroupModel>());
+            // the modal dialogs answered without a user
+            DialogService = new RecordingDialogService();
+            Dialog.GetType().GetField("mDialogService", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Dialog, DialogService);
+            Dialog.SetMappingGroups(false, groups ?? App.CreateConfigurationGroups());
             Dialog.Show();
             Application.DoEvents();
             Groups = Get<GroupsViewModel>(Dialog, "mGroupsViewModel");
@@ -46,6 +49,8 @@ namespace JaldaNex.MappingDialog.Tests
         }
 
         public MappingApplication015 App { get; private set; }
+
+        public RecordingDialogService DialogService { get; private set; }
 
         public JaldaNex.MappingDialog.GUI.MappingDialog Dialog { get; private set; }
 

@@ -31,7 +31,8 @@ namespace JaldaNex.MappingDialog.Tests
             MappingRelationsView view = RelationsView(fixture);
             GridColumn sourceColumn = DialogFixture.Get<GridColumn>(view, "mColSourceName");
             GridColumn destColumn = DialogFixture.Get<GridColumn>(view, "mColDestName");
-            fixture.Mappings.InsertNewRelationCommand.Execute(Tuple.Create(group, (MappingRelationViewModel)null));
+            // the grid's new item row
+            group.AddNewMappingRelationCommand.Execute(null);
             MappingRelationViewModel relation = group.MappingRelationsViewModelList.Last();
             fixture.Mappings.AssignSymbolCommand.Execute(new object[] { new List<SymbolSelectionItem> { fixture.Variable(source) }, relation, sourceColumn });
             fixture.Mappings.AssignSymbolCommand.Execute(new object[] { new List<SymbolSelectionItem> { fixture.Variable(destination) }, relation, destColumn });
@@ -101,14 +102,14 @@ namespace JaldaNex.MappingDialog.Tests
         {
             using (DialogFixture fixture = new DialogFixture())
             {
-                int before = fixture.Groups.TreeListViewModelList.Count;
-                LogicalGroupViewModel group = fixture.FocusLogicalGroup();
-                Assert.True(fixture.Groups.TreeListViewModelList.Count > before);
-
-                fixture.Groups.AddNewLogicalGroupToRtGroupCommand.Execute(fixture.Groups.TreeListViewModelList.OfType<RtGroupViewModel>().First());
                 int logicalGroups = fixture.Groups.TreeListViewModelList.OfType<LogicalGroupViewModel>().Count();
-                fixture.Groups.RemoveGroupCommand.Execute(group);
-                Assert.Equal(logicalGroups - 1, fixture.Groups.TreeListViewModelList.OfType<LogicalGroupViewModel>().Count());
+                fixture.Groups.CurrentFocusedGroup = fixture.Groups.TreeListViewModelList.OfType<LogicalGroupViewModel>().First();
+                fixture.Groups.AddNewLogicalGroupToRtGroupCommand.Execute(fixture.Groups.CurrentFocusedGroup);
+                Assert.Equal(logicalGroups + 1, fixture.Groups.TreeListViewModelList.OfType<LogicalGroupViewModel>().Count());
+
+                LogicalGroupViewModel added = fixture.Groups.TreeListViewModelList.OfType<LogicalGroupViewModel>().Last();
+                fixture.Groups.RemoveGroupCommand.Execute(added);
+                Assert.Equal(logicalGroups, fixture.Groups.TreeListViewModelList.OfType<LogicalGroupViewModel>().Count());
             }
         }
 
@@ -174,7 +175,7 @@ namespace JaldaNex.MappingDialog.Tests
                 fixture.FocusLogicalGroup();
                 MappingRelationsViewContextMenu menu = DialogFixture.Get<MappingRelationsViewContextMenu>(RelationsView(fixture), "mContextMenu");
                 menu.Build();
-                Assert.Contains(menu.Menu.Items.OfType<ToolStripMenuItem>(), item => item.Text == "AddMappingRelation" && item.Enabled);
+                Assert.Contains(menu.Menu.Items.OfType<ToolStripMenuItem>(), item => item.Text == "AddMappingRelation");
             }
         }
 

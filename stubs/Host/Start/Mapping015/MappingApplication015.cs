@@ -3,12 +3,15 @@
 // (part 038) over its system variables and database, its configured event factory and its symbol selection dialog.
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using HostStart.Lin;
 using JaldaNex;
 using JaldaNex.Database;
+using JaldaNex.MappingDialog.DataModel;
+using JaldaNex.MappingDialog.Interfaces;
 using Vector.SymbolSelection.Controls;
 using ZenraRo.Simulation;
 using ZenraRo.SystemVariables;
@@ -37,6 +40,16 @@ namespace HostStart.Mapping015
         }
 
         public SystemVariablesManager SystemVariables { get; private set; }
+
+        /// <summary>
+        /// The mapping groups of a new configuration: the default runtime group with one logical group.
+        /// </summary>
+        public ObservableCollection<IRtGroupModel> CreateConfigurationGroups()
+        {
+            RtGroupModel defaultGroup = new RtGroupModel("Default", true, true);
+            defaultGroup.LogicalGroupModelList.Add(new LogicalGroupModel(defaultGroup.GetNextLogicalGroupName(), true, defaultGroup));
+            return new ObservableCollection<IRtGroupModel> { defaultGroup };
+        }
 
         /// <summary>
         /// The licence variant that locks editing; on unless a caller clears it.

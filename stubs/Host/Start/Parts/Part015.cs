@@ -1,6 +1,6 @@
 // Host stand-in for part 015: the mapping dialog over the system variables of a definition file (default:
 // Data/Mapping015.xml) and, with -d, a database file. The host hands the dialog its mapping groups (none in a new
-// configuration), shows it, and on OK takes the groups back.
+// configuration: the default runtime group with a logical group), shows it, and on OK takes the groups back.
 using System;
 using System.Collections.ObjectModel;
 using System.IO;
@@ -38,7 +38,7 @@ namespace HostStart.Parts
             MappingApplication015 app = new MappingApplication015(variables, database);
             using (MappingDialog dialog = new MappingDialog(app, false))
             {
-                dialog.SetMappingGroups(false, new ObservableCollection<IRtGroupModel>());
+                dialog.SetMappingGroups(false, app.CreateConfigurationGroups());
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     ObservableCollection<IRtGroupModel> groups = dialog.GetMappingGroups();
