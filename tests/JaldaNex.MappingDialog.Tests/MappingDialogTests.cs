@@ -69,6 +69,8 @@ namespace JaldaNex.MappingDialog.Tests
                 fixture.Mappings.PasteCommand.Execute(Tuple.Create(group, (MappingRelationViewModel)null, (GridColumn)null));
                 Assert.Equal(2, group.MappingRelationsViewModelList.Count);
 
+                // the grid hands each command its own selection list (the paste empties the copied one)
+                selection = new List<MappingRelationViewModel> { relation };
                 fixture.Mappings.DeactivateCommand.Execute(selection);
                 Assert.False(relation.Model.Active);
                 fixture.Mappings.ActivateCommand.Execute(selection);
