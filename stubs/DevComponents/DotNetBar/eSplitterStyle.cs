@@ -1,11 +1,9 @@
-// Stand-in for DevComponents.DotNetBar.eSplitterStyle (third-party DevComponents): the look of an expandable splitter.
+// Stand-in for DevComponents.DotNetBar.eSplitterStyle (third-party DotNetBar): the look of an expandable splitter.
 namespace DevComponents.DotNetBar
 {
     public enum eSplitterStyle
     {
         Default,
-        Mozilla,
-        Office2003,
         Office2007
     }
 }

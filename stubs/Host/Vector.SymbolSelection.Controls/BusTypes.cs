@@ -11,6 +11,7 @@ namespace Vector.SymbolSelection.Controls
         AFDX = 12,
         CAN = 2,
         FlexRay = 7,
+        J1587 = 16,
         eNONE = 0,
         eBUSTYPE_CAN = 0x100,
         eBUSTYPE_LIN = 0x200,

@@ -20,6 +20,7 @@ namespace Vector.SymbolSelection.Controls
         DatabaseMessages = Messages,
         DatabaseNodes = Node,
         DatabasePdus = 1024,
+        Nodes = Node,
         eSIGNAL = Signal,
         eSYSTEM_VARIABLE = SysVar,
         eENVIRONMENT_VARIABLE = EnvVar,

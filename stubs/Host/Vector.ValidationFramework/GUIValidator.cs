@@ -18,6 +18,12 @@ namespace Vector.ValidationFramework
         public GridValidation Grid { get; private set; }
 
         private TreeListValidation mTreeList;
+        private PropertyGridValidation mPropertyGrid;
+
+        public PropertyGridValidation PropertyGrid
+        {
+            get { return mPropertyGrid ?? (mPropertyGrid = new PropertyGridValidation(ResultCollector, General)); }
+        }
 
         /// <summary>
         /// The validation of tree list cells.
@@ -32,16 +38,39 @@ namespace Vector.ValidationFramework
             ResultCollector.Reset();
         }
 
-        private ValidationGroups mGroups;
+        private ControlValidation mControl;
+        private GroupValidation mGroups;
 
-        public ValidationGroups Groups
+        public ControlValidation Control
         {
-            get { return mGroups ?? (mGroups = new ValidationGroups()); }
+            get
+            {
+                if (mControl == null)
+                {
+                    mControl = new ControlValidation(ResultCollector);
+                }
+                return mControl;
+            }
         }
 
+        public GroupValidation Groups
+        {
+            get
+            {
+                if (mGroups == null)
+                {
+                    mGroups = new GroupValidation();
+                }
+                return mGroups;
+            }
+        }
+
+        /// <summary>
+        /// Registers a validated property of a model object.
+        /// </summary>
         public IValidationGroup CreateValidationGroup(object modelElement, string propertyName)
         {
-            return Groups.Add(modelElement, propertyName);
+            return new ValidationGroup(modelElement, propertyName);
         }
     }
 }

@@ -47,8 +47,16 @@ namespace Vector.ValidationFramework
         /// </summary>
         public bool ShowErrorIconInActiveEditor { get; set; }
 
+        public void ResetMapping()
+        {
+            mMappings.Clear();
+        }
+
         private readonly Dictionary<Tuple<GridColumn, int>, ModelElementCollection> mDrawnElements = new Dictionary<Tuple<GridColumn, int>, ModelElementCollection>();
 
+        /// <summary>
+        /// Paints the cell as an error when a property of the model elements has an error.
+        /// </summary>
         public void DisplayErrorWithoutMapping(GridColumn column, int dataSourceRowIndex, RowCellCustomDrawEventArgs e, ModelElementCollection elements)
         {
             mDrawnElements[Tuple.Create(column, dataSourceRowIndex)] = elements;
@@ -58,6 +66,9 @@ namespace Vector.ValidationFramework
             }
         }
 
+        /// <summary>
+        /// True where the elements the cell showed last have an error.
+        /// </summary>
         public bool HasErrors(GridColumn column, int dataSourceRowIndex)
         {
             ModelElementCollection elements;

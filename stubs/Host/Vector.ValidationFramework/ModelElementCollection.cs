@@ -1,5 +1,5 @@
-// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): the model properties a cell
-// shows, whose errors mark the cell.
+// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): the model objects and properties a
+// cell of a screen shows.
 using System;
 using System.Collections.Generic;
 
@@ -9,12 +9,12 @@ namespace Vector.ValidationFramework
     {
         private readonly List<Tuple<object, string>> mElements = new List<Tuple<object, string>>();
 
-        public void AddModelElement(object modelElement, string propertyName)
+        public void AddModelElement(object dataObject, string propertyName)
         {
-            mElements.Add(Tuple.Create(modelElement, propertyName));
+            mElements.Add(Tuple.Create(dataObject, propertyName));
         }
 
-        public IList<Tuple<object, string>> Elements
+        public IEnumerable<Tuple<object, string>> Elements
         {
             get { return mElements; }
         }

@@ -32,6 +32,7 @@ namespace Vector.ValidationFramework
         {
             mErrors.Clear();
             mHandleErrors.Clear();
+            mControlErrors.Clear();
         }
 
         private readonly Dictionary<Tuple<uint, object, int>, string> mHandleErrors = new Dictionary<Tuple<uint, object, int>, string>();
@@ -42,6 +43,7 @@ namespace Vector.ValidationFramework
         public void SetErrorText(uint errorClass, object dataObject, int columnHandle, string errorText)
         {
             mHandleErrors[Tuple.Create(errorClass, dataObject, columnHandle)] = errorText;
+            mErrors[Tuple.Create((ValidationErrorClass)errorClass, dataObject, columnHandle.ToString())] = errorText;
         }
 
         /// <summary>
@@ -59,24 +61,75 @@ namespace Vector.ValidationFramework
             return null;
         }
 
-        public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText, ValidationResultDepth resultDepth)
-        {
-            SetErrorText(errorClass, dataObject, NameOfHelper.GetNameOf(property), errorText, resultDepth);
-        }
+        private readonly Dictionary<System.Windows.Forms.Control, string> mControlErrors = new Dictionary<System.Windows.Forms.Control, string>();
 
-        public void SetErrorText(uint errorClass, object dataObject, string propertyName, string errorText, ValidationResultDepth resultDepth)
+        /// <summary>
+        /// The input controls whose text did not parse, with the error text.
+        /// </summary>
+        internal Dictionary<System.Windows.Forms.Control, string> ControlErrors
         {
-            mErrors[Tuple.Create((ValidationErrorClass)errorClass, dataObject, propertyName)] = errorText;
+            get { return mControlErrors; }
         }
 
         public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText)
         {
-            SetErrorText(errorClass, dataObject, NameOfHelper.GetNameOf(property), errorText);
+            SetErrorText((ValidationErrorClass)errorClass, dataObject, property, errorText);
         }
+
+        // Results of the error classes a caller numbers itself (format error, model info, warning, error, ...).
+        private readonly Dictionary<Tuple<uint, object, string>, string> mNumberedErrors = new Dictionary<Tuple<uint, object, string>, string>();
 
         public void SetErrorText(uint errorClass, object dataObject, string propertyName, string errorText)
         {
-            mErrors[Tuple.Create((ValidationErrorClass)errorClass, dataObject, propertyName)] = errorText;
+            mNumberedErrors[Tuple.Create(errorClass, dataObject, propertyName)] = errorText;
+        }
+
+        public string GetErrorText(uint errorClass, object dataObject, string propertyName)
+        {
+            string errorText;
+            return mNumberedErrors.TryGetValue(Tuple.Create(errorClass, dataObject, propertyName), out errorText) ? errorText : null;
+        }
+
+        /// <summary>The first error text of any numbered class for the object's property, with its class.</summary>
+        public string GetAnyErrorText(object dataObject, string propertyName, out uint errorClass)
+        {
+            foreach (KeyValuePair<Tuple<uint, object, string>, string> error in mNumberedErrors.OrderByDescending(e => e.Key.Item1))
+            {
+                if (Equals(error.Key.Item2, dataObject) && error.Key.Item3 == propertyName)
+                {
+                    errorClass = error.Key.Item1;
+                    return error.Value;
+                }
+            }
+            errorClass = 0;
+            return null;
+        }
+
+        public void ResetAllErrorsOfClass(uint errorClass)
+        {
+            foreach (Tuple<uint, object, string> key in mNumberedErrors.Keys.Where(k => k.Item1 == errorClass).ToList())
+            {
+                mNumberedErrors.Remove(key);
+            }
+        }
+
+        /// <summary>Removes the model results: every numbered class but the format errors (class 0).</summary>
+        public void ResetAllModelErrors()
+        {
+            foreach (Tuple<uint, object, string> key in mNumberedErrors.Keys.Where(k => k.Item1 != 0).ToList())
+            {
+                mNumberedErrors.Remove(key);
+            }
+        }
+
+        public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText, ValidationResultDepth resultDepth)
+        {
+            SetErrorText(errorClass, dataObject, NameOfHelper.GetNameOf(property), errorText);
+        }
+
+        public void SetErrorText(uint errorClass, object dataObject, string propertyName, string errorText, ValidationResultDepth resultDepth)
+        {
+            SetErrorText(errorClass, dataObject, propertyName, errorText);
         }
 
         public void SetErrorText(uint errorClass, object dataObject, int columnHandle, string errorText, ValidationResultDepth resultDepth)
@@ -86,70 +139,29 @@ namespace Vector.ValidationFramework
 
         public bool HasErrors(params uint[] errorClasses)
         {
-            return mErrors.Keys.Any(key => errorClasses.Contains((uint)key.Item1)) || mHandleErrors.Keys.Any(key => errorClasses.Contains(key.Item1));
+            return mNumberedErrors.Keys.Any(key => errorClasses.Contains(key.Item1)) || mHandleErrors.Keys.Any(key => errorClasses.Contains(key.Item1));
         }
 
         /// <summary>
-        /// The first error text of any class for the object's property, or null.
-        /// </summary>
-        public string GetErrorText(object dataObject, string propertyName)
-        {
-            return mErrors.Where(pair => Equals(pair.Key.Item2, dataObject) && pair.Key.Item3 == propertyName).Select(pair => pair.Value).FirstOrDefault();
-        }
-
-        /// <summary>
-        /// True where a property of the elements has an error of any class.
+        /// True where a property of the elements has an error of a numbered class.
         /// </summary>
         internal bool HasErrors(ModelElementCollection elements)
         {
-            foreach (Tuple<object, string> element in elements.Elements)
-            {
-                if (GetErrorText(element.Item1, element.Item2) != null)
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        public void ResetAllErrorsOfClass(uint errorClass)
-        {
-            foreach (var key in mErrors.Keys.Where(key => (uint)key.Item1 == errorClass).ToList())
-            {
-                mErrors.Remove(key);
-            }
-            foreach (var key in mHandleErrors.Keys.Where(key => key.Item1 == errorClass).ToList())
-            {
-                mHandleErrors.Remove(key);
-            }
+            uint errorClass;
+            return elements.Elements.Any(element => GetAnyErrorText(element.Item1, element.Item2, out errorClass) != null);
         }
 
         public void ResetAllErrorsOfGroup(IValidationGroup validationGroup)
         {
-            foreach (var key in mErrors.Keys.Where(key => Equals(key.Item2, validationGroup.ModelElement) && key.Item3 == validationGroup.PropertyName).ToList())
+            foreach (Tuple<uint, object, string> key in mNumberedErrors.Keys.Where(k => Equals(k.Item2, validationGroup.ModelElement) && k.Item3 == validationGroup.PropertyName).ToList())
             {
-                mErrors.Remove(key);
+                mNumberedErrors.Remove(key);
             }
         }
 
         public void ResetAllErrorsOfGroupAndDescendantGroups(IValidationGroup validationGroup)
         {
             ResetAllErrorsOfGroup(validationGroup);
-        }
-
-        /// <summary>
-        /// Forgets every error but the format errors.
-        /// </summary>
-        public void ResetAllModelErrors()
-        {
-            foreach (var key in mErrors.Keys.Where(key => key.Item1 != ValidationErrorClass.FormatError).ToList())
-            {
-                mErrors.Remove(key);
-            }
-            foreach (var key in mHandleErrors.Keys.Where(key => key.Item1 != (uint)ValidationErrorClass.FormatError).ToList())
-            {
-                mHandleErrors.Remove(key);
-            }
         }
     }
 }

@@ -45,14 +45,15 @@ namespace Vector.ValidationFramework
         }
 
         /// <summary>
-        /// Paints the cell as an error when a property of the model elements has an error.
+        /// Paints the cell as an error when one of the model elements (object and property name) has an error.
         /// </summary>
-        public void DisplayErrorWithoutMapping(TreeListColumn column, int dataSourceRowIndex, CustomDrawNodeCellEventArgs e, ModelElementCollection elements)
+        public void DisplayErrorWithoutMapping(TreeListColumn column, int focusedRowIndex, CustomDrawNodeCellEventArgs e, ModelElementCollection modelElements)
         {
             LastErrorText = null;
-            foreach (System.Tuple<object, string> element in elements.Elements)
+            foreach (var element in modelElements.Elements)
             {
-                string errorText = mResultCollector.GetErrorText(element.Item1, element.Item2);
+                uint errorClass;
+                string errorText = mResultCollector.GetAnyErrorText(element.Item1, element.Item2, out errorClass);
                 if (errorText != null)
                 {
                     LastErrorText = errorText;

@@ -1,9 +1,11 @@
-// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): how far a validation run shows
-// its results (the names the callers use).
+// Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): how many of the errors found
+// are shown.
 namespace Vector.ValidationFramework
 {
     public enum ValidationDisplayDepth
     {
+        FirstError,
+        AllErrors,
         None,
         Minimum,
         DataGridRow,
@@ -11,7 +13,6 @@ namespace Vector.ValidationFramework
         MappingModel,
         TreeElement,
         Grid,
-        AllErrors,
-        Full
+        Full,
     }
 }

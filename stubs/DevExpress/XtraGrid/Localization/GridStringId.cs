@@ -25,7 +25,9 @@ namespace DevExpress.XtraGrid.Localization
         FilterSelectAll,
         FilterSelectBlanks,
         FilterSelectNonBlanks,
+        MenuColumnUnGroup,
+        MenuColumnFilter,
         MenuRowDeleteRow,
-        MenuRowDeleteRows
+        MenuRowDeleteRows,
     }
 }

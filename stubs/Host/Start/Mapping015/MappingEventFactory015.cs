@@ -60,5 +60,15 @@ namespace HostStart.Mapping015
         public IConfiguredEvent CreateFlexRayConfiguredError() { return null; }
 
         public IConfiguredEvent CreateFlexRayConfiguredFrameError() { return null; }
+
+        public IConfiguredEvent CreateJ1587ConfiguredParameter(string name, uint channel) { return null; }
+
+        public IConfiguredEvent CreateJ1587ConfiguredParameter(uint pgn, uint sourceAddress, uint channel) { return null; }
+
+        public IConfiguredEvent CreateJ1587ConfiguredParameterRange(uint pgn1, uint pgn2, uint sourceAddress, uint channel) { return null; }
+
+        public IConfiguredEvent CreateJ1708ConfiguredNode(string name, uint channel) { return null; }
+
+        public IConfiguredEvent CreateJ1708ConfiguredNode(uint address, uint channel) { return null; }
     }
 }

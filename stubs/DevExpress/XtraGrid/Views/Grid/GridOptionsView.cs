@@ -29,5 +29,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 
         public bool AllowCellMerge { get; set; }
+        public bool ShowGroupedColumns { get; set; }
     }
 }

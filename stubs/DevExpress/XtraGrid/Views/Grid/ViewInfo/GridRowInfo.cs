@@ -1,11 +1,11 @@
 // Stand-in for DevExpress.XtraGrid.Views.Grid.ViewInfo.GridRowInfo (third-party DevExpress): a shown row and its bounds.
-using System.Drawing;
+using DevExpress.Utils.Drawing;
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    public class GridRowInfo
+    public class GridRowInfo : ObjectInfoArgs
     {
-        public GridRowInfo(int rowHandle, Rectangle bounds)
+        public GridRowInfo(int rowHandle, System.Drawing.Rectangle bounds)
         {
             RowHandle = rowHandle;
             Bounds = bounds;
@@ -13,6 +13,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public int RowHandle { get; }
 
-        public Rectangle Bounds { get; }
+        public virtual bool IsGroupRow => false;
     }
 }
