@@ -139,5 +139,14 @@ namespace HostStart.StartValues020
                 Description = symbol.Description,
             };
         }
+
+        /// <summary>
+        /// The id of the value object: the symbol's full name.
+        /// </summary>
+        public string GetValueObjectId()
+        {
+            SymbolSelectionItem symbol = GetSymbolicData();
+            return symbol == null ? string.Empty : symbol.FullName;
+        }
     }
 }
