@@ -469,5 +469,7 @@ namespace DevExpress.XtraGrid
         public event ViewOperationEventHandler ViewRegistered;
         public event ViewOperationEventHandler ViewRemoved;
         public event ViewFocusEventHandler FocusedViewChanged;
+        /// <summary>The bar manager whose menus the grid uses.</summary>
+        public object MenuManager { get; set; }
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for the maker popup list's symbol filter (namespace Vector.PopupList.Data).
-using JaldaNex.CDBAccess;
-using JaldaNex.SystemVariables;
 
 namespace Vector.PopupList.Data
 {
@@ -21,5 +19,7 @@ namespace Vector.PopupList.Data
         public SysVarAccessTypes VisibleSysVarAccessTypes { get; set; }
 
         public bool ShowSymbolsWithoutTxNode { get; set; }
+
+        public FunctionBusVEDataTypes VisibleFunctionBusVEDataTypes { get; set; }
     }
 }

@@ -17,16 +17,16 @@ namespace Vector.SymbolSelection.Controls
 
         public bool ShowSymbolsWithoutTxNode { get; set; }
 
-        public JaldaNex.CDBAccess.SignalDataTypes VisibleSignalDataTypes { get; set; }
+        public Vector.PopupList.Data.SignalDataTypes VisibleSignalDataTypes { get; set; }
 
-        public JaldaNex.CDBAccess.EnvVarDataTypes VisibleEnvVarDataTypes { get; set; }
+        public Vector.PopupList.Data.EnvVarDataTypes VisibleEnvVarDataTypes { get; set; }
 
-        public JaldaNex.CDBAccess.EnvVarAccessTypes VisibleEnvVarAccessTypes { get; set; }
+        public Vector.PopupList.Data.EnvVarAccessTypes VisibleEnvVarAccessTypes { get; set; }
 
-        public JaldaNex.SystemVariables.SysVarDataTypes VisibleSysVarDataTypes { get; set; }
+        public Vector.PopupList.Data.SysVarDataTypes VisibleSysVarDataTypes { get; set; }
 
-        public JaldaNex.SystemVariables.SysVarAccessTypes VisibleSysVarAccessTypes { get; set; }
+        public Vector.PopupList.Data.SysVarAccessTypes VisibleSysVarAccessTypes { get; set; }
 
-        public JaldaNex.SystemVariables.SysVarAnlyzLocalModes VisibleSysVarAnlyzLocalModes { get; set; }
+        public Vector.PopupList.Data.SysVarAnlyzLocalModes VisibleSysVarAnlyzLocalModes { get; set; }
     }
 }

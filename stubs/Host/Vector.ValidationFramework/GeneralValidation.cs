@@ -66,5 +66,11 @@ namespace Vector.ValidationFramework
         {
             return mResultCollector.GetErrorText(dataObject, columnHandle) != null;
         }
+
+        public bool HasErrors(object dataObject, string propertyName)
+        {
+            uint errorClass;
+            return mResultCollector.GetAnyErrorText(dataObject, propertyName, out errorClass) != null;
+        }
     }
 }

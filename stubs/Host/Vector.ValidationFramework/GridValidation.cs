@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Linq.Expressions;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using Vector.CommonUtilities;
+using Vector.WinFormsMvvm;
 
 namespace Vector.ValidationFramework
 {
@@ -50,6 +50,29 @@ namespace Vector.ValidationFramework
         public void ResetMapping()
         {
             mMappings.Clear();
+        }
+
+        private readonly Dictionary<Tuple<GridColumn, int>, ModelElementCollection> mDrawnElements = new Dictionary<Tuple<GridColumn, int>, ModelElementCollection>();
+
+        /// <summary>
+        /// Paints the cell as an error when a property of the model elements has an error.
+        /// </summary>
+        public void DisplayErrorWithoutMapping(GridColumn column, int dataSourceRowIndex, RowCellCustomDrawEventArgs e, ModelElementCollection elements)
+        {
+            mDrawnElements[Tuple.Create(column, dataSourceRowIndex)] = elements;
+            if (mResultCollector.HasErrors(elements))
+            {
+                e.Appearance.BackColor = Color.MistyRose;
+            }
+        }
+
+        /// <summary>
+        /// True where the elements the cell showed last have an error.
+        /// </summary>
+        public bool HasErrors(GridColumn column, int dataSourceRowIndex)
+        {
+            ModelElementCollection elements;
+            return mDrawnElements.TryGetValue(Tuple.Create(column, dataSourceRowIndex), out elements) && mResultCollector.HasErrors(elements);
         }
     }
 }

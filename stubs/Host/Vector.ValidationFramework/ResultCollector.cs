@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using Vector.CommonUtilities;
+using Vector.WinFormsMvvm;
 
 namespace Vector.ValidationFramework
 {
@@ -120,6 +120,48 @@ namespace Vector.ValidationFramework
         public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText)
         {
             SetErrorText((ValidationErrorClass)errorClass, dataObject, property, errorText);
+        }
+
+        public void SetErrorText<T>(uint errorClass, object dataObject, Expression<Func<T>> property, string errorText, ValidationResultDepth resultDepth)
+        {
+            SetErrorText(errorClass, dataObject, NameOfHelper.GetNameOf(property), errorText);
+        }
+
+        public void SetErrorText(uint errorClass, object dataObject, string propertyName, string errorText, ValidationResultDepth resultDepth)
+        {
+            SetErrorText(errorClass, dataObject, propertyName, errorText);
+        }
+
+        public void SetErrorText(uint errorClass, object dataObject, int columnHandle, string errorText, ValidationResultDepth resultDepth)
+        {
+            SetErrorText(errorClass, dataObject, columnHandle, errorText);
+        }
+
+        public bool HasErrors(params uint[] errorClasses)
+        {
+            return mNumberedErrors.Keys.Any(key => errorClasses.Contains(key.Item1)) || mHandleErrors.Keys.Any(key => errorClasses.Contains(key.Item1));
+        }
+
+        /// <summary>
+        /// True where a property of the elements has an error of a numbered class.
+        /// </summary>
+        internal bool HasErrors(ModelElementCollection elements)
+        {
+            uint errorClass;
+            return elements.Elements.Any(element => GetAnyErrorText(element.Item1, element.Item2, out errorClass) != null);
+        }
+
+        public void ResetAllErrorsOfGroup(IValidationGroup validationGroup)
+        {
+            foreach (Tuple<uint, object, string> key in mNumberedErrors.Keys.Where(k => Equals(k.Item2, validationGroup.ModelElement) && k.Item3 == validationGroup.PropertyName).ToList())
+            {
+                mNumberedErrors.Remove(key);
+            }
+        }
+
+        public void ResetAllErrorsOfGroupAndDescendantGroups(IValidationGroup validationGroup)
+        {
+            ResetAllErrorsOfGroup(validationGroup);
         }
     }
 }

@@ -85,5 +85,9 @@ namespace JaldaNex
         BUS_NONE = None,
         INTERNAL = 1000,
         BUS_SPECIFIC_START = 1001,
+        AFDX = BusType_AFDX,
+        ETHERNET = Ethernet,
+        BUSTYPE_UNKNOWN = Unknown,
+        vspBTUndefined = Unknown,
     }
 }

@@ -1,11 +1,13 @@
-// Stand-in for the host's variable data types of a symbol selection record (namespace JaldaNex).
+// Stand-in for the host's kinds of variables of a selection record (namespace JaldaNex).
 namespace JaldaNex
 {
     public enum SymbolVariableType
     {
         Undefined = 0,
-        Integer = 1,
-        Float = 2,
-        String = 3
+        None = 0,
+        Integer,
+        Float,
+        String,
+        Data
     }
 }

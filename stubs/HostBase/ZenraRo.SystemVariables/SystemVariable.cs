@@ -86,5 +86,8 @@ namespace ZenraRo.SystemVariables
         /// Variables are writable unless a caller says otherwise.
         /// </summary>
         public bool ReadOnly { get; set; }
+        public AnlyzLocalType AnlyzLocal { get; set; }
+
+        public bool HasSeparateTransmissionsInSimulationStep { get; set; }
     }
 }

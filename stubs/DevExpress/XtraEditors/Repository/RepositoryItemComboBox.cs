@@ -39,5 +39,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public int DropDownRows { get; set; } = 7;
+        public DevExpress.Utils.AppearanceObject AppearanceDisabled { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

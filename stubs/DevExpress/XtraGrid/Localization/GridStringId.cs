@@ -26,6 +26,8 @@ namespace DevExpress.XtraGrid.Localization
         FilterSelectBlanks,
         FilterSelectNonBlanks,
         MenuColumnUnGroup,
-        MenuColumnFilter
+        MenuColumnFilter,
+        MenuRowDeleteRow,
+        MenuRowDeleteRows,
     }
 }

@@ -82,5 +82,10 @@ namespace HostStart.CanFilter008
         {
             return DatabaseName;
         }
+
+        public string GetValueObjectId()
+        {
+            return GetNameForDisplay(IConfiguredValueObject.NameDisplay.Short);
+        }
     }
 }

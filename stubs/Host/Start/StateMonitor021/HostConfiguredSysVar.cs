@@ -73,5 +73,10 @@ namespace HostStart.StateMonitor021
         public void Dispose()
         {
         }
+
+        public string GetValueObjectId()
+        {
+            return SysVar.Namespace + "|" + SysVar.Name;
+        }
     }
 }
