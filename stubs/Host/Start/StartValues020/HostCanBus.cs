@@ -37,5 +37,15 @@ namespace HostStart.StartValues020
         {
             get { return null; }
         }
+
+        INodes ICANBus.Nodes
+        {
+            get { return null; }
+        }
+
+        public ICANFrames CANFrames
+        {
+            get { return null; }
+        }
     }
 }

@@ -138,5 +138,13 @@ namespace HostStart.StartValues020
         {
             return null;
         }
+
+        public IConfiguredCANECU CreateConfiguredCANECU(SymbolSelectionItem item) { return null; }
+        public IConfiguredCANFrame CreateConfiguredCANFrame(SymbolSelectionItem item) { return null; }
+        public IConfiguredCANIDRange CreateConfiguredCANIDRange(uint id1, uint id2, uint channel) { return null; }
+        public IConfiguredDBSignal CreateConfiguredDBSignal(SymbolSelectionItem item) { return null; }
+        public IConfiguredEnvVar CreateConfiguredEnvVar(SymbolSelectionItem item) { return null; }
+        public IConfiguredEventType CreateConfiguredEventType(BusType busType, uint channel) { return null; }
+        public IConfiguredSysVar CreateConfiguredSysVar(SymbolSelectionItem item) { return null; }
     }
 }

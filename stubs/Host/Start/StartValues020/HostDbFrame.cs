@@ -46,5 +46,26 @@ namespace HostStart.StartValues020
         {
             get { return null; }
         }
+
+        INodeSet IFrameOrPDU.TxNodes
+        {
+            get { return new ObjectSet(); }
+        }
+
+        IMappedSignalSet IFrameOrPDU.MappedSignals
+        {
+            get
+            {
+                ObjectSet signals = new ObjectSet();
+                signals.AddRange(MappedSignals);
+                return signals;
+            }
+        }
+
+        public uint Bytecount { get; set; }
+
+        public IDBNetwork DBNetwork { get; set; }
+
+        public INodeSet RxNodes { get; } = new ObjectSet();
     }
 }

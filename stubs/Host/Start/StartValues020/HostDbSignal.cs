@@ -142,5 +142,27 @@ namespace HostStart.StartValues020
         {
             get { return Frame; }
         }
+
+        public bool HasTextualEncodings
+        {
+            get { return false; }
+        }
+
+        public bool IsSigned { get; set; }
+
+        public IValueConversion ValueConversion
+        {
+            get { return null; }
+        }
+
+        public ISignalSpecialValues XMLSignalSpecialValues { get; set; }
+
+        public bool IsMotorola { get; set; }
+
+        public bool IsMultiplexor { get; set; }
+
+        public IMappedSignal Multiplexor { get; set; }
+
+        public IMultiplexorValueRangeSet MultiplexorValueRanges { get; } = new ObjectSet();
     }
 }

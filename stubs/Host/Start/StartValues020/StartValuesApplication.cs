@@ -227,5 +227,13 @@ namespace HostStart.StartValues020
         {
             info.SetType(typeof(StartValuesApplicationReference));
         }
+
+        public ITimer CreateAnlyzTimer() { return null; }
+        public ITimer CreateGUITimer() { return null; }
+        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component) { return null; }
+        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService() { return null; }
+        public void ShowSymbolMonitor(System.IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols) { }
+        public void StopMeasurement() { }
+        public void WriteToTrcWin(string text) { }
     }
 }
