@@ -49,7 +49,15 @@ namespace HostStart.StartValues020
 
         INodeSet IFrameOrPDU.TxNodes
         {
-            get { return new ObjectSet(); }
+            get
+            {
+                ObjectSet nodes = new ObjectSet();
+                foreach (string name in TxNodes)
+                {
+                    nodes.Add(new DbcNode(name, null));
+                }
+                return nodes;
+            }
         }
 
         IMappedSignalSet IFrameOrPDU.MappedSignals
