@@ -7,19 +7,14 @@ namespace HostStart.StartValues020
 {
     public class HostDbFrame : IFrameOrPDU
     {
-        private readonly ObjectSet mSignals = new ObjectSet();
+        private readonly List<IMappedSignal> mSignals = new List<IMappedSignal>();
 
         public HostDbFrame(string networkName, DatabaseFrame frame)
         {
             Frame = frame;
             Network = new HostCanBus(networkName);
             // The database's placeholder node names no sender.
-            ObjectSet txNodes = new ObjectSet();
-            if (!string.IsNullOrEmpty(frame.Transmitter) && frame.Transmitter != "Vector__XXX")
-            {
-                txNodes.Add(new DbcNode(frame.Transmitter, null) { DBNetwork = Network });
-            }
-            TxNodes = txNodes;
+            TxNodes = string.IsNullOrEmpty(frame.Transmitter) || frame.Transmitter == "Vector__XXX" ? new List<string>() : new List<string> { frame.Transmitter };
             foreach (DatabaseSignal signal in frame.Signals)
             {
                 mSignals.Add(new HostDbSignal(this, signal));
@@ -35,9 +30,9 @@ namespace HostStart.StartValues020
             get { return Frame.Name; }
         }
 
-        public INodeSet TxNodes { get; private set; }
+        public ICollection<string> TxNodes { get; private set; }
 
-        public IMappedSignalSet MappedSignals
+        public IEnumerable<IMappedSignal> MappedSignals
         {
             get { return mSignals; }
         }
@@ -52,15 +47,32 @@ namespace HostStart.StartValues020
             get { return null; }
         }
 
-        public uint Bytecount
+        INodeSet IFrameOrPDU.TxNodes
         {
-            get { return Frame.ByteCount; }
+            get
+            {
+                ObjectSet nodes = new ObjectSet();
+                foreach (string name in TxNodes)
+                {
+                    nodes.Add(new DbcNode(name, null));
+                }
+                return nodes;
+            }
         }
 
-        public IDBNetwork DBNetwork
+        IMappedSignalSet IFrameOrPDU.MappedSignals
         {
-            get { return Network; }
+            get
+            {
+                ObjectSet signals = new ObjectSet();
+                signals.AddRange(MappedSignals);
+                return signals;
+            }
         }
+
+        public uint Bytecount { get; set; }
+
+        public IDBNetwork DBNetwork { get; set; }
 
         public INodeSet RxNodes { get; } = new ObjectSet();
     }

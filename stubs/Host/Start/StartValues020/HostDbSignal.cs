@@ -148,35 +148,20 @@ namespace HostStart.StartValues020
             get { return false; }
         }
 
+        public bool IsSigned { get; set; }
+
         public IValueConversion ValueConversion
         {
-            get { return new LinearValueConversion(Definition.Factor, Definition.Offset); }
-        }
-
-        public bool IsSigned
-        {
-            get { return Definition.IsSigned; }
-        }
-
-        public ISignalSpecialValues XMLSignalSpecialValues
-        {
             get { return null; }
         }
 
-        public bool IsMotorola
-        {
-            get { return Definition.IsMotorola; }
-        }
+        public ISignalSpecialValues XMLSignalSpecialValues { get; set; }
 
-        public bool IsMultiplexor
-        {
-            get { return Definition.Multiplex == "M"; }
-        }
+        public bool IsMotorola { get; set; }
 
-        public IMappedSignal Multiplexor
-        {
-            get { return null; }
-        }
+        public bool IsMultiplexor { get; set; }
+
+        public IMappedSignal Multiplexor { get; set; }
 
         public IMultiplexorValueRangeSet MultiplexorValueRanges { get; } = new ObjectSet();
     }
