@@ -1,0 +1,10 @@
+// Stand-in for the host's offline-mode time value.
+namespace JaldaNex.OfflineMode
+{
+    public interface ITimeObject
+    {
+        TimeMode Mode { get; }
+
+        long Time { get; }
+    }
+}
