@@ -24,7 +24,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
             SetStringMapping(CreatorApplicationId.Canape, Texts.CreatorAppCanapeWithVersion);
             SetStringMapping(CreatorApplicationId.CanCaseXLLog, Texts.CreatorAppCanCaseXLLogWithVersion);
             SetStringMapping(CreatorApplicationId.VLConfig, Texts.CreatorAppVLConfigWithVersion);
-            SetStringMapping(CreatorApplicationId.BravarexLogger, Texts.CreatorAppBravarexLoggerWithVersion);
+            SetStringMapping(CreatorApplicationId.BravarexLogger, Texts.CreatorAppPorscheLoggerWithVersion);
         }
     }
 }

@@ -1,3 +1,4 @@
+using JaldaNex.OfflineMode.GUI.Services.Interfaces;
 using JaldaNex.OfflineMode.GUI.Helpers;
 using JaldaNex.OfflineMode.GUI.Models.Interfaces;
 using JaldaNex.OfflineMode.GUI.ViewModels.Interfaces;
