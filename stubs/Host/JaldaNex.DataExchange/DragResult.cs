@@ -6,5 +6,8 @@ namespace JaldaNex.DataExchange
         NONE,
         COPY,
         MOVE,
+        None = NONE,
+        Copy = COPY,
+        Move = MOVE,
     }
 }

@@ -5,6 +5,8 @@ namespace JaldaNex.SharedUtilsNET
     {
         eSeconds,
         eLongTime,
-        eAbsoluteTime
+        eAbsoluteTime,
+        XAxisModeTimeAbsolute = 10,
+        FractionalAbsTimeSeconds = 11
     }
 }

@@ -12,5 +12,13 @@ namespace Vector.COMdbLib
         public string Name { get; private set; }
 
         public IAttributeAccess Attributes { get; private set; }
+
+        public IDBNetwork DBNetwork { get; set; }
+
+        public IMappedSignalSet RxSignals { get; } = new ObjectSet();
+
+        public IFrameOrPDUSet RxFrameOrPDUs { get; } = new ObjectSet();
+
+        public IFrameOrPDUSet TxFrameOrPDUs { get; } = new ObjectSet();
     }
 }

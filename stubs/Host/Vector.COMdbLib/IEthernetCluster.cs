@@ -4,5 +4,7 @@ namespace Vector.COMdbLib
     public interface IEthernetCluster
     {
         string Name { get; }
+
+        System.Collections.Generic.IEnumerable<IEthernetNode> EthernetNodes { get; }
     }
 }

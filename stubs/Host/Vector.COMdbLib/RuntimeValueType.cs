@@ -22,5 +22,12 @@ namespace Vector.COMdbLib
         rvtDouble = 111,
         rvtBit = 112,
         rvtArray = 113,
+        rvtSingle = FloatValue,
+        vInteger = rvtInt64,
+        vFloat = rvtDouble,
+        vPhysRange = 5,
+        rtIntValue = rvtInt64,
+        rtFloatValue = rvtSingle,
+        rtDoubleValue = rvtDouble,
     }
 }

@@ -28,5 +28,17 @@ namespace DevExpress.XtraEditors.Repository
             }
             return text;
         }
+
+        protected virtual string GetColorDisplayText(System.Drawing.Color editValue)
+        {
+            return editValue.IsNamedColor ? editValue.Name : string.Format("{0}, {1}, {2}", editValue.R, editValue.G, editValue.B);
+        }
+
+        public event System.EventHandler ColorChanged;
+
+        public void RaiseColorChanged(object sender)
+        {
+            ColorChanged?.Invoke(sender, System.EventArgs.Empty);
+        }
     }
 }

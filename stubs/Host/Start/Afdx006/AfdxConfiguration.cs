@@ -47,6 +47,8 @@ namespace HostStart.Afdx006
         {
             return string.Empty;
         }
+
+        public event EventHandler ClearMeasurementData;
         /// <summary>
         /// The bus types of the channels.
         /// </summary>

@@ -13,5 +13,11 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public string GroupText { get; set; }
 
         public override bool IsGroupRow => true;
+
+        public object RowKey { get; set; }
+
+        public int RowHandle { get; set; }
+
+        public object EditValue { get; set; }
     }
 }
