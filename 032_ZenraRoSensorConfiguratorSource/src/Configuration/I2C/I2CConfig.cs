@@ -19,11 +19,11 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration.I2C
         }
 
         /// <inheritdoc />
-        public override CANalyzer.Sensor.Interfaces.SensorTypes SensorType
+        public override JaldaNex.Sensor.Interfaces.SensorTypes SensorType
         {
             get
             {
-                return CANalyzer.Sensor.Interfaces.SensorTypes.I2C;
+                return JaldaNex.Sensor.Interfaces.SensorTypes.I2C;
             }
         }
 

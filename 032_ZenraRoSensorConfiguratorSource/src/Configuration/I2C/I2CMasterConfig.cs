@@ -3,7 +3,7 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration.I2C
     using System;
     using System.Globalization;
     using System.Linq;
-    using CANalyzer.Sensor.Interfaces;
+    using JaldaNex.Sensor.Interfaces;
     using Resources.Strings;
     using Source.Common;
     using Source.Common.CopyPaste;

@@ -2,7 +2,7 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration.I2C
 {
     using System.Globalization;
     using System.Linq;
-    using CANalyzer.Sensor.Interfaces;
+    using JaldaNex.Sensor.Interfaces;
     using Source.Common;
     using Source.Common.CopyPaste;
     using Source.Configuration.Common;

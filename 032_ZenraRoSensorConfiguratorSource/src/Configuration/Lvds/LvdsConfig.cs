@@ -1,7 +1,7 @@
 namespace ZenraRo.SensorConfigurator.Source.Configuration.Lvds
 {
     using System.Linq;
-    using CANalyzer.Sensor.Interfaces;
+    using JaldaNex.Sensor.Interfaces;
     using Source.Common;
     using Source.Common.CopyPaste;
     using Source.Configuration.Common;

@@ -3,7 +3,7 @@ namespace ZenraRo.SensorConfigurator.Source.Validation.Protocols
     using System.Collections.Generic;
     using System.IO;
 
-    using CANalyzer.Sensor.Interfaces;
+    using JaldaNex.Sensor.Interfaces;
 
     using Resources.Strings;
 

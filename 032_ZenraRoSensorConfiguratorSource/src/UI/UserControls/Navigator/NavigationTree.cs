@@ -10,7 +10,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.ViewInfo;
 using JaldaNex.TestAPI.Server;
-using JaldaNex.TestAPI.Server.SensorConfigDialogEndpoint;
 using ZenraRo.SensorConfigurator.Resources.Images;
 using ZenraRo.SensorConfigurator.Source.Configuration;
 using ZenraRo.SensorConfigurator.Source.Configuration.Common;

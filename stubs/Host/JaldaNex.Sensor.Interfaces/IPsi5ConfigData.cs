@@ -1,0 +1,7 @@
+// Stands in for the host's sensor data exchange library (JaldaNex.Sensor.Interfaces): IPsi5ConfigData.
+namespace JaldaNex.Sensor.Interfaces
+{
+    public interface IPsi5ConfigData
+    {
+    }
+}
