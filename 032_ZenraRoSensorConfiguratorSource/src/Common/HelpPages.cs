@@ -9,6 +9,10 @@ namespace ZenraRo.SensorConfigurator.Source.Common
         Unknown = 0,
 
         SensorDialog = 291,
+        /// <summary>
+        /// The page shown when no settings page is open: the dialog's own page.
+        /// </summary>
+        Welcome = SensorDialog,
         ValidationIssueDialog = 292,
         XmlImportDialog = 293,
         PresetSelctionDialog = 294,

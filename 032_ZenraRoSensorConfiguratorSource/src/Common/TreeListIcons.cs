@@ -22,5 +22,11 @@ namespace ZenraRo.SensorConfigurator.Source.Common
         Delete = 102,
         Import = 103,
         Export = 104,
+        Add = 105,
+        AddSignal = 106,
+        AddTimeSlot = 107,
+        AddSensor = 108,
+        AddFrame = 109,
+        Remove = 110,
     }
 }

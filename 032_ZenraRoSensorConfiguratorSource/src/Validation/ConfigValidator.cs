@@ -5,7 +5,6 @@ using ZenraRo.SensorConfigurator.Resources.Strings;
 using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration;
 using ZenraRo.SensorConfigurator.Source.Configuration.Common;
-using ZenraRo.SensorConfigurator.Source.UI.Logging;
 using ZenraRo.SensorConfigurator.Source.Validation.Protocols;
 
 namespace ZenraRo.SensorConfigurator.Source.Validation

@@ -71,7 +71,7 @@ namespace ZenraRo.SensorConfigurator.Source.VectorGraphics
             // One start bit, the data bits and the stop bits; parity adds one more below. Example:
             // 8 data bits, even parity, 1 stop bit gives 11 bits.
             UInt64 bitsTotal = 1 + cfg.NumDataBits + cfg.NumStopBits;
-            if (cfg.Parity != UartParityModes.None)
+            if (cfg.Parity != UartParities.None)
             {
                 bitsTotal += 1;
             }
@@ -92,7 +92,7 @@ namespace ZenraRo.SensorConfigurator.Source.VectorGraphics
                 bitIndex += 1;
             }
 
-            if (cfg.Parity != UartParityModes.None)
+            if (cfg.Parity != UartParities.None)
             {
                 CreateBit(xPos, pitch, "Parity ", ParityBitPaint, bitIndex.ToString(CultureInfo.InvariantCulture));
                 xPos += pitch;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ZenraRo.SensorConfigurator.Source.Common.CopyPaste.Interfaces;
 
 
 

@@ -1,5 +1,4 @@
 using JaldaNex.Sensor.Interfaces;
-using ZenraRo.SensorConfigurator.Source.CfgEditor.PG;
 using ZenraRo.SensorConfigurator.Source.Common;
 
 namespace ZenraRo.SensorConfigurator.Source.Configuration.Common

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using JaldaNex.Sensor.Interfaces;
-using ZenraRo.SensorConfigurator.Source.CfgEditor.PG;
 using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Interfaces;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using JaldaNex.Sensor.Interfaces;
-using ZenraRo.SensorConfigurator.Source.CfgEditor.PG;
 using ZenraRo.SensorConfigurator.Source.Common;
 
 namespace ZenraRo.SensorConfigurator.Source.Configuration.Common

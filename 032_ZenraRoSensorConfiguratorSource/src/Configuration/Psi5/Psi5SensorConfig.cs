@@ -7,7 +7,6 @@ using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Common.CopyPaste;
 using ZenraRo.SensorConfigurator.Source.Configuration.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Interfaces;
-using ZenraRo.SensorConfigurator.Source.Scripting;
 using ZenraRo.SensorConfigurator.Resources.Strings;
 
 namespace ZenraRo.SensorConfigurator.Source.Configuration.Psi5

@@ -138,7 +138,7 @@ namespace ZenraRo.SensorConfigurator.Source.Validation.Protocols
 
                             // A signal placed in a region of zero size is reported here, and it
                             // will usually also fail the length check below.
-                            if ((signal.TransmissionType == Psi5SignalTransmissionTypes.FrameControl) && (timeSlot.FrameControlBits == 0))
+                            if ((signal.TransmissionType == Psi5SignalTransmissionTypes.FrameControlBits) && (timeSlot.FrameControlBits == 0))
                             {
                                 service.AddError(issues, signal, Strings.WarningSignalRegionEmpty_FrameControl);
                             }
@@ -167,7 +167,7 @@ namespace ZenraRo.SensorConfigurator.Source.Validation.Protocols
                                     service.AddError(issues, signal, Strings.ErrorSignalLongerThanRegion);
                                 }
                             }
-                            else if (signal.TransmissionType == Psi5SignalTransmissionTypes.FrameControl)
+                            else if (signal.TransmissionType == Psi5SignalTransmissionTypes.FrameControlBits)
                             {
                                 if ((signal.Offset + signal.Length) > timeSlot.FrameControlBits)
                                 {

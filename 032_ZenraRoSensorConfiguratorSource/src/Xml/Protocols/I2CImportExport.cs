@@ -163,7 +163,7 @@ namespace ZenraRo.SensorConfigurator.Source.Xml.Protocols
                     newSlave.SimulationMode = slaveElement.simulationMode;
                     newSlave.Address = slaveElement.address;
                     // A false isExtendedAddress always becomes 7-bit addressing.
-                    newSlave.AddressMode = slaveElement.isExtendedAddress ? Common.I2CAddressModes.Bits10 : Common.I2CAddressModes.Bits07;
+                    newSlave.AddressMode = slaveElement.isExtendedAddress ? Common.I2CAddressModes.Bits10 : Common.I2CAddressModes.Bits7;
                     newSlave.AckGeneralCall = slaveElement.ackGeneralCallAddress;
 
                     foreach (XmlSchema.I2CI2CChannelI2CSlaveI2CFrame framesElement in slaveElement.I2CFrame)

@@ -28,7 +28,7 @@ namespace ZenraRo.SensorConfigurator.Source.Xml.Protocols
 					numStopBits = uartChannel.NumStopBits,
 					parityMode = (XmlUartParityModes)uartChannel.Parity,
 					highLevelVoltageV = uartChannel.VoltageHighV,
-					operationMode = uartChannel.IsRs232Mode ? XmlUartOperationModes.RS232 : XmlUartOperationModes.TTL,
+					operationMode = uartChannel.IsRs232Mode ? XmlUartOperationModes.RS232 : XmlUartOperationModes.custom,
 				};
 				xmlConfig.UartChannel.Add(uartUartChannel);
 			}

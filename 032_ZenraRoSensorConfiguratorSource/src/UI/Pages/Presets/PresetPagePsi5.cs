@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ZenraRo.SensorConfigurator.Resources.Strings;
 using ZenraRo.SensorConfigurator.Source.Common;
-using ZenraRo.SensorConfigurator.Source.Controller;
 
 namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Presets
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ZenraRo.SensorConfigurator.Resources.Strings;
 using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration;
-using ZenraRo.SensorConfigurator.Source.Controller;
 using ZenraRo.SensorConfigurator.Source.Xml;
 
 namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Presets

@@ -4,7 +4,6 @@ using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.I2C;
 using ZenraRo.SensorConfigurator.Source.UI.Common.DataBindings;
 using ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Common;
-using ZenraRo.SensorConfigurator.Source.UI.Dialogs;
 using ZenraRo.SensorConfigurator.Source.VectorGraphics;
 using ZenraRo.SensorConfigurator.Resources.Strings;
 

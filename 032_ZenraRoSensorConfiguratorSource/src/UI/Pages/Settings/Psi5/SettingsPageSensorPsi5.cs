@@ -12,6 +12,7 @@ using ZenraRo.SensorConfigurator.Source.UI.Forms;
 using ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Common;
 using ZenraRo.SensorConfigurator.Source.UI.UserControls;
 using Vector.Common.Forms;
+using Strings = ZenraRo.SensorConfigurator.Resources.Strings;
 
 namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Psi5
 {

@@ -7,6 +7,7 @@ using ZenraRo.SensorConfigurator.Source.Configuration.Sent;
 using ZenraRo.SensorConfigurator.Source.UI.Common.DataBindings;
 using ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Common;
 using Vector.Common.Forms;
+using Strings = ZenraRo.SensorConfigurator.Resources.Strings;
 
 namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Sent
 {

@@ -8,7 +8,6 @@ using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Sent;
 using ZenraRo.SensorConfigurator.Source.UI.Common.DataBindings;
 using ZenraRo.SensorConfigurator.Source.UI.Forms;
-using ZenraRo.SensorConfigurator.Source.UI.Pages.Common;
 using ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Common;
 using Vector.Common.Forms;
 using ZenraRo.SensorConfigurator.Source.UI.UserControls;

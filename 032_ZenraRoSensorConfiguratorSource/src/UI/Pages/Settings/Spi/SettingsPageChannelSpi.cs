@@ -6,6 +6,7 @@ using ZenraRo.SensorConfigurator.Source.Configuration.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Spi;
 using ZenraRo.SensorConfigurator.Source.UI.Common;
 using ZenraRo.SensorConfigurator.Source.UI.Common.DataBindings;
+using Strings = ZenraRo.SensorConfigurator.Resources.Strings;
 
 
 namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Spi

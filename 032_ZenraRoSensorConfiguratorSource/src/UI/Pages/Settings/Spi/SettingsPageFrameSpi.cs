@@ -49,7 +49,7 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Spi
       mBindings.SettingChanged += OnBindingsSettingChanged;
 
       // Range limitations
-      mNumMappedAddress.Maximum = (1 << mCfg.Parent.DecoderMask.CountBits()) - 1;
+      mNumMappedAddress.Maximum = (1 << BitAnalyzer.CountBits(mCfg.Parent.DecoderMask)) - 1;
       // The address only applies in Decoder mode. Its range is still set so that it fits the
       // decoder mask.
       mNumMappedAddress.Enabled = (mCfg.Parent.OperationMode == SpiOperationModes.Decoder);

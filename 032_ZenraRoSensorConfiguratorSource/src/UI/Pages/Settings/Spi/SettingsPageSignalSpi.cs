@@ -7,6 +7,7 @@ using ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Common;
 using ZenraRo.SensorConfigurator.Source.VectorGraphics;
 using ZenraRo.SensorConfigurator.Source.VectorGraphics.Common;
 using ZenraRo.SensorConfigurator.Resources.Strings;
+using Strings = ZenraRo.SensorConfigurator.Resources.Strings;
 
 namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Spi
 {

@@ -697,7 +697,7 @@ namespace ZenraRo.SensorConfigurator.Source.UI.UserControls.Navigator.Items
         {
             // A slave-mode frame's parent slave has no decoder mapping to show, so its label is
             // the bare frame name.
-            if (frame.Parent.OperationMode == SpiOperationMode.SpiSlave)
+            if (frame.Parent.OperationMode == SpiOperationModes.Simple)
             {
                 return string.Empty;
             }
