@@ -10,7 +10,6 @@ using ZenraRo.SensorConfigurator.Source.UI.Common;
 using ZenraRo.SensorConfigurator.Source.UI.Common.DataBindings;
 using ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Common;
 using ZenraRo.SensorConfigurator.Source.UI.UserControls;
-using ZenraRo.SensorConfigurator.Source.UI.UserControls.TreeList;
 using ZenraRo.SensorConfigurator.Resources.Strings;
 
 namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.I2c

@@ -1,0 +1,20 @@
+// Stands in for the test-hardware module configuration library: a sensor module's specific configuration.
+using ZenraRo.VTSystem.Common;
+
+namespace ZenraRo.VTSystem.Common.SpecificConfigurations.VT2710SensorConfig
+{
+    public class SensorConfig
+    {
+        public SensorConfig()
+        {
+            ConnectorConfig1 = new SensorConnectorConfig();
+            ConnectorConfig2 = new SensorConnectorConfig();
+        }
+
+        public double SupplyVoltage { get; set; }
+        public SensorConnectorConfig ConnectorConfig1 { get; set; }
+        public SensorConnectorConfig ConnectorConfig2 { get; set; }
+        public LvdsUsages LvdsConnectorUsage1 { get; set; }
+        public LvdsUsages LvdsConnectorUsage2 { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+// Stands in for the test-hardware module configuration library: reads a module's serialized sensor configuration (XML).
+using System.IO;
+using System.Xml.Serialization;
+
+namespace ZenraRo.VTSystem.Common.SpecificConfigurations.VT2710SensorConfig
+{
+    public static class SensorConfigSerializer
+    {
+        public static SensorConfig Deserialize(string serialized)
+        {
+            using (var reader = new StringReader(serialized))
+            {
+                return (SensorConfig)new XmlSerializer(typeof(SensorConfig)).Deserialize(reader);
+            }
+        }
+    }
+}
