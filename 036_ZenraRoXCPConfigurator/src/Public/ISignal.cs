@@ -1,17 +1,6 @@
 namespace ZenraRo.XCPConfigurator.Public
 {
     /// <summary>
-    /// None is the zero value, so an unset AxisType means no axis.
-    /// </summary>
-    public enum AxisType
-    {
-        None,
-        Axis,
-        AxisX,
-        AxisY
-    }
-
-    /// <summary>
     /// Unused is the zero value and therefore the default read mode.
     /// </summary>
     public enum XcpSignalReadMode
