@@ -22,5 +22,29 @@ namespace Vector.COMdbLib
         {
             get { return new IMappedSignal[0]; }
         }
+
+        INodeSet IFrameOrPDU.TxNodes
+        {
+            get
+            {
+                ObjectSet nodes = new ObjectSet();
+                foreach (string name in TxNodes)
+                {
+                    nodes.Add(new DbcNode(name, null));
+                }
+                return nodes;
+            }
+        }
+
+        IMappedSignalSet IFrameOrPDU.MappedSignals
+        {
+            get { return new ObjectSet(); }
+        }
+
+        public uint Bytecount { get; set; }
+
+        public IDBNetwork DBNetwork { get; set; }
+
+        public INodeSet RxNodes { get; } = new ObjectSet();
     }
 }

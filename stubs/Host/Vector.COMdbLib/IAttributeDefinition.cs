@@ -7,5 +7,7 @@ namespace Vector.COMdbLib
         ITextualEncodingAccess TextualEncodingAccess { get; }
 
         COMdbLibObjectType ObjectType { get; }
+
+        COMdbLibDataType DataType { get; }
     }
 }

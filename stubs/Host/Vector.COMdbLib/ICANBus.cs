@@ -4,5 +4,9 @@ namespace Vector.COMdbLib
     public interface ICANBus : IDBNetwork
     {
         string Name { get; }
+
+        INodes Nodes { get; }
+
+        ICANFrames CANFrames { get; }
     }
 }

@@ -142,5 +142,42 @@ namespace HostStart.StartValues020
         {
             get { return Frame; }
         }
+
+        public bool HasTextualEncodings
+        {
+            get { return false; }
+        }
+
+        public IValueConversion ValueConversion
+        {
+            get { return new LinearValueConversion(Definition.Factor, Definition.Offset); }
+        }
+
+        public bool IsSigned
+        {
+            get { return Definition.IsSigned; }
+        }
+
+        public ISignalSpecialValues XMLSignalSpecialValues
+        {
+            get { return null; }
+        }
+
+        public bool IsMotorola
+        {
+            get { return Definition.IsMotorola; }
+        }
+
+        public bool IsMultiplexor
+        {
+            get { return Definition.Multiplex == "M"; }
+        }
+
+        public IMappedSignal Multiplexor
+        {
+            get { return null; }
+        }
+
+        public IMultiplexorValueRangeSet MultiplexorValueRanges { get; } = new ObjectSet();
     }
 }

@@ -11,5 +11,10 @@ namespace DevExpress.XtraGrid.Views.Base
         Selected = 2,
         GridFocused = 4,
         FocusedCell = 8,
+        Dirty = 16,
+        FocusedAndGridFocused = Focused | GridFocused,
+        Hot = 32,
+        Even = 64,
+        Odd = 128,
     }
 }

@@ -9,6 +9,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         Row,
         EmptyRow,
         GroupRowCell,
-        RowIndicator
+        RowIndicator,
+        RowGroupButton
     }
 }
