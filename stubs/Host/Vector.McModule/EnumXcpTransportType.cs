@@ -1,0 +1,15 @@
+// Stand-in for the A2L reader library's EnumXcpTransportType enum (Vector.McModule); members the parts use.
+namespace Vector.McModule
+{
+    public enum EnumXcpTransportType
+    {
+        CAN,
+        FLX,
+        FlexRay,
+        LIN,
+        TCP_IP,
+        UDP_IP,
+        IP_v4,
+        IP_v6,
+    }
+}
