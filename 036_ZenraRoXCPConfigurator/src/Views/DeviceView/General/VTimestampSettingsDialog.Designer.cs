@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using ZenraRo.XCPConfigurator.Model;
 using ZenraRo.XCPConfigurator.Public;
+using VTimestampSettings = ZenraRo.XCPConfigurator.Model.VTimestampSettings;
 using ZenraRo.XCPConfigurator.Application;
 
 namespace ZenraRo.XCPConfigurator.Views.DeviceView.General

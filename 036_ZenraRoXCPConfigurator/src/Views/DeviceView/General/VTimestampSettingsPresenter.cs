@@ -10,6 +10,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
   using ZenraRo.XCPConfigurator.Public;
   using ZenraRo.XCPConfigurator.Utilities;
   using ZenraRo.XCPConfigurator.Views.CustomControls.PropertyGrid;
+  using VTimestampSettings = ZenraRo.XCPConfigurator.Model.VTimestampSettings;
 
   /// <summary>
   /// Presenter for VTimestamps.
