@@ -1,0 +1,125 @@
+// Host stand-in for part 016: the host's geo event buffer in memory: the positions it was fed, per station, by time
+// (also the configured-event factory and the Car2x node manager the map window asks for).
+using System;
+using System.Collections.Generic;
+using JaldaNex;
+using JaldaNex.Wlan;
+
+namespace HostStart.Map016
+{
+    /// <summary>
+    /// An in-memory geo event buffer: the samples it was fed, per station, by time.
+    /// </summary>
+    [Serializable]
+    public class GeoBuffer016 : IGeoEventBuffer, IConfiguredEventFactory, ICar2xDataManager
+    {
+        public readonly List<Tuple<IGeoNetworkingAddress, SampledGeoCoordinate>> Samples = new List<Tuple<IGeoNetworkingAddress, SampledGeoCoordinate>>();
+        private readonly List<Host> mHosts = new List<Host>();
+        private int mFlushed;
+
+        public event EventHandler<GeoAddressArgs> NewGeoNetworkingAddressSeen;
+        public event EventHandler<Car2xNodeEventArgs> OnCar2xDatamanagerNodeUpdate;
+
+        public void Feed(GeoNetworkingAddress address, long time, double latitude, double longitude)
+        {
+            bool known = Samples.Exists(s => s.Item1.Equals(address));
+            Samples.Add(Tuple.Create((IGeoNetworkingAddress)address, new SampledGeoCoordinate(time, new GeoCoordinate { Latitude = latitude, Longitude = longitude })));
+            if (!known && NewGeoNetworkingAddressSeen != null)
+            {
+                NewGeoNetworkingAddressSeen(this, new GeoAddressArgs(address, GeoEventProtocolType.GeoBeacon, false));
+            }
+        }
+
+        public IGeoEventHost AddConfiguredGeoCoordinate(IConfiguredGeoCoordinate configuredGeoCoordinate)
+        {
+            Host host = new Host { ConfiguredNode = configuredGeoCoordinate };
+            mHosts.Add(host);
+            return host;
+        }
+
+        public void RemoveConfiguredGeoCoordinate(IGeoEventHost host) { mHosts.Remove((Host)host); }
+
+        public IDictionary<IGeoEventHost, List<SampledGeoCoordinate>> GetNewEventsAndFlush(out long currentTime)
+        {
+            var result = new Dictionary<IGeoEventHost, List<SampledGeoCoordinate>>();
+            currentTime = 0;
+            for (; mFlushed < Samples.Count; mFlushed++)
+            {
+                var sample = Samples[mFlushed];
+                Host host = mHosts.Find(h => h.ConfiguredNode.Address.Equals(sample.Item1));
+                if (host == null) continue;
+                if (!result.ContainsKey(host)) result[host] = new List<SampledGeoCoordinate>();
+                result[host].Add(sample.Item2);
+                currentTime = sample.Item2.Time;
+            }
+            return result;
+        }
+
+        public ICollection<MapObject> GetNewMapObjectEvents() { return new List<MapObject>(); }
+        public void FlushMapObjects() { }
+        public IList<MapObject> GetSyncedMapObjects(HashSet<long> handles, long time) { return new List<MapObject>(); }
+        public IList<Car2xApplicationEvent> GetSyncedAppEvents(HashSet<long> appEventIds, long time, IWlanApplication application) { return null; }
+
+        public IGeoCoordinateIterator CreateSystemBufferCoordinateIterator(IGeoEventHost host, long time, bool forward, bool inclusive)
+        {
+            SampledGeoCoordinate last = null;
+            foreach (var s in Samples)
+                if (s.Item1.Equals(((Host)host).ConfiguredNode.Address) && s.Item2.Time <= time) last = s.Item2;
+            return new Iterator { Sample = last };
+        }
+
+        public IConfiguredGeoCoordinate CreateConfiguredGeoCoordinate(IGeoNetworkingAddress address) { return new Configured { Address = address }; }
+        public IAFDXConfiguredPacket CreateAFDXConfiguredPacket() { return null; }
+        public IConfiguredEvent CreateIPConfiguredPacket(BusType busType) { return null; }
+        public IConfiguredEvent CreateCANConfiguredFrame(string name, string sendNode, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateCANConfiguredFrame(uint id, uint channel) { return null; }
+        public IConfiguredEvent CreateCANConfiguredIDRange(uint id1, uint id2, uint channel) { return null; }
+        public IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask) { return null; }
+        public IConfiguredEvent CreateJ1587ConfiguredParameter(string fullName, uint channel) { return null; }
+        public IConfiguredEvent CreateJ1587ConfiguredParameter(uint id, uint parameterType, uint channel) { return null; }
+        public IConfiguredEvent CreateJ1587ConfiguredParameterRange(uint id1, uint id2, uint parameterType, uint channel) { return null; }
+        public IConfiguredEvent CreateJ1708ConfiguredNode(string fullName, uint channel) { return null; }
+        public IConfiguredEvent CreateJ1708ConfiguredNode(uint address, uint channel) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, uint channel) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredSlotRange(int slotId1, int slotId2, int baseCycle, int cycleRepetition, int channelMask, uint channel) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredPDU(int pduId, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredECU(string ecuName, string databaseName, string networkName) { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredStartCycle() { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredStatus() { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredError() { return null; }
+        public IConfiguredEvent CreateFlexRayConfiguredFrameError() { return null; }
+
+        public ICar2xNode GetItsNodeByDeviceId(uint deviceId) { return null; }
+        public void NodeRename(ICar2xNode node, string name) { }
+        public void NodeSetColor(ICar2xNode node, uint color) { }
+
+        [Serializable]
+        private class Host : IGeoEventHost
+        {
+            public IConfiguredGeoCoordinate ConfiguredNode { get; set; }
+            public void Dispose() { }
+        }
+
+        [Serializable]
+        private class Configured : IConfiguredGeoCoordinate
+        {
+            public IGeoNetworkingAddress Address { get; set; }
+        }
+
+        private class Iterator : IGeoCoordinateIterator
+        {
+            public SampledGeoCoordinate Sample;
+            private bool mRead;
+            public bool Next() { bool has = !mRead && Sample != null; mRead = true; return has; }
+            public SampledGeoCoordinate Current() { return Sample; }
+            public void Dispose() { }
+        }
+
+        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            return null;
+        }
+    }
+}

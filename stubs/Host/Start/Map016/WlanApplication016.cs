@@ -1,0 +1,175 @@
+// Host stand-in for part 016: the application a map window gets, which is also the host's WLAN application: it
+// makes the window's hook over a geo event buffer in memory, hands out the Car2x managers (the buffer keeps the
+// nodes; application events come from Raise), the global map settings (an image map) and the station manager,
+// and prints what the window asks the host to open.
+using System;
+using System.Windows.Forms;
+using HostStart.Afdx006;
+using HostStart.Graphic010;
+using JaldaNex;
+using JaldaNex.Wlan;
+
+namespace HostStart.Map016
+{
+    [Serializable]
+    public class WlanApplication016 : JaldaNex.IApplication, IWlanApplication, ICar2xApplicationManagerNet, IITSStationManagerAccess, IGlobalMapWindowSettings
+    {
+        private readonly GraphicOptions mOptions = new GraphicOptions();
+
+        [NonSerialized]
+        private IConfiguration mConfiguration;
+
+        [NonSerialized]
+        private GeoBuffer016 mBuffer;
+
+        [NonSerialized]
+        private EventHandler<Car2xApplicationEventArgs> mOnCar2xApplicationEvent;
+
+        /// <summary>The geo event buffer the host feeds with the stations' positions.</summary>
+        public GeoBuffer016 Buffer
+        {
+            get { return mBuffer ?? (mBuffer = new GeoBuffer016()); }
+        }
+
+        public IMapWindowHook CreateMapWindowHook(object component)
+        {
+            return new MapWindowHook016(Buffer);
+        }
+
+        public ICar2xDataManager GetCar2xDataManager()
+        {
+            return Buffer;
+        }
+
+        public ICar2xApplicationManagerNet GetCar2xApplicationManager()
+        {
+            return this;
+        }
+
+        public IITSStationManagerAccess GetITSStationManagerAccess()
+        {
+            return this;
+        }
+
+        public IGlobalMapWindowSettings GlobalMapWindowSettings
+        {
+            get { return this; }
+        }
+
+        public event EventHandler<Car2xApplicationEventArgs> OnCar2xApplicationEvent
+        {
+            add { mOnCar2xApplicationEvent += value; }
+            remove { mOnCar2xApplicationEvent -= value; }
+        }
+
+        public uint PublishEventHash(string eventHash)
+        {
+            return (uint)eventHash.GetHashCode();
+        }
+
+        public void OpenWindow(uint deviceId)
+        {
+            Console.WriteLine("Station manager opened for device {0}", deviceId);
+        }
+
+        public MapProvider MapProvider { get { return MapProvider.File; } }
+
+        public string OSMDirectory { get { return System.IO.Path.GetTempPath(); } }
+
+        public bool OSMIsOffline { get { return true; } }
+
+        public string ImageMapFile { get { return string.Empty; } }
+
+        public string MapPointFile { get { return string.Empty; } }
+
+        public void OpenGlobalMapSettings()
+        {
+            Console.WriteLine("Global map settings opened");
+        }
+
+        public JaldaNex.Database.IDatabase Database
+        {
+            get { return null; }
+        }
+
+        public IOptions Options
+        {
+            get { return mOptions; }
+        }
+
+        public IConfiguration Configuration
+        {
+            get { return mConfiguration ?? (mConfiguration = new AfdxConfiguration(0)); }
+        }
+
+        public IWriteWindow WriteWindow
+        {
+            get { return null; }
+        }
+
+        public IConfiguredEventFactory ConfiguredEventFactory
+        {
+            get { return Buffer; }
+        }
+
+        public IMeasurement Measurement
+        {
+            get { return null; }
+        }
+
+        public void KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        public void KeyUp(object sender, KeyEventArgs e)
+        {
+        }
+
+        public void ShowHelp(uint helpId)
+        {
+            Console.WriteLine("Help topic {0}", helpId);
+        }
+
+        public object GetSymbolSelectionDialog()
+        {
+            return null;
+        }
+
+        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        {
+            return null;
+        }
+
+        public IUtilityFunctions UtilityFunctions
+        {
+            get { return null; }
+        }
+
+        public bool IsMeasurementRunning { get; set; }
+
+        public string CANoeSettingsFolder
+        {
+            get { return System.IO.Path.GetTempPath(); }
+        }
+
+        public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
+
+        public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
+
+        public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
+
+        public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
+
+        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
+
+        public bool IsCANalyzerFun { get { return false; } }
+
+        public bool IsCANalyzerExpert { get { return false; } }
+
+        public bool IsCANalyzerPro { get { return false; } }
+
+        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
+
+        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
+    }
+}
