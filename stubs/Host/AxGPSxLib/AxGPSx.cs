@@ -11,7 +11,7 @@ namespace AxGPSxLib
     /// <summary>
     /// The map control's Windows Forms wrapper.
     /// </summary>
-    public class AxGPSx : AxHost
+    public class AxGPSx : AxHost, System.ComponentModel.ISupportInitialize
     {
         /// <summary>
         /// Makes the map control's object for a new wrapper; set by the host (stand-in) before the map window opens.
@@ -52,10 +52,24 @@ namespace AxGPSxLib
             return this.mOcx;
         }
 
+        /// <summary>
+        /// The end of the designer's initialization: as on Windows, the control object is made and the sinks
+        /// are advised here.
+        /// </summary>
+        public new void EndInit()
+        {
+            this.Run();
+        }
+
         protected override void CreateHandle()
         {
             sCreateHandle(this);
-            if (this.GetOcx() != null && !this.mSinkCreated)
+            this.Run();
+        }
+
+        private void Run()
+        {
+            if (!this.mSinkCreated && this.GetOcx() != null)
             {
                 this.AttachInterfaces();
                 this.CreateSink();
