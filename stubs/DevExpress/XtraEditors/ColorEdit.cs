@@ -15,5 +15,18 @@ namespace DevExpress.XtraEditors
             get { return EditValue is Color ? (Color)EditValue : Color.Empty; }
             set { EditValue = value; }
         }
+
+        public override void ShowPopup()
+        {
+            base.ShowPopup();
+            using (System.Windows.Forms.ColorDialog dialog = new System.Windows.Forms.ColorDialog() { Color = Color })
+            {
+                if (dialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+                {
+                    Color = dialog.Color;
+                }
+            }
+            ClosePopup();
+        }
     }
 }

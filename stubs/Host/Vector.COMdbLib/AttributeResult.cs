@@ -6,6 +6,10 @@ namespace Vector.COMdbLib
     {
         AR_OK = 0,
         AR_NOT_FOUND = 1,
+        AttributeResult_NoError = AR_OK,
+        AttributeResult_NotFound = AR_NOT_FOUND,
+        Success = AR_OK,
+        NotFound = AR_NOT_FOUND,
         ValueFound = AR_OK,
         ValueNotFound = AR_NOT_FOUND,
         AttributeResult_OK = AR_OK,

@@ -6,5 +6,9 @@ namespace Vector.COMdbLib
         aotBusDB = 0,
         aotNode = 1,
         aotMessage = 2,
+        COMdbLibObjectType_Network = aotBusDB,
+        COMdbLibObjectType_Node = aotNode,
+        COMdbLibObjectType_Message = aotMessage,
+        COMdbLibObjectType_Signal = 3,
     }
 }

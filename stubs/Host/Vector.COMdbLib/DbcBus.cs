@@ -81,5 +81,30 @@ namespace Vector.COMdbLib
         {
             return FrameList.GetEnumerator();
         }
+
+        INodes ICANBus.Nodes
+        {
+            get { return null; }
+        }
+
+        public ICANFrames CANFrames
+        {
+            get { return null; }
+        }
+
+        int IFrameOrPDUSet.Count
+        {
+            get { return FrameList.Count; }
+        }
+
+        int INodeSet.Count
+        {
+            get { return NodeList.Count; }
+        }
+
+        INode INodeSet.this[int index]
+        {
+            get { return NodeList[index]; }
+        }
     }
 }

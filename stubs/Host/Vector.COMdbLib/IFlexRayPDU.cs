@@ -9,5 +9,7 @@ namespace Vector.COMdbLib
         IFlexRayNodeSet TxNodes { get; }
 
         System.Collections.Generic.IEnumerable<IMappedPDU> MappedPDUs { get; }
+
+        FlexRayServiceType ServiceType { get; }
     }
 }

@@ -6,5 +6,13 @@ namespace Vector.COMdbLib
         string Name { get; }
 
         IAttributeAccess Attributes { get; }
+
+        IDBNetwork DBNetwork { get; }
+
+        IMappedSignalSet RxSignals { get; }
+
+        IFrameOrPDUSet RxFrameOrPDUs { get; }
+
+        IFrameOrPDUSet TxFrameOrPDUs { get; }
     }
 }

@@ -7,14 +7,19 @@ namespace HostStart.StartValues020
 {
     public class HostDbFrame : IFrameOrPDU
     {
-        private readonly List<IMappedSignal> mSignals = new List<IMappedSignal>();
+        private readonly ObjectSet mSignals = new ObjectSet();
 
         public HostDbFrame(string networkName, DatabaseFrame frame)
         {
             Frame = frame;
             Network = new HostCanBus(networkName);
             // The database's placeholder node names no sender.
-            TxNodes = string.IsNullOrEmpty(frame.Transmitter) || frame.Transmitter == "Vector__XXX" ? new List<string>() : new List<string> { frame.Transmitter };
+            ObjectSet txNodes = new ObjectSet();
+            if (!string.IsNullOrEmpty(frame.Transmitter) && frame.Transmitter != "Vector__XXX")
+            {
+                txNodes.Add(new DbcNode(frame.Transmitter, null) { DBNetwork = Network });
+            }
+            TxNodes = txNodes;
             foreach (DatabaseSignal signal in frame.Signals)
             {
                 mSignals.Add(new HostDbSignal(this, signal));
@@ -30,9 +35,9 @@ namespace HostStart.StartValues020
             get { return Frame.Name; }
         }
 
-        public ICollection<string> TxNodes { get; private set; }
+        public INodeSet TxNodes { get; private set; }
 
-        public IEnumerable<IMappedSignal> MappedSignals
+        public IMappedSignalSet MappedSignals
         {
             get { return mSignals; }
         }
@@ -46,5 +51,17 @@ namespace HostStart.StartValues020
         {
             get { return null; }
         }
+
+        public uint Bytecount
+        {
+            get { return Frame.ByteCount; }
+        }
+
+        public IDBNetwork DBNetwork
+        {
+            get { return Network; }
+        }
+
+        public INodeSet RxNodes { get; } = new ObjectSet();
     }
 }

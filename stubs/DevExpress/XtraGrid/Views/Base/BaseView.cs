@@ -77,5 +77,13 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             get { return this is ColumnView ? ((ColumnView)this).ActiveEditor : null; }
         }
+
+        public virtual void RefreshData()
+        {
+        }
+
+        public virtual void LayoutChanged()
+        {
+        }
     }
 }
