@@ -91,6 +91,14 @@ namespace HostStart.Map016
         public IConfiguredEvent CreateFlexRayConfiguredError() { return null; }
         public IConfiguredEvent CreateFlexRayConfiguredFrameError() { return null; }
 
+        public IConfiguredSysVar CreateConfiguredSysVar(SymbolSelectionItem item) { return null; }
+        public IConfiguredEnvVar CreateConfiguredEnvVar(SymbolSelectionItem item) { return null; }
+        public IConfiguredDBSignal CreateConfiguredDBSignal(SymbolSelectionItem item) { return null; }
+        public IConfiguredCANFrame CreateConfiguredCANFrame(SymbolSelectionItem item) { return null; }
+        public IConfiguredCANECU CreateConfiguredCANECU(SymbolSelectionItem item) { return null; }
+        public IConfiguredCANIDRange CreateConfiguredCANIDRange(uint id1, uint id2, uint channel) { return null; }
+        public IConfiguredEventType CreateConfiguredEventType(BusType busType, uint channel) { return null; }
+
         public ICar2xNode GetItsNodeByDeviceId(uint deviceId) { return null; }
         public void NodeRename(ICar2xNode node, string name) { }
         public void NodeSetColor(ICar2xNode node, uint color) { }

@@ -171,5 +171,12 @@ namespace HostStart.Map016
         public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
 
         public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
+        public ITimer CreateAnlyzTimer() { return null; }
+        public ITimer CreateGUITimer() { return null; }
+        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component) { return null; }
+        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService() { return null; }
+        public void ShowSymbolMonitor(System.IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols) { }
+        public void StopMeasurement() { }
+        public void WriteToTrcWin(string text) { }
     }
 }
