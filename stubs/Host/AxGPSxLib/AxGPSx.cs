@@ -26,6 +26,10 @@ namespace AxGPSxLib
 
         private static readonly Action<Control, bool> sSetVisibleCore = NonVirtual<Action<Control, bool>>("SetVisibleCore", typeof(bool));
 
+        private static readonly WndProcCall sWndProc = NonVirtual<WndProcCall>("WndProc", typeof(Message).MakeByRefType());
+
+        private delegate void WndProcCall(Control control, ref Message m);
+
         private object mOcx;
 
         private bool mSinkCreated;
@@ -90,6 +94,15 @@ namespace AxGPSxLib
         protected override void SetVisibleCore(bool value)
         {
             sSetVisibleCore(this, value);
+        }
+
+        /// <summary>
+        /// Control's own message handling (AxHost's passes every message to the default procedure, so the handle
+        /// would never report its creation).
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            sWndProc(this, ref m);
         }
 
         public override bool PreProcessMessage(ref Message msg)
