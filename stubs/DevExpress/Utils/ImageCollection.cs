@@ -77,5 +77,12 @@ namespace DevExpress.Utils
             }
             return null;
         }
+        /// <summary>Inserts a named image at index (the resource type it comes from is not needed here).</summary>
+        public void InsertImage(Image image, string name, System.Type resourceType, int index)
+        {
+            index = System.Math.Min(index, Images.Count);
+            Images.Insert(index, image);
+            Images.SetKeyName(index, name);
+        }
     }
 }

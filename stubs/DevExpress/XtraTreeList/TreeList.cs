@@ -214,6 +214,13 @@ namespace DevExpress.XtraTreeList
                 return;
             }
             object value = mActiveEditor.EditValue;
+            var validate = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(value);
+            ValidatingEditor?.Invoke(this, validate);
+            if (!validate.Valid)
+            {
+                return;
+            }
+            value = validate.Value;
             if (!Equals(value, mEditorNode.GetValue(mEditorColumn)))
             {
                 mEditorNode.SetValue(mEditorColumn, value);
@@ -1100,5 +1107,10 @@ namespace DevExpress.XtraTreeList
         {
             return new TreeListViewInfo(this);
         }
+
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
+
+        /// <summary>Paints the tree (here: keeps the images shown while dragging nodes).</summary>
+        public DevExpress.XtraTreeList.Painter.TreeListPainter Painter { get; } = new DevExpress.XtraTreeList.Painter.TreeListPainter();
     }
 }

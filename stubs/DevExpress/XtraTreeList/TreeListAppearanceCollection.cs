@@ -14,5 +14,6 @@ namespace DevExpress.XtraTreeList
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
+        public AppearanceObject Empty { get; } = new AppearanceObject();
     }
 }

@@ -9,5 +9,6 @@ namespace DevExpress.XtraTreeList
         public bool AllowColumnResizing { get; set; } = true;
 
         public bool AllowSort { get; set; } = true;
+        public bool AllowBandMoving { get; set; } = true;
     }
 }

@@ -4,5 +4,6 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsDragAndDrop
     {
         public DragNodesMode DragNodesMode { get; set; }
+        public bool ExpandNodeOnDrag { get; set; } = true;
     }
 }

@@ -16,7 +16,6 @@ using ZenraRo.SensorConfigurator.Source.Configuration.Psi5;
 using ZenraRo.SensorConfigurator.Source.UI.Common;
 using ZenraRo.SensorConfigurator.Source.UI.UserControls;
 using Vector.Common.DevExpress;
-using Vector.Common.Extensions;
 
 namespace ZenraRo.SensorConfigurator.Source.UI.Forms
 {

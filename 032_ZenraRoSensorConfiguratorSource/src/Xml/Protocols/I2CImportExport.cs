@@ -77,11 +77,11 @@ namespace ZenraRo.SensorConfigurator.Source.Xml.Protocols
                                 initialValue = writeFrameMember.InitialValue,
                                 isConstant = writeFrameMember.IsConstant,
                                 isSigned = writeFrameMember.IsSigned,
-                                bitOrder = (XmlSchema.XmlBitOrders)writeFrameMember.BitOrder
+                                bitOrder = (XmlBitOrders)writeFrameMember.BitOrder
                             };
 
                             // Copy scaling
-                            newWriteFrameMember.Scaling = new XmlSchema.Scaling();
+                            newWriteFrameMember.Scaling = new Scaling();
                             newWriteFrameMember.Scaling.factor = writeFrameMember.Scaling.Factor;
                             newWriteFrameMember.Scaling.offset = writeFrameMember.Scaling.Offset;
                             newWriteFrameMember.Scaling.unit = writeFrameMember.Scaling.Unit;
@@ -104,11 +104,11 @@ namespace ZenraRo.SensorConfigurator.Source.Xml.Protocols
                                 initialValue = readFrameMember.InitialValue,
                                 isConstant = readFrameMember.IsConstant,
                                 isSigned = readFrameMember.IsSigned,
-                                bitOrder = (XmlSchema.XmlBitOrders)readFrameMember.BitOrder
+                                bitOrder = (XmlBitOrders)readFrameMember.BitOrder
                             };
 
                             // Copy scaling
-                            newReadFrameMember.Scaling = new XmlSchema.Scaling();
+                            newReadFrameMember.Scaling = new Scaling();
                             newReadFrameMember.Scaling.factor = readFrameMember.Scaling.Factor;
                             newReadFrameMember.Scaling.offset = readFrameMember.Scaling.Offset;
                             newReadFrameMember.Scaling.unit = readFrameMember.Scaling.Unit;

@@ -25,7 +25,7 @@ namespace ZenraRo.SensorConfigurator.Source.Xml.Protocols
                 newChannel.numStopBits = channel.NumStopBits;
                 // The cast keeps the numeric value, so the config and XML parity enums must keep
                 // matching values.
-                newChannel.parityMode = (XmlSchema.XmlUartParityModes)channel.Parity;
+                newChannel.parityMode = (XmlUartParityModes)channel.Parity;
 
                 // Add to configuration
                 xmlConfig.Rs485Channel.Add(newChannel);

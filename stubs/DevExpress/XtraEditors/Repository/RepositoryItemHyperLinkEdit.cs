@@ -10,5 +10,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool SingleClick { get; set; }
 
         public event System.EventHandler Click;
+        public System.Drawing.Color LinkColor { get; set; } = System.Drawing.Color.Blue;
     }
 }

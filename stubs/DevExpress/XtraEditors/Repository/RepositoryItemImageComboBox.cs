@@ -31,5 +31,7 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public DevExpress.Utils.DefaultBoolean ShowToolTipForTrimmedText { get; set; }
+        /// <summary>When the drop-down opens (the stand-in's combo keeps its own).</summary>
+        public DevExpress.XtraEditors.Controls.ShowDropDown ShowDropDown { get; set; }
     }
 }

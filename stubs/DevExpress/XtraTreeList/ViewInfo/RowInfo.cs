@@ -34,5 +34,10 @@ namespace DevExpress.XtraTreeList.ViewInfo
 
         /// <summary>The bounds of the shown node.</summary>
         public System.Drawing.Rectangle Bounds => Node.TreeNode.Bounds;
+        /// <summary>The grid lines of the row.</summary>
+        public System.Collections.ArrayList Lines { get; } = new System.Collections.ArrayList();
+
+        /// <summary>The cells of the row.</summary>
+        public System.Collections.ArrayList Cells { get; } = new System.Collections.ArrayList();
     }
 }

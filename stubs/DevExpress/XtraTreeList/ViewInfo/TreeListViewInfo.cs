@@ -45,5 +45,31 @@ namespace DevExpress.XtraTreeList.ViewInfo
         {
             mRC = CreateResourceCache();
         }
+        /// <summary>The tree list the view info belongs to.</summary>
+        public TreeList TreeList => mTreeList;
+
+        /// <summary>The graphics the view info measures with.</summary>
+        public DevExpress.Utils.Drawing.GraphicsInfo GInfo { get; } = new DevExpress.Utils.Drawing.GraphicsInfo();
+
+        /// <summary>The appearances the cells are painted with.</summary>
+        public TreeListAppearanceCollection PaintAppearance => mTreeList.Appearance;
+
+        /// <summary>The drawing state of a cell (the stand-in paints with the tree's own state).</summary>
+        protected virtual TreeNodeCellState CalcRowCellState(CellInfo cell)
+        {
+            return TreeNodeCellState.Dirty;
+        }
+
+        /// <summary>Lays out the cells and lines of a row (the stand-in's tree lays out itself).</summary>
+        protected virtual void CalcRowCellsInfo(RowInfo ri, System.Collections.ArrayList viewInfoList)
+        {
+        }
+
+        /// <summary>The row shown at a point of the tree list (null: none).</summary>
+        public RowInfo GetRowInfoByPoint(System.Drawing.Point point)
+        {
+            var node = mTreeList.CalcHitInfo(point).Node;
+            return node == null ? null : new RowInfo(node);
+        }
     }
 }

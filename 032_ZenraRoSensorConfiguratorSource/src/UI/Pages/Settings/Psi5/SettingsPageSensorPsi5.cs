@@ -13,6 +13,7 @@ using ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Common;
 using ZenraRo.SensorConfigurator.Source.UI.UserControls;
 using Vector.Common.Forms;
 using Strings = ZenraRo.SensorConfigurator.Resources.Strings;
+using Images = ZenraRo.SensorConfigurator.Resources.Images;
 
 namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Psi5
 {

@@ -8,6 +8,7 @@ using ZenraRo.SensorConfigurator.Source.UI.Common.DataBindings;
 using ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Common;
 using Vector.Common.Forms;
 using Strings = ZenraRo.SensorConfigurator.Resources.Strings;
+using Images = ZenraRo.SensorConfigurator.Resources.Images;
 
 namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Sent
 {

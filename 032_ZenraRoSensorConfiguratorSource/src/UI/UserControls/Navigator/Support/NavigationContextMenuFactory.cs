@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using JaldaNex.Sensor.Interfaces;
-using JaldaNex.Sensor.Support.HardwareDescriptions;
 using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Common.CopyPaste;
 using ZenraRo.SensorConfigurator.Source.Configuration.Common;

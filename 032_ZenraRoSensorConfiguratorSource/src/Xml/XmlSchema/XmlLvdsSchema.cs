@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace ZenraRo.SensorConfigurator.Source.Xml.XmlSchema
+{
+    /// <summary>
+    /// LVDS section of the configuration file.
+    /// </summary>
+    public class Lvds
+    {
+        [XmlElement("LvdsChannel")]
+        public List<LvdsLvdsChannel> LvdsChannel { get; set; } = new List<LvdsLvdsChannel>();
+    }
+
+    public class LvdsLvdsChannel
+    {
+        [XmlAttribute] public string name { get; set; }
+        [XmlAttribute] public uint baudrate { get; set; }
+        [XmlAttribute] public uint numDataBits { get; set; }
+        [XmlAttribute] public uint numStopBits { get; set; }
+        [XmlAttribute] public XmlUartParityModes parityMode { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace ZenraRo.SensorConfigurator.Source.Xml.XmlSchema
+{
+    /// <summary>
+    /// RS485 section of the configuration file.
+    /// </summary>
+    public class Rs485
+    {
+        [XmlElement("Rs485Channel")]
+        public List<Rs485Rs485Channel> Rs485Channel { get; set; } = new List<Rs485Rs485Channel>();
+    }
+
+    public class Rs485Rs485Channel
+    {
+        [XmlAttribute] public string name { get; set; }
+        [XmlAttribute] public uint baudrate { get; set; }
+        [XmlAttribute] public uint numDataBits { get; set; }
+        [XmlAttribute] public uint numStopBits { get; set; }
+        [XmlAttribute] public XmlUartParityModes parityMode { get; set; }
+    }
+}
