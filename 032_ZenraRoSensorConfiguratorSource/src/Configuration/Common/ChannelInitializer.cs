@@ -33,7 +33,7 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration.Common
 
     /// <summary>
     /// Assigns the first hardware channel that supports the channel's sensor type and that no other
-    /// channel of the configuration uses.
+    /// channel of the configuration uses (the "no hardware channel" entry, id -1, is not one).
     /// </summary>
     /// <returns>True if a hardware channel was assigned.</returns>
     public static bool TryToAssignHwChannelToChannel(HardwareConfig hardware, SensorChannelBase channel)
@@ -47,7 +47,7 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration.Common
         ? Enumerable.Empty<int>()
         : hardware.Parent.AllChannels.Where(c => c != channel).Select(c => c.HardwareChannelId);
       var free = hardware.GetChannelsByType(channel.Parent.SensorType)
-        .FirstOrDefault(hw => !usedIds.Contains(hw.ChannelId));
+        .FirstOrDefault(hw => hw.ChannelId >= 0 && !usedIds.Contains(hw.ChannelId));
       if (free == null)
       {
         return false;

@@ -60,17 +60,17 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration.Common
         // The order of checks decides the prefix when several types are supported. For example a
         // channel with both Uart and Spi is shown as Uart.
         if (SupportedSensorTypes.Contains(SensorTypes.Psi5Sent))
-          return string.Format(CultureInfo.InvariantCulture, Resources.Strings.LocalizedStrings.FullChannelDisplayNamePsi5Sent, DisplayName);
+          return string.Format(CultureInfo.InvariantCulture, Resources.Strings.LocalizedStrings.FullChannelDisplayNamePsi5Sent, DisplayName, ChannelId, ChannelId);
         else if (SupportedSensorTypes.Contains(SensorTypes.Uart))
-          return string.Format(CultureInfo.InvariantCulture, Resources.Strings.LocalizedStrings.FullChannelDisplayNameUart, DisplayName);
+          return string.Format(CultureInfo.InvariantCulture, Resources.Strings.LocalizedStrings.FullChannelDisplayNameUart, DisplayName, ChannelId, ChannelId);
         else if(SupportedSensorTypes.Contains(SensorTypes.Spi))
-          return string.Format(CultureInfo.InvariantCulture, Resources.Strings.LocalizedStrings.FullChannelDisplayNameSpi, DisplayName);
+          return string.Format(CultureInfo.InvariantCulture, Resources.Strings.LocalizedStrings.FullChannelDisplayNameSpi, DisplayName, ChannelId, ChannelId);
         else if(SupportedSensorTypes.Contains(SensorTypes.I2C))
-          return string.Format(CultureInfo.InvariantCulture, Resources.Strings.LocalizedStrings.FullChannelDisplayNameI2C, DisplayName);
+          return string.Format(CultureInfo.InvariantCulture, Resources.Strings.LocalizedStrings.FullChannelDisplayNameI2C, DisplayName, ChannelId, ChannelId);
         else if(SupportedSensorTypes.Contains(SensorTypes.Rs485))
-          return string.Format(CultureInfo.InvariantCulture, Resources.Strings.LocalizedStrings.FullChannelDisplayNameRs485, DisplayName);
+          return string.Format(CultureInfo.InvariantCulture, Resources.Strings.LocalizedStrings.FullChannelDisplayNameRs485, DisplayName, ChannelId, ChannelId);
         else if(SupportedSensorTypes.Contains(SensorTypes.Lvds))
-          return string.Format(CultureInfo.InvariantCulture, Resources.Strings.LocalizedStrings.FullChannelDisplayNameLvds, DisplayName);
+          return string.Format(CultureInfo.InvariantCulture, Resources.Strings.LocalizedStrings.FullChannelDisplayNameLvds, DisplayName, ChannelId, ChannelId);
         else
           return DisplayName;
       }

@@ -1,13 +1,16 @@
-// Host stand-in for part 032: the host's sensor service. It keeps the host's ("native") sensor configuration in memory
-// and copies it both ways, hands out a hardware configuration with two channels per protocol, answers the restricted
-// licence level, and records the hardware dialogs asked for.
+// Host stand-in for part 032: the host's sensor service. It keeps the host's ("native") sensor configuration as the
+// configuration file text in memory (written and read with the part's own XML export and import, so the copies share
+// no objects) and copies it both ways, hands out a hardware configuration with the "no hardware channel" entry and two
+// channels per protocol (also with the configuration it hands in), answers the restricted licence level, and records the hardware dialogs asked for.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using JaldaNex.Sensor.Interfaces;
 using ZenraRo.SensorConfigurator.Source.Backend.Interfaces;
 using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration;
 using ZenraRo.SensorConfigurator.Source.Configuration.Common;
+using ZenraRo.SensorConfigurator.Source.Xml;
 
 namespace HostStart.Sensor032
 {
@@ -18,8 +21,24 @@ namespace HostStart.Sensor032
             SensorTypes.Psi5, SensorTypes.Sent, SensorTypes.Spi, SensorTypes.Uart, SensorTypes.I2C, SensorTypes.Lvds, SensorTypes.Rs485
         };
 
-        /// <summary>The host's own copy of the configuration.</summary>
-        public SensorConfig NativeConfig { get; } = new SensorConfig();
+        private string mNativeXml;
+
+        /// <summary>The host's own copy of the configuration (read fresh from the kept text).</summary>
+        public SensorConfig NativeConfig
+        {
+            get
+            {
+                var config = new SensorConfig();
+                if (mNativeXml != null)
+                {
+                    string file = Path.GetTempFileName();
+                    File.WriteAllText(file, mNativeXml);
+                    XmlConfigImporter.ImportFromFile(config, file);
+                    File.Delete(file);
+                }
+                return config;
+            }
+        }
 
         /// <summary>How often the configuration was written back.</summary>
         public int WriteBackCount { get; private set; }
@@ -34,14 +53,23 @@ namespace HostStart.Sensor032
 
         public void CopyManagedToNativeConfig(SensorConfig managedConfig)
         {
-            Copy(managedConfig, NativeConfig);
+            string file = Path.GetTempFileName();
+            XmlConfigExporter.ExportConfigItem(managedConfig, file);
+            mNativeXml = File.ReadAllText(file);
+            File.Delete(file);
             WriteBackCount++;
-            Console.WriteLine("Sensor configuration written back: {0} channels", NativeConfig.AllChannels.Count);
+            Console.WriteLine("Sensor configuration written back: {0} channels", managedConfig.AllChannels.Count);
         }
 
         public void CopyNativeToManagedConfig(SensorConfig managedConfig)
         {
-            Copy(NativeConfig, managedConfig);
+            SensorConfig native = NativeConfig;
+            managedConfig.ClearAllSensorChannels();
+            managedConfig.Name = native.Name;
+            managedConfig.Comment = native.Comment;
+            managedConfig.AppendConfig(native);
+            GetCurrentHardwareConfig(managedConfig.Hardware);
+            managedConfig.AutoAssignHardwareChannels();
         }
 
         public void GetCurrentHardwareConfig(HardwareConfig managedHwConfig)
@@ -52,7 +80,10 @@ namespace HostStart.Sensor032
             {
                 for (int i = 1; i <= 2; i++)
                 {
-                    managedHwConfig.AddChannel(id++, type + " " + i, HardwareInterfaceTypes.VN, new[] { type });
+                    // SPI runs on the classic PSI channels of the sensor hardware, LVDS and RS485 on UART channels
+                    SensorTypes[] supported = type == SensorTypes.Spi ? new[] { type, SensorTypes.ClassicPsi }
+                        : type == SensorTypes.Lvds || type == SensorTypes.Rs485 ? new[] { type, SensorTypes.Uart } : new[] { type };
+                    managedHwConfig.AddChannel(id++, type + " " + i, HardwareInterfaceTypes.VN, supported);
                 }
             }
         }
@@ -61,14 +92,6 @@ namespace HostStart.Sensor032
         {
             HardwareDialogs.Add(hwType);
             Console.WriteLine("Hardware configuration dialog: {0}", hwType);
-        }
-
-        private static void Copy(SensorConfig source, SensorConfig target)
-        {
-            target.ClearAllSensorChannels();
-            target.Name = source.Name;
-            target.Comment = source.Comment;
-            target.AppendConfig(source);
         }
     }
 }

@@ -1,0 +1,105 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HostStart.Sensor032;
+using ZenraRo.SensorConfigurator.Source.Backend;
+using ZenraRo.SensorConfigurator.Source.UI.Controllers;
+using ZenraRo.SensorConfigurator.Source.UI.Forms;
+using ZenraRo.SensorConfigurator.Source.UI.UserControls.Navigator;
+
+/// <summary>
+/// The dialog as the host opens it: the host's application and sensor service stand-ins, the
+/// dialog created with them and shown.
+/// </summary>
+internal sealed class Harness : IDisposable
+{
+    public readonly SensorApplication032 App = new SensorApplication032();
+    public readonly SensorService032 Service = new SensorService032();
+    public readonly SensorConfigDialog Dialog;
+
+    public Harness()
+    {
+        Dialog = new SensorConfigDialog(Service, new ApplicationHelpPresenter(App));
+        Dialog.Show();
+        Application.DoEvents();
+    }
+
+    public SensorConfigDialogController Controller
+    {
+        get { return (SensorConfigDialogController)Get(Dialog, "mController"); }
+    }
+
+    public NavigationTree Tree
+    {
+        get { return (NavigationTree)Get(Dialog, "mNavTreeList"); }
+    }
+
+    public static object Get(object target, string name)
+    {
+        for (Type type = target.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+            {
+                return field.GetValue(target);
+            }
+        }
+        throw new MissingFieldException(target.GetType().Name, name);
+    }
+
+    public static object Call(object target, string name, params object[] args)
+    {
+        MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+            .First(m => m.Name == name && m.GetParameters().Length == args.Length);
+        return method.Invoke(target, args);
+    }
+
+    /// <summary>Clicks a button or tool strip item of the dialog.</summary>
+    public void Click(string field)
+    {
+        object item = Get(Dialog, field);
+        if (item is ToolStripItem)
+        {
+            ((ToolStripItem)item).PerformClick();
+        }
+        else
+        {
+            ((Button)item).PerformClick();
+        }
+        Application.DoEvents();
+    }
+
+    /// <summary>
+    /// Answers the next modal window (message box, issue list, question) with the result; the
+    /// inspect action sees it first.
+    /// </summary>
+    public static void AnswerModal(DialogResult result, Action<Form> inspect = null)
+    {
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += delegate
+        {
+            Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+            if (modal != null)
+            {
+                timer.Stop();
+                timer.Dispose();
+                if (inspect != null)
+                {
+                    inspect(modal);
+                }
+                modal.DialogResult = result;
+            }
+        };
+        timer.Start();
+    }
+
+    public void Dispose()
+    {
+        if (!Dialog.IsDisposed)
+        {
+            Dialog.Close();
+            Dialog.Dispose();
+        }
+    }
+}
