@@ -27,6 +27,13 @@ namespace ZenraRo.SensorConfigurator.Source.UI.UserControls.Navigator.Support
                 case TreeListIcons.Delete: return Images.delete;
                 case TreeListIcons.Import: return Images.Import;
                 case TreeListIcons.Export: return Images.Export;
+                // The add entries of the context menu show the icon of what they add.
+                case TreeListIcons.Add: return Images.Channel;
+                case TreeListIcons.AddSignal: return Images.Signal;
+                case TreeListIcons.AddTimeSlot: return Images.TimeSlot;
+                case TreeListIcons.AddSensor: return Images.Sensor;
+                case TreeListIcons.AddFrame: return Images.Frame;
+                case TreeListIcons.Remove: return Images.delete;
 
                 // A TreeListIcons value without a case here throws ArgumentOutOfRangeException
                 // naming the icon parameter, so every new enum member needs its own case.

@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Columns;
+using JaldaNex.Sensor.Interfaces;
+using ZenraRo.SensorConfigurator.Resources.Strings;
+using ZenraRo.SensorConfigurator.Source.Configuration.Common;
+using ZenraRo.SensorConfigurator.Source.Configuration.Psi5;
+using ZenraRo.SensorConfigurator.Source.UI.UserControls.Navigator.Support;
+using Xunit;
+
+public class TreeTests
+{
+    /// <summary>Opens the tree's context menu on the item and clicks the entry.</summary>
+    private static void ClickMenu(Harness h, ConfigItem item, string entry)
+    {
+        h.Tree.SelectItem(item, true);
+        ContextMenuStrip menu = NavigationContextMenuFactory.CreateSpecificMenu(h.Tree.GetSelectedTreeListItems(), h.Controller);
+        menu.Items.Cast<ToolStripItem>().Single(i => i.Text == entry).PerformClick();
+        Application.DoEvents();
+    }
+
+    [Fact]
+    public void AddsRemovesDisablesCopiesPastesAndDragsItemsInTheTree()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            h.Click("mToolStripButtonAddPsi5");
+            var first = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            var second = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[1];
+            int sensors = first.Sensors.Count;
+
+            ClickMenu(h, first, ContextMenuStrings.AddSensor);
+            Assert.Equal(sensors + 1, first.Sensors.Count);
+            Psi5SensorConfig sensor = first.Sensors.Last();
+            int slots = sensor.TimeSlots.Count;
+            ClickMenu(h, sensor, ContextMenuStrings.AddTimeSlot);
+            Assert.Equal(slots + 1, sensor.TimeSlots.Count);
+
+            // copy and paste the sensor onto the second channel
+            ClickMenu(h, sensor, ContextMenuStrings.Copy);
+            ClickMenu(h, second, ContextMenuStrings.Paste);
+            Assert.Contains(second.Sensors, s => s.TimeSlots.Count == slots + 1);
+
+            // drag the sensor to the second channel (move), then with Ctrl (copy)
+            h.Controller.DoDragDrop(new List<ConfigItem> { sensor }, second, false);
+            Assert.DoesNotContain(sensor, first.Sensors);
+            int onSecond = second.Sensors.Count;
+            h.Controller.DoDragDrop(new List<ConfigItem> { second.Sensors[0] }, first, true);
+            Assert.Equal(onSecond, second.Sensors.Count);
+            Assert.NotEmpty(first.Sensors);
+
+            ClickMenu(h, second, ContextMenuStrings.Disable);
+            Assert.False(second.IsEnabled);
+
+            ClickMenu(h, second, ContextMenuStrings.Remove);
+            Assert.Single(h.Controller.Configuration.Psi5Config.Channels);
+
+            h.Tree.SelectItem(first, true);
+            Harness.Call(h.Tree, "OnKeyDown", new object[] { h.Tree, new KeyEventArgs(Keys.Delete) });
+            Assert.False(h.Controller.Configuration.HasChannels());
+        }
+    }
+
+    [Fact]
+    public void RenamesAnItemAndSetsItsModeInTheTreeCells()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddSent");
+            var channel = h.Controller.Configuration.SentConfig.Channels[0];
+            var sensor = ((ZenraRo.SensorConfigurator.Source.Configuration.Sent.SentChannelConfig)channel).Sensor;
+
+            EditCell(h, channel, "colName", "FrontAxle");
+            Assert.Equal("FrontAxle", channel.Name);
+
+            EditCell(h, sensor, "colMode", SimulationModes.Disabled);
+            Assert.Equal(SimulationModes.Disabled, sensor.SimulationMode);
+        }
+    }
+
+    private static void EditCell(Harness h, ConfigItem item, string column, object value)
+    {
+        h.Tree.SelectItem(item, true);
+        h.Tree.FocusedColumn = (TreeListColumn)Harness.Get(h.Dialog, column);
+        h.Tree.ShowEditor();
+        h.Tree.ActiveEditor.EditValue = value;
+        h.Tree.CloseEditor();
+        Application.DoEvents();
+    }
+}
