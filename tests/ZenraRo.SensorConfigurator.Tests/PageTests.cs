@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ZenraRo.SensorConfigurator.Source.Configuration.Common;
+using ZenraRo.SensorConfigurator.Source.Configuration.I2C;
+using ZenraRo.SensorConfigurator.Source.Configuration.Psi5;
+using ZenraRo.SensorConfigurator.Source.Configuration.Sent;
+using ZenraRo.SensorConfigurator.Source.Configuration.Spi;
+using ZenraRo.SensorConfigurator.Source.UI.Forms;
+using ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Common;
+using ZenraRo.SensorConfigurator.Source.VectorGraphics.Common;
+using Xunit;
+
+public class PageTests
+{
+    /// <summary>A configuration with a channel of every protocol and the items below them.</summary>
+    internal static void FillConfiguration(Harness h)
+    {
+        foreach (string button in new[] { "mToolStripButtonAddPsi5", "mToolStripButtonAddSent", "mToolStripButtonAddI2c", "mToolStripButtonAddSpi",
+                                           "mToolStripButtonAddUart", "mToolStripButtonAddLvds", "mToolStripButtonAddRs485" })
+        {
+            h.Click(button);
+        }
+        var config = h.Controller.Configuration;
+        ((Psi5ChannelConfig)config.Psi5Config.Channels[0]).AddSensor(false).AddTimeSlot().AddSignal();
+        ((SentChannelConfig)config.SentConfig.Channels[0]).Sensor.AddSignal();
+        SpiFrameConfig spiFrame = ((SpiChannelConfig)config.SpiConfig.Channels[0]).AddSlave(false).AddFrame();
+        spiFrame.MisoFrameMembers.AddSignal();
+        I2CFrameConfig i2cFrame = ((I2CChannelConfig)config.I2CConfig.Channels[0]).AddSlave(false).AddFrame(1, 1);
+        i2cFrame.WriteFrameMembers.AddSignal();
+        h.Controller.RefreshNavigationTree();
+    }
+
+    private static SettingsPageBase Show(Harness h, ConfigItem item)
+    {
+        h.Tree.SelectItem(item, true);
+        Application.DoEvents();
+        return (SettingsPageBase)Harness.Get(h.Dialog, "mCurrentPage");
+    }
+
+    [Fact]
+    public void EveryItemOpensItsSettingsPageWhereItIsEdited()
+    {
+        using (var h = new Harness())
+        {
+            FillConfiguration(h);
+            var failures = new List<string>();
+            var pages = new HashSet<string>();
+            foreach (ConfigItem item in h.Controller.Configuration.AllConfigItems.ToList())
+            {
+                try
+                {
+                    SettingsPageBase page = Show(h, item);
+                    pages.Add(page.GetType().Name);
+                }
+                catch (Exception ex)
+                {
+                    failures.Add(item.GetType().Name + ": " + ex.GetBaseException());
+                }
+            }
+            Assert.Empty(failures);
+            Assert.True(pages.Count >= 25, string.Join(", ", pages));
+
+            // edit the PSI5 ECU's supply voltage on its page
+            var ecu = ((Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0]).Ecu;
+            SettingsPageBase ecuPage = Show(h, ecu);
+            ((NumericUpDown)Harness.Get(ecuPage, "mNumSupplyVoltage")).Value = 7.5m;
+            Assert.Equal(7.5, ecu.SupplyVoltageV);
+        }
+    }
+
+    [Fact]
+    public void TimeSlotPageDrawsTheCycleAndOpensTheInitAndStatusEditors()
+    {
+        using (var h = new Harness())
+        {
+            FillConfiguration(h);
+            var channel = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            Psi5TimeSlotConfig slot = channel.Sensors.Last().TimeSlots.Last();
+            SettingsPageBase page = Show(h, slot);
+            var canvas = (VectorCanvas)Harness.Get(page, "mVectorCanvas");
+            Assert.NotEmpty(canvas.DrawingDataSource.VectorObjects);
+
+            Harness.AnswerModal(DialogResult.OK, form => ((InitDataEditor)form).TempConfig.ContentSensorType = 5);
+            Harness.Call(page, "OnBtnEditInitDataClick", new object[] { page, EventArgs.Empty });
+            Assert.Equal(5u, slot.InitData.ContentSensorType);
+
+            StatusDataEditor editor = null;
+            Harness.AnswerModal(DialogResult.OK, form => editor = (StatusDataEditor)form);
+            Harness.Call(page, "OnBtnEditStatusValuesClick", new object[] { page, EventArgs.Empty });
+            Assert.NotEmpty(editor.Descriptions);
+            Assert.Equal(editor.Descriptions, slot.StatusValueDescriptions);
+
+            // the UART frame drawing
+            SettingsPageBase uartPage = Show(h, h.Controller.Configuration.UartConfig.Channels[0]);
+            Assert.NotEmpty(((VectorCanvas)Harness.Get(uartPage, "mVectorCanvas")).DrawingDataSource.VectorObjects);
+        }
+    }
+}
