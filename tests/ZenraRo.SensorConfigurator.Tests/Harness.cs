@@ -88,7 +88,10 @@ internal sealed class Harness : IDisposable
                 {
                     inspect(modal);
                 }
-                modal.DialogResult = result;
+                if (result != DialogResult.None)
+                {
+                    modal.DialogResult = result;
+                }
             }
         };
         timer.Start();

@@ -106,7 +106,7 @@ namespace ZenraRo.SensorConfigurator.Source.Validation
                     // objects with equal contents still clash.
                     if ((channel2 != channel) && (channel.HardwareChannelId == channel2.HardwareChannelId) && (channel.HardwareChannelId >= 0))
                     {
-                        AddError(issues, channel, string.Format(CultureInfo.InvariantCulture, LocalizedStrings.ErrorSameHwChannel, channel2.Name));
+                        AddError(issues, channel, string.Format(CultureInfo.InvariantCulture, LocalizedStrings.ErrorSameHwChannel, channel.Name, channel2.Name));
                     }
                 }
             }

@@ -1,0 +1,86 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using ZenraRo.SensorConfigurator.Source.Common;
+using ZenraRo.SensorConfigurator.Source.Configuration.Psi5;
+using ZenraRo.SensorConfigurator.Source.UI.Forms;
+using ZenraRo.SensorConfigurator.Source.UI.UserControls;
+using ZenraRo.SensorConfigurator.Source.Validation;
+using Xunit;
+
+public class ValidationTests
+{
+    private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+    {
+        foreach (Control child in parent.Controls)
+        {
+            yield return child;
+            foreach (Control grandChild in All(child))
+            {
+                yield return grandChild;
+            }
+        }
+    }
+
+    [Fact]
+    public void ValidateListsTheIssuesAndJumpsToTheChosenItem()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            h.Click("mToolStripButtonAddSent");
+            var psi5 = h.Controller.Configuration.Psi5Config.Channels[0];
+            var sent = h.Controller.Configuration.SentConfig.Channels[0];
+            sent.HardwareChannelId = psi5.HardwareChannelId;   // two channels on one hardware channel
+            var issues = ConfigValidator.Instance.Validate(h.Controller.Configuration);
+            Assert.Contains(issues, i => i.AffectedItem == psi5 && i.Severity == ValidationSeverity.Error);
+            Assert.Contains(issues, i => i.AffectedItem == sent && i.Severity == ValidationSeverity.Error);
+
+            // the menu's Validate opens the issue list; clicking the first issue's link jumps to its item
+            h.Tree.SelectItem(h.Controller.Configuration, true);
+            ValidationIssueDialog shown = null;
+            Harness.AnswerModal(DialogResult.Cancel, form =>
+            {
+                shown = (ValidationIssueDialog)form;
+                var list = (IssueList)Harness.Get(form, "mIssueList");
+                var grid = (GridControl)Harness.Get(list, "mGridControl");
+                var view = (GridView)Harness.Get(list, "mGridView");
+                var name = (GridColumn)Harness.Get(list, "colName");
+                int column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == name).Index;
+                var cell = grid.GetCellDisplayRectangle(column, 0, false);
+                Harness.Call(list, "OnMGridViewMouseUp", new object[] { view, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0) });
+            });
+            h.Click("mToolStripMenuItemValidate");
+            Assert.Equal(shown.SelectedIssue.AffectedItem, h.Dialog.GetSelectedConfigItem());
+            Assert.Equal(issues[0].AffectedItem, shown.SelectedIssue.AffectedItem);
+        }
+    }
+
+    [Fact]
+    public void ExportsOneItemAndImportsItIntoAnotherItem()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "032-item.sensor");
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            h.Click("mToolStripButtonAddPsi5");
+            var first = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            var second = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[1];
+            first.Ecu.SupplyVoltageV = 8.5;
+            h.Controller.ExportConfigItemToXml(first.Ecu, file);
+
+            // the file chooser: type the file's name and press Open
+            Harness.AnswerModal(DialogResult.None, form =>
+            {
+                var controls = All(form).ToList();
+                controls.OfType<ComboBox>().First(c => c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+            });
+            h.Controller.HandleXmlItemImportRequest(second.Ecu);
+            Assert.Equal(8.5, second.Ecu.SupplyVoltageV);
+        }
+    }
+}
