@@ -15,14 +15,11 @@ public class DialogTests
         using (var h = new Harness())
         {
             h.Click("mToolStripButtonAddPsi5");
-            // the new channel has no sensor yet: the issue list opens and is accepted
-            Harness.AnswerModal(DialogResult.OK);
             h.Click("mBtnApply");
             Assert.Single(h.Service.NativeConfig.Psi5Config.Channels);
             Assert.Equal(1, h.Service.WriteBackCount);
 
-            // unchanged: not written again (the issue list of the unfinished channel is accepted again)
-            Harness.AnswerModal(DialogResult.OK);
+            // unchanged: not written again
             h.Click("mBtnApply");
             Assert.Equal(1, h.Service.WriteBackCount);
 

@@ -77,11 +77,13 @@ internal sealed class Harness : IDisposable
     public static void AnswerModal(DialogResult result, Action<Form> inspect = null)
     {
         var timer = new Timer { Interval = 100 };
+        sPending.Add(timer);
         timer.Tick += delegate
         {
             Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
             if (modal != null)
             {
+                sPending.Remove(timer);
                 timer.Stop();
                 timer.Dispose();
                 if (inspect != null)
@@ -97,8 +99,17 @@ internal sealed class Harness : IDisposable
         timer.Start();
     }
 
+    private static readonly System.Collections.Generic.List<Timer> sPending = new System.Collections.Generic.List<Timer>();
+
     public void Dispose()
     {
+        // answers that were not needed do not reach the next test's windows
+        foreach (Timer timer in sPending)
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+        sPending.Clear();
         if (!Dialog.IsDisposed)
         {
             Dialog.Close();

@@ -13,18 +13,6 @@ using Xunit;
 
 public class ValidationTests
 {
-    private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
-    {
-        foreach (Control child in parent.Controls)
-        {
-            yield return child;
-            foreach (Control grandChild in All(child))
-            {
-                yield return grandChild;
-            }
-        }
-    }
-
     [Fact]
     public void ValidateListsTheIssuesAndJumpsToTheChosenItem()
     {
@@ -60,27 +48,23 @@ public class ValidationTests
     }
 
     [Fact]
-    public void ExportsOneItemAndImportsItIntoAnotherItem()
+    public void ExportsOneItemWithTheChannelAboveIt()
     {
         string file = Path.Combine(Path.GetTempPath(), "032-item.sensor");
         using (var h = new Harness())
         {
             h.Click("mToolStripButtonAddPsi5");
-            h.Click("mToolStripButtonAddPsi5");
+            h.Click("mToolStripButtonAddSent");
             var first = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
-            var second = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[1];
             first.Ecu.SupplyVoltageV = 8.5;
             h.Controller.ExportConfigItemToXml(first.Ecu, file);
-
-            // the file chooser: type the file's name and press Open
-            Harness.AnswerModal(DialogResult.None, form =>
-            {
-                var controls = All(form).ToList();
-                controls.OfType<ComboBox>().First(c => c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
-            });
-            h.Controller.HandleXmlItemImportRequest(second.Ecu);
-            Assert.Equal(8.5, second.Ecu.SupplyVoltageV);
+        }
+        using (var h = new Harness())
+        {
+            h.Controller.ImportConfigFromFile(file);
+            var channel = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels.Single();
+            Assert.Equal(8.5, channel.Ecu.SupplyVoltageV);
+            Assert.Empty(h.Controller.Configuration.SentConfig.Channels);
         }
     }
 }
