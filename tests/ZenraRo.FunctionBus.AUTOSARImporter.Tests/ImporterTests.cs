@@ -146,6 +146,19 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Tests
         }
 
         [Fact]
+        public void CompletionKeepsObjectsTypedWithPredefinedDataTypes()
+        {
+            IImportResult result;
+            IFunctionBusLibrary library = Import(Adaptive, out result);
+            List<IValidationIssue> issues;
+            ZenraRo.FunctionBus.Persistency.LibraryPersistencyProvider.Instance.CompleteLibrary(library, out issues);
+
+            Assert.Empty(issues);
+            var speed = AllObjects(library.Namespaces).OfType<IService>().Single().Events.Single();
+            Assert.Equal("uint16", speed.DataType.DataType.Name);
+        }
+
+        [Fact]
         public void ImportSwcLayerConnectsTheEcusOfThePorts()
         {
             IImportResult result;

@@ -34,6 +34,26 @@ namespace ZenraRo.FunctionBus.ApiImpl
     {
         private readonly Dictionary<string, Editing.IDataType> mTypes = new Dictionary<string, Editing.IDataType>();
 
+        /// <summary>
+        /// The predefined types a library file may name: the integers of 8 to 64 bits, float, double
+        /// and void.
+        /// </summary>
+        internal IEnumerable<Editing.IDataType> Types
+        {
+            get
+            {
+                foreach (uint bitCount in new uint[] { 8, 16, 32, 64 })
+                {
+                    GetIntDataType(true, bitCount);
+                    GetIntDataType(false, bitCount);
+                }
+                GetFloatDataType(32);
+                GetFloatDataType(64);
+                GetVoidDataType();
+                return mTypes.Values;
+            }
+        }
+
         public Editing.IIntegerDataType GetIntDataType(bool isSigned, uint bitCount)
         {
             string name = (isSigned ? "int" : "uint") + bitCount;

@@ -180,6 +180,16 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                 ns.ParentNamespace = ns.ParentNamespace ?? null;
             }
             base.Visit(node);
+            // Predefined data types belong to no namespace: references find them by their names.
+            var predefined = node.PredefinedDataTypeFactory as ApiImpl.PredefinedDataTypesImpl;
+            if (predefined != null)
+            {
+                foreach (var type in predefined.Types)
+                {
+                    type.Path = type.Name;
+                    objectFromPath.Add(type.Path, type);
+                }
+            }
         }
 
         public override void PreVisit(object node)
