@@ -27,5 +27,16 @@ namespace JaldaNex.DatabaseUtils
         {
             return mChannels;
         }
+    
+
+        public IList<ApplicationChannel> GetAllAppChannels()
+        {
+            List<ApplicationChannel> channels = new List<ApplicationChannel>();
+            foreach (ushort channel in mChannels)
+            {
+                channels.Add(new ApplicationChannel(channel, BusType.BUS_SPECIFIC_START));
+            }
+            return channels;
+        }
     }
 }

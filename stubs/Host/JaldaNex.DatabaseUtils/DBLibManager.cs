@@ -107,5 +107,19 @@ namespace JaldaNex.DatabaseUtils
         {
             return mDatabase == null ? null : mDatabase.GetDatabaseFiles();
         }
+    
+
+        /// <summary>
+        /// The environment variables of the configuration's databases (the database files read here declare none).
+        /// </summary>
+        public IEnumerable<IEnvVar> EnvVars
+        {
+            get { return new List<IEnvVar>(); }
+        }
+
+        public string GetNetworkName(IDBNetwork network)
+        {
+            return network == null ? "" : network.Name;
+        }
     }
 }

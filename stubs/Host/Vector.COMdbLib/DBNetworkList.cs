@@ -22,5 +22,11 @@ namespace Vector.COMdbLib
         {
             return mNetworks.GetEnumerator();
         }
+    
+
+        IEnumerator<IDBNetwork> IEnumerable<IDBNetwork>.GetEnumerator()
+        {
+            return mNetworks.GetEnumerator();
+        }
     }
 }

@@ -81,5 +81,11 @@ namespace Vector.COMdbLib
         {
             return FrameList.GetEnumerator();
         }
+    
+
+        public IFrameOrPDU GetFrameOrPDUByID(uint id)
+        {
+            return FrameList.Find(f => f.ID == id);
+        }
     }
 }

@@ -22,5 +22,10 @@ namespace Vector.COMdbLib
         {
             get { return new IMappedSignal[0]; }
         }
+    
+
+        public string Comment { get; set; } = "";
+
+        public IDBNetwork DBNetwork { get; set; }
     }
 }

@@ -78,5 +78,10 @@ namespace Vector.COMdbLib
         {
             get { return null; }
         }
+    
+
+        string IFrameOrPDU.Comment => "";
+
+        IDBNetwork IFrameOrPDU.DBNetwork => null;
     }
 }

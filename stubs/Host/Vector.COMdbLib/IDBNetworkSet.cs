@@ -2,7 +2,7 @@
 using System.Collections;
 namespace Vector.COMdbLib
 {
-    public interface IDBNetworkSet : IEnumerable
+    public interface IDBNetworkSet : IEnumerable, System.Collections.Generic.IEnumerable<IDBNetwork>
     {
         int Count { get; }
     }

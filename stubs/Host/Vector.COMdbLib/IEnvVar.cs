@@ -6,5 +6,8 @@ namespace Vector.COMdbLib
         string Name { get; }
 
         EnvVarDataType DataType { get; }
+    
+
+        double StartValue { get; }
     }
 }

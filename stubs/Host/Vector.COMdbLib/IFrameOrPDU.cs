@@ -18,5 +18,10 @@ namespace Vector.COMdbLib
         uint ID { get; }
 
         IAttributeAccess Attributes { get; }
+    
+
+        string Comment { get; }
+
+        IDBNetwork DBNetwork { get; }
     }
 }

@@ -5,5 +5,8 @@ namespace Vector.COMdbLib
     public interface IFrameOrPDUSet : IEnumerable
     {
         IFrameOrPDU GetFrameOrPDUByName(string name);
+    
+
+        IFrameOrPDU GetFrameOrPDUByID(uint id);
     }
 }

@@ -21,5 +21,18 @@ namespace Vector.COMdbLib
         uint Startbit { get; }
 
         IFrameOrPDU FrameOrPDU { get; }
+    
+
+        uint UniqueKey { get; }
+
+        bool IsMultiplexor { get; }
+
+        bool IsMultiplexed { get; }
+
+        IMappedSignal Multiplexor { get; }
+
+        bool IsValidMultiplexorSignal(byte[] dataField, uint length);
+
+        bool IsMultiplexedByValue(uint value);
     }
 }

@@ -33,5 +33,20 @@ namespace Vector.COMdbLib
         /// The network (CAN bus, LIN bus, FlexRay or Ethernet cluster, AFDX bus) the signal belongs to.
         /// </summary>
         object DBNetwork { get; }
+    
+
+        string Comment { get; }
+
+        double GetHeuristicalFactor();
+
+        double GetHeuristicalOffset();
+
+        bool HasTextualEncodings { get; }
+
+        bool HasLinearEncodings { get; }
+
+        bool IsSigned { get; }
+
+        ILinearEncodingAccess LinearEncodingAccess { get; }
     }
 }

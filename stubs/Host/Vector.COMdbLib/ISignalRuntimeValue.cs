@@ -9,7 +9,7 @@ namespace Vector.COMdbLib
         /// <summary>
         /// Writes the raw value into the data field.
         /// </summary>
-        void SetRawValueInt64(byte[] dataField, long rawValue);
+        SigvalueResult SetRawValueInt64(byte[] dataField, long rawValue);
 
         /// <summary>
         /// Reads the raw value and its physical value from the data field.
@@ -20,5 +20,30 @@ namespace Vector.COMdbLib
         /// The raw value of the given physical value.
         /// </summary>
         long PhysToRaw(double physValue);
+    
+
+        uint RequiredDataFieldSize { get; }
+
+        SigvalueResult GetRawValueByteArray(byte[] dataField, byte[] rawValue);
+
+        SigvalueResult GetRawValueDouble(byte[] dataField, ref double rawValue);
+
+        SigvalueResult GetPhysValue(byte[] dataField, ref double physValue);
+
+        SigvalueResult SetRawValueDouble(byte[] dataField, double rawValue);
+
+        SigvalueResult GetRawValueInt64(byte[] dataField, out long rawValue);
+
+        SigvalueResult SetPhysValue(byte[] dataField, double physValue);
+
+        SigvalueResult GetRawValueUInt32(byte[] dataField, ref uint rawValue);
+
+        SigvalueResult SetTextualValue(byte[] dataField, string text);
+
+        SigvalueResult SetRawValueByteArray(byte[] dataField, byte[] rawValue);
+
+        SigvalueResult GetRequiredStringSize(out uint size);
+
+        SigvalueResult GetStringValue(byte[] dataField, out string text);
     }
 }

@@ -7,5 +7,8 @@ namespace Vector.COMdbLib
         ITextualEncodingSet TextualEncodings { get; }
 
         AttributeResult GetTextualValueIndex(string text, ref long index);
+    
+
+        EncodingResult GetTextualValue(long rawValue, out string text);
     }
 }

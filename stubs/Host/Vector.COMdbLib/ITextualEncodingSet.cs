@@ -7,5 +7,8 @@ namespace Vector.COMdbLib
         int Count { get; }
 
         IEnumerable GetTextualEncodingsSortedByIndex(bool ascending);
+    
+
+        ITextualEncoding GetTextualEncodingByText(string text);
     }
 }

@@ -7,7 +7,7 @@ namespace Vector.COMdbLib
     /// <summary>
     /// A signal of a LIN description file at its place in a frame.
     /// </summary>
-    public class LdfMappedSignal : IMappedSignal, ISignal, ISignalRuntimeValue
+    public class LdfMappedSignal : IMappedSignal, ISignal, ISignalRuntimeValue, IField
     {
         public LdfMappedSignal(string name, int bitCount, ulong initialValue)
         {
@@ -52,7 +52,7 @@ namespace Vector.COMdbLib
             return mapped;
         }
 
-        public void SetRawValueInt64(byte[] dataField, long rawValue)
+        public SigvalueResult SetRawValueInt64(byte[] dataField, long rawValue)
         {
             for (int i = 0; i < BitCount; i++)
             {
@@ -70,6 +70,7 @@ namespace Vector.COMdbLib
                     dataField[bit / 8] &= (byte)~(1 << (bit % 8));
                 }
             }
+            return SigvalueResult.srOK;
         }
 
         public void GetRawPhysValuesInt64(byte[] dataField, ref long rawValue, ref double physValue)
@@ -114,5 +115,122 @@ namespace Vector.COMdbLib
         /// The LIN bus the signal was read from, once a caller sets it.
         /// </summary>
         public object DBNetwork { get; set; }
+    
+
+        string ISignal.Comment => "";
+
+        double ISignal.GetHeuristicalFactor() => Factor;
+
+        double ISignal.GetHeuristicalOffset() => Offset;
+
+        bool ISignal.HasTextualEncodings => false;
+
+        bool ISignal.HasLinearEncodings => false;
+
+        bool ISignal.IsSigned => false;
+
+        ILinearEncodingAccess ISignal.LinearEncodingAccess => null;
+
+        uint IMappedSignal.UniqueKey => (uint)(Name.GetHashCode() ^ StartBit);
+
+        bool IMappedSignal.IsMultiplexor => false;
+
+        bool IMappedSignal.IsMultiplexed => false;
+
+        IMappedSignal IMappedSignal.Multiplexor => null;
+
+        bool IMappedSignal.IsValidMultiplexorSignal(byte[] dataField, uint length) => false;
+
+        bool IMappedSignal.IsMultiplexedByValue(uint value) => false;
+
+        bool IField.IsMotorola => false;
+
+        uint IField.Startbit => (uint)StartBit;
+
+        uint ISignalRuntimeValue.RequiredDataFieldSize => (uint)((BitCount + 7) / 8);
+
+        SigvalueResult ISignalRuntimeValue.GetRawValueByteArray(byte[] dataField, byte[] rawValue)
+        {
+            for (int i = 0; i < BitCount && i / 8 < rawValue.Length; i++)
+            {
+                int bit = StartBit + i;
+                if (bit / 8 < dataField.Length && (dataField[bit / 8] & (1 << (bit % 8))) != 0)
+                {
+                    rawValue[i / 8] |= (byte)(1 << (i % 8));
+                }
+            }
+            return SigvalueResult.srOK;
+        }
+
+        SigvalueResult ISignalRuntimeValue.GetRawValueDouble(byte[] dataField, ref double rawValue)
+        {
+            long raw = 0;
+            double phys = 0;
+            GetRawPhysValuesInt64(dataField, ref raw, ref phys);
+            rawValue = raw;
+            return SigvalueResult.srOK;
+        }
+
+        SigvalueResult ISignalRuntimeValue.GetPhysValue(byte[] dataField, ref double physValue)
+        {
+            long raw = 0;
+            GetRawPhysValuesInt64(dataField, ref raw, ref physValue);
+            return SigvalueResult.srOK;
+        }
+
+        SigvalueResult ISignalRuntimeValue.SetRawValueDouble(byte[] dataField, double rawValue)
+        {
+            return SetRawValueInt64(dataField, (long)rawValue);
+        }
+
+        SigvalueResult ISignalRuntimeValue.GetRawValueInt64(byte[] dataField, out long rawValue)
+        {
+            rawValue = 0;
+            double phys = 0;
+            GetRawPhysValuesInt64(dataField, ref rawValue, ref phys);
+            return SigvalueResult.srOK;
+        }
+
+        SigvalueResult ISignalRuntimeValue.SetPhysValue(byte[] dataField, double physValue)
+        {
+            return SetRawValueInt64(dataField, PhysToRaw(physValue));
+        }
+
+        SigvalueResult ISignalRuntimeValue.GetRawValueUInt32(byte[] dataField, ref uint rawValue)
+        {
+            long raw = 0;
+            double phys = 0;
+            GetRawPhysValuesInt64(dataField, ref raw, ref phys);
+            rawValue = (uint)raw;
+            return SigvalueResult.srOK;
+        }
+
+        SigvalueResult ISignalRuntimeValue.SetTextualValue(byte[] dataField, string text)
+        {
+            long raw;
+            return long.TryParse(text, out raw) ? SetRawValueInt64(dataField, raw) : SigvalueResult.srNO_MEANING;
+        }
+
+        SigvalueResult ISignalRuntimeValue.SetRawValueByteArray(byte[] dataField, byte[] rawValue)
+        {
+            long raw = 0;
+            for (int i = 0; i < rawValue.Length && i < 8; i++)
+            {
+                raw |= (long)rawValue[i] << (8 * i);
+            }
+            return SetRawValueInt64(dataField, raw);
+        }
+
+        SigvalueResult ISignalRuntimeValue.GetRequiredStringSize(out uint size)
+        {
+            size = 0;
+            return SigvalueResult.srNO_MEANING;
+        }
+
+        SigvalueResult ISignalRuntimeValue.GetStringValue(byte[] dataField, out string text)
+        {
+            text = "";
+            return SigvalueResult.srNO_MEANING;
+        }
     }
 }

@@ -87,7 +87,7 @@ namespace JaldaNex.A429.IG.Model.Database
                 // has no transmitter.
                 if( dbEntry.TxNodes.Any() )
                 {
-                    owningNodeName = dbEntry.TxNodes[0].Name;
+                    owningNodeName = dbEntry.TxNodes.First();
                 }
                 DatabaseFrameID dbID = new DatabaseFrameID( databaseName,
                     owningNodeName,

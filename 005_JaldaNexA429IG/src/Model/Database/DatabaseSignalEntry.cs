@@ -134,7 +134,7 @@ namespace JaldaNex.A429.IG.Model.Database
 
             // Database and node names come from the frame ID. Frame, signal and network names come
             // from the database entry itself.
-            mDatabaseSignalID = new DatabaseSignalID(dataBaseFrameID.DatabaseName, dataBaseFrameID.NodeName, comDbLibEntry.FrameOrPDU.Name, comDbLibEntry.Signal.Name, comDbLibEntry.Signal.DBNetwork.Name);
+            mDatabaseSignalID = new DatabaseSignalID(dataBaseFrameID.DatabaseName, dataBaseFrameID.NodeName, comDbLibEntry.FrameOrPDU.Name, comDbLibEntry.Signal.Name, ((Vector.COMdbLib.IDBNetwork)comDbLibEntry.Signal.DBNetwork).Name);
 
             Comment = comDbLibEntry.Signal.Comment;
 

@@ -45,7 +45,7 @@ namespace JaldaNex.A429.IG.Model.Database
                 case Vector.COMdbLib.RuntimeValueType.R_VAL_DOUBLE:
                     return DoubleSignalValueAccessor.GetPhysicalMaxValue(dbEntry);
                 case Vector.COMdbLib.RuntimeValueType.R_VAL_INTEGER:
-                    return IntegerSignalValueAccessor.GetPhysicalMaxValue(dbEntry);
+                    return (double)IntegerSignalValueAccessor.GetPhysicalMaxValue(dbEntry);
                 case Vector.COMdbLib.RuntimeValueType.R_VAL_BYTEARRAY:
                 case Vector.COMdbLib.RuntimeValueType.R_VAL_STRING:
                 default:
@@ -69,7 +69,7 @@ namespace JaldaNex.A429.IG.Model.Database
                     new DoubleSignalValueAccessor(dbEntry);
                     return DoubleSignalValueAccessor.GetPhysicalMinValue(dbEntry);
                 case Vector.COMdbLib.RuntimeValueType.R_VAL_INTEGER:
-                    return IntegerSignalValueAccessor.GetPhysicalMinValue(dbEntry);
+                    return (double)IntegerSignalValueAccessor.GetPhysicalMinValue(dbEntry);
                 case Vector.COMdbLib.RuntimeValueType.R_VAL_BYTEARRAY:
                 case Vector.COMdbLib.RuntimeValueType.R_VAL_STRING:
                 default:

@@ -46,5 +46,16 @@ namespace HostStart.StartValues020
         {
             get { return null; }
         }
+    
+
+        public string Comment
+        {
+            get { return ""; }
+        }
+
+        IDBNetwork IFrameOrPDU.DBNetwork
+        {
+            get { return Network; }
+        }
     }
 }

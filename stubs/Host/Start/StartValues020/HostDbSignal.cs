@@ -7,7 +7,7 @@ using Vector.COMdbLib;
 
 namespace HostStart.StartValues020
 {
-    public class HostDbSignal : ISignal, IMappedSignal
+    public class HostDbSignal : ISignal, IMappedSignal, IField
     {
         public HostDbSignal(HostDbFrame frame, DatabaseSignal signal)
         {
@@ -141,6 +141,78 @@ namespace HostStart.StartValues020
         public IFrameOrPDU FrameOrPDU
         {
             get { return Frame; }
+        }
+    
+
+        public string Comment
+        {
+            get { return ""; }
+        }
+
+        public double GetHeuristicalFactor()
+        {
+            return Definition.Factor;
+        }
+
+        public double GetHeuristicalOffset()
+        {
+            return Definition.Offset;
+        }
+
+        public bool HasTextualEncodings
+        {
+            get { return false; }
+        }
+
+        public bool HasLinearEncodings
+        {
+            get { return false; }
+        }
+
+        public bool IsSigned
+        {
+            get { return Definition.IsSigned; }
+        }
+
+        public ILinearEncodingAccess LinearEncodingAccess
+        {
+            get { return null; }
+        }
+
+        public uint UniqueKey
+        {
+            get { return (uint)GetHashCode(); }
+        }
+
+        public bool IsMultiplexor
+        {
+            get { return false; }
+        }
+
+        public bool IsMultiplexed
+        {
+            get { return false; }
+        }
+
+        public IMappedSignal Multiplexor
+        {
+            get { return null; }
+        }
+
+        public bool IsValidMultiplexorSignal(byte[] dataField, uint length)
+        {
+            return false;
+        }
+
+        public bool IsMultiplexedByValue(uint value)
+        {
+            return false;
+        }
+    
+
+        public bool IsMotorola
+        {
+            get { return Definition.IsMotorola; }
         }
     }
 }
