@@ -10,5 +10,16 @@ namespace JaldaNex.SignalGenerators
         /// The symbol's name.
         /// </summary>
         string Name { get; }
+    
+
+        /// <summary>
+        /// The kind of symbol.
+        /// </summary>
+        SymbolType Type { get; }
+
+        /// <summary>
+        /// The name as shown to the user.
+        /// </summary>
+        string GetDisplayName();
     }
 }

@@ -64,7 +64,7 @@ namespace Vector.SymbolSelection.Controls
         /// </summary>
         public IList SelectedItems
         {
-            get { return new ArrayList(mList.SelectedItems); }
+            get { return new SelectedSymbolSelectionItemCollection(mList.SelectedItems); }
         }
 
         protected override void OnLoad(EventArgs e)

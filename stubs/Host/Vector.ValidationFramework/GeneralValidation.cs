@@ -66,5 +66,21 @@ namespace Vector.ValidationFramework
         {
             return mResultCollector.GetErrorText(dataObject, columnHandle) != null;
         }
+    
+
+        /// <summary>
+        /// True when an error of any class is kept for the property of the object.
+        /// </summary>
+        public bool HasErrors(object dataObject, string propertyName)
+        {
+            foreach (ValidationErrorClass errorClass in System.Enum.GetValues(typeof(ValidationErrorClass)))
+            {
+                if (mResultCollector.GetErrorText(errorClass, dataObject, propertyName) != null)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
     }
 }

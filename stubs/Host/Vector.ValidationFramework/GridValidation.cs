@@ -51,5 +51,24 @@ namespace Vector.ValidationFramework
         {
             mMappings.Clear();
         }
+    
+
+        /// <summary>
+        /// Colours the cell when one of the given model elements has an error (no stored mapping needed).
+        /// </summary>
+        public void DisplayErrorWithoutMapping(GridColumn column, int dataSourceRowIndex, RowCellCustomDrawEventArgs e, ModelElementCollection elements)
+        {
+            foreach (ValidationErrorClass errorClass in Enum.GetValues(typeof(ValidationErrorClass)))
+            {
+                foreach (Tuple<object, string> element in elements.Elements)
+                {
+                    if (mResultCollector.GetErrorText(errorClass, element.Item1, element.Item2) != null)
+                    {
+                        e.Appearance.BackColor = errorClass == ValidationErrorClass.LocalModelWarning ? Color.LightYellow : Color.MistyRose;
+                        return;
+                    }
+                }
+            }
+        }
     }
 }

@@ -356,7 +356,7 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
             {
                 // Integer division turns milliseconds into whole seconds and then clamps up to 1:
                 // a period of 250 ms gives 250/1000 = 0, which becomes 1; 2500 ms gives 2.
-                info.CircleTime = Math.Max((((PeriodicTrigger)item.TriggerCondition).PeriodInMilliseconds / 1000), 1);
+                info.CircleTime = (int)Math.Max((((PeriodicTrigger)item.TriggerCondition).PeriodInMilliseconds / 1000), 1);
             }
         }
 

@@ -102,7 +102,7 @@ namespace JaldaNex.A429.IG.Model.SignalModel
 
             if (generatorDialogSymbolInfo.IsCyclic)
             {
-                generatorDialogSymbolInfo.CircleTime = (Int64)this.mDBEntry.CycleTime.Value;
+                generatorDialogSymbolInfo.CircleTime = (int)(Int64)this.mDBEntry.CycleTime.Value;
             }
 
             switch (this.mDBEntry.ValueType)

@@ -237,7 +237,7 @@ namespace JaldaNex.A429.IG.View.SignalGeneratorConfiguration
             if (symbolSelectionDialog.ShowDialog() == DialogResult.OK)
             {
                 // Get the selected symbols
-                SelectedSymbolSelectionItemCollection selectedItems = symbolSelectionDialog.SelectedItems;
+                SelectedSymbolSelectionItemCollection selectedItems = (SelectedSymbolSelectionItemCollection)symbolSelectionDialog.SelectedItems;
                 // The dialog allows several selections, but only the first one is used.
                 if (selectedItems.Count > 0)
                 {
