@@ -1,0 +1,47 @@
+// Host stand-in for part 005: the ARINC 429 interactive generator. The stand-in creates the part's communicator with
+// an application object, hands it a command interface that keeps the runtime commands, runs a measurement through it
+// and shows its control.
+using System;
+using System.Windows.Forms;
+using HostStart.Graphic010;
+using HostStart.Lin;
+using JaldaNex.A429.IG.Controller;
+
+namespace HostStart.Parts
+{
+    public class Part005 : HostPart
+    {
+        public override string Number
+        {
+            get { return "005"; }
+        }
+
+        public override string Title
+        {
+            get { return "ARINC 429 interactive generator"; }
+        }
+
+        public override int Start(string[] args)
+        {
+            CANwinCommunicator communicator = new CANwinCommunicator(new GraphicApplication());
+            HostCommandInterface commands = new HostCommandInterface();
+            communicator.SetCommandInterface(commands);
+            Console.WriteLine("Initial commands: {0}", communicator.GetInitialConfigurationCommands().Count);
+            communicator.InitMeasurement();
+            communicator.StartMeasurement();
+            communicator.StopMeasurement();
+            communicator.EndMeasurement();
+
+            Form host = new Form();
+            host.Text = "Host - ARINC 429 interactive generator";
+            host.Width = 1000;
+            host.Height = 700;
+            Control control = communicator.Control;
+            control.Dock = DockStyle.Fill;
+            host.Controls.Add(control);
+            System.Windows.Forms.Application.Run(host);
+            communicator.Dispose();
+            return 0;
+        }
+    }
+}
