@@ -3,7 +3,7 @@
 // and shows its control.
 using System;
 using System.Windows.Forms;
-using HostStart.Afdx006;
+using HostStart.J1587Filter013;
 using HostStart.Lin;
 using JaldaNex.A429.IG.Controller;
 
@@ -23,7 +23,7 @@ namespace HostStart.Parts
 
         public override int Start(string[] args)
         {
-            CANwinCommunicator communicator = new CANwinCommunicator(new AfdxApplication(2));
+            CANwinCommunicator communicator = new CANwinCommunicator(new J1587Application(2, new string[0]));
             HostCommandInterface commands = new HostCommandInterface();
             communicator.SetCommandInterface(commands);
             Console.WriteLine("Initial commands: {0}", communicator.GetInitialConfigurationCommands().Count);
