@@ -12,5 +12,9 @@ namespace DevExpress.XtraTreeList
         public bool PopulateServiceColumns { get; set; }
         public bool CloseEditorOnLostFocus { get; set; } = true;
         public bool ImmediateEditor { get; set; } = true;
+
+        public bool AutoChangeParent { get; set; } = true;
+
+        public bool AllowExpandOnDblClick { get; set; } = true;
     }
 }

@@ -20,21 +20,33 @@ namespace JaldaNex.DatabaseUtils
 
         public ApplicationChannel ConvertToAppChannel()
         {
-            return new ApplicationChannel(mChannels[0], BusType.BusType_AFDX);
+            return AppChannel ?? new ApplicationChannel(mChannels[0], BusType.BusType_AFDX);
         }
 
         public IList<ushort> GetAllAppChannelNumbers()
         {
             return mChannels;
         }
-    
+
+        public AppChannelMapping(ApplicationChannel appChannel)
+        {
+            AppChannel = appChannel;
+            mChannels.Add((ushort)appChannel.ChannelNumber);
+        }
+
+        public ApplicationChannel AppChannel { get; private set; }
+
+        public BusType BusType
+        {
+            get { return AppChannel != null ? AppChannel.BusType : BusType.BusType_AFDX; }
+        }
 
         public IList<ApplicationChannel> GetAllAppChannels()
         {
             List<ApplicationChannel> channels = new List<ApplicationChannel>();
             foreach (ushort channel in mChannels)
             {
-                channels.Add(new ApplicationChannel(channel, BusType.BUS_SPECIFIC_START));
+                channels.Add(new ApplicationChannel(channel, BusType));
             }
             return channels;
         }

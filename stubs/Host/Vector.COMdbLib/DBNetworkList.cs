@@ -22,7 +22,6 @@ namespace Vector.COMdbLib
         {
             return mNetworks.GetEnumerator();
         }
-    
 
         IEnumerator<IDBNetwork> IEnumerable<IDBNetwork>.GetEnumerator()
         {

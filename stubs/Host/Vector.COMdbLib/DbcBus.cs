@@ -81,7 +81,31 @@ namespace Vector.COMdbLib
         {
             return FrameList.GetEnumerator();
         }
-    
+
+        INodes ICANBus.Nodes
+        {
+            get { return null; }
+        }
+
+        public ICANFrames CANFrames
+        {
+            get { return null; }
+        }
+
+        int IFrameOrPDUSet.Count
+        {
+            get { return FrameList.Count; }
+        }
+
+        int INodeSet.Count
+        {
+            get { return NodeList.Count; }
+        }
+
+        INode INodeSet.this[int index]
+        {
+            get { return NodeList[index]; }
+        }
 
         public IFrameOrPDU GetFrameOrPDUByID(uint id)
         {

@@ -4,5 +4,9 @@ namespace Vector.COMdbLib
     public interface IDataTypeDeclaration
     {
         string Name { get; }
+
+        IDataType DataType { get; }
+
+        ISignalEncodingAccess SignalEncodingAccess { get; }
     }
 }

@@ -11,5 +11,13 @@ namespace Vector.COMdbLib
         System.Collections.Generic.IEnumerable<IMappedPDU> MappedPDUs { get; }
 
         System.Collections.Generic.IEnumerable<IAbsolutelyScheduledTiming> AbsolutelyScheduledTimings { get; }
+
+        int SlotID { get; }
+
+        int BaseCycle { get; }
+
+        int CycleRepetition { get; }
+
+        uint ChannelMask { get; }
     }
 }

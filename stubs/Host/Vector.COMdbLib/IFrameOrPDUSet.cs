@@ -5,7 +5,8 @@ namespace Vector.COMdbLib
     public interface IFrameOrPDUSet : IEnumerable
     {
         IFrameOrPDU GetFrameOrPDUByName(string name);
-    
+
+        int Count { get; }
 
         IFrameOrPDU GetFrameOrPDUByID(uint id);
     }

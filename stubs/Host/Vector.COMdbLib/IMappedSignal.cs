@@ -21,15 +21,18 @@ namespace Vector.COMdbLib
         uint Startbit { get; }
 
         IFrameOrPDU FrameOrPDU { get; }
-    
 
-        uint UniqueKey { get; }
+        bool IsMotorola { get; }
 
         bool IsMultiplexor { get; }
 
-        bool IsMultiplexed { get; }
-
         IMappedSignal Multiplexor { get; }
+
+        IMultiplexorValueRangeSet MultiplexorValueRanges { get; }
+
+        uint UniqueKey { get; }
+
+        bool IsMultiplexed { get; }
 
         bool IsValidMultiplexorSignal(byte[] dataField, uint length);
 

@@ -29,11 +29,17 @@ namespace Vector.COMdbLib
 
         string GetHeuristicalUnit();
 
+        bool HasTextualEncodings { get; }
+
+        IValueConversion ValueConversion { get; }
         /// <summary>
         /// The network (CAN bus, LIN bus, FlexRay or Ethernet cluster, AFDX bus) the signal belongs to.
         /// </summary>
         object DBNetwork { get; }
-    
+
+        bool IsSigned { get; }
+
+        ISignalSpecialValues XMLSignalSpecialValues { get; }
 
         string Comment { get; }
 
@@ -41,11 +47,7 @@ namespace Vector.COMdbLib
 
         double GetHeuristicalOffset();
 
-        bool HasTextualEncodings { get; }
-
         bool HasLinearEncodings { get; }
-
-        bool IsSigned { get; }
 
         ILinearEncodingAccess LinearEncodingAccess { get; }
     }

@@ -7,7 +7,8 @@ namespace Vector.COMdbLib
         int Count { get; }
 
         IEnumerable GetTextualEncodingsSortedByIndex(bool ascending);
-    
+
+        System.Collections.IEnumerator GetEnumerator();
 
         ITextualEncoding GetTextualEncodingByText(string text);
     }

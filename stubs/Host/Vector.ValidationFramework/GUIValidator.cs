@@ -2,7 +2,7 @@
 // shows them on a screen.
 namespace Vector.ValidationFramework
 {
-    public class GUIValidator
+    public class GUIValidator : IGUIValidatorGroups
     {
         public GUIValidator()
         {
@@ -63,6 +63,14 @@ namespace Vector.ValidationFramework
                 }
                 return mGroups;
             }
+        }
+
+        /// <summary>
+        /// Registers a validated property of a model object.
+        /// </summary>
+        public IValidationGroup CreateValidationGroup(object modelElement, string propertyName)
+        {
+            return new ValidationGroup(modelElement, propertyName);
         }
     }
 }

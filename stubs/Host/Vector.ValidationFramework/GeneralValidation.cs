@@ -66,21 +66,11 @@ namespace Vector.ValidationFramework
         {
             return mResultCollector.GetErrorText(dataObject, columnHandle) != null;
         }
-    
 
-        /// <summary>
-        /// True when an error of any class is kept for the property of the object.
-        /// </summary>
         public bool HasErrors(object dataObject, string propertyName)
         {
-            foreach (ValidationErrorClass errorClass in System.Enum.GetValues(typeof(ValidationErrorClass)))
-            {
-                if (mResultCollector.GetErrorText(errorClass, dataObject, propertyName) != null)
-                {
-                    return true;
-                }
-            }
-            return false;
+            uint errorClass;
+            return mResultCollector.GetAnyErrorText(dataObject, propertyName, out errorClass) != null;
         }
     }
 }

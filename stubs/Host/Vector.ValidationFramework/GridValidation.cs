@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Linq.Expressions;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using Vector.CommonUtilities;
+using Vector.WinFormsMvvm;
 
 namespace Vector.ValidationFramework
 {
@@ -51,24 +51,28 @@ namespace Vector.ValidationFramework
         {
             mMappings.Clear();
         }
-    
+
+        private readonly Dictionary<Tuple<GridColumn, int>, ModelElementCollection> mDrawnElements = new Dictionary<Tuple<GridColumn, int>, ModelElementCollection>();
 
         /// <summary>
-        /// Colours the cell when one of the given model elements has an error (no stored mapping needed).
+        /// Paints the cell as an error when a property of the model elements has an error.
         /// </summary>
         public void DisplayErrorWithoutMapping(GridColumn column, int dataSourceRowIndex, RowCellCustomDrawEventArgs e, ModelElementCollection elements)
         {
-            foreach (ValidationErrorClass errorClass in Enum.GetValues(typeof(ValidationErrorClass)))
+            mDrawnElements[Tuple.Create(column, dataSourceRowIndex)] = elements;
+            if (mResultCollector.HasErrors(elements))
             {
-                foreach (Tuple<object, string> element in elements.Elements)
-                {
-                    if (mResultCollector.GetErrorText(errorClass, element.Item1, element.Item2) != null)
-                    {
-                        e.Appearance.BackColor = errorClass == ValidationErrorClass.LocalModelWarning ? Color.LightYellow : Color.MistyRose;
-                        return;
-                    }
-                }
+                e.Appearance.BackColor = Color.MistyRose;
             }
+        }
+
+        /// <summary>
+        /// True where the elements the cell showed last have an error.
+        /// </summary>
+        public bool HasErrors(GridColumn column, int dataSourceRowIndex)
+        {
+            ModelElementCollection elements;
+            return mDrawnElements.TryGetValue(Tuple.Create(column, dataSourceRowIndex), out elements) && mResultCollector.HasErrors(elements);
         }
     }
 }

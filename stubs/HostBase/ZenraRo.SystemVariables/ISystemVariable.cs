@@ -24,5 +24,8 @@ namespace ZenraRo.SystemVariables
         /// True when the variable may not be written by the user.
         /// </summary>
         bool ReadOnly { get; }
+        AnlyzLocalType AnlyzLocal { get; }
+
+        bool HasSeparateTransmissionsInSimulationStep { get; }
     }
 }

@@ -85,9 +85,9 @@ namespace JaldaNex.A429.IG.Model.Database
                 string owningNodeName = string.Empty;
                 // The sender node is the first transmitting node. It stays empty when the frame
                 // has no transmitter.
-                if( dbEntry.TxNodes.Any() )
+                if( dbEntry.TxNodes.Count > 0 )
                 {
-                    owningNodeName = dbEntry.TxNodes.First();
+                    owningNodeName = dbEntry.TxNodes[0].Name;
                 }
                 DatabaseFrameID dbID = new DatabaseFrameID( databaseName,
                     owningNodeName,

@@ -122,6 +122,7 @@ namespace DevExpress.XtraGrid.Columns
             return Caption;
         }
 
+        public FixedStyle Fixed { get; set; }
         public string ToolTip { get; set; } = "";
 
         /// <summary>The column's handle (its index in the view's columns).</summary>

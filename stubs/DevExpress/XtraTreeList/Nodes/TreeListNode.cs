@@ -274,6 +274,5 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             TreeListColumn column = TreeList.Columns.ColumnByFieldName(fieldName);
             return column == null ? string.Empty : GetDisplayText(column);
-        }
-    }
+        }    }
 }

@@ -72,5 +72,6 @@ namespace HostStart.J1587Filter013
         }
 
         public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
+        public event EventHandler ClearMeasurementData;
     }
 }

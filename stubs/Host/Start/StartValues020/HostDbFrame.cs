@@ -46,16 +46,39 @@ namespace HostStart.StartValues020
         {
             get { return null; }
         }
-    
+
+        INodeSet IFrameOrPDU.TxNodes
+        {
+            get
+            {
+                ObjectSet nodes = new ObjectSet();
+                foreach (string name in TxNodes)
+                {
+                    nodes.Add(new DbcNode(name, null));
+                }
+                return nodes;
+            }
+        }
+
+        IMappedSignalSet IFrameOrPDU.MappedSignals
+        {
+            get
+            {
+                ObjectSet signals = new ObjectSet();
+                signals.AddRange(MappedSignals);
+                return signals;
+            }
+        }
+
+        public uint Bytecount { get; set; }
+
+        public IDBNetwork DBNetwork { get; set; }
+
+        public INodeSet RxNodes { get; } = new ObjectSet();
 
         public string Comment
         {
             get { return ""; }
-        }
-
-        IDBNetwork IFrameOrPDU.DBNetwork
-        {
-            get { return Network; }
         }
     }
 }

@@ -7,7 +7,7 @@ using Vector.COMdbLib;
 
 namespace HostStart.StartValues020
 {
-    public class HostDbSignal : ISignal, IMappedSignal, IField
+    public class HostDbSignal : ISignal, IMappedSignal
     {
         public HostDbSignal(HostDbFrame frame, DatabaseSignal signal)
         {
@@ -142,7 +142,28 @@ namespace HostStart.StartValues020
         {
             get { return Frame; }
         }
-    
+
+        public bool HasTextualEncodings
+        {
+            get { return false; }
+        }
+
+        public bool IsSigned { get; set; }
+
+        public IValueConversion ValueConversion
+        {
+            get { return null; }
+        }
+
+        public ISignalSpecialValues XMLSignalSpecialValues { get; set; }
+
+        public bool IsMotorola { get; set; }
+
+        public bool IsMultiplexor { get; set; }
+
+        public IMappedSignal Multiplexor { get; set; }
+
+        public IMultiplexorValueRangeSet MultiplexorValueRanges { get; } = new ObjectSet();
 
         public string Comment
         {
@@ -159,19 +180,9 @@ namespace HostStart.StartValues020
             return Definition.Offset;
         }
 
-        public bool HasTextualEncodings
-        {
-            get { return false; }
-        }
-
         public bool HasLinearEncodings
         {
             get { return false; }
-        }
-
-        public bool IsSigned
-        {
-            get { return Definition.IsSigned; }
         }
 
         public ILinearEncodingAccess LinearEncodingAccess
@@ -184,19 +195,9 @@ namespace HostStart.StartValues020
             get { return (uint)GetHashCode(); }
         }
 
-        public bool IsMultiplexor
-        {
-            get { return false; }
-        }
-
         public bool IsMultiplexed
         {
             get { return false; }
-        }
-
-        public IMappedSignal Multiplexor
-        {
-            get { return null; }
         }
 
         public bool IsValidMultiplexorSignal(byte[] dataField, uint length)
@@ -207,12 +208,6 @@ namespace HostStart.StartValues020
         public bool IsMultiplexedByValue(uint value)
         {
             return false;
-        }
-    
-
-        public bool IsMotorola
-        {
-            get { return Definition.IsMotorola; }
         }
     }
 }
