@@ -16,5 +16,13 @@ namespace DevExpress.XtraEditors
             base.OnEditValueChanged();
             SelectedValueChanged?.Invoke(this, System.EventArgs.Empty);
         }
+
+        static ImageComboBoxEdit()
+        {
+            if (DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors["ImageComboBoxEdit"] == null)
+            {
+                DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors.Add(new DevExpress.XtraEditors.Registrator.EditorClassInfo("ImageComboBoxEdit", typeof(ImageComboBoxEdit), typeof(RepositoryItemImageComboBox), typeof(DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo), new DevExpress.XtraEditors.Drawing.ButtonEditPainter(), true));
+            }
+        }
     }
 }
