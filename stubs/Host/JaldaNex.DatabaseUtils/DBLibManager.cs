@@ -149,5 +149,13 @@ namespace JaldaNex.DatabaseUtils
         private static readonly List<IDBNetwork> mNetworks = new List<IDBNetwork>();
         private static readonly Dictionary<IDBNetwork, string> mNames = new Dictionary<IDBNetwork, string>();
         private static readonly Dictionary<IDBNetwork, AppChannelMapping> mMappings = new Dictionary<IDBNetwork, AppChannelMapping>();
+
+        /// <summary>
+        /// The environment variables of the configuration's databases (the database files read here declare none).
+        /// </summary>
+        public IEnumerable<IEnvVar> EnvVars
+        {
+            get { return new List<IEnvVar>(); }
+        }
     }
 }
