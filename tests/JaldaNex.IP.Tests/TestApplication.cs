@@ -70,4 +70,6 @@ public class TestApplication : IIPApplication, IApplication
     public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
     public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
     public bool IsCANalyzerFun { get { return false; } }
+
+    public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
 }

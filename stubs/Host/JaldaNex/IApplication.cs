@@ -103,5 +103,10 @@ namespace JaldaNex
         /// True for the reduced edition that shows no start values window.
         /// </summary>
         bool IsCANalyzerFun { get; }
+
+        /// <summary>
+        /// The host's service for visual sequences.
+        /// </summary>
+        JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get; }
     }
 }

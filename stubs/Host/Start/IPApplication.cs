@@ -138,5 +138,8 @@ namespace HostStart
         public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
 
         public bool IsCANalyzerFun { get { return false; } }
+
+
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
     }
 }

@@ -105,5 +105,8 @@ namespace HostStart.Debugger024
         public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
 
         public bool IsCANalyzerFun { get { return false; } }
+
+
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
     }
 }

@@ -219,5 +219,8 @@ namespace HostStart.J1587Filter013
         public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
 
         public bool IsCANalyzerFun { get { return false; } }
+
+
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
     }
 }

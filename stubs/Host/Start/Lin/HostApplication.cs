@@ -222,6 +222,9 @@ namespace HostStart.Lin
 
         public bool IsCANalyzerFun { get { return false; } }
 
+
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
         /// <summary>
         /// The edition with a read-only configuration (set by the host part that runs it).
         /// </summary>
