@@ -127,7 +127,7 @@ namespace JaldaNex.VisualSequencer
             SymbolPopupListDataProvider.Instance.Init(mApplication);
             // The cast yields null when the manager does not implement this interface;
             // RegisterEvents and UnregisterEvents check for that.
-            SysVarManager = mApplication.GetSystemVariablesManager() as CANoe.SystemVariables.ISystemVariablesManager;
+            SysVarManager = mApplication.GetSystemVariablesManager() as ZenraRo.SystemVariables.ISystemVariablesManager;
             Options.GetSettingFileEntry(IGlobalOptions.SettingFile.Application, "VisualSequencer", "CompatibilityMode", "0");
             // Must come after SysVarManager is set, since the system variable subscription depends
             // on it.
@@ -408,7 +408,7 @@ namespace JaldaNex.VisualSequencer
         #endregion
 
         #region properties
-        internal CANoe.SystemVariables.ISystemVariablesManager SysVarManager
+        internal ZenraRo.SystemVariables.ISystemVariablesManager SysVarManager
         {
             get;
             private set;
@@ -428,7 +428,7 @@ namespace JaldaNex.VisualSequencer
             {
                 // True whenever the host application implements the CANoe interface; otherwise it
                 // is treated as CANalyzer.
-                return mApplication is CANoe.IApplication;
+                return mApplication is ZenraRo.IApplication;
             }
         }
 
@@ -520,7 +520,7 @@ namespace JaldaNex.VisualSequencer
             // reports that reason even if a sequence is also running.
             get
             {
-                CANoe.IApplication canoe = mApplication as CANoe.IApplication;
+                ZenraRo.IApplication canoe = mApplication as ZenraRo.IApplication;
                 if (canoe != null && canoe.IsCANoePex)
                 {
                     mEditAllowedError = TextResources.EditError_CANoePex;

@@ -100,55 +100,55 @@ namespace JaldaNex.VisualSequencer.GUI
       DXMenuItem itemNewRow = new DXMenuItem(TextResources.CtxMnu_Insert, Insert_Click);
       // The run state is compared by ordering, so any state up to Stopped counts as not running
       // and allows editing.
-      itemNewRow.Enabled = mModel.Sequence.RunState <= Threads.ThreadRunState.Stopped && mComponent.IsEditAllowed;
+      itemNewRow.Enabled = mModel.Sequence.RunState <= RunState.Stopped && mComponent.IsEditAllowed;
       Items.Add(itemNewRow);
 
       // Delete
       DXMenuItem itemDelete = new DXMenuItem(TextResources.CtxMnu_Delete, Delete_Click);
-      itemDelete.Enabled = ( mSelectedRows.Length > 0 ) && mModel.Sequence.RunState <= Threads.ThreadRunState.Stopped && mComponent.IsEditAllowed;
+      itemDelete.Enabled = ( mSelectedRows.Length > 0 ) && mModel.Sequence.RunState <= RunState.Stopped && mComponent.IsEditAllowed;
       Items.Add(itemDelete);
 
       // Cut
       DXMenuItem itemCut = new DXMenuItem(TextResources.CtxMnu_Cut, Cut_Click);
       itemCut.BeginGroup = true;
-      itemCut.Enabled = ( mSelectedRows.Length > 0 ) && mModel.Sequence.RunState <= Threads.ThreadRunState.Stopped && mComponent.IsEditAllowed;
+      itemCut.Enabled = ( mSelectedRows.Length > 0 ) && mModel.Sequence.RunState <= RunState.Stopped && mComponent.IsEditAllowed;
       Items.Add(itemCut);
 
       // Copy
       DXMenuItem itemCopy = new DXMenuItem(TextResources.CtxMnu_Copy, Copy_Click);
-      itemCopy.Enabled = (mSelectedRows.Length > 0) && mModel.Sequence.RunState <= Threads.ThreadRunState.Stopped && mComponent.IsEditAllowed;
+      itemCopy.Enabled = (mSelectedRows.Length > 0) && mModel.Sequence.RunState <= RunState.Stopped && mComponent.IsEditAllowed;
       Items.Add(itemCopy);
 
       // Paste
       string[] cClipboard = mMainControl.GetStepsFromClipboard();
       DXMenuItem itemPaste = new DXMenuItem(TextResources.CtxMnu_Paste, Paste_Click);
       itemPaste.Tag = cClipboard;
-      itemPaste.Enabled = (cClipboard.Length > 0) && mModel.Sequence.RunState <= Threads.ThreadRunState.Stopped && mComponent.IsEditAllowed;
+      itemPaste.Enabled = (cClipboard.Length > 0) && mModel.Sequence.RunState <= RunState.Stopped && mComponent.IsEditAllowed;
       Items.Add(itemPaste);
 
       // Activate
       DXMenuItem itemActivate = new DXMenuItem(TextResources.CtxMnu_Activate, Activate_Click);
       // The hit row must also be deactivatable, besides the selection containing an inactive
       // deactivatable step.
-      itemActivate.Enabled = ( mSelectedRows.Length > 0 ) && mHasInactiveSelectedRows && mModel.Sequence.RunState <= Threads.ThreadRunState.Stopped && step != null && mSyntax.CanDeactivate(step.Command) && mComponent.IsEditAllowed;
+      itemActivate.Enabled = ( mSelectedRows.Length > 0 ) && mHasInactiveSelectedRows && mModel.Sequence.RunState <= RunState.Stopped && step != null && mSyntax.CanDeactivate(step.Command) && mComponent.IsEditAllowed;
       itemActivate.BeginGroup = true;
       Items.Add(itemActivate);
 
       // Deactivate
       DXMenuItem itemDeactivate = new DXMenuItem(TextResources.CtxMnu_Deactivate, Deactivate_Click);
-      itemDeactivate.Enabled = ( mSelectedRows.Length > 0 ) && mHasActiveSelectedRows && mModel.Sequence.RunState <= Threads.ThreadRunState.Stopped && step != null && mSyntax.CanDeactivate(step.Command) && mComponent.IsEditAllowed;
+      itemDeactivate.Enabled = ( mSelectedRows.Length > 0 ) && mHasActiveSelectedRows && mModel.Sequence.RunState <= RunState.Stopped && step != null && mSyntax.CanDeactivate(step.Command) && mComponent.IsEditAllowed;
       Items.Add(itemDeactivate);
 
       // ActivateAll
       DXMenuItem itemActivateAll = new DXMenuItem(TextResources.CtxMnu_ActivateAll, ActivateAll_Click);
       // Enabled only when some step can be deactivated and is inactive; non-deactivatable steps
       // never count.
-      itemActivateAll.Enabled = (mAllRows.Length > 0) && mHasInactiveRows && mModel.Sequence.RunState <= Threads.ThreadRunState.Stopped && mComponent.IsEditAllowed;
+      itemActivateAll.Enabled = (mAllRows.Length > 0) && mHasInactiveRows && mModel.Sequence.RunState <= RunState.Stopped && mComponent.IsEditAllowed;
       Items.Add(itemActivateAll);
 
       // DeactivateAll
       DXMenuItem itemDeactivateAll = new DXMenuItem(TextResources.CtxMnu_DeactivateAll, DeactivateAll_Click);
-      itemDeactivateAll.Enabled = (mAllRows.Length > 0) && mHasActiveRows && mModel.Sequence.RunState <= Threads.ThreadRunState.Stopped && mComponent.IsEditAllowed;
+      itemDeactivateAll.Enabled = (mAllRows.Length > 0) && mHasActiveRows && mModel.Sequence.RunState <= RunState.Stopped && mComponent.IsEditAllowed;
       Items.Add(itemDeactivateAll);
 
       // Breakpoint

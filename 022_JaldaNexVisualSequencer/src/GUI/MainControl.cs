@@ -11,7 +11,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using ModelProperties = JaldaNex.VisualSequencer.Model.Properties;
 using JaldaNex.VisualSequencer.Syntax;
 using JaldaNex.VisualSequencer.Model;
 using JaldaNex.VisualSequencerServices;

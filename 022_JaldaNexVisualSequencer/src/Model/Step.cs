@@ -2470,7 +2470,7 @@ namespace JaldaNex.VisualSequencer.Model
 			}
 		}
 
-		protected override bool PerformValidation(ValidationFramework.IModelValidationResultCollector resultCollector, ValidationType validationType, object document, ref bool dataRefreshRequired)
+		protected override bool PerformValidation(Vector.ValidationFramework.IModelValidationResultCollector resultCollector, ValidationType validationType, object document, ref bool dataRefreshRequired)
 		{
 		    if (mRefreshOnValidation)
 		    {

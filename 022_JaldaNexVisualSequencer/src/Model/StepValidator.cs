@@ -332,7 +332,7 @@ namespace JaldaNex.VisualSequencer.Model
             List<SyntaxDependency> dependencies = mSyntax.GetCommandDependencies(mStep.Command);
             foreach (var dependency in dependencies)
             {
-                if (dependency.Type == SyntaxDependencyType.Command)
+                if (dependency.Type == SyntaxDependencyType.Nesting)
                 {
                     // The command "0" with direction Down means the same command may not nest
                     // inside itself. Any active step below at a deeper level with this command is
@@ -678,14 +678,13 @@ namespace JaldaNex.VisualSequencer.Model
 
         /// <summary>
         /// Checks a literal value against its syntax type and the limits that the syntax gives for
-        /// this field. Unknown, None and unlisted types pass unchecked.
+        /// this field. Unknown and unlisted types pass unchecked.
         /// </summary>
         private void ValidateBaseData(int propertyHandle, string baseData, SyntaxType baseDataSyntaxType)
         {
             switch (baseDataSyntaxType)
             {
                 case SyntaxType.Unknown:
-                case SyntaxType.None:
                     break; // don't have to be checked
 
                 case SyntaxType.Integer:
@@ -979,7 +978,7 @@ namespace JaldaNex.VisualSequencer.Model
             uint objectRawMessageGap;
             A429RawParserError a429RawParserError = Utils.ParseInputA429RawMessageObject(baseData, ref localSyntaxType, out objectRawMessageChannel, out objectRawMessageByteIndex, out objectRawMessageLabel, out objectRawMessageGap);
 
-            if (a429RawParserError == A429RawParserError.Ok)
+            if (a429RawParserError == A429RawParserError.NoError)
             {
                 // Definition is correct, so we can check if the specified channel is within the limits of the channel configuration.
 
@@ -1023,7 +1022,7 @@ namespace JaldaNex.VisualSequencer.Model
             SyntaxType localSyntaxType = syntaxType;
             CanRawParserError canRawParserError = Utils.GetCANRawMessageChannelAndIdTyped(baseData, ref localSyntaxType, out objectRawMessageChannel, out objectRawMessageCanId, out objectRawMessageByteIndex);
 
-            if (canRawParserError == CanRawParserError.Ok)
+            if (canRawParserError == CanRawParserError.NoError)
             {
                 // Definition is correct, so we can check if the specified channel is within the limits of the channel configuration.
 

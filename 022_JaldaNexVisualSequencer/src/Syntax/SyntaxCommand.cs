@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 using JaldaNex.BasicTypes;
 using JaldaNex.DataExchange;
 using JaldaNex.VisualSequencer.Model;
-using JaldaNex.VisualSequencer.ViewModel;
 using ZenraRo;
 using Vector.PopupList.Data;
 using Vector.PopupList.Editors;
@@ -385,12 +384,12 @@ namespace JaldaNex.VisualSequencer.Syntax
             // whether the step is active.
             if (step.Breakpoint)
             {
-                type = debugMode ? EnumImageType.Active : EnumImageType.Inactive;
+                type = debugMode ? EnumImageType.Normal : EnumImageType.Inactive;
                 return CommandImageList.GetImageIndex(EnumImage.Breakpoint, type);
             }
             else
             {
-                type = step.Active ? EnumImageType.Active : EnumImageType.Inactive;
+                type = step.Active ? EnumImageType.Normal : EnumImageType.Inactive;
                 return CommandImageList.GetImageIndex(mBaseImage, type);
             }
         }

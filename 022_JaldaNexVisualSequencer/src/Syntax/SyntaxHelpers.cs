@@ -23,7 +23,7 @@ namespace JaldaNex.VisualSequencer.Syntax
     /// <summary>
     /// Indicates whether a collection of syntax types contains a symbolic type.
     /// </summary>
-    public static bool ContainsSymbolicTypes(ICollection<SyntaxType> syntaxTypes)
+    public static bool ContainsSymbolicTypes(this ICollection<SyntaxType> syntaxTypes)
     {
       foreach (SyntaxType syntaxType in syntaxTypes)
       {
@@ -326,7 +326,7 @@ namespace JaldaNex.VisualSequencer.Syntax
     /// <summary>
     /// Indicates whether a collection of syntax types contains a raw message type.
     /// </summary>
-    public static bool ContainsRawMessageTypes(ICollection<SyntaxType> syntaxTypes)
+    public static bool ContainsRawMessageTypes(this ICollection<SyntaxType> syntaxTypes)
     {
       foreach (SyntaxType syntaxType in syntaxTypes)
       {

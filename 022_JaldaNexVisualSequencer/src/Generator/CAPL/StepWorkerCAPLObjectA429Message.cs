@@ -28,7 +28,7 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
 
           // The symbolic item must be a message, not a signal, because the name is used as a
           // message variable.
-          if ((null != symItem) && (JaldaNex.VisualSequencer.Syntax.SymbolItemType.Message == symItem.ItemType))
+          if ((null != symItem) && (SymbolItemType.Message == symItem.ItemType))
           {
             mMsgName = MakeApplicationChannelQualifier(appCh) + "::" + symItem.MessageName;
           }

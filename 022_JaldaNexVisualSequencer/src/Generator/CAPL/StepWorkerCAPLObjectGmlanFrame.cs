@@ -29,7 +29,7 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
 
           // Besides being a message, the symbol must name a node. Node-less symbols are rejected.
           if ((null != symItem) 
-            && (JaldaNex.VisualSequencer.Syntax.SymbolItemType.Message == symItem.ItemType) 
+            && (SymbolItemType.Message == symItem.ItemType) 
             && (symItem.NodeName.Length > 0))
           {
             var channelQualifier = MakeApplicationChannelQualifier(appCh);

@@ -17,7 +17,7 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
     /// </summary>
     public override void RegisterGlobalObjects()
     {
-      mEnv.RegisterA429Message(mMsgName, mChannel, new StepWorkerInfo(this));
+      mEnv.RegisterA429Message(mMsgName, mChannel, new StepWorkerInfo(this, null));
     }
 
     public override void WriteSectionMainBody()

@@ -13,7 +13,7 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
     {
       // Unlike the symbolic message, the raw message is registered only by name. Its channel and
       // label are set at run time.
-      mEnv.RegisterA429RawMessage(mMsgName, new StepWorkerInfo(this));
+      mEnv.RegisterA429RawMessage(mMsgName, new StepWorkerInfo(this, null));
     }
 
     public override void WriteSectionMainBody()
