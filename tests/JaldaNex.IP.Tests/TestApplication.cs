@@ -72,4 +72,6 @@ public class TestApplication : IIPApplication, IApplication
     public bool IsCANalyzerFun { get { return false; } }
 
     public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+    public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
 }

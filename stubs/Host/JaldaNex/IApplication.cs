@@ -108,5 +108,10 @@ namespace JaldaNex
         /// The host's service for visual sequences.
         /// </summary>
         JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get; }
+
+        /// <summary>
+        /// The host's replay helpers.
+        /// </summary>
+        IReplayUtilities ReplayUtilities { get; }
     }
 }

@@ -141,5 +141,7 @@ namespace HostStart
 
 
         public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
     }
 }

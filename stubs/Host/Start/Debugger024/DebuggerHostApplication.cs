@@ -108,5 +108,7 @@ namespace HostStart.Debugger024
 
 
         public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
     }
 }

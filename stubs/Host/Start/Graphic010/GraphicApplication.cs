@@ -102,5 +102,7 @@ namespace HostStart.Graphic010
 
 
         public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
     }
 }

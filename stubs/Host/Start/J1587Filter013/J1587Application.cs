@@ -222,5 +222,7 @@ namespace HostStart.J1587Filter013
 
 
         public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
     }
 }

@@ -225,6 +225,8 @@ namespace HostStart.Lin
 
         public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
 
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
+
         /// <summary>
         /// The edition with a read-only configuration (set by the host part that runs it).
         /// </summary>
