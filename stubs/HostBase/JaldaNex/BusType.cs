@@ -44,5 +44,12 @@ namespace JaldaNex
         J1587 = J1708,
         Bus_J1587 = J1587,
         BUS_J1708 = J1708,
+        BusType_None = None,
+        BusType_CAN = CAN,
+        Bus_LIN = LIN,
+        BUS_NONE = None,
+        BUS_LIN = LIN,
+        BUS_A429 = A429,
+        GMLAN = 2,
     }
 }
