@@ -14,5 +14,34 @@ namespace Vector.PopupList.Data
         {
             return Text;
         }
+    
+        public PopupListItem(string text, int imageIndex)
+            : this(text)
+        {
+            ImageIndex = imageIndex;
+        }
+
+        public PopupListItem(string text, int imageIndex, bool isInstantFilter, string tokenCategory)
+            : this(text, imageIndex)
+        {
+            IsInstantFilter = isInstantFilter;
+            TokenCategory = tokenCategory;
+        }
+
+        public int ImageIndex { get; private set; }
+
+        public bool IsInstantFilter { get; private set; }
+
+        public string TokenCategory { get; private set; }
+
+        /// <summary>
+        /// True while the list hides the entry.
+        /// </summary>
+        public bool IsFiltered { get; set; }
+
+        public virtual PopupListItem Clone()
+        {
+            return (PopupListItem)MemberwiseClone();
+        }
     }
 }
