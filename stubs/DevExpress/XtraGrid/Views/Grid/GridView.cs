@@ -465,5 +465,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             LostFocus?.Invoke(this, EventArgs.Empty);
         }
+    
+        public event RowCellClickEventHandler RowCellClick;
+
+        /// <summary>
+        /// Reports a click on a cell (the grid's mouse handling calls it).
+        /// </summary>
+        public void RaiseRowCellClick(System.Windows.Forms.MouseEventArgs e, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column)
+        {
+            RowCellClick?.Invoke(this, new RowCellClickEventArgs(e, rowHandle, column));
+        }
     }
 }
