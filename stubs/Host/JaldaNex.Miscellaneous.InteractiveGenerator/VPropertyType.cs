@@ -8,5 +8,7 @@ namespace JaldaNex.Miscellaneous.InteractiveGenerator
     {
         PROPERTY_TYPE_MESSAGE_PAYLOAD = 0,
         PROPERTY_TYPE_MESSAGE_PROPERTY = 1,
+        MessagePropertyChange = PROPERTY_TYPE_MESSAGE_PROPERTY,
+        A429CANMessage = 10,
     }
 }

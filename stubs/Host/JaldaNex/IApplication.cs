@@ -113,5 +113,12 @@ namespace JaldaNex
         /// The host's replay helpers.
         /// </summary>
         IReplayUtilities ReplayUtilities { get; }
+        bool IsCANalyzerExpert { get; }
+
+        bool IsCANalyzerPro { get; }
+
+        object SystemVariableManagerWritable { get; }
+
+        ISerializationTargetChooser CreateSerializationTargetChooser(SerializationTarget target);
     }
 }

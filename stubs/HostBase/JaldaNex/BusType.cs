@@ -51,5 +51,10 @@ namespace JaldaNex
         BUS_LIN = LIN,
         BUS_A429 = A429,
         GMLAN = 2,
+        BusType_A429 = A429,
+        Bus_A429 = A429,
+        bus429 = A429,
+        INTERNAL = 1000,
+        BUS_SPECIFIC_START = 1001,
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.Controls.ClosedEventArgs (third-party DevExpress): a popup has closed.
+// Stand-in for DevExpress.XtraEditors.Controls.ClosedEventArgs (third-party DevExpress): how a popup closed.
 using System;
 
 namespace DevExpress.XtraEditors.Controls

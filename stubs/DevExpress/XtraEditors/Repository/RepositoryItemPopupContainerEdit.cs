@@ -12,5 +12,15 @@ namespace DevExpress.XtraEditors.Repository
         public bool UsePopupControlMinSize { get; set; }
         public bool PopupSizeable { get; set; } = true;
         public bool ShowPopupShadow { get; set; } = true;
+
+        /// <summary>Raised before the popup opens; a handler may cancel it.</summary>
+        public event System.ComponentModel.CancelEventHandler QueryPopUp;
+
+        public bool RaiseQueryPopUp(object sender)
+        {
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            QueryPopUp?.Invoke(sender, e);
+            return !e.Cancel;
+        }
     }
 }

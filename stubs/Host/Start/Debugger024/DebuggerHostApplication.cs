@@ -110,5 +110,12 @@ namespace HostStart.Debugger024
         public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
 
         public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
+        public bool IsCANalyzerExpert { get { return false; } }
+
+        public bool IsCANalyzerPro { get { return false; } }
+
+        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
+
+        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
     }
 }

@@ -41,5 +41,53 @@ namespace HostStart.Lin
                 text += " add type " + addition.MessageType;
             return text;
         }
+
+        public void ExecuteMultipleCommands(IList<ICommand> commands)
+        {
+            foreach (ICommand command in commands)
+                ExecuteCommand(command);
+        }
+
+        public void RemoveSignalGenerator(JaldaNex.SignalGenerators.ISignalGenerator generator) { }
+
+        public string SerializeSignalGeneratorForRT(JaldaNex.SignalGenerators.ISignalGenerator generator) { return ""; }
+
+        public string SerializeSignalGeneratorForAnlyz(JaldaNex.SignalGenerators.ISignalGenerator generator) { return ""; }
+
+        public JaldaNex.SignalGenerators.ISignalGenerator LoadSignalGeneratorForAnlyz(string serializedGenerator) { return null; }
+
+        public void ShowImportDialogForUserDefinedSignalGenerator(ref string lastUsedDirectoryPath, out IList<JaldaNex.SignalGenerators.EditPoint> importedData)
+        {
+            importedData = new List<JaldaNex.SignalGenerators.EditPoint>();
+        }
+
+        public JaldaNex.SignalGenerators.ISignalExtractor CreateSignalExtractor(ISignalIdentifier idForSignal, string logFilePath, JaldaNex.ApplicationChannel channel, JaldaNex.SignalGenerators.ISignalGenerator generator) { return null; }
+
+        public void UpdateLogFileName(JaldaNex.SignalGenerators.ISignalGenerator generator) { }
+
+        public bool IsExtractorAvailable() { return false; }
+
+        public void GetSupportedFormats(ref string filters) { }
+
+        public bool ConfigureSignalGenerator(JaldaNex.SignalGenerators.ISignalGenerator generator) { return false; }
+
+        public JaldaNex.SignalGenerators.ISignalGenerator CreateDefaultSignalGenerator(ISignalIdentifier idForSignal, JaldaNex.SignalGenerators.GeneratorType type) { return null; }
+
+        public void UpdateUserDefinedSignalGenerator(JaldaNex.SignalGenerators.ISignalGenerator generator, List<JaldaNex.SignalGenerators.EditPoint> points, JaldaNex.SignalGenerators.UserDefinedConfigInfo configInfo) { }
+
+        public void RetrieveUserDefinedSignalGeneratorInfo(JaldaNex.SignalGenerators.ISignalGenerator generator, out IList<JaldaNex.SignalGenerators.EditPoint> points, out JaldaNex.SignalGenerators.UserDefinedConfigInfo configInfo)
+        {
+            points = new List<JaldaNex.SignalGenerators.EditPoint>();
+            configInfo = new JaldaNex.SignalGenerators.UserDefinedConfigInfo();
+        }
+
+        public void UpdateVariableSignalGenerator(JaldaNex.SignalGenerators.ISignalGenerator generator, string name, string dbName, bool envVar) { }
+
+        public void RetrieveVariableSignalGenerator(JaldaNex.SignalGenerators.ISignalGenerator generator, out string name, out string dbName, out bool envVar)
+        {
+            name = "";
+            dbName = "";
+            envVar = false;
+        }
     }
 }
