@@ -453,5 +453,23 @@ namespace DevExpress.XtraGrid
             mFilling = filling;
             (mMainView as ColumnView)?.RefreshData();
         }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            (mMainView as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseMouseMove(e);
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            (mMainView as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseMouseWheel(e);
+        }
+
+        public event ViewOperationEventHandler ViewRegistered;
+        public event ViewOperationEventHandler ViewRemoved;
+        public event ViewFocusEventHandler FocusedViewChanged;
+        /// <summary>The bar manager whose menus the grid uses.</summary>
+        public object MenuManager { get; set; }
     }
 }

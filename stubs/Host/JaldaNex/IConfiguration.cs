@@ -31,6 +31,11 @@ namespace JaldaNex
         event EventHandler ConfigurationOpened;
 
         string GetNetworkName(ApplicationChannel channel);
+
+        /// <summary>
+        /// Raised when the user clears the measurement data.
+        /// </summary>
+        event EventHandler ClearMeasurementData;
         /// <summary>
         /// The bus types of the configuration's channels.
         /// </summary>

@@ -22,7 +22,9 @@ namespace JaldaNex
             NodeOnly,
             PhysComplete,
             NameDisplay_SystemValueName,
-            UseSymbolAlias
+            UseSymbolAlias,
+            eBaseName = Short,
+            Name = ShortName
         }
 
         /// <summary>
@@ -76,5 +78,10 @@ namespace JaldaNex
         string GetFirstTooltipLine();
 
         string GetSecondTooltipLine();
+
+        /// <summary>
+        /// The id of the value object ("namespace|name" for a system variable).
+        /// </summary>
+        string GetValueObjectId();
     }
 }

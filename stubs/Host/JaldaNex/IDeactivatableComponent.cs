@@ -1,14 +1,11 @@
-// Stand-in for the host's interface of components that can be switched off (namespace JaldaNex).
+// Stand-in for the host's deactivatable component interface (namespace JaldaNex).
 namespace JaldaNex
 {
     /// <summary>
-    /// A component the host can deactivate.
+    /// A component the user can deactivate in the measurement setup.
     /// </summary>
     public interface IDeactivatableComponent
     {
-        /// <summary>
-        /// Set by the host when the component is switched off or on.
-        /// </summary>
         bool Deactivated { set; }
     }
 }

@@ -18,19 +18,33 @@ namespace JaldaNex
 
         void Write(EDisplayVerboseLevel level, ESink sink, ESeverity severity, string text, object source);
 
-        public enum EDisplayVerboseLevel
+        enum EDisplayVerboseLevel
         {
+            eSHOW_LOW,
+            eSHOW_MEDIUM,
+            eSHOW_HIGH,
             DISPLAY_VERBOSE_LEVEL_ALWAYS
         }
 
-        public enum ESink
+        enum ESink
         {
+            eSINK_THIS_WINDOW,
+            eSINK_ALL_WINDOWS,
             SINK_GUI
         }
 
-        public enum ESeverity
+        enum ESeverity
         {
-            SEVERITY_ERROR
+            eSEVERITY_SUCCESS,
+            eSEVERITY_INFORMATION,
+            eSEVERITY_WARNING,
+            eSEVERITY_ERROR,
+            SEVERITY_ERROR = eSEVERITY_ERROR
         }
+
+        /// <summary>
+        /// Writes a text at a verbosity and severity to a sink.
+        /// </summary>
+        void Write(EDisplayVerboseLevel verboseLevel, ESink sink, ESeverity severity, string text, string source);
     }
 }

@@ -45,14 +45,14 @@ namespace Vector.COMdbLib
             get { return new IAbsolutelyScheduledTiming[] { this }; }
         }
 
-        ICollection<string> IFrameOrPDU.TxNodes
+        INodeSet IFrameOrPDU.TxNodes
         {
-            get { return Senders.ConvertAll(n => n.Name); }
+            get { return new ObjectSet(); }
         }
 
-        IEnumerable<IMappedSignal> IFrameOrPDU.MappedSignals
+        IMappedSignalSet IFrameOrPDU.MappedSignals
         {
-            get { return new IMappedSignal[0]; }
+            get { return new ObjectSet(); }
         }
 
         /// <summary>
@@ -78,5 +78,16 @@ namespace Vector.COMdbLib
         {
             get { return null; }
         }
+
+        uint IFlexRayFrame.ChannelMask
+        {
+            get { return (uint)ChannelMask; }
+        }
+
+        public uint Bytecount { get; set; }
+
+        public IDBNetwork DBNetwork { get; set; }
+
+        public INodeSet RxNodes { get; } = new ObjectSet();
     }
 }

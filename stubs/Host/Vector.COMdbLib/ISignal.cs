@@ -29,9 +29,16 @@ namespace Vector.COMdbLib
 
         string GetHeuristicalUnit();
 
+        bool HasTextualEncodings { get; }
+
+        IValueConversion ValueConversion { get; }
         /// <summary>
         /// The network (CAN bus, LIN bus, FlexRay or Ethernet cluster, AFDX bus) the signal belongs to.
         /// </summary>
         object DBNetwork { get; }
+
+        bool IsSigned { get; }
+
+        ISignalSpecialValues XMLSignalSpecialValues { get; }
     }
 }

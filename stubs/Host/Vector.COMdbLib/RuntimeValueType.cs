@@ -18,9 +18,16 @@ namespace Vector.COMdbLib
         rvtState = 107,
         rvtRaw = 108,
         rvtPhys = 109,
-        rvtInt64 = 110,
-        rvtDouble = 111,
+        rvtInt64 = IntegerValue,
+        rvtDouble = 4,
         rvtBit = 112,
         rvtArray = 113,
+        rvtSingle = FloatValue,
+        vInteger = rvtInt64,
+        vFloat = rvtDouble,
+        vPhysRange = 5,
+        rtIntValue = rvtInt64,
+        rtFloatValue = rvtSingle,
+        rtDoubleValue = rvtDouble,
     }
 }

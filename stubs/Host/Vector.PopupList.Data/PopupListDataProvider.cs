@@ -1,31 +1,53 @@
-// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the groups, recent entries and
-// images a popup list shows, and its tool-tip request.
+// Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the source of the entries a popup
+// list editor offers.
 using System.Collections.Generic;
-using System.Windows.Forms;
 
 namespace Vector.PopupList.Data
 {
-    public class PopupListDataProvider
+    public abstract class PopupListDataProvider
     {
-        private readonly List<PopupListGroup> mGroups = new List<PopupListGroup>();
         private readonly List<PopupListItem> mMRUItems = new List<PopupListItem>();
 
-        public event System.EventHandler<PopupListItemToolTipTextNeededEventArgs> ItemToolTipTextNeeded;
-
-        public ImageList ImageList { get; set; }
-
-        public List<PopupListGroup> Groups
-        {
-            get { return mGroups; }
-        }
-
-        public List<PopupListItem> MRUItems
+        /// <summary>
+        /// The entries used last; the popup offers them first.
+        /// </summary>
+        public IList<PopupListItem> MRUItems
         {
             get { return mMRUItems; }
         }
 
         /// <summary>
-        /// Asks for the tool tip of an entry.
+        /// The entries offered for the typed text (those whose text contains it, ignoring case): here the used ones
+        /// and the unfiltered entries of the groups.
+        /// </summary>
+        public virtual IList<PopupListItem> GetItems(string text)
+        {
+            string filter = text ?? string.Empty;
+            List<PopupListItem> items = new List<PopupListItem>(mMRUItems);
+            foreach (PopupListGroup group in mGroups)
+            {
+                items.AddRange(group.Items.FindAll(item => !item.IsFiltered));
+            }
+            return items.FindAll(item => item.Text.IndexOf(filter, System.StringComparison.OrdinalIgnoreCase) >= 0);
+        }
+
+        private readonly List<PopupListGroup> mGroups = new List<PopupListGroup>();
+
+        /// <summary>
+        /// The images of the entries (PopupListItem.ImageIndex).
+        /// </summary>
+        public System.Windows.Forms.ImageList ImageList { get; set; }
+
+        /// <summary>
+        /// The titled groups of entries.
+        /// </summary>
+        public List<PopupListGroup> Groups
+        {
+            get { return mGroups; }
+        }
+
+        /// <summary>
+        /// The tool tip of an entry, as OnItemToolTipTextNeeded gives it.
         /// </summary>
         public string GetToolTipText(PopupListItem item)
         {
@@ -36,10 +58,6 @@ namespace Vector.PopupList.Data
 
         protected virtual void OnItemToolTipTextNeeded(PopupListItemToolTipTextNeededEventArgs e)
         {
-            if (ItemToolTipTextNeeded != null)
-            {
-                ItemToolTipTextNeeded(this, e);
-            }
         }
     }
 }

@@ -1,10 +1,13 @@
 // Stand-in for the maker's popup list library (namespace Vector.PopupList.Data): the source of the symbol names a
 // popup list offers.
 using System.Collections.Generic;
+using System.Linq;
+using JaldaNex;
+using Vector.SymbolSelection;
 
 namespace Vector.PopupList.Data
 {
-    public class SymbolListDataProvider
+    public class SymbolListDataProvider : PopupListDataProvider
     {
         private readonly List<PopupListItem> mItems = new List<PopupListItem>();
 
@@ -13,7 +16,6 @@ namespace Vector.PopupList.Data
             get { return mItems; }
         }
 
-        private readonly List<PopupListItem> mMRUItems = new List<PopupListItem>();
         private readonly SymbolListDataSources mDataSources = new SymbolListDataSources();
         private readonly SymbolListOptions mOptions = new SymbolListOptions();
         private int mSuspendCount;
@@ -23,13 +25,6 @@ namespace Vector.PopupList.Data
         /// </summary>
         public event System.EventHandler<PopupListItemToolTipTextNeededEventArgs> ItemToolTipTextNeeded;
 
-        /// <summary>
-        /// The entries used last, shown first.
-        /// </summary>
-        public IList<PopupListItem> MRUItems
-        {
-            get { return mMRUItems; }
-        }
 
         /// <summary>
         /// The symbol sources the entries are read from.
@@ -50,7 +45,7 @@ namespace Vector.PopupList.Data
         /// <summary>
         /// The kinds of symbols offered.
         /// </summary>
-        public JaldaNex.CDBAccess.SymbolTypes SelectableSymbolTypes { get; set; }
+        public SymbolTypes SelectableSymbolTypes { get; set; }
 
         /// <summary>
         /// The symbol selection dialog the list's button opens.
@@ -90,27 +85,62 @@ namespace Vector.PopupList.Data
         {
             foreach (JaldaNex.SymbolSelectionItem symbol in symbols)
             {
-                mMRUItems.Insert(0, new SymbolListItem(symbol));
+                MRUItems.Insert(0, new SymbolListItem(symbol));
             }
         }
 
         /// <summary>
-        /// The tool tip of an entry, as the handlers of ItemToolTipTextNeeded give it.
+        /// Gives the tool tip of an entry as the handlers of ItemToolTipTextNeeded give it (PopupListDataProvider.GetToolTipText).
         /// </summary>
-        public string GetToolTipText(PopupListItem item)
+        protected override void OnItemToolTipTextNeeded(PopupListItemToolTipTextNeededEventArgs e)
         {
-            PopupListItemToolTipTextNeededEventArgs args = new PopupListItemToolTipTextNeededEventArgs(item);
             if (ItemToolTipTextNeeded != null)
             {
-                ItemToolTipTextNeeded(this, args);
+                ItemToolTipTextNeeded(this, e);
             }
-            return args.ToolTipText;
         }
 
         public void Dispose()
         {
+            Dispose(true);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
             ItemToolTipTextNeeded = null;
-            mMRUItems.Clear();
+            MRUItems.Clear();
+        }
+
+        private bool mFilled;
+
+        /// <summary>
+        /// The entries for the typed text: the used ones first, then the symbols of the advised symbol accesses
+        /// (namespaces where SelectableSymbolTypes has VNamespace, other symbols where it has other kinds), or the
+        /// Items given.
+        /// </summary>
+        public override IList<PopupListItem> GetItems(string text)
+        {
+            SymbolDataSources sources = new SymbolDataSources();
+            foreach (Vector.SymbolAccess.ISymbolAccess source in mDataSources.Sources.OfType<Vector.SymbolAccess.ISymbolAccess>())
+            {
+                sources.AdviseDataSource(source);
+            }
+            if (!mFilled && !IsUpdateSuspended && sources.Count > 0)
+            {
+                mItems.Clear();
+                bool namespaces = (SelectableSymbolTypes & SymbolTypes.VNamespace) != 0;
+                bool symbols = (SelectableSymbolTypes & ~SymbolTypes.VNamespace) != 0;
+                foreach (SymbolSelectionItem symbol in sources.ReadSymbols(namespaces))
+                {
+                    if ((symbol.ItemType == SymbolItemType.Namespace) ? namespaces : symbols)
+                    {
+                        mItems.Add(new SymbolListItem(symbol));
+                    }
+                }
+                mFilled = true;
+            }
+            string filter = text ?? string.Empty;
+            return MRUItems.Concat(mItems).Where(item => item.Text.IndexOf(filter, System.StringComparison.OrdinalIgnoreCase) >= 0).ToList();
         }
     }
 }

@@ -26,7 +26,7 @@ namespace Vector.PopupList.Data
             return new SymbolListItem(symbol);
         }
 
-        public object Clone()
+        public override PopupListItem Clone()
         {
             return new SymbolListItem(Symbol);
         }

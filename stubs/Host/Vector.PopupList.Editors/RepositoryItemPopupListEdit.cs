@@ -40,7 +40,7 @@ namespace Vector.PopupList.Editors
         /// <summary>
         /// The source of the entries of the popup list.
         /// </summary>
-        public SymbolListDataProvider DataProvider { get; set; }
+        public PopupListDataProvider DataProvider { get; set; }
 
         /// <summary>
         /// Copies the value the way the user's copy command does; returns the arguments the handlers saw.

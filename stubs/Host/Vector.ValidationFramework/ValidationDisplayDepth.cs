@@ -5,6 +5,14 @@ namespace Vector.ValidationFramework
     public enum ValidationDisplayDepth
     {
         FirstError,
-        AllErrors
+        AllErrors,
+        None,
+        Minimum,
+        DataGridRow,
+        eMappingRelation,
+        MappingModel,
+        TreeElement,
+        Grid,
+        Full,
     }
 }

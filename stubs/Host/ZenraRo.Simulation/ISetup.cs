@@ -31,5 +31,7 @@ namespace ZenraRo.Simulation
         event NetworkChangedHandler NetworkActivated;
 
         event NetworkChangedHandler NetworkDeactivated;
+
+        event SimulationSetupCleanupHandler SimulationSetupCleanup;
     }
 }

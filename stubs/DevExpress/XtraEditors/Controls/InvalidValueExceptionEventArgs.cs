@@ -15,6 +15,5 @@ namespace DevExpress.XtraEditors.Controls
         public string ErrorText { get; set; }
         public object Value { get; }
 
-        public ExceptionMode ExceptionMode { get; set; }
-    }
+        public ExceptionMode ExceptionMode { get; set; }    }
 }

@@ -81,5 +81,6 @@ namespace HostStart.FlexRay009
         public System.Collections.Generic.IList<BusType> Buses { get { return new System.Collections.Generic.List<BusType>(); } }
 
         public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
+        public event EventHandler ClearMeasurementData;
     }
 }

@@ -12,10 +12,10 @@ using Vector.ValidationFramework;
 using JaldaNex.ValueObjects;
 using JaldaNex.StartValues.Helpers;
 using SVDataType = JaldaNex.ValueObjects.SVDataType;
-using SysVarDataTypes = JaldaNex.SystemVariables.SysVarDataTypes;
-using EnvVarDataTypes = JaldaNex.CDBAccess.EnvVarDataTypes;
-using SignalDataTypes = JaldaNex.CDBAccess.SignalDataTypes;
-using SignalBusFilterTypes = JaldaNex.CDBAccess.BusTypes;
+using SysVarDataTypes = Vector.PopupList.Data.SysVarDataTypes;
+using EnvVarDataTypes = Vector.PopupList.Data.EnvVarDataTypes;
+using SignalDataTypes = Vector.PopupList.Data.SignalDataTypes;
+using SignalBusFilterTypes = Vector.PopupList.Data.BusTypes;
 
 namespace JaldaNex.StartValues.Model
 {

@@ -1,0 +1,154 @@
+// Host stand-in for part 015: the host application the mapping dialog gets, of the host flavour that reports the
+// licence variant that locks editing (IsCANoePex, on unless a caller clears it), with the host's symbol access
+// (part 038) over its system variables and database, its configured event factory and its symbol selection dialog.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using HostStart.Lin;
+using JaldaNex;
+using JaldaNex.Database;
+using JaldaNex.MappingDialog.DataModel;
+using JaldaNex.MappingDialog.Interfaces;
+using Vector.SymbolSelection.Controls;
+using ZenraRo.Simulation;
+using ZenraRo.SystemVariables;
+
+namespace HostStart.Mapping015
+{
+    public class MappingApplication015 : ZenraRo.IApplication
+    {
+        private readonly Vector.SymbolAccess.SymbolAccess mSymbolAccess;
+
+        /// <summary>
+        /// The host's symbol access over the system variables of the definition file (when one is given) and the
+        /// database file (when one is given).
+        /// </summary>
+        public MappingApplication015(string variablesPath, string databasePath)
+        {
+            SystemVariables = new SystemVariablesManager();
+            if (!string.IsNullOrEmpty(variablesPath))
+            {
+                SystemVariables.Load(variablesPath);
+            }
+            mSymbolAccess = SymbolAccessHost.Create(databasePath, null, SystemVariables);
+            ConfiguredEventFactory = new MappingEventFactory015(this);
+            WriteWindow = new HostWriteWindow();
+            IsCANoePex = true;
+        }
+
+        public SystemVariablesManager SystemVariables { get; private set; }
+
+        /// <summary>
+        /// The mapping groups of a new configuration: the default runtime group with one logical group.
+        /// </summary>
+        public ObservableCollection<IRtGroupModel> CreateConfigurationGroups()
+        {
+            RtGroupModel defaultGroup = new RtGroupModel("Default", true, true);
+            defaultGroup.LogicalGroupModelList.Add(new LogicalGroupModel(defaultGroup.GetNextLogicalGroupName(), true, defaultGroup));
+            return new ObservableCollection<IRtGroupModel> { defaultGroup };
+        }
+
+        /// <summary>
+        /// The licence variant that locks editing; on unless a caller clears it.
+        /// </summary>
+        public bool IsCANoePex { get; set; }
+
+        public bool IsMeasurementRunning { get; set; }
+
+        /// <summary>
+        /// The help ids asked for, in their order.
+        /// </summary>
+        public List<uint> HelpIds { get; } = new List<uint>();
+
+        /// <summary>
+        /// The symbol selection dialog handed out last.
+        /// </summary>
+        public SymbolSelectionDialog LastSymbolSelectionDialog { get; private set; }
+
+        public IDatabase Database { get { return null; } }
+
+        public IOptions Options { get { return null; } }
+
+        public IConfiguration Configuration { get { return null; } }
+
+        public IWriteWindow WriteWindow { get; private set; }
+
+        public ISetup SimulationSetup { get { return null; } }
+
+        public bool IsCANoePro { get { return true; } }
+
+        public bool IsCANoeRun { get { return false; } }
+
+        public void KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        public void KeyUp(object sender, KeyEventArgs e)
+        {
+        }
+
+        public void ShowHelp(uint helpId)
+        {
+            HelpIds.Add(helpId);
+            Console.WriteLine("Help: topic {0}", helpId);
+        }
+
+        /// <summary>
+        /// A new selection dialog over the symbols of the symbol access (signals, environment and system variables).
+        /// </summary>
+        public object GetSymbolSelectionDialog()
+        {
+            Vector.SymbolSelection.SymbolDataSources sources = new Vector.SymbolSelection.SymbolDataSources();
+            sources.AdviseDataSource(mSymbolAccess);
+            LastSymbolSelectionDialog = new SymbolSelectionDialog(sources.ReadSymbols(false));
+            return LastSymbolSelectionDialog;
+        }
+
+        public IConfiguredEventFactory ConfiguredEventFactory { get; private set; }
+
+        public IMeasurement Measurement { get { return null; } }
+
+        public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
+
+        public ISystemVariablesManager GetSystemVariablesManager()
+        {
+            return SystemVariables;
+        }
+
+        public IUtilityFunctions UtilityFunctions { get; } = new HostUtilityFunctions();
+
+        public IGlobalGUILock GlobalGUILock { get { return null; } }
+
+        public Vector.SymbolAccess.ISymbolAccess SymbolAccess
+        {
+            get { return mSymbolAccess; }
+        }
+
+        public ISymbolMRUList GetSymbolMRUList() { return null; }
+
+        public ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
+
+        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
+
+        public bool IsCANalyzerFun { get { return false; } }
+
+        public bool IsCANalyzerExpert { get { return false; } }
+
+        public bool IsCANalyzerPro { get { return false; } }
+
+        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
+
+        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
+
+        public ITimer CreateAnlyzTimer() { return null; }
+        public ITimer CreateGUITimer() { return null; }
+        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component) { return null; }
+        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService() { return null; }
+        public void ShowSymbolMonitor(System.IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols) { }
+        public void StopMeasurement() { }
+        public void WriteToTrcWin(string text) { }
+    }
+}
