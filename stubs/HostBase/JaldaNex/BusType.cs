@@ -79,7 +79,6 @@ namespace JaldaNex
         Bus_J1587 = J1587,
         BUS_J1708 = J1708,
         BusType_None = None,
-        BusType_CAN = CAN,
         Bus_LIN = LIN,
         BUS_NONE = None,
         BUS_LIN = LIN,

@@ -178,5 +178,7 @@ namespace HostStart.Map016
         public void ShowSymbolMonitor(System.IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols) { }
         public void StopMeasurement() { }
         public void WriteToTrcWin(string text) { }
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
     }
 }
