@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Forms;
-using VecBusType = JaldaNex.BasicTypes.BusType;
+using VecBusType = JaldaNex.BusType;
 using JaldaNex.VisualSequencer.Syntax;
 using JaldaNex.VisualSequencer.Model;
 using JaldaNex.VisualSequencer.Properties;
@@ -86,7 +86,7 @@ namespace JaldaNex.VisualSequencer.GUI
 
         private void FillComboboxes()
         {
-            ushort count = mComponent.Configuration.GetChannels(VecBusType.A429);
+            ushort count = (ushort)mComponent.Configuration.GetChannels(VecBusType.A429);
             for (int i = 1; i <= count; ++i)
             {
                 mComboBoxChannel.Items.Add(VecBusType.A429.ToString() + i.ToString());

@@ -4,6 +4,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -1918,7 +1919,7 @@ namespace JaldaNex.VisualSequencer.GUI
 
             bool changedModel = false;
             ValidationType validationType = ValidationType.Strong;
-            step.Validate(mModel.GuiValidator, ref validationType, null, ref changedModel);
+            step.Validate(mModel.GuiValidator.ResultCollector, ref validationType, null, ref changedModel);
 
             // The byte editor opens only for a present, valid operand. Otherwise the error icon is
             // shown in the editor, and the popup is cancelled unless the step as a whole still

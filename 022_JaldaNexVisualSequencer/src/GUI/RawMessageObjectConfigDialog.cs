@@ -99,7 +99,7 @@ namespace JaldaNex.VisualSequencer.GUI
         /// </summary>
         private void FillComboboxes()
         {
-            ushort numberOfChannels = this.mComponent.Configuration.GetChannels( BusType.CAN );
+            ushort numberOfChannels = (ushort)this.mComponent.Configuration.GetChannels( BusType.CAN );
             for ( int i = 1; i <= numberOfChannels; ++i )
             {
                 // Names read "CAN1" to "CANn", the format that GetCanChannel and InitFromString

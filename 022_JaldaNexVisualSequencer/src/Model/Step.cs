@@ -409,7 +409,7 @@ namespace JaldaNex.VisualSequencer.Model
 		/// </summary>
 		private string GetFirstNetworkName(BusType busType)
 		{
-			ushort channels = mComponent.Application.Configuration.GetChannels(busType);
+			ushort channels = (ushort)mComponent.Application.Configuration.GetChannels(busType);
 			if (channels == 0)
 			{
 				return string.Empty;
@@ -530,8 +530,8 @@ namespace JaldaNex.VisualSequencer.Model
 				IConfiguredEnvVar envVarRef = configuredEvent as IConfiguredEnvVar;
 				if (envVarRef != null)
 				{
-					COMdbLib.IEnvVar envVar = envVarRef.EnvVar;
-					COMdbLib.EnvVarDataType type = EnvVarDataType.EnvVar_Type_Unknown;
+					Vector.COMdbLib.IEnvVar envVar = envVarRef.EnvVar;
+					Vector.COMdbLib.EnvVarDataType type = EnvVarDataType.EnvVar_Type_Unknown;
 					if (envVar != null)
 					{
 						type = envVar.DataType;
@@ -558,7 +558,7 @@ namespace JaldaNex.VisualSequencer.Model
 				}
 				else if (sysVarMemberRef != null)
 				{
-					IMember sysVarMember = sysVarMemberRef.SysVarMember;
+					IElement sysVarMember = sysVarMemberRef.Member;
 					if (sysVarMember != null)
 					{
 						type = sysVarMember.DataType;
@@ -1981,7 +1981,7 @@ namespace JaldaNex.VisualSequencer.Model
 
                     double framePropValue = 0.0;
                     if(    (message as ICANFDSupport) != null
-                        && message.Attributes.GetNumberValue("VFrameFormat", out framePropValue) == AttributeResult.AttributeResult_SUCCESS)
+                        && message.Attributes.GetNumberValue("VFrameFormat", ref framePropValue) == AttributeResult.AttributeResult_SUCCESS)
                     {
                         // messages where VFrameFormat is set to XLCAN_CANFD (14) or XLCAN_CANFD_EXT (15) support 64 bytes and EDL
                         if (framePropValue == 14 || framePropValue == 15)
@@ -1990,7 +1990,7 @@ namespace JaldaNex.VisualSequencer.Model
 
                             double symbolPropValue = 0;
                             // messages where XLCAN_BRS is set to XL_CAN_TXMSG_FLAG_BRS are allowed to send bitrate switch
-                            if (message.Attributes.GetNumberValue("CANFD_BRS", out symbolPropValue) == AttributeResult.AttributeResult_SUCCESS)
+                            if (message.Attributes.GetNumberValue("CANFD_BRS", ref symbolPropValue) == AttributeResult.AttributeResult_SUCCESS)
                             {
                                 mObjectDetailCanIsBrsEnabled = true;
                             }
@@ -2011,7 +2011,7 @@ namespace JaldaNex.VisualSequencer.Model
 				if (mappedDbSignal != null)
 				{
 					symbolExists = true;
-                    var signal = mappedDbSignal.Signal;
+                    var signal = mappedDbSignal;
 
                     if(signal != null && signal.TxNodes != null)
                     {
@@ -2041,7 +2041,7 @@ namespace JaldaNex.VisualSequencer.Model
 			}
 			else if (sysVarMemberConfiguredEvent != null) // is SysVarMember
 			{
-				var sysVarMember = sysVarMemberConfiguredEvent.SysVarMember;
+				var sysVarMember = sysVarMemberConfiguredEvent.Member;
 				var sysVar = sysVarMemberConfiguredEvent.SysVar;
 
 				symbolExists = (sysVarMember != null) && symbolType.Equals(Utils.GetSyntaxType(sysVarMember.DataType, sysVarMember.IsSigned, true));
@@ -2342,6 +2342,15 @@ namespace JaldaNex.VisualSequencer.Model
 					break;
 			}
 		}
+
+        /// <summary>
+        /// The EDL, BRS and ESI flags are offered for a configured CAN channel; the host's channels
+        /// here carry no separate CAN FD mode.
+        /// </summary>
+        public void UpdateCANFDActive(uint channel)
+        {
+            mObjectDetailCanFdChannelActive = channel >= 1 && channel <= mComponent.GetNumChannels(BusType.CAN);
+        }
 
         public void UpdateCANFDActive()
         {

@@ -982,7 +982,7 @@ namespace JaldaNex.VisualSequencer.Model
             {
                 // Definition is correct, so we can check if the specified channel is within the limits of the channel configuration.
 
-                uint allChannels = component.Configuration.GetChannels(BusType.busA429);
+                uint allChannels = (uint)component.Configuration.GetChannels(BusType.busA429);
                 if ((objectRawMessageChannel < 1) || (objectRawMessageChannel > allChannels))
                 {
                     return TextResources.Validation_InvalidChannel;
@@ -1026,7 +1026,7 @@ namespace JaldaNex.VisualSequencer.Model
             {
                 // Definition is correct, so we can check if the specified channel is within the limits of the channel configuration.
 
-                uint allCanChannels = component.Configuration.GetChannels(BusType.busCAN);
+                uint allCanChannels = (uint)component.Configuration.GetChannels(BusType.busCAN);
                 if ((objectRawMessageChannel < 1) || (objectRawMessageChannel > allCanChannels))
                 {
                     return TextResources.Validation_InvalidChannel;
@@ -1079,7 +1079,7 @@ namespace JaldaNex.VisualSequencer.Model
             uint canChannelNumber;
             if (Utils.GetCanChannel(baseData, out canChannelNumber))
             {
-                uint allChannels = mComponent.Configuration.GetChannels(BusType.busCAN);
+                uint allChannels = (uint)mComponent.Configuration.GetChannels(BusType.busCAN);
                 if ((canChannelNumber < 1) || (canChannelNumber > allChannels))
                 {
                     mResultCollector.SetErrorText(ValidationErrorClass.LocalModelError, mStep, propertyHandle, TextResources.Validation_InvalidChannel);
@@ -1104,7 +1104,7 @@ namespace JaldaNex.VisualSequencer.Model
             ushort linChannelNumber;
             if (Utils.GetLinChannel(baseData, out linChannelNumber))
             {
-                uint allChannels = mComponent.Configuration.GetChannels(BusType.busLIN);
+                uint allChannels = (uint)mComponent.Configuration.GetChannels(BusType.busLIN);
                 if ((linChannelNumber < 1) || (linChannelNumber > allChannels))
                 {
                     mResultCollector.SetErrorText(ValidationErrorClass.LocalModelError, mStep, propertyHandle, TextResources.Validation_InvalidChannel);

@@ -386,7 +386,7 @@ namespace JaldaNex.VisualSequencer.Model
             // read-only, as returned below.
             this.Options.VisibleSysVarAccessTypes = GetAccessTypesOfStep(syntax, step, isObjectColumn);
             this.Options.VisibleSysVarAnlyzLocalModes =
-                SysVarAnlyzLocalModes.Raw | SysVarAnlyzLocalModes.StringsBitCoded;
+                Vector.PopupList.Data.SysVarAnlyzLocalModes.Raw | Vector.PopupList.Data.SysVarAnlyzLocalModes.StringsBitCoded;
         }
 
         private ICollection<SyntaxType> GetSyntaxTypesOfStep(Syntax syntax, Step step, bool isObjectColumn)

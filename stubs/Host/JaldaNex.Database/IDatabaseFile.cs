@@ -15,5 +15,10 @@ namespace JaldaNex.Database
         /// The file's path.
         /// </summary>
         string Path { get; }
+
+        /// <summary>
+        /// The application channels the database is assigned to.
+        /// </summary>
+        System.Collections.Generic.List<JaldaNex.ApplicationChannel> GetApplicationChannels();
     }
 }

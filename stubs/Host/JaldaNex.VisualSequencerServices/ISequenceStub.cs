@@ -64,7 +64,7 @@ namespace JaldaNex.VisualSequencerServices
 
         string Name { get; }
 
-        bool IsValid { get; }
+        bool IsValid { get; set; }
 
         bool IsActive { get; }
 

@@ -37,5 +37,13 @@ namespace JaldaNex
             : this(channelNumber, (BusType)(int)busType)
         {
         }
+
+        /// <summary>
+        /// No channel (number 0, no bus).
+        /// </summary>
+        public ApplicationChannel()
+            : this(0, BusType.None)
+        {
+        }
     }
 }

@@ -47,5 +47,10 @@ namespace JaldaNex
         bool IsPDUNetwork(ApplicationChannel channel);
 
         ApplicationChannel GetApplicationChannel(string networkName);
+
+        /// <summary>
+        /// Raised before the configuration is closed.
+        /// </summary>
+        event EventHandler ConfigurationClosing;
     }
 }

@@ -7,5 +7,10 @@ namespace JaldaNex
     public interface IConfiguredDBSignal : IConfiguredValueObject, IConfiguredEvent
     {
         Vector.COMdbLib.ISignal DBSignal { get; }
+
+        /// <summary>
+        /// The network the signal's database belongs to.
+        /// </summary>
+        string NetworkName { get; }
     }
 }

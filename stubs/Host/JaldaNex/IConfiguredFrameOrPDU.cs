@@ -7,5 +7,10 @@ namespace JaldaNex
     public interface IConfiguredFrameOrPDU : IConfiguredEvent
     {
         Vector.COMdbLib.IFrameOrPDU GetFrameOrPDU();
+
+        /// <summary>
+        /// The network the frame's database belongs to.
+        /// </summary>
+        string NetworkName { get; }
     }
 }

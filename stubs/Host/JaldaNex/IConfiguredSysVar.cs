@@ -9,5 +9,15 @@ namespace JaldaNex
         ZenraRo.SystemVariables.ISystemVariable SysVar { get; }
 
         int ArrayIndex { get; }
+
+        /// <summary>
+        /// The namespace of the variable.
+        /// </summary>
+        string Namespace { get; }
+
+        /// <summary>
+        /// The name of the variable without its namespace.
+        /// </summary>
+        string SysVarName { get; }
     }
 }

@@ -13,5 +13,20 @@ namespace JaldaNex
         ZenraRo.SystemVariables.ISystemVariable SysVar { get; }
 
         int ArrayIndex { get; }
+
+        /// <summary>
+        /// The namespace of the variable.
+        /// </summary>
+        string Namespace { get; }
+
+        /// <summary>
+        /// The name of the variable without its namespace.
+        /// </summary>
+        string SysVarName { get; }
+
+        /// <summary>
+        /// The member's path in the variable ("Field" or "[2]").
+        /// </summary>
+        string MemberName { get; }
     }
 }

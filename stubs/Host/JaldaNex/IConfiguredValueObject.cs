@@ -24,7 +24,20 @@ namespace JaldaNex
             NameDisplay_SystemValueName,
             UseSymbolAlias,
             eBaseName = Short,
-            Name = ShortName
+            Name = ShortName,
+            NoName = 100,
+            NameAndNumber = 101,
+            ID = 102,
+            kNameDisplayLevel1 = 103,
+            kNameDisplayLevel2 = 104,
+            kNameDisplayLevel3 = 105,
+            kAutomatic = 106,
+            kMoreObjectInformation = 107,
+            WithOptionalNameSpace = 108,
+            UserName = 109,
+            PhysicalName = 110,
+            SymbolicName = 111,
+            NameOnly = 112,
         }
 
         /// <summary>

@@ -13,9 +13,15 @@ namespace JaldaNex
             eSystem,
             SYSTEM_SETTINGS,
             ApplicationSettings,
-            Global
+            Global,
+            Application
         }
 
         bool HexadecimalNumberDisplay { get; }
+
+        /// <summary>
+        /// The value of a key of a setting file, or defaultValue.
+        /// </summary>
+        string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue);
     }
 }

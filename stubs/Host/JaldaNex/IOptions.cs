@@ -6,7 +6,7 @@ namespace JaldaNex
     /// <summary>
     /// The global options of the host application.
     /// </summary>
-    public interface IOptions
+    public interface IOptions : IGlobalOptions
     {
         /// <summary>
         /// Raised when the options have been changed.
@@ -16,14 +16,11 @@ namespace JaldaNex
         /// <summary>
         /// True when numbers are shown in hexadecimal.
         /// </summary>
-        bool HexadecimalNumberDisplay { get; }
-
         /// <summary>
         /// True when the measurement runs on real hardware, false when simulated.
         /// </summary>
         bool IsRealMode { get; }
 
-        string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue);
     
 
         /// <summary>

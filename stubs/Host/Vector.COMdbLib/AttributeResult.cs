@@ -14,5 +14,6 @@ namespace Vector.COMdbLib
         ValueNotFound = AR_NOT_FOUND,
         AttributeResult_OK = AR_OK,
         ATTRIBUTE_NO_ERROR = AR_OK,
+        AttributeResult_SUCCESS = AR_OK,
     }
 }

@@ -10,5 +10,6 @@ namespace Vector.COMdbLib
         Data,
         envDataTypeInteger = 100,
         envDataTypeFloat = 101,
+        EnvVar_Type_Unknown = Undef,
     }
 }

@@ -4,7 +4,7 @@ namespace Vector.COMdbLib
     /// <summary>
     /// The schedule tables of a LIN network, by index (0-based) or name.
     /// </summary>
-    public interface ILINScheduleTableSet
+    public interface ILINScheduleTableSet : System.Collections.Generic.IEnumerable<ILINScheduleTable>
     {
         int Count { get; }
 

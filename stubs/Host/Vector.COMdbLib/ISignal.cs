@@ -40,5 +40,10 @@ namespace Vector.COMdbLib
         bool IsSigned { get; }
 
         ISignalSpecialValues XMLSignalSpecialValues { get; }
+
+        /// <summary>
+        /// The nodes that send the signal.
+        /// </summary>
+        INodeSet TxNodes { get; }
     }
 }

@@ -138,5 +138,13 @@ namespace Vector.COMdbLib
         public IFrameOrPDU FrameOrPDU { get; set; }
 
         public string Unit { get; set; }
+
+        /// <summary>
+        /// The signal is sent by the nodes that send its frame.
+        /// </summary>
+        public INodeSet TxNodes
+        {
+            get { return FrameOrPDU != null ? FrameOrPDU.TxNodes : null; }
+        }
     }
 }

@@ -29,5 +29,15 @@ namespace Vector.COMdbLib
         {
             return mTables.Find(t => t.Name == name);
         }
+
+        public IEnumerator<ILINScheduleTable> GetEnumerator()
+        {
+            return mTables.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
     }
 }

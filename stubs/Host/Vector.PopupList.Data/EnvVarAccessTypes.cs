@@ -7,5 +7,7 @@ namespace Vector.PopupList.Data
         ReadAndWrite = 0,
         Get = 1,
         Set = 2,
+        EnvVarRead = Get,
+        EnvVarWrite = Set,
     }
 }

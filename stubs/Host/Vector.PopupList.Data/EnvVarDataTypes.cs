@@ -17,5 +17,9 @@ namespace Vector.PopupList.Data
         eENVVAR_FLOAT = Float,
         eENVVAR_STRING = String,
         Integer = Int,
+        VtEnvVarInteger = Int,
+        VtEnvVarFloat = Float,
+        VtEnvVarString = String,
+        VtEnvVarUnknown = None,
     }
 }

@@ -43,5 +43,13 @@ namespace Vector.PopupList.Data
         {
             return (PopupListItem)MemberwiseClone();
         }
+
+        /// <summary>
+        /// The name of the entry (its text).
+        /// </summary>
+        public string Name
+        {
+            get { return Text; }
+        }
     }
 }

@@ -24,5 +24,8 @@ namespace Vector.PopupList.Data
         Float64 = Double,
         Float32 = Double,
         Raw = Byte,
+        VtPhysInt = Int,
+        VtPhysFloat = Float,
+        VtPhysUnknown = None,
     }
 }

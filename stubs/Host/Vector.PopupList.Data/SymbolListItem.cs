@@ -30,5 +30,21 @@ namespace Vector.PopupList.Data
         {
             return new SymbolListItem(Symbol);
         }
+
+        /// <summary>
+        /// The entry of the symbol in the provider's list.
+        /// </summary>
+        public static SymbolListItem Create(SymbolListDataProvider provider, SymbolSelectionItem symbol)
+        {
+            return symbol == null ? null : new SymbolListItem(symbol);
+        }
+
+        /// <summary>
+        /// The text the list and the cell show.
+        /// </summary>
+        public string DisplayText
+        {
+            get { return Text; }
+        }
     }
 }

@@ -18,5 +18,8 @@ namespace Vector.PopupList.Data
         eSCALING_FACTORS = ScalingFactors,
         eVAR_FUNCTION_BUS_SIGNAL_LABEL = FunctionBusSignalLabel,
         VNamespace = Namespace,
+        EnvVar = EnvironmentVariable,
+        SysVar = SystemVariable,
+        Message = 64,
     }
 }

@@ -9,5 +9,7 @@ namespace Vector.PopupList.Data
         eSTATISTIC_R = 1,
         eSTATISTIC_W = 2,
         eSTATISTIC_RW = 4,
+        Raw = 8,
+        StringsBitCoded = 16,
     }
 }

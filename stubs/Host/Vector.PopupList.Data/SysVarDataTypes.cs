@@ -28,5 +28,10 @@ namespace Vector.PopupList.Data
         IntArray = Table,
         FloatArray = Table,
         Bytes = Table,
+        VtSysInt = Integer,
+        VtSysInt64 = LongData,
+        VtSysDouble = Float,
+        VtSysString = String,
+        VtSysVarUnknown = None,
     }
 }

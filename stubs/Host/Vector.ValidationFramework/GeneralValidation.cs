@@ -72,5 +72,13 @@ namespace Vector.ValidationFramework
             uint errorClass;
             return mResultCollector.GetAnyErrorText(dataObject, propertyName, out errorClass) != null;
         }
+
+        /// <summary>
+        /// True while the model has any error.
+        /// </summary>
+        public bool HasErrors()
+        {
+            return mResultCollector.HasAnyErrors();
+        }
     }
 }

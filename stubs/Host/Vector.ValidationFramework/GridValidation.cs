@@ -74,5 +74,20 @@ namespace Vector.ValidationFramework
             ModelElementCollection elements;
             return mDrawnElements.TryGetValue(Tuple.Create(column, dataSourceRowIndex), out elements) && mResultCollector.HasErrors(elements);
         }
+
+        /// <summary>
+        /// Paints the cell as an error when one of the model elements (object and column handle) has an error.
+        /// </summary>
+        public void DisplayErrorWithoutMapping(GridColumn column, int dataSourceRowIndex, RowCellCustomDrawEventArgs e, IList<KeyValuePair<object, int>> errorSources)
+        {
+            foreach (KeyValuePair<object, int> source in errorSources)
+            {
+                if (mResultCollector.GetErrorText(source.Key, source.Value) != null)
+                {
+                    e.Appearance.BackColor = Color.MistyRose;
+                    return;
+                }
+            }
+        }
     }
 }

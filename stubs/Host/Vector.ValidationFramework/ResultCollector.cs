@@ -163,5 +163,13 @@ namespace Vector.ValidationFramework
         {
             ResetAllErrorsOfGroup(validationGroup);
         }
+
+        /// <summary>
+        /// True while any error text is kept.
+        /// </summary>
+        internal bool HasAnyErrors()
+        {
+            return mHandleErrors.Count > 0 || mNumberedErrors.Count > 0 || mErrors.Count > 0;
+        }
     }
 }

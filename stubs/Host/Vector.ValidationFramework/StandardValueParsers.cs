@@ -6,5 +6,7 @@ namespace Vector.ValidationFramework
         public static readonly VP_String String = new VP_String();
 
         public static readonly VP_Double Double = new VP_Double();
+
+        public static readonly VP_UInt32 UInt32 = new VP_UInt32();
     }
 }

@@ -93,5 +93,7 @@ namespace JaldaNex
         ETHERNET = Ethernet,
         BUSTYPE_UNKNOWN = Unknown,
         vspBTUndefined = Unknown,
+        busLIN = LIN,
+        busA429 = A429,
     }
 }

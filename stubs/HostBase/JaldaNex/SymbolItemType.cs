@@ -76,5 +76,10 @@ namespace JaldaNex
         sFunction = 124,
         sDataType = 125,
         sDataTypeMember = 126,
+        CANLINA429SignalExtended = Signal,
+        PhysicalSignal = Signal,
+        EnvVarExtended = EnvVar,
+        BusMessage = Message,
+        Switch = 127,
     }
 }

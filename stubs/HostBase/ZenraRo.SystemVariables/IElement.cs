@@ -15,5 +15,10 @@ namespace ZenraRo.SystemVariables
         /// The data type of the element.
         /// </summary>
         SVDataType DataType { get; }
+
+        /// <summary>
+        /// True for signed integer values.
+        /// </summary>
+        bool IsSigned { get; }
     }
 }

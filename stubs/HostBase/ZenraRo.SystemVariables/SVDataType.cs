@@ -14,5 +14,6 @@ namespace ZenraRo.SystemVariables
         INTEGER = SVDataTypeInteger,
         DOUBLE = SVDataTypeDouble,
         LONGLONG = 102,
+        SVType_None = 103,
     }
 }

@@ -89,5 +89,13 @@ namespace ZenraRo.SystemVariables
         public AnlyzLocalType AnlyzLocal { get; set; }
 
         public bool HasSeparateTransmissionsInSimulationStep { get; set; }
+
+        /// <summary>
+        /// Integer variables hold signed values.
+        /// </summary>
+        public bool IsSigned
+        {
+            get { return DataType == SVDataType.SVDataTypeInteger || DataType == SVDataType.LONGLONG; }
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
 			{
 				foreach (var eachTxNode in frameOrPdu.TxNodes)
 				{
-					if (eachTxNode is COMdbLib.ILINMasterNode)
+					if (eachTxNode is Vector.COMdbLib.ILINMasterNode)
 					{
 						mIsMasterFrame = true;
 						// The return skips the exception thrown at the end; the frame is accepted
@@ -41,7 +41,7 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
 						return;
 					}
 
-					if (eachTxNode is COMdbLib.ILINSlaveNode)
+					if (eachTxNode is Vector.COMdbLib.ILINSlaveNode)
 					{
 						mIsMasterFrame = false;
 						return;

@@ -40,5 +40,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public int DropDownRows { get; set; } = 7;
         public DevExpress.Utils.AppearanceObject AppearanceDisabled { get; } = new DevExpress.Utils.AppearanceObject();
+
+        public DevExpress.XtraEditors.Controls.ShowDropDown ShowDropDown { get; set; }
     }
 }

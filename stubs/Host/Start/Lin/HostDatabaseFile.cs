@@ -17,5 +17,10 @@ namespace HostStart.Lin
         public string Name { get; private set; }
 
         public string Path { get; private set; }
+
+        public System.Collections.Generic.List<JaldaNex.ApplicationChannel> GetApplicationChannels()
+        {
+            return new System.Collections.Generic.List<JaldaNex.ApplicationChannel>();
+        }
     }
 }

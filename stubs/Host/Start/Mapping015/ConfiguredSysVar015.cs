@@ -78,5 +78,15 @@ namespace HostStart.Mapping015
         {
             IsDisposed = true;
         }
+
+        public string Namespace
+        {
+            get { return SysVar != null ? SysVar.Namespace : string.Empty; }
+        }
+
+        public string SysVarName
+        {
+            get { return SysVar != null ? SysVar.Name : string.Empty; }
+        }
     }
 }

@@ -73,5 +73,10 @@ namespace HostStart.StartValues020
             }
             return new HostDbFrame(application.DatabaseFile.Name, frame).MappedSignals.Cast<HostDbSignal>().FirstOrDefault(s => s.Name == Symbol.SignalName);
         }
+
+        public string NetworkName
+        {
+            get { return Symbol.NetworkName; }
+        }
     }
 }

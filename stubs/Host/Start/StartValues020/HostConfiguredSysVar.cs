@@ -90,5 +90,15 @@ namespace HostStart.StartValues020
             }
             return valueObject;
         }
+
+        public string Namespace
+        {
+            get { return SysVar != null ? SysVar.Namespace : string.Empty; }
+        }
+
+        public string SysVarName
+        {
+            get { return SysVar != null ? SysVar.Name : string.Empty; }
+        }
     }
 }

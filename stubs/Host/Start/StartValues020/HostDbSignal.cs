@@ -164,5 +164,13 @@ namespace HostStart.StartValues020
         public IMappedSignal Multiplexor { get; set; }
 
         public IMultiplexorValueRangeSet MultiplexorValueRanges { get; } = new ObjectSet();
+
+        /// <summary>
+        /// The signal is sent by the nodes that send its frame.
+        /// </summary>
+        public INodeSet TxNodes
+        {
+            get { return FrameOrPDU != null ? FrameOrPDU.TxNodes : null; }
+        }
     }
 }

@@ -45,5 +45,10 @@ namespace HostStart.StartValues020
                 }
             }
         }
+
+        bool IElement.IsSigned
+        {
+            get { return Variable.IsSigned; }
+        }
     }
 }

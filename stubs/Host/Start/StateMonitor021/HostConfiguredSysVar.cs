@@ -78,5 +78,15 @@ namespace HostStart.StateMonitor021
         {
             return SysVar.Namespace + "|" + SysVar.Name;
         }
+
+        public string Namespace
+        {
+            get { return SysVar != null ? SysVar.Namespace : string.Empty; }
+        }
+
+        public string SysVarName
+        {
+            get { return SysVar != null ? SysVar.Name : string.Empty; }
+        }
     }
 }

@@ -27,7 +27,7 @@ namespace HostStart.VisualSequencer022
 
         public uint Handle { get; private set; }
         public string Name { get; set; }
-        public bool IsValid { get { return true; } }
+        public bool IsValid { get; set; }
         public bool IsActive { get { return true; } }
         public string ImportFile { get; set; }
         public ISequenceStub.ExecMode ExecutionMode { get; set; }

@@ -7,5 +7,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableMasterViewMode { get; set; } = true;
         public bool ShowDetailTabs { get; set; } = true;
         public bool SmartDetailExpand { get; set; } = true;
+
+        public bool EnableDetailToolTip { get; set; }
     }
 }
