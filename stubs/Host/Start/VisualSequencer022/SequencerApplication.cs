@@ -1,0 +1,47 @@
+// Host stand-in: the application object the visual sequencer is created with: the host application of the other
+// windows (options, database, system variables, help) with the sequence service, its channel configuration, the
+// global GUI lock and the replay helpers. IsCANoePex (the edition with a read-only configuration) is the host's
+// edition and is set by whoever runs it.
+using JaldaNex;
+
+namespace HostStart.VisualSequencer022
+{
+    public class SequencerApplication : Lin.HostApplication, JaldaNex.IApplication, ZenraRo.IApplication
+    {
+        public SequencerApplication()
+        {
+            SequencerConfiguration = new SequencerConfiguration();
+            Service = new VisualSequencerService();
+            Lock = new GuiLock();
+            Replay = new ReplayUtilities();
+        }
+
+        public SequencerConfiguration SequencerConfiguration { get; private set; }
+
+        public VisualSequencerService Service { get; private set; }
+
+        public GuiLock Lock { get; private set; }
+
+        public ReplayUtilities Replay { get; private set; }
+
+        public new IConfiguration Configuration
+        {
+            get { return SequencerConfiguration; }
+        }
+
+        public new JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService
+        {
+            get { return Service; }
+        }
+
+        public new IGlobalGUILock GlobalGUILock
+        {
+            get { return Lock; }
+        }
+
+        public new IReplayUtilities ReplayUtilities
+        {
+            get { return Replay; }
+        }
+    }
+}

@@ -1,0 +1,91 @@
+// Host stand-in: the channel configuration the visual sequencer sees (two CAN channels, one LIN and one A429
+// channel, named CAN1, CAN2, LIN1, A4291) and the configuration file's path, in the temp folder.
+using System;
+using System.Collections.Generic;
+using JaldaNex;
+
+namespace HostStart.VisualSequencer022
+{
+    public class SequencerConfiguration : IConfiguration
+    {
+        private readonly Dictionary<BusType, int> mChannels = new Dictionary<BusType, int>();
+
+        public SequencerConfiguration()
+        {
+            mChannels[BusType.CAN] = 2;
+            mChannels[BusType.LIN] = 1;
+            mChannels[BusType.A429] = 1;
+            ConfigurationPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Sequencer022", "Host.cfg");
+        }
+
+        public event EventHandler ChannelConfigurationChanged;
+        public event EventHandler CommitPendingActions;
+        public event EventHandler ConfigurationOpened;
+        public event EventHandler ClearMeasurementData;
+        public event EventHandler ConfigurationClosing;
+
+        public string ConfigurationPath { get; set; }
+
+        public bool Modified { get; private set; }
+
+        public int GetChannels(BusType busType)
+        {
+            int count;
+            return mChannels.TryGetValue(busType, out count) ? count : 0;
+        }
+
+        public void SetModified()
+        {
+            Modified = true;
+        }
+
+        public IList<BusType> Buses
+        {
+            get { return new List<BusType>(mChannels.Keys); }
+        }
+
+        public string GetNetworkName(ApplicationChannel channel)
+        {
+            return channel == null ? string.Empty : channel.BusType.ToString() + channel.ChannelNumber;
+        }
+
+        public bool IsPDUNetwork(ApplicationChannel channel)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// "CAN1" gives channel 1 of the CAN bus; an unknown name gives null.
+        /// </summary>
+        public ApplicationChannel GetApplicationChannel(string networkName)
+        {
+            foreach (BusType busType in mChannels.Keys)
+            {
+                string prefix = busType.ToString();
+                uint number;
+                if (networkName != null && networkName.StartsWith(prefix, StringComparison.Ordinal)
+                    && uint.TryParse(networkName.Substring(prefix.Length), out number) && number >= 1 && number <= mChannels[busType])
+                {
+                    return new ApplicationChannel(number, busType);
+                }
+            }
+            return null;
+        }
+
+        public void RaiseConfigurationOpened()
+        {
+            if (ConfigurationOpened != null)
+            {
+                ConfigurationOpened(this, EventArgs.Empty);
+            }
+        }
+
+        public void RaiseConfigurationClosing()
+        {
+            if (ConfigurationClosing != null)
+            {
+                ConfigurationClosing(this, EventArgs.Empty);
+            }
+        }
+    }
+}
