@@ -206,6 +206,10 @@ namespace HostStart.FlexRay009
 
         public bool IsCANalyzerFun { get { return false; } }
 
+
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
         public bool IsCANalyzerExpert { get { return false; } }
 
         public bool IsCANalyzerPro { get { return false; } }
