@@ -40,5 +40,15 @@ namespace JaldaNex.DatabaseUtils
         {
             get { return AppChannel != null ? AppChannel.BusType : BusType.BusType_AFDX; }
         }
+
+        public IList<ApplicationChannel> GetAllAppChannels()
+        {
+            List<ApplicationChannel> channels = new List<ApplicationChannel>();
+            foreach (ushort channel in mChannels)
+            {
+                channels.Add(new ApplicationChannel(channel, BusType));
+            }
+            return channels;
+        }
     }
 }

@@ -126,5 +126,9 @@ namespace HostStart.Sensor032
         {
             get { return false; }
         }
+
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
     }
 }
