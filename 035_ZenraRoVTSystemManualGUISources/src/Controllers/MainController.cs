@@ -8,7 +8,6 @@ using ZenraRo.VTSystem.ManualGUI.Sources.Controllers.PhysicalView;
 using ZenraRo.VTSystem.ManualGUI.Sources.Controllers.TreeView;
 using ZenraRo.VTSystem.ManualGUI.Sources.Database.SensorInfo;
 using ZenraRo.VTSystem.ManualGUI.Sources.Database.VTSInfo;
-using ZenraRo.VTSystem.ManualGUI.Sources.Enums;
 using ZenraRo.VTSystem.ManualGUI.Sources.Factories;
 using ZenraRo.VTSystem.ManualGUI.Sources.Interfaces;
 using ZenraRo.VTSystem.ManualGUI.Sources.Singletons;

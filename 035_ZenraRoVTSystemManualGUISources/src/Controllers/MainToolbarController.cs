@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ZenraRo.VTSystem.ManualGUI.Forms;
 using ZenraRo.VTSystem.ManualGUI.Sources.Database;
 using ZenraRo.VTSystem.ManualGUI.Sources.Database.VTSInfo;
-using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.LogViews;
 using ZenraRo.VTSystem.ManualGUI.Sources.Interfaces;
 using ZenraRo.VTSystem.ManualGUI.Sources.Singletons;
 

@@ -10,14 +10,11 @@ using DevExpress.XtraGrid.Columns;
 
 using ZenraRo.VTSystem.Common;
 using ZenraRo.VTSystem.ManualGUI.Sources.Database.VTSInfo;
-using ZenraRo.VTSystem.ManualGUI.Sources.Controls.CommonUI;
 using ZenraRo.VTSystem.ManualGUI.Sources.Factories;
 using ZenraRo.VTSystem.ManualGUI.Sources.Singletons;
-using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Matrix;
 using ZenraRo.VTSystem.ManualGUI.Sources.Database.ChannelStates;
 using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews;
 using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics;
-using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Matrix.MatrixGui;
 using ZenraRo.VTSystem.ManualGUI.Sources.Interfaces;
 using ZenraRo.VTSystem.ManualGUI.Sources.DocGen.PDF;
 

@@ -7,7 +7,6 @@ using ZenraRo.VTSystem.ManualGUI.Sources.Database.VTSInfo;
 using ZenraRo.VTSystem.ManualGUI.Sources.Resources.Strings;
 using ZenraRo.VTSystem.Common;
 using ZenraRo.VTSystem.ManualGUI.Forms;
-using VTSInterfaceModule;
 
 namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews
 {

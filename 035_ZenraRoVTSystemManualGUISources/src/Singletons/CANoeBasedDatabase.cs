@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using MainSim.BaseTypes.Core;
 using ZenraRo.VTSystem.Common;
 using ZenraRo.VTSystem.ManualGUI.Sources.Database;
 using ZenraRo.VTSystem.ManualGUI.Sources.Database.VTSInfo;

@@ -7,7 +7,6 @@ using ZenraRo.VTSystem.ManualGUI.Sources.Factories;
 using ZenraRo.VTSystem.ManualGUI.Sources.Interfaces;
 using ZenraRo.VTSystem.ManualGUI.Sources.Singletons;
 using ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews;
-using ZenraRo.VTSystem.ManualGUI.Sources.Utilities;
 using ZenraRo.VTSystem.ManualGUI.Sources.CodeGen;
 
 namespace ZenraRo.VTSystem.ManualGUI.Sources.Controllers.LogicalView

@@ -1,5 +1,4 @@
 using System.Drawing;
-using ZenraRo.VTSystem.ManualGUI.Sources.Database.VTSElements;
 using ZenraRo.VTSystem.ManualGUI.Sources.Database.VTSInfo;
 using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews;
 

@@ -41,7 +41,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.PositioningDialog
          get { return mRackViewModel.NumberOfUnassignedModules; }
       }
 
-      public VTSInfo.VTRackInfoProvider RackInfo
+      public Database.VTSInfo.VTRackInfoProvider RackInfo
       {
          get { return mRackViewModel.GetCurrentRackInfo(); }
          set

@@ -5,7 +5,6 @@ using System;
 using ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar;
 using ZenraRo.VTSystem.ManualGUI.Sources.Resources.Strings;
 using ZenraRo.VTSystem.Common;
-using Vector.VTS;
 
 namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
 {

@@ -1,9 +1,7 @@
 using Siberix.Graphics;
 using Siberix.Report.Grid;
 using ZenraRo.VTSystem.ManualGUI.Sources.Database.VTSInfo;
-using ZenraRo.VTSystem.ManualGUI.Sources.DeviceType.IOBoxes;
 using ZenraRo.VTSystem.ManualGUI.Sources.Drawing;
-using ZenraRo.VTSystem.ManualGUI.Sources.PageControls;
 using ZenraRo.VTSystem.ManualGUI.Sources.Resources;
 
 namespace ZenraRo.VTSystem.ManualGUI.Sources.DocGen.PDF.PageGenerators

@@ -1,6 +1,5 @@
 using System.Drawing;
 
-using Toolbox = ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Toolbox;
 
 using CommonObjects = ZenraRo.VTSystem.ManualGUI.Sources.Drawing.CommonObjects;
 using Subobjects = ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews.Subobjects;

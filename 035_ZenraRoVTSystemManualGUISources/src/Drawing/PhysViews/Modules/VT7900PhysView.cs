@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Globalization;
 
-using Toolbox = ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Toolbox;
 
 using CommonObjects = ZenraRo.VTSystem.ManualGUI.Sources.Drawing.CommonObjects;
 using Subobjects = ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews.Subobjects;

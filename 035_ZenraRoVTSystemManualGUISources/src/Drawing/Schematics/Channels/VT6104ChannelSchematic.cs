@@ -6,7 +6,6 @@ using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.CommonObjects;
 using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Subobjects;
 using ZenraRo.VTSystem.ManualGUI.Sources.Interfaces;
 using ZenraRo.VTSystem.ManualGUI.Sources.Singletons;
-using ZenraRo.VTSystem.ManualGUI.Sources.SupportClasses;
 
 namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Channels
 {

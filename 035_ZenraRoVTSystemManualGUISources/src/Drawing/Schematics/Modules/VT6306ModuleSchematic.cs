@@ -3,7 +3,6 @@ using ZenraRo.VTSystem.ManualGUI.Sources.Resources.Strings;
 using ZenraRo.VTSystem.ManualGUI.Sources.Singletons;
 using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.CommonObjects;
 using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Subobjects;
-using ZenraRo.VTSystem.ManualGUI.Sources.Utilities;
 
 namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Modules
 {

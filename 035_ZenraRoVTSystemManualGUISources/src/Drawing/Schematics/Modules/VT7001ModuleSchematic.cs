@@ -1,9 +1,7 @@
 using System.Drawing;
 using ZenraRo.VTSystem.Common;
-using ZenraRo.VTSystem.Common.Schematics;
 using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.CommonObjects;
 using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Subobjects;
-using ZenraRo.VTSystem.ManualGUI.Sources.Helpers;
 using ZenraRo.VTSystem.ManualGUI.Sources.Interfaces;
 using ZenraRo.VTSystem.ManualGUI.Sources.Resources.Strings;
 using ZenraRo.VTSystem.ManualGUI.Sources.Singletons;

@@ -1,5 +1,4 @@
 using System.Globalization;
-using ZenraRo.TFS.Utilities.SchematicsObjects;
 using ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Subobjects;
 using ZenraRo.VTSystem.ManualGUI.Sources.Interfaces;
 using ZenraRo.VTSystem.ManualGUI.Sources.Singletons;

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ZenraRo.VTSystem.Common;
-using ZenraRo.VTSystem.Common.ChannelProperties;
 using ZenraRo.VTSystem.ManualGUI.Sources.Controls;
 using ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar;
 using ZenraRo.VTSystem.ManualGUI.Sources.Resources.Strings;
