@@ -123,7 +123,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controllers
                 // COM exceptions are swallowed without a message; any other failure is appended
                 // after the partially updated text.
                 if (!(exc is System.Runtime.InteropServices.COMException))
-                    mTxtCode.Text += Strings.ErrorMessages.CodeGen + exc.Message;
+                    mTxtCode.Text += Resources.Strings.ErrorMessages.CodeGen + exc.Message;
             }
         }
 

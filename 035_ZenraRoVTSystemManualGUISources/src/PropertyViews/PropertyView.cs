@@ -58,7 +58,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews
         /// the range error. Exceptions must match exactly by double equality. Limits are shown with
         /// up to six decimals, so 0.1234567 is shown as 0.123457.
         /// </summary>
-        protected bool CheckIfValueIsInRange(MGUIListViewItem lvi, double min, double max, double[] exceptions = null)
+        protected bool CheckIfValueIsInRange(MGUIListViewItem lvi, double min, double max, params double[] exceptions)
         {
             LvController.ClearErrors();
             var txt = lvi.Control as MGUITextBox;
@@ -181,6 +181,14 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews
 
         public virtual void UpdateChannelState(IChannelState channelState)
         {
+        }
+
+        /// <summary>
+        /// Full name of a system variable of this channel or module: "VTS::" + Name + "::" + variable.
+        /// </summary>
+        protected string GetFullSysvarPath(string variable)
+        {
+            return "VTS::" + Name + "::" + variable;
         }
     }
 }

@@ -71,7 +71,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews
                 MGUIListViewItemTextBox lviTb;
                 MGUIListViewItemCheckBox lviCb;
                 MGUIListViewItemLabel lviL;
-                foreach (VTSInfo.VTValueInfo fpgaValue in config.FPGAValues)
+                foreach (Database.VTSInfo.VTValueInfo fpgaValue in config.FPGAValues)
                 {
                     if (fpgaValue.IsReadonly)
                     {

@@ -63,5 +63,10 @@ namespace DevComponents.DotNetBar
         }
 
         public eButtonColor ColorTable { get; set; }
+
+        /// <summary>Whether the arrow part opens the sub items apart from the button part.</summary>
+        public bool SplitButton { get; set; }
+
+        public bool AutoExpandOnClick { get; set; }
     }
 }

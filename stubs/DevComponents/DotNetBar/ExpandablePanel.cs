@@ -108,5 +108,8 @@ namespace DevComponents.DotNetBar
             get { return mExpanded || mExpandedHeight <= mTitleHeight ? Bounds : new Rectangle(Location, new Size(Width, mExpandedHeight)); }
             set { mExpandedHeight = value.Height; }
         }
+
+        /// <summary>Whether the title shows the expand button.</summary>
+        public bool ExpandButtonVisible { get; set; } = true;
     }
 }

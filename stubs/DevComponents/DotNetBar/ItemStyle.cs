@@ -15,5 +15,6 @@ namespace DevComponents.DotNetBar
         public int MarginLeft { get; set; }
         public bool UseMnemonic { get; set; } = true;
         public eBorderSide BorderSide { get; set; } = eBorderSide.All;
+        public int CornerDiameter { get; set; }
     }
 }

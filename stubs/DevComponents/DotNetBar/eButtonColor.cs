@@ -5,6 +5,7 @@ namespace DevComponents.DotNetBar
     {
         Flat,
         OrangeWithBackground,
-        Blue
+        Blue,
+        Office2007WithBackground
     }
 }

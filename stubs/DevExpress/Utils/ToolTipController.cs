@@ -230,5 +230,9 @@ namespace DevExpress.Utils
         {
             BeforeShow?.Invoke(this, e);
         }
+
+        public bool ShowShadow { get; set; } = true;
+        public bool Rounded { get; set; }
+        public int RoundRadius { get; set; } = 7;
     }
 }

@@ -1100,5 +1100,71 @@ namespace DevExpress.XtraTreeList
         {
             return new TreeListViewInfo(this);
         }
+
+        public TreeListOptionsFilter OptionsFilter { get; } = new TreeListOptionsFilter();
+
+        private FilterConditionCollection mFilterConditions;
+
+        /// <summary>The filter: a node is shown when it or one of its child nodes meets every condition.</summary>
+        public FilterConditionCollection FilterConditions
+        {
+            get
+            {
+                if (mFilterConditions == null)
+                {
+                    mFilterConditions = new FilterConditionCollection();
+                    mFilterConditions.Changed += (s, e) => ApplyFilterConditions();
+                }
+                return mFilterConditions;
+            }
+        }
+
+        private void ApplyFilterConditions()
+        {
+            BeginUpdate();
+            try
+            {
+                foreach (Nodes.TreeListNode node in Nodes)
+                {
+                    ApplyFilterConditions(node);
+                }
+            }
+            finally
+            {
+                EndUpdate();
+            }
+        }
+
+        private bool ApplyFilterConditions(Nodes.TreeListNode node)
+        {
+            bool childShown = false;
+            foreach (Nodes.TreeListNode child in node.Nodes)
+            {
+                childShown |= ApplyFilterConditions(child);
+            }
+            bool matches = true;
+            foreach (FilterCondition condition in FilterConditions)
+            {
+                matches &= condition.Matches(node);
+            }
+            node.Visible = matches || childShown;
+            return node.Visible;
+        }
+
+        public int RowHeight { get; set; }
+
+        /// <summary>The first node whose record has the value in the field, or null.</summary>
+        public Nodes.TreeListNode FindNodeByFieldValue(string fieldName, object value)
+        {
+            Nodes.TreeListNode found = null;
+            NodesIterator.DoOperation(node =>
+            {
+                if (found == null && Equals(node.GetValue(fieldName), value))
+                {
+                    found = node;
+                }
+            });
+            return found;
+        }
     }
 }

@@ -52,5 +52,12 @@ namespace DevExpress.XtraTreeList
         {
             return GetEnumerator();
         }
+
+        /// <summary>Selects this node only.</summary>
+        public void Set(TreeListNode node)
+        {
+            mNodes.Clear();
+            Add(node);
+        }
     }
 }

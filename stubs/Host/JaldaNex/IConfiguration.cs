@@ -47,5 +47,10 @@ namespace JaldaNex
         bool IsPDUNetwork(ApplicationChannel channel);
 
         ApplicationChannel GetApplicationChannel(string networkName);
+
+        /// <summary>
+        /// Raised when the configuration is about to close.
+        /// </summary>
+        event EventHandler ConfigurationClosing;
     }
 }

@@ -46,5 +46,7 @@ namespace JaldaNex
         /// True when system variables get their initial values at measurement start.
         /// </summary>
         bool ResetSysVarsOnMeasurementStart { get; set; }
+
+        void SetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string value);
     }
 }

@@ -25,16 +25,16 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controllers.TreeView
         /// Loads the resource on first access and caches it; this is not synchronized, so it is
         /// meant for use from the UI thread.
         /// </summary>
-        public static Image StartValDisabled => _startValDisabled ?? (_startValDisabled = Resources.StartValDisabled);
+        public static Image StartValDisabled => _startValDisabled ?? (_startValDisabled = Properties.Resources.StartValDisabled);
 
-	    public static Image StartValEnabled => _startValEnabled ?? (_startValEnabled = Resources.StartValEnabled);
+	    public static Image StartValEnabled => _startValEnabled ?? (_startValEnabled = Properties.Resources.StartValEnabled);
 
-	    public static Image StartValDisabledModified => _startValDisabledModified ?? (_startValDisabledModified = Resources.StartValDisabledModified);
+	    public static Image StartValDisabledModified => _startValDisabledModified ?? (_startValDisabledModified = Properties.Resources.StartValDisabledModified);
 
-	    public static Image StartValEnabledModified => _startValEnabledModified ?? (_startValEnabledModified = Resources.StartValEnabledModified);
+	    public static Image StartValEnabledModified => _startValEnabledModified ?? (_startValEnabledModified = Properties.Resources.StartValEnabledModified);
 
-	    public static Image StartValEmpty => _startValEmpty ?? (_startValEmpty = Resources.StartValEmpty);
+	    public static Image StartValEmpty => _startValEmpty ?? (_startValEmpty = Properties.Resources.StartValEmpty);
 
-	    public static Image StartValNone => _startValNone ?? (_startValNone = Resources.StartValNone);
+	    public static Image StartValNone => _startValNone ?? (_startValNone = Properties.Resources.StartValNone);
     }
 }

@@ -13,5 +13,13 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar
             TextAlign = ContentAlignment.MiddleRight;
             Text = text;
         }
+
+        /// <summary>
+        /// Clicks the link as the user does.
+        /// </summary>
+        public void PerformClick()
+        {
+            OnLinkClicked(new LinkLabelLinkClickedEventArgs(Links.Count > 0 ? Links[0] : null));
+        }
     }
 }

@@ -55,17 +55,17 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.CommonObjects
             }
         }
 
-        public VTSLabel(string name, int x, int y, bool rightSide = false, int connectorLength = 30, LabelGroup group = null)
+        public VTSLabel(string name, int x, int y, bool isLeadLineReversed = false, int leadLineLength = 30, LabelGroup labelGroup = null)
             : base(name, x, y)
         {
             BaseDimensions.Width = 40;
             BaseDimensions.Height = 18;
-            mConnectorLength = connectorLength;
+            mConnectorLength = leadLineLength;
             // The arrow length is half the height, so the arrow tip forms a 45° point. A height of
             // 18 gives 9.
             mArrowLength = BaseDimensions.Height / 2;
-            mRightSide = rightSide;
-            mGroup = group;
+            mRightSide = isLeadLineReversed;
+            mGroup = labelGroup;
             // Refresh replaces the width of 40 set above with the measured text width.
             Refresh();
 

@@ -40,7 +40,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews
 			}
 		}
 
-		protected PhysView(string channelName, int selectedChannel, ViewType viewType, bool skipEmptyLabels)
+		protected PhysView(string channelName, int selectedChannel, ViewType viewType, bool skipEmptyLabels = false)
 			: base(channelName, 0, 0)
 		{
 			mInteractiveChildren = new List<IDrawable>();

@@ -29,7 +29,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics
                 return new Size((int)(BaseDimensions.Width + (mLabelSize.Width * 1.8)), (int)(BaseDimensions.Height + (mLabelSize.Height * 1.8)));
             }
         }
-        public Schematic(string name, int xOffset, int yOffset) : base(name, xOffset, yOffset)
+        public Schematic(string name, int xOffset = 0, int yOffset = 0) : base(name, xOffset, yOffset)
         {
             mInteractiveChildren = new List<IDrawable>();
             Toolbox = SchematicDrawingToolbox.Instance;

@@ -244,29 +244,29 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // set combobox items to the respectively defined set of curve types
                 if (controlStimMode.Value == 2)
                 {
-                    mCbxCurveType.Control.Items.Clear();
+                    ((MGUIComboBox)mCbxCurveType.Control).Items.Clear();
                     foreach (Tuple<String, Int32> item in mCurveTypesPoti)
                     {
-                        mCbxCurveType.Control.Items.Add(item.Item1);
+                        ((MGUIComboBox)mCbxCurveType.Control).Items.Add(item.Item1);
                     }
 
-                    mCbxCurveType.Control.Value = 0;
+                    ((MGUIComboBox)mCbxCurveType.Control).Value = 0;
                 }
-                else if (mCbxCurveType.Control.Items.Count == mCurveTypesPoti.Count)
+                else if (((MGUIComboBox)mCbxCurveType.Control).Items.Count == mCurveTypesPoti.Count)
                 {
-                    mCbxCurveType.Control.Items.Clear();
+                    ((MGUIComboBox)mCbxCurveType.Control).Items.Clear();
                     foreach (Tuple<String, Int32> item in mCurveTypesAll)
                     {
-                        mCbxCurveType.Control.Items.Add(item.Item1);
+                        ((MGUIComboBox)mCbxCurveType.Control).Items.Add(item.Item1);
                     }
 
-                    mCbxCurveType.Control.Value = 0;
+                    ((MGUIComboBox)mCbxCurveType.Control).Value = 0;
                 }
             }
             // Curve Type
             if (lvi == mCbxCurveType)
             {
-                VTSInterface.SetCurveType("VTS::" + Name, mCbxCurveType.Control.Value);
+                VTSInterface.SetCurveType("VTS::" + Name, ((MGUIComboBox)mCbxCurveType.Control).Value);
             }
 
             // Start Stimulation
@@ -317,7 +317,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 {
                     // PWM repeats and waveform repeats both call SetPWMRepeats and both display
                     // chStateVT.Repeats, so editing one also changes the value shown in the other.
-                    if (VTSInterface.SetPWMRepeats("VTS::" + Name, (int)mTbxPWMRepeats.Control.Value) != 0)
+                    if (VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxPWMRepeats.Control).Value) != 0)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetPWMRepeats);
                     }
@@ -330,7 +330,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // 0..4 s range, and both show chStateVT.WFStartDelay.
                 if (CheckIfValueIsInRange(lvi, 0, 4))
                 {
-                    if (VTSInterface.SetWFStartDelay("VTS::" + Name, mTbxPWMStartDelay.Control.Value) != 0)
+                    if (VTSInterface.SetWFStartDelay("VTS::" + Name, ((MGUITextBox)mTbxPWMStartDelay.Control).Value) != 0)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetWFStartDelay);
                     }
@@ -342,7 +342,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // The lower bound is 1 Ω here, not 0 as for the constant resistance.
                 if (CheckIfValueIsInRange(lvi, 1, 250000, -1))
                 {
-                    if (VTSInterface.SetPWMResistanceHigh("VTS::" + Name, mTbxResHigh.Control.Value) != 0)
+                    if (VTSInterface.SetPWMResistanceHigh("VTS::" + Name, ((MGUITextBox)mTbxResHigh.Control).Value) != 0)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetPWMResistanceHigh);
                     }
@@ -353,7 +353,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 if (CheckIfValueIsInRange(lvi, 1, 250000, -1))
                 {
-                    if (VTSInterface.SetPWMResistanceLow("VTS::" + Name, mTbxResLow.Control.Value) != 0)
+                    if (VTSInterface.SetPWMResistanceLow("VTS::" + Name, ((MGUITextBox)mTbxResLow.Control).Value) != 0)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetPWMResistanceLow);
                     }
@@ -364,7 +364,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 if (CheckIfValueIsInRange(lvi, 0, mMaxOutputVoltage))
                 {
-                    if (VTSInterface.SetPWMVoltageHigh("VTS::" + Name, mTbxVoltageHigh.Control.Value) != 0)
+                    if (VTSInterface.SetPWMVoltageHigh("VTS::" + Name, ((MGUITextBox)mTbxVoltageHigh.Control).Value) != 0)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetPWMVoltageHigh);
                     }
@@ -375,7 +375,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 if (CheckIfValueIsInRange(lvi, 0, mMaxOutputVoltage))
                 {
-                    if (VTSInterface.SetPWMVoltageLow("VTS::" + Name, mTbxVoltageLow.Control.Value) != 0)
+                    if (VTSInterface.SetPWMVoltageLow("VTS::" + Name, ((MGUITextBox)mTbxVoltageLow.Control).Value) != 0)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetPWMVoltageLow);
                     }
@@ -386,7 +386,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 if ((mTbxWfRepeats != null) && (CheckIfValueIsInRange(lvi, 0, 65535)))
                 {
-                    if (VTSInterface.SetPWMRepeats("VTS::" + Name, (int)mTbxWfRepeats.Control.Value) != 0)
+                    if (VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxWfRepeats.Control).Value) != 0)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetPWMRepeats);
                     }
@@ -398,7 +398,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // The pause range is 0 to 4294 s.
                 if ((mTbxPause != null) && (CheckIfValueIsInRange(lvi, 0, 4294)))
                 {
-                    if (VTSInterface.SetWFPause("VTS::" + Name, mTbxPause.Control.Value) != 0)
+                    if (VTSInterface.SetWFPause("VTS::" + Name, ((MGUITextBox)mTbxPause.Control).Value) != 0)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetWFPause);
                     }
@@ -411,7 +411,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // -0.065 to 0.065 s.
                 if ((mTbxTimeInc != null) && (CheckIfValueIsInRange(lvi, -0.065, 0.065)))
                 {
-                    if (VTSInterface.SetWFTimeIncrement("VTS::" + Name, mTbxTimeInc.Control.Value) != 0)
+                    if (VTSInterface.SetWFTimeIncrement("VTS::" + Name, ((MGUITextBox)mTbxTimeInc.Control).Value) != 0)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetWFTimeIncrement);
                     }
@@ -446,7 +446,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // The start point is cast to int after the 0..4096 check.
                 if (CheckIfValueIsInRange(lvi, 0, 4096))
                 {
-                    if (VTSInterface.SetWFStartPoint("VTS::" + Name, (int)mTbxWfStartPoint.Control.Value) != 0)
+                    if (VTSInterface.SetWFStartPoint("VTS::" + Name, (int)((MGUITextBox)mTbxWfStartPoint.Control).Value) != 0)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetWFStartPoint);
                     }
@@ -457,7 +457,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 if (CheckIfValueIsInRange(lvi, 0, 4))
                 {
-                    if (VTSInterface.SetWFStartDelay("VTS::" + Name, mTbxWfStartDelay.Control.Value) != 0)
+                    if (VTSInterface.SetWFStartDelay("VTS::" + Name, ((MGUITextBox)mTbxWfStartDelay.Control).Value) != 0)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetWFStartDelay);
                     }
@@ -508,7 +508,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                         channelState.LoadedWFVoltage = "";
                     }
 
-                    ChannelService.SetChannelStateModified(channelState.Name);
+                    ChannelService.SetChannelStateModified(channelState.Name, true);
 
                     mLlWfVoltage.Control.Text = SidebarStrings.None;
                 }
@@ -550,7 +550,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                         channelState.LoadedWFResistance = "";
                     }
 
-                    ChannelService.SetChannelStateModified(channelState.Name);
+                    ChannelService.SetChannelStateModified(channelState.Name, true);
 
                     mLlWfResistance.Control.Text = SidebarStrings.None;
                 }

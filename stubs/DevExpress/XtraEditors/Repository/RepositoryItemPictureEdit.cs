@@ -3,5 +3,7 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemPictureEdit : RepositoryItem
     {
+        public bool ShowMenu { get; set; } = true;
+        public DevExpress.XtraEditors.Controls.PictureSizeMode SizeMode { get; set; }
     }
 }

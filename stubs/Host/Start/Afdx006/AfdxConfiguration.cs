@@ -60,5 +60,7 @@ namespace HostStart.Afdx006
         }
 
         public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
+
+        public event EventHandler ConfigurationClosing;
     }
 }

@@ -46,5 +46,12 @@ namespace HostStart.Afdx006
         public bool ResetEnvVarsOnMeasurementStart { get; set; }
 
         public bool ResetSysVarsOnMeasurementStart { get; set; }
+
+        /// <summary>
+        /// The host's setting files are not here: the entry is not kept.
+        /// </summary>
+        public void SetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string value)
+        {
+        }
     }
 }

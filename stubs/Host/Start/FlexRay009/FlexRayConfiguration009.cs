@@ -82,5 +82,7 @@ namespace HostStart.FlexRay009
 
         public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
         public event EventHandler ClearMeasurementData;
+
+        public event EventHandler ConfigurationClosing;
     }
 }

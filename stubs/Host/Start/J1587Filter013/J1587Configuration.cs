@@ -73,5 +73,7 @@ namespace HostStart.J1587Filter013
 
         public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
         public event EventHandler ClearMeasurementData;
+
+        public event EventHandler ConfigurationClosing;
     }
 }

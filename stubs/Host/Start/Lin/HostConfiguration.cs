@@ -75,5 +75,7 @@ namespace HostStart.Lin
         }
 
         public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
+
+        public event EventHandler ConfigurationClosing;
     }
 }

@@ -35,10 +35,13 @@ namespace HostStart.Lin
         public bool IsOnline { get; set; } = true;
 
         /// <summary>
-        /// The host's setting files are not here: every entry has its default.
+        /// The host's setting files are not here: an entry has its default unless set in this run.
         /// </summary>
         public string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue)
         {
+            string value;
+            if (mSettingFileEntries.TryGetValue(file + "|" + section + "|" + key, out value))
+                return value;
             return defaultValue;
         }
 
@@ -50,5 +53,15 @@ namespace HostStart.Lin
         public bool ResetEnvVarsOnMeasurementStart { get; set; }
 
         public bool ResetSysVarsOnMeasurementStart { get; set; }
+
+        private readonly System.Collections.Generic.Dictionary<string, string> mSettingFileEntries = new System.Collections.Generic.Dictionary<string, string>();
+
+        /// <summary>
+        /// Keeps the entry in memory for this run (GetSettingFileEntry reads it back).
+        /// </summary>
+        public void SetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string value)
+        {
+            mSettingFileEntries[file + "|" + section + "|" + key] = value;
+        }
     }
 }

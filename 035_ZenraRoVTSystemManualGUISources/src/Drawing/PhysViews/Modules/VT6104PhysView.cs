@@ -177,13 +177,13 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews.Modules
                 int offset = -300 + i * 128;
                 g.FillRectangle(i == SelectedChannel ? Toolbox.Brushes.FrontPanelChannelSelected : Toolbox.Brushes.FrontPanelChannel, new Rectangle(-55, offset + 3, 110, 122));
                 g.DrawRectangle(Toolbox.Pens.ModuleBorderPen, new Rectangle(-55, offset + 3, 110, 122));
-                Toolbox.DrawText(g, "Channel " + (i + 1), -50, offset + 10, drawEmpty: false, isBold: true);
+                Toolbox.DrawText(g, "Channel " + (i + 1), -50, offset + 10, fat: true);
 
-                Toolbox.DrawText(g, "Activity", -50, offset + 48, drawEmpty: false, isBold: false);
-                Toolbox.DrawText(g, "Disturbed", -50, offset + 82, drawEmpty: false, isBold: false);
-                Toolbox.DrawText(g, "1", 44, offset + 26 + 6, drawEmpty: false, isBold: false);
-                Toolbox.DrawText(g, "GND", 28, offset + 62 + 14, drawEmpty: false, isBold: false);
-                Toolbox.DrawText(g, "2", 44, offset + 104 + 6, drawEmpty: false, isBold: false);
+                Toolbox.DrawText(g, "Activity", -50, offset + 48, fat: false);
+                Toolbox.DrawText(g, "Disturbed", -50, offset + 82, fat: false);
+                Toolbox.DrawText(g, "1", 44, offset + 26 + 6, fat: false);
+                Toolbox.DrawText(g, "GND", 28, offset + 62 + 14, fat: false);
+                Toolbox.DrawText(g, "2", 44, offset + 104 + 6, fat: false);
 
                 Toolbox.DrawLED(g, 5, offset + 48 + 5, LEDColors.Yellow);
                 Toolbox.DrawLED(g, 5, offset + 82 + 5, LEDColors.Red);

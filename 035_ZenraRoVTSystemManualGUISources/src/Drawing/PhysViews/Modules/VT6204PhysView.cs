@@ -170,12 +170,12 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews.Modules
             // fr channel
             g.FillRectangle(SelectedChannel == 0 ? Toolbox.Brushes.FrontPanelChannelSelected : Toolbox.Brushes.FrontPanelChannel, new Rectangle(-55, 215, 110, 122));
             g.DrawRectangle(Toolbox.Pens.ModuleBorderPen, new Rectangle(-55, 215, 110, 122));
-            Toolbox.DrawText(g, "Channel 1", -50, 222, drawEmpty: false, isBold: true);
+            Toolbox.DrawText(g, "Channel 1", -50, 222, fat: true);
 
-            Toolbox.DrawText(g, "FlexRay A", -50, 260, drawEmpty: false, isBold: false);
-            Toolbox.DrawText(g, "FlexRay B", -50, 294, drawEmpty: false, isBold: false);
-            Toolbox.DrawText(g, "1", 44, 244, drawEmpty: false, isBold: false);
-            Toolbox.DrawText(g, "2", 44, 322, drawEmpty: false, isBold: false);
+            Toolbox.DrawText(g, "FlexRay A", -50, 260, fat: false);
+            Toolbox.DrawText(g, "FlexRay B", -50, 294, fat: false);
+            Toolbox.DrawText(g, "1", 44, 244, fat: false);
+            Toolbox.DrawText(g, "2", 44, 322, fat: false);
 
             // LEDs sit 5 below their text rows at 260 and 294.
             Toolbox.DrawLED(g, 5, 265, LEDColors.Yellow);

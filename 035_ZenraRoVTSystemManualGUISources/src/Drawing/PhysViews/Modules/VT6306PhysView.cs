@@ -107,11 +107,11 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews.Modules
                 // auxiliary blocks always use the normal brush.
                 g.FillRectangle(i == SelectedChannel ? Toolbox.Brushes.FrontPanelChannelSelected : Toolbox.Brushes.FrontPanelChannel, new Rectangle(-55, yPos + 3, 110, 80));
                 g.DrawRectangle(Toolbox.Pens.ModuleBorderPen, new Rectangle(-55, yPos + 3, 110, 80));
-                Toolbox.DrawText(g, "Channel " + (i + 1), -50, yPos + 10, drawEmpty: false, isBold: true);
+                Toolbox.DrawText(g, "Channel " + (i + 1), -50, yPos + 10, fat: true);
 
-                Toolbox.DrawText(g, "Activity", -10, yPos + 28, drawEmpty: false, isBold: false);
-                Toolbox.DrawText(g, "Master", -10, yPos + 44, drawEmpty: false, isBold: false);
-                Toolbox.DrawText(g, "Disturbed", -10, yPos + 60, drawEmpty: false, isBold: false);
+                Toolbox.DrawText(g, "Activity", -10, yPos + 28, fat: false);
+                Toolbox.DrawText(g, "Master", -10, yPos + 44, fat: false);
+                Toolbox.DrawText(g, "Disturbed", -10, yPos + 60, fat: false);
 
                 Toolbox.DrawLED(g, 45, yPos + 28 + 5, LEDColors.Green);
                 Toolbox.DrawLED(g, 45, yPos + 44 + 5, LEDColors.Green);
@@ -127,9 +127,9 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews.Modules
                 g.DrawRectangle(Toolbox.Pens.ModuleBorderPen, new Rectangle(-55, yPos + 3, 110, 42));
                 // Auxiliary blocks go on numbering after the six main channels, as channels 7 and
                 // 8.
-                Toolbox.DrawText(g, "Channel " + (i + 7), -50, yPos + 10, drawEmpty: false, isBold: true);
+                Toolbox.DrawText(g, "Channel " + (i + 7), -50, yPos + 10, fat: true);
 
-                Toolbox.DrawText(g, "Activity", -10, yPos + 25, drawEmpty: false, isBold: false);
+                Toolbox.DrawText(g, "Activity", -10, yPos + 25, fat: false);
 
                 Toolbox.DrawLED(g, 45, yPos + 25 + 5, LEDColors.Green);
 
@@ -139,7 +139,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews.Modules
             // status
             g.FillRectangle(Toolbox.Brushes.FrontPanelChannel, new Rectangle(-55, yPos + 3, 110, 28));
             g.DrawRectangle(Toolbox.Pens.ModuleBorderPen, new Rectangle(-55, yPos + 3, 110, 28));
-            Toolbox.DrawText(g, "Status", -10, yPos + 10, drawEmpty: false, isBold: false);
+            Toolbox.DrawText(g, "Status", -10, yPos + 10, fat: false);
             Toolbox.DrawLED(g, 45, yPos + 10 + 5, LEDColors.Green);
         }
     }

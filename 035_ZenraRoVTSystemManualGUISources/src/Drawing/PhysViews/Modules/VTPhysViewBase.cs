@@ -134,7 +134,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews.Modules
 		protected virtual void DrawInternalFrontView(IGraphics g)
 		{
 			g.FillRectangle(Toolbox.Brushes.FrontPanelWhite, new Rectangle(-60, -370, 120, 740));
-			g.DrawImage(Resources.Vector, new Rectangle(-58, -368, 116, 81));
+			g.DrawImage(Properties.Resources.Vector, new Rectangle(-58, -368, 116, 81));
 			g.DrawString(Name, Toolbox.Fonts.MediumFont, Toolbox.Brushes.BlackBGBrush, 0f, -310f, Toolbox.StringFormats.AlignCenterHV);
 
 			g.DrawRectangle(Toolbox.Pens.ModuleBorderPen, new Rectangle(-60, -370, 120, 740));
@@ -143,7 +143,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews.Modules
 		protected virtual void DrawInternalFrontViewIBB(IGraphics g)
 		{
 			g.FillRectangle(Toolbox.Brushes.FrontPanelWhite, new Rectangle(-60, -370, 120, 740));
-			g.DrawImage(Resources.IBB, new Rectangle(-58, -368, 116, 81));
+			g.DrawImage(Properties.Resources.IBB, new Rectangle(-58, -368, 116, 81));
 			// Right-aligned at x 52 to sit inside the 60-wide half panel, unlike the centred title
 			// of the standard front view.
 			g.DrawString(Name, Toolbox.Fonts.MediumFont, Toolbox.Brushes.BlackBGBrush, 52f, -324f, Toolbox.StringFormats.AlignRightH);

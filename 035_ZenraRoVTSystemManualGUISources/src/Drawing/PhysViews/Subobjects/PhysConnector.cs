@@ -41,7 +41,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews.Subobjects
                     var resKey = unqualifiedName.Split('_')[0];
                     var arg = unqualifiedName.Split('_')[1];
                     var formatText =
-                        Strings.Tooltips.ResourceManager.GetString(resKey);
+                        Resources.Strings.Tooltips.ResourceManager.GetString(resKey);
                     // An unknown resource key falls back to the raw unqualified name instead of an
                     // empty tooltip.
                     if (formatText == null)
@@ -52,7 +52,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.PhysViews.Subobjects
                     // string.Format throw.
                     return string.Format(formatText, arg);
                 }
-                var tooltip = Strings.Tooltips.ResourceManager.GetString(unqualifiedName);
+                var tooltip = Resources.Strings.Tooltips.ResourceManager.GetString(unqualifiedName);
                 if (tooltip == null)
                 {
                     return unqualifiedName;

@@ -41,7 +41,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Modules
 			{
 				for (int i = 0; i < 6; i++)
 				{
-					AddChild(new ArrowHead("AH", (int)currentPosition, 766));
+					AddChild(new ArrowHead("AH", (int)currentPosition, 766, 8, 12));
 					currentPosition += 25.505f;
 				}
 				currentPosition += 43;

@@ -56,10 +56,10 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Piggies
 
       // Arrow heads sit at Y 138 on the top ends of the bus bar wires, which are drawn up to Y
       // 137. Their X values match the bus bar relay columns.
-      this.AddChild(new ArrowHead("A1A", 744, 138, 8, 12, rotate: false));
-      this.AddChild(new ArrowHead("A1B", 787, 138, 8, 12, rotate: false));
-      this.AddChild(new ArrowHead("A2A", 830, 138, 8, 12, rotate: false));
-      this.AddChild(new ArrowHead("A2B", 872, 138, 8, 12, rotate: false));
+      this.AddChild(new ArrowHead("A1A", 744, 138, 8, 12, flip: false));
+      this.AddChild(new ArrowHead("A1B", 787, 138, 8, 12, flip: false));
+      this.AddChild(new ArrowHead("A2A", 830, 138, 8, 12, flip: false));
+      this.AddChild(new ArrowHead("A2B", 872, 138, 8, 12, flip: false));
 
       #endregion
 

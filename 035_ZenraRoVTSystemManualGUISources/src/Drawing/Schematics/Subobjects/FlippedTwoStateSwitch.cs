@@ -24,7 +24,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Subobjects
         public FlippedTwoStateSwitch(string name, int x, int y, int width, int height, IOnlineStateProvider onlineStateProvider, bool inverted = false)
             : base(name, x, y, width, height, onlineStateProvider)
         {
-            mOptions = new List<string> { Strings.ContextMenuItems.TwoStateSwitch_a, Strings.ContextMenuItems.TwoStateSwitch_b };
+            mOptions = new List<string> { Resources.Strings.ContextMenuItems.TwoStateSwitch_a, Resources.Strings.ContextMenuItems.TwoStateSwitch_b };
             mInverted = inverted;
         }
 

@@ -21,7 +21,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Subobjects
         public SidewaysSwapSwitch(string name, int x, int y, int width, int height, IOnlineStateProvider onlineStateProvider, bool fixedName = false, bool drawActive = true)
             : base(name, x, y, width, height, onlineStateProvider)
         {
-            mOptions = new List<string> { Strings.ContextMenuItems.SwapSwitch_a, Strings.ContextMenuItems.SwapSwitch_b };
+            mOptions = new List<string> { Resources.Strings.ContextMenuItems.SwapSwitch_a, Resources.Strings.ContextMenuItems.SwapSwitch_b };
             Name = name;
             mDrawActive = drawActive;
             mFixedName = fixedName;

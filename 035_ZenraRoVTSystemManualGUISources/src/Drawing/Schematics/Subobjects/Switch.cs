@@ -81,7 +81,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Subobjects
         protected void DrawBackground(IGraphics g)
         {
             SchematicDrawingToolbox toolbox = SingletonBase<SchematicDrawingToolbox>.Instance;
-            if (!toolbox.DrawSwitchBoxes)
+            if (!toolbox.Flags.DrawSwitchBoxes)
             {
                 return;
             }

@@ -23,7 +23,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Subobjects
         public VT2516TriStateSwitch(string name, int x, int y, int width, int height, IOnlineStateProvider onlineStateProvider)
             : base(name, x, y, width, height, onlineStateProvider)
         {
-            mOptions = new List<string> { Strings.ContextMenuItems.VT2516TriStateSwitch_a, Strings.ContextMenuItems.VT2516TriStateSwitch_b, Strings.ContextMenuItems.VT2516TriStateSwitch_c };
+            mOptions = new List<string> { Resources.Strings.ContextMenuItems.VT2516TriStateSwitch_a, Resources.Strings.ContextMenuItems.VT2516TriStateSwitch_b, Resources.Strings.ContextMenuItems.VT2516TriStateSwitch_c };
         }
 
         protected override void DrawInterior(IGraphics g)

@@ -1,6 +1,7 @@
 using System.Drawing;
 using ZenraRo.VTSystem.Common;
 using ZenraRo.VTSystem.ManualGUI.Sources.Interfaces;
+using ZenraRo.VTSystem.ManualGUI.Sources.Singletons;
 
 namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Subobjects
 {

@@ -70,7 +70,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.ApplicationBoards.VT7
             mTbxDownloadUpdate = new MGUIListViewItemTextBox(SidebarStrings.VT7820DownloadUpdate, "", true);
             config.ListviewController.AddItem(mTbxDownloadUpdate, downloadGroup);
 
-            mLblDownloadUpdateStatus = new MGUIListViewItemLabel(SidebarStrings.VT7820DownloadUpdateStatus, "", SysvarAccessRight.Read);
+            mLblDownloadUpdateStatus = new MGUIListViewItemLabel(SidebarStrings.VT7820DownloadUpdateStatus, "");
             config.ListviewController.AddItem(mLblDownloadUpdateStatus, downloadGroup);
 
             // output signal
@@ -148,35 +148,35 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.ApplicationBoards.VT7
             if (lvi == mTbxNumTeeth && CheckIfValueIsInRange(lvi, 0, 3600))
             {
                 // The cast to int drops any fraction, so 12.7 is written as 12 teeth.
-                SVProvider.SetSVValueInteger(GetFullSysvarPath("NumberOfTeeth"), (int)mTbxNumTeeth.Control.Value);
+                SVProvider.SetSVValueInteger(GetFullSysvarPath("NumberOfTeeth"), (int)((MGUITextBox)mTbxNumTeeth.Control).Value);
             }
             if (lvi == mTbxRemoveToothIndex && CheckIfValueIsInRange(lvi, 0, 3600))
             {
                 SVProvider.SetSVValueInteger(GetFullSysvarPath("RemoveToothAtIndex"),
-                    (int)mTbxRemoveToothIndex.Control.Value);
+                    (int)((MGUITextBox)mTbxRemoveToothIndex.Control).Value);
             }
             // The upper bound is just under a full turn, so 360 itself is rejected here, although
             // the start angle accepts it.
             if (lvi == mTbxDownloadAddress && CheckIfValueIsInRange(lvi, 0, 359.95))
             {
-                SVProvider.SetSVValueDouble(GetFullSysvarPath("DownloadAngle"), mTbxDownloadAddress.Control.Value);
+                SVProvider.SetSVValueDouble(GetFullSysvarPath("DownloadAngle"), ((MGUITextBox)mTbxDownloadAddress.Control).Value);
             }
             if (lvi == mTbxDownloadData && CheckIfValueIsInRange(lvi, 0, 1))
             {
                 // The 0..1 entry becomes a bool with 0.5 as the threshold: 0.5 writes false and
                 // 0.6 writes true.
-                var value = mTbxDownloadData.Control.Value > 0.5;
+                var value = ((MGUITextBox)mTbxDownloadData.Control).Value > 0.5;
                 SVProvider.SetSVValueBool(GetFullSysvarPath("DownloadEdge"), value);
             }
             // The range is that of a signed 16-bit integer. The cast truncates fractions, so -3.9
             // becomes -3.
             if (lvi == mTbxDownloadUpdate && CheckIfValueIsInRange(lvi, -32768, 32767))
             {
-                SVProvider.SetSVValueInteger(GetFullSysvarPath("DownloadUpdate"), (int)mTbxDownloadUpdate.Control.Value);
+                SVProvider.SetSVValueInteger(GetFullSysvarPath("DownloadUpdate"), (int)((MGUITextBox)mTbxDownloadUpdate.Control).Value);
             }
             if (lvi == mChxDownloadEnable)
             {
-                SVProvider.SetSVValueBool(GetFullSysvarPath("DownloadTrigger"), mChxDownloadEnable.Control.Checked);
+                SVProvider.SetSVValueBool(GetFullSysvarPath("DownloadTrigger"), ((MGUICheckBox)mChxDownloadEnable.Control).Checked);
             }
 
             if (lvi == mTbxRotationFreq)
@@ -185,14 +185,14 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.ApplicationBoards.VT7
             }
             if (lvi == mChxOutputActive)
             {
-                SVProvider.SetSVValueBool(GetFullSysvarPath("ActivateOutput"), mChxOutputActive.Control.Checked);
+                SVProvider.SetSVValueBool(GetFullSysvarPath("ActivateOutput"), ((MGUICheckBox)mChxOutputActive.Control).Checked);
             }
             if (lvi == mCbxOutputType)
             {
                 // OutputType and RelaySwitch are always written together from the same index, so
                 // they hold the same value after every change.
-                SVProvider.SetSVValueBool(GetFullSysvarPath("OutputType"), mCbxOutputType.Control.SelectedIndex == 1);
-                SVProvider.SetSVValueBool(GetFullSysvarPath("RelaySwitch"), mCbxOutputType.Control.SelectedIndex == 1);
+                SVProvider.SetSVValueBool(GetFullSysvarPath("OutputType"), ((MGUIComboBox)mCbxOutputType.Control).SelectedIndex == 1);
+                SVProvider.SetSVValueBool(GetFullSysvarPath("RelaySwitch"), ((MGUIComboBox)mCbxOutputType.Control).SelectedIndex == 1);
             }
             if (lvi == mTbxCurHigh)
             {
@@ -232,7 +232,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.ApplicationBoards.VT7
             }
             if (lvi == mCbxSensorSelect)
             {
-                SVProvider.SetSVValueInteger(GetFullSysvarPath("SensorSelect"), mCbxSensorSelect.Control.SelectedIndex);
+                SVProvider.SetSVValueInteger(GetFullSysvarPath("SensorSelect"), ((MGUIComboBox)mCbxSensorSelect.Control).SelectedIndex);
             }
             if (lvi == mTbxTPulse)
             {
@@ -241,7 +241,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.ApplicationBoards.VT7
             // The cast truncates fractions, so 100.9 is written as 100.
             if (lvi == mTbxSensorData && CheckIfValueIsInRange(lvi, 0, 511))
             {
-                SVProvider.SetSVValueInteger(GetFullSysvarPath("SensorData"), (int)mTbxSensorData.Control.Value);
+                SVProvider.SetSVValueInteger(GetFullSysvarPath("SensorData"), (int)((MGUITextBox)mTbxSensorData.Control).Value);
             }
             // The start angle is pulsed only when TryToSetSysvarValue reports success, so a
             // rejected angle never fires SetStartAddress.

@@ -21,5 +21,15 @@ namespace ZenraRo.VTSystem.Common
         bool IsOffline { get; }
 
         List<ILabel> Labels { get; }
+
+        /// <summary>
+        /// Adds a connector label with its description.
+        /// </summary>
+        void AddLabel(string name, string description);
+
+        /// <summary>
+        /// Removes all connector labels.
+        /// </summary>
+        void ClearLabels();
     }
 }

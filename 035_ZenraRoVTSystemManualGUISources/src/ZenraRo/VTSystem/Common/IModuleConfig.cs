@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace ZenraRo.VTSystem.Common
 {
     /// <summary>
@@ -7,6 +5,6 @@ namespace ZenraRo.VTSystem.Common
     /// </summary>
     public interface IModuleConfig
     {
-        List<IModule> ModuleList { get; }
+        ModuleList ModuleList { get; }
     }
 }

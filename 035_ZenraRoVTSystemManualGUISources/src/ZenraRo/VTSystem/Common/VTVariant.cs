@@ -45,6 +45,14 @@ namespace ZenraRo.VTSystem.Common
         }
 
         /// <summary>
+        /// The value (bool, int or double after its type).
+        /// </summary>
+        public object GetValue()
+        {
+            return mValue;
+        }
+
+        /// <summary>
         /// Takes type and value of another variant.
         /// </summary>
         public void CopyValueFrom(VTVariant other)

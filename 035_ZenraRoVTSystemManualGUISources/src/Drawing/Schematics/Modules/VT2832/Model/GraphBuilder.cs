@@ -66,7 +66,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Modules.VT2832.M
 
                 var index = i - channel * 4;
                 int colIndex;
-                if (mat.ConnectionType == Gui.ConnectionType.CT_8To1)
+                if (mat.ConnectionType == SwitchMatrixModel.ModuleConnectionTypes.ByRows)
                 {
                     colIndex = channel * 8 + 4 + index;
                 }
