@@ -182,7 +182,7 @@ namespace HostStart.Lin
         }
     
 
-        public bool IsMeasurementRunning { get { return false; } }
+        public bool IsMeasurementRunning { get; set; }
 
         public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
 

@@ -28,7 +28,6 @@ namespace ZenraRo.VTSystem.ManualGUI.Forms
             mMainController = mainController;
             mGenerators = new List<IDocGenerator>
             {
-                new DocGenPDF(channelStateManager),
                 new DocGenListing(),
                 new DocGenCSV(),
                 new DocGenBitmap()
