@@ -5,5 +5,11 @@ namespace DevExpress.XtraEditors.Repository
     {
         public bool ShowMenu { get; set; } = true;
         public DevExpress.XtraEditors.Controls.PictureSizeMode SizeMode { get; set; }
+
+        /// <summary>A picture has no text.</summary>
+        public override string GetDisplayText(object editValue)
+        {
+            return editValue is System.Drawing.Image ? string.Empty : base.GetDisplayText(editValue);
+        }
     }
 }

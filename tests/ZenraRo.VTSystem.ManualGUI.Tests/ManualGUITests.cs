@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using HostStart.Lin;
+using HostStart.VTSystem035;
+using Xunit;
+using ZenraRo.VTSystem;
+using ZenraRo.VTSystem.Common;
+using ZenraRo.VTSystem.ManualGUI.Forms;
+using ZenraRo.VTSystem.ManualGUI.Sources;
+using ZenraRo.VTSystem.ManualGUI.Sources.Controllers;
+using ZenraRo.VTSystem.ManualGUI.Sources.Controllers.LogicalView;
+using ZenraRo.VTSystem.ManualGUI.Sources.Controllers.TreeView;
+using ZenraRo.VTSystem.ManualGUI.Sources.Controls.Filtering;
+using ZenraRo.VTSystem.ManualGUI.Sources.Database.VTSInfo;
+using ZenraRo.VTSystem.ManualGUI.Sources.DocGen;
+using ZenraRo.VTSystem.ManualGUI.Sources.Interfaces;
+using ZenraRo.VTSystem.ManualGUI.Sources.Singletons;
+
+/// <summary>
+/// The manual GUI as the host stand-in opens it (Part035): application object, rack variables,
+/// function calls, channel states and the small rack.
+/// </summary>
+public class ManualGUITests
+{
+    private sealed class Harness : IDisposable
+    {
+        public readonly HostApplication App = new HostApplication();
+        public readonly VtsSysvars035 Sysvars = new VtsSysvars035();
+        public readonly VtsConfig035 Config;
+        public readonly VtsFunctions035 Functions;
+        public readonly CANoeInterface Component;
+        public readonly Form Window = new Form { Width = 1200, Height = 800 };
+
+        public Harness()
+        {
+            Component = new CANoeInterface(App);
+            Config = VtsConfig035.CreateSmallRack(Sysvars);
+            Functions = new VtsFunctions035(Sysvars);
+            var states = new VtsChannelStates035(Config, Sysvars, Component.UpdateChannelState, () => Component.UpdateVtsConfig(Config));
+            Component.Initialize(Functions, states, Sysvars);
+            Component.UpdateVtsConfig(Config);
+            Control control = Component.Control;
+            control.Dock = DockStyle.Fill;
+            Window.Controls.Add(control);
+            Window.Show();
+            Application.DoEvents();
+        }
+
+        public MainController Main
+        {
+            get { return (MainController)Get(Component.Control, "mMainController"); }
+        }
+
+        public TreeViewController Tree
+        {
+            get { return (TreeViewController)Get(Main, "mTreeViewController"); }
+        }
+
+        public TreeList TreeList
+        {
+            get { return (TreeList)Get(Tree, "mTreeView"); }
+        }
+
+        public LogicalCanvasController Schematic
+        {
+            get { return ((LogicalViewController)Get(Main, "mLogicalViewController")).CanvasController; }
+        }
+
+        public void Select(string name)
+        {
+            Tree.SelectByName(name);
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            Window.Controls.Clear();
+            Window.Close();
+            Component.Dispose();
+        }
+    }
+
+    private static object Get(object target, string name)
+    {
+        for (Type type = target.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+            {
+                return field.GetValue(target);
+            }
+            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (property != null)
+            {
+                return property.GetValue(target, null);
+            }
+        }
+        throw new MissingMemberException(target.GetType().Name, name);
+    }
+
+    private static IEnumerable<TreeListNode> AllNodes(TreeListNodes nodes)
+    {
+        foreach (TreeListNode node in nodes)
+        {
+            yield return node;
+            foreach (TreeListNode child in AllNodes(node.Nodes))
+            {
+                yield return child;
+            }
+        }
+    }
+
+    private static TreeListNode Node(Harness h, string name)
+    {
+        return AllNodes(h.TreeList.Nodes).First(n => ((ITreeListItem)h.TreeList.GetDataRecordByNode(n)).Name == name);
+    }
+
+    private static T Find<T>(Control parent) where T : Control
+    {
+        foreach (Control child in parent.Controls)
+        {
+            if (child is T found)
+            {
+                return found;
+            }
+            T inner = Find<T>(child);
+            if (inner != null)
+            {
+                return inner;
+            }
+        }
+        return null;
+    }
+
+    [Fact]
+    public void RackTree_ShowsModulesAndChannelsOfTheConfiguration()
+    {
+        using (var h = new Harness())
+        {
+            Assert.Equal(4, Node(h, "M1_VT1004").Nodes.Count);
+            Assert.Equal(16, Node(h, "M2_VT2516").Nodes.Count);
+        }
+    }
+
+    [Fact]
+    public void RackTree_FilterShowsMatchingChannelsAndTheirModules()
+    {
+        using (var h = new Harness())
+        {
+            TreeFilter filter = Find<TreeFilter>(h.Component.Control);
+            Find<TextBox>(filter).Text = "Ch3";
+            Assert.True(Node(h, "M1_Ch3").Visible);
+            Assert.True(Node(h, "M1_VT1004").Visible);
+            Assert.False(Node(h, "M1_Ch1").Visible);
+
+            filter.ClearFilter();
+            Assert.True(Node(h, "M1_Ch1").Visible);
+        }
+    }
+
+    [Fact]
+    public void RackTree_SelectingAModuleShowsItsSchematic()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            Assert.Equal("M1_VT1004", h.Tree.GetSelectedObjectName());
+            Assert.NotNull(h.Schematic.GetDrawableChildByName("RelaySwapBusBar1A"));
+        }
+    }
+
+    [Fact]
+    public void Schematic_SwitchingARelayOfflineChangesTheModuleState()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            var relay = (IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1A");
+            h.Schematic.SetSwitchState(relay, 1);
+
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            Assert.True(state.RelaySwapBusBar1A);
+            Assert.Equal(1, relay.State);
+        }
+    }
+
+    [Fact]
+    public void StartState_SaveFromTheTreeMenuStoresItWithTheHostChannel()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar2B"), 1);
+
+            var menu = (TreeViewNodeContextMenu)Get(h.Tree, "mContextMenuNode");
+            ((ToolStripItem)Get(menu, "mItemSave")).PerformClick();
+
+            VtsChannel035 module = h.Config.FindChannel("M1_VT1004");
+            Assert.True(module.SaveCount > 0);
+            Assert.True(((IVT1004ModuleState)module.StartState).RelaySwapBusBar2B);
+        }
+    }
+
+    [Fact]
+    public void CodeGen_RecordsASwitchedRelay()
+    {
+        using (var h = new Harness())
+        {
+            h.Main.CodeGenExpandedChanged(true);
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1B"), 1);
+            Application.DoEvents();
+
+            var code = (Control)Get(h.Component.Control, "txtCode");
+            Assert.Contains("RelaySwapBusBar1B", code.Text);
+        }
+    }
+
+    [Fact]
+    public void DocGen_TextAndCsvDocumentationOfTheSystemAreWritten()
+    {
+        using (var h = new Harness())
+        using (var dialog = new DocGenDialog(ChannelStateManager.Instance, h.Main))
+        {
+            IVTInfo system = CANoeBasedDatabase.Instance.GetVTSystemInfo();
+            dialog.SetSelectedObject(system, ViewType.Front);
+            foreach (int index in new[] { 0, 1 })
+            {
+                dialog.SelectedIndex = index;
+                string file = Path.Combine(Path.GetTempPath(), "035doc" + index + "." + dialog.SelectedGenerator.FileExtension);
+                File.Delete(file);
+                Assert.True(dialog.Generate(file));
+                Assert.Contains("M1_VT1004", File.ReadAllText(file));
+            }
+        }
+    }
+
+    [Fact]
+    public void Layout_SavedWithTheConfigurationIsRestored()
+    {
+        using (var h = new Harness())
+        {
+            var settings = (GuiSettingsProvider)Get(h.Component.Control, "mGuiSettings");
+            settings.NavigationAreaSize = 321;
+            var info = new SerializationInfo(typeof(CANoeInterface), new FormatterConverter());
+            h.Component.GetObjectData(info, new StreamingContext());
+
+            var restored = (CANoeInterface)Activator.CreateInstance(typeof(CANoeInterface), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { info, new StreamingContext() }, null);
+            var restoredSettings = (GuiSettingsProvider)Get(restored.Control, "mGuiSettings");
+            Assert.Equal(321, restoredSettings.NavigationAreaSize);
+        }
+    }
+
+    [Fact]
+    public void Help_RequestOpensTheHostHelp()
+    {
+        using (var h = new Harness())
+        {
+            h.Main.OnHelpRequested(true);
+            Assert.NotNull(h.App.LastHelpId);
+        }
+    }
+}
