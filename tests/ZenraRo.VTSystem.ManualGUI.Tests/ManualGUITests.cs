@@ -267,4 +267,113 @@ public class ManualGUITests
             Assert.NotNull(h.App.LastHelpId);
         }
     }
+    private static IEnumerable<object> Children(object drawable)
+    {
+        foreach (object child in (System.Collections.IEnumerable)Get(drawable, "Children"))
+        {
+            yield return child;
+            foreach (object inner in Children(child))
+            {
+                yield return inner;
+            }
+        }
+    }
+
+    [Fact]
+    public void PhysicalView_SwitchesSidesZoomsAndEditsALabel()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            var physical = (ZenraRo.VTSystem.ManualGUI.Sources.Controllers.PhysicalView.PhysicalViewController)Get(h.Main, "mPhysicalViewController");
+            physical.SetViewType(ViewType.Back);
+            physical.ZoomIn();
+            physical.SetViewType(ViewType.Front);
+
+            object canvas = Get(physical, "CanvasController");
+            var label = Children(Get(canvas, "MainDrawable")).OfType<ZenraRo.VTSystem.ManualGUI.Sources.Drawing.CommonObjects.VTSLabel>().First();
+            var editor = (LabelEditor)Get(canvas, "LabelEditor");
+            editor.Popup(new System.Drawing.Point(10, 10), label);
+            editor.Controls[0].Text = "ECU pin 1";
+            editor.Commit();
+
+            Assert.Equal("ECU pin 1", LabelDatabase.Instance.GetLabelDescription(label.Name));
+            Assert.False(physical.IsLabelEditorVisible);
+        }
+    }
+
+    [Fact]
+    public void Sidebar_ThresholdOfAModuleIsSetOffline()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M2_VT2516");
+            var sidebar = ((LogicalViewController)Get(h.Main, "mLogicalViewController")).SidebarController;
+            var list = (ListView)Get(h.Component.Control, "lvSideBar");
+            int index = list.Items.Cast<ListViewItem>().ToList().FindIndex(i => i.Tag is ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListViewItemTextBox);
+            sidebar.SetSidebarValue(index, "5");
+            list.Focus();
+            Application.DoEvents();
+
+            var state = (IVT2516ModuleState)ChannelStateManager.Instance.GetChannelState("M2_VT2516");
+            Assert.Equal(5.0, state.Threshold1To8);
+        }
+    }
+
+    [Fact]
+    public void TriggerDialog_ListsTheTriggersOfTheModule()
+    {
+        using (var h = new Harness())
+        {
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            using (var dialog = new TriggerDialog(state.Triggers))
+            {
+                Assert.Equal(state.Triggers.Count, dialog.DisplayTriggers.Count);
+            }
+        }
+    }
+
+    [Fact]
+    public void Positioning_AddsARackForTheModules()
+    {
+        using (var h = new Harness())
+        using (var dialog = new PositioningDialog())
+        {
+            var rackView = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.PositioningDialog.RackView)Get(dialog, "mRackView");
+            var model = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.PositioningDialog.RackViewModel)Get(rackView, "mRackViewModel");
+            int racks = model.NumberOfRacks;
+            model.AddRack(12);
+            Assert.Equal(racks + 1, model.NumberOfRacks);
+        }
+    }
+
+    [Fact]
+    public void Settings_DialogOpensWithItsSixPages()
+    {
+        using (var h = new Harness())
+        using (var dialog = new ConfigDialog(0, h.Main))
+        {
+            dialog.Show();
+            Application.DoEvents();
+            var buttons = (System.Collections.ICollection)Get(Get(dialog, "mButtonsPanel"), "Items");
+            Assert.Equal(6, buttons.Count);
+            dialog.Close();
+        }
+    }
+
+    [Fact]
+    public void DocGen_BitmapOfTheModuleIsWritten()
+    {
+        using (var h = new Harness())
+        using (var dialog = new DocGenDialog(ChannelStateManager.Instance, h.Main))
+        {
+            IVTInfo module = CANoeBasedDatabase.Instance.GetVTSystemInfo().Modules.First();
+            dialog.SelectedIndex = dialog.Generators.ToList().FindIndex(g => g is DocGenBitmap);
+            dialog.SetSelectedObject(module, ViewType.Front);
+            string file = Path.Combine(Path.GetTempPath(), "035doc." + dialog.SelectedGenerator.FileExtension);
+            File.Delete(file);
+            Assert.True(dialog.Generate(file));
+            Assert.True(new FileInfo(file).Length > 0);
+        }
+    }
 }
