@@ -73,9 +73,12 @@ public class ManualGUITests
             get { return ((LogicalViewController)Get(Main, "mLogicalViewController")).CanvasController; }
         }
 
+        /// <summary>
+        /// Clicks the node of the given name in the rack tree.
+        /// </summary>
         public void Select(string name)
         {
-            Tree.SelectByName(name);
+            TreeList.FocusedNode = AllNodes(TreeList.Nodes).First(n => ((ITreeListItem)TreeList.GetDataRecordByNode(n)).Name == name);
             Application.DoEvents();
         }
 
@@ -309,8 +312,8 @@ public class ManualGUITests
         {
             h.Select("M2_VT2516");
             var sidebar = ((LogicalViewController)Get(h.Main, "mLogicalViewController")).SidebarController;
-            var list = (ListView)Get(h.Component.Control, "lvSideBar");
-            int index = list.Items.Cast<ListViewItem>().ToList().FindIndex(i => i.Tag is ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListViewItemTextBox);
+            var list = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListView)Get(h.Component.Control, "lvSideBar");
+            int index = Enumerable.Range(0, list.Items.Count).First(i => list.GetEmbeddedControl(1, i) is ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUITextBox);
             sidebar.SetSidebarValue(index, "5");
             list.Focus();
             Application.DoEvents();
