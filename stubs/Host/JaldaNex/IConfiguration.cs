@@ -49,7 +49,7 @@ namespace JaldaNex
         ApplicationChannel GetApplicationChannel(string networkName);
 
         /// <summary>
-        /// Raised when the configuration is about to close.
+        /// Raised before the configuration is closed.
         /// </summary>
         event EventHandler ConfigurationClosing;
     }

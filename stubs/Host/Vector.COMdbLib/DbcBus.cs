@@ -106,5 +106,10 @@ namespace Vector.COMdbLib
         {
             get { return NodeList[index]; }
         }
+
+        public IFrameOrPDU GetFrameOrPDUByID(uint id)
+        {
+            return FrameList.Find(f => f.ID == id);
+        }
     }
 }

@@ -89,5 +89,7 @@ namespace Vector.COMdbLib
         public IDBNetwork DBNetwork { get; set; }
 
         public INodeSet RxNodes { get; } = new ObjectSet();
+
+        string IFrameOrPDU.Comment => "";
     }
 }

@@ -9,5 +9,7 @@ namespace Vector.COMdbLib
         IEnumerable GetTextualEncodingsSortedByIndex(bool ascending);
 
         System.Collections.IEnumerator GetEnumerator();
+
+        ITextualEncoding GetTextualEncodingByText(string text);
     }
 }

@@ -66,5 +66,10 @@ namespace HostStart.NodeSignalPanel031
         {
             get { return null; }
         }
+
+        string IFrameOrPDU.Comment
+        {
+            get { return ""; }
+        }
     }
 }

@@ -75,5 +75,10 @@ namespace HostStart.StartValues020
         public IDBNetwork DBNetwork { get; set; }
 
         public INodeSet RxNodes { get; } = new ObjectSet();
+
+        public string Comment
+        {
+            get { return ""; }
+        }
     }
 }

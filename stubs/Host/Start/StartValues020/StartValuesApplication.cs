@@ -129,6 +129,10 @@ namespace HostStart.StartValues020
 
         public bool IsCANalyzerFun { get; set; }
 
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
+
         public IGlobalGUILock GlobalGUILock { get; private set; }
 
         public IConfiguredEventFactory ConfiguredEventFactory { get; private set; }
