@@ -148,4 +148,178 @@ public class GeneratorJobTests
             Assert.Contains(h.Commands.Commands, c => c is IMessageAddition);
         }
     }
+
+    private static uint Id(object item)
+    {
+        return (uint)Get(item, "ItemID");
+    }
+
+    [Fact]
+    public void SendList_DeleteReorderCopyAndPaste()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.AddRawWord();
+            uint first = Id(h.Items[0]);
+            uint second = Id(h.Items[1]);
+
+            h.Presenter(1).PositionInList = h.Presenter(0).PositionInList - 1;
+            Assert.Equal(new[] { second, first }, h.Items.OrderBy(i => (decimal)Get(i, "PositionInList")).Select(Id));
+
+            h.Click(h.Grid, "selectAllToolStripMenuItem");
+            h.Click(h.Grid, "copyToolStripMenuItem");
+            h.Click(h.Grid, "pasteToolStripMenuItem");
+            Assert.Equal(4, h.Items.Count);
+
+            Call(h.Grid, "SetSelectedItemByIndex", 2);
+            h.Click(h.Grid, "deleteToolStripMenuItem");
+            Assert.Equal(2, h.Items.Count);
+        }
+    }
+
+    [Fact]
+    public void WordProperties_AndComment_EditedInTheGrid_ReachTheWord()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            FramePresenter presenter = h.Presenter(0);
+
+            presenter.Name = "Altitude";
+            presenter.UseChannelDefaults = false;
+            presenter.Parity = A429Parity.Even;
+            presenter.UserComment = "set by test";
+
+            Assert.Equal("Altitude", Get(h.Frame(0), "Name"));
+            Assert.Equal(A429Parity.Even, Get(h.Frame(0), "Parity"));
+            Assert.Equal("set by test", Get(h.Frame(0), "UserComment"));
+        }
+    }
+
+    [Fact]
+    public void Trigger_CyclicAndToggled_SendsTheTriggerCommands()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.StartMeasurement();
+            object periodic = New("JaldaNex.A429.IG.Model.SendItemList.PeriodicTrigger");
+            Set(periodic, "PeriodInMilliseconds", 100u);
+
+            h.Presenter(0).TriggerCondition = (JaldaNex.A429.IG.Model.SendItemList.TriggerConditionBase)periodic;
+            Assert.Equal("PeriodicTrigger", Get(h.Items[0], "TriggerCondition").GetType().Name);
+            Assert.Contains(VCommandType.TriggerCyclic, Kinds(h));
+
+            bool active = h.Presenter(0).IsTriggerActive;
+            h.Commands.Commands.Clear();
+            h.Presenter(0).IsTriggerActive = !active;
+            Assert.Equal(!active, h.Presenter(0).IsTriggerActive);
+            Assert.NotEmpty(h.Commands.Commands);
+        }
+    }
+
+    [Fact]
+    public void Payload_EvenParityFromThePayloadView_ChangesTheWord()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.StartMeasurement();
+            object payloadView = Get(h.View, "FramePayloadViewControl");
+            Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object rawView = Get(payloadView, "RawFrameDataEditor");
+            byte[] before = (byte[])((byte[])Get(h.Frame(0), "FramePayload")).Clone();
+
+            h.Click(rawView, "CalcEvenParityMenuItem");
+
+            byte[] after = (byte[])Get(h.Frame(0), "FramePayload");
+            Assert.NotEqual(before, after);
+            Assert.Contains(h.Commands.Commands, c => c is IMessagePayloadChange);
+        }
+    }
+
+    [Fact]
+    public void UndoRedo_AndPausedPayloadUpdates()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.Presenter(0).Name = "First";
+
+            h.Click(h.View, "UndoToolStripButton");
+            Assert.NotEqual("First", Get(h.Frame(0), "Name"));
+            h.Click(h.View, "UndoToolStripButton");
+            Assert.Empty(h.Items);
+            h.Click(h.View, "RedoToolStripButton");
+            h.Click(h.View, "RedoToolStripButton");
+            Assert.Equal("First", Get(h.Frame(0), "Name"));
+
+            h.Click(h.View, "SuspendPayloadUpdatesToolStripButton");
+            Assert.True((bool)Get(h.Controller, "mPayloadChangesSuspended"));
+        }
+    }
+
+    [Fact]
+    public void Import_A429xFile_AppendsItsWords()
+    {
+        using (Harness h = new Harness())
+        {
+            A429IGWordDefinitions words = new A429IGWordDefinitions();
+            A429IGWordEntry word = new A429IGWordEntry();
+            word.Channel = 1;
+            word.Label = 0x12;
+            word.Payload = new byte[] { 0x12, 0x00, 0x00, 0x00 };
+            word.Name = "Imported";
+            word.ParityMode = A429ParityCalcMode.Odd;
+            words.A429IGWordSequence.Add(word);
+            string path = Path.Combine(Path.GetTempPath(), "a429ig-import.a429x");
+            object file = New("JaldaNex.A429.IG.A429IGConfigFileExport");
+            Call(file, "Save", path, words);
+
+            A429IGWordDefinitions loaded = (A429IGWordDefinitions)Call(file, "Load", path);
+            object command = New("JaldaNex.A429.IG.Controller.GUICommands.ImportAndAppendItems", loaded, 0m, 0m, h.Model);
+            Call(h.Controller, "ExecuteCommand", command);
+
+            Assert.Equal("Imported", Get(h.Frame(0), "Name"));
+            Assert.Equal(0x12u, Get(h.Frame(0), "Label"));
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
+    public void ColumnChooser_OpensTheGridCustomization()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Click(h.View, "SendItemColumnConfigurationButton");
+
+            Assert.True((bool)Get(h.Grid, "mCustomizationFormOpen"));
+        }
+    }
+
+    [Fact]
+    public void RuntimeCommands_AtMeasurementStart_AddEveryWord()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.AddRawWord();
+
+            IList<ICommand> commands = h.Communicator.GetInitialConfigurationCommands();
+
+            Assert.Equal(2, commands.Count(c => c is IMessageAddition));
+        }
+    }
+
+    [Fact]
+    public void Help_F1_ShowsTheGeneratorsTopic()
+    {
+        using (Harness h = new Harness())
+        {
+            Call(h.Controller, "OnlineHelpRequested", h.View, new HelpEventArgs(System.Drawing.Point.Empty));
+
+            Assert.Equal(32253u, Assert.Single(h.App.HelpTopics));
+        }
+    }
 }
