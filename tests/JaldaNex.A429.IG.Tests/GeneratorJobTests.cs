@@ -27,12 +27,14 @@ public class GeneratorJobTests
     private sealed class Harness : IDisposable
     {
         public readonly J1587Application App = new J1587Application(2, new string[0]);
+        public readonly HostStart.A429IG005.A429ChannelVariables Variables = new HostStart.A429IG005.A429ChannelVariables(2);
         public readonly HostCommandInterface Commands = new HostCommandInterface();
         public readonly CANwinCommunicator Communicator;
         public readonly Control View;
 
         public Harness()
         {
+            App.SystemVariables = Variables;
             Communicator = new CANwinCommunicator(App);
             Communicator.SetCommandInterface(Commands);
             View = Communicator.Control;
@@ -220,22 +222,23 @@ public class GeneratorJobTests
     }
 
     [Fact]
-    public void Payload_EvenParityFromThePayloadView_ChangesTheWord()
+    public void Payload_BitsAndParityFromThePayloadView_ChangeTheWord()
     {
         using (Harness h = new Harness())
         {
             h.AddRawWord();
+            h.Presenter(0).UseChannelDefaults = false;
+            h.Presenter(0).Parity = A429Parity.Disabled;
             h.StartMeasurement();
-            object payloadView = Get(h.View, "FramePayloadViewControl");
             Call(h.View, "UpdateTabControl", h.Presenter(0));
-            object rawView = Get(payloadView, "RawFrameDataEditor");
-            byte[] before = (byte[])((byte[])Get(h.Frame(0), "FramePayload")).Clone();
+            object rawView = Get(Get(h.View, "FramePayloadViewControl"), "RawFrameDataEditor");
 
-            h.Click(rawView, "CalcEvenParityMenuItem");
-
-            byte[] after = (byte[])Get(h.Frame(0), "FramePayload");
-            Assert.NotEqual(before, after);
+            ((CheckBox)Get(rawView, "PayloadBitCheckBox11")).Checked = true;
+            Assert.Equal(0x01, ((byte[])Get(h.Frame(0), "FramePayload"))[1]);
             Assert.Contains(h.Commands.Commands, c => c is IMessagePayloadChange);
+
+            h.Click(rawView, "CalcOddParityMenuItem");
+            Assert.Equal(0x80, ((byte[])Get(h.Frame(0), "FramePayload"))[3] & 0x80);
         }
     }
 
@@ -320,6 +323,37 @@ public class GeneratorJobTests
             Call(h.Controller, "OnlineHelpRequested", h.View, new HelpEventArgs(System.Drawing.Point.Empty));
 
             Assert.Equal(32253u, Assert.Single(h.App.HelpTopics));
+        }
+    }
+
+    [Fact]
+    public void ChannelSettings_ChangedVariable_ReachesTheWordOnTheNextTick()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            Call(h.View, "WatchTimerSysVarChange_Tick", null, EventArgs.Empty);
+
+            uint channel = h.Presenter(0).Channel.ChannelNumber;
+            h.Variables.GetSystemVariable("A429::Channel" + channel + "::Gap").Value = 8.0;
+            Call(h.View, "WatchTimerSysVarChange_Tick", null, EventArgs.Empty);
+
+            object seen = ((IDictionary)h.View.GetType().GetField("LastA429ChnSettings", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[channel];
+            Assert.Equal(8.0, Get(seen, "Gap"));
+        }
+    }
+
+    [Fact]
+    public void Validation_LabelOutOfRange_IsMarkedAndLeftOut()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            FramePresenter presenter = h.Presenter(0);
+
+            presenter.ID = "777";
+
+            Assert.False((bool)Get(presenter, "ArePropertyValuesValid"));
         }
     }
 }

@@ -115,7 +115,7 @@ namespace HostStart.J1587Filter013
 
         public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
         {
-            return null;
+            return SystemVariables;
         }
 
         /// <summary>
@@ -234,5 +234,8 @@ namespace HostStart.J1587Filter013
         public void ShowSymbolMonitor(System.IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols) { }
         public void StopMeasurement() { }
         public void WriteToTrcWin(string text) { }
+
+        /// <summary>The system variables the host keeps (none unless a part's stand-in hands them in).</summary>
+        public ZenraRo.SystemVariables.ISystemVariablesManager SystemVariables { get; set; }
     }
 }

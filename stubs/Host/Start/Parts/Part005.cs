@@ -1,8 +1,9 @@
 // Host stand-in for part 005: the ARINC 429 interactive generator. The stand-in creates the part's communicator with
-// an application object, hands it a command interface that keeps the runtime commands, runs a measurement through it
+// an application object (with the A429 channel variables), hands it a command interface that keeps the runtime commands, runs a measurement through it
 // and shows its control.
 using System;
 using System.Windows.Forms;
+using HostStart.A429IG005;
 using HostStart.J1587Filter013;
 using HostStart.Lin;
 using JaldaNex.A429.IG.Controller;
@@ -23,7 +24,9 @@ namespace HostStart.Parts
 
         public override int Start(string[] args)
         {
-            CANwinCommunicator communicator = new CANwinCommunicator(new J1587Application(2, new string[0]));
+            J1587Application application = new J1587Application(2, new string[0]);
+            application.SystemVariables = new A429ChannelVariables(2);
+            CANwinCommunicator communicator = new CANwinCommunicator(application);
             HostCommandInterface commands = new HostCommandInterface();
             communicator.SetCommandInterface(commands);
             Console.WriteLine("Initial commands: {0}", communicator.GetInitialConfigurationCommands().Count);
