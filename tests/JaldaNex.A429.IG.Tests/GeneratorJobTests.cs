@@ -356,4 +356,65 @@ public class GeneratorJobTests
             Assert.False((bool)Get(presenter, "ArePropertyValuesValid"));
         }
     }
+
+    /// <summary>
+    /// The host's database for A429 channel 1 (read by the host stand-in's text database reader): one word,
+    /// label 0xCC, with a 19-bit data signal.
+    /// </summary>
+    private static void LoadDatabase()
+    {
+        if (sDatabaseLoaded)
+            return;
+        string path = Path.Combine(Path.GetTempPath(), "a429ig-test.db.txt");
+        File.WriteAllLines(path, new[] { "NODE FMS", "FRAME Altitude CC 4 FMS", "SIGNAL ALT 10 19 5 2 0 ft" });
+        HostStart.NodeSignalPanel031.CanNetwork network = HostStart.NodeSignalPanel031.CanNetwork.Read(path);
+        network.Name = "A429DB";
+        foreach (Vector.COMdbLib.LdfMappedSignal signal in network.FrameOrPDUs.GetFrameOrPDUByName("Altitude").MappedSignals)
+            signal.DBNetwork = network;
+        JaldaNex.DatabaseUtils.DBLibManager.AddNetwork(network, "A429DB", new JaldaNex.ApplicationChannel(1, JaldaNex.BusType.BusType_A429));
+        sDatabaseLoaded = true;
+    }
+
+    private static bool sDatabaseLoaded;
+
+    private static void AddDatabaseWord(Harness h)
+    {
+        LoadDatabase();
+        object id = New("JaldaNex.A429.IG.Model.Database.DatabaseFrameID", "A429DB", "FMS", "Altitude", "");
+        Call(h.Controller, "DbFrameAdded", h.Grid, New("DbFrameAddedEventArgs", id, 0m));
+    }
+
+    [Fact]
+    public void AddDatabaseWord_BringsItsSignals()
+    {
+        using (Harness h = new Harness())
+        {
+            AddDatabaseWord(h);
+
+            Assert.Equal(1, h.Items.Count);
+            Assert.EndsWith("Altitude", (string)Get(h.Frame(0), "Name"));
+            Assert.Equal(0xCCu, Get(h.Frame(0), "Label"));
+            Assert.Single((IEnumerable)Call(h.Frame(0), "GetAllFrameSignals"));
+        }
+    }
+
+    [Fact]
+    public void SignalValue_EditedInTheSignalList_IsWrittenIntoThePayload()
+    {
+        using (Harness h = new Harness())
+        {
+            AddDatabaseWord(h);
+            h.StartMeasurement();
+            Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object signalList = Get(Get(h.View, "FramePayloadViewControl"), "SignalListControl");
+            object signal = ((IEnumerable)Get(signalList, "mAllPresenters")).Cast<object>().Single();
+
+            Set(signal, "RawValue", "100");
+
+            byte[] payload = (byte[])Get(h.Frame(0), "FramePayload");
+            Assert.Equal(0x90, payload[1]);
+            Assert.Equal(0x01, payload[2]);
+            Assert.Contains(h.Commands.Commands, c => c is IMessagePayloadChange);
+        }
+    }
 }

@@ -82,6 +82,13 @@ namespace JaldaNex.DatabaseUtils
                     return bus;
                 }
             }
+            foreach (KeyValuePair<IDBNetwork, string> known in mNames)
+            {
+                if (known.Value == networkName)
+                {
+                    return known.Key;
+                }
+            }
             return FlexRayDatabase.Find(mDatabase, networkName);
         }
 

@@ -101,7 +101,7 @@ namespace Vector.COMdbLib
 
         RuntimeValueType ISignal.ValueType => RuntimeValueType.IntegerValue;
 
-        IAttributeValueSet ISignal.Attributes => null;
+        IAttributeValueSet ISignal.Attributes => new DbcAttributes(new System.Collections.Generic.Dictionary<string, DbcAttributeDefinition>(), COMdbLibObjectType.COMdbLibObjectType_Signal);
 
         ITextualEncodingAccess ISignal.TextualEncodingAccess => mTextualEncodings;
 
