@@ -7,7 +7,6 @@ using ZenraRo.VTSystem.ManualGUI.Sources.Database.VTSInfo;
 using ZenraRo.VTSystem.ManualGUI.Sources.Resources.Strings;
 using ZenraRo.VTSystem.Common;
 using ZenraRo.VTSystem.ManualGUI.Forms;
-using VTSInterfaceModule;
 
 namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews
 {
@@ -72,7 +71,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews
                 MGUIListViewItemTextBox lviTb;
                 MGUIListViewItemCheckBox lviCb;
                 MGUIListViewItemLabel lviL;
-                foreach (VTSInfo.VTValueInfo fpgaValue in config.FPGAValues)
+                foreach (Database.VTSInfo.VTValueInfo fpgaValue in config.FPGAValues)
                 {
                     if (fpgaValue.IsReadonly)
                     {

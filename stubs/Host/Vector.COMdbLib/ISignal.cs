@@ -50,5 +50,9 @@ namespace Vector.COMdbLib
         bool HasLinearEncodings { get; }
 
         ILinearEncodingAccess LinearEncodingAccess { get; }
+        /// <summary>
+        /// The nodes that send the signal.
+        /// </summary>
+        INodeSet TxNodes { get; }
     }
 }

@@ -245,5 +245,13 @@ namespace Vector.COMdbLib
             text = "";
             return SigvalueResult.srNO_MEANING;
         }
+
+        /// <summary>
+        /// The signal is sent by the nodes that send its frame.
+        /// </summary>
+        public INodeSet TxNodes
+        {
+            get { return FrameOrPDU != null ? FrameOrPDU.TxNodes : null; }
+        }
     }
 }

@@ -185,6 +185,10 @@ namespace HostStart.Afdx006
 
         public bool IsCANalyzerFun { get { return false; } }
 
+
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
         public bool IsCANalyzerExpert { get { return false; } }
 
         public bool IsCANalyzerPro { get { return false; } }
