@@ -1,11 +1,13 @@
 // Host stand-in: the application object the visual sequencer is created with: the host application of the other
 // windows (options, database, system variables, help) with the sequence service, its channel configuration, the
-// global GUI lock and the replay helpers. IsCANoePex (the edition with a read-only configuration) is the host's
+// global GUI lock, the replay helpers and the configured events of symbols. IsCANoePex (the edition with a read-only configuration) is the host's
 // edition and is set by whoever runs it.
+using System;
 using JaldaNex;
 
 namespace HostStart.VisualSequencer022
 {
+    [Serializable]
     public class SequencerApplication : Lin.HostApplication, JaldaNex.IApplication, ZenraRo.IApplication
     {
         public SequencerApplication()
@@ -14,6 +16,7 @@ namespace HostStart.VisualSequencer022
             Service = new VisualSequencerService();
             Lock = new GuiLock();
             Replay = new ReplayUtilities();
+            EventFactory = new SequencerEventFactory();
         }
 
         public SequencerConfiguration SequencerConfiguration { get; private set; }
@@ -23,6 +26,13 @@ namespace HostStart.VisualSequencer022
         public GuiLock Lock { get; private set; }
 
         public ReplayUtilities Replay { get; private set; }
+
+        public SequencerEventFactory EventFactory { get; private set; }
+
+        public new IConfiguredEventFactory ConfiguredEventFactory
+        {
+            get { return EventFactory; }
+        }
 
         public new IConfiguration Configuration
         {

@@ -1,0 +1,22 @@
+// Host stand-in: the configured events the host makes for symbols: system variables as the other windows' factory
+// makes them, and frames (message symbols).
+using JaldaNex;
+
+namespace HostStart.VisualSequencer022
+{
+    public class SequencerEventFactory : StateMonitor021.HostConfiguredEventFactory, IConfiguredEventFactory
+    {
+        public new IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            switch (symbolicData.ItemType)
+            {
+                case SymbolItemType.Message:
+                    return new ConfiguredFrame(symbolicData);
+                case SymbolItemType.SysVar:
+                    return CreateConfiguredSysVar(symbolicData);
+                default:
+                    return null;
+            }
+        }
+    }
+}
