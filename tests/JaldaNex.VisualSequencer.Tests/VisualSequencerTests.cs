@@ -1,0 +1,366 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraGrid.Views.Grid;
+using HostStart.VisualSequencer022;
+using JaldaNex;
+using JaldaNex.VisualSequencer;
+using JaldaNex.VisualSequencer.GUI;
+using JaldaNex.VisualSequencer.Model;
+using JaldaNex.VisualSequencerServices;
+using Vector.PopupList.Data;
+using Vector.PopupList.Editors;
+using Xunit;
+
+/// <summary>
+/// The visual sequencer of sequence 1 as the host stand-in starts it (restricted edition), shown in a window.
+/// </summary>
+internal sealed class Harness : IDisposable
+{
+    public SequencerApplication App = new SequencerApplication();
+    public VisualSequencerComponent Component;
+    public MainControl Main;
+    private readonly Form mWindow = new Form { Width = 1000, Height = 600 };
+    private readonly Timer mMessageBoxCloser = new Timer { Interval = 200 };
+
+    /// <summary>
+    /// The texts of the message boxes the window showed (each is answered with its default button).
+    /// </summary>
+    public System.Collections.Generic.List<string> MessageBoxes = new System.Collections.Generic.List<string>();
+
+    public Harness()
+    {
+        mMessageBoxCloser.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+            {
+                MessageBoxes.Add(form.Text);
+                form.Close();
+            }
+        };
+        mMessageBoxCloser.Start();
+        App.IsCANoePex = true;
+        Component = new VisualSequencerComponent(App, new IntegerInitializer(1));
+        App.SequencerConfiguration.RaiseConfigurationOpened();
+        Main = (MainControl)Component.Control;
+        Main.Dock = DockStyle.Fill;
+        mWindow.Controls.Add(Main);
+        mWindow.Show();
+        Application.DoEvents();
+    }
+
+    public Sequence Sequence
+    {
+        get { return Component.Model.Sequence; }
+    }
+
+    public SequenceStub Stub
+    {
+        get { return (SequenceStub)Component.SequenceStub; }
+    }
+
+    public GridView View
+    {
+        get { return Field<GridView>("mGridView"); }
+    }
+
+    public T Field<T>(string name)
+    {
+        return (T)typeof(MainControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main);
+    }
+
+    /// <summary>
+    /// A new last row filled the way the cells' editors fill it.
+    /// </summary>
+    public Step AddStep(string command, string obj, string op, string operand)
+    {
+        Sequence.InsertNewRow(Sequence.Steps.Count);
+        Step step = Sequence.Steps[Sequence.Steps.Count - 1];
+        step.Command = command;
+        if (obj != null)
+        {
+            step.Object = obj;
+        }
+        if (op != null)
+        {
+            step.Operator = op;
+        }
+        if (operand != null)
+        {
+            step.Operand = operand;
+        }
+        return step;
+    }
+
+    public void StartMeasurement()
+    {
+        Component.InitMeasurement();
+        Component.StartMeasurement();
+    }
+
+    public void Click(string button)
+    {
+        Field<ToolStripButton>(button).PerformClick();
+        Application.DoEvents();
+    }
+
+    public void Dispose()
+    {
+        // The host takes the window's control back before it disposes the component.
+        mMessageBoxCloser.Dispose();
+        mWindow.Controls.Remove(Main);
+        mWindow.Dispose();
+        Component.Dispose();
+    }
+}
+
+public class VisualSequencerTests
+{
+    [Fact]
+    public void StepTable_CellsTakeThePickOfTheirPopupLists()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.Main.InsertNewRow();
+            Step step = h.Sequence.Steps.Single();
+            PopupListItem wait = CommandPopupListDataProvider.Instance.GetItems("Wait").First(i => i.Text == "Wait");
+            step.CommandEditValue = new PopupListEditValue(wait);
+            step.Object = "2";
+            step.Operator = "s";
+            Application.DoEvents();
+
+            Assert.Equal("Wait", step.Command);
+            Assert.Equal("2", step.ObjectString);
+            Assert.True(step.IsValid);
+            Assert.Equal(1, h.View.RowCount);
+        }
+    }
+
+    [Fact]
+    public void RawFrameDialogAndByteEditor_WriteTheObjectAndTheHexdump()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            Step step = h.AddStep("Send CAN Raw Frame", "CAN1.0x100", null, "01a2 ff");
+            Assert.Equal("01 A2 FF", step.OperandString);
+
+            using (RawMessageObjectConfigDialog dialog = new RawMessageObjectConfigDialog(h.Component, step, step.ObjectString))
+            {
+                dialog.Show();
+                Control[] channel = dialog.Controls.Find("mComboBoxChannel", true);
+                channel[0].Text = "CAN2";
+                dialog.Controls.Find("mTextBoxID", true)[0].Text = "0x1A";
+                ((CheckBox)dialog.Controls.Find("mCheckBoxExtended", true)[0]).Checked = true;
+                ((Button)dialog.Controls.Find("mButtonOK", true)[0]).PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal("CAN2.0x1Ax", dialog.ObjectString);
+            }
+
+            ByteArrayEditor editor = new ByteArrayEditor();
+            editor.SetDataSource(step);
+            Assert.Equal("01 A2 FF", editor.GetOperandAsString());
+        }
+    }
+
+    [Fact]
+    public void ContextMenu_InsertsDeactivatesSetsBreakpointAndDeletes()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            GridContextMenu menu = new GridContextMenu(h.Main, h.View, h.Component, h.View.CalcHitInfo(new System.Drawing.Point(5, 5)));
+            menu.Init(null);
+            menu.Items.Cast<DXMenuItem>().First(i => i.Caption == "CtxMnu_Insert").OnClick();
+            Step step = h.Sequence.Steps.Single();
+            step.Command = "Write Text";
+            step.Object = "hello";
+            h.View.FocusedRowHandle = 0;
+            h.View.SelectRow(0);
+            h.Field<ToolStripButton>("mToolStripButtonDebugMode").Checked = true;
+
+            menu = new GridContextMenu(h.Main, h.View, h.Component, new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo { RowHandle = 0 });
+            menu.Init(null);
+            menu.Items.Cast<DXMenuItem>().First(i => i.Caption == "CtxMnu_SetBreakpoint").OnClick();
+            Assert.True(step.Breakpoint);
+            Assert.Equal(new[] { 1 }, h.Stub.Breakpoints);
+            menu.Items.Cast<DXMenuItem>().First(i => i.Caption == "CtxMnu_Deactivate").OnClick();
+            Assert.False(step.Active);
+            menu.Items.Cast<DXMenuItem>().First(i => i.Caption == "CtxMnu_Delete").OnClick();
+            Assert.Empty(h.Sequence.Steps);
+        }
+    }
+
+    [Fact]
+    public void Toolbar_StartPauseStop_GenerateTheScriptAndCommandTheStub()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.AddStep("Wait", "100", "ms", null);
+            h.AddStep("Send CAN Raw Frame", "CAN1.0x100", null, "01 02");
+            h.StartMeasurement();
+
+            h.Click("mToolStripButtonStart");
+            Assert.Equal(ISequenceStub.Command.StartRun, h.Stub.LastCommand);
+            Assert.Equal(RunState.Running, h.Sequence.RunState);
+            string script = File.ReadAllText(h.Stub.GeneratedFile);
+            Assert.Contains("DoWait(100)", script);
+            Assert.Contains(".byte(1) = 0x02;", script);
+            Assert.Contains("long DoWaitForTextEvent(char text[])", script);
+
+            h.Click("mToolStripButtonPause");
+            Assert.Equal(RunState.Paused, h.Sequence.RunState);
+            h.Click("mToolStripButtonStop");
+            Assert.Equal(ISequenceStub.Command.Stop, h.Stub.LastCommand);
+            Assert.Equal(RunState.Stopped, h.Sequence.RunState);
+            Assert.Equal("StatusStrip_RunState_Stopped", h.Field<ToolStripStatusLabel>("mStatusStripLabelRunState").Text);
+        }
+    }
+
+    [Fact]
+    public void Validate_MarksTheCellsInError()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.AddStep("Repeat", "3", null, null);
+            Step end = h.AddStep("End If", null, null, null);
+            h.Click("mToolStripButtonValidate");
+
+            Assert.False(h.Component.Model.IsValid);
+            Assert.False(h.Stub.IsValid);
+            Assert.True(h.Component.Model.GuiValidator.General.HasErrors(end, Step.Handle_Command));
+        }
+    }
+
+    [Fact]
+    public void Generate_WritesBlocksAndHandsBreakpointsToTheStub()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.Sequence.DebugMode = true;
+            h.AddStep("Repeat", "3", null, null);
+            h.AddStep("Write Text", "step", null, null).ToggleBreakpoint();
+            h.AddStep("Repeat End", null, null, null);
+            h.Component.Model.SetModified(ValidationType.Strong, false);
+            h.Component.Model.Generate();
+
+            Assert.True(File.Exists(h.Stub.GeneratedFile));
+            Assert.StartsWith(Path.GetTempPath() + "generated_1_", h.Stub.GeneratedFile);
+            Assert.Contains("long kLoopCycles = 3;", File.ReadAllText(h.Stub.GeneratedFile));
+            Assert.Equal(new[] { 2 }, h.Stub.Breakpoints);
+        }
+    }
+
+    [Fact]
+    public void ExportImportUndoRedo_RestoreTheSteps()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.AddStep("Wait", "5", "s", null);
+            h.AddStep("Write Text", "done", null, null);
+            string path = Path.Combine(Path.GetTempPath(), "seq022_test.vsq");
+            h.Component.Model.ExportVsq(path, null);
+
+            h.Main.DeleteRows(new[] { 0, 1 });
+            Assert.Empty(h.Sequence.Steps);
+            h.Click("mToolStripButtonUndo");
+            Assert.Equal(2, h.Sequence.Steps.Count);
+            h.Click("mToolStripButtonRedo");
+            Assert.Empty(h.Sequence.Steps);
+
+            Assert.Equal(2u, h.Component.Model.Import(path, null));
+            Assert.Equal(new[] { "Wait", "Write Text" }, h.Sequence.Steps.Select(s => s.Command));
+            Assert.Equal("s", h.Sequence.Steps[0].Operator);
+            Assert.Equal("done", h.Sequence.Steps[1].ObjectString);
+        }
+    }
+
+    [Fact]
+    public void DroppedMessage_BecomesTheObjectOfTheStep()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            Step step = h.AddStep("Send CAN Frame", null, null, null);
+            SymbolSelectionItem symbol = new SymbolSelectionItem { ItemType = SymbolItemType.Message, BusType = BusType.CAN, Name = "EngineData", MessageName = "EngineData", NetworkName = "CAN1", DatabaseName = "Engine" };
+            DataExchangeClient client = new DataExchangeClient(h.Component, step, Step.Handle_Object);
+            client.ProcessSymbolicInfo(symbol, null, null, IntPtr.Zero);
+            Assert.True(client.IsValidDropTarget());
+            client.DropData();
+
+            Assert.Equal("EngineData", step.ObjectString);
+            Assert.Same(symbol, step.ObjectSymbolItem);
+        }
+    }
+
+    [Fact]
+    public void OptionsDialogCommentColumnSaveLoadAndHelp()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            using (ConfigDialog dialog = new ConfigDialog(h.Component))
+            {
+                dialog.Show();
+                ((CheckBox)dialog.Controls.Find("mCheckBoxLogToWrite", true)[0]).Checked = true;
+                dialog.Controls.Find("mTextBoxDecimalPlaces", true)[0].Text = "4";
+                dialog.StoreValues();
+            }
+            Assert.True(h.Sequence.LogToWrite);
+            Assert.Equal(4u, h.Sequence.CSVDecimalPlaces);
+
+            h.Field<ToolStripButton>("mToolStripButtonShowCommentColumn").Checked = true;
+            Assert.True(h.Sequence.ShowCommentColumn);
+
+            h.AddStep("Write Text", "saved", null, null);
+            MemoryStream stream = new MemoryStream();
+            HostStart.ConfigurationSerializer.Save(h.Component, stream);
+            stream.Position = 0;
+            VisualSequencerComponent loaded = (VisualSequencerComponent)HostStart.ConfigurationSerializer.Load(stream);
+            h.App.SequencerConfiguration.RaiseConfigurationOpened();
+            Assert.Equal("saved", loaded.Model.Sequence.Steps.Single().ObjectString);
+            Assert.True(loaded.Model.Sequence.LogToWrite);
+            Assert.Equal(7, loaded.ColumnWidths.Count);
+            loaded.Dispose();
+
+            h.Component.HelpRequested();
+            Assert.Equal((uint)HelpTopic.MainPage, h.App.LastHelpId);
+        }
+    }
+
+    [Fact]
+    public void EditionRunStateAndGuiLock_BlockEditingAndRunning()
+    {
+        using (Harness h = new Harness())
+        {
+            Assert.False(h.Component.IsEditAllowed);
+            Assert.Equal("EditError_CANoePex", h.Component.IsEditAllowedError);
+            Assert.True(h.Component.IsRunAllowed);
+
+            h.App.IsCANoePex = false;
+            Assert.True(h.Component.IsEditAllowed);
+            h.AddStep("Wait", "1", "s", null);
+            h.StartMeasurement();
+            h.Sequence.Start();
+            Assert.False(h.Component.IsEditAllowed);
+            Assert.Equal("EditError_SequenceRunning", h.Component.IsEditAllowedError);
+
+            ((HostStart.Lin.HostOptions)h.App.Options).IsOnline = false;
+            Assert.False(h.Component.IsRunAllowed);
+            Assert.Equal("RunError_OnlineMode", h.Component.IsRunAllowedError);
+
+            h.App.Lock.Lock();
+            Assert.False(h.Component.UpdateAllowed);
+            h.App.Lock.Unlock();
+            Assert.True(h.Component.UpdateAllowed);
+        }
+    }
+}
