@@ -14,7 +14,8 @@ namespace JaldaNex
             SYSTEM_SETTINGS,
             ApplicationSettings,
             Global,
-            Application
+            Application,
+            ecuConfigurationFile
         }
 
         bool HexadecimalNumberDisplay { get; }

@@ -46,5 +46,7 @@ namespace Vector.COMdbLib
         public IDBNetwork DBNetwork { get; set; }
 
         public INodeSet RxNodes { get; } = new ObjectSet();
+
+        public string Comment { get; set; } = "";
     }
 }

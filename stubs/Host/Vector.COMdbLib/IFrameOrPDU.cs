@@ -25,5 +25,8 @@ namespace Vector.COMdbLib
         INodeSet RxNodes { get; }
 
         IAttributeAccess Attributes { get; }
+    
+
+        string Comment { get; }
     }
 }

@@ -41,6 +41,15 @@ namespace Vector.COMdbLib
 
         ISignalSpecialValues XMLSignalSpecialValues { get; }
 
+        string Comment { get; }
+
+        double GetHeuristicalFactor();
+
+        double GetHeuristicalOffset();
+
+        bool HasLinearEncodings { get; }
+
+        ILinearEncodingAccess LinearEncodingAccess { get; }
         /// <summary>
         /// The nodes that send the signal.
         /// </summary>

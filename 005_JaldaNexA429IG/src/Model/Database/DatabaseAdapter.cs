@@ -85,7 +85,7 @@ namespace JaldaNex.A429.IG.Model.Database
                 string owningNodeName = string.Empty;
                 // The sender node is the first transmitting node. It stays empty when the frame
                 // has no transmitter.
-                if( dbEntry.TxNodes.Any() )
+                if( dbEntry.TxNodes.Count > 0 )
                 {
                     owningNodeName = dbEntry.TxNodes[0].Name;
                 }
