@@ -14,13 +14,15 @@ using Xunit;
 /// </summary>
 internal sealed class Harness : IDisposable
 {
-    public HostApplication App = new HostApplication();
+    public HostApplication App;
     public StateMonitor Monitor;
     public MainControl Main;
     private readonly Form mWindow = new Form { Width = 1000, Height = 600 };
 
-    public Harness()
+    public Harness(params string[] databases)
     {
+        App = new HostApplication(databases);
+        ((HostConfiguration)App.Configuration).CanChannels = 1;
         Monitor = new StateMonitor(App);
         Main = (MainControl)Monitor.Control;
         Main.Dock = DockStyle.Fill;

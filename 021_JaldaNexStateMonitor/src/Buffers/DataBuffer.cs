@@ -117,6 +117,9 @@ namespace JaldaNex.StateMonitor.Buffers
                 set.UpdateRuntimeValue(value);
             else
                 set.AddRuntimeValue(value);
+            // the item's simple trigger sees every value (its manager ignores them while paused)
+            if (signal.SimpleTrigger != null)
+                signal.SimpleTrigger.Process(new Signals.Value(value), value.Time);
             if (!ProcessUpdates)
                 return;
             EventHandler<RunningDataUpdateEventArgs> handler = update ? ValueUpdated : ValueChanged;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -151,11 +152,12 @@ namespace JaldaNex.StateMonitor.Signals
         }
 
         /// <summary>
-        /// The CAN frames with identifiers id .. id + count - 1 on a channel.
+        /// The CAN frames with identifiers id1 .. id2 on a channel (the raw message dialog's input;
+        /// a single identifier leaves id2 at 0).
         /// </summary>
-        internal static IMonitoredSignal CreateCANFrameRange(uint id, uint channel, uint count, IConfiguredEventFactory factory, IStateMonitor sm)
+        internal static IMonitoredSignal CreateCANFrameRange(uint id1, uint id2, uint channel, IConfiguredEventFactory factory, IStateMonitor sm)
         {
-            IConfiguredCANIDRange range = factory.CreateConfiguredCANIDRange(id, count > 0 ? id + count - 1 : id, channel);
+            IConfiguredCANIDRange range = factory.CreateConfiguredCANIDRange(id1, Math.Max(id1, id2), channel);
             return range == null ? null : CanFrameRange.Create(range, sm);
         }
 

@@ -134,6 +134,8 @@ namespace DevExpress.XtraGrid
             SuspendLayout();
             Rows.Clear();
             Columns.Clear();
+            // columns are filled in once all are there (Mono's fill sizing throws on a narrow grid's first column)
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             List<GridColumn> columns = view.VisibleColumns;
             foreach (GridColumn column in columns)
             {

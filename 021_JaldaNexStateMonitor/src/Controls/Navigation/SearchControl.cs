@@ -118,6 +118,10 @@ namespace JaldaNex.StateMonitor.Controls.Navigation
             ReadConfiguredSignals();
             InitSearchParameters();
             ReadConditions();
+            // Mono's currency manager leaves a bound list that filled up empty at position -1
+            // (.NET moves it to the first item).
+            if (mCBCondition.SelectedIndex < 0 && mCBCondition.Items.Count > 0)
+                mCBCondition.SelectedIndex = 0;
             RegisterEventHandler();
 
             mErrorProviderLowerLimit.SetIconAlignment(mCBLowerLimit, ErrorIconAlignment.MiddleLeft);

@@ -20,7 +20,7 @@ namespace HostStart.Lin
 
         public int GetChannels(BusType busType)
         {
-            return busType == BusType.LIN ? LinChannels : 0;
+            return busType == BusType.LIN ? LinChannels : busType == BusType.CAN ? CanChannels : 0;
         }
 
         /// <summary>
@@ -75,5 +75,10 @@ namespace HostStart.Lin
         }
 
         public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
+    
+        /// <summary>
+        /// The CAN channels of the configuration (none unless a host part sets them).
+        /// </summary>
+        public int CanChannels { get; set; }
     }
 }

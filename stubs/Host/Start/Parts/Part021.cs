@@ -21,6 +21,7 @@ namespace HostStart.Parts
         public override int Start(string[] args)
         {
             HostApplication app = new HostApplication(args);
+            ((HostConfiguration)app.Configuration).CanChannels = 1;
             StateMonitor monitor = new StateMonitor(app);
             ((HostConfiguration)app.Configuration).RaiseConfigurationOpened();
 

@@ -1,5 +1,5 @@
-// Host stand-in: the factory of configured events (measurement objects). It binds the system variables of the
-// configuration; the stand-in configuration has no CAN, FlexRay or Ethernet database, so it knows no other symbol.
+// Host stand-in: the factory of configured events (measurement objects). It binds the system variables and the
+// signals of the configuration's databases, and makes the CAN frames, ECUs, ID ranges and networks the user names.
 using JaldaNex;
 
 namespace HostStart.StateMonitor021
@@ -23,27 +23,30 @@ namespace HostStart.StateMonitor021
 
         public IConfiguredDBSignal CreateConfiguredDBSignal(SymbolSelectionItem item)
         {
-            return null;
+            HostConfiguredDBSignal signal = new HostConfiguredDBSignal(item);
+            return signal.DBSignal == null ? null : signal;
         }
 
         public IConfiguredCANFrame CreateConfiguredCANFrame(SymbolSelectionItem item)
         {
-            return null;
+            return new CanFilter008.CanConfiguredFrame { Name = item.MessageName ?? item.Name, SendNode = item.NodeName ?? "", DatabaseName = item.DatabaseName ?? "", NetworkName = item.NetworkName ?? "", ChannelNumber = 1 };
         }
 
         public IConfiguredCANECU CreateConfiguredCANECU(SymbolSelectionItem item)
         {
-            return null;
+            return new CanFilter008.CanConfiguredECU { Name = item.NodeName ?? item.Name, DatabaseName = item.DatabaseName ?? "", NetworkName = item.NetworkName ?? "", ChannelNumber = 1 };
         }
 
         public IConfiguredCANIDRange CreateConfiguredCANIDRange(uint id1, uint id2, uint channel)
         {
-            return null;
+            CanFilter008.CanConfiguredIDRange range = new CanFilter008.CanConfiguredIDRange { ChannelNumber = channel };
+            range.SetIDRange(id1, id2);
+            return range;
         }
 
         public IConfiguredEventType CreateConfiguredEventType(BusType busType, uint channel)
         {
-            return null;
+            return new CanFilter008.CanConfiguredEventType { ChannelNumber = channel, Name = busType + " " + channel };
         }
 
         public IAFDXConfiguredPacket CreateAFDXConfiguredPacket()

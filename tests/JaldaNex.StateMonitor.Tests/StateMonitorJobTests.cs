@@ -1,0 +1,296 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HostStart;
+using JaldaNex;
+using JaldaNex.StateMonitor;
+using JaldaNex.StateMonitor.Controls;
+using JaldaNex.StateMonitor.Interfaces;
+using JaldaNex.StateMonitor.Signals;
+using JaldaNex.StateMonitor.Trigger;
+using JaldaNex.StateMonitorServices;
+using Xunit;
+
+/// <summary>
+/// The jobs of the window on the items a user adds (a LIN database of the configuration, a system variable).
+/// </summary>
+public class StateMonitorJobTests
+{
+    private static readonly string Ldf = Path.Combine(Path.GetDirectoryName(typeof(StateMonitorJobTests).Assembly.Location), "Data", "body.ldf");
+
+    internal static object Get(object target, string name)
+    {
+        for (Type type = target.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+                return field.GetValue(target);
+            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (property != null)
+                return property.GetValue(target);
+        }
+        throw new MissingMemberException(name);
+    }
+
+    internal static object Call(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+            .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+    }
+
+    /// <summary>
+    /// Does what the user does in the next dialog of type T that opens (it runs modally).
+    /// </summary>
+    internal static void WhenOpen<T>(Action<T> act) where T : Form
+    {
+        EventHandler handler = null;
+        handler = delegate
+        {
+            T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            if (form == null)
+                return;
+            Application.Idle -= handler;
+            act(form);
+        };
+        Application.Idle += handler;
+    }
+
+    private static void PickInSymbolDialog(Func<SymbolSelectionItem, bool> which)
+    {
+        WhenOpen<Vector.SymbolSelection.Controls.SymbolSelectionDialog>(d =>
+        {
+            ListBox list = (ListBox)Get(d, "mList");
+            foreach (SymbolSelectionItem item in list.Items.Cast<SymbolSelectionItem>().Where(which).ToList())
+                list.SelectedItems.Add(item);
+            d.DialogResult = DialogResult.OK;
+        });
+    }
+
+    private static object Legend(Harness h)
+    {
+        object navigator = Get(h.Main, "mNavigatorControl");
+        return Get(navigator, "mLegend");
+    }
+
+    private static IMonitoredSignal AddSystemVariable(Harness h, string name)
+    {
+        ZenraRo.SystemVariables.ISystemVariable variable = h.App.SystemVariables.Define("Engine", name, 0, "");
+        h.Monitor.Component.AddVariablesFromSymbolicData(new ArrayList { new SymbolSelectionItem { ItemType = SymbolItemType.SysVar, Name = variable.Name, FullName = variable.FullName } }, true);
+        return h.Monitor.Component.ConfiguredObjects.Last();
+    }
+
+    private static void Record(Harness h, IMonitoredSignal item, long timeNs, long value)
+    {
+        h.App.StateMonitorBuffer.Record(item.ConfiguredValueObject, new SamplingValue(timeNs, value, value, SamplingValue.ValueOptions.FlagNone));
+    }
+
+    /// <summary>
+    /// A click on a button of the window's toolbar.
+    /// </summary>
+    private static void ClickToolbar(Harness h, string button)
+    {
+        Call(h.Main, "mToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs((ToolStripItem)Get(h.Main, button)));
+    }
+
+    [Fact]
+    public void SignalFrameEcuIdRangeAndNetworkAreAddedFromTheMenus()
+    {
+        using (Harness h = new Harness(Ldf))
+        {
+            var component = h.Monitor.Component;
+            PickInSymbolDialog(i => i.SignalName == "WindowPos");
+            component.AddSignals();
+            PickInSymbolDialog(i => i.MessageName == "LightControl" && i.SignalName == null);
+            component.AddSymbolicMessages();
+            Call(component, "OnSelectedECUsApplied", new ArrayList { new SymbolSelectionItem { NodeName = "Door", DatabaseName = "body" } });
+            WhenOpen<JaldaNex.StateMonitor.Controls.CAN.RawMessageConfigurationDlg>(d =>
+            {
+                ((TextBox)Get(d, "mTextBoxIDs")).Text = "0x100-0x10F";
+                ((Button)Get(d, "mButtonOK")).PerformClick();
+            });
+            component.AddRawMessage();
+            WhenOpen<JaldaNex.StateMonitor.Controls.CAN.NetworkConfigurationDlg>(d => ((Button)Get(d, "mButtonOK")).PerformClick());
+            component.AddNetwork();
+
+            var items = component.ConfiguredObjects.ToList();
+            Assert.Equal(5, items.Count);
+            Assert.Equal("WindowPos", ((IConfiguredDBSignal)items[0].ConfiguredValueObject).DBSignal.Name);
+            Assert.Equal("LightControl", ((IConfiguredCANFrame)items[1].ConfiguredValueObject).Name);
+            Assert.Equal("Door", ((IConfiguredCANECU)items[2].ConfiguredValueObject).Name);
+            IConfiguredCANIDRange range = (IConfiguredCANIDRange)items[3].ConfiguredValueObject;
+            Assert.Equal(new uint[] { 0x100, 0x10F, 1 }, new[] { range.ID1, range.ID2, range.ChannelNumber });
+            Assert.Equal(1u, ((IConfiguredEventType)items[4].ConfiguredValueObject).ChannelNumber);
+        }
+    }
+
+    [Fact]
+    public void LegendRemovesReordersAndSetsTheValueMode()
+    {
+        using (Harness h = new Harness())
+        {
+            IMonitoredSignal first = AddSystemVariable(h, "A");
+            IMonitoredSignal second = AddSystemVariable(h, "B");
+            var items = h.Monitor.Component.ConfiguredObjects;
+
+            items.MoveItems(0, new[] { 1 });
+            Assert.Same(second, items[0]);
+
+            object legend = Legend(h);
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Get(legend, "mGridViewItems");
+            Application.DoEvents();
+            view.ClearSelection();
+            view.SelectRow(1);
+            var valueMode = (ToolStripMenuItem)Get(legend, "mTSMenuItemValueMode");
+            Call(legend, "mContextMenuStrip_Opening", null, new System.ComponentModel.CancelEventArgs());
+            ToolStripItem raw = valueMode.DropDownItems.Cast<ToolStripItem>().First(i => ((ValueDisplayModePresenter)i.Tag).Mode != first.DisplayMode.Mode);
+            Call(legend, "mTSMenuItemValueMode_DropDownItemClicked", valueMode, new ToolStripItemClickedEventArgs(raw));
+            Assert.Equal(((ValueDisplayModePresenter)raw.Tag).Mode, first.DisplayMode.Mode);
+
+            view.ClearSelection();
+            view.SelectRow(1);
+            var remove = (ToolStripMenuItem)Get(legend, "mTSMenuItemRemove");
+            Call(legend, "mContextMenuStrip_ItemClicked", null, new ToolStripItemClickedEventArgs(remove));
+            Assert.Same(second, items.Single());
+        }
+    }
+
+    [Fact]
+    public void LegendShowsTheCurrentValueAndSearchFindsIt()
+    {
+        using (Harness h = new Harness())
+        {
+            IMonitoredSignal item = AddSystemVariable(h, "Gear");
+            h.Monitor.InitMeasurement();
+            h.Monitor.StartMeasurement();
+            Record(h, item, 1000000L, 2);
+            Record(h, item, 2000000L, 5);
+            Record(h, item, 3000000L, 3);
+            h.Monitor.Component.Buffer.PollData();
+            Assert.Equal("3", item.LegendPresenter.ValueText);
+            ClickToolbar(h, "mTSButtonPause");
+
+            ClickToolbar(h, "mTSButtonSearch");
+            object control = Get(Get(h.Main, "mNavigatorControl"), "mSearch");
+            ((ComboBox)Get(control, "mCBSignal")).SelectedIndex = 0;
+            ComboBox condition = (ComboBox)Get(control, "mCBCondition");
+            condition.SelectedIndex = condition.Items.Cast<SimpleTriggerConditionPresenter>().ToList().FindIndex(c => c.Condition == SimpleTriggerCondition.CondEquals);
+            ComboBox lower = (ComboBox)Get(control, "mCBLowerLimit");
+            lower.SelectedIndex = -1;
+            lower.Text = "5";
+            Call(control, "ReadLowerLimitText");
+            Call(control, "mButtonFindNext_Click", null, EventArgs.Empty);
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (Get(control, "mSearchResult") == null && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            object result = Get(control, "mSearchResult");
+            Assert.True((bool)Get(result, "Found"));
+            Assert.Equal(2000000L, (long)Get(Get(result, "Value"), "ValueTime"));
+            h.Monitor.StopMeasurement();
+            h.Monitor.EndMeasurement();
+        }
+    }
+
+    [Fact]
+    public void PauseFreezesTheDisplayedValues()
+    {
+        using (Harness h = new Harness())
+        {
+            IMonitoredSignal item = AddSystemVariable(h, "Lamp");
+            h.Monitor.InitMeasurement();
+            h.Monitor.StartMeasurement();
+            Record(h, item, 1000000L, 1);
+            h.Monitor.Component.Buffer.PollData();
+            ClickToolbar(h, "mTSButtonPause");
+            Assert.True(h.Monitor.Component.Paused);
+            Record(h, item, 2000000L, 7);
+            h.Monitor.Component.Buffer.PollData();
+            Assert.Equal("1", item.LegendPresenter.ValueText);
+            h.Monitor.StopMeasurement();
+            h.Monitor.EndMeasurement();
+        }
+    }
+
+    [Fact]
+    public void SimpleTriggerPausesTheDisplayWhenItsConditionHolds()
+    {
+        using (Harness h = new Harness())
+        {
+            IMonitoredSignal item = AddSystemVariable(h, "Temp");
+            LegendSignalPresenter legend = item.LegendPresenter;
+            legend.SimpleTriggerCondition = new SimpleTriggerConditionPresenter(SimpleTriggerCondition.CondGreater);
+            Assert.True(legend.SimpleTriggerValue.SetValueText("50"));
+            legend.SimpleTriggerAction = new TriggerActionPresenter(SimpleTriggerAction.ActionPause);
+            h.Monitor.Component.Configuration.SimpleTriggerPostDelayInterval = 0;
+            h.Monitor.InitMeasurement();
+            h.Monitor.StartMeasurement();
+
+            Record(h, item, 1000000L, 20);
+            h.Monitor.Component.Buffer.PollData();
+            Assert.False(h.Monitor.Component.Paused);
+            Record(h, item, 2000000L, 60);
+            h.Monitor.Component.Buffer.PollData();
+
+            Assert.True(h.Monitor.Component.Paused);
+            Assert.Equal(2000000L, h.Monitor.Component.TriggerMarker.Time);
+            Assert.Same(item, h.Monitor.Component.TriggerMarker.Owner);
+            h.Monitor.StopMeasurement();
+            h.Monitor.EndMeasurement();
+        }
+    }
+
+    [Fact]
+    public void ConfigurationDialogAppliesThePagesInput()
+    {
+        using (Harness h = new Harness())
+        {
+            int before = h.Monitor.Component.Configuration.SimpleTriggerPostDelayInterval;
+            WhenOpen<ConfigurationDialog>(d =>
+            {
+                ComboBox delay = (ComboBox)Get(Get(d, "mTriggerConfigPage"), "mComboBoxTriggerPostDelay");
+                delay.SelectedIndex = delay.SelectedIndex == 1 ? 2 : 1;
+                ((Button)Get(d, "mButtonOK")).PerformClick();
+            });
+            h.Main.ShowConfigDialog(null);
+            Assert.NotEqual(before, h.Monitor.Component.Configuration.SimpleTriggerPostDelayInterval);
+            Assert.True(((HostStart.Lin.HostConfiguration)h.App.Configuration).Modified);
+        }
+    }
+
+    [Fact]
+    public void SavedWindowLoadsWithItsItems()
+    {
+        using (Harness h = new Harness(Ldf))
+        {
+            var component = h.Monitor.Component;
+            PickInSymbolDialog(i => i.SignalName == "DoorState");
+            component.AddSignals();
+            Call(component, "OnSelectedECUsApplied", new ArrayList { new SymbolSelectionItem { NodeName = "Light", DatabaseName = "body" } });
+
+            StateMonitor loaded;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                ConfigurationSerializer.Save(h.Monitor, stream);
+                stream.Position = 0;
+                loaded = (StateMonitor)ConfigurationSerializer.Load(stream);
+            }
+            ((HostStart.Lin.HostConfiguration)h.App.Configuration).RaiseConfigurationOpened();
+            try
+            {
+                var items = loaded.Component.ConfiguredObjects.ToList();
+                Assert.Equal(2, items.Count);
+                Assert.Equal("DoorState", ((IConfiguredDBSignal)items[0].ConfiguredValueObject).DBSignal.Name);
+                Assert.Equal("Light", ((IConfiguredCANECU)items[1].ConfiguredValueObject).Name);
+            }
+            finally
+            {
+                loaded.Dispose();
+            }
+        }
+    }
+}
