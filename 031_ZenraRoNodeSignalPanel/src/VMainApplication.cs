@@ -16,7 +16,8 @@ namespace ZenraRo.NodeSignalPanel
     [Versionable(1, 0, 1)]
     public class VMainApplication :  
         INodeSignalPanel, 
-        IControlProvider
+        IControlProvider,
+        ISerializable
     {
         /// <summary>
         /// delegates definition

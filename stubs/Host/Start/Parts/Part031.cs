@@ -45,13 +45,21 @@ namespace HostStart.Parts
         /// </summary>
         public static VMainApplication Create(string database, string txNode, INodeSignalPanelHelper helper)
         {
+            return Create(database, txNode, helper, false);
+        }
+
+        /// <summary>
+        /// The same in bus context (the panel of the whole bus, with the Rx nodes to choose) or node context.
+        /// </summary>
+        public static VMainApplication Create(string database, string txNode, INodeSignalPanelHelper helper, bool busContext)
+        {
             DBLibManager.AddNetwork(CanNetwork.Read(database), Path.GetFileNameWithoutExtension(database), new ApplicationChannel(1, BusType.CAN));
             HostApplication app = new HostApplication();
             VMainApplication panel = new VMainApplication(app);
             panel.NodeSignalPanelHelper = helper;
             panel.AppChannel = 1;
             panel.BusType = BusType.CAN;
-            panel.BusContext = false;
+            panel.BusContext = busContext;
             panel.DatabaseName = Path.GetFileNameWithoutExtension(database);
             panel.TxECUName = txNode;
             panel.Activated = true;

@@ -1,0 +1,202 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using HostStart;
+using HostStart.NodeSignalPanel031;
+using HostStart.Parts;
+using Xunit;
+using ZenraRo.NodeSignalPanel;
+
+/// <summary>
+/// The panel's views, toolbar, values, drag and persistence, on the panel as the host stand-in opens it.
+/// </summary>
+public class PanelViewTests : IDisposable
+{
+    private const BindingFlags cAll = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+    private static readonly string Db = Path.Combine(Path.GetDirectoryName(typeof(Part031).Assembly.Location), "Data", "NodeSignalPanel031.txt");
+    private readonly NodeSignalPanelHelper mHelper = new NodeSignalPanelHelper();
+    private readonly Form mWindow = new Form { Width = 900, Height = 500 };
+    private VMainApplication mPanel;
+
+    private void Open(bool busContext)
+    {
+        mPanel = Part031.Create(Db, "Engine", mHelper, busContext);
+        Control control = mPanel.Control;
+        control.Dock = DockStyle.Fill;
+        mWindow.Controls.Add(control);
+        mWindow.Show();
+        Application.DoEvents();
+    }
+
+    public void Dispose()
+    {
+        mWindow.Close();
+        mPanel.Dispose();
+    }
+
+    private static object Get(object target, string name)
+    {
+        for (Type type = target.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, cAll);
+            if (field != null)
+                return field.GetValue(target);
+            PropertyInfo property = type.GetProperty(name, cAll);
+            if (property != null)
+                return property.GetValue(target);
+        }
+        throw new MissingMemberException(name);
+    }
+
+    private static object Call(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethods(cAll).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+    }
+
+    private object MainView { get { return Get(mPanel, "mMainView"); } }
+
+    private object Model { get { return Get(mPanel, "mModel"); } }
+
+    private object Bar { get { return Get(MainView, "ViewControl"); } }
+
+    /// <summary>The view chosen in the toolbar's view combo box (0 messages, 1 signals, 2 Rx nodes).</summary>
+    private object ShowView(int index)
+    {
+        ((ToolStripComboBox)Get(Bar, "ViewComboBox")).SelectedIndex = index;
+        return Get(MainView, index == 0 ? "MessageView" : index == 1 ? "SignalView" : "RxNodeView");
+    }
+
+    private static GridView Grid(object view)
+    {
+        return (GridView)Get(Get(view, "ViewControl"), "GridView");
+    }
+
+    private object Signal(string name)
+    {
+        return ((IEnumerable)Get(Model, "SignalList")).Cast<object>().Single(s => (string)Get(s, "Name") == name);
+    }
+
+    [Fact]
+    public void ViewComboShowsTheChosenGrid()
+    {
+        Open(false);
+        object signals = ShowView(1);
+        Panel panel = (Panel)Get(Bar, "ViewPanel");
+        Assert.Same(Get(signals, "ViewControl"), panel.Controls.Cast<Control>().Single());
+        object nodes = ShowView(2);
+        Assert.Same(Get(nodes, "ViewControl"), panel.Controls.Cast<Control>().Single());
+    }
+
+    [Fact]
+    public void GroupingMenuGroupsAndColumnsMenuHidesAColumn()
+    {
+        Open(false);
+        object signals = ShowView(1);
+        ToolStripDropDownButton grouping = (ToolStripDropDownButton)Get(Bar, "GroupingDropDownView");
+        ToolStripItem byMessage = (ToolStripItem)Get(grouping, "mButtonMessage");
+        Call(grouping, "Control_DropDownItemClicked", grouping, new ToolStripItemClickedEventArgs(byMessage));
+        Assert.Equal(1, Grid(signals).Columns.Cast<GridColumn>().Count(c => c.GroupIndex == 0));
+
+        ToolStripDropDownButton columns = (ToolStripDropDownButton)Get(Bar, "ColumnsDropDownView");
+        ToolStripMenuItem first = columns.DropDownItems.OfType<ToolStripMenuItem>().First(i => ((GridColumn)Get(i, "Column")).Visible);
+        GridColumn column = (GridColumn)Get(first, "Column");
+        first.Checked = true;
+        first.PerformClick();
+        Assert.False(column.Visible);
+    }
+
+    [Fact]
+    public void CheckedRxNodeIsLoadedWithTheMessagesItReceives()
+    {
+        Open(true);
+        var edit = (DevExpress.XtraEditors.CheckedComboBoxEdit)Get(Get(Bar, "NetworkComboBox"), "mCheckedComboBoxEdit");
+        int dashboard = edit.Properties.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().ToList().FindIndex(i => i.Value.ToString() == "Dashboard");
+        edit.SetItemChecked(dashboard, true);
+
+        Assert.Equal(new[] { "Dashboard" }, ((IEnumerable)Get(Model, "RxNodeList")).Cast<object>().Select(n => (string)Get(n, "Name")).ToArray());
+        Assert.Equal(new[] { "EngineData", "EngineStatus" }, ((IEnumerable)Get(Model, "MessageList")).Cast<object>().Select(m => (string)Get(m, "Name")).OrderBy(n => n).ToArray());
+    }
+
+    [Fact]
+    public void EditedRawValueIsSentToTheNode()
+    {
+        Open(false);
+        object signals = ShowView(1);
+        GridView grid = Grid(signals);
+        object temp = Signal("EngineTemp");
+        grid.FocusedRowHandle = Enumerable.Range(0, grid.RowCount).First(r => grid.GetRow(r) == temp);
+
+        var editor = new DevExpress.XtraEditors.TextEdit { Text = "100" };
+        Call(signals, "TextEditRawValue_Validating", editor, new CancelEventArgs());
+        temp.GetType().GetProperty("RawValueString", cAll).SetValue(temp, "100");
+
+        Assert.Equal(60.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Get(temp, "DatabaseSignal")));
+    }
+
+    [Fact]
+    public void UpdateButtonSendsTheMessagesSignalsAsOneGroup()
+    {
+        Open(false);
+        object messages = ShowView(0);
+        GridView grid = Grid(messages);
+        object engineData = ((IEnumerable)Get(Model, "MessageList")).Cast<object>().Single(m => (string)Get(m, "Name") == "EngineData");
+        grid.FocusedRowHandle = Enumerable.Range(0, grid.RowCount).First(r => grid.GetRow(r) == engineData);
+        int before = mHelper.SentCount;
+
+        Call(messages, "Update_ButtonClick", null, null);
+
+        Assert.Equal(before + 2, mHelper.SentCount);
+        Assert.Equal(0.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Get(Signal("EngineSpeed"), "DatabaseSignal")));
+    }
+
+    [Fact]
+    public void DraggedSignalGoesOutAsASymbol()
+    {
+        Open(false);
+        Type server = typeof(VMainApplication).Assembly.GetType("ZenraRo.NodeSignalPanel.VDataExchangeServer");
+        IList rows = (IList)Activator.CreateInstance(typeof(System.Collections.Generic.List<>).MakeGenericType(Signal("Gear").GetType()));
+        rows.Add(Signal("Gear"));
+        server.GetMethod("DragSignalData", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new[] { rows, Model });
+
+        var list = (JaldaNex.DataExchange.ExchangeDataList)JaldaNex.DataExchange.DragAndDrop.LastDragData.GetData("JaldaNex.DataExchange.List");
+        JaldaNex.SymbolSelectionItem item = list.Items.Single();
+        Assert.Equal("Gear", item.SignalName);
+        Assert.Equal("EngineStatus", item.MessageName);
+    }
+
+    [Fact]
+    public void SavedPanelRestoresItsViewAndGrouping()
+    {
+        Open(false);
+        object signals = ShowView(1);
+        ToolStripDropDownButton grouping = (ToolStripDropDownButton)Get(Bar, "GroupingDropDownView");
+        Call(grouping, "Control_DropDownItemClicked", grouping, new ToolStripItemClickedEventArgs((ToolStripItem)Get(grouping, "mButtonMessage")));
+
+        VMainApplication loaded;
+        using (MemoryStream stream = new MemoryStream())
+        {
+            ConfigurationSerializer.Save(mPanel, stream);
+            stream.Position = 0;
+            loaded = (VMainApplication)ConfigurationSerializer.Load(stream);
+        }
+        try
+        {
+            loaded.NodeSignalPanelHelper = mHelper;
+            loaded.Update();
+            Assert.NotNull(loaded.Control);
+            object view = Get(loaded, "mMainView");
+            Assert.Equal(1, Convert.ToInt32(Get(view, "mCurrentView")));
+            Assert.Equal("Message", Get(Get(view, "SignalView"), "Grouping").ToString());
+        }
+        finally
+        {
+            loaded.Dispose();
+        }
+    }
+}
