@@ -204,4 +204,60 @@ public class FilterBlockTests
             loaded.Dispose();
         }
     }
+
+    /// <summary>What another window hands over when the user drags symbols onto a grid.</summary>
+    private static DataObject Dragged(SymbolSelectionItem item)
+    {
+        JaldaNex.DataExchange.IExchangeDataList list = JaldaNex.DataExchange.DataExchangeFactory.CreateExchangeDataList();
+        list.AddSymbolicData(item, null);
+        JaldaNex.DataExchange.DragAndDrop.DragDataList(list);
+        return JaldaNex.DataExchange.DragAndDrop.LastDragData;
+    }
+
+    private static void Drop(object grid, string control, DataObject data)
+    {
+        DragEventArgs e = new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.None);
+        Call(grid, "mGridControl" + control + "_DragOver", null, e);
+        Assert.Equal(DragDropEffects.Copy, e.Effect);
+        Call(grid, "mGridControl" + control + "_DragDrop", null, e);
+    }
+
+    [Fact]
+    public void DroppedFrameAndECUBecomeFilters()
+    {
+        using (Harness h = new Harness())
+        {
+            Drop(Get(h.Control, "mFrameFilterControl"), "Frames", Dragged(new SymbolSelectionItem { BusType = BusType.CAN, ItemType = SymbolItemType.Frame, Name = "EngineData", DatabaseName = "Powertrain", NetworkName = "CAN1" }));
+            Drop(Get(h.Control, "mECUFilterControl"), "ECUs", Dragged(new SymbolSelectionItem { BusType = BusType.CAN, ItemType = SymbolItemType.ECU, NodeName = "Gateway", DatabaseName = "Powertrain", NetworkName = "CAN1" }));
+
+            Assert.Equal("EngineData", h.Hook.Checker.Events.OfType<IConfiguredCANFrame>().Single().Name);
+            Assert.Equal("Gateway", h.Hook.Checker.Events.OfType<IConfiguredCANECU>().Single().Name);
+        }
+    }
+
+    [Fact]
+    public void ColumnDialogHidesTheUncheckedColumn()
+    {
+        using (Harness h = new Harness())
+        {
+            object frames = Get(h.Control, "mFrameFilterControl");
+            IList columns = (IList)Call(frames, "GetColumns");
+            int shown = columns.Cast<object>().ToList().FindIndex(c => (bool)Get(c, "Visible"));
+            EventHandler idle = null;
+            idle = delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "ColumnConfigurationWindow");
+                if (dialog == null)
+                    return;
+                Application.Idle -= idle;
+                ((ListView)Get(dialog, "mListView")).Items[shown].Checked = false;
+                ((Button)Get(dialog, "mButtonOK")).PerformClick();
+            };
+            Application.Idle += idle;
+
+            Call(Get(frames, "mCmdColumnConfig"), "Execute", null, EventArgs.Empty);
+
+            Assert.False((bool)Get(columns[shown], "Visible"));
+        }
+    }
 }
