@@ -138,6 +138,15 @@ namespace JaldaNex
         /// </summary>
         bool IsCANalyzerFun { get; }
 
+        /// <summary>
+        /// The host's service for visual sequences.
+        /// </summary>
+        JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get; }
+
+        /// <summary>
+        /// The host's replay helpers.
+        /// </summary>
+        IReplayUtilities ReplayUtilities { get; }
         bool IsCANalyzerExpert { get; }
 
         bool IsCANalyzerPro { get; }

@@ -40,5 +40,19 @@ namespace Vector.COMdbLib
         bool IsSigned { get; }
 
         ISignalSpecialValues XMLSignalSpecialValues { get; }
+
+        string Comment { get; }
+
+        double GetHeuristicalFactor();
+
+        double GetHeuristicalOffset();
+
+        bool HasLinearEncodings { get; }
+
+        ILinearEncodingAccess LinearEncodingAccess { get; }
+        /// <summary>
+        /// The nodes that send the signal.
+        /// </summary>
+        INodeSet TxNodes { get; }
     }
 }

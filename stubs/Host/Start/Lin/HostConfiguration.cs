@@ -75,6 +75,8 @@ namespace HostStart.Lin
         }
 
         public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
+
+        public event EventHandler ConfigurationClosing;
     
         /// <summary>
         /// The CAN channels of the configuration (none unless a host part sets them).

@@ -164,5 +164,58 @@ namespace HostStart.StartValues020
         public IMappedSignal Multiplexor { get; set; }
 
         public IMultiplexorValueRangeSet MultiplexorValueRanges { get; } = new ObjectSet();
+
+        public string Comment
+        {
+            get { return ""; }
+        }
+
+        public double GetHeuristicalFactor()
+        {
+            return Definition.Factor;
+        }
+
+        public double GetHeuristicalOffset()
+        {
+            return Definition.Offset;
+        }
+
+        public bool HasLinearEncodings
+        {
+            get { return false; }
+        }
+
+        public ILinearEncodingAccess LinearEncodingAccess
+        {
+            get { return null; }
+        }
+
+        public uint UniqueKey
+        {
+            get { return (uint)GetHashCode(); }
+        }
+
+        public bool IsMultiplexed
+        {
+            get { return false; }
+        }
+
+        public bool IsValidMultiplexorSignal(byte[] dataField, uint length)
+        {
+            return false;
+        }
+
+        public bool IsMultiplexedByValue(uint value)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// The signal is sent by the nodes that send its frame.
+        /// </summary>
+        public INodeSet TxNodes
+        {
+            get { return FrameOrPDU != null ? FrameOrPDU.TxNodes : null; }
+        }
     }
 }
