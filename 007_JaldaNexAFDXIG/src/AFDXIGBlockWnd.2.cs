@@ -165,7 +165,7 @@ namespace JaldaNex.AFDX.IG
 
                             if (frameOrPDU != null && frameOrPDU.MappedPDUs.Count > 0)
                             {
-                                frame = frameOrPDU.MappedPDUs[0].Frame;
+                                frame = frameOrPDU.MappedPDUs[0].Frame as Vector.COMdbLib.IFrame;
                             }
                         }
                         return frame;
@@ -307,8 +307,8 @@ namespace JaldaNex.AFDX.IG
             if (mBlock != null)
             {
                 // Only AFDX channels are offered, whatever the packet row holds.
-                const BusType currentBusType = BusType.bnAFDX;
-                ushort busChannels = mBlock.CANwinApp.Configuration.GetChannels(currentBusType);
+                const BusType currentBusType = BusType.BusType_AFDX;
+                ushort busChannels = (ushort)mBlock.CANwinApp.Configuration.GetChannels(currentBusType);
 
                 for (ushort channel = 0; channel < busChannels; channel++)
                 {

@@ -416,7 +416,7 @@ namespace JaldaNex.AFDX.IG
         {
             menuItemSetChannel.DropDownItems.Clear();
 
-            ushort channelCount = mBlock.CANwinApp.Configuration.GetChannels(BusType.BusType_AFDX);
+            ushort channelCount = (ushort)mBlock.CANwinApp.Configuration.GetChannels(BusType.BusType_AFDX);
 
             for (ushort i = 0; i < channelCount; i++)
             {

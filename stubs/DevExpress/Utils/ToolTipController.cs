@@ -230,5 +230,11 @@ namespace DevExpress.Utils
         {
             BeforeShow?.Invoke(this, e);
         }
+    
+        /// <summary>Shows the hint below the given control.</summary>
+        public void ShowHint(string toolTip, System.Windows.Forms.Control control, ToolTipLocation toolTipLocation)
+        {
+            ShowHint(toolTip, control == null ? Cursor.Position : control.PointToScreen(new Point(0, control.Height)));
+        }
     }
 }

@@ -4,6 +4,7 @@ namespace DevExpress.Utils
     public enum Trimming
     {
         Default,
-        None
+        None,
+        EllipsisPath,
     }
 }

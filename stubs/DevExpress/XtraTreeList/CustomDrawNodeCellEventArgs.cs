@@ -37,5 +37,8 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>True for the focused cell.</summary>
         public bool Focused => Node != null && Node.TreeList != null && Node.TreeList.FocusedNode == Node && Node.TreeList.FocusedColumn == Column;
+    
+        /// <summary>The value of the cell.</summary>
+        public object CellValue { get; set; }
     }
 }

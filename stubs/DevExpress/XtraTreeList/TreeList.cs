@@ -1100,5 +1100,8 @@ namespace DevExpress.XtraTreeList
         {
             return new TreeListViewInfo(this);
         }
+    
+        /// <summary>Raised while a cell's editor value changes.</summary>
+        public event CellValueChangedEventHandler CellValueChanging;
     }
 }

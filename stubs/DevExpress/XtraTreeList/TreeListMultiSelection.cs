@@ -52,5 +52,12 @@ namespace DevExpress.XtraTreeList
         {
             return GetEnumerator();
         }
+    
+        /// <summary>Makes the given nodes the selection.</summary>
+        public void Set(IEnumerable<TreeListNode> nodes)
+        {
+            Clear();
+            Add(nodes);
+        }
     }
 }

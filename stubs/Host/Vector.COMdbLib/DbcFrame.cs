@@ -46,5 +46,10 @@ namespace Vector.COMdbLib
         public IDBNetwork DBNetwork { get; set; }
 
         public INodeSet RxNodes { get; } = new ObjectSet();
+    
+        System.Collections.Generic.IList<Vector.COMdbLib.IMappedPDU> Vector.COMdbLib.IFrameOrPDU.MappedPDUs
+        {
+            get { return new System.Collections.Generic.List<Vector.COMdbLib.IMappedPDU>(); }
+        }
     }
 }

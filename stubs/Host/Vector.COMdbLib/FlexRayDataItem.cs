@@ -89,5 +89,10 @@ namespace Vector.COMdbLib
         public IDBNetwork DBNetwork { get; set; }
 
         public INodeSet RxNodes { get; } = new ObjectSet();
+    
+        IList<IMappedPDU> IFrameOrPDU.MappedPDUs
+        {
+            get { return new List<IMappedPDU>(MappedPDUs); }
+        }
     }
 }

@@ -25,5 +25,10 @@ namespace Vector.COMdbLib
         INodeSet RxNodes { get; }
 
         IAttributeAccess Attributes { get; }
+    
+        /// <summary>
+        /// The PDU mappings of the frame or PDU: where a PDU sits in a frame (IMappedPDU).
+        /// </summary>
+        System.Collections.Generic.IList<IMappedPDU> MappedPDUs { get; }
     }
 }

@@ -34,5 +34,13 @@ namespace DevExpress.Utils.Drawing
         public void Dispose()
         {
         }
+    
+        public void FillRectangle(Color color, Rectangle bounds)
+        {
+            using (var brush = new SolidBrush(color))
+            {
+                Graphics.FillRectangle(brush, bounds);
+            }
+        }
     }
 }

@@ -25,5 +25,16 @@ namespace DevExpress.XtraEditors.Repository
         public bool CloseOnOuterMouseClick { get; set; } = true;
 
         public PopupBorderStyles PopupBorderStyle { get; set; }
+    
+        /// <summary>Raised before the drop-down opens; setting Cancel keeps it closed.</summary>
+        public event System.ComponentModel.CancelEventHandler QueryPopUp;
+
+        /// <summary>Asks the QueryPopUp handlers; false when one cancelled.</summary>
+        public bool RaiseQueryPopUp(object sender)
+        {
+            var e = new System.ComponentModel.CancelEventArgs();
+            QueryPopUp?.Invoke(sender, e);
+            return !e.Cancel;
+        }
     }
 }

@@ -29,5 +29,8 @@ namespace DevExpress.XtraEditors.Repository
         public ContextMenuStrip ContextMenuStrip { get; set; }
 
         public System.Drawing.Image ContextImage { get; set; }
+    
+        /// <summary>Validates the value when Enter is pressed.</summary>
+        public bool ValidateOnEnterKey { get; set; }
     }
 }

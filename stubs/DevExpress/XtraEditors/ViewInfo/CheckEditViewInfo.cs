@@ -9,5 +9,10 @@ namespace DevExpress.XtraEditors.ViewInfo
             : base(item)
         {
         }
+    
+        /// <summary>What the check painter draws: glyph, caption and their bounds.</summary>
+        public DevExpress.Utils.Drawing.BaseCheckObjectInfoArgs CheckInfo { get; } = new DevExpress.Utils.Drawing.BaseCheckObjectInfoArgs();
+
+        public DevExpress.Utils.Drawing.CheckObjectPainter CheckPainter { get; } = new DevExpress.Utils.Drawing.CheckObjectPainter();
     }
 }

@@ -129,5 +129,8 @@ namespace DevExpress.XtraGrid.Columns
         public int ColumnHandle => AbsoluteIndex;
 
         public DevExpress.XtraGrid.ColumnGroupInterval GroupInterval { get; set; }
+    
+        /// <summary>How the column formats its values for display.</summary>
+        public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
     }
 }

@@ -29,5 +29,7 @@ namespace DevExpress.XtraGrid.Localization
         MenuColumnFilter,
         MenuRowDeleteRow,
         MenuRowDeleteRows,
+        MenuColumnRemoveColumn,
+        MenuColumnFieldList,
     }
 }

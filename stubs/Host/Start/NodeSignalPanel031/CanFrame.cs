@@ -66,5 +66,10 @@ namespace HostStart.NodeSignalPanel031
         {
             get { return null; }
         }
+    
+        System.Collections.Generic.IList<Vector.COMdbLib.IMappedPDU> Vector.COMdbLib.IFrameOrPDU.MappedPDUs
+        {
+            get { return new System.Collections.Generic.List<Vector.COMdbLib.IMappedPDU>(); }
+        }
     }
 }

@@ -75,5 +75,10 @@ namespace HostStart.StartValues020
         public IDBNetwork DBNetwork { get; set; }
 
         public INodeSet RxNodes { get; } = new ObjectSet();
+    
+        System.Collections.Generic.IList<Vector.COMdbLib.IMappedPDU> Vector.COMdbLib.IFrameOrPDU.MappedPDUs
+        {
+            get { return new System.Collections.Generic.List<Vector.COMdbLib.IMappedPDU>(); }
+        }
     }
 }

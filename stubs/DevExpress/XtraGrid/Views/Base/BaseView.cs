@@ -85,5 +85,11 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void LayoutChanged()
         {
         }
+    
+        /// <summary>Repaints the view.</summary>
+        public void Invalidate()
+        {
+            mGridControl?.Invalidate();
+        }
     }
 }

@@ -671,5 +671,13 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             DataSourceChanged?.Invoke(this, EventArgs.Empty);
         }
+    
+        /// <summary>Raised when the changes of a row were posted to its data source.</summary>
+        public event RowObjectEventHandler RowUpdated;
+
+        protected internal void RaiseRowUpdated(int rowHandle)
+        {
+            RowUpdated?.Invoke(this, new RowObjectEventArgs(rowHandle, GetRow(rowHandle)));
+        }
     }
 }

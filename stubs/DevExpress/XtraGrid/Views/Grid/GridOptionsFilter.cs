@@ -10,5 +10,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowMultiSelectInCheckedFilterPopup { get; set; } = true;
         public bool FilterEditorUseMenuForOperandsAndOperators { get; set; } = true;
         public bool ShowAllTableValuesInCheckedFilterPopup { get; set; } = true;
+    
+        public DevExpress.XtraEditors.FilterEditorViewMode DefaultFilterEditorView { get; set; }
     }
 }

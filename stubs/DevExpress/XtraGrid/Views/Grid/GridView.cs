@@ -121,7 +121,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void RaiseRowCellStyle(int rowHandle, GridColumn column, DataGridViewCellStyle style, DataGridViewCell cell)
         {
             var appearance = new AppearanceObject { BackColor = style.BackColor, ForeColor = style.ForeColor };
-            RowCellStyle?.Invoke(this, new RowCellStyleEventArgs(rowHandle, column, appearance));
+            RowCellStyle?.Invoke(this, new RowCellStyleEventArgs(rowHandle, column, appearance) { CellValue = GetRowCellValue(rowHandle, column) });
             style.BackColor = appearance.BackColor;
             style.ForeColor = appearance.ForeColor;
             if (GetRow(rowHandle) is DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo errorInfo)

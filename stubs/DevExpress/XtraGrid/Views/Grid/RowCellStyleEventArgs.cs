@@ -18,5 +18,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowHandle { get; }
         public GridColumn Column { get; }
         public AppearanceObject Appearance { get; }
+    
+        /// <summary>The value of the cell.</summary>
+        public object CellValue { get; set; }
     }
 }

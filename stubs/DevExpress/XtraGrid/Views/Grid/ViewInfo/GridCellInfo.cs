@@ -25,5 +25,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public BaseEditViewInfo ViewInfo { get; }
 
         public DevExpress.XtraGrid.Views.Base.GridRowCellState State { get; set; }
+    
+        /// <summary>The colours the cell is painted with.</summary>
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }
