@@ -68,6 +68,13 @@ namespace JaldaNex.DatabaseUtils
 
         public IDBNetwork GetNetwork(string networkName)
         {
+            foreach (IDBNetwork network in mNetworks)
+            {
+                if (mNames[network] == networkName)
+                {
+                    return network;
+                }
+            }
             // A CAN database file (DBC) of the configuration is the network of the channel of its position.
             IList<IDatabaseFile> files = mDatabase == null ? null : mDatabase.GetDatabaseFiles();
             for (int i = 0; files != null && i < files.Count; i++)
