@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using HostStart.AfdxIG007;
+using HostStart.Parts;
+using JaldaNex.AFDX;
+using JaldaNex.AFDX.IG;
+using JaldaNex.AFDX.IG.Bindings;
+using Xunit;
+using Application = System.Windows.Forms.Application;
+
+namespace JaldaNex.AFDX.IG.Tests
+{
+    /// <summary>
+    /// The jobs of the AFDX interactive generator's window, started as the host starts it.
+    /// </summary>
+    public class WindowJobsTests
+    {
+        private sealed class Harness : IDisposable
+        {
+            public readonly AfdxIGApplication App = new AfdxIGApplication(2, Part007.LoadNetwork());
+            public readonly AFDXIGRuntime Runtime = new AFDXIGRuntime();
+            public readonly AFDXIGBlock Block;
+            public readonly AFDXIGBlockWnd Window;
+            private readonly Form mHost = new Form();
+
+            public Harness()
+            {
+                Block = new AFDXIGBlock(App, Runtime);
+                Window = (AFDXIGBlockWnd)Block.Control;
+                Window.Dock = DockStyle.Fill;
+                mHost.Controls.Add(Window);
+                mHost.Show();
+            }
+
+            public GridView Packets
+            {
+                get { return (GridView)Get(Window, "gridViewPackets"); }
+            }
+
+            public List<AFDXPacketGridRow> PacketRows
+            {
+                get { return ((IEnumerable<AFDXPacketGridRow>)Get(Window, "mPacketGridRows")).ToList(); }
+            }
+
+            /// <summary>Adds packets from the database by their names, as the user picks them.</summary>
+            public void AddPackets(params string[] names)
+            {
+                App.SymbolPicks.Clear();
+                App.SymbolPicks.AddRange(names);
+                Call(Window, "ToolStripTopBtnAddFrames_Click", null, EventArgs.Empty);
+            }
+
+            public void Select(int row)
+            {
+                Packets.ClearSelection();
+                Packets.FocusedRowHandle = row;
+                Packets.SelectRow(row);
+            }
+
+            public void Dispose()
+            {
+                mHost.Close();
+                Block.Dispose();
+            }
+        }
+
+        private static object Get(object target, string name)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return field.GetValue(target);
+            }
+            throw new MissingMemberException(name);
+        }
+
+        private static object Call(object target, string name, params object[] args)
+        {
+            MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            return method.Invoke(target, args);
+        }
+
+        [Fact]
+        public void PacketsFromTheDatabase_AreListed()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData", "CabinData");
+
+                Assert.Equal(new[] { "EngineData", "CabinData" }, h.PacketRows.Select(r => r.PacketName).ToArray());
+                Assert.Equal(2, h.Block.BlockConfiguration.ADFXPackets.Count);
+                Assert.True(h.Block.Modified);
+            }
+        }
+
+        [Fact]
+        public void SendSelectedPacket_HandsItToTheRuntime()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData");
+                h.Block.StartMeasurement();
+                h.Select(0);
+                Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
+
+                AFDXIGRuntime.SentPacket sent = h.Runtime.Sent.Last();
+                Assert.Equal("EngineData", sent.Name);
+                Assert.Equal(100u, sent.VLID);
+                Assert.Equal((int)eCycleCmd.eCycleCmd_On, sent.CycleCmd);
+
+                Call(h.Window, "toolStripTopBtnStopSelectedPacketsClick", null, EventArgs.Empty);
+                Assert.Equal((int)eCycleCmd.eCycleCmd_Off, h.Runtime.Sent.Last().CycleCmd);
+                Assert.False(h.PacketRows[0].Transmit);
+            }
+        }
+
+        [Fact]
+        public void ConfigurationFile_SavedOpenedAndAppended()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string path = Path.Combine(folder, "packets.axc");
+            Directory.CreateDirectory(folder);
+            try
+            {
+                using (Harness h = new Harness())
+                {
+                    ((FileDialog)Get(h.Window, "saveFileDialogAXC")).InitialDirectory = folder;
+                    ((FileDialog)Get(h.Window, "openFileDialogAXC")).InitialDirectory = folder;
+                    h.AddPackets("EngineData");
+                    AnswerFileDialog(path);
+                    Call(h.Window, "ToolStripTopBtnConfigSaveAs_Click", null, EventArgs.Empty);
+                    Assert.True(File.Exists(path));
+
+                    Call(h.Window, "ToolStripTopBtnConfigNew_Click", null, EventArgs.Empty);
+                    Assert.Empty(h.PacketRows);
+
+                    AnswerFileDialog(path);
+                    Call(h.Window, "ToolStripTopBtnConfigOpen_Click", null, EventArgs.Empty);
+                    AnswerFileDialog(path);
+                    Call(h.Window, "ToolStripTopBtnConfigAppend_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "EngineData", "EngineData" }, h.PacketRows.Select(r => r.PacketName).ToArray());
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>Answers the next file dialog with the given file, as a user types it and presses the button.</summary>
+        private static void AnswerFileDialog(string path)
+        {
+            EventHandler idle = null;
+            System.Diagnostics.Stopwatch shown = null;
+            idle = delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                if (form != null && shown == null)
+                {
+                    shown = System.Diagnostics.Stopwatch.StartNew();
+                }
+                // The dialog lists its folder on a worker thread first; it is answered once that is done.
+                System.Threading.Thread.Sleep(10);
+                if (form != null && shown.ElapsedMilliseconds > 1000)
+                {
+                    Application.Idle -= idle;
+                    form.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = path;
+                    form.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                }
+            };
+            Application.Idle += idle;
+        }
+    }
+}
+
