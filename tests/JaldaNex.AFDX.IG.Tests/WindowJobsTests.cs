@@ -122,6 +122,112 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
+        public void DefaultSourceIP_IsUsedForAllMessages()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData");
+                ToolStripTextBox edit = (ToolStripTextBox)Get(h.Window, "toolStripTopEditSrcIP");
+                edit.Text = "127.0.0.9";
+                Call(h.Window, "toolStripTopEditSrcIP_Leave", null, EventArgs.Empty);
+                Call(h.Window, "toolStripTopMenuUseSrcIPOverrideAll_Click", null, EventArgs.Empty);
+                Assert.Equal(0x7F000009u, h.Block.BlockConfiguration.DefaultSourceIP);
+                Assert.True(h.Block.BlockConfiguration.OverrideSourceIP);
+
+                h.Block.StartMeasurement();
+                h.Select(0);
+                Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
+                Assert.Equal(0x7F000009u, h.Runtime.Sent.Last().SourceIP);
+            }
+        }
+
+        [Fact]
+        public void PacketMenu_DuplicatesAndRemoves()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData");
+                h.Select(0);
+                Call(h.Window, "MenuItemPacketDuplicate_Click", null, EventArgs.Empty);
+                Assert.Equal(2, h.PacketRows.Count(r => r.PacketName == "EngineData"));
+
+                h.Select(1);
+                Call(h.Window, "MenuItemPacketRemove_Click", null, EventArgs.Empty);
+                Assert.Single(h.PacketRows);
+            }
+        }
+
+        [Fact]
+        public void SignalValueAndStatus_GoIntoTheSentPayload()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData");
+                h.Block.StartMeasurement();
+                h.Select(0);
+                GridView signals = (GridView)Get(h.Window, "gridViewSignals");
+                List<AFDXSignalGridRow> rows = ((IEnumerable<AFDXSignalGridRow>)Get(h.Window, "mSignalGridRows")).ToList();
+                int speed = rows.FindIndex(r => r.SignalName == "EngineSpeed");
+                signals.FocusedRowHandle = speed;
+                signals.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Get(h.Window, "colSignalValue");
+                Call(h.Window, "GridViewSignals_ValidatingEditor", null, new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs("1234"));
+
+                signals.ClearSelection();
+                signals.SelectRow(speed);
+                Call(h.Window, "MenuItemSignalsStatusFT_Click", null, EventArgs.Empty);
+
+                Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
+                byte[] payload = h.Runtime.Sent.Last().Payload;
+                Assert.Equal((byte)12, payload[0]);
+                Assert.Equal(BitConverter.GetBytes(1234), payload.Skip(4).Take(4).ToArray());
+            }
+        }
+
+        [Fact]
+        public void MeasurementStart_RetriggersTheRunningCyclicPackets()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData");
+                h.Block.StartMeasurement();
+                h.Select(0);
+                Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
+                h.Block.StopMeasurement();
+                int sent = h.Runtime.Sent.Count;
+
+                h.Block.StartMeasurement();
+                Assert.True(h.Runtime.Sent.Count > sent);
+                Assert.Equal((int)eCycleCmd.eCycleCmd_On, h.Runtime.Sent.Last().CycleCmd);
+            }
+        }
+
+        [Fact]
+        public void SavedWithTheConfiguration_KeepsItsPackets()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData", "CabinData");
+                AFDXIGBlock loaded = Part007.SaveAndLoad(h.Block);
+                loaded.Attach(h.App, h.Runtime);
+
+                Assert.Equal(2, loaded.BlockConfiguration.ADFXPackets.Count);
+                AFDXIGBlockWnd window = (AFDXIGBlockWnd)loaded.Control;
+                Assert.Equal(2, ((IEnumerable<AFDXPacketGridRow>)Get(window, "mPacketGridRows")).Count());
+                loaded.Dispose();
+            }
+        }
+
+        [Fact]
+        public void F1_AsksTheHostForTheWindowsHelp()
+        {
+            using (Harness h = new Harness())
+            {
+                Call(h.Window, "AFDXIGBlockWnd_HelpRequested", h.Window, new HelpEventArgs(System.Drawing.Point.Empty));
+                Assert.Equal(3100u, h.App.HelpTopics.Last());
+            }
+        }
+
+        [Fact]
         public void ConfigurationFile_SavedOpenedAndAppended()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -32,6 +32,7 @@ namespace DevExpress.XtraTreeList
             ViewInfo = CreateViewInfo();
             ViewInfo.CreateResources();
             HideSelection = false;
+            Selection.Changed += (s, e) => OnSelectionChanged();
         }
 
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;

@@ -58,6 +58,10 @@ namespace DevExpress.XtraTreeList
         {
             Clear();
             Add(nodes);
+            Changed?.Invoke(this, System.EventArgs.Empty);
         }
+
+        /// <summary>Raised when Set replaced the selection.</summary>
+        public event System.EventHandler Changed;
     }
 }
