@@ -51,5 +51,7 @@ namespace Vector.COMdbLib
         {
             get { return new System.Collections.Generic.List<Vector.COMdbLib.IMappedPDU>(); }
         }
+
+        public string Comment { get; set; } = "";
     }
 }

@@ -94,5 +94,7 @@ namespace Vector.COMdbLib
         {
             get { return new List<IMappedPDU>(MappedPDUs); }
         }
+
+        string IFrameOrPDU.Comment => "";
     }
 }

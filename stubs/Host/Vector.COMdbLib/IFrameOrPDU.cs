@@ -30,5 +30,7 @@ namespace Vector.COMdbLib
         /// The PDU mappings of the frame or PDU: where a PDU sits in a frame (IMappedPDU).
         /// </summary>
         System.Collections.Generic.IList<IMappedPDU> MappedPDUs { get; }
+
+        string Comment { get; }
     }
 }

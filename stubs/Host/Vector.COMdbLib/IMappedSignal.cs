@@ -29,5 +29,13 @@ namespace Vector.COMdbLib
         IMappedSignal Multiplexor { get; }
 
         IMultiplexorValueRangeSet MultiplexorValueRanges { get; }
+
+        uint UniqueKey { get; }
+
+        bool IsMultiplexed { get; }
+
+        bool IsValidMultiplexorSignal(byte[] dataField, uint length);
+
+        bool IsMultiplexedByValue(uint value);
     }
 }

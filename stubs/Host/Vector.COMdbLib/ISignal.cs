@@ -40,5 +40,15 @@ namespace Vector.COMdbLib
         bool IsSigned { get; }
 
         ISignalSpecialValues XMLSignalSpecialValues { get; }
+
+        string Comment { get; }
+
+        double GetHeuristicalFactor();
+
+        double GetHeuristicalOffset();
+
+        bool HasLinearEncodings { get; }
+
+        ILinearEncodingAccess LinearEncodingAccess { get; }
     }
 }

@@ -53,5 +53,17 @@ namespace HostStart.AfdxIG007
         {
             return mEncodings.GetEnumerator();
         }
+    
+        public EncodingResult GetTextualValue(long rawValue, out string text)
+        {
+            AfdxIGEncoding encoding = mEncodings.Find(e => e.LowerBound == rawValue);
+            text = encoding == null ? null : encoding.Text;
+            return encoding == null ? EncodingResult.erNoEncoding : EncodingResult.erOk;
+        }
+
+        public ITextualEncoding GetTextualEncodingByText(string text)
+        {
+            return mEncodings.Find(e => e.Text == text);
+        }
     }
 }

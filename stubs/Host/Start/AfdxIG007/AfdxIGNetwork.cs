@@ -129,5 +129,13 @@ namespace HostStart.AfdxIG007
         {
             return mPackets.GetEnumerator();
         }
+    
+        /// <summary>
+        /// The packets are frames only: no frame or PDU of this model answers by identifier.
+        /// </summary>
+        public IFrameOrPDU GetFrameOrPDUByID(uint id)
+        {
+            return null;
+        }
     }
 }

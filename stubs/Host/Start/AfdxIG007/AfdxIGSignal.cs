@@ -112,5 +112,50 @@ namespace HostStart.AfdxIG007
         {
             get { return null; }
         }
+    
+        public string Comment
+        {
+            get { return ""; }
+        }
+
+        public double GetHeuristicalFactor()
+        {
+            return 1.0;
+        }
+
+        public double GetHeuristicalOffset()
+        {
+            return 0.0;
+        }
+
+        public bool HasLinearEncodings
+        {
+            get { return false; }
+        }
+
+        public ILinearEncodingAccess LinearEncodingAccess
+        {
+            get { return null; }
+        }
+
+        public bool IsMultiplexed
+        {
+            get { return false; }
+        }
+
+        public bool IsMultiplexedByValue(uint value)
+        {
+            return false;
+        }
+
+        public bool IsValidMultiplexorSignal(byte[] dataField, uint length)
+        {
+            return false;
+        }
+
+        public uint UniqueKey
+        {
+            get { return (uint)Name.GetHashCode(); }
+        }
     }
 }

@@ -71,5 +71,10 @@ namespace HostStart.NodeSignalPanel031
         {
             get { return new System.Collections.Generic.List<Vector.COMdbLib.IMappedPDU>(); }
         }
+
+        string IFrameOrPDU.Comment
+        {
+            get { return ""; }
+        }
     }
 }

@@ -80,5 +80,10 @@ namespace HostStart.StartValues020
         {
             get { return new System.Collections.Generic.List<Vector.COMdbLib.IMappedPDU>(); }
         }
+
+        public string Comment
+        {
+            get { return ""; }
+        }
     }
 }
