@@ -218,4 +218,92 @@ public class FilterBlockTests
             Assert.Equal((0x0201u << 16) | 0x30u, condition.MessageID);
         }
     }
+
+    [Fact]
+    public void BagTab_MinimumAndMaximumMakeAFlagsCondition()
+    {
+        using (Harness h = new Harness())
+        {
+            BagFlagsFilterView view = (BagFlagsFilterView)Get(h.Control, "mBagFlagsFilterView");
+            ((CheckBox)Get(view, "mBAGMinActive")).Checked = true;
+            ((TextBox)Get(view, "mBAGMinValue")).Text = "4";
+            ((CheckBox)Get(view, "mBAGMaxActive")).Checked = true;
+            ((TextBox)Get(view, "mBAGMaxValue")).Text = "64";
+
+            FlagsCondition condition = h.Conditions.OfType<FlagsCondition>().Single();
+            Assert.Equal(4u, condition.MinBAG);
+            Assert.Equal(64u, condition.MaxBAG);
+
+            ((CheckBox)Get(view, "mBAGMinActive")).Checked = false;
+            ((CheckBox)Get(view, "mBAGMaxActive")).Checked = false;
+            Assert.Empty(h.Conditions.OfType<FlagsCondition>());
+        }
+    }
+
+    [Fact]
+    public void Overview_ShowsPassInGreenAndBlockInRed()
+    {
+        using (Harness h = new Harness())
+        {
+            DevExpress.XtraGrid.Columns.GridColumn passStop = (DevExpress.XtraGrid.Columns.GridColumn)Get(Get(h.Control, "mOverviewControl"), "mPassStopColumn");
+            ToolStripComboBoxEx mode = (ToolStripComboBoxEx)Get(h.Control, "mTypeComboBox");
+
+            mode.ComboBoxExControl.SelectedIndex = (int)OperationMode.BlockFilter;
+            Assert.Equal(System.Drawing.Color.Red, passStop.AppearanceCell.ForeColor);
+            mode.ComboBoxExControl.SelectedIndex = (int)OperationMode.PassFilter;
+            Assert.Equal(System.Drawing.Color.Green, passStop.AppearanceCell.ForeColor);
+        }
+    }
+
+    [Fact]
+    public void ChannelOfAView_IsSetOnItsConditionsAndRegistered()
+    {
+        using (Harness h = new Harness())
+        {
+            OnDialog<AddRawFrameFilterWindow>(form =>
+            {
+                form.Controls["Source IP"].Text = "10.1.1.2";
+                ((Button)form.Controls["OK"]).PerformClick();
+            });
+            IFilterView view = (IFilterView)Get(h.Control, "mTxAppFilterView");
+            Call(view, "MenuItemPacketAdd_Click", null, EventArgs.Empty);
+
+            view.SetChannelNumber(2);
+
+            FilterCondition condition = h.Conditions.OfType<FilterCondition>().Single();
+            Assert.Equal(1u, condition.AppChannel.ChannelNumber);
+
+            view.SetChannelNumber(0);
+            Assert.Equal(JaldaNex.ApplicationChannel.CHANNEL_WILDCARD, condition.AppChannel.ChannelNumber);
+        }
+    }
+
+    [Fact]
+    public void DisableAll_SwitchesTheMessageConditionsOff()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.SymbolPicks.Add("EngineSpeed");
+            Call(Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            Call(h.Control, "OnDisableAll", null, EventArgs.Empty);
+            Assert.False(h.Conditions.OfType<MessageCondition>().Single().Enabled);
+            Call(h.Control, "OnEnableAll", null, EventArgs.Empty);
+            Assert.True(h.Conditions.OfType<MessageCondition>().Single().Enabled);
+        }
+    }
+
+    [Fact]
+    public void NetworkChange_KeepsTheConditions()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.SymbolPicks.Add("EngineSpeed");
+            Call(Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            // The block collects the addresses the new network knows; it removes no condition.
+            CSystemFactory.Instance.ActualSystem = AfdxNetwork.Create();
+            Assert.Single(h.Conditions.OfType<MessageCondition>());
+        }
+    }
 }
