@@ -228,6 +228,23 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
+        public void PacketWithoutSourceIP_IsMarkedUntilADefaultIsGiven()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("StatusData");
+                AFDXPacketGridRow row = h.PacketRows.Single();
+                System.Collections.IDictionary invalid = (System.Collections.IDictionary)Get(h.Window, "mInvalidMessages");
+                Assert.True(invalid.Contains(row.KeyIdx));
+                Assert.False(string.IsNullOrEmpty(row.ErrorDescription));
+
+                ((ToolStripTextBox)Get(h.Window, "toolStripTopEditSrcIP")).Text = "127.0.0.9";
+                Call(h.Window, "toolStripTopEditSrcIP_Leave", null, EventArgs.Empty);
+                Assert.False(invalid.Contains(row.KeyIdx));
+            }
+        }
+
+        [Fact]
         public void ConfigurationFile_SavedOpenedAndAppended()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

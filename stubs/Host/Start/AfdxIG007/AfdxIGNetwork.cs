@@ -1,5 +1,5 @@
 // Host stand-in for part 007: an AFDX network of the configuration's database, in memory (database model without
-// PDUs): two packets on two virtual links, their signals grouped into functional data sets and statuses.
+// PDUs): three packets on three virtual links, their signals grouped into functional data sets and statuses.
 using System.Collections;
 using System.Collections.Generic;
 using Vector.COMdbLib;
@@ -35,6 +35,9 @@ namespace HostStart.AfdxIG007
             AfdxIGPacket cabin = network.AddPacket("CabinData", 2, 12, 200, "127.0.1.2", "224.224.0.200", 1002, 2002, 0);
             network.AddSignal(cabin, "DoorOpen", 32, 32, 0, 1, "", 0, "CabinFDS", 0, "Boolean");
             network.AddSignal(cabin, "CabinLabel", 64, 32, 0, 0, "", 0, "CabinFDS", 1, "String");
+            // A packet whose source IP the database leaves out: only a default source IP makes it sendable.
+            AfdxIGPacket status = network.AddPacket("StatusData", 3, 8, 300, "", "224.224.1.44", 1003, 2003, 0);
+            network.AddSignal(status, "StatusWord", 32, 32, 0, 65535, "", 0, "StatusFDS", 0, "Integer");
             return network;
         }
 
