@@ -245,6 +245,29 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
+        public void PastedTracePacket_IsAddedWithItsPayload()
+        {
+            using (Harness h = new Harness())
+            {
+                byte[] payload = new byte[20];
+                payload[0] = 3;
+                payload[7] = 0x2A;
+                JaldaNex.DataExchange.Clipboard.CopySymbolicData(new JaldaNex.SymbolSelectionItem
+                {
+                    ItemType = JaldaNex.SymbolItemType.Message, BusType = JaldaNex.BusType.BusType_AFDX,
+                    DatabaseName = "AFDX", MessageName = "EngineData", ID = 1
+                }, new JaldaNex.DataExchange.FrameData { Payload = payload }, "EngineData");
+
+                Call(h.Window, "MenuItemPacketPaste_Click", null, EventArgs.Empty);
+
+                Assert.Equal("EngineData", h.PacketRows.Single().PacketName);
+                var values = h.Block.BlockConfiguration.ADFXPackets[0].FDSs.SelectMany(f => f.FSs).SelectMany(fs => fs.Signals).ToList();
+                Assert.Equal("42", values.Single(v => v.Offset == 32).Value);
+                Assert.Equal("3", values.First(v => v.ValueType == eAfdxSigtype.UnsignedInteger && v.Offset == 0).Value);
+            }
+        }
+
+        [Fact]
         public void ConfigurationFile_SavedOpenedAndAppended()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -48,7 +48,7 @@ namespace JaldaNex.DataExchange
                     }
                     // A frame client (packets from a trace) takes each symbol with its frame.
                     if (client is IFrameDataExchangeClient frameClient)
-                        frameClient.ProcessSymbolicInfoWithFrameData(item, new FrameData(), null, null, System.IntPtr.Zero);
+                        frameClient.ProcessSymbolicInfoWithFrameData(item, entry.Value as FrameData ?? new FrameData(), null, null, System.IntPtr.Zero);
                     else
                         client.ProcessSymbolicInfo(item, entry.Value, null, 0);
                 }
