@@ -36,6 +36,17 @@ namespace JaldaNex.AFDX.IG
             }
         }
 
+        /// <summary>
+        /// The host tells of a changed database: the window looks its packets up again.
+        /// </summary>
+        public void OnDatabaseChanged()
+        {
+            if (mWindow != null)
+            {
+                mWindow.OnDatabaseChanged();
+            }
+        }
+
         public void InitMeasurement()
         {
         }

@@ -268,6 +268,22 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
+        public void DatabaseChange_LooksThePacketsUpAgain()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData", "CabinData");
+                AFDXPacketGridRow before = h.PacketRows[0];
+
+                h.Block.OnDatabaseChanged();
+
+                Assert.Equal(new[] { "EngineData", "CabinData" }, h.PacketRows.Select(r => r.PacketName).ToArray());
+                Assert.NotSame(before, h.PacketRows[0]);
+                Assert.Equal(new[] { 0 }, h.Packets.GetSelectedRows());
+            }
+        }
+
+        [Fact]
         public void ConfigurationFile_SavedOpenedAndAppended()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
