@@ -174,11 +174,11 @@ namespace JaldaNex.AFDX.IG.Tests
 
                 signals.ClearSelection();
                 signals.SelectRow(speed);
-                Call(h.Window, "MenuItemSignalsStatusFT_Click", null, EventArgs.Empty);
+                Call(h.Window, "MenuItemSignalsStatusNO_Click", null, EventArgs.Empty);
 
                 Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
                 byte[] payload = h.Runtime.Sent.Last().Payload;
-                Assert.Equal((byte)12, payload[0]);
+                Assert.Equal((byte)3, payload[0]);
                 Assert.Equal(BitConverter.GetBytes(1234), payload.Skip(4).Take(4).ToArray());
             }
         }
