@@ -241,6 +241,22 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void FlagsTab_FrameStatusGivesMaskAndFlags()
+    {
+        using (Harness h = new Harness())
+        {
+            BagFlagsFilterView view = (BagFlagsFilterView)Get(h.Control, "mBagFlagsFilterView");
+            view.FrameStatus[0].Activation = FlagInfo.State.Activated;
+            view.FrameStatus[1].Activation = FlagInfo.State.Deactivated;
+            Call(view, "OnFrameStatusValueChanged", null, EventArgs.Empty);
+
+            FlagsCondition condition = h.Conditions.OfType<FlagsCondition>().Single();
+            Assert.Equal(0x3u, condition.Mask);
+            Assert.Equal(0x1u, condition.Flags);
+        }
+    }
+
+    [Fact]
     public void Overview_ShowsPassInGreenAndBlockInRed()
     {
         using (Harness h = new Harness())
