@@ -332,7 +332,7 @@ namespace JaldaNex.VisualSequencer.Model
             List<SyntaxDependency> dependencies = mSyntax.GetCommandDependencies(mStep.Command);
             foreach (var dependency in dependencies)
             {
-                if (dependency.Type == SyntaxDependencyType.Command)
+                if (dependency.Type == SyntaxDependencyType.Nesting)
                 {
                     // The command "0" with direction Down means the same command may not nest
                     // inside itself. Any active step below at a deeper level with this command is
@@ -678,14 +678,13 @@ namespace JaldaNex.VisualSequencer.Model
 
         /// <summary>
         /// Checks a literal value against its syntax type and the limits that the syntax gives for
-        /// this field. Unknown, None and unlisted types pass unchecked.
+        /// this field. Unknown and unlisted types pass unchecked.
         /// </summary>
         private void ValidateBaseData(int propertyHandle, string baseData, SyntaxType baseDataSyntaxType)
         {
             switch (baseDataSyntaxType)
             {
                 case SyntaxType.Unknown:
-                case SyntaxType.None:
                     break; // don't have to be checked
 
                 case SyntaxType.Integer:
@@ -979,11 +978,11 @@ namespace JaldaNex.VisualSequencer.Model
             uint objectRawMessageGap;
             A429RawParserError a429RawParserError = Utils.ParseInputA429RawMessageObject(baseData, ref localSyntaxType, out objectRawMessageChannel, out objectRawMessageByteIndex, out objectRawMessageLabel, out objectRawMessageGap);
 
-            if (a429RawParserError == A429RawParserError.Ok)
+            if (a429RawParserError == A429RawParserError.NoError)
             {
                 // Definition is correct, so we can check if the specified channel is within the limits of the channel configuration.
 
-                uint allChannels = component.Configuration.GetChannels(BusType.busA429);
+                uint allChannels = (uint)component.Configuration.GetChannels(BusType.busA429);
                 if ((objectRawMessageChannel < 1) || (objectRawMessageChannel > allChannels))
                 {
                     return TextResources.Validation_InvalidChannel;
@@ -1023,11 +1022,11 @@ namespace JaldaNex.VisualSequencer.Model
             SyntaxType localSyntaxType = syntaxType;
             CanRawParserError canRawParserError = Utils.GetCANRawMessageChannelAndIdTyped(baseData, ref localSyntaxType, out objectRawMessageChannel, out objectRawMessageCanId, out objectRawMessageByteIndex);
 
-            if (canRawParserError == CanRawParserError.Ok)
+            if (canRawParserError == CanRawParserError.NoError)
             {
                 // Definition is correct, so we can check if the specified channel is within the limits of the channel configuration.
 
-                uint allCanChannels = component.Configuration.GetChannels(BusType.busCAN);
+                uint allCanChannels = (uint)component.Configuration.GetChannels(BusType.busCAN);
                 if ((objectRawMessageChannel < 1) || (objectRawMessageChannel > allCanChannels))
                 {
                     return TextResources.Validation_InvalidChannel;
@@ -1080,7 +1079,7 @@ namespace JaldaNex.VisualSequencer.Model
             uint canChannelNumber;
             if (Utils.GetCanChannel(baseData, out canChannelNumber))
             {
-                uint allChannels = mComponent.Configuration.GetChannels(BusType.busCAN);
+                uint allChannels = (uint)mComponent.Configuration.GetChannels(BusType.busCAN);
                 if ((canChannelNumber < 1) || (canChannelNumber > allChannels))
                 {
                     mResultCollector.SetErrorText(ValidationErrorClass.LocalModelError, mStep, propertyHandle, TextResources.Validation_InvalidChannel);
@@ -1105,7 +1104,7 @@ namespace JaldaNex.VisualSequencer.Model
             ushort linChannelNumber;
             if (Utils.GetLinChannel(baseData, out linChannelNumber))
             {
-                uint allChannels = mComponent.Configuration.GetChannels(BusType.busLIN);
+                uint allChannels = (uint)mComponent.Configuration.GetChannels(BusType.busLIN);
                 if ((linChannelNumber < 1) || (linChannelNumber > allChannels))
                 {
                     mResultCollector.SetErrorText(ValidationErrorClass.LocalModelError, mStep, propertyHandle, TextResources.Validation_InvalidChannel);

@@ -236,5 +236,9 @@ namespace DevExpress.Utils
         {
             ShowHint(toolTip, control == null ? Cursor.Position : control.PointToScreen(new Point(0, control.Height)));
         }
+
+        public bool ShowShadow { get; set; } = true;
+        public bool Rounded { get; set; }
+        public int RoundRadius { get; set; } = 7;
     }
 }

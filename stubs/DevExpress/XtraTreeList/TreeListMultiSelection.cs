@@ -63,5 +63,12 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>Raised when Set replaced the selection.</summary>
         public event System.EventHandler Changed;
+
+        /// <summary>Selects this node only.</summary>
+        public void Set(TreeListNode node)
+        {
+            mNodes.Clear();
+            Add(node);
+        }
     }
 }

@@ -166,5 +166,9 @@ namespace HostStart.AfdxIG007
         public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
 
         public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
+    
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
     }
 }

@@ -157,5 +157,7 @@ namespace HostStart.AfdxIG007
         {
             get { return (uint)Name.GetHashCode(); }
         }
+    
+        public INodeSet TxNodes { get; } = new ObjectSet();
     }
 }

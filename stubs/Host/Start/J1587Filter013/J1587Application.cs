@@ -220,6 +220,10 @@ namespace HostStart.J1587Filter013
 
         public bool IsCANalyzerFun { get { return false; } }
 
+
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
         public bool IsCANalyzerExpert { get { return false; } }
 
         public bool IsCANalyzerPro { get { return false; } }

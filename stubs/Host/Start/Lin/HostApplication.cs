@@ -182,7 +182,7 @@ namespace HostStart.Lin
         }
     
 
-        public bool IsMeasurementRunning { get { return false; } }
+        public bool IsMeasurementRunning { get; set; }
 
         public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
 
@@ -269,6 +269,11 @@ namespace HostStart.Lin
         public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
 
         public bool IsCANalyzerFun { get { return false; } }
+
+
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
 
         /// <summary>
         /// The edition with a read-only configuration (set by the host part that runs it).

@@ -209,5 +209,13 @@ namespace HostStart.StartValues020
         {
             return false;
         }
+
+        /// <summary>
+        /// The signal is sent by the nodes that send its frame.
+        /// </summary>
+        public INodeSet TxNodes
+        {
+            get { return FrameOrPDU != null ? FrameOrPDU.TxNodes : null; }
+        }
     }
 }
