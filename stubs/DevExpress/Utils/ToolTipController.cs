@@ -230,6 +230,12 @@ namespace DevExpress.Utils
         {
             BeforeShow?.Invoke(this, e);
         }
+    
+        /// <summary>Shows the hint below the given control.</summary>
+        public void ShowHint(string toolTip, System.Windows.Forms.Control control, ToolTipLocation toolTipLocation)
+        {
+            ShowHint(toolTip, control == null ? Cursor.Position : control.PointToScreen(new Point(0, control.Height)));
+        }
 
         public bool ShowShadow { get; set; } = true;
         public bool Rounded { get; set; }
