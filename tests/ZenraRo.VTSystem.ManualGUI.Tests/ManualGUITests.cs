@@ -234,7 +234,7 @@ public class ManualGUITests
         {
             IVTInfo system = CANoeBasedDatabase.Instance.GetVTSystemInfo();
             dialog.SetSelectedObject(system, ViewType.Front);
-            foreach (int index in new[] { 0, 1 })
+            foreach (int index in new[] { dialog.Generators.ToList().FindIndex(g => g is DocGenListing), dialog.Generators.ToList().FindIndex(g => g is DocGenCSV) })
             {
                 dialog.SelectedIndex = index;
                 string file = Path.Combine(Path.GetTempPath(), "035doc" + index + "." + dialog.SelectedGenerator.FileExtension);
@@ -377,6 +377,22 @@ public class ManualGUITests
             File.Delete(file);
             Assert.True(dialog.Generate(file));
             Assert.True(new FileInfo(file).Length > 0);
+        }
+    }
+    [Fact]
+    public void DocGen_PdfOfTheSystemIsWritten()
+    {
+        using (var h = new Harness())
+        using (var dialog = new DocGenDialog(ChannelStateManager.Instance, h.Main))
+        {
+            dialog.SelectedIndex = dialog.Generators.ToList().FindIndex(g => g is DocGenPDF);
+            dialog.SetSelectedObject(CANoeBasedDatabase.Instance.GetVTSystemInfo(), ViewType.Front);
+            string file = Path.Combine(Path.GetTempPath(), "035doc.pdf");
+            File.Delete(file);
+            Assert.True(dialog.Generate(file));
+            string pdf = File.ReadAllText(file);
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("M1_VT1004", pdf);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.DocGen.PDF.PageGenerators
             // HasHeader.
             AddHeader(resources, page, cfg, resources.PageBorderWidthInPt);
 
-            string title = string.Format(Strings.DocGen.PDFModuleInfoTableTitle, cfg.ModuleInfo.Name);
+            string title = string.Format(Resources.Strings.DocGen.PDFModuleInfoTableTitle, cfg.ModuleInfo.Name);
             // The module grid comes before the per-channel grids, which follow in channel list
             // order.
             InsertInfoGrid(page, resources, cfg.HasHeader, title, new List<Tuple<string, string>>
@@ -32,7 +32,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.DocGen.PDF.PageGenerators
 
             foreach (var info in cfg.ModuleInfo.Channels)
             {
-                var subTitle = string.Format(Strings.DocGen.PDFModuleInfoTableTitle, info.Name);
+                var subTitle = string.Format(Resources.Strings.DocGen.PDFModuleInfoTableTitle, info.Name);
                 InsertInfoGrid(page, resources, cfg.HasHeader, subTitle, new List<Tuple<string, string>>
                 {
                     new Tuple<string, string>("Channel number", (info.Index + 1).ToString(CultureInfo.InvariantCulture)),

@@ -16,7 +16,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.DocGen.PDF.PageGenerators
     internal class PageGeneratorBase
     {
         #region protected methods
-        protected static ICell AddGridCell(string text, IRow row, Style style, Color bgColor, int cellPadding)
+        protected static ICell AddGridCell(string text, IRow row, Style style, Color bgColor, int cellPadding = 1)
         {
             ICell cell = row.AddCell();
             // Each cell gets its own black border, so adjoining cells draw their shared edges
@@ -59,7 +59,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.DocGen.PDF.PageGenerators
                 docTitle.Id = cfg.GetBookmarkId();
 
                 var pageNumber = flow.AddPageNumber();
-                pageNumber.Template = Strings.DocGen.PDFPageNumber;
+                pageNumber.Template = Resources.Strings.DocGen.PDFPageNumber;
                 pageNumber.Alignment = NumberAlignment.Right;
                 pageNumber.Spacings.Right = borderWidth;
                 pageNumber.Style = resources.StyleNormal;

@@ -69,10 +69,10 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.DocGen.PDF.PageGenerators
             var gridRow = tableGrid.AddRow();
             // The header row repeats Name/Value twice because each table row holds two properties
             // side by side.
-            AddGridCell(Strings.DocGen.SSName, gridRow, resources.StyleBold, Colors.LightGray, 5);
-            AddGridCell(Strings.DocGen.SSValue, gridRow, resources.StyleBold, Colors.LightGray, 5);
-            AddGridCell(Strings.DocGen.SSName, gridRow, resources.StyleBold, Colors.LightGray, 5);
-            AddGridCell(Strings.DocGen.SSValue, gridRow, resources.StyleBold, Colors.LightGray, 5);
+            AddGridCell(Resources.Strings.DocGen.SSName, gridRow, resources.StyleBold, Colors.LightGray, 5);
+            AddGridCell(Resources.Strings.DocGen.SSValue, gridRow, resources.StyleBold, Colors.LightGray, 5);
+            AddGridCell(Resources.Strings.DocGen.SSName, gridRow, resources.StyleBold, Colors.LightGray, 5);
+            AddGridCell(Resources.Strings.DocGen.SSValue, gridRow, resources.StyleBold, Colors.LightGray, 5);
 
             // get infos
             List<Tuple<string, string>> props = new List<Tuple<string, string>>();

@@ -37,7 +37,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.DocGen.PDF.PageGenerators
 
             var tCell = cell.AddText();
             tCell.Style = resources.StyleBig;
-            tCell.AddContent(Strings.DocGen.PDFTitleTableTile);
+            tCell.AddContent(Resources.Strings.DocGen.PDFTitleTableTile);
 
             row = grid.AddRow();
             // These labels are literal English, unlike the localized strings used for the title
@@ -57,7 +57,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.DocGen.PDF.PageGenerators
         static void CreateTitleText(PageGeneratorResources resources, IText text)
         {
             text.Style = resources.StyleTitle;
-            text.AddContent(Strings.DocGen.PDFTitleTitle);
+            text.AddContent(Resources.Strings.DocGen.PDFTitleTitle);
             text.Alignment = Siberix.Report.TextAlignment.Center;
         }
 

@@ -28,6 +28,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Forms
             mMainController = mainController;
             mGenerators = new List<IDocGenerator>
             {
+                new DocGenPDF(channelStateManager),
                 new DocGenListing(),
                 new DocGenCSV(),
                 new DocGenBitmap()
