@@ -395,4 +395,55 @@ public class ManualGUITests
             Assert.Contains("M1_VT1004", pdf);
         }
     }
+    [Fact]
+    public void Schematic_OnlineARelayIsWrittenToTheRackVariable()
+    {
+        using (var h = new Harness())
+        {
+            h.App.IsMeasurementRunning = true;
+            h.Component.InitMeasurement();
+            h.Component.StartMeasurement();
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar2A"), 1);
+
+            Assert.True(h.Sysvars.GetSVValueBool("VTS::M1_VT1004::RelaySwapBusBar2A"));
+            h.Component.StopMeasurement();
+        }
+    }
+
+    [Fact]
+    public void DefaultState_AppliedFromTheTreeMenuResetsTheModule()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1A"), 1);
+            var menu = (TreeViewNodeContextMenu)Get(h.Tree, "mContextMenuNode");
+            ((ToolStripItem)Get(menu, "mItemApplyDefaultState")).PerformClick();
+
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            Assert.False(state.RelaySwapBusBar1A);
+        }
+    }
+
+    [Fact]
+    public void CodeGen_OtherLanguageRegeneratesTheRecordedActions()
+    {
+        using (var h = new Harness())
+        {
+            h.Main.CodeGenExpandedChanged(true);
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1B"), 1);
+            var toolbar = (ToolStrip)Get(h.Component.Control, "mCodeGenToolStrip");
+            var language = (ToolStripComboBox)toolbar.Items["cbxLanguage"];
+            var code = (Control)Get(h.Component.Control, "txtCode");
+
+            language.SelectedIndex = 1;
+            Application.DoEvents();
+            Assert.Contains("IVTSystem vts = VTSystem.Instance;", code.Text);
+            language.SelectedIndex = 2;
+            Application.DoEvents();
+            Assert.Contains("Dim vts As IVTSystem", code.Text);
+        }
+    }
 }
