@@ -446,4 +446,31 @@ public class ManualGUITests
             Assert.Contains("Dim vts As IVTSystem", code.Text);
         }
     }
+    /// <summary>
+    /// Clicks a toolbar button as the mouse does (PerformClick under Mono raises no ItemClicked).
+    /// </summary>
+    private static void ClickToolbarItem(ToolStrip toolbar, string name)
+    {
+        MethodInfo onItemClicked = typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic);
+        onItemClicked.Invoke(toolbar, new object[] { new ToolStripItemClickedEventArgs(toolbar.Items[name]) });
+        Application.DoEvents();
+    }
+
+    [Fact]
+    public void StartState_SavedAndAppliedFromTheToolbar()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            var relay = (IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1A");
+            var toolbar = (ToolStrip)Get(h.Component.Control, "mToolstrip");
+            h.Schematic.SetSwitchState(relay, 1);
+            ClickToolbarItem(toolbar, "btnSaveChannelState");
+            h.Schematic.SetSwitchState(relay, 0);
+            ClickToolbarItem(toolbar, "btnApplyStartState");
+
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            Assert.True(state.RelaySwapBusBar1A);
+        }
+    }
 }
