@@ -27,12 +27,14 @@ public class GeneratorJobTests
     private sealed class Harness : IDisposable
     {
         public readonly J1587Application App = new J1587Application(2, new string[0]);
+        public readonly HostStart.A429IG005.A429ChannelVariables Variables = new HostStart.A429IG005.A429ChannelVariables(2);
         public readonly HostCommandInterface Commands = new HostCommandInterface();
         public readonly CANwinCommunicator Communicator;
         public readonly Control View;
 
         public Harness()
         {
+            App.SystemVariables = Variables;
             Communicator = new CANwinCommunicator(App);
             Communicator.SetCommandInterface(Commands);
             View = Communicator.Control;
@@ -146,6 +148,273 @@ public class GeneratorJobTests
 
             Assert.Equal(2, h.Items.Count);
             Assert.Contains(h.Commands.Commands, c => c is IMessageAddition);
+        }
+    }
+
+    private static uint Id(object item)
+    {
+        return (uint)Get(item, "ItemID");
+    }
+
+    [Fact]
+    public void SendList_DeleteReorderCopyAndPaste()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.AddRawWord();
+            uint first = Id(h.Items[0]);
+            uint second = Id(h.Items[1]);
+
+            h.Presenter(1).PositionInList = h.Presenter(0).PositionInList - 1;
+            Assert.Equal(new[] { second, first }, h.Items.OrderBy(i => (decimal)Get(i, "PositionInList")).Select(Id));
+
+            h.Click(h.Grid, "selectAllToolStripMenuItem");
+            h.Click(h.Grid, "copyToolStripMenuItem");
+            h.Click(h.Grid, "pasteToolStripMenuItem");
+            Assert.Equal(4, h.Items.Count);
+
+            Call(h.Grid, "SetSelectedItemByIndex", 2);
+            h.Click(h.Grid, "deleteToolStripMenuItem");
+            Assert.Equal(2, h.Items.Count);
+        }
+    }
+
+    [Fact]
+    public void WordProperties_AndComment_EditedInTheGrid_ReachTheWord()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            FramePresenter presenter = h.Presenter(0);
+
+            presenter.Name = "Altitude";
+            presenter.UseChannelDefaults = false;
+            presenter.Parity = A429Parity.Even;
+            presenter.UserComment = "set by test";
+
+            Assert.Equal("Altitude", Get(h.Frame(0), "Name"));
+            Assert.Equal(A429Parity.Even, Get(h.Frame(0), "Parity"));
+            Assert.Equal("set by test", Get(h.Frame(0), "UserComment"));
+        }
+    }
+
+    [Fact]
+    public void Trigger_CyclicAndToggled_SendsTheTriggerCommands()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.StartMeasurement();
+            object periodic = New("JaldaNex.A429.IG.Model.SendItemList.PeriodicTrigger");
+            Set(periodic, "PeriodInMilliseconds", 100u);
+
+            h.Presenter(0).TriggerCondition = (JaldaNex.A429.IG.Model.SendItemList.TriggerConditionBase)periodic;
+            Assert.Equal("PeriodicTrigger", Get(h.Items[0], "TriggerCondition").GetType().Name);
+            Assert.Contains(VCommandType.TriggerCyclic, Kinds(h));
+
+            bool active = h.Presenter(0).IsTriggerActive;
+            h.Commands.Commands.Clear();
+            h.Presenter(0).IsTriggerActive = !active;
+            Assert.Equal(!active, h.Presenter(0).IsTriggerActive);
+            Assert.NotEmpty(h.Commands.Commands);
+        }
+    }
+
+    [Fact]
+    public void Payload_BitsAndParityFromThePayloadView_ChangeTheWord()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.Presenter(0).UseChannelDefaults = false;
+            h.Presenter(0).Parity = A429Parity.Disabled;
+            h.StartMeasurement();
+            Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object rawView = Get(Get(h.View, "FramePayloadViewControl"), "RawFrameDataEditor");
+
+            ((CheckBox)Get(rawView, "PayloadBitCheckBox11")).Checked = true;
+            Assert.Equal(0x01, ((byte[])Get(h.Frame(0), "FramePayload"))[1]);
+            Assert.Contains(h.Commands.Commands, c => c is IMessagePayloadChange);
+
+            h.Click(rawView, "CalcOddParityMenuItem");
+            Assert.Equal(0x80, ((byte[])Get(h.Frame(0), "FramePayload"))[3] & 0x80);
+        }
+    }
+
+    [Fact]
+    public void UndoRedo_AndPausedPayloadUpdates()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.Presenter(0).Name = "First";
+
+            h.Click(h.View, "UndoToolStripButton");
+            Assert.NotEqual("First", Get(h.Frame(0), "Name"));
+            h.Click(h.View, "UndoToolStripButton");
+            Assert.Empty(h.Items);
+            h.Click(h.View, "RedoToolStripButton");
+            h.Click(h.View, "RedoToolStripButton");
+            Assert.Equal("First", Get(h.Frame(0), "Name"));
+
+            h.Click(h.View, "SuspendPayloadUpdatesToolStripButton");
+            Assert.True((bool)Get(h.Controller, "mPayloadChangesSuspended"));
+        }
+    }
+
+    [Fact]
+    public void Import_A429xFile_AppendsItsWords()
+    {
+        using (Harness h = new Harness())
+        {
+            A429IGWordDefinitions words = new A429IGWordDefinitions();
+            A429IGWordEntry word = new A429IGWordEntry();
+            word.Channel = 1;
+            word.Label = 0x12;
+            word.Payload = new byte[] { 0x12, 0x00, 0x00, 0x00 };
+            word.Name = "Imported";
+            word.ParityMode = A429ParityCalcMode.Odd;
+            words.A429IGWordSequence.Add(word);
+            string path = Path.Combine(Path.GetTempPath(), "a429ig-import.a429x");
+            object file = New("JaldaNex.A429.IG.A429IGConfigFileExport");
+            Call(file, "Save", path, words);
+
+            A429IGWordDefinitions loaded = (A429IGWordDefinitions)Call(file, "Load", path);
+            object command = New("JaldaNex.A429.IG.Controller.GUICommands.ImportAndAppendItems", loaded, 0m, 0m, h.Model);
+            Call(h.Controller, "ExecuteCommand", command);
+
+            Assert.Equal("Imported", Get(h.Frame(0), "Name"));
+            Assert.Equal(0x12u, Get(h.Frame(0), "Label"));
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
+    public void ColumnChooser_OpensTheGridCustomization()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Click(h.View, "SendItemColumnConfigurationButton");
+
+            Assert.True((bool)Get(h.Grid, "mCustomizationFormOpen"));
+        }
+    }
+
+    [Fact]
+    public void RuntimeCommands_AtMeasurementStart_AddEveryWord()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.AddRawWord();
+
+            IList<ICommand> commands = h.Communicator.GetInitialConfigurationCommands();
+
+            Assert.Equal(2, commands.Count(c => c is IMessageAddition));
+        }
+    }
+
+    [Fact]
+    public void Help_F1_ShowsTheGeneratorsTopic()
+    {
+        using (Harness h = new Harness())
+        {
+            Call(h.Controller, "OnlineHelpRequested", h.View, new HelpEventArgs(System.Drawing.Point.Empty));
+
+            Assert.Equal(32253u, Assert.Single(h.App.HelpTopics));
+        }
+    }
+
+    [Fact]
+    public void ChannelSettings_ChangedVariable_ReachesTheWordOnTheNextTick()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            Call(h.View, "WatchTimerSysVarChange_Tick", null, EventArgs.Empty);
+
+            uint channel = h.Presenter(0).Channel.ChannelNumber;
+            h.Variables.GetSystemVariable("A429::Channel" + channel + "::Gap").Value = 8.0;
+            Call(h.View, "WatchTimerSysVarChange_Tick", null, EventArgs.Empty);
+
+            object seen = ((IDictionary)h.View.GetType().GetField("LastA429ChnSettings", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[channel];
+            Assert.Equal(8.0, Get(seen, "Gap"));
+        }
+    }
+
+    [Fact]
+    public void Validation_LabelOutOfRange_IsMarkedAndLeftOut()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            FramePresenter presenter = h.Presenter(0);
+
+            presenter.ID = "777";
+
+            Assert.False((bool)Get(presenter, "ArePropertyValuesValid"));
+        }
+    }
+
+    /// <summary>
+    /// The host's database for A429 channel 1 (read by the host stand-in's text database reader): one word,
+    /// label 0xCC, with a 19-bit data signal.
+    /// </summary>
+    private static void LoadDatabase()
+    {
+        if (sDatabaseLoaded)
+            return;
+        string path = Path.Combine(Path.GetTempPath(), "a429ig-test.db.txt");
+        File.WriteAllLines(path, new[] { "NODE FMS", "FRAME Altitude CC 4 FMS", "SIGNAL ALT 10 19 5 2 0 ft" });
+        HostStart.NodeSignalPanel031.CanNetwork network = HostStart.NodeSignalPanel031.CanNetwork.Read(path);
+        network.Name = "A429DB";
+        foreach (Vector.COMdbLib.LdfMappedSignal signal in network.FrameOrPDUs.GetFrameOrPDUByName("Altitude").MappedSignals)
+            signal.DBNetwork = network;
+        JaldaNex.DatabaseUtils.DBLibManager.AddNetwork(network, "A429DB", new JaldaNex.ApplicationChannel(1, JaldaNex.BusType.BusType_A429));
+        sDatabaseLoaded = true;
+    }
+
+    private static bool sDatabaseLoaded;
+
+    private static void AddDatabaseWord(Harness h)
+    {
+        LoadDatabase();
+        object id = New("JaldaNex.A429.IG.Model.Database.DatabaseFrameID", "A429DB", "FMS", "Altitude", "");
+        Call(h.Controller, "DbFrameAdded", h.Grid, New("DbFrameAddedEventArgs", id, 0m));
+    }
+
+    [Fact]
+    public void AddDatabaseWord_BringsItsSignals()
+    {
+        using (Harness h = new Harness())
+        {
+            AddDatabaseWord(h);
+
+            Assert.Equal(1, h.Items.Count);
+            Assert.EndsWith("Altitude", (string)Get(h.Frame(0), "Name"));
+            Assert.Equal(0xCCu, Get(h.Frame(0), "Label"));
+            Assert.Single((IEnumerable)Call(h.Frame(0), "GetAllFrameSignals"));
+        }
+    }
+
+    [Fact]
+    public void SignalValue_EditedInTheSignalList_IsWrittenIntoThePayload()
+    {
+        using (Harness h = new Harness())
+        {
+            AddDatabaseWord(h);
+            h.StartMeasurement();
+            Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object signalList = Get(Get(h.View, "FramePayloadViewControl"), "SignalListControl");
+            object signal = ((IEnumerable)Get(signalList, "mAllPresenters")).Cast<object>().Single();
+
+            Set(signal, "RawValue", "100");
+
+            byte[] payload = (byte[])Get(h.Frame(0), "FramePayload");
+            Assert.Equal(0x90, payload[1]);
+            Assert.Equal(0x01, payload[2]);
+            Assert.Contains(h.Commands.Commands, c => c is IMessagePayloadChange);
         }
     }
 }
