@@ -108,5 +108,10 @@ namespace HostStart.StateMonitor021
         {
             return mDatabaseName + "::" + mMessageName + "::" + mSignalName;
         }
+
+        public string NetworkName
+        {
+            get { return mDatabaseName; }
+        }
     }
 }
