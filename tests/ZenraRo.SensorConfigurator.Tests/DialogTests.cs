@@ -51,6 +51,17 @@ public class DialogTests
 
             h.Controller.RequestNewConfiguration(false, true);
             Assert.False(config.HasChannels());
+
+            // new from template: the preset selector on its SENT page, OK
+            Harness.AnswerModal(DialogResult.OK, form =>
+            {
+                Harness.Call(form, "HandleProtocolSelected", new object[] { SensorTypes.Sent });
+                Application.DoEvents();
+                Harness.Call(form, "OnBtnOkClick", new object[] { form, System.EventArgs.Empty });
+            });
+            h.Controller.RequestNewConfiguration(true, true);
+            Assert.Single(config.SentConfig.Channels);
+            Assert.Single(config.AllChannels);
         }
     }
 

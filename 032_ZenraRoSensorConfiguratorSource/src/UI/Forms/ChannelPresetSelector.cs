@@ -43,7 +43,7 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Forms
             foreach (SensorTypes val in values)
             {
                 var p = PresetPageFactory.CreatePresetPageForSensorType(val);
-                if (p != null)
+                if (p != null && !mPages.ContainsKey(val))
                 {
                     p.Dock = DockStyle.Fill;
                     mPages.Add(val, p);
