@@ -107,6 +107,12 @@ public class DialogTests
             Harness.AnswerModal(DialogResult.Yes);  // Replace
             h.Controller.ImportConfigFromFile(file);
             Assert.Equal(2, config.AllChannels.Count);
+
+            // dropping the file on the dialog imports it too (merged here); other files are ignored
+            Harness.AnswerModal(DialogResult.No);
+            var data = new DataObject(DataFormats.FileDrop, new[] { "notes.txt", file });
+            Harness.Call(h.Dialog, "OnDragDrop", new object[] { h.Dialog, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+            Assert.Equal(4, config.AllChannels.Count);
         }
     }
 }
