@@ -108,5 +108,11 @@ namespace HostStart.StateMonitor021
         {
             return mDatabaseName + "::" + mMessageName + "::" + mSignalName;
         }
+
+        /// <summary>The network's name (the stand-in's signals are found by database name; none here).</summary>
+        public string NetworkName
+        {
+            get { return null; }
+        }
     }
 }
