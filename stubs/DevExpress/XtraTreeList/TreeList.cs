@@ -32,6 +32,7 @@ namespace DevExpress.XtraTreeList
             ViewInfo = CreateViewInfo();
             ViewInfo.CreateResources();
             HideSelection = false;
+            Selection.Changed += (s, e) => OnSelectionChanged();
         }
 
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
@@ -1107,6 +1108,9 @@ namespace DevExpress.XtraTreeList
         {
             return new TreeListViewInfo(this);
         }
+    
+        /// <summary>Raised while a cell's editor value changes.</summary>
+        public event CellValueChangedEventHandler CellValueChanging;
 
         public TreeListOptionsFilter OptionsFilter { get; } = new TreeListOptionsFilter();
 

@@ -52,6 +52,17 @@ namespace DevExpress.XtraTreeList
         {
             return GetEnumerator();
         }
+    
+        /// <summary>Makes the given nodes the selection.</summary>
+        public void Set(IEnumerable<TreeListNode> nodes)
+        {
+            Clear();
+            Add(nodes);
+            Changed?.Invoke(this, System.EventArgs.Empty);
+        }
+
+        /// <summary>Raised when Set replaced the selection.</summary>
+        public event System.EventHandler Changed;
 
         /// <summary>Selects this node only.</summary>
         public void Set(TreeListNode node)

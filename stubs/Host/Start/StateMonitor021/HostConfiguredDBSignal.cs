@@ -109,10 +109,9 @@ namespace HostStart.StateMonitor021
             return mDatabaseName + "::" + mMessageName + "::" + mSignalName;
         }
 
-        /// <summary>The network's name (the stand-in's signals are found by database name; none here).</summary>
         public string NetworkName
         {
-            get { return null; }
+            get { return mDatabaseName; }
         }
     }
 }
