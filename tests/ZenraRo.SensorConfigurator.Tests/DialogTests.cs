@@ -51,6 +51,17 @@ public class DialogTests
 
             h.Controller.RequestNewConfiguration(false, true);
             Assert.False(config.HasChannels());
+
+            // new from template: the preset selector on its SENT page, OK
+            Harness.AnswerModal(DialogResult.OK, form =>
+            {
+                Harness.Call(form, "HandleProtocolSelected", new object[] { SensorTypes.Sent });
+                Application.DoEvents();
+                Harness.Call(form, "OnBtnOkClick", new object[] { form, System.EventArgs.Empty });
+            });
+            h.Controller.RequestNewConfiguration(true, true);
+            Assert.Single(config.SentConfig.Channels);
+            Assert.Single(config.AllChannels);
         }
     }
 
@@ -96,6 +107,12 @@ public class DialogTests
             Harness.AnswerModal(DialogResult.Yes);  // Replace
             h.Controller.ImportConfigFromFile(file);
             Assert.Equal(2, config.AllChannels.Count);
+
+            // dropping the file on the dialog imports it too (merged here); other files are ignored
+            Harness.AnswerModal(DialogResult.No);
+            var data = new DataObject(DataFormats.FileDrop, new[] { "notes.txt", file });
+            Harness.Call(h.Dialog, "OnDragDrop", new object[] { h.Dialog, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+            Assert.Equal(4, config.AllChannels.Count);
         }
     }
 }
