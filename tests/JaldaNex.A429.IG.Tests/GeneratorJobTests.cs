@@ -417,4 +417,23 @@ public class GeneratorJobTests
             Assert.Contains(h.Commands.Commands, c => c is IMessagePayloadChange);
         }
     }
+
+    [Fact]
+    public void SaveAndLoad_WithTheConfiguration_KeepsTheWords()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.Presenter(0).Name = "Kept";
+
+            CANwinCommunicator loaded = HostStart.Parts.Part005.SaveAndLoad(h.Communicator, h.App);
+            loaded.SetCommandInterface(h.Commands);
+
+            object model = Get(Get(loaded, "mController"), "mModel");
+            object item = ((IEnumerable)Get(model, "SendListItems")).Cast<object>().Single();
+            Assert.Equal("Kept", Get(Get(item, "Frame"), "Name"));
+            Assert.NotNull(loaded.Control);
+            loaded.Dispose();
+        }
+    }
 }

@@ -4,9 +4,9 @@ using System.Collections.Generic;
 namespace JaldaNex.Miscellaneous.InteractiveGenerator
 {
     /// <summary>
-    /// A component that drives the Interactive Generator block.
+    /// A component that drives the Interactive Generator block; the host saves it with the configuration.
     /// </summary>
-    public interface IInteractiveGenerator
+    public interface IInteractiveGenerator : System.Runtime.Serialization.ISerializable
     {
         /// <summary>
         /// The commands that set the block up at measurement start.

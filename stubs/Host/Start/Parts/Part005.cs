@@ -1,7 +1,8 @@
 // Host stand-in for part 005: the ARINC 429 interactive generator. The stand-in creates the part's communicator with
-// an application object (with the A429 channel variables), hands it a command interface that keeps the runtime commands, runs a measurement through it
-// and shows its control.
+// an application object (with the A429 channel variables), hands it a command interface that keeps the runtime commands, runs a measurement through it,
+// saves and reloads it and shows its control.
 using System;
+using System.IO;
 using System.Windows.Forms;
 using HostStart.A429IG005;
 using HostStart.J1587Filter013;
@@ -34,6 +35,8 @@ namespace HostStart.Parts
             communicator.StartMeasurement();
             communicator.StopMeasurement();
             communicator.EndMeasurement();
+            communicator = SaveAndLoad(communicator, application);
+            communicator.SetCommandInterface(commands);
 
             Form host = new Form();
             host.Text = "Host - ARINC 429 interactive generator";
@@ -45,6 +48,20 @@ namespace HostStart.Parts
             System.Windows.Forms.Application.Run(host);
             communicator.Dispose();
             return 0;
+        }
+
+        /// <summary>
+        /// Saves the block with the configuration and loads it again, as the host does on save and reopen.
+        /// </summary>
+        public static CANwinCommunicator SaveAndLoad(CANwinCommunicator communicator, J1587Application application)
+        {
+            ((J1587Configuration)application.Configuration).Commit();
+            using (MemoryStream stream = new MemoryStream())
+            {
+                ConfigurationSerializer.Save(communicator, stream);
+                stream.Position = 0;
+                return (CANwinCommunicator)ConfigurationSerializer.Load(stream);
+            }
         }
     }
 }
