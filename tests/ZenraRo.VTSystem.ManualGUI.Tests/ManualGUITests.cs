@@ -234,7 +234,7 @@ public class ManualGUITests
         {
             IVTInfo system = CANoeBasedDatabase.Instance.GetVTSystemInfo();
             dialog.SetSelectedObject(system, ViewType.Front);
-            foreach (int index in new[] { 0, 1 })
+            foreach (int index in new[] { dialog.Generators.ToList().FindIndex(g => g is DocGenListing), dialog.Generators.ToList().FindIndex(g => g is DocGenCSV) })
             {
                 dialog.SelectedIndex = index;
                 string file = Path.Combine(Path.GetTempPath(), "035doc" + index + "." + dialog.SelectedGenerator.FileExtension);
@@ -377,6 +377,100 @@ public class ManualGUITests
             File.Delete(file);
             Assert.True(dialog.Generate(file));
             Assert.True(new FileInfo(file).Length > 0);
+        }
+    }
+    [Fact]
+    public void DocGen_PdfOfTheSystemIsWritten()
+    {
+        using (var h = new Harness())
+        using (var dialog = new DocGenDialog(ChannelStateManager.Instance, h.Main))
+        {
+            dialog.SelectedIndex = dialog.Generators.ToList().FindIndex(g => g is DocGenPDF);
+            dialog.SetSelectedObject(CANoeBasedDatabase.Instance.GetVTSystemInfo(), ViewType.Front);
+            string file = Path.Combine(Path.GetTempPath(), "035doc.pdf");
+            File.Delete(file);
+            Assert.True(dialog.Generate(file));
+            string pdf = File.ReadAllText(file);
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("M1_VT1004", pdf);
+        }
+    }
+    [Fact]
+    public void Schematic_OnlineARelayIsWrittenToTheRackVariable()
+    {
+        using (var h = new Harness())
+        {
+            h.App.IsMeasurementRunning = true;
+            h.Component.InitMeasurement();
+            h.Component.StartMeasurement();
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar2A"), 1);
+
+            Assert.True(h.Sysvars.GetSVValueBool("VTS::M1_VT1004::RelaySwapBusBar2A"));
+            h.Component.StopMeasurement();
+        }
+    }
+
+    [Fact]
+    public void DefaultState_AppliedFromTheTreeMenuResetsTheModule()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1A"), 1);
+            var menu = (TreeViewNodeContextMenu)Get(h.Tree, "mContextMenuNode");
+            ((ToolStripItem)Get(menu, "mItemApplyDefaultState")).PerformClick();
+
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            Assert.False(state.RelaySwapBusBar1A);
+        }
+    }
+
+    [Fact]
+    public void CodeGen_OtherLanguageRegeneratesTheRecordedActions()
+    {
+        using (var h = new Harness())
+        {
+            h.Main.CodeGenExpandedChanged(true);
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1B"), 1);
+            var toolbar = (ToolStrip)Get(h.Component.Control, "mCodeGenToolStrip");
+            var language = (ToolStripComboBox)toolbar.Items["cbxLanguage"];
+            var code = (Control)Get(h.Component.Control, "txtCode");
+
+            language.SelectedIndex = 1;
+            Application.DoEvents();
+            Assert.Contains("IVTSystem vts = VTSystem.Instance;", code.Text);
+            language.SelectedIndex = 2;
+            Application.DoEvents();
+            Assert.Contains("Dim vts As IVTSystem", code.Text);
+        }
+    }
+    /// <summary>
+    /// Clicks a toolbar button as the mouse does (PerformClick under Mono raises no ItemClicked).
+    /// </summary>
+    private static void ClickToolbarItem(ToolStrip toolbar, string name)
+    {
+        MethodInfo onItemClicked = typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic);
+        onItemClicked.Invoke(toolbar, new object[] { new ToolStripItemClickedEventArgs(toolbar.Items[name]) });
+        Application.DoEvents();
+    }
+
+    [Fact]
+    public void StartState_SavedAndAppliedFromTheToolbar()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            var relay = (IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1A");
+            var toolbar = (ToolStrip)Get(h.Component.Control, "mToolstrip");
+            h.Schematic.SetSwitchState(relay, 1);
+            ClickToolbarItem(toolbar, "btnSaveChannelState");
+            h.Schematic.SetSwitchState(relay, 0);
+            ClickToolbarItem(toolbar, "btnApplyStartState");
+
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            Assert.True(state.RelaySwapBusBar1A);
         }
     }
 }
