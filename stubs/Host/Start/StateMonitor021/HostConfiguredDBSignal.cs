@@ -17,6 +17,7 @@ namespace HostStart.StateMonitor021
         private readonly string mMessageName;
         private readonly string mSignalName;
         private readonly BusType mBusType;
+        private readonly string mNetworkName;
         [NonSerialized]
         private ISignal mSignal;
 
@@ -26,6 +27,7 @@ namespace HostStart.StateMonitor021
             mMessageName = item.MessageName;
             mSignalName = item.SignalName;
             mBusType = item.BusType;
+            mNetworkName = item.NetworkName;
         }
 
         /// <summary>
@@ -97,7 +99,7 @@ namespace HostStart.StateMonitor021
 
         public SymbolSelectionItem GetSymbolicData()
         {
-            return new SymbolSelectionItem { BusType = mBusType, ItemType = SymbolItemType.Signal, DatabaseName = mDatabaseName, MessageName = mMessageName, SignalName = mSignalName };
+            return new SymbolSelectionItem { BusType = mBusType, ItemType = SymbolItemType.Signal, NetworkName = mNetworkName, DatabaseName = mDatabaseName, MessageName = mMessageName, SignalName = mSignalName };
         }
 
         public void Dispose()
@@ -107,6 +109,11 @@ namespace HostStart.StateMonitor021
         public string GetValueObjectId()
         {
             return mDatabaseName + "::" + mMessageName + "::" + mSignalName;
+        }
+    
+        public string NetworkName
+        {
+            get { return mNetworkName; }
         }
     }
 }
