@@ -108,5 +108,22 @@ namespace JaldaNex.MapWindow.Tests
                 reloaded.Dispose();
             }
         }
-    }
+    
+        [Fact]
+        public void StationRemovedInTheGridLeavesTheWindow()
+        {
+            Run();
+            object control = Get(mWindow, "control");
+            var grid = (DevExpress.XtraGrid.Views.Grid.GridView)Get(control, "gridView");
+            grid.ClearSelection();
+            grid.SelectRow(Enumerable.Range(0, grid.RowCount).First(r => ((ConfigObject)grid.GetRow(r)).Address.Equals(Car)));
+
+            control.GetType().GetMethod("removeToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { null, EventArgs.Empty });
+
+            Assert.DoesNotContain(((Configuration)Get(mWindow, "configuration")).Objects, o => o.Address.Equals(Car));
+            Assert.DoesNotContain(Enumerable.Range(0, grid.RowCount).Select(r => (ConfigObject)grid.GetRow(r)), o => o.Address.Equals(Car));
+            mWindow.StopMeasurement();
+            mWindow.EndMeasurement();
+        }
+}
 }
