@@ -17,7 +17,6 @@ namespace HostStart.StateMonitor021
         private readonly string mMessageName;
         private readonly string mSignalName;
         private readonly BusType mBusType;
-        private readonly string mNetworkName;
         [NonSerialized]
         private ISignal mSignal;
 
@@ -27,7 +26,6 @@ namespace HostStart.StateMonitor021
             mMessageName = item.MessageName;
             mSignalName = item.SignalName;
             mBusType = item.BusType;
-            mNetworkName = item.NetworkName;
         }
 
         /// <summary>
@@ -99,7 +97,7 @@ namespace HostStart.StateMonitor021
 
         public SymbolSelectionItem GetSymbolicData()
         {
-            return new SymbolSelectionItem { BusType = mBusType, ItemType = SymbolItemType.Signal, NetworkName = mNetworkName, DatabaseName = mDatabaseName, MessageName = mMessageName, SignalName = mSignalName };
+            return new SymbolSelectionItem { BusType = mBusType, ItemType = SymbolItemType.Signal, DatabaseName = mDatabaseName, MessageName = mMessageName, SignalName = mSignalName };
         }
 
         public void Dispose()
@@ -110,10 +108,10 @@ namespace HostStart.StateMonitor021
         {
             return mDatabaseName + "::" + mMessageName + "::" + mSignalName;
         }
-    
+
         public string NetworkName
         {
-            get { return mNetworkName; }
+            get { return mDatabaseName; }
         }
     }
 }
