@@ -92,4 +92,8 @@ public class TestApplication : IIPApplication, IApplication
     public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
 
     public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
+
+    public bool IsCANwinInteractiveMode { get { return false; } }
+
+    public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
 }

@@ -25,5 +25,13 @@ namespace ZenraRo.XCPConfigurator.Application
 		/// Upload some values (port acquiring)
 		/// </summary>
 		Upload = 4,
+		/// <summary>
+		/// Connect request (starts Connecting)
+		/// </summary>
+		Connect = Connecting,
+		/// <summary>
+		/// Disconnect request (starts Disconnecting)
+		/// </summary>
+		Disconnect = Disconnecting,
 	}
 }

@@ -48,7 +48,7 @@ namespace ZenraRo.XCPConfigurator.Application
         {
             this.mName = stack.Name;
             // Every stack type other than the CANwin IP stack maps to NodeNetworkStack.
-            this.mStackType = stack.StackType == JaldaNex.IP.NetworkStack.StackType.eStCANwinIPStack ? StackType.CANwinNetworkStack : StackType.NodeNetworkStack;
+            this.mStackType = stack.StackType == JaldaNex.IP.NetworkStack.StackType.CANwinNetworkStack ? StackType.CANwinNetworkStack : StackType.NodeNetworkStack;
             this.mAppChannels = new List<uint>();
             foreach (NetworkStackChannelConfiguration channel in stack.Channels)
             {

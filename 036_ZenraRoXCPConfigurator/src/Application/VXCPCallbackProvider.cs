@@ -16,9 +16,6 @@ using ZenraRo.XCPConfigurator.Editors;
 using ZenraRo.XCPConfigurator.Editors.EthernetRole;
 using JaldaNex.CAN;
 using JaldaNex.Database;
-using DataNode = ZenraRo.XCPConfigurator.Model.VDataNode;
-using Daq = ZenraRo.XCPConfigurator.Model.VDaq;
-using Interface = ZenraRo.XCPConfigurator.Public.IInterface;
 using ZenraRo.XCPConfigurator.Editors.Daq;
 
 namespace ZenraRo.XCPConfigurator.Application
@@ -96,7 +93,7 @@ namespace ZenraRo.XCPConfigurator.Application
         /// </summary>
         private static VCallbackProvider mInstance = null;
         private IXcpCallbackProvider mProvider = null;
-        private IApplication mApplication = null;
+        private JaldaNex.IApplication mApplication = null;
         private bool mDirtyLock = false;
         private VCOMdbLibProvider mCOMdbLibProvider = null;
 
@@ -196,7 +193,7 @@ namespace ZenraRo.XCPConfigurator.Application
         /// Application must be non-null here because its Database is read immediately to build the
         /// database provider.
         /// </summary>
-        public void Initialize(IXcpCallbackProvider provider, IApplication application)
+        public void Initialize(IXcpCallbackProvider provider, JaldaNex.IApplication application)
         {
             mProvider = provider;
             mApplication = application;
@@ -435,7 +432,7 @@ namespace ZenraRo.XCPConfigurator.Application
 
         #region FlexRay
 
-        public COMdbLib.IFlexRayCluster GetPrimaryFlexRayNetwork(int appChannel)
+        public Vector.COMdbLib.IFlexRayCluster GetPrimaryFlexRayNetwork(int appChannel)
         {
             // The returned cluster is null when the database has no network by that name or when
             // that network is not a FlexRay cluster.
@@ -546,7 +543,7 @@ namespace ZenraRo.XCPConfigurator.Application
         public bool HasEthernetChannels()
         {
             // True when the channel count for Ethernet is non-zero.
-            return mApplication.Configuration.GetChannels(BusType.eBusCAN_ETH) != 0;
+            return mApplication.Configuration.GetChannels(JaldaNex.BusType.eBusCAN_ETH) != 0;
         }
 
         #endregion // XCP Configurator related methods

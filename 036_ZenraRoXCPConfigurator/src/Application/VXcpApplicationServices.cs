@@ -1,5 +1,6 @@
 #region using
 
+using McModule = Vector.McModule;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -278,7 +279,7 @@ namespace ZenraRo.XCPConfigurator.Application
             VXcpPersistencyVersion xcpVersion = VXcpPersistencyVersionManager.Instance.GetTargetVersion(version);
             // For target versions up to Version2, a configuration with only LIN devices is not
             // written.
-            if (xcpVersion.GetCANwinVersion() <= XcpCANwinVersion.Version2)
+            if (xcpVersion.GetCANwinVersion() <= XcpCANwinVersion.eCANwin82)
             {
                 // In previous versions write XCP configuration only if devices using different protocol than lin are configured.
                 return VXcpPersistencyHelper.Instance.ContainsOthersThanLIN(mDataManager.DeviceList);
@@ -325,7 +326,7 @@ namespace ZenraRo.XCPConfigurator.Application
             // An empty path does nothing; null is not excluded and goes on to LoadDatabase.
             if (a2LFile != string.Empty)
             {
-                VDatabase database = null;
+                Database.VDatabase database = null;
                 mDataManager.LoadDatabase(a2LFile, out database);
 
                 if (database != null)
@@ -527,7 +528,7 @@ namespace ZenraRo.XCPConfigurator.Application
 
             VDevice device = deviceConfiguration.Device;
 
-            VDatabase database = device.Database;
+            Database.VDatabase database = device.Database;
             if (database.McDatabase == null)
             {
                 string err = string.Format(Resources.StrErrorLoadFileForDevice, database.AbsoluteFileName, device.Name);
@@ -579,7 +580,7 @@ namespace ZenraRo.XCPConfigurator.Application
                             }
                             else
                             {
-                                List<VAxisSignal> axisSignalList = signal.AxisSignalList;
+                                List<IAxisSignal> axisSignalList = signal.AxisSignalList;
                                 // Signals of inactive groups are not added; only the licence and
                                 // load checks still run for them.
                                 if (measGroup.Active)

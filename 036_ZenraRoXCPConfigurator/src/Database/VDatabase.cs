@@ -1,3 +1,4 @@
+using McModule = Vector.McModule;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -359,7 +360,7 @@ namespace ZenraRo.XCPConfigurator.Database
                     // The cast to ushort keeps only the low 16 bits of the tick count from the
                     // database. For example, 65537 becomes 1.
                     device.Data.TimeStampSettings.TimeStampTicks = (ushort)devCfg.Daq.TimestampTicks;
-                    device.Data.TimeStampSettings.TimeStampUnit = devCfg.Daq.Unit;
+                    device.Data.TimeStampSettings.TimeStampUnit = (Model.VTimestampSettings.SampleUnit)devCfg.Daq.Unit;
                     device.Data.TimeStampSettings.TimeStampOperatorDiv = false;
                     device.Data.TimeStampSettings.DefaultTimeStampOperatorDiv = false;
                     device.Data.TimeStampSettings.DefaultEnableDriftCompensation = true;
@@ -393,7 +394,7 @@ namespace ZenraRo.XCPConfigurator.Database
                         {
                             items.Add(new VEnum(i, mcParam.GetText(i)));
                         }
-                        IXcpExtSettings param = new VXcpExtSettingsCollection(mcParam.Name, mcParam.Description, (ushort)mcParam.Index, items);
+                        IXcpExtSettings param = new Model.VXcpExtSettingsCollection(mcParam.Name, mcParam.Description, (ushort)mcParam.Index, items);
                         device.Data.ExtendedSettings.Add(param);
                     }
 
@@ -439,7 +440,7 @@ namespace ZenraRo.XCPConfigurator.Database
                 defaultDevice.Data.TimeoutT1 = ccpDevice.T1;
                 defaultDevice.Data.DefaultTimeoutT1 = ccpDevice.T1;
 
-                VBus bus = VBusListProvider.Instance.GetFirstBus(BusType.CAN);
+                VBus bus = VBusListProvider.Instance.GetFirstBus(Public.BusType.CAN);
 
                 // The first CAN bus found in the configuration is used. Without one, channel 1 is
                 // used as the point-to-point default.
@@ -538,9 +539,9 @@ namespace ZenraRo.XCPConfigurator.Database
                 defaultDevice.Data.TimeoutT1 = xcpDevice.ProtocolConfig.T1;
                 defaultDevice.Data.DefaultTimeoutT1 = xcpDevice.ProtocolConfig.T1;
 
-                if (protocolType.BusType == BusType.CAN)
+                if (protocolType.BusType == Public.BusType.CAN)
                 {
-                    VBus bus = VBusListProvider.Instance.GetFirstBus(BusType.CAN);
+                    VBus bus = VBusListProvider.Instance.GetFirstBus(Public.BusType.CAN);
 
                     // The transport config is cast to the interface for the selected bus type. A
                     // mismatch gives null and throws on first use.
@@ -562,7 +563,7 @@ namespace ZenraRo.XCPConfigurator.Database
 
                     defaultDevice.Data.DaqConfigurationSettings.DefaultDaqCanId = canConfig.IdSlave;
                 }
-                else if (protocolType.BusType == BusType.IP)
+                else if (protocolType.BusType == Public.BusType.IP)
                 {
                     VProtocolTypeEthernet etherType
                         = protocolType as VProtocolTypeEthernet;
@@ -594,9 +595,9 @@ namespace ZenraRo.XCPConfigurator.Database
 
                     }
                 }
-                else if (protocolType.BusType == BusType.FlexRay)
+                else if (protocolType.BusType == Public.BusType.FlexRay)
                 {
-                    VBus bus = VBusListProvider.Instance.GetFirstBus(BusType.FlexRay);
+                    VBus bus = VBusListProvider.Instance.GetFirstBus(Public.BusType.FlexRay);
 
                     McModule.IXcpFlexRayConfig flexRayConfig = xcpDevice.TransportConfig as McModule.IXcpFlexRayConfig;
 
@@ -622,9 +623,9 @@ namespace ZenraRo.XCPConfigurator.Database
                     defaultDevice.NetworkSettings.FlexRay.AdditionalBufferCount = 0;
                     defaultDevice.NetworkSettings.FlexRay.DefaultAdditionalBufferCount = 0;
                 }
-                else if (protocolType.BusType == BusType.LIN)
+                else if (protocolType.BusType == Public.BusType.LIN)
                 {
-                    VBus bus = VBusListProvider.Instance.GetFirstBus(BusType.LIN);
+                    VBus bus = VBusListProvider.Instance.GetFirstBus(Public.BusType.LIN);
 
                     McModule.IXcpLinConfig linConfig = xcpDevice.TransportConfig as McModule.IXcpLinConfig;
 

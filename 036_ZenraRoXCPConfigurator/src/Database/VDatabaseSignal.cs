@@ -70,8 +70,8 @@ namespace ZenraRo.XCPConfigurator.Database
             }
         }
 
-        private ISignal mMcSignal;
-        public ISignal McSignal
+        private Vector.McModule.ISignal mMcSignal;
+        public Vector.McModule.ISignal McSignal
         {
             get
             {
@@ -112,7 +112,7 @@ namespace ZenraRo.XCPConfigurator.Database
             }
         }
 
-        public VDatabaseSignal(VDatabase database, ISignal mcSignal)
+        public VDatabaseSignal(VDatabase database, Vector.McModule.ISignal mcSignal)
         {
             mMcSignal = mcSignal;
             mDatabase = database;

@@ -1,3 +1,4 @@
+using McModule = Vector.McModule;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -103,7 +104,7 @@ namespace ZenraRo.XCPConfigurator.Model
             }
 
             VSignalInstance signal;
-            foreach( VDatabaseSignal databaseSignal in databaseSignalGroup.SignalList )
+            foreach( Database.VDatabaseSignal databaseSignal in databaseSignalGroup.SignalList )
             {
                 // Info-type signals get no instance and no handle.
                 if( databaseSignal.McSignal.SignalType == Vector.McModule.EnumSignalType.ST_INFO )
@@ -170,7 +171,7 @@ namespace ZenraRo.XCPConfigurator.Model
 
         #region Methods
 
-        public VSignalInstance GetSignalInstance( VDatabaseSignal databaseSignal )
+        public VSignalInstance GetSignalInstance( Database.VDatabaseSignal databaseSignal )
         {
             VSignalInstance signal = null;
             mCompleteSignalList.TryGetValue( databaseSignal.SignalDatabaseId , out signal );

@@ -230,9 +230,9 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 if (device.Data.ExtendedSettings.Count >= 1)
                 {
                     IXcpExtSettings ext = device.Data.ExtendedSettings[0];
-                    if (ext is VXcpExtSettingsCollection)
+                    if (ext is Model.VXcpExtSettingsCollection)
                     {
-                        VXcpExtSettingsCollection xcpCollection = (VXcpExtSettingsCollection)ext;
+                        Model.VXcpExtSettingsCollection xcpCollection = (Model.VXcpExtSettingsCollection)ext;
                         if (iValue == 1)
                         {
                             VEnum e = xcpCollection.Enumerations.Find(e1 => e1.ToString() == "Odt");

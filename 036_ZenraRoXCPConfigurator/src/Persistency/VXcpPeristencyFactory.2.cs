@@ -137,7 +137,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
 							// member is cast through unchecked.
 							VEthernetStack.StackType stackType = xmlStackType != null
 								? (VEthernetStack.StackType)Convert.ToInt32(xmlStackType.InnerText)
-								: VEthernetStack.StackType.Vector;
+								: VEthernetStack.StackType.CANwinNetworkStack;
 							string stackName = xmlStackName != null ? xmlStackName.InnerText : string.Empty;
 							device.NetworkSettings.Ip.Stack = new VEthernetStack(stackName, stackType, associatedChannels);
 						}
@@ -317,7 +317,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
 							// larger values throw; names unknown to the device are skipped
 							// silently.
 							int index = xmlElement == null ? 0 : Convert.ToUInt16(xmlElement.InnerText);
-							VXcpExtSettingsCollection collectionElement
+							Model.VXcpExtSettingsCollection collectionElement
 								= device.Data.ExtendedSettings.GetCollectionElement(extSettingName);
 							if (collectionElement != null)
 							{
@@ -764,7 +764,10 @@ namespace ZenraRo.XCPConfigurator.Persistency
 					// check if custom DAQ-list definitions has been changed after loading a device
 					switch (device.Data.XcpType)
 					{
-						case VDevice.XcpType.XCP:
+						case XcpType.XcpOnCan:
+						case XcpType.XcpOnEthernet:
+						case XcpType.XcpOnFlexRay:
+						case XcpType.XcpOnLin:
 							// XCP devices reload custom DAQ lists when either the A2L-lists or the
 							// automatic-detection choice differs from its default; predefined
 							// lists are always passed as false here.
@@ -785,7 +788,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
 							}
 							break;
 						
-						case VDevice.XcpType.CCP:
+						case XcpType.CcpOnCan:
 						// CCP and any other type compare the dynamic-lists flag instead of
 						// automatic detection and pass the predefined-lists flag through.
 						default:

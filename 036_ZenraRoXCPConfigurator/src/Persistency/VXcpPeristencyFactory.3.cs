@@ -261,7 +261,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
                         a2lPath = path.NewPath;
                     }
 
-                    VDatabase database = null;
+                    Database.VDatabase database = null;
                     // If the description file cannot be loaded, the device is skipped without an
                     // error, because the device cannot be created without its database.
                     if (!dataManager.LoadDatabase(a2lPath, out database) || (database == null))
@@ -537,7 +537,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
                             // The index is parsed as a 16-bit unsigned value, so negative or
                             // larger text throws. A node that is not an element gives index 0.
                             Int32 settingIndex = childElement == null ? 0 : System.Convert.ToUInt16(childElement.InnerText);
-                            VXcpExtSettingsCollection extSettings = device.Data.ExtendedSettings.GetCollectionElement(settingName);
+                            Model.VXcpExtSettingsCollection extSettings = device.Data.ExtendedSettings.GetCollectionElement(settingName);
                             if (extSettings != null)
                             {
                                 extSettings.Index = settingIndex;

@@ -88,7 +88,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
             // out of the file.
             if( extSetting.Type == ExtendedSettingsType.Collection )
             {
-              VXcpExtSettingsCollection collection = (VXcpExtSettingsCollection)extSetting;
+              Model.VXcpExtSettingsCollection collection = (Model.VXcpExtSettingsCollection)extSetting;
               xmlWriter.WriteStartElement("setting");
               xmlWriter.WriteAttributeString("name",collection.Parameter );
               xmlWriter.WriteAttributeString("type","enum" );
@@ -143,7 +143,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
           {
             xmlWriter.WriteAttributeString("bustype","ETH" );
             // Any IpType other than TCP is saved as "UDP".
-            xmlWriter.WriteAttributeString("tp", slaveData.Data.NetworkSettings.Ip.IpType == IpType.TCP?"TCP":"UDP");
+            xmlWriter.WriteAttributeString("tp", slaveData.Data.NetworkSettings.Ip.IpType == IPType.TCP?"TCP":"UDP");
             xmlWriter.WriteStartElement("host");
             xmlWriter.WriteString( slaveData.Data.NetworkSettings.Ip.Host );
             xmlWriter.WriteEndElement();

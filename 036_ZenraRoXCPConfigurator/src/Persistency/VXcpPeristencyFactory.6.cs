@@ -88,7 +88,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
                         IXcpExtSettings xcpExtSettings = slaveData.Data.ExtendedSettings[index];
                         if (xcpExtSettings.Type != ExtendedSettingsType.Collection)
                             continue;
-                        VXcpExtSettingsCollection xcpExtSettingsCollection = (VXcpExtSettingsCollection)xcpExtSettings;
+                        Model.VXcpExtSettingsCollection xcpExtSettingsCollection = (Model.VXcpExtSettingsCollection)xcpExtSettings;
                         xmlWriter.WriteStartElement("setting");
                         xmlWriter.WriteAttributeString("name", xcpExtSettingsCollection.Parameter);
                         xmlWriter.WriteAttributeString("type", "enum");
@@ -104,7 +104,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
                     xmlWriter.WriteStartElement("tpsettings");
                     // The element is always written, even with no known active bus, in which case
                     // bustype is "Invalid" and no children or extra attributes follow.
-                    if (slaveData.Data.NetworkSettings.Active == BusType.CAN)
+                    if (slaveData.Data.NetworkSettings.Active == Public.BusType.CAN)
                     {
                         xmlWriter.WriteAttributeString("bustype", "CAN");
                         xmlWriter.WriteStartAttribute("channel");
@@ -128,11 +128,11 @@ namespace ZenraRo.XCPConfigurator.Persistency
                         xmlWriter.WriteAttributeString("active", slaveData.Data.NetworkSettings.Can.UseBitrateSwitch ? "true" : "false");
                         xmlWriter.WriteEndElement();
                     }
-                    else if (slaveData.Data.NetworkSettings.Active == BusType.IP)
+                    else if (slaveData.Data.NetworkSettings.Active == Public.BusType.IP)
                     {
                         xmlWriter.WriteAttributeString("bustype", "ETH");
                         // Any protocol other than TCP is stored as "UDP".
-                        xmlWriter.WriteAttributeString("tp", slaveData.Data.NetworkSettings.Ip.IpType == IPProtocol.TCP ? "TCP" : "UDP");
+                        xmlWriter.WriteAttributeString("tp", slaveData.Data.NetworkSettings.Ip.IpType == IPType.TCP ? "TCP" : "UDP");
                         xmlWriter.WriteStartElement("host");
                         xmlWriter.WriteString(slaveData.Data.NetworkSettings.Ip.Host);
                         xmlWriter.WriteEndElement();
@@ -140,7 +140,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
                         xmlWriter.WriteValue((int)slaveData.Data.NetworkSettings.Ip.Port);
                         xmlWriter.WriteEndElement();
                     }
-                    else if (slaveData.Data.NetworkSettings.Active == BusType.FlexRay)
+                    else if (slaveData.Data.NetworkSettings.Active == Public.BusType.FlexRay)
                     {
                         xmlWriter.WriteAttributeString("bustype", "FR");
                         xmlWriter.WriteStartAttribute("channel");
@@ -426,7 +426,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
             /// Reads every complete measurementgroup of a device element; elements missing name,
             /// description or active are skipped by the XPath rather than reported.
             /// </summary>
-            internal static void ReadXcpMeasurementGroups(XmlElement xmlDevice, VDevice device, VDatabase database, bool merge)
+            internal static void ReadXcpMeasurementGroups(XmlElement xmlDevice, VDevice device, Database.VDatabase database, bool merge)
             {
                 try
                 {
@@ -446,7 +446,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 }
             }
 
-            internal static VMeasurementGroup ReadXcpSignalSettings(XmlNode xmlMeasurementGroup, VDevice device, VDatabase database, bool merge)
+            internal static VMeasurementGroup ReadXcpSignalSettings(XmlNode xmlMeasurementGroup, VDevice device, Database.VDatabase database, bool merge)
             {
                 if ((xmlMeasurementGroup == null) || (device == null) || (database == null)) return null;
                 XmlElement xmlMeasurementGroupElement = xmlMeasurementGroup as XmlElement;
@@ -526,7 +526,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
                     string signalName = xmlSignalName.Value.ToString();
                     // Signals whose name is not in the database are skipped; the notFoundSignals
                     // list passed to import is never filled here.
-                    VDatabaseSignal databaseSignal = database.FindSignal(signalName);
+                    Database.VDatabaseSignal databaseSignal = database.FindSignal(signalName);
 
                     if (databaseSignal != null)
                     {

@@ -153,7 +153,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
           if (name.StartsWith("//") || name.StartsWith("*") || name == string.Empty)
             continue;
 
-          VDatabaseSignal signal = mDevice.Database.FindSignal(name);
+          Database.VDatabaseSignal signal = mDevice.Database.FindSignal(name);
           if (signal != null)
           {
             // The group is created on the first signal that is found, so a file with no known
@@ -266,7 +266,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
           if (name.StartsWith("["))
             continue;
 
-          VDatabaseSignal signal = mDevice.Database.FindSignal(name);
+          Database.VDatabaseSignal signal = mDevice.Database.FindSignal(name);
           if (signal != null)
           {
             if (mNewMeasurementGroup == null)
@@ -381,7 +381,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
             // the name passed to FindSignal.
             signalId = signalId.TrimEnd(']');
 
-            VDatabaseSignal signal = mDevice.Database.FindSignal(signalId);
+            Database.VDatabaseSignal signal = mDevice.Database.FindSignal(signalId);
             if (signal != null)
             {
               if (mNewMeasurementGroup == null)
@@ -668,7 +668,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
             a2lPath = a2lPathChecker.NewPath;
           }
 
-          VDatabase newDatabase = null;
+          Database.VDatabase newDatabase = null;
           // The device is skipped when the database cannot be loaded or comes back null.
           if ((!dataManager.LoadDatabase(a2lPath, out newDatabase)) ||
               (newDatabase == null))

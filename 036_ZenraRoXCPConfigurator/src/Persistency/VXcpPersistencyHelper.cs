@@ -44,7 +44,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
             // Targets up to XCPCANoe3 keep only the CCP, CAN, Ethernet and FlexRay device views;
             // LIN and unknown view types are left out of the result. Newer targets take every
             // non-null control from the manager.
-            if (targetVersion.GetCANwinVersion() <= CANwinVersion.XCPCANoe3)
+            if (targetVersion.GetCANwinVersion() <= XcpCANwinVersion.eCANwin90)
             {
                 foreach (var item in deviceViewDictionary)
                 {
@@ -103,12 +103,12 @@ namespace ZenraRo.XCPConfigurator.Persistency
         /// </summary>
         public bool IsCompatible(VXcpPersistencyVersion targetVersion, XcpType type)
         {
-            if (targetVersion.GetCANwinVersion() <= CANwinVersion.XCPCANoe1)
+            if (targetVersion.GetCANwinVersion() <= XcpCANwinVersion.eCANwin71)
             {
                 if (type == XcpType.XcpOnCan)
                     return true;
             }
-            else if (targetVersion.GetCANwinVersion() <= CANwinVersion.XCPCANoe3)
+            else if (targetVersion.GetCANwinVersion() <= XcpCANwinVersion.eCANwin90)
             {
                 if (type == XcpType.XcpOnCcp || type == XcpType.XcpOnCan || type == XcpType.XcpOnFlexRay || type == XcpType.XcpOnEthernet)
                 {

@@ -1,3 +1,4 @@
+using McModule = Vector.McModule;
 using COMdbLib16;
 using Vector.McModule;
 

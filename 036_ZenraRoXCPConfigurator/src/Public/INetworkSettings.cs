@@ -75,7 +75,7 @@ namespace ZenraRo.XCPConfigurator.Public
     /// <summary>
     /// TCP is the first member, so a default IPType value is TCP.
     /// </summary>
-    public enum IPType { TCP, UDP }
+    public enum IPType { TCP, UDP, Tcp = TCP, Udp = UDP }
 
     /// <summary>
     /// Every LIN setting is a byte.

@@ -7,7 +7,13 @@ namespace ZenraRo.XCPConfigurator.Public
     {
         Unused,
         On,
-        Off
+        Off,
+        Fixed,
+        Variable,
+        Synthesized,
+        Standard,
+        Used,
+        Sup
     }
 
     /// <summary>

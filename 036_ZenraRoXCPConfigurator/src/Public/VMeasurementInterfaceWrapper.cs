@@ -1,3 +1,4 @@
+using McModule = Vector.McModule;
 using System;
 using System.Collections.Generic;
 using ZenraRo.XCPConfigurator.Application;

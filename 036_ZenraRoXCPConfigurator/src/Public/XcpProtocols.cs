@@ -9,7 +9,9 @@ namespace ZenraRo.XCPConfigurator.Public
         XcpOnCan,
         XcpOnEthernet,
         XcpOnFlexRay,
-        XcpOnLin
+        XcpOnLin,
+        Ccp = CcpOnCan,
+        XcpOnCcp = CcpOnCan
     };
 
     /// <summary>

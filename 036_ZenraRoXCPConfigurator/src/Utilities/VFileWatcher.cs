@@ -20,7 +20,7 @@ namespace ZenraRo.XCPConfigurator.Utilities
         private bool mOnFileChangeTimerElapsed;
         private DateTime mLastChangedFile;
         private VTimerHelper mOnFileDeletedTimer;
-        private IApplication mApplication;
+        private JaldaNex.IApplication mApplication;
 
         public event VFileWatcher.FileRenamedHandler FileRenamed;
 
@@ -30,7 +30,7 @@ namespace ZenraRo.XCPConfigurator.Utilities
 
         public event VFileWatcher.FileDeletedTimerHandler FileDeletedTimerElapsed;
 
-        internal VFileWatcher(IApplication application)
+        internal VFileWatcher(JaldaNex.IApplication application)
         {
             this.mFileWatcherList = new VFileSystemWatcherList();
             this.mLastChangedFile = DateTime.MinValue;

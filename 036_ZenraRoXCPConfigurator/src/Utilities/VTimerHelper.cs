@@ -16,7 +16,7 @@ namespace ZenraRo.XCPConfigurator.Utilities
 
         public event VTimerHelper.TimerElapsedHandler TimerElapsed;
 
-        internal VTimerHelper(IApplication application, uint intervall)
+        internal VTimerHelper(JaldaNex.IApplication application, uint intervall)
         {
             this.mSystemTimer = new Timer(intervall);
             // AutoReset is false so the system timer fires once per Start.

@@ -1,3 +1,4 @@
+using McModule = Vector.McModule;
 using System;
 using Vector.Common.Forms;          // VectorOpenFileDialog
 using ZenraRo.XCPConfigurator.Database;
@@ -465,8 +466,8 @@ namespace ZenraRo.XCPConfigurator.Utilities
                     VProtocolTypeEthernet protType = t as VProtocolTypeEthernet;
                     if (protType != null)
                     {
-                        // Every IP type other than IPv4 maps to IPv6.
-                        transportType = (protType.IpType == IpType.IPv4) ? Vector.McModule.EnumXcpTransportType.IP_v4 : Vector.McModule.EnumXcpTransportType.IP_v6;
+                        // TCP maps to TCP_IP, every other IP type to UDP_IP.
+                        transportType = (protType.IpType == IPType.TCP) ? Vector.McModule.EnumXcpTransportType.TCP_IP : Vector.McModule.EnumXcpTransportType.UDP_IP;
                     }
                     break;
                 }

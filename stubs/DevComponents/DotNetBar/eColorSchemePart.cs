@@ -11,6 +11,8 @@ namespace DevComponents.DotNetBar
         BarDockedBorder,
         PanelBackground,
         ItemBorder,
-        ItemPressedBackground
+        ItemPressedBackground,
+        BarBackground,
+        ItemPressedShadow,
     }
 }

@@ -20,5 +20,7 @@ namespace DevExpress.XtraEditors
         public object Item { get; }
         public int Index { get; }
         public bool Handled { get; set; }
+
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

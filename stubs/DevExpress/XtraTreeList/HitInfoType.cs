@@ -11,6 +11,7 @@ namespace DevExpress.XtraTreeList
         SelectImage,
         Column,
         Row,
-        ButtonObject
+        ButtonObject,
+        RowIndent,
     }
 }

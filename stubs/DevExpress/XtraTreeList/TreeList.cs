@@ -1100,5 +1100,50 @@ namespace DevExpress.XtraTreeList
         {
             return new TreeListViewInfo(this);
         }
+
+        /// <summary>A data source that hands the tree its nodes, cell values and edits itself (virtual mode).</summary>
+        public interface IVirtualTreeListData
+        {
+            void VirtualTreeGetChildNodes(VirtualTreeGetChildNodesInfo info);
+            void VirtualTreeGetCellValue(VirtualTreeGetCellValueInfo info);
+            void VirtualTreeSetCellValue(VirtualTreeSetCellValueInfo info);
+        }
+
+        public event GetSelectImageEventHandler GetSelectImage;
+
+        /// <summary>Raised after the tree made its nodes again from the data source.</summary>
+        public event EventHandler NodesReloaded;
+
+        protected void RaiseNodesReloaded()
+        {
+            NodesReloaded?.Invoke(this, EventArgs.Empty);
+        }
+
+        public GetSelectImageEventArgs RaiseGetSelectImage(TreeListNode node)
+        {
+            var args = new GetSelectImageEventArgs(node, node.SelectImageIndex);
+            GetSelectImage?.Invoke(this, args);
+            return args;
+        }
+
+        /// <summary>The node at the index among the expanded (visible) nodes, or null.</summary>
+        public TreeListNode GetNodeByVisibleIndex(int visibleIndex)
+        {
+            var visible = new List<TreeListNode>();
+            CollectVisible(Nodes, visible);
+            return visibleIndex >= 0 && visibleIndex < visible.Count ? visible[visibleIndex] : null;
+        }
+
+        private void CollectVisible(TreeListNodes nodes, List<TreeListNode> visible)
+        {
+            foreach (TreeListNode node in nodes)
+            {
+                visible.Add(node);
+                if (node.Expanded)
+                {
+                    CollectVisible(node.Nodes, visible);
+                }
+            }
+        }
     }
 }

@@ -31,5 +31,10 @@ namespace DevExpress.XtraVerticalGrid
                 Add(editor.EditingType, editor.Edit);
             }
         }
+
+        public void Clear()
+        {
+            mEditors.Clear();
+        }
     }
 }

@@ -109,5 +109,56 @@ namespace DevExpress.XtraVerticalGrid
         public void EndDataUpdate()
         {
         }
+
+        public event DevExpress.XtraVerticalGrid.Events.CustomDrawRowHeaderCellEventHandler CustomDrawRowHeaderCell;
+
+        private readonly Dictionary<RowProperties, string> mRowErrors = new Dictionary<RowProperties, string>();
+
+        /// <summary>Marks a row with an error text; an empty text clears it.</summary>
+        public void SetRowError(RowProperties properties, string errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType errorType)
+        {
+            if (string.IsNullOrEmpty(errorText))
+            {
+                mRowErrors.Remove(properties);
+            }
+            else
+            {
+                mRowErrors[properties] = errorText;
+            }
+        }
+
+        public bool HasRowErrors
+        {
+            get { return mRowErrors.Count > 0; }
+        }
+
+        public int RowHeaderWidth { get; set; } = 150;
+
+        /// <summary>The descriptor of the property a row shows and the object that owns it.</summary>
+        public PropertyDescriptor GetPropertyDescriptor(BaseRow row, out object owner)
+        {
+            owner = null;
+            if (row == null || mSelectedObject == null || string.IsNullOrEmpty(row.Properties.FieldName))
+            {
+                return null;
+            }
+            object current = mSelectedObject;
+            PropertyDescriptor descriptor = null;
+            foreach (string name in row.Properties.FieldName.Split('.'))
+            {
+                if (current == null)
+                {
+                    return null;
+                }
+                owner = current;
+                descriptor = TypeDescriptor.GetProperties(current)[name];
+                if (descriptor == null)
+                {
+                    return null;
+                }
+                current = descriptor.GetValue(current);
+            }
+            return descriptor;
+        }
     }
 }

@@ -417,5 +417,13 @@ namespace DevExpress.XtraVerticalGrid
         }
 
         public DevExpress.XtraEditors.Repository.PersistentRepository ExternalRepository { get; set; }
+
+        /// <summary>A row's value was changed by the user.</summary>
+        public new event DevExpress.XtraVerticalGrid.Events.CellValueChangedEventHandler CellValueChanged;
+
+        protected void RaiseCellValueChanged(BaseRow row, int recordIndex, object value)
+        {
+            CellValueChanged?.Invoke(this, new DevExpress.XtraVerticalGrid.Events.CellValueChangedEventArgs(row, recordIndex, value));
+        }
     }
 }

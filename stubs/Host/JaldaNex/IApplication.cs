@@ -145,5 +145,9 @@ namespace JaldaNex
         object SystemVariableManagerWritable { get; }
 
         ISerializationTargetChooser CreateSerializationTargetChooser(SerializationTarget target);
+
+        bool IsCANwinInteractiveMode { get; }
+
+        IUsedFiles UsedFiles { get; }
     }
 }

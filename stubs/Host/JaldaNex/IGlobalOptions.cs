@@ -13,7 +13,8 @@ namespace JaldaNex
             eSystem,
             SYSTEM_SETTINGS,
             ApplicationSettings,
-            Global
+            Global,
+            eSfCANiniMain
         }
 
         bool HexadecimalNumberDisplay { get; }

@@ -10,5 +10,24 @@ namespace JaldaNex
         event EventHandler Init;
 
         event EventHandler Exit;
+
+        event EventHandler Start;
+
+        event EventHandler Stop;
+
+        event EventHandler<OverloadEventArgs> OverloadChanged;
+
+        /// <summary>
+        /// Tells whether the measurement's event queue is back to normal or overloaded.
+        /// </summary>
+        public class OverloadEventArgs : EventArgs
+        {
+            public OverloadEventArgs(bool queueStateNormal)
+            {
+                QueueStateNormal = queueStateNormal;
+            }
+
+            public bool QueueStateNormal { get; private set; }
+        }
     }
 }

@@ -6,7 +6,7 @@ namespace JaldaNex
     /// <summary>
     /// A timer created by the host.
     /// </summary>
-    public interface ITimer
+    public interface ITimer : IDisposable
     {
         event EventHandler Elapsed;
 

@@ -12,5 +12,7 @@ namespace Vector.McModule
         fix,
         stArrayX,
         stArrayY,
+        SINT,
+        UINT,
     }
 }

@@ -89,5 +89,7 @@ namespace JaldaNex
         ETHERNET = Ethernet,
         BUSTYPE_UNKNOWN = Unknown,
         vspBTUndefined = Unknown,
+        eBusCAN_ETH = 200,
+        All = 201,
     }
 }

@@ -76,5 +76,6 @@ namespace JaldaNex
         sFunction = 124,
         sDataType = 125,
         sDataTypeMember = 126,
+        BusVariable = 130,
     }
 }

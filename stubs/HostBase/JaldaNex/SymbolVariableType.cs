@@ -8,6 +8,13 @@ namespace JaldaNex
         Integer,
         Float,
         String,
-        Data
+        Data,
+        Double = Float,
+        Char = 10,
+        UCharArray = 11,
+        PCharArray = 12,
+        LongArray = 13,
+        ByteArray = 14,
+        Signal = 15,
     }
 }

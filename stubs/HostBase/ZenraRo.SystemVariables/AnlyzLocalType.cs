@@ -5,6 +5,8 @@ namespace ZenraRo.SystemVariables
     public enum AnlyzLocalType
     {
         eNotAnlyzLocal,
-        eAnlyzLocal
+        eAnlyzLocal,
+        Variable,
+        AnlyzLocalType_Double
     }
 }

@@ -224,7 +224,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
                                 // Database value rather than from e.CellText, so each redraw
                                 // starts again from the full path. The last argument, 30, is
                                 // passed through unchanged to the path helper.
-                                e.CellText = Common.PathUtil.GetShortenedPath(
+                                e.CellText = Vector.Common.PathUtil.GetShortenedPath(
                                     mPresenter.Database.ToString(),
                                     Font,
                                     valueRectWidth,
@@ -256,7 +256,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
                             {
                                 valueRectWidth
                                     = editorRowInfo.ValuesRect.Width;
-                                e.CellText = Common.PathUtil.GetShortenedPath(
+                                e.CellText = Vector.Common.PathUtil.GetShortenedPath(
                                     mPresenter.SeedAndKey.ToString(),
                                     Font,
                                     valueRectWidth,

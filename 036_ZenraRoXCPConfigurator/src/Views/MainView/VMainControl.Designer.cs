@@ -28,7 +28,7 @@ namespace ZenraRo.XCPConfigurator.Views.MainView
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public VMainControl(IApplication application, VXcpApplicationServices xcpApplicationServices)
+		public VMainControl(JaldaNex.IApplication application, VXcpApplicationServices xcpApplicationServices)
 		{
 			InitializeComponent();
 

@@ -84,7 +84,7 @@ namespace ZenraRo.XCPConfigurator.Views.SignalView
         private static VMeasurementMethodItem mMeasurementMethodOnConnectItem;
         private static VMeasurementMethodItem mMeasurementMethodCyclicItem;
         private VMeasurementGroup mCurrentGroup;
-        private IApplication mApplication;
+        private JaldaNex.IApplication mApplication;
         private JaldaNex.ITimer mSysVarPollingTimer;
         private static bool mHexadicimalNumberDisplay;
         private bool mShowConfiguredParametersOnly;
@@ -99,7 +99,7 @@ namespace ZenraRo.XCPConfigurator.Views.SignalView
         /// Initializes a new instance of VSignalGridControl..
         /// </summary>
         /// <param name="application">The application.</param>
-        public VSignalGridControl(IApplication application)
+        public VSignalGridControl(JaldaNex.IApplication application)
         {
             this.InitializeComponent();
 
@@ -1462,7 +1462,7 @@ namespace ZenraRo.XCPConfigurator.Views.SignalView
         {
             SymbolSelectionItem ssi = new SymbolSelectionItem();
             ssi.ItemType = SymbolItemType.BusVariable;
-            ssi.BusType = BusType.All;
+            ssi.BusType = JaldaNex.BusType.All;
 
             SVDataType dataType = signalPresenter.GetSignalInstance().SysVar.SysVarDataType.DataType;
             // The ID and VariableType set for each data type are fixed pairings. A drop target may
@@ -1850,7 +1850,7 @@ namespace ZenraRo.XCPConfigurator.Views.SignalView
             // unchanged.
             if(e.Column.ColumnEdit is RepositoryItemCheckEdit)
             {
-                CheckEditViewInfo checkInfo = e.Cell.ViewInfo as CheckEditViewInfo;
+                CheckEditViewInfo checkInfo = ((GridCellInfo)e.Cell).ViewInfo as CheckEditViewInfo;
                 if (checkInfo == null) return;
                 checkInfo.AllowOverridedState = true;
                 checkInfo.OverridedState = DevExpress.Utils.Drawing.ObjectState.Disabled;
@@ -1858,7 +1858,7 @@ namespace ZenraRo.XCPConfigurator.Views.SignalView
             }
             else if (e.Column.ColumnEdit is RepositoryItemComboBox)
             {
-                ComboBoxViewInfo comboInfo = e.Cell.ViewInfo as ComboBoxViewInfo;
+                ComboBoxViewInfo comboInfo = ((GridCellInfo)e.Cell).ViewInfo as ComboBoxViewInfo;
                 RepositoryItemComboBox comboItem = e.Column.ColumnEdit as RepositoryItemComboBox;
                 if (comboInfo == null || comboItem == null || comboItem.Buttons.Count == 0) return;
                 EditorButtonObjectInfoArgs buttonInfo = comboInfo.ButtonInfoByButton(comboItem.Buttons[0]);

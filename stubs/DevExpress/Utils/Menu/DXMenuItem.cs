@@ -34,5 +34,11 @@ namespace DevExpress.Utils.Menu
         {
             Click?.Invoke(this, EventArgs.Empty);
         }
+
+        public DXMenuItem(string caption, EventHandler click, Image image)
+            : this(caption, click)
+        {
+            Image = image;
+        }
     }
 }

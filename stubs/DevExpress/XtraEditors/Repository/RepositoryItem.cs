@@ -142,5 +142,7 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>Whether the editor may take the focus (kept).</summary>
         public bool AllowFocused { get; set; } = true;
+
+        public bool Enabled { get; set; } = true;
     }
 }

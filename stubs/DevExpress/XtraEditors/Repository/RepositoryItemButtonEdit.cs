@@ -27,5 +27,15 @@ namespace DevExpress.XtraEditors.Repository
             ButtonClick?.Invoke(sender, e);
         }
         public bool HideSelection { get; set; } = true;
+
+        public event DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler CustomDisplayText;
+
+        /// <summary>Lets the handlers change the text shown for a value.</summary>
+        public string RaiseCustomDisplayText(object value, string displayText)
+        {
+            var args = new DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs(value, displayText);
+            CustomDisplayText?.Invoke(this, args);
+            return args.DisplayText;
+        }
     }
 }

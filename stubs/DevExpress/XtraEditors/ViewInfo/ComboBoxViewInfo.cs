@@ -7,5 +7,11 @@ namespace DevExpress.XtraEditors.ViewInfo
             : base(item)
         {
         }
+
+        /// <summary>The drawing info of one of the editor's buttons.</summary>
+        public DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs ButtonInfoByButton(DevExpress.XtraEditors.Controls.EditorButton button)
+        {
+            return new DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs(button);
+        }
     }
 }

@@ -14,5 +14,14 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         public string FilterString { get; }
+
+        public ColumnFilterInfo(GridColumn column, object value)
+            : this(column != null ? "[" + column.FieldName + "] = " + System.Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture) : "")
+        {
+            Value = value;
+        }
+
+        /// <summary>The value the column is filtered on, if the filter was made from one.</summary>
+        public object Value { get; }
     }
 }

@@ -129,5 +129,29 @@ namespace DevExpress.XtraGrid.Columns
         public int ColumnHandle => AbsoluteIndex;
 
         public DevExpress.XtraGrid.ColumnGroupInterval GroupInterval { get; set; }
+
+        /// <summary>The filter of the column; setting it filters the view's rows.</summary>
+        public ColumnFilterInfo FilterInfo
+        {
+            get { return mFilterInfo; }
+            set
+            {
+                mFilterInfo = value ?? new ColumnFilterInfo();
+                DevExpress.XtraGrid.Views.Base.ColumnView view = View as DevExpress.XtraGrid.Views.Base.ColumnView;
+                if (view != null)
+                {
+                    if (mFilterInfo.FilterString.Length > 0)
+                    {
+                        view.ActiveFilter.Add(new DevExpress.XtraGrid.Views.Base.ViewColumnFilterInfo(this, mFilterInfo));
+                    }
+                    else
+                    {
+                        view.ActiveFilter.Clear();
+                    }
+                }
+            }
+        }
+
+        private ColumnFilterInfo mFilterInfo = new ColumnFilterInfo();
     }
 }

@@ -29,5 +29,6 @@ namespace DevExpress.XtraGrid.Localization
         MenuColumnFilter,
         MenuRowDeleteRow,
         MenuRowDeleteRows,
+        MenuColumnAutoFilterActive,
     }
 }

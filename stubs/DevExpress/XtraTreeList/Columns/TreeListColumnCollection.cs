@@ -39,5 +39,10 @@ namespace DevExpress.XtraTreeList.Columns
             item.TreeList = mTreeList;
             base.InsertItem(index, item);
         }
+
+        public TreeList TreeList
+        {
+            get { return mTreeList; }
+        }
     }
 }

@@ -7,5 +7,8 @@ namespace DevExpress.XtraTreeList.Menu
             : base(treeList, TreeListMenuType.Node)
         {
         }
+
+        /// <summary>The node the menu was opened on.</summary>
+        public DevExpress.XtraTreeList.Nodes.TreeListNode Node { get; set; }
     }
 }

@@ -274,5 +274,12 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             TreeListColumn column = TreeList.Columns.ColumnByFieldName(fieldName);
             return column == null ? string.Empty : GetDisplayText(column);
-        }    }
+        }
+
+        /// <summary>The top level node this node belongs to.</summary>
+        public TreeListNode RootNode
+        {
+            get { return ParentNode == null ? this : ParentNode.RootNode; }
+        }
+    }
 }

@@ -33,5 +33,11 @@ namespace DevExpress.XtraVerticalGrid.Data
         {
             return true;
         }
+
+        /// <summary>The value of the property on the instance.</summary>
+        public object Value
+        {
+            get { return PropertyDescriptor != null && Instance != null ? PropertyDescriptor.GetValue(Instance) : null; }
+        }
     }
 }

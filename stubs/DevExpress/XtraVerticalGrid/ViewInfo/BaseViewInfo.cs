@@ -27,5 +27,21 @@ namespace DevExpress.XtraVerticalGrid.ViewInfo
             viewInfo.EditValue = mGrid.GetCellValue(row, recordIndex);
             return new RowValueInfo(item, viewInfo);
         }
+
+        /// <summary>The shown editor rows; their value cells take the grid's width right of the row headers.</summary>
+        public System.Collections.Generic.List<BaseRowViewInfo> RowsViewInfo
+        {
+            get
+            {
+                var rows = new System.Collections.Generic.List<BaseRowViewInfo>();
+                int headerWidth = mGrid.RowHeadersVisible ? mGrid.RowHeadersWidth : 0;
+                var rect = new System.Drawing.Rectangle(headerWidth, 0, System.Math.Max(0, mGrid.ClientSize.Width - headerWidth), 16);
+                foreach (BaseRow row in mGrid.Rows)
+                {
+                    rows.Add(new EditorRowViewInfo(row, rect));
+                }
+                return rows;
+            }
+        }
     }
 }

@@ -192,5 +192,9 @@ namespace HostStart.Afdx006
         public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
 
         public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
+
+        public bool IsCANwinInteractiveMode { get { return false; } }
+
+        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
     }
 }

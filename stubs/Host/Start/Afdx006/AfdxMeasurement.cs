@@ -29,5 +29,11 @@ namespace HostStart.Afdx006
                 Exit(this, EventArgs.Empty);
             }
         }
+
+        event EventHandler IMeasurement.Start { add { } remove { } }
+
+        event EventHandler IMeasurement.Stop { add { } remove { } }
+
+        public event EventHandler<IMeasurement.OverloadEventArgs> OverloadChanged { add { } remove { } }
     }
 }

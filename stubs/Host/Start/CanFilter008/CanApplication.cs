@@ -144,6 +144,10 @@ namespace HostStart.CanFilter008
         public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
 
         public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
+
+        public bool IsCANwinInteractiveMode { get { return false; } }
+
+        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
         /// <summary>The running application (what a loaded configuration binds to).</summary>
         public static CanApplication Current { get; private set; }
 

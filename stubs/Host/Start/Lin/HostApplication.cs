@@ -282,5 +282,9 @@ namespace HostStart.Lin
         public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
 
         public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
+
+        public bool IsCANwinInteractiveMode { get { return false; } }
+
+        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
     }
 }

@@ -41,5 +41,10 @@ namespace HostStart.Lin
             Lines.Add(line);
             Console.WriteLine("Write: {0}", line);
         }
+
+        public void Write(IWriteWindow.EDisplayVerboseLevel verboseLevel, IWriteWindow.ESink sink, IWriteWindow.ESeverity severity, string text)
+        {
+            Write(verboseLevel, sink, severity, text, (string)null);
+        }
     }
 }

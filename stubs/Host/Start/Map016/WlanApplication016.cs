@@ -171,6 +171,10 @@ namespace HostStart.Map016
         public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
 
         public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
+
+        public bool IsCANwinInteractiveMode { get { return false; } }
+
+        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
         public ITimer CreateAnlyzTimer() { return null; }
         public ITimer CreateGUITimer() { return null; }
         public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component) { return null; }

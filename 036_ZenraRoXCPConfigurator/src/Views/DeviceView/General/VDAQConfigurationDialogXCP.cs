@@ -825,13 +825,13 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
 			// no DAQ mode specified - DAQ (direction) is default
 			mCustomDaqLists.Add(new VDaqList(tmpDaqListNr,
 				txPriority,
-				isEvent: false,
-				fixedEventChannel: 0,
-				pidOnOdtType: pidOnOdtType,
-				canId: canIdResponseId,
-				lastOdtType: lastOdtType,
-				useDynamicDaq: true,
-				useIDContinuously: false));
+				false,
+				0,
+				pidOnOdtType,
+				canIdResponseId,
+				lastOdtType,
+				true,
+				false));
 
 			InitDaqListsDataSource();
 		}

@@ -1,3 +1,4 @@
+using McModule = Vector.McModule;
 using System;
 using ZenraRo.XCPConfigurator.Database;
 using ZenraRo.XCPConfigurator.Presenters;

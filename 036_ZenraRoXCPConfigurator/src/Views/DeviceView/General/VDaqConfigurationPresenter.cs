@@ -153,7 +153,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
         {
             Form dialog = null;
             // The dialog is chosen by XcpType here, while ToString branches on ProtocolType.
-            if (mDevice.XcpType == VXcpType.CCP)
+            if (mDevice.XcpType == XcpType.CcpOnCan)
             {
                 dialog = new VDAQConfigurationDialogCCP();
                 (dialog as VDAQConfigurationDialogCCP).InitControl(mDevice);

@@ -25,22 +25,22 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
 		#endregion
 
         #region PRIVATE_MEMBERS
-		private VNetworkSettings			mSettings;
+		private Model.VNetworkSettings			mSettings;
         private VNetworkPresenterItem     	mInitialItem;
 		private VNetworkPresenterItem 		mInvalidItem;
         #endregion	
 	
-		public VNetworkPresenter(VNetworkSettings settings) : base(new VPresentedData(settings))
+		public VNetworkPresenter(Model.VNetworkSettings settings) : base(new VPresentedData(settings))
 		{
 			mSettings = settings;
 			// These six subscriptions must match the removals in Dispose one for one, or the
 			// settings object keeps this presenter alive.
-			mSettings.BusListLoaded			+= new VNetworkSettings.BusListLoadedHandler(VNetworkSettings_BusListLoaded);
-			mSettings.NetworkNameChanged	+= new VNetworkSettings.NetworkNameChangedHandler(VNetworkSettings_NetworkNameChanged);
-			mSettings.BusChanged			+= new VNetworkSettings.BusChangedHandler(VNetworkSettings_BusChanged);
-			mSettings.BusValidChanged		+= new VNetworkSettings.BusValidChangedHandler(VNetworkSettings_BusValidChanged);
-			mSettings.BusAdded				+= new VNetworkSettings.BusAddedHandler(VNetworkSettings_BusAdded);			
-			mSettings.BusRemoved			+= new VNetworkSettings.BusRemovedHandler(VNetworkSettings_BusRemoved);
+			mSettings.BusListLoaded			+= new Model.VNetworkSettings.BusListLoadedHandler(VNetworkSettings_BusListLoaded);
+			mSettings.NetworkNameChanged	+= new Model.VNetworkSettings.NetworkNameChangedHandler(VNetworkSettings_NetworkNameChanged);
+			mSettings.BusChanged			+= new Model.VNetworkSettings.BusChangedHandler(VNetworkSettings_BusChanged);
+			mSettings.BusValidChanged		+= new Model.VNetworkSettings.BusValidChangedHandler(VNetworkSettings_BusValidChanged);
+			mSettings.BusAdded				+= new Model.VNetworkSettings.BusAddedHandler(VNetworkSettings_BusAdded);			
+			mSettings.BusRemoved			+= new Model.VNetworkSettings.BusRemovedHandler(VNetworkSettings_BusRemoved);
 			
 			ComboBoxItemSelected			+= new ComboBoxItemSelectedHandler(OnComboBoxItemSelected);
 			DrawItem						+= new ListBoxDrawItemEventHandler(VNetworkPresenter_DrawItem);
@@ -51,12 +51,12 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
 			// The null check lets Dispose run twice, since the first pass clears mSettings.
 			if (mSettings != null)
 			{
-				mSettings.BusListLoaded			-= new VNetworkSettings.BusListLoadedHandler(VNetworkSettings_BusListLoaded);
-				mSettings.NetworkNameChanged	-= new VNetworkSettings.NetworkNameChangedHandler(VNetworkSettings_NetworkNameChanged);
-				mSettings.BusChanged			-= new VNetworkSettings.BusChangedHandler(VNetworkSettings_BusChanged);
-				mSettings.BusValidChanged		-= new VNetworkSettings.BusValidChangedHandler(VNetworkSettings_BusValidChanged);
-				mSettings.BusAdded				-= new VNetworkSettings.BusAddedHandler(VNetworkSettings_BusAdded);			
-				mSettings.BusRemoved			-= new VNetworkSettings.BusRemovedHandler(VNetworkSettings_BusRemoved);
+				mSettings.BusListLoaded			-= new Model.VNetworkSettings.BusListLoadedHandler(VNetworkSettings_BusListLoaded);
+				mSettings.NetworkNameChanged	-= new Model.VNetworkSettings.NetworkNameChangedHandler(VNetworkSettings_NetworkNameChanged);
+				mSettings.BusChanged			-= new Model.VNetworkSettings.BusChangedHandler(VNetworkSettings_BusChanged);
+				mSettings.BusValidChanged		-= new Model.VNetworkSettings.BusValidChangedHandler(VNetworkSettings_BusValidChanged);
+				mSettings.BusAdded				-= new Model.VNetworkSettings.BusAddedHandler(VNetworkSettings_BusAdded);			
+				mSettings.BusRemoved			-= new Model.VNetworkSettings.BusRemovedHandler(VNetworkSettings_BusRemoved);
 				mSettings 						= null;
 			}
 			ComboBoxItemSelected -= new ComboBoxItemSelectedHandler(OnComboBoxItemSelected);
@@ -171,7 +171,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
 				mInitialItem = mInvalidItem;
 			}
 		
-			VNetworkSettings network = data.Data as VNetworkSettings;
+			Model.VNetworkSettings network = data.Data as Model.VNetworkSettings;
 			if (network != null)
 			{
 					VNetworkPresenterItem item;

@@ -46,9 +46,9 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
             // the shown item.
             foreach (IXcpExtSettings xs in mDevice.Data.ExtendedSettings)
             {
-                if (xs is VXcpExtSettingsCollection)
+                if (xs is Model.VXcpExtSettingsCollection)
                 {
-                    VXcpExtSettingsCollection xces = (VXcpExtSettingsCollection)xs;
+                    Model.VXcpExtSettingsCollection xces = (Model.VXcpExtSettingsCollection)xs;
                     // Index must lie within Enumerations, or the lookup throws.
                     SelectedItem = new VStringPresenterItem(xces.Enumerations[xces.Index].ToString());
                 }
@@ -61,15 +61,15 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
             // setting kinds are ignored.
             foreach (IXcpExtSettings xs in mDevice.Data.ExtendedSettings)
             {
-                if (xs is VXcpExtSettingsCollection)
+                if (xs is Model.VXcpExtSettingsCollection)
                 {
-                    VXcpExtSettingsCollection collection = (VXcpExtSettingsCollection)xs;                    
+                    Model.VXcpExtSettingsCollection collection = (Model.VXcpExtSettingsCollection)xs;                    
                     if (!collection.IsDefault()) return false;
                     else continue;
                 }
-                if (xs is VXcpExtSettingsNumerical)
+                if (xs is Model.VXcpExtSettingsNumerical)
                 {
-                    VXcpExtSettingsNumerical numerical = (VXcpExtSettingsNumerical)xs;
+                    Model.VXcpExtSettingsNumerical numerical = (Model.VXcpExtSettingsNumerical)xs;
                     if (!numerical.IsDefault()) return false;
                 }
             }
@@ -81,9 +81,9 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
             // Only collection settings are reset here; numerical settings are left as they are.
             foreach (IXcpExtSettings xs in mDevice.Data.ExtendedSettings)
             {
-                if (xs is VXcpExtSettingsCollection)
+                if (xs is Model.VXcpExtSettingsCollection)
                 {
-                    VXcpExtSettingsCollection collection = (VXcpExtSettingsCollection)xs;
+                    Model.VXcpExtSettingsCollection collection = (Model.VXcpExtSettingsCollection)xs;
                     collection.Reset();
                     SelectedItem = new VStringPresenterItem(collection.Enumerations[collection.Index].ToString());
                     // The project is marked changed once per collection reset, even if it already
@@ -106,9 +106,9 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
             {
                 IXcpExtSettings xs = device.Data.ExtendedSettings[0];
 
-                if (xs is VXcpExtSettingsCollection)
+                if (xs is Model.VXcpExtSettingsCollection)
                 {
-                    VXcpExtSettingsCollection col = (VXcpExtSettingsCollection)xs;
+                    Model.VXcpExtSettingsCollection col = (Model.VXcpExtSettingsCollection)xs;
                     // The initial item is the default entry, not the current Index, so Refresh is
                     // needed to show the stored choice.
                     mInitialItem = new VStringPresenterItem(col.Enumerations[col.DefaultIndex].ToString());
@@ -137,9 +137,9 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
                 if (mDevice.Data.ExtendedSettings.Count >= 1)
                 {
                     IXcpExtSettings xs = mDevice.Data.ExtendedSettings[0];
-                    if (xs is VXcpExtSettingsCollection)
+                    if (xs is Model.VXcpExtSettingsCollection)
                     {
-                        VXcpExtSettingsCollection col = (VXcpExtSettingsCollection)xs;
+                        Model.VXcpExtSettingsCollection col = (Model.VXcpExtSettingsCollection)xs;
                         foreach (VEnum en in col.Enumerations)
                         {
                             // Entries are matched by display text; if two share a text, the last

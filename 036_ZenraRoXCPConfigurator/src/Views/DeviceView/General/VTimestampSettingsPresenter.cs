@@ -121,7 +121,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
       mSettings.EnableDriftCompensation = mSettings.DefaultEnableDriftCompensation;
       mSettings.TimeSyncResponseDelay = mSettings.DefaultTimeSyncResponseDelay;
       // Marks the configuration as changed even when the values were already the defaults.
-      Application.VCallbackProvider.Instance.SetDirty();
+      XCPConfigurator.Application.VCallbackProvider.Instance.SetDirty();
 
     }
 

@@ -4,5 +4,8 @@ namespace DevExpress.XtraGrid.Views.Base
     public class ColumnViewOptionsFind
     {
         public bool AllowFindPanel { get; set; } = true;
+
+        public bool AlwaysVisible { get; set; }
+        public bool ShowCloseButton { get; set; } = true;
     }
 }

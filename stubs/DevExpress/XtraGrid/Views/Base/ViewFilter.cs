@@ -34,5 +34,10 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             mItems.Clear();
         }
+
+        public IEnumerator<ViewColumnFilterInfo> GetEnumerator()
+        {
+            return mItems.GetEnumerator();
+        }
     }
 }

@@ -2,6 +2,7 @@
 // options, appearances, hit test and column menu.
 using System;
 using System.Drawing;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
@@ -576,5 +577,53 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event System.EventHandler EndSorting;
 
         public bool DisableCurrencyManager { get; set; }
+
+        public event FilterPopupListBoxEventHandler ShowFilterPopupListBox;
+        public event EventHandler Layout;
+        public event EventHandler ColumnFilterChanged;
+
+        private bool mFindPanelVisible;
+
+        /// <summary>True while rows are dragged out of the grid.</summary>
+        public bool IsDraggingState { get; set; }
+
+        public int BestFitMaxRowCount { get; set; } = -1;
+
+        public bool IsFindPanelVisible
+        {
+            get { return mFindPanelVisible; }
+        }
+
+        public void ShowFindPanel()
+        {
+            mFindPanelVisible = true;
+        }
+
+        public void HideFindPanel()
+        {
+            mFindPanelVisible = false;
+        }
+
+        /// <summary>The column shown at the visible index, or null.</summary>
+        public GridColumn GetVisibleColumn(int visibleIndex)
+        {
+            List<GridColumn> columns = VisibleColumns;
+            return visibleIndex >= 0 && visibleIndex < columns.Count ? columns[visibleIndex] : null;
+        }
+
+        protected void RaiseLayout()
+        {
+            Layout?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected void RaiseColumnFilterChanged()
+        {
+            ColumnFilterChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void RaiseShowFilterPopupListBox(FilterPopupListBoxEventArgs e)
+        {
+            ShowFilterPopupListBox?.Invoke(this, e);
+        }
     }
 }

@@ -83,5 +83,23 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             Rectangle bounds = grid.GetRowDisplayRectangle(rowHandle, false);
             return bounds.IsEmpty ? null : new GridRowInfo(rowHandle, bounds);
         }
+
+        /// <summary>The shown rows and their bounds.</summary>
+        public System.Collections.Generic.List<GridRowInfo> RowsInfo
+        {
+            get
+            {
+                var rows = new System.Collections.Generic.List<GridRowInfo>();
+                for (int i = 0; i < mView.RowCount; i++)
+                {
+                    GridRowInfo info = GetGridRowInfo(i);
+                    if (info != null)
+                    {
+                        rows.Add(info);
+                    }
+                }
+                return rows;
+            }
+        }
     }
 }

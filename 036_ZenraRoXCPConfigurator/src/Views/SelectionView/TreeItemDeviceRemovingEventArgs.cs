@@ -1,0 +1,18 @@
+using ZenraRo.XCPConfigurator.Model;
+
+namespace ZenraRo.XCPConfigurator.Views.SelectionView
+{
+    /// <summary>
+    /// Raised from the tree's context menu for the selected device.
+    /// </summary>
+    internal class TreeItemDeviceRemovingEventArgs : System.EventArgs
+    {
+        public TreeItemDeviceRemovingEventArgs(VDevice device)
+        {
+            Device = device;
+        }
+
+        /** The selected device. */
+        public VDevice Device { get; private set; }
+    }
+}
