@@ -61,6 +61,22 @@ internal sealed class XcpConfiguratorHarness : IDisposable
         }
     }
 
+    public void SelectGroup(VMeasurementGroup group)
+    {
+        var tree = (ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)XcpConfiguratorTests.GetField(Main, "mTreeControl");
+        foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in tree.TreeList.Nodes)
+        {
+            foreach (DevExpress.XtraTreeList.Nodes.TreeListNode child in node.Nodes)
+            {
+                var item = tree.TreeList.GetDataRecordByNode(child) as ZenraRo.XCPConfigurator.Views.SelectionView.VTreeItemMeasurementGroup;
+                if (item != null && item.MeasurementGroup == group)
+                {
+                    tree.TreeList.FocusedNode = child;
+                }
+            }
+        }
+    }
+
     public void Click(string button)
     {
         ((ToolStripButton)XcpConfiguratorTests.GetField(Main, button)).PerformClick();
@@ -253,5 +269,120 @@ public class XcpConfiguratorJobTests
             Assert.Equal(2, actions.Count);
             Assert.Equal(device.Handle.Value, actions[0].EcuHandle);
         }
+    }
+
+    [Fact]
+    public void SignalGridConfiguresSignalsAndUploadsValues()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            VMeasurementGroup group = device.GetActiveMeasurementGroup();
+            h.SelectGroup(group);
+            var grid = (ZenraRo.XCPConfigurator.Views.SignalView.VSignalGridControl)Get(h.Main, "mSignalGridControl");
+            var presenters = (System.Collections.IList)((DevExpress.XtraGrid.GridControl)Get(grid, "mGridControl")).DataSource;
+            Assert.Equal(4, presenters.Count);
+
+            var idle = presenters.Cast<ZenraRo.XCPConfigurator.Views.SignalView.VSignalPresenter>().First(p => p.GetSignalInstance().Name == "IdleSpeed");
+            idle.Enabled = true;
+            Assert.True(idle.GetSignalInstance().Enabled);
+
+            var actions = new System.Collections.Generic.List<XcpSlaveRtActionEventArgs>();
+            h.Configurator.ApplicationServices.XcpSlaveRtAction += (sender, e) => actions.Add(e);
+            idle.GetSignalInstance().SysVar.SetSysVarValue("900", false);
+            ((VXcpApplicationServices)h.Configurator.ApplicationServices).RaiseXcpSlaveRtAction(idle.GetSignalInstance(), EcuRtAction.Upload);
+            Assert.Equal("900", idle.GetSignalInstance().SysVar.GetSysVarValue(false));
+            Assert.Equal(EcuRtAction.Upload, actions.Single().Action);
+
+            grid.ToggleConfiguredSignalsFilter(true);
+            grid.ToggleFindPanel();
+        }
+    }
+
+    [Fact]
+    public void SystemVariablesFollowTheA2LTypesAndValueTables()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            var gear = device.GetActiveMeasurementGroup().SignalInstanceList.First(s => s.Name == "Gear").SysVar;
+            var temp = device.GetActiveMeasurementGroup().SignalInstanceList.First(s => s.Name == "CoolantTemp").SysVar;
+
+            Assert.Equal("XCP::Engine::Gear", gear.SVHandle);
+            Assert.Equal("First", gear.SysVarValueTable[1]);
+            gear.SetSysVarValue("Second", false);
+            Assert.Equal("Second", gear.GetSysVarValue(false));
+            Assert.True(temp.IsSigned);
+            temp.SetSysVarValue("-20", false);
+            temp.SetSysVarValue("200", false);
+            Assert.Equal("-20", temp.GetSysVarValue(false));
+        }
+    }
+
+    [Fact]
+    public void A2LViewerAndHelpGoToTheHost()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            h.SelectDevice(device);
+            h.Click("mBtnViewA2L");
+            Assert.Equal(h.A2L, h.Callbacks.OpenedA2LFiles.Single());
+            Call(h.Main, "ShowHelp");
+            Assert.Single(h.App.HelpTopics);
+        }
+    }
+
+    [Fact]
+    public void WithoutFeatureActivationTheWindowStaysLocked()
+    {
+        var app = new XcpApplication();
+        var configurator = new VXcpConfigurator(app);
+        configurator.XcpCallbackProvider = new XcpCallbackProvider();
+        Assert.False(configurator.Control.Enabled);
+        configurator.Dispose();
+    }
+
+    [Fact]
+    public void DeviceSettingsViewResetAndReplaceA2L()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            var views = ((VMainControl)h.Main).DeviceViewManager;
+            var view = (ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridCAN)views.GetDeviceView(device);
+            Assert.NotNull(view);
+            Assert.Equal("0x7E0", ((ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridPresenterCAN)view.Presenter).RequestID.ToString());
+
+            device.NetworkSettings.Can.RequestId = 0x555;
+            h.SelectDevice(device);
+            h.Click("mBtnReset");
+            Assert.Equal(0x7E0u, device.NetworkSettings.Can.RequestId);
+
+            string other = Path.Combine(h.Folder, "Engine2.a2l");
+            File.WriteAllText(other, File.ReadAllText(h.A2L).Replace("IdleSpeed", "IdleTarget"));
+            ((VXcpApplicationServices)h.Configurator.ApplicationServices).ReplaceDatabase(device, other);
+            Assert.Equal(other, device.Database.AbsoluteFileName);
+            Assert.Contains(device.GetActiveMeasurementGroup().SignalInstanceList, s => s.Name == "IdleTarget");
+        }
+    }
+
+    [Fact]
+    public void SaveAndLoadWithTheHostConfiguration()
+    {
+        byte[] saved;
+        using (var h = Open())
+        {
+            h.AddCanDevice();
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            var stream = new MemoryStream();
+            formatter.Context = new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.All, new JaldaNex.Serialization.SerializationVersion(10, 0, 0));
+            formatter.Serialize(stream, h.Configurator);
+            saved = stream.ToArray();
+        }
+        var loaded = (VXcpConfigurator)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(new MemoryStream(saved));
+        loaded.XcpCallbackProvider = new XcpCallbackProvider { FeatureMode = 4 };
+        Assert.Single(loaded.ApplicationServices.ConfigurationDeviceList);
+        loaded.Dispose();
     }
 }

@@ -20,11 +20,37 @@ namespace ZenraRo.XCPConfigurator.SysVar
         /// </summary>
         private class VValueElement : IValueElement
         {
+            private VSysVar mSysVar;
+
+            public VValueElement(VSysVar sysVar)
+            {
+                mSysVar = sysVar;
+            }
+
             public object Value { get; private set; }
 
+            /// <summary>
+            /// Stores the value in the variable's type: int or uint for a long, long for a long long, double.
+            /// </summary>
             public void SetValue(object value)
             {
-                Value = value;
+                SVDataType type = mSysVar.mDataType != null ? mSysVar.mDataType.DataType : SVDataType.SVdtInvalid;
+                if (type == SVDataType.SVdtLong && value is IConvertible)
+                {
+                    Value = mSysVar.IsSigned ? (object)Convert.ToInt32(value) : Convert.ToUInt32(value);
+                }
+                else if (type == SVDataType.SVdtLongLong && value is IConvertible)
+                {
+                    Value = mSysVar.IsSigned ? (object)Convert.ToInt64(value) : Convert.ToUInt64(value);
+                }
+                else if (type == SVDataType.SVdtDouble && value is IConvertible)
+                {
+                    Value = Convert.ToDouble(value);
+                }
+                else
+                {
+                    Value = value;
+                }
             }
         }
 
@@ -39,7 +65,7 @@ namespace ZenraRo.XCPConfigurator.SysVar
         {
             mDevice = device;
             mSignal = signal;
-            mValue = new VValueElement();
+            mValue = new VValueElement(this);
 
             VSVValueTable entries;
             uint size;

@@ -597,6 +597,7 @@ namespace DevExpress.XtraTreeList
                         nodesByKey[key] = node;
                     }
                     RefreshNode(node);
+                    AppendVirtualChildren(node, record);
                     pending.Remove(record);
                 }
                 if (pending.Count == before && mOrphansPassed == before)
@@ -1143,6 +1144,29 @@ namespace DevExpress.XtraTreeList
                 {
                     CollectVisible(node.Nodes, visible);
                 }
+            }
+        }
+
+        /// <summary>In virtual mode (the data source is an IVirtualTreeListData) the nodes of a record's children.</summary>
+        private void AppendVirtualChildren(TreeListNode node, object record)
+        {
+            IVirtualTreeListData data = mDataSource as IVirtualTreeListData;
+            if (data == null)
+            {
+                return;
+            }
+            var info = new VirtualTreeGetChildNodesInfo(record);
+            data.VirtualTreeGetChildNodes(info);
+            if (info.Children == null)
+            {
+                return;
+            }
+            foreach (object child in info.Children)
+            {
+                TreeListNode childNode = node.Nodes.Add(new object[0]);
+                childNode.Tag = child;
+                RefreshNode(childNode);
+                AppendVirtualChildren(childNode, child);
             }
         }
     }

@@ -16,7 +16,8 @@ namespace HostStart.Xcp036
         private readonly XcpConfiguration mConfiguration = new XcpConfiguration();
         private readonly XcpOptions mOptions = new XcpOptions();
         private readonly XcpUsedFiles mUsedFiles = new XcpUsedFiles();
-        private readonly HostWriteWindow mWriteWindow = new HostWriteWindow();
+        [NonSerialized]
+        private HostWriteWindow mWriteWindow;
 
         public List<uint> HelpTopics { get; } = new List<uint>();
 
@@ -24,12 +25,12 @@ namespace HostStart.Xcp036
         public XcpConfiguration XcpConfiguration { get { return mConfiguration; } }
         public XcpOptions XcpOptions { get { return mOptions; } }
         public XcpUsedFiles XcpUsedFiles { get { return mUsedFiles; } }
-        public HostWriteWindow HostWriteWindow { get { return mWriteWindow; } }
+        public HostWriteWindow HostWriteWindow { get { return mWriteWindow ?? (mWriteWindow = new HostWriteWindow()); } }
 
         public JaldaNex.Database.IDatabase Database { get { return null; } }
         public IOptions Options { get { return mOptions; } }
         public IConfiguration Configuration { get { return mConfiguration; } }
-        public IWriteWindow WriteWindow { get { return mWriteWindow; } }
+        public IWriteWindow WriteWindow { get { return HostWriteWindow; } }
         public IConfiguredEventFactory ConfiguredEventFactory { get { return null; } }
         public IMeasurement Measurement { get { return mMeasurement; } }
         public void KeyDown(object sender, KeyEventArgs e) { }

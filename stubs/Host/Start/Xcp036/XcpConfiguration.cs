@@ -5,11 +5,16 @@ using JaldaNex;
 
 namespace HostStart.Xcp036
 {
+    [Serializable]
     public class XcpConfiguration : IConfiguration
     {
+        [field: NonSerialized]
         public event EventHandler ChannelConfigurationChanged;
+        [field: NonSerialized]
         public event EventHandler CommitPendingActions;
+        [field: NonSerialized]
         public event EventHandler ConfigurationOpened;
+        [field: NonSerialized]
         public event EventHandler ClearMeasurementData;
 
         public bool Modified { get; private set; }

@@ -4,18 +4,24 @@ using JaldaNex;
 
 namespace HostStart.Xcp036
 {
+    [Serializable]
     public class XcpMeasurement : IMeasurement
     {
         public bool Running { get; private set; }
 
+        [field: NonSerialized]
         public event EventHandler Init;
 
+        [field: NonSerialized]
         public event EventHandler Exit;
 
+        [field: NonSerialized]
         public event EventHandler Start;
 
+        [field: NonSerialized]
         public event EventHandler Stop;
 
+        [field: NonSerialized]
         public event EventHandler<IMeasurement.OverloadEventArgs> OverloadChanged;
 
         /// <summary>

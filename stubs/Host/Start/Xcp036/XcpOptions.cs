@@ -5,8 +5,10 @@ using JaldaNex;
 
 namespace HostStart.Xcp036
 {
+    [Serializable]
     public class XcpOptions : IOptions
     {
+        [field: NonSerialized]
         public event EventHandler OptionsChanged;
 
         /// <summary>
