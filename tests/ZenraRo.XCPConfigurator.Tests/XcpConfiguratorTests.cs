@@ -370,19 +370,16 @@ public class XcpConfiguratorJobTests
     [Fact]
     public void SaveAndLoadWithTheHostConfiguration()
     {
-        byte[] saved;
         using (var h = Open())
         {
-            h.AddCanDevice();
-            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            h.AddCanDevice().NetworkSettings.Can.RequestId = 0x321;
             var stream = new MemoryStream();
-            formatter.Context = new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.All, new JaldaNex.Serialization.SerializationVersion(10, 0, 0));
-            formatter.Serialize(stream, h.Configurator);
-            saved = stream.ToArray();
+            HostStart.ConfigurationSerializer.Save(h.Configurator, stream);
+
+            var loaded = (VXcpConfigurator)HostStart.ConfigurationSerializer.Load(new MemoryStream(stream.ToArray()));
+            loaded.XcpCallbackProvider = new XcpCallbackProvider { FeatureMode = 4 };
+            var data = (VDataManager)Get(loaded, "mDataManager");
+            Assert.Equal(0x321u, data.DeviceList.Single().NetworkSettings.Can.RequestId);
         }
-        var loaded = (VXcpConfigurator)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(new MemoryStream(saved));
-        loaded.XcpCallbackProvider = new XcpCallbackProvider { FeatureMode = 4 };
-        Assert.Single(loaded.ApplicationServices.ConfigurationDeviceList);
-        loaded.Dispose();
     }
 }

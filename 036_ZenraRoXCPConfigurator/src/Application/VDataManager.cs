@@ -163,7 +163,13 @@ namespace ZenraRo.XCPConfigurator.Application
             string activeName = device.GetActiveMeasurementGroup() != null ? device.GetActiveMeasurementGroup().Name : null;
             device.Dispose(true);
             device.Database = database;
-            device.McDevice = null;
+            VProtocolType protocolType = database.SupportedTransportProtocols.GetProtocolType(device.XcpType);
+            string error;
+            VDevice fresh = protocolType != null ? database.CreateDevice(device.Name, device.Handle, protocolType, out error) : null;
+            if (fresh != null)
+            {
+                device.McDevice = fresh.McDevice;
+            }
             device.InitSysVars();
             foreach (string name in groupNames)
             {
@@ -337,8 +343,9 @@ namespace ZenraRo.XCPConfigurator.Application
             }
             if (!string.IsNullOrEmpty(xmlCfg))
             {
+                // A byte order mark that the writer's encoding put before the XML is not part of the text.
                 IXcpConfigurationReader reader = VXcpPeristencyFactory.CreateReader(this);
-                reader.ReadXcpConfigurationFromString(xmlCfg, merge);
+                reader.ReadXcpConfigurationFromString(xmlCfg.TrimStart('\uFEFF'), merge);
             }
             if (DataLoaded != null)
             {

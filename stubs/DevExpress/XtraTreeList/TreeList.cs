@@ -1161,6 +1161,12 @@ namespace DevExpress.XtraTreeList
             {
                 return;
             }
+            IBindingList children = info.Children as IBindingList;
+            if (children != null)
+            {
+                children.ListChanged -= OnDataListChanged;
+                children.ListChanged += OnDataListChanged;
+            }
             foreach (object child in info.Children)
             {
                 TreeListNode childNode = node.Nodes.Add(new object[0]);
