@@ -85,6 +85,10 @@ public class TestApplication : IIPApplication, IApplication
     public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
     public bool IsCANalyzerFun { get { return false; } }
 
+    public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+
+    public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
+
     public bool IsCANalyzerExpert { get { return false; } }
 
     public bool IsCANalyzerPro { get { return false; } }

@@ -14,9 +14,15 @@ namespace JaldaNex
             SYSTEM_SETTINGS,
             ApplicationSettings,
             Global,
+            Application,
             eSfCANiniMain
         }
 
         bool HexadecimalNumberDisplay { get; }
+
+        /// <summary>
+        /// The value of a key of a setting file, or defaultValue.
+        /// </summary>
+        string GetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string defaultValue);
     }
 }

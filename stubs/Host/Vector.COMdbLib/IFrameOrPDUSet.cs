@@ -7,5 +7,7 @@ namespace Vector.COMdbLib
         IFrameOrPDU GetFrameOrPDUByName(string name);
 
         int Count { get; }
+
+        IFrameOrPDU GetFrameOrPDUByID(uint id);
     }
 }

@@ -17,8 +17,47 @@ namespace Vector.PopupList.Data
         }
 
         /// <summary>
-        /// The entries offered for the typed text (those whose text contains it, ignoring case).
+        /// The entries offered for the typed text (those whose text contains it, ignoring case): here the used ones
+        /// and the unfiltered entries of the groups.
         /// </summary>
-        public abstract IList<PopupListItem> GetItems(string text);
+        public virtual IList<PopupListItem> GetItems(string text)
+        {
+            string filter = text ?? string.Empty;
+            List<PopupListItem> items = new List<PopupListItem>(mMRUItems);
+            foreach (PopupListGroup group in mGroups)
+            {
+                items.AddRange(group.Items.FindAll(item => !item.IsFiltered));
+            }
+            return items.FindAll(item => item.Text.IndexOf(filter, System.StringComparison.OrdinalIgnoreCase) >= 0);
+        }
+
+        private readonly List<PopupListGroup> mGroups = new List<PopupListGroup>();
+
+        /// <summary>
+        /// The images of the entries (PopupListItem.ImageIndex).
+        /// </summary>
+        public System.Windows.Forms.ImageList ImageList { get; set; }
+
+        /// <summary>
+        /// The titled groups of entries.
+        /// </summary>
+        public List<PopupListGroup> Groups
+        {
+            get { return mGroups; }
+        }
+
+        /// <summary>
+        /// The tool tip of an entry, as OnItemToolTipTextNeeded gives it.
+        /// </summary>
+        public string GetToolTipText(PopupListItem item)
+        {
+            PopupListItemToolTipTextNeededEventArgs args = new PopupListItemToolTipTextNeededEventArgs(item);
+            OnItemToolTipTextNeeded(args);
+            return args.ToolTipText;
+        }
+
+        protected virtual void OnItemToolTipTextNeeded(PopupListItemToolTipTextNeededEventArgs e)
+        {
+        }
     }
 }

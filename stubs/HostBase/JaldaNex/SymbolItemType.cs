@@ -76,6 +76,11 @@ namespace JaldaNex
         sFunction = 124,
         sDataType = 125,
         sDataTypeMember = 126,
+        CANLINA429SignalExtended = Signal,
+        PhysicalSignal = Signal,
+        EnvVarExtended = EnvVar,
+        BusMessage = Message,
+        Switch = 127,
         BusVariable = 130,
     }
 }

@@ -6,6 +6,8 @@ namespace ZenraRo.SystemVariables
     {
         eNotAnlyzLocal,
         eAnlyzLocal,
+        Anlyz = eAnlyzLocal,
+        AnlyzOnly = eAnlyzLocal,
         Variable,
         AnlyzLocalType_Double
     }

@@ -14,6 +14,7 @@ namespace ZenraRo.SystemVariables
         INTEGER = SVDataTypeInteger,
         DOUBLE = SVDataTypeDouble,
         LONGLONG = 102,
+        SVType_None = 103,
         SVdtInvalid,
         SVdtDouble,
         SVdtDoubleArray,

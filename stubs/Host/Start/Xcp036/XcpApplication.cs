@@ -57,6 +57,8 @@ namespace HostStart.Xcp036
         public bool IsCANalyzerPro { get { return false; } }
         public object SystemVariableManagerWritable { get { return null; } }
         public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
+        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
         public bool IsCANwinInteractiveMode { get { return false; } }
         public JaldaNex.IUsedFiles UsedFiles { get { return mUsedFiles; } }
         public ITimer CreateAnlyzTimer() { return new HostTimer(); }

@@ -16,6 +16,8 @@ namespace HostStart.Xcp036
         public event EventHandler ConfigurationOpened;
         [field: NonSerialized]
         public event EventHandler ClearMeasurementData;
+        [field: NonSerialized]
+        public event EventHandler ConfigurationClosing;
 
         public bool Modified { get; private set; }
 
