@@ -181,3 +181,89 @@ int WritePrivateProfileString(const char *section, const char *key, const char *
     fclose(out);
     return rename(tmp, path) == 0;
 }
+
+/* The wide-character (UTF-16) forms the parts call with CharSet.Unicode: arguments and results are
+ * converted to and from UTF-8 and passed to the functions above. */
+typedef unsigned short wchar16;
+
+static void from_wide(const wchar16 *in, char *out, size_t size)
+{
+    size_t pos = 0;
+    if (!in) {
+        out[0] = '\0';
+        return;
+    }
+    for (; *in && pos + 4 < size; in++) {
+        unsigned int c = *in;
+        if (c < 0x80) {
+            out[pos++] = (char)c;
+        } else if (c < 0x800) {
+            out[pos++] = (char)(0xC0 | (c >> 6));
+            out[pos++] = (char)(0x80 | (c & 0x3F));
+        } else {
+            out[pos++] = (char)(0xE0 | (c >> 12));
+            out[pos++] = (char)(0x80 | ((c >> 6) & 0x3F));
+            out[pos++] = (char)(0x80 | (c & 0x3F));
+        }
+    }
+    out[pos] = '\0';
+}
+
+/* Widens count bytes (which may hold '\0' separators) into out; returns the characters written. */
+static unsigned int to_wide(const char *in, unsigned int count, wchar16 *out, unsigned int size)
+{
+    unsigned int i = 0, pos = 0;
+    while (i < count && pos < size) {
+        unsigned char c = (unsigned char)in[i];
+        if (c < 0x80) {
+            out[pos++] = c;
+            i++;
+        } else if ((c & 0xE0) == 0xC0 && i + 1 < count) {
+            out[pos++] = (wchar16)(((c & 0x1F) << 6) | (in[i + 1] & 0x3F));
+            i += 2;
+        } else if (i + 2 < count) {
+            out[pos++] = (wchar16)(((c & 0x0F) << 12) | ((in[i + 1] & 0x3F) << 6) | (in[i + 2] & 0x3F));
+            i += 3;
+        } else {
+            i++;
+        }
+    }
+    return pos;
+}
+
+unsigned int GetPrivateProfileSectionW(const wchar16 *section, wchar16 *buffer, unsigned int size, const wchar16 *file)
+{
+    char s[LINE_MAX_LEN], f[LINE_MAX_LEN], *out;
+    unsigned int len;
+    if (!buffer || size < 2)
+        return 0;
+    from_wide(section, s, sizeof s);
+    from_wide(file, f, sizeof f);
+    out = (char *)malloc(size * 3);
+    if (!out)
+        return 0;
+    len = GetPrivateProfileSection(s, out, size, f);
+    len = to_wide(out, len + 1, buffer, size);
+    free(out);
+    return len >= 1 ? len - 1 : 0;
+}
+
+int GetPrivateProfileStringW(const wchar16 *section, const wchar16 *key, const wchar16 *def,
+                             wchar16 *buffer, unsigned int size, const wchar16 *file)
+{
+    char s[LINE_MAX_LEN], k[LINE_MAX_LEN], d[LINE_MAX_LEN], f[LINE_MAX_LEN], *out;
+    int len;
+    if (!buffer || size == 0)
+        return 0;
+    from_wide(section, s, sizeof s);
+    from_wide(key, k, sizeof k);
+    from_wide(def, d, sizeof d);
+    from_wide(file, f, sizeof f);
+    out = (char *)malloc(size * 3);
+    if (!out)
+        return 0;
+    len = GetPrivateProfileString(s, key ? k : NULL, d, out, size, f);
+    len = (int)to_wide(out, (unsigned int)len + 1, buffer, size);
+    free(out);
+    return len > 0 ? len - 1 : 0;
+}

@@ -382,4 +382,20 @@ public class XcpConfiguratorJobTests
             Assert.Equal(0x321u, data.DeviceList.Single().NetworkSettings.Can.RequestId);
         }
     }
+
+    [Fact]
+    public void ImportDeviceSettingsFromIniFile()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            string ini = Path.Combine(Path.GetDirectoryName(typeof(XcpConfiguratorHarness).Assembly.Location), "Data", "settings.ini");
+
+            new ZenraRo.XCPConfigurator.Persistency.VCANapeReader(ini).ImportTo(device);
+
+            Assert.Equal(0x600u, device.NetworkSettings.Can.RequestId);
+            Assert.Equal(0x601u, device.NetworkSettings.Can.ResponseId);
+            Assert.True(device.NetworkSettings.Can.UseMaxDlc);
+        }
+    }
 }
