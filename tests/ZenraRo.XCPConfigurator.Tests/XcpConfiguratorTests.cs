@@ -398,4 +398,37 @@ public class XcpConfiguratorJobTests
             Assert.True(device.NetworkSettings.Can.UseMaxDlc);
         }
     }
+
+    [Fact]
+    public void ComApiAddsDevicesAndGroups()
+    {
+        using (var h = Open())
+        {
+            IConfigurationDevice device = h.Configurator.COMServices.AddDevice(h.A2L, XcpType.XcpOnCan);
+            Assert.Same(device, h.Configurator.COMServices.ConfigurationDeviceList.Single());
+
+            IConfigurationMeasurementGroup group = device.AddMeasurementGroup();
+            Assert.Equal(2, device.GetMeasurementGroups().Count);
+            uint speedId = h.Data.DeviceList.Single().DatabaseSignalList.Values.First(s => s.Name == "EngineSpeed").SignalDatabaseId;
+            Assert.Equal(speedId, group.GetSignal(speedId).SignalDatabaseId);
+            Assert.Single(h.Configurator.ApplicationServices.DatabaseList);
+        }
+    }
+
+    [Fact]
+    public void SignalsAreDraggedOutAsSystemVariables()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            h.SelectGroup(device.GetActiveMeasurementGroup());
+            var grid = (ZenraRo.XCPConfigurator.Views.SignalView.VSignalGridControl)Get(h.Main, "mSignalGridControl");
+            var presenters = (System.Collections.IList)((DevExpress.XtraGrid.GridControl)Get(grid, "mGridControl")).DataSource;
+            var gear = presenters.Cast<ZenraRo.XCPConfigurator.Views.SignalView.VSignalPresenter>().First(p => p.GetSignalInstance().Name == "Gear");
+
+            var item = (JaldaNex.SymbolSelectionItem)Call(grid, "CreateSymbolSelectionItem", gear);
+
+            Assert.Equal(JaldaNex.SymbolItemType.BusVariable, item.ItemType);
+        }
+    }
 }
