@@ -15,6 +15,7 @@ namespace JaldaNex
             ApplicationSettings,
             Global,
             Application,
+            ecuConfigurationFile,
             eSfCANiniMain
         }
 

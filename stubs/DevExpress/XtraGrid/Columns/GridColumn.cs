@@ -129,6 +129,9 @@ namespace DevExpress.XtraGrid.Columns
         public int ColumnHandle => AbsoluteIndex;
 
         public DevExpress.XtraGrid.ColumnGroupInterval GroupInterval { get; set; }
+    
+        /// <summary>How the column formats its values for display.</summary>
+        public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
 
         /// <summary>The filter of the column; setting it filters the view's rows.</summary>
         public ColumnFilterInfo FilterInfo

@@ -29,6 +29,8 @@ namespace DevExpress.XtraGrid.Localization
         MenuColumnFilter,
         MenuRowDeleteRow,
         MenuRowDeleteRows,
+        MenuColumnRemoveColumn,
+        MenuColumnFieldList,
         MenuColumnAutoFilterActive,
     }
 }

@@ -34,6 +34,11 @@ namespace HostStart.Xcp036
             return Entries.TryGetValue(section + "/" + key, out value) ? value : defaultValue;
         }
 
+        public void SetSettingFileEntry(IGlobalOptions.SettingFile file, string section, string key, string value)
+        {
+            Entries[section + "/" + key] = value;
+        }
+
         public void RaiseOptionsChanged()
         {
             OptionsChanged?.Invoke(this, EventArgs.Empty);
