@@ -605,6 +605,7 @@ namespace DevExpress.XtraTreeList
                         nodesByKey[key] = node;
                     }
                     RefreshNode(node);
+                    AppendVirtualChildren(node, record);
                     pending.Remove(record);
                 }
                 if (pending.Count == before && mOrphansPassed == before)
@@ -1182,5 +1183,79 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>Paints the tree (here: keeps the images shown while dragging nodes).</summary>
         public DevExpress.XtraTreeList.Painter.TreeListPainter Painter { get; } = new DevExpress.XtraTreeList.Painter.TreeListPainter();
+
+        /// <summary>A data source that hands the tree its nodes, cell values and edits itself (virtual mode).</summary>
+        public interface IVirtualTreeListData
+        {
+            void VirtualTreeGetChildNodes(VirtualTreeGetChildNodesInfo info);
+            void VirtualTreeGetCellValue(VirtualTreeGetCellValueInfo info);
+            void VirtualTreeSetCellValue(VirtualTreeSetCellValueInfo info);
+        }
+
+        public event GetSelectImageEventHandler GetSelectImage;
+
+        /// <summary>Raised after the tree made its nodes again from the data source.</summary>
+        public event EventHandler NodesReloaded;
+
+        protected void RaiseNodesReloaded()
+        {
+            NodesReloaded?.Invoke(this, EventArgs.Empty);
+        }
+
+        public GetSelectImageEventArgs RaiseGetSelectImage(TreeListNode node)
+        {
+            var args = new GetSelectImageEventArgs(node, node.SelectImageIndex);
+            GetSelectImage?.Invoke(this, args);
+            return args;
+        }
+
+        /// <summary>The node at the index among the expanded (visible) nodes, or null.</summary>
+        public TreeListNode GetNodeByVisibleIndex(int visibleIndex)
+        {
+            var visible = new List<TreeListNode>();
+            CollectVisible(Nodes, visible);
+            return visibleIndex >= 0 && visibleIndex < visible.Count ? visible[visibleIndex] : null;
+        }
+
+        private void CollectVisible(TreeListNodes nodes, List<TreeListNode> visible)
+        {
+            foreach (TreeListNode node in nodes)
+            {
+                visible.Add(node);
+                if (node.Expanded)
+                {
+                    CollectVisible(node.Nodes, visible);
+                }
+            }
+        }
+
+        /// <summary>In virtual mode (the data source is an IVirtualTreeListData) the nodes of a record's children.</summary>
+        private void AppendVirtualChildren(TreeListNode node, object record)
+        {
+            IVirtualTreeListData data = mDataSource as IVirtualTreeListData;
+            if (data == null)
+            {
+                return;
+            }
+            var info = new VirtualTreeGetChildNodesInfo(record);
+            data.VirtualTreeGetChildNodes(info);
+            if (info.Children == null)
+            {
+                return;
+            }
+            IBindingList children = info.Children as IBindingList;
+            if (children != null)
+            {
+                children.ListChanged -= OnDataListChanged;
+                children.ListChanged += OnDataListChanged;
+            }
+            foreach (object child in info.Children)
+            {
+                TreeListNode childNode = node.Nodes.Add(new object[0]);
+                childNode.Tag = child;
+                RefreshNode(childNode);
+                AppendVirtualChildren(childNode, child);
+            }
+        }
     }
 }

@@ -15,7 +15,8 @@ namespace JaldaNex
             ApplicationSettings,
             Global,
             Application,
-            ecuConfigurationFile
+            ecuConfigurationFile,
+            eSfCANiniMain
         }
 
         bool HexadecimalNumberDisplay { get; }

@@ -95,5 +95,7 @@ namespace JaldaNex
         vspBTUndefined = Unknown,
         busLIN = LIN,
         busA429 = A429,
+        eBusCAN_ETH = 200,
+        All = 201,
     }
 }

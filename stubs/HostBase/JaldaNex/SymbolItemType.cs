@@ -81,5 +81,6 @@ namespace JaldaNex
         EnvVarExtended = EnvVar,
         BusMessage = Message,
         Switch = 127,
+        BusVariable = 130,
     }
 }

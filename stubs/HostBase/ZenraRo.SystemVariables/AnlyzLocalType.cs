@@ -8,5 +8,7 @@ namespace ZenraRo.SystemVariables
         eAnlyzLocal,
         Anlyz = eAnlyzLocal,
         AnlyzOnly = eAnlyzLocal,
+        Variable,
+        AnlyzLocalType_Double
     }
 }

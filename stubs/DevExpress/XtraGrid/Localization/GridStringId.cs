@@ -31,5 +31,6 @@ namespace DevExpress.XtraGrid.Localization
         MenuRowDeleteRows,
         MenuColumnRemoveColumn,
         MenuColumnFieldList,
+        MenuColumnAutoFilterActive,
     }
 }

@@ -166,6 +166,10 @@ namespace HostStart.AfdxIG007
         public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
 
         public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
+
+        public bool IsCANwinInteractiveMode { get { return false; } }
+
+        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
     
         public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
 

@@ -1,0 +1,434 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HostStart.Xcp036;
+using Xunit;
+using ZenraRo.XCPConfigurator.Application;
+using ZenraRo.XCPConfigurator.Model;
+using ZenraRo.XCPConfigurator.Public;
+using ZenraRo.XCPConfigurator.Views.MainView;
+
+/// <summary>
+/// The configurator as the host makes it: application object, callback provider, main control in a form;
+/// the A2L file is copied into a folder of its own.
+/// </summary>
+internal sealed class XcpConfiguratorHarness : IDisposable
+{
+    public readonly XcpApplication App = new XcpApplication();
+    public readonly XcpCallbackProvider Callbacks = new XcpCallbackProvider { FeatureMode = 4 };
+    public readonly VXcpConfigurator Configurator;
+    public readonly VMainControl Main;
+    public readonly Form Window = new Form();
+    public readonly string Folder = Path.Combine(Path.GetTempPath(), "xcp036_" + Guid.NewGuid().ToString("N"));
+    public readonly string A2L;
+
+    public XcpConfiguratorHarness()
+    {
+        Directory.CreateDirectory(Folder);
+        A2L = Path.Combine(Folder, "Engine.a2l");
+        File.Copy(Path.Combine(Path.GetDirectoryName(typeof(XcpConfiguratorHarness).Assembly.Location), "Data", "Engine.a2l"), A2L);
+        Configurator = new VXcpConfigurator(App);
+        Configurator.XcpCallbackProvider = Callbacks;
+        Main = (VMainControl)Configurator.Control;
+        Main.Dock = DockStyle.Fill;
+        Window.Controls.Add(Main);
+        Window.Show();
+    }
+
+    public VDataManager Data
+    {
+        get { return (VDataManager)XcpConfiguratorTests.GetField(Configurator, "mDataManager"); }
+    }
+
+    public VDevice AddCanDevice()
+    {
+        Configurator.COMServices.AddDevice(A2L, XcpType.XcpOnCan);
+        return Data.DeviceList.Last();
+    }
+
+    public void SelectDevice(VDevice device)
+    {
+        var tree = (ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)XcpConfiguratorTests.GetField(Main, "mTreeControl");
+        foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in tree.TreeList.Nodes)
+        {
+            var item = tree.TreeList.GetDataRecordByNode(node) as ZenraRo.XCPConfigurator.Views.SelectionView.VTreeItemDevice;
+            if (item != null && item.Device == device)
+            {
+                tree.TreeList.FocusedNode = node;
+            }
+        }
+    }
+
+    public void SelectGroup(VMeasurementGroup group)
+    {
+        var tree = (ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)XcpConfiguratorTests.GetField(Main, "mTreeControl");
+        foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in tree.TreeList.Nodes)
+        {
+            foreach (DevExpress.XtraTreeList.Nodes.TreeListNode child in node.Nodes)
+            {
+                var item = tree.TreeList.GetDataRecordByNode(child) as ZenraRo.XCPConfigurator.Views.SelectionView.VTreeItemMeasurementGroup;
+                if (item != null && item.MeasurementGroup == group)
+                {
+                    tree.TreeList.FocusedNode = child;
+                }
+            }
+        }
+    }
+
+    public void Click(string button)
+    {
+        ((ToolStripButton)XcpConfiguratorTests.GetField(Main, button)).PerformClick();
+    }
+
+    public void Dispose()
+    {
+        Window.Close();
+        Configurator.Dispose();
+        try { Directory.Delete(Folder, true); } catch (IOException) { }
+    }
+}
+
+
+public class XcpConfiguratorTests
+{
+    internal static object GetField(object target, string name)
+    {
+        return Get(target, name);
+    }
+
+    private static object Get(object target, string name)
+    {
+        for (Type type = target.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+            {
+                return field.GetValue(target);
+            }
+        }
+        throw new MissingFieldException(target.GetType().Name, name);
+    }
+
+    private static object Call(object target, string name, params object[] args)
+    {
+        MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+        return method.Invoke(target, args);
+    }
+
+    [Fact]
+    public void AddDeviceFromA2LReadsTransportSettingsAndSignals()
+    {
+        using (var h = new XcpConfiguratorHarness())
+        {
+            VDevice device = h.AddCanDevice();
+
+            Assert.Equal("Engine", device.Name);
+            Assert.Equal(0x7E0u, device.NetworkSettings.Can.RequestId);
+            Assert.Equal(0x7E1u, device.NetworkSettings.Can.ResponseId);
+            Assert.Equal(4, device.DatabaseSignalList.Count);
+            Assert.Equal(2, device.DaqEventListA2L.Count);
+            Assert.True(device.GetActiveMeasurementGroup() != null);
+            Assert.Contains(h.A2L, h.App.XcpUsedFiles.Files);
+        }
+    }
+
+    [Fact]
+    public void RemoveDeviceFromComApiAndAll()
+    {
+        using (var h = new XcpConfiguratorHarness())
+        {
+            VDevice first = h.AddCanDevice();
+            h.AddCanDevice();
+            Assert.Equal(2, h.Data.DeviceList.Count);
+            Assert.Equal("Engine_1", h.Data.DeviceList[1].Name);
+
+            h.Configurator.COMServices.RemoveDevice(first.Handle.Value);
+            Assert.Single(h.Data.DeviceList);
+
+            h.Configurator.ApplicationServices.RemoveDevices();
+            Assert.Empty(h.Data.DeviceList);
+        }
+    }
+}
+
+public class XcpConfiguratorJobTests
+{
+    private static object Get(object target, string name)
+    {
+        for (Type type = target.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+            {
+                return field.GetValue(target);
+            }
+        }
+        throw new MissingFieldException(target.GetType().Name, name);
+    }
+
+    private static object Call(object target, string name, params object[] args)
+    {
+        MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+        return method.Invoke(target, args);
+    }
+
+    private static XcpConfiguratorHarness Open()
+    {
+        return new XcpConfiguratorHarness();
+    }
+
+    [Fact]
+    public void ExportAndImportDeviceConfiguration()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            device.NetworkSettings.Can.RequestId = 0x123;
+            device.GetActiveMeasurementGroup().SignalInstanceList.First(s => s.Name == "EngineSpeed").Enabled = true;
+            string file = Path.Combine(h.Folder, "Engine.xcpcfg");
+
+            ((VXcpApplicationServices)h.Configurator.ApplicationServices).ExportDevice(file, ZenraRo.XCPConfigurator.Persistency.XcpCANwinVersion.eCurrentVersion);
+            h.Configurator.ApplicationServices.RemoveDevices();
+            ((VXcpApplicationServices)h.Configurator.ApplicationServices).ImportDevice(file);
+
+            VDevice imported = h.Data.DeviceList.Single();
+            Assert.Equal("Engine", imported.Name);
+            Assert.Equal(0x123u, imported.NetworkSettings.Can.RequestId);
+            Assert.True(imported.GetActiveMeasurementGroup().SignalInstanceList.First(s => s.Name == "EngineSpeed").Enabled);
+        }
+    }
+
+    [Fact]
+    public void MeasurementGroupsFromTheToolbar()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            h.SelectDevice(device);
+
+            h.Click("mBtnAddMeasurementGroup");
+            Assert.Equal(2, device.MeasurementGroupList.Count);
+
+            VMeasurementGroup second = device.MeasurementGroupList[1];
+            second.Name = "Fast";
+            second.Active = true;
+            Assert.Same(second, device.GetActiveMeasurementGroup());
+            Assert.False(device.MeasurementGroupList[0].Active);
+
+            VMeasurementGroup copy = device.DuplicateMeasurementGroup(second);
+            Assert.Equal("Fast_Copy", copy.Name);
+            Assert.True(device.RemoveMeasurementGroup(copy));
+            Assert.False(device.RemoveMeasurementGroup(second));
+            Assert.Equal(2, device.MeasurementGroupList.Count);
+        }
+    }
+
+    [Theory]
+    [InlineData(".cfg")]
+    [InlineData(".lab")]
+    [InlineData(".vsf")]
+    public void ExportAndImportSignalList(string extension)
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            VMeasurementGroup group = device.GetActiveMeasurementGroup();
+            VSignalInstance speed = group.SignalInstanceList.First(s => s.Name == "EngineSpeed");
+            speed.Enabled = true;
+            string file = Path.Combine(h.Folder, "signals" + extension);
+
+            ZenraRo.XCPConfigurator.Persistency.VXcpPeristencyFactory.CreateExportFileWriter(file, device, group, group.SignalInstanceList).ExportMeasurementGroup();
+            speed.Enabled = false;
+            var notFound = new System.Collections.Generic.List<string>();
+            VMeasurementGroup imported = ZenraRo.XCPConfigurator.Persistency.VXcpPeristencyFactory.CreateImportFileReader(file, device).ImportMeasurementGroup(notFound);
+
+            Assert.NotNull(imported);
+            Assert.Contains(imported.SignalInstanceList, s => s.Name == "EngineSpeed" && s.Enabled);
+        }
+    }
+
+    [Fact]
+    public void ConnectAndDisconnectDuringMeasurement()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            h.SelectDevice(device);
+            var actions = new System.Collections.Generic.List<XcpSlaveRtActionEventArgs>();
+            h.Configurator.ApplicationServices.XcpSlaveRtAction += (sender, e) => actions.Add(e);
+
+            h.App.XcpMeasurement.Begin();
+            h.Click("mBtnSlaveRtAction");
+            Assert.Equal(VDevice.DeviceState.Connecting, device.State);
+            device.SetState(EcuRtStatus.Connected);
+            h.Click("mBtnSlaveRtAction");
+            h.App.XcpMeasurement.End();
+
+            Assert.Equal(2, actions.Count);
+            Assert.Equal(device.Handle.Value, actions[0].EcuHandle);
+        }
+    }
+
+    [Fact]
+    public void SignalGridConfiguresSignalsAndUploadsValues()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            VMeasurementGroup group = device.GetActiveMeasurementGroup();
+            h.SelectGroup(group);
+            var grid = (ZenraRo.XCPConfigurator.Views.SignalView.VSignalGridControl)Get(h.Main, "mSignalGridControl");
+            var presenters = (System.Collections.IList)((DevExpress.XtraGrid.GridControl)Get(grid, "mGridControl")).DataSource;
+            Assert.Equal(4, presenters.Count);
+
+            var idle = presenters.Cast<ZenraRo.XCPConfigurator.Views.SignalView.VSignalPresenter>().First(p => p.GetSignalInstance().Name == "IdleSpeed");
+            idle.Enabled = true;
+            Assert.True(idle.GetSignalInstance().Enabled);
+
+            var actions = new System.Collections.Generic.List<XcpSlaveRtActionEventArgs>();
+            h.Configurator.ApplicationServices.XcpSlaveRtAction += (sender, e) => actions.Add(e);
+            idle.GetSignalInstance().SysVar.SetSysVarValue("900", false);
+            ((VXcpApplicationServices)h.Configurator.ApplicationServices).RaiseXcpSlaveRtAction(idle.GetSignalInstance(), EcuRtAction.Upload);
+            Assert.Equal("900", idle.GetSignalInstance().SysVar.GetSysVarValue(false));
+            Assert.Equal(EcuRtAction.Upload, actions.Single().Action);
+
+            grid.ToggleConfiguredSignalsFilter(true);
+            grid.ToggleFindPanel();
+        }
+    }
+
+    [Fact]
+    public void SystemVariablesFollowTheA2LTypesAndValueTables()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            var gear = device.GetActiveMeasurementGroup().SignalInstanceList.First(s => s.Name == "Gear").SysVar;
+            var temp = device.GetActiveMeasurementGroup().SignalInstanceList.First(s => s.Name == "CoolantTemp").SysVar;
+
+            Assert.Equal("XCP::Engine::Gear", gear.SVHandle);
+            Assert.Equal("First", gear.SysVarValueTable[1]);
+            gear.SetSysVarValue("Second", false);
+            Assert.Equal("Second", gear.GetSysVarValue(false));
+            Assert.True(temp.IsSigned);
+            temp.SetSysVarValue("-20", false);
+            temp.SetSysVarValue("200", false);
+            Assert.Equal("-20", temp.GetSysVarValue(false));
+        }
+    }
+
+    [Fact]
+    public void A2LViewerAndHelpGoToTheHost()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            h.SelectDevice(device);
+            h.Click("mBtnViewA2L");
+            Assert.Equal(h.A2L, h.Callbacks.OpenedA2LFiles.Single());
+            Call(h.Main, "ShowHelp");
+            Assert.Single(h.App.HelpTopics);
+        }
+    }
+
+    [Fact]
+    public void WithoutFeatureActivationTheWindowStaysLocked()
+    {
+        var app = new XcpApplication();
+        var configurator = new VXcpConfigurator(app);
+        configurator.XcpCallbackProvider = new XcpCallbackProvider();
+        Assert.False(configurator.Control.Enabled);
+        configurator.Dispose();
+    }
+
+    [Fact]
+    public void DeviceSettingsViewResetAndReplaceA2L()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            var views = ((VMainControl)h.Main).DeviceViewManager;
+            var view = (ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridCAN)views.GetDeviceView(device);
+            Assert.NotNull(view);
+            Assert.Equal("0x7E0", ((ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridPresenterCAN)view.Presenter).RequestID.ToString());
+
+            device.NetworkSettings.Can.RequestId = 0x555;
+            h.SelectDevice(device);
+            h.Click("mBtnReset");
+            Assert.Equal(0x7E0u, device.NetworkSettings.Can.RequestId);
+
+            string other = Path.Combine(h.Folder, "Engine2.a2l");
+            File.WriteAllText(other, File.ReadAllText(h.A2L).Replace("IdleSpeed", "IdleTarget"));
+            ((VXcpApplicationServices)h.Configurator.ApplicationServices).ReplaceDatabase(device, other);
+            Assert.Equal(other, device.Database.AbsoluteFileName);
+            Assert.Contains(device.GetActiveMeasurementGroup().SignalInstanceList, s => s.Name == "IdleTarget");
+        }
+    }
+
+    [Fact]
+    public void SaveAndLoadWithTheHostConfiguration()
+    {
+        using (var h = Open())
+        {
+            h.AddCanDevice().NetworkSettings.Can.RequestId = 0x321;
+            var stream = new MemoryStream();
+            HostStart.ConfigurationSerializer.Save(h.Configurator, stream);
+
+            var loaded = (VXcpConfigurator)HostStart.ConfigurationSerializer.Load(new MemoryStream(stream.ToArray()));
+            loaded.XcpCallbackProvider = new XcpCallbackProvider { FeatureMode = 4 };
+            var data = (VDataManager)Get(loaded, "mDataManager");
+            Assert.Equal(0x321u, data.DeviceList.Single().NetworkSettings.Can.RequestId);
+        }
+    }
+
+    [Fact]
+    public void ImportDeviceSettingsFromIniFile()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            string ini = Path.Combine(Path.GetDirectoryName(typeof(XcpConfiguratorHarness).Assembly.Location), "Data", "settings.ini");
+
+            new ZenraRo.XCPConfigurator.Persistency.VCANapeReader(ini).ImportTo(device);
+
+            Assert.Equal(0x600u, device.NetworkSettings.Can.RequestId);
+            Assert.Equal(0x601u, device.NetworkSettings.Can.ResponseId);
+            Assert.True(device.NetworkSettings.Can.UseMaxDlc);
+        }
+    }
+
+    [Fact]
+    public void ComApiAddsDevicesAndGroups()
+    {
+        using (var h = Open())
+        {
+            IConfigurationDevice device = h.Configurator.COMServices.AddDevice(h.A2L, XcpType.XcpOnCan);
+            Assert.Same(device, h.Configurator.COMServices.ConfigurationDeviceList.Single());
+
+            IConfigurationMeasurementGroup group = device.AddMeasurementGroup();
+            Assert.Equal(2, device.GetMeasurementGroups().Count);
+            uint speedId = h.Data.DeviceList.Single().DatabaseSignalList.Values.First(s => s.Name == "EngineSpeed").SignalDatabaseId;
+            Assert.Equal(speedId, group.GetSignal(speedId).SignalDatabaseId);
+            Assert.Single(h.Configurator.ApplicationServices.DatabaseList);
+        }
+    }
+
+    [Fact]
+    public void SignalsAreDraggedOutAsSystemVariables()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            h.SelectGroup(device.GetActiveMeasurementGroup());
+            var grid = (ZenraRo.XCPConfigurator.Views.SignalView.VSignalGridControl)Get(h.Main, "mSignalGridControl");
+            var presenters = (System.Collections.IList)((DevExpress.XtraGrid.GridControl)Get(grid, "mGridControl")).DataSource;
+            var gear = presenters.Cast<ZenraRo.XCPConfigurator.Views.SignalView.VSignalPresenter>().First(p => p.GetSignalInstance().Name == "Gear");
+
+            var item = (JaldaNex.SymbolSelectionItem)Call(grid, "CreateSymbolSelectionItem", gear);
+
+            Assert.Equal(JaldaNex.SymbolItemType.BusVariable, item.ItemType);
+        }
+    }
+}
