@@ -31,8 +31,8 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             public string Id { get { return FileName; } }
             public string FullName { get { return FileName; } }
             public string DisplayName { get { return Path.GetFileName(FileName); } }
-            public long? MeasurementStart { get { return null; } }
-            public long? LastTimeStamp { get { return null; } }
+            public long? MeasurementStart { get; set; }
+            public long? LastTimeStamp { get; set; }
             public bool IsActive { get; set; }
             public IList<string> CurrentTargetIds { get; } = new List<string>();
             public event NotifyCollectionChangedEventHandler CurrentTargetsChanged { add { } remove { } }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTab;
 using JaldaNex.OfflineMode.GUI.Models;
-using JaldaNex.OfflineMode.GUI.Properties;
 using JaldaNex.OfflineMode.GUI.Views;
 using Vector.WinFormsMvvm;
 

@@ -25,18 +25,18 @@ namespace JaldaNex.OfflineMode.GUI.Converters
                 // ReSharper disable once ConvertIfStatementToReturnStatement
                 if (!isTimeRangeVisible || timeRangeMode == TimeRangeMode.EntireRange && !isTimeRangeEnabled)
                 {
-                    return TimeDisplayMode.Invisible;
+                    return TimeDisplayMode.None;
                 }
 
                 if (timeRangeMode == TimeRangeMode.EntireRange)
                 {
-                    return TimeDisplayMode.TimespanLongDisplay;
+                    return TimeDisplayMode.RelativeFullTime;
                 }
                 // Relies on each non-entire TimeRangeMode sharing its numeric value with the
                 // matching TimeDisplayMode member; reordering either enum breaks this mapping.
                 return Enum.ToObject(typeof(TimeDisplayMode), timeRangeMode);
             }
-            return TimeDisplayMode.Invisible;
+            return TimeDisplayMode.None;
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)

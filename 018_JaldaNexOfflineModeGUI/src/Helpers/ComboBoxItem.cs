@@ -1,4 +1,3 @@
-using JaldaNex.OfflineMode.GUI.ViewModels.Converter;
 
 namespace JaldaNex.OfflineMode.GUI.Helpers
 {

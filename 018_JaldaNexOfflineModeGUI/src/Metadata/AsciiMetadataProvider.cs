@@ -6,7 +6,6 @@ using JaldaNex.OfflineMode.GUI.Helpers;
 using JaldaNex.OfflineMode.GUI.Metadata.Interfaces;
 using JaldaNex.OfflineMode.GUI.Models;
 using JaldaNex.OfflineMode.GUI.Resources;
-using JaldaNex.OfflineMode.GUI.Validation;
 
 namespace JaldaNex.OfflineMode.GUI.Metadata
 {

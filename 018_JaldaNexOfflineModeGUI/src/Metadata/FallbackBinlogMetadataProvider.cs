@@ -157,7 +157,7 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
             {
                 return false;
             }
-            catch (FileFormatException)
+            catch (Services.Data.FileFormatException)
             {
                 return false;
             }

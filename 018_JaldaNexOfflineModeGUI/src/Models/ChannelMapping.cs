@@ -18,5 +18,10 @@ namespace JaldaNex.OfflineMode.GUI.Models
         public int SourceChannel { get; set; }
 
         public int DestinationChannel { get; set; }
+
+        public IChannelMapping DeepClone()
+        {
+            return new ChannelMapping(BusType, SourceChannel, DestinationChannel);
+        }
     }
 }

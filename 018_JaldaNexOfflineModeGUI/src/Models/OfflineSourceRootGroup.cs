@@ -59,6 +59,14 @@ namespace JaldaNex.OfflineMode.GUI.Models
         /// <summary>
         /// Returns a deep clone of this object
         /// </summary>
+        IOfflineSourceRootGroup IOfflineSourceRootGroup.DeepClone()
+        {
+            return ((IDeepCloneable<IOfflineSourceRootGroup>)this).DeepClone();
+        }
+
+        /// <summary>
+        /// Returns a deep clone of this object
+        /// </summary>
         IOfflineSourceRootGroup IDeepCloneable<IOfflineSourceRootGroup>.DeepClone()
         {
             // Every source must implement IDeepCloneable<IOfflineSource>, or this cast throws; the

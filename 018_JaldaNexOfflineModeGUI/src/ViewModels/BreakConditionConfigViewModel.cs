@@ -406,7 +406,7 @@ namespace JaldaNex.OfflineMode.GUI.ViewModels
 
         private void HandleTimeRangeChanged()
         {
-            if (mOfflineConfigDataModel.TimeRangeMode != TimeRangeType.NoTimeRange)
+            if (mOfflineConfigDataModel.TimeRangeMode != TimeRangeMode.EntireRange)
             {
                 // The current choice is saved before it is forced off, so clearing the time range
                 // later brings it back.

@@ -615,7 +615,7 @@ namespace JaldaNex.OfflineMode.GUI.ViewModels
         private void UpdateIsTimeRangeSelectionAllowedViaDataModel(IOfflineConfigDataModel dataModel)
         {
             // Selecting a range requires relative breakpoint offsets and at least one source.
-            if (((dataModel.BreakpointOffsetMode == BreakpointOffsetMode.Relative))
+            if (((dataModel.BreakpointOffsetMode == BreakpointHandlingMode.BreakRelative))
                 && (((IOfflineSourceGroup)dataModel.RootGroup).OfflineSources.Any()))
             {
                 IsTimeRangeSelectionAllowed = true;

@@ -5,10 +5,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using JaldaNex.OfflineMode.GUI.Common;
 using JaldaNex.OfflineMode.GUI.Converters;
 using JaldaNex.OfflineMode.GUI.Metadata;
-using JaldaNex.OfflineMode.GUI.Mvvm;
 using JaldaNex.OfflineMode.GUI.Resources;
 using JaldaNex.OfflineMode.GUI.ViewModels.Interfaces;
 

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using JaldaNex.OfflineMode.GUI.Controls;
 using JaldaNex.OfflineMode.GUI.Converters;
-using JaldaNex.OfflineMode.GUI.Extensions;
 using JaldaNex.OfflineMode.GUI.Helpers.Mvvm;
 using JaldaNex.OfflineMode.GUI.Resources;
 using JaldaNex.OfflineMode.GUI.Validators;

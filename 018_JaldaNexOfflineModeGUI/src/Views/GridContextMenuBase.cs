@@ -5,7 +5,7 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 using JaldaNex.OfflineMode.GUI.Helpers;
-using Vector.WinFormsMvvm.DataBinding;
+using Vector.WinFormsMvvm;
 using Image = System.Drawing.Image;
 
 

@@ -1100,5 +1100,11 @@ namespace DevExpress.XtraTreeList
         {
             return new TreeListViewInfo(this);
         }
+
+        public TreeListNode GetNodeByVisibleIndex(int visibleIndex)
+        {
+            List<TreeListNode> nodes = GetVisibleNodes();
+            return visibleIndex >= 0 && visibleIndex < nodes.Count ? nodes[visibleIndex] : null;
+        }
     }
 }

@@ -6,5 +6,13 @@ namespace JaldaNex.OfflineMode
     public interface IBreakCondition
     {
         IList<IBreakCondition> Children { get; }
+
+        BreakConditionType Type { get; }
+
+        string Name { get; }
+
+        bool IsEnabled { get; set; }
+
+        IBreakCondition Parent { get; }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the host's offline-mode channel mapping (a recorded channel replayed on another one).
 namespace JaldaNex.OfflineMode
 {
-    public interface IChannelMapping
+    public interface IChannelMapping : IDeepCloneable<IChannelMapping>
     {
         BusType BusType { get; }
 

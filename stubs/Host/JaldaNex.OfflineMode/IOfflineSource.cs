@@ -13,9 +13,9 @@ namespace JaldaNex.OfflineMode
 
         string DisplayName { get; }
 
-        long? MeasurementStart { get; }
+        long? MeasurementStart { get; set; }
 
-        long? LastTimeStamp { get; }
+        long? LastTimeStamp { get; set; }
 
         bool IsActive { get; set; }
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace JaldaNex.OfflineMode
 {
-    public interface IOfflineSourceGroup : IOfflineSource
+    public interface IOfflineSourceGroup : IOfflineSource, IDeepCloneable<IOfflineSourceGroup>
     {
         OfflineSourceMergeMode MergeMode { get; set; }
 

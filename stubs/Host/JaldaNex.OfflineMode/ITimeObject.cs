@@ -1,7 +1,7 @@
 // Stand-in for the host's offline-mode time value.
 namespace JaldaNex.OfflineMode
 {
-    public interface ITimeObject
+    public interface ITimeObject : IDeepCloneable<ITimeObject>
     {
         TimeMode Mode { get; }
 

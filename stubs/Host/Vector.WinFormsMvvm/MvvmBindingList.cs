@@ -37,5 +37,13 @@ namespace Vector.WinFormsMvvm
             }
             base.CancelNew(itemIndex);
         }
+
+        public MvvmBindingList(System.Collections.Generic.IList<T> list, ICommand addNewCommand, ICommand cancelNewCommand)
+            : base(list)
+        {
+            mAddNewCommand = addNewCommand;
+            mCancelNewCommand = cancelNewCommand;
+            AllowNew = true;
+        }
     }
 }

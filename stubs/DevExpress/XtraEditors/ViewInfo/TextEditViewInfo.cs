@@ -23,5 +23,7 @@ namespace DevExpress.XtraEditors.ViewInfo
         {
             return MaskBoxRect.Contains(p) ? new EditHitInfo(p, EditHitTest.MaskBox, null) : base.CalcHitInfo(p);
         }
+
+        public Image ContextImage { get; set; }
     }
 }

@@ -14,5 +14,30 @@ namespace DevExpress.XtraGrid.Menu
 
         public GridView View { get; }
         public GridMenuType MenuType { get; }
+
+        public GridViewMenu(GridView view)
+            : this(view, GridMenuType.User)
+        {
+        }
+
+        protected virtual void CreateItems()
+        {
+        }
+
+        /// <summary>
+        /// Makes the menu's items anew for the place the user clicked.
+        /// </summary>
+        public void Init(DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo)
+        {
+            HitInfo = hitInfo;
+            CreateItems();
+        }
+
+        public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo HitInfo { get; private set; }
+
+        public void Show(System.Drawing.Point location)
+        {
+            Show(View.GridControl, location);
+        }
     }
 }
