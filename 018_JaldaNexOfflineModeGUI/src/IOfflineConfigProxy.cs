@@ -31,5 +31,11 @@ namespace JaldaNex.OfflineMode.GUI
         bool CancelGetLastTimestamp();
 
         Tuple<DateTime?, DateTime?> GetImageSequenceStartEnd(string directoryName, string pattern);
+
+        /// <summary>
+        /// Gets the providers of binary log formats other than BLF, by file extension (without
+        /// the dot); the value names the provider for the binary log library.
+        /// </summary>
+        Dictionary<string, string> GetBinLogExternalProviders();
     }
 }

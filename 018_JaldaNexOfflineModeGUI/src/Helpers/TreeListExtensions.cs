@@ -79,7 +79,7 @@ namespace JaldaNex.OfflineMode.GUI.Helpers
         /// <param name="treeList">TreeList extension</param>
         /// <param name="columnIds">ID's of the columns to hide</param>
         public static void HideSpecifiedColumnHeaderContextMenuItems(this TreeList treeList,
-            IEnumerable<TreeListStringId> columnIds)
+            params TreeListStringId[] columnIds)
         {
             if (treeList == null)
             {

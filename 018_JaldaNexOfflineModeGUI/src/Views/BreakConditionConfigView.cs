@@ -138,8 +138,8 @@ namespace JaldaNex.OfflineMode.GUI.Views
                 new Dictionary<BreakpointHandlingMode, TimeDisplayMode>() 
                 {
                         { BreakpointHandlingMode.NoBreak, TimeDisplayMode.None },
-                        { BreakpointHandlingMode.BreakRelative, TimeDisplayMode.Start },
-                        { BreakpointHandlingMode.BreakAbsolute, TimeDisplayMode.Absolute }
+                        { BreakpointHandlingMode.BreakRelative, TimeDisplayMode.RelativeSeconds },
+                        { BreakpointHandlingMode.BreakAbsolute, TimeDisplayMode.AbsoluteDateTime }
                 }
             );
 

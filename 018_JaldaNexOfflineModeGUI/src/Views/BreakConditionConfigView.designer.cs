@@ -123,12 +123,12 @@ namespace JaldaNex.OfflineMode.GUI.Views
             this.mDateTimeBreakOffset.AbsoluteDateTime = new System.DateTime(((long)(0)));
             resources.ApplyResources(this.mDateTimeBreakOffset, "mDateTimeBreakOffset");
             this.mTableLayoutPanelMain.SetColumnSpan(this.mDateTimeBreakOffset, 2);
-            this.mDateTimeBreakOffset.DateTimeFieldVisibilityMode = Vector.Common.Forms.DateTimeFieldVisibilityMode.DateAndTime;
+            this.mDateTimeBreakOffset.DateTimeFieldVisibilityMode = Vector.Common.Forms.DateTimeFieldVisibilityMode.AlwaysVisible;
             this.mErrorProvider.SetIconAlignment(this.mDateTimeBreakOffset, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("mDateTimeBreakOffset.IconAlignment"))));
             this.mDateTimeBreakOffset.Name = "mDateTimeBreakOffset";
             this.mDateTimeBreakOffset.Offset = System.TimeSpan.Parse("00:00:00");
-            this.mDateTimeBreakOffset.RoundUp = Vector.Common.Forms.RoundUpMode.NoRounding;
-            this.mDateTimeBreakOffset.TimeDisplayMode = Vector.Common.Forms.TimeDisplayMode.Start;
+            this.mDateTimeBreakOffset.RoundUp = Vector.Common.Forms.RoundUpMode.None;
+            this.mDateTimeBreakOffset.TimeDisplayMode = Vector.Common.Forms.TimeDisplayMode.RelativeSeconds;
             // 
             // mCheckBoxBreakOnCondition
             // 

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using JaldaNex.OfflineMode.GUI.Converters;
 using JaldaNex.OfflineMode.GUI.Metadata;
+using JaldaNex.OfflineMode.GUI.Mvvm;
 using JaldaNex.OfflineMode.GUI.Resources;
 using JaldaNex.OfflineMode.GUI.ViewModels.Interfaces;
 

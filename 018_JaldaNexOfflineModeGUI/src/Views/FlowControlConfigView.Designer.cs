@@ -130,22 +130,22 @@ namespace JaldaNex.OfflineMode.GUI.Views
             this.mRangeEndDateTime.AbsoluteDateTime = new System.DateTime(((long)(0)));
             resources.ApplyResources(this.mRangeEndDateTime, "mRangeEndDateTime");
             this.mTableLayoutPanelMain.SetColumnSpan(this.mRangeEndDateTime, 2);
-            this.mRangeEndDateTime.DateTimeFieldVisibilityMode = Vector.Common.Forms.DateTimeFieldVisibilityMode.ShowAll;
+            this.mRangeEndDateTime.DateTimeFieldVisibilityMode = Vector.Common.Forms.DateTimeFieldVisibilityMode.AlwaysVisible;
             this.mRangeEndDateTime.Name = "mRangeEndDateTime";
             this.mRangeEndDateTime.Offset = System.TimeSpan.Parse("00:00:00");
             this.mRangeEndDateTime.RoundUp = Vector.Common.Forms.RoundUpMode.None;
-            this.mRangeEndDateTime.TimeDisplayMode = Vector.Common.Forms.TimeDisplayMode.Absolute;
+            this.mRangeEndDateTime.TimeDisplayMode = Vector.Common.Forms.TimeDisplayMode.AbsoluteDateTime;
             // 
             // mRangeStartDateTime
             // 
             this.mRangeStartDateTime.AbsoluteDateTime = new System.DateTime(((long)(0)));
             resources.ApplyResources(this.mRangeStartDateTime, "mRangeStartDateTime");
             this.mTableLayoutPanelMain.SetColumnSpan(this.mRangeStartDateTime, 2);
-            this.mRangeStartDateTime.DateTimeFieldVisibilityMode = Vector.Common.Forms.DateTimeFieldVisibilityMode.ShowAll;
+            this.mRangeStartDateTime.DateTimeFieldVisibilityMode = Vector.Common.Forms.DateTimeFieldVisibilityMode.AlwaysVisible;
             this.mRangeStartDateTime.Name = "mRangeStartDateTime";
             this.mRangeStartDateTime.Offset = System.TimeSpan.Parse("00:00:00");
             this.mRangeStartDateTime.RoundUp = Vector.Common.Forms.RoundUpMode.None;
-            this.mRangeStartDateTime.TimeDisplayMode = Vector.Common.Forms.TimeDisplayMode.Absolute;
+            this.mRangeStartDateTime.TimeDisplayMode = Vector.Common.Forms.TimeDisplayMode.AbsoluteDateTime;
             // 
             // mMergeModeGroupHeader
             // 

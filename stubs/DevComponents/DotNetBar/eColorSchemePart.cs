@@ -11,6 +11,7 @@ namespace DevComponents.DotNetBar
         BarDockedBorder,
         PanelBackground,
         ItemBorder,
-        ItemPressedBackground
+        ItemPressedBackground,
+        ExplorerBarBackground
     }
 }

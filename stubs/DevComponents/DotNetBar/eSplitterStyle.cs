@@ -4,6 +4,7 @@ namespace DevComponents.DotNetBar
     public enum eSplitterStyle
     {
         Default,
-        Office2007
+        Office2007,
+        Metro
     }
 }

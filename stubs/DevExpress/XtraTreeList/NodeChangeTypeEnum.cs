@@ -7,6 +7,7 @@ namespace DevExpress.XtraTreeList
         Remove,
         Expanded,
         Collapsed,
-        Tag
+        Tag,
+        CheckedState
     }
 }

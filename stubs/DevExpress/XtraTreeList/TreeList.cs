@@ -1106,5 +1106,55 @@ namespace DevExpress.XtraTreeList
             List<TreeListNode> nodes = GetVisibleNodes();
             return visibleIndex >= 0 && visibleIndex < nodes.Count ? nodes[visibleIndex] : null;
         }
+
+        public event BeforeFocusNodeEventHandler BeforeFocusNode;
+
+        public event CustomDrawColumnHeaderEventHandler CustomDrawColumnHeader;
+
+        public object RootValue { get; set; }
+
+        public string ImageIndexFieldName { get; set; } = "ImageIndex";
+
+        public TreeListOptionsFilter OptionsFilter { get; } = new TreeListOptionsFilter();
+
+        public int TreeLevelWidth { get; set; } = 18;
+
+        public LineStyle TreeLineStyle { get; set; }
+
+        public DevExpress.XtraTreeList.StyleFormatConditions.TreeListFormatRuleCollection FormatRules { get; } = new DevExpress.XtraTreeList.StyleFormatConditions.TreeListFormatRuleCollection();
+
+        public DevExpress.XtraTreeList.Painter.TreeListPainter Painter { get; } = new DevExpress.XtraTreeList.Painter.TreeListPainter();
+
+        /// <summary>
+        /// All nodes, parents before their children.
+        /// </summary>
+        public List<TreeListNode> GetNodeList()
+        {
+            var result = new List<TreeListNode>();
+            AddNodes(Nodes, result);
+            return result;
+        }
+
+        private static void AddNodes(TreeListNodes nodes, List<TreeListNode> result)
+        {
+            foreach (TreeListNode node in nodes)
+            {
+                result.Add(node);
+                AddNodes(node.Nodes, result);
+            }
+        }
+
+        protected bool RaiseBeforeFocusNode(TreeListNode oldNode, TreeListNode node)
+        {
+            var args = new BeforeFocusNodeEventArgs(oldNode, node);
+            BeforeFocusNode?.Invoke(this, args);
+            return args.CanFocus;
+        }
+
+        protected bool RaiseCustomDrawColumnHeader(CustomDrawColumnHeaderEventArgs e)
+        {
+            CustomDrawColumnHeader?.Invoke(this, e);
+            return e.Handled;
+        }
     }
 }

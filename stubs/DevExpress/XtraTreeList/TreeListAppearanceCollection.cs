@@ -14,5 +14,8 @@ namespace DevExpress.XtraTreeList
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
+
+        public AppearanceObject FixedLine { get; } = new AppearanceObject();
+        public AppearanceObject TreeLine { get; } = new AppearanceObject();
     }
 }

@@ -16,5 +16,8 @@ namespace DevExpress.XtraTreeList
         public bool AutoChangeParent { get; set; } = true;
 
         public bool AllowExpandOnDblClick { get; set; } = true;
+
+        public bool ReadOnly { get; set; }
+        public bool ResizeNodes { get; set; } = true;
     }
 }

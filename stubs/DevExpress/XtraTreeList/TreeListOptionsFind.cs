@@ -5,5 +5,7 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsFind
     {
         public bool AllowFindPanel { get; set; } = true;
+
+        public bool ExpandNodesOnIncrementalSearch { get; set; }
     }
 }

@@ -35,5 +35,7 @@ namespace DevExpress.XtraTreeList
         public bool EnableAppearanceOddRow { get; set; }
 
         public bool ShowButtons { get; set; } = true;
+
+        public bool ShowIndentAsRowStyle { get; set; }
     }
 }

@@ -18,5 +18,10 @@ namespace Vector.ValidationFramework
         {
             get { return mElements; }
         }
+
+        public void AddModelElement<T>(object dataObject, System.Linq.Expressions.Expression<Func<T>> property)
+        {
+            AddModelElement(dataObject, Vector.WinFormsMvvm.NameOfHelper.GetNameOf(property));
+        }
     }
 }

@@ -5,6 +5,7 @@ namespace Vector.ValidationFramework
     {
         FormatError,
         LocalModelError,
-        LocalModelWarning
+        LocalModelWarning,
+        GeneralModelWarning
     }
 }

@@ -242,5 +242,291 @@ namespace Vector.WinFormsMvvm
                 });
             }
         }
+
+        /// <summary>
+        /// The target takes the converted values of the sources at once and whenever one of them changes.
+        /// </summary>
+        public static void BindToPropertyPathsOneWay<TTarget>(Expression<Func<TTarget>> target, IEnumerable<Expression<Func<object>>> sources, IMultiValueConverter converter)
+        {
+            BindMulti(target, sources, converter, null, true, false);
+        }
+
+        /// <summary>
+        /// As BindToPropertyPathsOneWay; a change of the target is converted back into the sources.
+        /// </summary>
+        public static void BindToPropertyPathsTwoWay<TTarget>(Expression<Func<TTarget>> target, IEnumerable<Expression<Func<object>>> sources, IMultiValueConverter converter)
+        {
+            BindMulti(target, sources, converter, null, true, true);
+        }
+
+        /// <summary>
+        /// A change of the target (and its value at once) is converted back into the sources.
+        /// </summary>
+        public static void BindToPropertyPathsOneWayToSource<TTarget>(Expression<Func<TTarget>> target, IEnumerable<Expression<Func<object>>> sources, IMultiValueConverter converter, Expression<Func<object>> converterParameter)
+        {
+            BindMulti(target, sources, converter, converterParameter, false, true);
+        }
+
+        /// <summary>
+        /// As BindToPropertyPathOneWay; the target takes the value once the source has stayed unchanged for the delay
+        /// (in milliseconds).
+        /// </summary>
+        public static void BindToPropertyPathOneWay<TTarget, TSource>(Expression<Func<TTarget>> target, Expression<Func<TSource>> source, IValueConverter converter, Expression<Func<object>> converterParameter, int delay)
+        {
+            PropertyPath sourcePath = new PropertyPath(source);
+            PropertyPath targetPath = new PropertyPath(target);
+            Timer timer = new Timer { Interval = Math.Max(1, delay) };
+            Action toTarget = () =>
+            {
+                object value = sourcePath.GetValue();
+                if (converter != null)
+                {
+                    object parameter = converterParameter == null ? null : converterParameter.Compile()();
+                    value = converter.Convert(value, targetPath.ValueType, parameter, CultureInfo.CurrentCulture);
+                }
+                if (value != DoNothing)
+                {
+                    targetPath.SetValue(value);
+                }
+            };
+            timer.Tick += (sender, e) =>
+            {
+                timer.Stop();
+                toTarget();
+            };
+            toTarget();
+            sourcePath.Subscribe(() =>
+            {
+                timer.Stop();
+                timer.Start();
+            });
+        }
+
+        /// <summary>
+        /// The target takes the source's value whenever the source's owner is replaced (and at once); a change of the
+        /// target goes back to the source.
+        /// </summary>
+        public static void BindToPropertyPathOncePerSourcePathChangeThenOneWayToSource<TTarget, TSource>(Expression<Func<TTarget>> target, Expression<Func<TSource>> source)
+        {
+            BindToPropertyPathOncePerSourcePathChangeThenOneWayToSource<TTarget, TSource, object>(target, source, null, null);
+        }
+
+        public static void BindToPropertyPathOncePerSourcePathChangeThenOneWayToSource<TTarget, TSource, TParameter>(Expression<Func<TTarget>> target, Expression<Func<TSource>> source, IValueConverter converter, Expression<Func<TParameter>> converterParameter)
+        {
+            PropertyPath sourcePath = new PropertyPath(source);
+            PropertyPath targetPath = new PropertyPath(target);
+            Func<object> parameter = () => converterParameter == null ? null : (object)converterParameter.Compile()();
+            bool updating = false;
+            Action toTarget = () =>
+            {
+                updating = true;
+                try
+                {
+                    object value = sourcePath.GetValue();
+                    if (converter != null)
+                    {
+                        value = converter.Convert(value, targetPath.ValueType, parameter(), CultureInfo.CurrentCulture);
+                    }
+                    if (value != DoNothing && (value != null || !targetPath.ValueType.IsValueType))
+                    {
+                        targetPath.SetValue(value);
+                    }
+                }
+                finally
+                {
+                    updating = false;
+                }
+            };
+            toTarget();
+            object owner = sourcePath.Owner;
+            sourcePath.Subscribe(() =>
+            {
+                if (!ReferenceEquals(owner, sourcePath.Owner))
+                {
+                    owner = sourcePath.Owner;
+                    toTarget();
+                }
+            });
+            targetPath.Subscribe(() =>
+            {
+                if (updating)
+                {
+                    return;
+                }
+                object value = targetPath.GetValue();
+                if (converter != null)
+                {
+                    value = converter.ConvertBack(value, sourcePath.ValueType, parameter(), CultureInfo.CurrentCulture);
+                }
+                if (value != DoNothing)
+                {
+                    sourcePath.SetValue(value);
+                }
+            });
+        }
+
+        /// <summary>
+        /// The form closes when the view model (HasExited) has exited; closing the form otherwise asks the view model
+        /// to exit (RequestExitCommand) and stays open unless it did.
+        /// </summary>
+        public static void BindFormOpenStateToViewModel(Form form, Expression<Func<object>> viewModel)
+        {
+            Func<object> getViewModel = viewModel.Compile();
+            Func<bool> hasExited = () =>
+            {
+                object current = getViewModel();
+                PropertyInfo property = current == null ? null : current.GetType().GetProperty("HasExited");
+                return property == null || (bool)property.GetValue(current, null);
+            };
+            object model = getViewModel();
+            System.ComponentModel.INotifyPropertyChanged notifier = model as System.ComponentModel.INotifyPropertyChanged;
+            if (notifier != null)
+            {
+                notifier.PropertyChanged += (sender, e) =>
+                {
+                    if (e.PropertyName == "HasExited" && hasExited() && form.Visible)
+                    {
+                        form.Close();
+                    }
+                };
+            }
+            form.FormClosing += (sender, e) =>
+            {
+                if (hasExited())
+                {
+                    return;
+                }
+                object current = getViewModel();
+                PropertyInfo property = current.GetType().GetProperty("RequestExitCommand");
+                ICommand command = property == null ? null : property.GetValue(current, null) as ICommand;
+                Run(command, null);
+                e.Cancel = !hasExited();
+            };
+        }
+
+        /// <summary>
+        /// As BindObjectsDropToCommands for files dropped from the file manager; the commands get the file names
+        /// (string[]).
+        /// </summary>
+        public static void BindFilesDropToCommands(Control control, IEnumerable<DropBindingDefinition> definitions)
+        {
+            BindObjectsDropToCommands<object>(control, definitions, new FileDropConverter(), () => null);
+        }
+
+        private class FileDropConverter : IValueConverter
+        {
+            public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                IDataObject data = value as IDataObject;
+                string[] files = data != null && data.GetDataPresent(DataFormats.FileDrop) ? data.GetData(DataFormats.FileDrop) as string[] : null;
+                return files != null && files.Length > 0 ? (object)files : DoNothing;
+            }
+
+            public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                throw new NotSupportedException();
+            }
+        }
+
+        private static void BindMulti(LambdaExpression target, IEnumerable<Expression<Func<object>>> sources, IMultiValueConverter converter, LambdaExpression converterParameter, bool toTarget, bool toSources)
+        {
+            PropertyPath targetPath = new PropertyPath(target);
+            List<PropertyPath> sourcePaths = sources.Select(source => new PropertyPath(source)).ToList();
+            Func<object> parameter = () => converterParameter == null ? null : converterParameter.Compile().DynamicInvoke();
+            bool updating = false;
+            Action updateTarget = () =>
+            {
+                if (updating)
+                {
+                    return;
+                }
+                updating = true;
+                try
+                {
+                    object value = converter.Convert(sourcePaths.Select(path => path.GetValue()).ToArray(), targetPath.ValueType, parameter(), CultureInfo.CurrentCulture);
+                    if (value != DoNothing)
+                    {
+                        targetPath.SetValue(value);
+                    }
+                }
+                finally
+                {
+                    updating = false;
+                }
+            };
+            Action updateSources = () =>
+            {
+                if (updating)
+                {
+                    return;
+                }
+                updating = true;
+                try
+                {
+                    object[] values = converter.ConvertBack(targetPath.GetValue(), sourcePaths.Select(path => path.ValueType).ToArray(), parameter(), CultureInfo.CurrentCulture);
+                    for (int index = 0; values != null && index < values.Length && index < sourcePaths.Count; index++)
+                    {
+                        if (values[index] != DoNothing)
+                        {
+                            sourcePaths[index].SetValue(values[index]);
+                        }
+                    }
+                }
+                finally
+                {
+                    updating = false;
+                }
+            };
+            if (toTarget)
+            {
+                updateTarget();
+                foreach (PropertyPath path in sourcePaths)
+                {
+                    path.Subscribe(updateTarget);
+                }
+            }
+            else
+            {
+                updateSources();
+            }
+            if (toSources)
+            {
+                targetPath.Subscribe(updateSources);
+            }
+        }
+
+        /// <summary>
+        /// The target takes the value the map gives for the source's value.
+        /// </summary>
+        public static void BindToPropertyPathOneWay<TTarget, TSource>(Expression<Func<TTarget>> target, Expression<Func<TSource>> source, IDictionary<TSource, TTarget> map)
+        {
+            Bind(source, target, new MapConverter<TSource, TTarget>(map), null, false);
+        }
+
+        public static void BindToPropertyPathsTwoWay<TTarget>(Expression<Func<TTarget>> target, IEnumerable<Expression<Func<object>>> sources, IMultiValueConverter converter, Expression<Func<object>> converterParameter)
+        {
+            BindMulti(target, sources, converter, converterParameter, true, true);
+        }
+
+        private class MapConverter<TKey, TValue> : IValueConverter
+        {
+            private readonly IDictionary<TKey, TValue> mMap;
+
+            public MapConverter(IDictionary<TKey, TValue> map)
+            {
+                mMap = map;
+            }
+
+            public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                TValue mapped;
+                return value is TKey && mMap.TryGetValue((TKey)value, out mapped) ? (object)mapped : DoNothing;
+            }
+
+            public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                throw new NotSupportedException();
+            }
+        }
     }
 }

@@ -13,5 +13,11 @@ namespace DevExpress.XtraEditors.Controls
         public int Width { get; set; }
         public string Caption { get; set; } = "";
         public bool Visible { get; set; } = true;
+
+        public LookUpColumnInfo(string fieldName, string caption)
+        {
+            FieldName = fieldName;
+            Caption = caption;
+        }
     }
 }

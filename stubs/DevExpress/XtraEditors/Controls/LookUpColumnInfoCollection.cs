@@ -5,5 +5,13 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
     {
+
+        public void AddRange(LookUpColumnInfo[] columns)
+        {
+            foreach (LookUpColumnInfo column in columns)
+            {
+                Add(column);
+            }
+        }
     }
 }

@@ -16,5 +16,10 @@ namespace DevExpress.XtraEditors.Repository
         public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; }
         public DevExpress.XtraEditors.Controls.BestFitMode BestFitMode { get; set; }
         public event DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler CustomDisplayText;
+
+        public bool ShowHeader { get; set; } = true;
+
+        public bool PopupSizeable { get; set; } = true;
+        public bool ShowFooter { get; set; } = true;
     }
 }

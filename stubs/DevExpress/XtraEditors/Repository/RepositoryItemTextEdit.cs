@@ -29,5 +29,9 @@ namespace DevExpress.XtraEditors.Repository
         public ContextMenuStrip ContextMenuStrip { get; set; }
 
         public System.Drawing.Image ContextImage { get; set; }
+
+        public ContextImageOptions ContextImageOptions { get; } = new ContextImageOptions();
+
+        public event DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler CustomDisplayText;
     }
 }

@@ -129,5 +129,7 @@ namespace DevExpress.XtraGrid.Columns
         public int ColumnHandle => AbsoluteIndex;
 
         public DevExpress.XtraGrid.ColumnGroupInterval GroupInterval { get; set; }
+
+        public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
     }
 }

@@ -43,5 +43,7 @@ namespace DevExpress.XtraTreeList.Columns
 
         /// <summary>The position among the sorted columns (-1: not sorted).</summary>
         public int SortIndex { get; set; } = -1;
+
+        public TreeListOptionsColumnFilter OptionsFilter { get; } = new TreeListOptionsColumnFilter();
     }
 }

@@ -576,5 +576,27 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event System.EventHandler EndSorting;
 
         public bool DisableCurrencyManager { get; set; }
+
+        public event DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler InitNewRow;
+
+        public event System.EventHandler RowCountChanged;
+
+        /// <summary>
+        /// Fits the columns to their contents (the flag is ignored).
+        /// </summary>
+        public void BestFitColumns(bool applyAutoWidth)
+        {
+            BestFitColumns();
+        }
+
+        protected void RaiseInitNewRow(int rowHandle)
+        {
+            InitNewRow?.Invoke(this, new DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs(rowHandle));
+        }
+
+        protected void RaiseRowCountChanged()
+        {
+            RowCountChanged?.Invoke(this, System.EventArgs.Empty);
+        }
     }
 }
