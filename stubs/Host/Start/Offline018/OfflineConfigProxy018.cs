@@ -1,0 +1,180 @@
+// Host stand-in for part 018: the host's side of the offline mode configuration. It keeps the settings the host stores
+// itself ("legacy data": time range, channel mappings, break settings) in memory, lists the sources of a folder, reads
+// the start of ASCII logs (their "date" line) and the last time stamp, gives the configured channels and the break
+// condition tree; its condition editor adds one condition a call (the host's editor window is not here).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using JaldaNex;
+using JaldaNex.OfflineMode;
+using JaldaNex.OfflineMode.GUI;
+using JaldaNex.OfflineMode.GUI.Models.Interfaces;
+
+namespace HostStart.Offline018
+{
+    public class OfflineConfigProxy018 : IOfflineConfigProxy
+    {
+        public OfflineConfigProxy018(FileSourceHandler018 fileHandler, ImageSequenceHandler018 imageHandler)
+        {
+            mFileHandler = fileHandler;
+            mImageHandler = imageHandler;
+            mConditions = new BreakCondition018("Break conditions", BreakConditionType.Group, null);
+            new BreakCondition018("Signal Speed > 100", BreakConditionType.Condition, mConditions);
+        }
+
+        public int WriteCount { get; private set; }
+
+        public int DiscardCount { get; private set; }
+
+        public IBreakCondition GetBreakConditions()
+        {
+            return mConditions;
+        }
+
+        public bool LetUserEditBreakConditions()
+        {
+            new BreakCondition018("Condition " + (mConditions.Children.Count + 1), BreakConditionType.Condition, mConditions);
+            return true;
+        }
+
+        /// <summary>
+        /// The replayable files of the folder (one source each) and, for a folder holding images, one image sequence.
+        /// </summary>
+        public IEnumerable<IOfflineSource> GetOfflineSourcesFromFolder(string directory)
+        {
+            var sources = new List<IOfflineSource>();
+            foreach (string file in Directory.GetFiles(directory).OrderBy(name => name, StringComparer.OrdinalIgnoreCase))
+            {
+                IOfflineSource source = mFileHandler.CreateOfflineSource(file, null);
+                if (source != null)
+                {
+                    sources.Add(source);
+                }
+            }
+
+            string[] images = Directory.GetFiles(directory, "*.png");
+            if (images.Length > 0)
+            {
+                sources.Add(mImageHandler.CreateOfflineSource(directory, "*.png", null));
+            }
+
+            return sources;
+        }
+
+        public void WriteDataModelToLegacyData(IOfflineConfigDataModel dataModel)
+        {
+            WriteCount++;
+            mTimeRangeMode = dataModel.TimeRangeMode;
+            mStart = dataModel.TimeRange.Start != null ? dataModel.TimeRange.Start.DeepClone() : null;
+            mEnd = dataModel.TimeRange.End != null ? dataModel.TimeRange.End.DeepClone() : null;
+            mMappings = dataModel.ChannelMappings.Select(mapping => mapping.DeepClone()).ToList();
+            mBreakOnCondition = dataModel.BreakOnCondition;
+            mBreakpointOffset = dataModel.BreakpointOffset;
+            mBreakpointOffsetMode = dataModel.BreakpointOffsetMode;
+            mSkipTimeUpToFirstEvent = dataModel.RootGroup.SkipTimeUpToFirstEvent;
+        }
+
+        public IOfflineConfigDataModel ReadDataModelFromLegacyData(IOfflineConfigDataModel dataModel)
+        {
+            dataModel.TimeRangeMode = mTimeRangeMode;
+            dataModel.TimeRange.Start = mStart != null ? mStart.DeepClone() : null;
+            dataModel.TimeRange.End = mEnd != null ? mEnd.DeepClone() : null;
+            dataModel.ChannelMappings.Clear();
+            foreach (IChannelMapping mapping in mMappings)
+            {
+                dataModel.ChannelMappings.Add(mapping.DeepClone());
+            }
+            dataModel.BreakOnCondition = mBreakOnCondition;
+            dataModel.BreakpointOffset = mBreakpointOffset;
+            dataModel.BreakpointOffsetMode = mBreakpointOffsetMode;
+            dataModel.RootGroup.SkipTimeUpToFirstEvent = mSkipTimeUpToFirstEvent;
+            return dataModel;
+        }
+
+        public Dictionary<BusType, int> GetConfiguredChannels()
+        {
+            return new Dictionary<BusType, int> { { BusType.CAN, 2 }, { BusType.LIN, 1 } };
+        }
+
+        public void DiscardConfigurationChanges()
+        {
+            DiscardCount++;
+        }
+
+        /// <summary>
+        /// Reads the "date" line of the header of an ASCII log (e.g. "date Wed Jul 26 09:41:18.151 am 2017").
+        /// </summary>
+        public bool TryGetAsciiLogFileMeasurementStart(string fileName, out DateTime measurementStart)
+        {
+            measurementStart = DateTime.MinValue;
+            foreach (string line in File.ReadLines(fileName).Take(10))
+            {
+                if (!line.StartsWith("date ", StringComparison.OrdinalIgnoreCase))
+                {
+                    continue;
+                }
+
+                string text = line.Substring(5).Trim();
+                string[] formats = { "ddd MMM d hh:mm:ss.fff tt yyyy", "ddd MMM d HH:mm:ss.fff yyyy", "ddd MMM d hh:mm:ss tt yyyy", "ddd MMM d HH:mm:ss yyyy" };
+                return DateTime.TryParseExact(text, formats, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out measurementStart);
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// The time stamp (seconds) at the start of the last event line, in nanoseconds.
+        /// </summary>
+        public bool GetLastTimestamp(string fileName, out long timestamp)
+        {
+            timestamp = 0;
+            foreach (string line in File.ReadLines(fileName).Reverse())
+            {
+                string first = line.Trim().Split(' ').FirstOrDefault();
+                double seconds;
+                if (double.TryParse(first, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+                {
+                    timestamp = (long)(seconds * 1e9);
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        public bool CancelGetLastTimestamp()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// The write times of the first and the last image of the sequence.
+        /// </summary>
+        public Tuple<DateTime?, DateTime?> GetImageSequenceStartEnd(string directoryName, string pattern)
+        {
+            List<DateTime> times = Directory.Exists(directoryName)
+                ? Directory.GetFiles(directoryName, pattern).Select(File.GetLastWriteTime).OrderBy(time => time).ToList()
+                : new List<DateTime>();
+            return times.Count == 0 ? Tuple.Create<DateTime?, DateTime?>(null, null) : Tuple.Create<DateTime?, DateTime?>(times.First(), times.Last());
+        }
+
+        public Dictionary<string, string> GetBinLogExternalProviders()
+        {
+            return new Dictionary<string, string>();
+        }
+
+        private readonly FileSourceHandler018 mFileHandler;
+        private readonly ImageSequenceHandler018 mImageHandler;
+        private readonly BreakCondition018 mConditions;
+        private TimeRangeMode mTimeRangeMode;
+        private ITimeObject mStart;
+        private ITimeObject mEnd;
+        private List<IChannelMapping> mMappings = new List<IChannelMapping>();
+        private bool mBreakOnCondition;
+        private TimeSpan mBreakpointOffset;
+        private BreakpointHandlingMode mBreakpointOffsetMode;
+        private bool mSkipTimeUpToFirstEvent;
+    }
+}

@@ -1,0 +1,93 @@
+// Host stand-in for part 018: the offline mode window. The host creates the component with its application object (or
+// loads it from the configuration file named on the command line), completes it with its offline mode proxy, its
+// offline targets and its source handlers, shows its control and, on close, saves the component to that file (or a
+// temporary one), cleans it up and loads it back, as the host does with a configuration. With -m the host runs a
+// measurement while the window is open (editing is locked).
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using HostStart.Offline018;
+using JaldaNex.OfflineMode.GUI;
+
+namespace HostStart.Parts
+{
+    public class Part018 : HostPart
+    {
+        public override string Number
+        {
+            get { return "018"; }
+        }
+
+        public override string Title
+        {
+            get { return "Offline mode window ([configuration file] [-m])"; }
+        }
+
+        public override int Start(string[] args)
+        {
+            bool measure = Array.IndexOf(args, "-m") >= 0;
+            string configurationFile = Array.Find(args, arg => arg != "-m") ?? Path.Combine(Path.GetTempPath(), "HostStart018.cfg");
+
+            ComponentWrapper component = args.Length > 0 && File.Exists(configurationFile)
+                ? Load(configurationFile)
+                : new ComponentWrapper(new OfflineApplication018());
+            Complete(component);
+
+            Form form = new Form();
+            form.Text = "Host - Offline mode";
+            form.Width = 1000;
+            form.Height = 650;
+            Control control = component.Control;
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            component.Modified += delegate { Console.WriteLine("Offline mode configuration modified"); };
+            if (measure)
+            {
+                form.Shown += delegate
+                {
+                    component.InitMeasurement();
+                    component.StartMeasurement();
+                };
+                form.FormClosing += delegate
+                {
+                    component.StopMeasurement();
+                    component.EndMeasurement();
+                };
+            }
+            Application.Run(form);
+
+            using (FileStream stream = File.Create(configurationFile))
+            {
+                ConfigurationSerializer.Save(component, stream);
+            }
+            component.CleanUp();
+            component.Dispose();
+
+            ComponentWrapper reloaded = Load(configurationFile);
+            Complete(reloaded);
+            Console.WriteLine("Offline mode saved to {0} and loaded back: {1} sources", configurationFile,
+                reloaded.GetOfflineSourceRootGroup().OfflineSources.Count());
+            reloaded.CleanUp();
+            return 0;
+        }
+
+        /// <summary>
+        /// Hands the component the host's offline mode services, as the host does after creating or loading it.
+        /// </summary>
+        public static void Complete(ComponentWrapper component)
+        {
+            var fileHandler = new FileSourceHandler018();
+            var imageHandler = new ImageSequenceHandler018();
+            component.CompleteInitialization(new OfflineConfigProxy018(fileHandler, imageHandler), new OfflineTargetManager018(), fileHandler, imageHandler);
+        }
+
+        private static ComponentWrapper Load(string configurationFile)
+        {
+            using (FileStream stream = File.OpenRead(configurationFile))
+            {
+                return (ComponentWrapper)ConfigurationSerializer.Load(stream);
+            }
+        }
+    }
+}
