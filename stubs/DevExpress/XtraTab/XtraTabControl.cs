@@ -41,7 +41,7 @@ namespace DevExpress.XtraTab
 
         public XtraTabPage SelectedTabPage
         {
-            get { return SelectedTab as XtraTabPage; }
+            get { return SelectedIndex >= 0 && SelectedIndex < BaseTabPages.Count ? BaseTabPages[SelectedIndex] as XtraTabPage : null; }
             set { SelectedTab = value; }
         }
 

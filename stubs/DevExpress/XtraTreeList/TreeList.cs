@@ -1156,5 +1156,10 @@ namespace DevExpress.XtraTreeList
             CustomDrawColumnHeader?.Invoke(this, e);
             return e.Handled;
         }
+
+        internal void RaiseColumnChanged(TreeListColumn column)
+        {
+            ColumnChanged?.Invoke(this, new ColumnChangedEventArgs(column));
+        }
     }
 }

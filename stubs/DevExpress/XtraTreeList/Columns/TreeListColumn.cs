@@ -19,7 +19,15 @@ namespace DevExpress.XtraTreeList.Columns
             set { mCaption = value; }
         }
 
-        public bool Visible { get; set; } = true;
+        public bool Visible
+        {
+            get { return mVisible; }
+            set
+            {
+                mVisible = value;
+                TreeList?.RaiseColumnChanged(this);
+            }
+        }
         public bool ReadOnly { get; set; }
         public int VisibleIndex { get; set; }
         public int Width { get; set; } = 75;
@@ -45,5 +53,7 @@ namespace DevExpress.XtraTreeList.Columns
         public int SortIndex { get; set; } = -1;
 
         public TreeListOptionsColumnFilter OptionsFilter { get; } = new TreeListOptionsColumnFilter();
+
+        private bool mVisible = true;
     }
 }

@@ -38,7 +38,13 @@ namespace HostStart.Offline018
 
         public IOfflineSource CreateOfflineSource(string fileName, string id)
         {
-            return IsSupported(fileName) ? new OfflineSource018(fileName, id) : null;
+            if (!IsSupported(fileName))
+            {
+                return null;
+            }
+
+            string extension = Path.GetExtension(fileName).TrimStart('.').ToLowerInvariant();
+            return Video.Extensions.Contains(extension) ? (IOfflineSource)new VideoSource018(fileName, id) : new LogFileSource018(fileName, id);
         }
     }
 }

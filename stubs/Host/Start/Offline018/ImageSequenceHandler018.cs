@@ -14,7 +14,7 @@ namespace HostStart.Offline018
 
         public IOfflineSource CreateOfflineSource(string directoryName, string pattern, string id)
         {
-            return new OfflineSource018(directoryName, pattern, id);
+            return new ImageSequenceSource018(directoryName, pattern, id);
         }
     }
 }

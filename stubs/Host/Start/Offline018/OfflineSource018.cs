@@ -1,5 +1,6 @@
-// Host stand-in for part 018: the host's offline source (a log file, a video file or an image sequence folder) that the
-// host replays; it keeps its targets, its active flag and its times.
+// Host stand-in for part 018: the host's offline source (a file, or an image sequence folder) that the host replays; it
+// keeps its targets, its active flag and its times. The kinds are LogFileSource018, VideoSource018 and
+// ImageSequenceSource018.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -9,16 +10,16 @@ using JaldaNex.OfflineMode;
 
 namespace HostStart.Offline018
 {
-    public class OfflineSource018 : ILogFileOfflineSource, IVideoOfflineSource, IImageSequenceOfflineSource
+    public abstract class OfflineSource018 : IOfflineSource
     {
-        public OfflineSource018(string fileName, string id)
+        protected OfflineSource018(string fileName, string id)
         {
             FileName = fileName;
             Id = id ?? Guid.NewGuid().ToString();
             mTargetIds.CollectionChanged += (sender, e) => CurrentTargetsChanged?.Invoke(this, e);
         }
 
-        public OfflineSource018(string directoryName, string pattern, string id)
+        protected OfflineSource018(string directoryName, string pattern, string id)
             : this(Path.Combine(directoryName, pattern), id)
         {
             DirectoryName = directoryName;
@@ -71,7 +72,7 @@ namespace HostStart.Offline018
 
         public IOfflineSource DeepClone()
         {
-            OfflineSource018 clone = DirectoryName != null ? new OfflineSource018(DirectoryName, Pattern, Id) : new OfflineSource018(FileName, Id);
+            OfflineSource018 clone = CreateClone();
             clone.IsActive = IsActive;
             clone.MeasurementStart = MeasurementStart;
             clone.LastTimeStamp = LastTimeStamp;
@@ -81,6 +82,8 @@ namespace HostStart.Offline018
             }
             return clone;
         }
+
+        protected abstract OfflineSource018 CreateClone();
 
         public override string ToString()
         {

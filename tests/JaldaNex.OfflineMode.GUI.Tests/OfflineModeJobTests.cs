@@ -1,0 +1,362 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Columns;
+using HostStart;
+using HostStart.Offline018;
+using HostStart.Parts;
+using JaldaNex.OfflineMode.GUI.Controls;
+using JaldaNex.OfflineMode.GUI.Converters;
+using JaldaNex.OfflineMode.GUI.Metadata;
+using JaldaNex.OfflineMode.GUI.Models;
+using JaldaNex.OfflineMode.GUI.Services;
+using JaldaNex.OfflineMode.GUI.ViewModels;
+using JaldaNex.OfflineMode.GUI.ViewModels.Interfaces;
+using JaldaNex.OfflineMode.GUI.Views;
+using Xunit;
+
+namespace JaldaNex.OfflineMode.GUI.Tests
+{
+    /// <summary>
+    /// The jobs of the offline mode window, run from the component as the host stand-in opens it.
+    /// </summary>
+    public class OfflineModeJobTests : IDisposable
+    {
+        private readonly string mDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "018jobs" + Guid.NewGuid().ToString("N"));
+        private readonly OfflineApplication018 mApplication = new OfflineApplication018();
+        private readonly FileSourceHandler018 mFiles = new FileSourceHandler018();
+        private readonly ImageSequenceHandler018 mImages = new ImageSequenceHandler018();
+        private readonly OfflineConfigProxy018 mProxy;
+        private ComponentWrapper mComponent;
+        private FrontEndView mView;
+
+        public OfflineModeJobTests()
+        {
+            Directory.CreateDirectory(mDir);
+            WriteBlf(Path("a.blf"), 42);
+            WriteBlf(Path("b.blf"), 7);
+            File.WriteAllText(Path("c.asc"), "date Wed Jul 26 09:41:18.151 am 2017\nbase hex  timestamps absolute\n   0.010000 1  100  Rx   d 1 01\n   1.500000 1  100  Rx   d 1 02\n");
+            File.WriteAllText(Path("v.avi"), "video");
+            mProxy = new OfflineConfigProxy018(mFiles, mImages);
+            mComponent = Open(new ComponentWrapper(mApplication));
+        }
+
+        public void Dispose()
+        {
+            mComponent.CleanUp();
+            mView.Dispose();
+            Directory.Delete(mDir, true);
+        }
+
+        private IFrontEndViewModel ViewModel
+        {
+            get { return mView.DataContext; }
+        }
+
+        private OfflineSourceTreeList Tree
+        {
+            get { return Find<OfflineSourceTreeList>(mView); }
+        }
+
+        [Fact]
+        public void SourcesAreListedInTheTreeAndSplitFilesUnderTheirGroup()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf"), Path("b.blf") });
+            Assert.Equal(2, Tree.GetNodeList().Count);
+            List<IOfflineSourceViewModel> rows = ViewModel.OfflineSources.ToList();
+            Pump(() => rows.All(row => row.Metadata != null));
+
+            foreach (IOfflineSourceViewModel row in rows)
+            {
+                row.Metadata = new OfflineSourceMetadata { FileSplittingInfo = new SplittingInfo("Drive 1", "recorder", 0) };
+            }
+
+            IOfflineSourceViewModel group = ViewModel.OfflineSources.Single(row => row is IOfflineSourceGroupViewModel);
+            Assert.Equal(2, ViewModel.OfflineSources.Count(row => row.ParentId == group));
+            Assert.Equal(3, Tree.GetNodeList().Count);
+        }
+
+        [Fact]
+        public void MetadataIsReadInTheBackgroundPerFormatAndAMissingFileIsMarkedInvalid()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf"), Path("c.asc"), Path("gone.blf") });
+            File.WriteAllText(Path("gone.blf"), string.Empty);
+            List<IOfflineSourceViewModel> rows = ViewModel.OfflineSources.ToList();
+
+            Pump(() => rows.All(row => row.Metadata != null || row.IsInvalid));
+
+            Assert.Equal("42", rows[0].NumberOfObjects);
+            Assert.Equal(new DateTime(2026, 12, 13, 8, 30, 0).ToString("G"), rows[0].MeasurementStart);
+            Assert.Equal(new DateTime(2017, 7, 26, 9, 41, 18, 151).ToString("G"), rows[1].MeasurementStart);
+            Assert.True(rows[2].IsInvalid);
+        }
+
+        [Fact]
+        public void TheSelectionShowsTheMetadataItsRowsHaveInCommon()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf"), Path("b.blf") });
+            List<IOfflineSourceViewModel> rows = ViewModel.OfflineSources.ToList();
+            Pump(() => rows.All(row => row.Metadata != null));
+
+            var shown = (IOfflineSourceViewModel)new AggregatedMetadataConverter().Convert(rows, typeof(object), null, null);
+
+            Assert.Equal(rows[0].MeasurementStart, shown.MeasurementStart);
+            Assert.Null(shown.NumberOfObjects);
+        }
+
+        [Fact]
+        public void FilesAreAddedFromAFolderAndByDropReplacedAndRemoved()
+        {
+            string folder = System.IO.Path.Combine(mDir, "logs");
+            Directory.CreateDirectory(folder);
+            WriteBlf(System.IO.Path.Combine(folder, "x.blf"), 1);
+            WriteBlf(System.IO.Path.Combine(folder, "y.blf"), 2);
+
+            Run(ViewModel.AddOfflineSourceFolderCommand, folder);
+            Assert.Equal(2, ViewModel.OfflineSources.Count());
+            Run(ViewModel.AddOfflineSourcesViaDropCommand, new[] { Path("c.asc") });
+            Assert.Equal(3, ViewModel.OfflineSources.Count());
+            Run(ViewModel.ReplaceAllOfflineSourcesCommand, new[] { Path("a.blf") });
+            Assert.Equal(new[] { Path("a.blf") }, mComponent.GetOfflineSourceRootGroup().OfflineSources.Select(source => source.FullName));
+
+            Run(ViewModel.RemoveOfflineSourcesCommand, ViewModel.OfflineSources.ToList());
+
+            Assert.Empty(mComponent.GetOfflineSourceRootGroup().OfflineSources);
+            Assert.Empty(Tree.GetNodeList());
+        }
+
+        [Fact]
+        public void TheContainingFolderOpensForAFileRow()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf") });
+
+            Assert.True(ViewModel.OpenContainingFolderCommand.CanExecute(ViewModel.OfflineSources.Single()));
+            Assert.False(ViewModel.OpenContainingFolderCommand.CanExecute(null));
+        }
+
+        [Fact]
+        public void AVideoIsAssignedToATargetAndSourcesAreDisabled()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("v.avi"), Path("a.blf") });
+            IOfflineSourceViewModel video = ViewModel.OfflineSources.First();
+            IOfflineTarget target = ViewModel.AvailableTargets.First();
+            Assert.True(target.IsSourceSupported(video.Model));
+
+            video.CurrentTargetId = target.Id;
+            ViewModel.OfflineSources.Last().IsActive = false;
+
+            Assert.Equal(new[] { "Video1" }, video.Model.CurrentTargetIds);
+            Assert.False(ViewModel.OfflineSources.Last().Model.IsActive);
+        }
+
+        [Fact]
+        public void AHiddenColumnStaysHiddenAfterSaveAndLoad()
+        {
+            TreeListColumn column = Tree.Columns.Cast<TreeListColumn>().First(item => item.FieldName == "FileSize");
+            column.Visible = false;
+
+            Reload();
+
+            Assert.False(Tree.Columns.Cast<TreeListColumn>().First(item => item.FieldName == "FileSize").Visible);
+            Assert.Contains(ViewModel.ColumnStates, state => state.FieldName == "FileSize" && !state.Visible);
+        }
+
+        [Fact]
+        public void AChangedLogFileIsReadAgain()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("c.asc") });
+            IOfflineSourceViewModel row = ViewModel.OfflineSources.Single();
+            Pump(() => row.Metadata != null);
+            string end = row.MeasurementEnd;
+
+            File.AppendAllText(Path("c.asc"), "   9.000000 1  100  Rx   d 1 03\n");
+            Pump(() => row.MeasurementEnd != end);
+
+            Assert.Equal(new DateTime(2017, 7, 26, 9, 41, 27, 151).ToString("G"), row.MeasurementEnd);
+        }
+
+        [Fact]
+        public void TheConfigDialogChangesTheModelOnlyOnOk()
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                ConfigDialogView dialog = Application.OpenForms.OfType<ConfigDialogView>().FirstOrDefault();
+                if (dialog == null)
+                {
+                    return;
+                }
+
+                timer.Stop();
+                var flowControl = (FlowControlConfigViewModel)dialog.EmbeddedViews.OfType<FlowControlConfigView>().Single().DataContext;
+                flowControl.OfflineSourceMergeMode = OfflineSourceMergeMode.WallClockTime;
+                dialog.DataContext.CloseAndCommitChangesCommand.Execute(null);
+            };
+            timer.Start();
+
+            mComponent.ShowConfigurationDialog();
+
+            Assert.Equal(OfflineSourceMergeMode.WallClockTime, mComponent.GetOfflineSourceMergeMode());
+            Assert.Equal(1, mProxy.WriteCount);
+        }
+
+        [Fact]
+        public void ChannelMappingsAreExportedAndImportedAsXml()
+        {
+            var factory = new ChannelMappingFactory();
+            var service = new ChannelMappingExportImportService(factory);
+            string file = Path("mappings.xml");
+
+            service.Export(new[] { factory.CreateChannelMapping(BusType.CAN, 1, 2), factory.CreateChannelMapping(BusType.LIN, 1, 0) }, file);
+            List<IChannelMapping> imported = service.Import(file).ToList();
+
+            Assert.Contains("<ChannelMappings", File.ReadAllText(file));
+            Assert.Equal(new[] { "CAN 1 2", "LIN 1 0" }, imported.Select(mapping => mapping.BusType + " " + mapping.SourceChannel + " " + mapping.DestinationChannel));
+        }
+
+        [Fact]
+        public void BreakConditionsAreDefinedInTheHostsEditor()
+        {
+            var viewModel = new BreakConditionConfigViewModel(DataModel().DeepClone(), new BreakConditionService(mProxy));
+            int before = viewModel.BreakConditions.Count;
+
+            Run(viewModel.LetUserDefineConditionsCommand, null);
+
+            Assert.Equal(before + 1, viewModel.BreakConditions.Count);
+        }
+
+        [Fact]
+        public void TheSourcesAndTheLegacyDataComeBackAfterSaveAndLoad()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf"), Path("c.asc") });
+            DataModel().ChannelMappings.Add(new ChannelMappingFactory().CreateChannelMapping(BusType.CAN, 1, 2));
+            mProxy.WriteDataModelToLegacyData(DataModel());
+
+            Reload();
+
+            Assert.Equal(new[] { Path("a.blf"), Path("c.asc") }, mComponent.GetOfflineSourceRootGroup().OfflineSources.Select(source => source.FullName));
+            Assert.Single(mComponent.GetChannelMappingProvider().ChannelMappings);
+            Assert.Equal(2, ViewModel.OfflineSources.Count());
+        }
+
+        [Fact]
+        public void EditingIsLockedWhileMeasuring()
+        {
+            string[] files = { Path("a.blf") };
+            mComponent.InitMeasurement();
+            mComponent.StartMeasurement();
+            Assert.False(ViewModel.AddOfflineSourcesCommand.CanExecute(files));
+
+            mComponent.StopMeasurement();
+
+            Assert.True(ViewModel.AddOfflineSourcesCommand.CanExecute(files));
+        }
+
+        [Fact]
+        public void HelpOpensTheTopicOfTheWindow()
+        {
+            Run(ViewModel.ShowOnlineHelpCommand, null);
+
+            Assert.Equal(new[] { (uint)HelpTopicId.OfflineModeWindow }, mApplication.HelpTopics);
+        }
+
+        [Fact]
+        public void TheHostReadsTheSettingsAndTheFileTypes()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("c.asc") });
+
+            Assert.Equal(OfflineSourceMergeMode.RelativeTime, mComponent.GetOfflineSourceMergeMode());
+            Assert.NotNull(mComponent.GetTimeRangeSelection());
+            Assert.Equal(BreakpointHandlingMode.NoBreak, mComponent.GetBreakAtTimeProvider().BreakpointOffsetMode);
+            Assert.Equal(TimeRangeMode.EntireRange, mComponent.GetTimeRangeModeProvider().TimeRangeMode);
+            Assert.True(mComponent.GetFileTypeValidator().IsAsciiFile(mComponent.GetOfflineSourceRootGroup().OfflineSources.Single()));
+        }
+
+        private Models.Interfaces.IOfflineConfigDataModel DataModel()
+        {
+            var overallModel = (Models.Interfaces.IOfflineConfigOverallModel)typeof(ComponentWrapper)
+                .GetField("mOfflineConfigOverallModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(mComponent);
+            return overallModel.DataModel;
+        }
+
+        private ComponentWrapper Open(ComponentWrapper component)
+        {
+            component.CompleteInitialization(mProxy, new OfflineTargetManager018(), mFiles, mImages);
+            mView = (FrontEndView)component.Control;
+            mView.CreateControl();
+            return component;
+        }
+
+        private void Reload()
+        {
+            var stream = new MemoryStream();
+            ConfigurationSerializer.Save(mComponent, stream);
+            mComponent.CleanUp();
+            mView.Dispose();
+            stream.Position = 0;
+            mComponent = Open((ComponentWrapper)ConfigurationSerializer.Load(stream));
+        }
+
+        private string Path(string name)
+        {
+            return System.IO.Path.Combine(mDir, name);
+        }
+
+        private static void Run(Vector.WinFormsMvvm.ICommand command, object parameter)
+        {
+            Assert.True(command.CanExecute(parameter));
+            command.Execute(parameter);
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                T found = child as T ?? Find<T>(child);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// A binary log file: its header with the object count and first time stamp 2026-12-13 08:30.
+        /// </summary>
+        private static void WriteBlf(string path, uint objectCount)
+        {
+            using (var writer = new BinaryWriter(File.Create(path)))
+            {
+                writer.Write(Encoding.ASCII.GetBytes("LOGG"));
+                writer.Write(144u);
+                writer.Write(new byte[] { 2, 11, 0, 1, 4, 0, 0, 0 });
+                writer.Write(1000UL);
+                writer.Write(2000UL);
+                writer.Write(objectCount);
+                writer.Write(0u);
+                foreach (ushort part in new ushort[] { 2026, 12, 0, 13, 8, 30, 0, 0, 2026, 12, 0, 13, 8, 31, 0, 0 })
+                {
+                    writer.Write(part);
+                }
+                writer.Write(new byte[72]);
+            }
+        }
+    }
+}
