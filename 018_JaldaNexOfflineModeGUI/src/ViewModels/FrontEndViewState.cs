@@ -30,10 +30,8 @@ namespace JaldaNex.OfflineMode.GUI.ViewModels
         [OnDeserialized]
         private void OnDeserialized(StreamingContext context)
         {
-            if (ColumnStates == null)
-            {
-                ColumnStates = new List<IColumnState>();
-            }
+            // The serializer may hand back a fixed-size list; the view writes the states anew.
+            ColumnStates = new List<IColumnState>(ColumnStates ?? new IColumnState[0]);
         }
     }
 }

@@ -215,7 +215,12 @@ namespace JaldaNex.OfflineMode.GUI.ViewModels
             set
             {
                 mMetadata = value;
-                NotifyPropertyChanged(string.Empty);
+                // Each shown value is reported by name: a list of these rows takes an empty name
+                // for a reset of the whole list.
+                foreach (string name in MetadataPropertyNames)
+                {
+                    NotifyPropertyChanged(name);
+                }
             }
         }
 
@@ -278,6 +283,13 @@ namespace JaldaNex.OfflineMode.GUI.ViewModels
         {
             return string.Format(CultureInfo.CurrentCulture, "{0:N0} KB", (size + 1023) / 1024);
         }
+
+        private static readonly string[] MetadataPropertyNames =
+        {
+            "Metadata", "MeasurementStart", "MeasurementEnd", "FileFormat", "FileCreatorId", "NumberOfObjects", "FileSize",
+            "UncompressedSize", "FormatVersion", "CreatorApplicationName", "CreatorApplicationVersion", "CreatorUserName",
+            "IsCompressed", "Comment", "ChannelInfos", "FileSplittingInfo", "MiscData", "RecorderId", "IndexField", "GroupId"
+        };
 
         private readonly IGuiStrings mGuiStrings;
         private IOfflineSourceMetadata mMetadata;
