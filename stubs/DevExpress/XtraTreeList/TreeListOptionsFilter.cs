@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraTreeList.TreeListOptionsFilter (third-party DevExpress): the filter options of a tree list.
+// Stand-in for DevExpress.XtraTreeList.TreeListOptionsFilter (third-party DevExpress).
 namespace DevExpress.XtraTreeList
 {
     public class TreeListOptionsFilter
@@ -6,5 +6,6 @@ namespace DevExpress.XtraTreeList
         public bool AllowColumnMRUFilterList { get; set; } = true;
         public bool AllowFilterEditor { get; set; } = true;
         public bool AllowMRUFilterList { get; set; } = true;
+        public FilterMode FilterMode { get; set; }
     }
 }

@@ -91,5 +91,46 @@ namespace Vector.COMdbLib
         {
             return GetEnumerator();
         }
+
+        public IFrameOrPDU GetFrameOrPDUByID(uint id)
+        {
+            foreach (object item in this)
+            {
+                IFrameOrPDU frame = item as IFrameOrPDU;
+                if (frame != null && frame.ID == id)
+                {
+                    return frame;
+                }
+            }
+            return null;
+        }
+
+        public ITextualEncoding GetTextualEncodingByText(string text)
+        {
+            foreach (object item in this)
+            {
+                ITextualEncoding encoding = item as ITextualEncoding;
+                if (encoding != null && encoding.Text == text)
+                {
+                    return encoding;
+                }
+            }
+            return null;
+        }
+
+        public EncodingResult GetTextualValue(long rawValue, out string text)
+        {
+            foreach (object item in this)
+            {
+                ITextualEncoding encoding = item as ITextualEncoding;
+                if (encoding != null && encoding.LowerBound <= rawValue && rawValue <= encoding.UpperBound)
+                {
+                    text = encoding.Text;
+                    return EncodingResult.erOk;
+                }
+            }
+            text = null;
+            return EncodingResult.erNoEncoding;
+        }
     }
 }

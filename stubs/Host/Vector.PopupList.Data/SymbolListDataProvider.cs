@@ -90,19 +90,22 @@ namespace Vector.PopupList.Data
         }
 
         /// <summary>
-        /// The tool tip of an entry, as the handlers of ItemToolTipTextNeeded give it.
+        /// Gives the tool tip of an entry as the handlers of ItemToolTipTextNeeded give it (PopupListDataProvider.GetToolTipText).
         /// </summary>
-        public string GetToolTipText(PopupListItem item)
+        protected override void OnItemToolTipTextNeeded(PopupListItemToolTipTextNeededEventArgs e)
         {
-            PopupListItemToolTipTextNeededEventArgs args = new PopupListItemToolTipTextNeededEventArgs(item);
             if (ItemToolTipTextNeeded != null)
             {
-                ItemToolTipTextNeeded(this, args);
+                ItemToolTipTextNeeded(this, e);
             }
-            return args.ToolTipText;
         }
 
         public void Dispose()
+        {
+            Dispose(true);
+        }
+
+        protected virtual void Dispose(bool disposing)
         {
             ItemToolTipTextNeeded = null;
             MRUItems.Clear();

@@ -29,6 +29,9 @@ namespace DevExpress.XtraEditors.Repository
         public ContextMenuStrip ContextMenuStrip { get; set; }
 
         public System.Drawing.Image ContextImage { get; set; }
+    
+        /// <summary>Validates the value when Enter is pressed.</summary>
+        public bool ValidateOnEnterKey { get; set; }
 
         public ContextImageOptions ContextImageOptions { get; } = new ContextImageOptions();
 

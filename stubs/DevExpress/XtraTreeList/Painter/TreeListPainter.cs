@@ -1,8 +1,13 @@
-// Stand-in for DevExpress.XtraTreeList.Painter.TreeListPainter (third-party DevExpress): the painter of a tree list.
+// Stand-in for DevExpress.XtraTreeList.Painter.TreeListPainter (third-party DevExpress): the images shown while nodes
+// are dragged.
+using DevExpress.Utils;
+
 namespace DevExpress.XtraTreeList.Painter
 {
     public class TreeListPainter
     {
+        public ImageCollection NodeDragImages { get; } = new ImageCollection();
+
         public TreeListPaintHelper DefaultPaintHelper { get; } = new TreeListPaintHelper();
     }
 }

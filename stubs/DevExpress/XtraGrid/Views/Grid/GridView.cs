@@ -121,7 +121,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void RaiseRowCellStyle(int rowHandle, GridColumn column, DataGridViewCellStyle style, DataGridViewCell cell)
         {
             var appearance = new AppearanceObject { BackColor = style.BackColor, ForeColor = style.ForeColor };
-            RowCellStyle?.Invoke(this, new RowCellStyleEventArgs(rowHandle, column, appearance));
+            RowCellStyle?.Invoke(this, new RowCellStyleEventArgs(rowHandle, column, appearance) { CellValue = GetRowCellValue(rowHandle, column) });
             style.BackColor = appearance.BackColor;
             style.ForeColor = appearance.ForeColor;
             if (GetRow(rowHandle) is DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo errorInfo)
@@ -517,6 +517,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void RaiseLostFocus()
         {
             LostFocus?.Invoke(this, EventArgs.Empty);
+        }
+    
+        public event RowCellClickEventHandler RowCellClick;
+
+        /// <summary>
+        /// Reports a click on a cell (the grid's mouse handling calls it).
+        /// </summary>
+        public void RaiseRowCellClick(System.Windows.Forms.MouseEventArgs e, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column)
+        {
+            RowCellClick?.Invoke(this, new RowCellClickEventArgs(e, rowHandle, column));
         }
 
         private readonly System.Collections.Generic.List<DevExpress.XtraGrid.Views.Base.GridCell> mSelectedCells = new System.Collections.Generic.List<DevExpress.XtraGrid.Views.Base.GridCell>();

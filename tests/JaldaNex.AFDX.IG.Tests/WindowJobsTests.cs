@@ -1,0 +1,344 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using HostStart.AfdxIG007;
+using HostStart.Parts;
+using JaldaNex.AFDX;
+using JaldaNex.AFDX.IG;
+using JaldaNex.AFDX.IG.Bindings;
+using Xunit;
+using Application = System.Windows.Forms.Application;
+
+namespace JaldaNex.AFDX.IG.Tests
+{
+    /// <summary>
+    /// The jobs of the AFDX interactive generator's window, started as the host starts it.
+    /// </summary>
+    public class WindowJobsTests
+    {
+        private sealed class Harness : IDisposable
+        {
+            public readonly AfdxIGApplication App = new AfdxIGApplication(2, Part007.LoadNetwork());
+            public readonly AFDXIGRuntime Runtime = new AFDXIGRuntime();
+            public readonly AFDXIGBlock Block;
+            public readonly AFDXIGBlockWnd Window;
+            private readonly Form mHost = new Form();
+
+            public Harness()
+            {
+                Block = new AFDXIGBlock(App, Runtime);
+                Window = (AFDXIGBlockWnd)Block.Control;
+                Window.Dock = DockStyle.Fill;
+                mHost.Controls.Add(Window);
+                mHost.Show();
+            }
+
+            public GridView Packets
+            {
+                get { return (GridView)Get(Window, "gridViewPackets"); }
+            }
+
+            public List<AFDXPacketGridRow> PacketRows
+            {
+                get { return ((IEnumerable<AFDXPacketGridRow>)Get(Window, "mPacketGridRows")).ToList(); }
+            }
+
+            /// <summary>Adds packets from the database by their names, as the user picks them.</summary>
+            public void AddPackets(params string[] names)
+            {
+                App.SymbolPicks.Clear();
+                App.SymbolPicks.AddRange(names);
+                Call(Window, "ToolStripTopBtnAddFrames_Click", null, EventArgs.Empty);
+            }
+
+            public void Select(int row)
+            {
+                Packets.ClearSelection();
+                Packets.FocusedRowHandle = row;
+                Packets.SelectRow(row);
+            }
+
+            public void Dispose()
+            {
+                mHost.Close();
+                Block.Dispose();
+            }
+        }
+
+        private static object Get(object target, string name)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return field.GetValue(target);
+            }
+            throw new MissingMemberException(name);
+        }
+
+        private static object Call(object target, string name, params object[] args)
+        {
+            MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            return method.Invoke(target, args);
+        }
+
+        [Fact]
+        public void PacketsFromTheDatabase_AreListed()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData", "CabinData");
+
+                Assert.Equal(new[] { "EngineData", "CabinData" }, h.PacketRows.Select(r => r.PacketName).ToArray());
+                Assert.Equal(2, h.Block.BlockConfiguration.ADFXPackets.Count);
+                Assert.True(h.Block.Modified);
+            }
+        }
+
+        [Fact]
+        public void SendSelectedPacket_HandsItToTheRuntime()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData");
+                h.Block.StartMeasurement();
+                h.Select(0);
+                Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
+
+                AFDXIGRuntime.SentPacket sent = h.Runtime.Sent.Last();
+                Assert.Equal("EngineData", sent.Name);
+                Assert.Equal(100u, sent.VLID);
+                Assert.Equal((int)eCycleCmd.eCycleCmd_On, sent.CycleCmd);
+
+                Call(h.Window, "toolStripTopBtnStopSelectedPacketsClick", null, EventArgs.Empty);
+                Assert.Equal((int)eCycleCmd.eCycleCmd_Off, h.Runtime.Sent.Last().CycleCmd);
+                Assert.False(h.PacketRows[0].Transmit);
+            }
+        }
+
+        [Fact]
+        public void DefaultSourceIP_IsUsedForAllMessages()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData");
+                ToolStripTextBox edit = (ToolStripTextBox)Get(h.Window, "toolStripTopEditSrcIP");
+                edit.Text = "127.0.0.9";
+                Call(h.Window, "toolStripTopEditSrcIP_Leave", null, EventArgs.Empty);
+                Call(h.Window, "toolStripTopMenuUseSrcIPOverrideAll_Click", null, EventArgs.Empty);
+                Assert.Equal(0x7F000009u, h.Block.BlockConfiguration.DefaultSourceIP);
+                Assert.True(h.Block.BlockConfiguration.OverrideSourceIP);
+
+                h.Block.StartMeasurement();
+                h.Select(0);
+                Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
+                Assert.Equal(0x7F000009u, h.Runtime.Sent.Last().SourceIP);
+            }
+        }
+
+        [Fact]
+        public void PacketMenu_DuplicatesAndRemoves()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData");
+                h.Select(0);
+                Call(h.Window, "MenuItemPacketDuplicate_Click", null, EventArgs.Empty);
+                Assert.Equal(2, h.PacketRows.Count(r => r.PacketName == "EngineData"));
+
+                h.Select(1);
+                Call(h.Window, "MenuItemPacketRemove_Click", null, EventArgs.Empty);
+                Assert.Single(h.PacketRows);
+            }
+        }
+
+        [Fact]
+        public void SignalValueAndStatus_GoIntoTheSentPayload()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData");
+                h.Block.StartMeasurement();
+                h.Select(0);
+                GridView signals = (GridView)Get(h.Window, "gridViewSignals");
+                List<AFDXSignalGridRow> rows = ((IEnumerable<AFDXSignalGridRow>)Get(h.Window, "mSignalGridRows")).ToList();
+                int speed = rows.FindIndex(r => r.SignalName == "EngineSpeed");
+                signals.FocusedRowHandle = speed;
+                signals.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Get(h.Window, "colSignalValue");
+                Call(h.Window, "GridViewSignals_ValidatingEditor", null, new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs("1234"));
+
+                signals.ClearSelection();
+                signals.SelectRow(speed);
+                Call(h.Window, "MenuItemSignalsStatusNO_Click", null, EventArgs.Empty);
+
+                Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
+                byte[] payload = h.Runtime.Sent.Last().Payload;
+                Assert.Equal((byte)3, payload[0]);
+                Assert.Equal(BitConverter.GetBytes(1234), payload.Skip(4).Take(4).ToArray());
+            }
+        }
+
+        [Fact]
+        public void MeasurementStart_RetriggersTheRunningCyclicPackets()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData");
+                h.Block.StartMeasurement();
+                h.Select(0);
+                Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
+                h.Block.StopMeasurement();
+                int sent = h.Runtime.Sent.Count;
+
+                h.Block.StartMeasurement();
+                Assert.True(h.Runtime.Sent.Count > sent);
+                Assert.Equal((int)eCycleCmd.eCycleCmd_On, h.Runtime.Sent.Last().CycleCmd);
+            }
+        }
+
+        [Fact]
+        public void SavedWithTheConfiguration_KeepsItsPackets()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData", "CabinData");
+                AFDXIGBlock loaded = Part007.SaveAndLoad(h.Block);
+                loaded.Attach(h.App, h.Runtime);
+
+                Assert.Equal(2, loaded.BlockConfiguration.ADFXPackets.Count);
+                AFDXIGBlockWnd window = (AFDXIGBlockWnd)loaded.Control;
+                Assert.Equal(2, ((IEnumerable<AFDXPacketGridRow>)Get(window, "mPacketGridRows")).Count());
+                loaded.Dispose();
+            }
+        }
+
+        [Fact]
+        public void F1_AsksTheHostForTheWindowsHelp()
+        {
+            using (Harness h = new Harness())
+            {
+                Call(h.Window, "AFDXIGBlockWnd_HelpRequested", h.Window, new HelpEventArgs(System.Drawing.Point.Empty));
+                Assert.Equal(3100u, h.App.HelpTopics.Last());
+            }
+        }
+
+        [Fact]
+        public void PacketWithoutSourceIP_IsMarkedUntilADefaultIsGiven()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("StatusData");
+                AFDXPacketGridRow row = h.PacketRows.Single();
+                System.Collections.IDictionary invalid = (System.Collections.IDictionary)Get(h.Window, "mInvalidMessages");
+                Assert.True(invalid.Contains(row.KeyIdx));
+                Assert.False(string.IsNullOrEmpty(row.ErrorDescription));
+
+                ((ToolStripTextBox)Get(h.Window, "toolStripTopEditSrcIP")).Text = "127.0.0.9";
+                Call(h.Window, "toolStripTopEditSrcIP_Leave", null, EventArgs.Empty);
+                Assert.False(invalid.Contains(row.KeyIdx));
+            }
+        }
+
+        [Fact]
+        public void PastedTracePacket_IsAddedWithItsPayload()
+        {
+            using (Harness h = new Harness())
+            {
+                byte[] payload = new byte[20];
+                payload[0] = 3;
+                payload[7] = 0x2A;
+                JaldaNex.DataExchange.Clipboard.CopySymbolicData(new JaldaNex.SymbolSelectionItem
+                {
+                    ItemType = JaldaNex.SymbolItemType.Message, BusType = JaldaNex.BusType.BusType_AFDX,
+                    DatabaseName = "AFDX", MessageName = "EngineData", ID = 1
+                }, new JaldaNex.DataExchange.FrameData { Payload = payload }, "EngineData");
+
+                Call(h.Window, "MenuItemPacketPaste_Click", null, EventArgs.Empty);
+
+                Assert.Equal("EngineData", h.PacketRows.Single().PacketName);
+                var values = h.Block.BlockConfiguration.ADFXPackets[0].FDSs.SelectMany(f => f.FSs).SelectMany(fs => fs.Signals).ToList();
+                Assert.Equal("42", values.Single(v => v.Offset == 32).Value);
+                Assert.Equal("3", values.First(v => v.ValueType == eAfdxSigtype.UnsignedInteger && v.Offset == 0).Value);
+            }
+        }
+
+        [Fact]
+        public void DatabaseChange_LooksThePacketsUpAgain()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData", "CabinData");
+                AFDXPacketGridRow before = h.PacketRows[0];
+
+                h.Block.OnDatabaseChanged();
+
+                Assert.Equal(new[] { "EngineData", "CabinData" }, h.PacketRows.Select(r => r.PacketName).ToArray());
+                Assert.NotSame(before, h.PacketRows[0]);
+                Assert.Equal(new[] { 0 }, h.Packets.GetSelectedRows());
+            }
+        }
+
+        [Fact]
+        public void ConfigurationFile_SavedOpenedAndAppended()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string path = Path.Combine(folder, "packets.axc");
+            Directory.CreateDirectory(folder);
+            try
+            {
+                using (Harness h = new Harness())
+                {
+                    ((FileDialog)Get(h.Window, "saveFileDialogAXC")).InitialDirectory = folder;
+                    ((FileDialog)Get(h.Window, "openFileDialogAXC")).InitialDirectory = folder;
+                    h.AddPackets("EngineData");
+                    AnswerFileDialog(path);
+                    Call(h.Window, "ToolStripTopBtnConfigSaveAs_Click", null, EventArgs.Empty);
+                    Assert.True(File.Exists(path));
+
+                    Call(h.Window, "ToolStripTopBtnConfigNew_Click", null, EventArgs.Empty);
+                    Assert.Empty(h.PacketRows);
+
+                    AnswerFileDialog(path);
+                    Call(h.Window, "ToolStripTopBtnConfigOpen_Click", null, EventArgs.Empty);
+                    AnswerFileDialog(path);
+                    Call(h.Window, "ToolStripTopBtnConfigAppend_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "EngineData", "EngineData" }, h.PacketRows.Select(r => r.PacketName).ToArray());
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>Answers the next file dialog with the given file, as a user types it and presses the button.</summary>
+        private static void AnswerFileDialog(string path)
+        {
+            EventHandler idle = null;
+            System.Diagnostics.Stopwatch shown = null;
+            idle = delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                if (form != null && shown == null)
+                {
+                    shown = System.Diagnostics.Stopwatch.StartNew();
+                }
+                // The dialog lists its folder on a worker thread first; it is answered once that is done.
+                System.Threading.Thread.Sleep(10);
+                if (form != null && shown.ElapsedMilliseconds > 1000)
+                {
+                    Application.Idle -= idle;
+                    form.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = path;
+                    form.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                }
+            };
+            Application.Idle += idle;
+        }
+    }
+}
+

@@ -1,0 +1,476 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using HostStart.Lin;
+using HostStart.VTSystem035;
+using Xunit;
+using ZenraRo.VTSystem;
+using ZenraRo.VTSystem.Common;
+using ZenraRo.VTSystem.ManualGUI.Forms;
+using ZenraRo.VTSystem.ManualGUI.Sources;
+using ZenraRo.VTSystem.ManualGUI.Sources.Controllers;
+using ZenraRo.VTSystem.ManualGUI.Sources.Controllers.LogicalView;
+using ZenraRo.VTSystem.ManualGUI.Sources.Controllers.TreeView;
+using ZenraRo.VTSystem.ManualGUI.Sources.Controls.Filtering;
+using ZenraRo.VTSystem.ManualGUI.Sources.Database.VTSInfo;
+using ZenraRo.VTSystem.ManualGUI.Sources.DocGen;
+using ZenraRo.VTSystem.ManualGUI.Sources.Interfaces;
+using ZenraRo.VTSystem.ManualGUI.Sources.Singletons;
+
+/// <summary>
+/// The manual GUI as the host stand-in opens it (Part035): application object, rack variables,
+/// function calls, channel states and the small rack.
+/// </summary>
+public class ManualGUITests
+{
+    private sealed class Harness : IDisposable
+    {
+        public readonly HostApplication App = new HostApplication();
+        public readonly VtsSysvars035 Sysvars = new VtsSysvars035();
+        public readonly VtsConfig035 Config;
+        public readonly VtsFunctions035 Functions;
+        public readonly CANoeInterface Component;
+        public readonly Form Window = new Form { Width = 1200, Height = 800 };
+
+        public Harness()
+        {
+            Component = new CANoeInterface(App);
+            Config = VtsConfig035.CreateSmallRack(Sysvars);
+            Functions = new VtsFunctions035(Sysvars);
+            var states = new VtsChannelStates035(Config, Sysvars, Component.UpdateChannelState, () => Component.UpdateVtsConfig(Config));
+            Component.Initialize(Functions, states, Sysvars);
+            Component.UpdateVtsConfig(Config);
+            Control control = Component.Control;
+            control.Dock = DockStyle.Fill;
+            Window.Controls.Add(control);
+            Window.Show();
+            Application.DoEvents();
+        }
+
+        public MainController Main
+        {
+            get { return (MainController)Get(Component.Control, "mMainController"); }
+        }
+
+        public TreeViewController Tree
+        {
+            get { return (TreeViewController)Get(Main, "mTreeViewController"); }
+        }
+
+        public TreeList TreeList
+        {
+            get { return (TreeList)Get(Tree, "mTreeView"); }
+        }
+
+        public LogicalCanvasController Schematic
+        {
+            get { return ((LogicalViewController)Get(Main, "mLogicalViewController")).CanvasController; }
+        }
+
+        /// <summary>
+        /// Clicks the node of the given name in the rack tree.
+        /// </summary>
+        public void Select(string name)
+        {
+            TreeList.FocusedNode = AllNodes(TreeList.Nodes).First(n => ((ITreeListItem)TreeList.GetDataRecordByNode(n)).Name == name);
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            Window.Controls.Clear();
+            Window.Close();
+            Component.Dispose();
+        }
+    }
+
+    private static object Get(object target, string name)
+    {
+        for (Type type = target.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+            {
+                return field.GetValue(target);
+            }
+            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (property != null)
+            {
+                return property.GetValue(target, null);
+            }
+        }
+        throw new MissingMemberException(target.GetType().Name, name);
+    }
+
+    private static IEnumerable<TreeListNode> AllNodes(TreeListNodes nodes)
+    {
+        foreach (TreeListNode node in nodes)
+        {
+            yield return node;
+            foreach (TreeListNode child in AllNodes(node.Nodes))
+            {
+                yield return child;
+            }
+        }
+    }
+
+    private static TreeListNode Node(Harness h, string name)
+    {
+        return AllNodes(h.TreeList.Nodes).First(n => ((ITreeListItem)h.TreeList.GetDataRecordByNode(n)).Name == name);
+    }
+
+    private static T Find<T>(Control parent) where T : Control
+    {
+        foreach (Control child in parent.Controls)
+        {
+            if (child is T found)
+            {
+                return found;
+            }
+            T inner = Find<T>(child);
+            if (inner != null)
+            {
+                return inner;
+            }
+        }
+        return null;
+    }
+
+    [Fact]
+    public void RackTree_ShowsModulesAndChannelsOfTheConfiguration()
+    {
+        using (var h = new Harness())
+        {
+            Assert.Equal(4, Node(h, "M1_VT1004").Nodes.Count);
+            Assert.Equal(16, Node(h, "M2_VT2516").Nodes.Count);
+        }
+    }
+
+    [Fact]
+    public void RackTree_FilterShowsMatchingChannelsAndTheirModules()
+    {
+        using (var h = new Harness())
+        {
+            TreeFilter filter = Find<TreeFilter>(h.Component.Control);
+            Find<TextBox>(filter).Text = "Ch3";
+            Assert.True(Node(h, "M1_Ch3").Visible);
+            Assert.True(Node(h, "M1_VT1004").Visible);
+            Assert.False(Node(h, "M1_Ch1").Visible);
+
+            filter.ClearFilter();
+            Assert.True(Node(h, "M1_Ch1").Visible);
+        }
+    }
+
+    [Fact]
+    public void RackTree_SelectingAModuleShowsItsSchematic()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            Assert.Equal("M1_VT1004", h.Tree.GetSelectedObjectName());
+            Assert.NotNull(h.Schematic.GetDrawableChildByName("RelaySwapBusBar1A"));
+        }
+    }
+
+    [Fact]
+    public void Schematic_SwitchingARelayOfflineChangesTheModuleState()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            var relay = (IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1A");
+            h.Schematic.SetSwitchState(relay, 1);
+
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            Assert.True(state.RelaySwapBusBar1A);
+            Assert.Equal(1, relay.State);
+        }
+    }
+
+    [Fact]
+    public void StartState_SaveFromTheTreeMenuStoresItWithTheHostChannel()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar2B"), 1);
+
+            var menu = (TreeViewNodeContextMenu)Get(h.Tree, "mContextMenuNode");
+            ((ToolStripItem)Get(menu, "mItemSave")).PerformClick();
+
+            VtsChannel035 module = h.Config.FindChannel("M1_VT1004");
+            Assert.True(module.SaveCount > 0);
+            Assert.True(((IVT1004ModuleState)module.StartState).RelaySwapBusBar2B);
+        }
+    }
+
+    [Fact]
+    public void CodeGen_RecordsASwitchedRelay()
+    {
+        using (var h = new Harness())
+        {
+            h.Main.CodeGenExpandedChanged(true);
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1B"), 1);
+            Application.DoEvents();
+
+            var code = (Control)Get(h.Component.Control, "txtCode");
+            Assert.Contains("RelaySwapBusBar1B", code.Text);
+        }
+    }
+
+    [Fact]
+    public void DocGen_TextAndCsvDocumentationOfTheSystemAreWritten()
+    {
+        using (var h = new Harness())
+        using (var dialog = new DocGenDialog(ChannelStateManager.Instance, h.Main))
+        {
+            IVTInfo system = CANoeBasedDatabase.Instance.GetVTSystemInfo();
+            dialog.SetSelectedObject(system, ViewType.Front);
+            foreach (int index in new[] { dialog.Generators.ToList().FindIndex(g => g is DocGenListing), dialog.Generators.ToList().FindIndex(g => g is DocGenCSV) })
+            {
+                dialog.SelectedIndex = index;
+                string file = Path.Combine(Path.GetTempPath(), "035doc" + index + "." + dialog.SelectedGenerator.FileExtension);
+                File.Delete(file);
+                Assert.True(dialog.Generate(file));
+                Assert.Contains("M1_VT1004", File.ReadAllText(file));
+            }
+        }
+    }
+
+    [Fact]
+    public void Layout_SavedWithTheConfigurationIsRestored()
+    {
+        using (var h = new Harness())
+        {
+            var settings = (GuiSettingsProvider)Get(h.Component.Control, "mGuiSettings");
+            settings.NavigationAreaSize = 321;
+            var info = new SerializationInfo(typeof(CANoeInterface), new FormatterConverter());
+            h.Component.GetObjectData(info, new StreamingContext());
+
+            var restored = (CANoeInterface)Activator.CreateInstance(typeof(CANoeInterface), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { info, new StreamingContext() }, null);
+            var restoredSettings = (GuiSettingsProvider)Get(restored.Control, "mGuiSettings");
+            Assert.Equal(321, restoredSettings.NavigationAreaSize);
+        }
+    }
+
+    [Fact]
+    public void Help_RequestOpensTheHostHelp()
+    {
+        using (var h = new Harness())
+        {
+            h.Main.OnHelpRequested(true);
+            Assert.NotNull(h.App.LastHelpId);
+        }
+    }
+    private static IEnumerable<object> Children(object drawable)
+    {
+        foreach (object child in (System.Collections.IEnumerable)Get(drawable, "Children"))
+        {
+            yield return child;
+            foreach (object inner in Children(child))
+            {
+                yield return inner;
+            }
+        }
+    }
+
+    [Fact]
+    public void PhysicalView_SwitchesSidesZoomsAndEditsALabel()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            var physical = (ZenraRo.VTSystem.ManualGUI.Sources.Controllers.PhysicalView.PhysicalViewController)Get(h.Main, "mPhysicalViewController");
+            physical.SetViewType(ViewType.Back);
+            physical.ZoomIn();
+            physical.SetViewType(ViewType.Front);
+
+            object canvas = Get(physical, "CanvasController");
+            var label = Children(Get(canvas, "MainDrawable")).OfType<ZenraRo.VTSystem.ManualGUI.Sources.Drawing.CommonObjects.VTSLabel>().First();
+            var editor = (LabelEditor)Get(canvas, "LabelEditor");
+            editor.Popup(new System.Drawing.Point(10, 10), label);
+            editor.Controls[0].Text = "ECU pin 1";
+            editor.Commit();
+
+            Assert.Equal("ECU pin 1", LabelDatabase.Instance.GetLabelDescription(label.Name));
+            Assert.False(physical.IsLabelEditorVisible);
+        }
+    }
+
+    [Fact]
+    public void Sidebar_ThresholdOfAModuleIsSetOffline()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M2_VT2516");
+            var sidebar = ((LogicalViewController)Get(h.Main, "mLogicalViewController")).SidebarController;
+            var list = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListView)Get(h.Component.Control, "lvSideBar");
+            int index = Enumerable.Range(0, list.Items.Count).First(i => list.GetEmbeddedControl(1, i) is ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUITextBox);
+            sidebar.SetSidebarValue(index, "5");
+            list.Focus();
+            Application.DoEvents();
+
+            var state = (IVT2516ModuleState)ChannelStateManager.Instance.GetChannelState("M2_VT2516");
+            Assert.Equal(5.0, state.Threshold1To8);
+        }
+    }
+
+    [Fact]
+    public void TriggerDialog_ListsTheTriggersOfTheModule()
+    {
+        using (var h = new Harness())
+        {
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            using (var dialog = new TriggerDialog(state.Triggers))
+            {
+                Assert.Equal(state.Triggers.Count, dialog.DisplayTriggers.Count);
+            }
+        }
+    }
+
+    [Fact]
+    public void Positioning_AddsARackForTheModules()
+    {
+        using (var h = new Harness())
+        using (var dialog = new PositioningDialog())
+        {
+            var rackView = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.PositioningDialog.RackView)Get(dialog, "mRackView");
+            var model = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.PositioningDialog.RackViewModel)Get(rackView, "mRackViewModel");
+            int racks = model.NumberOfRacks;
+            model.AddRack(12);
+            Assert.Equal(racks + 1, model.NumberOfRacks);
+        }
+    }
+
+    [Fact]
+    public void Settings_DialogOpensWithItsSixPages()
+    {
+        using (var h = new Harness())
+        using (var dialog = new ConfigDialog(0, h.Main))
+        {
+            dialog.Show();
+            Application.DoEvents();
+            var buttons = (System.Collections.ICollection)Get(Get(dialog, "mButtonsPanel"), "Items");
+            Assert.Equal(6, buttons.Count);
+            dialog.Close();
+        }
+    }
+
+    [Fact]
+    public void DocGen_BitmapOfTheModuleIsWritten()
+    {
+        using (var h = new Harness())
+        using (var dialog = new DocGenDialog(ChannelStateManager.Instance, h.Main))
+        {
+            IVTInfo module = CANoeBasedDatabase.Instance.GetVTSystemInfo().Modules.First();
+            dialog.SelectedIndex = dialog.Generators.ToList().FindIndex(g => g is DocGenBitmap);
+            dialog.SetSelectedObject(module, ViewType.Front);
+            string file = Path.Combine(Path.GetTempPath(), "035doc." + dialog.SelectedGenerator.FileExtension);
+            File.Delete(file);
+            Assert.True(dialog.Generate(file));
+            Assert.True(new FileInfo(file).Length > 0);
+        }
+    }
+    [Fact]
+    public void DocGen_PdfOfTheSystemIsWritten()
+    {
+        using (var h = new Harness())
+        using (var dialog = new DocGenDialog(ChannelStateManager.Instance, h.Main))
+        {
+            dialog.SelectedIndex = dialog.Generators.ToList().FindIndex(g => g is DocGenPDF);
+            dialog.SetSelectedObject(CANoeBasedDatabase.Instance.GetVTSystemInfo(), ViewType.Front);
+            string file = Path.Combine(Path.GetTempPath(), "035doc.pdf");
+            File.Delete(file);
+            Assert.True(dialog.Generate(file));
+            string pdf = File.ReadAllText(file);
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("M1_VT1004", pdf);
+        }
+    }
+    [Fact]
+    public void Schematic_OnlineARelayIsWrittenToTheRackVariable()
+    {
+        using (var h = new Harness())
+        {
+            h.App.IsMeasurementRunning = true;
+            h.Component.InitMeasurement();
+            h.Component.StartMeasurement();
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar2A"), 1);
+
+            Assert.True(h.Sysvars.GetSVValueBool("VTS::M1_VT1004::RelaySwapBusBar2A"));
+            h.Component.StopMeasurement();
+        }
+    }
+
+    [Fact]
+    public void DefaultState_AppliedFromTheTreeMenuResetsTheModule()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1A"), 1);
+            var menu = (TreeViewNodeContextMenu)Get(h.Tree, "mContextMenuNode");
+            ((ToolStripItem)Get(menu, "mItemApplyDefaultState")).PerformClick();
+
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            Assert.False(state.RelaySwapBusBar1A);
+        }
+    }
+
+    [Fact]
+    public void CodeGen_OtherLanguageRegeneratesTheRecordedActions()
+    {
+        using (var h = new Harness())
+        {
+            h.Main.CodeGenExpandedChanged(true);
+            h.Select("M1_VT1004");
+            h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1B"), 1);
+            var toolbar = (ToolStrip)Get(h.Component.Control, "mCodeGenToolStrip");
+            var language = (ToolStripComboBox)toolbar.Items["cbxLanguage"];
+            var code = (Control)Get(h.Component.Control, "txtCode");
+
+            language.SelectedIndex = 1;
+            Application.DoEvents();
+            Assert.Contains("IVTSystem vts = VTSystem.Instance;", code.Text);
+            language.SelectedIndex = 2;
+            Application.DoEvents();
+            Assert.Contains("Dim vts As IVTSystem", code.Text);
+        }
+    }
+    /// <summary>
+    /// Clicks a toolbar button as the mouse does (PerformClick under Mono raises no ItemClicked).
+    /// </summary>
+    private static void ClickToolbarItem(ToolStrip toolbar, string name)
+    {
+        MethodInfo onItemClicked = typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic);
+        onItemClicked.Invoke(toolbar, new object[] { new ToolStripItemClickedEventArgs(toolbar.Items[name]) });
+        Application.DoEvents();
+    }
+
+    [Fact]
+    public void StartState_SavedAndAppliedFromTheToolbar()
+    {
+        using (var h = new Harness())
+        {
+            h.Select("M1_VT1004");
+            var relay = (IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1A");
+            var toolbar = (ToolStrip)Get(h.Component.Control, "mToolstrip");
+            h.Schematic.SetSwitchState(relay, 1);
+            ClickToolbarItem(toolbar, "btnSaveChannelState");
+            h.Schematic.SetSwitchState(relay, 0);
+            ClickToolbarItem(toolbar, "btnApplyStartState");
+
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            Assert.True(state.RelaySwapBusBar1A);
+        }
+    }
+}
