@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using JaldaNex.OfflineMode.GUI.Common;
 using JaldaNex.OfflineMode.GUI.Converters;
 using JaldaNex.OfflineMode.GUI.Metadata;
 using JaldaNex.OfflineMode.GUI.Mvvm;

@@ -14,5 +14,6 @@ namespace DevComponents.DotNetBar
         ItemPressedBackground,
         BarBackground,
         ItemPressedShadow,
+        ExplorerBarBackground
     }
 }

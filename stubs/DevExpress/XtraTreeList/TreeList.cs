@@ -1257,5 +1257,56 @@ namespace DevExpress.XtraTreeList
                 AppendVirtualChildren(childNode, child);
             }
         }
+
+        public event BeforeFocusNodeEventHandler BeforeFocusNode;
+
+        public event CustomDrawColumnHeaderEventHandler CustomDrawColumnHeader;
+
+        public object RootValue { get; set; }
+
+        public string ImageIndexFieldName { get; set; } = "ImageIndex";
+
+        public int TreeLevelWidth { get; set; } = 18;
+
+        public LineStyle TreeLineStyle { get; set; }
+
+        public DevExpress.XtraTreeList.StyleFormatConditions.TreeListFormatRuleCollection FormatRules { get; } = new DevExpress.XtraTreeList.StyleFormatConditions.TreeListFormatRuleCollection();
+
+        /// <summary>
+        /// All nodes, parents before their children.
+        /// </summary>
+        public List<TreeListNode> GetNodeList()
+        {
+            var result = new List<TreeListNode>();
+            AddNodes(Nodes, result);
+            return result;
+        }
+
+        private static void AddNodes(TreeListNodes nodes, List<TreeListNode> result)
+        {
+            foreach (TreeListNode node in nodes)
+            {
+                result.Add(node);
+                AddNodes(node.Nodes, result);
+            }
+        }
+
+        protected bool RaiseBeforeFocusNode(TreeListNode oldNode, TreeListNode node)
+        {
+            var args = new BeforeFocusNodeEventArgs(oldNode, node);
+            BeforeFocusNode?.Invoke(this, args);
+            return args.CanFocus;
+        }
+
+        protected bool RaiseCustomDrawColumnHeader(CustomDrawColumnHeaderEventArgs e)
+        {
+            CustomDrawColumnHeader?.Invoke(this, e);
+            return e.Handled;
+        }
+
+        internal void RaiseColumnChanged(TreeListColumn column)
+        {
+            ColumnChanged?.Invoke(this, new ColumnChangedEventArgs(column));
+        }
     }
 }

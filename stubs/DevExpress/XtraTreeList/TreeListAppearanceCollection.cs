@@ -15,5 +15,7 @@ namespace DevExpress.XtraTreeList
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
         public AppearanceObject Empty { get; } = new AppearanceObject();
+        public AppearanceObject FixedLine { get; } = new AppearanceObject();
+        public AppearanceObject TreeLine { get; } = new AppearanceObject();
     }
 }

@@ -32,5 +32,9 @@ namespace DevExpress.XtraEditors.Repository
     
         /// <summary>Validates the value when Enter is pressed.</summary>
         public bool ValidateOnEnterKey { get; set; }
+
+        public ContextImageOptions ContextImageOptions { get; } = new ContextImageOptions();
+
+        public event DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler CustomDisplayText;
     }
 }

@@ -19,7 +19,15 @@ namespace DevExpress.XtraTreeList.Columns
             set { mCaption = value; }
         }
 
-        public bool Visible { get; set; } = true;
+        public bool Visible
+        {
+            get { return mVisible; }
+            set
+            {
+                mVisible = value;
+                TreeList?.RaiseColumnChanged(this);
+            }
+        }
         public bool ReadOnly { get; set; }
         public int VisibleIndex { get; set; }
         public int Width { get; set; } = 75;
@@ -43,5 +51,9 @@ namespace DevExpress.XtraTreeList.Columns
 
         /// <summary>The position among the sorted columns (-1: not sorted).</summary>
         public int SortIndex { get; set; } = -1;
+
+        public TreeListOptionsColumnFilter OptionsFilter { get; } = new TreeListOptionsColumnFilter();
+
+        private bool mVisible = true;
     }
 }

@@ -7,5 +7,7 @@ namespace DevExpress.XtraTreeList.Painter
     public class TreeListPainter
     {
         public ImageCollection NodeDragImages { get; } = new ImageCollection();
+
+        public TreeListPaintHelper DefaultPaintHelper { get; } = new TreeListPaintHelper();
     }
 }

@@ -635,5 +635,27 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             ShowFilterPopupListBox?.Invoke(this, e);
         }
+
+        public event DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler InitNewRow;
+
+        public event System.EventHandler RowCountChanged;
+
+        /// <summary>
+        /// Fits the columns to their contents (the flag is ignored).
+        /// </summary>
+        public void BestFitColumns(bool applyAutoWidth)
+        {
+            BestFitColumns();
+        }
+
+        protected void RaiseInitNewRow(int rowHandle)
+        {
+            InitNewRow?.Invoke(this, new DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs(rowHandle));
+        }
+
+        protected void RaiseRowCountChanged()
+        {
+            RowCountChanged?.Invoke(this, System.EventArgs.Empty);
+        }
     }
 }
