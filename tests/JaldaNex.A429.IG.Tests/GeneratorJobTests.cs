@@ -436,4 +436,29 @@ public class GeneratorJobTests
             loaded.Dispose();
         }
     }
+
+    [Fact]
+    public void SignalGenerator_ChosenConfiguredStartedAndStopped_ThroughTheCommandInterface()
+    {
+        using (Harness h = new Harness())
+        {
+            AddDatabaseWord(h);
+            Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object signalList = Get(Get(h.View, "FramePayloadViewControl"), "SignalListControl");
+            object signal = ((IEnumerable)Get(signalList, "mAllPresenters")).Cast<object>().Single();
+
+            Set(signal, "ValueGeneratorType", new SignalGeneratorTypeWrapper(JaldaNex.SignalGenerators.GeneratorType.Toggle));
+            Assert.Equal(JaldaNex.SignalGenerators.GeneratorType.Toggle, ((JaldaNex.SignalGenerators.ISignalGenerator)Get(Get(signal, "SignalInModel"), "ValueGenerator")).Type);
+
+            Call(signalList, "HandleValueGeneratorButton", 2);
+            Assert.Single(h.Commands.Configured);
+
+            h.StartMeasurement();
+            Call(signalList, "HandleValueGeneratorButton", 0);
+            Assert.Equal(JaldaNex.SignalGenerators.GeneratorStatus.Running, Get(Get(signal, "SignalInModel"), "ValueGeneratorState"));
+            Call(signalList, "HandleValueGeneratorButton", 1);
+            Assert.Equal(JaldaNex.SignalGenerators.GeneratorStatus.Off, Get(Get(signal, "SignalInModel"), "ValueGeneratorState"));
+            Assert.Equal(2, Kinds(h).Count(k => k == VCommandType.ChangeSignalGeneratorState));
+        }
+    }
 }

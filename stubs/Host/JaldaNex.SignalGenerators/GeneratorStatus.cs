@@ -12,7 +12,7 @@ namespace JaldaNex.SignalGenerators
         Undefined = 3,
         gsStop = Idle,
         Pause = 100,
-        IsOff = 101,
+        IsOff = Undefined,
         Inactive = 102,
         GeneratorStatusUndefined = 103,
         Active = 104,

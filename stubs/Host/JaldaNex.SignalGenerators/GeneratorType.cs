@@ -26,7 +26,7 @@ namespace JaldaNex.SignalGenerators
         MessageLogfile = Replay,
         gtLogFile = Replay,
         None = 100,
-        NoGenerator = 101,
+        NoGenerator = None,
         Variable = 102,
         UndefinedValue = 103,
         Pulse = 104,

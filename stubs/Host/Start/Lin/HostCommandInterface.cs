@@ -50,11 +50,26 @@ namespace HostStart.Lin
 
         public void RemoveSignalGenerator(JaldaNex.SignalGenerators.ISignalGenerator generator) { }
 
-        public string SerializeSignalGeneratorForRT(JaldaNex.SignalGenerators.ISignalGenerator generator) { return ""; }
+        /// <summary>
+        /// The generator's type, state, start flag and cycle time as text (the runtime gets the same text).
+        /// </summary>
+        public string SerializeSignalGeneratorForRT(JaldaNex.SignalGenerators.ISignalGenerator generator) { return SerializeSignalGeneratorForAnlyz(generator); }
 
-        public string SerializeSignalGeneratorForAnlyz(JaldaNex.SignalGenerators.ISignalGenerator generator) { return ""; }
+        public string SerializeSignalGeneratorForAnlyz(JaldaNex.SignalGenerators.ISignalGenerator generator)
+        {
+            if (generator == null)
+                return "";
+            return string.Join(";", generator.Type, generator.State, generator.AutomaticStart, generator.CycleTime);
+        }
 
-        public JaldaNex.SignalGenerators.ISignalGenerator LoadSignalGeneratorForAnlyz(string serializedGenerator) { return null; }
+        public JaldaNex.SignalGenerators.ISignalGenerator LoadSignalGeneratorForAnlyz(string serializedGenerator)
+        {
+            if (string.IsNullOrEmpty(serializedGenerator))
+                return null;
+            string[] parts = serializedGenerator.Split(';');
+            return new ZenraRo.SignalGenerators.Model.SignalGenerator(null, (JaldaNex.SignalGenerators.GeneratorType)Enum.Parse(typeof(JaldaNex.SignalGenerators.GeneratorType), parts[0]),
+                long.Parse(parts[3]), false, bool.Parse(parts[2]), true, (JaldaNex.SignalGenerators.GeneratorStatus)Enum.Parse(typeof(JaldaNex.SignalGenerators.GeneratorStatus), parts[1]), null, false, bool.Parse(parts[2]), false);
+        }
 
         public void ShowImportDialogForUserDefinedSignalGenerator(ref string lastUsedDirectoryPath, out IList<JaldaNex.SignalGenerators.EditPoint> importedData)
         {
@@ -69,9 +84,24 @@ namespace HostStart.Lin
 
         public void GetSupportedFormats(ref string filters) { }
 
-        public bool ConfigureSignalGenerator(JaldaNex.SignalGenerators.ISignalGenerator generator) { return false; }
+        /// <summary>
+        /// The generators configured through the host's dialog (the dialog is not here: it answers OK).
+        /// </summary>
+        public List<JaldaNex.SignalGenerators.ISignalGenerator> Configured = new List<JaldaNex.SignalGenerators.ISignalGenerator>();
 
-        public JaldaNex.SignalGenerators.ISignalGenerator CreateDefaultSignalGenerator(ISignalIdentifier idForSignal, JaldaNex.SignalGenerators.GeneratorType type) { return null; }
+        public bool ConfigureSignalGenerator(JaldaNex.SignalGenerators.ISignalGenerator generator)
+        {
+            Configured.Add(generator);
+            return true;
+        }
+
+        /// <summary>
+        /// The host's default generator of the type (part 033's generator), stopped, without automatic start.
+        /// </summary>
+        public JaldaNex.SignalGenerators.ISignalGenerator CreateDefaultSignalGenerator(ISignalIdentifier idForSignal, JaldaNex.SignalGenerators.GeneratorType type)
+        {
+            return new ZenraRo.SignalGenerators.Model.SignalGenerator(null, type, 100, true, false, true, JaldaNex.SignalGenerators.GeneratorStatus.Inactive, null, false, false, false);
+        }
 
         public void UpdateUserDefinedSignalGenerator(JaldaNex.SignalGenerators.ISignalGenerator generator, List<JaldaNex.SignalGenerators.EditPoint> points, JaldaNex.SignalGenerators.UserDefinedConfigInfo configInfo) { }
 
