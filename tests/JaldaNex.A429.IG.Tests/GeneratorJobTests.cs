@@ -461,4 +461,50 @@ public class GeneratorJobTests
             Assert.Equal(2, Kinds(h).Count(k => k == VCommandType.ChangeSignalGeneratorState));
         }
     }
+
+    /// <summary>
+    /// Answers the next file dialog (the Mono dialog form) with the path, as a user types it and presses Save.
+    /// </summary>
+    private static void AnswerFileDialog(string path)
+    {
+        Timer timer = new Timer();
+        timer.Interval = 200;
+        timer.Tick += (sender, e) =>
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                FieldInfo owner = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                FileDialog dialog = owner == null ? null : owner.GetValue(form) as FileDialog;
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    ((ComboBox)Get(dialog, "fileNameComboBox")).Text = path;
+                    ((Button)Get(dialog, "openSaveButton")).PerformClick();
+                    return;
+                }
+            }
+        };
+        timer.Start();
+    }
+
+    [Fact]
+    public void Export_AllWords_WritesAnA429xFileThatImportsAgain()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.Presenter(0).Name = "Exported";
+            string path = Path.Combine(Path.GetTempPath(), "a429ig-export.a429x");
+            File.Delete(path);
+            // The Mono file dialog opens on the desktop folder and stops with a message when it is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
+
+            AnswerFileDialog(path);
+            Call(h.View, "exportAllToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            A429IGWordDefinitions loaded = (A429IGWordDefinitions)Call(New("JaldaNex.A429.IG.A429IGConfigFileExport"), "Load", path);
+            Assert.Equal("Exported", Assert.Single(loaded.A429IGWordSequence).Name);
+            File.Delete(path);
+        }
+    }
 }
