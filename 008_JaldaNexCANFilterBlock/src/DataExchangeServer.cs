@@ -25,7 +25,7 @@ namespace JaldaNex.CAN.FilterBlock
 
       System.Collections.Generic.List<SymbolSelectionItem> items = new List<SymbolSelectionItem>();
 
-      // No items are added in this loop, so items stays empty and the drag below is never started.
+      // Each frame filter of a CAN frame goes out as a message symbol; other rows are skipped.
       foreach (IConfiguredFilter filter in dataRows)
       {
         IConfiguredFrameFilter frameFilter = filter as IConfiguredFrameFilter;
@@ -33,6 +33,10 @@ namespace JaldaNex.CAN.FilterBlock
         if (frameFilter != null)
         {
           IConfiguredCANFrame cEvent = frameFilter.ConfigEvent as IConfiguredCANFrame;
+          if (cEvent != null)
+          {
+            items.Add(new SymbolSelectionItem { BusType = BusType.CAN, ItemType = SymbolItemType.Message, ID = (int)cEvent.ID, Name = cEvent.Name, MessageName = cEvent.Name, NodeName = cEvent.SendNode, DatabaseName = cEvent.DatabaseName });
+          }
         }
       }
 

@@ -232,6 +232,14 @@ public class FilterBlockTests
 
             Assert.Equal("EngineData", h.Hook.Checker.Events.OfType<IConfiguredCANFrame>().Single().Name);
             Assert.Equal("Gateway", h.Hook.Checker.Events.OfType<IConfiguredCANECU>().Single().Name);
+
+            // Dragged out again, the frame filter goes to the other window as a message symbol.
+            MethodInfo drag = typeof(ApplicationProxy).Assembly.GetType("JaldaNex.CAN.FilterBlock.DataExchangeServer").GetMethod("DragFrameData", BindingFlags.Static | BindingFlags.NonPublic);
+            IList rows = (IList)Activator.CreateInstance(drag.GetParameters()[0].ParameterType);
+            rows.Add(h.Frames[0]);
+            drag.Invoke(null, new[] { rows, h.Component });
+            var list = (JaldaNex.DataExchange.ExchangeDataList)JaldaNex.DataExchange.DragAndDrop.LastDragData.GetData("JaldaNex.DataExchange.List");
+            Assert.Equal("EngineData", list.Items.Single(i => i.ItemType == SymbolItemType.Message).Name);
         }
     }
 
