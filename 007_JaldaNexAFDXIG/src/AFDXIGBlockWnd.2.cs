@@ -147,9 +147,9 @@ namespace JaldaNex.AFDX.IG
         {
             if (symSelItem != null)
             {
-                // Only Frame and PDU items resolve. Any other item type, or an unknown database,
-                // returns null.
-                if (symSelItem.ItemType == SymbolItemType.Frame || symSelItem.ItemType == SymbolItemType.PDU)
+                // Frame, PDU and signal items resolve (a signal to its message). Any other item
+                // type, or an unknown database, returns null.
+                if (symSelItem.ItemType == SymbolItemType.Frame || symSelItem.ItemType == SymbolItemType.PDU || symSelItem.ItemType == SymbolItemType.Signal)
                 {
                     Vector.COMdbLib.IFrameSet frameSet = mBlock.DatabaseProvider.GetNetworkMessages(symSelItem.DatabaseName);
                     if (frameSet != null)

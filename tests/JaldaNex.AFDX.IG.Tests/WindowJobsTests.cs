@@ -101,6 +101,18 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
+        public void PacketsViaSignals_AddEachPacketOnce()
+        {
+            using (Harness h = new Harness())
+            {
+                h.App.SymbolPicks.AddRange(new[] { "EngineSpeed", "EngineTemp", "DoorOpen" });
+                Call(h.Window, "ToolStripTopBtnAddPacketsViaSignals_Click", null, EventArgs.Empty);
+
+                Assert.Equal(new[] { "EngineData", "CabinData" }, h.PacketRows.Select(r => r.PacketName).ToArray());
+            }
+        }
+
+        [Fact]
         public void SendSelectedPacket_HandsItToTheRuntime()
         {
             using (Harness h = new Harness())
