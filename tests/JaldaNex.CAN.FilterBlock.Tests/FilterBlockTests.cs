@@ -261,3 +261,126 @@ public class FilterBlockTests
         }
     }
 }
+
+public class FilterBlockEditTests
+{
+    /// <summary>Disposes the block at the end, as the host does.</summary>
+    private sealed class Owner : IDisposable
+    {
+        private readonly ApplicationProxy mBlock;
+
+        public Owner(ApplicationProxy block)
+        {
+            mBlock = block;
+        }
+
+        public void Dispose()
+        {
+            mBlock.Dispose();
+        }
+    }
+
+    private static object Get(object target, string name)
+    {
+        for (Type type = target.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+                return field.GetValue(target);
+            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (property != null)
+                return property.GetValue(target);
+        }
+        throw new MissingMemberException(name);
+    }
+
+    private static object Call(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+            .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+    }
+
+    /// <summary>The property of a filter as the properties grid shows it.</summary>
+    private static object Property(object filter, string type)
+    {
+        return ((IEnumerable)Call(filter, "GetProperties")).Cast<object>().Single(p => p.GetType().Name == type);
+    }
+
+    private static void Edit(object filter, string type, string text)
+    {
+        object property = Property(filter, type);
+        property.GetType().GetProperty("Value").SetValue(property, text);
+    }
+
+    [Fact]
+    public void EditedPropertiesChangeTheFilters()
+    {
+        // the ECU's database is assigned to both channels
+        CanApplication app = new CanApplication(2, new List<string> { "Powertrain.dbc", "Powertrain.dbc" });
+        ApplicationProxy block = new ApplicationProxy(app);
+        using (new Owner(block))
+        {
+            object model = Get(Get(block, "mComponent"), "Model");
+            Call(model, "CreateRawFrameFilter", 0x10, 1);
+            Call(model, "CreateECUFilter", "Gateway", "Powertrain", "CAN1");
+            object frame = ((IList)Get(model, "FrameFilters"))[0];
+            object ecu = ((IList)Get(model, "ECUFilters"))[0];
+
+            Edit(frame, "FrameFilterPropertyID", "200");
+            Edit(frame, "FrameFilterPropertyChannel", "2");
+            Assert.Equal((bool)Get(frame, "HexDecMode") ? 0x200u : 200u, ((IConfiguredCANFrame)Get(frame, "ConfigEvent")).ID);
+            Assert.Equal("2", Get(Property(frame, "FrameFilterPropertyChannel"), "Value"));
+
+            Assert.False((bool)Get(Property(ecu, "ECUFilterPropertyChannel"), "ReadOnly"));
+            Edit(ecu, "ECUFilterPropertyChannel", "2");
+            Assert.Equal(2, (int)Get(ecu, "Channel"));
+            Edit(ecu, "ECUFilterPropertyEnabled", "no");
+            Assert.False((bool)Get(ecu, "Enabled"));
+        }
+    }
+
+    [Fact]
+    public void OverviewLinkJumpsToItsTab()
+    {
+        CanApplication app = new CanApplication(2, new List<string>());
+        ApplicationProxy block = new ApplicationProxy(app);
+        using (new Owner(block))
+        using (Form host = new Form())
+        {
+            Control main = block.Control;
+            main.Dock = DockStyle.Fill;
+            host.Controls.Add(main);
+            host.Show();
+            Application.DoEvents();
+
+            object overview = Get(main, "mOverviewControl");
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Get(overview, "mGridView");
+            Assert.Equal(3, view.RowCount);
+            view.FocusedRowHandle = 1;
+            Call(overview, "mInPlaceEditLink_Click", null, EventArgs.Empty);
+            TabControl tabs = (TabControl)Get(main, "mTabControl");
+            Assert.Same(Get(main, "mTabPageECUs"), tabs.SelectedTab);
+            host.Controls.Remove(main);
+        }
+    }
+
+    [Fact]
+    public void DatabaseChangeRefreshesTheFilters()
+    {
+        CanApplication app = new CanApplication(2, new List<string>());
+        ApplicationProxy block = new ApplicationProxy(app);
+        using (new Owner(block))
+        {
+            object model = Get(Get(block, "mComponent"), "Model");
+            Call(model, "CreateDatabaseFrameFilter", new SymbolSelectionItem { Name = "EngineData", NodeName = "Engine", DatabaseName = "Powertrain", NetworkName = "CAN1" });
+            object frame = ((IList)Get(model, "FrameFilters"))[0];
+            CanConfiguredFrame configured = (CanConfiguredFrame)Get(frame, "ConfigEvent");
+            Assert.Equal("EngineData", Get(frame, "Name"));
+
+            // the host loads another version of the database: the frame has a new name there
+            configured.Name = "EngineData2";
+            ((HostStart.Lin.HostDatabase)app.Database).RaiseDatabaseChanged();
+            Assert.Equal("EngineData2", Get(frame, "Name"));
+        }
+    }
+}

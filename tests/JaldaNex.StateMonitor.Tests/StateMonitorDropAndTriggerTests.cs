@@ -1,0 +1,86 @@
+using System.Linq;
+using System.Windows.Forms;
+using JaldaNex;
+using JaldaNex.DataExchange;
+using JaldaNex.StateMonitor;
+using JaldaNex.StateMonitor.Controls.Trigger;
+using JaldaNex.StateMonitor.Interfaces;
+using JaldaNex.StateMonitor.Signals;
+using JaldaNex.StateMonitor.Trigger;
+using JaldaNex.StateMonitorServices;
+using Xunit;
+using static StateMonitorJobTests;
+
+/// <summary>
+/// Items dropped on the legend from another window, and the simple trigger set in its dialog.
+/// </summary>
+public class StateMonitorDropAndTriggerTests
+{
+    private static object Legend(Harness h)
+    {
+        return Get(Get(h.Main, "mNavigatorControl"), "mLegend");
+    }
+
+    [Fact]
+    public void SymbolsDroppedOnTheLegendAreAdded()
+    {
+        using (Harness h = new Harness())
+        {
+            ZenraRo.SystemVariables.ISystemVariable variable = h.App.SystemVariables.Define("Engine", "Rpm", 0, "");
+            ExchangeDataList list = new ExchangeDataList();
+            list.AddSymbolicData(new SymbolSelectionItem { ItemType = SymbolItemType.SysVar, Name = variable.Name, FullName = variable.FullName }, null);
+            DragAndDrop.DragDataList(list);
+
+            object legend = Legend(h);
+            Control grid = (Control)Get(legend, "mGridControlItems");
+            DragEventArgs e = new DragEventArgs(DragAndDrop.LastDragData, 0, -10000, -10000, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+            Call(legend, "mGridControlItems_DragEnter", grid, e);
+            Assert.Equal(DragDropEffects.Copy, e.Effect);
+            Call(legend, "mGridControlItems_DragDrop", grid, e);
+
+            IMonitoredSignal item = h.Monitor.Component.ConfiguredObjects.Single();
+            Assert.Same(variable, ((IConfiguredSysVar)item.ConfiguredValueObject).SysVar);
+        }
+    }
+
+    [Fact]
+    public void TriggerSetInItsDialogStopsTheMeasurement()
+    {
+        using (Harness h = new Harness())
+        {
+            ZenraRo.SystemVariables.ISystemVariable variable = h.App.SystemVariables.Define("Engine", "Temp", 0, "");
+            h.Monitor.Component.AddVariablesFromSymbolicData(new System.Collections.ArrayList { new SymbolSelectionItem { ItemType = SymbolItemType.SysVar, Name = variable.Name, FullName = variable.FullName } }, true);
+            IMonitoredSignal item = h.Monitor.Component.ConfiguredObjects.Single();
+            item.LegendPresenter.SimpleTriggerAction = new TriggerActionPresenter(SimpleTriggerAction.ActionMeasurementStop);
+            h.Monitor.Component.Configuration.SimpleTriggerPostDelayInterval = 0;
+
+            object legend = Legend(h);
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Get(legend, "mGridViewItems");
+            Application.DoEvents();
+            view.FocusedRowHandle = 0;
+            WhenOpen<SimpleTriggerEditDialog>(d =>
+            {
+                ComboBox condition = (ComboBox)Get(d, "mCBCondition");
+                condition.SelectedIndex = condition.Items.Cast<SimpleTriggerConditionPresenter>().ToList().FindIndex(c => c.Condition == SimpleTriggerCondition.CondGreater);
+                ComboBox lower = (ComboBox)Get(d, "mCBLowerLimit");
+                lower.SelectedIndex = -1;
+                lower.Text = "50";
+                ((Button)Get(d, "mButtonOK")).PerformClick();
+            });
+            Call(legend, "mInPlaceEditTriggValue_ButtonClick", null, null);
+            Assert.Equal(SimpleTriggerCondition.CondGreater, item.SimpleTrigger.Condition);
+            Assert.Equal(50.0, item.SimpleTrigger.Value.LowerLimit);
+
+            h.Monitor.InitMeasurement();
+            h.Monitor.StartMeasurement();
+            h.App.StateMonitorBuffer.Record(item.ConfiguredValueObject, new SamplingValue(1000000L, 20, 20, SamplingValue.ValueOptions.FlagNone));
+            h.Monitor.Component.Buffer.PollData();
+            Assert.False(h.App.StopRequested);
+            h.App.StateMonitorBuffer.Record(item.ConfiguredValueObject, new SamplingValue(2000000L, 60, 60, SamplingValue.ValueOptions.FlagNone));
+            h.Monitor.Component.Buffer.PollData();
+            Assert.True(h.App.StopRequested);
+            h.Monitor.StopMeasurement();
+            h.Monitor.EndMeasurement();
+        }
+    }
+}
