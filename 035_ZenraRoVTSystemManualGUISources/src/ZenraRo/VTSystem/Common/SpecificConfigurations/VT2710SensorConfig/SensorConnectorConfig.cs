@@ -1,4 +1,3 @@
-// Stands in for the test-hardware module configuration library: the pin usages of one sensor connector.
 using System.Collections.Generic;
 
 namespace ZenraRo.VTSystem.Common.SpecificConfigurations.VT2710SensorConfig

@@ -1,4 +1,3 @@
-// Stands in for the test-hardware module configuration library: reads a module's serialized sensor configuration (XML).
 using System.IO;
 using System.Xml.Serialization;
 

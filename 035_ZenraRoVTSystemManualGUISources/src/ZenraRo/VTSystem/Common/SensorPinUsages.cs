@@ -1,4 +1,3 @@
-// Stands in for the test-hardware module configuration library (ZenraRo.VTSystem.Common.SensorPinUsages).
 namespace ZenraRo.VTSystem.Common
 {
     public enum SensorPinUsages

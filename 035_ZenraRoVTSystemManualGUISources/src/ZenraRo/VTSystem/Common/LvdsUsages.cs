@@ -1,0 +1,7 @@
+namespace ZenraRo.VTSystem.Common
+{
+    public enum LvdsUsages
+    {
+        Unused,
+    }
+}
