@@ -105,7 +105,7 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             Assert.Null(shown.NumberOfObjects);
         }
 
-        [Fact(Skip = "Hangs under Mono: clean-up while a single file's metadata is still read (see README)")]
+        [Fact]
         public void FilesAreAddedFromAFolderAndByDropReplacedAndRemoved()
         {
             string folder = System.IO.Path.Combine(mDir, "logs");
@@ -128,7 +128,7 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             Assert.Empty(Tree.GetNodeList());
         }
 
-        [Fact(Skip = "Hangs under Mono: clean-up while a single file's metadata is still read (see README)")]
+        [Fact]
         public void TheContainingFolderOpensForAFileRow()
         {
             Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf") });
@@ -137,7 +137,7 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             Assert.False(ViewModel.OpenContainingFolderCommand.CanExecute(null));
         }
 
-        [Fact(Skip = "Hangs under Mono: clean-up while a single file's metadata is still read (see README)")]
+        [Fact]
         public void AVideoIsAssignedToATargetAndSourcesAreDisabled()
         {
             Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("v.avi"), Path("a.blf") });
@@ -231,7 +231,7 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             Assert.Equal(before + 1, viewModel.BreakConditions.Count);
         }
 
-        [Fact(Skip = "Hangs under Mono: clean-up while a single file's metadata is still read (see README)")]
+        [Fact]
         public void TheSourcesAndTheLegacyDataComeBackAfterSaveAndLoad()
         {
             Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf"), Path("c.asc") });
@@ -266,7 +266,7 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             Assert.Equal(new[] { (uint)HelpTopicId.OfflineModeWindow }, mApplication.HelpTopics);
         }
 
-        [Fact(Skip = "Hangs under Mono: clean-up while a single file's metadata is still read (see README)")]
+        [Fact]
         public void TheHostReadsTheSettingsAndTheFileTypes()
         {
             Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("c.asc") });
@@ -288,6 +288,7 @@ namespace JaldaNex.OfflineMode.GUI.Tests
 
         private ComponentWrapper Open(ComponentWrapper component)
         {
+            UseUiThreadContext();
             component.CompleteInitialization(mProxy, new OfflineTargetManager018(), mFiles, mImages);
             mView = (FrontEndView)component.Control;
             mView.CreateControl();
@@ -310,8 +311,23 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             return System.IO.Path.Combine(mDir, name);
         }
 
+        /// <summary>
+        /// The host runs the component on its UI thread, whose context is the Windows Forms one. xunit
+        /// puts its own context around each test body and, before the test ends, waits for every
+        /// operation started under it; a metadata read started there would then wait for this
+        /// thread's message loop, which no longer runs.
+        /// </summary>
+        private static void UseUiThreadContext()
+        {
+            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            }
+        }
+
         private static void Run(Vector.WinFormsMvvm.ICommand command, object parameter)
         {
+            UseUiThreadContext();
             Assert.True(command.CanExecute(parameter));
             command.Execute(parameter);
         }
