@@ -47,8 +47,6 @@ namespace JaldaNex.OfflineMode.GUI.Tests
 
         public void Dispose()
         {
-            // The metadata still being read in the background is waited for, as the window does before it closes.
-            Pump(() => ViewModel.OfflineSources.All(row => row.Metadata != null || row.IsInvalid || row is IOfflineSourceGroupViewModel));
             mComponent.CleanUp();
             mView.Dispose();
             Directory.Delete(mDir, true);
@@ -299,7 +297,6 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         {
             var stream = new MemoryStream();
             ConfigurationSerializer.Save(mComponent, stream);
-            Pump(() => ViewModel.OfflineSources.All(row => row.Metadata != null || row.IsInvalid || row is IOfflineSourceGroupViewModel));
             mComponent.CleanUp();
             mView.Dispose();
             stream.Position = 0;
