@@ -140,6 +140,24 @@ public class PanelViewTests : IDisposable
     }
 
     [Fact]
+    public void ChosenSymbolicValueIsSentToTheNode()
+    {
+        Open(false);
+        object signals = ShowView(1);
+        GridView grid = Grid(signals);
+        object gear = Signal("Gear");
+        int row = Enumerable.Range(0, grid.RowCount).First(r => grid.GetRow(r) == gear);
+        grid.FocusedRowHandle = row;
+        object first = ((IEnumerable)Call(gear, "GetSymbolicValues")).Cast<object>().Single(v => v.ToString() == "First");
+
+        Call(signals, "ComboSymbolicValue_Validating", new DevExpress.XtraEditors.ComboBoxEdit(), new CancelEventArgs());
+        GridColumn column = (GridColumn)Get(Get(signals, "ViewControl"), "SymbolicValueColumn");
+        Call(signals, "GridView_CustomUnboundColumnData", grid, new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs(column, grid.GetDataSourceRowIndex(row), gear, first, false));
+
+        Assert.Equal(1.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Get(gear, "DatabaseSignal")));
+    }
+
+    [Fact]
     public void UpdateButtonSendsTheMessagesSignalsAsOneGroup()
     {
         Open(false);

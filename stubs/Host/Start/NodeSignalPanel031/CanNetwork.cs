@@ -1,5 +1,6 @@
 // Host stand-in for part 031: a CAN network of the host's database library, read from a small text database
-// (lines "NODE name", "FRAME name id dlc txNode rxNode...", "SIGNAL name startBit bitCount initial factor offset unit").
+// (lines "NODE name", "FRAME name id dlc txNode rxNode...", "SIGNAL name startBit bitCount initial factor offset unit",
+// "VALUE raw text" a value text of the signal before).
 using System;
 using System.Globalization;
 using System.IO;
@@ -30,6 +31,7 @@ namespace HostStart.NodeSignalPanel031
         {
             CanNetwork network = new CanNetwork();
             CanFrame frame = null;
+            LdfMappedSignal signal = null;
             foreach (string line in File.ReadAllLines(path))
             {
                 string[] parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
@@ -56,7 +58,7 @@ namespace HostStart.NodeSignalPanel031
                         }
                         break;
                     case "SIGNAL":
-                        LdfMappedSignal signal = new LdfMappedSignal(parts[1], int.Parse(parts[3]), ulong.Parse(parts[4])).MapAt(int.Parse(parts[2]));
+                        signal = new LdfMappedSignal(parts[1], int.Parse(parts[3]), ulong.Parse(parts[4])).MapAt(int.Parse(parts[2]));
                         signal.Factor = double.Parse(parts[5], CultureInfo.InvariantCulture);
                         signal.Offset = double.Parse(parts[6], CultureInfo.InvariantCulture);
                         signal.Unit = parts.Length > 7 ? parts[7] : "";
@@ -66,6 +68,9 @@ namespace HostStart.NodeSignalPanel031
                         {
                             ((ObjectSet)rx.RxSignals).Add(signal);
                         }
+                        break;
+                    case "VALUE":
+                        ((ObjectSet)((ISignal)signal).TextualEncodingAccess).Add(new HostStart.AfdxIG007.AfdxIGEncoding(long.Parse(parts[1]), parts[2]));
                         break;
                 }
             }
