@@ -115,4 +115,33 @@ public class DialogTests
             Assert.Equal(4, config.AllChannels.Count);
         }
     }
+
+    [Fact]
+    public void ImportsOneItemFromAnXmlFileChosenInTheFileDialog()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "032-item.xml");
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            var psi5 = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            psi5.AddSensor(false).AddTimeSlot().AddSignal();
+            h.Controller.ExportConfigItemToXml(psi5, file);
+        }
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            var psi5 = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            // The Mono file dialog opens on the desktop folder and stops with a message when it is missing.
+            Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory));
+            Harness.AnswerModal(DialogResult.None, form =>
+            {
+                object dialog = Harness.Get(form, "owner");
+                ((ComboBox)Harness.Get(dialog, "fileNameComboBox")).Text = file;
+                ((Button)Harness.Get(dialog, "openSaveButton")).PerformClick();
+            });
+            h.Controller.HandleXmlItemImportRequest(psi5);
+
+            Assert.Single(psi5.Sensors[0].TimeSlots[0].Signals);
+        }
+    }
 }
