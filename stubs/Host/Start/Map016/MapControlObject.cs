@@ -244,6 +244,7 @@ namespace HostStart.Map016
 
         public void ProcessCommand(Int32 commandId, uint reserved)
         {
+            this.Commands.Add(commandId);
         }
 
         public void GetMapViewport(out double pLeftLng, out double pTopLat, out double pRightLng, out double pBottomLat, out double pCenterLng, out double pCenterLat, out double pDegreePerPixel, out double pMetePerPixel)
@@ -380,5 +381,8 @@ namespace HostStart.Map016
         public void SetPropertyValueOfDoubles(UIntPtr objectHandle, Int32 propertyID, string values, double fac, double off)
         {
         }
+    
+        /// <summary>The commands (zoom, calibrate, reset image, ...) the map was given, in order.</summary>
+        public readonly List<int> Commands = new List<int>();
     }
 }

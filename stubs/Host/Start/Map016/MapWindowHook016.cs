@@ -6,7 +6,7 @@ using JaldaNex.Wlan;
 namespace HostStart.Map016
 {
     [Serializable]
-    public class MapWindowHook016 : IMapWindowHook
+    public class MapWindowHook016 : IMapWindowHook, ISyncViewHost
     {
         private readonly GeoBuffer016 mBuffer;
 
@@ -50,6 +50,30 @@ namespace HostStart.Map016
                 GlobalSyncTimeChanged(this, new SyncViewEventArgs(time));
             }
         }
+
+        /// <summary>Whether the global time sync is on (a trace switches it on for a while).</summary>
+        public bool GetSyncState()
+        {
+            return mSyncActive;
+        }
+
+        public void ActivateGlobalSync()
+        {
+            mSyncActive = true;
+        }
+
+        public void DeactivateGlobalSync()
+        {
+            mSyncActive = false;
+        }
+
+        event EventHandler<ISyncViewHost.SyncViewEventArgs> ISyncViewHost.GlobalSyncTimeChanged
+        {
+            add { }
+            remove { }
+        }
+
+        private bool mSyncActive;
 
         public void OnControlCreated()
         {

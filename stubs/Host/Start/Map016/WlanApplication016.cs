@@ -67,12 +67,21 @@ namespace HostStart.Map016
             return (uint)eventHash.GetHashCode();
         }
 
+        /// <summary>The host hands a station's application event to the windows.</summary>
+        public void Raise(Car2xApplicationEvent appEvent)
+        {
+            if (mOnCar2xApplicationEvent != null)
+            {
+                mOnCar2xApplicationEvent(this, new Car2xApplicationEventArgs(appEvent));
+            }
+        }
+
         public void OpenWindow(uint deviceId)
         {
             Console.WriteLine("Station manager opened for device {0}", deviceId);
         }
 
-        public MapProvider MapProvider { get { return MapProvider.File; } }
+        public MapProvider MapProvider { get; set; } = MapProvider.File;
 
         public string OSMDirectory { get { return System.IO.Path.GetTempPath(); } }
 

@@ -1,0 +1,207 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using HostStart.Map016;
+using JaldaNex.DataExchange;
+using JaldaNex.Wlan;
+using Xunit;
+
+namespace JaldaNex.MapWindow.Tests
+{
+    /// <summary>
+    /// The map menu, toolbar, grids and drags of a window the host stand-in opened on an image map.
+    /// </summary>
+    public sealed class MapWindowJobTests : IDisposable
+    {
+        private static readonly GeoNetworkingAddress Car = new GeoNetworkingAddress(0x0400112233445566UL, 1u);
+        private static readonly GeoNetworkingAddress Truck = new GeoNetworkingAddress(0x0400112233445577UL, 2u);
+        private readonly WlanApplication016 mApplication = new WlanApplication016 { MapProvider = MapProvider.LOCAL_MAP };
+        private readonly MapControlObject mMap = new MapControlObject();
+        private readonly Form mForm = new Form { Width = 1000, Height = 650 };
+        private readonly MainComponent mWindow;
+        private readonly object mControl;
+
+        public MapWindowJobTests()
+        {
+            AxGPSxLib.AxGPSx.CreateMapObject = delegate { return mMap; };
+            mWindow = new MainComponent(mApplication);
+            Control control = mWindow.Control;
+            control.Dock = DockStyle.Fill;
+            mForm.Controls.Add(control);
+            mForm.Show();
+            Application.DoEvents();
+            mControl = Get(mWindow, "control");
+        }
+
+        public void Dispose()
+        {
+            mForm.Close();
+            mWindow.Dispose();
+        }
+
+        private static object Get(object target, string name)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return field.GetValue(target);
+            }
+            throw new MissingMemberException(name);
+        }
+
+        private void Call(string method, object sender, EventArgs e)
+        {
+            mControl.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mControl, new object[] { sender, e });
+        }
+
+        private GridView Stations { get { return (GridView)Get(mControl, "gridView"); } }
+
+        private int RowOf(GridView view, GeoNetworkingAddress address)
+        {
+            return Enumerable.Range(0, view.RowCount).First(r => ((ConfigObject)view.GetRow(r)).Address.Equals(address));
+        }
+
+        /// <summary>The host feeds both stations for three seconds of a running measurement.</summary>
+        private void Run()
+        {
+            mApplication.IsMeasurementRunning = true;
+            mWindow.InitMeasurement();
+            mWindow.StartMeasurement();
+            for (long second = 1; second <= 3; second++)
+            {
+                mApplication.Buffer.Feed(Car, second * 1000000000L, 48.7 + second / 100.0, 11.2);
+                mApplication.Buffer.Feed(Truck, second * 1000000000L, 48.8, 11.3);
+                DateTime end = DateTime.Now.AddSeconds(1);
+                while (DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            }
+        }
+
+        private void Stop()
+        {
+            mWindow.StopMeasurement();
+            mWindow.EndMeasurement();
+            mApplication.IsMeasurementRunning = false;
+        }
+
+        [Fact]
+        public void MapMenuAndKeysZoomCalibrateAndResetTheImage()
+        {
+            Call("tsMnuZoomPlus_Click", null, EventArgs.Empty);
+            Call("tsMnuZoomMinus_Click", null, EventArgs.Empty);
+            Call("tsMnuCalibrate_Click", null, EventArgs.Empty);
+            Call("resetImageToolStripMenuItem_Click", null, EventArgs.Empty);
+            Call("axGPSx_MapKeyDown", null, new KeyEventArgs(Keys.Add));
+            mApplication.IsMeasurementRunning = true;
+            Call("axGPSx_MapKeyDown", null, new KeyEventArgs(Keys.Multiply));
+            mApplication.IsMeasurementRunning = false;
+
+            Assert.Equal(new[] { 1, 2, 7, 0, 1 }, mMap.Commands.Where(c => c <= 7).ToArray());
+        }
+
+        [Fact]
+        public void ToolbarShowsDetailsClearsPausesAndOpensManagerAndOptions()
+        {
+            Run();
+            ToolStripButton details = (ToolStripButton)Get(mControl, "toolStripButtonDetails");
+            details.Checked = false;
+            Call("toolStripButtonDetails_Click", details, EventArgs.Empty);
+            Assert.True(((DevExpress.XtraEditors.SplitContainerControl)Get(mControl, "splitContainerControl")).Collapsed);
+
+            ToolStripButton pause = (ToolStripButton)Get(mControl, "toolStripButtonPause");
+            pause.Checked = true;
+            Call("toolStripButtonPause_Click", pause, EventArgs.Empty);
+            Assert.Equal(SimulationState.Paused, ((Simulation)Get(mWindow, "simulation")).State);
+            pause.Checked = false;
+            Call("toolStripButtonPause_Click", pause, EventArgs.Empty);
+            Assert.NotEqual(SimulationState.Paused, ((Simulation)Get(mWindow, "simulation")).State);
+
+            StringWriter output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                Stations.ClearSelection();
+                Stations.FocusedRowHandle = RowOf(Stations, Truck);
+                Call("toolStripButtonStationManager_Click", null, EventArgs.Empty);
+                Call("toolStripButtonOptions_Click", null, EventArgs.Empty);
+                Application.DoEvents();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("Station manager opened for device 2", output.ToString());
+            Assert.Contains("Global map settings opened", output.ToString());
+
+            Call("toolStripButtonClear_Click", null, EventArgs.Empty);
+            Assert.Equal(0, Stations.RowCount);
+            Stop();
+        }
+
+        [Fact]
+        public void StationsAreReorderedByDragAndDraggedOutAsWlanPdus()
+        {
+            Run();
+            Stop();
+            GridControl grid = (GridControl)Get(mControl, "gridControl");
+            int source = RowOf(Stations, Truck);
+            int target = 1 - source;
+            Rectangle cell = grid.GetCellDisplayRectangle(0, target, false);
+            Point drop = grid.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+            DataObject data = new DataObject();
+            data.SetData(typeof(GridHitInfo), new GridHitInfo { RowHandle = source });
+
+            Call("gridControl_DragDrop", grid, new DragEventArgs(data, 0, drop.X, drop.Y, DragDropEffects.All, DragDropEffects.Move));
+
+            Assert.Equal(target, RowOf(Stations, Truck));
+
+            Stations.ClearSelection();
+            Stations.SelectRow(RowOf(Stations, Truck));
+            int column = Enumerable.Range(0, grid.ColumnCount).First(c => grid.Columns[c].Visible && !(grid.Columns[c] is DataGridViewCheckBoxColumn) && grid.GetCellDisplayRectangle(c, target, false).Width > 4);
+            Rectangle nameCell = grid.GetCellDisplayRectangle(column, target, false);
+            Call("gridView_MouseDown", Stations, new MouseEventArgs(MouseButtons.Left, 1, nameCell.X + 2, nameCell.Y + 2, 0));
+
+            ExchangeDataList list = (ExchangeDataList)DragAndDrop.LastDragData.GetData("JaldaNex.DataExchange.List");
+            SymbolSelectionItem symbol = list.Entries.Single().Key;
+            Assert.Equal(BusType.BUS_WLAN, symbol.BusType);
+            Assert.Equal(SymbolItemType.PDU, symbol.ItemType);
+            Assert.StartsWith("7755443322110004-", symbol.SignalName);
+        }
+
+        [Fact]
+        public void EventGridPinsAnEventAndTracesToItsTime()
+        {
+            Run();
+            Stop();
+            MapWindowHook016 hook = (MapWindowHook016)Get(mWindow, "hook");
+            long synced = -1;
+            hook.GlobalSyncTimeChanged += (s, e) => synced = e.SyncTime;
+            mApplication.Raise(new Car2xApplicationEvent { AppEventIdentity = 5, EventTimeNS = 2000000000L, EventName = "Brake", DeviceId = 2, Hash = "brake-2", AppEventType = WlanAppEventType.EmergencyElectronicBrakeLight });
+            Application.DoEvents();
+            GridView events = (GridView)Get(mControl, "gridViewEvents");
+            Assert.Equal(1, events.RowCount);
+            events.ClearSelection();
+            events.SelectRow(0);
+
+            ToolStripMenuItem pin = new ToolStripMenuItem { Checked = false };
+            Call("pinToolStripMenuEventItem_Click", pin, EventArgs.Empty);
+            Call("traceToolStripenuItem_Click", null, EventArgs.Empty);
+
+            EventItemPresenter presenter = (EventItemPresenter)events.GetRow(0);
+            Assert.True(presenter.Pinned);
+            Assert.Equal(2000000000L, synced);
+            Assert.False(hook.GetSyncState());
+        }
+    }
+}
