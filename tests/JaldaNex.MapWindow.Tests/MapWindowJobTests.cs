@@ -69,7 +69,7 @@ namespace JaldaNex.MapWindow.Tests
         }
 
         /// <summary>The host feeds both stations for three seconds of a running measurement.</summary>
-        private void Run()
+        private void Run(Action afterFirstSecond = null)
         {
             mApplication.IsMeasurementRunning = true;
             mWindow.InitMeasurement();
@@ -78,6 +78,8 @@ namespace JaldaNex.MapWindow.Tests
             {
                 mApplication.Buffer.Feed(Car, second * 1000000000L, 48.7 + second / 100.0, 11.2);
                 mApplication.Buffer.Feed(Truck, second * 1000000000L, 48.8, 11.3);
+                if (second == 1 && afterFirstSecond != null)
+                    afterFirstSecond();
                 DateTime end = DateTime.Now.AddSeconds(1);
                 while (DateTime.Now < end)
                 {
@@ -197,11 +199,38 @@ namespace JaldaNex.MapWindow.Tests
             ToolStripMenuItem pin = new ToolStripMenuItem { Checked = false };
             Call("pinToolStripMenuEventItem_Click", pin, EventArgs.Empty);
             Call("traceToolStripenuItem_Click", null, EventArgs.Empty);
+            Call("showObjectEventsToolStripMenuItem_Click", new ToolStripMenuItem { Checked = true }, EventArgs.Empty);
+            Call("autoFollowEventsToolStripMenuItem_Click", null, EventArgs.Empty);
 
             EventItemPresenter presenter = (EventItemPresenter)events.GetRow(0);
             Assert.True(presenter.Pinned);
+            Assert.False(presenter.Show);
+            Assert.True(presenter.AutoScroll);
             Assert.Equal(2000000000L, synced);
             Assert.False(hook.GetSyncState());
+        }
+    
+        [Fact]
+        public void SelectedEventShowsItsRelevanceAreaPathAndEventHistory()
+        {
+            GeoPosLonLatAlt[] history = { new GeoPosLonLatAlt { Longitude = 11.29, Latitude = 48.79 }, new GeoPosLonLatAlt { Longitude = 11.28, Latitude = 48.78 } };
+            Run(() => mApplication.Raise(new Car2xAppEvEUBase
+            {
+                AppEventIdentity = 9, EventTimeNS = 1000000000L, EventName = "Brake", DeviceId = 2, Hash = "brake-9",
+                AppEventType = WlanAppEventType.EmergencyElectronicBrakeLight, RelevanceDistance = WlanRelevanceDistance.lessThan200m,
+                PathHistoryGeoPos = new[] { history }, EventHistoryGeoPos = history
+            }));
+            Stop();
+            GridView events = (GridView)Get(mControl, "gridViewEvents");
+            events.ClearSelection();
+
+            events.SelectRow(0);
+
+            EventItemPresenter presenter = (EventItemPresenter)events.GetRow(0);
+            object sink = ((AxGPSxEx)Get(mControl, "axGPSx")).MapWindowSink;
+            Assert.True(((System.Collections.IDictionary)Get(sink, "relevanceAreaToEventItem")).Contains(presenter));
+            Assert.Equal(2, ((System.Collections.IList)((System.Collections.IDictionary)Get(sink, "linesPathPointsToEventItem"))[presenter]).Count);
+            Assert.Equal(2, ((System.Collections.IList)((System.Collections.IDictionary)Get(sink, "linesEventPointsToEventItem"))[presenter]).Count);
         }
     }
 }
