@@ -15,7 +15,7 @@ namespace JaldaNex.MapWindow.Tests
         [Fact]
         public void ReplayShowsTheNewestPositionOfAStation()
         {
-            var buffer = new GeoBuffer();
+            var buffer = new HostStart.Map016.GeoBuffer016();
             var simulation = new Simulation(buffer, buffer, buffer, null);
             long reported = 0;
             simulation.Updated += (s, e) => reported = e.Time;
@@ -33,7 +33,7 @@ namespace JaldaNex.MapWindow.Tests
         [Fact]
         public void SyncToATimeShowsThePositionAtThatTime()
         {
-            var buffer = new GeoBuffer();
+            var buffer = new HostStart.Map016.GeoBuffer016();
             var simulation = new Simulation(buffer, buffer, buffer, null);
             buffer.Feed(Car, 10, 48.1, 9.1);
             buffer.Feed(Car, 20, 48.2, 9.2);
@@ -46,7 +46,7 @@ namespace JaldaNex.MapWindow.Tests
         [Fact]
         public void RemovedStationIsNoLongerShown()
         {
-            var buffer = new GeoBuffer();
+            var buffer = new HostStart.Map016.GeoBuffer016();
             var simulation = new Simulation(buffer, buffer, buffer, null);
             buffer.Feed(Car, 10, 48.1, 9.1);
             simulation.Update();
