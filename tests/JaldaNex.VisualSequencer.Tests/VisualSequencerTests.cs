@@ -20,7 +20,7 @@ using Xunit;
 /// </summary>
 internal sealed class Harness : IDisposable
 {
-    public SequencerApplication App = new SequencerApplication();
+    public SequencerApplication App;
     public VisualSequencerComponent Component;
     public MainControl Main;
     private readonly Form mWindow = new Form { Width = 1000, Height = 600 };
@@ -31,8 +31,9 @@ internal sealed class Harness : IDisposable
     /// </summary>
     public System.Collections.Generic.List<string> MessageBoxes = new System.Collections.Generic.List<string>();
 
-    public Harness()
+    public Harness(params string[] databases)
     {
+        App = new SequencerApplication(databases);
         mMessageBoxCloser.Tick += delegate
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
@@ -119,6 +120,8 @@ internal sealed class Harness : IDisposable
 
 public class VisualSequencerTests
 {
+    private static readonly string Ldf = Path.Combine(Path.GetDirectoryName(typeof(VisualSequencerTests).Assembly.Location), "Data", "body.ldf");
+
     [Fact]
     public void StepTable_CellsTakeThePickOfTheirPopupLists()
     {
@@ -298,6 +301,86 @@ public class VisualSequencerTests
 
             Assert.Equal("EngineData", step.ObjectString);
             Assert.Same(symbol, step.ObjectSymbolItem);
+        }
+    }
+
+    [Fact]
+    public void A429RawDialog_WritesChannelOctalLabelAndSelector()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            Step step = h.AddStep("Set Raw A429 Word", null, null, null);
+            using (A429RawMessageObjectConfigDialog dialog = new A429RawMessageObjectConfigDialog(h.Component, step, ""))
+            {
+                dialog.Show();
+                dialog.Controls.Find("mTextBoxLabel", true)[0].Text = "0x1A";
+                dialog.Controls.Find("mComboBoxSelector", true)[0].Text = "gap";
+                Assert.True(dialog.ValidateChildren());
+                ((Button)dialog.Controls.Find("mButtonOK", true)[0]).PerformClick();
+                Assert.Equal("A4291.Label(032).Gap", dialog.ObjectString);
+            }
+        }
+    }
+
+    [Fact]
+    public void ContextMenu_CutAndPaste_MoveStepsThroughTheClipboard()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.AddStep("Write Text", "first", null, null);
+            h.AddStep("Write Text", "second", null, null);
+            h.View.FocusedRowHandle = 0;
+            h.View.SelectRow(0);
+            GridContextMenu menu = new GridContextMenu(h.Main, h.View, h.Component, new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo { RowHandle = 0 });
+            menu.Init(null);
+            menu.Items.Cast<DXMenuItem>().First(i => i.Caption == "CtxMnu_Cut").OnClick();
+            Assert.Equal(new[] { "second" }, h.Sequence.Steps.Select(s => s.ObjectString));
+
+            h.View.ClearSelection();
+            h.View.FocusedRowHandle = 0;
+            menu = new GridContextMenu(h.Main, h.View, h.Component, new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo { RowHandle = 0 });
+            menu.Init(null);
+            menu.Items.Cast<DXMenuItem>().First(i => i.Caption == "CtxMnu_Paste").OnClick();
+            Assert.Equal(new[] { "first", "second" }, h.Sequence.Steps.Select(s => s.ObjectString));
+        }
+    }
+
+    [Fact]
+    public void GenImport_TurnsKeyTriggeredFramesIntoSteps()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            string path = Path.Combine(Path.GetTempPath(), "seq022_test.gen");
+            File.WriteAllLines(path, new[] { ">generator", "* 0x100 - - - - - 1 - - 2 1 171 0", "~", "0 1 0", "1", "-", "97", "1000", "500" });
+
+            Assert.Equal(2u, h.Component.Model.Import(path, null));
+            Assert.Equal(new[] { "Wait For Key", "Send CAN Raw Frame" }, h.Sequence.Steps.Select(s => s.Command));
+            Assert.Equal("01 AB", h.Sequence.Steps[1].OperandString);
+            Assert.Equal("a", h.Sequence.WaitForKeyKey);
+            Assert.Equal(uint.MaxValue, h.Stub.NumberOfRepetitions);
+        }
+    }
+
+    [Fact]
+    public void DroppedSignalAndVariable_BecomeSetSteps()
+    {
+        using (Harness h = new Harness(Ldf))
+        {
+            h.App.IsCANoePex = false;
+            h.App.SystemVariables.Define("Engine", "Rpm", 0, "");
+            DataExchangeClient client = new DataExchangeClient(h.Component, null, Step.Handle_Icon);
+            client.DataProcessingStarting();
+            client.ProcessSymbolicInfo(new SymbolSelectionItem { ItemType = SymbolItemType.Signal, BusType = BusType.LIN, DatabaseName = "body", MessageName = "LightControl", SignalName = "LightCmd", Name = "LightCmd" }, null, null, IntPtr.Zero);
+            client.ProcessSymbolicInfo(new SymbolSelectionItem { ItemType = SymbolItemType.SysVar, Name = "Rpm", FullName = "Engine::Rpm" }, null, null, IntPtr.Zero);
+            client.DropData();
+
+            Assert.Equal(new[] { "Set", "Set" }, h.Sequence.Steps.Select(s => s.Command));
+            Assert.Equal(new[] { "=", "=" }, h.Sequence.Steps.Select(s => s.Operator));
+            Assert.Equal(SymbolItemType.Signal, h.Sequence.Steps[0].ObjectSymbolItem.ItemType);
+            Assert.Equal(SymbolItemType.SysVar, h.Sequence.Steps[1].ObjectSymbolItem.ItemType);
         }
     }
 

@@ -2,22 +2,24 @@
 namespace JaldaNex
 {
     /// <summary>
-    /// The kind of symbol a <see cref="SymbolSelectionItem"/> stands for.
+    /// The kind of symbol a <see cref="SymbolSelectionItem"/> stands for. A single dragged symbol's transfer
+    /// format is its kind's number: the parts accept 0 for messages, 2 for nodes, 10 for PDUs, 27 for A429 words,
+    /// and 022 the numbers 0, 1, 3 and 9 for the message, signal, environment and system variable kinds.
     /// </summary>
     public enum SymbolItemType
     {
-        None = 0,
-        Network,
-        Node,
-        Message,
-        PDU,
-        Signal,
-        EnvVar,
-        SysVar,
-        Namespace,
-        FunctionalEndPoint,
-        Port,
-        kFunctionBusNamespace,
+        None = -1,
+        Message = 0,
+        Signal = 1,
+        Node = 2,
+        EnvVar = 3,
+        Network = 4,
+        Namespace = 5,
+        FunctionalEndPoint = 6,
+        Port = 7,
+        SysVar = 9,
+        PDU = 10,
+        kFunctionBusNamespace = 11,
         kFunctionBusCommunicationObject,
         kFunctionBusDataType,
         kFunctionBusParameter,
@@ -56,7 +58,7 @@ namespace JaldaNex
         Symbol_FlexRay_PDU = PDU,
         Symbol_FlexRay_EcuInst = Node,
         ItemType_Signal = Signal,
-        A429Word = 1000,
+        A429Word = 27,
         SymbolItemTypeMessage = 1002,
         EnvironmentVariable = 1003,
         symSignal = Signal,

@@ -50,7 +50,7 @@ namespace HostStart.J1587Filter013
             {
                 return null;
             }
-            return new SymbolSelectionItem { Name = Name, DatabaseName = DatabaseName, FullName = DatabaseName + "::" + Name, BusType = BusType.J1587 };
+            return new SymbolSelectionItem { Name = Name, DatabaseName = DatabaseName, FullName = DatabaseName + "::" + Name, BusType = BusType.J1587, ItemType = SymbolItemType.None };
         }
 
         public void Dispose()

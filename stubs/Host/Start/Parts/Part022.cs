@@ -1,7 +1,7 @@
 // Host stand-in for part 022: the visual sequencer window of one sequence (handle 1), created with the host's
-// application object (channel configuration, sequence service, options, database, system variables, GUI lock);
-// the application answers the restricted edition (IsCANoePex), as the host's edition check reads it. The host
-// runs the measurement phases; the sequence service keeps what the window hands it.
+// application object (channel configuration, sequence service, options, the LIN databases named as arguments,
+// system variables, GUI lock); the application answers the restricted edition (IsCANoePex), as the host's edition
+// check reads it. The host runs the measurement phases; the sequence service keeps what the window hands it.
 using System.Windows.Forms;
 using HostStart.VisualSequencer022;
 using JaldaNex.VisualSequencer;
@@ -22,7 +22,7 @@ namespace HostStart.Parts
 
         public override int Start(string[] args)
         {
-            SequencerApplication app = new SequencerApplication();
+            SequencerApplication app = new SequencerApplication(args);
             app.IsCANoePex = true;
             VisualSequencerComponent sequencer = new VisualSequencerComponent(app, new IntegerInitializer(1));
             app.SequencerConfiguration.RaiseConfigurationOpened();

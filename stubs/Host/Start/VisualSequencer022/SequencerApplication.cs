@@ -1,5 +1,5 @@
 // Host stand-in: the application object the visual sequencer is created with: the host application of the other
-// windows (options, database, system variables, help) with the sequence service, its channel configuration, the
+// windows (options, the databases named at the start, system variables, help) with the sequence service, its channel configuration, the
 // global GUI lock, the replay helpers and the configured events of symbols. IsCANoePex (the edition with a read-only configuration) is the host's
 // edition and is set by whoever runs it.
 using System;
@@ -10,7 +10,8 @@ namespace HostStart.VisualSequencer022
     [Serializable]
     public class SequencerApplication : Lin.HostApplication, JaldaNex.IApplication, ZenraRo.IApplication
     {
-        public SequencerApplication()
+        public SequencerApplication(params string[] databasePaths)
+            : base(databasePaths)
         {
             SequencerConfiguration = new SequencerConfiguration();
             Service = new VisualSequencerService();

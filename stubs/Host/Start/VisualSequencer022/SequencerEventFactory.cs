@@ -1,5 +1,5 @@
-// Host stand-in: the configured events the host makes for symbols: system variables as the other windows' factory
-// makes them, and frames (message symbols).
+// Host stand-in: the configured events the host makes for symbols: system variables and database signals as the
+// other windows' factory makes them, and frames (message symbols).
 using JaldaNex;
 
 namespace HostStart.VisualSequencer022
@@ -12,6 +12,8 @@ namespace HostStart.VisualSequencer022
             {
                 case SymbolItemType.Message:
                     return new ConfiguredFrame(symbolicData);
+                case SymbolItemType.Signal:
+                    return CreateConfiguredDBSignal(symbolicData);
                 case SymbolItemType.SysVar:
                     return CreateConfiguredSysVar(symbolicData);
                 default:
