@@ -7,7 +7,7 @@ using Vector.COMdbLib;
 
 namespace HostStart.FlexRay009
 {
-    public class FlexRayConfiguredEventFactory009 : IConfiguredEventFactory
+    public class FlexRayConfiguredEventFactory009 : ConfiguredEventFactoryBase
     {
         private readonly IDatabase mDatabase;
 
@@ -16,7 +16,7 @@ namespace HostStart.FlexRay009
             mDatabase = database;
         }
 
-        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName)
+        public override IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, string databaseName, string networkName)
         {
             FlexRayConfiguredFrame009 frame = (FlexRayConfiguredFrame009)CreateFlexRayConfiguredFrame(slotId, baseCycle, cycleRepetition, channelMask, 1u);
             frame.DatabaseName = databaseName;
@@ -32,7 +32,7 @@ namespace HostStart.FlexRay009
             return frame;
         }
 
-        public IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, uint channel)
+        public override IConfiguredEvent CreateFlexRayConfiguredFrame(int slotId, int baseCycle, int cycleRepetition, int channelMask, uint channel)
         {
             FlexRayConfiguredFrame009 frame = new FlexRayConfiguredFrame009("Frame");
             frame.SlotID = slotId;
@@ -45,7 +45,7 @@ namespace HostStart.FlexRay009
             return frame;
         }
 
-        public IConfiguredEvent CreateFlexRayConfiguredSlotRange(int slotId1, int slotId2, int baseCycle, int cycleRepetition, int channelMask, uint channel)
+        public override IConfiguredEvent CreateFlexRayConfiguredSlotRange(int slotId1, int slotId2, int baseCycle, int cycleRepetition, int channelMask, uint channel)
         {
             FlexRayConfiguredFrame009 range = new FlexRayConfiguredFrame009("SlotRange");
             range.SlotID1 = slotId1;
@@ -57,7 +57,7 @@ namespace HostStart.FlexRay009
             return range;
         }
 
-        public IConfiguredEvent CreateFlexRayConfiguredPDU(int pduId, string databaseName, string networkName)
+        public override IConfiguredEvent CreateFlexRayConfiguredPDU(int pduId, string databaseName, string networkName)
         {
             FlexRayConfiguredPDU009 pdu = new FlexRayConfiguredPDU009("PDU");
             pdu.ID = pduId;
@@ -74,7 +74,7 @@ namespace HostStart.FlexRay009
             return pdu;
         }
 
-        public IConfiguredEvent CreateFlexRayConfiguredECU(string ecuName, string databaseName, string networkName)
+        public override IConfiguredEvent CreateFlexRayConfiguredECU(string ecuName, string databaseName, string networkName)
         {
             FlexRayConfiguredPDU009 ecu = new FlexRayConfiguredPDU009("ECU");
             ecu.Name = ecuName;
@@ -85,107 +85,24 @@ namespace HostStart.FlexRay009
             return ecu;
         }
 
-        public IConfiguredEvent CreateFlexRayConfiguredStartCycle()
+        public override IConfiguredEvent CreateFlexRayConfiguredStartCycle()
         {
             return new FlexRayConfiguredEvent009("StartCycle");
         }
 
-        public IConfiguredEvent CreateFlexRayConfiguredStatus()
+        public override IConfiguredEvent CreateFlexRayConfiguredStatus()
         {
             return new FlexRayConfiguredEvent009("Status");
         }
 
-        public IConfiguredEvent CreateFlexRayConfiguredError()
+        public override IConfiguredEvent CreateFlexRayConfiguredError()
         {
             return new FlexRayConfiguredEvent009("Error");
         }
 
-        public IConfiguredEvent CreateFlexRayConfiguredFrameError()
+        public override IConfiguredEvent CreateFlexRayConfiguredFrameError()
         {
             return new FlexRayConfiguredEvent009("FrameError");
         }
-
-        // The events of other buses are made by the other parts' stand-in factories; the FlexRay host has none.
-        public IAFDXConfiguredPacket CreateAFDXConfiguredPacket()
-        {
-            return null;
-        }
-
-        public IConfiguredEvent CreateIPConfiguredPacket(BusType busType)
-        {
-            return null;
-        }
-
-        public JaldaNex.Wlan.IConfiguredGeoCoordinate CreateConfiguredGeoCoordinate(JaldaNex.Wlan.IGeoNetworkingAddress address)
-        {
-            return null;
-        }
-
-        public IConfiguredEvent CreateCANConfiguredFrame(string name, string sendNode, string databaseName, string networkName)
-        {
-            return null;
-        }
-
-        public IConfiguredEvent CreateCANConfiguredFrame(uint id, uint channel)
-        {
-            return null;
-        }
-
-        public IConfiguredEvent CreateCANConfiguredIDRange(uint id1, uint id2, uint channel)
-        {
-            return null;
-        }
-
-        public IConfiguredEvent CreateCANConfiguredECU(string name, uint channel, string databaseName, string networkName)
-        {
-            return null;
-        }
-
-        public IConfiguredEvent CreateConfiguredEventType(int eventType, uint eventMask)
-        {
-            return null;
-        }
-
-        /// <summary>
-        /// No configured objects of symbols here.
-        /// </summary>
-        public IConfiguredEvent Create(SymbolSelectionItem symbolicData)
-        {
-            return null;
-        }
-
-        // The J1587 configured events are made by part 013's stand-in factory.
-        public IConfiguredEvent CreateJ1587ConfiguredParameter(string fullName, uint channel)
-        {
-            return null;
-        }
-
-        public IConfiguredEvent CreateJ1587ConfiguredParameter(uint id, uint parameterType, uint channel)
-        {
-            return null;
-        }
-
-        public IConfiguredEvent CreateJ1587ConfiguredParameterRange(uint id1, uint id2, uint parameterType, uint channel)
-        {
-            return null;
-        }
-
-        public IConfiguredEvent CreateJ1708ConfiguredNode(string fullName, uint channel)
-        {
-            return null;
-        }
-
-        public IConfiguredEvent CreateJ1708ConfiguredNode(uint address, uint channel)
-        {
-            return null;
-        }
-
-        public IConfiguredCANECU CreateConfiguredCANECU(SymbolSelectionItem item) { return null; }
-        public IConfiguredCANFrame CreateConfiguredCANFrame(SymbolSelectionItem item) { return null; }
-        public IConfiguredCANIDRange CreateConfiguredCANIDRange(uint id1, uint id2, uint channel) { return null; }
-        public IConfiguredDBSignal CreateConfiguredDBSignal(SymbolSelectionItem item) { return null; }
-        public IConfiguredEnvVar CreateConfiguredEnvVar(SymbolSelectionItem item) { return null; }
-        public IConfiguredEventType CreateConfiguredEventType(BusType busType, uint channel) { return null; }
-        public IConfiguredSysVar CreateConfiguredSysVar(SymbolSelectionItem item) { return null; }
     }
 }

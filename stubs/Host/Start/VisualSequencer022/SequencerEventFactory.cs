@@ -4,9 +4,9 @@ using JaldaNex;
 
 namespace HostStart.VisualSequencer022
 {
-    public class SequencerEventFactory : StateMonitor021.HostConfiguredEventFactory, IConfiguredEventFactory
+    public class SequencerEventFactory : StateMonitor021.HostConfiguredEventFactory
     {
-        public new IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        public override IConfiguredEvent Create(SymbolSelectionItem symbolicData)
         {
             switch (symbolicData.ItemType)
             {
