@@ -3,19 +3,15 @@
 // as the host's application object it also shows help (here: the topic ID on the console).
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using JaldaNex;
 using JaldaNex.IP;
 using JaldaNex.IP.Protocols;
 
 namespace HostStart
 {
-    public class IPApplication : IIPApplication, IApplication
+    public class IPApplication : HostApplicationBase, IIPApplication
     {
         private readonly Dictionary<uint, TokenManager> mTokenManagers = new Dictionary<uint, TokenManager>();
-
-        /// <summary>The help topics asked for, in order.</summary>
-        public List<uint> HelpTopics { get; } = new List<uint>();
 
         public IIPFilterBlockHook CreateIPFilterBlockHook(IRuntimeComponent client)
         {
@@ -57,133 +53,5 @@ namespace HostStart
             }
             return manager;
         }
-
-        public void ShowHelp(uint helpId)
-        {
-            HelpTopics.Add(helpId);
-            Console.WriteLine("Help topic {0}", helpId);
-        }
-
-        public JaldaNex.Database.IDatabase Database
-        {
-            get { return null; }
-        }
-
-        public IOptions Options
-        {
-            get { return null; }
-        }
-
-        public IConfiguration Configuration
-        {
-            get { return null; }
-        }
-
-        public IWriteWindow WriteWindow
-        {
-            get { return null; }
-        }
-
-        public void KeyDown(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void KeyUp(object sender, KeyEventArgs e)
-        {
-        }
-
-        public object GetSymbolSelectionDialog()
-        {
-            return null;
-        }
-
-        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
-        {
-            return null;
-        }
-
-        public IUtilityFunctions UtilityFunctions
-        {
-            get { return null; }
-        }
-
-        /// <summary>
-        /// No configured events here (the AFDX filter block's host, Part006, has its own).
-        /// </summary>
-        public IConfiguredEventFactory ConfiguredEventFactory
-        {
-            get { return null; }
-        }
-
-        public IMeasurement Measurement
-        {
-            get { return null; }
-        }
-
-        public bool IsMeasurementRunning { get { return false; } }
-
-        public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
-
-        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component)
-        {
-            return null;
-        }
-
-        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService()
-        {
-            return null;
-        }
-
-        public ITimer CreateAnlyzTimer()
-        {
-            return null;
-        }
-
-        public ITimer CreateGUITimer()
-        {
-            return null;
-        }
-
-        public void ShowSymbolMonitor(IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols)
-        {
-        }
-
-        public void StopMeasurement()
-        {
-        }
-
-        public void WriteToTrcWin(string text)
-        {
-        }
-        /// <summary>
-        /// No start values window here: no lock, symbol access, recent symbols, tool tips or start-value service.
-        /// </summary>
-        public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
-
-        public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
-
-        public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
-
-        public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
-
-        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
-
-        public bool IsCANalyzerFun { get { return false; } }
-
-
-        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
-
-        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
-        public bool IsCANalyzerExpert { get { return false; } }
-
-        public bool IsCANalyzerPro { get { return false; } }
-
-        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
-
-        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
-
-        public bool IsCANwinInteractiveMode { get { return false; } }
-
-        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
     }
 }

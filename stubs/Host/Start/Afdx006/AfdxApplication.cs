@@ -14,7 +14,7 @@ using Vector.SymbolSelection.Controls;
 namespace HostStart.Afdx006
 {
     [Serializable]
-    public class AfdxApplication : JaldaNex.IApplication, IAFDXApplication, ISerializable
+    public class AfdxApplication : HostApplicationBase, IAFDXApplication, ISerializable
     {
         private readonly TokenManager mTokenManager = new TokenManager(
             new TokenDefinition("eth.source", "Ethernet source", TokenFormat.MacId),
@@ -37,47 +37,21 @@ namespace HostStart.Afdx006
         /// <summary>The hooks handed out, in order.</summary>
         public List<AfdxFilterBlockHook> Hooks { get; } = new List<AfdxFilterBlockHook>();
 
-        public List<uint> HelpTopics { get; } = new List<uint>();
-
         /// <summary>The symbols the next symbol dialog returns as chosen (by message name), none by default.</summary>
         public List<string> SymbolPicks { get; } = new List<string>();
 
-        public JaldaNex.Database.IDatabase Database
-        {
-            get { return null; }
-        }
+        public override IOptions Options { get; }
 
-        public IOptions Options { get; private set; }
+        public override IConfiguration Configuration { get; }
 
-        public IConfiguration Configuration { get; private set; }
+        public override IConfiguredEventFactory ConfiguredEventFactory { get; }
 
-        public IWriteWindow WriteWindow
-        {
-            get { return null; }
-        }
-
-        public IConfiguredEventFactory ConfiguredEventFactory { get; private set; }
-
-        public IMeasurement Measurement { get; private set; }
-
-        public void KeyDown(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void KeyUp(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void ShowHelp(uint helpId)
-        {
-            HelpTopics.Add(helpId);
-            Console.WriteLine("Help topic {0}", helpId);
-        }
+        public override IMeasurement Measurement { get; }
 
         /// <summary>
         /// The symbol dialog over the messages of the AFDX network.
         /// </summary>
-        public object GetSymbolSelectionDialog()
+        public override object GetSymbolSelectionDialog()
         {
             List<SymbolSelectionItem> items = new List<SymbolSelectionItem>();
             foreach (IMessage message in CSystemFactory.Instance.ActualSystem.Messages.Values)
@@ -124,81 +98,5 @@ namespace HostStart.Afdx006
         {
             info.SetType(typeof(AfdxApplicationReference));
         }
-
-        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
-        {
-            return null;
-        }
-
-        public IUtilityFunctions UtilityFunctions
-        {
-            get { return null; }
-        }
-
-        public bool IsMeasurementRunning { get { return false; } }
-
-        public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
-
-        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component)
-        {
-            return null;
-        }
-
-        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService()
-        {
-            return null;
-        }
-
-        public ITimer CreateAnlyzTimer()
-        {
-            return null;
-        }
-
-        public ITimer CreateGUITimer()
-        {
-            return null;
-        }
-
-        public void ShowSymbolMonitor(IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols)
-        {
-        }
-
-        public void StopMeasurement()
-        {
-        }
-
-        public void WriteToTrcWin(string text)
-        {
-        }
-        /// <summary>
-        /// No start values window here: no lock, symbol access, recent symbols, tool tips or start-value service.
-        /// </summary>
-        public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
-
-        public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
-
-        public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
-
-        public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
-
-        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
-
-        public bool IsCANalyzerFun { get { return false; } }
-
-
-        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
-
-        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
-        public bool IsCANalyzerExpert { get { return false; } }
-
-        public bool IsCANalyzerPro { get { return false; } }
-
-        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
-
-        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
-
-        public bool IsCANwinInteractiveMode { get { return false; } }
-
-        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
     }
 }

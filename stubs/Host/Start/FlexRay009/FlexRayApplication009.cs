@@ -15,7 +15,7 @@ using Vector.SymbolSelection.Controls;
 namespace HostStart.FlexRay009
 {
     [Serializable]
-    public class FlexRayApplication009 : JaldaNex.IApplication, IFlexRayApplication, ISerializable
+    public class FlexRayApplication009 : HostApplicationBase, IFlexRayApplication, ISerializable
     {
         private readonly HostDatabase mDatabase;
 
@@ -43,44 +43,27 @@ namespace HostStart.FlexRay009
         /// <summary>The hooks handed out, in order.</summary>
         public List<FlexRayFilterBlockHook009> Hooks { get; } = new List<FlexRayFilterBlockHook009>();
 
-        public List<uint> HelpTopics { get; } = new List<uint>();
-
         /// <summary>The symbols the next symbol dialog returns as chosen (by name), none by default.</summary>
         public List<string> SymbolPicks { get; } = new List<string>();
 
         public event FlexRayChipCfgChangedEventHandler FlexRayChipCfgChanged;
 
-        public JaldaNex.Database.IDatabase Database
+        public override JaldaNex.Database.IDatabase Database
         {
             get { return mDatabase; }
         }
 
-        public IOptions Options { get; private set; }
+        public override IOptions Options { get; }
 
-        public IConfiguration Configuration { get; private set; }
+        public override IConfiguration Configuration { get; }
 
-        public IWriteWindow WriteWindow
-        {
-            get { return null; }
-        }
+        public override IConfiguredEventFactory ConfiguredEventFactory { get; }
 
-        public IConfiguredEventFactory ConfiguredEventFactory { get; private set; }
+        public override IMeasurement Measurement { get; }
 
-        public IMeasurement Measurement { get; private set; }
-
-        public bool IsMeasurementRunning
+        public override bool IsMeasurementRunning
         {
             get { return ((AfdxMeasurement)Measurement).Running; }
-        }
-
-        public string CANoeSettingsFolder
-        {
-            get { return System.IO.Path.GetTempPath(); }
-        }
-
-        public IUtilityFunctions UtilityFunctions
-        {
-            get { return null; }
         }
 
         /// <summary>The cluster of the database file, or null.</summary>
@@ -89,24 +72,10 @@ namespace HostStart.FlexRay009
             get { return FlexRayDatabase.Find(mDatabase, NetworkName); }
         }
 
-        public void KeyDown(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void KeyUp(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void ShowHelp(uint helpId)
-        {
-            HelpTopics.Add(helpId);
-            Console.WriteLine("Help topic {0}", helpId);
-        }
-
         /// <summary>
         /// The symbol dialog over the frames, PDUs and nodes of the FlexRay database.
         /// </summary>
-        public object GetSymbolSelectionDialog()
+        public override object GetSymbolSelectionDialog()
         {
             List<SymbolSelectionItem> items = new List<SymbolSelectionItem>();
             FlexRayClusterData cluster = Cluster;
@@ -181,52 +150,9 @@ namespace HostStart.FlexRay009
             }
         }
 
-        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
-        {
-            return null;
-        }
-
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             info.SetType(typeof(FlexRayApplicationReference009));
         }
-
-        /// <summary>
-        /// No start values window here: no lock, symbol access, recent symbols, tool tips or start-value service.
-        /// </summary>
-        public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
-
-        public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
-
-        public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
-
-        public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
-
-        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
-
-        public bool IsCANalyzerFun { get { return false; } }
-
-
-        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
-
-        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
-        public bool IsCANalyzerExpert { get { return false; } }
-
-        public bool IsCANalyzerPro { get { return false; } }
-
-        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
-
-        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
-
-        public bool IsCANwinInteractiveMode { get { return false; } }
-
-        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
-        public ITimer CreateAnlyzTimer() { return null; }
-        public ITimer CreateGUITimer() { return null; }
-        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component) { return null; }
-        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService() { return null; }
-        public void ShowSymbolMonitor(System.IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols) { }
-        public void StopMeasurement() { }
-        public void WriteToTrcWin(string text) { }
     }
 }

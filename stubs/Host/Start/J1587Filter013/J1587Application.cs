@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using System.Windows.Forms;
 using HostStart.Afdx006;
 using HostStart.Lin;
 using JaldaNex;
@@ -15,7 +14,7 @@ using Vector.COMdbLib;
 namespace HostStart.J1587Filter013
 {
     [Serializable]
-    public class J1587Application : JaldaNex.IApplication, IJ1587Application, INetworkDictionary, ISerializable
+    public class J1587Application : HostApplicationBase, IJ1587Application, INetworkDictionary, ISerializable
     {
         public J1587Application(int channels, IEnumerable<string> databaseFiles)
         {
@@ -33,61 +32,30 @@ namespace HostStart.J1587Filter013
         /// <summary>The hooks handed out, in order.</summary>
         public List<J1587FilterBlockHook> Hooks { get; } = new List<J1587FilterBlockHook>();
 
-        public List<uint> HelpTopics { get; } = new List<uint>();
+        public override IDatabase Database { get; }
 
-        public IDatabase Database { get; private set; }
+        public override IOptions Options { get; }
 
-        public IOptions Options { get; private set; }
+        public override IConfiguration Configuration { get; }
 
-        public IConfiguration Configuration { get; private set; }
+        public override IConfiguredEventFactory ConfiguredEventFactory { get; }
 
-        public IWriteWindow WriteWindow
-        {
-            get { return null; }
-        }
-
-        public IConfiguredEventFactory ConfiguredEventFactory { get; private set; }
-
-        public IMeasurement Measurement { get; private set; }
+        public override IMeasurement Measurement { get; }
 
         public INetworkDictionary J1708NetworkDictionary
         {
             get { return this; }
         }
 
-        public bool IsMeasurementRunning
+        public override bool IsMeasurementRunning
         {
             get { return Measurement.Running; }
-        }
-
-        public string CANoeSettingsFolder
-        {
-            get { return System.IO.Path.GetTempPath(); }
-        }
-
-        public IUtilityFunctions UtilityFunctions
-        {
-            get { return null; }
-        }
-
-        public void KeyDown(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void KeyUp(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void ShowHelp(uint helpId)
-        {
-            HelpTopics.Add(helpId);
-            Console.WriteLine("Help topic {0}", helpId);
         }
 
         /// <summary>
         /// The symbol selection dialog listing the messages and nodes of the J1708 databases.
         /// </summary>
-        public object GetSymbolSelectionDialog()
+        public override object GetSymbolSelectionDialog()
         {
             List<SymbolSelectionItem> items = new List<SymbolSelectionItem>();
             foreach (DbcBus bus in GetNetworks())
@@ -113,7 +81,7 @@ namespace HostStart.J1587Filter013
             return hook;
         }
 
-        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        public override ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
         {
             return SystemVariables;
         }
@@ -207,41 +175,6 @@ namespace HostStart.J1587Filter013
         {
             info.SetType(typeof(J1587ApplicationReference));
         }
-
-        public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
-
-        public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
-
-        public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
-
-        public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
-
-        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
-
-        public bool IsCANalyzerFun { get { return false; } }
-
-
-        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
-
-        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
-        public bool IsCANalyzerExpert { get { return false; } }
-
-        public bool IsCANalyzerPro { get { return false; } }
-
-        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
-
-        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
-
-        public bool IsCANwinInteractiveMode { get { return false; } }
-
-        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
-        public ITimer CreateAnlyzTimer() { return null; }
-        public ITimer CreateGUITimer() { return null; }
-        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component) { return null; }
-        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService() { return null; }
-        public void ShowSymbolMonitor(System.IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols) { }
-        public void StopMeasurement() { }
-        public void WriteToTrcWin(string text) { }
 
         /// <summary>The system variables the host keeps (none unless a part's stand-in hands them in).</summary>
         public ZenraRo.SystemVariables.ISystemVariablesManager SystemVariables { get; set; }

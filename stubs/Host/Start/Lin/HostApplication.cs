@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using System.Windows.Forms;
 using JaldaNex;
 using JaldaNex.Database;
 using JaldaNex.DatabaseUtils;
@@ -18,7 +17,7 @@ namespace HostStart.Lin
     /// The host application as a LIN application; saved configurations refer to it, not copy it.
     /// </summary>
     [Serializable]
-    public class HostApplication : ZenraRo.IApplication, CANalyzer.LIN.ILINApplication, ISerializable
+    public class HostApplication : HostApplicationBase, ZenraRo.IApplication, CANalyzer.LIN.ILINApplication, ISerializable
     {
         public HostApplication(params string[] databasePaths)
         {
@@ -42,13 +41,13 @@ namespace HostStart.Lin
         /// </summary>
         public static HostApplication Current { get; private set; }
 
-        public IDatabase Database { get; private set; }
+        public override IDatabase Database { get; }
 
-        public IOptions Options { get; private set; }
+        public override IOptions Options { get; }
 
-        public IConfiguration Configuration { get; private set; }
+        public override IConfiguration Configuration { get; }
 
-        public IWriteWindow WriteWindow { get; private set; }
+        public override IWriteWindow WriteWindow { get; }
 
         public ISetup SimulationSetup { get; private set; }
 
@@ -73,15 +72,7 @@ namespace HostStart.Lin
 
         public event EventHandler LINHardwareCfgChanged;
 
-        public void KeyDown(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void KeyUp(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void ShowHelp(uint helpId)
+        public override void ShowHelp(uint helpId)
         {
             LastHelpId = helpId;
             Console.WriteLine("Help: page {0}", helpId);
@@ -90,7 +81,7 @@ namespace HostStart.Lin
         /// <summary>
         /// A symbol selection dialog offering the frames of the LIN databases.
         /// </summary>
-        public object GetSymbolSelectionDialog()
+        public override object GetSymbolSelectionDialog()
         {
             List<SymbolSelectionItem> items = new List<SymbolSelectionItem>();
             foreach (IDatabaseFile file in Database.GetDatabaseFiles())
@@ -161,61 +152,54 @@ namespace HostStart.Lin
         /// </summary>
         public ZenraRo.SystemVariables.SystemVariablesManager SystemVariables { get; } = new ZenraRo.SystemVariables.SystemVariablesManager();
 
-        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
+        public override ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
         {
             return SystemVariables;
         }
 
-        public IUtilityFunctions UtilityFunctions { get; } = new HostUtilityFunctions();
+        public override IUtilityFunctions UtilityFunctions { get; } = new HostUtilityFunctions();
 
         /// <summary>
         /// The configured events (measurement objects) for symbols; part 021's stand-in factory.
         /// </summary>
-        public JaldaNex.IConfiguredEventFactory ConfiguredEventFactory
+        public override JaldaNex.IConfiguredEventFactory ConfiguredEventFactory
         {
             get { return mConfiguredEventFactory; }
         }
 
-        public JaldaNex.IMeasurement Measurement
-        {
-            get { return null; }
-        }
-    
-
-        public bool IsMeasurementRunning { get; set; }
-
-        public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
+        /// <summary>Set by the host; the class lists the interface again so that it answers with this one.</summary>
+        public new bool IsMeasurementRunning { get; set; }
 
         /// <summary>
         /// The state monitor hooks handed out, with the buffer of recorded values they share.
         /// </summary>
         public StateMonitor021.HostStateMonitorBuffer StateMonitorBuffer { get; } = new StateMonitor021.HostStateMonitorBuffer();
 
-        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component)
+        public override JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component)
         {
             return new StateMonitor021.HostStateMonitorHook(StateMonitorBuffer);
         }
 
         private readonly StateMonitor021.HostGlobalMarkersService mGlobalMarkers = new StateMonitor021.HostGlobalMarkersService();
 
-        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService()
+        public override JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService()
         {
             return mGlobalMarkers;
         }
 
         private readonly StateMonitor021.HostConfiguredEventFactory mConfiguredEventFactory = new StateMonitor021.HostConfiguredEventFactory();
 
-        public ITimer CreateAnlyzTimer()
+        public override ITimer CreateAnlyzTimer()
         {
             return new StateMonitor021.HostTimer();
         }
 
-        public ITimer CreateGUITimer()
+        public override ITimer CreateGUITimer()
         {
             return new StateMonitor021.HostTimer();
         }
 
-        public void ShowSymbolMonitor(IntPtr parentWindow, IList<SymbolSelectionItem> symbols)
+        public override void ShowSymbolMonitor(IntPtr parentWindow, IList<SymbolSelectionItem> symbols)
         {
             Console.WriteLine("Symbol monitor: {0} symbol(s)", symbols.Count);
         }
@@ -225,12 +209,12 @@ namespace HostStart.Lin
         /// </summary>
         public bool StopRequested { get; set; }
 
-        public void StopMeasurement()
+        public override void StopMeasurement()
         {
             StopRequested = true;
         }
 
-        public void WriteToTrcWin(string text)
+        public override void WriteToTrcWin(string text)
         {
             Console.WriteLine(text);
         }
@@ -256,40 +240,9 @@ namespace HostStart.Lin
             get { return LinEvents; }
         }
 
-        /// No start values window here: no lock, symbol access, recent symbols, tool tips or start-value service.
-        /// </summary>
-        public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
-
-        public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
-
-        public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
-
-        public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
-
-        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
-
-        public bool IsCANalyzerFun { get { return false; } }
-
-
-        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
-
-        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
-
         /// <summary>
         /// The edition with a read-only configuration (set by the host part that runs it).
         /// </summary>
         public bool IsCANoePex { get; set; }
-
-        public bool IsCANalyzerExpert { get { return false; } }
-
-        public bool IsCANalyzerPro { get { return false; } }
-
-        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
-
-        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
-
-        public bool IsCANwinInteractiveMode { get { return false; } }
-
-        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
     }
 }

@@ -3,7 +3,6 @@
 // nodes; application events come from Raise), the global map settings (an image map) and the station manager,
 // and prints what the window asks the host to open.
 using System;
-using System.Windows.Forms;
 using HostStart.Afdx006;
 using HostStart.Graphic010;
 using JaldaNex;
@@ -12,7 +11,7 @@ using JaldaNex.Wlan;
 namespace HostStart.Map016
 {
     [Serializable]
-    public class WlanApplication016 : JaldaNex.IApplication, IWlanApplication, ICar2xApplicationManagerNet, IITSStationManagerAccess, IGlobalMapWindowSettings
+    public class WlanApplication016 : HostApplicationBase, JaldaNex.IApplication, IWlanApplication, ICar2xApplicationManagerNet, IITSStationManagerAccess, IGlobalMapWindowSettings
     {
         private readonly GraphicOptions mOptions = new GraphicOptions();
 
@@ -96,102 +95,22 @@ namespace HostStart.Map016
             Console.WriteLine("Global map settings opened");
         }
 
-        public JaldaNex.Database.IDatabase Database
-        {
-            get { return null; }
-        }
-
-        public IOptions Options
+        public override IOptions Options
         {
             get { return mOptions; }
         }
 
-        public IConfiguration Configuration
+        public override IConfiguration Configuration
         {
             get { return mConfiguration ?? (mConfiguration = new AfdxConfiguration(0)); }
         }
 
-        public IWriteWindow WriteWindow
-        {
-            get { return null; }
-        }
-
-        public IConfiguredEventFactory ConfiguredEventFactory
+        public override IConfiguredEventFactory ConfiguredEventFactory
         {
             get { return Buffer; }
         }
 
-        public IMeasurement Measurement
-        {
-            get { return null; }
-        }
-
-        public void KeyDown(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void KeyUp(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void ShowHelp(uint helpId)
-        {
-            Console.WriteLine("Help topic {0}", helpId);
-        }
-
-        public object GetSymbolSelectionDialog()
-        {
-            return null;
-        }
-
-        public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager()
-        {
-            return null;
-        }
-
-        public IUtilityFunctions UtilityFunctions
-        {
-            get { return null; }
-        }
-
-        public bool IsMeasurementRunning { get; set; }
-
-        public string CANoeSettingsFolder
-        {
-            get { return System.IO.Path.GetTempPath(); }
-        }
-
-        public JaldaNex.IGlobalGUILock GlobalGUILock { get { return null; } }
-
-        public Vector.SymbolAccess.ISymbolAccess SymbolAccess { get { return null; } }
-
-        public Vector.SymbolSelection.Controls.ISymbolMRUList GetSymbolMRUList() { return null; }
-
-        public JaldaNex.ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
-
-        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
-
-        public bool IsCANalyzerFun { get { return false; } }
-
-        public bool IsCANalyzerExpert { get { return false; } }
-
-        public bool IsCANalyzerPro { get { return false; } }
-
-        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
-
-        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
-
-        public bool IsCANwinInteractiveMode { get { return false; } }
-
-        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
-        public ITimer CreateAnlyzTimer() { return null; }
-        public ITimer CreateGUITimer() { return null; }
-        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component) { return null; }
-        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService() { return null; }
-        public void ShowSymbolMonitor(System.IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols) { }
-        public void StopMeasurement() { }
-        public void WriteToTrcWin(string text) { }
-        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
-        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
+        /// <summary>Set by the host; the class lists JaldaNex.IApplication again so that the interface answers with this one.</summary>
+        public new bool IsMeasurementRunning { get; set; }
     }
 }

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.Serialization;
-using System.Windows.Forms;
 using HostStart.Lin;
 using JaldaNex;
 using JaldaNex.Database;
@@ -18,7 +17,7 @@ using ZenraRo.SystemVariables;
 
 namespace HostStart.Mapping015
 {
-    public class MappingApplication015 : ZenraRo.IApplication
+    public class MappingApplication015 : HostApplicationBase, ZenraRo.IApplication
     {
         private readonly Vector.SymbolAccess.SymbolAccess mSymbolAccess;
 
@@ -56,7 +55,8 @@ namespace HostStart.Mapping015
         /// </summary>
         public bool IsCANoePex { get; set; }
 
-        public bool IsMeasurementRunning { get; set; }
+        /// <summary>Set by the host; the class lists the interface again so that it answers with this one.</summary>
+        public new bool IsMeasurementRunning { get; set; }
 
         /// <summary>
         /// The help ids asked for, in their order.
@@ -68,13 +68,7 @@ namespace HostStart.Mapping015
         /// </summary>
         public SymbolSelectionDialog LastSymbolSelectionDialog { get; private set; }
 
-        public IDatabase Database { get { return null; } }
-
-        public IOptions Options { get { return null; } }
-
-        public IConfiguration Configuration { get { return null; } }
-
-        public IWriteWindow WriteWindow { get; private set; }
+        public override IWriteWindow WriteWindow { get; }
 
         public ISetup SimulationSetup { get { return null; } }
 
@@ -82,15 +76,7 @@ namespace HostStart.Mapping015
 
         public bool IsCANoeRun { get { return false; } }
 
-        public void KeyDown(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void KeyUp(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void ShowHelp(uint helpId)
+        public override void ShowHelp(uint helpId)
         {
             HelpIds.Add(helpId);
             Console.WriteLine("Help: topic {0}", helpId);
@@ -99,7 +85,7 @@ namespace HostStart.Mapping015
         /// <summary>
         /// A new selection dialog over the symbols of the symbol access (signals, environment and system variables).
         /// </summary>
-        public object GetSymbolSelectionDialog()
+        public override object GetSymbolSelectionDialog()
         {
             Vector.SymbolSelection.SymbolDataSources sources = new Vector.SymbolSelection.SymbolDataSources();
             sources.AdviseDataSource(mSymbolAccess);
@@ -107,54 +93,18 @@ namespace HostStart.Mapping015
             return LastSymbolSelectionDialog;
         }
 
-        public IConfiguredEventFactory ConfiguredEventFactory { get; private set; }
+        public override IConfiguredEventFactory ConfiguredEventFactory { get; }
 
-        public IMeasurement Measurement { get { return null; } }
-
-        public string CANoeSettingsFolder { get { return System.IO.Path.GetTempPath(); } }
-
-        public ISystemVariablesManager GetSystemVariablesManager()
+        public override ISystemVariablesManager GetSystemVariablesManager()
         {
             return SystemVariables;
         }
 
-        public IUtilityFunctions UtilityFunctions { get; } = new HostUtilityFunctions();
+        public override IUtilityFunctions UtilityFunctions { get; } = new HostUtilityFunctions();
 
-        public IGlobalGUILock GlobalGUILock { get { return null; } }
-
-        public Vector.SymbolAccess.ISymbolAccess SymbolAccess
+        public override Vector.SymbolAccess.ISymbolAccess SymbolAccess
         {
             get { return mSymbolAccess; }
         }
-
-        public ISymbolMRUList GetSymbolMRUList() { return null; }
-
-        public ISymbolTooltipProvider GetSymbolTooltipProvider() { return null; }
-
-        public JaldaNex.StartValuesService.IStartValuesManager CreateStartValuesManager() { return null; }
-
-        public bool IsCANalyzerFun { get { return false; } }
-
-        public bool IsCANalyzerExpert { get { return false; } }
-
-        public bool IsCANalyzerPro { get { return false; } }
-
-        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
-
-        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
-
-        public bool IsCANwinInteractiveMode { get { return false; } }
-
-        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
-
-        public ITimer CreateAnlyzTimer() { return null; }
-        public ITimer CreateGUITimer() { return null; }
-        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component) { return null; }
-        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService() { return null; }
-        public void ShowSymbolMonitor(System.IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols) { }
-        public void StopMeasurement() { }
-        public void WriteToTrcWin(string text) { }
-        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
-        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
     }
 }

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
-using System.Windows.Forms;
 using JaldaNex;
 using JaldaNex.Database;
 using JaldaNex.DataAccessLayer.NET;
@@ -20,7 +19,7 @@ namespace HostStart.StartValues020
     /// The host application for the start values window; saved configurations refer to it, not copy it.
     /// </summary>
     [Serializable]
-    public class StartValuesApplication : ZenraRo.IApplication, ISerializable
+    public class StartValuesApplication : HostApplicationBase, ZenraRo.IApplication, ISerializable
     {
         private readonly Dictionary<string, object> mSignalValues = new Dictionary<string, object>();
         private readonly Dictionary<string, object> mInitialValues = new Dictionary<string, object>();
@@ -111,13 +110,11 @@ namespace HostStart.StartValues020
         /// </summary>
         public HostStartValuesManager StartValuesManager { get; private set; }
 
-        public IDatabase Database { get; private set; }
+        public override IDatabase Database { get; }
 
-        public IOptions Options { get; private set; }
+        public override IOptions Options { get; }
 
-        public IConfiguration Configuration { get; private set; }
-
-        public IWriteWindow WriteWindow { get { return null; } }
+        public override IConfiguration Configuration { get; }
 
         public ISetup SimulationSetup { get { return null; } }
 
@@ -127,23 +124,19 @@ namespace HostStart.StartValues020
 
         public bool IsCANoePex { get; set; }
 
-        public bool IsCANalyzerFun { get; set; }
+        /// <summary>Set by the host; the class lists the interface again so that it answers with this one.</summary>
+        public new bool IsCANalyzerFun { get; set; }
 
-        public JaldaNex.VisualSequencerServices.IVisualSequencerService VisualSequencerService { get { return null; } }
+        public override IGlobalGUILock GlobalGUILock { get; }
 
-        public JaldaNex.IReplayUtilities ReplayUtilities { get { return null; } }
+        public override IConfiguredEventFactory ConfiguredEventFactory { get; }
 
-        public IGlobalGUILock GlobalGUILock { get; private set; }
+        /// <summary>Set by the host; the class lists the interface again so that it answers with this one.</summary>
+        public new bool IsMeasurementRunning { get; set; }
 
-        public IConfiguredEventFactory ConfiguredEventFactory { get; private set; }
+        public override string CANoeSettingsFolder { get; }
 
-        public IMeasurement Measurement { get { return null; } }
-
-        public bool IsMeasurementRunning { get; set; }
-
-        public string CANoeSettingsFolder { get; private set; }
-
-        public IUtilityFunctions UtilityFunctions { get; } = new HostStart.Lin.HostUtilityFunctions();
+        public override IUtilityFunctions UtilityFunctions { get; } = new HostStart.Lin.HostUtilityFunctions();
 
         /// <summary>
         /// The help page last asked for.
@@ -158,20 +151,12 @@ namespace HostStart.StartValues020
         /// <summary>
         /// The symbol access over the database file and the system variables, created on first use.
         /// </summary>
-        public Vector.SymbolAccess.ISymbolAccess SymbolAccess
+        public override Vector.SymbolAccess.ISymbolAccess SymbolAccess
         {
             get { return mSymbolAccess ?? (mSymbolAccess = SymbolAccessHost.Create(DatabasePath, DatabaseFile != null ? DatabaseFile.Name : null, SystemVariables)); }
         }
 
-        public void KeyDown(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void KeyUp(object sender, KeyEventArgs e)
-        {
-        }
-
-        public void ShowHelp(uint helpId)
+        public override void ShowHelp(uint helpId)
         {
             LastHelpId = helpId;
             Console.WriteLine("Help: page {0}", helpId);
@@ -180,7 +165,7 @@ namespace HostStart.StartValues020
         /// <summary>
         /// A symbol selection dialog offering the signals of the database and the system variables.
         /// </summary>
-        public object GetSymbolSelectionDialog()
+        public override object GetSymbolSelectionDialog()
         {
             List<SymbolSelectionItem> items = new List<SymbolSelectionItem>();
             if (DatabaseFile != null)
@@ -201,28 +186,12 @@ namespace HostStart.StartValues020
             return LastSymbolSelectionDialog;
         }
 
-        public ISystemVariablesManager GetSystemVariablesManager()
+        public override ISystemVariablesManager GetSystemVariablesManager()
         {
             return SystemVariables;
         }
 
-        /// <summary>
-        /// No list of recent symbols here.
-        /// </summary>
-        public ISymbolMRUList GetSymbolMRUList()
-        {
-            return null;
-        }
-
-        /// <summary>
-        /// No tool tips of symbols here.
-        /// </summary>
-        public ISymbolTooltipProvider GetSymbolTooltipProvider()
-        {
-            return null;
-        }
-
-        public IStartValuesManager CreateStartValuesManager()
+        public override IStartValuesManager CreateStartValuesManager()
         {
             return StartValuesManager;
         }
@@ -231,25 +200,5 @@ namespace HostStart.StartValues020
         {
             info.SetType(typeof(StartValuesApplicationReference));
         }
-
-        public ITimer CreateAnlyzTimer() { return null; }
-        public ITimer CreateGUITimer() { return null; }
-        public JaldaNex.StateMonitorServices.IStateMonitorHook CreateStateMonitorHook(JaldaNex.StateMonitorServices.IStateMonitorComponent component) { return null; }
-        public JaldaNex.GlobalMarkers.IGlobalMarkersService GetGlobalMarkersService() { return null; }
-        public void ShowSymbolMonitor(System.IntPtr parentWindow, System.Collections.Generic.IList<SymbolSelectionItem> symbols) { }
-        public void StopMeasurement() { }
-        public void WriteToTrcWin(string text) { }
-
-        public bool IsCANalyzerExpert { get { return false; } }
-
-        public bool IsCANalyzerPro { get { return false; } }
-
-        public object SystemVariableManagerWritable { get { return GetSystemVariablesManager(); } }
-
-        public JaldaNex.ISerializationTargetChooser CreateSerializationTargetChooser(JaldaNex.SerializationTarget target) { return null; }
-
-        public bool IsCANwinInteractiveMode { get { return false; } }
-
-        public JaldaNex.IUsedFiles UsedFiles { get { return null; } }
     }
 }
