@@ -2,7 +2,6 @@
 // an application object (with the A429 channel variables), hands it a command interface that keeps the runtime commands, runs a measurement through it,
 // saves and reloads it and shows its control.
 using System;
-using System.IO;
 using System.Windows.Forms;
 using HostStart.A429IG005;
 using HostStart.J1587Filter013;
@@ -38,13 +37,7 @@ namespace HostStart.Parts
             communicator = SaveAndLoad(communicator, application);
             communicator.SetCommandInterface(commands);
 
-            Form host = new Form();
-            host.Text = "Host - ARINC 429 interactive generator";
-            host.Width = 1000;
-            host.Height = 700;
-            Control control = communicator.Control;
-            control.Dock = DockStyle.Fill;
-            host.Controls.Add(control);
+            Form host = CreateWindow("Host - ARINC 429 interactive generator", 1000, 700, communicator.Control);
             System.Windows.Forms.Application.Run(host);
             communicator.Dispose();
             return 0;
@@ -56,12 +49,7 @@ namespace HostStart.Parts
         public static CANwinCommunicator SaveAndLoad(CANwinCommunicator communicator, J1587Application application)
         {
             ((J1587Configuration)application.Configuration).Commit();
-            using (MemoryStream stream = new MemoryStream())
-            {
-                ConfigurationSerializer.Save(communicator, stream);
-                stream.Position = 0;
-                return (CANwinCommunicator)ConfigurationSerializer.Load(stream);
-            }
+            return SaveAndLoad(communicator);
         }
     }
 }

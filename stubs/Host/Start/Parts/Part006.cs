@@ -3,7 +3,6 @@
 // like the host, runs a measurement through it, saves it with the configuration and loads it again, then shows the
 // loaded block's window ("hw" shows its hardware filter dialog instead, as the host does for a block without window).
 using System;
-using System.IO;
 using System.Windows.Forms;
 using AFDXDataModel.NET;
 using HostStart.Afdx006;
@@ -43,35 +42,11 @@ namespace HostStart.Parts
                 return 0;
             }
 
-            Form host = new Form();
-            host.Text = "Host - AFDX filter block";
-            host.Width = 900;
-            host.Height = 600;
-            Control control = loaded.Control;
-            control.Dock = DockStyle.Fill;
-            host.Controls.Add(control);
+            Form host = CreateWindow("Host - AFDX filter block", 900, 600, loaded.Control);
             host.FormClosing += delegate { ((AfdxConfiguration)application.Configuration).Commit(); };
             System.Windows.Forms.Application.Run(host);
             loaded.Dispose();
             return 0;
-        }
-
-        /// <summary>
-        /// The host's measurement: init on the UI thread, start and stop on its own thread, end on the UI thread.
-        /// </summary>
-        public static void RunMeasurement(FilterBlock block, AfdxMeasurement measurement)
-        {
-            block.InitMeasurement();
-            measurement.Start();
-            System.Threading.Thread thread = new System.Threading.Thread(delegate()
-            {
-                block.StartMeasurement();
-                block.StopMeasurement();
-            });
-            thread.Start();
-            thread.Join();
-            measurement.Stop();
-            block.EndMeasurement();
         }
 
         /// <summary>
@@ -80,12 +55,7 @@ namespace HostStart.Parts
         public static FilterBlock SaveAndLoad(FilterBlock block, AfdxApplication application)
         {
             ((AfdxConfiguration)application.Configuration).Commit();
-            using (MemoryStream stream = new MemoryStream())
-            {
-                ConfigurationSerializer.Save(block, stream);
-                stream.Position = 0;
-                return (FilterBlock)ConfigurationSerializer.Load(stream);
-            }
+            return SaveAndLoad(block);
         }
     }
 }

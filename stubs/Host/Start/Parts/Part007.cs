@@ -3,7 +3,6 @@
 // keeps the packets the block sends, runs a measurement through it, saves it with the configuration and loads it
 // again, hands the loaded block the host's services and shows its window.
 using System;
-using System.IO;
 using System.Windows.Forms;
 using HostStart.AfdxIG007;
 using JaldaNex;
@@ -54,30 +53,11 @@ namespace HostStart.Parts
             loaded.Attach(application, runtime);
             block.Dispose();
 
-            Form host = new Form();
-            host.Text = "Host - AFDX interactive generator";
-            host.Width = 1000;
-            host.Height = 700;
-            Control control = loaded.Control;
-            control.Dock = DockStyle.Fill;
-            host.Controls.Add(control);
+            Form host = CreateWindow("Host - AFDX interactive generator", 1000, 700, loaded.Control);
             System.Windows.Forms.Application.Run(host);
             Console.WriteLine("Packets sent: {0}", runtime.Sent.Count);
             loaded.Dispose();
             return 0;
-        }
-
-        /// <summary>
-        /// Saves the block with the configuration and loads it again, as the host does on save and reopen.
-        /// </summary>
-        public static AFDXIGBlock SaveAndLoad(AFDXIGBlock block)
-        {
-            using (MemoryStream stream = new MemoryStream())
-            {
-                ConfigurationSerializer.Save(block, stream);
-                stream.Position = 0;
-                return (AFDXIGBlock)ConfigurationSerializer.Load(stream);
-            }
         }
     }
 }

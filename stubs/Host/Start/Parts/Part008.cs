@@ -49,13 +49,7 @@ namespace HostStart.Parts
                 block = (ApplicationProxy)ConfigurationSerializer.Load(stream);
             }
 
-            Form host = new Form();
-            host.Text = "Host - CAN filter block";
-            host.Width = 900;
-            host.Height = 600;
-            Control control = block.Control;
-            control.Dock = DockStyle.Fill;
-            host.Controls.Add(control);
+            Form host = CreateWindow("Host - CAN filter block", 900, 600, block.Control);
             System.Windows.Forms.Application.Run(host);
             block.Dispose();
             return 0;

@@ -40,35 +40,11 @@ namespace HostStart.Parts
             ApplicationProxy loaded = SaveAndLoad(block, application);
             block.Dispose();
 
-            Form host = new Form();
-            host.Text = "Host - J1587 filter block";
-            host.Width = 900;
-            host.Height = 600;
-            Control control = loaded.Control;
-            control.Dock = DockStyle.Fill;
-            host.Controls.Add(control);
+            Form host = CreateWindow("Host - J1587 filter block", 900, 600, loaded.Control);
             host.FormClosing += delegate { ((J1587Configuration)application.Configuration).Commit(); };
             System.Windows.Forms.Application.Run(host);
             loaded.Dispose();
             return 0;
-        }
-
-        /// <summary>
-        /// The host's measurement: init on the UI thread, start and stop on its own thread, end on the UI thread.
-        /// </summary>
-        public static void RunMeasurement(ApplicationProxy block, AfdxMeasurement measurement)
-        {
-            block.InitMeasurement();
-            measurement.Start();
-            System.Threading.Thread thread = new System.Threading.Thread(delegate()
-            {
-                block.StartMeasurement();
-                block.StopMeasurement();
-            });
-            thread.Start();
-            thread.Join();
-            measurement.Stop();
-            block.EndMeasurement();
         }
 
         /// <summary>
@@ -77,12 +53,7 @@ namespace HostStart.Parts
         public static ApplicationProxy SaveAndLoad(ApplicationProxy block, J1587Application application)
         {
             ((J1587Configuration)application.Configuration).Commit();
-            using (MemoryStream stream = new MemoryStream())
-            {
-                ConfigurationSerializer.Save(block, stream);
-                stream.Position = 0;
-                return (ApplicationProxy)ConfigurationSerializer.Load(stream);
-            }
+            return SaveAndLoad(block);
         }
     }
 }

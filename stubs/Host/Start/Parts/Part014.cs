@@ -24,29 +24,11 @@ namespace HostStart.Parts
         public override int Start(string[] args)
         {
             List<string> databases = new List<string>();
-            string configuration = null;
-            for (int i = 0; i < args.Length; i++)
-            {
-                if (args[i] == "-c" && i + 1 < args.Length)
-                    configuration = args[++i];
-                else
-                    databases.Add(args[i]);
-            }
+            string configuration = TakeOption(args, "-c", databases);
 
             HostApplication app = new HostApplication(databases.ToArray());
             app.IsCANoePex = true;
-            CANwinGateway gateway;
-            if (configuration != null && File.Exists(configuration))
-            {
-                using (FileStream stream = File.OpenRead(configuration))
-                {
-                    gateway = (CANwinGateway)ConfigurationSerializer.Load(stream);
-                }
-            }
-            else
-            {
-                gateway = new CANwinGateway(app);
-            }
+            CANwinGateway gateway = LoadOrCreate(configuration, () => new CANwinGateway(app));
             HostSchedulerConfiguration native = new HostSchedulerConfiguration();
             HostCommandInterface commands = new HostCommandInterface();
             gateway.SetInteractiveSchedulerNativeConfiguration(native);
@@ -54,13 +36,7 @@ namespace HostStart.Parts
             native.AssignSimulationNetwork(bus != null ? bus.Name : null, databases.Count > 0 ? Path.GetFullPath(databases[0]) : null);
             gateway.SetCommandInterface(commands);
 
-            Form window = new Form();
-            window.Text = "LIN Interactive Scheduler";
-            window.Width = 1000;
-            window.Height = 700;
-            Control control = gateway.Control;
-            control.Dock = DockStyle.Fill;
-            window.Controls.Add(control);
+            Form window = CreateWindow("LIN Interactive Scheduler", 1000, 700, gateway.Control);
 
             // the host's measurement, configuration and help commands
             ToolStrip hostBar = new ToolStrip();
@@ -72,19 +48,7 @@ namespace HostStart.Parts
                 gateway.StartMeasurement();
             });
             hostBar.Items.Add("Stop measurement", null, delegate { gateway.StopMeasurement(); gateway.EndMeasurement(); });
-            hostBar.Items.Add("Save configuration", null, delegate
-            {
-                using (SaveFileDialog dialog = new SaveFileDialog())
-                {
-                    if (dialog.ShowDialog(window) == DialogResult.OK)
-                    {
-                        using (FileStream stream = File.Create(dialog.FileName))
-                        {
-                            ConfigurationSerializer.Save(gateway, stream);
-                        }
-                    }
-                }
-            });
+            AddSaveConfiguration(hostBar, window, gateway, null);
             window.Controls.Add(hostBar);
             window.KeyPreview = true;
             window.KeyDown += delegate(object sender, KeyEventArgs e)

@@ -3,7 +3,6 @@
 // is loaded instead of a new window. The host's measurement start has its start-value service write the window's
 // active start values into the variables and signals.
 using System;
-using System.IO;
 using System.Windows.Forms;
 using HostStart.StartValues020;
 using JaldaNex.StartValues;
@@ -44,27 +43,10 @@ namespace HostStart.Parts
             StartValuesApplication app = new StartValuesApplication(database, settings);
             if (variables != null)
                 app.LoadSystemVariables(variables);
-            StartValuesController controller;
-            if (configuration != null && File.Exists(configuration))
-            {
-                using (FileStream stream = File.OpenRead(configuration))
-                {
-                    controller = (StartValuesController)ConfigurationSerializer.Load(stream);
-                }
-            }
-            else
-            {
-                controller = new StartValuesController(app);
-            }
+            StartValuesController controller = LoadOrCreate(configuration, () => new StartValuesController(app));
             app.StartValuesManager.Adapter = controller;
 
-            Form window = new Form();
-            window.Text = "Start Values";
-            window.Width = 1000;
-            window.Height = 560;
-            Control control = controller.Control;
-            control.Dock = DockStyle.Fill;
-            window.Controls.Add(control);
+            Form window = CreateWindow("Start Values", 1000, 560, controller.Control);
 
             // the host's measurement and configuration commands
             ToolStrip hostBar = new ToolStrip();
@@ -82,20 +64,7 @@ namespace HostStart.Parts
                 controller.EndMeasurement();
                 app.IsMeasurementRunning = false;
             });
-            hostBar.Items.Add("Save configuration", null, delegate
-            {
-                using (SaveFileDialog dialog = new SaveFileDialog())
-                {
-                    if (dialog.ShowDialog(window) == DialogResult.OK)
-                    {
-                        ((HostStart.Afdx006.AfdxConfiguration)app.Configuration).Commit();
-                        using (FileStream stream = File.Create(dialog.FileName))
-                        {
-                            ConfigurationSerializer.Save(controller, stream);
-                        }
-                    }
-                }
-            });
+            AddSaveConfiguration(hostBar, window, controller, delegate { ((HostStart.Afdx006.AfdxConfiguration)app.Configuration).Commit(); });
             window.Controls.Add(hostBar);
             window.FormClosed += delegate { controller.Dispose(); };
             Application.Run(window);

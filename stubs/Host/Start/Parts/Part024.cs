@@ -24,14 +24,8 @@ namespace HostStart.Parts
         public override int Start(string[] args)
         {
             var files = new List<string>();
-            string configuration = null;
-            for (int i = 0; i < args.Length; i++)
-            {
-                if (args[i] == "-c" && i + 1 < args.Length)
-                    configuration = args[++i];
-                else
-                    files.Add(Path.GetFullPath(args[i]));
-            }
+            string configuration = TakeOption(args, "-c", files);
+            files = files.ConvertAll(Path.GetFullPath);
             if (files.Count == 0)
             {
                 // Windows paths as the host hands them (MONO_IOMAP=all maps the backslashes)
@@ -70,19 +64,7 @@ namespace HostStart.Parts
             var hostBar = new ToolStrip();
             hostBar.Items.Add("Start measurement", null, delegate { program.StartMeasurement(); });
             hostBar.Items.Add("Stop measurement", null, delegate { program.StopMeasurement(); });
-            hostBar.Items.Add("Save configuration", null, delegate
-            {
-                using (var dialog = new SaveFileDialog())
-                {
-                    if (dialog.ShowDialog(window) == DialogResult.OK)
-                    {
-                        using (FileStream stream = File.Create(dialog.FileName))
-                        {
-                            ConfigurationSerializer.Save(debugger, stream);
-                        }
-                    }
-                }
-            });
+            AddSaveConfiguration(hostBar, window, debugger, null);
             window.Controls.Add(hostBar);
             window.FormClosed += delegate { program.StopMeasurement(); debugger.Dispose(); };
             Application.Run(window);

@@ -25,14 +25,7 @@ namespace HostStart.Parts
         public override int Start(string[] args)
         {
             List<string> databases = new List<string>();
-            string systemVariables = null;
-            for (int i = 0; i < args.Length; i++)
-            {
-                if (args[i] == "-s" && i + 1 < args.Length)
-                    systemVariables = args[++i];
-                else
-                    databases.Add(args[i]);
-            }
+            string systemVariables = TakeOption(args, "-s", databases);
 
             HostApplication app = new HostApplication(databases.ToArray());
             if (systemVariables != null)
@@ -44,13 +37,7 @@ namespace HostStart.Parts
             component.IsNetworkNameNeeded = false;
             component.InitializeGeneratorData(new SignalGeneratorList());
 
-            Form window = new Form();
-            window.Text = "Signal Generators";
-            window.Width = 1000;
-            window.Height = 600;
-            Control control = component.Control;
-            control.Dock = DockStyle.Fill;
-            window.Controls.Add(control);
+            Form window = CreateWindow("Signal Generators", 1000, 600, component.Control);
 
             // the host's measurement commands
             ToolStrip hostBar = new ToolStrip();
