@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using JaldaNex.Sensor.Interfaces;
 
 namespace ZenraRo.SensorConfigurator.Source.Xml
 {
@@ -25,16 +24,12 @@ namespace ZenraRo.SensorConfigurator.Source.Xml
         public List<SpiSpiChannelSpiSlave> SpiSlave { get; set; } = new List<SpiSpiChannelSpiSlave>();
     }
 
-    public class SpiSpiChannelSpiMaster
+    public class SpiSpiChannelSpiMaster : XmlSimulatedNode
     {
-        [XmlAttribute] public string name { get; set; }
-        [XmlAttribute] public SimulationModes simulationMode { get; set; }
     }
 
-    public class SpiSpiChannelSpiSlave
+    public class SpiSpiChannelSpiSlave : XmlSimulatedNode
     {
-        [XmlAttribute] public string name { get; set; }
-        [XmlAttribute] public SimulationModes simulationMode { get; set; }
         [XmlAttribute] public uint clockFrequencyHz { get; set; }
         [XmlAttribute] public XmlSpiClockPhases clockPhase { get; set; }
         [XmlAttribute] public XmlSpiClockPolarities clockPolarity { get; set; }
@@ -70,16 +65,7 @@ namespace ZenraRo.SensorConfigurator.Source.Xml
         public List<SpiFrameMember> SpiFrameMember { get; set; } = new List<SpiFrameMember>();
     }
 
-    public class SpiFrameMember
+    public class SpiFrameMember : XmlFrameMember
     {
-        [XmlAttribute] public string name { get; set; }
-        [XmlAttribute] public uint lengthBits { get; set; }
-        [XmlAttribute] public uint offsetBits { get; set; }
-        [XmlAttribute] public double initialValue { get; set; }
-        [XmlAttribute] public bool isConstant { get; set; }
-        [XmlAttribute] public bool isSigned { get; set; }
-        [XmlAttribute] public XmlBitOrders bitOrder { get; set; }
-
-        public Scaling Scaling { get; set; }
     }
 }

@@ -12,13 +12,8 @@ namespace ZenraRo.SensorConfigurator.Source.Xml
         public List<UartUartChannel> UartChannel { get; set; } = new List<UartUartChannel>();
     }
 
-    public class UartUartChannel
+    public class UartUartChannel : XmlSerialChannel
     {
-        [XmlAttribute] public string name { get; set; }
-        [XmlAttribute] public uint baudrate { get; set; }
-        [XmlAttribute] public uint numDataBits { get; set; }
-        [XmlAttribute] public uint numStopBits { get; set; }
-        [XmlAttribute] public XmlUartParityModes parityMode { get; set; }
         [XmlAttribute] public double highLevelVoltageV { get; set; }
         [XmlAttribute] public XmlUartOperationModes operationMode { get; set; }
     }

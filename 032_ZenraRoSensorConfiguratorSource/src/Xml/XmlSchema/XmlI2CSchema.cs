@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using JaldaNex.Sensor.Interfaces;
 
 namespace ZenraRo.SensorConfigurator.Source.Xml.XmlSchema
 {
@@ -27,16 +26,12 @@ namespace ZenraRo.SensorConfigurator.Source.Xml.XmlSchema
         public List<I2CI2CChannelI2CSlave> I2CSlave { get; set; } = new List<I2CI2CChannelI2CSlave>();
     }
 
-    public class I2CI2CChannelI2CMaster
+    public class I2CI2CChannelI2CMaster : XmlSimulatedNode
     {
-        [XmlAttribute] public string name { get; set; }
-        [XmlAttribute] public SimulationModes simulationMode { get; set; }
     }
 
-    public class I2CI2CChannelI2CSlave
+    public class I2CI2CChannelI2CSlave : XmlSimulatedNode
     {
-        [XmlAttribute] public string name { get; set; }
-        [XmlAttribute] public SimulationModes simulationMode { get; set; }
         [XmlAttribute] public uint address { get; set; }
         [XmlAttribute] public bool isExtendedAddress { get; set; }
         [XmlAttribute] public bool ackGeneralCallAddress { get; set; }
@@ -64,16 +59,7 @@ namespace ZenraRo.SensorConfigurator.Source.Xml.XmlSchema
         public List<I2CFrameMember> I2CFrameMember { get; set; } = new List<I2CFrameMember>();
     }
 
-    public class I2CFrameMember
+    public class I2CFrameMember : XmlFrameMember
     {
-        [XmlAttribute] public string name { get; set; }
-        [XmlAttribute] public uint lengthBits { get; set; }
-        [XmlAttribute] public uint offsetBits { get; set; }
-        [XmlAttribute] public double initialValue { get; set; }
-        [XmlAttribute] public bool isConstant { get; set; }
-        [XmlAttribute] public bool isSigned { get; set; }
-        [XmlAttribute] public XmlBitOrders bitOrder { get; set; }
-
-        public Scaling Scaling { get; set; }
     }
 }

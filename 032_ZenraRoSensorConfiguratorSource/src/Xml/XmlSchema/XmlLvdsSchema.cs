@@ -12,12 +12,7 @@ namespace ZenraRo.SensorConfigurator.Source.Xml.XmlSchema
         public List<LvdsLvdsChannel> LvdsChannel { get; set; } = new List<LvdsLvdsChannel>();
     }
 
-    public class LvdsLvdsChannel
+    public class LvdsLvdsChannel : XmlSerialChannel
     {
-        [XmlAttribute] public string name { get; set; }
-        [XmlAttribute] public uint baudrate { get; set; }
-        [XmlAttribute] public uint numDataBits { get; set; }
-        [XmlAttribute] public uint numStopBits { get; set; }
-        [XmlAttribute] public XmlUartParityModes parityMode { get; set; }
     }
 }

@@ -12,12 +12,7 @@ namespace ZenraRo.SensorConfigurator.Source.Xml.XmlSchema
         public List<Rs485Rs485Channel> Rs485Channel { get; set; } = new List<Rs485Rs485Channel>();
     }
 
-    public class Rs485Rs485Channel
+    public class Rs485Rs485Channel : XmlSerialChannel
     {
-        [XmlAttribute] public string name { get; set; }
-        [XmlAttribute] public uint baudrate { get; set; }
-        [XmlAttribute] public uint numDataBits { get; set; }
-        [XmlAttribute] public uint numStopBits { get; set; }
-        [XmlAttribute] public XmlUartParityModes parityMode { get; set; }
     }
 }

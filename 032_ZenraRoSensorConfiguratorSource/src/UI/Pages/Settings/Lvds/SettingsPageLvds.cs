@@ -1,47 +1,17 @@
-using System.Windows.Forms;
 using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Lvds;
 using ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Common;
-using Vector.Common.Forms;
 
 namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Lvds
 {
     /// <summary>
     /// Page for the Lvds root of the tree: it binds no values and selects the help page.
     /// </summary>
-    internal class SettingsPageLvds : SettingsPageBase
+    internal class SettingsPageLvds : TitledSettingsPage
     {
-        private readonly LvdsConfig mCfg;
-        private TitledGroup mTitledGroup;
-
         public SettingsPageLvds(LvdsConfig cfg)
+            : base("Lvds", HelpPages.Uart)
         {
-            InitializeComponent();
-            mCfg = cfg;
-            HelpPage = HelpPages.Uart;
-        }
-
-        /// <summary>
-        /// Empty because the page binds no values.
-        /// </summary>
-        public override void RefreshGuiSettings()
-        {
-        }
-
-        private void InitializeComponent()
-        {
-            mTitledGroup = new TitledGroup();
-            SuspendLayout();
-            mTitledGroup.AutoSizeGroup = true;
-            mTitledGroup.BackColor = System.Drawing.SystemColors.Window;
-            mTitledGroup.Dock = DockStyle.Top;
-            mTitledGroup.Name = "mTitledGroup";
-            mTitledGroup.Text = "Lvds";
-            AutoScaleMode = AutoScaleMode.Font;
-            BackColor = System.Drawing.SystemColors.Window;
-            Controls.Add(mTitledGroup);
-            Name = "SettingsPageLvds";
-            ResumeLayout(false);
         }
     }
 }
