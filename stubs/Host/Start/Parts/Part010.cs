@@ -43,13 +43,7 @@ namespace HostStart.Parts
             host.AddSignal("EngineSpeed", 0);
             host.AddSignal("VehicleSpeed", 1);
 
-            Form form = new Form();
-            form.Text = "Host - Graphics";
-            form.Width = 1000;
-            form.Height = 650;
-            Control control = window.Control;
-            control.Dock = DockStyle.Fill;
-            form.Controls.Add(control);
+            Form form = CreateWindow("Host - Graphics", 1000, 650, window.Control);
             window.AdviseNestedControl(new PlotControl(host));
             host.Push();
             System.Windows.Forms.Application.Run(form);

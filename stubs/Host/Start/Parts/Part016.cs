@@ -44,13 +44,7 @@ namespace HostStart.Parts
             }
             WlanApplication016 application = WlanApplication016Of(window);
 
-            Form form = new Form();
-            form.Text = "Host - Map window";
-            form.Width = 1000;
-            form.Height = 650;
-            Control control = window.Control;
-            control.Dock = DockStyle.Fill;
-            form.Controls.Add(control);
+            Form form = CreateWindow("Host - Map window", 1000, 650, window.Control);
 
             GeoNetworkingAddress car = new GeoNetworkingAddress(0x0400112233445566UL, 1u);
             GeoNetworkingAddress roadSide = new GeoNetworkingAddress(0x0400112233445577UL, 2u);

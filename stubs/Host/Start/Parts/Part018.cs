@@ -34,13 +34,7 @@ namespace HostStart.Parts
                 : new ComponentWrapper(new OfflineApplication018());
             Complete(component);
 
-            Form form = new Form();
-            form.Text = "Host - Offline mode";
-            form.Width = 1000;
-            form.Height = 650;
-            Control control = component.Control;
-            control.Dock = DockStyle.Fill;
-            form.Controls.Add(control);
+            Form form = CreateWindow("Host - Offline mode", 1000, 650, component.Control);
             component.Modified += delegate { Console.WriteLine("Offline mode configuration modified"); };
             if (measure)
             {

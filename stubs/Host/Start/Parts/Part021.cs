@@ -25,13 +25,8 @@ namespace HostStart.Parts
             StateMonitor monitor = new StateMonitor(app);
             ((HostConfiguration)app.Configuration).RaiseConfigurationOpened();
 
-            Form window = new Form();
-            window.Text = "State Monitor";
-            window.Width = 1000;
-            window.Height = 640;
             Control control = monitor.Control;
-            control.Dock = DockStyle.Fill;
-            window.Controls.Add(control);
+            Form window = CreateWindow("State Monitor", 1000, 640, control);
 
             // the host's measurement commands
             ToolStrip hostBar = new ToolStrip();

@@ -27,13 +27,8 @@ namespace HostStart.Parts
             VisualSequencerComponent sequencer = new VisualSequencerComponent(app, new IntegerInitializer(1));
             app.SequencerConfiguration.RaiseConfigurationOpened();
 
-            Form window = new Form();
-            window.Text = "Visual Sequencer";
-            window.Width = 1000;
-            window.Height = 600;
             Control control = sequencer.Control;
-            control.Dock = DockStyle.Fill;
-            window.Controls.Add(control);
+            Form window = CreateWindow("Visual Sequencer", 1000, 600, control);
 
             // the host's measurement commands
             ToolStrip hostBar = new ToolStrip();

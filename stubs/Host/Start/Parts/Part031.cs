@@ -28,13 +28,7 @@ namespace HostStart.Parts
             string txNode = args.Length > 1 ? args[1] : "Engine";
             VMainApplication panel = Create(database, txNode, new NodeSignalPanelHelper());
 
-            Form window = new Form();
-            window.Text = panel.DefaultWindowTitle;
-            window.Width = 900;
-            window.Height = 500;
-            Control control = panel.Control;
-            control.Dock = DockStyle.Fill;
-            window.Controls.Add(control);
+            Form window = CreateWindow(panel.DefaultWindowTitle, 900, 500, panel.Control);
             Application.Run(window);
             return 0;
         }

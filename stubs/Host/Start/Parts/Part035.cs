@@ -33,13 +33,8 @@ namespace HostStart.Parts
             component.Initialize(functions, channelStates, sysvars);
             component.UpdateVtsConfig(config);
 
-            Form window = new Form();
-            window.Text = Title;
-            window.Width = 1200;
-            window.Height = 800;
             Control control = component.Control;
-            control.Dock = DockStyle.Fill;
-            window.Controls.Add(control);
+            Form window = CreateWindow(Title, 1200, 800, control);
 
             // the host's measurement commands: online while the measurement runs
             ToolStrip hostBar = new ToolStrip();

@@ -35,13 +35,7 @@ namespace HostStart.Parts
             VXcpConfigurator configurator = new VXcpConfigurator(app);
             configurator.XcpCallbackProvider = callbacks;
 
-            Form window = new Form();
-            window.Text = "XCP/CCP Configuration";
-            window.Width = 1000;
-            window.Height = 700;
-            Control control = configurator.Control;
-            control.Dock = DockStyle.Fill;
-            window.Controls.Add(control);
+            Form window = CreateWindow("XCP/CCP Configuration", 1000, 700, configurator.Control);
 
             ToolStrip hostBar = new ToolStrip();
             hostBar.Dock = DockStyle.Bottom;
