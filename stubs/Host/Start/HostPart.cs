@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using HostStart.Afdx006;
 using JaldaNex;
+using ZenraRo.FunctionBus.Editing;
 
 namespace HostStart
 {
@@ -89,6 +90,22 @@ namespace HostStart
                 stream.Position = 0;
                 return (T)ConfigurationSerializer.Load(stream);
             }
+        }
+
+        /// <summary>
+        /// A new Function Bus library part for each file, named after the file, as the host's library manager adds them.
+        /// </summary>
+        protected static List<ILibraryPart> CreateLibraryParts(IEnumerable<string> files)
+        {
+            var parts = new List<ILibraryPart>();
+            foreach (string file in files)
+            {
+                ILibraryPart part = GeneralApiModelFactory.CreateLibraryPart();
+                part.FilePath = Path.GetFullPath(file);
+                part.Name = Path.GetFileNameWithoutExtension(file);
+                parts.Add(part);
+            }
+            return parts;
         }
 
         /// <summary>

@@ -5,7 +5,6 @@
 // objects.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ZenraRo.BBGUI.SomeIP;
@@ -50,14 +49,7 @@ namespace HostStart
         public static IFunctionBusLibrary LoadLibrary(IEnumerable<string> files)
         {
             IFunctionBusLibrary library = GeneralApiModelFactory.CreateFunctionBusLibrary();
-            var parts = new List<ILibraryPart>();
-            foreach (string file in files)
-            {
-                ILibraryPart part = GeneralApiModelFactory.CreateLibraryPart();
-                part.FilePath = Path.GetFullPath(file);
-                part.Name = Path.GetFileNameWithoutExtension(file);
-                parts.Add(part);
-            }
+            List<ILibraryPart> parts = CreateLibraryParts(files);
             List<IValidationIssue> issues;
             FunctionBusLibraryResult result = LibraryPersistencyProvider.Instance.AddLibraryParts(library, parts, out issues);
             Console.WriteLine("Load {0}: {1} ({2} issue(s))", string.Join(", ", files), result, issues == null ? 0 : issues.Count);

@@ -39,14 +39,7 @@ namespace HostStart
 
             ILibraryPersistencyProvider provider = LibraryPersistencyProvider.Instance;
             IFunctionBusLibrary library = GeneralApiModelFactory.CreateFunctionBusLibrary();
-            var parts = new List<ILibraryPart>();
-            foreach (string file in files)
-            {
-                ILibraryPart part = GeneralApiModelFactory.CreateLibraryPart();
-                part.FilePath = Path.GetFullPath(file);
-                part.Name = Path.GetFileNameWithoutExtension(file);
-                parts.Add(part);
-            }
+            List<ILibraryPart> parts = CreateLibraryParts(files);
             List<IValidationIssue> issues;
             FunctionBusLibraryResult result = provider.AddLibraryParts(library, parts, out issues);
             Console.WriteLine("Load {0}: {1}", string.Join(", ", files), result);

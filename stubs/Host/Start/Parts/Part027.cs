@@ -63,14 +63,7 @@ namespace HostStart
         private static FunctionBusLibraryResult Load(ILibraryPersistencyProvider provider, IEnumerable<string> files, out IFunctionBusLibrary library, out List<ILibraryPart> parts)
         {
             library = GeneralApiModelFactory.CreateFunctionBusLibrary();
-            parts = new List<ILibraryPart>();
-            foreach (string file in files)
-            {
-                ILibraryPart part = GeneralApiModelFactory.CreateLibraryPart();
-                part.FilePath = Path.GetFullPath(file);
-                part.Name = Path.GetFileNameWithoutExtension(file);
-                parts.Add(part);
-            }
+            parts = CreateLibraryParts(files);
             List<IValidationIssue> issues;
             FunctionBusLibraryResult result = provider.AddLibraryParts(library, parts, out issues);
             Print("Load " + string.Join(", ", files) + ": " + result, issues);
