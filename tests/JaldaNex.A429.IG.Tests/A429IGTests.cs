@@ -16,20 +16,6 @@ public class A429IGTests
 {
     private static readonly Assembly sPart = typeof(A429IGWordDefinitions).Assembly;
 
-    private static object Call(object target, string method, params object[] args)
-    {
-        Type type = target as Type ?? target.GetType();
-        return type.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
-            .Invoke(target is Type ? null : target, args);
-    }
-
-    private static object Get(object target, string property)
-    {
-        Type type = target as Type ?? target.GetType();
-        return type.GetProperty(property, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
-            .GetValue(target is Type ? null : target);
-    }
-
     [Fact]
     public void A429xFile_SavedWordsLoadBack()
     {
@@ -46,8 +32,8 @@ public class A429IGTests
         words.A429IGWordSequence.Add(word);
         string path = Path.Combine(Path.GetTempPath(), "a429ig-test.a429x");
 
-        Assert.True((bool)Call(file, "Save", path, words));
-        A429IGWordDefinitions loaded = (A429IGWordDefinitions)Call(file, "Load", path);
+        Assert.True((bool)Reflect.Call(file, "Save", path, words));
+        A429IGWordDefinitions loaded = (A429IGWordDefinitions)Reflect.Call(file, "Load", path);
 
         A429IGWordEntry back = Assert.Single(loaded.A429IGWordSequence);
         Assert.Equal(2, back.Channel);
@@ -66,7 +52,7 @@ public class A429IGTests
         string path = Path.Combine(Path.GetTempPath(), "a429ig-broken.a429x");
         File.WriteAllText(path, "no xml");
 
-        Assert.Null(Call(file, "Load", path));
+        Assert.Null(Reflect.Call(file, "Load", path));
         File.Delete(path);
     }
 
@@ -85,23 +71,23 @@ public class A429IGTests
     public void ChannelSettings_ComeFromTheChannelVariables()
     {
         Type providerType = sPart.GetType("JaldaNex.A429.IG.Util.A429ChannelSettingsProvider");
-        object provider = Get(providerType, "Instance");
+        object provider = Reflect.Get(providerType, "Instance");
         ChannelVariables variables = new ChannelVariables();
         variables.Values["A429::Channel2::Active"] = 1;
         variables.Values["A429::Channel2::Tx"] = 1;
         variables.Values["A429::Channel2::Parity"] = (int)A429Parity.Even;
         variables.Values["A429::Channel2::Baudrate"] = 12500;
-        Call(provider, "Initialize", variables);
+        Reflect.Call(provider, "Initialize", variables);
 
-        object settings = Call(provider, "GetCurrentChannelSettings", 2u);
+        object settings = Reflect.Call(provider, "GetCurrentChannelSettings", 2u);
 
-        Assert.True((bool)Get(settings, "ChannelActive"));
-        Assert.True((bool)Get(settings, "TxChannel"));
-        Assert.Equal(A429Parity.Even, Get(settings, "Parity"));
-        Assert.Equal(12500u, Get(settings, "Baudrate"));
-        Assert.Equal(4.5, Get(settings, "Gap"));
-        Assert.Equal(2u, Call(provider, "FindFirstActiveTxChannel"));
-        Call(provider, "Initialize", new object[] { null });
-        Assert.Null(Call(provider, "GetCurrentChannelSettings", 2u));
+        Assert.True((bool)Reflect.Get(settings, "ChannelActive"));
+        Assert.True((bool)Reflect.Get(settings, "TxChannel"));
+        Assert.Equal(A429Parity.Even, Reflect.Get(settings, "Parity"));
+        Assert.Equal(12500u, Reflect.Get(settings, "Baudrate"));
+        Assert.Equal(4.5, Reflect.Get(settings, "Gap"));
+        Assert.Equal(2u, Reflect.Call(provider, "FindFirstActiveTxChannel"));
+        Reflect.Call(provider, "Initialize", new object[] { null });
+        Assert.Null(Reflect.Call(provider, "GetCurrentChannelSettings", 2u));
     }
 }

@@ -42,37 +42,37 @@ public class GeneratorJobTests
 
         public object Controller
         {
-            get { return Get(Communicator, "mController"); }
+            get { return Reflect.Get(Communicator, "mController"); }
         }
 
         public object Model
         {
-            get { return Get(Controller, "mModel"); }
+            get { return Reflect.Get(Controller, "mModel"); }
         }
 
         public List<object> Items
         {
-            get { return ((IEnumerable)Get(Model, "SendListItems")).Cast<object>().ToList(); }
+            get { return ((IEnumerable)Reflect.Get(Model, "SendListItems")).Cast<object>().ToList(); }
         }
 
         public object Grid
         {
-            get { return Get(View, "SendItemGridControl"); }
+            get { return Reflect.Get(View, "SendItemGridControl"); }
         }
 
         public FramePresenter Presenter(int index)
         {
-            return (FramePresenter)Get(Items[index], "FramePresenter");
+            return (FramePresenter)Reflect.Get(Items[index], "FramePresenter");
         }
 
         public object Frame(int index)
         {
-            return Get(Items[index], "Frame");
+            return Reflect.Get(Items[index], "Frame");
         }
 
         public void Click(object owner, string button)
         {
-            ((ToolStripItem)Get(owner, button)).PerformClick();
+            ((ToolStripItem)Reflect.Get(owner, button)).PerformClick();
         }
 
         public void AddRawWord()
@@ -89,40 +89,13 @@ public class GeneratorJobTests
 
         public void Dispose()
         {
-            if ((bool)Get(Communicator, "IsMeasurementRunning"))
+            if ((bool)Reflect.Get(Communicator, "IsMeasurementRunning"))
             {
                 Communicator.StopMeasurement();
                 Communicator.EndMeasurement();
             }
             Communicator.Dispose();
         }
-    }
-
-    private static object Get(object target, string name)
-    {
-        for (Type type = target.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-            if (field != null)
-                return field.GetValue(target);
-            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-            if (property != null)
-                return property.GetValue(target);
-        }
-        throw new MissingMemberException(name);
-    }
-
-    private static void Set(object target, string name, object value)
-    {
-        target.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length
-                && m.GetParameters().Select((p, i) => args[i] == null || p.ParameterType.IsInstanceOfType(args[i])).All(ok => ok));
-        return method.Invoke(target, args);
     }
 
     private static object New(string type, params object[] args)
@@ -153,7 +126,7 @@ public class GeneratorJobTests
 
     private static uint Id(object item)
     {
-        return (uint)Get(item, "ItemID");
+        return (uint)Reflect.Get(item, "ItemID");
     }
 
     [Fact]
@@ -167,14 +140,14 @@ public class GeneratorJobTests
             uint second = Id(h.Items[1]);
 
             h.Presenter(1).PositionInList = h.Presenter(0).PositionInList - 1;
-            Assert.Equal(new[] { second, first }, h.Items.OrderBy(i => (decimal)Get(i, "PositionInList")).Select(Id));
+            Assert.Equal(new[] { second, first }, h.Items.OrderBy(i => (decimal)Reflect.Get(i, "PositionInList")).Select(Id));
 
             h.Click(h.Grid, "selectAllToolStripMenuItem");
             h.Click(h.Grid, "copyToolStripMenuItem");
             h.Click(h.Grid, "pasteToolStripMenuItem");
             Assert.Equal(4, h.Items.Count);
 
-            Call(h.Grid, "SetSelectedItemByIndex", 2);
+            Reflect.Call(h.Grid, "SetSelectedItemByIndex", 2);
             h.Click(h.Grid, "deleteToolStripMenuItem");
             Assert.Equal(2, h.Items.Count);
         }
@@ -193,9 +166,9 @@ public class GeneratorJobTests
             presenter.Parity = A429Parity.Even;
             presenter.UserComment = "set by test";
 
-            Assert.Equal("Altitude", Get(h.Frame(0), "Name"));
-            Assert.Equal(A429Parity.Even, Get(h.Frame(0), "Parity"));
-            Assert.Equal("set by test", Get(h.Frame(0), "UserComment"));
+            Assert.Equal("Altitude", Reflect.Get(h.Frame(0), "Name"));
+            Assert.Equal(A429Parity.Even, Reflect.Get(h.Frame(0), "Parity"));
+            Assert.Equal("set by test", Reflect.Get(h.Frame(0), "UserComment"));
         }
     }
 
@@ -207,10 +180,10 @@ public class GeneratorJobTests
             h.AddRawWord();
             h.StartMeasurement();
             object periodic = New("JaldaNex.A429.IG.Model.SendItemList.PeriodicTrigger");
-            Set(periodic, "PeriodInMilliseconds", 100u);
+            Reflect.Set(periodic, "PeriodInMilliseconds", 100u);
 
             h.Presenter(0).TriggerCondition = (JaldaNex.A429.IG.Model.SendItemList.TriggerConditionBase)periodic;
-            Assert.Equal("PeriodicTrigger", Get(h.Items[0], "TriggerCondition").GetType().Name);
+            Assert.Equal("PeriodicTrigger", Reflect.Get(h.Items[0], "TriggerCondition").GetType().Name);
             Assert.Contains(VCommandType.TriggerCyclic, Kinds(h));
 
             bool active = h.Presenter(0).IsTriggerActive;
@@ -230,15 +203,15 @@ public class GeneratorJobTests
             h.Presenter(0).UseChannelDefaults = false;
             h.Presenter(0).Parity = A429Parity.Disabled;
             h.StartMeasurement();
-            Call(h.View, "UpdateTabControl", h.Presenter(0));
-            object rawView = Get(Get(h.View, "FramePayloadViewControl"), "RawFrameDataEditor");
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object rawView = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "RawFrameDataEditor");
 
-            ((CheckBox)Get(rawView, "PayloadBitCheckBox11")).Checked = true;
-            Assert.Equal(0x01, ((byte[])Get(h.Frame(0), "FramePayload"))[1]);
+            ((CheckBox)Reflect.Get(rawView, "PayloadBitCheckBox11")).Checked = true;
+            Assert.Equal(0x01, ((byte[])Reflect.Get(h.Frame(0), "FramePayload"))[1]);
             Assert.Contains(h.Commands.Commands, c => c is IMessagePayloadChange);
 
             h.Click(rawView, "CalcOddParityMenuItem");
-            Assert.Equal(0x80, ((byte[])Get(h.Frame(0), "FramePayload"))[3] & 0x80);
+            Assert.Equal(0x80, ((byte[])Reflect.Get(h.Frame(0), "FramePayload"))[3] & 0x80);
         }
     }
 
@@ -251,15 +224,15 @@ public class GeneratorJobTests
             h.Presenter(0).Name = "First";
 
             h.Click(h.View, "UndoToolStripButton");
-            Assert.NotEqual("First", Get(h.Frame(0), "Name"));
+            Assert.NotEqual("First", Reflect.Get(h.Frame(0), "Name"));
             h.Click(h.View, "UndoToolStripButton");
             Assert.Empty(h.Items);
             h.Click(h.View, "RedoToolStripButton");
             h.Click(h.View, "RedoToolStripButton");
-            Assert.Equal("First", Get(h.Frame(0), "Name"));
+            Assert.Equal("First", Reflect.Get(h.Frame(0), "Name"));
 
             h.Click(h.View, "SuspendPayloadUpdatesToolStripButton");
-            Assert.True((bool)Get(h.Controller, "mPayloadChangesSuspended"));
+            Assert.True((bool)Reflect.Get(h.Controller, "mPayloadChangesSuspended"));
         }
     }
 
@@ -278,14 +251,14 @@ public class GeneratorJobTests
             words.A429IGWordSequence.Add(word);
             string path = Path.Combine(Path.GetTempPath(), "a429ig-import.a429x");
             object file = New("JaldaNex.A429.IG.A429IGConfigFileExport");
-            Call(file, "Save", path, words);
+            Reflect.Call(file, "Save", path, words);
 
-            A429IGWordDefinitions loaded = (A429IGWordDefinitions)Call(file, "Load", path);
+            A429IGWordDefinitions loaded = (A429IGWordDefinitions)Reflect.Call(file, "Load", path);
             object command = New("JaldaNex.A429.IG.Controller.GUICommands.ImportAndAppendItems", loaded, 0m, 0m, h.Model);
-            Call(h.Controller, "ExecuteCommand", command);
+            Reflect.Call(h.Controller, "ExecuteCommand", command);
 
-            Assert.Equal("Imported", Get(h.Frame(0), "Name"));
-            Assert.Equal(0x12u, Get(h.Frame(0), "Label"));
+            Assert.Equal("Imported", Reflect.Get(h.Frame(0), "Name"));
+            Assert.Equal(0x12u, Reflect.Get(h.Frame(0), "Label"));
             File.Delete(path);
         }
     }
@@ -297,7 +270,7 @@ public class GeneratorJobTests
         {
             h.Click(h.View, "SendItemColumnConfigurationButton");
 
-            Assert.True((bool)Get(h.Grid, "mCustomizationFormOpen"));
+            Assert.True((bool)Reflect.Get(h.Grid, "mCustomizationFormOpen"));
         }
     }
 
@@ -320,7 +293,7 @@ public class GeneratorJobTests
     {
         using (Harness h = new Harness())
         {
-            Call(h.Controller, "OnlineHelpRequested", h.View, new HelpEventArgs(System.Drawing.Point.Empty));
+            Reflect.Call(h.Controller, "OnlineHelpRequested", h.View, new HelpEventArgs(System.Drawing.Point.Empty));
 
             Assert.Equal(32253u, Assert.Single(h.App.HelpTopics));
         }
@@ -332,14 +305,14 @@ public class GeneratorJobTests
         using (Harness h = new Harness())
         {
             h.AddRawWord();
-            Call(h.View, "WatchTimerSysVarChange_Tick", null, EventArgs.Empty);
+            Reflect.Call(h.View, "WatchTimerSysVarChange_Tick", null, EventArgs.Empty);
 
             uint channel = h.Presenter(0).Channel.ChannelNumber;
             h.Variables.GetSystemVariable("A429::Channel" + channel + "::Gap").Value = 8.0;
-            Call(h.View, "WatchTimerSysVarChange_Tick", null, EventArgs.Empty);
+            Reflect.Call(h.View, "WatchTimerSysVarChange_Tick", null, EventArgs.Empty);
 
             object seen = ((IDictionary)h.View.GetType().GetField("LastA429ChnSettings", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[channel];
-            Assert.Equal(8.0, Get(seen, "Gap"));
+            Assert.Equal(8.0, Reflect.Get(seen, "Gap"));
         }
     }
 
@@ -353,7 +326,7 @@ public class GeneratorJobTests
 
             presenter.ID = "777";
 
-            Assert.False((bool)Get(presenter, "ArePropertyValuesValid"));
+            Assert.False((bool)Reflect.Get(presenter, "ArePropertyValuesValid"));
         }
     }
 
@@ -381,7 +354,7 @@ public class GeneratorJobTests
     {
         LoadDatabase();
         object id = New("JaldaNex.A429.IG.Model.Database.DatabaseFrameID", "A429DB", "FMS", "Altitude", "");
-        Call(h.Controller, "DbFrameAdded", h.Grid, New("DbFrameAddedEventArgs", id, 0m));
+        Reflect.Call(h.Controller, "DbFrameAdded", h.Grid, New("DbFrameAddedEventArgs", id, 0m));
     }
 
     [Fact]
@@ -392,9 +365,9 @@ public class GeneratorJobTests
             AddDatabaseWord(h);
 
             Assert.Equal(1, h.Items.Count);
-            Assert.EndsWith("Altitude", (string)Get(h.Frame(0), "Name"));
-            Assert.Equal(0xCCu, Get(h.Frame(0), "Label"));
-            Assert.Single((IEnumerable)Call(h.Frame(0), "GetAllFrameSignals"));
+            Assert.EndsWith("Altitude", (string)Reflect.Get(h.Frame(0), "Name"));
+            Assert.Equal(0xCCu, Reflect.Get(h.Frame(0), "Label"));
+            Assert.Single((IEnumerable)Reflect.Call(h.Frame(0), "GetAllFrameSignals"));
         }
     }
 
@@ -405,13 +378,13 @@ public class GeneratorJobTests
         {
             AddDatabaseWord(h);
             h.StartMeasurement();
-            Call(h.View, "UpdateTabControl", h.Presenter(0));
-            object signalList = Get(Get(h.View, "FramePayloadViewControl"), "SignalListControl");
-            object signal = ((IEnumerable)Get(signalList, "mAllPresenters")).Cast<object>().Single();
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object signalList = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "SignalListControl");
+            object signal = ((IEnumerable)Reflect.Get(signalList, "mAllPresenters")).Cast<object>().Single();
 
-            Set(signal, "RawValue", "100");
+            Reflect.Set(signal, "RawValue", "100");
 
-            byte[] payload = (byte[])Get(h.Frame(0), "FramePayload");
+            byte[] payload = (byte[])Reflect.Get(h.Frame(0), "FramePayload");
             Assert.Equal(0x90, payload[1]);
             Assert.Equal(0x01, payload[2]);
             Assert.Contains(h.Commands.Commands, c => c is IMessagePayloadChange);
@@ -429,9 +402,9 @@ public class GeneratorJobTests
             CANwinCommunicator loaded = HostStart.Parts.Part005.SaveAndLoad(h.Communicator, h.App);
             loaded.SetCommandInterface(h.Commands);
 
-            object model = Get(Get(loaded, "mController"), "mModel");
-            object item = ((IEnumerable)Get(model, "SendListItems")).Cast<object>().Single();
-            Assert.Equal("Kept", Get(Get(item, "Frame"), "Name"));
+            object model = Reflect.Get(Reflect.Get(loaded, "mController"), "mModel");
+            object item = ((IEnumerable)Reflect.Get(model, "SendListItems")).Cast<object>().Single();
+            Assert.Equal("Kept", Reflect.Get(Reflect.Get(item, "Frame"), "Name"));
             Assert.NotNull(loaded.Control);
             loaded.Dispose();
         }
@@ -443,21 +416,21 @@ public class GeneratorJobTests
         using (Harness h = new Harness())
         {
             AddDatabaseWord(h);
-            Call(h.View, "UpdateTabControl", h.Presenter(0));
-            object signalList = Get(Get(h.View, "FramePayloadViewControl"), "SignalListControl");
-            object signal = ((IEnumerable)Get(signalList, "mAllPresenters")).Cast<object>().Single();
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object signalList = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "SignalListControl");
+            object signal = ((IEnumerable)Reflect.Get(signalList, "mAllPresenters")).Cast<object>().Single();
 
-            Set(signal, "ValueGeneratorType", new SignalGeneratorTypeWrapper(JaldaNex.SignalGenerators.GeneratorType.Toggle));
-            Assert.Equal(JaldaNex.SignalGenerators.GeneratorType.Toggle, ((JaldaNex.SignalGenerators.ISignalGenerator)Get(Get(signal, "SignalInModel"), "ValueGenerator")).Type);
+            Reflect.Set(signal, "ValueGeneratorType", new SignalGeneratorTypeWrapper(JaldaNex.SignalGenerators.GeneratorType.Toggle));
+            Assert.Equal(JaldaNex.SignalGenerators.GeneratorType.Toggle, ((JaldaNex.SignalGenerators.ISignalGenerator)Reflect.Get(Reflect.Get(signal, "SignalInModel"), "ValueGenerator")).Type);
 
-            Call(signalList, "HandleValueGeneratorButton", 2);
+            Reflect.Call(signalList, "HandleValueGeneratorButton", 2);
             Assert.Single(h.Commands.Configured);
 
             h.StartMeasurement();
-            Call(signalList, "HandleValueGeneratorButton", 0);
-            Assert.Equal(JaldaNex.SignalGenerators.GeneratorStatus.Running, Get(Get(signal, "SignalInModel"), "ValueGeneratorState"));
-            Call(signalList, "HandleValueGeneratorButton", 1);
-            Assert.Equal(JaldaNex.SignalGenerators.GeneratorStatus.Off, Get(Get(signal, "SignalInModel"), "ValueGeneratorState"));
+            Reflect.Call(signalList, "HandleValueGeneratorButton", 0);
+            Assert.Equal(JaldaNex.SignalGenerators.GeneratorStatus.Running, Reflect.Get(Reflect.Get(signal, "SignalInModel"), "ValueGeneratorState"));
+            Reflect.Call(signalList, "HandleValueGeneratorButton", 1);
+            Assert.Equal(JaldaNex.SignalGenerators.GeneratorStatus.Off, Reflect.Get(Reflect.Get(signal, "SignalInModel"), "ValueGeneratorState"));
             Assert.Equal(2, Kinds(h).Count(k => k == VCommandType.ChangeSignalGeneratorState));
         }
     }
@@ -478,8 +451,8 @@ public class GeneratorJobTests
                 if (dialog != null)
                 {
                     timer.Stop();
-                    ((ComboBox)Get(dialog, "fileNameComboBox")).Text = path;
-                    ((Button)Get(dialog, "openSaveButton")).PerformClick();
+                    ((ComboBox)Reflect.Get(dialog, "fileNameComboBox")).Text = path;
+                    ((Button)Reflect.Get(dialog, "openSaveButton")).PerformClick();
                     return;
                 }
             }
@@ -500,9 +473,9 @@ public class GeneratorJobTests
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 
             AnswerFileDialog(path);
-            Call(h.View, "exportAllToolStripMenuItem_Click", null, EventArgs.Empty);
+            Reflect.Call(h.View, "exportAllToolStripMenuItem_Click", null, EventArgs.Empty);
 
-            A429IGWordDefinitions loaded = (A429IGWordDefinitions)Call(New("JaldaNex.A429.IG.A429IGConfigFileExport"), "Load", path);
+            A429IGWordDefinitions loaded = (A429IGWordDefinitions)Reflect.Call(New("JaldaNex.A429.IG.A429IGConfigFileExport"), "Load", path);
             Assert.Equal("Exported", Assert.Single(loaded.A429IGWordSequence).Name);
             File.Delete(path);
         }

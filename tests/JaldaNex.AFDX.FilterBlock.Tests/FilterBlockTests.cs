@@ -33,7 +33,7 @@ public class FilterBlockTests
 
         public IList Conditions
         {
-            get { return (IList)Get(Block.Configuration, "FilterConditions"); }
+            get { return (IList)Reflect.Get(Block.Configuration, "FilterConditions"); }
         }
 
         public void Dispose()
@@ -42,58 +42,18 @@ public class FilterBlockTests
         }
     }
 
-    private static object Get(object target, string name)
-    {
-        Type type = target.GetType();
-        while (type != null)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (field != null)
-                return field.GetValue(target);
-            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (property != null)
-                return property.GetValue(target);
-            type = type.BaseType;
-        }
-        throw new MissingMemberException(name);
-    }
-
-    private static void Call(object target, string name, params object[] args)
-    {
-        Type type = target.GetType();
-        while (type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly) == null)
-            type = type.BaseType;
-        type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly).Invoke(target, args);
-    }
-
-    /// <summary>Answers the next modal dialog of type T the way a user would.</summary>
-    private static void OnDialog<T>(Action<T> answer) where T : Form
-    {
-        EventHandler idle = null;
-        idle = delegate
-        {
-            T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-            if (form != null)
-            {
-                Application.Idle -= idle;
-                answer(form);
-            }
-        };
-        Application.Idle += idle;
-    }
-
     [Fact]
     public void ModeAndEnableButton_SetTheHook()
     {
         using (Harness h = new Harness())
         {
-            ToolStripComboBoxEx mode = (ToolStripComboBoxEx)Get(h.Control, "mTypeComboBox");
+            ToolStripComboBoxEx mode = (ToolStripComboBoxEx)Reflect.Get(h.Control, "mTypeComboBox");
             mode.ComboBoxExControl.SelectedIndex = (int)OperationMode.BlockFilter;
             Assert.Equal(OperationMode.BlockFilter, h.Block.Configuration.OperationMode);
             Assert.False(h.Hook.BlockUnconfigured);
 
             bool enabled = h.Block.Configuration.FilterEnabled;
-            ((ToolStripButton)Get(h.Control, "mEnableFilterButton")).PerformClick();
+            ((ToolStripButton)Reflect.Get(h.Control, "mEnableFilterButton")).PerformClick();
             Assert.Equal(!enabled, h.Hook.BlockEnabled);
         }
     }
@@ -104,11 +64,11 @@ public class FilterBlockTests
         using (Harness h = new Harness())
         {
             h.App.SymbolPicks.Add("EngineSpeed");
-            Call(Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+            Reflect.Call(Reflect.Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
 
             MessageCondition condition = h.Conditions.OfType<MessageCondition>().Single();
             Assert.Equal((0x0102u << 16) | 0x20u, condition.MessageID);
-            Assert.Contains(Get(condition, "ConfiguredPacket"), h.Hook.Checker.Events);
+            Assert.Contains(Reflect.Get(condition, "ConfiguredPacket"), h.Hook.Checker.Events);
         }
     }
 
@@ -117,12 +77,12 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            OnDialog<AddRawFrameFilterWindow>(form =>
+            Dialogs.OnDialog<AddRawFrameFilterWindow>(form =>
             {
                 form.Controls["Source IP"].Text = "10.1.1.2";
                 ((Button)form.Controls["OK"]).PerformClick();
             });
-            Call(Get(h.Control, "mTxAppFilterView"), "MenuItemPacketAdd_Click", null, EventArgs.Empty);
+            Reflect.Call(Reflect.Get(h.Control, "mTxAppFilterView"), "MenuItemPacketAdd_Click", null, EventArgs.Empty);
 
             FilterCondition condition = h.Conditions.OfType<FilterCondition>().Single();
             Assert.Equal("10.1.1.2", condition.Address.ToString());
@@ -134,7 +94,7 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            OnDialog<AddVLMessageFilterWindow>(form =>
+            Dialogs.OnDialog<AddVLMessageFilterWindow>(form =>
             {
                 form.Controls["VL ID"].Text = "0x1zz";
                 ((Button)form.Controls["OK"]).PerformClick();
@@ -142,7 +102,7 @@ public class FilterBlockTests
                 form.Controls["VL ID"].Text = "0x201";
                 ((Button)form.Controls["OK"]).PerformClick();
             });
-            Call(Get(h.Control, "mRxAppFilterView"), "ToolStripMenuItemAdd_Click", null, EventArgs.Empty);
+            Reflect.Call(Reflect.Get(h.Control, "mRxAppFilterView"), "ToolStripMenuItemAdd_Click", null, EventArgs.Empty);
 
             FilterCondition condition = h.Conditions.OfType<FilterCondition>().Single();
             Assert.Equal(0x201, condition.Identifier);
@@ -167,15 +127,15 @@ public class FilterBlockTests
         {
             FilterBlock block = new FilterBlock(h.App);
             block.HWFilter = new ArrayList();
-            OnDialog<AddVLMessageFilterWindow>(form =>
+            Dialogs.OnDialog<AddVLMessageFilterWindow>(form =>
             {
                 form.Controls["VL ID"].Text = "0x101";
                 ((Button)form.Controls["OK"]).PerformClick();
             });
-            OnDialog<HardwareFilterDlg>(dialog =>
+            Dialogs.OnDialog<HardwareFilterDlg>(dialog =>
             {
-                Call(Get(dialog, "mHWDestFilterView"), "AddToolStripMenuItem_Click", null, EventArgs.Empty);
-                ((Button)Get(dialog, "mButtonOK")).PerformClick();
+                Reflect.Call(Reflect.Get(dialog, "mHWDestFilterView"), "AddToolStripMenuItem_Click", null, EventArgs.Empty);
+                ((Button)Reflect.Get(dialog, "mButtonOK")).PerformClick();
             });
             block.ShowHWDialog();
 
@@ -191,12 +151,12 @@ public class FilterBlockTests
         {
             h.Block.Configuration.OperationMode = OperationMode.BlockFilter;
             h.App.SymbolPicks.Add("Altitude");
-            Call(Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+            Reflect.Call(Reflect.Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
 
             FilterBlock loaded = Part006.SaveAndLoad(h.Block, h.App);
 
             Assert.Equal(OperationMode.BlockFilter, loaded.Configuration.OperationMode);
-            MessageCondition condition = ((IList)Get(loaded.Configuration, "FilterConditions")).OfType<MessageCondition>().Single();
+            MessageCondition condition = ((IList)Reflect.Get(loaded.Configuration, "FilterConditions")).OfType<MessageCondition>().Single();
             Assert.Equal((0x0101u << 16) | 0x10u, condition.MessageID);
             loaded.Dispose();
         }
@@ -212,7 +172,7 @@ public class FilterBlockTests
             JaldaNex.DataExchange.DragAndDrop.DragDataList(list);
             JaldaNex.DataExchange.Clipboard.Data = JaldaNex.DataExchange.DragAndDrop.LastDragData;
 
-            Call(Get(h.Control, "mMessageFilterView"), "PasteToolStripMenuItem_Click", null, EventArgs.Empty);
+            Reflect.Call(Reflect.Get(h.Control, "mMessageFilterView"), "PasteToolStripMenuItem_Click", null, EventArgs.Empty);
 
             MessageCondition condition = h.Conditions.OfType<MessageCondition>().Single();
             Assert.Equal((0x0201u << 16) | 0x30u, condition.MessageID);
@@ -224,18 +184,18 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            BagFlagsFilterView view = (BagFlagsFilterView)Get(h.Control, "mBagFlagsFilterView");
-            ((CheckBox)Get(view, "mBAGMinActive")).Checked = true;
-            ((TextBox)Get(view, "mBAGMinValue")).Text = "4";
-            ((CheckBox)Get(view, "mBAGMaxActive")).Checked = true;
-            ((TextBox)Get(view, "mBAGMaxValue")).Text = "64";
+            BagFlagsFilterView view = (BagFlagsFilterView)Reflect.Get(h.Control, "mBagFlagsFilterView");
+            ((CheckBox)Reflect.Get(view, "mBAGMinActive")).Checked = true;
+            ((TextBox)Reflect.Get(view, "mBAGMinValue")).Text = "4";
+            ((CheckBox)Reflect.Get(view, "mBAGMaxActive")).Checked = true;
+            ((TextBox)Reflect.Get(view, "mBAGMaxValue")).Text = "64";
 
             FlagsCondition condition = h.Conditions.OfType<FlagsCondition>().Single();
             Assert.Equal(4u, condition.MinBAG);
             Assert.Equal(64u, condition.MaxBAG);
 
-            ((CheckBox)Get(view, "mBAGMinActive")).Checked = false;
-            ((CheckBox)Get(view, "mBAGMaxActive")).Checked = false;
+            ((CheckBox)Reflect.Get(view, "mBAGMinActive")).Checked = false;
+            ((CheckBox)Reflect.Get(view, "mBAGMaxActive")).Checked = false;
             Assert.Empty(h.Conditions.OfType<FlagsCondition>());
         }
     }
@@ -245,10 +205,10 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            BagFlagsFilterView view = (BagFlagsFilterView)Get(h.Control, "mBagFlagsFilterView");
+            BagFlagsFilterView view = (BagFlagsFilterView)Reflect.Get(h.Control, "mBagFlagsFilterView");
             view.FrameStatus[0].Activation = FlagInfo.State.Activated;
             view.FrameStatus[1].Activation = FlagInfo.State.Deactivated;
-            Call(view, "OnFrameStatusValueChanged", null, EventArgs.Empty);
+            Reflect.Call(view, "OnFrameStatusValueChanged", null, EventArgs.Empty);
 
             FlagsCondition condition = h.Conditions.OfType<FlagsCondition>().Single();
             Assert.Equal(0x3u, condition.Mask);
@@ -261,8 +221,8 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            DevExpress.XtraGrid.Columns.GridColumn passStop = (DevExpress.XtraGrid.Columns.GridColumn)Get(Get(h.Control, "mOverviewControl"), "mPassStopColumn");
-            ToolStripComboBoxEx mode = (ToolStripComboBoxEx)Get(h.Control, "mTypeComboBox");
+            DevExpress.XtraGrid.Columns.GridColumn passStop = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(Reflect.Get(h.Control, "mOverviewControl"), "mPassStopColumn");
+            ToolStripComboBoxEx mode = (ToolStripComboBoxEx)Reflect.Get(h.Control, "mTypeComboBox");
 
             mode.ComboBoxExControl.SelectedIndex = (int)OperationMode.BlockFilter;
             Assert.Equal(System.Drawing.Color.Red, passStop.AppearanceCell.ForeColor);
@@ -276,13 +236,13 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            OnDialog<AddRawFrameFilterWindow>(form =>
+            Dialogs.OnDialog<AddRawFrameFilterWindow>(form =>
             {
                 form.Controls["Source IP"].Text = "10.1.1.2";
                 ((Button)form.Controls["OK"]).PerformClick();
             });
-            IFilterView view = (IFilterView)Get(h.Control, "mTxAppFilterView");
-            Call(view, "MenuItemPacketAdd_Click", null, EventArgs.Empty);
+            IFilterView view = (IFilterView)Reflect.Get(h.Control, "mTxAppFilterView");
+            Reflect.Call(view, "MenuItemPacketAdd_Click", null, EventArgs.Empty);
 
             view.SetChannelNumber(2);
 
@@ -300,11 +260,11 @@ public class FilterBlockTests
         using (Harness h = new Harness())
         {
             h.App.SymbolPicks.Add("EngineSpeed");
-            Call(Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+            Reflect.Call(Reflect.Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
 
-            Call(h.Control, "OnDisableAll", null, EventArgs.Empty);
+            Reflect.Call(h.Control, "OnDisableAll", null, EventArgs.Empty);
             Assert.False(h.Conditions.OfType<MessageCondition>().Single().Enabled);
-            Call(h.Control, "OnEnableAll", null, EventArgs.Empty);
+            Reflect.Call(h.Control, "OnEnableAll", null, EventArgs.Empty);
             Assert.True(h.Conditions.OfType<MessageCondition>().Single().Enabled);
         }
     }
@@ -315,7 +275,7 @@ public class FilterBlockTests
         using (Harness h = new Harness())
         {
             h.App.SymbolPicks.Add("EngineSpeed");
-            Call(Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+            Reflect.Call(Reflect.Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
 
             // The block collects the addresses the new network knows; it removes no condition.
             CSystemFactory.Instance.ActualSystem = AfdxNetwork.Create();

@@ -39,12 +39,12 @@ namespace JaldaNex.AFDX.IG.Tests
 
             public GridView Packets
             {
-                get { return (GridView)Get(Window, "gridViewPackets"); }
+                get { return (GridView)Reflect.Get(Window, "gridViewPackets"); }
             }
 
             public List<AFDXPacketGridRow> PacketRows
             {
-                get { return ((IEnumerable<AFDXPacketGridRow>)Get(Window, "mPacketGridRows")).ToList(); }
+                get { return ((IEnumerable<AFDXPacketGridRow>)Reflect.Get(Window, "mPacketGridRows")).ToList(); }
             }
 
             /// <summary>Adds packets from the database by their names, as the user picks them.</summary>
@@ -52,7 +52,7 @@ namespace JaldaNex.AFDX.IG.Tests
             {
                 App.SymbolPicks.Clear();
                 App.SymbolPicks.AddRange(names);
-                Call(Window, "ToolStripTopBtnAddFrames_Click", null, EventArgs.Empty);
+                Reflect.Call(Window, "ToolStripTopBtnAddFrames_Click", null, EventArgs.Empty);
             }
 
             public void Select(int row)
@@ -67,24 +67,6 @@ namespace JaldaNex.AFDX.IG.Tests
                 mHost.Close();
                 Block.Dispose();
             }
-        }
-
-        private static object Get(object target, string name)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                    return field.GetValue(target);
-            }
-            throw new MissingMemberException(name);
-        }
-
-        private static object Call(object target, string name, params object[] args)
-        {
-            MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
-            return method.Invoke(target, args);
         }
 
         [Fact]
@@ -106,7 +88,7 @@ namespace JaldaNex.AFDX.IG.Tests
             using (Harness h = new Harness())
             {
                 h.App.SymbolPicks.AddRange(new[] { "EngineSpeed", "EngineTemp", "DoorOpen" });
-                Call(h.Window, "ToolStripTopBtnAddPacketsViaSignals_Click", null, EventArgs.Empty);
+                Reflect.Call(h.Window, "ToolStripTopBtnAddPacketsViaSignals_Click", null, EventArgs.Empty);
 
                 Assert.Equal(new[] { "EngineData", "CabinData" }, h.PacketRows.Select(r => r.PacketName).ToArray());
             }
@@ -120,14 +102,14 @@ namespace JaldaNex.AFDX.IG.Tests
                 h.AddPackets("EngineData");
                 h.Block.StartMeasurement();
                 h.Select(0);
-                Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
+                Reflect.Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
 
                 AFDXIGRuntime.SentPacket sent = h.Runtime.Sent.Last();
                 Assert.Equal("EngineData", sent.Name);
                 Assert.Equal(100u, sent.VLID);
                 Assert.Equal((int)eCycleCmd.eCycleCmd_On, sent.CycleCmd);
 
-                Call(h.Window, "toolStripTopBtnStopSelectedPacketsClick", null, EventArgs.Empty);
+                Reflect.Call(h.Window, "toolStripTopBtnStopSelectedPacketsClick", null, EventArgs.Empty);
                 Assert.Equal((int)eCycleCmd.eCycleCmd_Off, h.Runtime.Sent.Last().CycleCmd);
                 Assert.False(h.PacketRows[0].Transmit);
             }
@@ -139,16 +121,16 @@ namespace JaldaNex.AFDX.IG.Tests
             using (Harness h = new Harness())
             {
                 h.AddPackets("EngineData");
-                ToolStripTextBox edit = (ToolStripTextBox)Get(h.Window, "toolStripTopEditSrcIP");
+                ToolStripTextBox edit = (ToolStripTextBox)Reflect.Get(h.Window, "toolStripTopEditSrcIP");
                 edit.Text = "127.0.0.9";
-                Call(h.Window, "toolStripTopEditSrcIP_Leave", null, EventArgs.Empty);
-                Call(h.Window, "toolStripTopMenuUseSrcIPOverrideAll_Click", null, EventArgs.Empty);
+                Reflect.Call(h.Window, "toolStripTopEditSrcIP_Leave", null, EventArgs.Empty);
+                Reflect.Call(h.Window, "toolStripTopMenuUseSrcIPOverrideAll_Click", null, EventArgs.Empty);
                 Assert.Equal(0x7F000009u, h.Block.BlockConfiguration.DefaultSourceIP);
                 Assert.True(h.Block.BlockConfiguration.OverrideSourceIP);
 
                 h.Block.StartMeasurement();
                 h.Select(0);
-                Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
+                Reflect.Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
                 Assert.Equal(0x7F000009u, h.Runtime.Sent.Last().SourceIP);
             }
         }
@@ -160,11 +142,11 @@ namespace JaldaNex.AFDX.IG.Tests
             {
                 h.AddPackets("EngineData");
                 h.Select(0);
-                Call(h.Window, "MenuItemPacketDuplicate_Click", null, EventArgs.Empty);
+                Reflect.Call(h.Window, "MenuItemPacketDuplicate_Click", null, EventArgs.Empty);
                 Assert.Equal(2, h.PacketRows.Count(r => r.PacketName == "EngineData"));
 
                 h.Select(1);
-                Call(h.Window, "MenuItemPacketRemove_Click", null, EventArgs.Empty);
+                Reflect.Call(h.Window, "MenuItemPacketRemove_Click", null, EventArgs.Empty);
                 Assert.Single(h.PacketRows);
             }
         }
@@ -177,18 +159,18 @@ namespace JaldaNex.AFDX.IG.Tests
                 h.AddPackets("EngineData");
                 h.Block.StartMeasurement();
                 h.Select(0);
-                GridView signals = (GridView)Get(h.Window, "gridViewSignals");
-                List<AFDXSignalGridRow> rows = ((IEnumerable<AFDXSignalGridRow>)Get(h.Window, "mSignalGridRows")).ToList();
+                GridView signals = (GridView)Reflect.Get(h.Window, "gridViewSignals");
+                List<AFDXSignalGridRow> rows = ((IEnumerable<AFDXSignalGridRow>)Reflect.Get(h.Window, "mSignalGridRows")).ToList();
                 int speed = rows.FindIndex(r => r.SignalName == "EngineSpeed");
                 signals.FocusedRowHandle = speed;
-                signals.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Get(h.Window, "colSignalValue");
-                Call(h.Window, "GridViewSignals_ValidatingEditor", null, new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs("1234"));
+                signals.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(h.Window, "colSignalValue");
+                Reflect.Call(h.Window, "GridViewSignals_ValidatingEditor", null, new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs("1234"));
 
                 signals.ClearSelection();
                 signals.SelectRow(speed);
-                Call(h.Window, "MenuItemSignalsStatusNO_Click", null, EventArgs.Empty);
+                Reflect.Call(h.Window, "MenuItemSignalsStatusNO_Click", null, EventArgs.Empty);
 
-                Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
+                Reflect.Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
                 byte[] payload = h.Runtime.Sent.Last().Payload;
                 Assert.Equal((byte)3, payload[0]);
                 Assert.Equal(BitConverter.GetBytes(1234), payload.Skip(4).Take(4).ToArray());
@@ -203,7 +185,7 @@ namespace JaldaNex.AFDX.IG.Tests
                 h.AddPackets("EngineData");
                 h.Block.StartMeasurement();
                 h.Select(0);
-                Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
+                Reflect.Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
                 h.Block.StopMeasurement();
                 int sent = h.Runtime.Sent.Count;
 
@@ -224,7 +206,7 @@ namespace JaldaNex.AFDX.IG.Tests
 
                 Assert.Equal(2, loaded.BlockConfiguration.ADFXPackets.Count);
                 AFDXIGBlockWnd window = (AFDXIGBlockWnd)loaded.Control;
-                Assert.Equal(2, ((IEnumerable<AFDXPacketGridRow>)Get(window, "mPacketGridRows")).Count());
+                Assert.Equal(2, ((IEnumerable<AFDXPacketGridRow>)Reflect.Get(window, "mPacketGridRows")).Count());
                 loaded.Dispose();
             }
         }
@@ -234,7 +216,7 @@ namespace JaldaNex.AFDX.IG.Tests
         {
             using (Harness h = new Harness())
             {
-                Call(h.Window, "AFDXIGBlockWnd_HelpRequested", h.Window, new HelpEventArgs(System.Drawing.Point.Empty));
+                Reflect.Call(h.Window, "AFDXIGBlockWnd_HelpRequested", h.Window, new HelpEventArgs(System.Drawing.Point.Empty));
                 Assert.Equal(3100u, h.App.HelpTopics.Last());
             }
         }
@@ -246,12 +228,12 @@ namespace JaldaNex.AFDX.IG.Tests
             {
                 h.AddPackets("StatusData");
                 AFDXPacketGridRow row = h.PacketRows.Single();
-                System.Collections.IDictionary invalid = (System.Collections.IDictionary)Get(h.Window, "mInvalidMessages");
+                System.Collections.IDictionary invalid = (System.Collections.IDictionary)Reflect.Get(h.Window, "mInvalidMessages");
                 Assert.True(invalid.Contains(row.KeyIdx));
                 Assert.False(string.IsNullOrEmpty(row.ErrorDescription));
 
-                ((ToolStripTextBox)Get(h.Window, "toolStripTopEditSrcIP")).Text = "127.0.0.9";
-                Call(h.Window, "toolStripTopEditSrcIP_Leave", null, EventArgs.Empty);
+                ((ToolStripTextBox)Reflect.Get(h.Window, "toolStripTopEditSrcIP")).Text = "127.0.0.9";
+                Reflect.Call(h.Window, "toolStripTopEditSrcIP_Leave", null, EventArgs.Empty);
                 Assert.False(invalid.Contains(row.KeyIdx));
             }
         }
@@ -270,7 +252,7 @@ namespace JaldaNex.AFDX.IG.Tests
                     DatabaseName = "AFDX", MessageName = "EngineData", ID = 1
                 }, new JaldaNex.DataExchange.FrameData { Payload = payload }, "EngineData");
 
-                Call(h.Window, "MenuItemPacketPaste_Click", null, EventArgs.Empty);
+                Reflect.Call(h.Window, "MenuItemPacketPaste_Click", null, EventArgs.Empty);
 
                 Assert.Equal("EngineData", h.PacketRows.Single().PacketName);
                 var values = h.Block.BlockConfiguration.ADFXPackets[0].FDSs.SelectMany(f => f.FSs).SelectMany(fs => fs.Signals).ToList();
@@ -305,20 +287,20 @@ namespace JaldaNex.AFDX.IG.Tests
             {
                 using (Harness h = new Harness())
                 {
-                    ((FileDialog)Get(h.Window, "saveFileDialogAXC")).InitialDirectory = folder;
-                    ((FileDialog)Get(h.Window, "openFileDialogAXC")).InitialDirectory = folder;
+                    ((FileDialog)Reflect.Get(h.Window, "saveFileDialogAXC")).InitialDirectory = folder;
+                    ((FileDialog)Reflect.Get(h.Window, "openFileDialogAXC")).InitialDirectory = folder;
                     h.AddPackets("EngineData");
                     AnswerFileDialog(path);
-                    Call(h.Window, "ToolStripTopBtnConfigSaveAs_Click", null, EventArgs.Empty);
+                    Reflect.Call(h.Window, "ToolStripTopBtnConfigSaveAs_Click", null, EventArgs.Empty);
                     Assert.True(File.Exists(path));
 
-                    Call(h.Window, "ToolStripTopBtnConfigNew_Click", null, EventArgs.Empty);
+                    Reflect.Call(h.Window, "ToolStripTopBtnConfigNew_Click", null, EventArgs.Empty);
                     Assert.Empty(h.PacketRows);
 
                     AnswerFileDialog(path);
-                    Call(h.Window, "ToolStripTopBtnConfigOpen_Click", null, EventArgs.Empty);
+                    Reflect.Call(h.Window, "ToolStripTopBtnConfigOpen_Click", null, EventArgs.Empty);
                     AnswerFileDialog(path);
-                    Call(h.Window, "ToolStripTopBtnConfigAppend_Click", null, EventArgs.Empty);
+                    Reflect.Call(h.Window, "ToolStripTopBtnConfigAppend_Click", null, EventArgs.Empty);
                     Assert.Equal(new[] { "EngineData", "EngineData" }, h.PacketRows.Select(r => r.PacketName).ToArray());
                 }
             }

@@ -33,47 +33,23 @@ public class FilterBlockTests
 
         public object Component
         {
-            get { return Get(Block, "mComponent"); }
+            get { return Reflect.Get(Block, "mComponent"); }
         }
 
         public object Model
         {
-            get { return Get(Component, "Model"); }
+            get { return Reflect.Get(Component, "Model"); }
         }
 
         public IList Frames
         {
-            get { return (IList)Get(Model, "FrameFilters"); }
+            get { return (IList)Reflect.Get(Model, "FrameFilters"); }
         }
 
         public void Dispose()
         {
             Block.Dispose();
         }
-    }
-
-    private static object Get(object target, string name)
-    {
-        Type type = target.GetType();
-        while (type != null)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (field != null)
-                return field.GetValue(target);
-            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (property != null)
-                return property.GetValue(target);
-            type = type.BaseType;
-        }
-        throw new MissingMemberException(name);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length
-                && m.GetParameters().Select((p, i) => args[i] == null || p.ParameterType.IsInstanceOfType(args[i])).All(ok => ok));
-        return method.Invoke(target, args);
     }
 
     /// <summary>A member of one of the part's own (internal) enums.</summary>
@@ -92,13 +68,13 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            ToolStripButton toggle = (ToolStripButton)Get(h.Control, "mToolStripButtonToggle");
+            ToolStripButton toggle = (ToolStripButton)Reflect.Get(h.Control, "mToolStripButtonToggle");
             toggle.PerformClick();
             Assert.Equal(toggle.Checked, h.Hook.Activated);
 
-            ToolStripComboBoxEx mode = (ToolStripComboBoxEx)Get(h.Control, "mFilterTypeToolStripComboBox");
+            ToolStripComboBoxEx mode = (ToolStripComboBoxEx)Reflect.Get(h.Control, "mFilterTypeToolStripComboBox");
             mode.ComboBoxExControl.SelectedIndex = 1;
-            Assert.Equal(Flag("OperationMode", "BlockFilter"), Get(Get(h.Component, "ComponentConfiguration"), "FilterMode"));
+            Assert.Equal(Flag("OperationMode", "BlockFilter"), Reflect.Get(Reflect.Get(h.Component, "ComponentConfiguration"), "FilterMode"));
         }
     }
 
@@ -107,10 +83,10 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            Call(h.Model, "CreateDatabaseFrameFilter", new SymbolSelectionItem { Name = "EngineData", NodeName = "Engine", DatabaseName = "Powertrain", NetworkName = "CAN1" });
-            Call(h.Model, "CreateECUFilter", "Gateway", "Powertrain", "CAN1");
+            Reflect.Call(h.Model, "CreateDatabaseFrameFilter", new SymbolSelectionItem { Name = "EngineData", NodeName = "Engine", DatabaseName = "Powertrain", NetworkName = "CAN1" });
+            Reflect.Call(h.Model, "CreateECUFilter", "Gateway", "Powertrain", "CAN1");
 
-            IConfiguredCANFrame frame = (IConfiguredCANFrame)Get(Filter(h, 0), "ConfigEvent");
+            IConfiguredCANFrame frame = (IConfiguredCANFrame)Reflect.Get(Filter(h, 0), "ConfigEvent");
             Assert.Equal("EngineData", frame.Name);
             Assert.Contains(frame, h.Hook.Checker.Events);
             IConfiguredCANECU ecu = h.Hook.Checker.Events.OfType<IConfiguredCANECU>().Single();
@@ -123,8 +99,8 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            Call(h.Model, "CreateRawFrameFilter", 0x123, 1);
-            Call(h.Model, "CreateIDRangeFilter", 0x100, 0x1FF, 2);
+            Reflect.Call(h.Model, "CreateRawFrameFilter", 0x123, 1);
+            Reflect.Call(h.Model, "CreateIDRangeFilter", 0x100, 0x1FF, 2);
 
             Assert.Equal(2, h.Frames.Count);
             Assert.Equal(0x123u, h.Hook.Checker.Events.OfType<IConfiguredCANFrame>().Single().ID);
@@ -140,19 +116,19 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            Call(h.Model, "CreateRawFrameFilter", 0x10, 1);
+            Reflect.Call(h.Model, "CreateRawFrameFilter", 0x10, 1);
             object filter = Filter(h, 0);
-            IConfiguredEvent configured = (IConfiguredEvent)Get(filter, "ConfigEvent");
+            IConfiguredEvent configured = (IConfiguredEvent)Reflect.Get(filter, "ConfigEvent");
 
-            Call(h.Model, "EnableFilter", filter, Flag("ActivationFlag", "Disabled"));
+            Reflect.Call(h.Model, "EnableFilter", filter, Flag("ActivationFlag", "Disabled"));
             Assert.DoesNotContain(configured, h.Hook.Checker.Events);
 
             IList copies = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(typeof(ApplicationProxy).Assembly.GetType("JaldaNex.CAN.FilterBlock.IConfiguredFilter")));
             copies.Add(filter);
-            Call(h.Model, "CreateClonedFilters", copies);
+            Reflect.Call(h.Model, "CreateClonedFilters", copies);
             Assert.Equal(2, h.Frames.Count);
 
-            Call(h.Model, "DeleteFilters", copies, true);
+            Reflect.Call(h.Model, "DeleteFilters", copies, true);
             Assert.Equal(1, h.Frames.Count);
             Assert.NotSame(filter, Filter(h, 0));
         }
@@ -163,14 +139,14 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            Get(h.Component, "ComponentConfiguration").GetType().GetProperty("FilterMode", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .SetValue(Get(h.Component, "ComponentConfiguration"), Flag("OperationMode", "BlockFilter"));
-            object eventFilter = ((IList)Get(h.Model, "EventFilters"))[0];
-            IConfiguredEvent configured = (IConfiguredEvent)Get(eventFilter, "ConfigEvent");
+            Reflect.Get(h.Component, "ComponentConfiguration").GetType().GetProperty("FilterMode", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .SetValue(Reflect.Get(h.Component, "ComponentConfiguration"), Flag("OperationMode", "BlockFilter"));
+            object eventFilter = ((IList)Reflect.Get(h.Model, "EventFilters"))[0];
+            IConfiguredEvent configured = (IConfiguredEvent)Reflect.Get(eventFilter, "ConfigEvent");
 
-            Call(h.Model, "EnableFilter", eventFilter, Flag("ActivationFlag", "Enabled"));
+            Reflect.Call(h.Model, "EnableFilter", eventFilter, Flag("ActivationFlag", "Enabled"));
             Assert.Contains(configured, h.Hook.Checker.Events);
-            Call(h.Model, "EnableFilter", eventFilter, Flag("ActivationFlag", "Ignored"));
+            Reflect.Call(h.Model, "EnableFilter", eventFilter, Flag("ActivationFlag", "Ignored"));
             Assert.DoesNotContain(configured, h.Hook.Checker.Events);
         }
     }
@@ -180,7 +156,7 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            Call(h.Component, "ShowHelpPage");
+            Reflect.Call(h.Component, "ShowHelpPage");
             Assert.Equal(27237u, h.App.HelpTopics.Last());
         }
     }
@@ -190,7 +166,7 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            Call(h.Model, "CreateRawFrameFilter", 0x321, 1);
+            Reflect.Call(h.Model, "CreateRawFrameFilter", 0x321, 1);
             ApplicationProxy loaded;
             using (MemoryStream stream = new MemoryStream())
             {
@@ -198,9 +174,9 @@ public class FilterBlockTests
                 stream.Position = 0;
                 loaded = (ApplicationProxy)ConfigurationSerializer.Load(stream);
             }
-            IList frames = (IList)Get(Get(Get(loaded, "mComponent"), "Model"), "FrameFilters");
+            IList frames = (IList)Reflect.Get(Reflect.Get(Reflect.Get(loaded, "mComponent"), "Model"), "FrameFilters");
             Assert.Equal(1, frames.Count);
-            Assert.Equal(0x321u, ((IConfiguredCANFrame)Get(frames[0], "ConfigEvent")).ID);
+            Assert.Equal(0x321u, ((IConfiguredCANFrame)Reflect.Get(frames[0], "ConfigEvent")).ID);
             loaded.Dispose();
         }
     }
@@ -217,9 +193,9 @@ public class FilterBlockTests
     private static void Drop(object grid, string control, DataObject data)
     {
         DragEventArgs e = new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.None);
-        Call(grid, "mGridControl" + control + "_DragOver", null, e);
+        Reflect.Call(grid, "mGridControl" + control + "_DragOver", null, e);
         Assert.Equal(DragDropEffects.Copy, e.Effect);
-        Call(grid, "mGridControl" + control + "_DragDrop", null, e);
+        Reflect.Call(grid, "mGridControl" + control + "_DragDrop", null, e);
     }
 
     [Fact]
@@ -227,8 +203,8 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            Drop(Get(h.Control, "mFrameFilterControl"), "Frames", Dragged(new SymbolSelectionItem { BusType = BusType.CAN, ItemType = SymbolItemType.Frame, Name = "EngineData", DatabaseName = "Powertrain", NetworkName = "CAN1" }));
-            Drop(Get(h.Control, "mECUFilterControl"), "ECUs", Dragged(new SymbolSelectionItem { BusType = BusType.CAN, ItemType = SymbolItemType.ECU, NodeName = "Gateway", DatabaseName = "Powertrain", NetworkName = "CAN1" }));
+            Drop(Reflect.Get(h.Control, "mFrameFilterControl"), "Frames", Dragged(new SymbolSelectionItem { BusType = BusType.CAN, ItemType = SymbolItemType.Frame, Name = "EngineData", DatabaseName = "Powertrain", NetworkName = "CAN1" }));
+            Drop(Reflect.Get(h.Control, "mECUFilterControl"), "ECUs", Dragged(new SymbolSelectionItem { BusType = BusType.CAN, ItemType = SymbolItemType.ECU, NodeName = "Gateway", DatabaseName = "Powertrain", NetworkName = "CAN1" }));
 
             Assert.Equal("EngineData", h.Hook.Checker.Events.OfType<IConfiguredCANFrame>().Single().Name);
             Assert.Equal("Gateway", h.Hook.Checker.Events.OfType<IConfiguredCANECU>().Single().Name);
@@ -248,9 +224,9 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            object frames = Get(h.Control, "mFrameFilterControl");
-            IList columns = (IList)Call(frames, "GetColumns");
-            int shown = columns.Cast<object>().ToList().FindIndex(c => (bool)Get(c, "Visible"));
+            object frames = Reflect.Get(h.Control, "mFrameFilterControl");
+            IList columns = (IList)Reflect.Call(frames, "GetColumns");
+            int shown = columns.Cast<object>().ToList().FindIndex(c => (bool)Reflect.Get(c, "Visible"));
             EventHandler idle = null;
             idle = delegate
             {
@@ -258,14 +234,14 @@ public class FilterBlockTests
                 if (dialog == null)
                     return;
                 Application.Idle -= idle;
-                ((ListView)Get(dialog, "mListView")).Items[shown].Checked = false;
-                ((Button)Get(dialog, "mButtonOK")).PerformClick();
+                ((ListView)Reflect.Get(dialog, "mListView")).Items[shown].Checked = false;
+                ((Button)Reflect.Get(dialog, "mButtonOK")).PerformClick();
             };
             Application.Idle += idle;
 
-            Call(Get(frames, "mCmdColumnConfig"), "Execute", null, EventArgs.Empty);
+            Reflect.Call(Reflect.Get(frames, "mCmdColumnConfig"), "Execute", null, EventArgs.Empty);
 
-            Assert.False((bool)Get(columns[shown], "Visible"));
+            Assert.False((bool)Reflect.Get(columns[shown], "Visible"));
         }
     }
 }
@@ -288,30 +264,10 @@ public class FilterBlockEditTests
         }
     }
 
-    private static object Get(object target, string name)
-    {
-        for (Type type = target.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (field != null)
-                return field.GetValue(target);
-            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (property != null)
-                return property.GetValue(target);
-        }
-        throw new MissingMemberException(name);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
-    }
-
     /// <summary>The property of a filter as the properties grid shows it.</summary>
     private static object Property(object filter, string type)
     {
-        return ((IEnumerable)Call(filter, "GetProperties")).Cast<object>().Single(p => p.GetType().Name == type);
+        return ((IEnumerable)Reflect.Call(filter, "GetProperties")).Cast<object>().Single(p => p.GetType().Name == type);
     }
 
     private static void Edit(object filter, string type, string text)
@@ -328,22 +284,22 @@ public class FilterBlockEditTests
         ApplicationProxy block = new ApplicationProxy(app);
         using (new Owner(block))
         {
-            object model = Get(Get(block, "mComponent"), "Model");
-            Call(model, "CreateRawFrameFilter", 0x10, 1);
-            Call(model, "CreateECUFilter", "Gateway", "Powertrain", "CAN1");
-            object frame = ((IList)Get(model, "FrameFilters"))[0];
-            object ecu = ((IList)Get(model, "ECUFilters"))[0];
+            object model = Reflect.Get(Reflect.Get(block, "mComponent"), "Model");
+            Reflect.Call(model, "CreateRawFrameFilter", 0x10, 1);
+            Reflect.Call(model, "CreateECUFilter", "Gateway", "Powertrain", "CAN1");
+            object frame = ((IList)Reflect.Get(model, "FrameFilters"))[0];
+            object ecu = ((IList)Reflect.Get(model, "ECUFilters"))[0];
 
             Edit(frame, "FrameFilterPropertyID", "200");
             Edit(frame, "FrameFilterPropertyChannel", "2");
-            Assert.Equal((bool)Get(frame, "HexDecMode") ? 0x200u : 200u, ((IConfiguredCANFrame)Get(frame, "ConfigEvent")).ID);
-            Assert.Equal("2", Get(Property(frame, "FrameFilterPropertyChannel"), "Value"));
+            Assert.Equal((bool)Reflect.Get(frame, "HexDecMode") ? 0x200u : 200u, ((IConfiguredCANFrame)Reflect.Get(frame, "ConfigEvent")).ID);
+            Assert.Equal("2", Reflect.Get(Property(frame, "FrameFilterPropertyChannel"), "Value"));
 
-            Assert.False((bool)Get(Property(ecu, "ECUFilterPropertyChannel"), "ReadOnly"));
+            Assert.False((bool)Reflect.Get(Property(ecu, "ECUFilterPropertyChannel"), "ReadOnly"));
             Edit(ecu, "ECUFilterPropertyChannel", "2");
-            Assert.Equal(2, (int)Get(ecu, "Channel"));
+            Assert.Equal(2, (int)Reflect.Get(ecu, "Channel"));
             Edit(ecu, "ECUFilterPropertyEnabled", "no");
-            Assert.False((bool)Get(ecu, "Enabled"));
+            Assert.False((bool)Reflect.Get(ecu, "Enabled"));
         }
     }
 
@@ -361,13 +317,13 @@ public class FilterBlockEditTests
             host.Show();
             Application.DoEvents();
 
-            object overview = Get(main, "mOverviewControl");
-            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Get(overview, "mGridView");
+            object overview = Reflect.Get(main, "mOverviewControl");
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(overview, "mGridView");
             Assert.Equal(3, view.RowCount);
             view.FocusedRowHandle = 1;
-            Call(overview, "mInPlaceEditLink_Click", null, EventArgs.Empty);
-            TabControl tabs = (TabControl)Get(main, "mTabControl");
-            Assert.Same(Get(main, "mTabPageECUs"), tabs.SelectedTab);
+            Reflect.Call(overview, "mInPlaceEditLink_Click", null, EventArgs.Empty);
+            TabControl tabs = (TabControl)Reflect.Get(main, "mTabControl");
+            Assert.Same(Reflect.Get(main, "mTabPageECUs"), tabs.SelectedTab);
             host.Controls.Remove(main);
         }
     }
@@ -379,16 +335,16 @@ public class FilterBlockEditTests
         ApplicationProxy block = new ApplicationProxy(app);
         using (new Owner(block))
         {
-            object model = Get(Get(block, "mComponent"), "Model");
-            Call(model, "CreateDatabaseFrameFilter", new SymbolSelectionItem { Name = "EngineData", NodeName = "Engine", DatabaseName = "Powertrain", NetworkName = "CAN1" });
-            object frame = ((IList)Get(model, "FrameFilters"))[0];
-            CanConfiguredFrame configured = (CanConfiguredFrame)Get(frame, "ConfigEvent");
-            Assert.Equal("EngineData", Get(frame, "Name"));
+            object model = Reflect.Get(Reflect.Get(block, "mComponent"), "Model");
+            Reflect.Call(model, "CreateDatabaseFrameFilter", new SymbolSelectionItem { Name = "EngineData", NodeName = "Engine", DatabaseName = "Powertrain", NetworkName = "CAN1" });
+            object frame = ((IList)Reflect.Get(model, "FrameFilters"))[0];
+            CanConfiguredFrame configured = (CanConfiguredFrame)Reflect.Get(frame, "ConfigEvent");
+            Assert.Equal("EngineData", Reflect.Get(frame, "Name"));
 
             // the host loads another version of the database: the frame has a new name there
             configured.Name = "EngineData2";
             ((HostStart.Lin.HostDatabase)app.Database).RaiseDatabaseChanged();
-            Assert.Equal("EngineData2", Get(frame, "Name"));
+            Assert.Equal("EngineData2", Reflect.Get(frame, "Name"));
         }
     }
 }

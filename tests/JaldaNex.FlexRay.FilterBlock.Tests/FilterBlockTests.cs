@@ -9,7 +9,6 @@ using JaldaNex.DataExchange;
 using JaldaNex.FlexRay.FilterBlock;
 using JaldaNex.FlexRay.FilterBlock.Controls;
 using Xunit;
-using static Harness;
 
 public class FilterBlockTests
 {
@@ -24,15 +23,15 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            ToolStripButton toggle = (ToolStripButton)Get(h.Main, "mToolStripButtonToggle");
+            ToolStripButton toggle = (ToolStripButton)Reflect.Get(h.Main, "mToolStripButtonToggle");
             toggle.Checked = false;
             toggle.PerformClick();
             Assert.True(h.Hook.BlockEnabled);
             Assert.Equal(toggle.Checked, h.Hook.Activated);
 
-            ToolStripComboBoxEx mode = (ToolStripComboBoxEx)Get(h.Main, "mToolStripComboBoxFilterType");
+            ToolStripComboBoxEx mode = (ToolStripComboBoxEx)Reflect.Get(h.Main, "mToolStripComboBoxFilterType");
             mode.ComboBoxExControl.SelectedIndex = 1;
-            Assert.Equal(OperationMode.BlockFilter, Get(h.Configuration, "FilterMode"));
+            Assert.Equal(OperationMode.BlockFilter, Reflect.Get(h.Configuration, "FilterMode"));
             Assert.False(h.Hook.BlockUnconfigured);
             mode.ComboBoxExControl.SelectedIndex = 0;
             Assert.True(h.Hook.BlockUnconfigured);
@@ -47,20 +46,20 @@ public class FilterBlockTests
             h.App.SymbolPicks.Add("BrakeStatus");
             h.Run("mFrameFilterControl", "mCommandAddFromDatabase");
             object frame = Only(h.Filters("FrameFilters"));
-            Assert.Equal("BrakeStatus", Get(frame, "Name"));
-            Assert.Equal(12, Get(frame, "SlotID1"));
-            Assert.Equal("Brake", Get(frame, "SendNode"));
+            Assert.Equal("BrakeStatus", Reflect.Get(frame, "Name"));
+            Assert.Equal(12, Reflect.Get(frame, "SlotID1"));
+            Assert.Equal("Brake", Reflect.Get(frame, "SendNode"));
 
             h.App.SymbolPicks.Clear();
             h.App.SymbolPicks.Add("EngineStatus");
             h.Run("mPDUFilterControl", "mCommandAddFromDatabase");
-            Assert.Equal(new[] { "EngineSpeed", "EngineTemp" }, h.Filters("PDUFilters").Cast<object>().Select(p => (string)Get(p, "Name")));
+            Assert.Equal(new[] { "EngineSpeed", "EngineTemp" }, h.Filters("PDUFilters").Cast<object>().Select(p => (string)Reflect.Get(p, "Name")));
 
             h.App.SymbolPicks.Clear();
             h.App.SymbolPicks.Add("Gateway");
             h.Run("mECUFilterControl", "mCommandAddFromDatabase");
-            Assert.Equal("Gateway", Get(Only(h.Filters("ECUFilters")), "Name"));
-            Assert.Contains(Get(frame, "ConfigEvent"), h.Hook.Checker.Events);
+            Assert.Equal("Gateway", Reflect.Get(Only(h.Filters("ECUFilters")), "Name"));
+            Assert.Contains(Reflect.Get(frame, "ConfigEvent"), h.Hook.Checker.Events);
         }
     }
 
@@ -69,30 +68,30 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            OnDialog<AddRawFrameFilterWindow>(form =>
+            Dialogs.OnDialog<AddRawFrameFilterWindow>(form =>
             {
-                ((TextBox)Get(form, "mTextBoxSlotID")).Text = "7";
-                ((TextBox)Get(form, "mTextBoxBaseCycle")).Text = "6";
-                ((ComboBox)Get(form, "mComboBoxCycleRepetition")).Text = "4";
-                ((Button)Get(form, "mButtonOK")).PerformClick();
+                ((TextBox)Reflect.Get(form, "mTextBoxSlotID")).Text = "7";
+                ((TextBox)Reflect.Get(form, "mTextBoxBaseCycle")).Text = "6";
+                ((ComboBox)Reflect.Get(form, "mComboBoxCycleRepetition")).Text = "4";
+                ((Button)Reflect.Get(form, "mButtonOK")).PerformClick();
             });
             h.Run("mFrameFilterControl", "mCommandAddRawFrameFilter");
             object raw = Only(h.Filters("FrameFilters"));
-            Assert.Equal(7, Get(raw, "SlotID1"));
-            Assert.Equal(2, Get(raw, "BaseCycle"));
-            Assert.Equal(4, Get(raw, "CycleRepetition"));
-            Assert.False((bool)Get(raw, "HasDBConnection"));
+            Assert.Equal(7, Reflect.Get(raw, "SlotID1"));
+            Assert.Equal(2, Reflect.Get(raw, "BaseCycle"));
+            Assert.Equal(4, Reflect.Get(raw, "CycleRepetition"));
+            Assert.False((bool)Reflect.Get(raw, "HasDBConnection"));
 
-            OnDialog<AddSlotRangeFilterWindow>(form =>
+            Dialogs.OnDialog<AddSlotRangeFilterWindow>(form =>
             {
-                ((TextBox)Get(form, "mTextBoxSlotID1")).Text = "3";
-                ((TextBox)Get(form, "mTextBoxSlotID2")).Text = "9";
-                ((Button)Get(form, "mButtonOK")).PerformClick();
+                ((TextBox)Reflect.Get(form, "mTextBoxSlotID1")).Text = "3";
+                ((TextBox)Reflect.Get(form, "mTextBoxSlotID2")).Text = "9";
+                ((Button)Reflect.Get(form, "mButtonOK")).PerformClick();
             });
             h.Run("mFrameFilterControl", "mCommandAddSlotRangeFilter");
             object range = h.Filters("FrameFilters")[1];
-            Assert.Equal(3, Get(range, "SlotID1"));
-            Assert.Equal(9, Get(range, "SlotID2"));
+            Assert.Equal(3, Reflect.Get(range, "SlotID1"));
+            Assert.Equal(9, Reflect.Get(range, "SlotID2"));
         }
     }
 
@@ -101,19 +100,19 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            Call(h.Model, "CreateRawFrameFilter", 4, 0, 1, 1, 1);
+            Reflect.Call(h.Model, "CreateRawFrameFilter", 4, 0, 1, 1, 1);
             Control view = h.View("mFrameFilterControl");
-            GridView grid = (GridView)Get(view, "mGridViewFrames");
+            GridView grid = (GridView)Reflect.Get(view, "mGridViewFrames");
             grid.FocusedRowHandle = 0;
             grid.SelectRow(0);
-            OnDialog<AddRawFrameFilterWindow>(form =>
+            Dialogs.OnDialog<AddRawFrameFilterWindow>(form =>
             {
-                Assert.Equal("4", ((TextBox)Get(form, "mTextBoxSlotID")).Text);
-                ((TextBox)Get(form, "mTextBoxSlotID")).Text = "21";
-                ((Button)Get(form, "mButtonOK")).PerformClick();
+                Assert.Equal("4", ((TextBox)Reflect.Get(form, "mTextBoxSlotID")).Text);
+                ((TextBox)Reflect.Get(form, "mTextBoxSlotID")).Text = "21";
+                ((Button)Reflect.Get(form, "mButtonOK")).PerformClick();
             });
-            Call(view, "mInPlaceEditSlots_ButtonClick", null, new ButtonPressedEventArgs(new EditorButton()));
-            Assert.Equal(21, Get(Only(h.Filters("FrameFilters")), "SlotID1"));
+            Reflect.Call(view, "mInPlaceEditSlots_ButtonClick", null, new ButtonPressedEventArgs(new EditorButton()));
+            Assert.Equal(21, Reflect.Get(Only(h.Filters("FrameFilters")), "SlotID1"));
         }
     }
 
@@ -122,13 +121,13 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            Call(h.Model, "CreatePDUFilter", 103, h.App.NetworkName, h.App.NetworkName);
+            Reflect.Call(h.Model, "CreatePDUFilter", 103, h.App.NetworkName, h.App.NetworkName);
             h.Run("mPDUFilterControl", "mCmdSelectAll");
             h.Run("mPDUFilterControl", "mCommandSetUBit_1");
             object pdu = Only(h.Filters("PDUFilters"));
-            Assert.Equal("1", Get(pdu, "UpdateBit"));
+            Assert.Equal("1", Reflect.Get(pdu, "UpdateBit"));
             h.Run("mPDUFilterControl", "mCommandSetUBit_Ignore");
-            Assert.Equal("*", Get(pdu, "UpdateBit"));
+            Assert.Equal("*", Reflect.Get(pdu, "UpdateBit"));
         }
     }
 
@@ -147,14 +146,14 @@ public class FilterBlockTests
             DataObject data = DragAndDrop.LastDragData;
             Control view = h.View("mFrameFilterControl");
             DragEventArgs e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
-            Call(view, "mGridControlFrames_DragOver", null, e);
+            Reflect.Call(view, "mGridControlFrames_DragOver", null, e);
             Assert.Equal(DragDropEffects.Copy, e.Effect);
-            Call(view, "mGridControlFrames_DragDrop", null, e);
+            Reflect.Call(view, "mGridControlFrames_DragDrop", null, e);
             object frame = Only(h.Filters("FrameFilters"));
-            Assert.Equal("GatewayDiag", Get(frame, "Name"));
+            Assert.Equal("GatewayDiag", Reflect.Get(frame, "Name"));
 
-            Call(Get(Get(h.Block, "mComponent"), "DataExchangeServer"), "DragFrameData",
-                Call(h.Model, "GetDynamicFilters"), Get(h.Block, "mComponent"));
+            Reflect.Call(Reflect.Get(Reflect.Get(h.Block, "mComponent"), "DataExchangeServer"), "DragFrameData",
+                Reflect.Call(h.Model, "GetDynamicFilters"), Reflect.Get(h.Block, "mComponent"));
             JaldaNex.SymbolSelectionItem dragged = ((ExchangeDataList)DragAndDrop.LastDragData.GetData("JaldaNex.DataExchange.List")).Items.Single();
             Assert.Equal("GatewayDiag", dragged.MessageName);
             Assert.Equal(45 | (2 << 22) | (2 << 24), dragged.ID);
@@ -165,13 +164,13 @@ public class FilterBlockTests
                 BusType = JaldaNex.BusType.FlexRay, ItemType = JaldaNex.SymbolItemType.PDU, ID = 102,
                 DatabaseName = h.App.NetworkName, NetworkName = h.App.NetworkName
             });
-            Assert.Equal("EngineTemp", Get(Only(h.Filters("PDUFilters")), "Name"));
+            Assert.Equal("EngineTemp", Reflect.Get(Only(h.Filters("PDUFilters")), "Name"));
             Drop(h, "mECUFilterControl", "mGridControlECUs", new JaldaNex.SymbolSelectionItem
             {
                 BusType = JaldaNex.BusType.FlexRay, ItemType = JaldaNex.SymbolItemType.Node, Name = "Brake",
                 DatabaseName = h.App.NetworkName, NetworkName = h.App.NetworkName
             });
-            Assert.Equal("Brake", Get(Only(h.Filters("ECUFilters")), "Name"));
+            Assert.Equal("Brake", Reflect.Get(Only(h.Filters("ECUFilters")), "Name"));
         }
     }
 
@@ -181,8 +180,8 @@ public class FilterBlockTests
         list.AddSymbolicData(item, null);
         DragAndDrop.DragDataList(list);
         DragEventArgs e = new DragEventArgs(DragAndDrop.LastDragData, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
-        Call(h.View(view), grid + "_DragOver", null, e);
-        Call(h.View(view), grid + "_DragDrop", null, e);
+        Reflect.Call(h.View(view), grid + "_DragOver", null, e);
+        Reflect.Call(h.View(view), grid + "_DragDrop", null, e);
     }
 
     [Fact]
@@ -190,24 +189,24 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            Call(h.Model, "CreateRawFrameFilter", 4, 0, 1, 1, 1);
+            Reflect.Call(h.Model, "CreateRawFrameFilter", 4, 0, 1, 1, 1);
             h.Run("mFrameFilterControl", "mCmdSelectAll");
             h.Run("mFrameFilterControl", "mCmdDeactivate");
             object frame = Only(h.Filters("FrameFilters"));
-            Assert.False((bool)Get(frame, "Enabled"));
-            Assert.DoesNotContain(Get(frame, "ConfigEvent"), h.Hook.Checker.Events);
+            Assert.False((bool)Reflect.Get(frame, "Enabled"));
+            Assert.DoesNotContain(Reflect.Get(frame, "ConfigEvent"), h.Hook.Checker.Events);
 
             h.Run("mFrameFilterControl", "mCmdCopy");
             h.Run("mFrameFilterControl", "mCmdPaste");
             Assert.Equal(2, h.Filters("FrameFilters").Count);
-            Assert.Equal(4, Get(h.Filters("FrameFilters")[1], "SlotID1"));
+            Assert.Equal(4, Reflect.Get(h.Filters("FrameFilters")[1], "SlotID1"));
 
             h.Run("mFrameFilterControl", "mCommandGroupChannelAndMask");
-            Assert.Equal(2, Get(Get(h.View("mFrameFilterControl"), "mConfig"), "GroupIndex"));
-            Assert.Equal(1, ((DevExpress.XtraGrid.Columns.GridColumn)Get(h.View("mFrameFilterControl"), "colChannelMask")).GroupIndex);
+            Assert.Equal(2, Reflect.Get(Reflect.Get(h.View("mFrameFilterControl"), "mConfig"), "GroupIndex"));
+            Assert.Equal(1, ((DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(h.View("mFrameFilterControl"), "colChannelMask")).GroupIndex);
 
             h.Run("mFrameFilterControl", "mCmdSelectAll");
-            OnDialog<Form>(box =>
+            Dialogs.OnDialog<Form>(box =>
             {
                 box.DialogResult = DialogResult.Yes;
             });
@@ -221,19 +220,19 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            Call(h.Model, "CreateRawFrameFilter", 4, 0, 8, 1, 1);
+            Reflect.Call(h.Model, "CreateRawFrameFilter", 4, 0, 8, 1, 1);
             Control view = h.View("mFrameFilterControl");
-            GridView grid = (GridView)Get(view, "mGridViewFrames");
+            GridView grid = (GridView)Reflect.Get(view, "mGridViewFrames");
             grid.FocusedRowHandle = 0;
             grid.SelectRow(0);
-            Call(view, "UpdatePropertiesViewSelectedItem");
-            IList properties = (IList)((DevExpress.XtraGrid.GridControl)Get(view, "mGridControlFrameProperties")).DataSource;
+            Reflect.Call(view, "UpdatePropertiesViewSelectedItem");
+            IList properties = (IList)((DevExpress.XtraGrid.GridControl)Reflect.Get(view, "mGridControlFrameProperties")).DataSource;
             object baseCycle = properties.Cast<object>().Single(p => p.GetType().Name == "FrameFilterPropertyBaseCycle");
-            Set(baseCycle, "Value", "5");
+            Reflect.Set(baseCycle, "Value", "5");
             object frame = Only(h.Filters("FrameFilters"));
-            Assert.Equal(5, Get(frame, "BaseCycle"));
-            Set(baseCycle, "Value", "70");
-            Assert.Equal(5, Get(frame, "BaseCycle"));
+            Assert.Equal(5, Reflect.Get(frame, "BaseCycle"));
+            Reflect.Set(baseCycle, "Value", "70");
+            Assert.Equal(5, Reflect.Get(frame, "BaseCycle"));
         }
     }
 
@@ -246,13 +245,13 @@ public class FilterBlockTests
             Assert.Equal(4, events.Count);
             h.Run("mEventFilterControl", "mCmdSelectAll");
             h.Run("mEventFilterControl", "mCmdActivate");
-            Assert.All(events.Cast<object>(), e => Assert.Contains(Get(e, "ConfigEvent"), h.Hook.Checker.Events));
+            Assert.All(events.Cast<object>(), e => Assert.Contains(Reflect.Get(e, "ConfigEvent"), h.Hook.Checker.Events));
             h.Run("mEventFilterControl", "mCmdDeactivateAll");
-            Assert.All(events.Cast<object>(), e => Assert.DoesNotContain(Get(e, "ConfigEvent"), h.Hook.Checker.Events));
+            Assert.All(events.Cast<object>(), e => Assert.DoesNotContain(Reflect.Get(e, "ConfigEvent"), h.Hook.Checker.Events));
             h.Run("mEventFilterControl", "mCmdIgnoreAll");
             // In pass mode an ignored bus event passes.
-            Assert.All(events.Cast<object>(), e => Assert.Equal("Ignored", Get(Get(e, "Enabled"), "Value").ToString()));
-            Assert.All(events.Cast<object>(), e => Assert.Contains(Get(e, "ConfigEvent"), h.Hook.Checker.Events));
+            Assert.All(events.Cast<object>(), e => Assert.Equal("Ignored", Reflect.Get(Reflect.Get(e, "Enabled"), "Value").ToString()));
+            Assert.All(events.Cast<object>(), e => Assert.Contains(Reflect.Get(e, "ConfigEvent"), h.Hook.Checker.Events));
         }
     }
 
@@ -261,20 +260,20 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            Call(h.Model, "CreateSlotRangeFilter", 3, 9, 0, 1, 3, 2);
-            Call(h.Model, "CreateECUFilter", "Brake", h.App.NetworkName, h.App.NetworkName);
-            ((ToolStripComboBoxEx)Get(h.Main, "mToolStripComboBoxFilterType")).ComboBoxExControl.SelectedIndex = 1;
+            Reflect.Call(h.Model, "CreateSlotRangeFilter", 3, 9, 0, 1, 3, 2);
+            Reflect.Call(h.Model, "CreateECUFilter", "Brake", h.App.NetworkName, h.App.NetworkName);
+            ((ToolStripComboBoxEx)Reflect.Get(h.Main, "mToolStripComboBoxFilterType")).ComboBoxExControl.SelectedIndex = 1;
             h.Run("mEventFilterControl", "mCmdIgnoreAll");
 
             ApplicationProxy loaded = Part009.SaveAndLoad(h.Block, h.App);
             h.Block.Dispose();
             h.Block = loaded;
             object range = Only(h.Filters("FrameFilters"));
-            Assert.Equal(9, Get(range, "SlotID2"));
-            Assert.Equal(2, Get(range, "Channel"));
-            Assert.Equal("Brake", Get(Only(h.Filters("ECUFilters")), "Name"));
-            Assert.Equal(OperationMode.BlockFilter, Get(h.Configuration, "FilterMode"));
-            Assert.Equal("Ignored", Get(Get(h.Filters("EventFilters")[0], "Enabled"), "Value").ToString());
+            Assert.Equal(9, Reflect.Get(range, "SlotID2"));
+            Assert.Equal(2, Reflect.Get(range, "Channel"));
+            Assert.Equal("Brake", Reflect.Get(Only(h.Filters("ECUFilters")), "Name"));
+            Assert.Equal(OperationMode.BlockFilter, Reflect.Get(h.Configuration, "FilterMode"));
+            Assert.Equal("Ignored", Reflect.Get(Reflect.Get(h.Filters("EventFilters")[0], "Enabled"), "Value").ToString());
         }
     }
 
@@ -283,26 +282,26 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            ToolStripMenuItem overview = (ToolStripMenuItem)Get(h.Main, "mMenuButtonOverview");
+            ToolStripMenuItem overview = (ToolStripMenuItem)Reflect.Get(h.Main, "mMenuButtonOverview");
             overview.Checked = false;
             overview.PerformClick();
-            Assert.Equal(overview.Checked, Get(h.Configuration, "OverviewVisible"));
+            Assert.Equal(overview.Checked, Reflect.Get(h.Configuration, "OverviewVisible"));
 
             Assert.True(h.Block.HelpRequested());
             Assert.Equal(27221u, h.App.HelpTopics.Last());
 
             // Slot 45 lies beyond the 30 static slots of the cluster: a dynamic frame.
-            Call(h.Model, "CreateRawFrameFilter", 45, 0, 1, 1, 1);
+            Reflect.Call(h.Model, "CreateRawFrameFilter", 45, 0, 1, 1, 1);
             object frame = Only(h.Filters("FrameFilters"));
-            Assert.Equal("Dynamic", Get(frame, "Schedule").ToString());
+            Assert.Equal("Dynamic", Reflect.Get(frame, "Schedule").ToString());
             h.App.RaiseChipCfgChanged();
-            Assert.Equal("Dynamic", Get(frame, "Schedule").ToString());
+            Assert.Equal("Dynamic", Reflect.Get(frame, "Schedule").ToString());
 
-            Call(h.Model, "CreatePDUFilter", 104, h.App.NetworkName, h.App.NetworkName);
+            Reflect.Call(h.Model, "CreatePDUFilter", 104, h.App.NetworkName, h.App.NetworkName);
             object pdu = Only(h.Filters("PDUFilters"));
             ((HostStart.Lin.HostDatabase)h.App.Database).RaiseDatabaseChanged();
-            Assert.Equal("DiagRequest", Get(pdu, "Name"));
-            Assert.Equal("Gateway", Get(pdu, "SendNode"));
+            Assert.Equal("DiagRequest", Reflect.Get(pdu, "Name"));
+            Assert.Equal("Gateway", Reflect.Get(pdu, "SendNode"));
         }
     }
 }

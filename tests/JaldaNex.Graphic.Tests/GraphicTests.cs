@@ -46,12 +46,12 @@ public class GraphicTests
 
         public LegendPanel Legend
         {
-            get { return (LegendPanel)Get(View, "mLegendPanel"); }
+            get { return (LegendPanel)Reflect.Get(View, "mLegendPanel"); }
         }
 
         public DevExpress.XtraGrid.Views.Grid.GridView LegendGrid
         {
-            get { return (DevExpress.XtraGrid.Views.Grid.GridView)Get(Legend, "mGraphicLegendGridView"); }
+            get { return (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(Legend, "mGraphicLegendGridView"); }
         }
 
         public void Dispose()
@@ -60,29 +60,6 @@ public class GraphicTests
             Window.Dispose();
             Form.Dispose();
         }
-    }
-
-    private static object Get(object target, string name)
-    {
-        for (Type type = target.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (field != null)
-                return field.GetValue(target);
-        }
-        throw new MissingMemberException(name);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        for (Type type = target.GetType(); type != null; type = type.BaseType)
-        {
-            MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
-            if (method != null)
-                return method.Invoke(target, args);
-        }
-        throw new MissingMethodException(name);
     }
 
     /// <summary>Runs action on the first open form of type T once a modal loop is running.</summary>
@@ -107,13 +84,13 @@ public class GraphicTests
     {
         using (Harness h = new Harness())
         {
-            var buttons = (Dictionary<GraphicCommandID, ToolStripItem>)Get(h.View, "mIDsAndButtons");
+            var buttons = (Dictionary<GraphicCommandID, ToolStripItem>)Reflect.Get(h.View, "mIDsAndButtons");
             ToolStripButton pause = (ToolStripButton)buttons[GraphicCommandID.Pause];
             pause.PerformClick();
-            Call(h.View, "OnIdle", null, EventArgs.Empty);
+            Reflect.Call(h.View, "OnIdle", null, EventArgs.Empty);
 
             Message msg = new Message();
-            Call(h.View, "ProcessCmdKey", msg, Keys.Control | Keys.I);
+            Reflect.Call(h.View, "ProcessCmdKey", msg, Keys.Control | Keys.I);
 
             Assert.Contains(GraphicCommandID.Pause, h.Host.CommandService.Invoked);
             Assert.True(pause.Checked);
@@ -129,13 +106,13 @@ public class GraphicTests
         button.Click += delegate { clicks++; };
         ToolStrip strip = new ToolStrip();
         strip.Items.Add(button);
-        Call(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+        Reflect.Call(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
         DateTime end = DateTime.Now.AddMilliseconds(1500);
         while (DateTime.Now < end)
         {
             Application.DoEvents();
         }
-        Call(button, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+        Reflect.Call(button, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
         Assert.True(clicks > 1);
     }
 
@@ -147,16 +124,16 @@ public class GraphicTests
             h.LegendGrid.ClearSelection();
             h.LegendGrid.FocusedRowHandle = 1;
             h.LegendGrid.SelectRow(1);
-            Call(h.Legend, "mMenuItemSteps_Click", null, EventArgs.Empty);
+            Reflect.Call(h.Legend, "mMenuItemSteps_Click", null, EventArgs.Empty);
             Assert.Equal(1, h.Host.Signals[1].mLineType);
 
-            Call(h.Legend, "mMenuItemRemove_Click", null, EventArgs.Empty);
+            Reflect.Call(h.Legend, "mMenuItemRemove_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { "EngineSpeed" }, h.Host.Signals.Select(s => s.mName));
 
             h.LegendGrid.FocusedRowHandle = 0;
             h.LegendGrid.SelectRow(0);
-            Call(h.Legend, "mMenuItemCopy_Click", null, EventArgs.Empty);
-            Call(h.Legend, "mMenuItemPaste_Click", null, EventArgs.Empty);
+            Reflect.Call(h.Legend, "mMenuItemCopy_Click", null, EventArgs.Empty);
+            Reflect.Call(h.Legend, "mMenuItemPaste_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { "EngineSpeed", "EngineSpeed" }, h.Host.Signals.Select(s => s.mName));
         }
     }
@@ -172,7 +149,7 @@ public class GraphicTests
                 dialog.AxisName = "Speeds";
                 dialog.DialogResult = DialogResult.OK;
             });
-            Call(h.Legend, "mMenuItemCommonAxis_Click", null, EventArgs.Empty);
+            Reflect.Call(h.Legend, "mMenuItemCommonAxis_Click", null, EventArgs.Empty);
             Assert.Equal(h.Host.Signals[0].mAxisId, h.Host.Signals[1].mAxisId);
         }
     }
@@ -185,10 +162,10 @@ public class GraphicTests
             ExchangeDataList list = new ExchangeDataList();
             list.AddSymbolicData(new SymbolSelectionItem { Name = "Dropped" }, null);
             DragAndDrop.DragDataList(list);
-            object grid = Get(h.Legend, "mGraphicLegendGridControl");
+            object grid = Reflect.Get(h.Legend, "mGraphicLegendGridControl");
             DragEventArgs e = new DragEventArgs(DragAndDrop.LastDragData, 0, 10, 10, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
-            Call(h.Legend, "mGraphicLegendGridControl_DragEnter", grid, e);
-            Call(h.Legend, "mGraphicLegendGridControl_DragDrop", grid, e);
+            Reflect.Call(h.Legend, "mGraphicLegendGridControl_DragEnter", grid, e);
+            Reflect.Call(h.Legend, "mGraphicLegendGridControl_DragDrop", grid, e);
             Assert.Equal(DragDropEffects.Copy, e.Effect);
             Assert.Equal("Dropped", h.Host.Signals.Last().mName);
         }
@@ -203,8 +180,8 @@ public class GraphicTests
             h.Window.NavigationCompleted += (s, e) => reported = e;
             h.Window.SetMainBufferTimeRange(new TimeRange(0, 20000000000L));
             h.Window.SetViewBufferTimeRange(new TimeRange(5000000000L, 15000000000L));
-            object output = Get(h.View, "mGraphicOutputView");
-            NavigatorControl navigator = (NavigatorControl)Get(output, "mNavigatorControl");
+            object output = Reflect.Get(h.View, "mGraphicOutputView");
+            NavigatorControl navigator = (NavigatorControl)Reflect.Get(output, "mNavigatorControl");
             navigator.Navigate(NavigationOption.NewestEvent, 20000000000L);
             Assert.NotNull(reported);
             Assert.Equal(NavigationTarget.MoveToNewest, reported.Target);
@@ -226,7 +203,7 @@ public class GraphicTests
                     Application.DoEvents();
                     visited++;
                 }
-                ((Button)Get(dialog, "mOK")).PerformClick();
+                ((Button)Reflect.Get(dialog, "mOK")).PerformClick();
             });
             h.Host.ShowConfigDialog();
             Assert.Equal(7, visited);
@@ -244,8 +221,8 @@ public class GraphicTests
             h.Host.ImportPath = file;
             WhenShown<ImportDialog>(dialog =>
             {
-                Call(dialog, "LoadData");
-                ((Button)Get(dialog, "mOKButton")).PerformClick();
+                Reflect.Call(dialog, "LoadData");
+                ((Button)Reflect.Get(dialog, "mOKButton")).PerformClick();
             });
             h.Host.Import();
             Assert.Equal(new[] { "Time", "Current", "Voltage" }, h.Host.LastImport.ImportedSignals);
@@ -267,7 +244,7 @@ public class GraphicTests
             Assert.Equal(Position.Right, loaded.LegendPosition);
             Assert.False(loaded.NavigatorVisible);
 
-            Call(h.Window, "ShowHelp", 277u);
+            Reflect.Call(h.Window, "ShowHelp", 277u);
             Assert.Equal(new uint[] { 277 }, h.App.HelpTopics);
         }
     }
@@ -300,7 +277,7 @@ public class GraphicTests
                     dialog.SelectPage(true);
                 }
                 DiagramPage page = FindAll(dialog).OfType<DiagramPage>().First();
-                Button colorButton = (Button)Get(page, "mBtnColor");
+                Button colorButton = (Button)Reflect.Get(page, "mBtnColor");
                 before = (System.Drawing.Color)colorButton.GetType().GetProperty("SelectedColor").GetValue(colorButton);
                 Timer timer = new Timer { Interval = 100 };
                 timer.Tick += delegate
@@ -313,9 +290,9 @@ public class GraphicTests
                     }
                 };
                 timer.Start();
-                Call(page, "mBtnColor_Click", null, EventArgs.Empty);
+                Reflect.Call(page, "mBtnColor_Click", null, EventArgs.Empty);
                 after = (System.Drawing.Color)colorButton.GetType().GetProperty("SelectedColor").GetValue(colorButton);
-                ((Button)Get(dialog, "mOK")).PerformClick();
+                ((Button)Reflect.Get(dialog, "mOK")).PerformClick();
             });
             h.Host.ShowConfigDialog();
             Assert.NotEqual(before, after);
@@ -330,12 +307,12 @@ public class GraphicTests
         {
             XAxisPageController controller = new XAxisPageController(dialog);
             XAxisPage page = (XAxisPage)controller.ConfigurationPageView;
-            ((RadioButton)Get(page, "mRbShiftGraphic")).Checked = true;
-            ((TextBox)Get(page, "mTxtShiftPercentage")).Text = "150";
+            ((RadioButton)Reflect.Get(page, "mRbShiftGraphic")).Checked = true;
+            ((TextBox)Reflect.Get(page, "mTxtShiftPercentage")).Text = "150";
             Assert.False(page.ValidateInput());
             Assert.True(page.HasErrors());
 
-            ((TextBox)Get(page, "mTxtShiftPercentage")).Text = "50";
+            ((TextBox)Reflect.Get(page, "mTxtShiftPercentage")).Text = "50";
             Assert.True(page.ValidateInput());
         }
     }
@@ -346,9 +323,9 @@ public class GraphicTests
         using (Harness h = new Harness())
         {
             h.Host.ContextMenuTargetOverride = ContextMenuTarget.MarkerBar;
-            object output = Get(h.View, "mGraphicOutputView");
-            Call(output, "mContextMenuStrip_Opening", null, new System.ComponentModel.CancelEventArgs());
-            ToolStripMenuItem show = (ToolStripMenuItem)Get(output, "mShowToolStripMenuItem");
+            object output = Reflect.Get(h.View, "mGraphicOutputView");
+            Reflect.Call(output, "mContextMenuStrip_Opening", null, new System.ComponentModel.CancelEventArgs());
+            ToolStripMenuItem show = (ToolStripMenuItem)Reflect.Get(output, "mShowToolStripMenuItem");
             Assert.Equal(new[] { "NewMarker", "DeleteMarkers" }, show.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
 
             show.DropDownItems[1].PerformClick();

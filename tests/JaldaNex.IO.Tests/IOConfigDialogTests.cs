@@ -76,7 +76,7 @@ public class IOConfigDialogTests
 
             var welcome = (JaldaNex.IO.View.General.WelcomePage)h.Tabs.TabPages[0].Controls[0];
             typeof(JaldaNex.IO.View.General.WelcomePage).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(welcome, new object[] { GetField<LinkLabel>(welcome, "mLnk8810"), null });
+                .Invoke(welcome, new object[] { Reflect.Get<LinkLabel>(welcome, "mLnk8810"), null });
 
             Assert.Equal("VN8810 I/O", h.Working[0].Name);
             Assert.Equal(0, ((JaldaNex.IO.VN1630IO.IVN1630IOConfig)h.Working[0]).AnalogPins.Length);
@@ -151,7 +151,7 @@ public class IOConfigDialogTests
 
             var page = (JaldaNex.IO.View.General.DisabledDevicePage)h.Tabs.TabPages[0].Controls[0];
             typeof(JaldaNex.IO.View.General.DisabledDevicePage).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(page, new object[] { GetField<LinkLabel>(page, "mLnkDefault"), null });
+                .Invoke(page, new object[] { Reflect.Get<LinkLabel>(page, "mLnkDefault"), null });
             Assert.Equal(ConfigType.Standard, h.Working[0].ConfigType);
         }
     }
@@ -312,10 +312,5 @@ public class IOConfigDialogTests
         var e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
         h.Call("IOConfigDialog_DragOver", h.Dialog, e);
         return e.Effect;
-    }
-
-    private static T GetField<T>(object owner, string name)
-    {
-        return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
     }
 }

@@ -93,17 +93,17 @@ public class PagesTests
             var cab = (IIOCabConfig)h.Working[0];
 
             Control acquisition = Page(h, "Acquisition");
-            Field<RadioButton>(acquisition, "mRadEnableAnalog").Checked = true;
-            Field<NumericUpDown>(acquisition, "mNumTriggerLevel").Value = 3.5m;
-            Field<ComboBox>(acquisition, "mCbxTriggerType").SelectedIndex = (int)VTriggerType.FallingEdge;
+            Reflect.Get<RadioButton>(acquisition, "mRadEnableAnalog").Checked = true;
+            Reflect.Get<NumericUpDown>(acquisition, "mNumTriggerLevel").Value = 3.5m;
+            Reflect.Get<ComboBox>(acquisition, "mCbxTriggerType").SelectedIndex = (int)VTriggerType.FallingEdge;
 
             Control pwm = Page(h, "PWM");
-            Field<ComboBox>(pwm, "mCbxPWMRange").SelectedIndex = 0;
-            Field<NumericUpDown>(pwm, "mNumFrequency").Value = 400;
-            Field<NumericUpDown>(pwm, "mNumDutyCycle").Value = 25;
+            Reflect.Get<ComboBox>(pwm, "mCbxPWMRange").SelectedIndex = 0;
+            Reflect.Get<NumericUpDown>(pwm, "mNumFrequency").Value = 400;
+            Reflect.Get<NumericUpDown>(pwm, "mNumDutyCycle").Value = 25;
 
             Control ranges = Page(h, "Analog voltages");
-            Field<ComboBox>(ranges, "mCbxRange1").SelectedIndex = 1;
+            Reflect.Get<ComboBox>(ranges, "mCbxRange1").SelectedIndex = 1;
 
             h.Click("mButOk");
             var saved = (IIOCabConfig)h.Service.IOConfiguration[0];
@@ -126,9 +126,9 @@ public class PagesTests
             var piggy = (IIOPiggyConfig)h.Working[1];
             Control levels = Page(h, "Digital Ports levels");
 
-            Field<NumericUpDown>(levels, "mDigiThreshold").Value = 4.2m;
-            Field<NumericUpDown>(levels, "mHighHoldTime").Value = 500;
-            Assert.Equal("5.2", Field<Label>(levels, "lblThreshold2").Text);
+            Reflect.Get<NumericUpDown>(levels, "mDigiThreshold").Value = 4.2m;
+            Reflect.Get<NumericUpDown>(levels, "mHighHoldTime").Value = 500;
+            Assert.Equal("5.2", Reflect.Get<Label>(levels, "lblThreshold2").Text);
 
             h.Click("mButApply");
             var saved = (IIOPiggyConfig)h.Service.IOConfiguration[1];
@@ -170,10 +170,5 @@ public class PagesTests
         Control page = Page(h, "Connector view");
         VectorCanvas canvas = page.Controls.OfType<VectorCanvas>().First();
         return canvas.DrawingDataSource.VectorObjects.OfType<VectorText>().Select(t => t.Text).Where(t => t != null).ToArray();
-    }
-
-    private static T Field<T>(object owner, string name)
-    {
-        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
     }
 }

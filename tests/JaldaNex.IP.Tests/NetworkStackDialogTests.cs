@@ -21,12 +21,12 @@ public class NetworkStackDialogTests
 
     private static TreeView Tree(NetworkStackDialog dialog)
     {
-        return TestApplication.Field<TreeView>(dialog, "mNode_tree");
+        return Reflect.Get<TreeView>(dialog, "mNode_tree");
     }
 
     private static Control Page(NetworkStackDialog dialog)
     {
-        return TestApplication.Field<Panel>(dialog, "mConfig_Panel").Controls[0];
+        return Reflect.Get<Panel>(dialog, "mConfig_Panel").Controls[0];
     }
 
     [Fact]
@@ -54,7 +54,7 @@ public class NetworkStackDialogTests
         var configuration = TestApplication.CreateConfiguration();
         var dialog = Open(configuration, new TestApplication());
 
-        TestApplication.Field<RadioButton>(Page(dialog), "mCANoeStackSelectOS_btn").Checked = true;
+        Reflect.Get<RadioButton>(Page(dialog), "mCANoeStackSelectOS_btn").Checked = true;
 
         Assert.Equal(StackSelection.WindowsNetworkStack, configuration.StackSelection);
         dialog.Hide();
@@ -68,8 +68,8 @@ public class NetworkStackDialogTests
         TreeNode root = Tree(dialog).Nodes[0];
 
         Tree(dialog).SelectedNode = root.Nodes[0];
-        TestApplication.Field<CheckBox>(Page(dialog), "mTcpDelayedAck").Checked = false;
-        TestApplication.Field<CheckBox>(Page(dialog), "mRoutingCheckBox").Checked = true;
+        Reflect.Get<CheckBox>(Page(dialog), "mTcpDelayedAck").Checked = false;
+        Reflect.Get<CheckBox>(Page(dialog), "mRoutingCheckBox").Checked = true;
         Tree(dialog).SelectedNode = root.Nodes[1];
 
         Assert.False(configuration.TcpDelayedAckEnabled);
@@ -85,10 +85,10 @@ public class NetworkStackDialogTests
         Tree(dialog).SelectedNode = Tree(dialog).Nodes[0].Nodes[2];
         Control page = Page(dialog);
 
-        TestApplication.Field<RadioButton>(page, "mUseManualMacAddressButton").Checked = true;
-        TestApplication.Field<MaskedTextBox>(page, "mMacAddressTextBox").Text = "02:00:00:00:00:AA";
-        TestApplication.Field<TextBox>(page, "mMtuText").Text = "1400";
-        TestApplication.Call(dialog, "mOK_btn_Click", dialog, EventArgs.Empty);
+        Reflect.Get<RadioButton>(page, "mUseManualMacAddressButton").Checked = true;
+        Reflect.Get<MaskedTextBox>(page, "mMacAddressTextBox").Text = "02:00:00:00:00:AA";
+        Reflect.Get<TextBox>(page, "mMtuText").Text = "1400";
+        Reflect.Call(dialog, "mOK_btn_Click", dialog, EventArgs.Empty);
 
         var channel = configuration.Channels[0];
         Assert.False(channel.UseHardwareMacAddress);
@@ -105,9 +105,9 @@ public class NetworkStackDialogTests
         Tree(dialog).SelectedNode = Tree(dialog).Nodes[0].Nodes[2];
         Control page = Page(dialog);
 
-        TestApplication.Field<TextBox>(page, "mMtuText").Text = "1501";
+        Reflect.Get<TextBox>(page, "mMtuText").Text = "1501";
         var e = new CancelEventArgs();
-        TestApplication.Call(page, "ControlValidating", TestApplication.Field<TextBox>(page, "mMtuText"), e);
+        Reflect.Call(page, "ControlValidating", Reflect.Get<TextBox>(page, "mMtuText"), e);
 
         Assert.True(e.Cancel);
         Assert.Equal(1500u, configuration.Channels[0].Mtu.Value);
@@ -121,13 +121,13 @@ public class NetworkStackDialogTests
         var dialog = Open(configuration, new TestApplication());
         var addressDialog = new V4AddressDialog(configuration, configuration.Channels[0]);
 
-        TestApplication.Field<TextBox>(addressDialog, "mIPv4Address_txt").Text = "10.1.2.3";
+        Reflect.Get<TextBox>(addressDialog, "mIPv4Address_txt").Text = "10.1.2.3";
         var e = new CancelEventArgs();
-        TestApplication.Call(addressDialog, "mIPv4Address_txt_Validating", addressDialog, e);
+        Reflect.Call(addressDialog, "mIPv4Address_txt_Validating", addressDialog, e);
 
         Assert.False(e.Cancel);
         Assert.Equal("10.1.2.3", addressDialog.IPv4Address.AddressText);
-        Assert.Equal("255.0.0.0", TestApplication.Field<TextBox>(addressDialog, "mIPv4Netmask_txt").Text);
+        Assert.Equal("255.0.0.0", Reflect.Get<TextBox>(addressDialog, "mIPv4Netmask_txt").Text);
         dialog.Hide();
     }
 
@@ -138,8 +138,8 @@ public class NetworkStackDialogTests
         var dialog = Open(configuration, new TestApplication());
         var addressDialog = new V6AddressDialog(configuration, configuration.Channels[0]);
 
-        TestApplication.Field<TextBox>(addressDialog, "mIPv6Address_text").Text = "fd00:0:0:1::5";
-        TestApplication.Call(addressDialog, "mIPv6Address_text_Validating", addressDialog, new CancelEventArgs());
+        Reflect.Get<TextBox>(addressDialog, "mIPv6Address_text").Text = "fd00:0:0:1::5";
+        Reflect.Call(addressDialog, "mIPv6Address_text_Validating", addressDialog, new CancelEventArgs());
 
         Assert.Equal("fd00:0:0:1::5", addressDialog.Address.Address6Text);
         Assert.Equal("64", addressDialog.Address.Prefix);
@@ -163,13 +163,13 @@ public class NetworkStackDialogTests
                 if (form is AddVlanDialog)
                 {
                     accept.Stop();
-                    TestApplication.Field<Button>(form, "mOK_Btn").PerformClick();
+                    Reflect.Get<Button>(form, "mOK_Btn").PerformClick();
                     return;
                 }
             }
         };
         accept.Start();
-        TestApplication.Call(page, "OnAddVlan", page, EventArgs.Empty);
+        Reflect.Call(page, "OnAddVlan", page, EventArgs.Empty);
 
         VlanConfiguration vlan = configuration.Channels[0].Vlans.Single();
         Assert.Equal(1, vlan.Identifier);
@@ -214,12 +214,12 @@ public class NetworkStackDialogTests
         var application = new TestApplication();
         var dialog = Open(TestApplication.CreateConfiguration(), application);
 
-        TestApplication.Call(dialog, "mHelp_Click", dialog, EventArgs.Empty);
+        Reflect.Call(dialog, "mHelp_Click", dialog, EventArgs.Empty);
         Assert.Equal(new List<uint> { 259u }, application.HelpTopics);
 
-        TestApplication.Field<Button>(dialog, "mCancel_btn").PerformClick();
+        Reflect.Get<Button>(dialog, "mCancel_btn").PerformClick();
         Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
-        TestApplication.Field<Button>(dialog, "mOK_btn").PerformClick();
+        Reflect.Get<Button>(dialog, "mOK_btn").PerformClick();
         Assert.Equal(DialogResult.OK, dialog.DialogResult);
         dialog.Hide();
     }

@@ -47,16 +47,6 @@ public class TestApplication : IIPApplication, IApplication
         return configuration;
     }
 
-    public static T Field<T>(object owner, string name)
-    {
-        return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
-    }
-
-    public static void Call(object owner, string name, params object[] args)
-    {
-        owner.GetType().GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(owner, args);
-    }
-
     public ZenraRo.SystemVariables.ISystemVariablesManager GetSystemVariablesManager() { return null; }
 
     public IUtilityFunctions UtilityFunctions { get { return null; } }

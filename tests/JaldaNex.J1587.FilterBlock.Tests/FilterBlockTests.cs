@@ -41,7 +41,7 @@ public class FilterBlockTests
 
         public FilterBlockComponent Component
         {
-            get { return (FilterBlockComponent)Get(Block, "mComponent"); }
+            get { return (FilterBlockComponent)Reflect.Get(Block, "mComponent"); }
         }
 
         public FilterModel Model
@@ -56,12 +56,12 @@ public class FilterBlockTests
 
         public ParameterFilterControl Parameters
         {
-            get { return (ParameterFilterControl)Get(Main, "mPGFilterControl"); }
+            get { return (ParameterFilterControl)Reflect.Get(Main, "mPGFilterControl"); }
         }
 
         public NodeFilterControl Nodes
         {
-            get { return (NodeFilterControl)Get(Main, "mNodeFilterControl"); }
+            get { return (NodeFilterControl)Reflect.Get(Main, "mNodeFilterControl"); }
         }
 
         public void Dispose()
@@ -71,25 +71,9 @@ public class FilterBlockTests
         }
     }
 
-    private static object Get(object target, string name)
-    {
-        for (Type type = target.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (field != null)
-                return field.GetValue(target);
-        }
-        throw new MissingMemberException(name);
-    }
-
-    private static void Call(object target, string name, params object[] args)
-    {
-        target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-    }
-
     private static void Execute(object view, string command)
     {
-        ((ICommand)Get(view, command)).Execute(null, EventArgs.Empty);
+        ((ICommand)Reflect.Get(view, command)).Execute(null, EventArgs.Empty);
     }
 
     /// <summary>Answers the next modal dialog that matches the way a user would.</summary>
@@ -120,7 +104,7 @@ public class FilterBlockTests
     {
         OnDialog<SymbolSelectionDialog>(dialog =>
         {
-            ListBox list = (ListBox)Get(dialog, "mList");
+            ListBox list = (ListBox)Reflect.Get(dialog, "mList");
             list.SelectedItem = list.Items.Cast<SymbolSelectionItem>().First(i => i.Name == name);
             dialog.DialogResult = DialogResult.OK;
         });
@@ -136,14 +120,14 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            ((ToolStripButton)Get(h.Main, "mToolStripButtonToggle")).PerformClick();
+            ((ToolStripButton)Reflect.Get(h.Main, "mToolStripButtonToggle")).PerformClick();
             Assert.False(h.Hook.BlockEnabled);
             Assert.False(h.Hook.Activated);
 
             Assert.True(h.Hook.BlockUnconfigured);
-            ((ToolStripComboBoxEx)Get(h.Main, "mToolStripComboBoxFilterType")).ComboBoxExControl.SelectedIndex = 1;
+            ((ToolStripComboBoxEx)Reflect.Get(h.Main, "mToolStripComboBoxFilterType")).ComboBoxExControl.SelectedIndex = 1;
             Assert.False(h.Hook.BlockUnconfigured);
-            Assert.Equal(TextResources.TEXT_OVERVIEW_ITEMS_BLOCKED, ((Control)Get(Get(h.Main, "mOverviewControl"), "FilterConfig")).Text);
+            Assert.Equal(TextResources.TEXT_OVERVIEW_ITEMS_BLOCKED, ((Control)Reflect.Get(Reflect.Get(h.Main, "mOverviewControl"), "FilterConfig")).Text);
         }
     }
 
@@ -185,21 +169,21 @@ public class FilterBlockTests
         {
             OnDialog<AddRawParameterFilterWindow>(form =>
             {
-                ((TextBox)Get(form, "mTextBoxID")).Text = "PPID0x1F";
-                ((Button)Get(form, "mButtonOK")).PerformClick();
+                ((TextBox)Reflect.Get(form, "mTextBoxID")).Text = "PPID0x1F";
+                ((Button)Reflect.Get(form, "mButtonOK")).PerformClick();
             });
             Execute(h.Parameters, "mCmdAddRawPGFilter");
             OnDialog<AddParameterRangeFilterWindow>(form =>
             {
-                ((TextBox)Get(form, "mTextBoxPID1")).Text = "10";
-                ((TextBox)Get(form, "mTextBoxPID2")).Text = "20";
-                ((Button)Get(form, "mButtonOK")).PerformClick();
+                ((TextBox)Reflect.Get(form, "mTextBoxPID1")).Text = "10";
+                ((TextBox)Reflect.Get(form, "mTextBoxPID2")).Text = "20";
+                ((Button)Reflect.Get(form, "mButtonOK")).PerformClick();
             });
             Execute(h.Parameters, "mCmdAddPGRangeFilter");
             OnDialog<AddRawNodeFilterWindow>(form =>
             {
-                ((TextBox)Get(form, "mTextBoxID")).Text = "80h";
-                ((Button)Get(form, "mButtonOK")).PerformClick();
+                ((TextBox)Reflect.Get(form, "mTextBoxID")).Text = "80h";
+                ((Button)Reflect.Get(form, "mButtonOK")).PerformClick();
             });
             Execute(h.Nodes, "mCmdAddRawNodeFilter");
 
@@ -218,8 +202,8 @@ public class FilterBlockTests
             list.AddSymbolicData(new SymbolSelectionItem { BusType = BusType.J1587, ItemType = SymbolItemType.None, DatabaseName = "J1708", MessageName = "RoadSpeed", FullName = "J1708::RoadSpeed" }, null);
             DragAndDrop.DragDataList(list);
             DragEventArgs drag = new DragEventArgs(DragAndDrop.LastDragData, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
-            Call(h.Parameters, "mGridControlPGs_DragOver", null, drag);
-            Call(h.Parameters, "mGridControlPGs_DragDrop", null, drag);
+            Reflect.Call(h.Parameters, "mGridControlPGs_DragOver", null, drag);
+            Reflect.Call(h.Parameters, "mGridControlPGs_DragDrop", null, drag);
 
             Assert.Equal(DragDropEffects.Copy, drag.Effect);
             Assert.Equal("84", h.Model.ParameterFilters.Single().ParameterText);
@@ -228,8 +212,8 @@ public class FilterBlockTests
             list.AddSymbolicData(new SymbolSelectionItem { BusType = BusType.J1587, ItemType = SymbolItemType.Node, DatabaseName = "J1708", NodeName = "Engine", FullName = "J1708::Engine" }, null);
             DragAndDrop.DragDataList(list);
             drag = new DragEventArgs(DragAndDrop.LastDragData, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
-            Call(h.Nodes, "mGridControlNodes_DragOver", null, drag);
-            Call(h.Nodes, "mGridControlNodes_DragDrop", null, drag);
+            Reflect.Call(h.Nodes, "mGridControlNodes_DragOver", null, drag);
+            Reflect.Call(h.Nodes, "mGridControlNodes_DragDrop", null, drag);
             Assert.Equal(128, ((J1708ConfiguredNode)h.Model.NodeFilters.Single().ConfigEvent).Addr);
         }
     }
@@ -250,7 +234,7 @@ public class FilterBlockTests
             Assert.Equal(new[] { "84", "190", "84", "190" }, h.Model.ParameterFilters.Select(f => f.ParameterText));
 
             Execute(h.Parameters, "mCmdGroupChannel");
-            Assert.Equal(0, ((GridColumn)Get(h.Parameters, "colChannel")).GroupIndex);
+            Assert.Equal(0, ((GridColumn)Reflect.Get(h.Parameters, "colChannel")).GroupIndex);
 
             AnswerMessageBox(DialogResult.Yes);
             Execute(h.Parameters, "mCmdDeleteAll");
@@ -270,12 +254,12 @@ public class FilterBlockTests
 
             OnDialog<ColumnConfigurationWindow>(form =>
             {
-                foreach (ListViewItem item in ((ListView)Get(form, "mListView")).Items)
+                foreach (ListViewItem item in ((ListView)Reflect.Get(form, "mListView")).Items)
                     item.Checked = false;
-                ((DevComponents.DotNetBar.ButtonX)Get(form, "mButtonOK")).PerformClick();
+                ((DevComponents.DotNetBar.ButtonX)Reflect.Get(form, "mButtonOK")).PerformClick();
             });
             Execute(h.Parameters, "mCmdColumnConfig");
-            Assert.False(((GridColumn)Get(h.Parameters, "colParameter")).Visible);
+            Assert.False(((GridColumn)Reflect.Get(h.Parameters, "colParameter")).Visible);
         }
     }
 
@@ -284,8 +268,8 @@ public class FilterBlockTests
     {
         using (Harness h = new Harness())
         {
-            ((ToolStripMenuItem)Get(h.Main, "mMenuButtonOverview")).PerformClick();
-            Assert.True(((SplitContainer)Get(h.Main, "mSplitContainerMain")).Panel2Collapsed);
+            ((ToolStripMenuItem)Reflect.Get(h.Main, "mMenuButtonOverview")).PerformClick();
+            Assert.True(((SplitContainer)Reflect.Get(h.Main, "mSplitContainerMain")).Panel2Collapsed);
 
             Assert.True(h.Block.HelpRequested());
             Assert.Equal(263u, h.App.HelpTopics.Single());
@@ -319,7 +303,7 @@ public class FilterBlockTests
             ((IFilterBlock)h.Block).Configuration.FilterMode = OperationMode.BlockFilter;
 
             ApplicationProxy loaded = Part013.SaveAndLoad(h.Block, h.App);
-            FilterModel model = ((FilterBlockComponent)Get(loaded, "mComponent")).Model;
+            FilterModel model = ((FilterBlockComponent)Reflect.Get(loaded, "mComponent")).Model;
             Assert.Equal("84", model.ParameterFilters.Single().ParameterText);
             Assert.Equal(128, ((J1708ConfiguredNode)model.NodeFilters.Single().ConfigEvent).Addr);
             Assert.Equal(OperationMode.BlockFilter, ((IFilterBlock)loaded).Configuration.FilterMode);

@@ -37,20 +37,6 @@ namespace JaldaNex.MapWindow.Tests
             mWindow.Dispose();
         }
 
-        private static object Get(object target, string name)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                    return field.GetValue(target);
-                PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (property != null)
-                    return property.GetValue(target);
-            }
-            throw new MissingMemberException(name);
-        }
-
         private void Run()
         {
             mApplication.IsMeasurementRunning = true;
@@ -72,18 +58,18 @@ namespace JaldaNex.MapWindow.Tests
         public void ClosedWindowIsSavedAndLoadsBackWithItsPinnedStation()
         {
             Run();
-            object control = Get(mWindow, "control");
+            object control = Reflect.Get(mWindow, "control");
             // the user pins the station, so the configuration keeps it
-            var grid = (DevExpress.XtraGrid.Views.Grid.GridView)Get(control, "gridView");
+            var grid = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(control, "gridView");
             grid.ClearSelection();
             grid.SelectRow(Enumerable.Range(0, grid.RowCount).First(r => ((ConfigObject)grid.GetRow(r)).Address.Equals(Car)));
-            ToolStripMenuItem pin = (ToolStripMenuItem)Get(control, "pinToolStripMenuItem");
+            ToolStripMenuItem pin = (ToolStripMenuItem)Reflect.Get(control, "pinToolStripMenuItem");
             pin.Checked = false;
             control.GetType().GetMethod("pinToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { pin, EventArgs.Empty });
-            ToolStripButton pause = (ToolStripButton)Get(control, "toolStripButtonPause");
+            ToolStripButton pause = (ToolStripButton)Reflect.Get(control, "toolStripButtonPause");
             pause.Checked = true;
             control.GetType().GetMethod("toolStripButtonPause_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { pause, EventArgs.Empty });
-            Assert.Equal(SimulationState.Paused, ((Simulation)Get(mWindow, "simulation")).State);
+            Assert.Equal(SimulationState.Paused, ((Simulation)Reflect.Get(mWindow, "simulation")).State);
             mWindow.StopMeasurement();
             mWindow.EndMeasurement();
             mApplication.IsMeasurementRunning = false;
@@ -99,7 +85,7 @@ namespace JaldaNex.MapWindow.Tests
             }
             try
             {
-                Configuration configuration = (Configuration)Get(reloaded, "configuration");
+                Configuration configuration = (Configuration)Reflect.Get(reloaded, "configuration");
                 Assert.Contains(configuration.Objects, o => o.Address.Equals(Car));
                 Assert.NotNull(reloaded.Control);
             }
@@ -113,14 +99,14 @@ namespace JaldaNex.MapWindow.Tests
         public void StationRemovedInTheGridLeavesTheWindow()
         {
             Run();
-            object control = Get(mWindow, "control");
-            var grid = (DevExpress.XtraGrid.Views.Grid.GridView)Get(control, "gridView");
+            object control = Reflect.Get(mWindow, "control");
+            var grid = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(control, "gridView");
             grid.ClearSelection();
             grid.SelectRow(Enumerable.Range(0, grid.RowCount).First(r => ((ConfigObject)grid.GetRow(r)).Address.Equals(Car)));
 
             control.GetType().GetMethod("removeToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { null, EventArgs.Empty });
 
-            Assert.DoesNotContain(((Configuration)Get(mWindow, "configuration")).Objects, o => o.Address.Equals(Car));
+            Assert.DoesNotContain(((Configuration)Reflect.Get(mWindow, "configuration")).Objects, o => o.Address.Equals(Car));
             Assert.DoesNotContain(Enumerable.Range(0, grid.RowCount).Select(r => (ConfigObject)grid.GetRow(r)), o => o.Address.Equals(Car));
             mWindow.StopMeasurement();
             mWindow.EndMeasurement();

@@ -36,7 +36,7 @@ namespace JaldaNex.MapWindow.Tests
             mForm.Controls.Add(control);
             mForm.Show();
             Application.DoEvents();
-            mControl = Get(mWindow, "control");
+            mControl = Reflect.Get(mWindow, "control");
         }
 
         public void Dispose()
@@ -45,23 +45,12 @@ namespace JaldaNex.MapWindow.Tests
             mWindow.Dispose();
         }
 
-        private static object Get(object target, string name)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                    return field.GetValue(target);
-            }
-            throw new MissingMemberException(name);
-        }
-
         private void Call(string method, object sender, EventArgs e)
         {
             mControl.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mControl, new object[] { sender, e });
         }
 
-        private GridView Stations { get { return (GridView)Get(mControl, "gridView"); } }
+        private GridView Stations { get { return (GridView)Reflect.Get(mControl, "gridView"); } }
 
         private int RowOf(GridView view, GeoNetworkingAddress address)
         {
@@ -115,18 +104,18 @@ namespace JaldaNex.MapWindow.Tests
         public void ToolbarShowsDetailsClearsPausesAndOpensManagerAndOptions()
         {
             Run();
-            ToolStripButton details = (ToolStripButton)Get(mControl, "toolStripButtonDetails");
+            ToolStripButton details = (ToolStripButton)Reflect.Get(mControl, "toolStripButtonDetails");
             details.Checked = false;
             Call("toolStripButtonDetails_Click", details, EventArgs.Empty);
-            Assert.True(((DevExpress.XtraEditors.SplitContainerControl)Get(mControl, "splitContainerControl")).Collapsed);
+            Assert.True(((DevExpress.XtraEditors.SplitContainerControl)Reflect.Get(mControl, "splitContainerControl")).Collapsed);
 
-            ToolStripButton pause = (ToolStripButton)Get(mControl, "toolStripButtonPause");
+            ToolStripButton pause = (ToolStripButton)Reflect.Get(mControl, "toolStripButtonPause");
             pause.Checked = true;
             Call("toolStripButtonPause_Click", pause, EventArgs.Empty);
-            Assert.Equal(SimulationState.Paused, ((Simulation)Get(mWindow, "simulation")).State);
+            Assert.Equal(SimulationState.Paused, ((Simulation)Reflect.Get(mWindow, "simulation")).State);
             pause.Checked = false;
             Call("toolStripButtonPause_Click", pause, EventArgs.Empty);
-            Assert.NotEqual(SimulationState.Paused, ((Simulation)Get(mWindow, "simulation")).State);
+            Assert.NotEqual(SimulationState.Paused, ((Simulation)Reflect.Get(mWindow, "simulation")).State);
 
             StringWriter output = new StringWriter();
             TextWriter console = Console.Out;
@@ -156,7 +145,7 @@ namespace JaldaNex.MapWindow.Tests
         {
             Run();
             Stop();
-            GridControl grid = (GridControl)Get(mControl, "gridControl");
+            GridControl grid = (GridControl)Reflect.Get(mControl, "gridControl");
             int source = RowOf(Stations, Truck);
             int target = 1 - source;
             Rectangle cell = grid.GetCellDisplayRectangle(0, target, false);
@@ -186,12 +175,12 @@ namespace JaldaNex.MapWindow.Tests
         {
             Run();
             Stop();
-            MapWindowHook016 hook = (MapWindowHook016)Get(mWindow, "hook");
+            MapWindowHook016 hook = (MapWindowHook016)Reflect.Get(mWindow, "hook");
             long synced = -1;
             hook.GlobalSyncTimeChanged += (s, e) => synced = e.SyncTime;
             mApplication.Raise(new Car2xApplicationEvent { AppEventIdentity = 5, EventTimeNS = 2000000000L, EventName = "Brake", DeviceId = 2, Hash = "brake-2", AppEventType = WlanAppEventType.EmergencyElectronicBrakeLight });
             Application.DoEvents();
-            GridView events = (GridView)Get(mControl, "gridViewEvents");
+            GridView events = (GridView)Reflect.Get(mControl, "gridViewEvents");
             Assert.Equal(1, events.RowCount);
             events.ClearSelection();
             events.SelectRow(0);
@@ -221,16 +210,16 @@ namespace JaldaNex.MapWindow.Tests
                 PathHistoryGeoPos = new[] { history }, EventHistoryGeoPos = history
             }));
             Stop();
-            GridView events = (GridView)Get(mControl, "gridViewEvents");
+            GridView events = (GridView)Reflect.Get(mControl, "gridViewEvents");
             events.ClearSelection();
 
             events.SelectRow(0);
 
             EventItemPresenter presenter = (EventItemPresenter)events.GetRow(0);
-            object sink = ((AxGPSxEx)Get(mControl, "axGPSx")).MapWindowSink;
-            Assert.True(((System.Collections.IDictionary)Get(sink, "relevanceAreaToEventItem")).Contains(presenter));
-            Assert.Equal(2, ((System.Collections.IList)((System.Collections.IDictionary)Get(sink, "linesPathPointsToEventItem"))[presenter]).Count);
-            Assert.Equal(2, ((System.Collections.IList)((System.Collections.IDictionary)Get(sink, "linesEventPointsToEventItem"))[presenter]).Count);
+            object sink = ((AxGPSxEx)Reflect.Get(mControl, "axGPSx")).MapWindowSink;
+            Assert.True(((System.Collections.IDictionary)Reflect.Get(sink, "relevanceAreaToEventItem")).Contains(presenter));
+            Assert.Equal(2, ((System.Collections.IList)((System.Collections.IDictionary)Reflect.Get(sink, "linesPathPointsToEventItem"))[presenter]).Count);
+            Assert.Equal(2, ((System.Collections.IList)((System.Collections.IDictionary)Reflect.Get(sink, "linesEventPointsToEventItem"))[presenter]).Count);
         }
     }
 }

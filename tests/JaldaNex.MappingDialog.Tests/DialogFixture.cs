@@ -43,9 +43,9 @@ namespace JaldaNex.MappingDialog.Tests
             Dialog.SetMappingGroups(false, groups ?? App.CreateConfigurationGroups());
             Dialog.Show();
             Application.DoEvents();
-            Groups = Get<GroupsViewModel>(Dialog, "mGroupsViewModel");
-            Mappings = Get<MappingsViewModel>(Dialog, "mMappingsViewModel");
-            Search = Get<SearchViewModel>(Dialog, "mSearchViewModel");
+            Groups = Reflect.Get<GroupsViewModel>(Dialog, "mGroupsViewModel");
+            Mappings = Reflect.Get<MappingsViewModel>(Dialog, "mMappingsViewModel");
+            Search = Reflect.Get<SearchViewModel>(Dialog, "mSearchViewModel");
         }
 
         public MappingApplication015 App { get; private set; }
@@ -59,11 +59,6 @@ namespace JaldaNex.MappingDialog.Tests
         public MappingsViewModel Mappings { get; private set; }
 
         public SearchViewModel Search { get; private set; }
-
-        public static T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
 
         /// <summary>
         /// The system variable as the host's symbol access hands it out.

@@ -19,7 +19,7 @@ namespace JaldaNex.MappingDialog.Tests
     {
         private static MappingRelationsView RelationsView(DialogFixture fixture)
         {
-            return DialogFixture.Get<MappingRelationsView>(DialogFixture.Get<MappingControl>(fixture.Dialog, "mMappingControl"), "mMappingRelationsView");
+            return Reflect.Get<MappingRelationsView>(Reflect.Get<MappingControl>(fixture.Dialog, "mMappingControl"), "mMappingRelationsView");
         }
 
         /// <summary>
@@ -29,8 +29,8 @@ namespace JaldaNex.MappingDialog.Tests
         {
             LogicalGroupViewModel group = fixture.FocusLogicalGroup();
             MappingRelationsView view = RelationsView(fixture);
-            GridColumn sourceColumn = DialogFixture.Get<GridColumn>(view, "mColSourceName");
-            GridColumn destColumn = DialogFixture.Get<GridColumn>(view, "mColDestName");
+            GridColumn sourceColumn = Reflect.Get<GridColumn>(view, "mColSourceName");
+            GridColumn destColumn = Reflect.Get<GridColumn>(view, "mColDestName");
             // the grid's new item row
             group.AddNewMappingRelationCommand.Execute(null);
             MappingRelationViewModel relation = group.MappingRelationsViewModelList.Last();
@@ -124,8 +124,8 @@ namespace JaldaNex.MappingDialog.Tests
                 AddRelation(fixture, "Gear", "GearDisplay");
                 Application.DoEvents();
                 MappingRelationsView view = RelationsView(fixture);
-                GridView grid = DialogFixture.Get<GridView>(view, "mGridView");
-                GridViewSearchHelper helper = DialogFixture.Get<GridViewSearchHelper>(view, "mSearchHelper");
+                GridView grid = Reflect.Get<GridView>(view, "mGridView");
+                GridViewSearchHelper helper = Reflect.Get<GridViewSearchHelper>(view, "mSearchHelper");
                 helper.SearchText = "GearDisplay";
 
                 fixture.Search.SearchCommand.Execute(Tuple.Create(helper, true, "GearDisplay"));
@@ -141,7 +141,7 @@ namespace JaldaNex.MappingDialog.Tests
             using (DialogFixture fixture = new DialogFixture())
             {
                 AddRelation(fixture, "Speed", "Speed");
-                IValidationService service = DialogFixture.Get<IValidationService>(fixture.Dialog, "mValidationService");
+                IValidationService service = Reflect.Get<IValidationService>(fixture.Dialog, "mValidationService");
 
                 service.Validate(ValidationDisplayDepth.Full, true);
 
@@ -175,7 +175,7 @@ namespace JaldaNex.MappingDialog.Tests
             using (DialogFixture fixture = new DialogFixture())
             {
                 fixture.FocusLogicalGroup();
-                MappingRelationsViewContextMenu menu = DialogFixture.Get<MappingRelationsViewContextMenu>(RelationsView(fixture), "mContextMenu");
+                MappingRelationsViewContextMenu menu = Reflect.Get<MappingRelationsViewContextMenu>(RelationsView(fixture), "mContextMenu");
                 menu.Build();
                 Assert.Contains(menu.Menu.Items.OfType<ToolStripMenuItem>(), item => item.Text == "AddMappingRelation");
             }

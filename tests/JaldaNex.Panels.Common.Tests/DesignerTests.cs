@@ -84,7 +84,7 @@ namespace JaldaNex.Panels.Common.Tests
                 List<SymbolConfiguration> dropped = new List<SymbolConfiguration> { provider.CreateConfiguration("Panel019::Gear"), provider.CreateConfiguration("Panel019::Speed") };
                 using (MultiSymbolSelectionDialog dialog = new MultiSymbolSelectionDialog(dropped, designer, gauge, false))
                 {
-                    Click(Ui<Button>(dialog, "mButtonOK"));
+                    Click(Reflect.Get<Button>(dialog, "mButtonOK"));
                 }
                 Assert.Equal("Panel019::Speed", gauge.GetSymbolConfiguration("Speed").QualifiedName);
                 Assert.Equal("Panel019::Gear", gauge.GetSymbolConfiguration("Gear").QualifiedName);
@@ -92,9 +92,9 @@ namespace JaldaNex.Panels.Common.Tests
                 // The delete dialog: the user deletes the gear's symbol.
                 using (MultiSymbolSelectionDialog dialog = new MultiSymbolSelectionDialog(new List<SymbolConfiguration>(), designer, gauge, false, true))
                 {
-                    MultiSymbolPropertyControl gear = Ui<List<MultiSymbolPropertyControl>>(dialog, "mMultiSymbolPropertyControlList").Single(p => p.PropertyName == "Gear");
-                    Click(Ui<Button>(gear, "mMultiSymbolPropertyButtonDelete"));
-                    Click(Ui<Button>(dialog, "mButtonOK"));
+                    MultiSymbolPropertyControl gear = Reflect.Get<List<MultiSymbolPropertyControl>>(dialog, "mMultiSymbolPropertyControlList").Single(p => p.PropertyName == "Gear");
+                    Click(Reflect.Get<Button>(gear, "mMultiSymbolPropertyButtonDelete"));
+                    Click(Reflect.Get<Button>(dialog, "mButtonOK"));
                 }
                 Assert.Null(gauge.GetSymbolConfiguration("Gear"));
                 Assert.Equal("Panel019::Speed", gauge.GetSymbolConfiguration("Speed").QualifiedName);
@@ -104,11 +104,6 @@ namespace JaldaNex.Panels.Common.Tests
         private static void Click(Button button)
         {
             typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
-        }
-
-        private static T Ui<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
         }
     }
 }

@@ -135,12 +135,12 @@ namespace JaldaNex.Panels.Common.Tests
             using (ArrayEditorDialog dialog = new ArrayEditorDialog())
             {
                 dialog.ValueRangeData = ranges;
-                ArrayEditorControl editor = Field<ArrayEditorControl>(dialog, "mArrayEditorControl");
+                ArrayEditorControl editor = Reflect.Get<ArrayEditorControl>(dialog, "mArrayEditorControl");
                 Assert.False(editor.HasErrors());
                 Assert.Equal(2, dialog.ValueRangeData.Count);
 
                 // Tx 25 lies outside its Rx range (10..20].
-                Field<System.ComponentModel.BindingList<ArrayElement>>(editor, "mList")[1].TxValue = "25";
+                Reflect.Get<System.ComponentModel.BindingList<ArrayElement>>(editor, "mList")[1].TxValue = "25";
                 Assert.False(editor.ValidateInput());
                 Assert.True(editor.HasErrors());
             }
@@ -223,19 +223,6 @@ namespace JaldaNex.Panels.Common.Tests
             {
                 transparency.UnregisterPanel(panel);
             }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                System.Reflection.FieldInfo field = type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                if (field != null)
-                {
-                    return (T)field.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
         }
     }
 }

@@ -9,7 +9,6 @@ using JaldaNex.StateMonitor.Signals;
 using JaldaNex.StateMonitor.Trigger;
 using JaldaNex.StateMonitorServices;
 using Xunit;
-using static StateMonitorJobTests;
 
 /// <summary>
 /// Items dropped on the legend from another window, and the simple trigger set in its dialog.
@@ -18,7 +17,7 @@ public class StateMonitorDropAndTriggerTests
 {
     private static object Legend(Harness h)
     {
-        return Get(Get(h.Main, "mNavigatorControl"), "mLegend");
+        return Reflect.Get(Reflect.Get(h.Main, "mNavigatorControl"), "mLegend");
     }
 
     [Fact]
@@ -32,11 +31,11 @@ public class StateMonitorDropAndTriggerTests
             DragAndDrop.DragDataList(list);
 
             object legend = Legend(h);
-            Control grid = (Control)Get(legend, "mGridControlItems");
+            Control grid = (Control)Reflect.Get(legend, "mGridControlItems");
             DragEventArgs e = new DragEventArgs(DragAndDrop.LastDragData, 0, -10000, -10000, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
-            Call(legend, "mGridControlItems_DragEnter", grid, e);
+            Reflect.Call(legend, "mGridControlItems_DragEnter", grid, e);
             Assert.Equal(DragDropEffects.Copy, e.Effect);
-            Call(legend, "mGridControlItems_DragDrop", grid, e);
+            Reflect.Call(legend, "mGridControlItems_DragDrop", grid, e);
 
             IMonitoredSignal item = h.Monitor.Component.ConfiguredObjects.Single();
             Assert.Same(variable, ((IConfiguredSysVar)item.ConfiguredValueObject).SysVar);
@@ -55,19 +54,19 @@ public class StateMonitorDropAndTriggerTests
             h.Monitor.Component.Configuration.SimpleTriggerPostDelayInterval = 0;
 
             object legend = Legend(h);
-            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Get(legend, "mGridViewItems");
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(legend, "mGridViewItems");
             Application.DoEvents();
             view.FocusedRowHandle = 0;
-            WhenOpen<SimpleTriggerEditDialog>(d =>
+            Dialogs.OnDialog<SimpleTriggerEditDialog>(d =>
             {
-                ComboBox condition = (ComboBox)Get(d, "mCBCondition");
+                ComboBox condition = (ComboBox)Reflect.Get(d, "mCBCondition");
                 condition.SelectedIndex = condition.Items.Cast<SimpleTriggerConditionPresenter>().ToList().FindIndex(c => c.Condition == SimpleTriggerCondition.CondGreater);
-                ComboBox lower = (ComboBox)Get(d, "mCBLowerLimit");
+                ComboBox lower = (ComboBox)Reflect.Get(d, "mCBLowerLimit");
                 lower.SelectedIndex = -1;
                 lower.Text = "50";
-                ((Button)Get(d, "mButtonOK")).PerformClick();
+                ((Button)Reflect.Get(d, "mButtonOK")).PerformClick();
             });
-            Call(legend, "mInPlaceEditTriggValue_ButtonClick", null, null);
+            Reflect.Call(legend, "mInPlaceEditTriggValue_ButtonClick", null, null);
             Assert.Equal(SimpleTriggerCondition.CondGreater, item.SimpleTrigger.Condition);
             Assert.Equal(50.0, item.SimpleTrigger.Value.LowerLimit);
 

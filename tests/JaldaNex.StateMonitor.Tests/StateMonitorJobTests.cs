@@ -21,48 +21,11 @@ public class StateMonitorJobTests
 {
     private static readonly string Ldf = Path.Combine(Path.GetDirectoryName(typeof(StateMonitorJobTests).Assembly.Location), "Data", "body.ldf");
 
-    internal static object Get(object target, string name)
-    {
-        for (Type type = target.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (field != null)
-                return field.GetValue(target);
-            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (property != null)
-                return property.GetValue(target);
-        }
-        throw new MissingMemberException(name);
-    }
-
-    internal static object Call(object target, string name, params object[] args)
-    {
-        return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
-    }
-
-    /// <summary>
-    /// Does what the user does in the next dialog of type T that opens (it runs modally).
-    /// </summary>
-    internal static void WhenOpen<T>(Action<T> act) where T : Form
-    {
-        EventHandler handler = null;
-        handler = delegate
-        {
-            T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-            if (form == null)
-                return;
-            Application.Idle -= handler;
-            act(form);
-        };
-        Application.Idle += handler;
-    }
-
     private static void PickInSymbolDialog(Func<SymbolSelectionItem, bool> which)
     {
-        WhenOpen<Vector.SymbolSelection.Controls.SymbolSelectionDialog>(d =>
+        Dialogs.OnDialog<Vector.SymbolSelection.Controls.SymbolSelectionDialog>(d =>
         {
-            ListBox list = (ListBox)Get(d, "mList");
+            ListBox list = (ListBox)Reflect.Get(d, "mList");
             foreach (SymbolSelectionItem item in list.Items.Cast<SymbolSelectionItem>().Where(which).ToList())
                 list.SelectedItems.Add(item);
             d.DialogResult = DialogResult.OK;
@@ -71,8 +34,8 @@ public class StateMonitorJobTests
 
     private static object Legend(Harness h)
     {
-        object navigator = Get(h.Main, "mNavigatorControl");
-        return Get(navigator, "mLegend");
+        object navigator = Reflect.Get(h.Main, "mNavigatorControl");
+        return Reflect.Get(navigator, "mLegend");
     }
 
     private static IMonitoredSignal AddSystemVariable(Harness h, string name)
@@ -92,7 +55,7 @@ public class StateMonitorJobTests
     /// </summary>
     private static void ClickToolbar(Harness h, string button)
     {
-        Call(h.Main, "mToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs((ToolStripItem)Get(h.Main, button)));
+        Reflect.Call(h.Main, "mToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs((ToolStripItem)Reflect.Get(h.Main, button)));
     }
 
     [Fact]
@@ -105,14 +68,14 @@ public class StateMonitorJobTests
             component.AddSignals();
             PickInSymbolDialog(i => i.MessageName == "LightControl" && i.SignalName == null);
             component.AddSymbolicMessages();
-            Call(component, "OnSelectedECUsApplied", new ArrayList { new SymbolSelectionItem { NodeName = "Door", DatabaseName = "body" } });
-            WhenOpen<JaldaNex.StateMonitor.Controls.CAN.RawMessageConfigurationDlg>(d =>
+            Reflect.Call(component, "OnSelectedECUsApplied", new ArrayList { new SymbolSelectionItem { NodeName = "Door", DatabaseName = "body" } });
+            Dialogs.OnDialog<JaldaNex.StateMonitor.Controls.CAN.RawMessageConfigurationDlg>(d =>
             {
-                ((TextBox)Get(d, "mTextBoxIDs")).Text = "0x100-0x10F";
-                ((Button)Get(d, "mButtonOK")).PerformClick();
+                ((TextBox)Reflect.Get(d, "mTextBoxIDs")).Text = "0x100-0x10F";
+                ((Button)Reflect.Get(d, "mButtonOK")).PerformClick();
             });
             component.AddRawMessage();
-            WhenOpen<JaldaNex.StateMonitor.Controls.CAN.NetworkConfigurationDlg>(d => ((Button)Get(d, "mButtonOK")).PerformClick());
+            Dialogs.OnDialog<JaldaNex.StateMonitor.Controls.CAN.NetworkConfigurationDlg>(d => ((Button)Reflect.Get(d, "mButtonOK")).PerformClick());
             component.AddNetwork();
 
             var items = component.ConfiguredObjects.ToList();
@@ -139,20 +102,20 @@ public class StateMonitorJobTests
             Assert.Same(second, items[0]);
 
             object legend = Legend(h);
-            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Get(legend, "mGridViewItems");
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(legend, "mGridViewItems");
             Application.DoEvents();
             view.ClearSelection();
             view.SelectRow(1);
-            var valueMode = (ToolStripMenuItem)Get(legend, "mTSMenuItemValueMode");
-            Call(legend, "mContextMenuStrip_Opening", null, new System.ComponentModel.CancelEventArgs());
+            var valueMode = (ToolStripMenuItem)Reflect.Get(legend, "mTSMenuItemValueMode");
+            Reflect.Call(legend, "mContextMenuStrip_Opening", null, new System.ComponentModel.CancelEventArgs());
             ToolStripItem raw = valueMode.DropDownItems.Cast<ToolStripItem>().First(i => ((ValueDisplayModePresenter)i.Tag).Mode != first.DisplayMode.Mode);
-            Call(legend, "mTSMenuItemValueMode_DropDownItemClicked", valueMode, new ToolStripItemClickedEventArgs(raw));
+            Reflect.Call(legend, "mTSMenuItemValueMode_DropDownItemClicked", valueMode, new ToolStripItemClickedEventArgs(raw));
             Assert.Equal(((ValueDisplayModePresenter)raw.Tag).Mode, first.DisplayMode.Mode);
 
             view.ClearSelection();
             view.SelectRow(1);
-            var remove = (ToolStripMenuItem)Get(legend, "mTSMenuItemRemove");
-            Call(legend, "mContextMenuStrip_ItemClicked", null, new ToolStripItemClickedEventArgs(remove));
+            var remove = (ToolStripMenuItem)Reflect.Get(legend, "mTSMenuItemRemove");
+            Reflect.Call(legend, "mContextMenuStrip_ItemClicked", null, new ToolStripItemClickedEventArgs(remove));
             Assert.Same(second, items.Single());
         }
     }
@@ -173,24 +136,24 @@ public class StateMonitorJobTests
             ClickToolbar(h, "mTSButtonPause");
 
             ClickToolbar(h, "mTSButtonSearch");
-            object control = Get(Get(h.Main, "mNavigatorControl"), "mSearch");
-            ((ComboBox)Get(control, "mCBSignal")).SelectedIndex = 0;
-            ComboBox condition = (ComboBox)Get(control, "mCBCondition");
+            object control = Reflect.Get(Reflect.Get(h.Main, "mNavigatorControl"), "mSearch");
+            ((ComboBox)Reflect.Get(control, "mCBSignal")).SelectedIndex = 0;
+            ComboBox condition = (ComboBox)Reflect.Get(control, "mCBCondition");
             condition.SelectedIndex = condition.Items.Cast<SimpleTriggerConditionPresenter>().ToList().FindIndex(c => c.Condition == SimpleTriggerCondition.CondEquals);
-            ComboBox lower = (ComboBox)Get(control, "mCBLowerLimit");
+            ComboBox lower = (ComboBox)Reflect.Get(control, "mCBLowerLimit");
             lower.SelectedIndex = -1;
             lower.Text = "5";
-            Call(control, "ReadLowerLimitText");
-            Call(control, "mButtonFindNext_Click", null, EventArgs.Empty);
+            Reflect.Call(control, "ReadLowerLimitText");
+            Reflect.Call(control, "mButtonFindNext_Click", null, EventArgs.Empty);
             DateTime end = DateTime.Now.AddSeconds(10);
-            while (Get(control, "mSearchResult") == null && DateTime.Now < end)
+            while (Reflect.Get(control, "mSearchResult") == null && DateTime.Now < end)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
-            object result = Get(control, "mSearchResult");
-            Assert.True((bool)Get(result, "Found"));
-            Assert.Equal(2000000L, (long)Get(Get(result, "Value"), "ValueTime"));
+            object result = Reflect.Get(control, "mSearchResult");
+            Assert.True((bool)Reflect.Get(result, "Found"));
+            Assert.Equal(2000000L, (long)Reflect.Get(Reflect.Get(result, "Value"), "ValueTime"));
             h.Monitor.StopMeasurement();
             h.Monitor.EndMeasurement();
         }
@@ -250,11 +213,11 @@ public class StateMonitorJobTests
         using (Harness h = new Harness())
         {
             int before = h.Monitor.Component.Configuration.SimpleTriggerPostDelayInterval;
-            WhenOpen<ConfigurationDialog>(d =>
+            Dialogs.OnDialog<ConfigurationDialog>(d =>
             {
-                ComboBox delay = (ComboBox)Get(Get(d, "mTriggerConfigPage"), "mComboBoxTriggerPostDelay");
+                ComboBox delay = (ComboBox)Reflect.Get(Reflect.Get(d, "mTriggerConfigPage"), "mComboBoxTriggerPostDelay");
                 delay.SelectedIndex = delay.SelectedIndex == 1 ? 2 : 1;
-                ((Button)Get(d, "mButtonOK")).PerformClick();
+                ((Button)Reflect.Get(d, "mButtonOK")).PerformClick();
             });
             h.Main.ShowConfigDialog(null);
             Assert.NotEqual(before, h.Monitor.Component.Configuration.SimpleTriggerPostDelayInterval);
@@ -270,7 +233,7 @@ public class StateMonitorJobTests
             var component = h.Monitor.Component;
             PickInSymbolDialog(i => i.SignalName == "DoorState");
             component.AddSignals();
-            Call(component, "OnSelectedECUsApplied", new ArrayList { new SymbolSelectionItem { NodeName = "Light", DatabaseName = "body" } });
+            Reflect.Call(component, "OnSelectedECUsApplied", new ArrayList { new SymbolSelectionItem { NodeName = "Light", DatabaseName = "body" } });
 
             StateMonitor loaded;
             using (MemoryStream stream = new MemoryStream())

@@ -36,24 +36,6 @@ internal sealed class Harness : IDisposable
         }
     }
 
-    public static T Field<T>(object owner, string name)
-    {
-        for (Type type = owner.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, All);
-            if (field != null)
-            {
-                return (T)field.GetValue(owner);
-            }
-        }
-        throw new MissingFieldException(owner.GetType().Name, name);
-    }
-
-    public static void SetField(object owner, string name, object value)
-    {
-        owner.GetType().GetField(name, All).SetValue(owner, value);
-    }
-
     /// <summary>A click on a toolbar or menu item as its tool strip (or the menu it drops down from) reports it.</summary>
     public static void Click(ToolStripItem item)
     {

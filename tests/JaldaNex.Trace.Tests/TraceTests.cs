@@ -14,7 +14,7 @@ public class TraceTests
     {
         using (var h = new Harness())
         {
-            Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolStripButtonPauseResume"));
+            Harness.Click(Reflect.Get<ToolStripItem>(h.View, "mToolStripButtonPauseResume"));
 
             Assert.Contains(h.Host.Commands, c => c.ControlCommand == ControlCommand.PauseResume);
             Assert.True(h.Controller.IsPaused);
@@ -26,12 +26,12 @@ public class TraceTests
     {
         using (var h = new Harness())
         {
-            Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolStripButtonSearch"));
+            Harness.Click(Reflect.Get<ToolStripItem>(h.View, "mToolStripButtonSearch"));
             Assert.Equal(TraceExplorerContent.SearchView, h.View.TraceExplorerPanel.ActiveExplorerContent);
             Assert.NotNull(Harness.Find<SearchView>(h.View.TraceExplorerPanel));
 
             h.Host.EventList.Items[0].Selected = true;
-            Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolStripButtonDetails"));
+            Harness.Click(Reflect.Get<ToolStripItem>(h.View, "mToolStripButtonDetails"));
             Assert.Equal(TraceExplorerContent.DetailView, h.View.TraceExplorerPanel.ActiveExplorerContent);
             Assert.Same(h.View.TraceExplorerPanel, h.Host.AnalysisView.Parent);
             Assert.Equal("EngineData", h.Host.AnalysisView.Items[1].SubItems[1].Text);
@@ -44,13 +44,13 @@ public class TraceTests
         using (var h = new Harness())
         {
             AnalysisFilterView view = OpenFilterGroup(h, out AnalysisFilterGroup group);
-            Harness.SetField(view, "mContextMenuControl", group);
-            Harness.Click(Harness.Field<ToolStripItem>(view, "mAddPassFilterToolStripMenuItem"));
+            Reflect.Set(view, "mContextMenuControl", group);
+            Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddPassFilterToolStripMenuItem"));
             AnalysisFilter filter = Harness.Find<AnalysisFilter>(group);
 
             h.Host.EventList.Items[2].Selected = true;
-            Harness.SetField(view, "mContextMenuControl", filter);
-            Harness.Click(Harness.Field<ToolStripItem>(view, "mAddEventConditionToolStripMenuItem"));
+            Reflect.Set(view, "mContextMenuControl", filter);
+            Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddEventConditionToolStripMenuItem"));
 
             Assert.Equal(new[] { "ErrorFrame" }, h.Host.EventList.ShownRows.Select(r => r[1]).ToArray());
         }
@@ -62,11 +62,11 @@ public class TraceTests
         using (var h = new Harness())
         {
             AnalysisFilterView view = OpenFilterGroup(h, out AnalysisFilterGroup group);
-            Harness.SetField(view, "mContextMenuControl", group);
-            Harness.Click(Harness.Field<ToolStripItem>(view, "mRenameFilterGroupToolStripMenuItem"));
-            RenameControl rename = Harness.Field<RenameControl>(view, "mRenameControl");
-            Harness.Field<TextBox>(rename, "mNameTextBox").Text = "Errors";
-            Harness.Field<PopupControl>(view, "mRenamePopup").Close();
+            Reflect.Set(view, "mContextMenuControl", group);
+            Harness.Click(Reflect.Get<ToolStripItem>(view, "mRenameFilterGroupToolStripMenuItem"));
+            RenameControl rename = Reflect.Get<RenameControl>(view, "mRenameControl");
+            Reflect.Get<TextBox>(rename, "mNameTextBox").Text = "Errors";
+            Reflect.Get<PopupControl>(view, "mRenamePopup").Close();
             Harness.Pump();
 
             Assert.Equal(new[] { "Errors" }, h.Host.FilterService.GroupNames);
@@ -79,11 +79,11 @@ public class TraceTests
     {
         using (var h = new Harness())
         {
-            Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolstripButtonPredefFilter"));
+            Harness.Click(Reflect.Get<ToolStripItem>(h.View, "mToolstripButtonPredefFilter"));
             PredefFilterControl control = Harness.Find<PredefFilterControl>(h.View.TraceExplorerPanel);
-            int id = Harness.Field<PredefFilterData>(control, "mPredefFilterData").ID;
+            int id = Reflect.Get<PredefFilterData>(control, "mPredefFilterData").ID;
 
-            Harness.Field<CheckBox>(control, "mFilterVisibleCheckBox").Checked = false;
+            Reflect.Get<CheckBox>(control, "mFilterVisibleCheckBox").Checked = false;
 
             Assert.False(h.Host.FilterService.IsPredefFilterShown(id));
         }
@@ -94,12 +94,12 @@ public class TraceTests
     {
         using (var h = new Harness())
         {
-            Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolStripButtonSearch"));
+            Harness.Click(Reflect.Get<ToolStripItem>(h.View, "mToolStripButtonSearch"));
             SearchView search = Harness.Find<SearchView>(h.View.TraceExplorerPanel);
             h.Host.EventList.Items[1].Selected = true;
 
-            Harness.Field<ComboBox>(search, "mSearchText").Text = "gearbox";
-            Harness.Field<Button>(search, "mTextSearchButton").PerformClick();
+            Reflect.Get<ComboBox>(search, "mSearchText").Text = "gearbox";
+            Reflect.Get<Button>(search, "mTextSearchButton").PerformClick();
 
             Assert.Equal(5, h.Host.EventList.SelectedIndices[0]);
             Assert.Equal(SearchType.TextSearch, h.Host.SearchService.LastSearchType);
@@ -111,7 +111,7 @@ public class TraceTests
     {
         using (var h = new Harness())
         {
-            NavigatorControl navigator = Harness.Field<NavigatorControl>(Harness.Field<TraceOutputView>(h.View, "mMainOutputView"), "mBufferNavigator");
+            NavigatorControl navigator = Reflect.Get<NavigatorControl>(Reflect.Get<TraceOutputView>(h.View, "mMainOutputView"), "mBufferNavigator");
             Assert.True(navigator.AllowNavigation);
 
             navigator.Navigate(NavigationOption.eMoveToViewBufferMidTimestamp, 0);
@@ -129,7 +129,7 @@ public class TraceTests
             Harness.OnDialog<TraceConfigurationDialog>(dialog =>
             {
                 Harness.Find<PageGeneralCfgView>(dialog).AbsoluteTimeMode = false;
-                Harness.Field<Button>(dialog, "mOK").PerformClick();
+                Reflect.Get<Button>(dialog, "mOK").PerformClick();
             });
 
             Assert.True(h.Controller.OnOpenConfigurationDialog(0));
@@ -149,7 +149,7 @@ public class TraceTests
             dialog.Show();
             Harness.Pump();
 
-            Harness.Field<Button>(dialog, "mNewFromTemplate").PerformClick();
+            Reflect.Get<Button>(dialog, "mNewFromTemplate").PerformClick();
 
             Assert.True(dialog.Changed);
             Assert.Equal(2, layouts.Count);
@@ -163,7 +163,7 @@ public class TraceTests
         GUIConfiguration state;
         using (var h = new Harness())
         {
-            Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolStripButtonSearch"));
+            Harness.Click(Reflect.Get<ToolStripItem>(h.View, "mToolStripButtonSearch"));
             state = h.Controller.GetSerializationData();
         }
         using (var h = new Harness(state))
@@ -174,9 +174,9 @@ public class TraceTests
 
     private static AnalysisFilterView OpenFilterGroup(Harness h, out AnalysisFilterGroup group)
     {
-        Harness.Click(Harness.Field<ToolStripItem>(h.View, "mToolStripButtonAnalysisFilter"));
+        Harness.Click(Reflect.Get<ToolStripItem>(h.View, "mToolStripButtonAnalysisFilter"));
         AnalysisFilterView view = Harness.Find<AnalysisFilterView>(h.View.TraceExplorerPanel);
-        Harness.Click(Harness.Field<ToolStripItem>(view, "mAddNewFilterGroupToolStripMenuItem"));
+        Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddNewFilterGroupToolStripMenuItem"));
         group = Harness.Find<AnalysisFilterGroup>(view);
         return view;
     }

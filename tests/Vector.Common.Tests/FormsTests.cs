@@ -132,18 +132,18 @@ public class FormsTests
             Assert.Equal("Bus", dialog.Page.Controls[0].Name);
 
             log.Clear();
-            Ui.Raise(Ui.Field<ConfigurationItemPanel>(dialog.Group, "mButtonGroup"), "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Ui.Raise(Reflect.Get<ConfigurationItemPanel>(dialog.Group, "mButtonGroup"), "OnKeyDown", new KeyEventArgs(Keys.Down));
             Assert.Equal(new[] { "Bus closing", "Bus closed", "Trace opening", "Trace opened" }, log);
             Assert.Equal(DockStyle.Top, dialog.Group.Dock);
 
             log.Clear();
-            Ui.Field<Button>(dialog, "mOK").PerformClick();
+            Reflect.Get<Button>(dialog, "mOK").PerformClick();
             Assert.Equal(new[] { "Bus saved", "Trace saved" }, log.Take(2));
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
 
             bool? expanded = null;
             dialog.Group.ExpandedChanged += (s, e) => expanded = e.NewExpandedValue;
-            Ui.Field<ExpandablePanel>(dialog.Group, "mExpandablePanel").Expanded = false;
+            Reflect.Get<ExpandablePanel>(dialog.Group, "mExpandablePanel").Expanded = false;
             Assert.False(expanded);
         }
     }
@@ -157,7 +157,7 @@ public class FormsTests
         {
             using (var dialog = new FavoritesDialog())
             {
-                var menu = Ui.Field<ContextMenuStrip>(dialog, "mCaptionMenuStrip");
+                var menu = Reflect.Get<ContextMenuStrip>(dialog, "mCaptionMenuStrip");
                 Assert.Equal("Add to Favorites", menu.Items[0].Text);
                 Assert.NotNull(menu.Items[0].Image);
                 Ui.Raise(menu, "OnItemClicked", new ToolStripItemClickedEventArgs(menu.Items[0]));
@@ -217,7 +217,7 @@ public class FormsTests
 
             FieldCodeValidationResults results = edit.ValidateAndCreateExampleFromPath();
             Assert.Equal("/logs/cfg", edit.Path);
-            ContextMenuStrip menu = Ui.Field<Button>(edit, "mFieldCodeButton").ContextMenuStrip;
+            ContextMenuStrip menu = Reflect.Get<Button>(edit, "mFieldCodeButton").ContextMenuStrip;
             Assert.True(menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Configuration folder").Enabled);
             Assert.False(menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "User folder").Enabled);
             Assert.Equal(new[] { "User folder" }, results.FieldCodeDescriptionsToDisable);
@@ -231,7 +231,7 @@ public class FormsTests
         using (Ui.Show(control))
         {
             control.Offset = TimeSpan.FromSeconds(1.5);
-            var box = Ui.Field<TextBox>(control, "mTextBox");
+            var box = Reflect.Get<TextBox>(control, "mTextBox");
             Assert.Equal("1.5", box.Text.TrimEnd('0').TrimEnd('s', ' '));
 
             box.Text = "2.25";
@@ -305,7 +305,7 @@ public class FormsTests
                 new Issue { Severity = Severity.Info, Type = "T3", AffectedElement = "E3", Description = "D3" },
             };
             control.AddIssues(issues);
-            var view = Ui.Field<DevExpress.XtraGrid.Views.Grid.GridView>(control, "mGridView");
+            var view = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(control, "mGridView");
             Assert.Equal(3, view.DataRowCount);
 
             Ui.Click(control, "mToolStripButtonError");
@@ -337,13 +337,13 @@ public class FormsTests
         using (Ui.Show(search))
         {
             search.SearchTextComboBox.Text = "can bus";
-            Ui.Field<Button>(search, "mBtnSearch").PerformClick();
+            Reflect.Get<Button>(search, "mBtnSearch").PerformClick();
             Assert.True(search.IsFiltered);
             Assert.True(search.CurrentFilter.PassesFilter("CAN Bus 1"));
             Assert.False(search.CurrentFilter.PassesFilter("LIN Bus 1"));
             Assert.Equal(new[] { "can bus" }, search.SearchWords);
 
-            Ui.Field<Button>(search, "mBtnReset").PerformClick();
+            Reflect.Get<Button>(search, "mBtnReset").PerformClick();
             Assert.False(search.IsFiltered);
             Assert.Equal(2, changes);
         }

@@ -195,7 +195,7 @@ public class GridServiceTests
             indicator.IsActive = true;
             using (var bitmap = new Bitmap(30, 30))
             {
-                Ui.Field<Control>(indicator, "mLoadingIndicator").DrawToBitmap(bitmap, new Rectangle(0, 0, 30, 30));
+                Reflect.Get<Control>(indicator, "mLoadingIndicator").DrawToBitmap(bitmap, new Rectangle(0, 0, 30, 30));
                 Assert.Contains(Enumerable.Range(0, 30 * 30).Select(i => bitmap.GetPixel(i % 30, i / 30)), c => c.R > 150 && c.G < 80);
             }
 

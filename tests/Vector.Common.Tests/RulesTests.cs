@@ -14,7 +14,7 @@ public class RulesTests
         using (Ui.Show(control))
         {
             control.Offset = TimeSpan.FromSeconds(75.5);
-            var box = Ui.Field<TextBox>(control, "mTextBox");
+            var box = Reflect.Get<TextBox>(control, "mTextBox");
             Assert.Equal("0d 00h 01min 15.5s", box.Text);
 
             box.Text = "1d 02h 03min 04s";

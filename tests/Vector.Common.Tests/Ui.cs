@@ -10,19 +10,6 @@ using System.Windows.Forms;
 /// </summary>
 internal static class Ui
 {
-    public static T Field<T>(object owner, string name)
-    {
-        for (Type type = owner.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-            if (field != null)
-            {
-                return (T)field.GetValue(owner);
-            }
-        }
-        throw new MissingFieldException(owner.GetType().Name, name);
-    }
-
     public static void Raise(Control control, string onEvent, EventArgs e)
     {
         control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
@@ -34,7 +21,7 @@ internal static class Ui
     /// </summary>
     public static void Click(object owner, string buttonField)
     {
-        var button = Field<ToolStripItem>(owner, buttonField);
+        var button = Reflect.Get<ToolStripItem>(owner, buttonField);
         button.PerformClick();
         Raise(button.Owner, "OnItemClicked", new ToolStripItemClickedEventArgs(button));
     }

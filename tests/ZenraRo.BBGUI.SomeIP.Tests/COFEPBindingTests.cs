@@ -14,8 +14,8 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
             SomeIPConfigurationProvider plugin = NetworkSettingsTests.Open(out editor);
             var view = (COFEPBindingView)((TabControl)editor.Controls[0]).TabPages[0].Controls[0];
 
-            var clients = NetworkSettingsTests.Field<BindingList<ClientFEPBindingPresenter>>(view, "mClientFEPBindingPresenterList");
-            var servers = NetworkSettingsTests.Field<BindingList<ServerFEPBindingPresenter>>(view, "mServerFEPBindingPresenterList");
+            var clients = Reflect.Get<BindingList<ClientFEPBindingPresenter>>(view, "mClientFEPBindingPresenterList");
+            var servers = Reflect.Get<BindingList<ServerFEPBindingPresenter>>(view, "mServerFEPBindingPresenterList");
 
             Assert.Equal("Dashboard", clients.Single().FEPName);
             Assert.Equal("SeatService", servers.Single().COName);

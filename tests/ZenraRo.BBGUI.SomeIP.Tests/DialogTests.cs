@@ -33,11 +33,11 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
             Form editor;
             SomeIPConfigurationProvider plugin = NetworkSettingsTests.Open(out editor);
             var dialog = new AddIPAEPProxyDialog(plugin.SomeIPBindingWrapper);
-            NetworkSettingsTests.Field<TextEdit>(dialog, "mIPAddressControl").Text = "10.0.0.5";
-            NetworkSettingsTests.Field<TextEdit>(dialog, "mTextEditPrefix").Text = "8";
-            NetworkSettingsTests.Field<ComboBoxEdit>(dialog, "mComboBoxEditVLANId").Text = "3";
-            NetworkSettingsTests.Field<TextEdit>(dialog, "mTextEditUDPPort").Text = "30490";
-            NetworkSettingsTests.Field<TextEdit>(dialog, "mTextEditTCPPort").Text = "30491";
+            Reflect.Get<TextEdit>(dialog, "mIPAddressControl").Text = "10.0.0.5";
+            Reflect.Get<TextEdit>(dialog, "mTextEditPrefix").Text = "8";
+            Reflect.Get<ComboBoxEdit>(dialog, "mComboBoxEditVLANId").Text = "3";
+            Reflect.Get<TextEdit>(dialog, "mTextEditUDPPort").Text = "30490";
+            Reflect.Get<TextEdit>(dialog, "mTextEditTCPPort").Text = "30491";
 
             typeof(AddIPAEPProxyDialog).GetMethod("mBtnOk_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { null, null });
 
@@ -54,7 +54,7 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
             Form editor;
             SomeIPConfigurationProvider plugin = NetworkSettingsTests.Open(out editor);
             var dialog = new GlobalParametersDialog(plugin.SomeIPBindingWrapper);
-            PropertyGridPresenterGlobalParameters presenter = NetworkSettingsTests.Field<PropertyGridPresenterGlobalParameters>(dialog.GlobalParametersView, "mPresenter");
+            PropertyGridPresenterGlobalParameters presenter = Reflect.Get<PropertyGridPresenterGlobalParameters>(dialog.GlobalParametersView, "mPresenter");
 
             presenter.SDServerResponseDelayMin = "0,5";
             presenter.SDServerResponseDelayMin = "x";

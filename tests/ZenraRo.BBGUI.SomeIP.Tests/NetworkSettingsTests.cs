@@ -25,14 +25,9 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
             return plugin;
         }
 
-        internal static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         private static NetworkSettingsController Controller(SomeIPConfigurationProvider plugin)
         {
-            return Field<NetworkSettingsController>(plugin.BindingView, "mController");
+            return Reflect.Get<NetworkSettingsController>(plugin.BindingView, "mController");
         }
 
         [Fact]
@@ -48,7 +43,7 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
             controller.GetEthernetSegmentPresenter(segment).Name = "Seg10";
             controller.GetEthernetSegmentPresenter(controller.CreateEthernetSegment(false)).Name = "Seg2";
 
-            OptimizedTreeList tree = Field<OptimizedTreeList>(plugin.BindingView, "mTreeListElements");
+            OptimizedTreeList tree = Reflect.Get<OptimizedTreeList>(plugin.BindingView, "mTreeListElements");
             tree.Columns[0].SortOrder = SortOrder.Ascending;
             tree.RefreshDataSource();
 
@@ -64,8 +59,8 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
             Form editor;
             SomeIPConfigurationProvider plugin = Open(out editor);
             var view = (NetworkSettingsView)plugin.BindingView;
-            OptimizedTreeList tree = Field<OptimizedTreeList>(view, "mTreeListElements");
-            var split = Field<DevExpress.XtraEditors.SplitContainerControl>(view, "mSplitContainerNetworkElements");
+            OptimizedTreeList tree = Reflect.Get<OptimizedTreeList>(view, "mTreeListElements");
+            var split = Reflect.Get<DevExpress.XtraEditors.SplitContainerControl>(view, "mSplitContainerNetworkElements");
 
             Invoke(view, "mTreeListElements_ContextMenu_CreateEthernetSegment");
             tree.FocusedNode = tree.Nodes[0];
@@ -148,7 +143,7 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
             NetworkSettingsController controller = Controller(plugin);
             EthernetSegmentTreeListItem segment = controller.CreateEthernetSegment(false);
             controller.CreateIPConfig(segment, TreeListItemPresenter.TreeListItemType.IPv4Config);
-            OptimizedTreeList tree = Field<OptimizedTreeList>(plugin.BindingView, "mTreeListElements");
+            OptimizedTreeList tree = Reflect.Get<OptimizedTreeList>(plugin.BindingView, "mTreeListElements");
             tree.Nodes[0].Expanded = true;
 
             tree.SaveState(false);

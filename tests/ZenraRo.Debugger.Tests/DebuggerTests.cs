@@ -29,7 +29,7 @@ public class DebuggerTests
             Assert.Equal(2, h.Control.TabControl.TabCount);
 
             h.Control.TabControl.SelectedIndex = 1;
-            Harness.Call(h.Control, "mTabContextMenu_ItemClicked", null, new ToolStripItemClickedEventArgs(Harness.Field<ToolStripItem>(h.Control, "mCloseToolStripMenuItem")));
+            Harness.Call(h.Control, "mTabContextMenu_ItemClicked", null, new ToolStripItemClickedEventArgs(Reflect.Get<ToolStripItem>(h.Control, "mCloseToolStripMenuItem")));
             Assert.Equal(1, h.Control.TabControl.TabCount);
             Assert.False(h.File(1).IsVisible);
         }
@@ -41,7 +41,7 @@ public class DebuggerTests
         using (var h = new Harness())
         using (var dialog = new FileSelectionDialog(h.Program.GetAllFiles(), new List<string>()))
         {
-            ListView list = Harness.Field<ListView>(dialog, "mFlickerFreeListView");
+            ListView list = Reflect.Get<ListView>(dialog, "mFlickerFreeListView");
             Assert.Equal(2, list.Items.Count);
             Assert.Single(list.Groups["mFlickerFreeListViewGroupOpenedFiles"].Items);
             Assert.True(list.Groups["mFlickerFreeListViewGroupOpenedFiles"].Items[0].Checked);
@@ -147,22 +147,22 @@ public class DebuggerTests
         using (var h = new Harness())
         {
             Harness.Call(h.Control, "AddRemoveBreakpoint", true, CounterLine - 1);
-            var window = Harness.Field<BreakpointsListControl>(h.Control, "mBreakpointsListControl");
-            Harness.Field<ActiproSoftware.UIStudio.Dock.ToolWindow>(h.Control, "mBreakpointsToolWindow").Activate();
+            var window = Reflect.Get<BreakpointsListControl>(h.Control, "mBreakpointsListControl");
+            Reflect.Get<ActiproSoftware.UIStudio.Dock.ToolWindow>(h.Control, "mBreakpointsToolWindow").Activate();
             Harness.Pump();
-            TreeList tree = Harness.Field<TreeList>(window, "mTreeListBreakpoints");
+            TreeList tree = Reflect.Get<TreeList>(window, "mTreeListBreakpoints");
             Assert.Single(tree.Nodes);
             Assert.Equal("Node1.can, Line 25", ((IBreakpointItem)tree.Nodes[0]["ID"]).Name);
 
-            Harness.Field<ToolStripItem>(window, "btnDisableAllBreakpoints").PerformClick();
+            Reflect.Get<ToolStripItem>(window, "btnDisableAllBreakpoints").PerformClick();
             Assert.False(h.Model.GetBreakpoint(h.File(0), CounterLine).Active);
 
             tree.FocusedNode = tree.Nodes[0];
-            Harness.Field<ToolStripItem>(window, "btnGoToSourceCode").PerformClick();
+            Reflect.Get<ToolStripItem>(window, "btnGoToSourceCode").PerformClick();
             Assert.Equal(CounterLine - 1, h.Editor.Caret.DocumentPosition.Line);
 
             tree.FocusedNode = tree.Nodes[0];
-            Harness.Field<ToolStripItem>(window, "btnDeleteBreakpoint").PerformClick();
+            Reflect.Get<ToolStripItem>(window, "btnDeleteBreakpoint").PerformClick();
             Harness.Pump();
             Assert.Empty(tree.Nodes);
             Assert.Empty(h.File(0).GetBreakpoints());
@@ -178,8 +178,8 @@ public class DebuggerTests
             h.Editor.Caret.Offset = h.OffsetOf("gLimit") + 2;
             h.Click("mAddRemoveWatchItem");
             Assert.Equal("gLimit", h.Model.WatchedVariables.Single().Name);
-            var watchWindow = Harness.Field<VariableListControl>(h.Control, "mWatchListControl");
-            TreeList watch = Harness.Field<TreeList>(watchWindow, "mTreeListVariables");
+            var watchWindow = Reflect.Get<VariableListControl>(h.Control, "mWatchListControl");
+            TreeList watch = Reflect.Get<TreeList>(watchWindow, "mTreeListVariables");
             Assert.Single(watch.Nodes);
             Assert.Equal("5", Harness.Cell(watchWindow, watch.Nodes[0], "colValue"));
 
@@ -199,14 +199,14 @@ public class DebuggerTests
     {
         using (var h = new Harness())
         {
-            var window = Harness.Field<VariableListControl>(h.Control, "mVariablesListControl");
-            TreeList tree = Harness.Field<TreeList>(window, "mTreeListVariables");
+            var window = Reflect.Get<VariableListControl>(h.Control, "mVariablesListControl");
+            TreeList tree = Reflect.Get<TreeList>(window, "mTreeListVariables");
             DevExpress.XtraTreeList.Nodes.TreeListNode data = tree.Nodes.First(n => "gData".Equals(Harness.Cell(window, n, "colName")));
             data.Expanded = true;
             Harness.Pump();
             Assert.Equal(4, data.Nodes.Count);
 
-            var search = Harness.Field<Vector.Common.Forms.SearchControl>(window, "mSearchControl");
+            var search = Reflect.Get<Vector.Common.Forms.SearchControl>(window, "mSearchControl");
             search.SearchTextComboBox.Text = "gTot";
             Harness.Call(search, "mBtnSearch_Click", null, null);
             Assert.Equal(new[] { "gTotal" }, tree.Nodes.Where(n => n.Visible).Select(n => (string)Harness.Cell(window, n, "colName")).ToArray());
@@ -219,7 +219,7 @@ public class DebuggerTests
         using (var h = new Harness())
         {
             FindDialog find = FindDialog.Instance(h.Control, true);
-            Harness.Field<ComboBox>(find, "comboBoxFindWhat").Text = "setTimer";
+            Reflect.Get<ComboBox>(find, "comboBoxFindWhat").Text = "setTimer";
             Harness.Call(find, "buttonFindWhat_Click", null, null);
             Assert.Equal(h.OffsetOf("setTimer"), h.Editor.SelectedView.Selection.FirstOffset);
             Harness.Call(find, "buttonFindWhat_Click", null, null);
@@ -228,7 +228,7 @@ public class DebuggerTests
 
             using (var goTo = new GotToLineDialog(h.Editor, h.Control))
             {
-                Harness.Field<TextBox>(goTo, "textBoxLineNumber").Text = "16";
+                Reflect.Get<TextBox>(goTo, "textBoxLineNumber").Text = "16";
                 Harness.Call(goTo, "buttonOK_Click", null, null);
                 Assert.Equal(15, h.Editor.Caret.DocumentPosition.Line);
             }

@@ -49,12 +49,7 @@ internal sealed class Harness : IDisposable
     /// <summary>The value of a node's cell in the column that the window's field names.</summary>
     public static object Cell(object window, DevExpress.XtraTreeList.Nodes.TreeListNode node, string column)
     {
-        return node.GetValue(Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(window, column));
-    }
-
-    public static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        return node.GetValue(Reflect.Get<DevExpress.XtraTreeList.Columns.TreeListColumn>(window, column));
     }
 
     public static object Call(object target, string name, params object[] args)
@@ -69,7 +64,7 @@ internal sealed class Harness : IDisposable
     /// <summary>Clicks a toolbar button or menu item of the debugger window.</summary>
     public void Click(string item)
     {
-        Field<ToolStripItem>(Control, item).PerformClick();
+        Reflect.Get<ToolStripItem>(Control, item).PerformClick();
         Pump();
     }
 

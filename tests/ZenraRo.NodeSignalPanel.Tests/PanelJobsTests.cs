@@ -20,52 +20,42 @@ public class PanelJobsTests
         mModel = typeof(VMainApplication).GetField("mModel", cAll).GetValue(panel);
     }
 
-    private static object Get(object target, string name)
-    {
-        return target.GetType().GetProperty(name, cAll).GetValue(target);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        return target.GetType().GetMethod(name, cAll).Invoke(target, args);
-    }
-
     private static string[] Names(object list)
     {
-        return ((IEnumerable)list).Cast<object>().Select(o => (string)Get(o, "Name")).OrderBy(n => n).ToArray();
+        return ((IEnumerable)list).Cast<object>().Select(o => (string)Reflect.Get(o, "Name")).OrderBy(n => n).ToArray();
     }
 
     private object Message(string name)
     {
-        return ((IEnumerable)Get(mModel, "MessageList")).Cast<object>().Single(m => (string)Get(m, "Name") == name);
+        return ((IEnumerable)Reflect.Get(mModel, "MessageList")).Cast<object>().Single(m => (string)Reflect.Get(m, "Name") == name);
     }
 
     [Fact]
     public void NodeLoadsItsTxMessagesWithTheirSignals()
     {
-        Assert.Equal(new[] { "EngineData", "EngineStatus" }, Names(Get(mModel, "MessageList")));
-        Assert.Equal(new[] { "EngineSpeed", "EngineTemp" }, Names(Get(Message("EngineData"), "SignalList")));
+        Assert.Equal(new[] { "EngineData", "EngineStatus" }, Names(Reflect.Get(mModel, "MessageList")));
+        Assert.Equal(new[] { "EngineSpeed", "EngineTemp" }, Names(Reflect.Get(Message("EngineData"), "SignalList")));
     }
 
     [Fact]
     public void DisablingAMessageTellsTheHelper()
     {
         object message = Message("EngineStatus");
-        Call(message, "DoEnable", mHelper, mModel, false);
-        Assert.False(mHelper.IsMessageEnabled(1, (Vector.COMdbLib.IFrameOrPDU)Get(message, "DatabaseMessage")));
+        Reflect.Call(message, "DoEnable", mHelper, mModel, false);
+        Assert.False(mHelper.IsMessageEnabled(1, (Vector.COMdbLib.IFrameOrPDU)Reflect.Get(message, "DatabaseMessage")));
     }
 
     [Fact]
     public void PhysicalValueIsTakenAndResetRestoresTheStartValue()
     {
-        object temp = ((IEnumerable)Get(Message("EngineData"), "SignalList")).Cast<object>().Single(s => (string)Get(s, "Name") == "EngineTemp");
+        object temp = ((IEnumerable)Reflect.Get(Message("EngineData"), "SignalList")).Cast<object>().Single(s => (string)Reflect.Get(s, "Name") == "EngineTemp");
         PropertyInfo phys = temp.GetType().GetProperty("PhysValue", cAll);
         double start = (double)phys.GetValue(temp);
 
         phys.SetValue(temp, 90.0);
         Assert.Equal(90.0, (double)phys.GetValue(temp));
 
-        Call(temp, "Reset");
+        Reflect.Call(temp, "Reset");
         Assert.Equal(start, (double)phys.GetValue(temp));
     }
 }

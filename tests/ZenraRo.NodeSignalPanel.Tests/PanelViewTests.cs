@@ -40,46 +40,27 @@ public class PanelViewTests : IDisposable
         mPanel.Dispose();
     }
 
-    private static object Get(object target, string name)
-    {
-        for (Type type = target.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, cAll);
-            if (field != null)
-                return field.GetValue(target);
-            PropertyInfo property = type.GetProperty(name, cAll);
-            if (property != null)
-                return property.GetValue(target);
-        }
-        throw new MissingMemberException(name);
-    }
+    private object MainView { get { return Reflect.Get(mPanel, "mMainView"); } }
 
-    private static object Call(object target, string name, params object[] args)
-    {
-        return target.GetType().GetMethods(cAll).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
-    }
+    private object Model { get { return Reflect.Get(mPanel, "mModel"); } }
 
-    private object MainView { get { return Get(mPanel, "mMainView"); } }
-
-    private object Model { get { return Get(mPanel, "mModel"); } }
-
-    private object Bar { get { return Get(MainView, "ViewControl"); } }
+    private object Bar { get { return Reflect.Get(MainView, "ViewControl"); } }
 
     /// <summary>The view chosen in the toolbar's view combo box (0 messages, 1 signals, 2 Rx nodes).</summary>
     private object ShowView(int index)
     {
-        ((ToolStripComboBox)Get(Bar, "ViewComboBox")).SelectedIndex = index;
-        return Get(MainView, index == 0 ? "MessageView" : index == 1 ? "SignalView" : "RxNodeView");
+        ((ToolStripComboBox)Reflect.Get(Bar, "ViewComboBox")).SelectedIndex = index;
+        return Reflect.Get(MainView, index == 0 ? "MessageView" : index == 1 ? "SignalView" : "RxNodeView");
     }
 
     private static GridView Grid(object view)
     {
-        return (GridView)Get(Get(view, "ViewControl"), "GridView");
+        return (GridView)Reflect.Get(Reflect.Get(view, "ViewControl"), "GridView");
     }
 
     private object Signal(string name)
     {
-        return ((IEnumerable)Get(Model, "SignalList")).Cast<object>().Single(s => (string)Get(s, "Name") == name);
+        return ((IEnumerable)Reflect.Get(Model, "SignalList")).Cast<object>().Single(s => (string)Reflect.Get(s, "Name") == name);
     }
 
     [Fact]
@@ -87,10 +68,10 @@ public class PanelViewTests : IDisposable
     {
         Open(false);
         object signals = ShowView(1);
-        Panel panel = (Panel)Get(Bar, "ViewPanel");
-        Assert.Same(Get(signals, "ViewControl"), panel.Controls.Cast<Control>().Single());
+        Panel panel = (Panel)Reflect.Get(Bar, "ViewPanel");
+        Assert.Same(Reflect.Get(signals, "ViewControl"), panel.Controls.Cast<Control>().Single());
         object nodes = ShowView(2);
-        Assert.Same(Get(nodes, "ViewControl"), panel.Controls.Cast<Control>().Single());
+        Assert.Same(Reflect.Get(nodes, "ViewControl"), panel.Controls.Cast<Control>().Single());
     }
 
     [Fact]
@@ -98,14 +79,14 @@ public class PanelViewTests : IDisposable
     {
         Open(false);
         object signals = ShowView(1);
-        ToolStripDropDownButton grouping = (ToolStripDropDownButton)Get(Bar, "GroupingDropDownView");
-        ToolStripItem byMessage = (ToolStripItem)Get(grouping, "mButtonMessage");
-        Call(grouping, "Control_DropDownItemClicked", grouping, new ToolStripItemClickedEventArgs(byMessage));
+        ToolStripDropDownButton grouping = (ToolStripDropDownButton)Reflect.Get(Bar, "GroupingDropDownView");
+        ToolStripItem byMessage = (ToolStripItem)Reflect.Get(grouping, "mButtonMessage");
+        Reflect.Call(grouping, "Control_DropDownItemClicked", grouping, new ToolStripItemClickedEventArgs(byMessage));
         Assert.Equal(1, Grid(signals).Columns.Cast<GridColumn>().Count(c => c.GroupIndex == 0));
 
-        ToolStripDropDownButton columns = (ToolStripDropDownButton)Get(Bar, "ColumnsDropDownView");
-        ToolStripMenuItem first = columns.DropDownItems.OfType<ToolStripMenuItem>().First(i => ((GridColumn)Get(i, "Column")).Visible);
-        GridColumn column = (GridColumn)Get(first, "Column");
+        ToolStripDropDownButton columns = (ToolStripDropDownButton)Reflect.Get(Bar, "ColumnsDropDownView");
+        ToolStripMenuItem first = columns.DropDownItems.OfType<ToolStripMenuItem>().First(i => ((GridColumn)Reflect.Get(i, "Column")).Visible);
+        GridColumn column = (GridColumn)Reflect.Get(first, "Column");
         first.Checked = true;
         first.PerformClick();
         Assert.False(column.Visible);
@@ -115,12 +96,12 @@ public class PanelViewTests : IDisposable
     public void CheckedRxNodeIsLoadedWithTheMessagesItReceives()
     {
         Open(true);
-        var edit = (DevExpress.XtraEditors.CheckedComboBoxEdit)Get(Get(Bar, "NetworkComboBox"), "mCheckedComboBoxEdit");
+        var edit = (DevExpress.XtraEditors.CheckedComboBoxEdit)Reflect.Get(Reflect.Get(Bar, "NetworkComboBox"), "mCheckedComboBoxEdit");
         int dashboard = edit.Properties.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().ToList().FindIndex(i => i.Value.ToString() == "Dashboard");
         edit.SetItemChecked(dashboard, true);
 
-        Assert.Equal(new[] { "Dashboard" }, ((IEnumerable)Get(Model, "RxNodeList")).Cast<object>().Select(n => (string)Get(n, "Name")).ToArray());
-        Assert.Equal(new[] { "EngineData", "EngineStatus" }, ((IEnumerable)Get(Model, "MessageList")).Cast<object>().Select(m => (string)Get(m, "Name")).OrderBy(n => n).ToArray());
+        Assert.Equal(new[] { "Dashboard" }, ((IEnumerable)Reflect.Get(Model, "RxNodeList")).Cast<object>().Select(n => (string)Reflect.Get(n, "Name")).ToArray());
+        Assert.Equal(new[] { "EngineData", "EngineStatus" }, ((IEnumerable)Reflect.Get(Model, "MessageList")).Cast<object>().Select(m => (string)Reflect.Get(m, "Name")).OrderBy(n => n).ToArray());
     }
 
     [Fact]
@@ -133,10 +114,10 @@ public class PanelViewTests : IDisposable
         grid.FocusedRowHandle = Enumerable.Range(0, grid.RowCount).First(r => grid.GetRow(r) == temp);
 
         var editor = new DevExpress.XtraEditors.TextEdit { Text = "100" };
-        Call(signals, "TextEditRawValue_Validating", editor, new CancelEventArgs());
+        Reflect.Call(signals, "TextEditRawValue_Validating", editor, new CancelEventArgs());
         temp.GetType().GetProperty("RawValueString", cAll).SetValue(temp, "100");
 
-        Assert.Equal(60.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Get(temp, "DatabaseSignal")));
+        Assert.Equal(60.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Reflect.Get(temp, "DatabaseSignal")));
     }
 
     [Fact]
@@ -148,13 +129,13 @@ public class PanelViewTests : IDisposable
         object gear = Signal("Gear");
         int row = Enumerable.Range(0, grid.RowCount).First(r => grid.GetRow(r) == gear);
         grid.FocusedRowHandle = row;
-        object first = ((IEnumerable)Call(gear, "GetSymbolicValues")).Cast<object>().Single(v => v.ToString() == "First");
+        object first = ((IEnumerable)Reflect.Call(gear, "GetSymbolicValues")).Cast<object>().Single(v => v.ToString() == "First");
 
-        Call(signals, "ComboSymbolicValue_Validating", new DevExpress.XtraEditors.ComboBoxEdit(), new CancelEventArgs());
-        GridColumn column = (GridColumn)Get(Get(signals, "ViewControl"), "SymbolicValueColumn");
-        Call(signals, "GridView_CustomUnboundColumnData", grid, new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs(column, grid.GetDataSourceRowIndex(row), gear, first, false));
+        Reflect.Call(signals, "ComboSymbolicValue_Validating", new DevExpress.XtraEditors.ComboBoxEdit(), new CancelEventArgs());
+        GridColumn column = (GridColumn)Reflect.Get(Reflect.Get(signals, "ViewControl"), "SymbolicValueColumn");
+        Reflect.Call(signals, "GridView_CustomUnboundColumnData", grid, new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs(column, grid.GetDataSourceRowIndex(row), gear, first, false));
 
-        Assert.Equal(1.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Get(gear, "DatabaseSignal")));
+        Assert.Equal(1.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Reflect.Get(gear, "DatabaseSignal")));
     }
 
     [Fact]
@@ -163,14 +144,14 @@ public class PanelViewTests : IDisposable
         Open(false);
         object messages = ShowView(0);
         GridView grid = Grid(messages);
-        object engineData = ((IEnumerable)Get(Model, "MessageList")).Cast<object>().Single(m => (string)Get(m, "Name") == "EngineData");
+        object engineData = ((IEnumerable)Reflect.Get(Model, "MessageList")).Cast<object>().Single(m => (string)Reflect.Get(m, "Name") == "EngineData");
         grid.FocusedRowHandle = Enumerable.Range(0, grid.RowCount).First(r => grid.GetRow(r) == engineData);
         int before = mHelper.SentCount;
 
-        Call(messages, "Update_ButtonClick", null, null);
+        Reflect.Call(messages, "Update_ButtonClick", null, null);
 
         Assert.Equal(before + 2, mHelper.SentCount);
-        Assert.Equal(0.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Get(Signal("EngineSpeed"), "DatabaseSignal")));
+        Assert.Equal(0.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Reflect.Get(Signal("EngineSpeed"), "DatabaseSignal")));
     }
 
     [Fact]
@@ -193,8 +174,8 @@ public class PanelViewTests : IDisposable
     {
         Open(false);
         object signals = ShowView(1);
-        ToolStripDropDownButton grouping = (ToolStripDropDownButton)Get(Bar, "GroupingDropDownView");
-        Call(grouping, "Control_DropDownItemClicked", grouping, new ToolStripItemClickedEventArgs((ToolStripItem)Get(grouping, "mButtonMessage")));
+        ToolStripDropDownButton grouping = (ToolStripDropDownButton)Reflect.Get(Bar, "GroupingDropDownView");
+        Reflect.Call(grouping, "Control_DropDownItemClicked", grouping, new ToolStripItemClickedEventArgs((ToolStripItem)Reflect.Get(grouping, "mButtonMessage")));
 
         VMainApplication loaded;
         using (MemoryStream stream = new MemoryStream())
@@ -208,9 +189,9 @@ public class PanelViewTests : IDisposable
             loaded.NodeSignalPanelHelper = mHelper;
             loaded.Update();
             Assert.NotNull(loaded.Control);
-            object view = Get(loaded, "mMainView");
-            Assert.Equal(1, Convert.ToInt32(Get(view, "mCurrentView")));
-            Assert.Equal("Message", Get(Get(view, "SignalView"), "Grouping").ToString());
+            object view = Reflect.Get(loaded, "mMainView");
+            Assert.Equal(1, Convert.ToInt32(Reflect.Get(view, "mCurrentView")));
+            Assert.Equal("Message", Reflect.Get(Reflect.Get(view, "SignalView"), "Grouping").ToString());
         }
         finally
         {

@@ -32,21 +32,21 @@ public class BinlogTests
             h.Controller.RefreshNavigationTree();
             h.Tree.SelectItem(sensor, true);
             Application.DoEvents();
-            var page = (SettingsPageBase)Harness.Get(h.Dialog, "mCurrentPage");
+            var page = (SettingsPageBase)Reflect.Get(h.Dialog, "mCurrentPage");
 
             string[] found = null;
             Harness.AnswerModal(DialogResult.None, form =>
             {
-                var list = (ListView)Harness.Get(form, "mLstItems");
+                var list = (ListView)Reflect.Get(form, "mLstItems");
                 for (int i = 0; i < 50 && list.Items.Count < 2; i++)
                 {
                     System.Threading.Thread.Sleep(50);
                     Application.DoEvents();
                 }
                 found = list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
-                Harness.Call(form, "OnHoverListItemSelected", new object[] { list.Items[1] });
+                Reflect.Call(form, "OnHoverListItemSelected", new object[] { list.Items[1] });
             });
-            Harness.Call(page, "OnBtnChooseStimDataSourceClick", new object[] { page, EventArgs.Empty });
+            Reflect.Call(page, "OnBtnChooseStimDataSourceClick", new object[] { page, EventArgs.Empty });
 
             Assert.Equal(new[] { "Airbag::FrontLeft", "Chassis::Yaw" }, found);
             Assert.Equal("Chassis::Yaw", sensor.StimulationDataSourceSensorName);

@@ -55,9 +55,9 @@ public class DialogTests
             // new from template: the preset selector on its SENT page, OK
             Harness.AnswerModal(DialogResult.OK, form =>
             {
-                Harness.Call(form, "HandleProtocolSelected", new object[] { SensorTypes.Sent });
+                Reflect.Call(form, "HandleProtocolSelected", new object[] { SensorTypes.Sent });
                 Application.DoEvents();
-                Harness.Call(form, "OnBtnOkClick", new object[] { form, System.EventArgs.Empty });
+                Reflect.Call(form, "OnBtnOkClick", new object[] { form, System.EventArgs.Empty });
             });
             h.Controller.RequestNewConfiguration(true, true);
             Assert.Single(config.SentConfig.Channels);
@@ -75,7 +75,7 @@ public class DialogTests
             // the "no hardware channel" entry and two per protocol
             Assert.Equal(15, h.Controller.Configuration.Hardware.Channels.Count);
 
-            Harness.Call(h.Dialog, "OnKeyDown", new object[] { h.Dialog, new KeyEventArgs(Keys.F1) });
+            Reflect.Call(h.Dialog, "OnKeyDown", new object[] { h.Dialog, new KeyEventArgs(Keys.F1) });
             Assert.Equal((uint)HelpPages.Welcome, h.App.HelpTopics.Last());
         }
     }
@@ -111,7 +111,7 @@ public class DialogTests
             // dropping the file on the dialog imports it too (merged here); other files are ignored
             Harness.AnswerModal(DialogResult.No);
             var data = new DataObject(DataFormats.FileDrop, new[] { "notes.txt", file });
-            Harness.Call(h.Dialog, "OnDragDrop", new object[] { h.Dialog, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+            Reflect.Call(h.Dialog, "OnDragDrop", new object[] { h.Dialog, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
             Assert.Equal(4, config.AllChannels.Count);
         }
     }
@@ -135,9 +135,9 @@ public class DialogTests
             Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory));
             Harness.AnswerModal(DialogResult.None, form =>
             {
-                object dialog = Harness.Get(form, "owner");
-                ((ComboBox)Harness.Get(dialog, "fileNameComboBox")).Text = file;
-                ((Button)Harness.Get(dialog, "openSaveButton")).PerformClick();
+                object dialog = Reflect.Get(form, "owner");
+                ((ComboBox)Reflect.Get(dialog, "fileNameComboBox")).Text = file;
+                ((Button)Reflect.Get(dialog, "openSaveButton")).PerformClick();
             });
             h.Controller.HandleXmlItemImportRequest(psi5);
 

@@ -27,38 +27,18 @@ internal sealed class Harness : IDisposable
 
     public SensorConfigDialogController Controller
     {
-        get { return (SensorConfigDialogController)Get(Dialog, "mController"); }
+        get { return (SensorConfigDialogController)Reflect.Get(Dialog, "mController"); }
     }
 
     public NavigationTree Tree
     {
-        get { return (NavigationTree)Get(Dialog, "mNavTreeList"); }
-    }
-
-    public static object Get(object target, string name)
-    {
-        for (Type type = target.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (field != null)
-            {
-                return field.GetValue(target);
-            }
-        }
-        throw new MissingFieldException(target.GetType().Name, name);
-    }
-
-    public static object Call(object target, string name, params object[] args)
-    {
-        MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length);
-        return method.Invoke(target, args);
+        get { return (NavigationTree)Reflect.Get(Dialog, "mNavTreeList"); }
     }
 
     /// <summary>Clicks a button or tool strip item of the dialog.</summary>
     public void Click(string field)
     {
-        object item = Get(Dialog, field);
+        object item = Reflect.Get(Dialog, field);
         if (item is ToolStripItem)
         {
             ((ToolStripItem)item).PerformClick();

@@ -36,7 +36,7 @@ public class PageTests
     {
         h.Tree.SelectItem(item, true);
         Application.DoEvents();
-        return (SettingsPageBase)Harness.Get(h.Dialog, "mCurrentPage");
+        return (SettingsPageBase)Reflect.Get(h.Dialog, "mCurrentPage");
     }
 
     [Fact]
@@ -65,7 +65,7 @@ public class PageTests
             // edit the PSI5 ECU's supply voltage on its page
             var ecu = ((Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0]).Ecu;
             SettingsPageBase ecuPage = Show(h, ecu);
-            ((NumericUpDown)Harness.Get(ecuPage, "mNumSupplyVoltage")).Value = 7.5m;
+            ((NumericUpDown)Reflect.Get(ecuPage, "mNumSupplyVoltage")).Value = 7.5m;
             Assert.Equal(7.5, ecu.SupplyVoltageV);
         }
     }
@@ -79,22 +79,22 @@ public class PageTests
             var channel = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
             Psi5TimeSlotConfig slot = channel.Sensors.Last().TimeSlots.Last();
             SettingsPageBase page = Show(h, slot);
-            var canvas = (VectorCanvas)Harness.Get(page, "mVectorCanvas");
+            var canvas = (VectorCanvas)Reflect.Get(page, "mVectorCanvas");
             Assert.NotEmpty(canvas.DrawingDataSource.VectorObjects);
 
             Harness.AnswerModal(DialogResult.OK, form => ((InitDataEditor)form).TempConfig.ContentSensorType = 5);
-            Harness.Call(page, "OnBtnEditInitDataClick", new object[] { page, EventArgs.Empty });
+            Reflect.Call(page, "OnBtnEditInitDataClick", new object[] { page, EventArgs.Empty });
             Assert.Equal(5u, slot.InitData.ContentSensorType);
 
             StatusDataEditor editor = null;
             Harness.AnswerModal(DialogResult.OK, form => editor = (StatusDataEditor)form);
-            Harness.Call(page, "OnBtnEditStatusValuesClick", new object[] { page, EventArgs.Empty });
+            Reflect.Call(page, "OnBtnEditStatusValuesClick", new object[] { page, EventArgs.Empty });
             Assert.NotEmpty(editor.Descriptions);
             Assert.Equal(editor.Descriptions, slot.StatusValueDescriptions);
 
             // the UART frame drawing
             SettingsPageBase uartPage = Show(h, h.Controller.Configuration.UartConfig.Channels[0]);
-            Assert.NotEmpty(((VectorCanvas)Harness.Get(uartPage, "mVectorCanvas")).DrawingDataSource.VectorObjects);
+            Assert.NotEmpty(((VectorCanvas)Reflect.Get(uartPage, "mVectorCanvas")).DrawingDataSource.VectorObjects);
         }
     }
 }

@@ -58,7 +58,7 @@ public class TreeTests
             Assert.Single(h.Controller.Configuration.Psi5Config.Channels);
 
             h.Tree.SelectItem(first, true);
-            Harness.Call(h.Tree, "OnKeyDown", new object[] { h.Tree, new KeyEventArgs(Keys.Delete) });
+            Reflect.Call(h.Tree, "OnKeyDown", new object[] { h.Tree, new KeyEventArgs(Keys.Delete) });
             Assert.False(h.Controller.Configuration.HasChannels());
         }
     }
@@ -83,7 +83,7 @@ public class TreeTests
     private static void EditCell(Harness h, ConfigItem item, string column, object value)
     {
         h.Tree.SelectItem(item, true);
-        h.Tree.FocusedColumn = (TreeListColumn)Harness.Get(h.Dialog, column);
+        h.Tree.FocusedColumn = (TreeListColumn)Reflect.Get(h.Dialog, column);
         h.Tree.ShowEditor();
         h.Tree.ActiveEditor.EditValue = value;
         h.Tree.CloseEditor();

@@ -33,13 +33,13 @@ public class ValidationTests
             Harness.AnswerModal(DialogResult.Cancel, form =>
             {
                 shown = (ValidationIssueDialog)form;
-                var list = (IssueList)Harness.Get(form, "mIssueList");
-                var grid = (GridControl)Harness.Get(list, "mGridControl");
-                var view = (GridView)Harness.Get(list, "mGridView");
-                var name = (GridColumn)Harness.Get(list, "colName");
+                var list = (IssueList)Reflect.Get(form, "mIssueList");
+                var grid = (GridControl)Reflect.Get(list, "mGridControl");
+                var view = (GridView)Reflect.Get(list, "mGridView");
+                var name = (GridColumn)Reflect.Get(list, "colName");
                 int column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == name).Index;
                 var cell = grid.GetCellDisplayRectangle(column, 0, false);
-                Harness.Call(list, "OnMGridViewMouseUp", new object[] { view, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0) });
+                Reflect.Call(list, "OnMGridViewMouseUp", new object[] { view, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0) });
             });
             h.Click("mToolStripMenuItemValidate");
             Assert.Equal(shown.SelectedIssue.AffectedItem, h.Dialog.GetSelectedConfigItem());

@@ -65,11 +65,6 @@ internal sealed class Harness : IDisposable
         return typeof(SignalGeneratorData).Assembly.GetType(type).GetProperty(property, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).GetValue(null);
     }
 
-    public static T Get<T>(object target, string field)
-    {
-        return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-    }
-
     /// <summary>
     /// Runs a handler or method of the window as the control or menu that is wired to it does.
     /// </summary>
@@ -85,7 +80,7 @@ internal sealed class Harness : IDisposable
     /// </summary>
     public void Select(params int[] rowHandles)
     {
-        var view = Get<DevExpress.XtraGrid.Views.Grid.GridView>(View, "mGridViewSignalGenerators");
+        var view = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(View, "mGridViewSignalGenerators");
         view.RefreshData();
         view.ClearSelection();
         view.FocusedRowHandle = rowHandles[0];
@@ -99,8 +94,8 @@ internal sealed class Harness : IDisposable
     /// </summary>
     public void Menu(string item)
     {
-        var menu = Get<ContextMenuStrip>(View, "mSigContextMenuStrip");
-        Call(View, "mSigContextMenuStrip_ItemClicked", menu, new ToolStripItemClickedEventArgs(Get<ToolStripItem>(View, item)));
+        var menu = Reflect.Get<ContextMenuStrip>(View, "mSigContextMenuStrip");
+        Call(View, "mSigContextMenuStrip_ItemClicked", menu, new ToolStripItemClickedEventArgs(Reflect.Get<ToolStripItem>(View, item)));
     }
 
     /// <summary>

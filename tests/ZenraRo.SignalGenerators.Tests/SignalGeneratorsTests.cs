@@ -29,7 +29,7 @@ public class SignalGeneratorsTests
     private static void AddSignal(Harness h, string signal)
     {
         ChooseInSymbolDialog(i => i.SignalName == signal);
-        Harness.Get<Button>(h.View, "mBtAddSignal").PerformClick();
+        Reflect.Get<Button>(h.View, "mBtAddSignal").PerformClick();
         Harness.Pump();
     }
 
@@ -54,7 +54,7 @@ public class SignalGeneratorsTests
         using (var h = new Harness(LicenseVariants.CANoe_PRO))
         {
             ChooseInSymbolDialog(i => i.Name == "Test::Speed");
-            Harness.Get<Button>(h.View, "mBtAddVariable").PerformClick();
+            Reflect.Get<Button>(h.View, "mBtAddVariable").PerformClick();
             Harness.Pump();
 
             var row = Assert.Single(h.Rows);
@@ -68,7 +68,7 @@ public class SignalGeneratorsTests
     {
         using (var h = new Harness(null))
         {
-            Assert.False(Harness.Get<Button>(h.View, "mBtAddSignal").Enabled);
+            Assert.False(Reflect.Get<Button>(h.View, "mBtAddSignal").Enabled);
         }
     }
 
@@ -81,11 +81,11 @@ public class SignalGeneratorsTests
     {
         Harness.WhenShown<Form>("LogFileParser", form =>
         {
-            Harness.Get<ComboBox>(form, "mCBChannels").SelectedIndex = 0;
-            Harness.Get<Button>(form, "mBtStartStop").PerformClick();
+            Reflect.Get<ComboBox>(form, "mCBChannels").SelectedIndex = 0;
+            Reflect.Get<Button>(form, "mBtStartStop").PerformClick();
             Harness.Pump();
-            Harness.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView").SelectAll();
-            Harness.Get<Button>(form, "mBTOk").PerformClick();
+            Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView").SelectAll();
+            Reflect.Get<Button>(form, "mBTOk").PerformClick();
         });
         Harness.Call(h.View, "DoAddSymbolsToReplayFile", new ZenraRo.SignalGenerators.Model.File(Log));
     }
@@ -110,9 +110,9 @@ public class SignalGeneratorsTests
             AddSignal(h, "DoorState");
             h.Select(0);
             ChooseInSymbolDialog(i => i.SignalName == "WindowPos");
-            var menu = Harness.Get<ToolStripMenuItem>(h.View, "mChangeSymbolToolStripMenuItem");
+            var menu = Reflect.Get<ToolStripMenuItem>(h.View, "mChangeSymbolToolStripMenuItem");
             Harness.Call(h.View, "mChangeSymbolToolStripMenuItem_DropDownItemClicked", menu,
-                new ToolStripItemClickedEventArgs(Harness.Get<ToolStripItem>(h.View, "mChangeWithSignalToolStripMenuItem")));
+                new ToolStripItemClickedEventArgs(Reflect.Get<ToolStripItem>(h.View, "mChangeWithSignalToolStripMenuItem")));
 
             Assert.Equal("WindowPos", Assert.Single(h.Rows).SymbolName);
             Assert.Equal("WindowPos", h.Manager.Generators.Values.Single().Symbol.Name);
@@ -127,8 +127,8 @@ public class SignalGeneratorsTests
             AddSignal(h, "DoorState");
             int id = h.Rows[0].UniqueGeneratorID;
             h.Select(0);
-            var view = Harness.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewSignalGenerators");
-            view.FocusedColumn = Harness.Get<DevExpress.XtraGrid.Columns.GridColumn>(h.View, "mColSigGeneratorType");
+            var view = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewSignalGenerators");
+            view.FocusedColumn = Reflect.Get<DevExpress.XtraGrid.Columns.GridColumn>(h.View, "mColSigGeneratorType");
             view.ShowEditor();
             view.ActiveEditor.EditValue = (int)GeneratorType.Sine;
             Harness.Pump();
@@ -150,7 +150,7 @@ public class SignalGeneratorsTests
             Assert.Equal(2, h.Manager.Generators.Count);
             var copy = h.Rows.Single(r => !r.Active);
 
-            var view = Harness.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewSignalGenerators");
+            var view = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewSignalGenerators");
             view.RefreshData();
             int handle = Enumerable.Range(0, view.RowCount).Single(i => view.GetDataRow(i) == copy);
             h.Select(handle);
@@ -187,7 +187,7 @@ public class SignalGeneratorsTests
             h.Component.InitMeasurement();
             h.Component.StartMeasurement();
             h.Select(0);
-            var buttons = Harness.Get<RepositoryItemButtonEdit>(h.View, "mRepoItemStartStopPauseButtonEdit").Buttons;
+            var buttons = Reflect.Get<RepositoryItemButtonEdit>(h.View, "mRepoItemStartStopPauseButtonEdit").Buttons;
 
             Harness.Call(h.View, "mRepoItemStartStopPauseButtonEdit_ButtonPressed", null, new ButtonPressedEventArgs(buttons[0]));
             Assert.Equal((int)GeneratorState.GeneratorState_Running, h.Rows[0].GeneratorState);
@@ -204,8 +204,8 @@ public class SignalGeneratorsTests
         {
             AddSignal(h, "DoorState");
             h.Select(0);
-            var view = Harness.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewSignalGenerators");
-            view.FocusedColumn = Harness.Get<DevExpress.XtraGrid.Columns.GridColumn>(h.View, "mColSigSettings");
+            var view = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewSignalGenerators");
+            view.FocusedColumn = Reflect.Get<DevExpress.XtraGrid.Columns.GridColumn>(h.View, "mColSigSettings");
             view.ShowEditor();
             var editor = (DevExpress.XtraEditors.ButtonEdit)view.ActiveEditor;
             editor.PerformClick(editor.Properties.Buttons[0]);
@@ -232,7 +232,7 @@ public class SignalGeneratorsTests
                 manager.ShowImportDlgAndGetValues(out values, ref path);
                 bool adjusted;
                 dialog.SetPoints(values, out adjusted);
-                Harness.Get<Button>(dialog, "mBtnOK").PerformClick();
+                Reflect.Get<Button>(dialog, "mBtnOK").PerformClick();
             });
             h.Component.SignalGeneratorServices.ConfigureSignalGenerator(id);
 
@@ -267,7 +267,7 @@ public class SignalGeneratorsTests
             var list = DataExchangeFactory.CreateExchangeDataList();
             list.AddSymbolicData(new SymbolSelectionItem { ItemType = SymbolItemType.sitSignal, SignalName = "LightCmd", MessageName = "LightControl", DatabaseName = "body.ldf", NodeName = "", NetworkName = "CAN" }, null);
             DragAndDrop.DragDataList(list);
-            var grid = Harness.Get<Control>(h.View, "mGridControlSignalGenerators");
+            var grid = Reflect.Get<Control>(h.View, "mGridControlSignalGenerators");
             var args = new DragEventArgs(DragAndDrop.LastDragData, 0, 10, 10, DragDropEffects.All, DragDropEffects.None);
 
             Harness.Call(h.View, "mGridControlSignalGenerators_DragOver", grid, args);
@@ -326,16 +326,16 @@ public class SignalGeneratorsTests
             AddReplay(h);
             Harness.WhenShown<Form>("LogFileParser", form =>
             {
-                Harness.Get<Button>(form, "mBtStartStop").PerformClick();
+                Reflect.Get<Button>(form, "mBtStartStop").PerformClick();
                 Harness.Pump();
-                var grid = Harness.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView");
+                var grid = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView");
                 int handle = Enumerable.Range(0, grid.RowCount).Single(i => ((SignalGeneratorData.ParseVerifyRow)grid.GetDataRow(i)).SymbolName == "LightLevel");
                 grid.ClearSelection();
                 grid.FocusedRowHandle = handle;
                 grid.SelectRow(handle);
-                Harness.Call(form, "mVerifierContextMenuStrip_ItemClicked", Harness.Get<ContextMenuStrip>(form, "mVerifierContextMenuStrip"),
-                    new ToolStripItemClickedEventArgs(Harness.Get<ToolStripItem>(form, "mRemoveToolStripMenuItem")));
-                Harness.Get<Button>(form, "mBTOk").PerformClick();
+                Harness.Call(form, "mVerifierContextMenuStrip_ItemClicked", Reflect.Get<ContextMenuStrip>(form, "mVerifierContextMenuStrip"),
+                    new ToolStripItemClickedEventArgs(Reflect.Get<ToolStripItem>(form, "mRemoveToolStripMenuItem")));
+                Reflect.Get<Button>(form, "mBTOk").PerformClick();
             });
             Harness.Call(h.View, "DoVerifyLogfileContent", new ZenraRo.SignalGenerators.Model.File(Log));
 
@@ -352,10 +352,10 @@ public class SignalGeneratorsTests
             int id = h.Rows.Single(r => r.SymbolName == "DoorState").UniqueGeneratorID;
             Harness.WhenShown<Form>("LogFileConfig", form =>
             {
-                var active = Harness.Get<CheckBox>(form, "mCbActive");
+                var active = Reflect.Get<CheckBox>(form, "mCbActive");
                 active.Checked = false;
                 Harness.Call(form, "mCbActive_Click", active, EventArgs.Empty);
-                Harness.Get<Button>(form, "mBtOK").PerformClick();
+                Reflect.Get<Button>(form, "mBtOK").PerformClick();
             });
             h.Component.SignalGeneratorServices.ConfigureSignalGenerator(id);
 
@@ -374,8 +374,8 @@ public class SignalGeneratorsTests
             h.Select(0, 1);
             Harness.WhenShown<Form>("CommonConfiguration", form =>
             {
-                Harness.Get<TextBox>(form, "mTbCycleTime").Text = "250";
-                Harness.Get<Button>(form, "mBtOK").PerformClick();
+                Reflect.Get<TextBox>(form, "mTbCycleTime").Text = "250";
+                Reflect.Get<Button>(form, "mBtOK").PerformClick();
             });
             h.Menu("mCommonSettingsToolStripMenuItem");
 
@@ -402,7 +402,7 @@ public class SignalGeneratorsTests
                 dialog.SetPoints(new List<EditPoint>(), out adjusted);
                 Assert.Equal(0, (int)Harness.Call(dialog, "ImportFromSigFile", sig));
                 imported = dialog.GetPoints();
-                Harness.Get<Button>(dialog, "mBtnCancel").PerformClick();
+                Reflect.Get<Button>(dialog, "mBtnCancel").PerformClick();
             });
             h.Component.SignalGeneratorServices.ConfigureSignalGenerator(id);
 

@@ -55,22 +55,22 @@ public class ManualGUITests
 
         public MainController Main
         {
-            get { return (MainController)Get(Component.Control, "mMainController"); }
+            get { return (MainController)Reflect.Get(Component.Control, "mMainController"); }
         }
 
         public TreeViewController Tree
         {
-            get { return (TreeViewController)Get(Main, "mTreeViewController"); }
+            get { return (TreeViewController)Reflect.Get(Main, "mTreeViewController"); }
         }
 
         public TreeList TreeList
         {
-            get { return (TreeList)Get(Tree, "mTreeView"); }
+            get { return (TreeList)Reflect.Get(Tree, "mTreeView"); }
         }
 
         public LogicalCanvasController Schematic
         {
-            get { return ((LogicalViewController)Get(Main, "mLogicalViewController")).CanvasController; }
+            get { return ((LogicalViewController)Reflect.Get(Main, "mLogicalViewController")).CanvasController; }
         }
 
         /// <summary>
@@ -88,24 +88,6 @@ public class ManualGUITests
             Window.Close();
             Component.Dispose();
         }
-    }
-
-    private static object Get(object target, string name)
-    {
-        for (Type type = target.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (field != null)
-            {
-                return field.GetValue(target);
-            }
-            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (property != null)
-            {
-                return property.GetValue(target, null);
-            }
-        }
-        throw new MissingMemberException(target.GetType().Name, name);
     }
 
     private static IEnumerable<TreeListNode> AllNodes(TreeListNodes nodes)
@@ -202,8 +184,8 @@ public class ManualGUITests
             h.Select("M1_VT1004");
             h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar2B"), 1);
 
-            var menu = (TreeViewNodeContextMenu)Get(h.Tree, "mContextMenuNode");
-            ((ToolStripItem)Get(menu, "mItemSave")).PerformClick();
+            var menu = (TreeViewNodeContextMenu)Reflect.Get(h.Tree, "mContextMenuNode");
+            ((ToolStripItem)Reflect.Get(menu, "mItemSave")).PerformClick();
 
             VtsChannel035 module = h.Config.FindChannel("M1_VT1004");
             Assert.True(module.SaveCount > 0);
@@ -221,7 +203,7 @@ public class ManualGUITests
             h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1B"), 1);
             Application.DoEvents();
 
-            var code = (Control)Get(h.Component.Control, "txtCode");
+            var code = (Control)Reflect.Get(h.Component.Control, "txtCode");
             Assert.Contains("RelaySwapBusBar1B", code.Text);
         }
     }
@@ -250,13 +232,13 @@ public class ManualGUITests
     {
         using (var h = new Harness())
         {
-            var settings = (GuiSettingsProvider)Get(h.Component.Control, "mGuiSettings");
+            var settings = (GuiSettingsProvider)Reflect.Get(h.Component.Control, "mGuiSettings");
             settings.NavigationAreaSize = 321;
             var info = new SerializationInfo(typeof(CANoeInterface), new FormatterConverter());
             h.Component.GetObjectData(info, new StreamingContext());
 
             var restored = (CANoeInterface)Activator.CreateInstance(typeof(CANoeInterface), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { info, new StreamingContext() }, null);
-            var restoredSettings = (GuiSettingsProvider)Get(restored.Control, "mGuiSettings");
+            var restoredSettings = (GuiSettingsProvider)Reflect.Get(restored.Control, "mGuiSettings");
             Assert.Equal(321, restoredSettings.NavigationAreaSize);
         }
     }
@@ -272,7 +254,7 @@ public class ManualGUITests
     }
     private static IEnumerable<object> Children(object drawable)
     {
-        foreach (object child in (System.Collections.IEnumerable)Get(drawable, "Children"))
+        foreach (object child in (System.Collections.IEnumerable)Reflect.Get(drawable, "Children"))
         {
             yield return child;
             foreach (object inner in Children(child))
@@ -288,14 +270,14 @@ public class ManualGUITests
         using (var h = new Harness())
         {
             h.Select("M1_VT1004");
-            var physical = (ZenraRo.VTSystem.ManualGUI.Sources.Controllers.PhysicalView.PhysicalViewController)Get(h.Main, "mPhysicalViewController");
+            var physical = (ZenraRo.VTSystem.ManualGUI.Sources.Controllers.PhysicalView.PhysicalViewController)Reflect.Get(h.Main, "mPhysicalViewController");
             physical.SetViewType(ViewType.Back);
             physical.ZoomIn();
             physical.SetViewType(ViewType.Front);
 
-            object canvas = Get(physical, "CanvasController");
-            var label = Children(Get(canvas, "MainDrawable")).OfType<ZenraRo.VTSystem.ManualGUI.Sources.Drawing.CommonObjects.VTSLabel>().First();
-            var editor = (LabelEditor)Get(canvas, "LabelEditor");
+            object canvas = Reflect.Get(physical, "CanvasController");
+            var label = Children(Reflect.Get(canvas, "MainDrawable")).OfType<ZenraRo.VTSystem.ManualGUI.Sources.Drawing.CommonObjects.VTSLabel>().First();
+            var editor = (LabelEditor)Reflect.Get(canvas, "LabelEditor");
             editor.Popup(new System.Drawing.Point(10, 10), label);
             editor.Controls[0].Text = "ECU pin 1";
             editor.Commit();
@@ -311,8 +293,8 @@ public class ManualGUITests
         using (var h = new Harness())
         {
             h.Select("M2_VT2516");
-            var sidebar = ((LogicalViewController)Get(h.Main, "mLogicalViewController")).SidebarController;
-            var list = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListView)Get(h.Component.Control, "lvSideBar");
+            var sidebar = ((LogicalViewController)Reflect.Get(h.Main, "mLogicalViewController")).SidebarController;
+            var list = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListView)Reflect.Get(h.Component.Control, "lvSideBar");
             int index = Enumerable.Range(0, list.Items.Count).First(i => list.GetEmbeddedControl(1, i) is ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUITextBox);
             sidebar.SetSidebarValue(index, "5");
             list.Focus();
@@ -342,8 +324,8 @@ public class ManualGUITests
         using (var h = new Harness())
         using (var dialog = new PositioningDialog())
         {
-            var rackView = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.PositioningDialog.RackView)Get(dialog, "mRackView");
-            var model = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.PositioningDialog.RackViewModel)Get(rackView, "mRackViewModel");
+            var rackView = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.PositioningDialog.RackView)Reflect.Get(dialog, "mRackView");
+            var model = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.PositioningDialog.RackViewModel)Reflect.Get(rackView, "mRackViewModel");
             int racks = model.NumberOfRacks;
             model.AddRack(12);
             Assert.Equal(racks + 1, model.NumberOfRacks);
@@ -358,7 +340,7 @@ public class ManualGUITests
         {
             dialog.Show();
             Application.DoEvents();
-            var buttons = (System.Collections.ICollection)Get(Get(dialog, "mButtonsPanel"), "Items");
+            var buttons = (System.Collections.ICollection)Reflect.Get(Reflect.Get(dialog, "mButtonsPanel"), "Items");
             Assert.Equal(6, buttons.Count);
             dialog.Close();
         }
@@ -418,8 +400,8 @@ public class ManualGUITests
         {
             h.Select("M1_VT1004");
             h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1A"), 1);
-            var menu = (TreeViewNodeContextMenu)Get(h.Tree, "mContextMenuNode");
-            ((ToolStripItem)Get(menu, "mItemApplyDefaultState")).PerformClick();
+            var menu = (TreeViewNodeContextMenu)Reflect.Get(h.Tree, "mContextMenuNode");
+            ((ToolStripItem)Reflect.Get(menu, "mItemApplyDefaultState")).PerformClick();
 
             var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
             Assert.False(state.RelaySwapBusBar1A);
@@ -434,9 +416,9 @@ public class ManualGUITests
             h.Main.CodeGenExpandedChanged(true);
             h.Select("M1_VT1004");
             h.Schematic.SetSwitchState((IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1B"), 1);
-            var toolbar = (ToolStrip)Get(h.Component.Control, "mCodeGenToolStrip");
+            var toolbar = (ToolStrip)Reflect.Get(h.Component.Control, "mCodeGenToolStrip");
             var language = (ToolStripComboBox)toolbar.Items["cbxLanguage"];
-            var code = (Control)Get(h.Component.Control, "txtCode");
+            var code = (Control)Reflect.Get(h.Component.Control, "txtCode");
 
             language.SelectedIndex = 1;
             Application.DoEvents();
@@ -463,7 +445,7 @@ public class ManualGUITests
         {
             h.Select("M1_VT1004");
             var relay = (IMultistateSwitch)h.Schematic.GetDrawableChildByName("RelaySwapBusBar1A");
-            var toolbar = (ToolStrip)Get(h.Component.Control, "mToolstrip");
+            var toolbar = (ToolStrip)Reflect.Get(h.Component.Control, "mToolstrip");
             h.Schematic.SetSwitchState(relay, 1);
             ClickToolbarItem(toolbar, "btnSaveChannelState");
             h.Schematic.SetSwitchState(relay, 0);

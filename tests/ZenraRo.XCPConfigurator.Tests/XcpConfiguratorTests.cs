@@ -39,7 +39,7 @@ internal sealed class XcpConfiguratorHarness : IDisposable
 
     public VDataManager Data
     {
-        get { return (VDataManager)XcpConfiguratorTests.GetField(Configurator, "mDataManager"); }
+        get { return (VDataManager)Reflect.Get(Configurator, "mDataManager"); }
     }
 
     public VDevice AddCanDevice()
@@ -50,7 +50,7 @@ internal sealed class XcpConfiguratorHarness : IDisposable
 
     public void SelectDevice(VDevice device)
     {
-        var tree = (ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)XcpConfiguratorTests.GetField(Main, "mTreeControl");
+        var tree = (ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)Reflect.Get(Main, "mTreeControl");
         foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in tree.TreeList.Nodes)
         {
             var item = tree.TreeList.GetDataRecordByNode(node) as ZenraRo.XCPConfigurator.Views.SelectionView.VTreeItemDevice;
@@ -63,7 +63,7 @@ internal sealed class XcpConfiguratorHarness : IDisposable
 
     public void SelectGroup(VMeasurementGroup group)
     {
-        var tree = (ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)XcpConfiguratorTests.GetField(Main, "mTreeControl");
+        var tree = (ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)Reflect.Get(Main, "mTreeControl");
         foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in tree.TreeList.Nodes)
         {
             foreach (DevExpress.XtraTreeList.Nodes.TreeListNode child in node.Nodes)
@@ -79,7 +79,7 @@ internal sealed class XcpConfiguratorHarness : IDisposable
 
     public void Click(string button)
     {
-        ((ToolStripButton)XcpConfiguratorTests.GetField(Main, button)).PerformClick();
+        ((ToolStripButton)Reflect.Get(Main, button)).PerformClick();
     }
 
     public void Dispose()
@@ -93,30 +93,6 @@ internal sealed class XcpConfiguratorHarness : IDisposable
 
 public class XcpConfiguratorTests
 {
-    internal static object GetField(object target, string name)
-    {
-        return Get(target, name);
-    }
-
-    private static object Get(object target, string name)
-    {
-        for (Type type = target.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (field != null)
-            {
-                return field.GetValue(target);
-            }
-        }
-        throw new MissingFieldException(target.GetType().Name, name);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-        return method.Invoke(target, args);
-    }
-
     [Fact]
     public void AddDeviceFromA2LReadsTransportSettingsAndSignals()
     {
@@ -155,25 +131,6 @@ public class XcpConfiguratorTests
 
 public class XcpConfiguratorJobTests
 {
-    private static object Get(object target, string name)
-    {
-        for (Type type = target.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (field != null)
-            {
-                return field.GetValue(target);
-            }
-        }
-        throw new MissingFieldException(target.GetType().Name, name);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-        return method.Invoke(target, args);
-    }
-
     private static XcpConfiguratorHarness Open()
     {
         return new XcpConfiguratorHarness();
@@ -279,8 +236,8 @@ public class XcpConfiguratorJobTests
             VDevice device = h.AddCanDevice();
             VMeasurementGroup group = device.GetActiveMeasurementGroup();
             h.SelectGroup(group);
-            var grid = (ZenraRo.XCPConfigurator.Views.SignalView.VSignalGridControl)Get(h.Main, "mSignalGridControl");
-            var presenters = (System.Collections.IList)((DevExpress.XtraGrid.GridControl)Get(grid, "mGridControl")).DataSource;
+            var grid = (ZenraRo.XCPConfigurator.Views.SignalView.VSignalGridControl)Reflect.Get(h.Main, "mSignalGridControl");
+            var presenters = (System.Collections.IList)((DevExpress.XtraGrid.GridControl)Reflect.Get(grid, "mGridControl")).DataSource;
             Assert.Equal(4, presenters.Count);
 
             var idle = presenters.Cast<ZenraRo.XCPConfigurator.Views.SignalView.VSignalPresenter>().First(p => p.GetSignalInstance().Name == "IdleSpeed");
@@ -328,7 +285,7 @@ public class XcpConfiguratorJobTests
             h.SelectDevice(device);
             h.Click("mBtnViewA2L");
             Assert.Equal(h.A2L, h.Callbacks.OpenedA2LFiles.Single());
-            Call(h.Main, "ShowHelp");
+            Reflect.Call(h.Main, "ShowHelp");
             Assert.Single(h.App.HelpTopics);
         }
     }
@@ -378,7 +335,7 @@ public class XcpConfiguratorJobTests
 
             var loaded = (VXcpConfigurator)HostStart.ConfigurationSerializer.Load(new MemoryStream(stream.ToArray()));
             loaded.XcpCallbackProvider = new XcpCallbackProvider { FeatureMode = 4 };
-            var data = (VDataManager)Get(loaded, "mDataManager");
+            var data = (VDataManager)Reflect.Get(loaded, "mDataManager");
             Assert.Equal(0x321u, data.DeviceList.Single().NetworkSettings.Can.RequestId);
         }
     }
@@ -422,11 +379,11 @@ public class XcpConfiguratorJobTests
         {
             VDevice device = h.AddCanDevice();
             h.SelectGroup(device.GetActiveMeasurementGroup());
-            var grid = (ZenraRo.XCPConfigurator.Views.SignalView.VSignalGridControl)Get(h.Main, "mSignalGridControl");
-            var presenters = (System.Collections.IList)((DevExpress.XtraGrid.GridControl)Get(grid, "mGridControl")).DataSource;
+            var grid = (ZenraRo.XCPConfigurator.Views.SignalView.VSignalGridControl)Reflect.Get(h.Main, "mSignalGridControl");
+            var presenters = (System.Collections.IList)((DevExpress.XtraGrid.GridControl)Reflect.Get(grid, "mGridControl")).DataSource;
             var gear = presenters.Cast<ZenraRo.XCPConfigurator.Views.SignalView.VSignalPresenter>().First(p => p.GetSignalInstance().Name == "Gear");
 
-            var item = (JaldaNex.SymbolSelectionItem)Call(grid, "CreateSymbolSelectionItem", gear);
+            var item = (JaldaNex.SymbolSelectionItem)Reflect.Call(grid, "CreateSymbolSelectionItem", gear);
 
             Assert.Equal(JaldaNex.SymbolItemType.BusVariable, item.ItemType);
         }
