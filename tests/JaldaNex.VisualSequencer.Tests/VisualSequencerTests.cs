@@ -199,7 +199,7 @@ public class VisualSequencerTests
     }
 
     [Fact]
-    public void Toolbar_StartPauseStop_GenerateTheScriptAndCommandTheStub()
+    public void Toolbar_StartPauseStopAndStepwise_GenerateTheScriptAndCommandTheStub()
     {
         using (Harness h = new Harness())
         {
@@ -222,6 +222,10 @@ public class VisualSequencerTests
             Assert.Equal(ISequenceStub.Command.Stop, h.Stub.LastCommand);
             Assert.Equal(RunState.Stopped, h.Sequence.RunState);
             Assert.Equal("StatusStrip_RunState_Stopped", h.Field<ToolStripStatusLabel>("mStatusStripLabelRunState").Text);
+
+            h.Field<ToolStripButton>("mToolStripButtonDebugMode").Checked = true;
+            h.Click("mToolStripButtonStartStep");
+            Assert.Equal(ISequenceStub.Command.StartStepwise, h.Stub.LastCommand);
         }
     }
 
