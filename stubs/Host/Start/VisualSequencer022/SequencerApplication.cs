@@ -15,7 +15,7 @@ namespace HostStart.VisualSequencer022
         {
             SequencerConfiguration = new SequencerConfiguration();
             Service = new VisualSequencerService();
-            Lock = new GuiLock();
+            Lock = new StartValues020.HostGlobalGUILock();
             Replay = new ReplayUtilities();
             EventFactory = new SequencerEventFactory();
         }
@@ -24,7 +24,7 @@ namespace HostStart.VisualSequencer022
 
         public VisualSequencerService Service { get; private set; }
 
-        public GuiLock Lock { get; private set; }
+        public StartValues020.HostGlobalGUILock Lock { get; private set; }
 
         public ReplayUtilities Replay { get; private set; }
 
