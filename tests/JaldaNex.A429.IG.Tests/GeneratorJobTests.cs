@@ -431,7 +431,7 @@ public class GeneratorJobTests
             Assert.Equal(JaldaNex.SignalGenerators.GeneratorStatus.Running, Reflect.Get(Reflect.Get(signal, "SignalInModel"), "ValueGeneratorState"));
             Reflect.Call(signalList, "HandleValueGeneratorButton", 1);
             Assert.Equal(JaldaNex.SignalGenerators.GeneratorStatus.Off, Reflect.Get(Reflect.Get(signal, "SignalInModel"), "ValueGeneratorState"));
-            Assert.Equal(2, Kinds(h).Count(k => k == VCommandType.ChangeSignalGeneratorState));
+            Assert.Equal(new[] { SignalGeneratorState.Active, SignalGeneratorState.Inactive }, h.Commands.Commands.OfType<IChangeSignalGeneratorState>().Select(c => c.NewState).ToArray());
         }
     }
 

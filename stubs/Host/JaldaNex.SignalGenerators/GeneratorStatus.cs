@@ -1,4 +1,5 @@
-// Stand-in for the host's generator run status (namespace JaldaNex.SignalGenerators); members are the ones the callers name.
+// Stand-in for the host's generator run status (namespace JaldaNex.SignalGenerators); members are the ones the callers name,
+// the callers' other spellings of the four states as aliases (005 sets Running/Pause/Off and hands on Active/Paused/Inactive).
 namespace JaldaNex.SignalGenerators
 {
     /// <summary>
@@ -11,15 +12,15 @@ namespace JaldaNex.SignalGenerators
         Paused = 2,
         Undefined = 3,
         gsStop = Idle,
-        Pause = 100,
+        Pause = Paused,
         IsOff = Undefined,
-        Inactive = 102,
-        GeneratorStatusUndefined = 103,
-        Active = 104,
-        On = 105,
-        Off = 106,
-        GeneratorStatusStop = 107,
-        GeneratorStatusPlay = 108,
-        GeneratorStatusPause = 109,
+        Inactive = Idle,
+        GeneratorStatusUndefined = Undefined,
+        Active = Running,
+        On = Running,
+        Off = Idle,
+        GeneratorStatusStop = Idle,
+        GeneratorStatusPlay = Running,
+        GeneratorStatusPause = Paused,
     }
 }
