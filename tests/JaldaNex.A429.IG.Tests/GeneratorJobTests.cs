@@ -353,8 +353,8 @@ public class GeneratorJobTests
     private static void AddDatabaseWord(Harness h)
     {
         LoadDatabase();
-        object id = New("JaldaNex.A429.IG.Model.Database.DatabaseFrameID", "A429DB", "FMS", "Altitude", "");
-        Reflect.Call(h.Controller, "DbFrameAdded", h.Grid, New("DbFrameAddedEventArgs", id, 0m));
+        JaldaNex.SymbolSelectionItem word = new JaldaNex.SymbolSelectionItem { ItemType = JaldaNex.SymbolItemType.Message, BusType = JaldaNex.BusType.A429, DatabaseName = "A429DB", NodeName = "FMS", MessageName = "Altitude", NetworkName = "" };
+        Reflect.Call(h.Controller, "OnSelectionApplied", (object)new[] { word });
     }
 
     [Fact]
