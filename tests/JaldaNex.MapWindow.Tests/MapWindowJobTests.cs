@@ -197,6 +197,25 @@ namespace JaldaNex.MapWindow.Tests
             Assert.True(presenter.AutoScroll);
             Assert.Equal(2000000000L, synced);
             Assert.False(hook.GetSyncState());
+            Assert.Equal(0, EventIcon(presenter));
+        }
+
+        /// <summary>The image index the event grid's type column shows for the event's type.</summary>
+        private int EventIcon(EventItemPresenter presenter)
+        {
+            DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox icons = (DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox)Reflect.Get(mControl, "repositoryItemImageComboBoxEvents");
+            DevExpress.XtraEditors.Controls.ImageComboBoxItem item = icons.Items.GetItem(presenter.EventType);
+            return item != null ? item.ImageIndex : -1;
+        }
+
+        [Fact]
+        public void EventGridShowsTheIconOfAVehicleEvent()
+        {
+            Run(() => mApplication.Raise(new Car2xAppEvUSBSMEvents { AppEventIdentity = 11, EventTimeNS = 1000000000L, EventName = "Wipers", DeviceId = 2, Hash = "wipers-11", AppEventType = WlanAppEventType.USBSM, VehicleEventFlags = VehicleEventFlagsUSBBSM.WipersChanged }));
+            Stop();
+            GridView events = (GridView)Reflect.Get(mControl, "gridViewEvents");
+
+            Assert.Equal(37, EventIcon((EventItemPresenter)events.GetRow(0)));
         }
     
         [Fact]

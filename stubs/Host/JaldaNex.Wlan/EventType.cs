@@ -1,4 +1,6 @@
-// Stand-in for the host's event types of a Car2x application event (namespace JaldaNex.Wlan).
+// Stand-in for the host's event types of a Car2x application event (namespace JaldaNex.Wlan); 016's event grid keys
+// its icons by AirbagDeply, HazardLight, HazardousMaterial, LightChanged, UnknownEvent and WiperChanged, the types it
+// computes are spelled AirBagDeployment, HazardLightsOn, HazardousMaterials, LightsChanged, Unknown, WipersChanged: aliases.
 namespace JaldaNex.Wlan
 {
     /// <summary>
@@ -14,7 +16,7 @@ namespace JaldaNex.Wlan
         AdverseWeatherConditionPrecipitation = 5,
         AdverseWeatherConditionVisibility = 6,
         AirBagDeployment = 7,
-        AirbagDeply = 8,
+        AirbagDeply = AirBagDeployment,
         AnimalOnRoad = 9,
         BadSurfaceConditions = 10,
         CollisionRisk = 11,
@@ -31,20 +33,20 @@ namespace JaldaNex.Wlan
         EndOfQueue = 22,
         ExtremeWeatherCondition = 23,
         FlatTire = 24,
-        HazardLight = 25,
+        HazardLight = HazardLightsOn,
         HazardLightsOn = 26,
         HazardousLocationAnimalOnRoad = 27,
         HazardousLocationDangerousCurve = 28,
         HazardousLocationObstacle = 29,
         HazardousLocationSurfaceCondition = 30,
-        HazardousMaterial = 31,
+        HazardousMaterial = HazardousMaterials,
         HazardousMaterials = 32,
         HighWinds = 33,
         HumanOnRoad = 34,
         HumanPresenceOnTheRoad = 35,
         HumanProblem = 36,
         LatchOnGroupOfVehicles = 37,
-        LightChanged = 38,
+        LightChanged = LightsChanged,
         LightsChanged = 39,
         Obstacle = 40,
         PostCrash = 41,
@@ -67,10 +69,10 @@ namespace JaldaNex.Wlan
         TrafficCondition = 58,
         TrafficJam = 59,
         Unknown = 60,
-        UnknownEvent = 61,
+        UnknownEvent = Unknown,
         VehicleBreakDown = 62,
         WarningOnBadWeather = 63,
-        WiperChanged = 64,
+        WiperChanged = WipersChanged,
         WipersChanged = 65,
         WrongWayDriving = 66
     }
