@@ -277,6 +277,20 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void FloatSignalsGetADoubleSystemVariableStartingAtZero()
+    {
+        using (var h = Open())
+        {
+            File.WriteAllText(h.A2L, File.ReadAllText(h.A2L).Replace("SBYTE NO_COMPU_METHOD", "FLOAT32_IEEE NO_COMPU_METHOD"));
+            VDevice device = h.AddCanDevice();
+
+            var temp = device.GetActiveMeasurementGroup().SignalInstanceList.First(s => s.Name == "CoolantTemp").SysVar;
+
+            Assert.Equal(0.0.ToString("F6"), temp.GetSysVarValue(false));
+        }
+    }
+
+    [Fact]
     public void A2LViewerAndHelpGoToTheHost()
     {
         using (var h = Open())

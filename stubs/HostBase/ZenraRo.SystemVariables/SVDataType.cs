@@ -1,4 +1,6 @@
-// Stand-in for the host's system-variable data types (namespace ZenraRo.SystemVariables).
+// Stand-in for the host's system-variable data types (namespace ZenraRo.SystemVariables). 036's data type handlers made
+// for SVdtDouble, SVdtDoubleArray, SVdtGenericArray, SVdtInvalid and SVdtData report AnlyzLocalType_Double, _DoubleArray,
+// _GenericArray, _Invalid and _Stream: aliases (the members after them keep their numbers).
 
 namespace ZenraRo.SystemVariables
 {
@@ -25,12 +27,12 @@ namespace ZenraRo.SystemVariables
         SVdtString,
         SVdtStruct,
         SVdtData,
-        AnlyzLocalType_Double,
-        AnlyzLocalType_DoubleArray,
-        AnlyzLocalType_GenericArray,
-        AnlyzLocalType_Invalid,
-        AnlyzLocalType_Stream,
-        Unknown,
+        AnlyzLocalType_Double = SVdtDouble,
+        AnlyzLocalType_DoubleArray = SVdtDoubleArray,
+        AnlyzLocalType_GenericArray = SVdtGenericArray,
+        AnlyzLocalType_Invalid = SVdtInvalid,
+        AnlyzLocalType_Stream = SVdtData,
+        Unknown = 119,
         Float,
         Int,
         UInt,
