@@ -167,13 +167,7 @@ public class FilterBlockTests
         using (Harness h = new Harness())
         {
             Reflect.Call(h.Model, "CreateRawFrameFilter", 0x321, 1);
-            ApplicationProxy loaded;
-            using (MemoryStream stream = new MemoryStream())
-            {
-                ConfigurationSerializer.Save(h.Block, stream);
-                stream.Position = 0;
-                loaded = (ApplicationProxy)ConfigurationSerializer.Load(stream);
-            }
+            ApplicationProxy loaded = HostPart.SaveAndLoad(h.Block);
             IList frames = (IList)Reflect.Get(Reflect.Get(Reflect.Get(loaded, "mComponent"), "Model"), "FrameFilters");
             Assert.Equal(1, frames.Count);
             Assert.Equal(0x321u, ((IConfiguredCANFrame)Reflect.Get(frames[0], "ConfigEvent")).ID);

@@ -237,10 +237,7 @@ public class GraphicTests
         {
             h.Window.LegendPosition = Position.Right;
             h.Window.NavigatorVisible = false;
-            MemoryStream stream = new MemoryStream();
-            ConfigurationSerializer.Save(h.Window, stream);
-            stream.Position = 0;
-            ComponentWrapper loaded = (ComponentWrapper)ConfigurationSerializer.Load(stream);
+            ComponentWrapper loaded = HostPart.SaveAndLoad(h.Window);
             Assert.Equal(Position.Right, loaded.LegendPosition);
             Assert.False(loaded.NavigatorVisible);
 

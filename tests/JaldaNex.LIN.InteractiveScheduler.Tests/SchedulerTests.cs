@@ -176,10 +176,7 @@ public class SchedulerTests
         {
             h.ToolButton("tsbToggleMasterCommands").PerformClick();
             filter = h.Native.FilterMasterCommands;
-            var stream = new MemoryStream();
-            ConfigurationSerializer.Save(h.Gateway, stream);
-            stream.Position = 0;
-            loaded = (CANwinGateway)ConfigurationSerializer.Load(stream);
+            loaded = HostPart.SaveAndLoad(h.Gateway);
         }
         using (var h = new Harness(gateway: loaded))
         {

@@ -76,13 +76,7 @@ namespace JaldaNex.MapWindow.Tests
             mWindow.SetGlobalSyncTime(1000000000L);
             mForm.Close();
 
-            MainComponent reloaded;
-            using (MemoryStream stream = new MemoryStream())
-            {
-                ConfigurationSerializer.Save(mWindow, stream);
-                stream.Position = 0;
-                reloaded = (MainComponent)ConfigurationSerializer.Load(stream);
-            }
+            MainComponent reloaded = HostPart.SaveAndLoad(mWindow);
             try
             {
                 Configuration configuration = (Configuration)Reflect.Get(reloaded, "configuration");

@@ -235,13 +235,7 @@ public class StateMonitorJobTests
             component.AddSignals();
             Reflect.Call(component, "OnSelectedECUsApplied", new ArrayList { new SymbolSelectionItem { NodeName = "Light", DatabaseName = "body" } });
 
-            StateMonitor loaded;
-            using (MemoryStream stream = new MemoryStream())
-            {
-                ConfigurationSerializer.Save(h.Monitor, stream);
-                stream.Position = 0;
-                loaded = (StateMonitor)ConfigurationSerializer.Load(stream);
-            }
+            StateMonitor loaded = HostPart.SaveAndLoad(h.Monitor);
             ((HostStart.Lin.HostConfiguration)h.App.Configuration).RaiseConfigurationOpened();
             try
             {

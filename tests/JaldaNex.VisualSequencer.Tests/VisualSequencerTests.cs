@@ -408,10 +408,7 @@ public class VisualSequencerTests
             Assert.True(h.Sequence.ShowCommentColumn);
 
             h.AddStep("Write Text", "saved", null, null);
-            MemoryStream stream = new MemoryStream();
-            HostStart.ConfigurationSerializer.Save(h.Component, stream);
-            stream.Position = 0;
-            VisualSequencerComponent loaded = (VisualSequencerComponent)HostStart.ConfigurationSerializer.Load(stream);
+            VisualSequencerComponent loaded = HostStart.HostPart.SaveAndLoad(h.Component);
             h.App.SequencerConfiguration.RaiseConfigurationOpened();
             Assert.Equal("saved", loaded.Model.Sequence.Steps.Single().ObjectString);
             Assert.True(loaded.Model.Sequence.LogToWrite);

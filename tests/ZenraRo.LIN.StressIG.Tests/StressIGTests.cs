@@ -20,10 +20,7 @@ public class StressIGTests
             StressEntryData light = (StressEntryData)h.Entries.Rows[0].Tag;
             light.Frame.RawSettings.ModifyDatabyteValue(0, 0x5A);
 
-            MemoryStream stream = new MemoryStream();
-            ConfigurationSerializer.Save(h.Block, stream);
-            stream.Position = 0;
-            StressIG loaded = (StressIG)ConfigurationSerializer.Load(stream);
+            StressIG loaded = HostPart.SaveAndLoad(h.Block);
             StressIGForm form = (StressIGForm)loaded.Control;
 
             Assert.Equal(2, form.Data.Entries.Count);

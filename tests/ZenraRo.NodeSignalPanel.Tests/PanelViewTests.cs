@@ -177,13 +177,7 @@ public class PanelViewTests : IDisposable
         ToolStripDropDownButton grouping = (ToolStripDropDownButton)Reflect.Get(Bar, "GroupingDropDownView");
         Reflect.Call(grouping, "Control_DropDownItemClicked", grouping, new ToolStripItemClickedEventArgs((ToolStripItem)Reflect.Get(grouping, "mButtonMessage")));
 
-        VMainApplication loaded;
-        using (MemoryStream stream = new MemoryStream())
-        {
-            ConfigurationSerializer.Save(mPanel, stream);
-            stream.Position = 0;
-            loaded = (VMainApplication)ConfigurationSerializer.Load(stream);
-        }
+        VMainApplication loaded = HostPart.SaveAndLoad(mPanel);
         try
         {
             loaded.NodeSignalPanelHelper = mHelper;

@@ -344,10 +344,7 @@ public class XcpConfiguratorJobTests
         using (var h = Open())
         {
             h.AddCanDevice().NetworkSettings.Can.RequestId = 0x321;
-            var stream = new MemoryStream();
-            HostStart.ConfigurationSerializer.Save(h.Configurator, stream);
-
-            var loaded = (VXcpConfigurator)HostStart.ConfigurationSerializer.Load(new MemoryStream(stream.ToArray()));
+            var loaded = HostStart.HostPart.SaveAndLoad(h.Configurator);
             loaded.XcpCallbackProvider = new XcpCallbackProvider { FeatureMode = 4 };
             var data = (VDataManager)Reflect.Get(loaded, "mDataManager");
             Assert.Equal(0x321u, data.DeviceList.Single().NetworkSettings.Can.RequestId);
