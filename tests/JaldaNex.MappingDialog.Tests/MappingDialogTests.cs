@@ -187,7 +187,7 @@ namespace JaldaNex.MappingDialog.Tests
             using (DialogFixture fixture = new DialogFixture())
             {
                 MappingHelper.GetInstance().ShowHelp(MappingHelper.HelpContext.Main);
-                Assert.Contains(211u, fixture.App.HelpIds);
+                Assert.Contains(211u, fixture.App.HelpTopics);
             }
         }
 

@@ -16,6 +16,12 @@ namespace HostStart
         /// <summary>The help topics the default ShowHelp was asked for, in order.</summary>
         public List<uint> HelpTopics { get; } = new List<uint>();
 
+        /// <summary>The help topic last asked for (null: none).</summary>
+        public uint? LastHelpId
+        {
+            get { return HelpTopics.Count > 0 ? HelpTopics[HelpTopics.Count - 1] : (uint?)null; }
+        }
+
         public virtual JaldaNex.Database.IDatabase Database
         {
             get { return null; }

@@ -15,10 +15,8 @@ namespace HostStart.Debugger024
 
         public HostOptions HostOptions { get; private set; }
 
-        /// <summary>The last key handed to the host (-1: none) and the last help page asked for.</summary>
+        /// <summary>The last key handed to the host (-1: none).</summary>
         public Keys LastKey { get; private set; } = Keys.None;
-
-        public uint? LastHelpId { get; private set; }
 
         public override IOptions Options
         {
@@ -28,12 +26,6 @@ namespace HostStart.Debugger024
         public override void KeyDown(object sender, KeyEventArgs e)
         {
             LastKey = e.KeyData;
-        }
-
-        public override void ShowHelp(uint helpId)
-        {
-            LastHelpId = helpId;
-            Console.WriteLine("help page {0}", helpId);
         }
 
         /// <summary>

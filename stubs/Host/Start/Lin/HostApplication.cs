@@ -61,22 +61,11 @@ namespace HostStart.Lin
         public bool IsCANoeRun { get; set; }
 
         /// <summary>
-        /// The help page last asked for.
-        /// </summary>
-        public uint? LastHelpId { get; private set; }
-
-        /// <summary>
         /// The dialog GetSymbolSelectionDialog handed out last.
         /// </summary>
         public SymbolSelectionDialog LastSymbolSelectionDialog { get; private set; }
 
         public event EventHandler LINHardwareCfgChanged;
-
-        public override void ShowHelp(uint helpId)
-        {
-            LastHelpId = helpId;
-            Console.WriteLine("Help: page {0}", helpId);
-        }
 
         /// <summary>
         /// A symbol selection dialog offering the frames of the LIN databases.

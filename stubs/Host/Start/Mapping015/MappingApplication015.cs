@@ -59,11 +59,6 @@ namespace HostStart.Mapping015
         public new bool IsMeasurementRunning { get; set; }
 
         /// <summary>
-        /// The help ids asked for, in their order.
-        /// </summary>
-        public List<uint> HelpIds { get; } = new List<uint>();
-
-        /// <summary>
         /// The symbol selection dialog handed out last.
         /// </summary>
         public SymbolSelectionDialog LastSymbolSelectionDialog { get; private set; }
@@ -75,12 +70,6 @@ namespace HostStart.Mapping015
         public bool IsCANoePro { get { return true; } }
 
         public bool IsCANoeRun { get { return false; } }
-
-        public override void ShowHelp(uint helpId)
-        {
-            HelpIds.Add(helpId);
-            Console.WriteLine("Help: topic {0}", helpId);
-        }
 
         /// <summary>
         /// A new selection dialog over the symbols of the symbol access (signals, environment and system variables).

@@ -139,11 +139,6 @@ namespace HostStart.StartValues020
         public override IUtilityFunctions UtilityFunctions { get; } = new HostStart.Lin.HostUtilityFunctions();
 
         /// <summary>
-        /// The help page last asked for.
-        /// </summary>
-        public uint? LastHelpId { get; private set; }
-
-        /// <summary>
         /// The dialog GetSymbolSelectionDialog handed out last.
         /// </summary>
         public SymbolSelectionDialog LastSymbolSelectionDialog { get; private set; }
@@ -154,12 +149,6 @@ namespace HostStart.StartValues020
         public override Vector.SymbolAccess.ISymbolAccess SymbolAccess
         {
             get { return mSymbolAccess ?? (mSymbolAccess = SymbolAccessHost.Create(DatabasePath, DatabaseFile != null ? DatabaseFile.Name : null, SystemVariables)); }
-        }
-
-        public override void ShowHelp(uint helpId)
-        {
-            LastHelpId = helpId;
-            Console.WriteLine("Help: page {0}", helpId);
         }
 
         /// <summary>
