@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Views.Grid;
@@ -70,7 +69,7 @@ internal sealed class Harness : IDisposable
 
     public T Field<T>(string name)
     {
-        return (T)typeof(MainControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main);
+        return Reflect.Get<T>(Main, name);
     }
 
     /// <summary>
