@@ -692,6 +692,8 @@ namespace JaldaNex.AFDX.FilterBlock
             }
             else
             {
+                // A new filter starts enabled, as from the database or a paste.
+                lNewFilterCond.Enabled = true;
                 mMessageConditions.Add(lNewFilterCond);
                 this.FilterBlock.Configuration.FilterConditions.Add(lNewFilterCond);
                 MessageBinding newMB = new MessageBinding(lNewFilterCond);
@@ -800,6 +802,8 @@ namespace JaldaNex.AFDX.FilterBlock
                         }
                         else
                         {
+                            // The refused condition has registered its packet already.
+                            lNewFilterCond.Dispose();
                             nrDoubles++;
                         }
                      }

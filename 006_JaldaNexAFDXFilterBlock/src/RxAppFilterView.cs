@@ -696,6 +696,8 @@ namespace JaldaNex.AFDX.FilterBlock
                     return;
                 }
 
+                // A new filter starts enabled, as from a paste.
+                filterCondition.Enabled = true;
                 // push condition to list - copy behaviour
                 this.FilterConditions.Add(filterCondition);
                 // The condition has to go into both the view list and the block configuration.

@@ -391,6 +391,8 @@ namespace JaldaNex.AFDX.FilterBlock
                 DisplayMessage(1, 1);                                            
                 return;                                
             }
+            // A new filter starts enabled, as from a paste.
+            cond.Enabled = true;
             FilterConditions.Add(cond);
             FilterBlock.Configuration.FilterConditions.Add(cond);
             

@@ -111,6 +111,64 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void RefusedDuplicate_LeavesNoPacketAfterItsRowIsDeleted()
+    {
+        using (Harness h = new Harness())
+        {
+            object view = Reflect.Get(h.Control, "mMessageFilterView");
+            h.App.SymbolPicks.Add("EngineSpeed");
+            Reflect.Call(view, "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+            EventHandler answer = null;
+            answer = delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box != null)
+                {
+                    Application.Idle -= answer;
+                    box.DialogResult = DialogResult.OK;
+                }
+            };
+            Application.Idle += answer;
+            Reflect.Call(view, "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Single(h.Conditions);
+
+            Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(view, "GridView").SelectRow(0);
+            Reflect.Call(view, "DeleteToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Empty(h.Hook.Checker.Events);
+        }
+    }
+
+    [Fact]
+    public void FiltersAddedByDialog_AreActiveAtOnce()
+    {
+        using (Harness h = new Harness())
+        {
+            Dialogs.OnDialog<AddMessageFilterWindow>(form =>
+            {
+                form.Controls["Message ID"].Text = "0x01020020";
+                ((Button)form.Controls["OK"]).PerformClick();
+            });
+            Reflect.Call(Reflect.Get(h.Control, "mMessageFilterView"), "MenuItemPacketAdd_Click", null, EventArgs.Empty);
+            Dialogs.OnDialog<AddRawFrameFilterWindow>(form =>
+            {
+                form.Controls["Source IP"].Text = "10.1.1.2";
+                ((Button)form.Controls["OK"]).PerformClick();
+            });
+            Reflect.Call(Reflect.Get(h.Control, "mTxAppFilterView"), "MenuItemPacketAdd_Click", null, EventArgs.Empty);
+            Dialogs.OnDialog<AddVLMessageFilterWindow>(form =>
+            {
+                form.Controls["VL ID"].Text = "0x201";
+                ((Button)form.Controls["OK"]).PerformClick();
+            });
+            Reflect.Call(Reflect.Get(h.Control, "mRxAppFilterView"), "ToolStripMenuItemAdd_Click", null, EventArgs.Empty);
+
+            Assert.True(h.Conditions.OfType<MessageCondition>().Single().Enabled);
+            Assert.All(h.Conditions.OfType<FilterCondition>(), c => Assert.True(c.Enabled));
+            Assert.Equal(3, h.Hook.Checker.Events.Count);
+        }
+    }
+
+    [Fact]
     public void Help_AsksTheHostForTheTabsTopic()
     {
         using (Harness h = new Harness())
