@@ -35,28 +35,34 @@ namespace JaldaNex.AFDX.IG
 
         public AFDXIGBlock(IApplication application, AFDX.AFDXIGRuntime runtime)
         {
-            mApplication = application;
+            SetApplication(application);
             mRuntime = runtime;
             mBlockConfiguration = new BlockConfigPersistor();
         }
 
         protected AFDXIGBlock(SerializationInfo info, StreamingContext context)
         {
+            SetApplication((IApplication)info.GetValue("Application", typeof(IApplication)));
+            mRuntime = ((AFDX.IAFDXIGApplication)mApplication).IGRuntime;
             mBlockConfiguration = (BlockConfigPersistor)info.GetValue(PersistenceEntryNames.AFDXIGBlockConfiguration, typeof(BlockConfigPersistor));
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
+            info.AddValue("Application", mApplication);
             info.AddValue(PersistenceEntryNames.AFDXIGBlockConfiguration, mBlockConfiguration);
         }
 
         /// <summary>
-        /// Hands a loaded block the host's services again.
+        /// Keeps the host's application and follows the changes of its databases.
         /// </summary>
-        public void Attach(IApplication application, AFDX.AFDXIGRuntime runtime)
+        private void SetApplication(IApplication application)
         {
             mApplication = application;
-            mRuntime = runtime;
+            if (mApplication != null && mApplication.Database != null)
+            {
+                mApplication.Database.DatabaseChanged += OnDatabaseChanged;
+            }
         }
 
         public BlockConfigPersistor BlockConfiguration
@@ -116,7 +122,14 @@ namespace JaldaNex.AFDX.IG
         /// </summary>
         public bool StringToIPv4(string text, ref uint ip)
         {
-            return COMdbAccessor.StrToIP(text, ref ip);
+            try
+            {
+                return COMdbAccessor.StrToIP(text, ref ip);
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
@@ -150,7 +163,14 @@ namespace JaldaNex.AFDX.IG
                 uint byteOffset = item.afdxSigtype == eAfdxSigtype.eAfdxSigtype_afdxFsStatus ? item.offset : item.offset / 8;
                 if (item.value != null && byteOffset < payloadSize)
                 {
-                    Array.Copy(item.value, 0, payload, byteOffset, Math.Min(item.value.Length, (int)(payloadSize - byteOffset)));
+                    byte[] value = (byte[])item.value.Clone();
+                    // Numbers are written big-endian, the byte order the part reads payloads in.
+                    if (item.afdxSigtype == eAfdxSigtype.INT32 || item.afdxSigtype == eAfdxSigtype.INT64 || item.afdxSigtype == eAfdxSigtype.ENUM ||
+                        item.afdxSigtype == eAfdxSigtype.SINGLE || item.afdxSigtype == eAfdxSigtype.DOUBLE)
+                    {
+                        Array.Reverse(value);
+                    }
+                    Array.Copy(value, 0, payload, byteOffset, Math.Min(value.Length, (int)(payloadSize - byteOffset)));
                 }
             }
             return mRuntime.Send(new AFDX.AFDXIGRuntime.SentPacket
@@ -162,6 +182,10 @@ namespace JaldaNex.AFDX.IG
 
         public void Dispose()
         {
+            if (mApplication != null && mApplication.Database != null)
+            {
+                mApplication.Database.DatabaseChanged -= OnDatabaseChanged;
+            }
             if (mDatabaseProvider != null)
             {
                 mDatabaseProvider.Dispose();

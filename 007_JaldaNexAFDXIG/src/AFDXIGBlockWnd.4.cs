@@ -415,14 +415,19 @@ namespace JaldaNex.AFDX.IG
             {
                 // Passing false replaces the current rows, whereas Append passes true and merges
                 // into them.
-                mSignalManager.DeSerializeAXC(openFileDialogAXC.FileName, false, mBlock.DatabaseProvider, ref mPacketGridRows);
+                if (!mSignalManager.DeSerializeAXC(openFileDialogAXC.FileName, false, mBlock.DatabaseProvider, ref mPacketGridRows))
+                {
+                    return;
+                }
 
-                //Sync configuration
+                //Sync configuration: the block's configuration takes the loaded packets and stays
+                //the one the signal manager edits (Append, adding packets).
                 mBlock.BlockConfiguration.ADFXPackets.Clear();
                 foreach (AFDXPacketPersistor afdxPacketPersistor in mSignalManager.BlockConfiguration.ADFXPackets)
                 {
                     mBlock.BlockConfiguration.ADFXPackets.Add(afdxPacketPersistor);
                 }
+                mSignalManager.BlockConfiguration = mBlock.BlockConfiguration;
                 {
                     //Update source IP on GUI
                     string ipValue = string.Empty;

@@ -695,9 +695,13 @@ namespace JaldaNex.AFDX.IG
                     }
                     else 
                     {
+                        // The file is read before the present packets are cleared, so a file that
+                        // fails to load leaves them.
+                        BlockConfigPersistor loadData = (BlockConfigPersistor)binFormatter.Deserialize(gs);
+
                         this.BlockConfiguration.ADFXPackets.Clear();
 
-                        this.BlockConfiguration = (BlockConfigPersistor)binFormatter.Deserialize(gs);
+                        this.BlockConfiguration = loadData;
                     }
 
                     this.LoadConfiguration(databaseProvider, ref packetGridRows);

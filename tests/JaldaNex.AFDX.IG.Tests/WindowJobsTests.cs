@@ -23,18 +23,22 @@ namespace JaldaNex.AFDX.IG.Tests
         private sealed class Harness : IDisposable
         {
             public readonly AfdxIGApplication App = new AfdxIGApplication(2, Part007.LoadNetwork());
-            public readonly AFDXIGRuntime Runtime = new AFDXIGRuntime();
             public readonly AFDXIGBlock Block;
             public readonly AFDXIGBlockWnd Window;
             private readonly Form mHost = new Form();
 
             public Harness()
             {
-                Block = new AFDXIGBlock(App, Runtime);
+                Block = new AFDXIGBlock(App, App.IGRuntime);
                 Window = (AFDXIGBlockWnd)Block.Control;
                 Window.Dock = DockStyle.Fill;
                 mHost.Controls.Add(Window);
                 mHost.Show();
+            }
+
+            public AFDXIGRuntime Runtime
+            {
+                get { return App.IGRuntime; }
             }
 
             public GridView Packets
@@ -136,6 +140,20 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
+        public void MistypedSourceIP_IsMarkedInvalid()
+        {
+            using (Harness h = new Harness())
+            {
+                ((ToolStripTextBox)Reflect.Get(h.Window, "toolStripTopEditSrcIP")).Text = "10.20.300.1";
+                Reflect.Call(h.Window, "toolStripTopEditSrcIP_Leave", null, EventArgs.Empty);
+
+                Assert.Equal(0u, h.Block.BlockConfiguration.DefaultSourceIP);
+                DevExpress.Utils.ToolTipController tips = (DevExpress.Utils.ToolTipController)Reflect.Get(h.Window, "toolTipController");
+                Assert.Equal(Reflect.Get(typeof(AFDXIGBlock).Assembly.GetType("JaldaNex.AFDX.IG.Properties.Resources"), "RID_STR_INVALIDDEFAULT_SRCIP_SYNTAX"), tips.ActiveHint.ToolTip);
+            }
+        }
+
+        [Fact]
         public void PacketMenu_DuplicatesAndRemoves()
         {
             using (Harness h = new Harness())
@@ -173,7 +191,8 @@ namespace JaldaNex.AFDX.IG.Tests
                 Reflect.Call(h.Window, "ToolStripTopBtnSendSelectedPackets_Click", null, EventArgs.Empty);
                 byte[] payload = h.Runtime.Sent.Last().Payload;
                 Assert.Equal((byte)3, payload[0]);
-                Assert.Equal(BitConverter.GetBytes(1234), payload.Skip(4).Take(4).ToArray());
+                // Big-endian, the byte order a pasted trace payload is read in.
+                Assert.Equal(new byte[] { 0x00, 0x00, 0x04, 0xD2 }, payload.Skip(4).Take(4).ToArray());
             }
         }
 
@@ -202,7 +221,6 @@ namespace JaldaNex.AFDX.IG.Tests
             {
                 h.AddPackets("EngineData", "CabinData");
                 AFDXIGBlock loaded = Part007.SaveAndLoad(h.Block);
-                loaded.Attach(h.App, h.Runtime);
 
                 Assert.Equal(2, loaded.BlockConfiguration.ADFXPackets.Count);
                 AFDXIGBlockWnd window = (AFDXIGBlockWnd)loaded.Control;
@@ -269,7 +287,7 @@ namespace JaldaNex.AFDX.IG.Tests
                 h.AddPackets("EngineData", "CabinData");
                 AFDXPacketGridRow before = h.PacketRows[0];
 
-                h.Block.OnDatabaseChanged();
+                ((HostStart.Lin.HostDatabase)h.App.Database).RaiseDatabaseChanged();
 
                 Assert.Equal(new[] { "EngineData", "CabinData" }, h.PacketRows.Select(r => r.PacketName).ToArray());
                 Assert.NotSame(before, h.PacketRows[0]);
@@ -302,6 +320,13 @@ namespace JaldaNex.AFDX.IG.Tests
                     AnswerFileDialog(path);
                     Reflect.Call(h.Window, "ToolStripTopBtnConfigAppend_Click", null, EventArgs.Empty);
                     Assert.Equal(new[] { "EngineData", "EngineData" }, h.PacketRows.Select(r => r.PacketName).ToArray());
+                    Assert.Equal(2, h.Block.BlockConfiguration.ADFXPackets.Count);
+
+                    string broken = Path.Combine(folder, "broken.axc");
+                    File.WriteAllText(broken, "no configuration");
+                    AnswerFileDialog(broken);
+                    Reflect.Call(h.Window, "ToolStripTopBtnConfigOpen_Click", null, EventArgs.Empty);
+                    Assert.Equal(2, h.Block.BlockConfiguration.ADFXPackets.Count);
                 }
             }
             finally

@@ -1,14 +1,19 @@
 // Host stand-in for part 007: the application object the AFDX interactive generator gets: AFDX channels, the write
-// window, help, and the symbol selection dialog over the packets and signals of the configuration's AFDX networks.
+// window, help, the databases (whose change it tells), the AFDX runtime that keeps the packets the block sends, and
+// the symbol selection dialog over the packets and signals of the configuration's AFDX networks.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using JaldaNex;
+using JaldaNex.AFDX;
 using Vector.SymbolSelection.Controls;
 
 namespace HostStart.AfdxIG007
 {
-    public class AfdxIGApplication : HostApplicationBase
+    [Serializable]
+    public class AfdxIGApplication : HostApplicationBase, IAFDXIGApplication, ISerializable
     {
         public AfdxIGApplication(int channels, params AfdxIGNetwork[] networks)
         {
@@ -17,7 +22,16 @@ namespace HostStart.AfdxIG007
             Measurement = new HostStart.Afdx006.AfdxMeasurement();
             WriteWindow = new HostStart.Lin.HostWriteWindow();
             Networks = new List<AfdxIGNetwork>(networks);
+            Database = new HostStart.Lin.HostDatabase(new string[0]);
+            Current = this;
         }
+
+        /// <summary>The running application (what a loaded configuration binds to).</summary>
+        public static AfdxIGApplication Current { get; private set; }
+
+        public AFDXIGRuntime IGRuntime { get; } = new AFDXIGRuntime();
+
+        public override JaldaNex.Database.IDatabase Database { get; }
 
         public List<AfdxIGNetwork> Networks { get; private set; }
 
@@ -72,6 +86,11 @@ namespace HostStart.AfdxIG007
                 };
             }
             return dialog;
+        }
+
+        public void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.SetType(typeof(AfdxIGApplicationReference));
         }
     }
 }

@@ -1,7 +1,7 @@
 // Host stand-in for part 007: the AFDX interactive generator. The stand-in loads a small AFDX network into the
-// configuration's database (AFDX channel 1), creates the block with the application object and a runtime that
+// configuration's database (AFDX channel 1), creates the block with the application object and its runtime that
 // keeps the packets the block sends, runs a measurement through it, saves it with the configuration and loads it
-// again, hands the loaded block the host's services and shows its window.
+// again (the loaded block takes the application and its runtime from the configuration) and shows its window.
 using System;
 using System.Windows.Forms;
 using HostStart.AfdxIG007;
@@ -42,7 +42,7 @@ namespace HostStart.Parts
         public override int Start(string[] args)
         {
             AfdxIGApplication application = new AfdxIGApplication(2, LoadNetwork());
-            AFDXIGRuntime runtime = new AFDXIGRuntime();
+            AFDXIGRuntime runtime = application.IGRuntime;
 
             AFDXIGBlock block = new AFDXIGBlock(application, runtime);
             block.InitMeasurement();
@@ -50,7 +50,6 @@ namespace HostStart.Parts
             block.StopMeasurement();
             block.EndMeasurement();
             AFDXIGBlock loaded = SaveAndLoad(block);
-            loaded.Attach(application, runtime);
             block.Dispose();
 
             Form host = CreateWindow("Host - AFDX interactive generator", 1000, 700, loaded.Control);
