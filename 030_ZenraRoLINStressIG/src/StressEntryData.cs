@@ -451,7 +451,7 @@ namespace ZenraRo.LIN.StressIG
         public void PerformRTAction()
         {
             // Does nothing unless the application supports the LIN real-time API.
-            CANalyzer.LIN.ILINApplication app = HostIG.AppData.AppObject as CANalyzer.LIN.ILINApplication;
+            JaldaNex.LIN.ILINApplication app = HostIG.AppData.AppObject as JaldaNex.LIN.ILINApplication;
             if (app == null)
                 return;
 
@@ -517,7 +517,7 @@ namespace ZenraRo.LIN.StressIG
         ///</summary>
         private void RTSendHeader()
         {
-            CANalyzer.LIN.ILINApplication app = HostIG.AppData.AppObject as CANalyzer.LIN.ILINApplication;
+            JaldaNex.LIN.ILINApplication app = HostIG.AppData.AppObject as JaldaNex.LIN.ILINApplication;
             if (app == null)
                 return;
 
@@ -534,7 +534,7 @@ namespace ZenraRo.LIN.StressIG
         ///</summary>
         private void RTUpdateResponse()
         {
-            CANalyzer.LIN.ILINApplication app = HostIG.AppData.AppObject as CANalyzer.LIN.ILINApplication;
+            JaldaNex.LIN.ILINApplication app = HostIG.AppData.AppObject as JaldaNex.LIN.ILINApplication;
             if (app == null)
                 return;
 

@@ -32,7 +32,7 @@ public class TestApplication : IIPApplication, IApplication
     public static NetworkStackConfiguration CreateConfiguration()
     {
         var configuration = new NetworkStackConfiguration(StackType.CANwinNetworkStack);
-        configuration.Name = "CANoe Network Stack";
+        configuration.Name = "<Host> Network Stack";
         configuration.StackSelection = StackSelection.CANwinNetworkStack;
         configuration.TcpDelayedAckEnabled = true;
         for (uint i = 1; i <= 2; i++)

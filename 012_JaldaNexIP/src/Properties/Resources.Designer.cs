@@ -148,7 +148,7 @@ namespace JaldaNex.IP.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to CANalyzerInternalStackDescription.
+        ///   Looks up a localized string similar to &lt;Host&gt;InternalStackDescription.
         /// </summary>
         internal static string CANalyzerInternalStackDescription {
             get {
@@ -157,7 +157,7 @@ namespace JaldaNex.IP.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to CANoeStack.
+        ///   Looks up a localized string similar to &lt;Host&gt;Stack.
         /// </summary>
         internal static string CANoeStack {
             get {
@@ -175,7 +175,7 @@ namespace JaldaNex.IP.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to InfoCANoeStack.
+        ///   Looks up a localized string similar to Info&lt;Host&gt;Stack.
         /// </summary>
         internal static string InfoCANoeStack {
             get {

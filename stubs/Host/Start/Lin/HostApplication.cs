@@ -17,7 +17,7 @@ namespace HostStart.Lin
     /// The host application as a LIN application; saved configurations refer to it, not copy it.
     /// </summary>
     [Serializable]
-    public class HostApplication : HostApplicationBase, ZenraRo.IApplication, CANalyzer.LIN.ILINApplication, ISerializable
+    public class HostApplication : HostApplicationBase, ZenraRo.IApplication, ILINApplication, ISerializable
     {
         public HostApplication(params string[] databasePaths)
         {

@@ -54,7 +54,7 @@ namespace HostStart.Parts
         public static NetworkStackConfiguration CreateConfiguration(int channels)
         {
             NetworkStackConfiguration configuration = new NetworkStackConfiguration(StackType.CANwinNetworkStack);
-            configuration.Name = "CANoe Network Stack";
+            configuration.Name = "<Host> Network Stack";
             configuration.StackSelection = StackSelection.CANwinNetworkStack;
             configuration.IsVlanSupported = true;
             configuration.TcpDelayedAckEnabled = true;

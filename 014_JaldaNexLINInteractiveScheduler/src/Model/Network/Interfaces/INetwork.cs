@@ -4,7 +4,6 @@ using JaldaNex.LIN.InteractiveScheduler.Utilities.Interfaces;
 namespace JaldaNex.LIN.InteractiveScheduler.Model.Network.Interfaces
 {
 	using Vector.CANdb.Interop.LIN;
-	using VectorCommunity.CANoe;
 	using DbLib = Vector.COMdbLib;
 
 	/// <summary>

@@ -3,7 +3,6 @@ using System;
 namespace JaldaNex.LIN.InteractiveScheduler.Model.Network.Interfaces
 {
     using Vector.CANdb.Interop.LIN;
-    using VectorCommunity.CANoe;
 
     /// <summary>
     /// Raises PermissionsChanged so command availability can be checked again.

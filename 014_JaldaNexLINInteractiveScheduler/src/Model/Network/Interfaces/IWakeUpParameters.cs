@@ -4,7 +4,6 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network.Interfaces
 {
 	using DbLib = Vector.COMdbLib;
     using Vector.CANdb.Interop.LIN;
-    using VectorCommunity.CANoe;
 
     public interface IWakeUpParameters : IPropertyList, INetworkMember, IValidatable
 	{
