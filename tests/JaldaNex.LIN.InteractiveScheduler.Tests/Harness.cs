@@ -7,6 +7,8 @@ using HostStart.Lin;
 using JaldaNex.LIN.InteractiveScheduler.Controller;
 using JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Interfaces;
 using JaldaNex.LIN.InteractiveScheduler.Model.Network.Interfaces;
+using JaldaNex.LIN.InteractiveScheduler.Utilities.Interfaces;
+using JaldaNex.LIN.InteractiveScheduler.View.Controls;
 
 /// <summary>
 /// The scheduler as the host stand-in starts it (Part014), on Data/scheduler.ldf, in a shown window; the
@@ -92,6 +94,18 @@ internal sealed class Harness : IDisposable
     public ToolStripButton ToolButton(string name)
     {
         return Find<ToolStrip>("mToolStrip").Items.OfType<ToolStripButton>().First(b => b.Name == name);
+    }
+
+    /// <summary>
+    /// Shows the item in the upper property grid and opens the editor of its field there, as a click on the value does.
+    /// </summary>
+    public ExtendedPropertyGridControl OpenEditor(IPropertyList item, string field)
+    {
+        Find<CustomPropertyGridControl>("mUpperPropertyGrid").PropertyObject = item;
+        var grid = (ExtendedPropertyGridControl)Find<CustomPropertyGridControl>("mUpperPropertyGrid").Controls.Find("mPropertyGridControl", true).First();
+        grid.FocusedRow = grid.Rows.SelectMany(r => r.ChildRows).First(r => r.Properties.FieldName == field);
+        grid.ShowEditor();
+        return grid;
     }
 
     public void Dispose()

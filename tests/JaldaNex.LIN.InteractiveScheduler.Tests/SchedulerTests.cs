@@ -4,10 +4,12 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using HostStart;
+using HostStart.Parts;
 using JaldaNex.LIN.InteractiveScheduler.Controller;
 using JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.CommandArgs;
 using JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Interfaces;
 using JaldaNex.LIN.InteractiveScheduler.Model.Network.Interfaces;
+using JaldaNex.LIN.InteractiveScheduler.Utilities.Interfaces;
 using JaldaNex.LIN.InteractiveScheduler.View.Controls;
 using JaldaNex.Miscellaneous.InteractiveGenerator;
 using Xunit;
@@ -95,9 +97,12 @@ public class SchedulerTests
             bool filter = h.Native.FilterSchedulerCommands;
             h.ToolButton("tsbToggleSchedulerCommands").PerformClick();
             Assert.Equal(!filter, h.Native.FilterSchedulerCommands);
+            h.Manager.ToggleMasterSimulationCommand.Execute(new ToggleMasterSimulationCommandArgs(h.Network));
+            Assert.Equal(MasterSimState.Simulated, h.Network.CurrentState.MasterSimState);
             h.ToolButton("tsbToggleMasterMode").PerformClick();
             Assert.True(h.Sent("SetMasterMode False"));
             Assert.Equal(MasterMode.Inactive, h.Network.CurrentState.MasterMode);
+            Assert.False(h.ToolButton("tsbToggleMasterMode").Checked);
         }
     }
 
@@ -132,6 +137,39 @@ public class SchedulerTests
     }
 
     [Fact]
+    public void SlotEditedInThePropertyGridGoesToTheRuntime()
+    {
+        using (var h = new Harness())
+        {
+            h.StartMeasurement();
+            ISlot slot = h.Network.ScheduleTables.ElementAt(0).Slots.ElementAt(0);
+            var grid = h.OpenEditor((IPropertyList)slot, "Active");
+            grid.ActiveEditor.EditValue = false;
+            grid.CloseEditor();
+            Assert.False(slot.Active);
+            Assert.Contains(h.Commands.Commands.OfType<IMessagePropertiesChange>(), c => c.ItemID == slot.ID);
+        }
+    }
+
+    [Fact]
+    public void PropertyGridRefusesABadNumber()
+    {
+        using (var h = new Harness())
+        {
+            INetwork network = h.Network;
+            double before = network.SyncBreakLength;
+            var grid = h.OpenEditor((IPropertyList)network, "SyncBreakLength");
+            grid.ActiveEditor.EditValue = "abc";
+            grid.CloseEditor();
+            Assert.NotNull(grid.ActiveEditor);
+            Assert.Equal(before, network.SyncBreakLength);
+            object validator = Reflect.Get(Reflect.Get(h.Find<CustomPropertyGridControl>("mUpperPropertyGrid"), "mValidator"), "Validator");
+            uint errorClass;
+            Assert.NotNull(Reflect.Get<Vector.ValidationFramework.ResultCollector>(validator, "ResultCollector").GetAnyErrorText(network, "SyncBreakLength", out errorClass));
+        }
+    }
+
+    [Fact]
     public void ReadOnlyEditionRefusesEdits()
     {
         using (var h = new Harness(readOnlyEdition: true))
@@ -162,8 +200,9 @@ public class SchedulerTests
     {
         using (var h = new Harness())
         {
-            h.Manager.ShowHelpCommand.Execute(new ShowHelpCommandArgs());
-            Assert.NotNull(h.App.LastHelpId);
+            h.Find<CustomPropertyGridControl>("mUpperPropertyGrid").Controls.Find("mPropertyGridControl", true).First().Focus();
+            Part014.HelpKey(h.Gateway.Control.FindForm(), h.Gateway);
+            Assert.Equal(new uint[] { 32254 }, h.App.HelpTopics);
         }
     }
 

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraVerticalGrid.PropertyGridControl (third-party DevExpress): a vertical grid over the
 // properties of SelectedObject (one record). Rows the caller adds name the properties; without such rows the grid makes
 // one row per browsable property, under a category row per category.
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -11,7 +12,7 @@ using DevExpress.XtraVerticalGrid.Rows;
 
 namespace DevExpress.XtraVerticalGrid
 {
-    public class PropertyGridControl : VGridControlBase
+    public class PropertyGridControl : VGridControlBase, ITypeDescriptorContext
     {
         private object mSelectedObject;
         private bool mAutoRows;
@@ -54,7 +55,7 @@ namespace DevExpress.XtraVerticalGrid
                 return;
             }
             var categories = new Dictionary<string, CategoryRow>();
-            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(mSelectedObject).Cast<PropertyDescriptor>().Where(p => p.IsBrowsable))
+            foreach (PropertyDescriptor property in GetRecordProperties(mSelectedObject).Cast<PropertyDescriptor>().Where(p => p.IsBrowsable))
             {
                 string category = property.Category ?? "";
                 CategoryRow categoryRow;
@@ -90,7 +91,7 @@ namespace DevExpress.XtraVerticalGrid
                 {
                     return null;
                 }
-                descriptor = TypeDescriptor.GetProperties(owner)[name];
+                descriptor = GetRecordProperties(owner)[name];
                 if (descriptor == null)
                 {
                     return null;
@@ -151,7 +152,7 @@ namespace DevExpress.XtraVerticalGrid
                     return null;
                 }
                 owner = current;
-                descriptor = TypeDescriptor.GetProperties(current)[name];
+                descriptor = GetRecordProperties(current)[name];
                 if (descriptor == null)
                 {
                     return null;
@@ -159,6 +160,27 @@ namespace DevExpress.XtraVerticalGrid
                 current = descriptor.GetValue(current);
             }
             return descriptor;
+        }
+
+        // The grid is the type-descriptor context of the converters that give its properties.
+        IContainer ITypeDescriptorContext.Container => Container;
+
+        object ITypeDescriptorContext.Instance => mSelectedObject;
+
+        PropertyDescriptor ITypeDescriptorContext.PropertyDescriptor => null;
+
+        void ITypeDescriptorContext.OnComponentChanged()
+        {
+        }
+
+        bool ITypeDescriptorContext.OnComponentChanging()
+        {
+            return true;
+        }
+
+        object IServiceProvider.GetService(Type serviceType)
+        {
+            return GetService(serviceType);
         }
     }
 }

@@ -101,14 +101,14 @@ namespace DevExpress.XtraVerticalGrid
         public object GetCellValue(BaseRow row, int recordIndex)
         {
             object record = GetRecordObject(recordIndex);
-            PropertyDescriptor property = record == null || row == null ? null : TypeDescriptor.GetProperties(record)[row.Properties.FieldName];
+            PropertyDescriptor property = record == null || row == null ? null : GetRecordProperties(record)[row.Properties.FieldName];
             return property?.GetValue(record);
         }
 
         public void SetCellValue(BaseRow row, int recordIndex, object value)
         {
             object record = GetRecordObject(recordIndex);
-            PropertyDescriptor property = record == null || row == null ? null : TypeDescriptor.GetProperties(record)[row.Properties.FieldName];
+            PropertyDescriptor property = record == null || row == null ? null : GetRecordProperties(record)[row.Properties.FieldName];
             if (property == null)
             {
                 return;
@@ -129,6 +129,17 @@ namespace DevExpress.XtraVerticalGrid
             }
             property.SetValue(record, value);
             RefreshGrid();
+        }
+
+        /// <summary>
+        /// The properties of a record through its type converter, with the grid as the converter's context where the grid is
+        /// one (a property grid); as the type describes them where the converter gives none.
+        /// </summary>
+        protected PropertyDescriptorCollection GetRecordProperties(object record)
+        {
+            var context = this as ITypeDescriptorContext;
+            TypeConverter converter = TypeDescriptor.GetConverter(record);
+            return converter.GetPropertiesSupported(context) ? converter.GetProperties(context, record, null) : TypeDescriptor.GetProperties(record);
         }
 
         public VGridHitInfo CalcHitInfo(Point point)
@@ -174,16 +185,12 @@ namespace DevExpress.XtraVerticalGrid
         public void CloseEditor()
         {
             BaseEdit editor = mActiveEditor;
-            if (editor == null)
+            if (editor == null || !PostEditor())
             {
                 return;
             }
             mActiveEditor = null;
             Controls.Remove(editor);
-            if (!Equals(editor.EditValue, GetCellValue(mEditorRow, mEditorRecord)))
-            {
-                SetCellValue(mEditorRow, mEditorRecord, editor.EditValue);
-            }
             editor.Dispose();
             Focus();
         }
@@ -367,13 +374,23 @@ namespace DevExpress.XtraVerticalGrid
             HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>Takes the open editor's value.</summary>
-        public void PostEditor()
+        /// <summary>Takes the open editor's value; a value the property refuses raises InvalidValueException and stays in the open editor.</summary>
+        public bool PostEditor()
         {
-            if (mActiveEditor != null && !Equals(mActiveEditor.EditValue, GetCellValue(mEditorRow, mEditorRecord)))
+            object value = mActiveEditor?.EditValue;
+            if (mActiveEditor != null && !Equals(value, GetCellValue(mEditorRow, mEditorRecord)))
             {
-                SetCellValue(mEditorRow, mEditorRecord, mActiveEditor.EditValue);
+                try
+                {
+                    SetCellValue(mEditorRow, mEditorRecord, value);
+                }
+                catch (Exception exception)
+                {
+                    RaiseInvalidValueException(new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(exception.Message, value));
+                    return false;
+                }
             }
+            return true;
         }
 
         public void InvalidateRow(BaseRow row)

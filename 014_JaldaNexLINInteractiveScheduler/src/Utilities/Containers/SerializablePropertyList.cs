@@ -14,9 +14,11 @@ namespace JaldaNex.LIN.InteractiveScheduler.Utilities.Containers
 	/// <summary>
 	/// A property bag: the properties of a subclass keep their values here by name, are saved and
 	/// loaded by name, pass on the changes of the child objects they hold and collect validation
-	/// errors.
+	/// errors. Its converter hands a property grid the browsable properties, whose edits run as
+	/// commands.
 	/// </summary>
 	[Serializable]
+	[TypeConverter(typeof(TypeConverters.ExpandablePropertyListObjectConverter))]
 	internal abstract class SerializablePropertyList : CloneableObject, IPropertyList
 	{
 		#region Members

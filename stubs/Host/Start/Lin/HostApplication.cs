@@ -119,7 +119,7 @@ namespace HostStart.Lin
 
         public ILINNetworkInfo GetLinNetworkInfo(uint channel)
         {
-            return new HostLinNetworkInfo(new DBLibManager(Database).GetLINNetworkForChannel((ushort)channel) as LdfBus);
+            return new HostLinNetworkInfo(new DBLibManager(Database).GetLINNetworkForChannel((ushort)channel) as LdfBus, LinRtTransmitter, (ushort)channel);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
-// Host stand-in: the LIN network settings of a channel, from its database; computes LIN checksums.
+// Host stand-in: the LIN network settings of a channel, from its database (master mode: the real-time transmitter's); computes
+// LIN checksums.
 using System.Collections.ObjectModel;
 using JaldaNex.LIN;
 using Vector.COMdbLib;
@@ -11,10 +12,14 @@ namespace HostStart.Lin
     public class HostLinNetworkInfo : ILINNetworkInfo
     {
         private readonly LdfBus mBus;
+        private readonly ILINRtTransmitter mTransmitter;
+        private readonly ushort mChannel;
 
-        public HostLinNetworkInfo(LdfBus bus)
+        public HostLinNetworkInfo(LdfBus bus, ILINRtTransmitter transmitter, ushort channel)
         {
             mBus = bus;
+            mTransmitter = transmitter;
+            mChannel = channel;
         }
 
         private string Version
@@ -71,11 +76,11 @@ namespace HostStart.Lin
         }
 
         /// <summary>
-        /// The channel starts as LIN master.
+        /// Whether the channel works as LIN master, as the real-time transmitter was last set (it starts as master).
         /// </summary>
         public bool IsMasterModeActivated()
         {
-            return true;
+            return mTransmitter.IsMasterModeActivated(mChannel);
         }
     }
 }

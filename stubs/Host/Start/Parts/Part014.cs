@@ -3,6 +3,7 @@
 // simulation network of the database, hands it its native configuration and command interface, and runs measurements.
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using HostStart.Lin;
 using JaldaNex.LIN.InteractiveScheduler.Controller;
@@ -54,11 +55,28 @@ namespace HostStart.Parts
             window.KeyDown += delegate(object sender, KeyEventArgs e)
             {
                 if (e.KeyCode == Keys.F1)
-                    gateway.HelpRequested();
+                    HelpKey(window, gateway);
             };
             window.FormClosed += delegate { gateway.Dispose(); };
             Application.Run(window);
             return 0;
+        }
+
+        /// <summary>
+        /// F1: the block's help; where the block does not take it, the host hands it, as a Windows Forms form does, to the
+        /// focused control and on up its parents until one marks it handled.
+        /// </summary>
+        public static void HelpKey(Form window, CANwinGateway gateway)
+        {
+            if (gateway.HelpRequested())
+                return;
+            Control control = window;
+            while (control is ContainerControl && ((ContainerControl)control).ActiveControl != null)
+                control = ((ContainerControl)control).ActiveControl;
+            HelpEventArgs help = new HelpEventArgs(Control.MousePosition);
+            MethodInfo onHelpRequested = typeof(Control).GetMethod("OnHelpRequested", BindingFlags.Instance | BindingFlags.NonPublic);
+            for (; control != null && !help.Handled; control = control.Parent)
+                onHelpRequested.Invoke(control, new object[] { help });
         }
     }
 }
