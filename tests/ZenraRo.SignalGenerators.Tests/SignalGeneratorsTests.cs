@@ -103,6 +103,26 @@ public class SignalGeneratorsTests
     }
 
     [Fact]
+    public void AfterAddSignal_AReplayAndADroppedSignalAreAddedBeside()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            AddReplay(h);
+            var list = DataExchangeFactory.CreateExchangeDataList();
+            list.AddSymbolicData(new SymbolSelectionItem { ItemType = SymbolItemType.sitSignal, SignalName = "LightCmd", MessageName = "LightControl", DatabaseName = "body.ldf", NodeName = "BodyMaster", NetworkName = "CAN" }, null);
+            DragAndDrop.DragDataList(list);
+            var args = new DragEventArgs(DragAndDrop.LastDragData, 0, 10, 10, DragDropEffects.All, DragDropEffects.None);
+            Harness.Call(h.View, "mGridControlSignalGenerators_DragOver", Reflect.Get<Control>(h.View, "mGridControlSignalGenerators"), args);
+            Harness.Call(h.View, "mGridControlSignalGenerators_DragDrop", Reflect.Get<Control>(h.View, "mGridControlSignalGenerators"), args);
+
+            Assert.Equal("Door", h.Rows[0].Node);
+            Assert.Contains(h.Rows, r => r.SymbolName == "LightLevel" && r.GeneratorType == (int)GeneratorType.Replay);
+            Assert.Contains(h.Rows, r => r.SymbolName == "LightCmd");
+        }
+    }
+
+    [Fact]
     public void ChangeSymbol_PutsTheGeneratorOnTheNewSignal()
     {
         using (var h = new Harness(LicenseVariants.CANoe_PRO))

@@ -107,7 +107,7 @@ namespace Vector.COMdbLib
                     continue;
                 }
                 LdfFrame frame = new LdfFrame(v[0], (uint)ParseNumber(v[1]), (uint)ParseNumber(v[3]), LINFrameType.LINFrameType_Unconditional,
-                                              classic ? LinChecksumModel.LinChecksum_Classic : LinChecksumModel.LinChecksum_Enhanced);
+                                              classic ? LinChecksumModel.LinChecksum_Classic : LinChecksumModel.LinChecksum_Enhanced) { Publisher = v[2] };
                 foreach (LdfItem sigItem in item.Children)
                 {
                     List<string> s = Values(sigItem.Head);

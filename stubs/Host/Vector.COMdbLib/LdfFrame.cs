@@ -35,6 +35,11 @@ namespace Vector.COMdbLib
 
         public LinChecksumModel CSModel { get; private set; }
 
+        /// <summary>
+        /// The node that publishes the frame (empty where the file names none).
+        /// </summary>
+        public string Publisher { get; set; } = "";
+
         public IMappedSignalSet MappedSignals
         {
             get { return this; }

@@ -83,7 +83,7 @@ namespace HostStart.Lin
                     items.Add(new SymbolSelectionItem { BusType = BusType.LIN, DatabaseName = file.Name, MessageName = frame.Name, ItemType = SymbolItemType.SymbolItemType_Message });
                     foreach (IMappedSignal signal in frame.MappedSignals)
                     {
-                        items.Add(new SymbolSelectionItem { BusType = BusType.LIN, DatabaseName = file.Name, MessageName = frame.Name, SignalName = signal.Signal.Name, NetworkName = bus.Name, ItemType = SymbolItemType.Signal, FullName = file.Name + "::" + frame.Name + "::" + signal.Signal.Name });
+                        items.Add(new SymbolSelectionItem { BusType = BusType.LIN, DatabaseName = file.Name, NodeName = ((LdfFrame)frame).Publisher, MessageName = frame.Name, SignalName = signal.Signal.Name, NetworkName = bus.Name, ItemType = SymbolItemType.Signal, FullName = file.Name + "::" + frame.Name + "::" + signal.Signal.Name });
                     }
                 }
             }
