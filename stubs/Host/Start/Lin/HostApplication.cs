@@ -17,7 +17,7 @@ namespace HostStart.Lin
     /// The host application as a LIN application; saved configurations refer to it, not copy it.
     /// </summary>
     [Serializable]
-    public class HostApplication : HostApplicationBase, ZenraRo.IApplication, CANalyzer.LIN.ILINApplication, ISerializable
+    public class HostApplication : HostApplicationBase, ZenraRo.IApplication, ILINApplication, ISerializable
     {
         public HostApplication(params string[] databasePaths)
         {
@@ -83,7 +83,7 @@ namespace HostStart.Lin
                     items.Add(new SymbolSelectionItem { BusType = BusType.LIN, DatabaseName = file.Name, MessageName = frame.Name, ItemType = SymbolItemType.SymbolItemType_Message });
                     foreach (IMappedSignal signal in frame.MappedSignals)
                     {
-                        items.Add(new SymbolSelectionItem { BusType = BusType.LIN, DatabaseName = file.Name, MessageName = frame.Name, SignalName = signal.Signal.Name, NetworkName = bus.Name, ItemType = SymbolItemType.Signal, FullName = file.Name + "::" + frame.Name + "::" + signal.Signal.Name });
+                        items.Add(new SymbolSelectionItem { BusType = BusType.LIN, DatabaseName = file.Name, NodeName = ((LdfFrame)frame).Publisher, MessageName = frame.Name, SignalName = signal.Signal.Name, NetworkName = bus.Name, ItemType = SymbolItemType.Signal, FullName = file.Name + "::" + frame.Name + "::" + signal.Signal.Name });
                     }
                 }
             }
@@ -119,7 +119,7 @@ namespace HostStart.Lin
 
         public ILINNetworkInfo GetLinNetworkInfo(uint channel)
         {
-            return new HostLinNetworkInfo(new DBLibManager(Database).GetLINNetworkForChannel((ushort)channel) as LdfBus);
+            return new HostLinNetworkInfo(new DBLibManager(Database).GetLINNetworkForChannel((ushort)channel) as LdfBus, LinRtTransmitter, (ushort)channel);
         }
 
         /// <summary>
