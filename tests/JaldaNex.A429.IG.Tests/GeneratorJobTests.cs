@@ -26,7 +26,7 @@ public class GeneratorJobTests
 
     private sealed class Harness : IDisposable
     {
-        public readonly J1587Application App = new J1587Application(2, new string[0]);
+        public readonly J1587Application App = new HostStart.A429IG005.A429Application(2);
         public readonly HostStart.A429IG005.A429ChannelVariables Variables = new HostStart.A429IG005.A429ChannelVariables(2);
         public readonly HostCommandInterface Commands = new HostCommandInterface();
         public readonly CANwinCommunicator Communicator;
@@ -34,6 +34,7 @@ public class GeneratorJobTests
 
         public Harness()
         {
+            LoadDatabase();
             App.SystemVariables = Variables;
             Communicator = new CANwinCommunicator(App);
             Communicator.SetCommandInterface(Commands);
@@ -317,44 +318,49 @@ public class GeneratorJobTests
     }
 
     [Fact]
-    public void Validation_LabelOutOfRange_IsMarkedAndLeftOut()
+    public void Validation_WordOnAConfiguredA429Channel_IsValid_OnAChannelBeyondThem_IsMarked()
     {
         using (Harness h = new Harness())
         {
             h.AddRawWord();
             FramePresenter presenter = h.Presenter(0);
+            Assert.Equal(2, ((DevExpress.XtraEditors.Repository.RepositoryItemComboBox)Reflect.Get(h.Grid, "repositoryItemChannelComboBox")).Items.Count);
+            Assert.True((bool)Reflect.Get(presenter, "ArePropertyValuesValid"));
 
-            presenter.ID = "777";
+            presenter.Channel = new JaldaNex.ApplicationChannel(3, JaldaNex.BusType.A429);
 
             Assert.False((bool)Reflect.Get(presenter, "ArePropertyValuesValid"));
         }
     }
 
     /// <summary>
-    /// The host's database for A429 channel 1 (read by the host stand-in's text database reader): one word,
-    /// label 0xCC, with a 19-bit data signal.
+    /// The host's database for A429 channel 1, loaded as the host stand-in's start loads it: one word, label 0xCC, with a
+    /// 19-bit data signal.
     /// </summary>
     private static void LoadDatabase()
     {
         if (sDatabaseLoaded)
             return;
-        string path = Path.Combine(Path.GetTempPath(), "a429ig-test.db.txt");
+        string path = Path.Combine(Path.GetTempPath(), "A429DB.txt");
         File.WriteAllLines(path, new[] { "NODE FMS", "FRAME Altitude CC 4 FMS", "SIGNAL ALT 10 19 5 2 0 ft" });
-        HostStart.NodeSignalPanel031.CanNetwork network = HostStart.NodeSignalPanel031.CanNetwork.Read(path);
-        network.Name = "A429DB";
-        foreach (Vector.COMdbLib.LdfMappedSignal signal in network.FrameOrPDUs.GetFrameOrPDUByName("Altitude").MappedSignals)
-            signal.DBNetwork = network;
-        JaldaNex.DatabaseUtils.DBLibManager.AddNetwork(network, "A429DB", new JaldaNex.ApplicationChannel(1, JaldaNex.BusType.BusType_A429));
+        HostStart.Parts.Part005.LoadDatabase(path);
         sDatabaseLoaded = true;
     }
 
     private static bool sDatabaseLoaded;
 
+    /// <summary>
+    /// Adds the database word through the toolbar, picking it in the host's symbol selection dialog.
+    /// </summary>
     private static void AddDatabaseWord(Harness h)
     {
-        LoadDatabase();
-        JaldaNex.SymbolSelectionItem word = new JaldaNex.SymbolSelectionItem { ItemType = JaldaNex.SymbolItemType.Message, BusType = JaldaNex.BusType.A429, DatabaseName = "A429DB", NodeName = "FMS", MessageName = "Altitude", NetworkName = "" };
-        Reflect.Call(h.Controller, "OnSelectionApplied", (object)new[] { word });
+        Dialogs.OnDialog<Vector.SymbolSelection.Controls.SymbolSelectionDialog>(dialog =>
+        {
+            ListBox list = dialog.Controls.OfType<ListBox>().Single();
+            list.SelectedIndex = list.FindStringExact("A429DB::Altitude");
+            dialog.DialogResult = DialogResult.OK;
+        });
+        h.Click(h.View, "AddDatabaseFrameToolStripButton");
     }
 
     [Fact]

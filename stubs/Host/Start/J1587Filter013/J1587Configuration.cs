@@ -1,5 +1,5 @@
-// Host stand-in for part 013: the configuration (J1708 channel count, modified flag, pending actions before a save,
-// configuration opened).
+// Host stand-in for part 013: the configuration (J1708 channel count, or another bus type's for part 005, modified flag,
+// pending actions before a save, configuration opened).
 using System;
 using JaldaNex;
 
@@ -9,9 +9,12 @@ namespace HostStart.J1587Filter013
     {
         private readonly int mChannels;
 
-        public J1587Configuration(int channels)
+        private readonly BusType mBusType;
+
+        public J1587Configuration(int channels, BusType busType = BusType.J1708)
         {
             mChannels = channels;
+            mBusType = busType;
         }
 
         public event EventHandler ChannelConfigurationChanged;
@@ -24,7 +27,7 @@ namespace HostStart.J1587Filter013
 
         public int GetChannels(BusType busType)
         {
-            return busType == BusType.J1708 ? mChannels : 0;
+            return busType == mBusType ? mChannels : 0;
         }
 
         public void SetModified()
@@ -63,7 +66,7 @@ namespace HostStart.J1587Filter013
 
         public System.Collections.Generic.IList<BusType> Buses
         {
-            get { return new System.Collections.Generic.List<BusType> { BusType.J1708 }; }
+            get { return new System.Collections.Generic.List<BusType> { mBusType }; }
         }
 
         public bool IsPDUNetwork(ApplicationChannel channel)

@@ -63,6 +63,7 @@ namespace HostStart.NodeSignalPanel031
                         signal.Offset = double.Parse(parts[6], CultureInfo.InvariantCulture);
                         signal.Unit = parts.Length > 7 ? parts[7] : "";
                         signal.FrameOrPDU = frame;
+                        signal.DBNetwork = network;
                         ((ObjectSet)frame.MappedSignals).Add(signal);
                         foreach (CanNode rx in frame.RxNodes)
                         {

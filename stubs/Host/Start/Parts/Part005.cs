@@ -1,12 +1,17 @@
-// Host stand-in for part 005: the ARINC 429 interactive generator. The stand-in creates the part's communicator with
+// Host stand-in for part 005: the ARINC 429 interactive generator. The stand-in loads the A429 database given on the
+// command line (a text database, read by 031's reader) on A429 channel 1, creates the part's communicator with
 // an application object (with the A429 channel variables), hands it a command interface that keeps the runtime commands, runs a measurement through it,
 // saves and reloads it and shows its control.
 using System;
+using System.IO;
 using System.Windows.Forms;
 using HostStart.A429IG005;
 using HostStart.J1587Filter013;
 using HostStart.Lin;
+using HostStart.NodeSignalPanel031;
+using JaldaNex;
 using JaldaNex.A429.IG.Controller;
+using JaldaNex.DatabaseUtils;
 
 namespace HostStart.Parts
 {
@@ -19,12 +24,16 @@ namespace HostStart.Parts
 
         public override string Title
         {
-            get { return "ARINC 429 interactive generator"; }
+            get { return "ARINC 429 interactive generator ([database.txt])"; }
         }
 
         public override int Start(string[] args)
         {
-            J1587Application application = new J1587Application(2, new string[0]);
+            if (args.Length > 0)
+            {
+                LoadDatabase(args[0]);
+            }
+            A429Application application = new A429Application(2);
             application.SystemVariables = new A429ChannelVariables(2);
             CANwinCommunicator communicator = new CANwinCommunicator(application);
             HostCommandInterface commands = new HostCommandInterface();
@@ -41,6 +50,16 @@ namespace HostStart.Parts
             System.Windows.Forms.Application.Run(host);
             communicator.Dispose();
             return 0;
+        }
+
+        /// <summary>
+        /// Loads the database as the network of A429 channel 1, named after its file, as the host does.
+        /// </summary>
+        public static void LoadDatabase(string path)
+        {
+            CanNetwork network = CanNetwork.Read(path);
+            network.Name = Path.GetFileNameWithoutExtension(path);
+            DBLibManager.AddNetwork(network, network.Name, new ApplicationChannel(1, BusType.A429));
         }
 
         /// <summary>
