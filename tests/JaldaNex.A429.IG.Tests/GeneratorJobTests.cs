@@ -146,7 +146,8 @@ public class GeneratorJobTests
             h.Click(h.Grid, "selectAllToolStripMenuItem");
             h.Click(h.Grid, "copyToolStripMenuItem");
             h.Click(h.Grid, "pasteToolStripMenuItem");
-            Assert.Equal(4, h.Items.Count);
+            Assert.Equal(4, h.Items.Select(Id).Distinct().Count());
+            HostStart.Parts.Part005.SaveAndLoad(h.Communicator, h.App).Dispose();
 
             Reflect.Call(h.Grid, "SetSelectedItemByIndex", 2);
             h.Click(h.Grid, "deleteToolStripMenuItem");

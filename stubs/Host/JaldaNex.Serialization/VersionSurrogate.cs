@@ -1,11 +1,11 @@
-// Host stand-in: serialization of [Versionable] classes: adds the class's version to what the class writes and
-// calls the class's deserialization constructor on loading.
+// Stand-in for the host's serialization of [Versionable] classes (namespace JaldaNex.Serialization), used for the
+// configuration and the clipboard: adds the class's version to what the class writes and calls the class's
+// deserialization constructor on loading.
 using System;
 using System.Reflection;
 using System.Runtime.Serialization;
-using JaldaNex.Serialization;
 
-namespace HostStart
+namespace JaldaNex.Serialization
 {
     /// <summary>
     /// Surrogate selector and surrogate for the versioned ISerializable classes.
