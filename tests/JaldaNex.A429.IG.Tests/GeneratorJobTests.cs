@@ -418,7 +418,7 @@ public class GeneratorJobTests
     }
 
     [Fact]
-    public void SignalGenerator_ChosenConfiguredStartedAndStopped_ThroughTheCommandInterface()
+    public void SignalGenerator_ChosenConfiguredStartedStopped_AndKeptForTheNextMeasurement()
     {
         using (Harness h = new Harness())
         {
@@ -439,6 +439,12 @@ public class GeneratorJobTests
             Reflect.Call(signalList, "HandleValueGeneratorButton", 1);
             Assert.Equal(JaldaNex.SignalGenerators.GeneratorStatus.Off, Reflect.Get(Reflect.Get(signal, "SignalInModel"), "ValueGeneratorState"));
             Assert.Equal(new[] { SignalGeneratorState.Active, SignalGeneratorState.Inactive }, h.Commands.Commands.OfType<IChangeSignalGeneratorState>().Select(c => c.NewState).ToArray());
+
+            h.Communicator.StopMeasurement();
+            h.Communicator.EndMeasurement();
+            h.AddRawWord();
+            Reflect.Call(h.Grid, "SetSelectedItemByIndex", 0);
+            Assert.Contains(h.Communicator.GetInitialConfigurationCommands(), c => c is ICreateSignalGenerator);
         }
     }
 

@@ -51,7 +51,7 @@ namespace HostStart.Lin
         public void RemoveSignalGenerator(JaldaNex.SignalGenerators.ISignalGenerator generator) { }
 
         /// <summary>
-        /// The generator's type, state, start flag and cycle time as text (the runtime gets the same text).
+        /// The generator's type, state, start flag, cycle time and signal as text (the runtime gets the same text).
         /// </summary>
         public string SerializeSignalGeneratorForRT(JaldaNex.SignalGenerators.ISignalGenerator generator) { return SerializeSignalGeneratorForAnlyz(generator); }
 
@@ -59,7 +59,7 @@ namespace HostStart.Lin
         {
             if (generator == null)
                 return "";
-            return string.Join(";", generator.Type, generator.State, generator.AutomaticStart, generator.CycleTime);
+            return string.Join(";", generator.Type, generator.State, generator.AutomaticStart, generator.CycleTime, generator.SymbolID.Name);
         }
 
         public JaldaNex.SignalGenerators.ISignalGenerator LoadSignalGeneratorForAnlyz(string serializedGenerator)
@@ -67,7 +67,7 @@ namespace HostStart.Lin
             if (string.IsNullOrEmpty(serializedGenerator))
                 return null;
             string[] parts = serializedGenerator.Split(';');
-            return new ZenraRo.SignalGenerators.Model.SignalGenerator(null, (JaldaNex.SignalGenerators.GeneratorType)Enum.Parse(typeof(JaldaNex.SignalGenerators.GeneratorType), parts[0]),
+            return new ZenraRo.SignalGenerators.Model.SignalGenerator(CreateSymbol(parts[4]), (JaldaNex.SignalGenerators.GeneratorType)Enum.Parse(typeof(JaldaNex.SignalGenerators.GeneratorType), parts[0]),
                 long.Parse(parts[3]), false, bool.Parse(parts[2]), true, (JaldaNex.SignalGenerators.GeneratorStatus)Enum.Parse(typeof(JaldaNex.SignalGenerators.GeneratorStatus), parts[1]), null, false, bool.Parse(parts[2]), false);
         }
 
@@ -96,11 +96,19 @@ namespace HostStart.Lin
         }
 
         /// <summary>
-        /// The host's default generator of the type (part 033's generator), stopped, without automatic start.
+        /// The host's default generator of the type (part 033's generator) for the signal, stopped, without automatic start.
         /// </summary>
         public JaldaNex.SignalGenerators.ISignalGenerator CreateDefaultSignalGenerator(ISignalIdentifier idForSignal, JaldaNex.SignalGenerators.GeneratorType type)
         {
-            return new ZenraRo.SignalGenerators.Model.SignalGenerator(null, type, 100, true, false, true, JaldaNex.SignalGenerators.GeneratorStatus.Inactive, null, false, false, false);
+            return new ZenraRo.SignalGenerators.Model.SignalGenerator(CreateSymbol(idForSignal.SignalName), type, 100, true, false, true, JaldaNex.SignalGenerators.GeneratorStatus.Inactive, null, false, false, false);
+        }
+
+        /// <summary>
+        /// The symbol of the signal a generator is made for.
+        /// </summary>
+        private static ZenraRo.SignalGenerators.Model.SymbolID CreateSymbol(string signalName)
+        {
+            return new ZenraRo.SignalGenerators.Model.SymbolID(JaldaNex.SignalGenerators.SymbolType.Signal, signalName, "", "", "", "", -1);
         }
 
         public void UpdateUserDefinedSignalGenerator(JaldaNex.SignalGenerators.ISignalGenerator generator, List<JaldaNex.SignalGenerators.EditPoint> points, JaldaNex.SignalGenerators.UserDefinedConfigInfo configInfo) { }
