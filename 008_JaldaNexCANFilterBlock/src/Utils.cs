@@ -29,10 +29,16 @@ namespace JaldaNex.CAN.FilterBlock
         #region Channels
 
         /// <summary>
-        /// Parses a channel text ("CAN 2", "2"); only positive numbers are valid.
+        /// Parses a channel text ("CAN 2", "2"); only positive numbers are valid, and the any-channel
+        /// entry gives the wildcard channel.
         /// </summary>
         internal static bool TryParseChannelNumber(string text, out int channel)
         {
+            if (text == Misc.ResourceStringCache.anyChannelText)
+            {
+                channel = ApplicationChannel.CHANNEL_WILDCARD;
+                return true;
+            }
             channel = (int)GetChannelFromText(text);
             return channel > 0;
         }

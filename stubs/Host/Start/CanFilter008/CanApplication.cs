@@ -1,10 +1,15 @@
 // Host stand-in for part 008: the application object the CAN filter block gets; it is also the host's CAN service
-// (filter block hooks, GMLan channels) and serves the database files given on the command line.
+// (filter block hooks, GMLan channels) and serves the database files given on the command line (the CAN channels'
+// networks), whose frames and nodes its symbol dialog lists.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using HostStart.Afdx006;
 using HostStart.Lin;
 using JaldaNex;
+using JaldaNex.Database;
+using JaldaNex.DatabaseUtils;
+using Vector.COMdbLib;
 
 namespace HostStart.CanFilter008
 {
@@ -14,7 +19,7 @@ namespace HostStart.CanFilter008
         public CanApplication(int channels, IEnumerable<string> databaseFiles)
         {
             Options = new AfdxOptions();
-            Configuration = new AfdxConfiguration(channels);
+            Configuration = new HostConfiguration(0) { CanChannels = channels };
             Measurement = new AfdxMeasurement();
             ConfiguredEventFactory = new CanConfiguredEventFactory();
             Database = new HostDatabase(databaseFiles);
@@ -43,9 +48,34 @@ namespace HostStart.CanFilter008
             return false;
         }
 
+        /// <summary>
+        /// The symbol selection dialog listing the frames (with their sender) and nodes of the CAN databases.
+        /// </summary>
         public override object GetSymbolSelectionDialog()
         {
-            return new Vector.SymbolSelection.Controls.SymbolSelectionDialog(new List<SymbolSelectionItem>());
+            List<SymbolSelectionItem> items = new List<SymbolSelectionItem>();
+            using (DBLibManager manager = new DBLibManager(Database))
+            {
+                foreach (IDatabaseFile file in Database.GetDatabaseFiles())
+                {
+                    DbcBus bus = manager.GetNetwork(file.Name) as DbcBus;
+                    if (bus == null)
+                    {
+                        continue;
+                    }
+                    foreach (DbcFrame frame in bus.AllFrames)
+                    {
+                        items.Add(new SymbolSelectionItem { BusType = BusType.CAN, ItemType = SymbolItemType.Message, DatabaseName = bus.Name,
+                            MessageName = frame.Name, Name = frame.Name, NodeName = frame.TxNodes.FirstOrDefault() ?? "", FullName = bus.Name + "::" + frame.Name, ID = (int)frame.ID });
+                    }
+                    foreach (DbcNode node in bus.AllNodes)
+                    {
+                        items.Add(new SymbolSelectionItem { BusType = BusType.CAN, ItemType = SymbolItemType.Node, DatabaseName = bus.Name,
+                            NodeName = node.Name, Name = node.Name, FullName = bus.Name + "::" + node.Name });
+                    }
+                }
+            }
+            return new Vector.SymbolSelection.Controls.SymbolSelectionDialog(items);
         }
 
         public ICANFilterBlockHook CreateCANFilterBlockHook(object filterBlock)
