@@ -74,9 +74,9 @@ namespace JaldaNex.CAN.FilterBlock
         View = 1,
 
         /// <summary>
-        /// The focus menu.
+        /// The view menu (the name the frame view files its group and column commands under).
         /// </summary>
-        Focus = 2,
+        Focus = View,
     }
 
     /// <summary>
