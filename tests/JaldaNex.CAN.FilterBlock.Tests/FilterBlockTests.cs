@@ -342,3 +342,146 @@ public class FilterBlockEditTests
         }
     }
 }
+
+public class FilterBlockWindowTests
+{
+    private static readonly string Database = Path.Combine(Path.GetDirectoryName(typeof(FilterBlockWindowTests).Assembly.Location), "Data", "Body.dbc");
+
+    /// <summary>The block over the test database, shown in a host window as HostStart.exe 008 shows it.</summary>
+    private sealed class Window : IDisposable
+    {
+        public readonly CanApplication App = new CanApplication(2, new List<string> { Database });
+        public readonly ApplicationProxy Block;
+        public readonly Control Main;
+        private readonly Form mHost = new Form();
+
+        public Window()
+        {
+            Block = new ApplicationProxy(App);
+            Main = Block.Control;
+            Main.Dock = DockStyle.Fill;
+            mHost.Controls.Add(Main);
+            mHost.Show();
+            Application.DoEvents();
+        }
+
+        public IEnumerable<IConfiguredEvent> Events
+        {
+            get { return App.Hooks.Last().Checker.Events; }
+        }
+
+        public void Execute(string view, string command)
+        {
+            Reflect.Call(Reflect.Get(Reflect.Get(Main, view), command), "Execute", null, EventArgs.Empty);
+        }
+
+        public void Dispose()
+        {
+            mHost.Controls.Remove(Main);
+            mHost.Dispose();
+            Block.Dispose();
+        }
+    }
+
+    /// <summary>Answers the next modal dialog of type T; one left open is cancelled.</summary>
+    private static void Answer<T>(Action<T> answer) where T : Form
+    {
+        Dialogs.OnDialog<T>(form =>
+        {
+            try
+            {
+                answer(form);
+            }
+            finally
+            {
+                if (form.Visible && form.DialogResult == DialogResult.None)
+                    form.DialogResult = DialogResult.Cancel;
+            }
+        });
+    }
+
+    private static void Pick(string name)
+    {
+        Answer<Vector.SymbolSelection.Controls.SymbolSelectionDialog>(dialog =>
+        {
+            ListBox list = (ListBox)Reflect.Get(dialog, "mList");
+            list.SelectedItem = list.Items.Cast<SymbolSelectionItem>().First(i => i.Name == name);
+            dialog.DialogResult = DialogResult.OK;
+        });
+    }
+
+    [Fact]
+    public void RawIdOnChannel2AndRangeOnAnyChannel_AreAdded()
+    {
+        using (Window w = new Window())
+        {
+            Answer<AddRawFrameFilterWindow>(dialog =>
+            {
+                ((TextBox)Reflect.Get(dialog, "mTextBoxID")).Text = "123";
+                ((ComboBox)Reflect.Get(dialog, "mComboBoxChannel")).SelectedItem = "2";
+                ((Button)Reflect.Get(dialog, "mButtonOK")).PerformClick();
+            });
+            w.Execute("mFrameFilterControl", "mCmdAddRawFrameFilter");
+            Answer<AddIDRangeFilterWindow>(dialog =>
+            {
+                ComboBox channels = (ComboBox)Reflect.Get(dialog, "mComboBoxChannel");
+                channels.SelectedIndex = channels.Items.Count - 1;
+                ((Button)Reflect.Get(dialog, "mButtonOK")).PerformClick();
+            });
+            w.Execute("mFrameFilterControl", "mCmdAddIDRangeFilter");
+
+            Assert.Equal(2u, w.Events.OfType<IConfiguredCANFrame>().Single().ChannelNumber);
+            Assert.Equal((uint)ApplicationChannel.CHANNEL_WILDCARD, w.Events.OfType<IConfiguredCANIDRange>().Single().ChannelNumber);
+        }
+    }
+
+    [Fact]
+    public void FrameAndECUAreAddedFromTheDatabase()
+    {
+        using (Window w = new Window())
+        {
+            Pick("WiperStatus");
+            w.Execute("mFrameFilterControl", "mCmdAddFromDatabase");
+            Pick("Dashboard");
+            w.Execute("mECUFilterControl", "mCmdAddFromDatabase");
+
+            CanConfiguredFrame frame = w.Events.OfType<CanConfiguredFrame>().Single();
+            Assert.Equal("BodyModule", frame.SendNode);
+            Assert.Equal("Dashboard", w.Events.OfType<IConfiguredCANECU>().Single().Name);
+        }
+    }
+
+    [Fact]
+    public void FramesViewMenuHoldsGroupAndColumnCommands()
+    {
+        using (Window w = new Window())
+        {
+            Reflect.Call(w.Main, "UpdateViewMenuItems");
+            ToolStripDropDownButton menu = (ToolStripDropDownButton)Reflect.Get(w.Main, "mToolStripDropDownButtonView");
+            object frames = Reflect.Get(w.Main, "mFrameFilterControl");
+            List<string> texts = menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToList();
+            Assert.Contains((string)Reflect.Get(Reflect.Get(frames, "mCmdGroupChannel"), "Name"), texts);
+            Assert.Contains((string)Reflect.Get(Reflect.Get(frames, "mCmdColumnConfig"), "Name"), texts);
+        }
+    }
+
+    [Fact]
+    public void BusEventRowsShowAndTheirStateChanges()
+    {
+        using (Window w = new Window())
+        {
+            TabControl tabs = (TabControl)Reflect.Get(w.Main, "mTabControl");
+            tabs.SelectedTab = (TabPage)Reflect.Get(w.Main, "mTabPageEvents");
+            Application.DoEvents();
+            object events = Reflect.Get(w.Main, "mEventFilterControl");
+            DataGridView grid = (DataGridView)Reflect.Get(events, "mGridControlEvents");
+            grid.CurrentCell = grid.Rows[0].Cells[1];
+
+            w.Execute("mEventFilterControl", "mCmdDisable");
+            object filter = ((IList)Reflect.Get(Reflect.Get(Reflect.Get(w.Block, "mComponent"), "Model"), "EventFilters"))[0];
+            object state = Reflect.Get(filter, "Enabled");
+            Assert.Equal(Enum.Parse(typeof(ApplicationProxy).Assembly.GetType("JaldaNex.CAN.FilterBlock.ActivationFlag"), "Disabled"), Reflect.Get(state, "Value"));
+            Assert.Equal(state.ToString(), grid.Rows[0].Cells[0].FormattedValue);
+        }
+    }
+}

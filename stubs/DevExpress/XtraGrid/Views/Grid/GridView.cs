@@ -324,9 +324,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
         }
 
-        /// <summary>Shows a row's values again.</summary>
+        /// <summary>Shows a row's values again (read anew from its data).</summary>
         public void RefreshRow(int rowHandle)
         {
+            if (GridControl != null && IsValidRowHandle(rowHandle) && rowHandle < GridControl.Rows.Count)
+            {
+                foreach (DataGridViewColumn gridColumn in GridControl.Columns)
+                {
+                    GridControl.Rows[rowHandle].Cells[gridColumn.Index].Value = GetRowCellValue(rowHandle, gridColumn.Tag as GridColumn);
+                }
+            }
             GridControl?.Invalidate();
         }
 
