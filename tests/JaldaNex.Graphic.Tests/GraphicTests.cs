@@ -139,10 +139,13 @@ public class GraphicTests
     }
 
     [Fact]
-    public void CommonAxisPutsTheSelectedSignalsOnOneAxis()
+    public void CommonAxisTwiceInARowNamesTheNewAxis()
     {
         using (Harness h = new Harness())
         {
+            // the first takes the two signals off their own axes, the second puts them on a named one
+            h.LegendGrid.SelectRows(0, 1);
+            Reflect.Call(h.Legend, "mMenuItemCommonAxis_Click", null, EventArgs.Empty);
             h.LegendGrid.SelectRows(0, 1);
             WhenShown<AxisNameDialog>(dialog =>
             {
@@ -151,6 +154,7 @@ public class GraphicTests
             });
             Reflect.Call(h.Legend, "mMenuItemCommonAxis_Click", null, EventArgs.Empty);
             Assert.Equal(h.Host.Signals[0].mAxisId, h.Host.Signals[1].mAxisId);
+            Assert.Equal("Speeds", h.Host.Axes.Single(a => a.mAxisId == h.Host.Signals[0].mAxisId).mAxisName);
         }
     }
 

@@ -238,7 +238,7 @@ namespace HostStart.Graphic010
             {
                 LegendAxisDataNet axis = targetAxisIdList[i];
                 Signals[symbolIndexList[i]].mAxisId = axis.mAxisId;
-                if (!Axes.Any(a => a.mAxisId == axis.mAxisId))
+                if (axis.mAxisId >= 0 && !Axes.Any(a => a.mAxisId == axis.mAxisId))
                 {
                     Axes.Add(axis);
                 }
