@@ -241,11 +241,14 @@ public class GraphicTests
         {
             h.Window.LegendPosition = Position.Right;
             h.Window.NavigatorVisible = false;
+            // as in a new start of the host, the loaded window is the first to read the print setting
+            FieldInfo printing = typeof(ComponentWrapper).GetField("mPrintingEnable", BindingFlags.Static | BindingFlags.NonPublic);
+            printing.SetValue(null, Enum.ToObject(printing.FieldType, 0));
             ComponentWrapper loaded = HostPart.SaveAndLoad(h.Window);
             Assert.Equal(Position.Right, loaded.LegendPosition);
             Assert.False(loaded.NavigatorVisible);
 
-            Reflect.Call(h.Window, "ShowHelp", 277u);
+            Reflect.Call(loaded, "ShowHelp", 277u);
             Assert.Equal(new uint[] { 277 }, h.App.HelpTopics);
         }
     }

@@ -25,6 +25,7 @@ namespace HostStart.Parts
         public override int Start(string[] args)
         {
             string layoutFile = args.Length > 0 ? args[0] : null;
+            GraphicApplication application = new GraphicApplication();
             ComponentWrapper window;
             if (layoutFile != null && File.Exists(layoutFile))
             {
@@ -35,7 +36,7 @@ namespace HostStart.Parts
             }
             else
             {
-                window = new ComponentWrapper(new GraphicApplication());
+                window = new ComponentWrapper(application);
             }
 
             GraphicHost host = new GraphicHost();
