@@ -447,6 +447,7 @@ public class FilterBlockWindowTests
 
             CanConfiguredFrame frame = w.Events.OfType<CanConfiguredFrame>().Single();
             Assert.Equal("BodyModule", frame.SendNode);
+            Assert.Equal(801u, frame.ID);
             Assert.Equal("Dashboard", w.Events.OfType<IConfiguredCANECU>().Single().Name);
         }
     }

@@ -21,8 +21,8 @@ namespace HostStart.CanFilter008
             Options = new AfdxOptions();
             Configuration = new HostConfiguration(0) { CanChannels = channels };
             Measurement = new AfdxMeasurement();
-            ConfiguredEventFactory = new CanConfiguredEventFactory();
             Database = new HostDatabase(databaseFiles);
+            ConfiguredEventFactory = new CanConfiguredEventFactory(Database);
             Current = this;
         }
 

@@ -1,13 +1,34 @@
-// Host stand-in for part 008: makes the CAN configured events (frames, ID ranges, ECUs, bus event types).
+// Host stand-in for part 008: makes the CAN configured events (frames, ID ranges, ECUs, bus event types); a frame
+// named by the block takes its identifier from the database.
+using System.Linq;
 using JaldaNex;
+using JaldaNex.Database;
+using JaldaNex.DatabaseUtils;
+using Vector.COMdbLib;
 
 namespace HostStart.CanFilter008
 {
     public class CanConfiguredEventFactory : ConfiguredEventFactoryBase
     {
+        private readonly IDatabase mDatabase;
+
+        public CanConfiguredEventFactory(IDatabase database)
+        {
+            mDatabase = database;
+        }
+
         public override IConfiguredEvent CreateCANConfiguredFrame(string name, string sendNode, string databaseName, string networkName)
         {
-            return new CanConfiguredFrame { Name = name, SendNode = sendNode, DatabaseName = databaseName, NetworkName = networkName, ChannelNumber = 1 };
+            CanConfiguredFrame frame = new CanConfiguredFrame { Name = name, SendNode = sendNode, DatabaseName = databaseName, NetworkName = networkName, ChannelNumber = 1 };
+            using (DBLibManager manager = new DBLibManager(mDatabase))
+            {
+                DbcFrame dbFrame = (manager.GetNetwork(databaseName) as DbcBus)?.AllFrames.FirstOrDefault(f => f.Name == name);
+                if (dbFrame != null)
+                {
+                    frame.ID = dbFrame.ID;
+                }
+            }
+            return frame;
         }
 
         public override IConfiguredEvent CreateCANConfiguredFrame(uint id, uint channel)
