@@ -4,6 +4,7 @@ namespace JaldaNex
     /// <summary>
     /// A symbol chosen in a selection dialog: its kind, bus and names.
     /// </summary>
+    [System.Serializable]
     public class SymbolSelectionItem
     {
         public int ID { get; set; }

@@ -8,20 +8,33 @@ using ZenraRo.SystemVariables;
 namespace HostStart.StateMonitor021
 {
     /// <summary>
-    /// A system variable bound to its definition.
+    /// A system variable bound to its definition; saved with its symbol and bound again by its name.
     /// </summary>
     [Serializable]
     public class HostConfiguredSysVar : IConfiguredSysVar
     {
         private readonly SymbolSelectionItem mItem;
+        [NonSerialized]
+        private ISystemVariable mSysVar;
 
         public HostConfiguredSysVar(ISystemVariable sysVar, SymbolSelectionItem item)
         {
-            SysVar = sysVar;
+            mSysVar = sysVar;
             mItem = item;
         }
 
-        public ISystemVariable SysVar { get; private set; }
+        /// <summary>
+        /// The variable of the configuration, or null where it has none of that name.
+        /// </summary>
+        public ISystemVariable SysVar
+        {
+            get
+            {
+                if (mSysVar == null && Lin.HostApplication.Current != null)
+                    mSysVar = Lin.HostApplication.Current.SystemVariables.GetSystemVariable(mItem.FullName ?? mItem.Name);
+                return mSysVar;
+            }
+        }
 
         public int ArrayIndex
         {
