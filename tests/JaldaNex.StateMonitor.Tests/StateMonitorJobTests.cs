@@ -234,20 +234,64 @@ public class StateMonitorJobTests
             PickInSymbolDialog(i => i.SignalName == "DoorState");
             component.AddSignals();
             Reflect.Call(component, "OnSelectedECUsApplied", new ArrayList { new SymbolSelectionItem { NodeName = "Light", DatabaseName = "body" } });
+            AddSystemVariable(h, "Gear");
 
             StateMonitor loaded = HostPart.SaveAndLoad(h.Monitor);
             ((HostStart.Lin.HostConfiguration)h.App.Configuration).RaiseConfigurationOpened();
             try
             {
                 var items = loaded.Component.ConfiguredObjects.ToList();
-                Assert.Equal(2, items.Count);
+                Assert.Equal(3, items.Count);
                 Assert.Equal("DoorState", ((IConfiguredDBSignal)items[0].ConfiguredValueObject).DBSignal.Name);
                 Assert.Equal("Light", ((IConfiguredCANECU)items[1].ConfiguredValueObject).Name);
+                Assert.Same(h.App.SystemVariables.GetSystemVariable("Engine::Gear"), ((IConfiguredSysVar)items[2].ConfiguredValueObject).SysVar);
             }
             finally
             {
                 loaded.Dispose();
             }
         }
+    }
+
+    [Fact]
+    public void HostStartRecordsTheValuesOfTheFileNamedOnTheCommandLine()
+    {
+        string variables = Path.GetTempFileName();
+        File.WriteAllText(variables, "<systemvariables><namespace name=\"Engine\"><variable name=\"Gear\" type=\"int\"/></namespace></systemvariables>");
+        string values = Path.GetTempFileName();
+        File.WriteAllLines(values, new[] { "0.04 Engine::Gear 5", "0.02 Engine::Gear 2", "0.03 Engine::Other 7" });
+        string legend = null;
+        long[] times = null;
+        Exception error = null;
+        Dialogs.OnDialog<Form>(window =>
+        {
+            try
+            {
+                var component = Reflect.Get<JaldaNex.StateMonitor.Component.StateMonitorComponent>(window.Controls.OfType<MainControl>().Single(), "mComponent");
+                component.AddVariablesFromSymbolicData(new ArrayList { new SymbolSelectionItem { ItemType = SymbolItemType.SysVar, Name = "Gear", FullName = "Engine::Gear" } }, true);
+                IMonitoredSignal item = component.ConfiguredObjects.Single();
+                ToolStrip hostBar = window.Controls.OfType<ToolStrip>().Single();
+                hostBar.Items.Cast<ToolStripItem>().First(i => i.Text == "Start measurement").PerformClick();
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (item.LegendPresenter.ValueText != "5" && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                hostBar.Items.Cast<ToolStripItem>().First(i => i.Text == "Stop measurement").PerformClick();
+                legend = item.LegendPresenter.ValueText;
+                times = component.Buffer[item].GetValuesByTime(0L, long.MaxValue).Select(v => v.Time).ToArray();
+            }
+            catch (Exception e)
+            {
+                error = e;
+            }
+            window.Close();
+        });
+        new HostStart.Parts.Part021().Start(new[] { "-s", variables, "-m", values });
+
+        Assert.Null(error);
+        Assert.Equal("5", legend);
+        Assert.Equal(new[] { 20000000L, 40000000L }, times);
     }
 }

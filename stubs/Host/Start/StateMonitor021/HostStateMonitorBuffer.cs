@@ -86,6 +86,14 @@ namespace HostStart.StateMonitor021
         }
 
         /// <summary>
+        /// The configured objects the windows have their values recorded for.
+        /// </summary>
+        public ICollection<JaldaNex.IConfiguredEvent> ConfiguredObjects
+        {
+            get { return mObjects.Keys; }
+        }
+
+        /// <summary>
         /// Records a value change of a configured object.
         /// </summary>
         public void Record(JaldaNex.IConfiguredEvent configuredObject, SamplingValue value)
