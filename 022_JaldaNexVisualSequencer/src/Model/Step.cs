@@ -884,6 +884,8 @@ namespace JaldaNex.VisualSequencer.Model
 					
 					RefreshObject();
 					AdaptValueFormat(ref mObject, ObjectType);
+					// A raw frame object takes the CAN FD state of its channel.
+					UpdateCANFDActive();
 					ResetOperator();
 				
 					SetModified();
@@ -2344,12 +2346,18 @@ namespace JaldaNex.VisualSequencer.Model
 		}
 
         /// <summary>
-        /// The EDL, BRS and ESI flags are offered for a configured CAN channel; the host's channels
-        /// here carry no separate CAN FD mode.
+        /// The EDL, BRS and ESI flags are offered where the host's channel settings run the CAN
+        /// channel as CAN FD; a classic CAN channel carries none of them.
         /// </summary>
         public void UpdateCANFDActive(uint channel)
         {
-            mObjectDetailCanFdChannelActive = channel >= 1 && channel <= mComponent.GetNumChannels(BusType.CAN);
+            mObjectDetailCanFdChannelActive = mComponent.Application.Configuration.IsCANFDChannel(channel);
+            if (!mObjectDetailCanFdChannelActive)
+            {
+                mObjectDetailCanIsEdlEnabled = false;
+                mObjectDetailCanIsBrsEnabled = false;
+                mObjectDetailCanIsEsiEnabled = false;
+            }
         }
 
         public void UpdateCANFDActive()

@@ -46,6 +46,11 @@ namespace JaldaNex
         /// </summary>
         bool IsPDUNetwork(ApplicationChannel channel);
 
+        /// <summary>
+        /// True where the channel settings run the CAN channel as CAN FD (else it is a classic CAN channel).
+        /// </summary>
+        bool IsCANFDChannel(uint channel);
+
         ApplicationChannel GetApplicationChannel(string networkName);
 
         /// <summary>

@@ -59,6 +59,11 @@ namespace HostStart.Afdx006
             return false;
         }
 
+        public bool IsCANFDChannel(uint channel)
+        {
+            return false;
+        }
+
         public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
 
         public event EventHandler ConfigurationClosing;

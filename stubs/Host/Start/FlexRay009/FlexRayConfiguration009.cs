@@ -48,6 +48,11 @@ namespace HostStart.FlexRay009
             return PDUNetwork;
         }
 
+        public bool IsCANFDChannel(uint channel)
+        {
+            return false;
+        }
+
         public void SetModified()
         {
             ModifiedCount++;

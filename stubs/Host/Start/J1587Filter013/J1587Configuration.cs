@@ -71,6 +71,11 @@ namespace HostStart.J1587Filter013
             return false;
         }
 
+        public bool IsCANFDChannel(uint channel)
+        {
+            return false;
+        }
+
         public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
         public event EventHandler ClearMeasurementData;
 

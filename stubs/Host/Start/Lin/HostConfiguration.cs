@@ -74,6 +74,11 @@ namespace HostStart.Lin
             return false;
         }
 
+        public bool IsCANFDChannel(uint channel)
+        {
+            return false;
+        }
+
         public ApplicationChannel GetApplicationChannel(string networkName) { return null; }
 
         public event EventHandler ConfigurationClosing;

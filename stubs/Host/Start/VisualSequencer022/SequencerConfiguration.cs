@@ -1,5 +1,6 @@
-// Host stand-in: the channel configuration the visual sequencer sees (two CAN channels, one LIN and one A429
-// channel, named CAN1, CAN2, LIN1, A4291) and the configuration file's path, in the temp folder.
+// Host stand-in: the channel configuration the visual sequencer sees (two CAN channels, classic CAN unless set to
+// CAN FD, one LIN and one A429 channel, named CAN1, CAN2, LIN1, A4291) and the configuration file's path, in the temp
+// folder.
 using System;
 using System.Collections.Generic;
 using JaldaNex;
@@ -52,6 +53,16 @@ namespace HostStart.VisualSequencer022
         public bool IsPDUNetwork(ApplicationChannel channel)
         {
             return false;
+        }
+
+        /// <summary>
+        /// The CAN channels the channel settings run as CAN FD; the others are classic CAN channels.
+        /// </summary>
+        public List<uint> CanFdChannels { get; } = new List<uint>();
+
+        public bool IsCANFDChannel(uint channel)
+        {
+            return CanFdChannels.Contains(channel);
         }
 
         /// <summary>

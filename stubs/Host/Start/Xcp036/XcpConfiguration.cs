@@ -51,6 +51,11 @@ namespace HostStart.Xcp036
             return false;
         }
 
+        public bool IsCANFDChannel(uint channel)
+        {
+            return false;
+        }
+
         public ApplicationChannel GetApplicationChannel(string networkName)
         {
             return null;
