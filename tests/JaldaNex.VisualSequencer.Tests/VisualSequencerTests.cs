@@ -368,7 +368,7 @@ public class VisualSequencerTests
     }
 
     [Fact]
-    public void DroppedSignalAndVariable_BecomeSetSteps()
+    public void DroppedSignalAndVariable_BecomeSetSteps_ThatSaveAndReloadWithAMessageStep()
     {
         using (Harness h = new Harness(Ldf))
         {
@@ -384,6 +384,32 @@ public class VisualSequencerTests
             Assert.Equal(new[] { "=", "=" }, h.Sequence.Steps.Select(s => s.Operator));
             Assert.Equal(SymbolItemType.Signal, h.Sequence.Steps[0].ObjectSymbolItem.ItemType);
             Assert.Equal(SymbolItemType.SysVar, h.Sequence.Steps[1].ObjectSymbolItem.ItemType);
+
+            h.AddStep("Send CAN Frame", null, null, null).ObjectSymbolItem = new SymbolSelectionItem { ItemType = SymbolItemType.Message, BusType = BusType.CAN, Name = "EngineData", MessageName = "EngineData", NetworkName = "CAN1" };
+            VisualSequencerComponent loaded = HostStart.HostPart.SaveAndLoad(h.Component);
+            h.App.SequencerConfiguration.RaiseConfigurationOpened();
+            Assert.Equal(new[] { "LightCmd", "Engine::Rpm", "EngineData" }, loaded.Model.Sequence.Steps.Select(s => s.ObjectString));
+            loaded.Dispose();
+        }
+    }
+
+    [Fact]
+    public void RawFrames_AreGeneratedWithEdlAndBrsOnlyOnACanFdChannel()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.App.SequencerConfiguration.CanFdChannels.Add(2);
+            h.AddStep("Send CAN Raw Frame", "CAN1.0x100", null, "01 02 03");
+            h.AddStep("Send CAN Raw Frame", "CAN2.0x100", null, "01 02 03");
+            h.StartMeasurement();
+            h.Click("mToolStripButtonStart");
+
+            string[] steps = File.ReadAllText(h.Stub.GeneratedFile).Split(new[] { "gStepNumber = 2;" }, StringSplitOptions.None);
+            Assert.Contains(".edl = 0;", steps[0]);
+            Assert.Contains(".brs = 0;", steps[0]);
+            Assert.Contains(".edl = 1;", steps[1]);
+            Assert.Contains(".brs = 1;", steps[1]);
         }
     }
 

@@ -1,9 +1,11 @@
 // Host stand-in: the configured event of a database frame (message symbol) on a network; the frame's database
 // object is not loaded here.
+using System;
 using JaldaNex;
 
 namespace HostStart.VisualSequencer022
 {
+    [Serializable]
     public class ConfiguredFrame : IConfiguredFrameOrPDU
     {
         private readonly SymbolSelectionItem mSymbol;
