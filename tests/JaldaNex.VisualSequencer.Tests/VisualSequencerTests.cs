@@ -265,7 +265,7 @@ public class VisualSequencerTests
     }
 
     [Fact]
-    public void ExportImportUndoRedo_RestoreTheSteps()
+    public void ExportImportThroughTheFileDialogsUndoRedo_RestoreTheSteps()
     {
         using (Harness h = new Harness())
         {
@@ -273,7 +273,9 @@ public class VisualSequencerTests
             h.AddStep("Wait", "5", "s", null);
             h.AddStep("Write Text", "done", null, null);
             string path = Path.Combine(Path.GetTempPath(), "seq022_test.vsq");
-            h.Component.Model.ExportVsq(path, null);
+            File.Delete(path);
+            Dialogs.OnFileDialog(path);
+            h.Click("mToolStripButtonExport");
 
             h.Main.DeleteRows(new[] { 0, 1 });
             Assert.Empty(h.Sequence.Steps);
@@ -282,7 +284,8 @@ public class VisualSequencerTests
             h.Click("mToolStripButtonRedo");
             Assert.Empty(h.Sequence.Steps);
 
-            Assert.Equal(2u, h.Component.Model.Import(path, null));
+            Dialogs.OnFileDialog(path);
+            h.Click("mToolStripButtonImport");
             Assert.Equal(new[] { "Wait", "Write Text" }, h.Sequence.Steps.Select(s => s.Command));
             Assert.Equal("s", h.Sequence.Steps[0].Operator);
             Assert.Equal("done", h.Sequence.Steps[1].ObjectString);

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 /// <summary>Answers the dialogs a job opens the way a user would.</summary>
@@ -16,6 +17,25 @@ internal static class Dialogs
             {
                 Application.Idle -= idle;
                 answer(form);
+            }
+        };
+        Application.Idle += idle;
+    }
+
+    /// <summary>Answers the next file dialog (Mono's dialog form) with the path, as a user types it and presses Open or Save.</summary>
+    public static void OnFileDialog(string path)
+    {
+        EventHandler idle = null;
+        idle = delegate
+        {
+            FileDialog dialog = Application.OpenForms.Cast<Form>().Where(f => f.Visible)
+                .Select(f => f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as FileDialog)
+                .FirstOrDefault(d => d != null);
+            if (dialog != null)
+            {
+                Application.Idle -= idle;
+                Reflect.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Reflect.Get<Button>(dialog, "openSaveButton").PerformClick();
             }
         };
         Application.Idle += idle;

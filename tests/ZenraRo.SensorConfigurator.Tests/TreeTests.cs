@@ -64,6 +64,19 @@ public class TreeTests
     }
 
     [Fact]
+    public void NewSensorsOfAChannelAreNumbered()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            var channel = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            ClickMenu(h, channel, ContextMenuStrings.AddSensor);
+            ClickMenu(h, channel, ContextMenuStrings.AddSensor);
+            Assert.Equal(new[] { "Sensor 1", "Sensor 2" }, channel.Sensors.Select(s => s.Name));
+        }
+    }
+
+    [Fact]
     public void RenamesAnItemAndSetsItsModeInTheTreeCells()
     {
         using (var h = new Harness())
