@@ -454,7 +454,7 @@ public class VisualSequencerTests
         using (Harness h = new Harness())
         {
             Assert.False(h.Component.IsEditAllowed);
-            Assert.Equal("EditError_CANoePex", h.Component.IsEditAllowedError);
+            Assert.Equal("EditError_<Host>Pex", h.Component.IsEditAllowedError);
             Assert.True(h.Component.IsRunAllowed);
 
             h.App.IsCANoePex = false;
