@@ -111,6 +111,25 @@ public class XcpConfiguratorTests
     }
 
     [Fact]
+    public void EthernetDeviceChosenInTheProtocolDialogReadsItsAddressAndPort()
+    {
+        using (var h = new XcpConfiguratorHarness())
+        {
+            Dialogs.OnDialog<VProtocolChoiceDialog>(dialog =>
+            {
+                var protocols = Reflect.Get<ComboBox>(dialog, "mCbProtocol");
+                protocols.SelectedItem = protocols.Items.Cast<VProtocolTypeItem>().Single(i => i.Protocol.XcpType == XcpType.XcpOnEthernet);
+                Reflect.Get<Button>(dialog, "mBtnOk").PerformClick();
+            });
+            h.Configurator.ApplicationServices.AddA2LFile(h.A2L);
+
+            VDevice device = h.Data.DeviceList.Single();
+            Assert.Equal("192.168.10.7", device.NetworkSettings.Ip.Host);
+            Assert.Equal(5555, device.NetworkSettings.Ip.Port);
+        }
+    }
+
+    [Fact]
     public void RemoveDeviceFromComApiAndAll()
     {
         using (var h = new XcpConfiguratorHarness())
