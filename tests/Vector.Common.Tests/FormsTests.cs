@@ -270,6 +270,40 @@ public class FormsTests
     }
 
     [Fact]
+    public void AddressControls_TypedOverShownAddresses_StoreWhatWasTyped()
+    {
+        var ip = new IPAddressControl { IPAddress = IPAddress.Parse("10.0.0.7") };
+        var mac = new MACAddressControl { MACAddress = PhysicalAddress.Parse("00-1A-2B-3C-4D-5E") };
+        using (Form form = Ui.Show(ip, mac))
+        {
+            ip.FieldControls[0].Focus();
+            ip.FieldControls[0].SelectAll();
+            Ui.Type(form, "192.168.1.20");
+            Assert.Equal(IPAddress.Parse("192.168.1.20"), ip.IPAddress);
+
+            mac.FieldControls[0].Focus();
+            mac.FieldControls[0].SelectAll();
+            Ui.Type(form, "A0-1B-2C-3D-4E-5F");
+            Assert.Equal(PhysicalAddress.Parse("A0-1B-2C-3D-4E-5F"), mac.MACAddress);
+        }
+    }
+
+    [Fact]
+    public void NumericalControl_TypedText_FillsValuesAndRaisesItsChange()
+    {
+        var control = new NumericalControl { Mode = NumericalMode.Hexadecimal };
+        var changes = new List<string>();
+        control.NumericalTextBoxChangedEvent += (sender, e) => changes.Add(control.Text);
+        using (Form form = Ui.Show(control))
+        {
+            control.NumericTextBox.Focus();
+            Ui.Type(form, "10, 1f, 2a");
+            Assert.Equal(new[] { 16.0, 31.0, 42.0 }, control.Values);
+            Assert.Equal("10, 1f, 2a", changes.Last());
+        }
+    }
+
+    [Fact]
     public void NumericalControl_ParsesDecimalAndHexInput()
     {
         var control = new NumericalControl { Mode = NumericalMode.Hexadecimal };

@@ -26,6 +26,28 @@ internal static class Ui
         Raise(button.Owner, "OnItemClicked", new ToolStripItemClickedEventArgs(button));
     }
 
+    /// <summary>
+    /// Types the text into the focused text box, key by key as the keyboard does: each key goes through the box's
+    /// KeyPress handlers and, where none takes it, replaces the box's selection.
+    /// </summary>
+    public static void Type(Form form, string text)
+    {
+        foreach (char key in text)
+        {
+            Control focused = form;
+            while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+            {
+                focused = ((ContainerControl)focused).ActiveControl;
+            }
+            var press = new KeyPressEventArgs(key);
+            Raise(focused, "OnKeyPress", press);
+            if (!press.Handled)
+            {
+                ((TextBox)focused).SelectedText = key.ToString();
+            }
+        }
+    }
+
     public static Form Show(params Control[] controls)
     {
         var form = new Form { Width = 800, Height = 600, ShowInTaskbar = false };

@@ -8,8 +8,9 @@ namespace Vector.Common.Forms
 {
     /// <summary>
     /// Base of the address inputs: a row of byte fields separated by dots. Typing a separator or filling a field moves
-    /// to the next field, the arrow keys and Backspace move across field borders; keys go through OnKeyDown first, so
-    /// a subclass can take Ctrl+C and Ctrl+V.
+    /// to the next field (a separator typed into a field whose whole text is selected stays there), the arrow keys
+    /// and Backspace move across field borders; keys go through OnKeyDown first, so a subclass can take Ctrl+C and
+    /// Ctrl+V.
     /// </summary>
     public abstract class AddressControl : UserControl
     {
@@ -188,7 +189,8 @@ namespace Vector.Common.Forms
             int index = IndexOf(sender);
             if (index < FieldCount - 1 && (e.KeyChar.ToString() == DotControls[index].Text || e.KeyChar == '.' || e.KeyChar == ':' || e.KeyChar == '-'))
             {
-                if (((FieldControl)sender).TextLength > 0)
+                var field = (FieldControl)sender;
+                if (field.TextLength > 0 && field.SelectionLength < field.TextLength)
                 {
                     FocusField(index + 1, false);
                     FieldControls[index + 1].SelectAll();

@@ -134,8 +134,8 @@ namespace Vector.Common.Forms
             NumericTextBox.CreateControl();
             NumericTextBox.Name = "NumericalTextBox";
             NumericTextBox.Parent = this;
-            // Handler for the internal event; the control re-raises it as its own public event and
-            // as TextChanged.
+            // Handler for the internal event; the control parses the text into Values and re-raises
+            // it as its own public event and as TextChanged.
             NumericTextBox.TextChangedEvent += new EventHandler<NumericalTextBox.TextChangedEventArgs>(OnNumericalTextChanged);
 
             Controls.Add(NumericTextBox);
@@ -144,6 +144,7 @@ namespace Vector.Common.Forms
 
         private void OnNumericalTextChanged(object sender, NumericalTextBox.TextChangedEventArgs e)
         {
+            NumericalInputUtils.ParseText(Mode, IsIntervalSupported, e.Text, Values);
             if (NumericalTextBoxChangedEvent != null)
             {
                 NumericalTextBoxChangedEvent(this, new NumericalTextBoxChangedEventArgs(e.Text));

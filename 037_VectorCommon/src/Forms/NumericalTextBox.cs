@@ -80,6 +80,10 @@ namespace Vector.Common.Forms
             }
            
             base.OnTextChanged(e);
+            if (TextChangedEvent != null)
+            {
+                TextChangedEvent(this, new TextChangedEventArgs { Text = Text });
+            }
             Focus();
             // Keeps the caret at the end after the text is restored.
             SelectionStart = Text.Length;
