@@ -157,23 +157,84 @@ public partial class SymbolAccess
         return (parent == null) ? Enumerable.Empty<VNativeItem>() : parent.Children.Where(c => c.SymbolType == symbolType);
     }
 
-    private IEnumerable<VNativeItem> FramesOf(object parent, VBusType busType)
+    /// <summary>
+    /// Whether the network is on the channel (0xFFFF: every channel): the host assigns a database to networks by
+    /// name (COMdbLibConfigurator.AddNetworkName) and networks to channels (PhysicalNetworkConfigurator).
+    /// </summary>
+    private bool IsOnChannel(VNativeItem network, ushort channel)
+    {
+        if (channel == 0xFFFF)
+            return true;
+        IList<string> names = mCOMdbLibConfigurator.NetworkNamesOf(network.Get<string>("Path"));
+        return mPhysicalNetworkConfigurator.PhysicalNetworks.Any(p => p.Get<short>("ChannelNumber") == channel &&
+            p.Get<VBusType>("BusType") == network.Get<VBusType>("BusType") && names.Contains(p.Get<string>("Name")));
+    }
+
+    /// <summary>
+    /// Whether the node sends (Tx), receives (Rx) or does either (TxRx) with the frame or signal; not set takes
+    /// what the node sends where onlySentByDefault, else either.
+    /// </summary>
+    private static bool IsInDirection(VNativeItem node, VNativeItem item, VTransmitDir dir, bool onlySentByDefault)
+    {
+        string name = node.Get<string>("Name");
+        bool sends = item.Get<string>("Transmitter") == name;
+        bool receives = (item.SymbolType == VSymbolType.kFrame) ? item.Children.Any(s => s.Get<List<string>>("Receivers").Contains(name))
+                                                                : item.Get<List<string>>("Receivers").Contains(name);
+        if (dir == VTransmitDir.kTx || (dir == VTransmitDir.kNotSet && onlySentByDefault))
+            return sends;
+        return (dir == VTransmitDir.kRx) ? receives : sends || receives;
+    }
+
+    /// <summary>
+    /// Whether a frame or signal passes the settings the frame and signal filters share: the channel of its network,
+    /// the format of its frame's identifier and, where symbols without a sending node are hidden, a sending node.
+    /// </summary>
+    private bool IsAccepted(VNativeItem item, ushort channel, VFrameFormats formats, bool showSymbolsWithoutTxNode)
+    {
+        VNativeItem frame = (item.SymbolType == VSymbolType.kSignal) ? item.Parent : item;
+        VFrameFormats format = ((frame.Get<uint>("ID") & 0x80000000) != 0) ? VFrameFormats.kExtended : VFrameFormats.kStandard;
+        return IsOnChannel(frame.Parent, channel) && (formats & format) != 0 && (showSymbolsWithoutTxNode || item["TxNode"] != null);
+    }
+
+    private bool IsAccepted(IFrameOrPDUFilter filter, VNativeItem frame)
+    {
+        return filter == null || IsAccepted(frame, filter.Channel, filter.FrameFormats, filter.ShowSymbolsWithoutTxNode);
+    }
+
+    /// <summary>
+    /// The signal filter adds the signal type and the receiving node. Its data type, like the network filter's
+    /// protocol and format and the environment variable filter's settings, has only its "all" value here.
+    /// </summary>
+    private bool IsAccepted(ISignalFilter filter, VNativeItem signal)
+    {
+        if (filter == null)
+            return true;
+        VNativeItem rxNode = DataOf(filter.RxNode);
+        return IsAccepted(signal, filter.Channel, filter.FrameFormats, filter.ShowSymbolsWithoutTxNode) &&
+            (filter.SignalType == VSymbolType.kNone || filter.SignalType == signal.SymbolType) &&
+            (rxNode == null || (rxNode.Parent == signal.Parent.Parent && IsInDirection(rxNode, signal, VTransmitDir.kRx, false)));
+    }
+
+    private IEnumerable<VNativeItem> FramesOf(object parent, VBusType busType, IFrameOrPDUFilter filter)
     {
         VNativeItem data = DataOf(parent);
+        IEnumerable<VNativeItem> frames;
         if (parent == null)
-            return Networks(busType).SelectMany(n => ChildrenOf(n, VSymbolType.kFrame));
-        if (data == null || !IsBus(data, busType))
+            frames = Networks(busType).SelectMany(n => ChildrenOf(n, VSymbolType.kFrame));
+        else if (data == null || !IsBus(data, busType))
             return Enumerable.Empty<VNativeItem>();
-        if (data.SymbolType == VSymbolType.kNetwork)
-            return ChildrenOf(data, VSymbolType.kFrame);
-        if (data.SymbolType == VSymbolType.kNode)
-            return ChildrenOf(data.Parent, VSymbolType.kFrame).Where(f => f.Get<string>("Transmitter") == data.Get<string>("Name"));
-        return Enumerable.Empty<VNativeItem>();
+        else if (data.SymbolType == VSymbolType.kNetwork)
+            frames = ChildrenOf(data, VSymbolType.kFrame);
+        else if (data.SymbolType == VSymbolType.kNode)
+            frames = ChildrenOf(data.Parent, VSymbolType.kFrame).Where(f => IsInDirection(data, f, (filter != null) ? filter.TransmitDir : VTransmitDir.kNotSet, true));
+        else
+            return Enumerable.Empty<VNativeItem>();
+        return frames.Where(f => IsAccepted(filter, f));
     }
 
     private IList<INetworkItem> GetNetworkSymbolsInternal(INetworkFilter filter, VBusType busType)
     {
-        return Networks(busType).Select(n => (INetworkItem)new VNetworkItem(n)).ToList();
+        return Networks(busType).Where(n => filter == null || IsOnChannel(n, filter.Channel)).Select(n => (INetworkItem)new VNetworkItem(n)).ToList();
     }
 
     private IList<INodeItem> GetNodeSymbolsInternal(INodeFilter filter, IEnvVarItem parent)
@@ -182,28 +243,29 @@ public partial class SymbolAccess
         IList<string> names = (data != null) ? data.Get<List<string>>("AccessNodes") : null;
         if (names == null)
             return new List<INodeItem>();
-        return ChildrenOf(data.Parent, VSymbolType.kNode).Where(n => names.Contains(n.Get<string>("Name"))).Select(n => (INodeItem)new VNodeItem(n)).ToList();
+        return ChildrenOf(data.Parent, VSymbolType.kNode).Where(n => names.Contains(n.Get<string>("Name")) && (filter == null || IsOnChannel(data.Parent, filter.Channel)))
+            .Select(n => (INodeItem)new VNodeItem(n)).ToList();
     }
 
     private IList<INodeItem> GetNodeSymbolsInternal(INodeFilter filter, INetworkItem parent, VBusType busType)
     {
         IEnumerable<VNativeItem> networks = (parent == null) ? Networks(busType) : new[] { DataOf(parent) }.Where(n => n != null && IsBus(n, busType));
-        return networks.SelectMany(n => ChildrenOf(n, VSymbolType.kNode)).Select(n => (INodeItem)new VNodeItem(n)).ToList();
+        return networks.Where(n => filter == null || IsOnChannel(n, filter.Channel)).SelectMany(n => ChildrenOf(n, VSymbolType.kNode)).Select(n => (INodeItem)new VNodeItem(n)).ToList();
     }
 
     private IList<IFrameOrPDUItem> GetFrameOrPDUSymbolsInternal(IFrameOrPDUFilter filter, INodeItem parent, VBusType busType)
     {
-        return FramesOf(parent, busType).Select(f => (IFrameOrPDUItem)new VFrameItem(f)).ToList();
+        return FramesOf(parent, busType, filter).Select(f => (IFrameOrPDUItem)new VFrameItem(f)).ToList();
     }
 
     private IList<IFrameOrPDUItem> GetFrameOrPDUSymbolsInternal(IFrameOrPDUFilter filter, INetworkItem parent, VBusType busType)
     {
-        return FramesOf(parent, busType).Select(f => (IFrameOrPDUItem)new VFrameItem(f)).ToList();
+        return FramesOf(parent, busType, filter).Select(f => (IFrameOrPDUItem)new VFrameItem(f)).ToList();
     }
 
     private IList<IFrameOrPDUItem> GetFrameOrPDUSymbolsInternal(IFrameOrPDUFilter filter, VBusType busType)
     {
-        return FramesOf(null, busType).Select(f => (IFrameOrPDUItem)new VFrameItem(f)).ToList();
+        return FramesOf(null, busType, filter).Select(f => (IFrameOrPDUItem)new VFrameItem(f)).ToList();
     }
 
     /// <summary>
@@ -216,12 +278,12 @@ public partial class SymbolAccess
 
     private IList<IFrameItem> GetFrameSymbolsInternal(IFrameOrPDUFilter filter, INodeItem parent, VBusType busType)
     {
-        return FramesOf(parent, busType).Select(f => (IFrameItem)new VFrameItem(f)).ToList();
+        return FramesOf(parent, busType, filter).Select(f => (IFrameItem)new VFrameItem(f)).ToList();
     }
 
     private IList<IFrameItem> GetFrameSymbolsInternal(IFrameOrPDUFilter filter, INetworkItem parent, VBusType busType)
     {
-        return FramesOf(parent, busType).Select(f => (IFrameItem)new VFrameItem(f)).ToList();
+        return FramesOf(parent, busType, filter).Select(f => (IFrameItem)new VFrameItem(f)).ToList();
     }
 
     /// <summary>
@@ -229,7 +291,7 @@ public partial class SymbolAccess
     /// </summary>
     private IList<IPDUItem> GetPDUSymbolsInternal(IFrameOrPDUFilter filter, object parent, VBusType busType)
     {
-        return FramesOf(parent, busType).SelectMany(f => ChildrenOf(f, VSymbolType.kPDU)).Select(p => (IPDUItem)new VPDUItem(p)).ToList();
+        return FramesOf(parent, busType, filter).SelectMany(f => ChildrenOf(f, VSymbolType.kPDU)).Select(p => (IPDUItem)new VPDUItem(p)).ToList();
     }
 
     private IList<ISignalItem> GetSignalSymbolsInternal(ISignalFilter filter, INodeItem parent, VBusType busType)
@@ -237,9 +299,8 @@ public partial class SymbolAccess
         VNativeItem node = DataOf(parent);
         if (node == null || !IsBus(node, busType))
             return new List<ISignalItem>();
-        string name = node.Get<string>("Name");
         return ChildrenOf(node.Parent, VSymbolType.kFrame).SelectMany(f => f.Children)
-            .Where(s => s.Get<string>("Transmitter") == name || s.Get<List<string>>("Receivers").Contains(name))
+            .Where(s => IsInDirection(node, s, (filter != null) ? filter.TransmitDir : VTransmitDir.kNotSet, false) && IsAccepted(filter, s))
             .Select(s => (ISignalItem)new VSignalItem(s)).ToList();
     }
 
@@ -248,12 +309,12 @@ public partial class SymbolAccess
         VNativeItem frame = DataOf(parent);
         if (frame == null || !IsBus(frame, busType))
             return new List<ISignalItem>();
-        return ChildrenOf(frame, VSymbolType.kSignal).Select(s => (ISignalItem)new VSignalItem(s)).ToList();
+        return ChildrenOf(frame, VSymbolType.kSignal).Where(s => IsAccepted(filter, s)).Select(s => (ISignalItem)new VSignalItem(s)).ToList();
     }
 
     private IList<ISignalItem> GetSignalSymbolsInternal(ISignalFilter filter, VBusType busType)
     {
-        return FramesOf(null, busType).SelectMany(f => ChildrenOf(f, VSymbolType.kSignal)).Select(s => (ISignalItem)new VSignalItem(s)).ToList();
+        return FramesOf(null, busType, null).SelectMany(f => ChildrenOf(f, VSymbolType.kSignal)).Where(s => IsAccepted(filter, s)).Select(s => (ISignalItem)new VSignalItem(s)).ToList();
     }
 
     public virtual IList<IPDUItem> GetPDUSymbols(IFrameOrPDUFilter filter, IPDUGroupItem parent)
@@ -276,12 +337,12 @@ public partial class SymbolAccess
     /// </summary>
     public virtual IList<IFlexRayFrameItem> GetFlexRayFrameSymbols(IFrameOrPDUFilter filter, INetworkItem parent)
     {
-        return FramesOf(parent, VBusType.kFlexRay).Select(f => (IFlexRayFrameItem)new VFlexRayFrameItem(f)).ToList();
+        return FramesOf(parent, VBusType.kFlexRay, filter).Select(f => (IFlexRayFrameItem)new VFlexRayFrameItem(f)).ToList();
     }
 
     public virtual IList<IFlexRayFrameItem> GetFlexRayFrameSymbols(IFrameOrPDUFilter filter, INodeItem parent)
     {
-        return FramesOf(parent, VBusType.kFlexRay).Select(f => (IFlexRayFrameItem)new VFlexRayFrameItem(f)).ToList();
+        return FramesOf(parent, VBusType.kFlexRay, filter).Select(f => (IFlexRayFrameItem)new VFlexRayFrameItem(f)).ToList();
     }
 
     public virtual IList<IFlexRayPDUItem> GetFlexRayPDUSymbols(IFrameOrPDUFilter filter, IFlexRayFrameItem parent)
@@ -291,12 +352,12 @@ public partial class SymbolAccess
 
     public virtual IList<IFlexRayPDUItem> GetFlexRayPDUSymbols(IFrameOrPDUFilter filter, INetworkItem parent)
     {
-        return FramesOf(parent, VBusType.kFlexRay).SelectMany(f => ChildrenOf(f, VSymbolType.kPDU)).Select(p => (IFlexRayPDUItem)new VFlexRayPDUItem(p)).ToList();
+        return FramesOf(parent, VBusType.kFlexRay, filter).SelectMany(f => ChildrenOf(f, VSymbolType.kPDU)).Select(p => (IFlexRayPDUItem)new VFlexRayPDUItem(p)).ToList();
     }
 
     public virtual IList<IFlexRayPDUItem> GetFlexRayPDUSymbols(IFrameOrPDUFilter filter, INodeItem parent)
     {
-        return FramesOf(parent, VBusType.kFlexRay).SelectMany(f => ChildrenOf(f, VSymbolType.kPDU)).Select(p => (IFlexRayPDUItem)new VFlexRayPDUItem(p)).ToList();
+        return FramesOf(parent, VBusType.kFlexRay, filter).SelectMany(f => ChildrenOf(f, VSymbolType.kPDU)).Select(p => (IFlexRayPDUItem)new VFlexRayPDUItem(p)).ToList();
     }
 
     ////

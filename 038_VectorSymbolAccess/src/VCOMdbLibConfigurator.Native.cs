@@ -31,6 +31,15 @@ namespace Vector.SymbolAccess
             get { return mNetworks; }
         }
 
+        /// <summary>
+        /// The names of the networks the database at the path is assigned to.
+        /// </summary>
+        internal IList<string> NetworkNamesOf(string path)
+        {
+            List<string> names;
+            return mNetworkNames.TryGetValue(path ?? string.Empty, out names) ? names : new List<string>();
+        }
+
         public virtual int OpenDatabase(string path, string alias, IList<string> networkNames)
         {
             int result = OpenDatabase(path, alias);

@@ -56,6 +56,37 @@ namespace Vector.SymbolAccess.Tests
         }
 
         [Fact]
+        public void Filters_TakeChannel_SendingAndReceivingNode()
+        {
+            Assert.Equal(0, mSymbolAccess.COMdbLibConfigurator.OpenDatabase(Data("Chassis.dbc"), "CH", new List<string> { "Chassis" }));
+            mSymbolAccess.COMdbLibConfigurator.AddNetworkName(Data("Powertrain.dbc"), "Powertrain");
+            mSymbolAccess.PhysicalNetworkConfigurator.AddPhysicalNetwork("Powertrain", BusType.kCAN, 1);
+            mSymbolAccess.PhysicalNetworkConfigurator.AddPhysicalNetwork("Chassis", BusType.kCAN, 2);
+
+            INetworkFilter networkFilter = mSymbolAccess.CreateNetworkFilter();
+            networkFilter.Channel = 2;
+            Assert.Equal("CH", mSymbolAccess.GetNetworkSymbols(networkFilter).Single().Name);
+            INodeFilter nodeFilter = mSymbolAccess.CreateNodeFilter();
+            nodeFilter.Channel = 2;
+            Assert.Equal(new[] { "ABS", "Gateway" }, mSymbolAccess.GetNodeSymbols(nodeFilter, (INetworkItem)null).Select(n => n.Name));
+            Assert.Empty(mSymbolAccess.GetNodeSymbols(nodeFilter, mSymbolAccess.GetEnvVarSymbols(mSymbolAccess.CreateEnvVarFilter()).Single()));
+
+            INodeItem gateway = mSymbolAccess.GetNodeSymbols(mSymbolAccess.CreateNodeFilter(), (INetworkItem)null).First(n => n.Name == "Gateway");
+            IFrameOrPDUFilter frameFilter = mSymbolAccess.CreateFrameOrPDUFilter();
+            frameFilter.TransmitDir = VTransmitDir.kRx;
+            Assert.Equal("EngineData", mSymbolAccess.GetFrameOrPDUSymbols(frameFilter, gateway).Single().Name);
+
+            ISignalFilter signalFilter = mSymbolAccess.CreateSignalFilter();
+            signalFilter.RxNode = gateway;
+            Assert.Equal("EngineSpeed", mSymbolAccess.GetSignalSymbols(signalFilter).Single().Name);
+            signalFilter.RxNode = null;
+            signalFilter.TransmitDir = VTransmitDir.kTx;
+            Assert.Equal("Mode", mSymbolAccess.GetSignalSymbols(signalFilter, gateway).Single().Name);
+            signalFilter.Channel = 2;
+            Assert.Equal("WheelSpeed", mSymbolAccess.GetSignalSymbols(signalFilter).Single().Name);
+        }
+
+        [Fact]
         public void EnvironmentAndSystemVariables()
         {
             Assert.Equal("EnvIgnition", mSymbolAccess.GetEnvVarSymbols(mSymbolAccess.CreateEnvVarFilter()).Single().Name);
