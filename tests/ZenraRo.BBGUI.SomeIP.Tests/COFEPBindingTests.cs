@@ -21,5 +21,17 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
             Assert.Equal("SeatService", servers.Single().COName);
             editor.Dispose();
         }
+
+        [Fact]
+        public void ClosingTheEditorLeavesTheViewsToThePlugin()
+        {
+            Form editor;
+            SomeIPConfigurationProvider plugin = NetworkSettingsTests.Open(out editor);
+            editor.Show();
+            editor.Close();
+
+            Assert.True(editor.IsDisposed);
+            plugin.Dispose();
+        }
     }
 }

@@ -118,6 +118,14 @@ namespace HostStart
             form.FormClosing += delegate(object sender, FormClosingEventArgs e)
             {
                 e.Cancel = !plugin.OnViewClosing(form.DialogResult == DialogResult.None ? DialogResult.OK : form.DialogResult);
+                if (!e.Cancel)
+                {
+                    // the plug-in disposes its views; the window that closes does not
+                    foreach (TabPage page in tabs.TabPages)
+                    {
+                        page.Controls.Clear();
+                    }
+                }
             };
             form.FormClosed += delegate { plugin.OnViewClosed(); };
             return form;
