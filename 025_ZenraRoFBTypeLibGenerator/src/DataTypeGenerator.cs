@@ -210,6 +210,14 @@ namespace ZenraRo.FBTypeLibGenerator
 				{
 					mEncoding = encoding;
 				}
+
+				/// <summary>
+				/// The value the encoding stands for (its lower bound), which the enum member gets.
+				/// </summary>
+				public Variant Value
+				{
+					get { return mEncoding.LowerBound; }
+				}
 			}
 
 			private List<TextualEncodingAccessor> mEncodings;

@@ -69,6 +69,14 @@ namespace ZenraRo.FBTypeLibGenerator.Tests
         }
 
         [Fact]
+        public void EnumMembersHaveTheEncodingValues()
+        {
+            Type doorStates = Build("Encodings.dll").GetType("Body.DoorStates");
+
+            Assert.Equal(new long[] { -1, 0, 5 }, new[] { "Unknown", "Closed", "Open" }.Select(n => Convert.ToInt64(Enum.Parse(doorStates, n))));
+        }
+
+        [Fact]
         public void FailuresReachTheHostAsGeneratorException()
         {
             Library.Load("Vehicle.xml");
