@@ -36,6 +36,56 @@ public class DebuggerTests
     }
 
     [Fact]
+    public void Start_TabsNameTheFilesOfTheCommandLine()
+    {
+        string title = null;
+        Dialogs.OnDialog<Form>(window =>
+        {
+            title = window.Controls.OfType<DebuggerControl>().Single().TabControl.TabPages[0].Text;
+            window.Close();
+        });
+
+        Assert.Equal(0, new HostStart.Parts.Part024().Start(new[] { Path.Combine(Harness.DataDir, "Node1.can") }));
+        Assert.Equal("Node1: Node1.can", title);
+    }
+
+    [Fact]
+    public void ToolbarOpen_OpensTheFileCheckedInTheDialog()
+    {
+        using (var h = new Harness())
+        {
+            Dialogs.OnDialog<FileSelectionDialog>(dialog =>
+            {
+                Reflect.Get<ListView>(dialog, "mFlickerFreeListView").Items.Cast<ListViewItem>().Single(i => !i.Checked).Checked = true;
+                Reflect.Get<Button>(dialog, "mBtnOK").PerformClick();
+            });
+            h.Click("mOpenToolStripButton");
+
+            Assert.Equal(new[] { "Node1: Node1.can", "Node1: Node1Utils.cin" }, h.Control.TabControl.TabPages.Cast<TabPage>().Select(t => t.Text));
+        }
+    }
+
+    [Fact]
+    public void FileChangedOnDisk_ReloadsInItsTab()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(folder);
+        foreach (string name in new[] { "Node1.can", "Node1Utils.cin" })
+            File.Copy(Path.Combine(Harness.DataDir, name), Path.Combine(folder, name));
+        using (var h = new Harness(folder))
+        {
+            File.AppendAllText(Path.Combine(folder, "Node1.can"), "// edited on disk\n");
+            for (int i = 0; i < 30 && !h.Editor.Document.Text.Contains("// edited on disk"); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                Harness.Pump();
+            }
+
+            Assert.Contains("// edited on disk", h.Editor.Document.Text);
+        }
+    }
+
+    [Fact]
     public void FileSelectionDialog_ListsTheFilesInOpenedAndClosedGroups()
     {
         using (var h = new Harness())

@@ -20,10 +20,11 @@ internal sealed class Harness : IDisposable
     public DebuggerControl Control;
     private readonly Form mWindow;
 
-    public Harness()
+    public Harness(string dataDir = null)
     {
         // Windows paths as the host hands them (MONO_IOMAP=all maps the backslashes)
-        Program = new NodeProgram("Node1", new[] { DataDir + "\\Node1.can", DataDir + "\\Node1Utils.cin" });
+        dataDir = dataDir ?? DataDir;
+        Program = new NodeProgram("Node1", new[] { dataDir + "\\Node1.can", dataDir + "\\Node1Utils.cin" });
         Component = new DebuggerComponent(App);
         Component.Program = Program;
         Control = (DebuggerControl)Component.Control;

@@ -26,6 +26,8 @@ namespace ZenraRo.Debugger
         private readonly List<IBreakpointItem> mBreakpointsList = new List<IBreakpointItem>();
         private readonly List<WatchedVariable> mWatchedVariables = new List<WatchedVariable>();
         private IFile mSelectedFile;
+        private readonly Dictionary<int, DateTime> mFileWriteTimes = new Dictionary<int, DateTime>();
+        private readonly System.Windows.Forms.Timer mFileWatchTimer = new System.Windows.Forms.Timer();
 
         #endregion
 
@@ -33,6 +35,8 @@ namespace ZenraRo.Debugger
         {
             mApplication = application;
             FindWindowRect = Rectangle.Empty;
+            mFileWatchTimer.Interval = 500;
+            mFileWatchTimer.Tick += FileWatchTimer_Tick;
             if (mApplication != null && mApplication.Options != null)
             {
                 mApplication.Options.OptionsChanged += Options_OptionsChanged;
@@ -70,7 +74,8 @@ namespace ZenraRo.Debugger
 
         /// <summary>
         /// The program being debugged. Setting it opens its visible files (else its first file),
-        /// builds the breakpoint list and raises Initialized and ModelUpdated.
+        /// builds the breakpoint list and raises Initialized and ModelUpdated; while it is set, the
+        /// open files are watched for changes on disk.
         /// </summary>
         public IProgram Program
         {
@@ -87,12 +92,16 @@ namespace ZenraRo.Debugger
                 mFileBreakpoints.Clear();
                 mBreakpointsList.Clear();
                 mSelectedFile = null;
+                mFileWriteTimes.Clear();
+                mFileWatchTimer.Enabled = mProgram != null;
                 if (mProgram == null)
                     return;
 
                 mProgram.StateChanged += Program_StateChanged;
                 mProgram.MeasurementRunningChanged += Program_MeasurementRunningChanged;
                 IList<IFile> files = mProgram.GetAllFiles();
+                foreach (IFile file in files)
+                    mFileWriteTimes[file.FileId] = File.GetLastWriteTimeUtc(file.FilePath);
                 mOpenedFiles.AddRange(files.Where(f => f.IsVisible));
                 if (mOpenedFiles.Count == 0 && files.Count > 0)
                 {
@@ -325,6 +334,22 @@ namespace ZenraRo.Debugger
         public void NotifyFileChanged(IFile file)
         {
             FileChanged?.Invoke(this, new FileEventArgs(file));
+        }
+
+        /// <summary>
+        /// Watches the open files: a file whose time of last write changed since the last look is
+        /// told to the views, which reload it.
+        /// </summary>
+        private void FileWatchTimer_Tick(object sender, EventArgs e)
+        {
+            foreach (IFile file in mOpenedFiles.ToList())
+            {
+                DateTime lastWrite = File.GetLastWriteTimeUtc(file.FilePath);
+                DateTime known;
+                if (mFileWriteTimes.TryGetValue(file.FileId, out known) && known != lastWrite)
+                    NotifyFileChanged(file);
+                mFileWriteTimes[file.FileId] = lastWrite;
+            }
         }
 
         public bool FileExists(string filePath)

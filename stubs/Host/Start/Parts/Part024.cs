@@ -25,10 +25,10 @@ namespace HostStart.Parts
         {
             var files = new List<string>();
             string configuration = TakeOption(args, "-c", files);
-            files = files.ConvertAll(Path.GetFullPath);
+            // Windows paths as the host hands them (MONO_IOMAP=all maps the backslashes)
+            files = files.ConvertAll(f => Path.GetFullPath(f).Replace('/', '\\'));
             if (files.Count == 0)
             {
-                // Windows paths as the host hands them (MONO_IOMAP=all maps the backslashes)
                 string data = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data") + "\\Debugger024\\";
                 files.Add(data + "Node1.can");
                 files.Add(data + "Node1Utils.cin");
