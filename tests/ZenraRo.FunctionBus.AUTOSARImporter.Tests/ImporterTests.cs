@@ -134,6 +134,25 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Tests
         }
 
         [Fact]
+        public void StartPrintsTheBindingTheStoredFileDoesNotHold()
+        {
+            StringWriter output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                Assert.Equal(0, new HostStart.Part026().Start(new[] { Classic, Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml") }));
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            Assert.Contains("Service SpeedService: id 4660, version 1.0", output.ToString());
+            Assert.Contains("Server SpeedService.Server: instance 1", output.ToString());
+        }
+
+        [Fact]
         public void ImportAdaptiveCreatesServiceWithEvent()
         {
             IImportResult result;

@@ -1,6 +1,8 @@
 // Host stand-in for part 026: what the host's AUTOSAR import dialog does: it creates the importer,
 // reads the files' versions, pre-imports them into the import settings, imports into a new library
-// part and stores that part through 027's persistency provider (no window).
+// part and stores that part through 027's persistency provider (no window). The stored part does not hold the
+// SOME/IP binding the import made (027 stores provider info through a provider that nothing implements for the
+// binding), so the start prints it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -74,6 +76,7 @@ namespace HostStart
             ImportParameters adapted;
             result = importer.Import(parameters, new LibraryParameters { FBLibrary = library, LibraryPart = part }, out adapted);
             Print("Import", result);
+            PrintSomeIPBinding(library);
             importer.Reset();
 
             ILibraryPersistencyProvider provider = LibraryPersistencyProvider.Instance;
@@ -85,6 +88,37 @@ namespace HostStart
             }
             Console.WriteLine("Store {0}: {1}", part.FilePath, provider.StoreLibraryPartToFile(library, part));
             return result.Result == ImportResultType.Success ? 0 : 1;
+        }
+
+        /// <summary>
+        /// The SOME/IP binding the import put into the library: its endpoints, service ids and service instances.
+        /// </summary>
+        private static void PrintSomeIPBinding(IFunctionBusLibrary library)
+        {
+            foreach (ISOMEIPBinding binding in library.ProviderInfo.OfType<ISOMEIPBinding>())
+            {
+                Console.WriteLine("SOME/IP binding (not held by the stored file):");
+                foreach (INEP nep in binding.NEPs)
+                {
+                    Console.WriteLine("  NEP {0}: {1}", nep.Name, nep is IIPv4NEP ? ((IIPv4NEP)nep).IPv4Address : ((IIPv6NEP)nep).IPv6Address);
+                }
+                foreach (IAEP aep in binding.AEPs)
+                {
+                    Console.WriteLine("  AEP {0}: {1} {2} on {3}", aep.Name, aep.Protocol, aep.Port, aep.NEP == null ? null : aep.NEP.Name);
+                }
+                foreach (IServiceConfig service in binding.ServiceConfigs)
+                {
+                    Console.WriteLine("  Service {0}: id {1}, version {2}.{3}", service.Service.Name, service.ServiceId, service.MajorVersion, service.MinorVersion);
+                }
+                foreach (IServerFEPConfig server in binding.ServerFEPConfigs)
+                {
+                    Console.WriteLine("  Server {0}.{1}: instance {2}, AEP proxy {3}", server.FEP.CommunicationObject.Name, server.FEP.Name, server.InstanceId, server.AEPProxy == null ? null : server.AEPProxy.Name);
+                }
+                foreach (IClientFEPConfig client in binding.ClientFEPConfigs)
+                {
+                    Console.WriteLine("  Client {0}.{1}: client id {2}, AEP proxy {3}", client.FEP.CommunicationObject.Name, client.FEP.Name, client.ClientId, client.AEPProxy == null ? null : client.AEPProxy.Name);
+                }
+            }
         }
 
         private static void Print(string step, IImportResult result)
