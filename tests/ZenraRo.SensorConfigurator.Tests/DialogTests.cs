@@ -5,6 +5,7 @@ using JaldaNex.Sensor.Interfaces;
 using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Psi5;
 using ZenraRo.SensorConfigurator.Source.PresetManagement;
+using ZenraRo.SensorConfigurator.Source.UI.Forms;
 using Xunit;
 
 public class DialogTests
@@ -113,6 +114,39 @@ public class DialogTests
             var data = new DataObject(DataFormats.FileDrop, new[] { "notes.txt", file });
             Reflect.Call(h.Dialog, "OnDragDrop", new object[] { h.Dialog, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
             Assert.Equal(4, config.AllChannels.Count);
+        }
+    }
+
+    [Fact]
+    public void AnExportedConfigurationImportsAgainAfterNewAndMerged()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "032-new.sensor");
+        using (var h = new Harness())
+        using (var answer = new Timer { Interval = 100 })
+        {
+            // the replace-or-merge question is answered Merge; an error box is kept and closed
+            var errors = new System.Collections.Generic.List<string>();
+            answer.Tick += delegate
+            {
+                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None);
+                if (modal is CustomMessageBox)
+                    modal.DialogResult = DialogResult.No;
+                else if (modal != null)
+                {
+                    errors.Add(modal.Text);
+                    modal.DialogResult = DialogResult.OK;
+                }
+            };
+            answer.Start();
+            h.Click("mToolStripButtonAddPsi5");
+            h.Controller.ExportConfigItemToXml(null, file);
+
+            h.Controller.RequestNewConfiguration(false, true);
+            h.Controller.ImportConfigFromFile(file);
+            h.Controller.ImportConfigFromFile(file);
+
+            Assert.Empty(errors);
+            Assert.Equal(2, h.Controller.Configuration.AllChannels.Count);
         }
     }
 

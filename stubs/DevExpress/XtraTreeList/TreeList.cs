@@ -62,7 +62,8 @@ namespace DevExpress.XtraTreeList
 
         public TreeListNode FocusedNode
         {
-            get { return (SelectedNode?.Tag) as TreeListNode; }
+            // A node no longer in the tree (its nodes were cleared) is no longer focused.
+            get { return SelectedNode?.TreeView == this ? SelectedNode.Tag as TreeListNode : null; }
             set
             {
                 CloseEditor();
