@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -63,6 +64,57 @@ public class DialogTests
             h.Controller.RequestNewConfiguration(true, true);
             Assert.Single(config.SentConfig.Channels);
             Assert.Single(config.AllChannels);
+        }
+    }
+
+    /// <summary>The part of the control its parents do not cut off, on the screen.</summary>
+    private static Rectangle Shown(Control control)
+    {
+        Rectangle shown = control.RectangleToScreen(control.ClientRectangle);
+        for (Control parent = control.Parent; parent != null; parent = parent.Parent)
+        {
+            shown.Intersect(parent.RectangleToScreen(parent.ClientRectangle));
+        }
+        return shown;
+    }
+
+    /// <summary>True where the control is shown whole and apart from each of the buttons.</summary>
+    private static bool ShownApart(Control control, Form form, params string[] buttons)
+    {
+        Application.DoEvents();
+        Rectangle shown = Shown(control);
+        return shown == control.RectangleToScreen(control.ClientRectangle) && shown.Height > 50
+            && buttons.All(button => !shown.IntersectsWith(Shown((Control)Reflect.Get(form, button))));
+    }
+
+    [Fact]
+    public void EachPresetPageIsChosenAndTheIssueListIsShownApartFromTheButtons()
+    {
+        using (var h = new Harness())
+        {
+            var shown = new System.Collections.Generic.List<bool>();
+            for (int index = 0; index < 3; index++)
+            {
+                int item = index;
+                Harness.AnswerModal(DialogResult.None, form =>
+                {
+                    var list = (ListView)Reflect.Get(form, "mNavList");
+                    list.Items[item].Selected = true;
+                    Control page = ((Control)Reflect.Get(form, "mPnlSettings")).Controls[0];
+                    shown.Add(ShownApart(list, form, "mBtnOk", "mBtnCancel", "mBtnhelp") && ShownApart(page, form, "mBtnOk", "mBtnCancel", "mBtnhelp"));
+                    ((Button)Reflect.Get(form, "mBtnOk")).PerformClick();
+                });
+                h.Controller.AddChannelFromPresetRequested();
+            }
+            var config = h.Controller.Configuration;
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { config.Psi5Config.Channels.Count, config.SentConfig.Channels.Count, config.SpiConfig.Channels.Count });
+
+            config.SentConfig.Channels[0].HardwareChannelId = config.Psi5Config.Channels[0].HardwareChannelId;
+            Harness.AnswerModal(DialogResult.Cancel, form =>
+                shown.Add(ShownApart((Control)Reflect.Get(form, "mIssueList"), form, "mBtnContinue", "mBtnClose", "mChxWarnings")));
+            h.Click("mToolStripMenuItemValidate");
+
+            Assert.Equal(new[] { true, true, true, true }, shown);
         }
     }
 
