@@ -1,4 +1,10 @@
-// Host stand-in for part 018: a log file the host replays.
+// Host stand-in for part 018: a log file the host replays; like the host's, it reports the start of the measurement the
+// file recorded (the start time in a binary log's header, the "date" line of an ASCII log).
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
 using JaldaNex.OfflineMode;
 
 namespace HostStart.Offline018
@@ -8,6 +14,44 @@ namespace HostStart.Offline018
         public LogFileSource018(string fileName, string id)
             : base(fileName, id)
         {
+            DateTime start;
+            if (File.Exists(fileName) && TryReadMeasurementStart(fileName, out start))
+            {
+                MeasurementStart = start.Ticks;
+            }
+        }
+
+        /// <summary>
+        /// Reads the measurement start of a binary log (the SYSTEMTIME after the sizes and counts of its "LOGG" header) or of
+        /// an ASCII log (its "date" line, e.g. "date Wed Jul 26 09:41:18.151 am 2017").
+        /// </summary>
+        public static bool TryReadMeasurementStart(string fileName, out DateTime measurementStart)
+        {
+            measurementStart = DateTime.MinValue;
+            using (var reader = new BinaryReader(File.OpenRead(fileName)))
+            {
+                if (reader.BaseStream.Length >= 56 && Encoding.ASCII.GetString(reader.ReadBytes(4)) == "LOGG")
+                {
+                    reader.BaseStream.Position = 40;
+                    ushort[] time = Enumerable.Range(0, 8).Select(index => reader.ReadUInt16()).ToArray();
+                    measurementStart = new DateTime(time[0], time[1], time[3], time[4], time[5], time[6], time[7]);
+                    return true;
+                }
+            }
+
+            foreach (string line in File.ReadLines(fileName).Take(10))
+            {
+                if (!line.StartsWith("date ", StringComparison.OrdinalIgnoreCase))
+                {
+                    continue;
+                }
+
+                string text = line.Substring(5).Trim();
+                string[] formats = { "ddd MMM d hh:mm:ss.fff tt yyyy", "ddd MMM d HH:mm:ss.fff yyyy", "ddd MMM d hh:mm:ss tt yyyy", "ddd MMM d HH:mm:ss yyyy" };
+                return DateTime.TryParseExact(text, formats, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out measurementStart);
+            }
+
+            return false;
         }
 
         protected override OfflineSource018 CreateClone()

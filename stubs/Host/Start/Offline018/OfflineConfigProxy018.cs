@@ -108,20 +108,7 @@ namespace HostStart.Offline018
         /// </summary>
         public bool TryGetAsciiLogFileMeasurementStart(string fileName, out DateTime measurementStart)
         {
-            measurementStart = DateTime.MinValue;
-            foreach (string line in File.ReadLines(fileName).Take(10))
-            {
-                if (!line.StartsWith("date ", StringComparison.OrdinalIgnoreCase))
-                {
-                    continue;
-                }
-
-                string text = line.Substring(5).Trim();
-                string[] formats = { "ddd MMM d hh:mm:ss.fff tt yyyy", "ddd MMM d HH:mm:ss.fff yyyy", "ddd MMM d hh:mm:ss tt yyyy", "ddd MMM d HH:mm:ss yyyy" };
-                return DateTime.TryParseExact(text, formats, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out measurementStart);
-            }
-
-            return false;
+            return LogFileSource018.TryReadMeasurementStart(fileName, out measurementStart);
         }
 
         /// <summary>
