@@ -47,7 +47,8 @@ namespace JaldaNex.OfflineMode.GUI.Services
             fileWatcher.Changed += FileSystemWatcher_FileChanged;
             fileWatcher.Deleted += FileSystemWatcher_FileChanged;
             fileWatcher.Renamed += FileSystemWatcher_FileRenamed;
-            fileWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.LastWrite | NotifyFilters.LastAccess;
+            // Reading the file for its metadata is no change of it (an access filter reports every read here).
+            fileWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.LastWrite;
             fileWatcher.EnableRaisingEvents = true;
 
             return true;

@@ -14,6 +14,8 @@ namespace JaldaNex.OfflineMode.GUI.ViewModels
         public FrontEndViewState()
         {
             ColumnStates = new List<IColumnState>();
+            // A new state opens the metadata panel at the height the view is designed with.
+            ExtensibleMetadataHeight = 180;
         }
 
         [DataMember(Order = 0)]
