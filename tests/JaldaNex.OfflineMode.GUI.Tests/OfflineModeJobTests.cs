@@ -179,26 +179,84 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         [Fact]
         public void TheConfigDialogChangesTheModelOnlyOnOk()
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += delegate
+            InConfigDialog(mComponent, dialog =>
             {
-                ConfigDialogView dialog = Application.OpenForms.OfType<ConfigDialogView>().FirstOrDefault();
-                if (dialog == null)
-                {
-                    return;
-                }
-
-                timer.Stop();
                 var flowControl = (FlowControlConfigViewModel)dialog.EmbeddedViews.OfType<FlowControlConfigView>().Single().DataContext;
                 flowControl.OfflineSourceMergeMode = OfflineSourceMergeMode.WallClockTime;
-                dialog.DataContext.CloseAndCommitChangesCommand.Execute(null);
-            };
-            timer.Start();
-
-            mComponent.ShowConfigurationDialog();
+            });
 
             Assert.Equal(OfflineSourceMergeMode.WallClockTime, mComponent.GetOfflineSourceMergeMode());
             Assert.Equal(1, mProxy.WriteCount);
+        }
+
+        [Fact]
+        public void TheConfigPagesShowTheirControlsAndBothMergeModesAreOfferedForALog()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf") });
+            var heights = new List<int>();
+            int mergeModes = 0, mappingColumns = 0;
+            InConfigDialog(mComponent, dialog =>
+            {
+                mergeModes = ((ComboBox)Reflect.Get(dialog.EmbeddedViews.OfType<FlowControlConfigView>().Single(), "mMergeModeComboBox")).Items.Count;
+                mappingColumns = ((DataGridView)Reflect.Get(dialog.EmbeddedViews.OfType<ChannelMappingConfigView>().Single(), "mGridControlChannelMapping")).Columns.Count;
+                var pages = Find<NormalizedTabControl>(dialog);
+                for (int page = 0; page < dialog.EmbeddedViews.Count; page++)
+                {
+                    pages.SelectedTabPageIndex = page;
+                    Application.DoEvents();
+                    heights.Add(dialog.EmbeddedViews[page].Height);
+                }
+            });
+
+            Assert.Equal(2, mergeModes);
+            Assert.Equal(3, mappingColumns);
+            Assert.All(heights, height => Assert.True(height > 300, height + " px"));
+        }
+
+        [Fact]
+        public void TheMetadataOfTheSelectedFileShowsInTheExpandedPane()
+        {
+            var form = new Form { Width = 1000, Height = 650 };
+            form.Controls.Add(mView);
+            mView.Dock = DockStyle.Fill;
+            form.Show();
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("c.asc"), Path("a.blf") });
+            List<IOfflineSourceViewModel> rows = ViewModel.OfflineSources.ToList();
+            Pump(() => rows.All(row => row.Metadata != null));
+
+            Find<Vector.Common.Forms.ExpandableSplitter>(mView).Expanded = true;
+            Tree.FocusedNode = Tree.Nodes[1];
+            ExtendedMetadataView pane = Find<ExtendedMetadataView>(mView);
+            Pump(() => pane.DataContext != null, 3);
+
+            Assert.Same(Tree.SelectedItems.Single(), pane.DataContext);
+            Assert.True(pane.Height > 100 && pane.Bottom <= mView.ClientSize.Height && !pane.Bounds.IntersectsWith(Tree.Bounds), pane.Bounds.ToString());
+            form.Dispose();
+        }
+
+        [Fact]
+        public void TheHostKeepsRangeMappingsAndBreakSettingsWithTheConfigurationOverSaveAndReload()
+        {
+            var component = new ComponentWrapper(mApplication);
+            Part018.Complete(component);
+            InConfigDialog(component, dialog =>
+            {
+                ((FlowControlConfigViewModel)dialog.EmbeddedViews.OfType<FlowControlConfigView>().Single().DataContext).TimeRangeMode = TimeRangeMode.RangeSpecifiedInSeconds;
+                ((ChannelMappingConfigViewModel)dialog.EmbeddedViews.OfType<ChannelMappingConfigView>().Single().DataContext).AddNewMappingCommand.Execute(null);
+                BreakConditionConfigView breaks = dialog.EmbeddedViews.OfType<BreakConditionConfigView>().Single();
+                ((CheckBox)Reflect.Get(breaks, "mCheckBoxBreakOnTimeStamp")).Checked = true;
+                ((CheckBox)Reflect.Get(breaks, "mCheckBoxBreakOnCondition")).Checked = true;
+            });
+
+            ComponentWrapper reloaded = HostPart.SaveAndLoad(component);
+            component.CleanUp();
+            Part018.Complete(reloaded);
+
+            Assert.Equal(TimeRangeMode.RangeSpecifiedInSeconds, reloaded.GetTimeRangeModeProvider().TimeRangeMode);
+            Assert.Single(reloaded.GetChannelMappingProvider().ChannelMappings);
+            Assert.NotEqual(BreakpointHandlingMode.NoBreak, reloaded.GetBreakAtTimeProvider().BreakpointOffsetMode);
+            Assert.True(DataModel(reloaded).BreakOnCondition);
+            reloaded.CleanUp();
         }
 
         [Fact]
@@ -276,12 +334,29 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             Assert.True(mComponent.GetFileTypeValidator().IsAsciiFile(mComponent.GetOfflineSourceRootGroup().OfflineSources.Single()));
         }
 
-        private Models.Interfaces.IOfflineConfigDataModel DataModel()
+        private Models.Interfaces.IOfflineConfigDataModel DataModel(ComponentWrapper component = null)
         {
-            var overallModel = (Models.Interfaces.IOfflineConfigOverallModel)typeof(ComponentWrapper)
-                .GetField("mOfflineConfigOverallModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .GetValue(mComponent);
-            return overallModel.DataModel;
+            return Reflect.Get<Models.Interfaces.IOfflineConfigOverallModel>(component ?? mComponent, "mOfflineConfigOverallModel").DataModel;
+        }
+
+        /// <summary>
+        /// Opens the component's configuration dialog, changes it as the action does and closes it with OK.
+        /// </summary>
+        private static void InConfigDialog(ComponentWrapper component, Action<ConfigDialogView> change)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                ConfigDialogView dialog = Application.OpenForms.OfType<ConfigDialogView>().FirstOrDefault();
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    change(dialog);
+                    dialog.DataContext.CloseAndCommitChangesCommand.Execute(null);
+                }
+            };
+            timer.Start();
+            component.ShowConfigurationDialog();
         }
 
         private ComponentWrapper Open(ComponentWrapper component)
@@ -329,9 +404,9 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             command.Execute(parameter);
         }
 
-        private static void Pump(Func<bool> done)
+        private static void Pump(Func<bool> done, int seconds = 10)
         {
-            DateTime end = DateTime.Now.AddSeconds(10);
+            DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!done() && DateTime.Now < end)
             {
                 Application.DoEvents();

@@ -51,7 +51,13 @@ namespace Vector.WinFormsMvvm
             }
             if (Member is PropertyInfo)
             {
-                ((PropertyInfo)Member).SetValue(owner, value, null);
+                // A path through an interface that declares only the getter sets the property of the object behind it.
+                PropertyInfo property = (PropertyInfo)Member;
+                if (!property.CanWrite && owner != null)
+                {
+                    property = owner.GetType().GetProperty(property.Name) ?? property;
+                }
+                property.SetValue(owner, value, null);
             }
             else
             {

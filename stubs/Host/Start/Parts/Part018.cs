@@ -60,11 +60,19 @@ namespace HostStart.Parts
 
             ComponentWrapper reloaded = Load(configurationFile);
             Complete(reloaded);
-            Console.WriteLine("Offline mode saved to {0} and loaded back: {1} sources", configurationFile,
-                reloaded.GetOfflineSourceRootGroup().OfflineSources.Count());
+            Console.WriteLine("Offline mode saved to {0} and loaded back: {1} sources, time range {2}, {3} channel mappings, break {4}",
+                configurationFile, reloaded.GetOfflineSourceRootGroup().OfflineSources.Count(), reloaded.GetTimeRangeModeProvider().TimeRangeMode,
+                reloaded.GetChannelMappingProvider().ChannelMappings.Count(), reloaded.GetBreakAtTimeProvider().BreakpointOffsetMode);
             reloaded.CleanUp();
             return 0;
         }
+
+        /// <summary>
+        /// The host's side of the one configuration the host stand-in opens: the settings the component writes into it
+        /// (time range, channel mappings, break settings) stay with the configuration when the component is saved and
+        /// loaded back.
+        /// </summary>
+        private static readonly OfflineConfigProxy018 sConfiguration = new OfflineConfigProxy018(new FileSourceHandler018(), new ImageSequenceHandler018());
 
         /// <summary>
         /// Hands the component the host's offline mode services, as the host does after creating or loading it.
@@ -73,7 +81,7 @@ namespace HostStart.Parts
         {
             var fileHandler = new FileSourceHandler018();
             var imageHandler = new ImageSequenceHandler018();
-            component.CompleteInitialization(new OfflineConfigProxy018(fileHandler, imageHandler), new OfflineTargetManager018(), fileHandler, imageHandler);
+            component.CompleteInitialization(sConfiguration, new OfflineTargetManager018(), fileHandler, imageHandler);
         }
 
         private static ComponentWrapper Load(string configurationFile)
