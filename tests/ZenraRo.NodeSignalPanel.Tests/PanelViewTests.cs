@@ -104,38 +104,42 @@ public class PanelViewTests : IDisposable
         Assert.Equal(new[] { "EngineData", "EngineStatus" }, ((IEnumerable)Reflect.Get(Model, "MessageList")).Cast<object>().Select(m => (string)Reflect.Get(m, "Name")).OrderBy(n => n).ToArray());
     }
 
-    [Fact]
-    public void EditedRawValueIsSentToTheNode()
+    /// <summary>Focuses a signal's cell in the signal grid and opens its editor.</summary>
+    private DevExpress.XtraEditors.BaseEdit EditCell(object signals, string signal, string column)
     {
-        Open(false);
-        object signals = ShowView(1);
         GridView grid = Grid(signals);
-        object temp = Signal("EngineTemp");
-        grid.FocusedRowHandle = Enumerable.Range(0, grid.RowCount).First(r => grid.GetRow(r) == temp);
-
-        var editor = new DevExpress.XtraEditors.TextEdit { Text = "100" };
-        Reflect.Call(signals, "TextEditRawValue_Validating", editor, new CancelEventArgs());
-        temp.GetType().GetProperty("RawValueString", cAll).SetValue(temp, "100");
-
-        Assert.Equal(60.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Reflect.Get(temp, "DatabaseSignal")));
+        grid.FocusedRowHandle = grid.FindRow(Signal(signal));
+        grid.FocusedColumn = (GridColumn)Reflect.Get(Reflect.Get(signals, "ViewControl"), column);
+        grid.ShowEditor();
+        return grid.ActiveEditor;
     }
 
     [Fact]
-    public void ChosenSymbolicValueIsSentToTheNode()
+    public void RawValueTypedInTheGridIsSentToTheNodeOnEnter()
+    {
+        Open(false);
+        object signals = ShowView(1);
+        EditCell(signals, "EngineTemp", "RawColumn").Text = "100";
+        Reflect.Call(Grid(signals).GridControl, "ProcessDialogKey", Keys.Enter);
+
+        Assert.Null(Grid(signals).ActiveEditor);
+        Assert.Equal(60.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Reflect.Get(Signal("EngineTemp"), "DatabaseSignal")));
+    }
+
+    [Fact]
+    public void SymbolicColumnShowsTheValueTextAndAPickedEntryIsSentToTheNode()
     {
         Open(false);
         object signals = ShowView(1);
         GridView grid = Grid(signals);
-        object gear = Signal("Gear");
-        int row = Enumerable.Range(0, grid.RowCount).First(r => grid.GetRow(r) == gear);
-        grid.FocusedRowHandle = row;
-        object first = ((IEnumerable)Reflect.Call(gear, "GetSymbolicValues")).Cast<object>().Single(v => v.ToString() == "First");
+        GridColumn symbolic = (GridColumn)Reflect.Get(Reflect.Get(signals, "ViewControl"), "SymbolicValueColumn");
+        Assert.Equal("Neutral", Convert.ToString(grid.GetRowCellValue(grid.FindRow(Signal("Gear")), symbolic)));
 
-        Reflect.Call(signals, "ComboSymbolicValue_Validating", new DevExpress.XtraEditors.ComboBoxEdit(), new CancelEventArgs());
-        GridColumn column = (GridColumn)Reflect.Get(Reflect.Get(signals, "ViewControl"), "SymbolicValueColumn");
-        Reflect.Call(signals, "GridView_CustomUnboundColumnData", grid, new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs(column, grid.GetDataSourceRowIndex(row), gear, first, false));
+        var combo = (DevExpress.XtraEditors.ComboBoxEdit)EditCell(signals, "Gear", "SymbolicValueColumn");
+        combo.ShowPopup();
+        Reflect.Get<ContextMenuStrip>(combo, "mPopupList").Items.Cast<ToolStripItem>().Single(i => i.Text == "First").PerformClick();
 
-        Assert.Equal(1.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Reflect.Get(gear, "DatabaseSignal")));
+        Assert.Equal(1.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Reflect.Get(Signal("Gear"), "DatabaseSignal")));
     }
 
     [Fact]

@@ -1,6 +1,8 @@
 // Stand-in for DevExpress.XtraEditors.ComboBoxEdit (third-party DevExpress): a text editor whose items come from
-// Properties.Items; the selected item is its EditValue.
+// Properties.Items; the selected item is its EditValue. Its button lists the items to pick one.
 using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
 using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.Repository;
@@ -18,7 +20,33 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        private ContextMenuStrip mPopupList;
+
         public override string EditorTypeName => "ComboBoxEdit";
+
+        /// <summary>
+        /// Lists the items under the editor; clicking one selects it.
+        /// </summary>
+        public void ShowPopup()
+        {
+            mPopupList = new ContextMenuStrip();
+            for (int i = 0; i < Properties.Items.Count; i++)
+            {
+                int index = i;
+                mPopupList.Items.Add(System.Convert.ToString(Properties.Items[i]), null, (sender, e) => SelectedIndex = index);
+            }
+            mPopupList.Closed += (sender, e) => mPopupList = null;
+            mPopupList.Show(this, new Point(0, Height));
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button == MouseButtons.Left && mPopupList == null && ViewInfo.CalcHitInfo(e.Location).HitTest == EditHitTest.Button)
+            {
+                ShowPopup();
+            }
+        }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public new RepositoryItemComboBox Properties => base.Properties as RepositoryItemComboBox;

@@ -171,10 +171,9 @@ namespace DevExpress.XtraGrid
             }
             if (Columns.Count > 0)
             {
-                foreach (object row in rows)
+                for (int rowHandle = 0; rowHandle < rows.Count; rowHandle++)
                 {
-                    PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(row);
-                    Rows.Add(columns.Select(c => properties[c.FieldName] != null ? properties[c.FieldName].GetValue(row) : ColumnView.GetFieldValue(row, c.FieldName)).ToArray());
+                    Rows.Add(columns.Select(c => view.GetRowCellValue(rowHandle, c)).ToArray());
                 }
                 if (Rows.Count > 0)
                 {
@@ -211,6 +210,17 @@ namespace DevExpress.XtraGrid
             {
                 base.OnKeyDown(e);
             }
+        }
+
+        /// <summary>Enter in the open cell editor is the editor's key (the base grid would move to the next row).</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData == Keys.Enter && mMainView is ColumnView view && view.ActiveEditor != null)
+            {
+                view.ActiveEditor.SendKey(new KeyEventArgs(keyData));
+                return true;
+            }
+            return base.ProcessDialogKey(keyData);
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)

@@ -5,6 +5,8 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemComboBox : RepositoryItemPopupBaseAutoSearch
     {
+        public override string EditorTypeName => "ComboBoxEdit";
+
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
 
         public bool Sorted { get; set; }

@@ -20,6 +20,12 @@ namespace DevExpress.XtraEditors.Repository
 
         public event System.ComponentModel.CancelEventHandler Validating;
 
+        /// <summary>Raises Validating for the editor (the sender) whose value is about to be taken.</summary>
+        public void RaiseValidating(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            Validating?.Invoke(sender, e);
+        }
+
         public event System.EventHandler Leave;
 
         public bool UseReadOnlyAppearance { get; set; } = true;

@@ -31,6 +31,7 @@ namespace HostStart.NodeSignalPanel031
         {
             mValues[signal] = value;
             SentCount++;
+            Console.WriteLine("Signal {0} = {1}", signal.Signal.Name, value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             foreach (KeyValuePair<IMappedSignal, OnSignalHandler> entry in mSignalHandlers.ToArray())
             {
                 if (entry.Key == signal)

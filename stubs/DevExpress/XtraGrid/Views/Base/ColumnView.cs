@@ -21,6 +21,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private int mLockUpdate;
         private int mLockSort;
         private BaseEdit mActiveEditor;
+        private object mEditorValue;
         private int mEditorRowHandle = GridControl.InvalidRowHandle;
         private GridColumn mEditorColumn;
         private GridColumn mSortColumn;
@@ -157,6 +158,10 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             object row = GetRow(rowHandle);
             PropertyDescriptor property = row == null || column == null ? null : TypeDescriptor.GetProperties(row)[column.FieldName];
+            if (property == null && IsUnbound(row, column))
+            {
+                return RaiseCustomUnboundColumnData(row, column, null, true);
+            }
             return property != null ? property.GetValue(row) : GetFieldValue(row, column?.FieldName);
         }
 
@@ -169,17 +174,25 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             object row = GetRow(rowHandle);
             PropertyDescriptor property = row == null || column == null ? null : TypeDescriptor.GetProperties(row)[column.FieldName];
-            if (property == null)
+            bool unbound = property == null && IsUnbound(row, column);
+            if (property == null && !unbound)
             {
                 return;
             }
-            if (value != null && !property.PropertyType.IsInstanceOfType(value))
+            if (!unbound && value != null && !property.PropertyType.IsInstanceOfType(value))
             {
                 TypeConverter converter = property.Converter;
                 value = converter != null && converter.CanConvertFrom(value.GetType()) ? converter.ConvertFrom(value) : Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
             }
             CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
-            property.SetValue(row, value);
+            if (unbound)
+            {
+                RaiseCustomUnboundColumnData(row, column, value, false);
+            }
+            else
+            {
+                property.SetValue(row, value);
+            }
             int index = GridColumnIndex(column);
             if (index >= 0 && rowHandle < GridControl.Rows.Count && GridControl.Rows[rowHandle].Cells[index].Value != value)
             {
@@ -302,6 +315,7 @@ namespace DevExpress.XtraGrid.Views.Base
             editor.InitEditValue(GetRowCellValue(rowHandle, column));
             editor.Bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), rowHandle, false);
             editor.KeyDown += ActiveEditor_KeyDown;
+            mEditorValue = editor.EditValue;
             mActiveEditor = editor;
             mEditorRowHandle = rowHandle;
             mEditorColumn = column;
@@ -318,20 +332,10 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Writes the editor's value to the row and closes the editor.</summary>
         public void CloseEditor()
         {
-            if (mActiveEditor == null)
+            if (mActiveEditor != null && PostEditor())
             {
-                return;
+                HideEditor();
             }
-            object value = mActiveEditor.EditValue;
-            if (!ValidateEditorValue(ref value))
-            {
-                return;
-            }
-            if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
-            {
-                SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
-            }
-            HideEditor();
         }
 
         /// <summary>Closes the editor without taking its value.</summary>
@@ -539,12 +543,17 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        /// <summary>ValidatingEditor handlers may reject or replace the editor's value; a rejected value raises InvalidValueException and keeps the editor open.</summary>
+        /// <summary>The column editor's Validating, then ValidatingEditor handlers may reject or replace the editor's value; a rejected value raises InvalidValueException and keeps the editor open.</summary>
         private bool ValidateEditorValue(ref object value)
         {
-            var e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(value);
-            ValidatingEditor?.Invoke(this, e);
-            if (!e.Valid)
+            var validating = new CancelEventArgs();
+            (mActiveEditor.Properties as RepositoryItemTextEdit)?.RaiseValidating(mActiveEditor, validating);
+            var e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(mActiveEditor.EditValue);
+            if (!validating.Cancel)
+            {
+                ValidatingEditor?.Invoke(this, e);
+            }
+            if (validating.Cancel || !e.Valid)
             {
                 InvalidValueException?.Invoke(this, new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.ErrorText, value));
                 return false;
@@ -609,18 +618,24 @@ namespace DevExpress.XtraGrid.Views.Base
             return handle >= 0 ? handle : GridControl.InvalidRowHandle;
         }
 
-        /// <summary>Writes the open editor's value to the row; the editor stays open.</summary>
-        public void PostEditor()
+        /// <summary>Writes the open editor's changed value to the row once validated; the editor stays open. False when the value was rejected.</summary>
+        public bool PostEditor()
         {
-            if (mActiveEditor == null)
+            if (mActiveEditor == null || Equals(mActiveEditor.EditValue, mEditorValue))
             {
-                return;
+                return true;
             }
             object value = mActiveEditor.EditValue;
+            if (!ValidateEditorValue(ref value))
+            {
+                return false;
+            }
+            mEditorValue = mActiveEditor.EditValue;
             if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
             {
                 SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
             }
+            return true;
         }
 
         public void UnselectRow(int rowHandle)
@@ -663,6 +678,23 @@ namespace DevExpress.XtraGrid.Views.Base
             CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(rowHandle, column, value, displayText, this is DevExpress.XtraGrid.Views.Grid.GridView grid ? grid.GetDataSourceRowIndex(rowHandle) : rowHandle);
             CustomColumnDisplayText(this, e);
             return e.DisplayText;
+        }
+
+        /// <summary>Asked for the values of unbound cells and handed the values written to them.</summary>
+        public event CustomColumnDataEventHandler CustomUnboundColumnData;
+
+        /// <summary>A cell is unbound when its column has an UnboundType and the row has no field of its name.</summary>
+        private static bool IsUnbound(object row, GridColumn column)
+        {
+            return row != null && column != null && column.UnboundType != DevExpress.Data.UnboundColumnType.Bound;
+        }
+
+        private object RaiseCustomUnboundColumnData(object row, GridColumn column, object value, bool isGetData)
+        {
+            IList list = GridControl?.DataList;
+            var e = new CustomColumnDataEventArgs(column, list != null ? list.IndexOf(row) : mRows.IndexOf(row), row, value, isGetData);
+            CustomUnboundColumnData?.Invoke(this, e);
+            return e.Value;
         }
 
         public event EventHandler DataSourceChanged;

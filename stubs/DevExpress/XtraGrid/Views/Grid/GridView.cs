@@ -182,21 +182,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             EndUpdate();
         }
 
-        /// <summary>Writes the open editor's value to the row; the editor stays open.</summary>
-        public bool PostEditor()
-        {
-            if (ActiveEditor == null)
-            {
-                return true;
-            }
-            object value = ActiveEditor.EditValue;
-            if (!Equals(value, GetRowCellValue(FocusedRowHandle, FocusedColumn)))
-            {
-                SetRowCellValue(FocusedRowHandle, FocusedColumn, value);
-            }
-            return true;
-        }
-
         public event DevExpress.XtraGrid.Views.Base.CustomColumnSortEventHandler CustomColumnSort;
 
         public bool ActiveFilterEnabled { get; set; } = true;
@@ -380,7 +365,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected internal void RaiseMouseWheel(MouseEventArgs e) => MouseWheel?.Invoke(this, e);
 
-        public event DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler CustomUnboundColumnData;
         public event CustomMasterRowEventHandler MasterRowExpanded;
 
         public void BeginSelection()
