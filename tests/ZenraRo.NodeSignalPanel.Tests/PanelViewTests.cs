@@ -97,8 +97,10 @@ public class PanelViewTests : IDisposable
     {
         Open(true);
         var edit = (DevExpress.XtraEditors.CheckedComboBoxEdit)Reflect.Get(Reflect.Get(Bar, "NetworkComboBox"), "mCheckedComboBoxEdit");
-        int dashboard = edit.Properties.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().ToList().FindIndex(i => i.Value.ToString() == "Dashboard");
-        edit.SetItemChecked(dashboard, true);
+        edit.ShowPopup();
+        ContextMenuStrip list = Reflect.Get<ContextMenuStrip>(edit, "mPopupList");
+        list.Items.Cast<ToolStripItem>().First(i => i.Text == "Dashboard").PerformClick();
+        edit.ClosePopup();
 
         Assert.Equal(new[] { "Dashboard" }, ((IEnumerable)Reflect.Get(Model, "RxNodeList")).Cast<object>().Select(n => (string)Reflect.Get(n, "Name")).ToArray());
         Assert.Equal(new[] { "EngineData", "EngineStatus" }, ((IEnumerable)Reflect.Get(Model, "MessageList")).Cast<object>().Select(m => (string)Reflect.Get(m, "Name")).OrderBy(n => n).ToArray());

@@ -1,5 +1,10 @@
 // Stand-in for DevExpress.XtraEditors.CheckedComboBoxEdit (third-party DevExpress): a popup editor over a list of
-// check items; changing a check raises EditValueChanged.
+// check items; its button shows the items as a checked list, and a click on one turns its check over, shows the
+// checked items and raises EditValueChanged.
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
@@ -9,6 +14,8 @@ namespace DevExpress.XtraEditors
 {
     public class CheckedComboBoxEdit : PopupBaseEdit
     {
+        private ContextMenuStrip mPopupList;
+
         static CheckedComboBoxEdit()
         {
             if (EditorRegistrationInfo.Default.Editors["CheckedComboBoxEdit"] == null)
@@ -22,12 +29,42 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemCheckedComboBoxEdit Properties => base.Properties as RepositoryItemCheckedComboBoxEdit;
 
         /// <summary>
-        /// Sets the check state of an item as the popup list does and raises EditValueChanged.
+        /// Shows the items under the editor with their check marks.
         /// </summary>
-        public void SetItemChecked(int index, bool isChecked)
+        public override void ShowPopup()
         {
-            Properties.Items[index].CheckState = isChecked ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
-            OnEditValueChanged();
+            mPopupList = new ContextMenuStrip();
+            foreach (CheckedListBoxItem item in Properties.Items)
+            {
+                mPopupList.Items.Add(new ToolStripMenuItem(item.ToString(), null, (sender, e) => ToggleItem(item)) { Checked = item.CheckState == CheckState.Checked });
+            }
+            mPopupList.Closed += (sender, e) =>
+            {
+                mPopupList = null;
+                base.ClosePopup();
+            };
+            base.ShowPopup();
+            mPopupList.Show(this, new Point(0, Height));
+        }
+
+        public override void ClosePopup()
+        {
+            mPopupList?.Close();
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button == MouseButtons.Left && mPopupList == null && ViewInfo.CalcHitInfo(e.Location).HitTest == EditHitTest.Button)
+            {
+                ShowPopup();
+            }
+        }
+
+        private void ToggleItem(CheckedListBoxItem item)
+        {
+            item.CheckState = item.CheckState == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked;
+            EditValue = string.Join(", ", Properties.Items.Where(i => i.CheckState == CheckState.Checked));
         }
     }
 }

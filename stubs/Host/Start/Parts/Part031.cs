@@ -1,5 +1,6 @@
 // Host stand-in for part 031: the node signal panel for the Tx node "Engine" of a small CAN database
-// (Data/NodeSignalPanel031.txt, or the file given on the command line) on CAN channel 1.
+// (Data/NodeSignalPanel031.txt, or the file given on the command line) on CAN channel 1; "bus" after the node opens
+// it in bus context, with the Rx nodes to choose.
 using System.IO;
 using System.Windows.Forms;
 using HostStart.Lin;
@@ -19,14 +20,14 @@ namespace HostStart.Parts
 
         public override string Title
         {
-            get { return "Node signal panel ([database.txt] [txNode])"; }
+            get { return "Node signal panel ([database.txt] [txNode] [bus])"; }
         }
 
         public override int Start(string[] args)
         {
             string database = args.Length > 0 ? args[0] : Path.Combine(Path.GetDirectoryName(typeof(Part031).Assembly.Location), "Data", "NodeSignalPanel031.txt");
             string txNode = args.Length > 1 ? args[1] : "Engine";
-            VMainApplication panel = Create(database, txNode, new NodeSignalPanelHelper());
+            VMainApplication panel = Create(database, txNode, new NodeSignalPanelHelper(), args.Length > 2 && args[2] == "bus");
 
             Form window = CreateWindow(panel.DefaultWindowTitle, 900, 500, panel.Control);
             Application.Run(window);
