@@ -184,7 +184,7 @@ namespace ZenraRo.NodeSignalPanel
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Drag a column header here to group by that field..
+        ///   Looks up a localized string similar to Message.
         /// </summary>
         internal static string STR_GROUPING_MESSAGE {
             get {

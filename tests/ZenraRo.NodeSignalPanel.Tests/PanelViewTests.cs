@@ -64,9 +64,13 @@ public class PanelViewTests : IDisposable
     }
 
     [Fact]
-    public void ViewComboShowsTheChosenGrid()
+    public void ViewComboShowsTheChosenGridAndTheToolbarNamesItsItems()
     {
         Open(false);
+        Assert.Equal(new[] { "Messages", "Signals", "Rx nodes" }, ((ToolStripComboBox)Reflect.Get(Bar, "ViewComboBox")).Items.Cast<string>().ToArray());
+        Assert.Equal(new[] { "None", "Message", "Rx node", "Mux" }, new[] { "mButtonNone", "mButtonMessage", "mButtonRxNode", "mButtonMux" }.Select(n => ((ToolStripItem)Reflect.Get(Bar, n)).Text).ToArray());
+        Assert.Equal("Reset signals", ((ToolStripItem)Reflect.Get(Bar, "ButtonResetSignals")).Text);
+        Assert.Equal("Edit", ((ToolStripItem)Reflect.Get(Bar, "mDropDownEdit")).Text);
         object signals = ShowView(1);
         Panel panel = (Panel)Reflect.Get(Bar, "ViewPanel");
         Assert.Same(Reflect.Get(signals, "ViewControl"), panel.Controls.Cast<Control>().Single());
