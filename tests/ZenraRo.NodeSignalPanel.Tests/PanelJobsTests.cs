@@ -46,16 +46,16 @@ public class PanelJobsTests
     }
 
     [Fact]
-    public void PhysicalValueIsTakenAndResetRestoresTheStartValue()
+    public void StartValueIsTheFilesInitialValueAndResetRestoresIt()
     {
         object temp = ((IEnumerable)Reflect.Get(Message("EngineData"), "SignalList")).Cast<object>().Single(s => (string)Reflect.Get(s, "Name") == "EngineTemp");
         PropertyInfo phys = temp.GetType().GetProperty("PhysValue", cAll);
-        double start = (double)phys.GetValue(temp);
+        Assert.Equal("40", Reflect.Get(temp, "RawValueString"));
 
         phys.SetValue(temp, 90.0);
         Assert.Equal(90.0, (double)phys.GetValue(temp));
 
         Reflect.Call(temp, "Reset");
-        Assert.Equal(start, (double)phys.GetValue(temp));
+        Assert.Equal("40", Reflect.Get(temp, "RawValueString"));
     }
 }

@@ -62,6 +62,7 @@ namespace HostStart.NodeSignalPanel031
                         signal.Factor = double.Parse(parts[5], CultureInfo.InvariantCulture);
                         signal.Offset = double.Parse(parts[6], CultureInfo.InvariantCulture);
                         signal.Unit = parts.Length > 7 ? parts[7] : "";
+                        signal.XMLSignalSpecialValues = new SignalStartValue(long.Parse(parts[4]));
                         signal.FrameOrPDU = frame;
                         ((ObjectSet)frame.MappedSignals).Add(signal);
                         foreach (CanNode rx in frame.RxNodes)
