@@ -35,15 +35,25 @@ namespace HostStart
         /// </summary>
         protected static string TakeOption(string[] args, string option, List<string> rest)
         {
-            string value = null;
+            return TakeOptions(args, rest, option)[0];
+        }
+
+        /// <summary>
+        /// Takes the values of the options (each the argument after it) from the command line, in the order of the
+        /// options (null where one is not given); the other arguments go to rest.
+        /// </summary>
+        protected static string[] TakeOptions(string[] args, List<string> rest, params string[] options)
+        {
+            string[] values = new string[options.Length];
             for (int i = 0; i < args.Length; i++)
             {
-                if (args[i] == option && i + 1 < args.Length)
-                    value = args[++i];
+                int option = Array.IndexOf(options, args[i]);
+                if (option >= 0 && i + 1 < args.Length)
+                    values[option] = args[++i];
                 else
                     rest.Add(args[i]);
             }
-            return value;
+            return values;
         }
 
         /// <summary>

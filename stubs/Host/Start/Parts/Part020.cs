@@ -3,6 +3,7 @@
 // is loaded instead of a new window. The host's measurement start has its start-value service write the window's
 // active start values into the variables and signals.
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using HostStart.StartValues020;
 using JaldaNex.StartValues;
@@ -24,21 +25,12 @@ namespace HostStart.Parts
 
         public override int Start(string[] args)
         {
-            string database = null;
-            string variables = null;
-            string settings = null;
-            string configuration = null;
-            for (int i = 0; i < args.Length; i++)
-            {
-                if (args[i] == "-c" && i + 1 < args.Length)
-                    configuration = args[++i];
-                else if (args[i] == "-v" && i + 1 < args.Length)
-                    variables = args[++i];
-                else if (args[i] == "-s" && i + 1 < args.Length)
-                    settings = args[++i];
-                else
-                    database = args[i];
-            }
+            List<string> databases = new List<string>();
+            string[] options = TakeOptions(args, databases, "-c", "-v", "-s");
+            string configuration = options[0];
+            string variables = options[1];
+            string settings = options[2];
+            string database = databases.Count > 0 ? databases[databases.Count - 1] : null;
 
             StartValuesApplication app = new StartValuesApplication(database, settings);
             if (variables != null)

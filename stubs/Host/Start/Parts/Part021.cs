@@ -25,20 +25,10 @@ namespace HostStart.Parts
         public override int Start(string[] args)
         {
             List<string> databases = new List<string>();
-            string variables = null;
-            string values = null;
-            string configuration = null;
-            for (int i = 0; i < args.Length; i++)
-            {
-                if (args[i] == "-s" && i + 1 < args.Length)
-                    variables = args[++i];
-                else if (args[i] == "-m" && i + 1 < args.Length)
-                    values = args[++i];
-                else if (args[i] == "-c" && i + 1 < args.Length)
-                    configuration = args[++i];
-                else
-                    databases.Add(args[i]);
-            }
+            string[] options = TakeOptions(args, databases, "-s", "-m", "-c");
+            string variables = options[0];
+            string values = options[1];
+            string configuration = options[2];
 
             HostApplication app = new HostApplication(databases.ToArray());
             ((HostConfiguration)app.Configuration).CanChannels = 1;

@@ -26,17 +26,9 @@ namespace HostStart.Parts
         public override int Start(string[] args)
         {
             List<string> databases = new List<string>();
-            string variables = null;
-            string configuration = null;
-            for (int i = 0; i < args.Length; i++)
-            {
-                if (args[i] == "-s" && i + 1 < args.Length)
-                    variables = args[++i];
-                else if (args[i] == "-c" && i + 1 < args.Length)
-                    configuration = args[++i];
-                else
-                    databases.Add(args[i]);
-            }
+            string[] options = TakeOptions(args, databases, "-s", "-c");
+            string variables = options[0];
+            string configuration = options[1];
 
             SequencerApplication app = new SequencerApplication(databases.ToArray());
             app.IsCANoePex = true;
