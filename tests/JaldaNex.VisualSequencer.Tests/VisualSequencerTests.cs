@@ -154,8 +154,7 @@ public class VisualSequencerTests
             using (RawMessageObjectConfigDialog dialog = new RawMessageObjectConfigDialog(h.Component, step, step.ObjectString))
             {
                 dialog.Show();
-                Control[] channel = dialog.Controls.Find("mComboBoxChannel", true);
-                channel[0].Text = "CAN2";
+                ((ComboBox)dialog.Controls.Find("mComboBoxChannel", true)[0]).SelectedIndex = 1;
                 dialog.Controls.Find("mTextBoxID", true)[0].Text = "0x1A";
                 ((CheckBox)dialog.Controls.Find("mCheckBoxExtended", true)[0]).Checked = true;
                 ((Button)dialog.Controls.Find("mButtonOK", true)[0]).PerformClick();

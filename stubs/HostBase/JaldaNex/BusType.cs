@@ -1,4 +1,6 @@
 // Stand-in for the host's bus type enumeration (namespace JaldaNex); members are the ones the parts name.
+// Where names share a value, the runtime's ToString answers the name its binary search lands on: CAN is declared
+// at that place, as 022's raw frame dialog reads BusType.CAN.ToString() as "CAN".
 namespace JaldaNex
 {
     /// <summary>
@@ -8,7 +10,7 @@ namespace JaldaNex
     {
         Unknown = 0,
         None = Unknown,
-        CAN = 1,
+        busCAN = 1,
         LIN = 5,
         FlexRay = 7,
         Ethernet = 11,
@@ -32,7 +34,7 @@ namespace JaldaNex
         bsMostLight150 = 14,
         BUS_CAN = CAN,
         BusType_CAN = CAN,
-        busCAN = CAN,
+        CAN = busCAN,
         BusType_FLEXRAY = FlexRay,
         BusType_Unspecified = Unknown,
         BusType_Undefined = Unknown,
