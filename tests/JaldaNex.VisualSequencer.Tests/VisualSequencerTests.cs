@@ -386,6 +386,11 @@ public class VisualSequencerTests
             Assert.Equal(new[] { "=", "=" }, h.Sequence.Steps.Select(s => s.Operator));
             Assert.Equal(SymbolItemType.Signal, h.Sequence.Steps[0].ObjectSymbolItem.ItemType);
             Assert.Equal(SymbolItemType.SysVar, h.Sequence.Steps[1].ObjectSymbolItem.ItemType);
+            h.Sequence.Steps[0].Operand = "1";
+            h.Sequence.Steps[1].Operand = "2";
+            h.StartMeasurement();
+            h.Click("mToolStripButtonStart");
+            Assert.Contains("gMsg_LIN1_LightControl.LightCmd.phys = 1;", File.ReadAllText(h.Stub.GeneratedFile));
 
             h.AddStep("Send CAN Frame", null, null, null).ObjectSymbolItem = new SymbolSelectionItem { ItemType = SymbolItemType.Message, BusType = BusType.CAN, Name = "EngineData", MessageName = "EngineData", NetworkName = "CAN1" };
             VisualSequencerComponent loaded = HostStart.HostPart.SaveAndLoad(h.Component);

@@ -359,6 +359,8 @@ public class ManualGUITests
             File.Delete(file);
             Assert.True(dialog.Generate(file));
             Assert.True(new FileInfo(file).Length > 0);
+            // An image left in the temp folder makes Mono's file dialogs of later tests read thumbnails as they close.
+            File.Delete(file);
         }
     }
     [Fact]

@@ -1,6 +1,7 @@
 // Stand-in for the host's bus type enumeration (namespace JaldaNex); members are the ones the parts name.
 // Where names share a value, the runtime's ToString answers the name its binary search lands on: CAN is declared
-// at that place, as 022's raw frame dialog reads BusType.CAN.ToString() as "CAN".
+// at that place, and so are LIN, FlexRay and A429, as 022 reads BusType.CAN.ToString() as "CAN" (raw frame dialog,
+// script qualifiers CAN1, LIN1).
 namespace JaldaNex
 {
     /// <summary>
@@ -11,10 +12,10 @@ namespace JaldaNex
         Unknown = 0,
         None = Unknown,
         busCAN = 1,
-        LIN = 5,
-        FlexRay = 7,
+        bsLIN = 5,
+        BusType_FLEXRAY = 7,
         Ethernet = 11,
-        A429 = 13,
+        bus429 = 13,
         BusType_LIN = LIN,
         bt_CAN = CAN,
         bt_LIN = LIN,
@@ -35,7 +36,7 @@ namespace JaldaNex
         BUS_CAN = CAN,
         BusType_CAN = CAN,
         CAN = busCAN,
-        BusType_FLEXRAY = FlexRay,
+        FlexRay = BusType_FLEXRAY,
         BusType_Unspecified = Unknown,
         BusType_Undefined = Unknown,
         Other = 100,
@@ -49,7 +50,7 @@ namespace JaldaNex
 
         bsCAN = CAN,
         bsFlexRay = FlexRay,
-        bsLIN = LIN,
+        LIN = bsLIN,
         bsEthernet = Ethernet,
         Bus_AFDXLine = 16,
         BusInvalid = Unknown,
@@ -88,7 +89,7 @@ namespace JaldaNex
         GMLAN = 2,
         BusType_A429 = A429,
         Bus_A429 = A429,
-        bus429 = A429,
+        A429 = bus429,
         INTERNAL = 1000,
         BUS_SPECIFIC_START = 1001,
         AFDX = BusType_AFDX,

@@ -97,7 +97,8 @@ namespace HostStart.StateMonitor021
 
         public SymbolSelectionItem GetSymbolicData()
         {
-            return new SymbolSelectionItem { BusType = mBusType, ItemType = SymbolItemType.Signal, DatabaseName = mDatabaseName, MessageName = mMessageName, SignalName = mSignalName };
+            // The network of a database is named as the database (as the host's symbol dialog names it).
+            return new SymbolSelectionItem { BusType = mBusType, ItemType = SymbolItemType.Signal, DatabaseName = mDatabaseName, NetworkName = mDatabaseName, MessageName = mMessageName, SignalName = mSignalName };
         }
 
         public void Dispose()

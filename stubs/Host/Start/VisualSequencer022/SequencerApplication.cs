@@ -13,7 +13,7 @@ namespace HostStart.VisualSequencer022
         public SequencerApplication(params string[] databasePaths)
             : base(databasePaths)
         {
-            SequencerConfiguration = new SequencerConfiguration();
+            SequencerConfiguration = new SequencerConfiguration(Database);
             Service = new VisualSequencerService();
             Lock = new StartValues020.HostGlobalGUILock();
             Replay = new ReplayUtilities();

@@ -1,6 +1,6 @@
 // Host stand-in: the channel configuration the visual sequencer sees (two CAN channels, classic CAN unless set to
-// CAN FD, one LIN and one A429 channel, named CAN1, CAN2, LIN1, A4291) and the configuration file's path, in the temp
-// folder.
+// CAN FD, one LIN and one A429 channel, named CAN1, CAN2, LIN1, A4291; the network of the n-th database file is on
+// LIN channel n) and the configuration file's path, in the temp folder.
 using System;
 using System.Collections.Generic;
 using JaldaNex;
@@ -10,9 +10,11 @@ namespace HostStart.VisualSequencer022
     public class SequencerConfiguration : IConfiguration
     {
         private readonly Dictionary<BusType, int> mChannels = new Dictionary<BusType, int>();
+        private readonly JaldaNex.Database.IDatabase mDatabase;
 
-        public SequencerConfiguration()
+        public SequencerConfiguration(JaldaNex.Database.IDatabase database)
         {
+            mDatabase = database;
             mChannels[BusType.CAN] = 2;
             mChannels[BusType.LIN] = 1;
             mChannels[BusType.A429] = 1;
@@ -66,7 +68,7 @@ namespace HostStart.VisualSequencer022
         }
 
         /// <summary>
-        /// "CAN1" gives channel 1 of the CAN bus; an unknown name gives null.
+        /// "CAN1" gives channel 1 of the CAN bus, a LIN database's network its LIN channel; an unknown name gives null.
         /// </summary>
         public ApplicationChannel GetApplicationChannel(string networkName)
         {
@@ -78,6 +80,14 @@ namespace HostStart.VisualSequencer022
                     && uint.TryParse(networkName.Substring(prefix.Length), out number) && number >= 1 && number <= mChannels[busType])
                 {
                     return new ApplicationChannel(number, busType);
+                }
+            }
+            IList<JaldaNex.Database.IDatabaseFile> files = mDatabase.GetDatabaseFiles();
+            for (int i = 0; i < files.Count && i < GetChannels(BusType.LIN); i++)
+            {
+                if (files[i].Name == networkName)
+                {
+                    return new ApplicationChannel((uint)(i + 1), BusType.LIN);
                 }
             }
             return null;
