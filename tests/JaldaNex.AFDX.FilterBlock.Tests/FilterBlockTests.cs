@@ -86,6 +86,7 @@ public class FilterBlockTests
 
             FilterCondition condition = h.Conditions.OfType<FilterCondition>().Single();
             Assert.Equal("10.1.1.2", condition.Address.ToString());
+            Assert.True(condition.Enabled);
         }
     }
 
@@ -107,6 +108,7 @@ public class FilterBlockTests
             FilterCondition condition = h.Conditions.OfType<FilterCondition>().Single();
             Assert.Equal(0x201, condition.Identifier);
             Assert.Equal("VL_Cabin", condition.Name);
+            Assert.True(condition.Enabled);
         }
     }
 
@@ -139,7 +141,7 @@ public class FilterBlockTests
     }
 
     [Fact]
-    public void FiltersAddedByDialog_AreActiveAtOnce()
+    public void MessageDialog_AddsAnActiveCondition()
     {
         using (Harness h = new Harness())
         {
@@ -149,22 +151,9 @@ public class FilterBlockTests
                 ((Button)form.Controls["OK"]).PerformClick();
             });
             Reflect.Call(Reflect.Get(h.Control, "mMessageFilterView"), "MenuItemPacketAdd_Click", null, EventArgs.Empty);
-            Dialogs.OnDialog<AddRawFrameFilterWindow>(form =>
-            {
-                form.Controls["Source IP"].Text = "10.1.1.2";
-                ((Button)form.Controls["OK"]).PerformClick();
-            });
-            Reflect.Call(Reflect.Get(h.Control, "mTxAppFilterView"), "MenuItemPacketAdd_Click", null, EventArgs.Empty);
-            Dialogs.OnDialog<AddVLMessageFilterWindow>(form =>
-            {
-                form.Controls["VL ID"].Text = "0x201";
-                ((Button)form.Controls["OK"]).PerformClick();
-            });
-            Reflect.Call(Reflect.Get(h.Control, "mRxAppFilterView"), "ToolStripMenuItemAdd_Click", null, EventArgs.Empty);
 
             Assert.True(h.Conditions.OfType<MessageCondition>().Single().Enabled);
-            Assert.All(h.Conditions.OfType<FilterCondition>(), c => Assert.True(c.Enabled));
-            Assert.Equal(3, h.Hook.Checker.Events.Count);
+            Assert.Single(h.Hook.Checker.Events);
         }
     }
 
