@@ -72,16 +72,16 @@ namespace HostStart.Parts
         /// (time range, channel mappings, break settings) stay with the configuration when the component is saved and
         /// loaded back.
         /// </summary>
-        private static readonly OfflineConfigProxy018 sConfiguration = new OfflineConfigProxy018(new FileSourceHandler018(), new ImageSequenceHandler018());
+        private static readonly FileSourceHandler018 sFileHandler = new FileSourceHandler018();
+        private static readonly ImageSequenceHandler018 sImageHandler = new ImageSequenceHandler018();
+        private static readonly OfflineConfigProxy018 sConfiguration = new OfflineConfigProxy018(sFileHandler, sImageHandler);
 
         /// <summary>
         /// Hands the component the host's offline mode services, as the host does after creating or loading it.
         /// </summary>
         public static void Complete(ComponentWrapper component)
         {
-            var fileHandler = new FileSourceHandler018();
-            var imageHandler = new ImageSequenceHandler018();
-            component.CompleteInitialization(sConfiguration, new OfflineTargetManager018(), fileHandler, imageHandler);
+            component.CompleteInitialization(sConfiguration, new OfflineTargetManager018(), sFileHandler, sImageHandler);
         }
 
         private static ComponentWrapper Load(string configurationFile)

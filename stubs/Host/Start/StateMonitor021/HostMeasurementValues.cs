@@ -17,7 +17,7 @@ namespace HostStart.StateMonitor021
     /// </summary>
     public class HostMeasurementValues : IDisposable
     {
-        private readonly List<Tuple<long, string, double>> mValues = new List<Tuple<long, string, double>>();
+        private readonly List<Tuple<long, string, double>> mValues;
         private readonly HostStateMonitorBuffer mBuffer;
         private readonly System.Windows.Forms.Timer mTimer = new System.Windows.Forms.Timer { Interval = 10 };
         private readonly Stopwatch mClock = new Stopwatch();
@@ -26,13 +26,12 @@ namespace HostStart.StateMonitor021
         public HostMeasurementValues(string path, HostStateMonitorBuffer buffer)
         {
             mBuffer = buffer;
-            foreach (string line in path != null ? File.ReadAllLines(path) : new string[0])
-            {
-                string[] fields = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-                if (fields.Length == 3)
-                    mValues.Add(Tuple.Create((long)(double.Parse(fields[0], CultureInfo.InvariantCulture) * 1e9), fields[1], double.Parse(fields[2], CultureInfo.InvariantCulture)));
-            }
-            mValues = mValues.OrderBy(v => v.Item1).ToList();
+            mValues = (path != null ? File.ReadAllLines(path) : new string[0])
+                .Select(line => line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
+                .Where(fields => fields.Length == 3)
+                .Select(fields => Tuple.Create((long)(double.Parse(fields[0], CultureInfo.InvariantCulture) * 1e9), fields[1], double.Parse(fields[2], CultureInfo.InvariantCulture)))
+                .OrderBy(v => v.Item1)
+                .ToList();
             mTimer.Tick += delegate { RecordDueValues(); };
         }
 

@@ -683,7 +683,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Asked for the values of unbound cells and handed the values written to them.</summary>
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
 
-        /// <summary>A cell is unbound when its column has an UnboundType and the row has no field of its name.</summary>
+        /// <summary>A row's cell of a column with an UnboundType; the callers take it as unbound where the row has no field of its name.</summary>
         private static bool IsUnbound(object row, GridColumn column)
         {
             return row != null && column != null && column.UnboundType != DevExpress.Data.UnboundColumnType.Bound;
