@@ -171,9 +171,10 @@ namespace DevExpress.XtraGrid
             }
             if (Columns.Count > 0)
             {
-                for (int rowHandle = 0; rowHandle < rows.Count; rowHandle++)
+                for (int gridRow = 0; gridRow < view.ShownRowCount; gridRow++)
                 {
-                    Rows.Add(columns.Select(c => view.GetRowCellValue(rowHandle, c)).ToArray());
+                    int rowHandle = view.RowHandleAt(gridRow);
+                    Rows.Add(rowHandle < 0 ? new object[columns.Count] : columns.Select(c => view.GetRowCellValue(rowHandle, c)).ToArray());
                 }
                 if (Rows.Count > 0)
                 {
@@ -303,9 +304,14 @@ namespace DevExpress.XtraGrid
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
             base.OnCellFormatting(e);
+            int rowHandle = (mMainView as ColumnView)?.RowHandleAt(e.RowIndex) ?? e.RowIndex;
+            if (rowHandle < 0 && e.RowIndex >= 0)
+            {
+                return;
+            }
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn styledColumn && mMainView is GridView styledView)
             {
-                styledView.RaiseRowCellStyle(e.RowIndex, styledColumn, e.CellStyle, Rows[e.RowIndex].Cells[e.ColumnIndex]);
+                styledView.RaiseRowCellStyle(rowHandle, styledColumn, e.CellStyle, Rows[e.RowIndex].Cells[e.ColumnIndex]);
             }
             if (e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column && column.ColumnEdit != null && !(column.ColumnEdit is RepositoryItemCheckEdit))
             {
@@ -314,7 +320,7 @@ namespace DevExpress.XtraGrid
             }
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn textColumn && mMainView is GridView textView)
             {
-                e.Value = textView.RaiseCustomColumnDisplayText(e.RowIndex, textColumn, textView.GetRowCellValue(e.RowIndex, textColumn), Convert.ToString(e.Value));
+                e.Value = textView.RaiseCustomColumnDisplayText(rowHandle, textColumn, textView.GetRowCellValue(rowHandle, textColumn), Convert.ToString(e.Value));
                 e.FormattingApplied = true;
             }
         }
@@ -326,10 +332,15 @@ namespace DevExpress.XtraGrid
             {
                 return;
             }
+            int rowHandle = view.RowHandleAt(e.RowIndex);
+            if (rowHandle < 0)
+            {
+                return;
+            }
             var appearance = new AppearanceObject { BackColor = e.CellStyle.BackColor, ForeColor = e.CellStyle.ForeColor, Font = e.CellStyle.Font };
-            object value = view.GetRowCellValue(e.RowIndex, column);
-            var args = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, appearance, e.RowIndex, column, value,
-                Convert.ToString(e.FormattedValue), view.GetViewInfo().GetGridCellInfo(e.RowIndex, column));
+            object value = view.GetRowCellValue(rowHandle, column);
+            var args = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, appearance, rowHandle, column, value,
+                Convert.ToString(e.FormattedValue), view.GetViewInfo().GetGridCellInfo(rowHandle, column));
             view.RaiseCustomDrawCell(args);
             if (args.Handled)
             {
@@ -346,6 +357,17 @@ namespace DevExpress.XtraGrid
                     e.Graphics.DrawImage(image, e.CellBounds.X + 2, e.CellBounds.Y + (e.CellBounds.Height - image.Height) / 2, image.Width, image.Height);
                     e.Handled = true;
                 }
+            }
+        }
+
+        /// <summary>A group row is drawn across the grid with its text ("Caption: value", or what CustomDrawGroupRow makes of it).</summary>
+        protected override void OnRowPrePaint(DataGridViewRowPrePaintEventArgs e)
+        {
+            base.OnRowPrePaint(e);
+            if (mMainView is GridView view && view.IsGroupRow(view.RowHandleAt(e.RowIndex)))
+            {
+                view.DrawGroupRow(e.Graphics, view.RowHandleAt(e.RowIndex), e.RowBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+                e.Handled = true;
             }
         }
 

@@ -17,6 +17,7 @@ namespace DevExpress.XtraGrid.Views.Base
     public class ColumnView : BaseView
     {
         private readonly List<object> mRows = new List<object>();
+        private readonly List<int> mShownHandles = new List<int>();
         private string mFilterString = "";
         private int mLockUpdate;
         private int mLockSort;
@@ -90,11 +91,12 @@ namespace DevExpress.XtraGrid.Views.Base
             get
             {
                 DataGridViewCell cell = GridControl?.CurrentCell;
-                return cell != null && cell.RowIndex < mRows.Count ? cell.RowIndex : GridControl.InvalidRowHandle;
+                return cell != null ? RowHandleAt(cell.RowIndex) : GridControl.InvalidRowHandle;
             }
             set
             {
-                if (GridControl == null || !IsValidRowHandle(value) || value >= GridControl.Rows.Count)
+                int gridRow = GridRowOf(value);
+                if (GridControl == null || gridRow < 0 || gridRow >= GridControl.Rows.Count)
                 {
                     return;
                 }
@@ -104,12 +106,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     // A multi-row selection stays as it is when only the focus moves.
                     int[] selected = GetSelectedRows();
-                    GridControl.CurrentCell = GridControl.Rows[value].Cells[columnIndex];
+                    GridControl.CurrentCell = GridControl.Rows[gridRow].Cells[columnIndex];
                     if (selected.Length > 1)
                     {
                         foreach (int rowHandle in selected)
                         {
-                            GridControl.Rows[rowHandle].Selected = true;
+                            GridControl.Rows[GridRowOf(rowHandle)].Selected = true;
                         }
                     }
                 }
@@ -194,9 +196,10 @@ namespace DevExpress.XtraGrid.Views.Base
                 property.SetValue(row, value);
             }
             int index = GridColumnIndex(column);
-            if (index >= 0 && rowHandle < GridControl.Rows.Count && GridControl.Rows[rowHandle].Cells[index].Value != value)
+            int gridRow = GridRowOf(rowHandle);
+            if (index >= 0 && gridRow >= 0 && gridRow < GridControl.Rows.Count && GridControl.Rows[gridRow].Cells[index].Value != value)
             {
-                GridControl.Rows[rowHandle].Cells[index].Value = value;
+                GridControl.Rows[gridRow].Cells[index].Value = value;
             }
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
         }
@@ -233,23 +236,25 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return new int[0];
             }
-            return GridControl.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).Where(IsValidRowHandle).OrderBy(i => i).ToArray();
+            return GridControl.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).Select(RowHandleAt).Where(h => h != GridControl.InvalidRowHandle).ToArray();
         }
 
         public int SelectedRowsCount => GetSelectedRows().Length;
 
         public bool IsRowSelected(int rowHandle)
         {
-            return GridControl != null && IsValidRowHandle(rowHandle) && rowHandle < GridControl.Rows.Count && GridControl.Rows[rowHandle].Selected;
+            int gridRow = GridRowOf(rowHandle);
+            return GridControl != null && gridRow >= 0 && gridRow < GridControl.Rows.Count && GridControl.Rows[gridRow].Selected;
         }
 
         public void SelectRow(int rowHandle)
         {
-            if (IsRowSelected(rowHandle) || !IsValidRowHandle(rowHandle) || GridControl == null || rowHandle >= GridControl.Rows.Count)
+            int gridRow = GridRowOf(rowHandle);
+            if (IsRowSelected(rowHandle) || gridRow < 0 || GridControl == null || gridRow >= GridControl.Rows.Count)
             {
                 return;
             }
-            GridControl.Rows[rowHandle].Selected = true;
+            GridControl.Rows[gridRow].Selected = true;
         }
 
         public void ClearSelection()
@@ -313,7 +318,7 @@ namespace DevExpress.XtraGrid.Views.Base
             RepositoryItem item = GetRowCellRepositoryItem(rowHandle, column) ?? new RepositoryItemTextEdit();
             BaseEdit editor = item.CreateEditor();
             editor.InitEditValue(GetRowCellValue(rowHandle, column));
-            editor.Bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), rowHandle, false);
+            editor.Bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), GridRowOf(rowHandle), false);
             editor.KeyDown += ActiveEditor_KeyDown;
             mEditorValue = editor.EditValue;
             mActiveEditor = editor;
@@ -392,6 +397,7 @@ namespace DevExpress.XtraGrid.Views.Base
                         mRows.Clear();
                         mRows.AddRange(sorted);
                     }
+                    GroupRows();
                 }
             }
             finally
@@ -399,6 +405,62 @@ namespace DevExpress.XtraGrid.Views.Base
                 mRefreshing = false;
             }
             GridControl.FillFromView(this, mRows);
+        }
+
+        /// <summary>The column the rows are grouped by (GridView: its first grouped column); null when they are not grouped.</summary>
+        internal virtual GridColumn GroupColumn => null;
+
+        /// <summary>
+        /// With a group column, orders the rows by its value (keeping their order within a value) and shows a group row
+        /// (handles -1, -2, ...) above each run of one value.
+        /// </summary>
+        private void GroupRows()
+        {
+            mShownHandles.Clear();
+            GridColumn column = GroupColumn;
+            if (column == null)
+            {
+                return;
+            }
+            var grouped = mRows.OrderBy(r => GetFieldValue(r, column.FieldName) as IComparable).ToList();
+            if (column.SortOrder == DevExpress.Data.ColumnSortOrder.Descending)
+            {
+                grouped = mRows.OrderByDescending(r => GetFieldValue(r, column.FieldName) as IComparable).ToList();
+            }
+            mRows.Clear();
+            mRows.AddRange(grouped);
+            int groupRowHandle = 0;
+            for (int rowHandle = 0; rowHandle < mRows.Count; rowHandle++)
+            {
+                if (rowHandle == 0 || !Equals(GetFieldValue(mRows[rowHandle], column.FieldName), GetFieldValue(mRows[rowHandle - 1], column.FieldName)))
+                {
+                    mShownHandles.Add(--groupRowHandle);
+                }
+                mShownHandles.Add(rowHandle);
+            }
+        }
+
+        /// <summary>The number of shown rows (data and group rows).</summary>
+        internal int ShownRowCount => mShownHandles.Count > 0 ? mShownHandles.Count : mRows.Count;
+
+        /// <summary>The handle of the row the grid shows at this index (InvalidRowHandle for none).</summary>
+        internal int RowHandleAt(int gridRow)
+        {
+            if (mShownHandles.Count > 0)
+            {
+                return gridRow >= 0 && gridRow < mShownHandles.Count ? mShownHandles[gridRow] : GridControl.InvalidRowHandle;
+            }
+            return IsValidRowHandle(gridRow) ? gridRow : GridControl.InvalidRowHandle;
+        }
+
+        /// <summary>The index in the grid of the row with this handle (-1 for none).</summary>
+        internal int GridRowOf(int rowHandle)
+        {
+            if (mShownHandles.Count > 0)
+            {
+                return mShownHandles.IndexOf(rowHandle);
+            }
+            return IsValidRowHandle(rowHandle) ? rowHandle : -1;
         }
 
         public void PopulateColumns()
@@ -640,9 +702,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void UnselectRow(int rowHandle)
         {
-            if (GridControl != null && IsValidRowHandle(rowHandle) && rowHandle < GridControl.Rows.Count)
+            int gridRow = GridRowOf(rowHandle);
+            if (GridControl != null && gridRow >= 0 && gridRow < GridControl.Rows.Count)
             {
-                GridControl.Rows[rowHandle].Selected = false;
+                GridControl.Rows[gridRow].Selected = false;
             }
         }
 

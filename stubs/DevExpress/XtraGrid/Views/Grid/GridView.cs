@@ -58,14 +58,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 info.Column = GridControl.Columns[hit.ColumnIndex].Tag as GridColumn;
             }
-            if (hit.Type == DataGridViewHitTestType.Cell && IsValidRowHandle(hit.RowIndex))
+            int rowHandle = RowHandleAt(hit.RowIndex);
+            if (hit.Type == DataGridViewHitTestType.Cell && IsValidRowHandle(rowHandle))
             {
-                info.RowHandle = hit.RowIndex;
+                info.RowHandle = rowHandle;
                 info.InRowCell = true;
             }
-            else if (hit.Type == DataGridViewHitTestType.RowHeader && IsValidRowHandle(hit.RowIndex))
+            else if ((hit.Type == DataGridViewHitTestType.RowHeader || hit.Type == DataGridViewHitTestType.Cell) && rowHandle != GridControl.InvalidRowHandle)
             {
-                info.RowHandle = hit.RowIndex;
+                info.RowHandle = rowHandle;
             }
             else if (hit.Type == DataGridViewHitTestType.ColumnHeader)
             {
@@ -144,8 +145,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The sort columns; the stand-in sorts by the first one when the view is initialized.</summary>
         public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
 
-        /// <summary>The number of grouped columns (kept; the stand-in shows no groups).</summary>
-        public int GroupCount { get; set; }
+        /// <summary>The number of grouped columns (those with a GroupIndex; the designer's count is not used).</summary>
+        public int GroupCount
+        {
+            get { return GroupedColumns.Count; }
+            set { }
+        }
+
+        /// <summary>Rows are grouped by the first grouped column.</summary>
+        internal override GridColumn GroupColumn => GroupedColumns.Count > 0 ? GroupedColumns[0] : null;
 
         public override void EndInit()
         {
@@ -284,24 +292,45 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
         }
 
-        /// <summary>The stand-in shows no group rows: every row is a data row.</summary>
+        /// <summary>Group rows have the negative handles the grid shows above each group.</summary>
         public bool IsGroupRow(int rowHandle)
         {
-            return false;
+            return rowHandle < 0 && GridRowOf(rowHandle) >= 0;
+        }
+
+        /// <summary>The data rows of a group row (those shown below it up to the next group row).</summary>
+        private List<int> GetChildRows(int rowHandle)
+        {
+            List<int> children = new List<int>();
+            int gridRow = IsGroupRow(rowHandle) ? GridRowOf(rowHandle) + 1 : ShownRowCount;
+            for (; gridRow < ShownRowCount && RowHandleAt(gridRow) >= 0; gridRow++)
+            {
+                children.Add(RowHandleAt(gridRow));
+            }
+            return children;
         }
 
         public int GetChildRowCount(int rowHandle)
         {
-            return 0;
+            return GetChildRows(rowHandle).Count;
         }
 
         public int GetChildRowHandle(int rowHandle, int childIndex)
         {
-            return GridControl.InvalidRowHandle;
+            List<int> children = GetChildRows(rowHandle);
+            return childIndex >= 0 && childIndex < children.Count ? children[childIndex] : GridControl.InvalidRowHandle;
         }
 
+        /// <summary>The group row a data row is shown under.</summary>
         public int GetParentRowHandle(int rowHandle)
         {
+            for (int gridRow = GridRowOf(rowHandle) - 1; rowHandle >= 0 && gridRow >= 0; gridRow--)
+            {
+                if (RowHandleAt(gridRow) < 0)
+                {
+                    return RowHandleAt(gridRow);
+                }
+            }
             return GridControl.InvalidRowHandle;
         }
 
@@ -312,11 +341,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Shows a row's values again (read anew from its data).</summary>
         public void RefreshRow(int rowHandle)
         {
-            if (GridControl != null && IsValidRowHandle(rowHandle) && rowHandle < GridControl.Rows.Count)
+            int gridRow = GridRowOf(rowHandle);
+            if (GridControl != null && IsValidRowHandle(rowHandle) && gridRow < GridControl.Rows.Count)
             {
                 foreach (DataGridViewColumn gridColumn in GridControl.Columns)
                 {
-                    GridControl.Rows[rowHandle].Cells[gridColumn.Index].Value = GetRowCellValue(rowHandle, gridColumn.Tag as GridColumn);
+                    GridControl.Rows[gridRow].Cells[gridColumn.Index].Value = GetRowCellValue(rowHandle, gridColumn.Tag as GridColumn);
                 }
             }
             GridControl?.Invalidate();
@@ -337,7 +367,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void ClearGrouping()
         {
-            GroupCount = 0;
+            foreach (GridColumn column in GroupedColumns)
+            {
+                column.GroupIndex = -1;
+            }
         }
 
         public event MouseEventHandler MouseWheel;
@@ -361,12 +394,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public RowVisibleState IsRowVisible(int rowHandle)
         {
-            if (GridControl == null || rowHandle < 0 || rowHandle >= GridControl.Rows.Count)
+            int gridRow = GridRowOf(rowHandle);
+            if (GridControl == null || gridRow < 0 || gridRow >= GridControl.Rows.Count)
                 return RowVisibleState.Hidden;
-            if (!GridControl.Rows[rowHandle].Displayed)
+            if (!GridControl.Rows[gridRow].Displayed)
                 return RowVisibleState.Hidden;
-            Rectangle row = GridControl.GetRowDisplayRectangle(rowHandle, false);
-            Rectangle full = GridControl.GetRowDisplayRectangle(rowHandle, true);
+            Rectangle row = GridControl.GetRowDisplayRectangle(gridRow, false);
+            Rectangle full = GridControl.GetRowDisplayRectangle(gridRow, true);
             return row.Height == full.Height ? RowVisibleState.Visible : RowVisibleState.Partially;
         }
 
@@ -432,6 +466,26 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event ColumnEventHandler ColumnWidthChanged;
         public event EventHandler ColumnPositionChanged;
 
+        /// <summary>Draws a group row: the group column's caption and value, unless a CustomDrawGroupRow handler draws it or changes text and colours.</summary>
+        internal void DrawGroupRow(Graphics graphics, int rowHandle, Rectangle bounds, bool selected)
+        {
+            GridColumn column = GroupColumn;
+            object value = GetRowCellValue(GetDataRowHandleByGroupRowHandle(rowHandle), column);
+            var info = new GridGroupRowInfo(rowHandle, bounds, column.GetCaption() + ": " + value) { RowHandle = rowHandle, EditValue = value };
+            var appearance = new AppearanceObject { BackColor = selected ? SystemColors.Highlight : SystemColors.Control, ForeColor = selected ? SystemColors.HighlightText : SystemColors.ControlText };
+            var e = new RowObjectCustomDrawEventArgs(new DevExpress.Utils.Drawing.GraphicsCache(graphics), rowHandle, info, appearance);
+            CustomDrawGroupRow?.Invoke(this, e);
+            if (e.Handled)
+            {
+                return;
+            }
+            using (Brush back = new SolidBrush(appearance.BackColor))
+            {
+                graphics.FillRectangle(back, bounds);
+            }
+            TextRenderer.DrawText(graphics, info.GroupText, GridControl.Font, bounds, appearance.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+        }
+
         /// <summary>The indent of a group level (kept; the rows are not grouped here).</summary>
         public int LevelIndent { get; set; }
 
@@ -440,7 +494,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             int index = GridColumnIndex(column);
             if (GridControl != null && IsValidRowHandle(rowHandle) && index >= 0)
             {
-                GridControl.InvalidateCell(index, rowHandle);
+                GridControl.InvalidateCell(index, GridRowOf(rowHandle));
             }
         }
 
@@ -449,10 +503,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl?.Invalidate();
         }
 
-        /// <summary>The data row shown for a group row; rows are not grouped here, so a data row stands for itself.</summary>
+        /// <summary>The first data row of a group row; a data row stands for itself.</summary>
         public int GetDataRowHandleByGroupRowHandle(int rowHandle)
         {
-            return IsValidRowHandle(rowHandle) ? rowHandle : GridControl.InvalidRowHandle;
+            return IsGroupRow(rowHandle) ? GetChildRowHandle(rowHandle, 0) : IsValidRowHandle(rowHandle) ? rowHandle : GridControl.InvalidRowHandle;
         }
 
         public int GetFocusedDataSourceRowIndex()

@@ -37,7 +37,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             {
                 return null;
             }
-            Rectangle bounds = mView.GridControl.GetCellDisplayRectangle(index, rowHandle, false);
+            Rectangle bounds = mView.GridControl.GetCellDisplayRectangle(index, mView.GridRowOf(rowHandle), false);
             RepositoryItem editor = column.ColumnEdit ?? new RepositoryItemTextEdit();
             EditorClassInfo info = EditorRegistrationInfo.Default.Editors[editor.EditorTypeName];
             BaseEditViewInfo viewInfo = info != null ? info.CreateViewInfo(editor) : new BaseEditViewInfo(editor);
@@ -76,11 +76,11 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridRowInfo GetGridRowInfo(int rowHandle)
         {
             GridControl grid = mView.GridControl;
-            if (grid == null || !mView.IsValidRowHandle(rowHandle))
+            if (grid == null || mView.GridRowOf(rowHandle) < 0)
             {
                 return null;
             }
-            Rectangle bounds = grid.GetRowDisplayRectangle(rowHandle, false);
+            Rectangle bounds = grid.GetRowDisplayRectangle(mView.GridRowOf(rowHandle), false);
             return bounds.IsEmpty ? null : new GridRowInfo(rowHandle, bounds);
         }
 
