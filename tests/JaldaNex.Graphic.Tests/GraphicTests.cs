@@ -28,8 +28,8 @@ public class GraphicTests
         {
             Window = new ComponentWrapper(App);
             Host.Attach(Window);
-            Host.AddSignal("EngineSpeed", 0);
-            Host.AddSignal("VehicleSpeed", 1);
+            Host.AddSignal("EngineSpeed", -1);
+            Host.AddSignal("VehicleSpeed", -1);
             Control control = Window.Control;
             control.Dock = DockStyle.Fill;
             Form.Controls.Add(control);
@@ -138,23 +138,48 @@ public class GraphicTests
         }
     }
 
+    /// <summary>Opens the legend's menu as a right click does and clicks its common axis item; answers the item's text.</summary>
+    private static string ClickCommonAxis(Harness h)
+    {
+        Reflect.Call(h.Legend, "mContextMenuStrip_Opening", null, new System.ComponentModel.CancelEventArgs());
+        ToolStripMenuItem item = (ToolStripMenuItem)Reflect.Get(h.Legend, "mMenuItemCommonAxis");
+        Assert.True(item.Enabled);
+        string text = item.Text;
+        item.PerformClick();
+        return text;
+    }
+
     [Fact]
-    public void CommonAxisTwiceInARowNamesTheNewAxis()
+    public void TwoFreshSignalsArePutOnANamedCommonAxis()
     {
         using (Harness h = new Harness())
         {
-            // the first takes the two signals off their own axes, the second puts them on a named one
-            h.LegendGrid.SelectRows(0, 1);
-            Reflect.Call(h.Legend, "mMenuItemCommonAxis_Click", null, EventArgs.Empty);
             h.LegendGrid.SelectRows(0, 1);
             WhenShown<AxisNameDialog>(dialog =>
             {
                 dialog.AxisName = "Speeds";
                 dialog.DialogResult = DialogResult.OK;
             });
-            Reflect.Call(h.Legend, "mMenuItemCommonAxis_Click", null, EventArgs.Empty);
-            Assert.Equal(h.Host.Signals[0].mAxisId, h.Host.Signals[1].mAxisId);
-            Assert.Equal("Speeds", h.Host.Axes.Single(a => a.mAxisId == h.Host.Signals[0].mAxisId).mAxisName);
+            ClickCommonAxis(h);
+            Assert.Equal(new[] { 0, 0 }, h.Host.Signals.Select(s => s.mAxisId));
+            Assert.Equal("Speeds", h.Host.Axes.Single().mAxisName);
+        }
+    }
+
+    [Fact]
+    public void GroupRowMenuRemovesTheCommonAxis()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Host.Axes.Add(new LegendAxisDataNet { mAxisId = 0, mAxisName = "Speeds", mAxisCaption = "Speeds" });
+            h.Host.Signals.ForEach(s => s.mAxisId = 0);
+            h.Host.Push();
+            int groupRow = h.LegendGrid.GetParentRowHandle(0);
+            Assert.Equal(2, h.LegendGrid.GetChildRowCount(groupRow));
+            h.LegendGrid.FocusedRowHandle = groupRow;
+            Assert.Equal("Remove Common Axis", ClickCommonAxis(h));
+            Assert.Equal(new[] { -1, -1 }, h.Host.Signals.Select(s => s.mAxisId));
+            Assert.False(h.LegendGrid.IsGroupRow(groupRow));
         }
     }
 

@@ -60,7 +60,7 @@ namespace HostStart.Graphic010
             control.GraphicControlProxy = this;
         }
 
-        /// <summary>Adds a signal as the host's symbol dialog would.</summary>
+        /// <summary>Adds a signal as the host's symbol dialog would (axis -1: the single axis, which has no axis entry).</summary>
         public LegendSignalInfoDataNet AddSignal(string name, int axisId)
         {
             LegendSignalInfoDataNet signal = new LegendSignalInfoDataNet();
@@ -77,7 +77,7 @@ namespace HostStart.Graphic010
             signal.mMaxY = 10;
             signal.mYAxisCaption = name;
             Signals.Add(signal);
-            if (!Axes.Any(a => a.mAxisId == axisId))
+            if (axisId >= 0 && !Axes.Any(a => a.mAxisId == axisId))
             {
                 Axes.Add(new LegendAxisDataNet { mAxisId = axisId, mAxisName = name, mAxisCaption = name, mAxisColor = signal.mSignalColor });
             }
@@ -117,7 +117,7 @@ namespace HostStart.Graphic010
                 {
                     if (mapping.Action == ImportAction.Add)
                     {
-                        AddSignal(data.ImportedSignals[mapping.ImportedIndex], Axes.Count);
+                        AddSignal(data.ImportedSignals[mapping.ImportedIndex], -1);
                     }
                     else if (mapping.ExistingNewIndex >= 0 && mapping.ExistingNewIndex < Signals.Count)
                     {
@@ -232,24 +232,34 @@ namespace HostStart.Graphic010
             Push();
         }
 
+        /// <summary>
+        /// The signals take the legend's new order (symbolIndexList: the former index of each) and the axes it hands
+        /// (one a signal, -1 the single axis); the common axes are numbered anew in order, as the legend reads them.
+        /// </summary>
         public void MoveSignals(ref List<int> symbolIndexList, ref List<LegendAxisDataNet> targetAxisIdList)
         {
-            for (int i = 0; i < symbolIndexList.Count && i < targetAxisIdList.Count; i++)
+            List<LegendSignalInfoDataNet> moved = symbolIndexList.Select(i => Signals[i]).ToList();
+            Dictionary<int, int> axisIds = new Dictionary<int, int>();
+            Axes.Clear();
+            for (int i = 0; i < moved.Count && i < targetAxisIdList.Count; i++)
             {
                 LegendAxisDataNet axis = targetAxisIdList[i];
-                Signals[symbolIndexList[i]].mAxisId = axis.mAxisId;
-                if (axis.mAxisId >= 0 && !Axes.Any(a => a.mAxisId == axis.mAxisId))
+                if (axis.mAxisId >= 0 && !axisIds.ContainsKey(axis.mAxisId))
                 {
-                    Axes.Add(axis);
+                    axisIds[axis.mAxisId] = Axes.Count;
+                    Axes.Add(new LegendAxisDataNet { mAxisId = Axes.Count, mAxisName = axis.mAxisName, mAxisCaption = axis.mAxisCaption, mAxisColor = axis.mAxisColor });
                 }
+                moved[i].mAxisId = axis.mAxisId >= 0 ? axisIds[axis.mAxisId] : -1;
             }
+            Signals.Clear();
+            Signals.AddRange(moved);
             Push();
         }
 
         public void AddSymbols(int symbolType)
         {
             mAdded++;
-            AddSignal("Signal" + mAdded, Axes.Count == 0 ? 0 : Axes.Max(a => a.mAxisId) + 1);
+            AddSignal("Signal" + mAdded, -1);
             Log.Add("AddSymbols " + symbolType);
             Push();
         }
@@ -421,7 +431,7 @@ namespace HostStart.Graphic010
             {
                 foreach (SymbolSelectionItem item in list.Items)
                 {
-                    AddSignal(item.Name, Axes.Count);
+                    AddSignal(item.Name, -1);
                 }
             }
             Push();

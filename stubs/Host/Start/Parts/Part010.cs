@@ -41,8 +41,8 @@ namespace HostStart.Parts
 
             GraphicHost host = new GraphicHost();
             host.Attach(window);
-            host.AddSignal("EngineSpeed", 0);
-            host.AddSignal("VehicleSpeed", 1);
+            host.AddSignal("EngineSpeed", -1);
+            host.AddSignal("VehicleSpeed", -1);
 
             Form form = CreateWindow("Host - Graphics", 1000, 650, window.Control);
             window.AdviseNestedControl(new PlotControl(host));
