@@ -255,6 +255,11 @@ namespace DevExpress.XtraGrid
             {
                 return;
             }
+            // a right click on a selected row keeps the selection for the row menu (Mono's base grid selects the clicked row alone)
+            if (gridView != null && e.Button == MouseButtons.Right && gridView.IsRowSelected(hit.RowHandle))
+            {
+                return;
+            }
             base.OnMouseDown(e);
             if (gridView != null && hit.InRowCell && e.Button == MouseButtons.Left)
             {
