@@ -334,6 +334,28 @@ public class GeneratorJobTests
         }
     }
 
+    [Fact]
+    public void Channel_PickedInTheGridsCombo_ReadsItsBusAndNumber_AndMovesTheWord()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(h.Grid, "SendItemList");
+            DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+            view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(h.Grid, "colChannel");
+            int column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == view.FocusedColumn).Index;
+            Assert.Equal("A429 1", grid.Rows[0].Cells[column].FormattedValue);
+
+            view.ShowEditor();
+            DevExpress.XtraEditors.ComboBoxEdit combo = (DevExpress.XtraEditors.ComboBoxEdit)view.ActiveEditor;
+            Assert.Equal(new[] { "A429 1", "A429 2" }, combo.Properties.Items.Cast<object>().Select(i => i.ToString()));
+            combo.SelectedIndex = 1;
+
+            Assert.Equal(2u, h.Presenter(0).Channel.ChannelNumber);
+            Assert.Equal("A429 2", grid.Rows[0].Cells[column].FormattedValue);
+        }
+    }
+
     /// <summary>
     /// The host's database for A429 channel 1, loaded as the host stand-in's start loads it: one word, label 0xCC, with a
     /// 19-bit data signal.

@@ -45,5 +45,13 @@ namespace JaldaNex
             : this(0, BusType.None)
         {
         }
+
+        /// <summary>
+        /// The bus and the channel number, e.g. "A429 2", as the host names its channels.
+        /// </summary>
+        public override string ToString()
+        {
+            return mBusType + " " + mChannelNumber;
+        }
     }
 }
