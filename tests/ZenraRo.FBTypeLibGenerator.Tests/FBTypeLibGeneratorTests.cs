@@ -73,7 +73,7 @@ namespace ZenraRo.FBTypeLibGenerator.Tests
         {
             Type doorStates = Build("Encodings.dll").GetType("Body.DoorStates");
 
-            Assert.Equal(new long[] { -1, 0, 5 }, new[] { "Unknown", "Closed", "Open" }.Select(n => Convert.ToInt64(Enum.Parse(doorStates, n))));
+            Assert.Equal(new long[] { -1, 0, 5, 4294967295 }, new[] { "Unknown", "Closed", "Open", "NotAvailable" }.Select(n => Convert.ToInt64(Enum.Parse(doorStates, n))));
         }
 
         [Fact]
