@@ -130,6 +130,23 @@ public class XcpConfiguratorTests
     }
 
     [Fact]
+    public void FlexRayDeviceChosenInTheProtocolDialogReadsItsNax()
+    {
+        using (var h = new XcpConfiguratorHarness())
+        {
+            Dialogs.OnDialog<VProtocolChoiceDialog>(dialog =>
+            {
+                var protocols = Reflect.Get<ComboBox>(dialog, "mCbProtocol");
+                protocols.SelectedItem = protocols.Items.Cast<VProtocolTypeItem>().Single(i => i.Protocol.XcpType == XcpType.XcpOnFlexRay);
+                Reflect.Get<Button>(dialog, "mBtnOk").PerformClick();
+            });
+            h.Configurator.ApplicationServices.AddA2LFile(h.A2L);
+
+            Assert.Equal(0x2Au, h.Data.DeviceList.Single().NetworkSettings.FlexRay.Nax);
+        }
+    }
+
+    [Fact]
     public void RemoveDeviceFromComApiAndAll()
     {
         using (var h = new XcpConfiguratorHarness())
@@ -198,6 +215,29 @@ public class XcpConfiguratorJobTests
             Assert.True(device.RemoveMeasurementGroup(copy));
             Assert.False(device.RemoveMeasurementGroup(second));
             Assert.Equal(2, device.MeasurementGroupList.Count);
+        }
+    }
+
+    [Fact]
+    public void MeasurementGroupExportedFromTheToolbarAsXcpgrpImportsBack()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            VMeasurementGroup group = device.GetActiveMeasurementGroup();
+            VSignalInstance speed = group.SignalInstanceList.First(s => s.Name == "EngineSpeed");
+            speed.Enabled = true;
+            string file = Path.Combine(h.Folder, "group.xcpgrp");
+            h.SelectGroup(group);
+            Dialogs.OnFileDialog(file);
+            h.Click("mBtnExportMeasurementGroup");
+            speed.Enabled = false;
+
+            h.SelectDevice(device);
+            Dialogs.OnFileDialog(file);
+            h.Click("mBtnImportMeasurementGroup");
+
+            Assert.True(group.SignalInstanceList.First(s => s.Name == "EngineSpeed").Enabled);
         }
     }
 

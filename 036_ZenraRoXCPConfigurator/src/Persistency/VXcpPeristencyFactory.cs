@@ -536,8 +536,9 @@ namespace ZenraRo.XCPConfigurator.Persistency
         byte[] buffer = new byte[fs.Length];
         fs.Read(buffer, 0, buffer.Length);
         // The file bytes are always decoded as UTF-8, regardless of the encoding the XML
-        // declaration names.
-        string xmlCfg = Encoding.UTF8.GetString(buffer);
+        // declaration names; the byte-order mark that the writer's Encoding.Default puts first
+        // under Mono is dropped.
+        string xmlCfg = Encoding.UTF8.GetString(buffer).TrimStart('\uFEFF');
         fs.Close();
         fs.Dispose();
 

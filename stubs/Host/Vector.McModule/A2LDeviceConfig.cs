@@ -28,7 +28,7 @@ namespace Vector.McModule
                 {
                     T1 = (ulong)A2LBlock.Number(protocolLayer.Text(1));
                 }
-                layer = ifData.Children.FirstOrDefault(c => c.Keyword == "XCP_ON_" + transport &&
+                layer = ifData.Children.FirstOrDefault(c => c.Keyword == "XCP_ON_" + (transport == EnumXcpTransportType.FLX ? "FLX" : transport.ToString()) &&
                     (string.IsNullOrEmpty(instanceName) || c.After("TRANSPORT_LAYER_INSTANCE") == instanceName));
                 A2LBlock daq = layer != null && layer.Child("DAQ") != null ? layer.Child("DAQ") : ifData.Child("DAQ");
                 mDaq = new A2LDaqConfig(daq);

@@ -5,7 +5,8 @@ namespace Vector.McModule
     {
         CAN,
         FLX,
-        FlexRay,
+        /// <summary>The FlexRay transport (XCP_ON_FLX) under the name the configurator asks for.</summary>
+        FlexRay = FLX,
         LIN,
         TCP_IP,
         UDP_IP,
