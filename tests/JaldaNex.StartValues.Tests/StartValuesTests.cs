@@ -210,6 +210,36 @@ namespace JaldaNex.StartValues.Tests
         }
 
         [Fact]
+        public void KindCommands_ChangeOnlyTheirKind()
+        {
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            {
+                h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 4L;
+                h.App.SignalValues["Engine::EngineData::EngineSpeed"] = 200u;
+                ((System.Windows.Forms.ToolStripItem)h.Field("mSetSVSignalsToCurrentValues")).PerformClick();
+                Assert.Equal("50", h.Node("Engine::EngineData::EngineSpeed").GetDisplayText("PhysValue"));
+                Assert.Equal("1", h.Node("Test::Gear").GetDisplayText("PhysValue"));
+
+                ((System.Windows.Forms.ToolStripItem)h.Field("mResetSysVarValuesToInitValues")).PerformClick();
+                Assert.Equal(1L, h.App.SystemVariables.GetSystemVariable("Test::Gear").Value);
+                Assert.Equal(200u, h.App.SignalValues["Engine::EngineData::EngineSpeed"]);
+            }
+        }
+
+        [Fact]
+        public void FindPrevious_FindsTheEarlierMatch()
+        {
+            using (var h = WithSymbols("Test::Gear", "Test::Speed"))
+            {
+                ((System.Windows.Forms.ToolStripComboBox)h.Field("mSearchToolStripComboBox")).Text = "Test::";
+                ((System.Windows.Forms.ToolStripItem)h.Field("FindNextToolStripButton")).PerformClick();
+                Assert.Equal("Test::Speed", h.Tree.FocusedNode.GetDisplayText("Name"));
+                ((System.Windows.Forms.ToolStripItem)h.Field("FindPrevToolStripButton")).PerformClick();
+                Assert.Equal("Test::Gear", h.Tree.FocusedNode.GetDisplayText("Name"));
+            }
+        }
+
+        [Fact]
         public void AppendList_KeepsEntries()
         {
             string file = Path.Combine(Path.GetTempPath(), "sv020-" + Guid.NewGuid().ToString("N") + ".csv");

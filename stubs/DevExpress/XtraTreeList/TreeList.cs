@@ -45,7 +45,7 @@ namespace DevExpress.XtraTreeList
 
         public new TreeListNodes Nodes { get; }
         public TreeListColumnCollection Columns { get; }
-        public List<TreeListColumn> VisibleColumns => Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+        public List<TreeListColumn> VisibleColumns => Columns.Where(c => c.Visible).OrderBy(c => c.VisibleOrder).ToList();
         public TreeListMultiSelection Selection { get; } = new TreeListMultiSelection();
         public TreeListOptionsFind OptionsFind { get; } = new TreeListOptionsFind();
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
@@ -181,11 +181,18 @@ namespace DevExpress.XtraTreeList
 
         void ISupportInitialize.BeginInit()
         {
+            Initializing = true;
         }
 
         void ISupportInitialize.EndInit()
         {
+            Initializing = false;
         }
+
+        /// <summary>
+        /// True between BeginInit and EndInit: the columns' visible indexes are kept as their order.
+        /// </summary>
+        internal bool Initializing { get; private set; }
 
         public void ShowEditor()
         {

@@ -768,9 +768,12 @@ namespace JaldaNex.StartValues
       {
         // Any other command is silently ignored.
         case StartValuesService.Command.OnRequest:
-          // Only OnRequest is supported for now 
-          List<StartValuesService.IStartValue> startValueList = mModel.GetStartValueList(
-            StartValuesService.Command.OnRequest, groupName, onlyActiveStartValues);
+        case StartValuesService.Command.ResetStartValuesSignals:
+        case StartValuesService.Command.ResetStartValuesSysVars:
+        case StartValuesService.Command.ResetStartValuesEnvVars:
+          // All start values, or those of one kind
+          List<StartValuesService.IStartValue> startValueList = mModel.GetSelectedStartValues(
+            command, groupName, onlyActiveStartValues);
           mStartValuesManager.ResetSelectedSymbolValuesToInitialValuesNow(startValueList);
           break;
       }

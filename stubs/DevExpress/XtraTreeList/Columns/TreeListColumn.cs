@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraTreeList.Columns.TreeListColumn (third-party DevExpress): a column of a TreeList.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
@@ -29,7 +30,42 @@ namespace DevExpress.XtraTreeList.Columns
             }
         }
         public bool ReadOnly { get; set; }
-        public int VisibleIndex { get; set; }
+
+        /// <summary>
+        /// The place among the visible columns, -1 when hidden. Setting it shows the column at that place (-1 hides
+        /// it); while the tree list initializes, the value is kept as the column's order among the others.
+        /// </summary>
+        public int VisibleIndex
+        {
+            get { return !mVisible ? -1 : TreeList != null ? TreeList.VisibleColumns.IndexOf(this) : mVisibleIndex; }
+            set
+            {
+                if (value >= 0 && TreeList != null && !TreeList.Initializing)
+                {
+                    List<TreeListColumn> columns = TreeList.VisibleColumns;
+                    columns.Remove(this);
+                    columns.Insert(Math.Min(value, columns.Count), this);
+                    for (int i = 0; i < columns.Count; i++)
+                    {
+                        columns[i].mVisibleIndex = i;
+                    }
+                }
+                else if (value >= 0)
+                {
+                    mVisibleIndex = value;
+                }
+                Visible = value >= 0;
+            }
+        }
+
+        /// <summary>
+        /// The key the tree list orders its visible columns by.
+        /// </summary>
+        internal int VisibleOrder
+        {
+            get { return mVisibleIndex; }
+        }
+
         public int Width { get; set; } = 75;
         public int MinWidth { get; set; } = 20;
         public RepositoryItem ColumnEdit { get; set; }
@@ -55,5 +91,6 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeListOptionsColumnFilter OptionsFilter { get; } = new TreeListOptionsColumnFilter();
 
         private bool mVisible = true;
+        private int mVisibleIndex;
     }
 }

@@ -335,7 +335,7 @@ namespace JaldaNex.StartValues.Model
 
     internal List<IStartValue> GetSelectedStartValues(Command cmdType, String groupName, bool onlyActiveStartValues)
     {
-      // Stays null for any command other than All or Selected.
+      // Stays null for any command other than All, Selected or the start values of one kind.
       List<IStartValue> selectedStartValueList = null;
 
       switch ( cmdType)
@@ -347,6 +347,16 @@ namespace JaldaNex.StartValues.Model
         // All/Active start values of selected start value lines
         case Command.Selected:
           selectedStartValueList = mController.GetSelectedStartValues(groupName,onlyActiveStartValues);
+          break;
+        // All/Active start values of one kind regardless of start value selection
+        case Command.ResetStartValuesSignals:
+          selectedStartValueList = GetStartValues(groupName, onlyActiveStartValues).FindAll(sv => sv.ConfiguredValueObject is IConfiguredDBSignal);
+          break;
+        case Command.ResetStartValuesSysVars:
+          selectedStartValueList = GetStartValues(groupName, onlyActiveStartValues).FindAll(sv => sv.ConfiguredValueObject is IConfiguredSysVar || sv.ConfiguredValueObject is IConfiguredSysVarMember);
+          break;
+        case Command.ResetStartValuesEnvVars:
+          selectedStartValueList = GetStartValues(groupName, onlyActiveStartValues).FindAll(sv => sv.ConfiguredValueObject is IConfiguredEnvVar);
           break;
       }
       
