@@ -200,6 +200,24 @@ namespace JaldaNex.MapWindow.Tests
             Assert.Equal(0, EventIcon(presenter));
         }
 
+        [Fact]
+        public void NodeRenamedAndRecolouredByTheHostShowsInItsStationRowAndEvents()
+        {
+            mApplication.Buffer.AddNode(2, "Truck", 0x0000FF, "Car2x::Truck");
+            Run(() => mApplication.Raise(new Car2xApplicationEvent { AppEventIdentity = 5, EventTimeNS = 1000000000L, EventName = "Brake", DeviceId = 2, Hash = "brake-2", AppEventType = WlanAppEventType.EmergencyElectronicBrakeLight }));
+            Stop();
+            EventItemPresenter appEvent = (EventItemPresenter)((GridView)Reflect.Get(mControl, "gridViewEvents")).GetRow(0);
+            Assert.Equal("Truck", appEvent.EventOriginator);
+
+            ICar2xNode node = mApplication.Buffer.GetItsNodeByDeviceId(2);
+            mApplication.Buffer.NodeRename(node, "Lorry");
+            mApplication.Buffer.NodeSetColor(node, 0x00FF00);
+
+            ConfigObject station = (ConfigObject)Stations.GetRow(RowOf(Stations, Truck));
+            Assert.Equal(new object[] { "Lorry", "Car2x::Truck", Color.FromArgb(0, 255, 0) }, new object[] { station.Name, station.NodeName, station.Color });
+            Assert.Equal("Lorry", appEvent.EventOriginator);
+        }
+
         /// <summary>The image index the event grid's type column shows for the event's type.</summary>
         private int EventIcon(EventItemPresenter presenter)
         {

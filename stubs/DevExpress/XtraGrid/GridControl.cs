@@ -347,6 +347,16 @@ namespace DevExpress.XtraGrid
                     e.Handled = true;
                 }
             }
+            // a colour pick editor's cell shows its colour
+            if (column.ColumnEdit is RepositoryItemColorPickEdit && value is Color)
+            {
+                e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+                using (SolidBrush brush = new SolidBrush((Color)value))
+                {
+                    e.Graphics.FillRectangle(brush, e.CellBounds.X + 3, e.CellBounds.Y + 3, e.CellBounds.Width - 7, e.CellBounds.Height - 7);
+                }
+                e.Handled = true;
+            }
         }
 
         private void RaiseFocusChanges()

@@ -1,5 +1,6 @@
 // Host stand-in for part 016: the host's geo event buffer in memory: the positions it was fed, per station, by time
-// (also the configured-event factory and the Car2x node manager the map window asks for).
+// (also the configured-event factory and the Car2x data manager the map window asks for: an ITS node per station device,
+// renamed and recoloured as the host's station manager does).
 using System;
 using System.Collections.Generic;
 using JaldaNex;
@@ -15,6 +16,8 @@ namespace HostStart.Map016
     {
         public readonly List<Tuple<IGeoNetworkingAddress, SampledGeoCoordinate>> Samples = new List<Tuple<IGeoNetworkingAddress, SampledGeoCoordinate>>();
         private readonly List<Host> mHosts = new List<Host>();
+        /// <summary>The ITS nodes the host knows, one per station device.</summary>
+        public readonly List<ICar2xNode> Nodes = new List<ICar2xNode>();
         private int mFlushed;
 
         public event EventHandler<GeoAddressArgs> NewGeoNetworkingAddressSeen;
@@ -99,9 +102,52 @@ namespace HostStart.Map016
         public IConfiguredCANIDRange CreateConfiguredCANIDRange(uint id1, uint id2, uint channel) { return null; }
         public IConfiguredEventType CreateConfiguredEventType(BusType busType, uint channel) { return null; }
 
-        public ICar2xNode GetItsNodeByDeviceId(uint deviceId) { return null; }
-        public void NodeRename(ICar2xNode node, string name) { }
-        public void NodeSetColor(ICar2xNode node, uint color) { }
+        /// <summary>The host's ITS node of a station device (assigned to the database node "database::node" where one is given).</summary>
+        public void AddNode(uint deviceId, string name, uint color, string assignedNode)
+        {
+            string[] assigned = assignedNode == null ? null : assignedNode.Split(new[] { "::" }, StringSplitOptions.None);
+            Nodes.Add(new Node { DeviceId = deviceId, Name = name, Color = color, AssignedNode = assigned == null ? null : new AssignedNode { DatabaseName = assigned[0], Name = assigned[assigned.Length - 1] } });
+        }
+
+        public ICar2xNode GetItsNodeByDeviceId(uint deviceId) { return Nodes.Find(n => n.DeviceId == deviceId); }
+
+        public void NodeRename(ICar2xNode node, string name)
+        {
+            ((Node)node).Name = name;
+            RaiseNodeUpdate(node);
+        }
+
+        public void NodeSetColor(ICar2xNode node, uint color)
+        {
+            ((Node)node).Color = color;
+            RaiseNodeUpdate(node);
+        }
+
+        private void RaiseNodeUpdate(ICar2xNode node)
+        {
+            if (OnCar2xDatamanagerNodeUpdate != null)
+            {
+                OnCar2xDatamanagerNodeUpdate(this, new Car2xNodeEventArgs(node));
+            }
+        }
+
+        [Serializable]
+        private class Node : ICar2xNode
+        {
+            public string Name { get; set; }
+            public uint Color { get; set; }
+            public uint DeviceId { get; set; }
+            public bool IsItsNode { get { return true; } }
+            public ICar2xAssignedNode AssignedNode { get; set; }
+            public override string ToString() { return DeviceId + ": " + Name; }
+        }
+
+        [Serializable]
+        private class AssignedNode : ICar2xAssignedNode
+        {
+            public string DatabaseName { get; set; }
+            public string Name { get; set; }
+        }
 
         [Serializable]
         private class Host : IGeoEventHost
