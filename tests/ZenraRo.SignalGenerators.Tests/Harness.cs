@@ -28,7 +28,7 @@ internal sealed class Harness : IDisposable
         App = new HostApplication(Path.Combine(DataDir, "body.ldf"));
         App.SystemVariables.Define("Test", "Speed", 0L, "");
         Component = new ComponentWrapper(App);
-        Manager = new HostSignalGeneratorManager();
+        Manager = new HostSignalGeneratorManager(App.Database);
         if (variant.HasValue)
             Manager.LicenseVariant = variant.Value;
         Manager.Component = Component;

@@ -108,7 +108,10 @@ public class SignalGeneratorsTests
         using (var h = new Harness(LicenseVariants.CANoe_PRO))
         {
             AddSignal(h, "DoorState");
+            // the log carries DoorState too: the part asks whether to switch its generator off; No keeps it
+            Harness.WhenShown<Form>("MessageBoxForm", box => box.DialogResult = DialogResult.No);
             AddReplay(h);
+            Assert.Single(h.Rows, r => r.SymbolName == "DoorState" && r.Active);
             var list = DataExchangeFactory.CreateExchangeDataList();
             list.AddSymbolicData(new SymbolSelectionItem { ItemType = SymbolItemType.sitSignal, SignalName = "LightCmd", MessageName = "LightControl", DatabaseName = "body.ldf", NodeName = "BodyMaster", NetworkName = "CAN" }, null);
             DragAndDrop.DragDataList(list);

@@ -31,7 +31,7 @@ namespace HostStart.Parts
             if (systemVariables != null)
                 app.SystemVariables.Load(systemVariables);
             ComponentWrapper component = new ComponentWrapper(app);
-            HostSignalGeneratorManager manager = new HostSignalGeneratorManager();
+            HostSignalGeneratorManager manager = new HostSignalGeneratorManager(app.Database);
             manager.Component = component;
             component.SignalGeneratorManager = manager;
             component.IsNetworkNameNeeded = false;

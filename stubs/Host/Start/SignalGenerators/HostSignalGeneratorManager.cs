@@ -4,6 +4,7 @@
 using System.Collections.Generic;
 using System.IO;
 using JaldaNex;
+using JaldaNex.Database;
 using JaldaNex.SignalGenerators;
 using ZenraRo.SignalGenerators;
 using ZenraRo.SignalGenerators.CANoeServices;
@@ -20,8 +21,11 @@ namespace HostStart.SignalGenerators
         private readonly Dictionary<int, UserDefinedConfigInfo> mConfigInfos = new Dictionary<int, UserDefinedConfigInfo>();
         private readonly Dictionary<int, IList<EditPoint>> mEditPoints = new Dictionary<int, IList<EditPoint>>();
 
-        public HostSignalGeneratorManager()
+        private readonly IDatabase mDatabase;
+
+        public HostSignalGeneratorManager(IDatabase database)
         {
+            mDatabase = database;
             LicenseVariant = LicenseVariants.CANoe_PEX;
             ConfigurationPath = Path.GetTempPath();
         }
@@ -224,7 +228,7 @@ namespace HostStart.SignalGenerators
 
         public IGlobalSignalExtractor CreateSignalExtractor(string filePath, ApplicationChannel channel, IList<ISignalGenerator> oldReplays, bool all)
         {
-            return new HostSignalExtractor(filePath, Component);
+            return new HostSignalExtractor(filePath, Component, mDatabase);
         }
 
         public void GetSupportedFormats(ref string format)
