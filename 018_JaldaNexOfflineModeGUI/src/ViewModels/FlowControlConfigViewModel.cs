@@ -614,8 +614,8 @@ namespace JaldaNex.OfflineMode.GUI.ViewModels
 
         private void UpdateIsTimeRangeSelectionAllowedViaDataModel(IOfflineConfigDataModel dataModel)
         {
-            // Selecting a range requires relative breakpoint offsets and at least one source.
-            if (((dataModel.BreakpointOffsetMode == BreakpointHandlingMode.BreakRelative))
+            // Selecting a range requires breakpoint offsets that are not absolute and at least one source.
+            if (((dataModel.BreakpointOffsetMode != BreakpointHandlingMode.BreakAbsolute))
                 && (((IOfflineSourceGroup)dataModel.RootGroup).OfflineSources.Any()))
             {
                 IsTimeRangeSelectionAllowed = true;
