@@ -73,6 +73,9 @@ namespace DevExpress.XtraGrid
 
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
 
+        /// <summary>The grid row that shows the view's new-item row; -1 where none is shown.</summary>
+        internal int NewItemRowIndex { get; private set; } = -1;
+
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 
         public new object DataSource
@@ -134,6 +137,7 @@ namespace DevExpress.XtraGrid
             SuspendLayout();
             Rows.Clear();
             Columns.Clear();
+            NewItemRowIndex = -1;
             // columns are filled in once all are there (Mono's fill sizing throws on a narrow grid's first column)
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             List<GridColumn> columns = view.VisibleColumns;
@@ -174,6 +178,11 @@ namespace DevExpress.XtraGrid
                 for (int rowHandle = 0; rowHandle < rows.Count; rowHandle++)
                 {
                     Rows.Add(columns.Select(c => view.GetRowCellValue(rowHandle, c)).ToArray());
+                }
+                // the new-item row follows the data rows where the view asks for it there and the list takes new items
+                if (view is GridView newRowView && newRowView.OptionsView.NewItemRowPosition == NewItemRowPosition.Bottom && mBindingList != null && mBindingList.AllowNew)
+                {
+                    NewItemRowIndex = Rows.Add();
                 }
                 if (Rows.Count > 0)
                 {
@@ -303,6 +312,10 @@ namespace DevExpress.XtraGrid
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
             base.OnCellFormatting(e);
+            if (e.RowIndex >= 0 && e.RowIndex == NewItemRowIndex)
+            {
+                return;
+            }
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn styledColumn && mMainView is GridView styledView)
             {
                 styledView.RaiseRowCellStyle(e.RowIndex, styledColumn, e.CellStyle, Rows[e.RowIndex].Cells[e.ColumnIndex]);
@@ -322,7 +335,7 @@ namespace DevExpress.XtraGrid
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
         {
             base.OnCellPainting(e);
-            if (e.Handled || e.RowIndex < 0 || e.ColumnIndex < 0 || !(Columns[e.ColumnIndex].Tag is GridColumn column) || !(mMainView is GridView view))
+            if (e.Handled || e.RowIndex < 0 || e.RowIndex == NewItemRowIndex || e.ColumnIndex < 0 || !(Columns[e.ColumnIndex].Tag is GridColumn column) || !(mMainView is GridView view))
             {
                 return;
             }

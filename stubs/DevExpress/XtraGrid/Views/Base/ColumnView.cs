@@ -73,7 +73,7 @@ namespace DevExpress.XtraGrid.Views.Base
             get
             {
                 GridColumn column = FocusedColumn;
-                if (!IsEditable || column == null || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || !IsValidRowHandle(FocusedRowHandle))
+                if (!IsEditable || column == null || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || !(IsValidRowHandle(FocusedRowHandle) || IsNewItemRow(FocusedRowHandle)))
                 {
                     return false;
                 }
@@ -90,7 +90,8 @@ namespace DevExpress.XtraGrid.Views.Base
             get
             {
                 DataGridViewCell cell = GridControl?.CurrentCell;
-                return cell != null && cell.RowIndex < mRows.Count ? cell.RowIndex : GridControl.InvalidRowHandle;
+                return cell != null && cell.RowIndex < mRows.Count ? cell.RowIndex
+                    : cell != null && cell.RowIndex == GridControl.NewItemRowIndex ? GridControl.NewItemRowHandle : GridControl.InvalidRowHandle;
             }
             set
             {
@@ -307,6 +308,10 @@ namespace DevExpress.XtraGrid.Views.Base
             if (mActiveEditor != null || GridControl == null || !CanShowEditor)
             {
                 return;
+            }
+            if (IsNewItemRow(FocusedRowHandle))
+            {
+                ((DevExpress.XtraGrid.Views.Grid.GridView)this).AddNewRow();
             }
             GridColumn column = FocusedColumn;
             int rowHandle = FocusedRowHandle;

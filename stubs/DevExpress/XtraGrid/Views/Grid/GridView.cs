@@ -63,6 +63,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 info.RowHandle = hit.RowIndex;
                 info.InRowCell = true;
             }
+            else if (hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex == GridControl.NewItemRowIndex)
+            {
+                info.RowHandle = GridControl.NewItemRowHandle;
+                info.InRowCell = true;
+            }
             else if (hit.Type == DataGridViewHitTestType.RowHeader && IsValidRowHandle(hit.RowIndex))
             {
                 info.RowHandle = hit.RowIndex;
@@ -642,6 +647,24 @@ namespace DevExpress.XtraGrid.Views.Grid
         protected void RaiseInitNewRow(int rowHandle)
         {
             InitNewRow?.Invoke(this, new DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs(rowHandle));
+        }
+
+        /// <summary>
+        /// Adds a row through the list's AddNew, focuses it in the focused column and raises InitNewRow; the stand-in
+        /// commits the row (EndNew) at once.
+        /// </summary>
+        public void AddNewRow()
+        {
+            System.Collections.IList list = GridControl?.DataList;
+            object row = list is System.ComponentModel.IBindingList bindingList && bindingList.AllowNew ? bindingList.AddNew() : null;
+            if (row == null)
+            {
+                return;
+            }
+            int rowHandle = FindRow(row);
+            FocusedRowHandle = rowHandle;
+            RaiseInitNewRow(rowHandle);
+            (list as System.ComponentModel.ICancelAddNew)?.EndNew(list.IndexOf(row));
         }
 
         protected void RaiseRowCountChanged()
