@@ -1,5 +1,6 @@
 // Host stand-in for part 018: the host's side of the offline mode configuration. It keeps the settings the host stores
-// itself ("legacy data": time range, channel mappings, break settings) in memory, lists the sources of a folder, reads
+// itself ("legacy data": time range, channel mappings, break settings) and writes and reads them with the
+// configuration file, lists the sources of a folder, reads
 // the start of ASCII logs (their "date" line) and the last time stamp, gives the configured channels and the break
 // condition tree; its condition editor adds one condition a call (the host's editor window is not here).
 using System;
@@ -7,9 +8,11 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 using JaldaNex;
 using JaldaNex.OfflineMode;
 using JaldaNex.OfflineMode.GUI;
+using JaldaNex.OfflineMode.GUI.Models;
 using JaldaNex.OfflineMode.GUI.Models.Interfaces;
 
 namespace HostStart.Offline018
@@ -91,6 +94,64 @@ namespace HostStart.Offline018
             dataModel.BreakpointOffsetMode = mBreakpointOffsetMode;
             dataModel.RootGroup.SkipTimeUpToFirstEvent = mSkipTimeUpToFirstEvent;
             return dataModel;
+        }
+
+        /// <summary>
+        /// Writes the host's settings into the configuration file (ahead of the component).
+        /// </summary>
+        public void Save(Stream stream)
+        {
+            using (var writer = new BinaryWriter(stream, Encoding.UTF8, true))
+            {
+                writer.Write((int)mTimeRangeMode);
+                foreach (ITimeObject time in new[] { mStart, mEnd })
+                {
+                    writer.Write(time != null);
+                    writer.Write(time != null ? time.Time : 0L);
+                    writer.Write(time != null ? (int)time.Mode : 0);
+                }
+                writer.Write(mMappings.Count);
+                foreach (IChannelMapping mapping in mMappings)
+                {
+                    writer.Write((int)mapping.BusType);
+                    writer.Write(mapping.SourceChannel);
+                    writer.Write(mapping.DestinationChannel);
+                }
+                writer.Write(mBreakOnCondition);
+                writer.Write(mBreakpointOffset.Ticks);
+                writer.Write((int)mBreakpointOffsetMode);
+                writer.Write(mSkipTimeUpToFirstEvent);
+            }
+        }
+
+        /// <summary>
+        /// Reads the host's settings back from the configuration file, before the component is loaded.
+        /// </summary>
+        public void Load(Stream stream)
+        {
+            using (var reader = new BinaryReader(stream, Encoding.UTF8, true))
+            {
+                mTimeRangeMode = (TimeRangeMode)reader.ReadInt32();
+                ITimeObject[] times = new ITimeObject[2];
+                for (int i = 0; i < times.Length; i++)
+                {
+                    bool set = reader.ReadBoolean();
+                    long time = reader.ReadInt64();
+                    var mode = (TimeMode)reader.ReadInt32();
+                    times[i] = set ? new TimeObject(time, mode) : null;
+                }
+                mStart = times[0];
+                mEnd = times[1];
+                mMappings = new List<IChannelMapping>();
+                for (int count = reader.ReadInt32(); count > 0; count--)
+                {
+                    mMappings.Add(new ChannelMapping018((BusType)reader.ReadInt32(), reader.ReadInt32(), reader.ReadInt32()));
+                }
+                mBreakOnCondition = reader.ReadBoolean();
+                mBreakpointOffset = TimeSpan.FromTicks(reader.ReadInt64());
+                mBreakpointOffsetMode = (BreakpointHandlingMode)reader.ReadInt32();
+                mSkipTimeUpToFirstEvent = reader.ReadBoolean();
+            }
         }
 
         public Dictionary<BusType, int> GetConfiguredChannels()

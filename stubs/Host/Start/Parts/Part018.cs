@@ -1,7 +1,7 @@
 // Host stand-in for part 018: the offline mode window. The host creates the component with its application object (or
 // loads it from the configuration file named on the command line), completes it with its offline mode proxy, its
-// offline targets and its source handlers, shows its control and, on close, saves the component to that file (or a
-// temporary one), cleans it up and loads it back, as the host does with a configuration. With -m the host runs a
+// offline targets and its source handlers, shows its control and, on close, saves the component with the proxy's
+// settings to that file (or a temporary one), cleans it up and loads it back, as the host does with a configuration. With -m the host runs a
 // measurement while the window is open (editing is locked).
 using System;
 using System.IO;
@@ -51,10 +51,7 @@ namespace HostStart.Parts
             }
             Application.Run(form);
 
-            using (FileStream stream = File.Create(configurationFile))
-            {
-                ConfigurationSerializer.Save(component, stream);
-            }
+            Save(component, configurationFile);
             component.CleanUp();
             component.Dispose();
 
@@ -84,10 +81,26 @@ namespace HostStart.Parts
             component.CompleteInitialization(sConfiguration, new OfflineTargetManager018(), sFileHandler, sImageHandler);
         }
 
-        private static ComponentWrapper Load(string configurationFile)
+        /// <summary>
+        /// Saves the host's settings of the offline mode and the component to the configuration file.
+        /// </summary>
+        public static void Save(ComponentWrapper component, string configurationFile)
+        {
+            using (FileStream stream = File.Create(configurationFile))
+            {
+                sConfiguration.Save(stream);
+                ConfigurationSerializer.Save(component, stream);
+            }
+        }
+
+        /// <summary>
+        /// Reads the host's settings of the offline mode back from the configuration file, then loads the component.
+        /// </summary>
+        public static ComponentWrapper Load(string configurationFile)
         {
             using (FileStream stream = File.OpenRead(configurationFile))
             {
+                sConfiguration.Load(stream);
                 return (ComponentWrapper)ConfigurationSerializer.Load(stream);
             }
         }
