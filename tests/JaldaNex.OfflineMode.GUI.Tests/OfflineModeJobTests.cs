@@ -235,7 +235,7 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         }
 
         [Fact]
-        public void TheHostKeepsRangeMappingsAndBreakSettingsWithTheConfigurationOverSaveAndReload()
+        public void TheHostKeepsRangeMappingsAndBreakSettingsInTheConfigurationFileForANewStart()
         {
             var component = new ComponentWrapper(mApplication);
             Part018.Complete(component);
@@ -248,8 +248,14 @@ namespace JaldaNex.OfflineMode.GUI.Tests
                 ((CheckBox)Reflect.Get(breaks, "mCheckBoxBreakOnCondition")).Checked = true;
             });
 
-            ComponentWrapper reloaded = HostPart.SaveAndLoad(component);
+            Part018.Save(component, Path("host.cfg"));
             component.CleanUp();
+            // a new start: the host's offline-config proxy holds nothing of the configuration before it reads the file
+            var empty = new MemoryStream();
+            new OfflineConfigProxy018(mFiles, mImages).Save(empty);
+            empty.Position = 0;
+            Reflect.Get<OfflineConfigProxy018>(typeof(Part018), "sConfiguration").Load(empty);
+            ComponentWrapper reloaded = Part018.Load(Path("host.cfg"));
             Part018.Complete(reloaded);
 
             Assert.Equal(TimeRangeMode.RangeSpecifiedInSeconds, reloaded.GetTimeRangeModeProvider().TimeRangeMode);
@@ -257,6 +263,52 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             Assert.NotEqual(BreakpointHandlingMode.NoBreak, reloaded.GetBreakAtTimeProvider().BreakpointOffsetMode);
             Assert.True(DataModel(reloaded).BreakOnCondition);
             reloaded.CleanUp();
+        }
+
+        [Fact]
+        public void ARangeInSecondsIsChosenAndItsStartAndEndTyped()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("c.asc") });
+            bool enabled = false;
+            InConfigDialog(mComponent, dialog =>
+            {
+                FlowControlConfigView flow = dialog.EmbeddedViews.OfType<FlowControlConfigView>().Single();
+                ((ComboBox)Reflect.Get(flow, "mTimeRangeModeComboBox")).SelectedIndex = 1;
+                var start = (Vector.Common.Forms.DateTimeControl)Reflect.Get(flow, "mRangeStartDateTime");
+                var end = (Vector.Common.Forms.DateTimeControl)Reflect.Get(flow, "mRangeEndDateTime");
+                enabled = ((ComboBox)Reflect.Get(flow, "mTimeRangeModeComboBox")).Enabled && start.Enabled && end.Enabled;
+                start.Offset = TimeSpan.FromSeconds(2);
+                end.Offset = TimeSpan.FromSeconds(9);
+            });
+
+            Assert.True(enabled);
+            Assert.Equal(TimeRangeMode.RangeSpecifiedInSeconds, mComponent.GetTimeRangeModeProvider().TimeRangeMode);
+            Assert.Equal(new[] { 2L, 9L }, new[] { mComponent.GetTimeRangeSelection().Start, mComponent.GetTimeRangeSelection().End }.Select(time => (long)TimeSpan.FromTicks(time.Time).TotalSeconds));
+        }
+
+        [Fact]
+        public void AMappingIsAddedInTheGridsNewRow()
+        {
+            InConfigDialog(mComponent, dialog =>
+            {
+                ChannelMappingConfigView mappings = dialog.EmbeddedViews.OfType<ChannelMappingConfigView>().Single();
+                var grid = (DataGridView)Reflect.Get(mappings, "mGridControlChannelMapping");
+                grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[0];
+                ((DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(mappings, "mGridViewChannelMapping")).ShowEditor();
+            });
+
+            Assert.Equal(BusType.CAN, mComponent.GetChannelMappingProvider().ChannelMappings.Single().BusType);
+        }
+
+        [Fact]
+        public void TheCreatorOfALogNamesTheHostByItsPlaceholder()
+        {
+            File.WriteAllText(Path("v.asc"), "date Wed Jul 26 09:41:18.151 am 2017\n// version 11.0.1\n   0.010000 1  100  Rx   d 1 01\n");
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("v.asc") });
+            IOfflineSourceViewModel row = ViewModel.OfflineSources.Single();
+            Pump(() => row.Metadata != null);
+
+            Assert.Equal("<Host> 11.0.1", row.FileCreatorId);
         }
 
         [Fact]
