@@ -74,7 +74,7 @@ namespace DevExpress.XtraGrid.Views.Base
             get
             {
                 GridColumn column = FocusedColumn;
-                if (!IsEditable || column == null || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || !IsValidRowHandle(FocusedRowHandle))
+                if (!IsEditable || column == null || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || !(IsValidRowHandle(FocusedRowHandle) || IsNewItemRow(FocusedRowHandle)))
                 {
                     return false;
                 }
@@ -313,6 +313,10 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
+            if (IsNewItemRow(FocusedRowHandle))
+            {
+                ((DevExpress.XtraGrid.Views.Grid.GridView)this).AddNewRow();
+            }
             GridColumn column = FocusedColumn;
             int rowHandle = FocusedRowHandle;
             RepositoryItem item = GetRowCellRepositoryItem(rowHandle, column) ?? new RepositoryItemTextEdit();
@@ -446,6 +450,10 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The handle of the row the grid shows at this index (InvalidRowHandle for none).</summary>
         internal int RowHandleAt(int gridRow)
         {
+            if (gridRow >= 0 && gridRow == GridControl?.NewItemRowIndex)
+            {
+                return GridControl.NewItemRowHandle;
+            }
             if (mShownHandles.Count > 0)
             {
                 return gridRow >= 0 && gridRow < mShownHandles.Count ? mShownHandles[gridRow] : GridControl.InvalidRowHandle;

@@ -59,7 +59,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 info.Column = GridControl.Columns[hit.ColumnIndex].Tag as GridColumn;
             }
             int rowHandle = RowHandleAt(hit.RowIndex);
-            if (hit.Type == DataGridViewHitTestType.Cell && IsValidRowHandle(rowHandle))
+            if (hit.Type == DataGridViewHitTestType.Cell && (IsValidRowHandle(rowHandle) || IsNewItemRow(rowHandle)))
             {
                 info.RowHandle = rowHandle;
                 info.InRowCell = true;
@@ -696,6 +696,24 @@ namespace DevExpress.XtraGrid.Views.Grid
         protected void RaiseInitNewRow(int rowHandle)
         {
             InitNewRow?.Invoke(this, new DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs(rowHandle));
+        }
+
+        /// <summary>
+        /// Adds a row through the list's AddNew, focuses it in the focused column and raises InitNewRow; the stand-in
+        /// commits the row (EndNew) at once.
+        /// </summary>
+        public void AddNewRow()
+        {
+            System.Collections.IList list = GridControl?.DataList;
+            object row = list is System.ComponentModel.IBindingList bindingList && bindingList.AllowNew ? bindingList.AddNew() : null;
+            if (row == null)
+            {
+                return;
+            }
+            int rowHandle = FindRow(row);
+            FocusedRowHandle = rowHandle;
+            RaiseInitNewRow(rowHandle);
+            (list as System.ComponentModel.ICancelAddNew)?.EndNew(list.IndexOf(row));
         }
 
         protected void RaiseRowCountChanged()
