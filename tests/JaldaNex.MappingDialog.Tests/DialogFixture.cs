@@ -27,7 +27,8 @@ namespace JaldaNex.MappingDialog.Tests
             "</namespace></systemvariables>";
 
         /// <param name="clearPex">The test's own call that clears the licence variant locking editing.</param>
-        public DialogFixture(bool clearPex = true, ObservableCollection<IRtGroupModel> groups = null)
+        /// <param name="show">False: the test shows the dialog itself (modal, as the host does).</param>
+        public DialogFixture(bool clearPex = true, ObservableCollection<IRtGroupModel> groups = null, bool show = true)
         {
             string variables = Path.Combine(Path.GetTempPath(), "Mapping015Test.xml");
             File.WriteAllText(variables, cVariables);
@@ -41,11 +42,11 @@ namespace JaldaNex.MappingDialog.Tests
             DialogService = new RecordingDialogService();
             Dialog.GetType().GetField("mDialogService", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Dialog, DialogService);
             Dialog.SetMappingGroups(false, groups ?? App.CreateConfigurationGroups());
-            Dialog.Show();
-            Application.DoEvents();
-            Groups = Reflect.Get<GroupsViewModel>(Dialog, "mGroupsViewModel");
-            Mappings = Reflect.Get<MappingsViewModel>(Dialog, "mMappingsViewModel");
-            Search = Reflect.Get<SearchViewModel>(Dialog, "mSearchViewModel");
+            if (show)
+            {
+                Dialog.Show();
+                Application.DoEvents();
+            }
         }
 
         public MappingApplication015 App { get; private set; }
@@ -54,11 +55,11 @@ namespace JaldaNex.MappingDialog.Tests
 
         public JaldaNex.MappingDialog.GUI.MappingDialog Dialog { get; private set; }
 
-        public GroupsViewModel Groups { get; private set; }
+        public GroupsViewModel Groups => Reflect.Get<GroupsViewModel>(Dialog, "mGroupsViewModel");
 
-        public MappingsViewModel Mappings { get; private set; }
+        public MappingsViewModel Mappings => Reflect.Get<MappingsViewModel>(Dialog, "mMappingsViewModel");
 
-        public SearchViewModel Search { get; private set; }
+        public SearchViewModel Search => Reflect.Get<SearchViewModel>(Dialog, "mSearchViewModel");
 
         /// <summary>
         /// The system variable as the host's symbol access hands it out.

@@ -10,6 +10,7 @@ using JaldaNex.MappingDialog.Helpers;
 using JaldaNex.MappingDialog.Interfaces;
 using Vector.ValidationFramework;
 using JaldaNex.MappingDialog.ViewModel;
+using JaldaNex.MappingDialog.ViewModel.Helpers;
 using JaldaNex.MappingDialog.Views;
 using Xunit;
 
@@ -178,6 +179,31 @@ namespace JaldaNex.MappingDialog.Tests
                 MappingRelationsViewContextMenu menu = Reflect.Get<MappingRelationsViewContextMenu>(RelationsView(fixture), "mContextMenu");
                 menu.Build();
                 Assert.Contains(menu.Menu.Items.OfType<ToolStripMenuItem>(), item => item.Text == "AddMappingRelation");
+            }
+        }
+
+        [Fact]
+        public void AMouseClickOnOkAfterTheFormulaAssistantClosesTheDialogAsOk()
+        {
+            using (DialogFixture fixture = new DialogFixture(show: false))
+            {
+                Reflect.Set(fixture.Dialog, "mDialogService", new DialogService(fixture.App));
+                Button ok = Reflect.Get<Button>(fixture.Dialog, "mBtnOK");
+                Dialogs.OnDialog<JaldaNex.MappingDialog.GUI.MappingDialog>(dialog =>
+                {
+                    MappingRelationViewModel relation = AddRelation(fixture, "Speed", "SpeedDisplay");
+                    GridView grid = Reflect.Get<GridView>(RelationsView(fixture), "mGridView");
+                    grid.FocusedColumn = Reflect.Get<GridColumn>(RelationsView(fixture), "mColFactor");
+                    grid.ShowEditor();
+                    Dialogs.OnDialog<FormulaDialog>(formula => formula.Close());
+                    fixture.Mappings.ShowFormulaAssistantCommand.Execute(relation);
+                    // the button down and up as the window system hands them to the button
+                    foreach (int message in new[] { 0x0201, 0x0202 })
+                    {
+                        Reflect.Call(ok, "WndProc", Message.Create(ok.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)(ok.Height / 2 << 16 | ok.Width / 2)));
+                    }
+                });
+                Assert.Equal(DialogResult.OK, fixture.Dialog.ShowDialog());
             }
         }
 

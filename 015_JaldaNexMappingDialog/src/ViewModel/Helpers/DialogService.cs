@@ -31,6 +31,28 @@ namespace JaldaNex.MappingDialog.ViewModel.Helpers
     }
 
     /// <summary>
+    /// Gives the focus back to the owner's active control once a modal dialog has closed, as Windows does when it
+    /// activates the owner again. Mono leaves that activation to the window manager; without one (Xvfb) no control has
+    /// the focus afterwards, and a click on OK then makes it the active control without focusing it, so the dialog's
+    /// focus check turned the click down and the dialog closed as Cancel.
+    /// </summary>
+    private static DialogResult RestoreFocus(DialogResult result)
+    {
+      Control control = Owner as Control;
+      Form form = control == null ? null : control.FindForm();
+      if (form != null && form.Visible && !form.ContainsFocus)
+      {
+        control = form;
+        while (control is ContainerControl && ((ContainerControl)control).ActiveControl != null)
+        {
+          control = ((ContainerControl)control).ActiveControl;
+        }
+        control.Focus();
+      }
+      return result;
+    }
+
+    /// <summary>
     /// Opens the host's symbol selection dialog for the given symbol types; Apply and OK hand the selected items to
     /// onApply.
     /// </summary>
@@ -47,7 +69,7 @@ namespace JaldaNex.MappingDialog.ViewModel.Helpers
       dialog.DialogApplied += applied;
       try
       {
-        DialogResult result = dialog.ShowDialog(Owner);
+        DialogResult result = RestoreFocus(dialog.ShowDialog(Owner));
         if (result == DialogResult.OK)
         {
           onApply(dialog.SelectedItems);
@@ -67,7 +89,7 @@ namespace JaldaNex.MappingDialog.ViewModel.Helpers
     {
       using (FormulaDialog dialog = new FormulaDialog(selectedMappingRelation))
       {
-        DialogResult result = dialog.ShowDialog(Owner);
+        DialogResult result = RestoreFocus(dialog.ShowDialog(Owner));
         if (result == DialogResult.OK)
         {
           dialog.StoreValues();
@@ -81,10 +103,10 @@ namespace JaldaNex.MappingDialog.ViewModel.Helpers
     /// </summary>
     public DialogResult ShowValidationResultDialog(bool handleAsError, Control ParentControl, string DialogText)
     {
-      return MessageBox.Show(ParentControl, DialogText,
+      return RestoreFocus(MessageBox.Show(ParentControl, DialogText,
         handleAsError ? Resources.GeneralError_Title : Resources.GeneralWarning_Title,
         handleAsError ? MessageBoxButtons.OK : MessageBoxButtons.YesNo,
-        handleAsError ? MessageBoxIcon.Error : MessageBoxIcon.Warning);
+        handleAsError ? MessageBoxIcon.Error : MessageBoxIcon.Warning));
     }
 
     public DialogResult ShowSaveFileDialog(string filter, bool addExtension, string defaultExtension, out string dialogFileName)
@@ -94,7 +116,7 @@ namespace JaldaNex.MappingDialog.ViewModel.Helpers
         dialog.Filter = filter;
         dialog.AddExtension = addExtension;
         dialog.DefaultExt = defaultExtension;
-        DialogResult result = dialog.ShowDialog(Owner);
+        DialogResult result = RestoreFocus(dialog.ShowDialog(Owner));
         dialogFileName = dialog.FileName;
         return result;
       }
@@ -109,7 +131,7 @@ namespace JaldaNex.MappingDialog.ViewModel.Helpers
         dialog.DefaultExt = defaultExtension;
         dialog.CheckFileExists = checkFileExists;
         dialog.Multiselect = multiselect;
-        DialogResult result = dialog.ShowDialog(Owner);
+        DialogResult result = RestoreFocus(dialog.ShowDialog(Owner));
         dialogFileName = dialog.FileName;
         return result;
       }
@@ -119,7 +141,7 @@ namespace JaldaNex.MappingDialog.ViewModel.Helpers
     {
       using (WarnInfoDialog dialog = new WarnInfoDialog(dlgStyle, iniKey, checkBoxText, dialogText, caption))
       {
-        DialogResult result = dialog.ShowDialog(Owner);
+        DialogResult result = RestoreFocus(dialog.ShowDialog(Owner));
         isCheckBoxChecked = dialog.IsCheckBoxChecked;
         return result;
       }
@@ -127,7 +149,7 @@ namespace JaldaNex.MappingDialog.ViewModel.Helpers
 
     public DialogResult ShowMessageBox(string text, string caption, MessageBoxButtons button, MessageBoxIcon icon)
     {
-      return MessageBox.Show(Owner, text, caption, button, icon);
+      return RestoreFocus(MessageBox.Show(Owner, text, caption, button, icon));
     }
 
     /// <summary>
