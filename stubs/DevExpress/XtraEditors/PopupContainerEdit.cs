@@ -1,9 +1,11 @@
 // Stand-in for DevExpress.XtraEditors.PopupContainerEdit (third-party DevExpress): an editor whose popup shows the
-// PopupControl of its properties.
+// PopupControl of its properties. Its button opens the popup unless a QueryPopUp handler cancels it, and closes an open
+// one; the popup also closes when it loses the focus. Closing raises the properties' Closed.
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Popup;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors.ViewInfo;
 
 namespace DevExpress.XtraEditors
 {
@@ -17,10 +19,18 @@ namespace DevExpress.XtraEditors
 
         public override void ShowPopup()
         {
+            if (IsPopupOpen || (Properties != null && !Properties.RaiseQueryPopUp(this)))
+            {
+                return;
+            }
             PopupBaseForm form = GetPopupForm();
             if (form == null)
             {
                 return;
+            }
+            if (Properties != null && !Properties.PopupFormSize.IsEmpty)
+            {
+                form.ClientSize = Properties.PopupFormSize;
             }
             base.ShowPopup();
             form.Location = PointToScreen(new System.Drawing.Point(0, Height));
@@ -36,6 +46,7 @@ namespace DevExpress.XtraEditors
         protected virtual PopupBaseForm CreatePopupForm()
         {
             var form = new PopupBaseForm(this);
+            form.Deactivate += (sender, e) => ClosePopup();
             if (Properties?.PopupControl != null)
             {
                 Properties.PopupControl.Dock = DockStyle.Fill;
@@ -56,12 +67,33 @@ namespace DevExpress.XtraEditors
 
         protected virtual void DoClosePopup(PopupCloseMode closeMode)
         {
+            if (!IsPopupOpen)
+            {
+                return;
+            }
             OnPopupClosing(new CloseUpEventArgs(EditValue, closeMode != PopupCloseMode.Cancel, closeMode));
             if (mPopupForm != null)
             {
                 mPopupForm.Hide();
             }
             base.ClosePopup();
+            Properties?.RaiseClosed(this, new ClosedEventArgs(closeMode));
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button == MouseButtons.Left && ViewInfo.CalcHitInfo(e.Location).HitTest == EditHitTest.Button)
+            {
+                if (IsPopupOpen)
+                {
+                    ClosePopup();
+                }
+                else
+                {
+                    ShowPopup();
+                }
+            }
         }
 
         protected virtual void OnPopupClosing(CloseUpEventArgs e)

@@ -29,6 +29,12 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Raised before the drop-down opens; setting Cancel keeps it closed.</summary>
         public event System.ComponentModel.CancelEventHandler QueryPopUp;
 
+        /// <summary>Tells the Closed handlers how the popup of the given editor closed.</summary>
+        public void RaiseClosed(object sender, ClosedEventArgs e)
+        {
+            Closed?.Invoke(sender, e);
+        }
+
         /// <summary>Asks the QueryPopUp handlers; false when one cancelled.</summary>
         public bool RaiseQueryPopUp(object sender)
         {

@@ -4,6 +4,8 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
+        public override string EditorTypeName => "PopupContainerEdit";
+
         public PopupContainerControl PopupControl { get; set; }
     
         public System.Drawing.Size PopupFormSize { get; set; }
