@@ -624,6 +624,11 @@ namespace JaldaNex.VisualSequencer
 				return valueObject.GetNameForDisplay(IConfiguredValueObject.NameDisplay.Short);
 			}
 			SymbolSelectionItem symbol = configuredEvent != null ? configuredEvent.GetSymbolicData() : null;
+			if (symbol != null && symbol.ItemType == SymbolItemType.Message)
+			{
+				// A message's symbol names it in MessageName; one read from a .vsq file carries no Name.
+				return symbol.MessageName;
+			}
 			return symbol != null ? symbol.Name : string.Empty;
 		}
 

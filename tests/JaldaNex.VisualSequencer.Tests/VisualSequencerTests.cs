@@ -26,9 +26,11 @@ internal sealed class Harness : IDisposable
     private readonly Timer mMessageBoxCloser = new Timer { Interval = 200 };
 
     /// <summary>
-    /// The texts of the message boxes the window showed (each is answered with its default button).
+    /// The texts of the message boxes the window showed (each is answered with its default button, or MessageBoxAnswer).
     /// </summary>
     public System.Collections.Generic.List<string> MessageBoxes = new System.Collections.Generic.List<string>();
+
+    public DialogResult? MessageBoxAnswer;
 
     public Harness(params string[] databases)
     {
@@ -38,7 +40,10 @@ internal sealed class Harness : IDisposable
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
             {
                 MessageBoxes.Add(form.Text);
-                form.Close();
+                if (MessageBoxAnswer.HasValue)
+                    form.DialogResult = MessageBoxAnswer.Value;
+                else
+                    form.Close();
             }
         };
         mMessageBoxCloser.Start();
@@ -169,6 +174,63 @@ public class VisualSequencerTests
     }
 
     [Fact]
+    public void RawFrameDialogOfTheObjectCell_KeepsCanFdFlagsOnCancelAndDropsThemOnClassicCan1()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.AddStep("Send CAN Raw Frame", "CAN2.0x101", null, "01 02");
+            h.AddStep("Send CAN Raw Frame", "CAN2.0x102", null, "01 02");
+            foreach (DialogResult answer in new[] { DialogResult.Cancel, DialogResult.OK })
+            {
+                int row = answer == DialogResult.OK ? 1 : 0;
+                h.View.FocusedRowHandle = row;
+                h.View.FocusedColumn = h.Field<DevExpress.XtraGrid.Columns.GridColumn>("mColObject");
+                h.View.ShowEditor();
+                Dialogs.OnDialog<RawMessageObjectConfigDialog>(dialog =>
+                {
+                    ((ComboBox)dialog.Controls.Find("mComboBoxChannel", true)[0]).SelectedIndex = 0;
+                    ((Button)dialog.Controls.Find(answer == DialogResult.OK ? "mButtonOK" : "mButtonCancel", true)[0]).PerformClick();
+                });
+                DevExpress.XtraEditors.ButtonEdit editor = (DevExpress.XtraEditors.ButtonEdit)h.View.ActiveEditor;
+                editor.PerformClick(editor.Properties.Buttons[0]);
+                h.View.HideEditor();
+            }
+            h.StartMeasurement();
+            h.Click("mToolStripButtonStart");
+
+            string script = File.ReadAllText(h.Stub.GeneratedFile);
+            Assert.Contains("gMsg_CAN2_257.edl = 1;", script);
+            Assert.Contains("gMsg_CAN2_257.brs = 1;", script);
+            Assert.Contains("gMsg_CAN1_258.edl = 0;", script);
+            Assert.Contains("gMsg_CAN1_258.brs = 0;", script);
+        }
+    }
+
+    [Fact]
+    public void DataBytesCell_EditsTheOperandThroughTheByteEditorPopup()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            Step step = h.AddStep("Send CAN Raw Frame", "CAN1.0x100", null, "01 02");
+            h.View.FocusedRowHandle = 0;
+            h.View.FocusedColumn = h.Field<DevExpress.XtraGrid.Columns.GridColumn>("mColOperand");
+            h.View.ShowEditor();
+            Control edit = (Control)h.View.ActiveEditor;
+            MouseEventArgs onButton = new MouseEventArgs(MouseButtons.Left, 1, edit.Width - 3, edit.Height / 2, 0);
+            Reflect.Call(edit, "OnMouseDown", onButton);
+            Application.DoEvents();
+            DataGridView bytes = (DataGridView)h.Field<ByteArrayEditor>("mByteArrayEditor").Controls.Find("mDataGridViewBytes", true)[0];
+            Assert.True(bytes.Visible);
+            bytes.Rows[0].Cells[1].Value = "FF";
+            Reflect.Call(edit, "OnMouseDown", onButton);
+
+            Assert.Equal("01 FF", step.OperandString);
+        }
+    }
+
+    [Fact]
     public void ContextMenu_InsertsDeactivatesSetsBreakpointAndDeletes()
     {
         using (Harness h = new Harness())
@@ -271,23 +333,26 @@ public class VisualSequencerTests
             h.App.IsCANoePex = false;
             h.AddStep("Wait", "5", "s", null);
             h.AddStep("Write Text", "done", null, null);
+            h.AddStep("Send CAN Frame", null, null, null).ObjectSymbolItem = new SymbolSelectionItem { ItemType = SymbolItemType.Message, BusType = BusType.CAN, Name = "EngineData", MessageName = "EngineData", NetworkName = "CAN1" };
             string path = Path.Combine(Path.GetTempPath(), "seq022_test.vsq");
             File.Delete(path);
+            h.MessageBoxAnswer = DialogResult.Yes; // export the message step the stand-in's database does not hold
             Dialogs.OnFileDialog(path);
             h.Click("mToolStripButtonExport");
 
-            h.Main.DeleteRows(new[] { 0, 1 });
+            h.Main.DeleteRows(new[] { 0, 1, 2 });
             Assert.Empty(h.Sequence.Steps);
             h.Click("mToolStripButtonUndo");
-            Assert.Equal(2, h.Sequence.Steps.Count);
+            Assert.Equal(3, h.Sequence.Steps.Count);
             h.Click("mToolStripButtonRedo");
             Assert.Empty(h.Sequence.Steps);
 
             Dialogs.OnFileDialog(path);
             h.Click("mToolStripButtonImport");
-            Assert.Equal(new[] { "Wait", "Write Text" }, h.Sequence.Steps.Select(s => s.Command));
+            Assert.Equal(new[] { "Wait", "Write Text", "Send CAN Frame" }, h.Sequence.Steps.Select(s => s.Command));
             Assert.Equal("s", h.Sequence.Steps[0].Operator);
             Assert.Equal("done", h.Sequence.Steps[1].ObjectString);
+            Assert.Equal("EngineData", h.Sequence.Steps[2].ObjectString);
         }
     }
 
@@ -406,7 +471,6 @@ public class VisualSequencerTests
         using (Harness h = new Harness())
         {
             h.App.IsCANoePex = false;
-            h.App.SequencerConfiguration.CanFdChannels.Add(2);
             h.AddStep("Send CAN Raw Frame", "CAN1.0x100", null, "01 02 03");
             h.AddStep("Send CAN Raw Frame", "CAN2.0x100", null, "01 02 03");
             h.StartMeasurement();

@@ -382,6 +382,13 @@ namespace JaldaNex.VisualSequencer.GUI
                         cbBRSEnabled.Visible = mSelectedStep.ObjectDetailIsCANFDActive;
                         cbESIEnabled.Visible = mSelectedStep.ObjectDetailIsCANFDActive;
                         mLabelCANFD.Visible = mSelectedStep.ObjectDetailIsCANFDActive;
+                        if ( !mSelectedStep.ObjectDetailIsCANFDActive )
+                        {
+                            // Unchecked so the Get*Enabled properties report false while the boxes are hidden.
+                            cbEDLEnabled.Checked = false;
+                            cbBRSEnabled.Checked = false;
+                            cbESIEnabled.Checked = false;
+                        }
                     }
                 }
             }

@@ -2347,17 +2347,11 @@ namespace JaldaNex.VisualSequencer.Model
 
         /// <summary>
         /// The EDL, BRS and ESI flags are offered where the host's channel settings run the CAN
-        /// channel as CAN FD; a classic CAN channel carries none of them.
+        /// channel as CAN FD. The raw frame dialog asks this for the channel the user picks.
         /// </summary>
         public void UpdateCANFDActive(uint channel)
         {
             mObjectDetailCanFdChannelActive = mComponent.Application.Configuration.IsCANFDChannel(channel);
-            if (!mObjectDetailCanFdChannelActive)
-            {
-                mObjectDetailCanIsEdlEnabled = false;
-                mObjectDetailCanIsBrsEnabled = false;
-                mObjectDetailCanIsEsiEnabled = false;
-            }
         }
 
         public void UpdateCANFDActive()
@@ -2372,6 +2366,13 @@ namespace JaldaNex.VisualSequencer.Model
             if (Utils.GetCANRawMessageChannelAndIdTyped(mObject, ref syntaxType, out raw_channel, out raw_id, out raw_dlc) == ErrorCode.SUCCESS)
             {
                 UpdateCANFDActive(raw_channel);
+                // A raw frame on a classic CAN channel carries none of the CAN FD flags.
+                if (!mObjectDetailCanFdChannelActive)
+                {
+                    mObjectDetailCanIsEdlEnabled = false;
+                    mObjectDetailCanIsBrsEnabled = false;
+                    mObjectDetailCanIsEsiEnabled = false;
+                }
             }
         }
 

@@ -1,4 +1,4 @@
-// Host stand-in: the channel configuration the visual sequencer sees (two CAN channels, classic CAN unless set to
+// Host stand-in: the channel configuration the visual sequencer sees (two CAN channels, CAN1 classic CAN and CAN2
 // CAN FD, one LIN and one A429 channel, named CAN1, CAN2, LIN1, A4291; the network of the n-th database file is on
 // LIN channel n) and the configuration file's path, in the temp folder.
 using System;
@@ -60,7 +60,7 @@ namespace HostStart.VisualSequencer022
         /// <summary>
         /// The CAN channels the channel settings run as CAN FD; the others are classic CAN channels.
         /// </summary>
-        public List<uint> CanFdChannels { get; } = new List<uint>();
+        public List<uint> CanFdChannels { get; } = new List<uint> { 2 };
 
         public bool IsCANFDChannel(uint channel)
         {
