@@ -4,13 +4,13 @@ using System.Windows.Forms;
 namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar
 {
     /// <summary>
-    /// Link label with right-aligned text, matching the sidebar value labels.
+    /// Link label with left-aligned text: Mono shifts the link of a right-aligned one twice, out of the control.
     /// </summary>
     public sealed class MGUILinkLabel : LinkLabel
     {
         public MGUILinkLabel(string text)
         {
-            TextAlign = ContentAlignment.MiddleRight;
+            TextAlign = ContentAlignment.MiddleLeft;
             Text = text;
         }
 
