@@ -306,6 +306,31 @@ public class ManualGUITests
     }
 
     [Fact]
+    public void Sidebar_WaveformLinkClickedLoadsTheChosenFileOffline()
+    {
+        using (var h = new Harness())
+        {
+            string file = Path.Combine(Path.GetTempPath(), "035_waveform.txt");
+            File.WriteAllText(file, "0101");
+            h.Select("M2_Ch1");
+            var list = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListView)Reflect.Get(h.Component.Control, "lvSideBar");
+            var link = (LinkLabel)list.GetEmbeddedControl(1, list.Items.Cast<ListViewItem>().First(i => i.Text == "VT2516WFBitstream").Index);
+            Dialogs.OnFileDialog(file);
+            // the mouse is pressed and let go along the link's row until the link takes the click
+            for (int x = 1; x < link.Width && link.Text != "035_waveform.txt"; x += 4)
+            {
+                var e = new MouseEventArgs(MouseButtons.Left, 1, x, link.Height / 2, 0);
+                Reflect.Call(link, "OnMouseDown", e);
+                Reflect.Call(link, "OnMouseUp", e);
+                Application.DoEvents();
+            }
+            File.Delete(file);
+
+            Assert.Equal("035_waveform.txt", link.Text);
+        }
+    }
+
+    [Fact]
     public void TriggerDialog_ListsTheTriggersOfTheModule()
     {
         using (var h = new Harness())
