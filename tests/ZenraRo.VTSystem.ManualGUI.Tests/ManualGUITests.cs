@@ -310,7 +310,7 @@ public class ManualGUITests
     {
         using (var h = new Harness())
         {
-            string file = Path.Combine(Path.GetTempPath(), "035_waveform.txt");
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "035_waveform.txt");
             File.WriteAllText(file, "0101");
             h.Select("M2_Ch1");
             var list = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListView)Reflect.Get(h.Component.Control, "lvSideBar");
