@@ -117,6 +117,36 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void SlotRange_EditedByItsButtonAndNotDraggedAsAFrame()
+    {
+        using (Harness h = new Harness())
+        {
+            Reflect.Call(h.Model, "CreateSlotRangeFilter", 10, 20, 0, 1, 1, 1);
+            Reflect.Call(h.Model, "CreateRawFrameFilter", 4, 0, 1, 1, 1);
+            Reflect.Call(Reflect.Get(Reflect.Get(h.Block, "mComponent"), "DataExchangeServer"), "DragFrameData",
+                Reflect.Call(h.Model, "GetDynamicFilters"), Reflect.Get(h.Block, "mComponent"));
+            JaldaNex.SymbolSelectionItem dragged = ((ExchangeDataList)DragAndDrop.LastDragData.GetData("JaldaNex.DataExchange.List")).Items.Single();
+            Assert.Equal(4, dragged.ID & 0xFFFF);
+
+            Control view = h.View("mFrameFilterControl");
+            GridView grid = (GridView)Reflect.Get(view, "mGridViewFrames");
+            grid.FocusedRowHandle = 0;
+            grid.SelectRow(0);
+            Dialogs.OnDialog<AddSlotRangeFilterWindow>(form =>
+            {
+                Assert.Equal("20", ((TextBox)Reflect.Get(form, "mTextBoxSlotID2")).Text);
+                ((TextBox)Reflect.Get(form, "mTextBoxSlotID1")).Text = "12";
+                ((TextBox)Reflect.Get(form, "mTextBoxSlotID2")).Text = "30";
+                ((Button)Reflect.Get(form, "mButtonOK")).PerformClick();
+            });
+            Reflect.Call(view, "mInPlaceEditSlots_ButtonClick", null, new ButtonPressedEventArgs(new EditorButton()));
+            object range = h.Filters("FrameFilters")[0];
+            Assert.Equal(12, Reflect.Get(range, "SlotID1"));
+            Assert.Equal(30, Reflect.Get(range, "SlotID2"));
+        }
+    }
+
+    [Fact]
     public void UpdateBitCommands_SetTheCondition()
     {
         using (Harness h = new Harness())

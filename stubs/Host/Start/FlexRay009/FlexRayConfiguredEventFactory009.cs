@@ -47,7 +47,7 @@ namespace HostStart.FlexRay009
 
         public override IConfiguredEvent CreateFlexRayConfiguredSlotRange(int slotId1, int slotId2, int baseCycle, int cycleRepetition, int channelMask, uint channel)
         {
-            FlexRayConfiguredFrame009 range = new FlexRayConfiguredFrame009("SlotRange");
+            FlexRayConfiguredSlotRange009 range = new FlexRayConfiguredSlotRange009();
             range.SlotID1 = slotId1;
             range.SlotID2 = slotId2;
             range.BaseCycle = baseCycle;

@@ -6,7 +6,7 @@ using JaldaNex;
 namespace HostStart.FlexRay009
 {
     [Serializable]
-    public class FlexRayConfiguredFrame009 : FlexRayConfiguredEvent009, IConfiguredFlexRayFrame, IConfiguredFlexRaySlotRange
+    public class FlexRayConfiguredFrame009 : FlexRayConfiguredEvent009, IConfiguredFlexRayFrame
     {
         private readonly List<int> mSlots = new List<int>();
 
@@ -20,15 +20,7 @@ namespace HostStart.FlexRay009
             NullframeFlag = SyncFlag = StartupFlag = PPFlag = -1;
         }
 
-        public int SlotID
-        {
-            get { return SlotID1; }
-            set { SlotID1 = value; }
-        }
-
-        public int SlotID1 { get; set; }
-
-        public int SlotID2 { get; set; }
+        public int SlotID { get; set; }
 
         public int BaseCycle { get; set; }
 
