@@ -172,7 +172,11 @@ namespace ZenraRo.NodeSignalPanel
         /// </summary>
         private void UpdateToolstrip(bool busContext, VNodeSelectionList nodeSelectionList)
         {
-            mToolStrip.Items.Clear();
+            // The items are removed one by one: under Mono Clear takes the hosted controls off a shown strip.
+            while (mToolStrip.Items.Count > 0)
+            {
+                mToolStrip.Items.RemoveAt(0);
+            }
 
             if (busContext)
             {

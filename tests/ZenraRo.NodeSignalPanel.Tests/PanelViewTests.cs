@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -108,6 +109,76 @@ public class PanelViewTests : IDisposable
 
         Assert.Equal(new[] { "Dashboard" }, ((IEnumerable)Reflect.Get(Model, "RxNodeList")).Cast<object>().Select(n => (string)Reflect.Get(n, "Name")).ToArray());
         Assert.Equal(new[] { "EngineData", "EngineStatus" }, ((IEnumerable)Reflect.Get(Model, "MessageList")).Cast<object>().Select(m => (string)Reflect.Get(m, "Name")).OrderBy(n => n).ToArray());
+    }
+
+    [Fact]
+    public void RxNodesAreCheckedAndUncheckedInARowAndEachViewIsChosenAfter()
+    {
+        Open(true);
+        var edit = (DevExpress.XtraEditors.CheckedComboBoxEdit)Reflect.Get(Reflect.Get(Bar, "NetworkComboBox"), "mCheckedComboBoxEdit");
+        foreach (string node in new[] { "Dashboard", "Gateway", "Engine", "Gateway" })
+        {
+            Assert.Same(mWindow, edit.TopLevelControl);
+            edit.ShowPopup();
+            Reflect.Get<ContextMenuStrip>(edit, "mPopupList").Items.Cast<ToolStripItem>().First(i => i.Text == node).PerformClick();
+            edit.ClosePopup();
+        }
+
+        Assert.Equal(new[] { "Dashboard", "Engine" }, ((IEnumerable)Reflect.Get(Model, "NodeSelectionList")).Cast<object>().Where(n => (bool)Reflect.Get(n, "Activated")).Select(n => (string)Reflect.Get(n, "Name")).OrderBy(n => n).ToArray());
+        Assert.Same(mWindow, ((ToolStripComboBox)Reflect.Get(Bar, "ViewComboBox")).ComboBox.TopLevelControl);
+        Assert.Same(Reflect.Get(ShowView(2), "ViewControl"), ((Panel)Reflect.Get(Bar, "ViewPanel")).Controls.Cast<Control>().Single());
+    }
+
+    /// <summary>Presses the mouse on a signal's cell in the signal grid and lets it go, as a click does.</summary>
+    private void ClickCell(object signals, string signal, string column)
+    {
+        GridView grid = Grid(signals);
+        GridColumn gridColumn = (GridColumn)Reflect.Get(Reflect.Get(signals, "ViewControl"), column);
+        Rectangle cell = grid.GridControl.GetCellDisplayRectangle(grid.GridControl.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == gridColumn).Index, grid.FindRow(Signal(signal)), false);
+        var e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+        Reflect.Call(grid.GridControl, "OnMouseDown", e);
+        Reflect.Call(grid.GridControl, "OnMouseUp", e);
+    }
+
+    [Fact]
+    public void ClickOnAValueCellOpensItsEditor()
+    {
+        Open(false);
+        object signals = ShowView(1);
+        ClickCell(signals, "EngineTemp", "RawColumn");
+        Assert.NotNull(Grid(signals).ActiveEditor);
+    }
+
+    [Fact]
+    public void KeyOnTheSymbolicCellTypesNothingAndThePickIsSentOnce()
+    {
+        Open(false);
+        object signals = ShowView(1);
+        GridView grid = Grid(signals);
+        grid.FocusedRowHandle = grid.FindRow(Signal("Gear"));
+        grid.FocusedColumn = (GridColumn)Reflect.Get(Reflect.Get(signals, "ViewControl"), "SymbolicValueColumn");
+        Reflect.Call(grid.GridControl, "OnKeyPress", new KeyPressEventArgs('F'));
+        int before = mHelper.SentCount;
+
+        var combo = (DevExpress.XtraEditors.ComboBoxEdit)grid.ActiveEditor;
+        combo.ShowPopup();
+        Reflect.Get<ContextMenuStrip>(combo, "mPopupList").Items.Cast<ToolStripItem>().Single(i => i.Text == "First").PerformClick();
+
+        Assert.Equal(before + 1, mHelper.SentCount);
+    }
+
+    [Fact]
+    public void RefusedSymbolicValueDoesNotStayInTheCell()
+    {
+        Open(false);
+        object signals = ShowView(1);
+        GridView grid = Grid(signals);
+        var combo = (DevExpress.XtraEditors.ComboBoxEdit)EditCell(signals, "Gear", "SymbolicValueColumn");
+        combo.ShowPopup();
+        Reflect.Get<ContextMenuStrip>(combo, "mPopupList").Items.Cast<ToolStripItem>().Single(i => i.Text == "-").PerformClick();
+        grid.HideEditor();
+
+        Assert.Equal("Neutral", grid.GridControl.Rows[grid.FindRow(Signal("Gear"))].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.Tag == grid.FocusedColumn).FormattedValue);
     }
 
     /// <summary>Focuses a signal's cell in the signal grid and opens its editor.</summary>

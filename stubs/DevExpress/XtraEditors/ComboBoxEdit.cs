@@ -3,6 +3,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.Repository;
@@ -33,7 +34,7 @@ namespace DevExpress.XtraEditors
             for (int i = 0; i < Properties.Items.Count; i++)
             {
                 int index = i;
-                mPopupList.Items.Add(System.Convert.ToString(Properties.Items[i]), null, (sender, e) => SelectedIndex = index);
+                mPopupList.Items.Add(new ToolStripMenuItem(System.Convert.ToString(Properties.Items[i]), null, (sender, e) => SelectedIndex = index));
             }
             mPopupList.Closed += (sender, e) => mPopupList = null;
             mPopupList.Show(this, new Point(0, Height));
@@ -65,6 +66,16 @@ namespace DevExpress.XtraEditors
     
         /// <summary>Text typed to search the items (the stand-in does not search).</summary>
         public string AutoSearchText => "";
+
+        /// <summary>With the text editor hidden (TextEditStyles.HideTextEditor) the text is shown only: the user picks.</summary>
+        public override void LayoutChanged()
+        {
+            base.LayoutChanged();
+            if (MaskBox != null && Properties?.TextEditStyle == TextEditStyles.HideTextEditor)
+            {
+                MaskBox.ReadOnly = true;
+            }
+        }
 
         protected override void OnEditValueChanged()
         {

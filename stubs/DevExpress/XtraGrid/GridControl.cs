@@ -229,7 +229,7 @@ namespace DevExpress.XtraGrid
             if (!e.Handled && !char.IsControl(e.KeyChar) && mMainView is ColumnView view && view.ActiveEditor == null)
             {
                 view.ShowEditor();
-                if (view.ActiveEditor is TextEdit textEdit)
+                if (view.ActiveEditor is TextEdit textEdit && !textEdit.MaskBox.ReadOnly)
                 {
                     textEdit.Text = e.KeyChar.ToString();
                     textEdit.SelectionStart = textEdit.Text.Length;
@@ -281,7 +281,7 @@ namespace DevExpress.XtraGrid
                 {
                     gridView.ShowMenu(hit, e.Location);
                 }
-                else if (e.Button == MouseButtons.Left && hit.InRowCell && gridView.OptionsBehavior.EditorShowMode == EditorShowMode.Click)
+                else if (e.Button == MouseButtons.Left && hit.InRowCell && (gridView.OptionsBehavior.EditorShowMode == EditorShowMode.Click || gridView.OptionsBehavior.EditorShowMode == EditorShowMode.MouseUp))
                 {
                     gridView.ShowEditor();
                 }

@@ -194,9 +194,10 @@ namespace DevExpress.XtraGrid.Views.Base
                 property.SetValue(row, value);
             }
             int index = GridColumnIndex(column);
-            if (index >= 0 && rowHandle < GridControl.Rows.Count && GridControl.Rows[rowHandle].Cells[index].Value != value)
+            object cellValue = unbound ? RaiseCustomUnboundColumnData(row, column, null, true) : value;
+            if (index >= 0 && rowHandle < GridControl.Rows.Count && GridControl.Rows[rowHandle].Cells[index].Value != cellValue)
             {
-                GridControl.Rows[rowHandle].Cells[index].Value = value;
+                GridControl.Rows[rowHandle].Cells[index].Value = cellValue;
             }
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
         }
