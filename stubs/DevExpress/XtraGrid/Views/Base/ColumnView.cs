@@ -197,9 +197,10 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             int index = GridColumnIndex(column);
             int gridRow = GridRowOf(rowHandle);
-            if (index >= 0 && gridRow >= 0 && gridRow < GridControl.Rows.Count && GridControl.Rows[gridRow].Cells[index].Value != value)
+            object cellValue = unbound ? RaiseCustomUnboundColumnData(row, column, null, true) : value;
+            if (index >= 0 && gridRow >= 0 && gridRow < GridControl.Rows.Count && GridControl.Rows[gridRow].Cells[index].Value != cellValue)
             {
-                GridControl.Rows[gridRow].Cells[index].Value = value;
+                GridControl.Rows[gridRow].Cells[index].Value = cellValue;
             }
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
         }
