@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,6 +13,7 @@ using Vector.ValidationFramework;
 using JaldaNex.MappingDialog.ViewModel;
 using JaldaNex.MappingDialog.ViewModel.Helpers;
 using JaldaNex.MappingDialog.Views;
+using Vector.SymbolSelection.Controls;
 using Xunit;
 
 namespace JaldaNex.MappingDialog.Tests
@@ -179,6 +181,34 @@ namespace JaldaNex.MappingDialog.Tests
                 MappingRelationsViewContextMenu menu = Reflect.Get<MappingRelationsViewContextMenu>(RelationsView(fixture), "mContextMenu");
                 menu.Build();
                 Assert.Contains(menu.Menu.Items.OfType<ToolStripMenuItem>(), item => item.Text == "AddMappingRelation");
+            }
+        }
+
+        [Fact]
+        public void AVariableAddedByTheMenuOnTheNewRowsSourceCellFillsANewRelation()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                Reflect.Set(fixture.Mappings, "mDialogService", new DialogService(fixture.App));
+                LogicalGroupViewModel group = fixture.FocusLogicalGroup();
+                MappingRelationsView view = RelationsView(fixture);
+                DevExpress.XtraGrid.GridControl grid = Reflect.Get<DevExpress.XtraGrid.GridControl>(view, "mGridControl");
+                // a right click on the source cell of the group's (new-item) row opens the grid's menu
+                DataGridViewColumn source = grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == Reflect.Get(view, "mColSourceName"));
+                Rectangle cell = grid.RowCount > 0 ? grid.GetCellDisplayRectangle(source.Index, 0, false) : Rectangle.Empty;
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                {
+                    Reflect.Call(grid, handler, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0));
+                }
+                Dialogs.OnDialog<SymbolSelectionDialog>(picker =>
+                {
+                    ListBox list = picker.Controls.OfType<ListBox>().Single();
+                    list.SelectedItem = list.Items.Cast<SymbolSelectionItem>().First(item => item.FullName.EndsWith("::Speed"));
+                    picker.AcceptButton.PerformClick();
+                });
+                Reflect.Get<MappingRelationsViewContextMenu>(view, "mContextMenu").Menu.Items.OfType<ToolStripMenuItem>().First(item => item.Text == "AddVariable").PerformClick();
+
+                Assert.EndsWith("::Speed", group.MappingRelationsViewModelList.Single().Model.SourceSsi.FullName);
             }
         }
 

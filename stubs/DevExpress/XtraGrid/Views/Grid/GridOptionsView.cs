@@ -19,8 +19,25 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
-    
-        public NewItemRowPosition NewItemRowPosition { get; set; }
+
+        private NewItemRowPosition mNewItemRowPosition;
+
+        /// <summary>Raised when the new-item row moves: the view shows or hides it at once.</summary>
+        internal event System.EventHandler NewItemRowPositionChanged;
+
+        public NewItemRowPosition NewItemRowPosition
+        {
+            get { return mNewItemRowPosition; }
+            set
+            {
+                if (mNewItemRowPosition != value)
+                {
+                    mNewItemRowPosition = value;
+                    NewItemRowPositionChanged?.Invoke(this, System.EventArgs.Empty);
+                }
+            }
+        }
+
         public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
 
         public DevExpress.XtraGrid.Views.Base.GridAnimationType AnimationType { get; set; }

@@ -19,9 +19,10 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public GridView()
         {
+            OptionsView.NewItemRowPositionChanged += delegate { LayoutChanged(); };
         }
 
-        public GridView(GridControl gridControl)
+        public GridView(GridControl gridControl) : this()
         {
             GridControl = gridControl;
         }
