@@ -161,6 +161,21 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar
             }
         }
 
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+            {
+                // Mono puts the embedded controls' windows above the list's own only as a control is added while the
+                // list is shown; one shown in its cell before may lie under the list's item window: add them anew.
+                foreach (EmbeddedControl ec in mEmbeddedControls)
+                {
+                    Controls.Remove(ec.Control);
+                    Controls.Add(ec.Control);
+                }
+            }
+        }
+
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
