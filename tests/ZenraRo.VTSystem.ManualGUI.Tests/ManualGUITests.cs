@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
@@ -327,6 +328,47 @@ public class ManualGUITests
             File.Delete(file);
 
             Assert.Equal("035_waveform.txt", link.Text);
+        }
+    }
+
+    [DllImport("libX11")]
+    private static extern IntPtr XOpenDisplay(IntPtr name);
+
+    [DllImport("libX11")]
+    private static extern int XCloseDisplay(IntPtr display);
+
+    [DllImport("libX11")]
+    private static extern IntPtr XDefaultRootWindow(IntPtr display);
+
+    [DllImport("libX11")]
+    private static extern bool XTranslateCoordinates(IntPtr display, IntPtr from, IntPtr to, int x, int y, out int toX, out int toY, out IntPtr child);
+
+    /// <summary>
+    /// The innermost X window shown at the screen point, the one a click there goes to.
+    /// </summary>
+    private static IntPtr WindowAt(System.Drawing.Point point)
+    {
+        IntPtr display = XOpenDisplay(IntPtr.Zero);
+        IntPtr root = XDefaultRootWindow(display);
+        IntPtr window = root;
+        IntPtr child;
+        while (XTranslateCoordinates(display, root, window, point.X, point.Y, out _, out _, out child) && child != IntPtr.Zero)
+        {
+            window = child;
+        }
+        XCloseDisplay(display);
+        return window;
+    }
+
+    [Fact]
+    public void Sidebar_LinkOfTheModuleShownFirstTakesTheClick()
+    {
+        using (var h = new Harness())
+        {
+            // the sidebar of the module chosen at the start is filled before the window shows
+            var list = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListView)Reflect.Get(h.Component.Control, "lvSideBar");
+            Control link = Enumerable.Range(0, list.Items.Count).Select(i => list.GetEmbeddedControl(1, i)).OfType<LinkLabel>().First();
+            Assert.Same(link, Control.FromHandle(WindowAt(link.PointToScreen(new System.Drawing.Point(link.Width / 2, link.Height / 2)))));
         }
     }
 
