@@ -345,15 +345,15 @@ public class FilterBlockEditTests
 
 public class FilterBlockWindowTests
 {
-    private static readonly string Database = Path.Combine(Path.GetDirectoryName(typeof(FilterBlockWindowTests).Assembly.Location), "Data", "Body.dbc");
+    private static readonly string Data = Path.Combine(Path.GetDirectoryName(typeof(FilterBlockWindowTests).Assembly.Location), "Data");
 
-    /// <summary>The block over the test database, shown in a host window as HostStart.exe 008 shows it.</summary>
+    /// <summary>The block over the test databases (Body on CAN 1, Comfort on CAN 2), shown in a host window as HostStart.exe 008 shows it.</summary>
     private sealed class Window : IDisposable
     {
-        public readonly CanApplication App = new CanApplication(2, new List<string> { Database });
+        public readonly CanApplication App = new CanApplication(2, new List<string> { Path.Combine(Data, "Body.dbc"), Path.Combine(Data, "Comfort.dbc") });
         public readonly ApplicationProxy Block;
         public readonly Control Main;
-        private readonly Form mHost = new Form();
+        private readonly Form mHost = new Form { Width = 900, Height = 600 };
 
         public Window()
         {
@@ -449,6 +449,20 @@ public class FilterBlockWindowTests
             Assert.Equal("BodyModule", frame.SendNode);
             Assert.Equal(801u, frame.ID);
             Assert.Equal("Dashboard", w.Events.OfType<IConfiguredCANECU>().Single().Name);
+        }
+    }
+
+    [Fact]
+    public void FrameOfTheSecondDatabaseIsFilteredOnItsChannel()
+    {
+        using (Window w = new Window())
+        {
+            Pick("SeatPosition");
+            w.Execute("mFrameFilterControl", "mCmdAddFromDatabase");
+
+            CanConfiguredFrame frame = w.Events.OfType<CanConfiguredFrame>().Single();
+            Assert.Equal(1296u, frame.ID);
+            Assert.Equal(2u, frame.ChannelNumber);
         }
     }
 

@@ -1,5 +1,5 @@
 // Host stand-in for part 008: makes the CAN configured events (frames, ID ranges, ECUs, bus event types); a frame
-// named by the block takes its identifier from the database.
+// named by the block takes its identifier and channel from the database.
 using System.Linq;
 using JaldaNex;
 using JaldaNex.Database;
@@ -22,10 +22,12 @@ namespace HostStart.CanFilter008
             CanConfiguredFrame frame = new CanConfiguredFrame { Name = name, SendNode = sendNode, DatabaseName = databaseName, NetworkName = networkName, ChannelNumber = 1 };
             using (DBLibManager manager = new DBLibManager(mDatabase))
             {
-                DbcFrame dbFrame = (manager.GetNetwork(databaseName) as DbcBus)?.AllFrames.FirstOrDefault(f => f.Name == name);
+                DbcBus bus = manager.GetNetwork(databaseName) as DbcBus;
+                DbcFrame dbFrame = bus?.AllFrames.FirstOrDefault(f => f.Name == name);
                 if (dbFrame != null)
                 {
                     frame.ID = dbFrame.ID;
+                    frame.ChannelNumber = bus.AppChannel;
                 }
             }
             return frame;
