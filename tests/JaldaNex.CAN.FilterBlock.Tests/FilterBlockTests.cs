@@ -466,6 +466,64 @@ public class FilterBlockWindowTests
         }
     }
 
+    /// <summary>Clicks the value of a property in the property pane as a user does (the pane's row must be what is under the
+    /// pointer), edits it in the editor that opens and leaves the cell.</summary>
+    private static void EditInPane(Window w, string view, string pane, string property, Action<DevExpress.XtraEditors.BaseEdit> edit)
+    {
+        Application.DoEvents();
+        var grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(Reflect.Get(w.Main, view), pane);
+        var gridView = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+        int row = Enumerable.Range(0, gridView.RowCount).Single(r => gridView.GetRow(r).GetType().Name == property);
+        DataGridViewColumn value = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Visible && ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag).Name == "colValue");
+        System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(value.Index, row, false);
+        System.Drawing.Point point = new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
+        Assert.Same(grid, grid.Parent.GetChildAtPoint(grid.Parent.PointToClient(grid.PointToScreen(point))));
+
+        Reflect.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0));
+        Reflect.Call(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0));
+        edit(gridView.ActiveEditor);
+        gridView.CloseEditor();
+    }
+
+    [Fact]
+    public void FramePaneTakesTheId()
+    {
+        using (Window w = new Window())
+        {
+            Pick("SeatPosition");
+            w.Execute("mFrameFilterControl", "mCmdAddFromDatabase");
+            object filter = ((IList)Reflect.Get(Reflect.Get(Reflect.Get(w.Block, "mComponent"), "Model"), "FrameFilters"))[0];
+
+            EditInPane(w, "mFrameFilterControl", "mGridControlFrameProperties", "FrameFilterPropertyID", editor => editor.EditValue = "1300");
+
+            Assert.Equal((bool)Reflect.Get(filter, "HexDecMode") ? 0x1300u : 1300u, w.Events.OfType<CanConfiguredFrame>().Single().ID);
+        }
+    }
+
+    [Fact]
+    public void ECUPaneTakesTheDirection()
+    {
+        using (Window w = new Window())
+        {
+            Pick("SeatModule");
+            w.Execute("mECUFilterControl", "mCmdAddFromDatabase");
+            ((TabControl)Reflect.Get(w.Main, "mTabControl")).SelectedTab = (TabPage)Reflect.Get(w.Main, "mTabPageECUs");
+            object filter = ((IList)Reflect.Get(Reflect.Get(Reflect.Get(w.Block, "mComponent"), "Model"), "ECUFilters"))[0];
+            uint message = w.Events.OfType<CanConfiguredECU>().Single().Message;
+            string picked = null;
+
+            EditInPane(w, "mECUFilterControl", "mGridControlECUProperties", "ECUFilterPropertyMessages", editor =>
+            {
+                var combo = (DevExpress.XtraEditors.ComboBoxEdit)editor;
+                combo.SelectedIndex = combo.Properties.Items.Count - 1;
+                picked = (string)combo.EditValue;
+            });
+
+            Assert.Equal(picked, Reflect.Get(filter, "Direction"));
+            Assert.NotEqual(message, w.Events.OfType<CanConfiguredECU>().Single().Message);
+        }
+    }
+
     [Fact]
     public void FramesViewMenuHoldsGroupAndColumnCommands()
     {

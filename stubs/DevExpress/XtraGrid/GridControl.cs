@@ -287,7 +287,7 @@ namespace DevExpress.XtraGrid
                 {
                     gridView.ShowMenu(hit, e.Location);
                 }
-                else if (e.Button == MouseButtons.Left && hit.InRowCell && gridView.OptionsBehavior.EditorShowMode == EditorShowMode.Click)
+                else if (e.Button == MouseButtons.Left && hit.InRowCell && (gridView.OptionsBehavior.EditorShowMode == EditorShowMode.Click || gridView.OptionsBehavior.EditorShowMode == EditorShowMode.MouseUp))
                 {
                     gridView.ShowEditor();
                 }
