@@ -301,6 +301,25 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         }
 
         [Fact]
+        public void AMappingsDestinationIsPickedFromTheCellsList()
+        {
+            InConfigDialog(mComponent, dialog =>
+            {
+                ChannelMappingConfigView mappings = dialog.EmbeddedViews.OfType<ChannelMappingConfigView>().Single();
+                ((ChannelMappingConfigViewModel)mappings.DataContext).AddNewMappingCommand.Execute(null);
+                var grid = (DataGridView)Reflect.Get(mappings, "mGridControlChannelMapping");
+                grid.CurrentCell = grid.Rows[0].Cells[2];
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(mappings, "mGridViewChannelMapping");
+                view.ShowEditor();
+                var editor = (DevExpress.XtraEditors.LookUpEdit)view.ActiveEditor;
+                editor.ShowPopup();
+                ((ContextMenuStrip)Reflect.Get(editor, "mPopupList")).Items[2].PerformClick();
+            });
+
+            Assert.Equal(2, mComponent.GetChannelMappingProvider().ChannelMappings.Single().DestinationChannel);
+        }
+
+        [Fact]
         public void TheCreatorOfALogNamesTheHostByItsPlaceholder()
         {
             File.WriteAllText(Path("v.asc"), "date Wed Jul 26 09:41:18.151 am 2017\n// version 11.0.1\n   0.010000 1  100  Rx   d 1 01\n");
