@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using JaldaNex.Sensor.Interfaces;
 using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Psi5;
+using ZenraRo.SensorConfigurator.Source.Configuration.Sent;
 using ZenraRo.SensorConfigurator.Source.PresetManagement;
 using ZenraRo.SensorConfigurator.Source.UI.Forms;
 using Xunit;
@@ -199,6 +200,35 @@ public class DialogTests
 
             Assert.Empty(errors);
             Assert.Equal(2, h.Controller.Configuration.AllChannels.Count);
+        }
+    }
+
+    [Fact]
+    public void DefaultNamesComeBackUnchangedFromAnExportedConfiguration()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "032-names.sensor");
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            h.Click("mToolStripButtonAddSent");
+            var psi5 = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            psi5.AddSensor(false);
+            psi5.AddSensor(false);
+            var sent = (SentChannelConfig)h.Controller.Configuration.SentConfig.Channels[0];
+            string[] names = { psi5.Ecu.Name, string.Join(",", psi5.Sensors.Select(s => s.Name)), sent.Ecu.Name, sent.Sensor.Name };
+            h.Controller.ExportConfigItemToXml(null, file);
+
+            h.Controller.RequestNewConfiguration(false, true);
+            h.Controller.ImportConfigFromFile(file);
+            psi5 = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            sent = (SentChannelConfig)h.Controller.Configuration.SentConfig.Channels[0];
+            Assert.Equal(names, new[] { psi5.Ecu.Name, string.Join(",", psi5.Sensors.Select(s => s.Name)), sent.Ecu.Name, sent.Sensor.Name });
+
+            // an ECU name the part refuses is replaced by a numbered ECU name it accepts
+            File.WriteAllText(file, File.ReadAllText(file).Replace("<Psi5Ecu name=\"Slave\"", "<Psi5Ecu name=\"1\""));
+            h.Controller.RequestNewConfiguration(false, true);
+            h.Controller.ImportConfigFromFile(file);
+            Assert.Equal("Slave1", ((Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0]).Ecu.Name);
         }
     }
 

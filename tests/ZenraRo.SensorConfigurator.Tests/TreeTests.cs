@@ -72,7 +72,7 @@ public class TreeTests
             var channel = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
             ClickMenu(h, channel, ContextMenuStrings.AddSensor);
             ClickMenu(h, channel, ContextMenuStrings.AddSensor);
-            Assert.Equal(new[] { "Sensor 1", "Sensor 2" }, channel.Sensors.Select(s => s.Name));
+            Assert.Equal(new[] { "Sensor1", "Sensor2" }, channel.Sensors.Select(s => s.Name));
         }
     }
 
