@@ -427,11 +427,8 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
-            var grouped = mRows.OrderBy(r => GetFieldValue(r, column.FieldName) as IComparable).ToList();
-            if (column.SortOrder == DevExpress.Data.ColumnSortOrder.Descending)
-            {
-                grouped = mRows.OrderByDescending(r => GetFieldValue(r, column.FieldName) as IComparable).ToList();
-            }
+            Func<object, IComparable> value = r => GetFieldValue(r, column.FieldName) as IComparable;
+            var grouped = column.SortOrder == DevExpress.Data.ColumnSortOrder.Descending ? mRows.OrderByDescending(value).ToList() : mRows.OrderBy(value).ToList();
             mRows.Clear();
             mRows.AddRange(grouped);
             int groupRowHandle = 0;
