@@ -342,7 +342,7 @@ namespace DevExpress.XtraGrid
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
         {
             base.OnCellPainting(e);
-            if (e.Handled || e.RowIndex < 0 || e.RowIndex == NewItemRowIndex || e.ColumnIndex < 0 || !(Columns[e.ColumnIndex].Tag is GridColumn column) || !(mMainView is GridView view))
+            if (e.Handled || e.RowIndex < 0 || e.ColumnIndex < 0 || !(Columns[e.ColumnIndex].Tag is GridColumn column) || !(mMainView is GridView view))
             {
                 return;
             }
@@ -388,9 +388,10 @@ namespace DevExpress.XtraGrid
         protected override void OnRowPrePaint(DataGridViewRowPrePaintEventArgs e)
         {
             base.OnRowPrePaint(e);
-            if (mMainView is GridView view && view.IsGroupRow(view.RowHandleAt(e.RowIndex)))
+            int rowHandle = (mMainView as ColumnView)?.RowHandleAt(e.RowIndex) ?? e.RowIndex;
+            if (mMainView is GridView view && view.IsGroupRow(rowHandle))
             {
-                view.DrawGroupRow(e.Graphics, view.RowHandleAt(e.RowIndex), e.RowBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+                view.DrawGroupRow(e.Graphics, rowHandle, e.RowBounds, (e.State & DataGridViewElementStates.Selected) != 0);
                 e.Handled = true;
             }
         }
