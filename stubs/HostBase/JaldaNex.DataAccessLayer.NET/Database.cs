@@ -78,6 +78,7 @@ namespace JaldaNex.DataAccessLayer.NET
                         Minimum = Number(m.Groups[3].Value),
                         Maximum = Number(m.Groups[4].Value),
                         Unit = m.Groups[5].Value,
+                        InitialValue = Number(m.Groups[6].Value),
                         Nodes = new List<string>(m.Groups[9].Value.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries)),
                     });
                 }

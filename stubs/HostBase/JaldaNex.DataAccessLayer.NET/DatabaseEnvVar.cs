@@ -13,6 +13,7 @@ namespace JaldaNex.DataAccessLayer.NET
         public double Minimum { get; set; }
         public double Maximum { get; set; }
         public string Unit { get; set; }
+        public double InitialValue { get; set; }
         public List<string> Nodes { get; set; }
     }
 }
