@@ -227,6 +227,29 @@ namespace JaldaNex.StartValues.Tests
         }
 
         [Fact]
+        public void EnvVarCommands_ChangeOnlyEnvVars()
+        {
+            using (var h = WithSymbols("Engine::EnvGear", "Engine::EnvLevel", "Test::Gear"))
+            {
+                h.App.EnvVarValues["Engine::EnvGear"] = 4;
+                h.App.EnvVarValues["Engine::EnvLevel"] = 50.0;
+                h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 3L;
+                ((System.Windows.Forms.ToolStripItem)h.Field("mSetSVEnvVarToCurrentValues")).PerformClick();
+                Assert.Equal("4", h.Node("Engine::EnvGear").GetDisplayText("PhysValue"));
+                Assert.Equal("50", h.Node("Engine::EnvLevel").GetDisplayText("PhysValue"));
+                Assert.Equal("1", h.Node("Test::Gear").GetDisplayText("PhysValue"));
+
+                ((System.Windows.Forms.ToolStripItem)h.Field("mResetSVEnvVarToInitValues")).PerformClick();
+                Assert.Equal("2", h.Node("Engine::EnvGear").GetDisplayText("PhysValue"));
+                Assert.Equal("12.5", h.Node("Engine::EnvLevel").GetDisplayText("PhysValue"));
+
+                ((System.Windows.Forms.ToolStripItem)h.Field("mResetEnvVarValuesToDBValues")).PerformClick();
+                Assert.Equal(2, h.App.EnvVarValues["Engine::EnvGear"]);
+                Assert.Equal(3L, h.App.SystemVariables.GetSystemVariable("Test::Gear").Value);
+            }
+        }
+
+        [Fact]
         public void FindPrevious_FindsTheEarlierMatch()
         {
             using (var h = WithSymbols("Test::Gear", "Test::Speed"))

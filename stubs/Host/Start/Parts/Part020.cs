@@ -64,7 +64,8 @@ namespace HostStart.Parts
         }
 
         /// <summary>
-        /// Writes the values of the variables and signals to the console (the host's write window).
+        /// Writes the values of the variables, signals and environment variables to the console (the host's write
+        /// window).
         /// </summary>
         private static void PrintValues(StartValuesApplication app)
         {
@@ -76,6 +77,10 @@ namespace HostStart.Parts
             foreach (var signal in app.SignalValues)
             {
                 Console.WriteLine("{0} = {1}", signal.Key, signal.Value);
+            }
+            foreach (var envVar in app.EnvVarValues)
+            {
+                Console.WriteLine("{0} = {1}", envVar.Key, envVar.Value);
             }
         }
 

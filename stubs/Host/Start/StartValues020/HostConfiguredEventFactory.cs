@@ -1,4 +1,4 @@
-// Host stand-in for part 020: creates the configured signals and system variables of symbols.
+// Host stand-in for part 020: creates the configured signals, system variables and environment variables of symbols.
 using JaldaNex;
 
 namespace HostStart.StartValues020
@@ -7,7 +7,7 @@ namespace HostStart.StartValues020
     {
 
         /// <summary>
-        /// A configured signal or system variable for the symbol (bound when found), null for other kinds.
+        /// A configured signal, system or environment variable for the symbol (bound when found), null for other kinds.
         /// </summary>
         public override IConfiguredEvent Create(SymbolSelectionItem symbolicData)
         {
@@ -21,6 +21,8 @@ namespace HostStart.StartValues020
                     return new HostConfiguredDBSignal(symbolicData);
                 case SymbolItemType.SysVar:
                     return new HostConfiguredSysVar(symbolicData);
+                case SymbolItemType.EnvVar:
+                    return new HostConfiguredEnvVar(symbolicData);
                 default:
                     return null;
             }

@@ -1,4 +1,4 @@
-// Host stand-in for part 020: a configured symbol (signal or system variable) as the host binds it to the database
+// Host stand-in for part 020: a configured symbol (signal, system or environment variable) as the host binds it to the database
 // and the variables; a saved configuration keeps the symbol's names and binds them again when loaded.
 using System;
 using System.Drawing;
@@ -37,6 +37,7 @@ namespace HostStart.StartValues020
                 NodeName = info.GetString("NodeName"),
                 MessageName = info.GetString("MessageName"),
                 SignalName = info.GetString("SignalName"),
+                EnvVarName = info.GetString("EnvVarName"),
                 Name = info.GetString("Name"),
                 FullName = info.GetString("FullName"),
             };
@@ -112,6 +113,7 @@ namespace HostStart.StartValues020
             info.AddValue("NodeName", mSymbol.NodeName);
             info.AddValue("MessageName", mSymbol.MessageName);
             info.AddValue("SignalName", mSymbol.SignalName);
+            info.AddValue("EnvVarName", mSymbol.EnvVarName);
             info.AddValue("Name", mSymbol.Name);
             info.AddValue("FullName", mSymbol.FullName);
         }

@@ -1,5 +1,6 @@
 // Host stand-in for part 020: the host's start-value service: asks the start values window (its adapter) for the
-// active start values and writes them into the system variables and signals; resets symbols to their initial values.
+// active start values and writes them into the system variables, signals and environment variables; resets symbols
+// to their initial values.
 using System;
 using System.Collections.Generic;
 using JaldaNex;
@@ -97,6 +98,12 @@ namespace HostStart.StartValues020
                     object initial = mApplication.GetInitialValue(sysVar.SysVar);
                     Write(configured, sysVar.ArrayIndex >= 0 && initial is Array ? ((Array)initial).GetValue(sysVar.ArrayIndex) : initial);
                 }
+                else if (configured is HostConfiguredEnvVar)
+                {
+                    object initial;
+                    JaldaNex.ValueObjects.IValueObject valueObject = configured.GetValueObject();
+                    Write(configured, valueObject != null && valueObject.GetInitialValue(out initial) ? initial : null);
+                }
             }
         }
 
@@ -112,6 +119,18 @@ namespace HostStart.StartValues020
                 }
                 object initial;
                 JaldaNex.ValueObjects.IValueObject valueObject = signal.GetValueObject();
+                return valueObject != null && valueObject.GetInitialValue(out initial) ? initial : null;
+            }
+            HostConfiguredEnvVar envVar = configuredValueObject as HostConfiguredEnvVar;
+            if (envVar != null)
+            {
+                object value;
+                if (mApplication.EnvVarValues.TryGetValue(envVar.QualifiedName, out value))
+                {
+                    return value;
+                }
+                object initial;
+                JaldaNex.ValueObjects.IValueObject valueObject = envVar.GetValueObject();
                 return valueObject != null && valueObject.GetInitialValue(out initial) ? initial : null;
             }
             HostConfiguredSysVar sysVar = configuredValueObject as HostConfiguredSysVar;
@@ -139,6 +158,12 @@ namespace HostStart.StartValues020
             if (signal != null)
             {
                 mApplication.SignalValues[signal.QualifiedName] = rawValue;
+                return;
+            }
+            HostConfiguredEnvVar envVar = configured as HostConfiguredEnvVar;
+            if (envVar != null)
+            {
+                mApplication.EnvVarValues[envVar.QualifiedName] = rawValue;
                 return;
             }
             HostConfiguredSysVar sysVar = configured as HostConfiguredSysVar;

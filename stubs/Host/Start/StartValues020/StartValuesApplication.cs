@@ -1,6 +1,6 @@
-// Host stand-in for part 020: the application object with the configuration's database file (signals of a CAN
-// database in its text form), system variables, the symbol access over both (part 038), the symbol selection dialog,
-// the start-value service, options, the global GUI lock and the settings folder (can.ini).
+// Host stand-in for part 020: the application object with the configuration's database file (signals and environment
+// variables of a CAN database in its text form), system variables, the symbol access over both (part 038), the symbol
+// selection dialog, the start-value service, options, the global GUI lock and the settings folder (can.ini).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +22,7 @@ namespace HostStart.StartValues020
     public class StartValuesApplication : HostApplicationBase, ZenraRo.IApplication, ISerializable
     {
         private readonly Dictionary<string, object> mSignalValues = new Dictionary<string, object>();
+        private readonly Dictionary<string, object> mEnvVarValues = new Dictionary<string, object>();
         private readonly Dictionary<string, object> mInitialValues = new Dictionary<string, object>();
         private Vector.SymbolAccess.ISymbolAccess mSymbolAccess;
 
@@ -64,6 +65,14 @@ namespace HostStart.StartValues020
         public IDictionary<string, object> SignalValues
         {
             get { return mSignalValues; }
+        }
+
+        /// <summary>
+        /// The values the environment variables have now (raw), by qualified name; one not set has its initial value.
+        /// </summary>
+        public IDictionary<string, object> EnvVarValues
+        {
+            get { return mEnvVarValues; }
         }
 
         /// <summary>
@@ -152,7 +161,8 @@ namespace HostStart.StartValues020
         }
 
         /// <summary>
-        /// A symbol selection dialog offering the signals of the database and the system variables.
+        /// A symbol selection dialog offering the signals and environment variables of the database and the system
+        /// variables.
         /// </summary>
         public override object GetSymbolSelectionDialog()
         {
@@ -165,6 +175,10 @@ namespace HostStart.StartValues020
                     {
                         items.Add(HostDbSignal.CreateSymbol(DatabaseFile.Name, frame, signal));
                     }
+                }
+                foreach (DatabaseEnvVar envVar in DatabaseFile.EnvVars)
+                {
+                    items.Add(HostEnvVar.CreateSymbol(DatabaseFile.Name, envVar));
                 }
             }
             foreach (ISystemVariable variable in SystemVariables.Variables)
