@@ -421,6 +421,32 @@ public class GeneratorJobTests
     }
 
     [Fact]
+    public void SignalValues_TypedInTheSignalGrid_AreConvertedByTheDatabaseFactor()
+    {
+        using (Harness h = new Harness())
+        {
+            AddDatabaseWord(h);
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object signalList = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "SignalListControl");
+            DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(signalList, "SignalList");
+            DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+            Func<string, object> shown = column => grid.Rows[0].Cells[grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == Reflect.Get(signalList, column)).Index].FormattedValue;
+            Action<string, string> type = (column, text) =>
+            {
+                view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(signalList, column);
+                view.ShowEditor();
+                view.ActiveEditor.Text = text;
+                view.CloseEditor();
+            };
+
+            type("colRawValue", "1000");
+            Assert.Equal("2000", shown("colPhysicalValue"));
+            type("colPhysicalValue", "90");
+            Assert.Equal("45", shown("colRawValue"));
+        }
+    }
+
+    [Fact]
     public void SaveAndLoad_WithTheConfiguration_KeepsTheWords()
     {
         using (Harness h = new Harness())

@@ -1,5 +1,6 @@
 // Stand-in for the database library's signal and its mapping (namespace Vector.COMdbLib): a signal read from a
 // LIN description file at its place in a frame; values are read and written little-endian from its start bit.
+// Its one linear encoding is its Factor and Offset, for every raw and physical value.
 using System;
 
 namespace Vector.COMdbLib
@@ -7,7 +8,7 @@ namespace Vector.COMdbLib
     /// <summary>
     /// A signal of a LIN description file at its place in a frame.
     /// </summary>
-    public class LdfMappedSignal : IMappedSignal, ISignal, ISignalRuntimeValue, IField
+    public class LdfMappedSignal : IMappedSignal, ISignal, ISignalRuntimeValue, IField, ILinearEncodingAccess, ILinearEncoding
     {
         public LdfMappedSignal(string name, int bitCount, ulong initialValue)
         {
@@ -146,9 +147,13 @@ namespace Vector.COMdbLib
 
         double ISignal.GetHeuristicalOffset() => Offset;
 
-        bool ISignal.HasLinearEncodings => false;
+        bool ISignal.HasLinearEncodings => true;
 
-        ILinearEncodingAccess ISignal.LinearEncodingAccess => null;
+        ILinearEncodingAccess ISignal.LinearEncodingAccess => this;
+
+        ILinearEncoding ILinearEncodingAccess.GetLinearEncodingForRawValue(long rawValue) => this;
+
+        ILinearEncoding ILinearEncodingAccess.GetLinearEncodingForPhysValue(double physValue) => this;
 
         uint IMappedSignal.UniqueKey => (uint)(Name.GetHashCode() ^ StartBit);
 
