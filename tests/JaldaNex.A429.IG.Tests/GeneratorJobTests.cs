@@ -266,6 +266,29 @@ public class GeneratorJobTests
     }
 
     [Fact]
+    public void Import_WordWithoutGap_KeepsTheDefaultGap_AndLoadsAgainWithTheConfiguration()
+    {
+        using (Harness h = new Harness())
+        {
+            A429IGWordDefinitions words = new A429IGWordDefinitions();
+            words.A429IGWordSequence.Add(new A429IGWordEntry { Channel = 1, Label = 0x12, Payload = new byte[4], Name = "NoGap" });
+            string path = Path.Combine(Path.GetTempPath(), "a429ig-nogap.a429x");
+            object file = New("JaldaNex.A429.IG.A429IGConfigFileExport");
+            Reflect.Call(file, "Save", path, words);
+            object command = New("JaldaNex.A429.IG.Controller.GUICommands.ImportAndAppendItems", Reflect.Call(file, "Load", path), 0m, 0m, h.Model);
+            Reflect.Call(h.Controller, "ExecuteCommand", command);
+            File.Delete(path);
+
+            Assert.Equal(4.5, Reflect.Get(h.Frame(0), "GapTime"));
+            CANwinCommunicator loaded = HostStart.Parts.Part005.SaveAndLoad(h.Communicator, h.App);
+            loaded.SetCommandInterface(h.Commands);
+            object model = Reflect.Get(Reflect.Get(loaded, "mController"), "mModel");
+            Assert.Equal("NoGap", Reflect.Get(Reflect.Get(((IEnumerable)Reflect.Get(model, "SendListItems")).Cast<object>().Single(), "Frame"), "Name"));
+            loaded.Dispose();
+        }
+    }
+
+    [Fact]
     public void ColumnChooser_OpensTheGridCustomization()
     {
         using (Harness h = new Harness())

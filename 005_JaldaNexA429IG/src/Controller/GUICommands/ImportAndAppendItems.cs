@@ -136,7 +136,8 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
                     SSMTypeRaw = (RawSSMType)word.SSMTypeRaw,
                     SDITypeRaw = (RawSDIType)word.SDITypeRaw,
                 };
-                properties.GapTime = word.GapBitTimes;
+                if (word.GapBitTimesSpecified)
+                    properties.GapTime = word.GapBitTimes;
 
                 switch (word.ParityMode)
                 {
