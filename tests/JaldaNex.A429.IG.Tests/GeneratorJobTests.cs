@@ -266,6 +266,29 @@ public class GeneratorJobTests
     }
 
     [Fact]
+    public void Import_WordWithoutGap_KeepsTheDefaultGap_AndLoadsAgainWithTheConfiguration()
+    {
+        using (Harness h = new Harness())
+        {
+            A429IGWordDefinitions words = new A429IGWordDefinitions();
+            words.A429IGWordSequence.Add(new A429IGWordEntry { Channel = 1, Label = 0x12, Payload = new byte[4], Name = "NoGap" });
+            string path = Path.Combine(Path.GetTempPath(), "a429ig-nogap.a429x");
+            object file = New("JaldaNex.A429.IG.A429IGConfigFileExport");
+            Reflect.Call(file, "Save", path, words);
+            object command = New("JaldaNex.A429.IG.Controller.GUICommands.ImportAndAppendItems", Reflect.Call(file, "Load", path), 0m, 0m, h.Model);
+            Reflect.Call(h.Controller, "ExecuteCommand", command);
+            File.Delete(path);
+
+            Assert.Equal(4.5, Reflect.Get(h.Frame(0), "GapTime"));
+            CANwinCommunicator loaded = HostStart.Parts.Part005.SaveAndLoad(h.Communicator, h.App);
+            loaded.SetCommandInterface(h.Commands);
+            object model = Reflect.Get(Reflect.Get(loaded, "mController"), "mModel");
+            Assert.Equal("NoGap", Reflect.Get(Reflect.Get(((IEnumerable)Reflect.Get(model, "SendListItems")).Cast<object>().Single(), "Frame"), "Name"));
+            loaded.Dispose();
+        }
+    }
+
+    [Fact]
     public void ColumnChooser_OpensTheGridCustomization()
     {
         using (Harness h = new Harness())
@@ -417,6 +440,32 @@ public class GeneratorJobTests
             Assert.Equal(0x90, payload[1]);
             Assert.Equal(0x01, payload[2]);
             Assert.Contains(h.Commands.Commands, c => c is IMessagePayloadChange);
+        }
+    }
+
+    [Fact]
+    public void SignalValues_TypedInTheSignalGrid_AreConvertedByTheDatabaseFactor()
+    {
+        using (Harness h = new Harness())
+        {
+            AddDatabaseWord(h);
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object signalList = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "SignalListControl");
+            DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(signalList, "SignalList");
+            DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+            Func<string, object> shown = column => grid.Rows[0].Cells[grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == Reflect.Get(signalList, column)).Index].FormattedValue;
+            Action<string, string> type = (column, text) =>
+            {
+                view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(signalList, column);
+                view.ShowEditor();
+                view.ActiveEditor.Text = text;
+                view.CloseEditor();
+            };
+
+            type("colRawValue", "1000");
+            Assert.Equal("2000", shown("colPhysicalValue"));
+            type("colPhysicalValue", "90");
+            Assert.Equal("45", shown("colRawValue"));
         }
     }
 
