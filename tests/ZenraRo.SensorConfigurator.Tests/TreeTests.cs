@@ -77,6 +77,26 @@ public class TreeTests
     }
 
     [Fact]
+    public void SecondChannelsSlotsAndSignalsOfOneKindGetDistinctNames()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddSent");
+            h.Click("mToolStripButtonAddSent");
+            Assert.Equal(new[] { "Channel1", "Channel2" }, h.Controller.Configuration.SentConfig.Channels.Select(c => c.Name));
+
+            h.Click("mToolStripButtonAddPsi5");
+            var channel = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            ClickMenu(h, channel, ContextMenuStrings.AddSensor);
+            Psi5SensorConfig sensor = channel.Sensors.Last();
+            ClickMenu(h, sensor, ContextMenuStrings.AddTimeSlot);
+            Assert.Equal(new[] { "Slot1", "Slot2" }, sensor.TimeSlots.Select(s => s.Name));
+            ClickMenu(h, sensor.TimeSlots[0], ContextMenuStrings.AddSignal);
+            Assert.Equal(new[] { "Signal1", "Signal2" }, sensor.TimeSlots[0].Signals.Select(s => s.Name));
+        }
+    }
+
+    [Fact]
     public void RenamesAnItemAndSetsItsModeInTheTreeCells()
     {
         using (var h = new Harness())
