@@ -80,7 +80,11 @@ namespace HostStart.Parts
             {
                 time += 1000000000L;
                 foreach (var station in stations)
-                    application.Buffer.Feed(station.Item1, time, station.Item2, station.Item3);
+                {
+                    // Without a station file the car (the first default station) moves a little each second.
+                    double drift = stationFile == null && station == stations[0] ? time * 1e-13 : 0;
+                    application.Buffer.Feed(station.Item1, time, station.Item2 + drift, station.Item3 + drift);
+                }
                 foreach (Car2xApplicationEvent appEvent in events.FindAll(e => e.EventTimeNS == time))
                     application.Raise(appEvent);
             };
