@@ -243,6 +243,15 @@ namespace ZenraRo.FBTypeLibGenerator
 				}
 			}
 
+			/// <summary>
+			/// The enum's underlying type: ulong where a value exceeds long.MaxValue (no value is negative then),
+			/// long otherwise.
+			/// </summary>
+			public string UnderlyingType
+			{
+				get { return mEncodings.Exists(e => e.Value.ValueType == VariantType.UInt64 && e.Value.UInt64Value > long.MaxValue) ? "ulong" : "long"; }
+			}
+
 			public string EnumTypeNameNullable
 			{
 				get

@@ -71,9 +71,12 @@ namespace ZenraRo.FBTypeLibGenerator.Tests
         [Fact]
         public void EnumMembersHaveTheEncodingValues()
         {
-            Type doorStates = Build("Encodings.dll").GetType("Body.DoorStates");
+            Assembly types = Build("Encodings.dll");
+            Type doorStates = types.GetType("Body.DoorStates");
+            Type mileages = types.GetType("Body.Mileages");
 
             Assert.Equal(new long[] { -1, 0, 5, 4294967295 }, new[] { "Unknown", "Closed", "Open", "NotAvailable" }.Select(n => Convert.ToInt64(Enum.Parse(doorStates, n))));
+            Assert.Equal(ulong.MaxValue, Convert.ToUInt64(Enum.Parse(mileages, "NotAvailable")));
         }
 
         [Fact]
