@@ -238,6 +238,30 @@ namespace JaldaNex.MappingDialog.Tests
         }
 
         [Fact]
+        public void AFactorStillBeingTypedIsTakenByAMouseClickOnOk()
+        {
+            using (DialogFixture fixture = new DialogFixture(show: false))
+            {
+                Button ok = Reflect.Get<Button>(fixture.Dialog, "mBtnOK");
+                MappingRelationViewModel relation = null;
+                Dialogs.OnDialog<JaldaNex.MappingDialog.GUI.MappingDialog>(dialog =>
+                {
+                    relation = AddRelation(fixture, "Speed", "SpeedDisplay");
+                    GridView grid = Reflect.Get<GridView>(RelationsView(fixture), "mGridView");
+                    grid.FocusedColumn = Reflect.Get<GridColumn>(RelationsView(fixture), "mColFactor");
+                    grid.ShowEditor();
+                    grid.ActiveEditor.Text = "2";
+                    foreach (int message in new[] { 0x0201, 0x0202 })
+                    {
+                        Reflect.Call(ok, "WndProc", Message.Create(ok.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)(ok.Height / 2 << 16 | ok.Width / 2)));
+                    }
+                });
+                Assert.Equal(DialogResult.OK, fixture.Dialog.ShowDialog());
+                Assert.Equal(2, relation.Model.Factor, 6);
+            }
+        }
+
+        [Fact]
         public void HelpShowsTheMappingTopic()
         {
             using (DialogFixture fixture = new DialogFixture())

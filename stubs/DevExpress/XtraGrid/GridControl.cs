@@ -493,6 +493,16 @@ namespace DevExpress.XtraGrid
             (mMainView as GridView)?.RaiseLostFocus();
         }
 
+        /// <summary>The focus left the grid for a control that is not its editor or the editor's popup: the editor closes, posting its value.</summary>
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            if (mMainView is ColumnView view && !(view.ActiveEditor is PopupBaseEdit popup && popup.IsPopupOpen))
+            {
+                view.CloseEditorOnLeave();
+            }
+        }
+
         /// <summary>The base grid rebinds (and empties) itself when it is placed on a form; the view's rows are shown again.</summary>
         protected override void OnBindingContextChanged(EventArgs e)
         {

@@ -22,6 +22,7 @@ namespace Vector.SymbolSelection.Controls
             mList.Dock = DockStyle.Fill;
             mList.IntegralHeight = false;
             mList.SelectionMode = SelectionMode.MultiExtended;
+            mList.FormattingEnabled = true;
             mList.Format += (sender, e) => e.Value = ((SymbolSelectionItem)e.ListItem).FullName;
             mList.DoubleClick += (sender, e) => OnDoubleClick(e);
             mList.MouseMove += List_MouseMove;

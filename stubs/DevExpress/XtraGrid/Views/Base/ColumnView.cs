@@ -25,6 +25,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private object mEditorValue;
         private int mEditorRowHandle = GridControl.InvalidRowHandle;
         private GridColumn mEditorColumn;
+        private bool mLeaving;
         private GridColumn mSortColumn;
         private bool mSortDescending;
         private bool mRefreshing;
@@ -348,6 +349,23 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>
+        /// The focus left the grid: the editor posts its value at once and closes once the control that took the focus
+        /// has handled its click, and the focus stays where it went.
+        /// </summary>
+        internal void CloseEditorOnLeave()
+        {
+            if (PostEditor())
+            {
+                GridControl.BeginInvoke(new Action(delegate
+                {
+                    mLeaving = true;
+                    HideEditor();
+                    mLeaving = false;
+                }));
+            }
+        }
+
         /// <summary>Closes the editor without taking its value.</summary>
         public void HideEditor()
         {
@@ -359,7 +377,10 @@ namespace DevExpress.XtraGrid.Views.Base
             mActiveEditor = null;
             GridControl?.Controls.Remove(editor);
             editor.Dispose();
-            GridControl?.Focus();
+            if (!mLeaving)
+            {
+                GridControl?.Focus();
+            }
             HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
 
