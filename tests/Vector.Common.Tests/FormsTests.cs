@@ -138,7 +138,7 @@ public class FormsTests
 
             log.Clear();
             Reflect.Get<Button>(dialog, "mOK").PerformClick();
-            Assert.Equal(new[] { "Bus saved", "Trace saved" }, log.Take(2));
+            Assert.Equal(new[] { "Trace closing", "Bus saved", "Trace saved" }, log.Take(3));
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
 
             bool? expanded = null;

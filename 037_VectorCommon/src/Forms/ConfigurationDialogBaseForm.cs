@@ -9,7 +9,8 @@ namespace Vector.Common.Forms
     /// <summary>
     /// Base of the configuration dialogs: a navigation area with one button per page, the page area, and OK,
     /// Cancel and Help. Subclasses add their pages in InitializeConfigurationPages; a click on a page's button
-    /// closes the shown page and opens that one. OK saves every page, Cancel cancels every page.
+    /// closes the shown page and opens that one. OK closes the shown page, then saves every page; Cancel cancels
+    /// every page.
     /// </summary>
     public class ConfigurationDialogBaseForm : DialogBaseForm
     {
@@ -123,7 +124,7 @@ namespace Vector.Common.Forms
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
-            if (!e.Cancel && mCurrentPage != null && !mCurrentPage.OnViewClosing(DialogResult))
+            if (!e.Cancel && mCurrentPage != null && DialogResult != DialogResult.OK && !mCurrentPage.OnViewClosing(DialogResult))
             {
                 e.Cancel = true;
             }
@@ -176,6 +177,10 @@ namespace Vector.Common.Forms
 
         private void mOK_Click(object sender, EventArgs e)
         {
+            if (mCurrentPage != null && !mCurrentPage.OnViewClosing(DialogResult.OK))
+            {
+                return;
+            }
             foreach (KeyValuePair<ButtonItem, IConfigurationPageController> page in mPages)
             {
                 DirtyFlag |= page.Value.SavePageData();
