@@ -241,6 +241,38 @@ public class GraphicTests
     }
 
     [Fact]
+    public void SignalsPageShowsTheHostsCommonAxisAndOkTakesThePagesAxesBack()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Host.Axes.Add(new LegendAxisDataNet { mAxisId = 0, mAxisName = "Speeds", mAxisCaption = "Speeds" });
+            h.Host.Signals.ForEach(s => s.mAxisId = 0);
+            h.Host.AddSignal("Gear", -1);
+            h.Host.Push();
+            string shown = null;
+            WhenShown<ConfigDialog>(dialog =>
+            {
+                SignalsYAxisPage page = FindAll(dialog).OfType<SignalsYAxisPage>().First();
+                SignalsYAxisDataNet data = new SignalsYAxisDataNet();
+                page.GetData(ref data);
+                shown = data.Groups[0].Name + ": " + string.Join(",", data.Groups[0].Signals.Select(s => s.Name));
+                DevExpress.XtraGrid.Views.Grid.GridView grid = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(page, "mGridView");
+                grid.ClearSelection();
+                grid.SelectRow(grid.GetRowHandle(2));
+                grid.SelectRow(grid.GetRowHandle(3));
+                grid.FocusedRowHandle = grid.GetRowHandle(3);
+                Reflect.Call(page, "mCreateAxisMenuItem_Click", null, EventArgs.Empty);
+                ((Button)Reflect.Get(dialog, "mOK")).PerformClick();
+            });
+            h.Host.ShowConfigDialog();
+            Assert.Equal("Speeds: EngineSpeed,VehicleSpeed", shown);
+            Assert.Equal(new[] { -1, 0, 0 }, h.Host.Signals.Select(s => s.mAxisId));
+            var legend = (System.ComponentModel.BindingList<LegendPresenter>)Reflect.Get(h.Legend, "mLegendList");
+            Assert.Equal(new[] { "", "Axis 1", "Axis 1" }, legend.Select(p => p.AxisGroup.IsSingleAxis ? "" : p.AxisGroup.Name));
+        }
+    }
+
+    [Fact]
     public void ImportReadsTheSignalNamesOfTheFile()
     {
         string file = Path.Combine(Path.GetTempPath(), "graphic010-import.csv");

@@ -147,14 +147,19 @@ namespace HostStart.Graphic010
             return data;
         }
 
-        /// <summary>The signals as the configuration dialog groups them (one group per axis).</summary>
+        /// <summary>
+        /// The signals as the configuration dialog groups them: one common group per host axis (at its first signal) with
+        /// its signals, one single group per signal on the single axis (-1).
+        /// </summary>
         private void FillConfigurationGroups()
         {
             Configuration.mSignalsYAxisData.Groups.Clear();
             Configuration.mXAxisModeData.Signals.Clear();
+            Dictionary<int, SignalsGroupNet> common = new Dictionary<int, SignalsGroupNet>();
             for (int i = 0; i < Signals.Count; i++)
             {
-                SignalsGroupNet group = new SignalsGroupNet(true);
+                LegendAxisDataNet axis = Axes.FirstOrDefault(a => a.mAxisId == Signals[i].mAxisId);
+                SignalsGroupNet group = axis == null ? new SignalsGroupNet(true) : common.ContainsKey(axis.mAxisId) ? common[axis.mAxisId] : null;
                 SignalNet signal = new SignalNet();
                 signal.OriginalIndex = i;
                 signal.Name = Signals[i].mName;
@@ -163,14 +168,50 @@ namespace HostStart.Graphic010
                 signal.Max = 10;
                 signal.DefaultMax = 10;
                 signal.YAxisCaption = Signals[i].mYAxisCaption ?? "";
-                group.Name = signal.Name;
-                group.Color = signal.Color;
-                group.Max = 10;
-                group.DefaultMax = 10;
+                if (group == null)
+                {
+                    group = common[axis.mAxisId] = new SignalsGroupNet(false);
+                    group.Name = axis.mAxisName;
+                    group.Color = axis.mAxisColor;
+                    group.YAxisCaption = axis.mAxisCaption ?? "";
+                    group.Max = 10;
+                    group.DefaultMax = 10;
+                    Configuration.mSignalsYAxisData.Groups.Add(group);
+                }
+                else if (axis == null)
+                {
+                    group.Name = signal.Name;
+                    group.Color = signal.Color;
+                    group.Max = 10;
+                    group.DefaultMax = 10;
+                    Configuration.mSignalsYAxisData.Groups.Add(group);
+                }
                 group.Signals.Add(signal);
-                Configuration.mSignalsYAxisData.Groups.Add(group);
                 Configuration.mXAxisModeData.Signals.Add(new SignalNet(signal));
             }
+        }
+
+        /// <summary>
+        /// The page's groups back into the host's signals and axes, in the page's order: a group of more than one signal is
+        /// a common axis (the page dissolves a common axis left with one signal), any other signal is on the single axis.
+        /// </summary>
+        private void ApplyConfigurationGroups()
+        {
+            List<int> order = new List<int>();
+            List<LegendAxisDataNet> axes = new List<LegendAxisDataNet>();
+            for (int g = 0; g < Configuration.mSignalsYAxisData.Groups.Count; g++)
+            {
+                SignalsGroupNet group = Configuration.mSignalsYAxisData.Groups[g];
+                LegendAxisDataNet axis = group.Signals.Count > 1
+                    ? new LegendAxisDataNet { mAxisId = g, mAxisName = group.Name, mAxisCaption = group.YAxisCaption, mAxisColor = group.Color }
+                    : new LegendAxisDataNet { mAxisId = -1 };
+                foreach (SignalNet signal in group.Signals)
+                {
+                    order.Add(signal.OriginalIndex);
+                    axes.Add(axis);
+                }
+            }
+            MoveSignals(ref order, ref axes);
         }
 
         #region IGraphicControlProxy
@@ -330,6 +371,7 @@ namespace HostStart.Graphic010
             if (Control.ShowConfigurationDialog(Configuration, ref mLastPage))
             {
                 Log.Add("ConfigurationApplied");
+                ApplyConfigurationGroups();
             }
         }
 
