@@ -98,6 +98,25 @@ public class PanelViewTests : IDisposable
     }
 
     [Fact]
+    public void HeaderMenuRemovesTheColumnAndOpensTheFieldChooser()
+    {
+        Open(false);
+        GridView grid = Grid(ShowView(1));
+        GridColumn column = (GridColumn)grid.GridControl.Columns[0].Tag;
+        DevExpress.XtraGrid.Menu.GridViewMenu menu = null;
+        grid.PopupMenuShowing += (s, e) => menu = e.Menu;
+        Rectangle header = grid.GridControl.GetColumnDisplayRectangle(0, false);
+        Reflect.Call(grid.GridControl, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, header.X + header.Width / 2, grid.GridControl.ColumnHeadersHeight / 2, 0));
+
+        menu.Items.Single(i => i.Caption == "Remove this column").OnClick();
+        Assert.False(column.Visible);
+        menu.Items.Single(i => i.Caption == "Field Chooser").OnClick();
+        Assert.Equal("Columns", grid.CustomizationForm.Text);
+        Assert.True(grid.CustomizationForm.Visible);
+        grid.CustomizationForm.Close();
+    }
+
+    [Fact]
     public void CheckedRxNodeIsLoadedWithTheMessagesItReceives()
     {
         Open(true);
@@ -200,6 +219,25 @@ public class PanelViewTests : IDisposable
         Reflect.Call(Grid(signals).GridControl, "ProcessDialogKey", Keys.Enter);
 
         Assert.Null(Grid(signals).ActiveEditor);
+        Assert.Equal(60.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Reflect.Get(Signal("EngineTemp"), "DatabaseSignal")));
+    }
+
+    [Fact]
+    public void RxNodeExpandsToItsSignalsAndAValueSetThereReachesTheNode()
+    {
+        Open(false);
+        GridView nodes = Grid(ShowView(2));
+        Reflect.Call(nodes.GridControl, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, nodes.GridControl.GetRowDisplayRectangle(0, false).Y + 5, 0));
+        Application.DoEvents();
+        GridView signals = (GridView)nodes.GetDetailView(0, 0);
+        GridColumn raw = signals.Columns["RawValueString"];
+        Rectangle cell = signals.GridControl.GetCellDisplayRectangle(signals.GridControl.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == raw).Index, signals.FindRow(Signal("EngineTemp")), false);
+        var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+        Reflect.Call(signals.GridControl, "OnMouseDown", click);
+        Reflect.Call(signals.GridControl, "OnMouseUp", click);
+        signals.ActiveEditor.Text = "100";
+        Reflect.Call(signals.GridControl, "ProcessDialogKey", Keys.Enter);
+
         Assert.Equal(60.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Reflect.Get(Signal("EngineTemp"), "DatabaseSignal")));
     }
 

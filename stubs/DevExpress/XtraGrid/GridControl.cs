@@ -32,6 +32,10 @@ namespace DevExpress.XtraGrid
         private bool mFilling;
         private int mLastRowHandle = InvalidRowHandle;
         private GridColumn mLastColumn;
+        private BaseView mFocusedView;
+        private GridControl mDetailGrid;
+        private object mExpandedRow;
+        private int mDetailRow = -1;
 
         public GridControl()
         {
@@ -69,7 +73,8 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        public BaseView FocusedView => mMainView;
+        /// <summary>The view last clicked: the main view or the expanded row's detail view.</summary>
+        public BaseView FocusedView => mFocusedView ?? mMainView;
 
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
 
@@ -158,7 +163,7 @@ namespace DevExpress.XtraGrid
             }
             if (view is GridView gridView)
             {
-                RowHeadersVisible = gridView.OptionsView.ShowIndicator;
+                RowHeadersVisible = gridView.OptionsView.ShowIndicator || DetailLevel != null;
                 ColumnHeadersVisible = gridView.OptionsView.ShowColumnHeaders;
                 MultiSelect = gridView.OptionsSelection.MultiSelect;
                 AllowUserToOrderColumns = gridView.OptionsCustomization.AllowColumnMoving;
@@ -180,6 +185,7 @@ namespace DevExpress.XtraGrid
                     int rowHandle = view.RowHandleAt(gridRow);
                     Rows.Add(rowHandle < 0 ? new object[columns.Count] : columns.Select(c => view.GetRowCellValue(rowHandle, c)).ToArray());
                 }
+                ShowDetail(view, mExpandedRow != null ? rows.IndexOf(mExpandedRow) : -1);
                 // the new-item row follows the data rows where the view asks for it there and the list takes new items
                 if (view is GridView newRowView && newRowView.OptionsView.NewItemRowPosition == NewItemRowPosition.Bottom && mBindingList != null && mBindingList.AllowNew)
                 {
@@ -254,6 +260,7 @@ namespace DevExpress.XtraGrid
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            (Parent as GridControl ?? this).FocusView(mMainView);
             var gridView = mMainView as GridView;
             GridHitInfo hit = gridView?.CalcHitInfo(e.Location);
             bool wasFocused = hit != null && hit.InRowCell && hit.RowHandle == gridView.FocusedRowHandle && hit.Column == gridView.FocusedColumn;
@@ -299,6 +306,11 @@ namespace DevExpress.XtraGrid
                 else if (e.Button == MouseButtons.Left && hit.InRowCell && (gridView.OptionsBehavior.EditorShowMode == EditorShowMode.Click || gridView.OptionsBehavior.EditorShowMode == EditorShowMode.MouseUp))
                 {
                     gridView.ShowEditor();
+                }
+                else if (e.Button == MouseButtons.Left && DetailLevel != null && hit.RowHandle >= 0 && !hit.InRowCell && e.X < RowHeadersWidth)
+                {
+                    // a click on a master row's header expands or collapses the row
+                    gridView.SetMasterRowExpanded(hit.RowHandle, !gridView.GetMasterRowExpanded(hit.RowHandle));
                 }
             }
         }
@@ -454,6 +466,105 @@ namespace DevExpress.XtraGrid
     
 
         public GridLevelNode LevelTree { get; } = new GridLevelNode();
+
+        /// <summary>The level whose view shows a master row's detail (the first level, where it has a view).</summary>
+        internal GridLevelNode DetailLevel => LevelTree.Nodes.Count > 0 && LevelTree.Nodes[0].LevelTemplate != null ? LevelTree.Nodes[0] : null;
+
+        /// <summary>The view of the expanded master row's detail, or null.</summary>
+        internal BaseView DetailView => mDetailGrid?.MainView;
+
+        internal bool IsMasterRowExpanded(object row)
+        {
+            return row != null && row == mExpandedRow;
+        }
+
+        /// <summary>
+        /// Shows under the row a grid of the detail level's view over the row's list named by the level's RelationName; null
+        /// collapses. One row is expanded at a time (the level's view is itself the detail view).
+        /// </summary>
+        internal void ExpandMasterRow(object row)
+        {
+            CollapseDetail();
+            if (row != null && DetailLevel != null)
+            {
+                mExpandedRow = row;
+                mDetailGrid = new GridControl { DataSource = ColumnView.GetFieldValue(row, DetailLevel.RelationName) };
+                mDetailGrid.MainView = DetailLevel.LevelTemplate;
+                Controls.Add(mDetailGrid);
+                ViewRegistered?.Invoke(this, new ViewOperationEventArgs(mDetailGrid.MainView));
+            }
+            (mMainView as ColumnView)?.RefreshData();
+        }
+
+        private void CollapseDetail()
+        {
+            if (mDetailGrid == null)
+            {
+                return;
+            }
+            Controls.Remove(mDetailGrid);
+            mDetailGrid.MainView.GridControl = this;
+            ViewRemoved?.Invoke(this, new ViewOperationEventArgs(mDetailGrid.MainView));
+            mDetailGrid.Dispose();
+            mDetailGrid = null;
+            mExpandedRow = null;
+            mFocusedView = null;
+        }
+
+        /// <summary>Makes room for the detail grid at the bottom of the expanded row (collapsed where the row is no longer shown).</summary>
+        private void ShowDetail(ColumnView view, int rowHandle)
+        {
+            mDetailRow = mDetailGrid != null && rowHandle >= 0 ? view.GridRowOf(rowHandle) : -1;
+            if (mDetailRow < 0)
+            {
+                CollapseDetail();
+                return;
+            }
+            int height = Math.Min(350, mDetailGrid.ColumnHeadersHeight + mDetailGrid.Rows.Count * mDetailGrid.RowTemplate.Height + 2);
+            Rows[mDetailRow].Height = RowTemplate.Height + height;
+            Rows[mDetailRow].DefaultCellStyle = new DataGridViewCellStyle { Padding = new Padding(0, 0, 0, height) };
+        }
+
+        /// <summary>The detail grid follows its row as the grid scrolls and resizes.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (mDetailGrid != null && mDetailRow >= 0 && mDetailRow < Rows.Count)
+            {
+                Rectangle row = GetRowDisplayRectangle(mDetailRow, false);
+                int x = RowHeadersVisible ? RowHeadersWidth : 0;
+                int height = Rows[mDetailRow].DefaultCellStyle.Padding.Bottom;
+                mDetailGrid.Bounds = new Rectangle(x, row.Bottom - height, Math.Max(0, row.Width - x), height);
+                mDetailGrid.Visible = !row.IsEmpty;
+            }
+            base.OnPaint(e);
+        }
+
+        /// <summary>A master row shows its expand button (+, or - when expanded) at the top of its row header.</summary>
+        protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
+        {
+            base.OnRowPostPaint(e);
+            if (DetailLevel != null && RowHeadersVisible && mMainView is GridView view && view.RowHandleAt(e.RowIndex) >= 0)
+            {
+                Rectangle box = new Rectangle(e.RowBounds.X + 3, e.RowBounds.Y + (RowTemplate.Height - 9) / 2, 8, 8);
+                e.Graphics.FillRectangle(SystemBrushes.Window, box);
+                e.Graphics.DrawRectangle(SystemPens.ControlDark, box);
+                e.Graphics.DrawLine(SystemPens.ControlText, box.X + 2, box.Y + 4, box.Right - 2, box.Y + 4);
+                if (!view.GetMasterRowExpanded(view.RowHandleAt(e.RowIndex)))
+                {
+                    e.Graphics.DrawLine(SystemPens.ControlText, box.X + 4, box.Y + 2, box.X + 4, box.Bottom - 2);
+                }
+            }
+        }
+
+        internal void FocusView(BaseView view)
+        {
+            BaseView previous = FocusedView;
+            mFocusedView = view == mMainView ? null : view;
+            if (previous != view)
+            {
+                FocusedViewChanged?.Invoke(this, new ViewFocusEventArgs(previous, view));
+            }
+        }
 
         public DevExpress.XtraGrid.Views.Base.BaseView GetViewAt(System.Drawing.Point point)
         {

@@ -1,5 +1,4 @@
-// Stand-in for DevExpress.XtraGrid.Views.Grid.GridOptionsDetail (third-party DevExpress): master-detail options (kept;
-// the stand-in shows no detail views).
+// Stand-in for DevExpress.XtraGrid.Views.Grid.GridOptionsDetail (third-party DevExpress): master-detail options (kept).
 namespace DevExpress.XtraGrid.Views.Grid
 {
     public class GridOptionsDetail

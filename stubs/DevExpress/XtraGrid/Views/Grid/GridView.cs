@@ -42,8 +42,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public BorderStyles BorderStyle { get; set; }
 
-        /// <summary>The column chooser; the stand-in has none.</summary>
-        public Form CustomizationForm => null;
+        /// <summary>The column chooser, made by ShowCustomization.</summary>
+        public Form CustomizationForm { get; private set; }
 
         protected override bool IsEditable => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
 
@@ -83,7 +83,21 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool GetMasterRowExpanded(int rowHandle)
         {
-            return false;
+            return GridControl != null && GridControl.IsMasterRowExpanded(GetRow(rowHandle));
+        }
+
+        /// <summary>Expands a master row (the row expanded before collapses) or collapses it; MasterRowExpanded follows an expansion.</summary>
+        public void SetMasterRowExpanded(int rowHandle, bool expand)
+        {
+            if (GridControl == null || expand == GetMasterRowExpanded(rowHandle))
+            {
+                return;
+            }
+            GridControl.ExpandMasterRow(expand ? GetRow(rowHandle) : null);
+            if (expand)
+            {
+                MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, 0));
+            }
         }
 
         public void BestFitColumns()
@@ -95,7 +109,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void ShowMenu(GridHitInfo hitInfo, Point point)
         {
             GridMenuType type = hitInfo.InColumn ? GridMenuType.Column : GridMenuType.Row;
-            var menu = new GridViewMenu(this, type);
+            GridViewMenu menu = type == GridMenuType.Column ? new GridViewColumnMenu(this, hitInfo.Column) : new GridViewMenu(this, type);
             if (type == GridMenuType.Column && hitInfo.Column != null)
             {
                 GridColumn column = hitInfo.Column;
@@ -419,15 +433,21 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public DevExpress.XtraGrid.Views.Base.BaseView GetDetailView(int rowHandle, int relationIndex)
         {
-            return null;
+            return relationIndex == 0 && GetMasterRowExpanded(rowHandle) ? GridControl.DetailView : null;
         }
 
         public void CollapseAllDetails()
         {
+            GridControl?.ExpandMasterRow(null);
         }
 
         public void ShowCustomization()
         {
+            if (CustomizationForm == null || CustomizationForm.IsDisposed)
+            {
+                CustomizationForm = new DevExpress.XtraGrid.Views.Grid.Customization.CustomizationForm(this);
+            }
+            CustomizationForm.Show();
         }
         public GridHitInfo CalcHitInfo(int x, int y)
         {
