@@ -475,7 +475,7 @@ public class FilterBlockWindowTests
         var gridView = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
         int row = Enumerable.Range(0, gridView.RowCount).Single(r => gridView.GetRow(r).GetType().Name == property);
         DataGridViewColumn value = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Visible && ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag).Name == "colValue");
-        System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(value.Index, row, false);
+        System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(value.Index, (int)Reflect.Call(gridView, "GridRowOf", row), false);
         System.Drawing.Point point = new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
         Assert.Same(grid, grid.Parent.GetChildAtPoint(grid.Parent.PointToClient(grid.PointToScreen(point))));
 
@@ -535,6 +535,30 @@ public class FilterBlockWindowTests
             List<string> texts = menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToList();
             Assert.Contains((string)Reflect.Get(Reflect.Get(frames, "mCmdGroupChannel"), "Name"), texts);
             Assert.Contains((string)Reflect.Get(Reflect.Get(frames, "mCmdColumnConfig"), "Name"), texts);
+        }
+    }
+
+    [Fact]
+    public void FramesViewMenuGroupsByChannelAtOnceAndGroupNoneShowsTheFlatList()
+    {
+        using (Window w = new Window())
+        {
+            object model = Reflect.Get(Reflect.Get(w.Block, "mComponent"), "Model");
+            Reflect.Call(model, "CreateRawFrameFilter", 0x10, 1);
+            Reflect.Call(model, "CreateRawFrameFilter", 0x20, 2);
+            object frames = Reflect.Get(w.Main, "mFrameFilterControl");
+            DataGridView grid = (DataGridView)Reflect.Get(frames, "mGridControlFrames");
+            Reflect.Call(w.Main, "UpdateViewMenuItems");
+            ToolStripDropDownButton menu = (ToolStripDropDownButton)Reflect.Get(w.Main, "mToolStripDropDownButtonView");
+            Func<string, ToolStripItem> item = command => menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == (string)Reflect.Get(Reflect.Get(frames, command), "Name"));
+
+            item("mCmdGroupChannel").PerformClick();
+            Assert.Equal(4, grid.Rows.Count);
+            grid.DrawToBitmap(new System.Drawing.Bitmap(grid.Width, grid.Height), grid.ClientRectangle);
+
+            item("mCmdGroupNone").PerformClick();
+            Assert.Equal(2, grid.Rows.Count);
+            grid.DrawToBitmap(new System.Drawing.Bitmap(grid.Width, grid.Height), grid.ClientRectangle);
         }
     }
 

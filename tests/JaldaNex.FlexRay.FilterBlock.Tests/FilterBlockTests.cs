@@ -215,6 +215,19 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void GroupByChannelAndMask_ShowsAGroupRowForEachLevel()
+    {
+        using (Harness h = new Harness())
+        {
+            Reflect.Call(h.Model, "CreateRawFrameFilter", 4, 0, 1, 1, 1);
+            Reflect.Call(h.Model, "CreateRawFrameFilter", 5, 0, 1, 2, 1);
+            h.Run("mFrameFilterControl", "mCommandGroupChannelAndMask");
+            DataGridView grid = (DataGridView)Reflect.Get(h.View("mFrameFilterControl"), "mGridControlFrames");
+            Assert.Equal(5, grid.Rows.Count);
+        }
+    }
+
+    [Fact]
     public void FrameRows_EnableCopyPasteGroupAndDelete()
     {
         using (Harness h = new Harness())

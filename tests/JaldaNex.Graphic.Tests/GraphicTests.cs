@@ -241,6 +241,28 @@ public class GraphicTests
     }
 
     [Fact]
+    public void CreateAxisOnTheSignalsPageShowsOneGroupRowForTheAxis()
+    {
+        using (Harness h = new Harness())
+        {
+            int[] groupRows = null;
+            WhenShown<ConfigDialog>(dialog =>
+            {
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+                SignalsYAxisPage signals = all(dialog).OfType<SignalsYAxisPage>().Single();
+                var grid = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(signals, "mGridView");
+                grid.SelectRows(0, grid.RowCount - 1);
+                ((ToolStripMenuItem)Reflect.Get(signals, "mCreateAxisMenuItem")).PerformClick();
+                groupRows = new[] { -1, -2 }.Where(grid.IsGroupRow).ToArray();
+                ((Button)Reflect.Get(dialog, "mCancel")).PerformClick();
+            });
+            h.Host.ShowConfigDialog();
+            Assert.Equal(new[] { -1 }, groupRows);
+        }
+    }
+
+    [Fact]
     public void ImportReadsTheSignalNamesOfTheFile()
     {
         string file = Path.Combine(Path.GetTempPath(), "graphic010-import.csv");

@@ -367,6 +367,34 @@ public class SignalGeneratorsTests
     }
 
     [Fact]
+    public void ReplayMenu_OnTheFilesGroupRowOffersItsCommandsAndVerifiesThatFile()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddReplay(h);
+            var grid = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewReplay");
+            grid.FocusedRowHandle = -1;
+            var menu = Reflect.Get<ContextMenuStrip>(h.View, "mRepContextMenuStrip");
+            Harness.Call(h.View, "mRepContextMenuStrip_Opening", menu, new System.ComponentModel.CancelEventArgs());
+            Assert.All(new[] { "mRepReplaceFileToolStripMenuItem", "mRepVerifyToolStripMenuItem", "mRepAddSymbolsToolStripMenuItem" },
+                item => Assert.True(Reflect.Get<ToolStripItem>(h.View, item).Enabled));
+
+            Harness.WhenShown<Form>("LogFileParser", form =>
+            {
+                Reflect.Get<Button>(form, "mBtStartStop").PerformClick();
+                Harness.Pump();
+                var parsed = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView");
+                parsed.FocusedRowHandle = Enumerable.Range(0, parsed.RowCount).Single(i => ((SignalGeneratorData.ParseVerifyRow)parsed.GetDataRow(i)).SymbolName == "LightLevel");
+                Harness.Call(form, "mVerifierContextMenuStrip_ItemClicked", Reflect.Get<ContextMenuStrip>(form, "mVerifierContextMenuStrip"),
+                    new ToolStripItemClickedEventArgs(Reflect.Get<ToolStripItem>(form, "mRemoveToolStripMenuItem")));
+                Reflect.Get<Button>(form, "mBTOk").PerformClick();
+            });
+            Harness.Call(h.View, "mRepContextMenuStrip_ItemClicked", menu, new ToolStripItemClickedEventArgs(Reflect.Get<ToolStripItem>(h.View, "mRepVerifyToolStripMenuItem")));
+            Assert.Equal("DoorState", Assert.Single(h.Rows).SymbolName);
+        }
+    }
+
+    [Fact]
     public void ReplayConfiguration_SwitchesTheReplayGeneratorOff()
     {
         using (var h = new Harness(LicenseVariants.CANoe_PRO))

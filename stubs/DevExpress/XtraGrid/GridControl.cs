@@ -133,6 +133,9 @@ namespace DevExpress.XtraGrid
             }
             mFilling = true;
             int rowIndex = CurrentCell?.RowIndex ?? 0;
+            // a group row keeps no focus over a fill: its first data row takes it, as the first row of a new list does
+            int focused = view.RowHandleAt(rowIndex);
+            rowIndex = view is GridView grouped && grouped.IsGroupRow(focused) ? view.GridRowOf(grouped.GetDataRowHandleByGroupRowHandle(focused)) : rowIndex;
             int columnIndex = CurrentCell?.ColumnIndex ?? 0;
             SuspendLayout();
             Rows.Clear();

@@ -114,7 +114,18 @@ namespace DevExpress.XtraGrid.Columns
         public int SortIndex { get; set; } = -1;
     
 
-        public int GroupIndex { get; set; } = -1;
+        /// <summary>The column's place among the grouped columns (-1: not grouped); setting it regroups the view's rows.</summary>
+        public int GroupIndex
+        {
+            get { return mGroupIndex; }
+            set
+            {
+                mGroupIndex = value;
+                View?.LayoutChanged();
+            }
+        }
+
+        private int mGroupIndex = -1;
         public System.Collections.Generic.List<GridSummaryItem> Summary { get; } = new System.Collections.Generic.List<GridSummaryItem>();
 
         public string GetCaption()

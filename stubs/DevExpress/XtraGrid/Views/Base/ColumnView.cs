@@ -292,6 +292,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (--mLockSort <= 0)
             {
                 mLockSort = 0;
+                RefreshData();
             }
         }
 
@@ -412,34 +413,52 @@ namespace DevExpress.XtraGrid.Views.Base
             GridControl.FillFromView(this, mRows);
         }
 
-        /// <summary>The column the rows are grouped by (GridView: its first grouped column); null when they are not grouped.</summary>
-        internal virtual GridColumn GroupColumn => null;
+        /// <summary>The columns the rows are grouped by, one a level (GridView: its grouped columns); none when they are not grouped.</summary>
+        internal virtual List<GridColumn> GroupColumns => new List<GridColumn>();
 
         /// <summary>
-        /// With a group column, orders the rows by its value (keeping their order within a value) and shows a group row
-        /// (handles -1, -2, ...) above each run of one value.
+        /// With group columns, orders the rows by their values, level by level (keeping their order within a value), and
+        /// shows a group row (handles -1, -2, ...) of each level whose value, or an upper level's, changes.
         /// </summary>
         private void GroupRows()
         {
             mShownHandles.Clear();
-            GridColumn column = GroupColumn;
-            if (column == null)
+            mGroupLevels.Clear();
+            List<GridColumn> columns = GroupColumns;
+            if (columns.Count == 0)
             {
                 return;
             }
-            Func<object, IComparable> value = r => GetFieldValue(r, column.FieldName) as IComparable;
-            var grouped = column.SortOrder == DevExpress.Data.ColumnSortOrder.Descending ? mRows.OrderByDescending(value).ToList() : mRows.OrderBy(value).ToList();
+            IOrderedEnumerable<object> ordered = null;
+            foreach (GridColumn column in columns)
+            {
+                Func<object, IComparable> value = r => GetFieldValue(r, column.FieldName) as IComparable;
+                bool descending = column.SortOrder == DevExpress.Data.ColumnSortOrder.Descending;
+                ordered = ordered == null ? (descending ? mRows.OrderByDescending(value) : mRows.OrderBy(value)) : (descending ? ordered.ThenByDescending(value) : ordered.ThenBy(value));
+            }
+            var grouped = ordered.ToList();
             mRows.Clear();
             mRows.AddRange(grouped);
             int groupRowHandle = 0;
             for (int rowHandle = 0; rowHandle < mRows.Count; rowHandle++)
             {
-                if (rowHandle == 0 || !Equals(GetFieldValue(mRows[rowHandle], column.FieldName), GetFieldValue(mRows[rowHandle - 1], column.FieldName)))
+                int level = rowHandle == 0 ? 0 : columns.FindIndex(c => !Equals(GetFieldValue(mRows[rowHandle], c.FieldName), GetFieldValue(mRows[rowHandle - 1], c.FieldName)));
+                for (; level >= 0 && level < columns.Count; level++)
                 {
                     mShownHandles.Add(--groupRowHandle);
+                    mGroupLevels[groupRowHandle] = level;
                 }
                 mShownHandles.Add(rowHandle);
             }
+        }
+
+        private readonly Dictionary<int, int> mGroupLevels = new Dictionary<int, int>();
+
+        /// <summary>The level of a row: a group row's level (0 for the first group column), the number of levels for a data row.</summary>
+        internal int GetRowLevel(int rowHandle)
+        {
+            int level;
+            return mGroupLevels.TryGetValue(rowHandle, out level) ? level : rowHandle >= 0 ? GroupColumns.Count : 0;
         }
 
         /// <summary>The number of shown rows (data and group rows).</summary>

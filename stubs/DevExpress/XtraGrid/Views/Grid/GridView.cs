@@ -146,18 +146,24 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The sort columns; the stand-in sorts by the first one when the view is initialized.</summary>
         public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
 
-        /// <summary>The number of grouped columns (those with a GroupIndex; the designer's count is not used).</summary>
+        /// <summary>The number of grouped columns (those with a GroupIndex); a designer's count groups the first SortInfo columns at EndInit.</summary>
         public int GroupCount
         {
             get { return GroupedColumns.Count; }
-            set { }
+            set { mInitGroupCount = value; }
         }
 
-        /// <summary>Rows are grouped by the first grouped column.</summary>
-        internal override GridColumn GroupColumn => GroupedColumns.Count > 0 ? GroupedColumns[0] : null;
+        private int mInitGroupCount;
+
+        /// <summary>Rows are grouped by the grouped columns, a level each.</summary>
+        internal override List<GridColumn> GroupColumns => GroupedColumns;
 
         public override void EndInit()
         {
+            for (int i = 0; i < mInitGroupCount && i < SortInfo.Count; i++)
+            {
+                SortInfo[i].Column.GroupIndex = i;
+            }
             if (SortInfo.Count > 0 && SortInfo[0].SortOrder != DevExpress.Data.ColumnSortOrder.None)
             {
                 SortBy(SortInfo[0].Column, SortInfo[0].SortOrder == DevExpress.Data.ColumnSortOrder.Descending);
@@ -299,14 +305,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             return rowHandle < 0 && GridRowOf(rowHandle) >= 0;
         }
 
-        /// <summary>The data rows of a group row (those shown below it up to the next group row).</summary>
+        /// <summary>The rows of a group row: those one level below it, shown below it up to the next group row of its level or above.</summary>
         private List<int> GetChildRows(int rowHandle)
         {
             List<int> children = new List<int>();
             int gridRow = IsGroupRow(rowHandle) ? GridRowOf(rowHandle) + 1 : ShownRowCount;
-            for (; gridRow < ShownRowCount && RowHandleAt(gridRow) >= 0; gridRow++)
+            for (; gridRow < ShownRowCount && GetRowLevel(RowHandleAt(gridRow)) > GetRowLevel(rowHandle); gridRow++)
             {
-                children.Add(RowHandleAt(gridRow));
+                if (GetRowLevel(RowHandleAt(gridRow)) == GetRowLevel(rowHandle) + 1)
+                {
+                    children.Add(RowHandleAt(gridRow));
+                }
             }
             return children;
         }
@@ -467,10 +476,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event ColumnEventHandler ColumnWidthChanged;
         public event EventHandler ColumnPositionChanged;
 
-        /// <summary>Draws a group row: the group column's caption and value, unless a CustomDrawGroupRow handler draws it or changes text and colours.</summary>
+        /// <summary>Draws a group row: its level's group column's caption and value, unless a CustomDrawGroupRow handler draws it or changes text and colours.</summary>
         internal void DrawGroupRow(Graphics graphics, int rowHandle, Rectangle bounds, bool selected)
         {
-            GridColumn column = GroupColumn;
+            GridColumn column = GroupedColumns[GetRowLevel(rowHandle)];
             object value = GetRowCellValue(GetDataRowHandleByGroupRowHandle(rowHandle), column);
             var info = new GridGroupRowInfo(rowHandle, bounds, column.GetCaption() + ": " + value) { RowHandle = rowHandle, EditValue = value };
             var appearance = new AppearanceObject { BackColor = selected ? SystemColors.Highlight : SystemColors.Control, ForeColor = selected ? SystemColors.HighlightText : SystemColors.ControlText };
@@ -507,7 +516,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The first data row of a group row; a data row stands for itself.</summary>
         public int GetDataRowHandleByGroupRowHandle(int rowHandle)
         {
-            return IsGroupRow(rowHandle) ? GetChildRowHandle(rowHandle, 0) : IsValidRowHandle(rowHandle) ? rowHandle : GridControl.InvalidRowHandle;
+            return IsGroupRow(rowHandle) ? GetDataRowHandleByGroupRowHandle(GetChildRowHandle(rowHandle, 0)) : IsValidRowHandle(rowHandle) ? rowHandle : GridControl.InvalidRowHandle;
         }
 
         public int GetFocusedDataSourceRowIndex()
