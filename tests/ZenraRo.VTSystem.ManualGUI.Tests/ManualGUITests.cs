@@ -386,6 +386,34 @@ public class ManualGUITests
     }
 
     [Fact]
+    public void TriggerDialog_FromTheSidebarListsTheTriggersAndTakesAChannel()
+    {
+        using (var h = new Harness())
+        {
+            var list = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListView)Reflect.Get(h.Component.Control, "lvSideBar");
+            var link = Enumerable.Range(0, list.Items.Count).Select(i => list.GetEmbeddedControl(1, i)).OfType<ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUILinkLabel>().First();
+            int rows = -1;
+            bool onTop = false;
+            Dialogs.OnDialog<TriggerDialog>(dialog =>
+            {
+                var grid = (DataGridView)Reflect.Get(dialog, "mGridControl");
+                rows = grid.Rows.Count;
+                grid.CurrentCell = grid[0, 1];
+                var channel = (ComboBox)Reflect.Get(dialog, "mCbxChannel");
+                onTop = Control.FromHandle(WindowAt(channel.PointToScreen(new System.Drawing.Point(channel.Width / 2, channel.Height / 2)))) == channel;
+                channel.SelectedIndex = 3;
+                ((Button)Reflect.Get(dialog, "mBtnOK")).PerformClick();
+            });
+            link.PerformClick();
+
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            Assert.Equal(state.Triggers.Count, rows);
+            Assert.True(onTop);
+            Assert.Equal(3u, state.Triggers[1].SourceChannel);
+        }
+    }
+
+    [Fact]
     public void Positioning_AddsARackForTheModules()
     {
         using (var h = new Harness())
