@@ -414,6 +414,29 @@ public class ManualGUITests
     }
 
     [Fact]
+    public void Sidebar_RowControlsScrolledOutAndBackTakeTheClick()
+    {
+        using (var h = new Harness())
+        {
+            h.Window.Height = 480;
+            h.Select("M2_Ch1");
+            var list = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListView)Reflect.Get(h.Component.Control, "lvSideBar");
+            // the list's scroll bar is dragged to its end and back
+            var scrollBar = (ScrollBar)Reflect.Get(list, "v_scroll");
+            scrollBar.Value = scrollBar.Maximum - scrollBar.LargeChange + 1;
+            Application.DoEvents();
+            scrollBar.Value = 0;
+            Application.DoEvents();
+
+            foreach (Control control in Enumerable.Range(0, list.Items.Count).Select(i => list.GetEmbeddedControl(1, i)).Where(c => c != null && c.Visible && c.Bottom < list.ClientSize.Height - 20))
+            {
+                Control found = Control.FromHandle(WindowAt(control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2))));
+                Assert.True(found == control || control.Contains(found), control.GetType().Name + " at " + control.Top);
+            }
+        }
+    }
+
+    [Fact]
     public void Positioning_AddsARackForTheModules()
     {
         using (var h = new Harness())

@@ -253,7 +253,14 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar
                 {
                     ec.Control.Bounds = bounds;
                 }
-                ec.Control.Visible = bounds.Bottom > 0 && bounds.Top < ClientSize.Height;
+                bool shown = bounds.Bottom > 0 && bounds.Top < ClientSize.Height;
+                if (shown && Visible && !ec.Control.Visible)
+                {
+                    // Shown again after scrolling out, it would lie under the item window as in OnVisibleChanged: add it anew.
+                    Controls.Remove(ec.Control);
+                    Controls.Add(ec.Control);
+                }
+                ec.Control.Visible = shown;
             }
         }
 
