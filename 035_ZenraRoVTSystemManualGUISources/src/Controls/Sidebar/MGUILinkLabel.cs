@@ -4,13 +4,13 @@ using System.Windows.Forms;
 namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar
 {
     /// <summary>
-    /// Link label with left-aligned text: Mono shifts the link of a right-aligned one twice, out of the control.
+    /// Link label with right-aligned text, matching the sidebar value labels.
     /// </summary>
     public sealed class MGUILinkLabel : LinkLabel
     {
         public MGUILinkLabel(string text)
         {
-            TextAlign = ContentAlignment.MiddleLeft;
+            TextAlign = ContentAlignment.MiddleRight;
             Text = text;
         }
 

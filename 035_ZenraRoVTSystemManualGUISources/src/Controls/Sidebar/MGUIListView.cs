@@ -245,6 +245,12 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar
                     int width = Math.Min(cell.Width, ec.Control.Width);
                     bounds = new Rectangle(cell.Right - width, cell.Y, width, cell.Height);
                 }
+                else if (ec.Control is MGUILinkLabel)
+                {
+                    // Mono draws the link of a right-aligned label wider than its text beyond the label: it keeps its preferred width.
+                    int width = Math.Min(cell.Width, ec.Control.PreferredSize.Width);
+                    bounds = new Rectangle(cell.Right - width, cell.Y, width, cell.Height);
+                }
                 else if (ec.Dock == DockStyle.Left)
                 {
                     bounds = new Rectangle(cell.X, cell.Y, Math.Min(cell.Width, ec.Control.Width), cell.Height);
