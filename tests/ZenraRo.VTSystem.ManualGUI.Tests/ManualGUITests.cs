@@ -386,6 +386,57 @@ public class ManualGUITests
     }
 
     [Fact]
+    public void TriggerDialog_FromTheSidebarListsTheTriggersAndTakesAChannel()
+    {
+        using (var h = new Harness())
+        {
+            var list = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListView)Reflect.Get(h.Component.Control, "lvSideBar");
+            var link = Enumerable.Range(0, list.Items.Count).Select(i => list.GetEmbeddedControl(1, i)).OfType<ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUILinkLabel>().First();
+            int rows = -1;
+            bool onTop = false;
+            Dialogs.OnDialog<TriggerDialog>(dialog =>
+            {
+                var grid = (DataGridView)Reflect.Get(dialog, "mGridControl");
+                rows = grid.Rows.Count;
+                grid.CurrentCell = grid[0, 1];
+                var channel = (ComboBox)Reflect.Get(dialog, "mCbxChannel");
+                onTop = Control.FromHandle(WindowAt(channel.PointToScreen(new System.Drawing.Point(channel.Width / 2, channel.Height / 2)))) == channel;
+                channel.SelectedIndex = 3;
+                ((Button)Reflect.Get(dialog, "mBtnOK")).PerformClick();
+            });
+            link.PerformClick();
+
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            Assert.Equal(state.Triggers.Count, rows);
+            Assert.True(onTop);
+            Assert.Equal(3u, state.Triggers[1].SourceChannel);
+        }
+    }
+
+    [Fact]
+    public void Sidebar_RowControlsScrolledOutAndBackTakeTheClick()
+    {
+        using (var h = new Harness())
+        {
+            h.Window.Height = 480;
+            h.Select("M2_Ch1");
+            var list = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListView)Reflect.Get(h.Component.Control, "lvSideBar");
+            // the list's scroll bar is dragged to its end and back
+            var scrollBar = (ScrollBar)Reflect.Get(list, "v_scroll");
+            scrollBar.Value = scrollBar.Maximum - scrollBar.LargeChange + 1;
+            Application.DoEvents();
+            scrollBar.Value = 0;
+            Application.DoEvents();
+
+            foreach (Control control in Enumerable.Range(0, list.Items.Count).Select(i => list.GetEmbeddedControl(1, i)).Where(c => c != null && c.Visible && c.Bottom < list.ClientSize.Height - 20))
+            {
+                Control found = Control.FromHandle(WindowAt(control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2))));
+                Assert.True(found == control || control.Contains(found), control.GetType().Name + " at " + control.Top);
+            }
+        }
+    }
+
+    [Fact]
     public void Positioning_AddsARackForTheModules()
     {
         using (var h = new Harness())

@@ -245,6 +245,12 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar
                     int width = Math.Min(cell.Width, ec.Control.Width);
                     bounds = new Rectangle(cell.Right - width, cell.Y, width, cell.Height);
                 }
+                else if (ec.Control is MGUILinkLabel)
+                {
+                    // Mono draws the link of a right-aligned label wider than its text beyond the label: it keeps its preferred width.
+                    int width = Math.Min(cell.Width, ec.Control.PreferredSize.Width);
+                    bounds = new Rectangle(cell.Right - width, cell.Y, width, cell.Height);
+                }
                 else if (ec.Dock == DockStyle.Left)
                 {
                     bounds = new Rectangle(cell.X, cell.Y, Math.Min(cell.Width, ec.Control.Width), cell.Height);
@@ -253,7 +259,14 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar
                 {
                     ec.Control.Bounds = bounds;
                 }
-                ec.Control.Visible = bounds.Bottom > 0 && bounds.Top < ClientSize.Height;
+                bool shown = bounds.Bottom > 0 && bounds.Top < ClientSize.Height;
+                if (shown && Visible && !ec.Control.Visible)
+                {
+                    // Shown again after scrolling out, it would lie under the item window as in OnVisibleChanged: add it anew.
+                    Controls.Remove(ec.Control);
+                    Controls.Add(ec.Control);
+                }
+                ec.Control.Visible = shown;
             }
         }
 
