@@ -358,12 +358,20 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (PostEditor())
             {
-                GridControl.BeginInvoke(new Action(delegate
+                Action hide = delegate
                 {
                     mLeaving = true;
                     HideEditor();
                     mLeaving = false;
-                }));
+                };
+                if (GridControl.IsHandleCreated)
+                {
+                    GridControl.BeginInvoke(hide);
+                }
+                else
+                {
+                    hide();
+                }
             }
         }
 
