@@ -1,16 +1,16 @@
-// Stand-in for DevExpress.XtraEditors.TreeListLookUpEdit (third-party DevExpress): an editor that picks a value from a tree list popup.
+// Stand-in for DevExpress.XtraEditors.TreeListLookUpEdit (third-party DevExpress): an editor that picks a value from a tree list popup
+// (the stand-in lists the rows of its data source as LookUpEdit does).
 using System.Windows.Forms;
 using DevExpress.Utils.Win;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public class TreeListLookUpEdit : PopupBaseEdit, IPopupControl
+    public class TreeListLookUpEdit : LookUpEdit, IPopupControl
     {
-        public new RepositoryItemTreeListLookUpEdit Properties
-        {
-            get { return mProperties ?? (mProperties = new RepositoryItemTreeListLookUpEdit()); }
-        }
+        public override string EditorTypeName => "TreeListLookUpEdit";
+
+        public new RepositoryItemTreeListLookUpEdit Properties => base.Properties as RepositoryItemTreeListLookUpEdit;
 
         public Control PopupWindow { get; protected set; }
 
@@ -18,7 +18,5 @@ namespace DevExpress.XtraEditors
         {
             return Font.Height + 6;
         }
-
-        private RepositoryItemTreeListLookUpEdit mProperties;
     }
 }

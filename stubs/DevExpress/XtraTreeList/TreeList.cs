@@ -162,13 +162,28 @@ namespace DevExpress.XtraTreeList
             {
                 info.HitInfoType = hit.Location == TreeViewHitTestLocations.PlusMinus ? HitInfoType.Button
                     : hit.Location == TreeViewHitTestLocations.StateImage ? HitInfoType.StateImage : HitInfoType.Cell;
-                info.Column = FocusedColumn;
+                info.Column = GetColumnAt(info.Node, point.X);
             }
             else
             {
                 info.HitInfoType = HitInfoType.Empty;
             }
             return info;
+        }
+
+        /// <summary>
+        /// The visible column whose text, in the node's row of column texts, reaches x (the first one left of them,
+        /// the last one right of them).
+        /// </summary>
+        private TreeListColumn GetColumnAt(TreeListNode node, int x)
+        {
+            List<TreeListColumn> columns = VisibleColumns;
+            int count = 1;
+            while (count < columns.Count && node.TreeNode.Bounds.X + TextRenderer.MeasureText(string.Join("   ", columns.Take(count).Select(node.GetDisplayText)), node.TreeNode.NodeFont ?? Font).Width < x)
+            {
+                count++;
+            }
+            return columns.ElementAtOrDefault(count - 1);
         }
 
         public void BeginSort()
@@ -271,6 +286,17 @@ namespace DevExpress.XtraTreeList
                 TreeListNode old = mLastFocusedNode;
                 mLastFocusedNode = node;
                 RaiseFocusedNodeChanged(old, node);
+            }
+        }
+
+        /// <summary>A click on a cell focuses its column.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            TreeListHitInfo hit = CalcHitInfo(e.Location);
+            if (hit.Column != null)
+            {
+                FocusedColumn = hit.Column;
             }
         }
 

@@ -7,6 +7,8 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit
     {
+        public override string EditorTypeName => "TreeListLookUpEdit";
+
         public TreeList TreeList { get; set; }
         public DefaultBoolean AllowDropDownWhenReadOnly { get; set; }
     }
