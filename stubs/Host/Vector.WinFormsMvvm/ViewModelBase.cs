@@ -10,7 +10,7 @@ namespace Vector.WinFormsMvvm
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
-        /// Raises PropertyChanged for the property the expression names.
+        /// Raises PropertyChanged for the property the expression names (the commands are asked again).
         /// </summary>
         protected void NotifyPropertyChanged<T>(Expression<Func<T>> property)
         {
@@ -24,6 +24,7 @@ namespace Vector.WinFormsMvvm
             {
                 handler(this, new PropertyChangedEventArgs(propertyName));
             }
+            CommandManager.SuggestRequery();
         }
     }
 }
