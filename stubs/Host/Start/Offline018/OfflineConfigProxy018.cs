@@ -2,10 +2,10 @@
 // itself ("legacy data": time range, channel mappings, break settings) and writes and reads them with the
 // configuration file, lists the sources of a folder, reads
 // the start of ASCII logs (their "date" line) and the last time stamp, gives the configured channels and the break
-// condition tree; its condition editor adds one condition a call (the host's editor window is not here).
+// condition tree, which it saves and loads with the settings and restores on a discard; its condition editor adds one
+// condition a call (the host's editor window is not here).
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -25,6 +25,7 @@ namespace HostStart.Offline018
             mImageHandler = imageHandler;
             mConditions = new BreakCondition018("Break conditions", BreakConditionType.Group, null);
             new BreakCondition018("Signal Speed > 100", BreakConditionType.Condition, mConditions);
+            mCommittedConditions = SaveConditions(mConditions);
         }
 
         public int WriteCount { get; private set; }
@@ -77,6 +78,7 @@ namespace HostStart.Offline018
             mBreakpointOffset = dataModel.BreakpointOffset;
             mBreakpointOffsetMode = dataModel.BreakpointOffsetMode;
             mSkipTimeUpToFirstEvent = dataModel.RootGroup.SkipTimeUpToFirstEvent;
+            mCommittedConditions = SaveConditions(mConditions);
         }
 
         public IOfflineConfigDataModel ReadDataModelFromLegacyData(IOfflineConfigDataModel dataModel)
@@ -121,6 +123,9 @@ namespace HostStart.Offline018
                 writer.Write(mBreakpointOffset.Ticks);
                 writer.Write((int)mBreakpointOffsetMode);
                 writer.Write(mSkipTimeUpToFirstEvent);
+                byte[] conditions = SaveConditions(mConditions);
+                writer.Write(conditions.Length);
+                writer.Write(conditions);
             }
         }
 
@@ -151,7 +156,9 @@ namespace HostStart.Offline018
                 mBreakpointOffset = TimeSpan.FromTicks(reader.ReadInt64());
                 mBreakpointOffsetMode = (BreakpointHandlingMode)reader.ReadInt32();
                 mSkipTimeUpToFirstEvent = reader.ReadBoolean();
+                mCommittedConditions = reader.ReadBytes(reader.ReadInt32());
             }
+            DiscardConditionChanges();
         }
 
         public Dictionary<BusType, int> GetConfiguredChannels()
@@ -162,6 +169,7 @@ namespace HostStart.Offline018
         public void DiscardConfigurationChanges()
         {
             DiscardCount++;
+            DiscardConditionChanges();
         }
 
         /// <summary>
@@ -177,19 +185,7 @@ namespace HostStart.Offline018
         /// </summary>
         public bool GetLastTimestamp(string fileName, out long timestamp)
         {
-            timestamp = 0;
-            foreach (string line in File.ReadLines(fileName).Reverse())
-            {
-                string first = line.Trim().Split(' ').FirstOrDefault();
-                double seconds;
-                if (double.TryParse(first, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
-                {
-                    timestamp = (long)(seconds * 1e9);
-                    return true;
-                }
-            }
-
-            return false;
+            return LogFileSource018.TryReadLastEventTime(fileName, out timestamp);
         }
 
         public bool CancelGetLastTimestamp()
@@ -213,9 +209,56 @@ namespace HostStart.Offline018
             return new Dictionary<string, string>();
         }
 
+        /// <summary>
+        /// The condition tree goes back to the one last written with the settings (the one the dialog opened with).
+        /// </summary>
+        private void DiscardConditionChanges()
+        {
+            using (var reader = new BinaryReader(new MemoryStream(mCommittedConditions), Encoding.UTF8))
+            {
+                mConditions = ReadCondition(reader, null);
+            }
+        }
+
+        /// <summary>
+        /// The condition tree as bytes: each node's name, type, enabled flag and children.
+        /// </summary>
+        private static byte[] SaveConditions(IBreakCondition conditions)
+        {
+            var stream = new MemoryStream();
+            using (var writer = new BinaryWriter(stream, Encoding.UTF8))
+            {
+                WriteCondition(writer, conditions);
+            }
+            return stream.ToArray();
+        }
+
+        private static void WriteCondition(BinaryWriter writer, IBreakCondition condition)
+        {
+            writer.Write(condition.Name);
+            writer.Write((int)condition.Type);
+            writer.Write(condition.IsEnabled);
+            writer.Write(condition.Children.Count);
+            foreach (IBreakCondition child in condition.Children)
+            {
+                WriteCondition(writer, child);
+            }
+        }
+
+        private static BreakCondition018 ReadCondition(BinaryReader reader, BreakCondition018 parent)
+        {
+            var condition = new BreakCondition018(reader.ReadString(), (BreakConditionType)reader.ReadInt32(), parent) { IsEnabled = reader.ReadBoolean() };
+            for (int count = reader.ReadInt32(); count > 0; count--)
+            {
+                ReadCondition(reader, condition);
+            }
+            return condition;
+        }
+
         private readonly FileSourceHandler018 mFileHandler;
         private readonly ImageSequenceHandler018 mImageHandler;
-        private readonly BreakCondition018 mConditions;
+        private BreakCondition018 mConditions;
+        private byte[] mCommittedConditions;
         private TimeRangeMode mTimeRangeMode;
         private ITimeObject mStart;
         private ITimeObject mEnd;
