@@ -38,6 +38,11 @@ namespace JaldaNex.OfflineMode.GUI.Models
             set
             {
                 mOfflineSourceMergeMode = value;
+                // The root group counts its sources' times in the mode the sources are merged in.
+                if (mRootGroup != null)
+                {
+                    mRootGroup.MergeMode = value;
+                }
                 OnPropertyChanged("OfflineSourceMergeMode");
             }
         }

@@ -9,11 +9,11 @@ namespace JaldaNex.OfflineMode
         MeasurementDataTime = 0,
         Unsorted = 0,
         FirstInFirstOut = 0,
+        TimeStampSynchronized = 0,
 
         /// <summary>Sources merged by their wall-clock time stamps.</summary>
         WallClockTime = 1,
         Sorted = 1,
-        TimeStampSynchronized = 1,
         MergeByTimeStamp = 1,
         Interleaved = 1
     }

@@ -1,5 +1,6 @@
 // Host stand-in for part 018: a log file the host replays; like the host's, it reports the start of the measurement the
-// file recorded (the start time in a binary log's header, the "date" line of an ASCII log).
+// file recorded (the start time in a binary log's header, the "date" line of an ASCII log) and the time stamp of its last
+// event (the last object time in the header, the start plus the time of the last event line).
 using System;
 using System.Globalization;
 using System.IO;
@@ -18,6 +19,11 @@ namespace HostStart.Offline018
             if (File.Exists(fileName) && TryReadMeasurementStart(fileName, out start))
             {
                 MeasurementStart = start.Ticks;
+                DateTime last;
+                if (TryReadLastTimeStamp(fileName, start, out last))
+                {
+                    LastTimeStamp = last.Ticks;
+                }
             }
         }
 
@@ -49,6 +55,49 @@ namespace HostStart.Offline018
                 string text = line.Substring(5).Trim();
                 string[] formats = { "ddd MMM d hh:mm:ss.fff tt yyyy", "ddd MMM d HH:mm:ss.fff yyyy", "ddd MMM d hh:mm:ss tt yyyy", "ddd MMM d HH:mm:ss yyyy" };
                 return DateTime.TryParseExact(text, formats, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out measurementStart);
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Reads the time stamp of the last event of a binary log (the SYSTEMTIME after the measurement start in its header)
+        /// or of an ASCII log (the measurement start plus the time of its last event line).
+        /// </summary>
+        public static bool TryReadLastTimeStamp(string fileName, DateTime measurementStart, out DateTime lastTimeStamp)
+        {
+            using (var reader = new BinaryReader(File.OpenRead(fileName)))
+            {
+                if (reader.BaseStream.Length >= 72 && Encoding.ASCII.GetString(reader.ReadBytes(4)) == "LOGG")
+                {
+                    reader.BaseStream.Position = 56;
+                    ushort[] time = Enumerable.Range(0, 8).Select(index => reader.ReadUInt16()).ToArray();
+                    lastTimeStamp = new DateTime(time[0], time[1], time[3], time[4], time[5], time[6], time[7]);
+                    return true;
+                }
+            }
+
+            long timestamp;
+            bool found = TryReadLastEventTime(fileName, out timestamp);
+            lastTimeStamp = measurementStart.AddTicks(timestamp / 100);
+            return found;
+        }
+
+        /// <summary>
+        /// The time stamp (seconds) at the start of the last event line of an ASCII log, in nanoseconds.
+        /// </summary>
+        public static bool TryReadLastEventTime(string fileName, out long timestamp)
+        {
+            timestamp = 0;
+            foreach (string line in File.ReadLines(fileName).Reverse())
+            {
+                string first = line.Trim().Split(' ').FirstOrDefault();
+                double seconds;
+                if (double.TryParse(first, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+                {
+                    timestamp = (long)(seconds * 1e9);
+                    return true;
+                }
             }
 
             return false;
