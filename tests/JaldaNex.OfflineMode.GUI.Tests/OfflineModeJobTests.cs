@@ -151,6 +151,29 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         }
 
         [Fact]
+        public void AVideosTargetIsPickedFromTheTargetCellsListByMouse()
+        {
+            var form = new Form { Width = 1000, Height = 650 };
+            form.Controls.Add(mView);
+            mView.Dock = DockStyle.Fill;
+            form.Show();
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("v.avi") });
+            TreeNode row = Tree.Nodes[0].TreeNode;
+            TreeListColumn target = Tree.Columns.Cast<TreeListColumn>().First(item => item.FieldName == "DisplayTargetId");
+            string before = string.Join("   ", Tree.VisibleColumns.TakeWhile(column => column != target).Select(Tree.Nodes[0].GetDisplayText)) + "   ";
+
+            Reflect.Call(Tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, row.Bounds.X + TextRenderer.MeasureText(before, Tree.Font).Width + 2, row.Bounds.Y + 2, 0));
+            Tree.FocusedNode = Tree.Nodes[0];
+            Tree.ShowEditor();
+            var editor = (DevExpress.XtraEditors.TreeListLookUpEdit)Tree.ActiveEditor;
+            editor.ShowPopup();
+            ((ContextMenuStrip)Reflect.Get(editor, "mPopupList")).Items[1].PerformClick();
+
+            Assert.Equal(new[] { "Video1" }, ViewModel.OfflineSources.Single().Model.CurrentTargetIds);
+            form.Dispose();
+        }
+
+        [Fact]
         public void AHiddenColumnStaysHiddenAfterSaveAndLoad()
         {
             TreeListColumn column = Tree.Columns.Cast<TreeListColumn>().First(item => item.FieldName == "FileSize");
@@ -268,6 +291,7 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         [Fact]
         public void ARangeInSecondsIsChosenAndItsStartAndEndTyped()
         {
+            File.AppendAllText(Path("c.asc"), "  12.000000 1  100  Rx   d 1 03\n");
             Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("c.asc") });
             bool enabled = false;
             InConfigDialog(mComponent, dialog =>
@@ -359,6 +383,57 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         }
 
         [Fact]
+        public void DefineIsEnabledAsSoonAsBreakOnConditionIsTicked()
+        {
+            bool enabled = false;
+            InConfigDialog(mComponent, dialog =>
+            {
+                BreakConditionConfigView breaks = dialog.EmbeddedViews.OfType<BreakConditionConfigView>().Single();
+                ((CheckBox)Reflect.Get(breaks, "mCheckBoxBreakOnCondition")).Checked = true;
+                enabled = ((Button)Reflect.Get(breaks, "mButtonDefineCondition")).Enabled;
+            });
+
+            Assert.True(enabled);
+        }
+
+        [Fact]
+        public void ADefinedConditionComesBackAfterANewStartAndCancelDropsIt()
+        {
+            Action<ConfigDialogView> define = dialog =>
+            {
+                BreakConditionConfigView breaks = dialog.EmbeddedViews.OfType<BreakConditionConfigView>().Single();
+                ((CheckBox)Reflect.Get(breaks, "mCheckBoxBreakOnCondition")).Checked = true;
+                Run(breaks.DataContext.LetUserDefineConditionsCommand, null);
+            };
+            InConfigDialog(mComponent, define);
+            var file = new MemoryStream();
+            mProxy.Save(file);
+            InConfigDialog(mComponent, define, false);
+
+            var newStart = new OfflineConfigProxy018(mFiles, mImages);
+            file.Position = 0;
+            newStart.Load(file);
+            Assert.Equal(2, mProxy.GetBreakConditions().Children.Count);
+            Assert.Equal(2, newStart.GetBreakConditions().Children.Count);
+        }
+
+        [Fact]
+        public void TheFlowPageShowsTheEndOfALogInBothMergeModes()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("c.asc") });
+            var ends = new List<string>();
+            InConfigDialog(mComponent, dialog =>
+            {
+                FlowControlConfigView flow = dialog.EmbeddedViews.OfType<FlowControlConfigView>().Single();
+                ends.Add(((Label)Reflect.Get(flow, "mMeasurementEndLabel")).Text);
+                ((FlowControlConfigViewModel)flow.DataContext).OfflineSourceMergeMode = OfflineSourceMergeMode.WallClockTime;
+                ends.Add(((Label)Reflect.Get(flow, "mMeasurementEndLabel")).Text);
+            });
+
+            Assert.Equal(new[] { 1.5.ToString("0.000"), "26.07.2017 09:41:19.651" }, ends);
+        }
+
+        [Fact]
         public void TheSourcesAndTheLegacyDataComeBackAfterSaveAndLoad()
         {
             Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf"), Path("c.asc") });
@@ -411,9 +486,9 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         }
 
         /// <summary>
-        /// Opens the component's configuration dialog, changes it as the action does and closes it with OK.
+        /// Opens the component's configuration dialog, changes it as the action does and closes it with OK (or Cancel).
         /// </summary>
-        private static void InConfigDialog(ComponentWrapper component, Action<ConfigDialogView> change)
+        private static void InConfigDialog(ComponentWrapper component, Action<ConfigDialogView> change, bool ok = true)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += delegate
@@ -423,7 +498,7 @@ namespace JaldaNex.OfflineMode.GUI.Tests
                 {
                     timer.Stop();
                     change(dialog);
-                    dialog.DataContext.CloseAndCommitChangesCommand.Execute(null);
+                    (ok ? dialog.DataContext.CloseAndCommitChangesCommand : dialog.DataContext.CloseAndDiscardChangesCommand).Execute(null);
                 }
             };
             timer.Start();
