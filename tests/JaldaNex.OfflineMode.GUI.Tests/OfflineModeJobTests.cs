@@ -162,9 +162,11 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             TreeListColumn target = Tree.Columns.Cast<TreeListColumn>().First(item => item.FieldName == "DisplayTargetId");
             string before = string.Join("   ", Tree.VisibleColumns.TakeWhile(column => column != target).Select(Tree.Nodes[0].GetDisplayText)) + "   ";
 
-            Reflect.Call(Tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, row.Bounds.X + TextRenderer.MeasureText(before, Tree.Font).Width + 2, row.Bounds.Y + 2, 0));
+            var click = new MouseEventArgs(MouseButtons.Left, 1, row.Bounds.X + TextRenderer.MeasureText(before, Tree.Font).Width + 2, row.Bounds.Y + 2, 0);
+            Assert.Equal("None", Tree.Nodes[0].GetDisplayText(target));
             Tree.FocusedNode = Tree.Nodes[0];
-            Tree.ShowEditor();
+            Reflect.Call(Tree, "OnMouseDown", click);
+            Reflect.Call(Tree, "OnMouseDown", click);
             var editor = (DevExpress.XtraEditors.TreeListLookUpEdit)Tree.ActiveEditor;
             editor.ShowPopup();
             ((ContextMenuStrip)Reflect.Get(editor, "mPopupList")).Items[1].PerformClick();

@@ -289,14 +289,26 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>A click on a cell focuses its column.</summary>
+        /// <summary>
+        /// A click closes the open editor and focuses the column of the cell under it; a left click opens the cell's editor
+        /// (on any cell for MouseDown, on the cell focused before for Default and MouseDownFocused).
+        /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            CloseEditor();
+            TreeListNode focusedNode = FocusedNode;
+            TreeListColumn focusedColumn = FocusedColumn;
             base.OnMouseDown(e);
             TreeListHitInfo hit = CalcHitInfo(e.Location);
             if (hit.Column != null)
             {
                 FocusedColumn = hit.Column;
+            }
+            TreeListEditorShowMode mode = OptionsBehavior.EditorShowMode;
+            if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && (mode == TreeListEditorShowMode.MouseDown
+                || (mode == TreeListEditorShowMode.Default || mode == TreeListEditorShowMode.MouseDownFocused) && hit.Node == focusedNode && hit.Column == focusedColumn))
+            {
+                ShowEditor();
             }
         }
 

@@ -91,7 +91,8 @@ namespace DevExpress.XtraTreeList.Nodes
         public string GetDisplayText(TreeListColumn column)
         {
             object value = GetValue(column);
-            return column?.ColumnEdit != null ? column.ColumnEdit.GetDisplayText(value) : value?.ToString() ?? "";
+            DevExpress.XtraEditors.Repository.RepositoryItem edit = column == null ? null : TreeList.GetCellEdit(this, column);
+            return edit != null ? edit.GetDisplayText(value) : value?.ToString() ?? "";
         }
 
         public void SetValue(TreeListColumn column, object value)
