@@ -1774,6 +1774,7 @@ namespace JaldaNex.VisualSequencer.GUI
                         focusedStep.ObjectDetailCanIsEDLEnabled = dialog.GetEDLEnabled;
                         focusedStep.ObjectDetailCanIsBRSEnabled = dialog.GetBRSEnabled;
                         focusedStep.ObjectDetailCanIsESIEnabled = dialog.GetESIEnabled;
+                        focusedStep.UpdateCANFDActive();
                     }
                 }
 
