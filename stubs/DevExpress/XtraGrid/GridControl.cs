@@ -327,6 +327,10 @@ namespace DevExpress.XtraGrid
             {
                 styledView.RaiseRowCellStyle(rowHandle, styledColumn, e.CellStyle, Rows[e.RowIndex].Cells[e.ColumnIndex]);
             }
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn boundColumn && mMainView is ColumnView boundView)
+            {
+                e.Value = boundView.GetRowCellValue(rowHandle, boundColumn);
+            }
             if (e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column && column.ColumnEdit != null && !(column.ColumnEdit is RepositoryItemCheckEdit))
             {
                 e.Value = column.ColumnEdit.GetDisplayText(e.Value);

@@ -356,6 +356,10 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
+            if (editor is PopupBaseEdit popupEdit && popupEdit.IsPopupOpen)
+            {
+                popupEdit.ClosePopup();
+            }
             mActiveEditor = null;
             GridControl?.Controls.Remove(editor);
             editor.Dispose();
