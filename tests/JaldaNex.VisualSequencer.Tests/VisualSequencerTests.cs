@@ -208,6 +208,40 @@ public class VisualSequencerTests
     }
 
     [Fact]
+    public void NewRawFrameSetUpThroughTheObjectCellDialog_CarriesEdlAndBrsOnlyOnCanFdCan2()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            for (int row = 0; row < 2; row++)
+            {
+                h.AddStep("Send CAN Raw Frame", null, null, null);
+                h.View.FocusedRowHandle = row;
+                h.View.FocusedColumn = h.Field<DevExpress.XtraGrid.Columns.GridColumn>("mColObject");
+                h.View.ShowEditor();
+                Dialogs.OnDialog<RawMessageObjectConfigDialog>(dialog =>
+                {
+                    ((ComboBox)dialog.Controls.Find("mComboBoxChannel", true)[0]).SelectedIndex = row;
+                    dialog.Controls.Find("mTextBoxID", true)[0].Text = "0x300";
+                    ((Button)dialog.Controls.Find("mButtonOK", true)[0]).PerformClick();
+                });
+                DevExpress.XtraEditors.ButtonEdit editor = (DevExpress.XtraEditors.ButtonEdit)h.View.ActiveEditor;
+                editor.PerformClick(editor.Properties.Buttons[0]);
+                h.View.HideEditor();
+                h.Sequence.Steps[row].Operand = "01 02";
+            }
+            h.StartMeasurement();
+            h.Click("mToolStripButtonStart");
+
+            string script = File.ReadAllText(h.Stub.GeneratedFile);
+            Assert.Contains("gMsg_CAN1_768.edl = 0;", script);
+            Assert.Contains("gMsg_CAN1_768.brs = 0;", script);
+            Assert.Contains("gMsg_CAN2_768.edl = 1;", script);
+            Assert.Contains("gMsg_CAN2_768.brs = 1;", script);
+        }
+    }
+
+    [Fact]
     public void DataBytesCell_EditsTheOperandThroughTheByteEditorPopup()
     {
         using (Harness h = new Harness())
@@ -227,6 +261,34 @@ public class VisualSequencerTests
             Reflect.Call(edit, "OnMouseDown", onButton);
 
             Assert.Equal("01 FF", step.OperandString);
+            DataGridView grid = h.Field<DataGridView>("mGridControl");
+            Assert.Equal("01 FF", grid.Rows[0].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.Tag == h.View.FocusedColumn).FormattedValue);
+        }
+    }
+
+    [Fact]
+    public void ByteEditorPopupLeftOpen_WritesOnlyItsOwnRowWhenAnotherRowIsClicked()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            Step first = h.AddStep("Send CAN Raw Frame", "CAN1.0x102", null, "01 02");
+            Step second = h.AddStep("Send CAN Raw Frame", "CAN2.0x101", null, "03 04");
+            h.View.FocusedRowHandle = 0;
+            h.View.FocusedColumn = h.Field<DevExpress.XtraGrid.Columns.GridColumn>("mColOperand");
+            h.View.ShowEditor();
+            Control edit = (Control)h.View.ActiveEditor;
+            Reflect.Call(edit, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, edit.Width - 3, edit.Height / 2, 0));
+            Application.DoEvents();
+            ((DataGridView)h.Field<ByteArrayEditor>("mByteArrayEditor").Controls.Find("mDataGridViewBytes", true)[0]).Rows[0].Cells[1].Value = "FF";
+            DataGridView grid = h.Field<DataGridView>("mGridControl");
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, 1, false);
+            Reflect.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 3, cell.Y + 3, 0));
+            // a popup still on screen closes once it loses the focus
+            Application.OpenForms.OfType<DevExpress.XtraEditors.Popup.PopupBaseForm>().Where(f => f.Visible).ToList().ForEach(f => Reflect.Call(f, "OnDeactivate", EventArgs.Empty));
+
+            Assert.Equal("01 FF", first.OperandString);
+            Assert.Equal("03 04", second.OperandString);
         }
     }
 
