@@ -1,5 +1,10 @@
 // Stand-in for the maker popup list editor's repository item (a text editor whose popup lists symbols) (namespace Vector.PopupList.Editors).
+// Its button lists the provider's entries to pick one; typed text becomes a value naming the entry of that text.
+using System;
 using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using Vector.PopupList.Data;
 
@@ -7,6 +12,44 @@ namespace Vector.PopupList.Editors
 {
     public class RepositoryItemPopupListEdit : RepositoryItemButtonEdit
     {
+        public RepositoryItemPopupListEdit()
+        {
+            ButtonClick += (sender, e) => ShowPopupList((TextEdit)sender);
+        }
+
+        /// <summary>
+        /// Lists the entries under the editor; clicking one makes it the editor's value.
+        /// </summary>
+        private void ShowPopupList(TextEdit editor)
+        {
+            if (DataProvider == null)
+            {
+                return;
+            }
+            ContextMenuStrip list = new ContextMenuStrip();
+            foreach (PopupListItem item in DataProvider.GetItems(string.Empty))
+            {
+                PopupListItem picked = item;
+                list.Items.Add(new ToolStripMenuItem(item.Text, null, (sender, e) => editor.EditValue = new PopupListEditValue(picked)));
+            }
+            list.Show(editor, new Point(0, editor.Height));
+        }
+
+        /// <summary>
+        /// The typed text as a value with the entry of that text (none where no entry has it).
+        /// </summary>
+        public override object RaiseParseEditValue(object value)
+        {
+            object parsed = base.RaiseParseEditValue(value);
+            string text = parsed as string;
+            if (text == null)
+            {
+                return parsed;
+            }
+            PopupListItem item = DataProvider == null ? null : DataProvider.GetItems(text).FirstOrDefault(entry => string.Equals(entry.Text, text, StringComparison.OrdinalIgnoreCase));
+            return new PopupListEditValue(text, item);
+        }
+
         /// <summary>
         /// Handles a copy or paste of the editor's value.
         /// </summary>
