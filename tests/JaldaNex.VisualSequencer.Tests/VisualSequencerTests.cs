@@ -208,6 +208,23 @@ public class VisualSequencerTests
     }
 
     [Fact]
+    public void CommandCell_TakesTheCommandTypedIntoItsEditor()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.Main.InsertNewRow();
+            h.View.FocusedRowHandle = 0;
+            h.View.FocusedColumn = h.Field<DevExpress.XtraGrid.Columns.GridColumn>("mColCommand");
+            h.View.ShowEditor();
+            h.View.ActiveEditor.Text = "Send CAN Raw Frame";
+            h.View.CloseEditor();
+
+            Assert.Equal("Send CAN Raw Frame", h.Sequence.Steps.Single().Command);
+        }
+    }
+
+    [Fact]
     public void NewRawFrameSetUpThroughTheObjectCellDialog_CarriesEdlAndBrsOnlyOnCanFdCan2()
     {
         using (Harness h = new Harness())
