@@ -283,7 +283,9 @@ public class GeneratorJobTests
             CANwinCommunicator loaded = HostStart.Parts.Part005.SaveAndLoad(h.Communicator, h.App);
             loaded.SetCommandInterface(h.Commands);
             object model = Reflect.Get(Reflect.Get(loaded, "mController"), "mModel");
-            Assert.Equal("NoGap", Reflect.Get(Reflect.Get(((IEnumerable)Reflect.Get(model, "SendListItems")).Cast<object>().Single(), "Frame"), "Name"));
+            object frame = Reflect.Get(((IEnumerable)Reflect.Get(model, "SendListItems")).Cast<object>().Single(), "Frame");
+            Assert.Equal("NoGap", Reflect.Get(frame, "Name"));
+            Assert.Equal(4.5, Reflect.Get(frame, "GapTime"));
             loaded.Dispose();
         }
     }

@@ -128,7 +128,7 @@ namespace JaldaNex.A429.IG.Model.Persistence
             framePropertiesAsBase.UserComment = info.GetString(PersistenceNames.UserComment);
             framePropertiesAsBase.UseChannelDefaults = info.GetBoolean(PersistenceNames.UseChannelDefaults);
             framePropertiesAsBase.Parity = (A429Parity)info.GetInt32(PersistenceNames.Parity);
-            framePropertiesAsBase.GapTime = info.GetUInt32(PersistenceNames.GapTime);
+            framePropertiesAsBase.GapTime = info.GetDouble(PersistenceNames.GapTime);
             // The label is stored under the key "CANID". The key string must stay the same or
             // existing files will not load.
             framePropertiesAsBase.Label = info.GetUInt32(PersistenceNames.CANID);
