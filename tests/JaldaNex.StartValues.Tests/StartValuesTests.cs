@@ -85,7 +85,7 @@ namespace JaldaNex.StartValues.Tests
         public void ExportAndImport()
         {
             string file = Path.Combine(Path.GetTempPath(), "sv020-" + Guid.NewGuid().ToString("N") + ".csv");
-            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed", "Engine::EnvGear"))
             {
                 string error = null;
                 Assert.True(h.Controller.ExportStartValueList(file, ref error), error);
@@ -94,6 +94,7 @@ namespace JaldaNex.StartValues.Tests
                 Assert.True(h.Controller.ImportStartValueList(file, ref error), error);
                 h.Call("RefreshData");
                 Assert.NotNull(h.Node("Test::Gear"));
+                Assert.NotNull(h.Node("Engine::EnvGear"));
             }
         }
 

@@ -42,7 +42,7 @@ namespace JaldaNex
         itySignal = Signal,
         itySysVar = SysVar,
         Frame = Message,
-        itySymbolicValue = 110,
+        itySymbolicValue = EnvVar,
         itySignal_SomeIp_ServiceSignal = 111,
         SomeIPServiceParameter = 112,
         MessageFrame = Message,
