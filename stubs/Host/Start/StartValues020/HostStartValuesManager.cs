@@ -107,31 +107,32 @@ namespace HostStart.StartValues020
             }
         }
 
+        /// <summary>
+        /// The value last written under the name, else the configured object's initial value.
+        /// </summary>
+        private static object CurrentOrInitialValue(IDictionary<string, object> values, string name, HostConfiguredObject configured)
+        {
+            object value;
+            if (values.TryGetValue(name, out value))
+            {
+                return value;
+            }
+            object initial;
+            JaldaNex.ValueObjects.IValueObject valueObject = configured.GetValueObject();
+            return valueObject != null && valueObject.GetInitialValue(out initial) ? initial : null;
+        }
+
         public object GetCurrentRawValue(IConfiguredValueObject configuredValueObject)
         {
             HostConfiguredDBSignal signal = configuredValueObject as HostConfiguredDBSignal;
             if (signal != null)
             {
-                object value;
-                if (mApplication.SignalValues.TryGetValue(signal.QualifiedName, out value))
-                {
-                    return value;
-                }
-                object initial;
-                JaldaNex.ValueObjects.IValueObject valueObject = signal.GetValueObject();
-                return valueObject != null && valueObject.GetInitialValue(out initial) ? initial : null;
+                return CurrentOrInitialValue(mApplication.SignalValues, signal.QualifiedName, signal);
             }
             HostConfiguredEnvVar envVar = configuredValueObject as HostConfiguredEnvVar;
             if (envVar != null)
             {
-                object value;
-                if (mApplication.EnvVarValues.TryGetValue(envVar.QualifiedName, out value))
-                {
-                    return value;
-                }
-                object initial;
-                JaldaNex.ValueObjects.IValueObject valueObject = envVar.GetValueObject();
-                return valueObject != null && valueObject.GetInitialValue(out initial) ? initial : null;
+                return CurrentOrInitialValue(mApplication.EnvVarValues, envVar.QualifiedName, envVar);
             }
             HostConfiguredSysVar sysVar = configuredValueObject as HostConfiguredSysVar;
             ISystemVariable variable = sysVar == null ? null : sysVar.SysVar;
