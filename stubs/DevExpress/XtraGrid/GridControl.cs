@@ -342,9 +342,11 @@ namespace DevExpress.XtraGrid
             {
                 styledView.RaiseRowCellStyle(rowHandle, styledColumn, e.CellStyle, Rows[e.RowIndex].Cells[e.ColumnIndex]);
             }
+            object cellValue = null;
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn boundColumn && mMainView is ColumnView boundView)
             {
-                e.Value = boundView.GetRowCellValue(rowHandle, boundColumn);
+                cellValue = boundView.GetRowCellValue(rowHandle, boundColumn);
+                e.Value = cellValue;
             }
             if (e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column && column.ColumnEdit != null && !(column.ColumnEdit is RepositoryItemCheckEdit))
             {
@@ -353,7 +355,7 @@ namespace DevExpress.XtraGrid
             }
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn textColumn && mMainView is GridView textView)
             {
-                e.Value = textView.RaiseCustomColumnDisplayText(rowHandle, textColumn, textView.GetRowCellValue(rowHandle, textColumn), Convert.ToString(e.Value));
+                e.Value = textView.RaiseCustomColumnDisplayText(rowHandle, textColumn, cellValue, Convert.ToString(e.Value));
                 e.FormattingApplied = true;
             }
         }
