@@ -25,7 +25,6 @@ namespace DevExpress.XtraGrid.Views.Base
         private object mEditorValue;
         private int mEditorRowHandle = GridControl.InvalidRowHandle;
         private GridColumn mEditorColumn;
-        private bool mLeaving;
         private GridColumn mSortColumn;
         private bool mSortDescending;
         private bool mRefreshing;
@@ -358,12 +357,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (PostEditor())
             {
-                Action hide = delegate
-                {
-                    mLeaving = true;
-                    HideEditor();
-                    mLeaving = false;
-                };
+                Action hide = delegate { HideEditor(false); };
                 if (GridControl.IsHandleCreated)
                 {
                     GridControl.BeginInvoke(hide);
@@ -378,6 +372,12 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Closes the editor without taking its value.</summary>
         public void HideEditor()
         {
+            HideEditor(true);
+        }
+
+        /// <summary>Closes the editor without taking its value; the grid takes the focus unless it went elsewhere.</summary>
+        private void HideEditor(bool focusGrid)
+        {
             BaseEdit editor = mActiveEditor;
             if (editor == null)
             {
@@ -390,7 +390,7 @@ namespace DevExpress.XtraGrid.Views.Base
             mActiveEditor = null;
             GridControl?.Controls.Remove(editor);
             editor.Dispose();
-            if (!mLeaving)
+            if (focusGrid)
             {
                 GridControl?.Focus();
             }
