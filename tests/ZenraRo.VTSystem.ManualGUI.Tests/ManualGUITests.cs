@@ -414,6 +414,26 @@ public class ManualGUITests
     }
 
     [Fact]
+    public void TriggerDialog_SortedListShowsAndSetsTheClickedTrigger()
+    {
+        using (var h = new Harness())
+        {
+            var state = (IVT1004ModuleState)ChannelStateManager.Instance.GetChannelState("M1_VT1004");
+            using (var dialog = new TriggerDialog(state.Triggers))
+            {
+                dialog.Show();
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(dialog, "mGridView");
+                view.Columns[0].SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(r => ((TriggerDialog.DisplayTrigger)view.GetRow(r)).Name == "Trigger 7");
+                ((ComboBox)Reflect.Get(dialog, "mCbxChannel")).SelectedIndex = 3;
+
+                Assert.Equal("Trigger 7", ((Label)Reflect.Get(dialog, "mLblTriggerName")).Text);
+                Assert.Equal(3u, dialog.DisplayTriggers.Single(t => t.Name == "Trigger 7").SourceChannel);
+            }
+        }
+    }
+
+    [Fact]
     public void Sidebar_RowControlsScrolledOutAndBackTakeTheClick()
     {
         using (var h = new Harness())

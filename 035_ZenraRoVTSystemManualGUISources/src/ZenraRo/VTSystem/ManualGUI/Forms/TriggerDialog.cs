@@ -273,9 +273,9 @@ namespace ZenraRo.VTSystem.ManualGUI.Forms
         /// <param name="e">Event parameters.</param>
         private void mGridView_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
         {
-            // Grouping and filtering are switched off in the designer, so the focused row handle
-            // is used directly as the position in DisplayTriggers.
-            SelectTrigger(mGridView.FocusedRowHandle);
+            // The list can be sorted, so the focused row's data source index is the position in
+            // DisplayTriggers.
+            SelectTrigger(mGridView.GetDataSourceRowIndex(mGridView.FocusedRowHandle));
         }
 
         /// <summary>
