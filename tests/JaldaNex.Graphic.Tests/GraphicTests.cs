@@ -273,6 +273,35 @@ public class GraphicTests
     }
 
     [Fact]
+    public void RangeAndActiveSetOnTheSignalsPageComeBackWhenTheDialogOpensAgain()
+    {
+        using (Harness h = new Harness())
+        {
+            WhenShown<ConfigDialog>(dialog =>
+            {
+                SignalsYAxisPage page = FindAll(dialog).OfType<SignalsYAxisPage>().First();
+                var grid = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(page, "mGridView");
+                grid.SetRowCellValue(grid.GetRowHandle(0), grid.Columns["Max"], "50");
+                grid.SetRowCellValue(grid.GetRowHandle(0), grid.Columns["Min"], "-5");
+                grid.SetRowCellValue(grid.GetRowHandle(1), grid.Columns["Active"], false);
+                ((Button)Reflect.Get(dialog, "mOK")).PerformClick();
+            });
+            h.Host.ShowConfigDialog();
+            string shown = null;
+            WhenShown<ConfigDialog>(dialog =>
+            {
+                SignalsYAxisDataNet data = new SignalsYAxisDataNet();
+                FindAll(dialog).OfType<SignalsYAxisPage>().First().GetData(ref data);
+                shown = string.Join(" ", data.Groups.Select(g => g.Signals[0]).Select(s => s.Min + ".." + s.Max + (s.Active ? "" : " off")));
+                ((Button)Reflect.Get(dialog, "mCancel")).PerformClick();
+            });
+            h.Host.ShowConfigDialog();
+            Assert.Equal("-5..50 0..10 off", shown);
+            Assert.False(h.Host.Signals[1].mIsActive);
+        }
+    }
+
+    [Fact]
     public void CreateAxisOnTheSignalsPageShowsOneGroupRowForTheAxis()
     {
         using (Harness h = new Harness())

@@ -165,7 +165,8 @@ namespace HostStart.Graphic010
                 signal.Name = Signals[i].mName;
                 signal.Color = Signals[i].mSignalColor;
                 signal.Active = Signals[i].mIsActive;
-                signal.Max = 10;
+                signal.Min = Signals[i].mMinY;
+                signal.Max = Signals[i].mMaxY;
                 signal.DefaultMax = 10;
                 signal.YAxisCaption = Signals[i].mYAxisCaption ?? "";
                 if (group == null)
@@ -174,7 +175,8 @@ namespace HostStart.Graphic010
                     group.Name = axis.mAxisName;
                     group.Color = axis.mAxisColor;
                     group.YAxisCaption = axis.mAxisCaption ?? "";
-                    group.Max = 10;
+                    group.Min = signal.Min;
+                    group.Max = signal.Max;
                     group.DefaultMax = 10;
                     Configuration.mSignalsYAxisData.Groups.Add(group);
                 }
@@ -182,7 +184,8 @@ namespace HostStart.Graphic010
                 {
                     group.Name = signal.Name;
                     group.Color = signal.Color;
-                    group.Max = 10;
+                    group.Min = signal.Min;
+                    group.Max = signal.Max;
                     group.DefaultMax = 10;
                     Configuration.mSignalsYAxisData.Groups.Add(group);
                 }
@@ -192,8 +195,9 @@ namespace HostStart.Graphic010
         }
 
         /// <summary>
-        /// The page's groups back into the host's signals and axes, in the page's order: a group of more than one signal is
-        /// a common axis (the page dissolves a common axis left with one signal), any other signal is on the single axis.
+        /// The page's groups back into the host's signals and axes, in the page's order: each signal takes the page's range
+        /// and active state, a group of more than one signal is a common axis (the page dissolves a common axis left with
+        /// one signal), any other signal is on the single axis.
         /// </summary>
         private void ApplyConfigurationGroups()
         {
@@ -207,6 +211,9 @@ namespace HostStart.Graphic010
                     : new LegendAxisDataNet { mAxisId = -1 };
                 foreach (SignalNet signal in group.Signals)
                 {
+                    Signals[signal.OriginalIndex].mMinY = signal.Min;
+                    Signals[signal.OriginalIndex].mMaxY = signal.Max;
+                    Signals[signal.OriginalIndex].mIsActive = signal.Active;
                     order.Add(signal.OriginalIndex);
                     axes.Add(axis);
                 }
