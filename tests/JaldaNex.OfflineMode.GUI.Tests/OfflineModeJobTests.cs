@@ -91,6 +91,23 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         }
 
         [Fact]
+        public void ALogWhoseHeaderHoldsNoTimesIsListedWithItsTimesNotKnown()
+        {
+            byte[] cut = File.ReadAllBytes(Path("a.blf"));
+            Array.Clear(cut, 40, 32);
+            File.WriteAllBytes(Path("cut.blf"), cut);
+
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf"), Path("cut.blf") });
+            List<IOfflineSourceViewModel> rows = ViewModel.OfflineSources.ToList();
+            Pump(() => rows.All(row => row.Metadata != null || row.IsInvalid));
+
+            Assert.Equal(new[] { Path("a.blf"), Path("cut.blf") }, mComponent.GetOfflineSourceRootGroup().OfflineSources.Select(source => source.FullName));
+            Assert.Equal(new DateTime(2026, 12, 13, 8, 30, 0).Ticks, mComponent.GetOfflineSourceRootGroup().MeasurementStart);
+            Assert.Equal("42", rows[1].NumberOfObjects);
+            Assert.Null(rows[1].MeasurementStart);
+        }
+
+        [Fact]
         public void TheSelectionShowsTheMetadataItsRowsHaveInCommon()
         {
             Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf"), Path("b.blf") });

@@ -39,9 +39,7 @@ namespace HostStart.Offline018
                 if (reader.BaseStream.Length >= 56 && Encoding.ASCII.GetString(reader.ReadBytes(4)) == "LOGG")
                 {
                     reader.BaseStream.Position = 40;
-                    ushort[] time = Enumerable.Range(0, 8).Select(index => reader.ReadUInt16()).ToArray();
-                    measurementStart = new DateTime(time[0], time[1], time[3], time[4], time[5], time[6], time[7]);
-                    return true;
+                    return TryReadSystemTime(reader, out measurementStart);
                 }
             }
 
@@ -71,9 +69,7 @@ namespace HostStart.Offline018
                 if (reader.BaseStream.Length >= 72 && Encoding.ASCII.GetString(reader.ReadBytes(4)) == "LOGG")
                 {
                     reader.BaseStream.Position = 56;
-                    ushort[] time = Enumerable.Range(0, 8).Select(index => reader.ReadUInt16()).ToArray();
-                    lastTimeStamp = new DateTime(time[0], time[1], time[3], time[4], time[5], time[6], time[7]);
-                    return true;
+                    return TryReadSystemTime(reader, out lastTimeStamp);
                 }
             }
 
@@ -81,6 +77,25 @@ namespace HostStart.Offline018
             bool found = TryReadLastEventTime(fileName, out timestamp);
             lastTimeStamp = measurementStart.AddTicks(timestamp / 100);
             return found;
+        }
+
+        /// <summary>
+        /// Reads a SYSTEMTIME of a binary log's header; a zero or impossible one (as a cut or empty recording leaves it) is not
+        /// known.
+        /// </summary>
+        private static bool TryReadSystemTime(BinaryReader reader, out DateTime time)
+        {
+            ushort[] parts = Enumerable.Range(0, 8).Select(index => reader.ReadUInt16()).ToArray();
+            time = DateTime.MinValue;
+            try
+            {
+                time = new DateTime(parts[0], parts[1], parts[3], parts[4], parts[5], parts[6], parts[7]);
+                return true;
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
