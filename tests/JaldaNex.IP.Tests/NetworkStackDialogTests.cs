@@ -181,6 +181,47 @@ public class NetworkStackDialogTests
     }
 
     [Fact]
+    public void RemoveOnAVlanRow_AfterAddingOutOfChannelOrder_RemovesThatRowsVlan()
+    {
+        var configuration = TestApplication.CreateConfiguration();
+        var dialog = Open(configuration, new TestApplication());
+        Tree(dialog).SelectedNode = Tree(dialog).Nodes[0].Nodes[1];
+        Control page = Page(dialog);
+
+        foreach (var added in new[] { Tuple.Create(0, "10"), Tuple.Create(1, "20"), Tuple.Create(0, "11") })
+        {
+            var accept = new Timer { Interval = 200 };
+            accept.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is AddVlanDialog)
+                    {
+                        accept.Stop();
+                        Reflect.Get<ComboBox>(form, "mChannel_txt").SelectedIndex = added.Item1;
+                        Reflect.Get<TextBox>(form, "mVlanId_txt").Text = added.Item2;
+                        Reflect.Get<Button>(form, "mOK_Btn").PerformClick();
+                        return;
+                    }
+                }
+            };
+            accept.Start();
+            Reflect.Call(page, "OnAddVlan", page, EventArgs.Empty);
+        }
+
+        var view = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(page, "mVlanGridView");
+        VlanConfiguration vlan20 = configuration.Channels[1].Vlans.Single();
+        view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(row => view.GetRow(row) == vlan20);
+        Reflect.Get<Button>(page, "mRemoveVlanButton").PerformClick();
+        Reflect.Get<Button>(dialog, "mOK_btn").PerformClick();
+
+        Assert.Equal(DialogResult.OK, dialog.DialogResult);
+        Assert.Equal(new[] { 10, 11 }, configuration.Channels[0].Vlans.Select(v => v.Identifier).ToArray());
+        Assert.Empty(configuration.Channels[1].Vlans);
+        dialog.Hide();
+    }
+
+    [Fact]
     public void AddressChecks_InUseSubnetMulticastAndVlanId()
     {
         var configuration = TestApplication.CreateConfiguration();

@@ -252,8 +252,8 @@ namespace JaldaNex.IP.NetworkStack
         [SuppressMessage("StyleCop", "SA1310", Justification = "Event handler signature.")]
         private void OnRemoveVlan(object sender, System.EventArgs e)
         {
-            // Rows are collected before anything is removed, because each removal from mVlans
-            // shifts the positions the selected row handles point to. The remove button does not
+            // Rows are collected before anything is removed, because each removal shifts the
+            // rows the selected row handles point to. The remove button does not
             // cause validation, so this runs even while the grid editor holds an invalid value.
             List<VlanConfiguration> selectedSegments = new List<VlanConfiguration>();
 
@@ -265,10 +265,11 @@ namespace JaldaNex.IP.NetworkStack
                     selectedRow = row;
                 }
                 // Negative handles are group rows, because the grid groups by channel, and they
-                // have no item in mVlans.
+                // have no VLAN. A row handle counts rows in the grouped order, not in mVlans, so
+                // the row's VLAN is taken from the view.
                 if (row >= 0)
                 {
-                    selectedSegments.Add(mVlans[row]);
+                    selectedSegments.Add((VlanConfiguration)mVlanGridView.GetRow(row));
                 }
             }
 
@@ -439,7 +440,7 @@ namespace JaldaNex.IP.NetworkStack
             {
                 // Database-defined VLANs are read-only in the grid. Negative handles, such as
                 // group rows, are not looked up.
-                if (mVlans[mVlanGridView.FocusedRowHandle].ConfiguredByDatabase)
+                if (((VlanConfiguration)mVlanGridView.GetRow(mVlanGridView.FocusedRowHandle)).ConfiguredByDatabase)
                 {
                     e.Cancel = true;
                 }
@@ -458,7 +459,7 @@ namespace JaldaNex.IP.NetworkStack
             try
             {
                 // set drawing mode to gray if VLAN is configured by database
-                if ((e.RowHandle >= 0) && mVlans[e.RowHandle].ConfiguredByDatabase)
+                if ((e.RowHandle >= 0) && ((VlanConfiguration)mVlanGridView.GetRow(e.RowHandle)).ConfiguredByDatabase)
                 {
                     e.Appearance.ForeColor = Color.Gray;
                 }
@@ -483,7 +484,7 @@ namespace JaldaNex.IP.NetworkStack
             // database-defined VLAN disables the button.
             foreach (int row in mVlanGridView.GetSelectedRows())
             {
-                if ((row >= 0) && (mVlans[row].ConfiguredByDatabase))
+                if ((row >= 0) && (((VlanConfiguration)mVlanGridView.GetRow(row)).ConfiguredByDatabase))
                 {
                     removeButtonEnabled = false;
                 }
