@@ -71,6 +71,46 @@ public class PageTests
     }
 
     [Fact]
+    public void LongPagesScrollToTheirLastRowTheEcuRowsStartBelowTheTitleAndTheStatusGridIsAboveTheButtons()
+    {
+        using (var h = new Harness())
+        {
+            FillConfiguration(h);
+            var psi5 = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            Psi5TimeSlotConfig slot = psi5.Sensors.Last().TimeSlots.Last();
+            var lastRows = new Dictionary<ConfigItem, string>
+            {
+                { psi5, "mPathStimFile" }, { slot, "mBtnEditInitData" },
+                { ((SentChannelConfig)h.Controller.Configuration.SentConfig.Channels[0]).Sensor, "mNumSupplyTriggerLevel" },
+            };
+            foreach (var lastRow in lastRows)
+            {
+                SettingsPageBase page = Show(h, lastRow.Key);
+                var control = (Control)Reflect.Get(page, lastRow.Value);
+                page.AutoScrollPosition = new System.Drawing.Point(0, page.DisplayRectangle.Height);
+                Application.DoEvents();
+                Assert.True(page.ClientRectangle.Contains(page.RectangleToClient(control.RectangleToScreen(control.ClientRectangle))), lastRow.Value);
+            }
+
+            SettingsPageBase ecuPage = Show(h, psi5.Ecu);
+            var group = (Vector.Common.Forms.TitledGroup)Reflect.Get(ecuPage, "mTitledGroupSimulationSettings");
+            var first = (Control)Reflect.Get(ecuPage, "mNumSupplyVoltage");
+            Assert.True(group.PointToClient(first.PointToScreen(System.Drawing.Point.Empty)).Y >= group.Group.Bottom);
+
+            SettingsPageBase slotPage = Show(h, slot);
+            System.Drawing.Rectangle grid = System.Drawing.Rectangle.Empty, ok = System.Drawing.Rectangle.Empty;
+            Harness.AnswerModal(DialogResult.Cancel, form =>
+            {
+                var control = (Control)Reflect.Get(form, "mGrid");
+                grid = form.RectangleToClient(control.RectangleToScreen(control.ClientRectangle));
+                ok = ((Control)Reflect.Get(form, "mBtnOk")).Bounds;
+            });
+            Reflect.Call(slotPage, "OnBtnEditStatusValuesClick", new object[] { slotPage, EventArgs.Empty });
+            Assert.True(grid.Height > 300 && grid.Bottom < ok.Top, grid + " " + ok);
+        }
+    }
+
+    [Fact]
     public void TimeSlotPageDrawsTheCycleAndOpensTheInitAndStatusEditors()
     {
         using (var h = new Harness())

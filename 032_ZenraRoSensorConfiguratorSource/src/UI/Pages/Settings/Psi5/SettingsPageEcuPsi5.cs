@@ -107,6 +107,8 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Psi5
             mTitledGroupSimulationSettings.AutoSizeGroup = true;
             mTitledGroupSimulationSettings.BackColor = System.Drawing.SystemColors.Window;
             mTitledGroupSimulationSettings.Dock = DockStyle.Top;
+            // The table docks at the top of the group's display area, which starts below the title band.
+            mTitledGroupSimulationSettings.Padding = new Padding(0, 27, 0, 0);
             mTitledGroupSimulationSettings.Name = "mTitledGroupSimulationSettings";
             mTitledGroupSimulationSettings.Text = "Psi5Ecu";
             mTitledGroupSimulationSettings.Image = global::ZenraRo.SensorConfigurator.Resources.Images.Images.modeOffline;
