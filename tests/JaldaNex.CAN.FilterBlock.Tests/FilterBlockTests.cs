@@ -563,6 +563,27 @@ public class FilterBlockWindowTests
     }
 
     [Fact]
+    public void FrameClickedThenGroupedByChannelStaysTheSelectedFrame()
+    {
+        using (Window w = new Window())
+        {
+            object model = Reflect.Get(Reflect.Get(w.Block, "mComponent"), "Model");
+            Reflect.Call(model, "CreateRawFrameFilter", 0x10, 2);
+            Reflect.Call(model, "CreateRawFrameFilter", 0x20, 1);
+            Reflect.Call(model, "CreateRawFrameFilter", 0x30, 2);
+            object frames = Reflect.Get(w.Main, "mFrameFilterControl");
+            DataGridView grid = (DataGridView)Reflect.Get(frames, "mGridControlFrames");
+            grid.CurrentCell = grid.Rows[2].Cells[1];
+            Reflect.Call(w.Main, "UpdateViewMenuItems");
+            ToolStripDropDownButton menu = (ToolStripDropDownButton)Reflect.Get(w.Main, "mToolStripDropDownButtonView");
+            menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == (string)Reflect.Get(Reflect.Get(frames, "mCmdGroupChannel"), "Name")).PerformClick();
+
+            // Edit > Delete takes the selected rows
+            Assert.Same(((IList)Reflect.Get(model, "FrameFilters"))[2], ((IList)Reflect.Call(frames, "GetSelectedItems")).Cast<object>().Single());
+        }
+    }
+
+    [Fact]
     public void BusEventRowsShowAndTheirStateChanges()
     {
         using (Window w = new Window())

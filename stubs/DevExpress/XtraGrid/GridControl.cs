@@ -31,6 +31,7 @@ namespace DevExpress.XtraGrid
         private IBindingList mBindingList;
         private bool mFilling;
         private int mLastRowHandle = InvalidRowHandle;
+        private object mLastRow;
         private GridColumn mLastColumn;
         private BaseView mFocusedView;
         private GridControl mDetailGrid;
@@ -137,7 +138,9 @@ namespace DevExpress.XtraGrid
                 return;
             }
             mFilling = true;
-            int rowIndex = CurrentCell?.RowIndex ?? 0;
+            // the focused data row keeps the focus where the fill moves it (found again by its object)
+            int lastRow = mLastRow != null ? rows.IndexOf(mLastRow) : -1;
+            int rowIndex = lastRow >= 0 ? view.GridRowOf(lastRow) : CurrentCell?.RowIndex ?? 0;
             // a group row keeps no focus over a fill: its first data row takes it, as the first row of a new list does
             int focused = view.RowHandleAt(rowIndex);
             rowIndex = view is GridView grouped && grouped.IsGroupRow(focused) ? view.GridRowOf(grouped.GetDataRowHandleByGroupRowHandle(focused)) : rowIndex;
@@ -425,6 +428,7 @@ namespace DevExpress.XtraGrid
             }
             int rowHandle = view.FocusedRowHandle;
             GridColumn column = view.FocusedColumn;
+            mLastRow = view.GetRow(rowHandle);
             if (rowHandle != mLastRowHandle)
             {
                 int previous = mLastRowHandle;
