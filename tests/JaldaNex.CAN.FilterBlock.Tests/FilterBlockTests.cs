@@ -584,6 +584,25 @@ public class FilterBlockWindowTests
     }
 
     [Fact]
+    public void FrameHeaderRightClickShowsNoColumnMenu()
+    {
+        using (Window w = new Window())
+        {
+            object frames = Reflect.Get(w.Main, "mFrameFilterControl");
+            DataGridView grid = (DataGridView)Reflect.Get(frames, "mGridControlFrames");
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(frames, "mGridViewFrames");
+            List<DevExpress.XtraGrid.Menu.GridViewMenu> menus = new List<DevExpress.XtraGrid.Menu.GridViewMenu>();
+            view.PopupMenuShowing += (sender, e) => menus.Add(e.Menu);
+
+            System.Drawing.Rectangle header = grid.GetCellDisplayRectangle(0, -1, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Right, 1, header.X + header.Width / 2, header.Y + header.Height / 2, 0);
+            Reflect.Call(grid, "OnMouseDown", click);
+            Reflect.Call(grid, "OnMouseUp", click);
+            Assert.Null(Assert.Single(menus));
+        }
+    }
+
+    [Fact]
     public void BusEventRowsShowAndTheirStateChanges()
     {
         using (Window w = new Window())

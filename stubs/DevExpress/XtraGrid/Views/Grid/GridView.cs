@@ -109,8 +109,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void ShowMenu(GridHitInfo hitInfo, Point point)
         {
             GridMenuType type = hitInfo.InColumn ? GridMenuType.Column : GridMenuType.Row;
-            GridViewMenu menu = type == GridMenuType.Column ? new GridViewColumnMenu(this, hitInfo.Column) : new GridViewMenu(this, type);
-            if (type == GridMenuType.Column && hitInfo.Column != null)
+            // a header has no column menu where OptionsMenu switches it off
+            GridViewMenu menu = type != GridMenuType.Column ? new GridViewMenu(this, type) : OptionsMenu.EnableColumnMenu ? new GridViewColumnMenu(this, hitInfo.Column) : null;
+            if (menu is GridViewColumnMenu && hitInfo.Column != null)
             {
                 GridColumn column = hitInfo.Column;
                 AddMenuItem(menu, GridStringId.MenuColumnSortAscending, false, () => SortBy(column, false));
