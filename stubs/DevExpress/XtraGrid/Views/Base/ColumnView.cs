@@ -132,7 +132,13 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     return;
                 }
+                // the selected rows stay selected when only the focused column changes (Mono's base grid selects the current row alone)
+                int[] selected = GetSelectedRows();
                 GridControl.CurrentCell = GridControl.Rows[GridControl.CurrentCell.RowIndex].Cells[index];
+                foreach (int rowHandle in selected)
+                {
+                    GridControl.Rows[GridRowOf(rowHandle)].Selected = true;
+                }
             }
         }
 
