@@ -563,6 +563,46 @@ public class FilterBlockWindowTests
     }
 
     [Fact]
+    public void FrameClickedThenGroupedByChannelStaysTheSelectedFrame()
+    {
+        using (Window w = new Window())
+        {
+            object model = Reflect.Get(Reflect.Get(w.Block, "mComponent"), "Model");
+            Reflect.Call(model, "CreateRawFrameFilter", 0x10, 2);
+            Reflect.Call(model, "CreateRawFrameFilter", 0x20, 1);
+            Reflect.Call(model, "CreateRawFrameFilter", 0x30, 2);
+            object frames = Reflect.Get(w.Main, "mFrameFilterControl");
+            DataGridView grid = (DataGridView)Reflect.Get(frames, "mGridControlFrames");
+            grid.CurrentCell = grid.Rows[2].Cells[1];
+            Reflect.Call(w.Main, "UpdateViewMenuItems");
+            ToolStripDropDownButton menu = (ToolStripDropDownButton)Reflect.Get(w.Main, "mToolStripDropDownButtonView");
+            menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == (string)Reflect.Get(Reflect.Get(frames, "mCmdGroupChannel"), "Name")).PerformClick();
+
+            // Edit > Delete takes the selected rows
+            Assert.Same(((IList)Reflect.Get(model, "FrameFilters"))[2], ((IList)Reflect.Call(frames, "GetSelectedItems")).Cast<object>().Single());
+        }
+    }
+
+    [Fact]
+    public void FrameHeaderRightClickShowsNoColumnMenu()
+    {
+        using (Window w = new Window())
+        {
+            object frames = Reflect.Get(w.Main, "mFrameFilterControl");
+            DataGridView grid = (DataGridView)Reflect.Get(frames, "mGridControlFrames");
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(frames, "mGridViewFrames");
+            List<DevExpress.XtraGrid.Menu.GridViewMenu> menus = new List<DevExpress.XtraGrid.Menu.GridViewMenu>();
+            view.PopupMenuShowing += (sender, e) => menus.Add(e.Menu);
+
+            System.Drawing.Rectangle header = grid.GetCellDisplayRectangle(0, -1, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Right, 1, header.X + header.Width / 2, header.Y + header.Height / 2, 0);
+            Reflect.Call(grid, "OnMouseDown", click);
+            Reflect.Call(grid, "OnMouseUp", click);
+            Assert.Null(Assert.Single(menus));
+        }
+    }
+
+    [Fact]
     public void BusEventRowsShowAndTheirStateChanges()
     {
         using (Window w = new Window())
