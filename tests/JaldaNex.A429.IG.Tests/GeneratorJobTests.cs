@@ -390,7 +390,8 @@ public class GeneratorJobTests
         if (sDatabaseLoaded)
             return;
         string path = Path.Combine(Path.GetTempPath(), "A429DB.txt");
-        File.WriteAllLines(path, new[] { "NODE FMS", "FRAME Altitude CC 4 FMS", "SIGNAL ALT 10 19 5 2 0 ft" });
+        File.WriteAllLines(path, new[] { "NODE FMS", "FRAME Altitude CC 4 FMS", "SIGNAL ALT 10 19 5 2 0 ft",
+            "FRAME Status 41 4 FMS", "SIGNAL MODE 10 3 0 1 0", "VALUE 0 Off", "VALUE 1 Standby", "VALUE 2 Active" });
         HostStart.Parts.Part005.LoadDatabase(path);
         sDatabaseLoaded = true;
     }
@@ -400,12 +401,12 @@ public class GeneratorJobTests
     /// <summary>
     /// Adds the database word through the toolbar, picking it in the host's symbol selection dialog.
     /// </summary>
-    private static void AddDatabaseWord(Harness h)
+    private static void AddDatabaseWord(Harness h, string word = "Altitude")
     {
         Dialogs.OnDialog<Vector.SymbolSelection.Controls.SymbolSelectionDialog>(dialog =>
         {
             ListBox list = dialog.Controls.OfType<ListBox>().Single();
-            list.SelectedIndex = list.FindStringExact("A429DB::Altitude");
+            list.SelectedIndex = list.FindStringExact("A429DB::" + word);
             dialog.DialogResult = DialogResult.OK;
         });
         h.Click(h.View, "AddDatabaseFrameToolStripButton");
@@ -468,6 +469,33 @@ public class GeneratorJobTests
             Assert.Equal("2000", shown("colPhysicalValue"));
             type("colPhysicalValue", "90");
             Assert.Equal("45", shown("colRawValue"));
+        }
+    }
+
+    [Fact]
+    public void SignalValueTable_PickedInTheSignalGrid_WritesItsRawValueAndShowsItsText()
+    {
+        using (Harness h = new Harness())
+        {
+            AddDatabaseWord(h, "Status");
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object signalList = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "SignalListControl");
+            DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(signalList, "SignalList");
+            DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+            Func<string, object> shown = column => grid.Rows[0].Cells[grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == Reflect.Get(signalList, column)).Index].FormattedValue;
+
+            view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(signalList, "colPhysicalValue");
+            view.ShowEditor();
+            DevExpress.XtraEditors.LookUpEdit editor = Assert.IsType<DevExpress.XtraEditors.LookUpEdit>(view.ActiveEditor);
+            editor.ShowPopup();
+            ToolStripItemCollection values = ((ContextMenuStrip)Reflect.Get(editor, "mPopupList")).Items;
+            Assert.Equal(new[] { "0  Off", "1  Standby", "2  Active" }, values.Cast<ToolStripItem>().Select(i => i.Text));
+            values[2].PerformClick();
+            view.CloseEditor();
+
+            Assert.Equal("2", shown("colRawValue"));
+            Assert.Equal("Active", shown("colPhysicalValue"));
+            Assert.Equal(0x08, ((byte[])Reflect.Get(h.Frame(0), "FramePayload"))[1]);
         }
     }
 

@@ -112,7 +112,7 @@ namespace Vector.COMdbLib
 
         IFrameOrPDU IMappedSignal.FrameOrPDU => FrameOrPDU;
 
-        bool ISignal.HasTextualEncodings => false;
+        bool ISignal.HasTextualEncodings => mTextualEncodings.Count > 0;
 
         IValueConversion ISignal.ValueConversion => new LinearValueConversion(Factor, Offset);
         /// <summary>
