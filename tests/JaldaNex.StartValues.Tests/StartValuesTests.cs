@@ -294,6 +294,53 @@ namespace JaldaNex.StartValues.Tests
         }
 
         [Fact]
+        public void FocusedNameCell_OpensItsEditorOnTheMouseUp_NotWhenADragStarted()
+        {
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.Select(h.Node("Test::Gear"));
+                var name = h.Tree.Columns.ColumnByFieldName("Name");
+                h.Tree.FocusedColumn = name;
+                System.Drawing.Rectangle row = h.Node("Test::Gear").TreeNode.Bounds;
+                int y = row.Y + row.Height / 2;
+                int x = Enumerable.Range(row.X, row.Width).First(i => h.Tree.CalcHitInfo(new System.Drawing.Point(i, y)).Column == name) + 5;
+
+                Mouse(h, "OnMouseDown", x, y);
+                Assert.Null(h.Tree.ActiveEditor);
+                Mouse(h, "OnMouseMove", x, y + 20);
+                Mouse(h, "OnMouseUp", x, y + 20);
+                Assert.Null(h.Tree.ActiveEditor);
+
+                Mouse(h, "OnMouseDown", x, y);
+                Mouse(h, "OnMouseUp", x, y);
+                Assert.NotNull(h.Tree.ActiveEditor);
+            }
+        }
+
+        private static void Mouse(Harness h, string handler, int x, int y)
+        {
+            Reflect.Call(h.Tree, handler, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0));
+        }
+
+        [Fact]
+        public void InsertedVariables_AreAllDrawnSelected()
+        {
+            using (var h = WithSymbols("Test::Speed", "Test::Gear", "Test::Label"))
+            {
+                Assert.Equal(3, h.Tree.Selection.Count);
+                using (var image = new System.Drawing.Bitmap(h.Tree.Width, h.Tree.Height))
+                {
+                    h.Tree.DrawToBitmap(image, new System.Drawing.Rectangle(0, 0, image.Width, image.Height));
+                    foreach (var node in h.Tree.Selection.Where(n => n != h.Tree.FocusedNode))
+                    {
+                        System.Drawing.Rectangle row = node.TreeNode.Bounds;
+                        Assert.Equal(System.Drawing.SystemColors.Highlight.ToArgb(), image.GetPixel(row.X + 1, row.Y + 1).ToArgb());
+                    }
+                }
+            }
+        }
+
+        [Fact]
         public void CsvFileDrop_Appends()
         {
             string file = Path.Combine(Path.GetTempPath(), "sv020-" + Guid.NewGuid().ToString("N") + ".svc");

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Columns;
 using JaldaNex.Sensor.Interfaces;
 using ZenraRo.SensorConfigurator.Resources.Strings;
@@ -111,6 +112,55 @@ public class TreeTests
             EditCell(h, sensor, "colMode", SimulationModes.Disabled);
             Assert.Equal(SimulationModes.Disabled, sensor.SimulationMode);
         }
+    }
+
+    [Fact]
+    public void EnterInTheNameEditorRenamesTheItemAndEscapeKeepsTheNameWithTheDialogOpen()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddSent");
+            var channel = h.Controller.Configuration.SentConfig.Channels[0];
+
+            TypeInCell(h, channel, "FrontAxle", Keys.Enter);
+            Assert.Equal("FrontAxle", channel.Name);
+            TypeInCell(h, channel, "RearAxle", Keys.Escape);
+            Assert.Equal("FrontAxle", channel.Name);
+            Assert.True(h.Dialog.Visible);
+        }
+    }
+
+    [Fact]
+    public void ModeCellListsTheModesAndSetsThePickedOne()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddSent");
+            var sensor = ((ZenraRo.SensorConfigurator.Source.Configuration.Sent.SentChannelConfig)h.Controller.Configuration.SentConfig.Channels[0]).Sensor;
+            h.Tree.SelectItem(sensor, true);
+            h.Tree.FocusedColumn = (TreeListColumn)Reflect.Get(h.Dialog, "colMode");
+            h.Tree.ShowEditor();
+            var editor = (ComboBoxEdit)h.Tree.ActiveEditor;
+            editor.ShowPopup();
+
+            var list = Reflect.Get<ContextMenuStrip>(editor, "mPopupList");
+            Assert.Equal(new[] { "Simulated", "Disabled" }, list.Items.Cast<ToolStripItem>().Select(i => i.Text));
+            list.Items[1].PerformClick();
+            h.Tree.CloseEditor();
+            Assert.Equal(SimulationModes.Disabled, sensor.SimulationMode);
+        }
+    }
+
+    /// <summary>Opens the item's name editor, types the text into it and presses the key there.</summary>
+    private static void TypeInCell(Harness h, ConfigItem item, string text, Keys key)
+    {
+        h.Tree.SelectItem(item, true);
+        h.Tree.FocusedColumn = (TreeListColumn)Reflect.Get(h.Dialog, "colName");
+        h.Tree.ShowEditor();
+        TextBox box = ((TextEdit)h.Tree.ActiveEditor).MaskBox;
+        box.Text = text;
+        Reflect.Call(box, "ProcessDialogKey", key);
+        Application.DoEvents();
     }
 
     private static void EditCell(Harness h, ConfigItem item, string column, object value)

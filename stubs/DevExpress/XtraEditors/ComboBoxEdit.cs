@@ -21,14 +21,14 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        private ContextMenuStrip mPopupList;
+        protected ContextMenuStrip mPopupList;
 
         public override string EditorTypeName => "ComboBoxEdit";
 
         /// <summary>
         /// Lists the items under the editor; clicking one selects it.
         /// </summary>
-        public void ShowPopup()
+        public virtual void ShowPopup()
         {
             mPopupList = new ContextMenuStrip();
             for (int i = 0; i < Properties.Items.Count; i++)

@@ -23,6 +23,8 @@ namespace DevExpress.XtraTreeList
         private BaseEdit mActiveEditor;
         private TreeListNode mEditorNode;
         private TreeListColumn mEditorColumn;
+        // The drag box around a press whose mouse up opens the editor (ShowEditorOnMouseUp); empty when there is none.
+        private Rectangle mEditorOnMouseUp;
 
         public TreeList()
         {
@@ -291,11 +293,13 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>
         /// A click closes the open editor and focuses the column of the cell under it; a left click opens the cell's editor
-        /// (on any cell for MouseDown, on the cell focused before for Default and MouseDownFocused).
+        /// (on any cell for MouseDown, on the cell focused before for Default and MouseDownFocused), with ShowEditorOnMouseUp
+        /// on the mouse up unless the mouse left the drag box around the press (a drag started).
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             CloseEditor();
+            mEditorOnMouseUp = Rectangle.Empty;
             TreeListNode focusedNode = FocusedNode;
             TreeListColumn focusedColumn = FocusedColumn;
             base.OnMouseDown(e);
@@ -308,13 +312,35 @@ namespace DevExpress.XtraTreeList
             if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && (mode == TreeListEditorShowMode.MouseDown
                 || (mode == TreeListEditorShowMode.Default || mode == TreeListEditorShowMode.MouseDownFocused) && hit.Node == focusedNode && hit.Column == focusedColumn))
             {
-                ShowEditor();
+                if (OptionsBehavior.ShowEditorOnMouseUp)
+                {
+                    Size drag = SystemInformation.DragSize;
+                    mEditorOnMouseUp = new Rectangle(e.X - drag.Width / 2, e.Y - drag.Height / 2, drag.Width, drag.Height);
+                }
+                else
+                {
+                    ShowEditor();
+                }
             }
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (!mEditorOnMouseUp.Contains(e.Location))
+            {
+                mEditorOnMouseUp = Rectangle.Empty;
+            }
+            base.OnMouseMove(e);
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Left && mEditorOnMouseUp.Contains(e.Location))
+            {
+                mEditorOnMouseUp = Rectangle.Empty;
+                ShowEditor();
+            }
             if (e.Button == MouseButtons.Right)
             {
                 var args = new PopupMenuShowingEventArgs(new TreeListMenu(this, TreeListMenuType.Node), e.Location);
@@ -334,6 +360,17 @@ namespace DevExpress.XtraTreeList
                 ShowEditor();
                 e.Handled = mActiveEditor != null;
             }
+        }
+
+        /// <summary>Enter and Escape in the open editor are the editor's keys (the form would press its OK or Cancel button).</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if ((keyData == Keys.Enter || keyData == Keys.Escape) && mActiveEditor != null)
+            {
+                mActiveEditor.SendKey(new KeyEventArgs(keyData));
+                return true;
+            }
+            return base.ProcessDialogKey(keyData);
         }
 
         private List<TreeListNode> GetVisibleNodes()

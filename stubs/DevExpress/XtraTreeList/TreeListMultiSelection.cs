@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraTreeList.TreeListMultiSelection (third-party DevExpress): the selected nodes of a TreeList.
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList
@@ -22,6 +23,7 @@ namespace DevExpress.XtraTreeList
             if (node != null && !mNodes.Contains(node))
             {
                 mNodes.Add(node);
+                Highlight(node, true);
             }
         }
 
@@ -35,12 +37,25 @@ namespace DevExpress.XtraTreeList
 
         public void Remove(TreeListNode node)
         {
-            mNodes.Remove(node);
+            if (mNodes.Remove(node))
+            {
+                Highlight(node, false);
+            }
         }
 
         public void Clear()
         {
+            foreach (TreeListNode node in mNodes)
+            {
+                Highlight(node, false);
+            }
             mNodes.Clear();
+        }
+
+        /// <summary>Draws a node of the selection on the highlight colour (the TreeView itself highlights only its focused node).</summary>
+        private static void Highlight(TreeListNode node, bool selected)
+        {
+            node.TreeNode.BackColor = selected ? SystemColors.Highlight : Color.Empty;
         }
 
         public IEnumerator<TreeListNode> GetEnumerator()
@@ -67,7 +82,7 @@ namespace DevExpress.XtraTreeList
         /// <summary>Selects this node only.</summary>
         public void Set(TreeListNode node)
         {
-            mNodes.Clear();
+            Clear();
             Add(node);
         }
     }

@@ -6,6 +6,8 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemImageComboBox : RepositoryItemComboBox
     {
+        public override string EditorTypeName => "ImageComboBoxEdit";
+
         public new ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
 
         public object SmallImages { get; set; }
