@@ -262,6 +262,23 @@ namespace JaldaNex.MappingDialog.Tests
         }
 
         [Fact]
+        public void AFactorThatIsNoNumberIsMarkedByTheDialogOnEnter()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                MappingRelationViewModel relation = AddRelation(fixture, "Speed", "SpeedDisplay");
+                GridView grid = Reflect.Get<GridView>(RelationsView(fixture), "mGridView");
+                grid.FocusedColumn = Reflect.Get<GridColumn>(RelationsView(fixture), "mColFactor");
+                grid.ShowEditor();
+                grid.ActiveEditor.Text = "abc";
+                Reflect.Call(grid.GridControl, "ProcessDialogKey", Keys.Enter);
+
+                Assert.True(Reflect.Get<GUIValidator>(fixture.Mappings, "GUIValidator").ResultCollector.HasErrors((uint)ValidationErrorClass.FormatError));
+                Assert.Equal(1, relation.Model.Factor, 6);
+            }
+        }
+
+        [Fact]
         public void HelpShowsTheMappingTopic()
         {
             using (DialogFixture fixture = new DialogFixture())

@@ -738,7 +738,7 @@ namespace DevExpress.XtraGrid.Views.Base
             return handle >= 0 ? handle : GridControl.InvalidRowHandle;
         }
 
-        /// <summary>Writes the open editor's changed value to the row once validated; the editor stays open. False when the value was rejected.</summary>
+        /// <summary>Writes the open editor's changed value to the row once validated; the editor stays open. False when the value was rejected or does not convert.</summary>
         public bool PostEditor()
         {
             if (mActiveEditor == null || Equals(mActiveEditor.EditValue, mEditorValue))
@@ -750,10 +750,21 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return false;
             }
+            object postedValue = mEditorValue;
             mEditorValue = mActiveEditor.EditValue;
             if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
             {
-                SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
+                try
+                {
+                    SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
+                }
+                catch (Exception e) when (e.GetBaseException() is FormatException || e.GetBaseException() is OverflowException)
+                {
+                    // a value that does not convert to the cell's type is refused as a rejected one is
+                    mEditorValue = postedValue;
+                    InvalidValueException?.Invoke(this, new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.GetBaseException().Message, value));
+                    return false;
+                }
             }
             return true;
         }
