@@ -279,6 +279,27 @@ namespace JaldaNex.MappingDialog.Tests
         }
 
         [Fact]
+        public void AFactorTypedIntoTheFocusedCellKeepsEachKey()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                MappingRelationViewModel relation = AddRelation(fixture, "Speed", "SpeedDisplay");
+                GridView grid = Reflect.Get<GridView>(RelationsView(fixture), "mGridView");
+                grid.FocusedColumn = Reflect.Get<GridColumn>(RelationsView(fixture), "mColFactor");
+                // each key comes down, then as its character: the first to the grid, which opens the editor, the next
+                // to the editor's box, which puts it in place of its selection
+                Reflect.Call(grid.GridControl, "OnKeyDown", new KeyEventArgs(Keys.D2));
+                Reflect.Call(grid.GridControl, "OnKeyPress", new KeyPressEventArgs('2'));
+                TextBox box = ((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox;
+                Reflect.Call(box, "OnKeyDown", new KeyEventArgs(Keys.D5));
+                box.SelectedText = "5";
+                Reflect.Call(grid.GridControl, "ProcessDialogKey", Keys.Enter);
+
+                Assert.Equal(25, relation.Model.Factor, 6);
+            }
+        }
+
+        [Fact]
         public void HelpShowsTheMappingTopic()
         {
             using (DialogFixture fixture = new DialogFixture())

@@ -36,6 +36,7 @@ namespace DevExpress.XtraGrid
         private GridControl mDetailGrid;
         private object mExpandedRow;
         private int mDetailRow = -1;
+        private Keys mLastKeyData;
 
         public GridControl()
         {
@@ -215,6 +216,7 @@ namespace DevExpress.XtraGrid
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            mLastKeyData = e.KeyData;
             ProcessGridKey?.Invoke(this, e);
             if (!e.Handled)
             {
@@ -250,6 +252,8 @@ namespace DevExpress.XtraGrid
                 view.ShowEditor();
                 if (view.ActiveEditor is TextEdit textEdit && !textEdit.MaskBox.ReadOnly)
                 {
+                    // the opening key is the editor's first key: its key down, then its character
+                    textEdit.SendKey(new KeyEventArgs(mLastKeyData));
                     textEdit.Text = e.KeyChar.ToString();
                     textEdit.SelectionStart = textEdit.Text.Length;
                     e.Handled = true;
