@@ -274,6 +274,30 @@ public class PanelViewTests : IDisposable
     }
 
     [Fact]
+    public void UpdateButtonOfAnExpandedMessageSendsItsSignals()
+    {
+        Open(false);
+        object messages = ShowView(0);
+        GridView grid = Grid(messages);
+        DataGridView control = grid.GridControl;
+        // the row header's click expands the first message to its signals; a click on its update cell opens the button
+        Reflect.Call(control, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, control.GetRowDisplayRectangle(0, false).Y + 5, 0));
+        Application.DoEvents();
+        GridColumn update = (GridColumn)Reflect.Get(Reflect.Get(messages, "ViewControl"), "GroupUpdateColumn");
+        Rectangle cell = control.GetCellDisplayRectangle(control.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == update).Index, 0, false);
+        Reflect.Call(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + control.RowTemplate.Height / 2, 0));
+        int before = mHelper.SentCount;
+
+        // a click on the right end of the cell, where its button stands, goes to the control under the pointer
+        Control editor = grid.ActiveEditor;
+        Point point = new Point(editor.Width - 4, control.RowTemplate.Height / 2);
+        Control child = editor.GetChildAtPoint(point);
+        Reflect.Call(child ?? editor, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, point.X - (child?.Left ?? 0), point.Y - (child?.Top ?? 0), 0));
+
+        Assert.Equal(before + 2, mHelper.SentCount);
+    }
+
+    [Fact]
     public void DraggedSignalGoesOutAsASymbol()
     {
         Open(false);

@@ -324,7 +324,10 @@ namespace DevExpress.XtraGrid.Views.Base
             RepositoryItem item = GetRowCellRepositoryItem(rowHandle, column) ?? new RepositoryItemTextEdit();
             BaseEdit editor = item.CreateEditor();
             editor.InitEditValue(GetRowCellValue(rowHandle, column));
-            editor.Bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), GridRowOf(rowHandle), false);
+            // an expanded master row keeps its detail below its cells (the row's bottom padding): the editor takes the cell's own height
+            System.Drawing.Rectangle bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), GridRowOf(rowHandle), false);
+            bounds.Height -= GridControl.CurrentCell.OwningRow.DefaultCellStyle.Padding.Bottom;
+            editor.Bounds = bounds;
             editor.KeyDown += ActiveEditor_KeyDown;
             mEditorValue = editor.EditValue;
             mActiveEditor = editor;
