@@ -330,7 +330,10 @@ namespace DevExpress.XtraGrid.Views.Base
             RepositoryItem item = GetRowCellRepositoryItem(rowHandle, column) ?? new RepositoryItemTextEdit();
             BaseEdit editor = item.CreateEditor();
             editor.InitEditValue(GetRowCellValue(rowHandle, column));
-            editor.Bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), GridRowOf(rowHandle), false);
+            // an expanded master row keeps its detail below its cells (the row's bottom padding): the editor takes the cell's own height
+            System.Drawing.Rectangle bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), GridRowOf(rowHandle), false);
+            bounds.Height -= GridControl.CurrentCell.OwningRow.DefaultCellStyle.Padding.Bottom;
+            editor.Bounds = bounds;
             editor.KeyDown += ActiveEditor_KeyDown;
             mEditorValue = editor.EditValue;
             mActiveEditor = editor;
@@ -744,7 +747,7 @@ namespace DevExpress.XtraGrid.Views.Base
             return handle >= 0 ? handle : GridControl.InvalidRowHandle;
         }
 
-        /// <summary>Writes the open editor's changed value to the row once validated; the editor stays open. False when the value was rejected.</summary>
+        /// <summary>Writes the open editor's changed value to the row once validated; the editor stays open. False when the value was rejected or does not convert.</summary>
         public bool PostEditor()
         {
             if (mActiveEditor == null || Equals(mActiveEditor.EditValue, mEditorValue))
@@ -756,10 +759,21 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return false;
             }
+            object postedValue = mEditorValue;
             mEditorValue = mActiveEditor.EditValue;
             if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
             {
-                SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
+                try
+                {
+                    SetRowCellValue(mEditorRowHandle, mEditorColumn, value);
+                }
+                catch (Exception e) when (e.GetBaseException() is FormatException || e.GetBaseException() is OverflowException)
+                {
+                    // a value that does not convert to the cell's type is refused as a rejected one is
+                    mEditorValue = postedValue;
+                    InvalidValueException?.Invoke(this, new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.GetBaseException().Message, value));
+                    return false;
+                }
             }
             return true;
         }
