@@ -272,9 +272,16 @@ namespace JaldaNex.MappingDialog.Tests
                 grid.ShowEditor();
                 grid.ActiveEditor.Text = "abc";
                 Reflect.Call(grid.GridControl, "ProcessDialogKey", Keys.Enter);
+                grid.GridControl.Refresh();
 
-                Assert.True(Reflect.Get<GUIValidator>(fixture.Mappings, "GUIValidator").ResultCollector.HasErrors((uint)ValidationErrorClass.FormatError));
+                GUIValidator validator = Reflect.Get<GUIValidator>(fixture.Mappings, "GUIValidator");
+                Assert.True(validator.ResultCollector.HasErrors((uint)ValidationErrorClass.FormatError));
                 Assert.Equal(1, relation.Model.Factor, 6);
+                // the editor left open over the marked cell is marked too and tells the part's error
+                uint errorClass;
+                TextBox box = ((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox;
+                Assert.Equal(Color.MistyRose, box.BackColor);
+                Assert.Equal(validator.ResultCollector.GetAnyErrorText(relation.Model, "Factor", out errorClass), Reflect.Get<ToolTip>(validator.Grid, "mEditorToolTip").GetToolTip(box));
             }
         }
 

@@ -1,9 +1,11 @@
 // Stand-in for the maker's validation framework (namespace Vector.ValidationFramework): maps grid cells to the object
-// properties validated and marks a cell whose property has an error.
+// properties validated and marks a cell whose property has an error (and its open editor, where asked to).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Linq.Expressions;
+using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using Vector.WinFormsMvvm;
@@ -60,9 +62,36 @@ namespace Vector.ValidationFramework
         public void DisplayErrorWithoutMapping(GridColumn column, int dataSourceRowIndex, RowCellCustomDrawEventArgs e, ModelElementCollection elements)
         {
             mDrawnElements[Tuple.Create(column, dataSourceRowIndex)] = elements;
-            if (mResultCollector.HasErrors(elements))
+            foreach (Tuple<object, string> element in elements.Elements)
             {
-                e.Appearance.BackColor = Color.MistyRose;
+                uint errorClass;
+                string errorText = mResultCollector.GetAnyErrorText(element.Item1, element.Item2, out errorClass);
+                if (errorText != null)
+                {
+                    e.Appearance.BackColor = Color.MistyRose;
+                    DisplayErrorInActiveEditor(e, errorText);
+                    return;
+                }
+            }
+        }
+
+        private readonly ToolTip mEditorToolTip = new ToolTip();
+
+        /// <summary>
+        /// Where ShowErrorIconInActiveEditor asks for it, the open editor of the painted cell (which covers the cell) is
+        /// marked as the cell is, with the error text as its tooltip.
+        /// </summary>
+        private void DisplayErrorInActiveEditor(RowCellCustomDrawEventArgs e, string errorText)
+        {
+            ColumnView view = e.Column.View;
+            if (!ShowErrorIconInActiveEditor || view == null || view.ActiveEditor == null || view.FocusedRowHandle != e.RowHandle || view.FocusedColumn != e.Column)
+            {
+                return;
+            }
+            foreach (Control control in new Control[] { view.ActiveEditor }.Concat(view.ActiveEditor.Controls.Cast<Control>()))
+            {
+                control.BackColor = e.Appearance.BackColor;
+                mEditorToolTip.SetToolTip(control, errorText);
             }
         }
 
@@ -85,6 +114,7 @@ namespace Vector.ValidationFramework
                 if (mResultCollector.GetErrorText(source.Key, source.Value) != null)
                 {
                     e.Appearance.BackColor = Color.MistyRose;
+                    DisplayErrorInActiveEditor(e, mResultCollector.GetErrorText(source.Key, source.Value));
                     return;
                 }
             }
