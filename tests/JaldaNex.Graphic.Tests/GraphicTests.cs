@@ -302,6 +302,19 @@ public class GraphicTests
     }
 
     [Fact]
+    public void SignalSetInactiveInTheLegendIsNoLongerDrawn()
+    {
+        using (Harness h = new Harness())
+        {
+            bool plotRepainted = false;
+            FindAll(h.Form).OfType<PlotControl>().First().Invalidated += (sender, e) => plotRepainted = true;
+            h.LegendGrid.SetRowCellValue(h.LegendGrid.GetRowHandle(1), (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(h.Legend, "mColActivate"), false);
+            Assert.False(h.Host.Signals[1].mIsActive);
+            Assert.True(plotRepainted);
+        }
+    }
+
+    [Fact]
     public void CreateAxisOnTheSignalsPageShowsOneGroupRowForTheAxis()
     {
         using (Harness h = new Harness())

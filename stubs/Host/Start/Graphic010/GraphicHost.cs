@@ -33,6 +33,9 @@ namespace HostStart.Graphic010
         /// <summary>The window the host drives (set by Attach).</summary>
         public IGraphicControl Control { get; private set; }
 
+        /// <summary>The plot drawn from the signals (Mono's Invalidate(true) does not reach a control nested below a child).</summary>
+        public Control Plot { get; set; }
+
         public List<LegendSignalInfoDataNet> Signals { get; } = new List<LegendSignalInfoDataNet>();
 
         public List<LegendAxisDataNet> Axes { get; } = new List<LegendAxisDataNet>();
@@ -103,6 +106,7 @@ namespace HostStart.Graphic010
             info.mSelectedIndex = mSelection.Count > 0 ? mSelection[0] : -1;
             Control.SetLegendData(info, new List<int>(mSelection.Where(i => i < Signals.Count)), false);
             (Control as ComponentWrapper)?.Control.Invalidate(true);
+            Plot?.Invalidate();
         }
 
         public void Import()
@@ -262,6 +266,7 @@ namespace HostStart.Graphic010
         public void ActiveChanged(bool isActive, int displayListIndex)
         {
             Signals[displayListIndex].mIsActive = isActive;
+            Plot?.Invalidate();
         }
 
         public void SignalColorChanged(int Color, int displayListIndex)

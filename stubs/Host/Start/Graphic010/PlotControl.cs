@@ -13,6 +13,7 @@ namespace HostStart.Graphic010
         public PlotControl(GraphicHost host)
         {
             mHost = host;
+            host.Plot = this;
             BackColor = Color.White;
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
         }
