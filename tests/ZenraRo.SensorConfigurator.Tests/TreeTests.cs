@@ -148,6 +148,7 @@ public class TreeTests
             list.Items[1].PerformClick();
             h.Tree.CloseEditor();
             Assert.Equal(SimulationModes.Disabled, sensor.SimulationMode);
+            Assert.Equal("Disabled", h.Tree.FocusedNode.GetDisplayText(h.Tree.FocusedColumn));
         }
     }
 
