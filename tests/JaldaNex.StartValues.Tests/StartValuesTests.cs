@@ -341,6 +341,17 @@ namespace JaldaNex.StartValues.Tests
         }
 
         [Fact]
+        public void InsertGroupWithSymbols_KeepsEveryRowInReach()
+        {
+            using (var h = WithSymbols("Test::Speed", "Test::Gear", "Test::Label"))
+            {
+                h.Click("insertGroupWithSymbolsToolStripMenuItem_Click");
+                Assert.Equal(2, h.Rows().Count(r => r.StartsWith("General")));
+                Assert.Equal(0, h.Tree.TopVisibleNodeIndex);
+            }
+        }
+
+        [Fact]
         public void CsvFileDrop_Appends()
         {
             string file = Path.Combine(Path.GetTempPath(), "sv020-" + Guid.NewGuid().ToString("N") + ".svc");

@@ -92,7 +92,9 @@ namespace DevExpress.XtraTreeList
             get { return TopNode?.Tag is TreeListNode node ? GetVisibleIndexByNode(node) : 0; }
             set
             {
-                TreeListNode node = GetVisibleNodes().ElementAtOrDefault(value);
+                // the top row goes no further than the last rows need (Mono's tree scrolls rows out of reach past that)
+                List<TreeListNode> nodes = GetVisibleNodes();
+                TreeListNode node = nodes.ElementAtOrDefault(Math.Min(value, Math.Max(0, nodes.Count - VisibleCount)));
                 if (node != null)
                 {
                     TopNode = node.TreeNode;
