@@ -21,23 +21,31 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        protected ContextMenuStrip mPopupList;
+        private ContextMenuStrip mPopupList;
 
         public override string EditorTypeName => "ComboBoxEdit";
 
         /// <summary>
-        /// Lists the items under the editor; clicking one selects it.
+        /// Lists the items under the editor.
         /// </summary>
-        public virtual void ShowPopup()
+        public void ShowPopup()
         {
             mPopupList = new ContextMenuStrip();
+            AddPopupItems(mPopupList.Items);
+            mPopupList.Closed += (sender, e) => mPopupList = null;
+            mPopupList.Show(this, new Point(0, Height));
+        }
+
+        /// <summary>
+        /// The popup's entries: the items; clicking one selects it.
+        /// </summary>
+        protected virtual void AddPopupItems(ToolStripItemCollection popupItems)
+        {
             for (int i = 0; i < Properties.Items.Count; i++)
             {
                 int index = i;
-                mPopupList.Items.Add(new ToolStripMenuItem(System.Convert.ToString(Properties.Items[i]), null, (sender, e) => SelectedIndex = index));
+                popupItems.Add(new ToolStripMenuItem(System.Convert.ToString(Properties.Items[i]), null, (sender, e) => SelectedIndex = index));
             }
-            mPopupList.Closed += (sender, e) => mPopupList = null;
-            mPopupList.Show(this, new Point(0, Height));
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

@@ -1,5 +1,4 @@
 // Stand-in for DevExpress.XtraEditors.ImageComboBoxEdit (third-party DevExpress): a combo box of image items.
-using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -14,16 +13,13 @@ namespace DevExpress.XtraEditors
 
         public event System.EventHandler SelectedValueChanged;
 
-        /// <summary>Lists the image items (the base list shows the plain items) under the editor; clicking one takes its value.</summary>
-        public override void ShowPopup()
+        /// <summary>The popup's entries: the image items (the base list shows the plain items); clicking one takes its value.</summary>
+        protected override void AddPopupItems(ToolStripItemCollection popupItems)
         {
-            mPopupList = new ContextMenuStrip();
             foreach (ImageComboBoxItem item in Properties.Items)
             {
-                mPopupList.Items.Add(new ToolStripMenuItem(item.Description, null, (sender, e) => EditValue = item.Value));
+                popupItems.Add(new ToolStripMenuItem(item.Description, null, (sender, e) => EditValue = item.Value));
             }
-            mPopupList.Closed += (sender, e) => mPopupList = null;
-            mPopupList.Show(this, new Point(0, Height));
         }
 
         protected override void OnEditValueChanged()

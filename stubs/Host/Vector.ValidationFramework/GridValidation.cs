@@ -62,16 +62,11 @@ namespace Vector.ValidationFramework
         public void DisplayErrorWithoutMapping(GridColumn column, int dataSourceRowIndex, RowCellCustomDrawEventArgs e, ModelElementCollection elements)
         {
             mDrawnElements[Tuple.Create(column, dataSourceRowIndex)] = elements;
-            foreach (Tuple<object, string> element in elements.Elements)
+            string errorText = mResultCollector.GetAnyErrorText(elements);
+            if (errorText != null)
             {
-                uint errorClass;
-                string errorText = mResultCollector.GetAnyErrorText(element.Item1, element.Item2, out errorClass);
-                if (errorText != null)
-                {
-                    e.Appearance.BackColor = Color.MistyRose;
-                    DisplayErrorInActiveEditor(e, errorText);
-                    return;
-                }
+                e.Appearance.BackColor = Color.MistyRose;
+                DisplayErrorInActiveEditor(e, errorText);
             }
         }
 
@@ -111,10 +106,11 @@ namespace Vector.ValidationFramework
         {
             foreach (KeyValuePair<object, int> source in errorSources)
             {
-                if (mResultCollector.GetErrorText(source.Key, source.Value) != null)
+                string errorText = mResultCollector.GetErrorText(source.Key, source.Value);
+                if (errorText != null)
                 {
                     e.Appearance.BackColor = Color.MistyRose;
-                    DisplayErrorInActiveEditor(e, mResultCollector.GetErrorText(source.Key, source.Value));
+                    DisplayErrorInActiveEditor(e, errorText);
                     return;
                 }
             }

@@ -147,8 +147,16 @@ namespace Vector.ValidationFramework
         /// </summary>
         internal bool HasErrors(ModelElementCollection elements)
         {
+            return GetAnyErrorText(elements) != null;
+        }
+
+        /// <summary>
+        /// The error text of the first property of the elements that has an error of a numbered class; null where none has.
+        /// </summary>
+        internal string GetAnyErrorText(ModelElementCollection elements)
+        {
             uint errorClass;
-            return elements.Elements.Any(element => GetAnyErrorText(element.Item1, element.Item2, out errorClass) != null);
+            return elements.Elements.Select(element => GetAnyErrorText(element.Item1, element.Item2, out errorClass)).FirstOrDefault(text => text != null);
         }
 
         public void ResetAllErrorsOfGroup(IValidationGroup validationGroup)
