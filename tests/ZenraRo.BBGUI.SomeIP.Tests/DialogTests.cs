@@ -49,6 +49,22 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
         }
 
         [Fact]
+        public void AddIPAEPProxyDialogShowsItsPortFieldsAboveTheButtons()
+        {
+            Form editor;
+            SomeIPConfigurationProvider plugin = NetworkSettingsTests.Open(out editor);
+            var dialog = new AddIPAEPProxyDialog(plugin.SomeIPBindingWrapper);
+            dialog.Show();
+            Control fields = Reflect.Get<Control>(dialog, "mPanelControl");
+
+            Assert.True(fields.ClientRectangle.Contains(Reflect.Get<Control>(dialog, "mTextEditUDPPort").Bounds));
+            Assert.True(fields.ClientRectangle.Contains(Reflect.Get<Control>(dialog, "mTextEditTCPPort").Bounds));
+            Assert.True(Reflect.Get<Control>(dialog, "mPanelOkCancel").Top >= fields.Bottom);
+            dialog.Dispose();
+            editor.Dispose();
+        }
+
+        [Fact]
         public void GlobalParametersTakeNumbersAndByteOrder()
         {
             Form editor;
