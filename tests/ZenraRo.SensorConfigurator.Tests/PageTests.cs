@@ -110,6 +110,48 @@ public class PageTests
         }
     }
 
+    /// <summary>The canvas as it is painted on the screen.</summary>
+    private static System.Drawing.Bitmap Paint(VectorCanvas canvas)
+    {
+        var bitmap = new System.Drawing.Bitmap(canvas.Width, canvas.Height);
+        canvas.DrawToBitmap(bitmap, new System.Drawing.Rectangle(System.Drawing.Point.Empty, bitmap.Size));
+        return bitmap;
+    }
+
+    private static int Orange(System.Drawing.Bitmap bitmap)
+    {
+        int count = 0;
+        for (int x = 0; x < bitmap.Width; x++)
+        {
+            for (int y = 0; y < bitmap.Height; y++)
+            {
+                System.Drawing.Color c = bitmap.GetPixel(x, y);
+                count += c.R > 200 && c.G > 80 && c.G < 180 && c.B < 80 ? 1 : 0;
+            }
+        }
+        return count;
+    }
+
+    [Fact]
+    public void EcuPsi5PageDrawsTheSyncPulseAndRedrawsItWhenADurationChanges()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            var channel = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            ((ComboBox)Reflect.Get(Show(h, channel), "mCbxMode")).SelectedIndex = 1;   // synchronous
+            SettingsPageBase page = Show(h, channel.Ecu);
+            var canvas = (VectorCanvas)Reflect.Get(page, "mVectorCanvas");
+            System.Drawing.Bitmap before = Paint(canvas);
+            Assert.True(Orange(before) > 100);
+
+            ((NumericUpDown)Reflect.Get(page, "mNumRiseTime")).Value = 20;
+            Assert.Equal(20u, channel.Ecu.SyncRiseTimeUs);
+            System.Drawing.Bitmap after = Paint(canvas);
+            Assert.NotEqual(Orange(before), Orange(after));
+        }
+    }
+
     [Fact]
     public void TimeSlotPageDrawsTheCycleAndOpensTheInitAndStatusEditors()
     {

@@ -139,16 +139,18 @@ public class TreeTests
             var sensor = ((ZenraRo.SensorConfigurator.Source.Configuration.Sent.SentChannelConfig)h.Controller.Configuration.SentConfig.Channels[0]).Sensor;
             h.Tree.SelectItem(sensor, true);
             h.Tree.FocusedColumn = (TreeListColumn)Reflect.Get(h.Dialog, "colMode");
+            Assert.Equal("NotSimulated", h.Tree.FocusedNode.GetDisplayText(h.Tree.FocusedColumn));
             h.Tree.ShowEditor();
             var editor = (ComboBoxEdit)h.Tree.ActiveEditor;
             editor.ShowPopup();
 
+            // the SENT sensor cannot be disabled: it is offered the restricted list
             var list = Reflect.Get<ContextMenuStrip>(editor, "mPopupList");
-            Assert.Equal(new[] { "Simulated", "Disabled" }, list.Items.Cast<ToolStripItem>().Select(i => i.Text));
-            list.Items[1].PerformClick();
+            Assert.Equal(new[] { "Simulated", "NotSimulated" }, list.Items.Cast<ToolStripItem>().Select(i => i.Text));
+            list.Items[0].PerformClick();
             h.Tree.CloseEditor();
-            Assert.Equal(SimulationModes.Disabled, sensor.SimulationMode);
-            Assert.Equal("Disabled", h.Tree.FocusedNode.GetDisplayText(h.Tree.FocusedColumn));
+            Assert.Equal(SimulationModes.Simulated, sensor.SimulationMode);
+            Assert.Equal("Simulated", h.Tree.FocusedNode.GetDisplayText(h.Tree.FocusedColumn));
         }
     }
 

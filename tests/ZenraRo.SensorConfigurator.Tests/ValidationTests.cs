@@ -1,11 +1,16 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList.Columns;
+using ZenraRo.SensorConfigurator.Resources.Strings;
 using ZenraRo.SensorConfigurator.Source.Common;
+using ZenraRo.SensorConfigurator.Source.Configuration.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Psi5;
+using ZenraRo.SensorConfigurator.Source.Configuration.Sent;
 using ZenraRo.SensorConfigurator.Source.UI.Forms;
 using ZenraRo.SensorConfigurator.Source.UI.UserControls;
 using ZenraRo.SensorConfigurator.Source.Validation;
@@ -44,6 +49,33 @@ public class ValidationTests
             h.Click("mToolStripMenuItemValidate");
             Assert.Equal(shown.SelectedIssue.AffectedItem, h.Dialog.GetSelectedConfigItem());
             Assert.Equal(issues[0].AffectedItem, shown.SelectedIssue.AffectedItem);
+        }
+    }
+
+    [Fact]
+    public void SentSensorAndEcuBothSimulatedAreReportedAndFreshChannelsAreNot()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            h.Click("mToolStripButtonAddSent");
+            ((Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0]).AddSensor(false);
+            var sent = (SentChannelConfig)h.Controller.Configuration.SentConfig.Channels[0];
+            Assert.True(sent.HardwareChannelId >= 0);
+            Assert.DoesNotContain(ConfigValidator.Instance.Validate(h.Controller.Configuration), i => i.Description == LocalizedStrings.ErrorSensorAndEcuSimulated);
+
+            // Simulated picked from the mode cell's list for the sensor and the ECU
+            foreach (ConfigItem item in new ConfigItem[] { sent.Sensor, sent.Ecu })
+            {
+                h.Tree.SelectItem(item, true);
+                h.Tree.FocusedColumn = (TreeListColumn)Reflect.Get(h.Dialog, "colMode");
+                h.Tree.ShowEditor();
+                var editor = (ComboBoxEdit)h.Tree.ActiveEditor;
+                editor.ShowPopup();
+                Reflect.Get<ContextMenuStrip>(editor, "mPopupList").Items.Cast<ToolStripItem>().Single(i => i.Text == "Simulated").PerformClick();
+                h.Tree.CloseEditor();
+            }
+            Assert.Contains(ConfigValidator.Instance.Validate(h.Controller.Configuration), i => i.AffectedItem == sent.Sensor && i.Description == LocalizedStrings.ErrorSensorAndEcuSimulated);
         }
     }
 

@@ -103,7 +103,7 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Psi5
             mNumFallTime = AddRow("SyncFallTimeUs", 10000, 0);
             mNumEcuDelay = AddRow("StartDelayMs", 100000, 1);
             mNumSendCurrentTriggerLevel = AddRow("SendCurrentTriggerLevelMa", 1000, 0);
-            mVectorCanvas = new VectorCanvas { Dock = DockStyle.Top, Height = 160, Name = "mVectorCanvas" };
+            mVectorCanvas = new VectorCanvas { Dock = DockStyle.Top, Height = 160, CanvasWidth = 150F, CanvasHeight = 105F, Name = "mVectorCanvas" };
             mTitledGroupSimulationSettings.AutoSizeGroup = true;
             mTitledGroupSimulationSettings.BackColor = System.Drawing.SystemColors.Window;
             mTitledGroupSimulationSettings.Dock = DockStyle.Top;
