@@ -1,11 +1,14 @@
 /* Stand-in for kernel32's CreateFileW under Mono on Linux, for a caller that only checks whether a
- * file can be opened for reading (part 018's file watchers): the parts' DllImport of "kernel32.dll"
+ * file can be opened for reading (part 018's file watchers), and for QueryPerformanceFrequency and
+ * QueryPerformanceCounter (part 021's time stamps): the parts' DllImport of "kernel32.dll"
  * is mapped here by Kernel32File.dll.config. The path arrives as UTF-16; backslashes become slashes.
  * The file is opened and closed at once; the result is a pseudo handle (not a file of this process),
- * or INVALID_HANDLE_VALUE (-1) when the file cannot be opened. Share modes are not emulated. */
+ * or INVALID_HANDLE_VALUE (-1) when the file cannot be opened. Share modes are not emulated.
+ * The performance counter is the system's monotonic clock in nanoseconds. */
 #include <fcntl.h>
 #include <stdint.h>
 #include <stdlib.h>
+#include <time.h>
 #include <unistd.h>
 
 #define PSEUDO_HANDLE ((intptr_t)0x7ffffff0)
@@ -49,4 +52,19 @@ intptr_t CreateFileW(const uint16_t *fileName, uint32_t desiredAccess, uint32_t 
         return -1;
     close(fd);
     return PSEUDO_HANDLE;
+}
+
+int QueryPerformanceFrequency(int64_t *frequency)
+{
+    *frequency = 1000000000;
+    return 1;
+}
+
+int QueryPerformanceCounter(int64_t *count)
+{
+    struct timespec ts;
+    if (clock_gettime(CLOCK_MONOTONIC, &ts) != 0)
+        return 0;
+    *count = (int64_t)ts.tv_sec * 1000000000 + ts.tv_nsec;
+    return 1;
 }

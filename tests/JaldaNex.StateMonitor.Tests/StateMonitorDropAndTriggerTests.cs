@@ -43,6 +43,30 @@ public class StateMonitorDropAndTriggerTests
     }
 
     [Fact]
+    public void TriggerDialogLaysItsBoxesAndButtonsApart()
+    {
+        using (Harness h = new Harness())
+        {
+            ZenraRo.SystemVariables.ISystemVariable variable = h.App.SystemVariables.Define("Engine", "Speed", 0, "");
+            h.Monitor.Component.AddVariablesFromSymbolicData(new System.Collections.ArrayList { new SymbolSelectionItem { ItemType = SymbolItemType.SysVar, Name = variable.Name, FullName = variable.FullName } }, true);
+            object legend = Legend(h);
+            Application.DoEvents();
+            ((DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(legend, "mGridViewItems")).FocusedRowHandle = 0;
+            System.Drawing.Rectangle client = System.Drawing.Rectangle.Empty;
+            System.Drawing.Rectangle[] bounds = null;
+            Dialogs.OnDialog<SimpleTriggerEditDialog>(d =>
+            {
+                client = d.ClientRectangle;
+                bounds = new[] { "mCBCondition", "mCBLowerLimit", "mCBUpperLimit", "mButtonOK", "mButtonCancel" }.Select(n => ((Control)Reflect.Get(d, n)).Bounds).ToArray();
+                d.Close();
+            });
+            Reflect.Call(legend, "mInPlaceEditTriggValue_ButtonClick", null, null);
+            // each box and button lies in the dialog and meets no other than itself
+            Assert.All(bounds, b => Assert.True(client.Contains(b) && bounds.Count(o => o.IntersectsWith(b)) == 1));
+        }
+    }
+
+    [Fact]
     public void TriggerSetInItsDialogStopsTheMeasurement()
     {
         using (Harness h = new Harness())

@@ -121,6 +121,30 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void CtrlIInTheDiagramAddsTheSignalsPicked()
+    {
+        using (Harness h = new Harness(Ldf))
+        {
+            PickInSymbolDialog(i => i.SignalName == "WindowPos");
+            Reflect.Call(h.View, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.I));
+            Assert.Equal("WindowPos", ((IConfiguredDBSignal)h.Monitor.Component.ConfiguredObjects.Single().ConfiguredValueObject).DBSignal.Name);
+        }
+    }
+
+    [Fact]
+    public void LegendLinkBesideTheGridShowsTheTriggerColumns()
+    {
+        using (Harness h = new Harness())
+        {
+            object legend = Legend(h);
+            LinkLabel link = (LinkLabel)Reflect.Get(legend, "mLinkLabelToggleSimpleTriggerView");
+            Assert.False(link.Bounds.IntersectsWith(((Control)Reflect.Get(legend, "mGridControlItems")).Bounds));
+            Reflect.Call(legend, "mLinkLabelToggleSimpleTriggerView_LinkClicked", link, null);
+            Assert.True(((DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(legend, "colTriggValue")).Visible);
+        }
+    }
+
+    [Fact]
     public void LegendShowsTheCurrentValueAndSearchFindsIt()
     {
         using (Harness h = new Harness())
