@@ -106,4 +106,31 @@ public class StateMonitorDropAndTriggerTests
             h.Monitor.EndMeasurement();
         }
     }
+
+    [Fact]
+    public void TriggerDialogReopensWithTheStoredCondition()
+    {
+        using (Harness h = new Harness())
+        {
+            ZenraRo.SystemVariables.ISystemVariable variable = h.App.SystemVariables.Define("Engine", "Load", 0, "");
+            h.Monitor.Component.AddVariablesFromSymbolicData(new System.Collections.ArrayList { new SymbolSelectionItem { ItemType = SymbolItemType.SysVar, Name = variable.Name, FullName = variable.FullName } }, true);
+            IMonitoredSignal item = h.Monitor.Component.ConfiguredObjects.Single();
+            item.SimpleTrigger.Condition = SimpleTriggerCondition.CondGreater;
+            item.SimpleTrigger.Value.LowerLimit = 25;
+            object legend = Legend(h);
+            Application.DoEvents();
+            ((DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(legend, "mGridViewItems")).FocusedRowHandle = 0;
+            string shown = null;
+            Dialogs.OnDialog<SimpleTriggerEditDialog>(d =>
+            {
+                shown = ((ComboBox)Reflect.Get(d, "mCBCondition")).Text + " " + ((ComboBox)Reflect.Get(d, "mCBLowerLimit")).Text;
+                ((Button)Reflect.Get(d, "mButtonOK")).PerformClick();
+            });
+            Reflect.Call(legend, "mInPlaceEditTriggValue_ButtonClick", null, null);
+            // the reopened dialog shows the stored condition and value, and OK keeps them
+            Assert.Equal("> 25 (25)", shown);
+            Assert.Equal(SimpleTriggerCondition.CondGreater, item.SimpleTrigger.Condition);
+            Assert.Equal(25.0, item.SimpleTrigger.Value.LowerLimit);
+        }
+    }
 }

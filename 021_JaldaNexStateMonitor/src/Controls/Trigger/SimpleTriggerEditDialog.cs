@@ -80,7 +80,9 @@ namespace JaldaNex.StateMonitor.Controls.Trigger
 			foreach ( SimpleTriggerConditionPresenter c in SimpleTriggerConditionPresenter.GetValues() )
 			{
 				mConditionsDataSource.Add( c );
-				if ( c.Condition == mCondition )
+				// Adding the first entry to the bound list already selects it (Mono's ListControl),
+				// which rewrites mCondition, so the list is matched against the stored condition.
+				if ( c.Condition == mItem.SimpleTrigger.Condition )
 				{
 					selectedIndex = mConditionsDataSource.Count - 1;
 				}
