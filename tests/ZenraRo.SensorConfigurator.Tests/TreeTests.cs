@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Nodes;
 using JaldaNex.Sensor.Interfaces;
 using ZenraRo.SensorConfigurator.Resources.Strings;
 using ZenraRo.SensorConfigurator.Source.Configuration.Common;
@@ -150,6 +152,67 @@ public class TreeTests
             Assert.Equal(SimulationModes.Disabled, sensor.SimulationMode);
             Assert.Equal("Disabled", h.Tree.FocusedNode.GetDisplayText(h.Tree.FocusedColumn));
         }
+    }
+
+    [Fact]
+    public void SensorPressedAndDraggedOntoAnotherChannelMovesThereAndWithCtrlIsCopied()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            h.Click("mToolStripButtonAddPsi5");
+            var first = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            var second = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[1];
+            ClickMenu(h, first, ContextMenuStrings.AddSensor);
+            Psi5SensorConfig sensor = first.Sensors.Last();
+
+            h.Tree.SelectItem(second, true);
+            Drag(h, sensor, second, 0);
+            Assert.DoesNotContain(sensor, first.Sensors);
+            Psi5SensorConfig moved = second.Sensors.Single(s => s.Name == sensor.Name);
+            Drag(h, moved, first, 8);
+            Assert.Contains(moved, second.Sensors);
+            Assert.Contains(first.Sensors, s => s.Name == sensor.Name);
+        }
+    }
+
+    [Fact]
+    public void ModeCellIsEmptyBesideItemsWithoutAMode()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddSent");
+            var channel = h.Controller.Configuration.SentConfig.Channels[0];
+            var sensor = ((ZenraRo.SensorConfigurator.Source.Configuration.Sent.SentChannelConfig)channel).Sensor;
+            var name = (TreeListColumn)Reflect.Get(h.Dialog, "colName");
+            var mode = (TreeListColumn)Reflect.Get(h.Dialog, "colMode");
+
+            TreeListNode channelNode = Node(h, channel);
+            Assert.Equal(channelNode.GetDisplayText(name) + "   ", channelNode.TreeNode.Text);
+            TreeListNode sensorNode = Node(h, sensor);
+            Assert.Equal(sensorNode.GetDisplayText(name) + "   " + sensorNode.GetDisplayText(mode), sensorNode.TreeNode.Text);
+        }
+    }
+
+    private static TreeListNode Node(Harness h, ConfigItem item)
+    {
+        return (TreeListNode)Reflect.Call(h.Tree, "FindNodeByConfigItem", item);
+    }
+
+    /// <summary>
+    /// Drags the item's node onto the target's row as Mono's tree reports it: the press on the node, the ItemDrag of the
+    /// node under the mouse, then the drop (key state 8: Ctrl held).
+    /// </summary>
+    private static void Drag(Harness h, ConfigItem item, ConfigItem target, int keyState)
+    {
+        TreeListNode node = Node(h, item);
+        Rectangle row = node.TreeNode.Bounds;
+        Reflect.Call(h.Tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + row.Height / 2, 0));
+        TreeNode onto = Node(h, target).TreeNode;
+        Reflect.Call(h.Tree, "OnItemDrag", new ItemDragEventArgs(MouseButtons.Left, onto));
+        Point point = h.Tree.PointToScreen(new Point(onto.Bounds.X + 5, onto.Bounds.Y + onto.Bounds.Height / 2));
+        Reflect.Call(h.Tree, "OnDragDrop", new DragEventArgs(new DataObject(node), keyState, point.X, point.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.Move));
+        Application.DoEvents();
     }
 
     /// <summary>Opens the item's name editor, types the text into it and presses the key there.</summary>

@@ -183,7 +183,7 @@ namespace DevExpress.XtraTreeList
         {
             List<TreeListColumn> columns = VisibleColumns;
             int count = 1;
-            while (count < columns.Count && node.TreeNode.Bounds.X + TextRenderer.MeasureText(string.Join("   ", columns.Take(count).Select(node.GetDisplayText)), node.TreeNode.NodeFont ?? Font).Width < x)
+            while (count < columns.Count && node.TreeNode.Bounds.X + TextRenderer.MeasureText(string.Join("   ", columns.Take(count).Select(node.GetDrawnText)), node.TreeNode.NodeFont ?? Font).Width < x)
             {
                 count++;
             }
@@ -306,6 +306,7 @@ namespace DevExpress.XtraTreeList
             TreeListColumn focusedColumn = FocusedColumn;
             base.OnMouseDown(e);
             TreeListHitInfo hit = CalcHitInfo(e.Location);
+            mPressedNode = hit.Node;
             if (hit.Column != null)
             {
                 FocusedColumn = hit.Column;
@@ -333,6 +334,14 @@ namespace DevExpress.XtraTreeList
                 mEditorOnMouseUp = Rectangle.Empty;
             }
             base.OnMouseMove(e);
+            // Mono's tree starts a node's drag (ItemDrag) in its own MouseMove handler, before the part's: the node is
+            // dragged after them, unless one of them dragged (the button is up again then)
+            TreeListNode dragNode = mDragNode;
+            mDragNode = null;
+            if (dragNode != null && (MouseButtons & MouseButtons.Left) != 0)
+            {
+                DoDragDrop(dragNode, DragDropEffects.Move | DragDropEffects.Copy);
+            }
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
@@ -721,14 +730,63 @@ namespace DevExpress.XtraTreeList
             return null;
         }
 
-        /// <summary>A drag of a node first asks BeforeDragNode (which starts the drag itself).</summary>
+        // The node to drag once the mouse move that started its drag is handled; null when none.
+        private TreeListNode mDragNode;
+        // The node pressed last: a drag takes it (Mono's ItemDrag names the node under the mouse when the drag starts).
+        private TreeListNode mPressedNode;
+
+        /// <summary>
+        /// A drag of a node first asks BeforeDragNode; where DragNodesMode allows it and the handler left CanDrag, the node
+        /// is dragged (OnMouseMove).
+        /// </summary>
         protected override void OnItemDrag(ItemDragEventArgs e)
         {
-            if ((e.Item as TreeNode)?.Tag is TreeListNode node)
+            if (mPressedNode is TreeListNode node)
             {
-                BeforeDragNode?.Invoke(this, new BeforeDragNodeEventArgs(node));
+                // a press focuses the node (Mono's tree selects it on the mouse up); a node of the selection keeps it
+                if (!node.Selected)
+                {
+                    FocusedNode = node;
+                }
+                var args = new BeforeDragNodeEventArgs(node);
+                BeforeDragNode?.Invoke(this, args);
+                mDragNode = args.CanDrag && OptionsDragAndDrop.DragNodesMode != DragNodesMode.None ? node : null;
             }
             base.OnItemDrag(e);
+        }
+
+        /// <summary>Mono's drag events carry no key state: the tree's carry the keys and mouse buttons held.</summary>
+        protected override void OnDragEnter(DragEventArgs e)
+        {
+            DragEventArgs args = WithKeyState(e);
+            base.OnDragEnter(args);
+            e.Effect = args.Effect;
+        }
+
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            DragEventArgs args = WithKeyState(e);
+            base.OnDragOver(args);
+            e.Effect = args.Effect;
+        }
+
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            DragEventArgs args = WithKeyState(e);
+            base.OnDragDrop(args);
+            e.Effect = args.Effect;
+        }
+
+        private static DragEventArgs WithKeyState(DragEventArgs e)
+        {
+            if (e.KeyState != 0)
+            {
+                return e;
+            }
+            int keyState = ((MouseButtons & MouseButtons.Left) != 0 ? 1 : 0) | ((MouseButtons & MouseButtons.Right) != 0 ? 2 : 0)
+                | ((ModifierKeys & Keys.Shift) != 0 ? 4 : 0) | ((ModifierKeys & Keys.Control) != 0 ? 8 : 0)
+                | ((MouseButtons & MouseButtons.Middle) != 0 ? 16 : 0) | ((ModifierKeys & Keys.Alt) != 0 ? 32 : 0);
+            return new DragEventArgs(e.Data, keyState, e.X, e.Y, e.AllowedEffect, e.Effect);
         }
 
         /// <summary>A click on a check box first asks BeforeCheckNode, which may keep the state.</summary>
@@ -1024,6 +1082,8 @@ namespace DevExpress.XtraTreeList
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
+            // a tree whose nodes are dragged takes drops
+            AllowDrop |= OptionsDragAndDrop.DragNodesMode != DragNodesMode.None;
             OnLoaded();
         }
 
@@ -1035,6 +1095,21 @@ namespace DevExpress.XtraTreeList
         protected virtual void RaiseCustomDrawNodeCell(CustomDrawNodeCellEventArgs e)
         {
             CustomDrawNodeCell?.Invoke(this, e);
+        }
+
+        // What the handlers paint on a cell goes to this image: the stand-in shows the cells as the node's text.
+        private static readonly Graphics sCellGraphics = Graphics.FromImage(new Bitmap(1, 1));
+
+        /// <summary>Raises CustomDrawNodeCell for a cell shown; true when a handler drew it (Handled).</summary>
+        internal bool RaiseCustomDrawNodeCell(TreeListNode node, TreeListColumn column)
+        {
+            var e = new CustomDrawNodeCellEventArgs(sCellGraphics, node.TreeNode.Bounds, new DevExpress.Utils.AppearanceObject(), node, column, new RowInfo(node)[column].EditorViewInfo)
+            {
+                CellValue = node.GetValue(column),
+                CellText = node.GetDisplayText(column)
+            };
+            RaiseCustomDrawNodeCell(e);
+            return e.Handled;
         }
 
         protected virtual void RaiseEditorKeyDown(KeyEventArgs e)

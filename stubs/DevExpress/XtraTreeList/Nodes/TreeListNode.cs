@@ -111,7 +111,13 @@ namespace DevExpress.XtraTreeList.Nodes
 
         internal void UpdateText()
         {
-            TreeNode.Text = string.Join("   ", TreeList.VisibleColumns.Select(GetDisplayText));
+            TreeNode.Text = string.Join("   ", TreeList.VisibleColumns.Select(GetDrawnText));
+        }
+
+        /// <summary>The text the cell shows: none where a CustomDrawNodeCell handler drew the cell of a node in the tree.</summary>
+        internal string GetDrawnText(TreeListColumn column)
+        {
+            return TreeNode.TreeView != null && TreeList.RaiseCustomDrawNodeCell(this, column) ? "" : GetDisplayText(column);
         }
 
         private bool mHasChildrenSet;
