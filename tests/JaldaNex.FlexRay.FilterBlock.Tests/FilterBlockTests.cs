@@ -291,6 +291,39 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void MaskList_OpensByAClickOnItsButtonAndSetsThePickedMask()
+    {
+        using (Harness h = new Harness())
+        using (Form host = new Form { Width = 900, Height = 600 })
+        {
+            Reflect.Call(h.Model, "CreateRawFrameFilter", 25, 0, 1, 1, 1);
+            h.Main.Dock = DockStyle.Fill;
+            host.Controls.Add(h.Main);
+            host.Show();
+            Application.DoEvents();
+            Control view = h.View("mFrameFilterControl");
+            DataGridView gridControl = (DataGridView)Reflect.Get(view, "mGridControlFrames");
+            DataGridViewColumn mask = gridControl.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Reflect.Get(view, "colChannelMask"));
+            System.Drawing.Rectangle cell = gridControl.GetCellDisplayRectangle(mask.Index, 0, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + cell.Height / 2, 0);
+            Reflect.Call(gridControl, "OnMouseDown", click);
+            Reflect.Call(gridControl, "OnMouseUp", click);
+
+            // the press on the editor's button reaches the editor unless a child (the text box) lies there
+            Control editor = ((GridView)Reflect.Get(view, "mGridViewFrames")).ActiveEditor;
+            System.Drawing.Point button = new System.Drawing.Point(editor.Width - 4, editor.Height / 2);
+            Assert.Null(editor.GetChildAtPoint(button));
+            Reflect.Call(editor, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, button.X, button.Y, 0));
+            ToolStripDropDown list = (ToolStripDropDown)Reflect.Get(editor, "mPopupList");
+            list.Items.Cast<ToolStripItem>().Single(i => i.Text == "AB").PerformClick();
+            list.Close();
+
+            Assert.Equal("AB", Reflect.Get(Only(h.Filters("FrameFilters")), "ChannelMask").ToString());
+            host.Controls.Remove(h.Main);
+        }
+    }
+
+    [Fact]
     public void PropertyGrid_EditsTheSelectedFrame()
     {
         using (Harness h = new Harness())

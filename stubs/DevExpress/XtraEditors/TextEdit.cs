@@ -97,7 +97,7 @@ namespace DevExpress.XtraEditors
                 int height = mMaskBox.PreferredHeight;
                 mMaskBox.SetBounds(box.X + 1, box.Y + Math.Max(0, (box.Height - height) / 2), box.Width - 1, Math.Min(height, box.Height));
             }
-            mMaskBox.Visible = !box.IsEmpty;
+            mMaskBox.Visible = box.Width > 0 && box.Height > 0;
             mMaskBox.ReadOnly = base.Properties.ReadOnly;
         }
 

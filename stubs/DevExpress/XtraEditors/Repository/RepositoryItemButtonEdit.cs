@@ -8,7 +8,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemButtonEdit()
         {
-            Buttons.Add(new EditorButton());
+            Buttons.Add(Buttons.DefaultButton = new EditorButton());
         }
 
         public event ButtonPressedEventHandler ButtonClick;
