@@ -82,4 +82,30 @@ public class StateMonitorDropAndTriggerTests
             h.Monitor.EndMeasurement();
         }
     }
+
+    [Fact]
+    public void ValueTypedIntoTheTriggerValueCellLeavesTheTriggerUnchanged()
+    {
+        using (Harness h = new Harness())
+        {
+            ZenraRo.SystemVariables.ISystemVariable variable = h.App.SystemVariables.Define("Engine", "Load", 0, "");
+            h.Monitor.Component.AddVariablesFromSymbolicData(new System.Collections.ArrayList { new SymbolSelectionItem { ItemType = SymbolItemType.SysVar, Name = variable.Name, FullName = variable.FullName } }, true);
+            IMonitoredSignal item = h.Monitor.Component.ConfiguredObjects.Single();
+            item.LegendPresenter.SimpleTriggerCondition = new SimpleTriggerConditionPresenter(SimpleTriggerCondition.CondGreater);
+            Assert.True(item.LegendPresenter.SimpleTriggerValue.SetValueText("50"));
+
+            object legend = Legend(h);
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(legend, "mGridViewItems");
+            Reflect.Call(legend, "mLinkLabelToggleSimpleTriggerView_LinkClicked", null, null);
+            Application.DoEvents();
+            view.FocusedRowHandle = 0;
+            view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(legend, "colTriggValue");
+            view.ShowEditor();
+            view.ActiveEditor.Text = "25";
+            view.ActiveEditor.SendKey(new KeyEventArgs(Keys.Enter));
+
+            Assert.Null(view.ActiveEditor);
+            Assert.Equal(50.0, item.SimpleTrigger.Value.LowerLimit);
+        }
+    }
 }

@@ -183,7 +183,8 @@ namespace DevExpress.XtraGrid.Views.Base
             object row = GetRow(rowHandle);
             PropertyDescriptor property = row == null || column == null ? null : TypeDescriptor.GetProperties(row)[column.FieldName];
             bool unbound = property == null && IsUnbound(row, column);
-            if (property == null && !unbound)
+            // a column bound to a read-only property takes no value
+            if (property == null && !unbound || property != null && property.IsReadOnly)
             {
                 return;
             }
