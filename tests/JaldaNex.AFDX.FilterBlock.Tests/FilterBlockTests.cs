@@ -141,6 +141,43 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void RefusedMessageID_PutsTheRowsIDBack()
+    {
+        using (Harness h = new Harness())
+        {
+            object view = Reflect.Get(h.Control, "mMessageFilterView");
+            foreach (string id in new[] { "25", "30" })
+            {
+                Dialogs.OnDialog<AddMessageFilterWindow>(form =>
+                {
+                    form.Controls["Message ID"].Text = id;
+                    ((Button)form.Controls["OK"]).PerformClick();
+                });
+                Reflect.Call(view, "MenuItemPacketAdd_Click", null, EventArgs.Empty);
+            }
+            var grid = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(view, "GridView");
+            grid.FocusedRowHandle = 0;
+            grid.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(view, "mMessageIDColumn");
+
+            // a duplicate typed over 25 (key by key) is refused and 25 comes back; nothing new is registered
+            grid.ShowEditor();
+            Dialogs.OnDialog<Form>(box => box.DialogResult = DialogResult.OK);
+            grid.ActiveEditor.Text = "3";
+            grid.ActiveEditor.Text = "30";
+            grid.ActiveEditor.SendKey(new KeyEventArgs(Keys.Enter));
+            Assert.Equal(new uint[] { 25, 30 }, h.Conditions.OfType<MessageCondition>().Select(c => c.MessageID).OrderBy(i => i));
+            Assert.Equal(2, h.Hook.Checker.Events.Count);
+
+            // "abc" is refused and 25 comes back
+            grid.ShowEditor();
+            grid.ActiveEditor.Text = "ab";
+            grid.ActiveEditor.Text = "abc";
+            grid.ActiveEditor.SendKey(new KeyEventArgs(Keys.Enter));
+            Assert.Equal("25", grid.ActiveEditor.Text);
+        }
+    }
+
+    [Fact]
     public void MessageDialog_AddsAnActiveCondition()
     {
         using (Harness h = new Harness())

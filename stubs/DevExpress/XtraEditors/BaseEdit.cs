@@ -82,7 +82,6 @@ namespace DevExpress.XtraEditors
         /// <summary>Takes the value the user's input gave, without asking EditValueChanging again.</summary>
         protected void SetEditValueCore(object value)
         {
-            OldEditValue = mEditValue;
             mEditValue = value;
             OnEditValueChanged();
         }
@@ -142,8 +141,8 @@ namespace DevExpress.XtraEditors
             base.OnPaint(e);
         }
 
-        /// <summary>The value before the last change of EditValue.</summary>
-        public object OldEditValue { get; private set; }
+        /// <summary>The last validated value: the one the editor opened with or last posted.</summary>
+        public object OldEditValue { get; internal set; }
         private bool mInitializing;
 
         /// <summary>Shows the cell's value in an editor that a view opens, raising no change events.</summary>
@@ -153,6 +152,7 @@ namespace DevExpress.XtraEditors
             try
             {
                 EditValue = value;
+                OldEditValue = value;
             }
             finally
             {

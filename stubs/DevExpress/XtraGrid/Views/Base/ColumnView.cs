@@ -762,6 +762,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             object postedValue = mEditorValue;
             mEditorValue = mActiveEditor.EditValue;
+            mActiveEditor.OldEditValue = mEditorValue;
             if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
             {
                 try
@@ -772,6 +773,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     // a value that does not convert to the cell's type is refused as a rejected one is
                     mEditorValue = postedValue;
+                    mActiveEditor.OldEditValue = postedValue;
                     InvalidValueException?.Invoke(this, new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.GetBaseException().Message, value));
                     return false;
                 }
