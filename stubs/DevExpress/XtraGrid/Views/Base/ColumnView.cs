@@ -183,7 +183,8 @@ namespace DevExpress.XtraGrid.Views.Base
             object row = GetRow(rowHandle);
             PropertyDescriptor property = row == null || column == null ? null : TypeDescriptor.GetProperties(row)[column.FieldName];
             bool unbound = property == null && IsUnbound(row, column);
-            if (property == null && !unbound)
+            // a column bound to a read-only property takes no value
+            if (property == null && !unbound || property != null && property.IsReadOnly)
             {
                 return;
             }
@@ -761,6 +762,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             object postedValue = mEditorValue;
             mEditorValue = mActiveEditor.EditValue;
+            mActiveEditor.OldEditValue = mEditorValue;
             if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
             {
                 try
@@ -771,6 +773,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     // a value that does not convert to the cell's type is refused as a rejected one is
                     mEditorValue = postedValue;
+                    mActiveEditor.OldEditValue = postedValue;
                     InvalidValueException?.Invoke(this, new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.GetBaseException().Message, value));
                     return false;
                 }
