@@ -99,6 +99,25 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
+        public void PacketClickedAboveTheSelectedOne_ShowsItsSignalsOnly()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData", "CabinData", "StatusData");
+                h.Select(2);
+                Application.DoEvents();
+                DataGridView grid = h.Packets.GridControl;
+                System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(1, 1, false);
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                Reflect.Call(grid, "OnMouseDown", click);
+                Reflect.Call(grid, "OnMouseUp", click);
+
+                IEnumerable<AFDXSignalGridRow> signals = (IEnumerable<AFDXSignalGridRow>)Reflect.Get(h.Window, "mSignalGridRows");
+                Assert.Equal(new[] { h.PacketRows[1].KeyUID }, signals.Select(signal => signal.KeyUID).Distinct());
+            }
+        }
+
+        [Fact]
         public void SendSelectedPacket_HandsItToTheRuntime()
         {
             using (Harness h = new Harness())

@@ -584,6 +584,26 @@ public class FilterBlockWindowTests
     }
 
     [Fact]
+    public void TwoSelectedFramesStaySelectedWhenGroupedByChannel()
+    {
+        using (Window w = new Window())
+        {
+            object model = Reflect.Get(Reflect.Get(w.Block, "mComponent"), "Model");
+            Reflect.Call(model, "CreateRawFrameFilter", 0x10, 2);
+            Reflect.Call(model, "CreateRawFrameFilter", 0x20, 1);
+            Reflect.Call(model, "CreateRawFrameFilter", 0x30, 2);
+            object frames = Reflect.Get(w.Main, "mFrameFilterControl");
+            DataGridView grid = (DataGridView)Reflect.Get(frames, "mGridControlFrames");
+            grid.CurrentCell = grid.Rows[0].Cells[1];
+            grid.Rows[1].Selected = true;
+            w.Execute("mFrameFilterControl", "mCmdGroupChannel");
+
+            IList filters = (IList)Reflect.Get(model, "FrameFilters");
+            Assert.Equal(new[] { filters[0], filters[1] }, ((IList)Reflect.Call(frames, "GetSelectedItems")).Cast<object>().OrderBy(filters.IndexOf));
+        }
+    }
+
+    [Fact]
     public void FrameHeaderRightClickShowsNoColumnMenu()
     {
         using (Window w = new Window())

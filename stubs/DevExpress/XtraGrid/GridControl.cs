@@ -30,6 +30,8 @@ namespace DevExpress.XtraGrid
         private object mDataSource;
         private IBindingList mBindingList;
         private bool mFilling;
+        private bool mSettling;
+        private bool mSelectionChanged;
         private int mLastRowHandle = InvalidRowHandle;
         private object mLastRow;
         private GridColumn mLastColumn;
@@ -146,6 +148,8 @@ namespace DevExpress.XtraGrid
             int focused = view.RowHandleAt(rowIndex);
             rowIndex = view is GridView grouped && grouped.IsGroupRow(focused) ? view.GridRowOf(grouped.GetDataRowHandleByGroupRowHandle(focused)) : rowIndex;
             int columnIndex = CurrentCell?.ColumnIndex ?? 0;
+            // the selected data rows are selected again after the fill, as the focused row is (found again by their objects)
+            List<object> selected = SelectedDataRows();
             SuspendLayout();
             Rows.Clear();
             Columns.Clear();
@@ -190,7 +194,7 @@ namespace DevExpress.XtraGrid
                 for (int gridRow = 0; gridRow < view.ShownRowCount; gridRow++)
                 {
                     int rowHandle = view.RowHandleAt(gridRow);
-                    Rows.Add(rowHandle < 0 ? new object[columns.Count] : columns.Select(c => view.GetRowCellValue(rowHandle, c)).ToArray());
+                    Rows[Rows.Add(rowHandle < 0 ? new object[columns.Count] : columns.Select(c => view.GetRowCellValue(rowHandle, c)).ToArray())].Tag = view.GetRow(rowHandle);
                 }
                 ShowDetail(view, mExpandedRow != null ? rows.IndexOf(mExpandedRow) : -1);
                 // the new-item row follows the data rows where the view asks for it there and the list takes new items
@@ -202,10 +206,25 @@ namespace DevExpress.XtraGrid
                 {
                     CurrentCell = Rows[Math.Min(rowIndex, Rows.Count - 1)].Cells[Math.Min(columnIndex, Columns.Count - 1)];
                 }
+                foreach (DataGridViewRow gridRow in Rows.Cast<DataGridViewRow>().Where(r => selected.Contains(r.Tag)))
+                {
+                    gridRow.Selected = true;
+                }
             }
             ResumeLayout();
             mFilling = false;
             RaiseFocusChanges();
+            // a selected row that the fill did not keep (gone from the list) is a selection change, raised once the fill has settled
+            if (selected.Except(SelectedDataRows()).Any())
+            {
+                (mMainView as ColumnView)?.RaiseSelectionChanged();
+            }
+        }
+
+        /// <summary>The data rows of the selected grid rows.</summary>
+        private List<object> SelectedDataRows()
+        {
+            return Rows.Cast<DataGridViewRow>().Where(r => r.Selected && r.Tag != null).Select(r => r.Tag).ToList();
         }
 
         protected override void OnCurrentCellChanged(EventArgs e)
@@ -470,9 +489,58 @@ namespace DevExpress.XtraGrid
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
-            if (!mFilling)
+            if (mSettling)
+            {
+                mSelectionChanged = true;
+            }
+            else if (!mFilling)
             {
                 (mMainView as ColumnView)?.RaiseSelectionChanged();
+            }
+        }
+
+        /// <summary>Moving the current cell makes the base grid select its row alone, row by row.</summary>
+        public new DataGridViewCell CurrentCell
+        {
+            get { return base.CurrentCell; }
+            set { Settle(() => base.CurrentCell = value); }
+        }
+
+        public new void ClearSelection()
+        {
+            Settle(base.ClearSelection);
+        }
+
+        /// <summary>The base grid clears its selection as it is disposed: the part is told nothing.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            mSettling = true;
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Changes the base grid's selection, which it does row by row, and raises one SelectionChanged once it has settled: a part
+        /// that refills the grid on the first row's change would leave the base grid going on with rows no longer in it.
+        /// </summary>
+        private void Settle(Action change)
+        {
+            bool settling = mSettling;
+            mSettling = true;
+            try
+            {
+                change();
+            }
+            finally
+            {
+                mSettling = settling;
+            }
+            if (!mSettling && mSelectionChanged)
+            {
+                mSelectionChanged = false;
+                if (!mFilling)
+                {
+                    (mMainView as ColumnView)?.RaiseSelectionChanged();
+                }
             }
         }
 
