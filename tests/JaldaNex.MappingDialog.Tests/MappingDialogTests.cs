@@ -286,6 +286,25 @@ namespace JaldaNex.MappingDialog.Tests
         }
 
         [Fact]
+        public void EscapeInAnOpenEditorCancelsTheEditAndLeavesTheDialogOpen()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                MappingRelationViewModel relation = AddRelation(fixture, "Speed", "SpeedDisplay");
+                GridView grid = Reflect.Get<GridView>(RelationsView(fixture), "mGridView");
+                grid.FocusedColumn = Reflect.Get<GridColumn>(RelationsView(fixture), "mColFactor");
+                grid.ShowEditor();
+                grid.ActiveEditor.Text = "3";
+                // the key as the editor's box hands it on to its parents, the dialog last
+                Reflect.Call(((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox, "ProcessDialogKey", Keys.Escape);
+
+                Assert.Null(grid.ActiveEditor);
+                Assert.Equal(1, relation.Model.Factor, 6);
+                Assert.Equal(DialogResult.None, fixture.Dialog.DialogResult);
+            }
+        }
+
+        [Fact]
         public void AFactorTypedIntoTheFocusedCellKeepsEachKey()
         {
             using (DialogFixture fixture = new DialogFixture())

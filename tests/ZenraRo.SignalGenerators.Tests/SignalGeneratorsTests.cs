@@ -162,6 +162,24 @@ public class SignalGeneratorsTests
     }
 
     [Fact]
+    public void OneClickOnTheActiveCell_SwitchesTheGeneratorOff()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            h.Select(0);
+            var grid = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewSignalGenerators").GridControl;
+            DataGridViewColumn active = grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == Reflect.Get(h.View, "mColSigActive"));
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(active.Index, 0, false);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                Harness.Call(grid, handler, new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
+
+            Assert.False(h.Rows[0].Active);
+            Assert.False(h.Manager.Generators.Values.Single().Active);
+        }
+    }
+
+    [Fact]
     public void DuplicateThenDelete_AddsAnInactiveCopyAndRemovesIt()
     {
         using (var h = new Harness(LicenseVariants.CANoe_PRO))

@@ -236,10 +236,10 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>Enter in the open cell editor is the editor's key (the base grid would move to the next row).</summary>
+        /// <summary>Enter and Escape in the open cell editor are the editor's keys (the base grid would move to the next row, the form would press its Cancel button).</summary>
         protected override bool ProcessDialogKey(Keys keyData)
         {
-            if (keyData == Keys.Enter && mMainView is ColumnView view && view.ActiveEditor != null)
+            if ((keyData == Keys.Enter || keyData == Keys.Escape) && mMainView is ColumnView view && view.ActiveEditor != null)
             {
                 view.ActiveEditor.SendKey(new KeyEventArgs(keyData));
                 return true;
@@ -293,6 +293,8 @@ namespace DevExpress.XtraGrid
                 if (mode == EditorShowMode.MouseDown || ((mode == EditorShowMode.MouseDownFocused || mode == EditorShowMode.Default) && wasFocused))
                 {
                     gridView.ShowEditor();
+                    // a check editor opened by the press takes the press: one click toggles it
+                    (gridView.ActiveEditor as CheckEdit)?.Toggle();
                 }
             }
         }
