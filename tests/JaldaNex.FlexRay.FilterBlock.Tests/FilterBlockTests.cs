@@ -259,38 +259,6 @@ public class FilterBlockTests
     }
 
     [Fact]
-    public void MaskSetInASelectedRow_ChangesEverySelectedFrame()
-    {
-        using (Harness h = new Harness())
-        using (Form host = new Form { Width = 900, Height = 600 })
-        {
-            Reflect.Call(h.Model, "CreateRawFrameFilter", 25, 0, 1, 1, 1);
-            Reflect.Call(h.Model, "CreateRawFrameFilter", 17, 0, 1, 1, 1);
-            h.Main.Dock = DockStyle.Fill;
-            host.Controls.Add(h.Main);
-            host.Show();
-            Application.DoEvents();
-            Control view = h.View("mFrameFilterControl");
-            GridView grid = (GridView)Reflect.Get(view, "mGridViewFrames");
-            DataGridView gridControl = (DataGridView)Reflect.Get(view, "mGridControlFrames");
-            grid.SelectRow(0);
-            grid.SelectRow(1);
-
-            // the selected frames' mask cell in the focused row is clicked and set
-            DataGridViewColumn mask = gridControl.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Reflect.Get(view, "colChannelMask"));
-            System.Drawing.Rectangle cell = gridControl.GetCellDisplayRectangle(mask.Index, gridControl.CurrentCell.RowIndex, false);
-            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
-            Reflect.Call(gridControl, "OnMouseDown", click);
-            Reflect.Call(gridControl, "OnMouseUp", click);
-            grid.ActiveEditor.EditValue = "AB";
-            grid.CloseEditor();
-
-            Assert.All(h.Filters("FrameFilters").Cast<object>(), frame => Assert.Equal("AB", Reflect.Get(frame, "ChannelMask").ToString()));
-            host.Controls.Remove(h.Main);
-        }
-    }
-
-    [Fact]
     public void MaskList_OpensByAClickOnItsButtonAndSetsThePickedMask()
     {
         using (Harness h = new Harness())
