@@ -132,6 +132,20 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void DeleteInTheDiagramRemovesTheSelectedSignal()
+    {
+        using (Harness h = new Harness())
+        {
+            AddSystemVariable(h, "Gear");
+            IMonitoredSignal kept = AddSystemVariable(h, "Load");
+            Application.DoEvents();
+            // the legend keeps the first row (Gear) selected
+            Reflect.Call(h.View, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+            Assert.Same(kept, h.Monitor.Component.ConfiguredObjects.Single());
+        }
+    }
+
+    [Fact]
     public void LegendLinkBesideTheGridShowsTheTriggerColumns()
     {
         using (Harness h = new Harness())

@@ -110,6 +110,7 @@ namespace JaldaNex.StateMonitor.Controls.Navigation
             mComponent.ScrolledToTop += new EventHandler(mComponent_ScrolledToTop);
             mComponent.SelectLower += new EventHandler(mComponent_SelectLower);
             mComponent.SelectUpper += new EventHandler(mComponent_SelectUpper);
+            mComponent.DeleteSelected += new EventHandler(mComponent_DeleteSelected);
 
             mStateMonitor.Application.Database.DatabaseChanged += new DatabaseChangedEventHandler(Database_DatabaseChanged);
             mStateMonitor.SVManager.SVDefinitionsChanged += new EventHandler(SVManager_SVDefinitionsChanged);
@@ -150,6 +151,7 @@ namespace JaldaNex.StateMonitor.Controls.Navigation
             mComponent.ScrolledToTop -= new EventHandler(mComponent_ScrolledToTop);
             mComponent.SelectLower -= new EventHandler(mComponent_SelectLower);
             mComponent.SelectUpper -= new EventHandler(mComponent_SelectUpper);
+            mComponent.DeleteSelected -= new EventHandler(mComponent_DeleteSelected);
 
             mStateMonitor.Application.Database.DatabaseChanged -= new DatabaseChangedEventHandler(Database_DatabaseChanged);
             mStateMonitor.SVManager.SVDefinitionsChanged -= new EventHandler(SVManager_SVDefinitionsChanged);
@@ -853,6 +855,11 @@ namespace JaldaNex.StateMonitor.Controls.Navigation
         private void mComponent_SelectUpper(object sender, EventArgs e)
         {
             SelectUpper();
+        }
+
+        private void mComponent_DeleteSelected(object sender, EventArgs e)
+        {
+            DeleteSelectedItems();
         }
 
         private void mComponent_SelectLower(object sender, EventArgs e)
