@@ -264,6 +264,39 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void ConfigurationDialogLaysOutEveryPageAndItsButtons()
+    {
+        using (Harness h = new Harness())
+        {
+            var faults = new System.Collections.Generic.List<string>();
+            Action<Control> check = null;
+            check = parent =>
+            {
+                var shown = parent.Controls.Cast<Control>().Where(c => c.Visible).ToList();
+                foreach (Control c in shown)
+                {
+                    if (!parent.ClientRectangle.Contains(c.Bounds) || shown.Any(o => o != c && o.Bounds.IntersectsWith(c.Bounds)))
+                        faults.Add(parent.Name + "." + c.Name + " " + c.Bounds);
+                    if (!(c is UpDownBase))
+                        check(c);
+                }
+            };
+            Dialogs.OnDialog<ConfigurationDialog>(d =>
+            {
+                TreeView tree = (TreeView)Reflect.Get(d, "mTreeView");
+                foreach (TreeNode node in tree.Nodes)
+                {
+                    tree.SelectedNode = node;
+                    check(d);
+                }
+                d.DialogResult = DialogResult.Cancel;
+            });
+            h.Main.ShowConfigDialog(null);
+            Assert.Empty(faults);
+        }
+    }
+
+    [Fact]
     public void SavedWindowLoadsWithItsItems()
     {
         using (Harness h = new Harness(Ldf))
