@@ -179,6 +179,38 @@ public class TreeTests
     }
 
     [Fact]
+    public void SettingsPaneShowsTheSensorCopiedWithCtrlHeldAndMovedBack()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            h.Click("mToolStripButtonAddPsi5");
+            var first = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            var second = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[1];
+            ClickMenu(h, first, ContextMenuStrings.AddSensor);
+            h.Tree.SelectItem(first.Sensors.Last(), true);
+
+            // Ctrl held through the drop, as Mono reports it
+            byte[] keys = Reflect.Get<byte[]>(Reflect.Get(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11"), "Keyboard"), "key_state_table");
+            keys[(int)Keys.ControlKey] |= 0x80;
+            try
+            {
+                Drag(h, first.Sensors.Last(), second, 8);
+            }
+            finally
+            {
+                keys[(int)Keys.ControlKey] &= 0x7f;
+            }
+            Assert.NotNull(Reflect.Get(h.Dialog, "mCurrentPage"));
+            Assert.Same(second.Sensors.Last(), h.Dialog.GetSelectedConfigItem());
+
+            Drag(h, second.Sensors.Last(), first, 0);
+            Assert.NotNull(Reflect.Get(h.Dialog, "mCurrentPage"));
+            Assert.Same(first.Sensors.Last(), h.Dialog.GetSelectedConfigItem());
+        }
+    }
+
+    [Fact]
     public void ModeCellIsEmptyBesideItemsWithoutAMode()
     {
         using (var h = new Harness())

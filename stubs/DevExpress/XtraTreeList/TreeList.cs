@@ -676,6 +676,8 @@ namespace DevExpress.XtraTreeList
             HashSet<object> expanded = SaveExpandedRecords();
             mData = mDataSource != null ? CreateData() : null;
             Nodes.Clear();
+            // the old nodes leave the selection (with Ctrl held, focusing a new node added it to them: 032's pane went blank)
+            Selection.Clear();
             var nodesByKey = new Dictionary<object, TreeListNode>();
             var pending = new List<object>(records);
             while (pending.Count > 0)
