@@ -263,35 +263,54 @@ public class StateMonitorJobTests
         }
     }
 
+    /// <summary>
+    /// Adds to faults each shown control of parent (and below) that lies outside its parent or over another.
+    /// </summary>
+    private static void CheckLayout(Control parent, System.Collections.Generic.List<string> faults)
+    {
+        var shown = parent.Controls.Cast<Control>().Where(c => c.Visible).ToList();
+        foreach (Control c in shown)
+        {
+            if (!parent.ClientRectangle.Contains(c.Bounds) || shown.Any(o => o != c && o.Bounds.IntersectsWith(c.Bounds)))
+                faults.Add(parent.Name + "." + c.Name + " " + c.Bounds);
+            if (!(c is UpDownBase))
+                CheckLayout(c, faults);
+        }
+    }
+
     [Fact]
     public void ConfigurationDialogLaysOutEveryPageAndItsButtons()
     {
         using (Harness h = new Harness())
         {
             var faults = new System.Collections.Generic.List<string>();
-            Action<Control> check = null;
-            check = parent =>
-            {
-                var shown = parent.Controls.Cast<Control>().Where(c => c.Visible).ToList();
-                foreach (Control c in shown)
-                {
-                    if (!parent.ClientRectangle.Contains(c.Bounds) || shown.Any(o => o != c && o.Bounds.IntersectsWith(c.Bounds)))
-                        faults.Add(parent.Name + "." + c.Name + " " + c.Bounds);
-                    if (!(c is UpDownBase))
-                        check(c);
-                }
-            };
             Dialogs.OnDialog<ConfigurationDialog>(d =>
             {
                 TreeView tree = (TreeView)Reflect.Get(d, "mTreeView");
                 foreach (TreeNode node in tree.Nodes)
                 {
                     tree.SelectedNode = node;
-                    check(d);
+                    CheckLayout(d, faults);
                 }
                 d.DialogResult = DialogResult.Cancel;
             });
             h.Main.ShowConfigDialog(null);
+            Assert.Empty(faults);
+        }
+    }
+
+    [Fact]
+    public void RawMessageDialogLaysOutItsBoxesAndButtons()
+    {
+        using (Harness h = new Harness())
+        {
+            var faults = new System.Collections.Generic.List<string>();
+            Dialogs.OnDialog<JaldaNex.StateMonitor.Controls.CAN.RawMessageConfigurationDlg>(d =>
+            {
+                CheckLayout(d, faults);
+                d.DialogResult = DialogResult.Cancel;
+            });
+            h.Monitor.Component.AddRawMessage();
             Assert.Empty(faults);
         }
     }
