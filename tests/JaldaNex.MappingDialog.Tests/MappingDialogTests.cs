@@ -262,6 +262,39 @@ namespace JaldaNex.MappingDialog.Tests
         }
 
         [Fact]
+        public void AFactorThatIsNoNumberKeepsTheDialogOpenOnAMouseClickOnOkUntilEscape()
+        {
+            using (DialogFixture fixture = new DialogFixture(show: false))
+            {
+                Button ok = Reflect.Get<Button>(fixture.Dialog, "mBtnOK");
+                MappingRelationViewModel relation = null;
+                bool stayed = false;
+                Action click = delegate
+                {
+                    foreach (int message in new[] { 0x0201, 0x0202 })
+                    {
+                        Reflect.Call(ok, "WndProc", Message.Create(ok.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)(ok.Height / 2 << 16 | ok.Width / 2)));
+                    }
+                };
+                Dialogs.OnDialog<JaldaNex.MappingDialog.GUI.MappingDialog>(dialog =>
+                {
+                    relation = AddRelation(fixture, "Speed", "SpeedDisplay");
+                    GridView grid = Reflect.Get<GridView>(RelationsView(fixture), "mGridView");
+                    grid.FocusedColumn = Reflect.Get<GridColumn>(RelationsView(fixture), "mColFactor");
+                    grid.ShowEditor();
+                    grid.ActiveEditor.Text = "abc";
+                    click();
+                    stayed = dialog.DialogResult == DialogResult.None && grid.ActiveEditor != null;
+                    Reflect.Call(((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox, "ProcessDialogKey", Keys.Escape);
+                    click();
+                });
+                Assert.Equal(DialogResult.OK, fixture.Dialog.ShowDialog());
+                Assert.True(stayed);
+                Assert.Equal(1, relation.Model.Factor, 6);
+            }
+        }
+
+        [Fact]
         public void AFactorThatIsNoNumberIsMarkedByTheDialogOnEnter()
         {
             using (DialogFixture fixture = new DialogFixture())

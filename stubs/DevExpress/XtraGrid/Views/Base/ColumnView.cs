@@ -336,6 +336,8 @@ namespace DevExpress.XtraGrid.Views.Base
             bounds.Height -= GridControl.CurrentCell.OwningRow.DefaultCellStyle.Padding.Bottom;
             editor.Bounds = bounds;
             editor.KeyDown += ActiveEditor_KeyDown;
+            // the focus stays in the editor while its value is refused (the click that would take it away does nothing)
+            editor.Validating += delegate (object sender, CancelEventArgs e) { e.Cancel = !PostEditor(); };
             mEditorValue = editor.EditValue;
             mActiveEditor = editor;
             mEditorRowHandle = rowHandle;
