@@ -316,6 +316,22 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void NetworkDialogLaysOutItsBoxAndButtons()
+    {
+        using (Harness h = new Harness())
+        {
+            var faults = new System.Collections.Generic.List<string>();
+            Dialogs.OnDialog<JaldaNex.StateMonitor.Controls.CAN.NetworkConfigurationDlg>(d =>
+            {
+                CheckLayout(d, faults);
+                d.DialogResult = DialogResult.Cancel;
+            });
+            h.Monitor.Component.AddNetwork();
+            Assert.Empty(faults);
+        }
+    }
+
+    [Fact]
     public void SavedWindowLoadsWithItsItems()
     {
         using (Harness h = new Harness(Ldf))
