@@ -117,6 +117,21 @@ public class PanelViewTests : IDisposable
     }
 
     [Fact]
+    public void RightClickOnAColumnHeaderOpensOnlyTheHeaderMenu()
+    {
+        Open(false);
+        GridView grid = Grid(ShowView(1));
+        int menus = 0;
+        grid.PopupMenuShowing += (s, e) => menus++;
+        Rectangle header = grid.GridControl.GetColumnDisplayRectangle(0, false);
+        IntPtr point = (IntPtr)((grid.GridControl.ColumnHeadersHeight / 2 << 16) | (header.X + header.Width / 2));
+        Reflect.Call(grid.GridControl, "WndProc", Message.Create(grid.GridControl.Handle, 0x0205, IntPtr.Zero, point));
+
+        Assert.Equal(1, menus);
+        Assert.Null(grid.GridControl.ContextMenuStrip.SourceControl);
+    }
+
+    [Fact]
     public void CheckedRxNodeIsLoadedWithTheMessagesItReceives()
     {
         Open(true);

@@ -346,6 +346,18 @@ namespace DevExpress.XtraGrid
             }
         }
 
+        protected override void WndProc(ref Message m)
+        {
+            // a right click on a column header opens the view's column menu (on mouse up), not the ContextMenuStrip (the
+            // row menu) too; a context menu message carries the click point on the screen, -1 when it comes from a key
+            if (m.Msg == 0x007B && m.LParam.ToInt64() != -1 && mMainView is GridView gridView && gridView.OptionsMenu.EnableColumnMenu
+                && gridView.CalcHitInfo(PointToClient(new Point((short)m.LParam.ToInt64(), (short)(m.LParam.ToInt64() >> 16)))).InColumn)
+            {
+                return;
+            }
+            base.WndProc(ref m);
+        }
+
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
