@@ -257,6 +257,25 @@ public class PanelViewTests : IDisposable
     }
 
     [Fact]
+    public void ResetSignalsShowsTheResetPhysValueInAnExpandedRxNode()
+    {
+        Open(false);
+        object signalView = ShowView(1);
+        EditCell(signalView, "EngineTemp", "RawColumn").Text = "100";
+        Reflect.Call(Grid(signalView).GridControl, "ProcessDialogKey", Keys.Enter);
+        GridView nodes = Grid(ShowView(2));
+        Reflect.Call(nodes.GridControl, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, nodes.GridControl.GetRowDisplayRectangle(0, false).Y + 5, 0));
+        GridView signals = (GridView)nodes.GetDetailView(0, 0);
+        DataGridViewCell phys = signals.GridControl.Rows[signals.FindRow(Signal("EngineTemp"))].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.Tag == signals.Columns["PhysValueString"]);
+        Assert.Equal("60", Convert.ToString(phys.Value));
+
+        ((ToolStripItem)Reflect.Get(Bar, "ButtonResetSignals")).PerformClick();
+
+        phys = signals.GridControl.Rows[signals.FindRow(Signal("EngineTemp"))].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.Tag == signals.Columns["PhysValueString"]);
+        Assert.Equal("0", Convert.ToString(phys.Value));
+    }
+
+    [Fact]
     public void SymbolicColumnShowsTheValueTextAndAPickedEntryIsSentToTheNode()
     {
         Open(false);

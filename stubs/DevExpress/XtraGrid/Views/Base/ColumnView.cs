@@ -407,8 +407,8 @@ namespace DevExpress.XtraGrid.Views.Base
             HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>Reads the rows of the DataSource again and shows them.</summary>
-        public void RefreshData()
+        /// <summary>Reads the rows of the DataSource again and shows them (also when called through BaseView, as for a detail view).</summary>
+        public override void RefreshData()
         {
             if (GridControl == null || mLockUpdate > 0 || mRefreshing)
             {
