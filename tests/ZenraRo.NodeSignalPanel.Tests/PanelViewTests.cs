@@ -117,6 +117,21 @@ public class PanelViewTests : IDisposable
     }
 
     [Fact]
+    public void RightClickOnAColumnHeaderOpensOnlyTheHeaderMenu()
+    {
+        Open(false);
+        GridView grid = Grid(ShowView(1));
+        int menus = 0;
+        grid.PopupMenuShowing += (s, e) => menus++;
+        Rectangle header = grid.GridControl.GetColumnDisplayRectangle(0, false);
+        IntPtr point = (IntPtr)((grid.GridControl.ColumnHeadersHeight / 2 << 16) | (header.X + header.Width / 2));
+        Reflect.Call(grid.GridControl, "WndProc", Message.Create(grid.GridControl.Handle, 0x0205, IntPtr.Zero, point));
+
+        Assert.Equal(1, menus);
+        Assert.Null(grid.GridControl.ContextMenuStrip.SourceControl);
+    }
+
+    [Fact]
     public void CheckedRxNodeIsLoadedWithTheMessagesItReceives()
     {
         Open(true);
@@ -239,6 +254,25 @@ public class PanelViewTests : IDisposable
         Reflect.Call(signals.GridControl, "ProcessDialogKey", Keys.Enter);
 
         Assert.Equal(60.0, mHelper.GetValue((Vector.COMdbLib.IMappedSignal)Reflect.Get(Signal("EngineTemp"), "DatabaseSignal")));
+    }
+
+    [Fact]
+    public void ResetSignalsShowsTheResetPhysValueInAnExpandedRxNode()
+    {
+        Open(false);
+        object signalView = ShowView(1);
+        EditCell(signalView, "EngineTemp", "RawColumn").Text = "100";
+        Reflect.Call(Grid(signalView).GridControl, "ProcessDialogKey", Keys.Enter);
+        GridView nodes = Grid(ShowView(2));
+        Reflect.Call(nodes.GridControl, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, nodes.GridControl.GetRowDisplayRectangle(0, false).Y + 5, 0));
+        GridView signals = (GridView)nodes.GetDetailView(0, 0);
+        DataGridViewCell phys = signals.GridControl.Rows[signals.FindRow(Signal("EngineTemp"))].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.Tag == signals.Columns["PhysValueString"]);
+        Assert.Equal("60", Convert.ToString(phys.Value));
+
+        ((ToolStripItem)Reflect.Get(Bar, "ButtonResetSignals")).PerformClick();
+
+        phys = signals.GridControl.Rows[signals.FindRow(Signal("EngineTemp"))].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.Tag == signals.Columns["PhysValueString"]);
+        Assert.Equal("0", Convert.ToString(phys.Value));
     }
 
     [Fact]
