@@ -31,7 +31,9 @@ internal static class Dialogs
             FileDialog dialog = Application.OpenForms.Cast<Form>().Where(f => f.Visible)
                 .Select(f => f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as FileDialog)
                 .FirstOrDefault(d => d != null);
-            if (dialog != null)
+            // Mono's dialog reads its folder on a worker thread that posts to the dialog's view: a dialog closed before
+            // it is done ends the process, so the answer waits for it (the worker's post brings the next idle)
+            if (dialog != null && !(Reflect.Get<System.Threading.Thread>(Reflect.Get<object>(dialog, "vfs"), "worker")?.IsAlive ?? false))
             {
                 Application.Idle -= idle;
                 Reflect.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
