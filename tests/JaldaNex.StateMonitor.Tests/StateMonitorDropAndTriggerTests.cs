@@ -52,17 +52,15 @@ public class StateMonitorDropAndTriggerTests
             object legend = Legend(h);
             Application.DoEvents();
             ((DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(legend, "mGridViewItems")).FocusedRowHandle = 0;
-            System.Drawing.Rectangle client = System.Drawing.Rectangle.Empty;
-            System.Drawing.Rectangle[] bounds = null;
+            var faults = new System.Collections.Generic.List<string>();
             Dialogs.OnDialog<SimpleTriggerEditDialog>(d =>
             {
-                client = d.ClientRectangle;
-                bounds = new[] { "mCBCondition", "mCBLowerLimit", "mCBUpperLimit", "mButtonOK", "mButtonCancel" }.Select(n => ((Control)Reflect.Get(d, n)).Bounds).ToArray();
+                StateMonitorJobTests.CheckLayout(d, faults);
                 d.Close();
             });
             Reflect.Call(legend, "mInPlaceEditTriggValue_ButtonClick", null, null);
             // each box and button lies in the dialog and meets no other than itself
-            Assert.All(bounds, b => Assert.True(client.Contains(b) && bounds.Count(o => o.IntersectsWith(b)) == 1));
+            Assert.Empty(faults);
         }
     }
 

@@ -266,7 +266,7 @@ public class StateMonitorJobTests
     /// <summary>
     /// Adds to faults each shown control of parent (and below) that lies outside its parent or over another.
     /// </summary>
-    private static void CheckLayout(Control parent, System.Collections.Generic.List<string> faults)
+    internal static void CheckLayout(Control parent, System.Collections.Generic.List<string> faults)
     {
         var shown = parent.Controls.Cast<Control>().Where(c => c.Visible).ToList();
         foreach (Control c in shown)
