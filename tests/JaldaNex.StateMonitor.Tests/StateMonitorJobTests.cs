@@ -198,6 +198,27 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void SearchPanelShowsItsBoxesAndFindNextApart()
+    {
+        using (Harness h = new Harness())
+        {
+            AddSystemVariable(h, "Gear");
+            ClickToolbar(h, "mTSButtonSearch");
+            Control control = (Control)Reflect.Get(Reflect.Get(h.Main, "mNavigatorControl"), "mSearch");
+            Application.DoEvents();
+            var faults = new System.Collections.Generic.List<string>();
+            CheckLayout(control, faults);
+            foreach (string name in new[] { "mCBSignal", "mCBCondition", "mCBLowerLimit", "mButtonSignalTriggerFindNext" })
+            {
+                Control c = (Control)Reflect.Get(control, name);
+                if (c.Width < 30 || !control.ClientRectangle.Contains(control.RectangleToClient(c.RectangleToScreen(c.ClientRectangle))))
+                    faults.Add(name + " " + c.Bounds);
+            }
+            Assert.Empty(faults);
+        }
+    }
+
+    [Fact]
     public void PauseFreezesTheDisplayedValues()
     {
         using (Harness h = new Harness())
