@@ -56,10 +56,11 @@ public class StateMonitorDropAndTriggerTests
             Dialogs.OnDialog<SimpleTriggerEditDialog>(d =>
             {
                 StateMonitorJobTests.CheckLayout(d, faults);
+                faults.AddRange(d.Controls.OfType<Label>().Where(l => l.Text == "" && l.Image == null).Select(l => l.Name + " blank"));
                 d.Close();
             });
             Reflect.Call(legend, "mInPlaceEditTriggValue_ButtonClick", null, null);
-            // each box and button lies in the dialog and meets no other than itself
+            // each box and button lies in the dialog and meets no other than itself; each label shows a text
             Assert.Empty(faults);
         }
     }
