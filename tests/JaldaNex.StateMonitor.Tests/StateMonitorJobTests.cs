@@ -332,6 +332,22 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void GoToDialogLaysOutItsBoxesAndButtons()
+    {
+        using (Harness h = new Harness())
+        {
+            var faults = new System.Collections.Generic.List<string>();
+            Dialogs.OnDialog<JaldaNex.StateMonitor.Controls.Configuration.GoToDialog>(d =>
+            {
+                CheckLayout(d, faults);
+                d.DialogResult = DialogResult.Cancel;
+            });
+            ClickToolbar(h, "mTSButtonGoTo");
+            Assert.Empty(faults);
+        }
+    }
+
+    [Fact]
     public void SavedWindowLoadsWithItsItems()
     {
         using (Harness h = new Harness(Ldf))
