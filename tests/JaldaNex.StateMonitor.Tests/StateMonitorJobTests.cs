@@ -348,6 +348,31 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void ColourDefinitionEditedInItsDialogIsKeptOnOK()
+    {
+        using (Harness h = new Harness())
+        {
+            IMonitoredSignal item = AddSystemVariable(h, "Speed");
+            Dialogs.OnDialog<ConfigurationDialog>(d =>
+            {
+                object page = Reflect.Get(d, "mItemsConfigPage");
+                Reflect.Call(page, "mContextMenuStrip_ItemClicked", null, new ToolStripItemClickedEventArgs((ToolStripItem)Reflect.Get(page, "mTSItemAddValue")));
+                Dialogs.OnDialog<JaldaNex.StateMonitor.Controls.Configuration.ColorMappingEditDialog>(e =>
+                {
+                    ((TextBox)Reflect.Get(e, "mTextBoxValue")).Text = "> 25";
+                    ((Button)e.AcceptButton).PerformClick();
+                });
+                Reflect.Call(page, "mRepositoryItemButtonEditValue_ButtonClick", null, null);
+                ((Button)Reflect.Get(d, "mButtonOK")).PerformClick();
+            });
+            h.Main.ShowConfigDialog(item);
+            ValueConfiguration definition = item.ColorSettings.Mappings.Last();
+            Assert.Equal(ColorCondition.ConditionType.CondGreater, definition.Condition.Condition);
+            Assert.Equal(25.0, definition.Value.LowerLimit);
+        }
+    }
+
+    [Fact]
     public void SavedWindowLoadsWithItsItems()
     {
         using (Harness h = new Harness(Ldf))

@@ -10,17 +10,20 @@ namespace JaldaNex.StateMonitor.Controls.Configuration
 {
     /// <summary>
     /// Edits one colour definition of an item: the condition on the value ("x", "&lt;= x", ...,
-    /// "x - y") and its colour. OK hands the edited copy back in Config.
+    /// "x - y") and its colour. The dialog edits a copy; OK writes it into the definition it was
+    /// given, Cancel leaves that one as it was.
     /// </summary>
     internal class ColorMappingEditDialog : Form
     {
         private ValueConfiguration mConfig;
+        private ValueConfiguration mGivenConfig;
         private TextBox mTextBoxValue;
         private Button mButtonColor;
         private ErrorProvider mErrorProvider = new ErrorProvider();
 
         internal ColorMappingEditDialog(IMonitoredSignal signal, ValueConfiguration config, IStateMonitor sm)
         {
+            mGivenConfig = config;
             mConfig = new ValueConfiguration(config);
             Text = signal != null ? signal.DisplayName : string.Empty;
             FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -85,6 +88,11 @@ namespace JaldaNex.StateMonitor.Controls.Configuration
             mConfig.Condition.Condition = condition;
             mConfig.Value.LowerLimit = lower;
             mConfig.Value.UpperLimit = upper;
+            // The caller takes the definition it passed in as the edited one.
+            mGivenConfig.Condition.Condition = condition;
+            mGivenConfig.Value.LowerLimit = lower;
+            mGivenConfig.Value.UpperLimit = upper;
+            mGivenConfig.Color = mConfig.Color;
         }
     }
 }
