@@ -152,6 +152,33 @@ public class SchedulerTests
     }
 
     [Fact]
+    public void PropertyGridTakesANumberConfirmedWithEnterOrLeft()
+    {
+        using (var h = new Harness())
+        {
+            h.StartMeasurement();
+            INetwork network = h.Network;
+            int sent = h.Commands.Commands.OfType<IMessagePropertiesChange>().Count();
+            var grid = h.OpenEditor((IPropertyList)network, "SyncBreakLength");
+            TextBox box = ((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox;
+            box.Text = "25";
+            // the key as the editor's box hands it on to its parents, the grid first
+            Reflect.Call(box, "ProcessDialogKey", Keys.Enter);
+            Assert.Null(grid.ActiveEditor);
+            Assert.Equal(25.0, network.SyncBreakLength);
+            Assert.Equal(sent + 1, h.Commands.Commands.OfType<IMessagePropertiesChange>().Count());
+            // a value typed and left for another control
+            grid.ShowEditor();
+            ((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox.Text = "22";
+            h.Find<Control>("mNetworksTreeList").Focus();
+            Harness.Pump();
+            Assert.Null(grid.ActiveEditor);
+            Assert.Equal(22.0, network.SyncBreakLength);
+            Assert.Equal(sent + 2, h.Commands.Commands.OfType<IMessagePropertiesChange>().Count());
+        }
+    }
+
+    [Fact]
     public void PropertyGridRefusesABadNumber()
     {
         using (var h = new Harness())

@@ -285,6 +285,46 @@ namespace DevExpress.XtraVerticalGrid
             }
         }
 
+        /// <summary>Enter and Escape in the open editor are the editor's keys (the base grid would move to the next row, the form would press its Cancel button).</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if ((keyData == Keys.Enter || keyData == Keys.Escape) && mActiveEditor != null)
+            {
+                mActiveEditor.SendKey(new KeyEventArgs(keyData));
+                return true;
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+
+        /// <summary>
+        /// The focus left the grid for a control that is not its editor or the editor's popup: the editor posts its value at
+        /// once and closes once the control that took the focus has handled its click (a refused value keeps it open).
+        /// </summary>
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            BaseEdit editor = mActiveEditor;
+            if (editor == null || editor is PopupBaseEdit popup && popup.IsPopupOpen || !PostEditor())
+            {
+                return;
+            }
+            Action hide = delegate
+            {
+                if (mActiveEditor == editor)
+                {
+                    HideEditor();
+                }
+            };
+            if (IsHandleCreated)
+            {
+                BeginInvoke(hide);
+            }
+            else
+            {
+                hide();
+            }
+        }
+
         private void AddShownRows(IEnumerable<BaseRow> rows)
         {
             foreach (BaseRow row in rows)
