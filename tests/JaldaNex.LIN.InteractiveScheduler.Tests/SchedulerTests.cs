@@ -193,6 +193,10 @@ public class SchedulerTests
             object validator = Reflect.Get(Reflect.Get(h.Find<CustomPropertyGridControl>("mUpperPropertyGrid"), "mValidator"), "Validator");
             uint errorClass;
             Assert.NotNull(Reflect.Get<Vector.ValidationFramework.ResultCollector>(validator, "ResultCollector").GetAnyErrorText(network, "SyncBreakLength", out errorClass));
+            // a good value closes the editor, which clears the refused text's error
+            grid.ActiveEditor.EditValue = "25";
+            grid.CloseEditor();
+            Assert.Null(Reflect.Get<Vector.ValidationFramework.ResultCollector>(validator, "ResultCollector").GetAnyErrorText(network, "SyncBreakLength", out errorClass));
         }
     }
 

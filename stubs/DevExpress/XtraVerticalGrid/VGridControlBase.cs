@@ -189,9 +189,7 @@ namespace DevExpress.XtraVerticalGrid
             {
                 return;
             }
-            mActiveEditor = null;
-            Controls.Remove(editor);
-            editor.Dispose();
+            HideEditor();
             Focus();
         }
 
@@ -369,10 +367,7 @@ namespace DevExpress.XtraVerticalGrid
             }
             else if (e.KeyCode == Keys.Escape)
             {
-                BaseEdit editor = mActiveEditor;
-                mActiveEditor = null;
-                Controls.Remove(editor);
-                editor.Dispose();
+                HideEditor();
                 e.Handled = true;
             }
         }
