@@ -146,6 +146,22 @@ namespace JaldaNex.Panels.Common.Tests
             }
         }
 
+        [Fact]
+        public void ValueRangeDialogOpensShowingAllItsRows()
+        {
+            ValueRangeCollection ranges;
+            ArrayEditHelper.TryParseRangeArray("[0..10]/5;(10..20]/15;[20..30]/25", out ranges);
+            using (ArrayEditorDialog dialog = new ArrayEditorDialog())
+            {
+                dialog.ValueRangeData = ranges;
+                dialog.Show();
+                Application.DoEvents();
+
+                ArrayEditorControl editor = Reflect.Get<ArrayEditorControl>(dialog, "mArrayEditorControl");
+                Assert.Equal(3, Reflect.Get<DevExpress.XtraGrid.GridControl>(editor, "mGridControl").DisplayedRowCount(false));
+            }
+        }
+
         [DllImport("hhctrl.ocx")]
         private static extern IntPtr HtmlHelpStandInLastKeyword();
 

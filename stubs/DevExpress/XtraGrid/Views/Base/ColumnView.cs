@@ -289,6 +289,9 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>Updates are locked (BeginUpdate, BeginDataUpdate): the rows are read again at the last EndUpdate.</summary>
+        internal bool IsUpdateLocked => mLockUpdate > 0;
+
         public void BeginSort()
         {
             mLockSort++;

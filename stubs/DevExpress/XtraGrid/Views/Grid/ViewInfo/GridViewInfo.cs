@@ -65,9 +65,17 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
                 return 0;
             }
             int height = includeHeader && grid.ColumnHeadersVisible ? grid.ColumnHeadersHeight : 0;
-            foreach (DataGridViewRow row in grid.Rows)
+            if (mView.IsUpdateLocked)
             {
-                height += row.Height;
+                // while updates are locked the grid still shows the rows of before: the view's data rows count, rows x row height
+                height += (grid.DataList?.Count ?? 0) * grid.RowTemplate.Height;
+            }
+            else
+            {
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    height += row.Height;
+                }
             }
             return System.Math.Min(height + 2, viewRect.Height);
         }
