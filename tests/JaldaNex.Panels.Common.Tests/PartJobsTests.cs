@@ -162,6 +162,32 @@ namespace JaldaNex.Panels.Common.Tests
             }
         }
 
+        [Fact]
+        public void EscapeWithNoCellEditorOpenLeavesTheValueRangeDialogOpen()
+        {
+            ValueRangeCollection ranges;
+            ArrayEditHelper.TryParseRangeArray("[0..10]/5;(10..20]/15", out ranges);
+            using (ArrayEditorDialog dialog = new ArrayEditorDialog())
+            {
+                dialog.ValueRangeData = ranges;
+                dialog.Show();
+                Application.DoEvents();
+                ArrayEditorControl editor = Reflect.Get<ArrayEditorControl>(dialog, "mArrayEditorControl");
+                DevExpress.XtraGrid.Views.Grid.GridView view = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(editor, "mGridView");
+                view.FocusedRowHandle = 1;
+                view.FocusedColumn = Reflect.Get<DevExpress.XtraGrid.Columns.GridColumn>(editor, "mGridColumnTxValue");
+                view.ShowEditor();
+                view.ActiveEditor.Text = "17";
+                Reflect.Call(view.GridControl, "ProcessDialogKey", Keys.Enter);
+
+                // the key as the grid hands it on to its parents, the dialog last
+                Reflect.Call(view.GridControl, "ProcessDialogKey", Keys.Escape);
+                Assert.Equal(DialogResult.None, dialog.DialogResult);
+                Reflect.Get<DevExpress.XtraEditors.SimpleButton>(dialog, "mBtnOK").PerformClick();
+                Assert.Equal("[0..10]/5;(10..20]/17", ArrayEditHelper.ConvertToString(dialog.ValueRangeData, false));
+            }
+        }
+
         [DllImport("hhctrl.ocx")]
         private static extern IntPtr HtmlHelpStandInLastKeyword();
 

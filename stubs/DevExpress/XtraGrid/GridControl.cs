@@ -40,6 +40,7 @@ namespace DevExpress.XtraGrid
         private object mExpandedRow;
         private int mDetailRow = -1;
         private Keys mLastKeyData;
+        private bool mEscapeRaised;
 
         public GridControl()
         {
@@ -240,10 +241,12 @@ namespace DevExpress.XtraGrid
         {
             mLastKeyData = e.KeyData;
             ProcessGridKey?.Invoke(this, e);
-            if (!e.Handled)
+            // an Escape that ProcessDialogKey raised on the view and nobody took is not raised again
+            if (!e.Handled && !(mEscapeRaised && e.KeyCode == Keys.Escape))
             {
                 mMainView?.RaiseKeyDown(e);
             }
+            mEscapeRaised = false;
             if (!e.Handled && mMainView is ColumnView view && view.ActiveEditor == null && (e.KeyCode == Keys.F2 || e.KeyCode == Keys.Enter))
             {
                 view.ShowEditor();
@@ -262,6 +265,18 @@ namespace DevExpress.XtraGrid
             {
                 view.ActiveEditor.SendKey(new KeyEventArgs(keyData));
                 return true;
+            }
+            // Escape with no editor open goes to the view's KeyDown first; only an unhandled one goes on to the form
+            if (keyData == Keys.Escape && mMainView != null)
+            {
+                KeyEventArgs e = new KeyEventArgs(keyData);
+                mMainView.RaiseKeyDown(e);
+                if (e.Handled || base.ProcessDialogKey(keyData))
+                {
+                    return true;
+                }
+                mEscapeRaised = true;
+                return false;
             }
             return base.ProcessDialogKey(keyData);
         }
