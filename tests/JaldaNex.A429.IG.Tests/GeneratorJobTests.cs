@@ -197,6 +197,46 @@ public class GeneratorJobTests
     }
 
     [Fact]
+    public void TriggerColumnHeader_Clicked_SortsByTheTriggersOrder_AndRenumbersTheRows()
+    {
+        using (Harness h = new Harness())
+        using (Form window = new Form { Size = new System.Drawing.Size(1000, 600) })
+        {
+            h.View.Dock = DockStyle.Fill;
+            window.Controls.Add(h.View);
+            window.Show();
+            foreach (uint period in new uint[] { 20, 0, 100 })
+            {
+                h.AddRawWord();
+                if (period > 0)
+                {
+                    object periodic = New("JaldaNex.A429.IG.Model.SendItemList.PeriodicTrigger");
+                    Reflect.Set(periodic, "PeriodInMilliseconds", period);
+                    h.Presenter(h.Items.Count - 1).TriggerCondition = (JaldaNex.A429.IG.Model.SendItemList.TriggerConditionBase)periodic;
+                }
+            }
+            DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(h.Grid, "SendItemList");
+            DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+            Func<List<FramePresenter>> rows = () => Enumerable.Range(0, view.RowCount).Select(i => (FramePresenter)view.GetRow(i)).ToList();
+            Action clickTriggerHeader = () =>
+            {
+                System.Drawing.Rectangle header = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == Reflect.Get(h.Grid, "colTriggerType")).Index, -1, false);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, header.X + header.Width / 2, header.Y + header.Height / 2, 0);
+                Reflect.Call(grid, "OnMouseDown", click);
+                Reflect.Call(grid, "OnMouseClick", click);
+                Reflect.Call(grid, "OnMouseUp", click);
+            };
+
+            // manual before cyclic, cyclic by period; the row numbers follow the new order
+            clickTriggerHeader();
+            Assert.Equal(new[] { h.Presenter(1), h.Presenter(0), h.Presenter(2) }, rows());
+            Assert.Equal(new[] { 1, 2, 3 }, rows().Select(p => p.RowNumber));
+            clickTriggerHeader();
+            Assert.Equal(new[] { h.Presenter(2), h.Presenter(0), h.Presenter(1) }, rows());
+        }
+    }
+
+    [Fact]
     public void Payload_BitsAndParityFromThePayloadView_ChangeTheWord()
     {
         using (Harness h = new Harness())

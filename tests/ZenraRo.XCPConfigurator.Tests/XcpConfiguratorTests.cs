@@ -316,6 +316,41 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void HeaderClicksSortTheSignalGridAndTheSortIsSavedWithTheView()
+    {
+        using (var h = Open())
+        {
+            h.SelectGroup(h.AddCanDevice().GetActiveMeasurementGroup());
+            var grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(h.Main.SignalGridControl, "mGridControl");
+            Func<DevExpress.XtraGrid.GridControl, string> addresses = g => string.Join(" ", Enumerable.Range(0, ((DevExpress.XtraGrid.Views.Grid.GridView)g.MainView).RowCount)
+                .Select(i => ((DevExpress.XtraGrid.Views.Grid.GridView)g.MainView).GetRowCellValue(i, "Address")));
+            Action clickAddressHeader = () =>
+            {
+                int column = grid.Columns.Cast<DataGridViewColumn>().Single(c => ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag).FieldName == "Address").Index;
+                System.Drawing.Rectangle header = grid.GetCellDisplayRectangle(column, -1, false);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, header.X + header.Width / 2, header.Y + header.Height / 2, 0);
+                Reflect.Call(grid, "OnMouseDown", click);
+                Reflect.Call(grid, "OnMouseClick", click);
+                Reflect.Call(grid, "OnMouseUp", click);
+            };
+            Assert.Equal("0x1002 0x1000 0x1003 0x2000", addresses(grid));
+
+            clickAddressHeader();
+            Assert.Equal("0x1000 0x1002 0x1003 0x2000", addresses(grid));
+            clickAddressHeader();
+            Assert.Equal("0x2000 0x1003 0x1002 0x1000", addresses(grid));
+
+            var loaded = HostStart.HostPart.SaveAndLoad(h.Configurator);
+            loaded.XcpCallbackProvider = new XcpCallbackProvider { FeatureMode = 4 };
+            var main = (VMainControl)loaded.Control;
+            var tree = (ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)Reflect.Get(main, "mTreeControl");
+            tree.TreeList.FocusedNode = tree.TreeList.Nodes[0].Nodes[0];
+            var loadedGrid = (DevExpress.XtraGrid.GridControl)Reflect.Get(main.SignalGridControl, "mGridControl");
+            Assert.Equal("0x2000 0x1003 0x1002 0x1000", addresses(loadedGrid));
+        }
+    }
+
+    [Fact]
     public void SystemVariablesFollowTheA2LTypesAndValueTables()
     {
         using (var h = Open())

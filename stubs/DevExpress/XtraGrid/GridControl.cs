@@ -346,6 +346,16 @@ namespace DevExpress.XtraGrid
             }
         }
 
+        /// <summary>A left click on a column header sorts the view by the column (where the view and the column allow it).</summary>
+        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnColumnHeaderMouseClick(e);
+            if (e.Button == MouseButtons.Left && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column && mMainView is GridView gridView)
+            {
+                gridView.SortByHeaderClick(column);
+            }
+        }
+
         protected override void WndProc(ref Message m)
         {
             // a right click on a column header opens the view's column menu (on mouse up), not the ContextMenuStrip (the

@@ -108,6 +108,12 @@ namespace DevExpress.XtraGrid.Columns
 
         private DevExpress.Data.ColumnSortOrder mSortOrder;
 
+        /// <summary>Sets the sort order the view sorts by, without sorting again.</summary>
+        internal void SetSortOrder(DevExpress.Data.ColumnSortOrder order)
+        {
+            mSortOrder = order;
+        }
+
         public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
     
 

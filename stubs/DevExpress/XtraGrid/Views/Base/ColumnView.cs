@@ -43,6 +43,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler ShownEditor;
         public event EventHandler HiddenEditor;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event CustomColumnSortEventHandler CustomColumnSort;
+        public event EventHandler EndSorting;
 
         public GridColumnCollection Columns { get; }
 
@@ -303,17 +305,46 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>
+        /// Sorts the rows by the column (the one sort column besides the grouped ones): it is the column with a sort order and
+        /// the view's SortInfo after the grouped columns; EndSorting follows.
+        /// </summary>
         public void SortBy(GridColumn column, bool descending)
         {
             mSortColumn = column;
             mSortDescending = descending;
+            SetSortColumn(column, descending ? DevExpress.Data.ColumnSortOrder.Descending : DevExpress.Data.ColumnSortOrder.Ascending);
             RefreshData();
+            EndSorting?.Invoke(this, EventArgs.Empty);
         }
 
         public void ClearSorting()
         {
             mSortColumn = null;
+            SetSortColumn(null, DevExpress.Data.ColumnSortOrder.None);
             RefreshData();
+            EndSorting?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Gives the column the sort order and the other ungrouped columns none, and makes the column the view's sort column in SortInfo.</summary>
+        private void SetSortColumn(GridColumn column, DevExpress.Data.ColumnSortOrder order)
+        {
+            foreach (GridColumn other in Columns)
+            {
+                if (other == column || other.GroupIndex < 0)
+                {
+                    other.SetSortOrder(other == column ? order : DevExpress.Data.ColumnSortOrder.None);
+                }
+            }
+            if (this is DevExpress.XtraGrid.Views.Grid.GridView gridView)
+            {
+                var sortInfo = gridView.SortInfo.Where(s => s.Column != column && s.Column.GroupIndex >= 0).ToList();
+                if (column != null)
+                {
+                    sortInfo.Add(new GridColumnSortInfo(column, order));
+                }
+                gridView.SortInfo.ClearAndAddRange(sortInfo.ToArray());
+            }
         }
 
         public void ShowEditor()
@@ -440,7 +471,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     }
                     if (mSortColumn != null)
                     {
-                        var sorted = mRows.OrderBy(r => TypeDescriptor.GetProperties(r)[mSortColumn.FieldName]?.GetValue(r) as IComparable).ToList();
+                        var sorted = mRows.OrderBy(r => r, Comparer<object>.Create((r1, r2) => CompareRows(list, r1, r2))).ToList();
                         if (mSortDescending)
                         {
                             sorted.Reverse();
@@ -456,6 +487,21 @@ namespace DevExpress.XtraGrid.Views.Base
                 mRefreshing = false;
             }
             GridControl.FillFromView(this, mRows);
+        }
+
+        /// <summary>The order of two rows by the sort column's values; a column whose SortMode is Custom asks CustomColumnSort first.</summary>
+        private int CompareRows(IList list, object row1, object row2)
+        {
+            if (mSortColumn.SortMode == ColumnSortMode.Custom && CustomColumnSort != null)
+            {
+                var args = new CustomColumnSortEventArgs(mSortColumn, row1, row2) { ListSourceRowIndex1 = list.IndexOf(row1), ListSourceRowIndex2 = list.IndexOf(row2) };
+                CustomColumnSort(this, args);
+                if (args.Handled)
+                {
+                    return args.Result;
+                }
+            }
+            return Comparer.Default.Compare(TypeDescriptor.GetProperties(row1)[mSortColumn.FieldName]?.GetValue(row1) as IComparable, TypeDescriptor.GetProperties(row2)[mSortColumn.FieldName]?.GetValue(row2) as IComparable);
         }
 
         /// <summary>The columns the rows are grouped by, one a level (GridView: its grouped columns); none when they are not grouped.</summary>

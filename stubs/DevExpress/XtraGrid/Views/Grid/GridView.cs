@@ -128,6 +128,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>
+        /// A left click on a column header sorts by the column, ascending, and a click on the column sorted ascending sorts it
+        /// descending; a column sorts where its AllowSort says so, or, left at Default, where the view's AllowSort does.
+        /// </summary>
+        internal void SortByHeaderClick(GridColumn column)
+        {
+            DefaultBoolean allowSort = column.OptionsColumn.AllowSort;
+            if (allowSort == DefaultBoolean.False || (allowSort == DefaultBoolean.Default && !OptionsCustomization.AllowSort))
+            {
+                return;
+            }
+            column.SortOrder = column.SortOrder == DevExpress.Data.ColumnSortOrder.Ascending ? DevExpress.Data.ColumnSortOrder.Descending : DevExpress.Data.ColumnSortOrder.Ascending;
+        }
+
         private static void AddMenuItem(GridViewMenu menu, GridStringId id, bool beginGroup, Action action)
         {
             menu.Items.Add(new DXMenuItem(GridLocalizer.Active.GetLocalizedString(id), (s, e) => action()) { Tag = id, BeginGroup = beginGroup });
@@ -211,8 +225,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             EndUpdate();
         }
-
-        public event DevExpress.XtraGrid.Views.Base.CustomColumnSortEventHandler CustomColumnSort;
 
         public bool ActiveFilterEnabled { get; set; } = true;
 
@@ -659,8 +671,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             Invalidate();
         }
-
-        public event System.EventHandler EndSorting;
 
         public bool DisableCurrencyManager { get; set; }
 
