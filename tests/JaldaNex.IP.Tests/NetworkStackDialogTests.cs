@@ -132,6 +132,27 @@ public class NetworkStackDialogTests
     }
 
     [Fact]
+    public void RemoveAfterAddingAnIPv4Address_RemovesOnlyTheNewAddress()
+    {
+        var configuration = TestApplication.CreateConfiguration();
+        var dialog = Open(configuration, new TestApplication());
+        Tree(dialog).SelectedNode = Tree(dialog).Nodes[0].Nodes[2];
+        Control page = Page(dialog);
+
+        Dialogs.OnDialog<V4AddressDialog>(d =>
+        {
+            Reflect.Get<TextBox>(d, "mIPv4Address_txt").Text = "10.1.2.3";
+            Reflect.Call(d, "mIPv4Address_txt_Validating", d, new CancelEventArgs());
+            Reflect.Get<Button>(d, "mOkButton").PerformClick();
+        });
+        Reflect.Call(page, "OnAddIPv4Address", page, EventArgs.Empty);
+        Reflect.Call(page, "OnRemoveIPv4Address", page, EventArgs.Empty);
+
+        Assert.Equal(new[] { "192.168.1.1" }, configuration.Channels[0].IPv4Addresses.Select(a => a.Address.ToString()).ToArray());
+        dialog.Hide();
+    }
+
+    [Fact]
     public void IPv6AddressDialog_TakesTheAddressWithPrefix64()
     {
         var configuration = TestApplication.CreateConfiguration();

@@ -150,6 +150,7 @@ namespace DevExpress.XtraGrid
             int columnIndex = CurrentCell?.ColumnIndex ?? 0;
             // the selected data rows are selected again after the fill, as the focused row is (found again by their objects)
             List<object> selected = SelectedDataRows();
+            bool hadDataRows = Rows.Cast<DataGridViewRow>().Any(r => r.Tag != null);
             SuspendLayout();
             Rows.Clear();
             Columns.Clear();
@@ -205,6 +206,12 @@ namespace DevExpress.XtraGrid
                 if (Rows.Count > 0)
                 {
                     CurrentCell = Rows[Math.Min(rowIndex, Rows.Count - 1)].Cells[Math.Min(columnIndex, Columns.Count - 1)];
+                }
+                // the current-cell move selects the focused row: where the grid showed rows and several may be selected, only the
+                // rows selected before stay selected (a first fill selects the focused row, as the base grid does)
+                if (hadDataRows && MultiSelect)
+                {
+                    base.ClearSelection();
                 }
                 foreach (DataGridViewRow gridRow in Rows.Cast<DataGridViewRow>().Where(r => selected.Contains(r.Tag)))
                 {
