@@ -263,6 +263,28 @@ public class StateMonitorJobTests
         }
     }
 
+    [Fact]
+    public void ConfigurationDialogShowsTheFocusedSignalsPropertiesAtOpen()
+    {
+        using (Harness h = new Harness(Ldf))
+        {
+            PickInSymbolDialog(i => i.SignalName == "WindowPos");
+            h.Monitor.Component.AddSignals();
+            int properties = -1;
+            object colours = null;
+            Dialogs.OnDialog<ConfigurationDialog>(d =>
+            {
+                object page = Reflect.Get(d, "mItemsConfigPage");
+                properties = ((IList)((DevExpress.XtraGrid.GridControl)Reflect.Get(page, "mGridControlProperties")).DataSource).Count;
+                colours = ((DevExpress.XtraGrid.GridControl)Reflect.Get(page, "mGridColorMapping")).DataSource;
+                d.DialogResult = DialogResult.Cancel;
+            });
+            h.Main.ShowConfigDialog(null);
+            Assert.True(properties > 0);
+            Assert.NotNull(colours);
+        }
+    }
+
     /// <summary>
     /// Adds to faults each shown control of parent (and below) that lies outside its parent or over another.
     /// </summary>

@@ -221,8 +221,10 @@ namespace DevExpress.XtraGrid
             ResumeLayout();
             mFilling = false;
             RaiseFocusChanges();
-            // a selected row that the fill did not keep (gone from the list) is a selection change, raised once the fill has settled
-            if (selected.Except(SelectedDataRows()).Any())
+            // selected rows that the fill did not keep (gone from the list) or that it selected (the focused row of a first fill) are a
+            // selection change, raised once the fill has settled
+            List<object> selectedAfter = SelectedDataRows();
+            if (selected.Except(selectedAfter).Any() || selectedAfter.Except(selected).Any())
             {
                 (mMainView as ColumnView)?.RaiseSelectionChanged();
             }
