@@ -151,6 +151,7 @@ namespace DevExpress.XtraGrid
             int columnIndex = CurrentCell?.ColumnIndex ?? 0;
             // the selected data rows are selected again after the fill, as the focused row is (found again by their objects)
             List<object> selected = SelectedDataRows();
+            bool hadDataRows = Rows.Cast<DataGridViewRow>().Any(r => r.Tag != null);
             SuspendLayout();
             Rows.Clear();
             Columns.Clear();
@@ -207,6 +208,12 @@ namespace DevExpress.XtraGrid
                 {
                     CurrentCell = Rows[Math.Min(rowIndex, Rows.Count - 1)].Cells[Math.Min(columnIndex, Columns.Count - 1)];
                 }
+                // the current-cell move selects the focused row: where the grid showed rows and several may be selected, only the
+                // rows selected before stay selected (a first fill selects the focused row, as the base grid does)
+                if (hadDataRows && MultiSelect)
+                {
+                    base.ClearSelection();
+                }
                 foreach (DataGridViewRow gridRow in Rows.Cast<DataGridViewRow>().Where(r => selected.Contains(r.Tag)))
                 {
                     gridRow.Selected = true;
@@ -215,8 +222,10 @@ namespace DevExpress.XtraGrid
             ResumeLayout();
             mFilling = false;
             RaiseFocusChanges();
-            // a selected row that the fill did not keep (gone from the list) is a selection change, raised once the fill has settled
-            if (selected.Except(SelectedDataRows()).Any())
+            // selected rows that the fill did not keep (gone from the list) or that it selected (the focused row of a first fill) are a
+            // selection change, raised once the fill has settled
+            List<object> selectedAfter = SelectedDataRows();
+            if (selected.Except(selectedAfter).Any() || selectedAfter.Except(selected).Any())
             {
                 (mMainView as ColumnView)?.RaiseSelectionChanged();
             }
