@@ -295,6 +295,30 @@ public class IOConfigDialogTests
     }
 
     [Fact]
+    public void ANodeDraggedOverAnother_MayBeDroppedThere_AndTheDropMovesItOnce()
+    {
+        using (var h = new Harness())
+        {
+            h.Dialog.AddIOPiggyConfig();
+            h.Dialog.AddVN1600Config(new VN1600Variant("VN1630/40 I/O", VariantId.VN1600));
+            var tree = h.Field<JaldaNex.IO.View.Navigator.NavigationTree>("mNavTreeList");
+            System.Drawing.Rectangle target = tree.Nodes[2].TreeNode.Bounds;
+            System.Drawing.Point screen = tree.PointToScreen(new System.Drawing.Point(target.X + 2, target.Y + target.Height / 2));
+            // the tree drags its node so (TreeList.OnMouseMove)
+            var drag = new DragEventArgs(new DataObject(tree.Nodes[0]), 0, screen.X, screen.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None);
+
+            Reflect.Call(tree, "OnDragEnter", drag);
+            Reflect.Call(tree, "OnDragOver", drag);
+            // the drop comes only where the last drag over allowed one
+            Assert.Equal(DragDropEffects.Move, drag.Effect);
+            Reflect.Call(tree, "OnDragDrop", drag);
+
+            Assert.Equal(new[] { "IOpiggy", "VN1630/40 I/O", "IOcab" }, h.Working.Select(c => c.Name).ToArray());
+            Assert.Equal(3, tree.Nodes.Count);
+        }
+    }
+
+    [Fact]
     public void ModeColumnOfTheTree_SwitchesTheDevicesMode()
     {
         using (var h = new Harness())

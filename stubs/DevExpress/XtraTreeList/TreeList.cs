@@ -757,17 +757,20 @@ namespace DevExpress.XtraTreeList
             base.OnItemDrag(e);
         }
 
-        /// <summary>Mono's drag events carry no key state: the tree's carry the keys and mouse buttons held.</summary>
+        /// <summary>
+        /// Mono's drag events carry no key state: the tree's carry the keys and mouse buttons held. A drag of the tree's
+        /// own nodes gets the effect DragNodesMode allows (Move, Copy with Ctrl) before the handlers, which may change it.
+        /// </summary>
         protected override void OnDragEnter(DragEventArgs e)
         {
-            DragEventArgs args = WithKeyState(e);
+            DragEventArgs args = WithNodesEffect(WithKeyState(e));
             base.OnDragEnter(args);
             e.Effect = args.Effect;
         }
 
         protected override void OnDragOver(DragEventArgs e)
         {
-            DragEventArgs args = WithKeyState(e);
+            DragEventArgs args = WithNodesEffect(WithKeyState(e));
             base.OnDragOver(args);
             e.Effect = args.Effect;
         }
@@ -789,6 +792,15 @@ namespace DevExpress.XtraTreeList
                 | ((ModifierKeys & Keys.Shift) != 0 ? 4 : 0) | ((ModifierKeys & Keys.Control) != 0 ? 8 : 0)
                 | ((MouseButtons & MouseButtons.Middle) != 0 ? 16 : 0) | ((ModifierKeys & Keys.Alt) != 0 ? 32 : 0);
             return new DragEventArgs(e.Data, keyState, e.X, e.Y, e.AllowedEffect, e.Effect);
+        }
+
+        private DragEventArgs WithNodesEffect(DragEventArgs e)
+        {
+            if (OptionsDragAndDrop.DragNodesMode != DragNodesMode.None && e.Data?.GetData(typeof(TreeListNode)) is TreeListNode node && node.TreeList == this)
+            {
+                e.Effect = e.AllowedEffect & ((e.KeyState & 8) != 0 ? DragDropEffects.Copy : DragDropEffects.Move);
+            }
+            return e;
         }
 
         /// <summary>A click on a check box first asks BeforeCheckNode, which may keep the state.</summary>
