@@ -152,6 +152,32 @@ public class SchedulerTests
     }
 
     [Fact]
+    public void OneClickOnASlotsActiveCellSwitchesItOffWithOneCommand()
+    {
+        using (var h = new Harness())
+        {
+            h.StartMeasurement();
+            var networks = Reflect.Get<ExtendedTreeList>(h.Find<TabbedTreeViewControl>("mTabbedTreeViewControl"), "mNetworksTreeList");
+            networks.FocusedNode = networks.Nodes[0].Nodes[0];
+            Harness.Pump();
+            var slots = Reflect.Get<ExtendedTreeList>(h.Find<ScheduleTableTreeListControl>("mScheduleTableTreeList"), "mTreeList");
+            var row = slots.Nodes[0].Nodes[1];
+            var active = slots.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().First(c => c.FieldName == "Active");
+            string before = string.Join("   ", slots.VisibleColumns.TakeWhile(c => c != active).Select(row.GetDisplayText)) + "   ";
+            var click = new MouseEventArgs(MouseButtons.Left, 1, row.TreeNode.Bounds.X + TextRenderer.MeasureText(before, slots.Font).Width + 2, row.TreeNode.Bounds.Y + 2, 0);
+            int sent = h.Commands.Commands.Count;
+
+            Reflect.Call(slots, "OnMouseDown", click);
+            Reflect.Call(slots, "OnMouseUp", click);
+
+            ISlot slot = h.Network.ScheduleTables.ElementAt(0).Slots.ElementAt(1);
+            Assert.False(slot.Active);
+            Assert.True(h.Network.ScheduleTables.ElementAt(0).Slots.ElementAt(0).Active);
+            Assert.Equal((uint)slot.ID, h.Commands.Commands.Skip(sent).OfType<IMessagePropertiesChange>().Single().ItemID);
+        }
+    }
+
+    [Fact]
     public void PropertyGridRefusesABadNumber()
     {
         using (var h = new Harness())

@@ -317,6 +317,28 @@ namespace JaldaNex.StartValues.Tests
             }
         }
 
+        [Fact]
+        public void OneClickOnTheActiveCellOfAnotherRow_SwitchesItsValue()
+        {
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            {
+                h.Select(h.Node("Test::Gear"));
+                var active = h.Tree.Columns.ColumnByFieldName("Active");
+                System.Drawing.Rectangle row = h.Node("Engine::EngineData::EngineSpeed").TreeNode.Bounds;
+                int y = row.Y + row.Height / 2;
+                int x = Enumerable.Range(row.X, row.Width).First(i => h.Tree.CalcHitInfo(new System.Drawing.Point(i, y)).Column == active) + 2;
+                string gear = h.Node("Test::Gear").GetDisplayText("Active");
+                string speed = h.Node("Engine::EngineData::EngineSpeed").GetDisplayText("Active");
+
+                Mouse(h, "OnMouseDown", x, y);
+                Mouse(h, "OnMouseUp", x, y);
+                h.Tree.CloseEditor();
+
+                Assert.NotEqual(speed, h.Node("Engine::EngineData::EngineSpeed").GetDisplayText("Active"));
+                Assert.Equal(gear, h.Node("Test::Gear").GetDisplayText("Active"));
+            }
+        }
+
         private static void Mouse(Harness h, string handler, int x, int y)
         {
             Reflect.Call(h.Tree, handler, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0));

@@ -245,6 +245,28 @@ public class DebuggerTests
     }
 
     [Fact]
+    public void OneClickOnTheWatchCellOfAVariable_WatchesIt()
+    {
+        using (var h = new Harness())
+        {
+            var window = Reflect.Get<VariableListControl>(h.Control, "mVariablesListControl");
+            TreeList tree = Reflect.Get<TreeList>(window, "mTreeListVariables");
+            DevExpress.XtraTreeList.Nodes.TreeListNode limit = tree.Nodes.First(n => "gLimit".Equals(Harness.Cell(window, n, "colName")));
+            tree.FocusedNode = tree.Nodes.First(n => n != limit);
+            var watch = Reflect.Get<DevExpress.XtraTreeList.Columns.TreeListColumn>(window, "colWatch");
+            System.Drawing.Rectangle row = limit.TreeNode.Bounds;
+            int y = row.Y + row.Height / 2;
+            int x = Enumerable.Range(row.X, row.Width).First(i => tree.CalcHitInfo(new System.Drawing.Point(i, y)).Column == watch) + 2;
+
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                Reflect.Call(tree, handler, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            Harness.Pump();
+
+            Assert.Equal("gLimit", h.Model.WatchedVariables.Single().Name);
+        }
+    }
+
+    [Fact]
     public void VariablesWindow_ExpandsAnArrayAndFiltersByName()
     {
         using (var h = new Harness())

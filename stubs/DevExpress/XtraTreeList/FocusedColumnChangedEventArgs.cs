@@ -6,7 +6,7 @@ namespace DevExpress.XtraTreeList
 {
     public class FocusedColumnChangedEventArgs : EventArgs
     {
-        public FocusedColumnChangedEventArgs(TreeListColumn oldColumn, TreeListColumn column)
+        public FocusedColumnChangedEventArgs(TreeListColumn column, TreeListColumn oldColumn)
         {
             OldColumn = oldColumn;
             Column = column;

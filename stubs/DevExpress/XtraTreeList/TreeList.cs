@@ -82,7 +82,8 @@ namespace DevExpress.XtraTreeList
                 mFocusedColumn = value;
                 if (old != value)
                 {
-                    FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(old, value));
+                    FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(value, old));
+                    RaiseFocusedColumnChanged(value?.VisibleIndex ?? -1, old?.VisibleIndex ?? -1);
                 }
             }
         }
@@ -294,9 +295,9 @@ namespace DevExpress.XtraTreeList
         }
 
         /// <summary>
-        /// A click closes the open editor and focuses the column of the cell under it; a left click opens the cell's editor
-        /// (on any cell for MouseDown, on the cell focused before for Default and MouseDownFocused), with ShowEditorOnMouseUp
-        /// on the mouse up unless the mouse left the drag box around the press (a drag started).
+        /// A click closes the open editor and focuses the cell under it (a left click its node too); a left click opens the cell's editor
+        /// (on any cell for MouseDown, on the cell focused before for Default and MouseDownFocused, on any check cell for Default),
+        /// with ShowEditorOnMouseUp on the mouse up unless the mouse left the drag box around the press (a drag started).
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
@@ -307,13 +308,20 @@ namespace DevExpress.XtraTreeList
             base.OnMouseDown(e);
             TreeListHitInfo hit = CalcHitInfo(e.Location);
             mPressedNode = hit.Node;
+            // a left press focuses the cell's node before its column (Mono's tree selects it on the mouse up), so an editor
+            // the press opens is the pressed node's; a node of the selection keeps it
+            if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && !hit.Node.Selected)
+            {
+                FocusedNode = hit.Node;
+            }
             if (hit.Column != null)
             {
                 FocusedColumn = hit.Column;
             }
             TreeListEditorShowMode mode = OptionsBehavior.EditorShowMode;
-            if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && (mode == TreeListEditorShowMode.MouseDown
-                || (mode == TreeListEditorShowMode.Default || mode == TreeListEditorShowMode.MouseDownFocused) && hit.Node == focusedNode && hit.Column == focusedColumn))
+            if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && (mode == TreeListEditorShowMode.MouseDown && hit.Node == FocusedNode
+                || (mode == TreeListEditorShowMode.Default || mode == TreeListEditorShowMode.MouseDownFocused) && hit.Node == focusedNode && hit.Column == focusedColumn
+                || mode == TreeListEditorShowMode.Default && hit.Node == FocusedNode && GetCellEdit(hit.Node, hit.Column) is RepositoryItemCheckEdit))
             {
                 if (OptionsBehavior.ShowEditorOnMouseUp)
                 {
@@ -322,7 +330,7 @@ namespace DevExpress.XtraTreeList
                 }
                 else
                 {
-                    ShowEditor();
+                    ShowEditorOnClick();
                 }
             }
         }
@@ -350,7 +358,7 @@ namespace DevExpress.XtraTreeList
             if (e.Button == MouseButtons.Left && mEditorOnMouseUp.Contains(e.Location))
             {
                 mEditorOnMouseUp = Rectangle.Empty;
-                ShowEditor();
+                ShowEditorOnClick();
             }
             if (e.Button == MouseButtons.Right)
             {
@@ -360,6 +368,16 @@ namespace DevExpress.XtraTreeList
                 {
                     args.Menu.Show(this, e.Location);
                 }
+            }
+        }
+
+        /// <summary>Opens the focused cell's editor for a click; a check editor opened so takes the click: one click toggles it.</summary>
+        private void ShowEditorOnClick()
+        {
+            if (mActiveEditor == null)
+            {
+                ShowEditor();
+                (mActiveEditor as CheckEdit)?.Toggle();
             }
         }
 
