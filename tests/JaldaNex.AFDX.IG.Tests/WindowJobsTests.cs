@@ -118,6 +118,26 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
+        public void SignalUpdateCheckOfAnUnfocusedPacket_TogglesOnOneClick()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData", "CabinData");
+                h.Select(1);
+                Application.DoEvents();
+                DataGridView grid = h.Packets.GridControl;
+                DataGridViewColumn column = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Reflect.Get(h.Window, "colSignalUpdate"));
+                bool before = h.PacketRows[0].SignalUpdate;
+                System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column.Index, 0, false);
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                Reflect.Call(grid, "OnMouseDown", click);
+                Reflect.Call(grid, "OnMouseUp", click);
+
+                Assert.NotEqual(before, h.PacketRows[0].SignalUpdate);
+            }
+        }
+
+        [Fact]
         public void SendSelectedPacket_HandsItToTheRuntime()
         {
             using (Harness h = new Harness())

@@ -604,6 +604,29 @@ public class FilterBlockWindowTests
     }
 
     [Fact]
+    public void OneClickOnTheFocusedEnabledCheckDisablesBothSelectedFrames()
+    {
+        using (Window w = new Window())
+        {
+            object model = Reflect.Get(Reflect.Get(w.Block, "mComponent"), "Model");
+            Reflect.Call(model, "CreateRawFrameFilter", 0x10, 1);
+            Reflect.Call(model, "CreateRawFrameFilter", 0x20, 1);
+            object frames = Reflect.Get(w.Main, "mFrameFilterControl");
+            DataGridView grid = (DataGridView)Reflect.Get(frames, "mGridControlFrames");
+            grid.CurrentCell = grid.Rows[0].Cells[1];
+            grid.Rows[1].Selected = true;
+
+            DataGridViewColumn enabled = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Reflect.Get(frames, "colEnabled"));
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(enabled.Index, 0, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            Reflect.Call(grid, "OnMouseDown", click);
+            Reflect.Call(grid, "OnMouseUp", click);
+
+            Assert.All(((IList)Reflect.Get(model, "FrameFilters")).Cast<object>(), filter => Assert.False((bool)Reflect.Get(filter, "Enabled")));
+        }
+    }
+
+    [Fact]
     public void FrameHeaderRightClickShowsNoColumnMenu()
     {
         using (Window w = new Window())

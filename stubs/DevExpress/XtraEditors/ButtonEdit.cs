@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraEditors.ButtonEdit (third-party DevExpress): a text editor with buttons; a click on a
 // button raises ButtonClick.
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -40,6 +41,12 @@ namespace DevExpress.XtraEditors
             {
                 PerformClick(button);
             }
+        }
+
+        /// <summary>A left press at the point of the editor (the grid's press that opened it as a cell editor).</summary>
+        internal void Press(Point location)
+        {
+            OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, location.X, location.Y, 0));
         }
 
         protected virtual void OnClickButton(DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs buttonInfo)

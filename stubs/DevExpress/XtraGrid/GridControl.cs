@@ -40,6 +40,7 @@ namespace DevExpress.XtraGrid
         private object mExpandedRow;
         private int mDetailRow = -1;
         private Keys mLastKeyData;
+        private Point mPressLocation;
 
         public GridControl()
         {
@@ -289,6 +290,7 @@ namespace DevExpress.XtraGrid
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            mPressLocation = e.Location;
             (Parent as GridControl ?? this).FocusView(mMainView);
             var gridView = mMainView as GridView;
             GridHitInfo hit = gridView?.CalcHitInfo(e.Location);
@@ -309,13 +311,20 @@ namespace DevExpress.XtraGrid
             if (gridView != null && hit.InRowCell && e.Button == MouseButtons.Left)
             {
                 EditorShowMode mode = gridView.OptionsBehavior.EditorShowMode;
-                if (mode == EditorShowMode.MouseDown || ((mode == EditorShowMode.MouseDownFocused || mode == EditorShowMode.Default) && wasFocused))
+                // the default mode (the grid selects whole rows) opens a check editor on the press, other editors on a press on the focused cell
+                bool check = mode == EditorShowMode.Default && gridView.GetRowCellRepositoryItem(hit.RowHandle, hit.Column) is RepositoryItemCheckEdit;
+                if (mode == EditorShowMode.MouseDown || ((mode == EditorShowMode.MouseDownFocused || mode == EditorShowMode.Default) && wasFocused) || check)
                 {
-                    gridView.ShowEditor();
-                    // a check editor opened by the press takes the press: one click toggles it
-                    (gridView.ActiveEditor as CheckEdit)?.Toggle();
+                    gridView.ShowEditorByMouse();
                 }
             }
+        }
+
+        /// <summary>The press that opened the editor by mouse is the editor's: a check editor toggles, a button editor's button under it is pressed.</summary>
+        internal void PassPressTo(BaseEdit editor)
+        {
+            (editor as CheckEdit)?.Toggle();
+            (editor as ButtonEdit)?.Press(new Point(mPressLocation.X - editor.Left, mPressLocation.Y - editor.Top));
         }
 
         protected override void OnMouseUp(MouseEventArgs e)

@@ -347,9 +347,18 @@ namespace DevExpress.XtraGrid.Views.Base
             ShownEditor?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>Opens the editor and passes it the press that opened it (a check editor toggles, a button under the press is pressed).</summary>
         public void ShowEditorByMouse()
         {
+            if (mActiveEditor != null)
+            {
+                return;
+            }
             ShowEditor();
+            if (mActiveEditor != null)
+            {
+                GridControl.PassPressTo(mActiveEditor);
+            }
         }
 
         /// <summary>Writes the editor's value to the row and closes the editor.</summary>
