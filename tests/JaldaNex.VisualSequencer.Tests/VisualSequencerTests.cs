@@ -225,6 +225,27 @@ public class VisualSequencerTests
     }
 
     [Fact]
+    public void CommandCellList_OffersOnlyTheCommandsHoldingTheTypedText()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.Main.InsertNewRow();
+            h.View.FocusedRowHandle = 0;
+            h.View.FocusedColumn = h.Field<DevExpress.XtraGrid.Columns.GridColumn>("mColCommand");
+            h.View.ShowEditor();
+            Control edit = (Control)h.View.ActiveEditor;
+            edit.Text = "wait for ca";
+            Reflect.Call(edit, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, edit.Width - 3, edit.Height / 2, 0));
+            var toolStrips = (System.Collections.Generic.List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+            ContextMenuStrip list = toolStrips.Select(r => r.Target).OfType<ContextMenuStrip>().Single(m => m.Visible);
+            list.Close();
+
+            Assert.Equal(new[] { "Wait For CAN Frame", "Wait For CAN Raw Frame" }, list.Items.Cast<ToolStripItem>().Select(i => i.Text));
+        }
+    }
+
+    [Fact]
     public void NewRawFrameSetUpThroughTheObjectCellDialog_CarriesEdlAndBrsOnlyOnCanFdCan2()
     {
         using (Harness h = new Harness())

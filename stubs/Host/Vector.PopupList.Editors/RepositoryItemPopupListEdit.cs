@@ -1,5 +1,5 @@
 // Stand-in for the maker popup list editor's repository item (a text editor whose popup lists symbols) (namespace Vector.PopupList.Editors).
-// Its button lists the provider's entries to pick one; typed text becomes a value naming the entry of that text.
+// Its button lists the provider's entries holding the typed text to pick one; typed text becomes a value naming the entry of that text.
 using System;
 using System.Drawing;
 using System.Linq;
@@ -18,7 +18,7 @@ namespace Vector.PopupList.Editors
         }
 
         /// <summary>
-        /// Lists the entries under the editor; clicking one makes it the editor's value.
+        /// Lists the entries holding the editor's text under the editor; clicking one makes it the editor's value.
         /// </summary>
         private void ShowPopupList(TextEdit editor)
         {
@@ -27,7 +27,7 @@ namespace Vector.PopupList.Editors
                 return;
             }
             ContextMenuStrip list = new ContextMenuStrip();
-            foreach (PopupListItem item in DataProvider.GetItems(string.Empty))
+            foreach (PopupListItem item in DataProvider.GetItems(editor.Text))
             {
                 PopupListItem picked = item;
                 list.Items.Add(new ToolStripMenuItem(item.Text, null, (sender, e) => editor.EditValue = new PopupListEditValue(picked)));
