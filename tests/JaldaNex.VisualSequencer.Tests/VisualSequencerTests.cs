@@ -148,6 +148,17 @@ public class VisualSequencerTests
     }
 
     [Fact]
+    public void StepTable_ShowsItsColumnHeadersBetweenTheToolbarAndTheStatusBar()
+    {
+        using (Harness h = new Harness())
+        {
+            Control grid = Reflect.Get<Control>(h.Main, "mGridControl");
+            Assert.True(grid.Top >= Reflect.Get<Control>(h.Main, "mToolStrip").Bottom);
+            Assert.True(grid.Bottom <= Reflect.Get<Control>(h.Main, "mStatusStrip").Top);
+        }
+    }
+
+    [Fact]
     public void RawFrameDialogAndByteEditor_WriteTheObjectAndTheHexdump()
     {
         using (Harness h = new Harness())

@@ -654,9 +654,9 @@ namespace JaldaNex.VisualSequencer.GUI
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.mGridControl);
             this.Controls.Add(this.mStatusStrip);
             this.Controls.Add(this.mToolStrip);
-            this.Controls.Add(this.mGridControl);
             this.Name = "MainControl";
             this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.MainControl_HelpRequested);
             ((System.ComponentModel.ISupportInitialize)(this.mGridControl)).EndInit();
