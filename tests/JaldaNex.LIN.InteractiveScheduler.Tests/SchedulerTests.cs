@@ -201,6 +201,22 @@ public class SchedulerTests
     }
 
     [Fact]
+    public void PropertyGridKeepsTheFocusInTheEditorOfARefusedNumber()
+    {
+        using (var h = new Harness())
+        {
+            var grid = h.OpenEditor((IPropertyList)h.Network, "SyncBreakLength");
+            grid.ActiveEditor.EditValue = "abc";
+            // another control would take the focus (a click on an item in the networks tree)
+            Control tree = h.Find<Control>("mNetworksTreeList");
+            tree.Focus();
+            Harness.Pump();
+            Assert.False(tree.ContainsFocus);
+            Assert.True(grid.ActiveEditor.ContainsFocus);
+        }
+    }
+
+    [Fact]
     public void ReadOnlyEditionRefusesEdits()
     {
         using (var h = new Harness(readOnlyEdition: true))

@@ -174,6 +174,8 @@ namespace DevExpress.XtraVerticalGrid
             editor.EditValue = GetCellValue(row, record);
             editor.Bounds = GetCellDisplayRectangle(record + 1, CurrentCell.RowIndex, false);
             editor.KeyDown += ActiveEditor_KeyDown;
+            // the focus stays in the editor while its value is refused (the click that would take it away does nothing)
+            editor.Validating += delegate (object sender, CancelEventArgs e) { e.Cancel = !PostEditor(); };
             mActiveEditor = editor;
             mEditorRow = row;
             mEditorRecord = record;
