@@ -179,6 +179,28 @@ public class SchedulerTests
     }
 
     [Fact]
+    public void PropertyGridSendsANumberOnceWhileTheNetworksNameEditorIsOpen()
+    {
+        using (var h = new Harness())
+        {
+            h.StartMeasurement();
+            // the network's name editor, opened by the click on the network node
+            var networks = Reflect.Get<ExtendedTreeList>(h.Find<TabbedTreeViewControl>("mTabbedTreeViewControl"), "mNetworksTreeList");
+            networks.FocusedNode = networks.Nodes[0];
+            networks.ShowEditor();
+            Assert.NotNull(networks.ActiveEditor);
+            int sent = h.Commands.Commands.OfType<IMessagePropertiesChange>().Count();
+            var grid = h.OpenEditor((IPropertyList)h.Network, "SyncBreakLength");
+            TextBox box = ((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox;
+            box.Text = "25";
+            Reflect.Call(box, "ProcessDialogKey", Keys.Enter);
+            Harness.Pump();
+            Assert.Equal(25.0, h.Network.SyncBreakLength);
+            Assert.Equal(sent + 1, h.Commands.Commands.OfType<IMessagePropertiesChange>().Count());
+        }
+    }
+
+    [Fact]
     public void PropertyGridRefusesABadNumber()
     {
         using (var h = new Harness())

@@ -265,9 +265,14 @@ namespace DevExpress.XtraTreeList
                 return;
             }
             mActiveEditor = null;
+            // the focus comes back to the tree only from its editor (an editor closed while another control has the focus leaves it there)
+            bool focused = editor.ContainsFocus;
             Controls.Remove(editor);
             editor.Dispose();
-            Focus();
+            if (focused)
+            {
+                Focus();
+            }
             RaiseHiddenEditor();
         }
 
