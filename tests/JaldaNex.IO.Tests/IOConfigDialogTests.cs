@@ -137,6 +137,25 @@ public class IOConfigDialogTests
     }
 
     [Fact]
+    public void DropBelowTheLastNode_PutsTheDeviceLast()
+    {
+        using (var h = new Harness())
+        {
+            h.Dialog.AddIOPiggyConfig();
+            h.Dialog.AddVN1600Config(new VN1600Variant("VN1630/40 I/O", VariantId.VN1600));
+            var tree = h.Field<JaldaNex.IO.View.Navigator.NavigationTree>("mNavTreeList");
+            var below = tree.PointToScreen(new System.Drawing.Point(10, tree.ClientSize.Height - 5));
+
+            typeof(JaldaNex.IO.View.Navigator.NavigationTree).GetMethod("NavigationTree_DragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tree, new object[] { tree, new DragEventArgs(new DataObject(tree.Nodes[0]), 0, below.X, below.Y, DragDropEffects.Move, DragDropEffects.Move) });
+            h.Click("mButApply");
+
+            Assert.Equal(new[] { "IOpiggy", "VN1630/40 I/O", "IOcab" }, h.Service.IOConfiguration.Select(c => c.Name).ToArray());
+            Assert.Equal("IOcab", tree.Nodes[2].GetDisplayText(tree.Columns[0]));
+        }
+    }
+
+    [Fact]
     public void ChangeDeviceMode_CustomAddsThePinGrid_DisabledShowsTheDisabledPage()
     {
         using (var h = new Harness())

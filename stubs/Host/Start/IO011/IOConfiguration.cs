@@ -46,7 +46,7 @@ namespace HostStart.IO011
         {
             IConfig config = mConfigs[fromIndex];
             mConfigs.RemoveAt(fromIndex);
-            mConfigs.Insert(Math.Min(toIndex, mConfigs.Count), config);
+            mConfigs.Insert(toIndex < 0 ? mConfigs.Count : Math.Min(toIndex, mConfigs.Count), config);
         }
 
         public void AddIOCabConfig()
