@@ -257,6 +257,35 @@ public class VisualSequencerTests
     }
 
     [Fact]
+    public void ObjectCellListOfASetStep_OffersTheHostsSystemVariablesHoldingTheTypedText_AndThePickIsSet()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.App.SystemVariables.Define("Cabin", "Gear", 0L, "");
+            h.App.SystemVariables.Define("Cabin", "Speed", 0L, "");
+            Step step = h.AddStep("Set", null, null, null);
+            h.View.FocusedRowHandle = 0;
+            h.View.FocusedColumn = h.Field<DevExpress.XtraGrid.Columns.GridColumn>("mColObject");
+            h.View.ShowEditor();
+            Control edit = (Control)h.View.ActiveEditor;
+            edit.Text = "ge";
+            Reflect.Call(edit, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, edit.Width - 3, edit.Height / 2, 0));
+            var toolStrips = (System.Collections.Generic.List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+            ContextMenuStrip list = toolStrips.Select(r => r.Target).OfType<ContextMenuStrip>().Single(m => m.Visible);
+            Assert.Equal(new[] { "Cabin::Gear" }, list.Items.Cast<ToolStripItem>().Select(i => i.Text));
+            list.Items[0].PerformClick();
+            h.View.CloseEditor();
+            step.Operator = "=";
+            step.Operand = "25";
+            h.StartMeasurement();
+            h.Click("mToolStripButtonStart");
+
+            Assert.Contains("@sysvar::Cabin::Gear = 25;", File.ReadAllText(h.Stub.GeneratedFile));
+        }
+    }
+
+    [Fact]
     public void NewRawFrameSetUpThroughTheObjectCellDialog_CarriesEdlAndBrsOnlyOnCanFdCan2()
     {
         using (Harness h = new Harness())

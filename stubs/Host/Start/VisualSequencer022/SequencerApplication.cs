@@ -1,5 +1,5 @@
 // Host stand-in: the application object the visual sequencer is created with: the host application of the other
-// windows (options, the databases named at the start, system variables, help) with the sequence service, its channel configuration, the
+// windows (options, the databases named at the start, system variables, help) with the symbol access over its system variables, the sequence service, its channel configuration, the
 // global GUI lock, the replay helpers and the configured events of symbols. IsCANoePex (the edition with a read-only configuration) is the host's
 // edition and is set by whoever runs it.
 using System;
@@ -18,7 +18,10 @@ namespace HostStart.VisualSequencer022
             Lock = new StartValues020.HostGlobalGUILock();
             Replay = new ReplayUtilities();
             EventFactory = new SequencerEventFactory();
+            SymbolAccess = SymbolAccessHost.Create(null, null, SystemVariables);
         }
+
+        public override Vector.SymbolAccess.ISymbolAccess SymbolAccess { get; }
 
         public SequencerConfiguration SequencerConfiguration { get; private set; }
 
