@@ -171,6 +171,25 @@ namespace JaldaNex.MapWindow.Tests
         }
 
         [Fact]
+        public void OneClickOnAStationsShowCellTogglesIt()
+        {
+            Run();
+            Stop();
+            GridControl grid = (GridControl)Reflect.Get(mControl, "gridControl");
+            int row = RowOf(Stations, Truck);
+            ConfigObject station = (ConfigObject)Stations.GetRow(row);
+            bool before = station.Show;
+            DataGridViewColumn show = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Reflect.Get(mControl, "gridColumnShow"));
+            Rectangle cell = grid.GetCellDisplayRectangle(show.Index, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            Reflect.Call(grid, "OnMouseDown", click);
+            Reflect.Call(grid, "OnMouseUp", click);
+            Stations.CloseEditor();
+
+            Assert.NotEqual(before, station.Show);
+        }
+
+        [Fact]
         public void EventGridPinsAnEventAndTracesToItsTime()
         {
             Run();

@@ -42,6 +42,9 @@ namespace DevExpress.XtraGrid
         private Keys mLastKeyData;
         private bool mEscapeRaised;
         private Point mPressLocation;
+        private object mPressRow;
+        private GridColumn mPressColumn;
+        private object mPressValue;
 
         public GridControl()
         {
@@ -319,6 +322,10 @@ namespace DevExpress.XtraGrid
             var gridView = mMainView as GridView;
             GridHitInfo hit = gridView?.CalcHitInfo(e.Location);
             bool wasFocused = hit != null && hit.InRowCell && hit.RowHandle == gridView.FocusedRowHandle && hit.Column == gridView.FocusedColumn;
+            // a left press on a row cell is noted with the cell's value until the click ends (see PassPressTo)
+            mPressRow = hit != null && hit.InRowCell && e.Button == MouseButtons.Left ? gridView.GetRow(hit.RowHandle) : null;
+            mPressColumn = hit?.Column;
+            mPressValue = mPressRow != null ? gridView.GetRowCellValue(hit.RowHandle, hit.Column) : null;
             gridView?.CloseEditor();
             DXMouseEventArgs args = DXMouseEventArgs.GetMouseArgs(e);
             mMainView?.RaiseMouseDown(args);
@@ -344,9 +351,18 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>The press that opened the editor by mouse is the editor's: a check editor toggles, a button editor's button under it is pressed.</summary>
-        internal void PassPressTo(BaseEdit editor)
+        /// <summary>
+        /// The press of the click going on is the editor's, once, where the editor was opened for the pressed cell (by the grid, the
+        /// part or ShowEditorByMouse) and the cell still holds its value at the press: a check editor toggles, a button editor's
+        /// button under it is pressed. A cell that the part's own press handler already changed keeps its value.
+        /// </summary>
+        internal void PassPressTo(BaseEdit editor, object row, GridColumn column, object value)
         {
+            if (mPressRow == null || row != mPressRow || column != mPressColumn || !Equals(value, mPressValue))
+            {
+                return;
+            }
+            mPressRow = null;
             (editor as CheckEdit)?.Toggle();
             (editor as ButtonEdit)?.Press(new Point(mPressLocation.X - editor.Left, mPressLocation.Y - editor.Top));
         }
@@ -357,6 +373,7 @@ namespace DevExpress.XtraGrid
             mMainView?.RaiseMouseUp(args);
             if (args.Handled)
             {
+                mPressRow = null;
                 return;
             }
             base.OnMouseUp(e);
@@ -377,6 +394,7 @@ namespace DevExpress.XtraGrid
                     gridView.SetMasterRowExpanded(hit.RowHandle, !gridView.GetMasterRowExpanded(hit.RowHandle));
                 }
             }
+            mPressRow = null;
         }
 
         /// <summary>A left click on a column header sorts the view by the column (where the view and the column allow it).</summary>

@@ -379,20 +379,17 @@ namespace DevExpress.XtraGrid.Views.Base
             GridControl.Controls.Add(editor);
             editor.Focus();
             ShownEditor?.Invoke(this, EventArgs.Empty);
+            // an editor opened during a click on its cell takes the press
+            if (mActiveEditor == editor)
+            {
+                GridControl.PassPressTo(editor, GetRow(rowHandle), column, GetRowCellValue(rowHandle, column));
+            }
         }
 
-        /// <summary>Opens the editor and passes it the press that opened it (a check editor toggles, a button under the press is pressed).</summary>
+        /// <summary>Opens the editor; the press of the click going on is passed to it as to any editor opened for the pressed cell.</summary>
         public void ShowEditorByMouse()
         {
-            if (mActiveEditor != null)
-            {
-                return;
-            }
             ShowEditor();
-            if (mActiveEditor != null)
-            {
-                GridControl.PassPressTo(mActiveEditor);
-            }
         }
 
         /// <summary>Writes the editor's value to the row and closes the editor.</summary>
