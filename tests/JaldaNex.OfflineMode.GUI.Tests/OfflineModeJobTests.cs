@@ -215,6 +215,30 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         }
 
         [Fact]
+        public void OneClickOnTheIsActiveCellOfTheSelectedSourceThatIsNotFocusedSwitchesItOff()
+        {
+            var form = new Form { Width = 1000, Height = 650 };
+            form.Controls.Add(mView);
+            mView.Dock = DockStyle.Fill;
+            form.Show();
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf"), Path("c.asc") });
+            Tree.FocusedNode = Tree.Nodes[1];
+            Tree.Selection.Add(Tree.Nodes[0]);
+            TreeNode row = Tree.Nodes[0].TreeNode;
+            TreeListColumn active = Tree.Columns.Cast<TreeListColumn>().First(item => item.FieldName == "IsActive");
+            string before = string.Join("   ", Tree.VisibleColumns.TakeWhile(column => column != active).Select(Tree.Nodes[0].GetDisplayText)) + "   ";
+            var click = new MouseEventArgs(MouseButtons.Left, 1, row.Bounds.X + TextRenderer.MeasureText(before, Tree.Font).Width + 2, row.Bounds.Y + 2, 0);
+
+            Reflect.Call(Tree, "OnMouseDown", click);
+            Reflect.Call(Tree, "OnMouseUp", click);
+
+            Assert.False(((IOfflineSourceViewModel)Tree.GetDataRecordByNode(Tree.Nodes[0])).Model.IsActive);
+            Assert.True(((IOfflineSourceViewModel)Tree.GetDataRecordByNode(Tree.Nodes[1])).Model.IsActive);
+            Assert.Equal(new[] { Tree.Nodes[0] }, Tree.Selection);
+            form.Dispose();
+        }
+
+        [Fact]
         public void AHiddenColumnStaysHiddenAfterSaveAndLoad()
         {
             TreeListColumn column = Tree.Columns.Cast<TreeListColumn>().First(item => item.FieldName == "FileSize");

@@ -220,6 +220,31 @@ public class DebuggerTests
     }
 
     [Fact]
+    public void BreakpointsWindow_OneClickOnTheEnabledCheckDisablesAndTheNextEnables()
+    {
+        using (var h = new Harness())
+        {
+            Harness.Call(h.Control, "AddRemoveBreakpoint", true, CounterLine - 1);
+            var window = Reflect.Get<BreakpointsListControl>(h.Control, "mBreakpointsListControl");
+            Reflect.Get<ActiproSoftware.UIStudio.Dock.ToolWindow>(h.Control, "mBreakpointsToolWindow").Activate();
+            Harness.Pump();
+            TreeList tree = Reflect.Get<TreeList>(window, "mTreeListBreakpoints");
+            var enabled = Reflect.Get<DevExpress.XtraTreeList.Columns.TreeListColumn>(window, "colEnabled");
+            System.Drawing.Rectangle row = tree.Nodes[0].TreeNode.Bounds;
+            int y = row.Y + row.Height / 2;
+            int x = Enumerable.Range(row.X, row.Width).First(i => tree.CalcHitInfo(new System.Drawing.Point(i, y)).Column == enabled) + 2;
+
+            foreach (bool active in new[] { false, true })
+            {
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                    Reflect.Call(tree, handler, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                Harness.Pump();
+                Assert.Equal(active, h.Model.GetBreakpoint(h.File(0), CounterLine).Active);
+            }
+        }
+    }
+
+    [Fact]
     public void WatchAndHover_ShowTheVariableUnderTheCaret()
     {
         using (var h = new Harness())

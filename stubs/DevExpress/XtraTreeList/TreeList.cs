@@ -25,6 +25,8 @@ namespace DevExpress.XtraTreeList
         private TreeListColumn mEditorColumn;
         // The drag box around a press whose mouse up opens the editor (ShowEditorOnMouseUp); empty when there is none.
         private Rectangle mEditorOnMouseUp;
+        // True while a press focuses a node of the selection: the selection stays as it is.
+        private bool mKeepSelection;
 
         public TreeList()
         {
@@ -224,7 +226,7 @@ namespace DevExpress.XtraTreeList
             TreeListColumn column = FocusedColumn;
             RepositoryItem item = GetCellEdit(node, column) ?? new RepositoryItemTextEdit();
             BaseEdit editor = item.CreateEditor();
-            editor.EditValue = node.GetValue(column);
+            editor.InitEditValue(node.GetValue(column));
             Rectangle bounds = node.TreeNode.Bounds;
             editor.Bounds = new Rectangle(bounds.X, bounds.Y, Math.Max(column.Width, ClientSize.Width - bounds.X), Math.Max(bounds.Height, 20));
             editor.KeyDown += ActiveEditor_KeyDown;
@@ -285,7 +287,7 @@ namespace DevExpress.XtraTreeList
         {
             base.OnAfterSelect(e);
             TreeListNode node = e.Node?.Tag as TreeListNode;
-            if (!OptionsSelection.MultiSelect || (ModifierKeys & (Keys.Control | Keys.Shift)) == 0)
+            if (!mKeepSelection && (!OptionsSelection.MultiSelect || (ModifierKeys & (Keys.Control | Keys.Shift)) == 0))
             {
                 Selection.Clear();
             }
@@ -302,7 +304,7 @@ namespace DevExpress.XtraTreeList
         /// <summary>
         /// A click closes the open editor and focuses the cell under it (a left click its node too); a left click opens the cell's editor
         /// (on any cell for MouseDown, on the cell focused before for Default and MouseDownFocused, on any check cell for Default),
-        /// with ShowEditorOnMouseUp on the mouse up unless the mouse left the drag box around the press (a drag started).
+        /// with ShowEditorOnMouseUp (or on a node of the selection) on the mouse up unless the mouse left the drag box around the press (a drag started).
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
@@ -314,10 +316,14 @@ namespace DevExpress.XtraTreeList
             TreeListHitInfo hit = CalcHitInfo(e.Location);
             mPressedNode = hit.Node;
             // a left press focuses the cell's node before its column (Mono's tree selects it on the mouse up), so an editor
-            // the press opens is the pressed node's; a node of the selection keeps it
-            if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && !hit.Node.Selected)
+            // the press opens is the pressed node's; a node of the selection keeps the others selected until the mouse up
+            // (a drag takes them all) and opens its editor there
+            bool keepSelection = false;
+            if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && hit.Node != FocusedNode)
             {
+                keepSelection = mKeepSelection = hit.Node.Selected;
                 FocusedNode = hit.Node;
+                mKeepSelection = false;
             }
             if (hit.Column != null)
             {
@@ -328,7 +334,7 @@ namespace DevExpress.XtraTreeList
                 || (mode == TreeListEditorShowMode.Default || mode == TreeListEditorShowMode.MouseDownFocused) && hit.Node == focusedNode && hit.Column == focusedColumn
                 || mode == TreeListEditorShowMode.Default && hit.Node == FocusedNode && GetCellEdit(hit.Node, hit.Column) is RepositoryItemCheckEdit))
             {
-                if (OptionsBehavior.ShowEditorOnMouseUp)
+                if (OptionsBehavior.ShowEditorOnMouseUp || keepSelection)
                 {
                     Size drag = SystemInformation.DragSize;
                     mEditorOnMouseUp = new Rectangle(e.X - drag.Width / 2, e.Y - drag.Height / 2, drag.Width, drag.Height);
