@@ -65,11 +65,20 @@ namespace HostStart.Parts
                 }
                 else if (f.Length >= 5 && f[0] == "EVENT")
                 {
-                    events.Add(new Car2xApplicationEvent
-                    {
-                        AppEventIdentity = (ulong)events.Count + 1, EventTimeNS = long.Parse(f[1]) * 1000000000L, DeviceId = uint.Parse(f[2]),
-                        AppEventType = (WlanAppEventType)Enum.Parse(typeof(WlanAppEventType), f[3]), EventName = f[4], Hash = "event-" + (events.Count + 1)
-                    });
+                    // the event is of its kind's class, as the window reads a kind's data from it (a DENM's cause code, a US BSM's flags)
+                    WlanAppEventType kind = (WlanAppEventType)Enum.Parse(typeof(WlanAppEventType), f[3]);
+                    Car2xApplicationEvent appEvent = kind == WlanAppEventType.DENM || kind == WlanAppEventType.DENMGeneric ? new Car2xAppEvEUDENMGeneric()
+                        : kind == WlanAppEventType.USBSM || kind == WlanAppEventType.USBSMEvent ? new Car2xAppEvUSBSMEvents()
+                        : kind == WlanAppEventType.EmergencyVehicleWarning ? new Car2xAppEvEUEmcyVehWarning()
+                        : kind == WlanAppEventType.RoadWorkWarning ? new Car2xAppEvEURWW()
+                        : kind == WlanAppEventType.EmergencyElectronicBrakeLight ? new Car2xAppEvEUBase() : new Car2xApplicationEvent();
+                    appEvent.AppEventIdentity = (ulong)events.Count + 1;
+                    appEvent.EventTimeNS = long.Parse(f[1]) * 1000000000L;
+                    appEvent.DeviceId = uint.Parse(f[2]);
+                    appEvent.AppEventType = kind;
+                    appEvent.EventName = f[4];
+                    appEvent.Hash = "event-" + (events.Count + 1);
+                    events.Add(appEvent);
                 }
             }
 
