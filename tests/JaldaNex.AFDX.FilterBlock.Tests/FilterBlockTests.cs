@@ -178,6 +178,27 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void TxAppFromDatabase_DialogsOKBesideItsGridAddsThePickedApplication()
+    {
+        using (Harness h = new Harness())
+        {
+            Dialogs.OnDialog<AddDBCApplication>(form =>
+            {
+                Button ok = (Button)Reflect.Get(form, "mButtonOK");
+                Assert.False(ok.Bounds.IntersectsWith(((Control)Reflect.Get(form, "mGridControl")).Bounds));
+                Assert.True(form.ClientRectangle.Contains(ok.Bounds));
+                DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(form, "mGridView");
+                view.ClearSelection();
+                view.SelectRow(1);
+                ok.PerformClick();
+            });
+            Reflect.Call(Reflect.Get(h.Control, "mTxAppFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            Assert.Equal("10.1.1.1", h.Conditions.OfType<FilterCondition>().Single().Address.ToString());
+        }
+    }
+
+    [Fact]
     public void MessageDialog_AddsAnActiveCondition()
     {
         using (Harness h = new Harness())
