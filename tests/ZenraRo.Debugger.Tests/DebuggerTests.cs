@@ -120,6 +120,37 @@ public class DebuggerTests
     }
 
     [Fact]
+    public void Continue_ClearsTheCurrentStatementMarker()
+    {
+        using (var h = new Harness())
+        {
+            Harness.Call(h.Control, "AddRemoveBreakpoint", true, CounterLine - 1);
+            h.Program.StartMeasurement();
+            h.RunToBreak();
+            SpanIndicatorLayer layer = h.Editor.Document.SpanIndicatorLayers["Current statement"];
+            Assert.Equal(1, layer.Count);
+
+            h.Click("mStartContinueToolStripButton");
+            Assert.Equal(0, layer.Count);
+        }
+    }
+
+    [Fact]
+    public void StepOver_MovesTheCurrentStatementMarker()
+    {
+        using (var h = new Harness())
+        {
+            Harness.Call(h.Control, "AddRemoveBreakpoint", true, CounterLine - 1);
+            h.Program.StartMeasurement();
+            h.RunToBreak();
+            h.Click("mStepOverToolStripButton");
+
+            SpanIndicatorLayer layer = h.Editor.Document.SpanIndicatorLayers["Current statement"];
+            Assert.Equal(new[] { h.OffsetOf("gData[1] = gCounter;") }, Enumerable.Range(0, layer.Count).Select(i => layer[i].TextRange.StartOffset));
+        }
+    }
+
+    [Fact]
     public void StepInto_EntersTheProgramsFunction()
     {
         using (var h = new Harness())

@@ -15,7 +15,8 @@ namespace ZenraRo.Debugger
         ProgramState State { get; }
 
         /// <summary>
-        /// The statement the program stopped at; null unless it is at a break.
+        /// The statement the program stopped at last; it stays when the program runs on or stops, so the
+        /// window can clear its marker there (HideCurrentStatement); null before the first break.
         /// </summary>
         IStatement CurrentStatement { get; }
 

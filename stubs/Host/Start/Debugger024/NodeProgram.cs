@@ -25,6 +25,7 @@ namespace HostStart.Debugger024
         private readonly List<Frame> mStack = new List<Frame>();
         private readonly System.Windows.Forms.Timer mTimer = new System.Windows.Forms.Timer();
         private ProgramState mState = ProgramState.eStopped;
+        private NodeStatement mBreakStatement;
         private int mNextCyclicHandler;
         private bool mSkipBreakpointOnce;
 
@@ -66,7 +67,7 @@ namespace HostStart.Debugger024
 
         public IStatement CurrentStatement
         {
-            get { return IsAtBreak ? CurrentNodeStatement : null; }
+            get { return mBreakStatement; }
         }
 
         public bool IsDebuggingActive { get; set; }
@@ -232,6 +233,7 @@ namespace HostStart.Debugger024
                 return;
 
             ProgramState state = mState;
+            SetState(ProgramState.eRunning);
             ExecuteCurrent();
             EnsureProcedure();
             SetState(state);
@@ -246,6 +248,7 @@ namespace HostStart.Debugger024
                 return;
 
             ProgramState state = mState;
+            SetState(ProgramState.eRunning);
             int depth = mStack.Count;
             ExecuteCurrent();
             for (int i = 0; i < 10000 && mStack.Count > depth; i++)
@@ -296,6 +299,8 @@ namespace HostStart.Debugger024
         {
             ProgramState old = mState;
             mState = state;
+            if (IsAtBreak)
+                mBreakStatement = CurrentNodeStatement;
             StateChanged?.Invoke(this, new ProgramStateEventArgs(old));
         }
 
