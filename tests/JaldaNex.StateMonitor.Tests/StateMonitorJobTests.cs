@@ -447,6 +447,33 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void ValueButtonAfterAddValueEditsTheNewColourDefinition()
+    {
+        using (Harness h = new Harness())
+        {
+            IMonitoredSignal item = AddSystemVariable(h, "Speed");
+            Dialogs.OnDialog<ConfigurationDialog>(d =>
+            {
+                object page = Reflect.Get(d, "mItemsConfigPage");
+                ToolStripItem addValue = (ToolStripItem)Reflect.Get(page, "mTSItemAddValue");
+                Reflect.Call(page, "mContextMenuStrip_ItemClicked", null, new ToolStripItemClickedEventArgs(addValue));
+                Reflect.Call(page, "mContextMenuStrip_ItemClicked", null, new ToolStripItemClickedEventArgs(addValue));
+                Dialogs.OnDialog<JaldaNex.StateMonitor.Controls.Configuration.ColorMappingEditDialog>(e =>
+                {
+                    ((TextBox)Reflect.Get(e, "mTextBoxValue")).Text = "> 25";
+                    ((Button)e.AcceptButton).PerformClick();
+                });
+                Reflect.Call(page, "mRepositoryItemButtonEditValue_ButtonClick", null, null);
+                ((Button)Reflect.Get(d, "mButtonOK")).PerformClick();
+            });
+            h.Main.ShowConfigDialog(item);
+            Assert.Equal(2, item.ColorSettings.Mappings.Count);
+            Assert.Equal(25.0, item.ColorSettings.Mappings.Last().Value.LowerLimit);
+            Assert.NotEqual(25.0, item.ColorSettings.Mappings.First().Value.LowerLimit);
+        }
+    }
+
+    [Fact]
     public void SavedWindowLoadsWithItsItems()
     {
         using (Harness h = new Harness(Ldf))

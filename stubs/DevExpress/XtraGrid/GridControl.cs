@@ -30,6 +30,7 @@ namespace DevExpress.XtraGrid
         private object mDataSource;
         private IBindingList mBindingList;
         private bool mFilling;
+        private bool mListEmptied;
         private bool mSettling;
         private bool mSelectionChanged;
         private int mLastRowHandle = InvalidRowHandle;
@@ -102,6 +103,7 @@ namespace DevExpress.XtraGrid
                     mBindingList.ListChanged -= BindingList_ListChanged;
                 }
                 mDataSource = value;
+                mListEmptied = false;
                 mBindingList = DataList as IBindingList;
                 if (mBindingList != null)
                 {
@@ -155,7 +157,8 @@ namespace DevExpress.XtraGrid
             int columnIndex = CurrentCell?.ColumnIndex ?? 0;
             // the selected data rows are selected again after the fill, as the focused row is (found again by their objects)
             List<object> selected = SelectedDataRows();
-            bool hadDataRows = Rows.Cast<DataGridViewRow>().Any(r => r.Tag != null);
+            // a list that its owner emptied and fills again had data rows: its refill is no first fill
+            bool hadDataRows = mListEmptied || Rows.Cast<DataGridViewRow>().Any(r => r.Tag != null);
             SuspendLayout();
             Rows.Clear();
             Columns.Clear();
@@ -225,6 +228,7 @@ namespace DevExpress.XtraGrid
             }
             ResumeLayout();
             mFilling = false;
+            mListEmptied = hadDataRows && !Rows.Cast<DataGridViewRow>().Any(r => r.Tag != null);
             RaiseFocusChanges();
             // selected rows that the fill did not keep (gone from the list) or that it selected (the focused row of a first fill) are a
             // selection change, raised once the fill has settled
