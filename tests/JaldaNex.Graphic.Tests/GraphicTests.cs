@@ -121,8 +121,8 @@ public class GraphicTests
     {
         using (Harness h = new Harness())
         {
-            h.LegendGrid.ClearSelection();
             h.LegendGrid.FocusedRowHandle = 1;
+            h.LegendGrid.ClearSelection();
             h.LegendGrid.SelectRow(1);
             Reflect.Call(h.Legend, "mMenuItemSteps_Click", null, EventArgs.Empty);
             Assert.Equal(1, h.Host.Signals[1].mLineType);

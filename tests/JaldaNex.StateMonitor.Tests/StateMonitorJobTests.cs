@@ -121,6 +121,38 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void LegendRowDraggedOntoTheFirstRowMovesThere()
+    {
+        using (Harness h = new Harness())
+        {
+            IMonitoredSignal first = AddSystemVariable(h, "A");
+            AddSystemVariable(h, "B");
+            IMonitoredSignal third = AddSystemVariable(h, "C");
+            object legend = Legend(h);
+            var grid = (DataGridView)Reflect.Get(legend, "mGridControlItems");
+            Application.DoEvents();
+
+            // a press on the third row, then the drag passes over the second row to the first and drops there
+            System.Drawing.Rectangle pressed = grid.GetRowDisplayRectangle(2, false);
+            Reflect.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, pressed.X + 20, pressed.Y + 5, 0));
+            var data = new DataObject(Reflect.Get(legend, "mDownHitInfo"));
+            Reflect.Call(legend, "mGridControlItems_DragEnter", grid, new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None));
+            Func<int, DragEventArgs> over = row =>
+            {
+                System.Drawing.Rectangle bounds = grid.GetRowDisplayRectangle(row, false);
+                System.Drawing.Point point = grid.PointToScreen(new System.Drawing.Point(bounds.X + 20, bounds.Y + 5));
+                return new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None);
+            };
+            Reflect.Call(legend, "mGridControlItems_DragOver", grid, over(1));
+            Reflect.Call(legend, "mGridControlItems_DragOver", grid, over(0));
+            Reflect.Call(legend, "mGridControlItems_DragDrop", grid, over(0));
+
+            Assert.Same(third, h.Monitor.Component.ConfiguredObjects[0]);
+            Assert.Same(first, h.Monitor.Component.ConfiguredObjects[1]);
+        }
+    }
+
+    [Fact]
     public void CtrlIInTheDiagramAddsTheSignalsPicked()
     {
         using (Harness h = new Harness(Ldf))

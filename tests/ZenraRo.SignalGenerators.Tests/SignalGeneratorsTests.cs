@@ -402,6 +402,7 @@ public class SignalGeneratorsTests
                 Reflect.Get<Button>(form, "mBtStartStop").PerformClick();
                 Harness.Pump();
                 var parsed = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView");
+                parsed.ClearSelection();
                 parsed.FocusedRowHandle = Enumerable.Range(0, parsed.RowCount).Single(i => ((SignalGeneratorData.ParseVerifyRow)parsed.GetDataRow(i)).SymbolName == "LightLevel");
                 Harness.Call(form, "mVerifierContextMenuStrip_ItemClicked", Reflect.Get<ContextMenuStrip>(form, "mVerifierContextMenuStrip"),
                     new ToolStripItemClickedEventArgs(Reflect.Get<ToolStripItem>(form, "mRemoveToolStripMenuItem")));

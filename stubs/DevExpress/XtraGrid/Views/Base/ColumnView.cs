@@ -106,15 +106,17 @@ namespace DevExpress.XtraGrid.Views.Base
                 int columnIndex = GridControl.CurrentCell?.ColumnIndex ?? FirstGridColumnIndex();
                 if (columnIndex >= 0)
                 {
-                    // A multi-row selection stays as it is when only the focus moves.
+                    // Where several rows may be selected, a selection stays as it is when only the focus moves (the focused row stays
+                    // out of it unless it was in it); a view with one selected row at most selects the focused row alone.
                     int[] selected = GetSelectedRows();
                     GridControl.CurrentCell = GridControl.Rows[gridRow].Cells[columnIndex];
-                    if (selected.Length > 1)
+                    if (GridControl.MultiSelect && selected.Length > 0)
                     {
                         foreach (int rowHandle in selected)
                         {
                             GridControl.Rows[GridRowOf(rowHandle)].Selected = true;
                         }
+                        GridControl.Rows[gridRow].Selected = selected.Contains(value);
                     }
                 }
             }
