@@ -318,6 +318,27 @@ namespace JaldaNex.StartValues.Tests
         }
 
         [Fact]
+        public void NewLine_ClickedTwiceRightOfItsTexts_EditsItsNameAndTakesTheSymbol()
+        {
+            using (var h = new Harness())
+            {
+                System.Drawing.Rectangle row = h.Tree.Nodes[0].Nodes[0].TreeNode.Bounds;
+                int x = row.Right + 20;
+                int y = row.Y + row.Height / 2;
+
+                Mouse(h, "OnMouseDown", x, y);
+                Mouse(h, "OnMouseUp", x, y);
+                Mouse(h, "OnMouseDown", x, y);
+                Mouse(h, "OnMouseUp", x, y);
+                Assert.NotNull(h.Tree.ActiveEditor);
+                h.Tree.ActiveEditor.Text = "Test::Gear";
+                h.Tree.CloseEditor();
+
+                Assert.Equal(new[] { "General1", "  Test::Gear", "  " }, h.Rows());
+            }
+        }
+
+        [Fact]
         public void OneClickOnTheActiveCellOfAnotherRow_SwitchesItsValue()
         {
             using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))

@@ -180,13 +180,14 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>
         /// The visible column whose text, in the node's row of column texts, reaches x (the first one left of them,
-        /// the last one right of them).
+        /// the last one right of them; the empty cells after the last text lie right of them in their columns' widths).
         /// </summary>
         private TreeListColumn GetColumnAt(TreeListNode node, int x)
         {
             List<TreeListColumn> columns = VisibleColumns;
             int count = 1;
-            while (count < columns.Count && node.TreeNode.Bounds.X + TextRenderer.MeasureText(string.Join("   ", columns.Take(count).Select(node.GetDrawnText)), node.TreeNode.NodeFont ?? Font).Width < x)
+            int texts = columns.FindLastIndex(c => node.GetDrawnText(c) != "") + 1;
+            while (count < columns.Count && node.TreeNode.Bounds.X + TextRenderer.MeasureText(string.Join("   ", columns.Take(count).Select(node.GetDrawnText)), node.TreeNode.NodeFont ?? Font).Width + columns.Take(count).Skip(texts).Sum(c => c.Width) < x)
             {
                 count++;
             }
