@@ -185,9 +185,10 @@ namespace DevExpress.XtraTreeList
         private TreeListColumn GetColumnAt(TreeListNode node, int x)
         {
             List<TreeListColumn> columns = VisibleColumns;
+            List<string> texts = columns.Select(node.GetDrawnText).ToList();
+            int textCount = texts.FindLastIndex(t => t != "") + 1;
             int count = 1;
-            int texts = columns.FindLastIndex(c => node.GetDrawnText(c) != "") + 1;
-            while (count < columns.Count && node.TreeNode.Bounds.X + TextRenderer.MeasureText(string.Join("   ", columns.Take(count).Select(node.GetDrawnText)), node.TreeNode.NodeFont ?? Font).Width + columns.Take(count).Skip(texts).Sum(c => c.Width) < x)
+            while (count < columns.Count && node.TreeNode.Bounds.X + TextRenderer.MeasureText(string.Join("   ", texts.Take(count)), node.TreeNode.NodeFont ?? Font).Width + columns.Take(count).Skip(textCount).Sum(c => c.Width) < x)
             {
                 count++;
             }
