@@ -258,6 +258,26 @@ public class GeneratorJobTests
     }
 
     [Fact]
+    public void PayloadByte_TypedInTheRawDataGrid_IsTakenIntoTheWord()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object rawView = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "RawFrameDataEditor");
+            DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(rawView, "RawFrameView");
+            view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(rawView, "colByte1");
+
+            view.ShowEditor();
+            view.ActiveEditor.Text = "25";
+            view.CloseEditor();
+
+            Assert.Null(view.ActiveEditor);
+            Assert.Equal(0x19, ((byte[])Reflect.Get(h.Frame(0), "FramePayload"))[1]);
+        }
+    }
+
+    [Fact]
     public void UndoRedo_AndPausedPayloadUpdates()
     {
         using (Harness h = new Harness())

@@ -814,14 +814,16 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return true;
             }
-            object value = mActiveEditor.EditValue;
+            // a ValidatingEditor handler may hide the editor: its value is still taken
+            BaseEdit editor = mActiveEditor;
+            object value = editor.EditValue;
             if (!ValidateEditorValue(ref value))
             {
                 return false;
             }
             object postedValue = mEditorValue;
-            mEditorValue = mActiveEditor.EditValue;
-            mActiveEditor.OldEditValue = mEditorValue;
+            mEditorValue = editor.EditValue;
+            editor.OldEditValue = mEditorValue;
             if (!Equals(value, GetRowCellValue(mEditorRowHandle, mEditorColumn)))
             {
                 try
@@ -832,7 +834,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     // a value that does not convert to the cell's type is refused as a rejected one is
                     mEditorValue = postedValue;
-                    mActiveEditor.OldEditValue = postedValue;
+                    editor.OldEditValue = postedValue;
                     InvalidValueException?.Invoke(this, new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.GetBaseException().Message, value));
                     return false;
                 }
