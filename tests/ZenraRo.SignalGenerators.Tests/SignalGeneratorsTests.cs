@@ -239,6 +239,29 @@ public class SignalGeneratorsTests
     }
 
     [Fact]
+    public void OneClickOnTheRunningRowsPause_PausesItWhereAnIdleRowWasDrawnLast()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            AddSignal(h, "WindowPos");
+            h.Component.InitMeasurement();
+            h.Component.StartMeasurement();
+            h.Select(0);
+            var buttons = Reflect.Get<RepositoryItemButtonEdit>(h.View, "mRepoItemStartStopPauseButtonEdit").Buttons;
+            Harness.Call(h.View, "mRepoItemStartStopPauseButtonEdit_ButtonPressed", null, new ButtonPressedEventArgs(buttons[0]));
+            var view = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewSignalGenerators");
+            view.GridControl.Refresh();
+            var cell = view.GetViewInfo().GetGridCellInfo(0, Reflect.Get<DevExpress.XtraGrid.Columns.GridColumn>(h.View, "mColSigControl"));
+            var pause = ((DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo)cell.ViewInfo).RightButtons[2].Bounds;
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                Harness.Call(view.GridControl, handler, new MouseEventArgs(MouseButtons.Left, 1, cell.Bounds.X + pause.X + pause.Width / 2, cell.Bounds.Y + pause.Y + pause.Height / 2, 0));
+
+            Assert.Equal((int)GeneratorState.GeneratorState_Paused, ((SignalGeneratorData.GeneratorRow)view.GetDataRow(0)).GeneratorState);
+        }
+    }
+
+    [Fact]
     public void SettingsOfAStandardGenerator_OpenTheHostsDialog()
     {
         using (var h = new Harness(LicenseVariants.CANoe_PRO))

@@ -378,6 +378,12 @@ namespace DevExpress.XtraGrid.Views.Base
             mActiveEditor = editor;
             mEditorRowHandle = rowHandle;
             mEditorColumn = column;
+            // the item's buttons are shared by the column's cells, whose drawing sets their states: a press on the editor draws its own
+            // cell first, so that its buttons have the states this cell's drawing gives
+            if (item is RepositoryItemButtonEdit)
+            {
+                editor.MouseDown += delegate { DrawCell(rowHandle, column); };
+            }
             GridControl.Controls.Add(editor);
             editor.Focus();
             ShownEditor?.Invoke(this, EventArgs.Empty);
@@ -623,6 +629,23 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void RaiseCustomDrawCell(RowCellCustomDrawEventArgs e)
         {
             CustomDrawCell?.Invoke(this, e);
+        }
+
+        /// <summary>Raises CustomDrawCell for a shown data cell as its painting does, drawn off screen.</summary>
+        private void DrawCell(int rowHandle, GridColumn column)
+        {
+            var cell = (this as DevExpress.XtraGrid.Views.Grid.GridView)?.GetViewInfo().GetGridCellInfo(rowHandle, column);
+            if (cell == null)
+            {
+                return;
+            }
+            using (var bitmap = new System.Drawing.Bitmap(Math.Max(1, cell.Bounds.Right), Math.Max(1, cell.Bounds.Bottom)))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                object value = GetRowCellValue(rowHandle, column);
+                var appearance = new AppearanceObject { BackColor = GridControl.DefaultCellStyle.BackColor, ForeColor = GridControl.DefaultCellStyle.ForeColor, Font = GridControl.Font };
+                RaiseCustomDrawCell(new RowCellCustomDrawEventArgs(new DevExpress.Utils.Drawing.GraphicsCache(graphics), cell.Bounds, appearance, rowHandle, column, value, Convert.ToString(value), cell));
+            }
         }
 
         public override void EndInit()
