@@ -153,6 +153,36 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void TwoSelectedLegendRowsDraggedOntoTheFirstRowBothMoveThere()
+    {
+        using (Harness h = new Harness())
+        {
+            IMonitoredSignal first = AddSystemVariable(h, "A");
+            IMonitoredSignal second = AddSystemVariable(h, "B");
+            IMonitoredSignal third = AddSystemVariable(h, "C");
+            object legend = Legend(h);
+            var grid = (DataGridView)Reflect.Get(legend, "mGridControlItems");
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(legend, "mGridViewItems");
+            Application.DoEvents();
+            view.ClearSelection();
+            view.SelectRow(1);
+            view.SelectRow(2);
+
+            // a plain press on the third row of the two selected, dragged onto the first row and dropped there
+            System.Drawing.Rectangle pressed = grid.GetRowDisplayRectangle(2, false);
+            Reflect.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, pressed.X + 20, pressed.Y + 5, 0));
+            var data = new DataObject(Reflect.Get(legend, "mDownHitInfo"));
+            Reflect.Call(legend, "mGridControlItems_DragEnter", grid, new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None));
+            System.Drawing.Rectangle target = grid.GetRowDisplayRectangle(0, false);
+            System.Drawing.Point point = grid.PointToScreen(new System.Drawing.Point(target.X + 20, target.Y + 5));
+            Reflect.Call(legend, "mGridControlItems_DragOver", grid, new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None));
+            Reflect.Call(legend, "mGridControlItems_DragDrop", grid, new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None));
+
+            Assert.Equal(new[] { second, third, first }, h.Monitor.Component.ConfiguredObjects.ToArray());
+        }
+    }
+
+    [Fact]
     public void CtrlIInTheDiagramAddsTheSignalsPicked()
     {
         using (Harness h = new Harness(Ldf))

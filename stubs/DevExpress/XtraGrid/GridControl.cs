@@ -46,6 +46,7 @@ namespace DevExpress.XtraGrid
         private object mPressRow;
         private GridColumn mPressColumn;
         private object mPressValue;
+        private object mSelectAloneRow;
 
         public GridControl()
         {
@@ -322,6 +323,7 @@ namespace DevExpress.XtraGrid
         protected override void OnMouseDown(MouseEventArgs e)
         {
             mPressLocation = e.Location;
+            mSelectAloneRow = null;
             (Parent as GridControl ?? this).FocusView(mMainView);
             var gridView = mMainView as GridView;
             GridHitInfo hit = gridView?.CalcHitInfo(e.Location);
@@ -342,6 +344,8 @@ namespace DevExpress.XtraGrid
             {
                 return;
             }
+            // a plain left press on a row of a multi-selection keeps the selection until the mouse up (a drag takes the selected rows)
+            List<object> kept = gridView != null && e.Button == MouseButtons.Left && ModifierKeys == Keys.None && hit.RowHandle >= 0 && gridView.SelectedRowsCount > 1 && gridView.IsRowSelected(hit.RowHandle) ? SelectedDataRows() : null;
             base.OnMouseDown(e);
             if (gridView != null && hit.InRowCell && e.Button == MouseButtons.Left)
             {
@@ -352,6 +356,12 @@ namespace DevExpress.XtraGrid
                 {
                     gridView.ShowEditorByMouse();
                 }
+            }
+            // where the press opened no editor, the base grid's selection of the pressed row alone waits for the mouse up
+            if (kept != null && gridView.ActiveEditor == null)
+            {
+                Settle(() => Rows.Cast<DataGridViewRow>().Where(r => kept.Contains(r.Tag)).ToList().ForEach(r => r.Selected = true));
+                mSelectAloneRow = gridView.GetRow(hit.RowHandle);
             }
         }
 
@@ -373,6 +383,13 @@ namespace DevExpress.XtraGrid
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            // a press that kept a multi-selection selects its row alone where no drag started
+            Size drag = SystemInformation.DragSize;
+            if (mSelectAloneRow != null && new Rectangle(mPressLocation.X - drag.Width / 2, mPressLocation.Y - drag.Height / 2, drag.Width, drag.Height).Contains(e.Location))
+            {
+                Settle(() => { base.ClearSelection(); Rows.Cast<DataGridViewRow>().Where(r => r.Tag == mSelectAloneRow).ToList().ForEach(r => r.Selected = true); });
+            }
+            mSelectAloneRow = null;
             DXMouseEventArgs args = DXMouseEventArgs.GetMouseArgs(e);
             mMainView?.RaiseMouseUp(args);
             if (args.Handled)
