@@ -375,6 +375,25 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void ActiveCheckToggled_SwitchesTheConditionOffBeforeTheCellIsLeft()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.SymbolPicks.Add("EngineSpeed");
+            object view = Reflect.Get(h.Control, "mMessageFilterView");
+            Reflect.Call(view, "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+            var grid = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(view, "GridView");
+            grid.FocusedRowHandle = 0;
+            grid.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(view, "mActiveColumn");
+
+            grid.ShowEditor();
+            ((DevExpress.XtraEditors.CheckEdit)grid.ActiveEditor).Toggle();
+            Assert.False(h.Conditions.OfType<MessageCondition>().Single().Enabled);
+            Assert.Empty(h.Hook.Checker.Events);
+        }
+    }
+
+    [Fact]
     public void NetworkChange_KeepsTheConditions()
     {
         using (Harness h = new Harness())

@@ -197,7 +197,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 TypeConverter converter = property.Converter;
                 value = converter != null && converter.CanConvertFrom(value.GetType()) ? converter.ConvertFrom(value) : Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
             }
-            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             if (unbound)
             {
                 RaiseCustomUnboundColumnData(row, column, value, false);
@@ -372,6 +371,8 @@ namespace DevExpress.XtraGrid.Views.Base
             bounds.Height -= GridControl.CurrentCell.OwningRow.DefaultCellStyle.Padding.Bottom;
             editor.Bounds = bounds;
             editor.KeyDown += ActiveEditor_KeyDown;
+            // a value the user gives the editor (a check toggled, an item picked, a key typed) is told at once, before it is posted
+            editor.EditValueChanged += delegate { CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, editor.EditValue)); };
             // the focus stays in the editor while its value is refused (the click that would take it away does nothing)
             editor.Validating += delegate (object sender, CancelEventArgs e) { e.Cancel = !PostEditor(); };
             mEditorValue = editor.EditValue;
@@ -836,6 +837,11 @@ namespace DevExpress.XtraGrid.Views.Base
                     InvalidValueException?.Invoke(this, new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.GetBaseException().Message, value));
                     return false;
                 }
+            }
+            else if (GridColumnIndex(mEditorColumn) >= 0 && GridRowOf(mEditorRowHandle) >= 0)
+            {
+                // the row holds the value already (a CellValueChanging handler wrote it): the cell shows it
+                GridControl.Rows[GridRowOf(mEditorRowHandle)].Cells[GridColumnIndex(mEditorColumn)].Value = value;
             }
             return true;
         }
