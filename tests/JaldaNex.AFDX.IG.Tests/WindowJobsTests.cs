@@ -138,6 +138,28 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
+        public void StartButtonOfAnUnfocusedPacket_SendsItOnOneClick()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData", "CabinData");
+                h.Block.StartMeasurement();
+                h.Select(1);
+                Application.DoEvents();
+                DataGridView grid = h.Packets.GridControl;
+                DataGridViewColumn column = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Reflect.Get(h.Window, "colTransmit"));
+                System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column.Index, 0, false);
+                // the start button is the cell's rightmost
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.Right - 5, cell.Y + cell.Height / 2, 0);
+                Reflect.Call(grid, "OnMouseDown", click);
+                Reflect.Call(grid, "OnMouseUp", click);
+
+                Assert.True(h.PacketRows[0].Transmit);
+                Assert.Equal("EngineData", h.Runtime.Sent.Last().Name);
+            }
+        }
+
+        [Fact]
         public void SendSelectedPacket_HandsItToTheRuntime()
         {
             using (Harness h = new Harness())

@@ -316,6 +316,36 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void UploadButtonOfAnUnfocusedSignalUploadsOnOneClick()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            h.SelectGroup(device.GetActiveMeasurementGroup());
+            var grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(h.Main.SignalGridControl, "mGridControl");
+            var idle = ((System.Collections.IList)grid.DataSource).Cast<ZenraRo.XCPConfigurator.Views.SignalView.VSignalPresenter>().Last();
+            idle.Enabled = true;
+            h.App.XcpMeasurement.Begin();
+            // the host takes the runtime devices when the measurement starts, then the device connects
+            h.Configurator.ApplicationServices.GetRuntimeDevice((int)device.Handle.Value);
+            device.SetState(EcuRtStatus.Connected);
+            var actions = new System.Collections.Generic.List<XcpSlaveRtActionEventArgs>();
+            h.Configurator.ApplicationServices.XcpSlaveRtAction += (sender, e) => actions.Add(e);
+            Application.DoEvents();
+            int column = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Reflect.Get(h.Main.SignalGridControl, "mColValue")).Index;
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, 3, false);
+            // the upload button is at the left of the value cell of the fourth row (IdleSpeed)
+            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + cell.Height / 2, 0);
+            Reflect.Call(grid, "OnMouseDown", click);
+            Reflect.Call(grid, "OnMouseUp", click);
+            h.App.XcpMeasurement.End();
+
+            Assert.Equal(EcuRtAction.Upload, actions.Single().Action);
+            Assert.Equal(idle.GetSignalInstance().SignalDatabaseId, actions.Single().SignalList[0].SignalUniqueId);
+        }
+    }
+
+    [Fact]
     public void HeaderClicksSortTheSignalGridAndTheSortIsSavedWithTheView()
     {
         using (var h = Open())

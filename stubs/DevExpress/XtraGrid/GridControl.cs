@@ -346,8 +346,9 @@ namespace DevExpress.XtraGrid
             if (gridView != null && hit.InRowCell && e.Button == MouseButtons.Left)
             {
                 EditorShowMode mode = gridView.OptionsBehavior.EditorShowMode;
-                // the default mode (the grid selects whole rows) opens a check editor on the press, other editors on a press on the focused cell
-                bool check = mode == EditorShowMode.Default && gridView.GetRowCellRepositoryItem(hit.RowHandle, hit.Column) is RepositoryItemCheckEdit;
+                // the default mode (the grid selects whole rows) opens a check editor and a button editor pressed on a button on the press, other editors on a press on the focused cell
+                GridCellInfo cell = gridView.GetViewInfo().GetGridCellInfo(hit);
+                bool check = mode == EditorShowMode.Default && (gridView.GetRowCellRepositoryItem(hit.RowHandle, hit.Column) is RepositoryItemCheckEdit || cell?.ViewInfo.CalcHitInfo(new Point(e.X - cell.Bounds.X, e.Y - cell.Bounds.Y)).HitTest == DevExpress.XtraEditors.ViewInfo.EditHitTest.Button);
                 if (mode == EditorShowMode.MouseDown || ((mode == EditorShowMode.MouseDownFocused || mode == EditorShowMode.Default) && wasFocused) || check)
                 {
                     gridView.ShowEditorByMouse();
