@@ -351,6 +351,69 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void DaqConfigurationDialogFromTheDevicesRowDrawsItsEventsAndKeepsItsEditsOnOk()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            h.SelectDevice(device);
+            var view = (ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridCAN)h.Main.DeviceViewManager.GetDeviceView(device);
+            var grid = (DevExpress.XtraVerticalGrid.VGridControlBase)Reflect.Get(view, "mPropertyGrid");
+            grid.FocusedRow = grid.Rows.SelectMany(r => r.ChildRows).Single(r => r.Properties.FieldName == "DaqConfiguration");
+            grid.ShowEditor();
+            Dialogs.OnDialog<ZenraRo.XCPConfigurator.Views.DeviceView.General.VDAQConfigurationDialogXCP>(dialog =>
+            {
+                Reflect.Get<Control>(dialog, "mDaqEventGridControl").Refresh();
+                Reflect.Get<RadioButton>(dialog, "mRadioBtnCustomEvents").Checked = true;
+                Reflect.Get<Button>(dialog, "mBtnOk").PerformClick();
+            });
+            var editor = (DevExpress.XtraEditors.ButtonEdit)grid.ActiveEditor;
+            editor.PerformClick(editor.Properties.Buttons[0]);
+
+            Assert.False(device.Data.DaqConfigurationSettings.UseA2LDaqEvents);
+        }
+    }
+
+    [Fact]
+    public void UploadButtonOfAValueTableSignalUploadsOnceWhileItsListButtonListsTheValues()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            VSignalInstance gear = device.GetActiveMeasurementGroup().SignalInstanceList.First(s => s.Name == "Gear");
+            gear.Enabled = true;
+            h.SelectGroup(device.GetActiveMeasurementGroup());
+            var actions = new System.Collections.Generic.List<XcpSlaveRtActionEventArgs>();
+            h.Configurator.ApplicationServices.XcpSlaveRtAction += (sender, e) => actions.Add(e);
+            h.App.XcpMeasurement.Begin();
+            h.Configurator.ApplicationServices.GetRuntimeDevice((int)device.Handle.Value).SetState(EcuRtStatus.Connected);
+            var grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(h.Main.SignalGridControl, "mGridControl");
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+            view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(i => ((ZenraRo.XCPConfigurator.Views.SignalView.VSignalPresenter)view.GetRow(i)).GetSignalInstance() == gear);
+            view.FocusedColumn = view.Columns.ColumnByFieldName("SysVarValue");
+            view.ShowEditor();
+            var editor = (DevExpress.XtraEditors.ComboBoxEdit)view.ActiveEditor;
+            var info = (DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo)editor.ViewInfo;
+            var buttons = info.LeftButtons.Cast<DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs>().Concat(info.RightButtons).ToList();
+            Action<int> press = index =>
+            {
+                System.Drawing.Rectangle bounds = buttons.Single(b => b.Button.Index == index).Bounds;
+                Reflect.Call(editor, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2, 0));
+            };
+
+            press(0);
+            bool listed = Reflect.Get(editor, "mPopupList") != null && actions.Count == 0;
+            press(1);
+            var raised = actions.ToList();
+            h.App.XcpMeasurement.End();
+
+            Assert.True(listed);
+            Assert.Equal(EcuRtAction.Upload, raised.Single().Action);
+            Assert.Equal(gear.SignalDatabaseId, raised.Single().SignalList.Single().SignalUniqueId);
+        }
+    }
+
+    [Fact]
     public void SystemVariablesFollowTheA2LTypesAndValueTables()
     {
         using (var h = Open())

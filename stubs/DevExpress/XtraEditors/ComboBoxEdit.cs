@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.ComboBoxEdit (third-party DevExpress): a text editor whose items come from
-// Properties.Items; the selected item is its EditValue. Its button lists the items to pick one.
+// Properties.Items; the selected item is its EditValue. Its first button lists the items to pick one; its other buttons
+// raise ButtonClick.
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -17,7 +18,7 @@ namespace DevExpress.XtraEditors
         {
             if (EditorRegistrationInfo.Default.Editors["ComboBoxEdit"] == null)
             {
-                EditorRegistrationInfo.Default.Editors.Add(new EditorClassInfo("ComboBoxEdit", typeof(ComboBoxEdit), typeof(RepositoryItemComboBox), typeof(ButtonEditViewInfo), new ButtonEditPainter(), true));
+                EditorRegistrationInfo.Default.Editors.Add(new EditorClassInfo("ComboBoxEdit", typeof(ComboBoxEdit), typeof(RepositoryItemComboBox), typeof(ComboBoxViewInfo), new ButtonEditPainter(), true));
             }
         }
 
@@ -51,7 +52,16 @@ namespace DevExpress.XtraEditors
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            if (e.Button == MouseButtons.Left && mPopupList == null && ViewInfo.CalcHitInfo(e.Location).HitTest == EditHitTest.Button)
+            EditHitInfo hit = ViewInfo.CalcHitInfo(e.Location);
+            // the first button (the list button) lists the items; the other buttons raise ButtonClick, as in ButtonEdit
+            if (e.Button == MouseButtons.Left && hit.HitTest == EditHitTest.Button && hit.HitObject is EditorButton button && button.Index > 0)
+            {
+                if (button.Enabled)
+                {
+                    Properties.RaiseButtonClick(this, button);
+                }
+            }
+            else if (e.Button == MouseButtons.Left && mPopupList == null && hit.HitTest == EditHitTest.Button)
             {
                 ShowPopup();
             }
