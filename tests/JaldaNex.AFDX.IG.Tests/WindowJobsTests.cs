@@ -231,6 +231,24 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
+        public void KeyTypedOnASignalsFSValue_ChangesNothing()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData");
+                h.Select(0);
+                GridView signals = (GridView)Reflect.Get(h.Window, "gridViewSignals");
+                AFDXSignalGridRow row = (AFDXSignalGridRow)signals.GetRow(0);
+                var before = row.FSValue;
+                signals.FocusedRowHandle = 0;
+                signals.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(h.Window, "colSigFSValue");
+                // the list's values are picked, not typed: a typed letter opens the editor and is not taken
+                Reflect.Call(signals.GridControl, "OnKeyPress", new KeyPressEventArgs('N'));
+                Assert.Equal(before, row.FSValue);
+            }
+        }
+
+        [Fact]
         public void SignalValueAndStatus_GoIntoTheSentPayload()
         {
             using (Harness h = new Harness())

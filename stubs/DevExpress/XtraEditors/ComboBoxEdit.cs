@@ -85,11 +85,11 @@ namespace DevExpress.XtraEditors
         /// <summary>Text typed to search the items (the stand-in does not search).</summary>
         public string AutoSearchText => "";
 
-        /// <summary>With the text editor hidden (TextEditStyles.HideTextEditor) the text is shown only: the user picks.</summary>
+        /// <summary>With the text editor hidden or disabled (TextEditStyles.HideTextEditor, DisableTextEditor) the text is shown only: the user picks.</summary>
         public override void LayoutChanged()
         {
             base.LayoutChanged();
-            if (MaskBox != null && Properties?.TextEditStyle == TextEditStyles.HideTextEditor)
+            if (MaskBox != null && (Properties?.TextEditStyle == TextEditStyles.HideTextEditor || Properties?.TextEditStyle == TextEditStyles.DisableTextEditor))
             {
                 MaskBox.ReadOnly = true;
             }
