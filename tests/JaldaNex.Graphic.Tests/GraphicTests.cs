@@ -458,6 +458,55 @@ public class GraphicTests
         }
     }
 
+    [Fact]
+    public void EscapeInTheNameEditorKeepsTheName()
+    {
+        using (Harness h = new Harness())
+        {
+            h.LegendGrid.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(h.Legend, "mColName");
+            h.LegendGrid.FocusedRowHandle = 1;
+            h.LegendGrid.ClearSelection();
+            h.LegendGrid.ShowEditor();
+            Assert.NotNull(h.LegendGrid.ActiveEditor);
+            Reflect.Call(Reflect.Get(h.Legend, "mGraphicLegendGridControl"), "ProcessDialogKey", Keys.Escape);
+            Assert.Null(h.LegendGrid.ActiveEditor);
+            Assert.Equal(new[] { "EngineSpeed", "VehicleSpeed" }, h.Host.Signals.Select(s => s.mName));
+        }
+    }
+
+    [Fact]
+    public void CtrlClickOnTheFocusedRowOfThreeSelectedDeselectsItAndRenamesNothing()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Host.AddSignal("Gear", -1);
+            h.Host.Push();
+            var name = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(h.Legend, "mColName");
+            h.LegendGrid.FocusedColumn = name;
+            h.LegendGrid.SelectRows(0, 2);
+            h.LegendGrid.FocusedRowHandle = 2;
+            var grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(h.Legend, "mGraphicLegendGridControl");
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == name).Index, 2, false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            // Ctrl held through the click, as Mono reports it
+            byte[] keys = Reflect.Get<byte[]>(Reflect.Get(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11"), "Keyboard"), "key_state_table");
+            keys[(int)Keys.ControlKey] |= 0x80;
+            try
+            {
+                Reflect.Call(grid, "OnMouseDown", click);
+                Reflect.Call(grid, "OnMouseUp", click);
+            }
+            finally
+            {
+                keys[(int)Keys.ControlKey] &= 0x7f;
+            }
+            Assert.Equal(new[] { 0, 1 }, h.LegendGrid.GetSelectedRows());
+            Assert.Equal(0, h.LegendGrid.FocusedRowHandle);
+            Assert.Null(h.LegendGrid.ActiveEditor);
+            Assert.Equal(new[] { "EngineSpeed", "VehicleSpeed", "Gear" }, h.Host.Signals.Select(s => s.mName));
+        }
+    }
+
     private static IEnumerable<Control> FindAll(Control parent)
     {
         foreach (Control child in parent.Controls)

@@ -60,7 +60,7 @@ namespace DevExpress.XtraGrid
             EditMode = DataGridViewEditMode.EditProgrammatically;
         }
 
-        /// <summary>Raised for a key pressed on the grid before the view handles it.</summary>
+        /// <summary>Raised for a key pressed on the grid before the view handles it, and in the open cell editor before the editor does.</summary>
         public event KeyEventHandler ProcessGridKey;
 
         /// <summary>Raised for a key pressed in the open cell editor.</summary>
@@ -138,7 +138,11 @@ namespace DevExpress.XtraGrid
 
         internal void RaiseEditorKeyDown(KeyEventArgs e)
         {
-            EditorKeyDown?.Invoke(this, e);
+            ProcessGridKey?.Invoke(this, e);
+            if (!e.Handled)
+            {
+                EditorKeyDown?.Invoke(this, e);
+            }
         }
 
         internal void FillFromView(ColumnView view, List<object> rows)
@@ -343,7 +347,8 @@ namespace DevExpress.XtraGrid
                 return;
             }
             base.OnMouseDown(e);
-            if (gridView != null && hit.InRowCell && e.Button == MouseButtons.Left)
+            // a press with Ctrl or Shift held changes the selection only: it opens no editor
+            if (gridView != null && hit.InRowCell && e.Button == MouseButtons.Left && (ModifierKeys & (Keys.Control | Keys.Shift)) == 0)
             {
                 EditorShowMode mode = gridView.OptionsBehavior.EditorShowMode;
                 // the default mode (the grid selects whole rows) opens a check editor on the press, other editors on a press on the focused cell
@@ -601,7 +606,7 @@ namespace DevExpress.XtraGrid
         /// Changes the base grid's selection, which it does row by row, and raises one SelectionChanged once it has settled: a part
         /// that refills the grid on the first row's change would leave the base grid going on with rows no longer in it.
         /// </summary>
-        private void Settle(Action change)
+        internal void Settle(Action change)
         {
             bool settling = mSettling;
             mSettling = true;

@@ -108,16 +108,20 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     // Where several rows may be selected, a selection stays as it is when only the focus moves (the focused row stays
                     // out of it unless it was in it); a view with one selected row at most selects the focused row alone.
+                    // The move and the restore raise one SelectionChanged once settled (no row is reported unselected on the way).
                     int[] selected = GetSelectedRows();
-                    GridControl.CurrentCell = GridControl.Rows[gridRow].Cells[columnIndex];
-                    if (GridControl.MultiSelect && selected.Length > 0)
+                    GridControl.Settle(delegate
                     {
-                        foreach (int rowHandle in selected)
+                        GridControl.CurrentCell = GridControl.Rows[gridRow].Cells[columnIndex];
+                        if (GridControl.MultiSelect && selected.Length > 0)
                         {
-                            GridControl.Rows[GridRowOf(rowHandle)].Selected = true;
+                            foreach (int rowHandle in selected)
+                            {
+                                GridControl.Rows[GridRowOf(rowHandle)].Selected = true;
+                            }
+                            GridControl.Rows[gridRow].Selected = selected.Contains(value);
                         }
-                        GridControl.Rows[gridRow].Selected = selected.Contains(value);
-                    }
+                    });
                 }
             }
         }
@@ -758,9 +762,20 @@ namespace DevExpress.XtraGrid.Views.Base
             return e.Handled ? e.Visible : visible;
         }
 
+        /// <summary>The data rows selected when SelectionChanged was last raised.</summary>
+        private List<object> mSelectedRows = new List<object>();
+
+        /// <summary>A change of one data row's selection carries the row (ControllerRow) as added or removed; any other change is a refresh.</summary>
         internal void RaiseSelectionChanged()
         {
-            SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs());
+            List<object> selected = GetSelectedRows().Select(GetRow).Where(r => r != null).ToList();
+            // rows are told apart by reference (a deleted data row can no longer give its hash or compare its values)
+            Func<List<object>, object, bool> holds = (rows, row) => rows.Any(r => ReferenceEquals(r, row));
+            List<object> changed = selected.Where(r => !holds(mSelectedRows, r)).Concat(mSelectedRows.Where(r => !holds(selected, r))).ToList();
+            mSelectedRows = selected;
+            int rowHandle = changed.Count == 1 ? mRows.FindIndex(r => ReferenceEquals(r, changed[0])) : -1;
+            SelectionChanged?.Invoke(this, rowHandle < 0 ? new DevExpress.Data.SelectionChangedEventArgs()
+                : new DevExpress.Data.SelectionChangedEventArgs(holds(selected, changed[0]) ? CollectionChangeAction.Add : CollectionChangeAction.Remove, rowHandle));
         }
 
         /// <summary>The value of a field path such as "ParentChannel.Name" (null where a step is missing).</summary>
