@@ -325,10 +325,10 @@ public class XcpConfiguratorJobTests
             var grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(h.Main.SignalGridControl, "mGridControl");
             var idle = ((System.Collections.IList)grid.DataSource).Cast<ZenraRo.XCPConfigurator.Views.SignalView.VSignalPresenter>().Last();
             idle.Enabled = true;
+            // the start's host side takes the runtime devices at measurement start and answers the connect
+            new XcpRuntime(h.App.XcpMeasurement, h.Configurator.ApplicationServices);
             h.App.XcpMeasurement.Begin();
-            // the host takes the runtime devices when the measurement starts, then the device connects
-            h.Configurator.ApplicationServices.GetRuntimeDevice((int)device.Handle.Value);
-            device.SetState(EcuRtStatus.Connected);
+            h.Click("mBtnSlaveRtAction");
             var actions = new System.Collections.Generic.List<XcpSlaveRtActionEventArgs>();
             h.Configurator.ApplicationServices.XcpSlaveRtAction += (sender, e) => actions.Add(e);
             Application.DoEvents();

@@ -1,6 +1,6 @@
 // Host stand-in for part 036: the XCP/CCP configurator window with the host's application object and callback
 // provider; A2L files named on the command line are added as devices. The host's bar starts and stops the
-// measurement, as the host does.
+// measurement, as the host does, and the host's runtime side (XcpRuntime) connects the devices and takes uploads.
 using System.Windows.Forms;
 using HostStart.Xcp036;
 using ZenraRo.XCPConfigurator.Application;
@@ -34,6 +34,7 @@ namespace HostStart.Parts
 
             VXcpConfigurator configurator = new VXcpConfigurator(app);
             configurator.XcpCallbackProvider = callbacks;
+            new XcpRuntime(app.XcpMeasurement, configurator.ApplicationServices);
 
             Form window = CreateWindow("XCP/CCP Configuration", 1000, 700, configurator.Control);
 
