@@ -419,22 +419,33 @@ public class XcpConfiguratorJobTests
             h.Configurator.ApplicationServices.GetRuntimeDevice((int)device.Handle.Value).SetState(EcuRtStatus.Connected);
             var grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(h.Main.SignalGridControl, "mGridControl");
             var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
-            view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(i => ((ZenraRo.XCPConfigurator.Views.SignalView.VSignalPresenter)view.GetRow(i)).GetSignalInstance() == gear);
+            int gearRow = Enumerable.Range(0, view.RowCount).Single(i => ((ZenraRo.XCPConfigurator.Views.SignalView.VSignalPresenter)view.GetRow(i)).GetSignalInstance() == gear);
+            view.FocusedRowHandle = gearRow;
             view.FocusedColumn = view.Columns.ColumnByFieldName("SysVarValue");
             view.ShowEditor();
             var editor = (DevExpress.XtraEditors.ComboBoxEdit)view.ActiveEditor;
             var info = (DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo)editor.ViewInfo;
             var buttons = info.LeftButtons.Cast<DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs>().Concat(info.RightButtons).ToList();
-            Action<int> press = index =>
+            Func<int, System.Drawing.Point> at = index =>
             {
                 System.Drawing.Rectangle bounds = buttons.Single(b => b.Button.Index == index).Bounds;
-                Reflect.Call(editor, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2, 0));
+                return new System.Drawing.Point(editor.Left + bounds.X + bounds.Width / 2, editor.Top + bounds.Y + bounds.Height / 2);
             };
+            System.Drawing.Point upload = at(1), list = at(0);
+            view.HideEditor();
+            view.FocusedRowHandle = gearRow == 0 ? 1 : 0;
 
-            press(0);
-            bool listed = Reflect.Get(editor, "mPopupList") != null && actions.Count == 0;
-            press(1);
+            // one click on the upload button of the unfocused row uploads; one click on its list button lists
+            Action<System.Drawing.Point> click = point =>
+            {
+                var e = new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
+                Reflect.Call(grid, "OnMouseDown", e);
+                Reflect.Call(grid, "OnMouseUp", e);
+            };
+            click(upload);
             var raised = actions.ToList();
+            click(list);
+            bool listed = Reflect.Get(view.ActiveEditor, "mPopupList") != null && actions.Count == 1;
             h.App.XcpMeasurement.End();
 
             Assert.True(listed);

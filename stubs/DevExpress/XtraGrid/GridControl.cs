@@ -385,6 +385,7 @@ namespace DevExpress.XtraGrid
             mPressRow = null;
             (editor as CheckEdit)?.Toggle();
             (editor as ButtonEdit)?.Press(new Point(mPressLocation.X - editor.Left, mPressLocation.Y - editor.Top));
+            (editor as ComboBoxEdit)?.Press(new Point(mPressLocation.X - editor.Left, mPressLocation.Y - editor.Top));
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
