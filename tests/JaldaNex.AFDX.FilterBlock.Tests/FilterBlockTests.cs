@@ -394,6 +394,38 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void CtrlClickOnAMessageIdAddsTheRowToTheSelectionAndOpensNoEditor()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.SymbolPicks.AddRange(new[] { "EngineSpeed", "Altitude" });
+            object view = Reflect.Get(h.Control, "mMessageFilterView");
+            Reflect.Call(view, "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+            var gridView = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(view, "GridView");
+            gridView.ClearSelection();
+            gridView.FocusedRowHandle = 0;
+            gridView.SelectRow(0);
+            var grid = gridView.GridControl;
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == Reflect.Get(view, "mMessageIDColumn")).Index, 1, false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            // Ctrl held through the click, as Mono reports it
+            byte[] keys = Reflect.Get<byte[]>(Reflect.Get(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11"), "Keyboard"), "key_state_table");
+            keys[(int)Keys.ControlKey] |= 0x80;
+            try
+            {
+                Reflect.Call(grid, "OnMouseDown", click);
+                Reflect.Call(grid, "OnMouseUp", click);
+            }
+            finally
+            {
+                keys[(int)Keys.ControlKey] &= 0x7f;
+            }
+            Assert.Equal(new[] { 0, 1 }, gridView.GetSelectedRows());
+            Assert.Null(gridView.ActiveEditor);
+        }
+    }
+
+    [Fact]
     public void NetworkChange_KeepsTheConditions()
     {
         using (Harness h = new Harness())

@@ -412,7 +412,7 @@ namespace DevExpress.XtraGrid
                 {
                     gridView.ShowMenu(hit, e.Location);
                 }
-                else if (e.Button == MouseButtons.Left && hit.InRowCell && (gridView.OptionsBehavior.EditorShowMode == EditorShowMode.Click || gridView.OptionsBehavior.EditorShowMode == EditorShowMode.MouseUp))
+                else if (e.Button == MouseButtons.Left && hit.InRowCell && (ModifierKeys & (Keys.Control | Keys.Shift)) == 0 && (gridView.OptionsBehavior.EditorShowMode == EditorShowMode.Click || gridView.OptionsBehavior.EditorShowMode == EditorShowMode.MouseUp))
                 {
                     gridView.ShowEditor();
                 }
