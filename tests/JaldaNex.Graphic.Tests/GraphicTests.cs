@@ -475,6 +475,24 @@ public class GraphicTests
     }
 
     [Fact]
+    public void NameTypedInTheNameEditorAndEnterRenamesTheSignal()
+    {
+        using (Harness h = new Harness())
+        {
+            h.LegendGrid.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(h.Legend, "mColName");
+            h.LegendGrid.FocusedRowHandle = 0;
+            h.LegendGrid.ShowEditor();
+            h.LegendGrid.ActiveEditor.Text = "EngineX";
+            // the grid paints its cells while the name is typed
+            Control grid = (Control)Reflect.Get(h.Legend, "mGraphicLegendGridControl");
+            grid.Refresh();
+            Reflect.Call(grid, "ProcessDialogKey", Keys.Enter);
+            Assert.Null(h.LegendGrid.ActiveEditor);
+            Assert.Equal(new[] { "EngineX", "VehicleSpeed" }, h.Host.Signals.Select(s => s.mName));
+        }
+    }
+
+    [Fact]
     public void CtrlClickOnTheFocusedRowOfThreeSelectedDeselectsItAndRenamesNothing()
     {
         using (Harness h = new Harness())

@@ -906,7 +906,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>The editor of a cell: the column's (GridView asks CustomRowCellEdit).</summary>
-        internal virtual RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        internal virtual RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column, bool forEditing = true)
         {
             return column.ColumnEdit;
         }

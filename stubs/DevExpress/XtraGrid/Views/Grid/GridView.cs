@@ -389,11 +389,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl?.Invalidate();
         }
 
-        internal override DevExpress.XtraEditors.Repository.RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        internal override DevExpress.XtraEditors.Repository.RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column, bool forEditing = true)
         {
             var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
             CustomRowCellEdit?.Invoke(this, e);
-            CustomRowCellEditForEditing?.Invoke(this, e);
+            // the editor a cell is shown with comes from CustomRowCellEdit; the one it is edited with from CustomRowCellEditForEditing too
+            if (forEditing)
+            {
+                CustomRowCellEditForEditing?.Invoke(this, e);
+            }
             return e.RepositoryItem;
         }
 

@@ -38,7 +38,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
                 return null;
             }
             Rectangle bounds = mView.GridControl.GetCellDisplayRectangle(index, mView.GridRowOf(rowHandle), false);
-            RepositoryItem editor = mView.GetRowCellRepositoryItem(rowHandle, column) ?? new RepositoryItemTextEdit();
+            RepositoryItem editor = mView.GetRowCellRepositoryItem(rowHandle, column, false) ?? new RepositoryItemTextEdit();
             EditorClassInfo info = EditorRegistrationInfo.Default.Editors[editor.EditorTypeName];
             BaseEditViewInfo viewInfo = info != null ? info.CreateViewInfo(editor) : new BaseEditViewInfo(editor);
             viewInfo.EditValue = mView.GetRowCellValue(rowHandle, column);
