@@ -43,12 +43,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        /// <summary>A left press at the point of the editor (the grid's press that opened it as a cell editor).</summary>
-        internal void Press(Point location)
-        {
-            OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, location.X, location.Y, 0));
-        }
-
         protected virtual void OnClickButton(DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs buttonInfo)
         {
         }

@@ -67,12 +67,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        /// <summary>A left press at the point of the editor (the grid's press that opened it as a cell editor).</summary>
-        internal void Press(Point location)
-        {
-            OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, location.X, location.Y, 0));
-        }
-
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public new RepositoryItemComboBox Properties => base.Properties as RepositoryItemComboBox;
 

@@ -79,6 +79,12 @@ namespace DevExpress.XtraEditors
             mMaskBox.Select(start, length);
         }
 
+        /// <summary>A left press at the point of the editor (the grid's press that opened it as a cell editor).</summary>
+        internal void Press(Point location)
+        {
+            OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, location.X, location.Y, 0));
+        }
+
         public void SelectAll()
         {
             mMaskBox.SelectAll();

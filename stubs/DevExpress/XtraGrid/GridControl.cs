@@ -356,8 +356,8 @@ namespace DevExpress.XtraGrid
             {
                 EditorShowMode mode = gridView.OptionsBehavior.EditorShowMode;
                 // the default mode (the grid selects whole rows) opens a check editor and a button editor pressed on a button on the press, other editors on a press on the focused cell
-                GridCellInfo cell = gridView.GetViewInfo().GetGridCellInfo(hit);
-                bool check = mode == EditorShowMode.Default && (gridView.GetRowCellRepositoryItem(hit.RowHandle, hit.Column) is RepositoryItemCheckEdit || cell?.ViewInfo.CalcHitInfo(new Point(e.X - cell.Bounds.X, e.Y - cell.Bounds.Y)).HitTest == DevExpress.XtraEditors.ViewInfo.EditHitTest.Button);
+                bool check = mode == EditorShowMode.Default && (gridView.GetRowCellRepositoryItem(hit.RowHandle, hit.Column) is RepositoryItemCheckEdit
+                    || gridView.GetViewInfo().GetGridCellInfo(hit) is GridCellInfo cell && cell.ViewInfo.CalcHitInfo(new Point(e.X - cell.Bounds.X, e.Y - cell.Bounds.Y)).HitTest == DevExpress.XtraEditors.ViewInfo.EditHitTest.Button);
                 if (mode == EditorShowMode.MouseDown || ((mode == EditorShowMode.MouseDownFocused || mode == EditorShowMode.Default) && wasFocused) || check)
                 {
                     gridView.ShowEditorByMouse();
@@ -384,8 +384,10 @@ namespace DevExpress.XtraGrid
             }
             mPressRow = null;
             (editor as CheckEdit)?.Toggle();
-            (editor as ButtonEdit)?.Press(new Point(mPressLocation.X - editor.Left, mPressLocation.Y - editor.Top));
-            (editor as ComboBoxEdit)?.Press(new Point(mPressLocation.X - editor.Left, mPressLocation.Y - editor.Top));
+            if (editor is ButtonEdit || editor is ComboBoxEdit)
+            {
+                ((TextEdit)editor).Press(new Point(mPressLocation.X - editor.Left, mPressLocation.Y - editor.Top));
+            }
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
