@@ -339,6 +339,36 @@ namespace JaldaNex.StartValues.Tests
         }
 
         [Fact]
+        public void NewLine_TypedSignalAndEnvVar_ShowTheirValues_WrittenAtMeasurementStartAndExported()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "sv020-" + Guid.NewGuid().ToString("N") + ".csv");
+            using (var h = new Harness())
+            {
+                foreach (string typed in new[] { "Engine::EngineData::EngineSpeed", "EnvGear" })
+                {
+                    System.Drawing.Rectangle row = h.Tree.Nodes[0].LastNode.TreeNode.Bounds;
+                    Mouse(h, "OnMouseDown", row.Right + 20, row.Y + row.Height / 2);
+                    Mouse(h, "OnMouseUp", row.Right + 20, row.Y + row.Height / 2);
+                    Mouse(h, "OnMouseDown", row.Right + 20, row.Y + row.Height / 2);
+                    Mouse(h, "OnMouseUp", row.Right + 20, row.Y + row.Height / 2);
+                    h.Tree.ActiveEditor.Text = typed;
+                    h.Tree.CloseEditor();
+                }
+                Assert.Equal("rpm", h.Node("Engine::EngineData::EngineSpeed").GetDisplayText("Unit"));
+                Assert.Equal("2", h.Node("Engine::EnvGear").GetDisplayText("PhysValue"));
+                h.Node("Engine::EngineData::EngineSpeed").SetValue("PhysValue", "100");
+                h.Node("Engine::EnvGear").SetValue("PhysValue", "4");
+                h.Idle();
+                h.App.StartValuesManager.MeasurementStart();
+                Assert.Equal(400u, h.App.SignalValues["Engine::EngineData::EngineSpeed"]);
+                Assert.Equal(4, h.App.EnvVarValues["Engine::EnvGear"]);
+                string error = null;
+                Assert.True(h.Controller.ExportStartValueList(file, ref error), error);
+                Assert.Contains("EnvVar::Engine::EnvGear", File.ReadAllText(file));
+            }
+        }
+
+        [Fact]
         public void OneClickOnTheActiveCellOfAnotherRow_SwitchesItsValue()
         {
             using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))

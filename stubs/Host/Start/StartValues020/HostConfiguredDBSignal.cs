@@ -16,6 +16,17 @@ namespace HostStart.StartValues020
         public HostConfiguredDBSignal(SymbolSelectionItem symbol)
             : base(symbol)
         {
+            // A symbol that carries only its full name (the symbol access's entries) takes the parts of the signal of that name.
+            StartValuesApplication application = StartValuesApplication.Current;
+            SymbolSelectionItem found = application == null || application.DatabaseFile == null || Symbol.DatabaseName != Symbol.FullName ? null
+                : application.DatabaseFile.Frames.SelectMany(f => f.Signals.Select(s => HostDbSignal.CreateSymbol(application.DatabaseFile.Name, f, s))).FirstOrDefault(s => s.FullName == Symbol.FullName);
+            if (found != null)
+            {
+                Symbol.DatabaseName = found.DatabaseName;
+                Symbol.NodeName = found.NodeName;
+                Symbol.MessageName = found.MessageName;
+                Symbol.SignalName = found.SignalName;
+            }
         }
 
         protected HostConfiguredDBSignal(SerializationInfo info, StreamingContext context)

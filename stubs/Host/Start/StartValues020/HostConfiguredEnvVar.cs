@@ -15,6 +15,13 @@ namespace HostStart.StartValues020
         public HostConfiguredEnvVar(SymbolSelectionItem symbol)
             : base(symbol)
         {
+            // A symbol that carries only its full name (the symbol access's entries) takes the database of the variable of that name.
+            StartValuesApplication application = StartValuesApplication.Current;
+            if (application != null && application.DatabaseFile != null && Symbol.DatabaseName == Symbol.FullName && application.DatabaseFile.EnvVars.Any(e => e.Name == Symbol.EnvVarName))
+            {
+                Symbol.DatabaseName = application.DatabaseFile.Name;
+                Symbol.FullName = Symbol.DatabaseName + "::" + Symbol.EnvVarName;
+            }
         }
 
         protected HostConfiguredEnvVar(SerializationInfo info, StreamingContext context)
