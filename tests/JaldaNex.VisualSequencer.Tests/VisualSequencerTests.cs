@@ -285,6 +285,77 @@ public class VisualSequencerTests
         }
     }
 
+    private static Step AddSetOfVariable(Harness h, string variable, string op, string operand)
+    {
+        Step step = h.AddStep("Set", null, null, null);
+        step.ObjectSymbolItem = new SymbolSelectionItem { ItemType = SymbolItemType.SysVar, Name = variable.Split(':').Last(), FullName = variable };
+        if (op != null)
+        {
+            step.Operator = op;
+            step.Operand = operand;
+        }
+        return step;
+    }
+
+    [Fact]
+    public void SetIncAndDecOfAnIntegerVariable_TakeTheirOperands_AndAreGeneratedBesideAnAssignment()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.App.SystemVariables.Define("Cabin", "Gear", 0L, "");
+            h.App.SystemVariables.Define("Seat", "Heat", 0L, "");
+            AddSetOfVariable(h, "Cabin::Gear", "=", "25");
+            AddSetOfVariable(h, "Seat::Heat", "inc", "2");
+            AddSetOfVariable(h, "Seat::Heat", "dec", "1");
+            h.StartMeasurement();
+            h.Click("mToolStripButtonStart");
+
+            string script = File.ReadAllText(h.Stub.GeneratedFile);
+            Assert.Contains("@sysvar::Cabin::Gear = 25;", script);
+            Assert.Contains("@sysvar::Seat::Heat = @sysvar::Seat::Heat + 2;", script);
+            Assert.Contains("@sysvar::Seat::Heat = @sysvar::Seat::Heat - 1;", script);
+        }
+    }
+
+    [Fact]
+    public void OperatorCellOfASetStepOnAFloatVariable_Opens_AndTheAssignmentIsGenerated()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.App.SystemVariables.Define("Cabin", "Speed", 0.0, "");
+            Step step = AddSetOfVariable(h, "Cabin::Speed", null, null);
+            h.View.FocusedRowHandle = 0;
+            h.View.FocusedColumn = h.Field<DevExpress.XtraGrid.Columns.GridColumn>("mColOperator");
+            h.View.ShowEditor();
+            Assert.NotNull(h.View.ActiveEditor);
+            h.View.CloseEditor();
+            step.Operator = "=";
+            step.Operand = "12.5";
+            h.StartMeasurement();
+            h.Click("mToolStripButtonStart");
+
+            Assert.Contains("@sysvar::Cabin::Speed = 12.5;", File.ReadAllText(h.Stub.GeneratedFile));
+        }
+    }
+
+    [Fact]
+    public void RefusedGeneration_LeavesTheSequenceStoppedAndEditable()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.AddStep("Set", null, null, null);
+            h.StartMeasurement();
+            h.Click("mToolStripButtonStart");
+
+            Assert.Equal(string.Empty, h.Stub.GeneratedFile);
+            Assert.Equal(RunState.Stopped, h.Sequence.RunState);
+            Assert.True(h.Component.IsEditAllowed);
+        }
+    }
+
     [Fact]
     public void NewRawFrameSetUpThroughTheObjectCellDialog_CarriesEdlAndBrsOnlyOnCanFdCan2()
     {

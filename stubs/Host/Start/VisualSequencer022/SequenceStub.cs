@@ -57,7 +57,8 @@ namespace HostStart.VisualSequencer022
         }
 
         /// <summary>
-        /// A start asks for the script first (as the host does), then the stub reports the new run state.
+        /// A start asks for the script first (as the host does), then the stub reports the new run state; a start whose
+        /// script was refused (no file) stays stopped.
         /// </summary>
         public void SetCommand(ISequenceStub.Command command)
         {
@@ -73,7 +74,10 @@ namespace HostStart.VisualSequencer022
                 {
                     GenerateRequest(this, EventArgs.Empty);
                 }
-                status = command == ISequenceStub.Command.StartRun ? ISequenceStub.Status.Running : ISequenceStub.Status.Paused;
+                if (!string.IsNullOrEmpty(GeneratedFile))
+                {
+                    status = command == ISequenceStub.Command.StartRun ? ISequenceStub.Status.Running : ISequenceStub.Status.Paused;
+                }
             }
             else if (command == ISequenceStub.Command.Pause)
             {
