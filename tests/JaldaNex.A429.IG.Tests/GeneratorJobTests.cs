@@ -609,6 +609,32 @@ public class GeneratorJobTests
         }
     }
 
+    [Fact]
+    public void SignalGenerator_TypeList_OffersEachTypeOnce_AndSettingsOpenItsConfiguration()
+    {
+        using (Harness h = new Harness())
+        {
+            AddDatabaseWord(h);
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object signalList = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "SignalListControl");
+            object signal = ((IEnumerable)Reflect.Get(signalList, "mAllPresenters")).Cast<object>().Single();
+            List<string> opened = new List<string>();
+            Dialogs.OnDialog<JaldaNex.A429.IG.View.SignalGeneratorConfiguration.UserDefinedConfig>(d => { opened.Add("UserDefined"); d.DialogResult = DialogResult.Cancel; });
+            Dialogs.OnDialog<JaldaNex.A429.IG.View.SignalGeneratorConfiguration.SystemVariableConfig>(d => { opened.Add("Variable"); d.DialogResult = DialogResult.Cancel; });
+
+            var types = SignalGeneratorTypeWrapper.GetPossibleGUIValues();
+            Assert.Equal(new[] { "Sine", "Ramp", "Value range", "Toggle", "Random", "User defined", "Undefined", "Variable" }, types.Select(t => t.ToString()));
+            foreach (var type in types.Where(t => t.ToString() != "Undefined"))
+            {
+                Reflect.Set(signal, "ValueGeneratorType", type);
+                Reflect.Call(signalList, "HandleValueGeneratorButton", 2);
+            }
+
+            Assert.Equal(5, h.Commands.Configured.Count);
+            Assert.Equal(new[] { "UserDefined", "Variable" }, opened);
+        }
+    }
+
     /// <summary>
     /// Answers the next file dialog (the Mono dialog form) with the path, as a user types it and presses Save.
     /// </summary>

@@ -158,6 +158,17 @@ namespace JaldaNex.A429.IG.Model
             this.mNativeGeneratorAccess = null;
         }
 
+        /// <summary>
+        /// The wrapped generator.
+        /// </summary>
+        internal ISignalGenerator Generator
+        {
+            get
+            {
+                return mGenerator;
+            }
+        }
+
         private ISignalGenerator mGenerator;
         private INativeSignalGeneratorAccess mNativeGeneratorAccess;
     }

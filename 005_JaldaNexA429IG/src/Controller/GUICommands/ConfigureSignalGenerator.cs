@@ -228,7 +228,7 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
 
             // Off, Toggle, Pulse, Counter, LinLowerUpper and PhysicalRamp use the communicator's
             // built-in dialog; UserDefined and Variable need their own forms because they also
-            // need symbol and database information.
+            // need symbol and database information. Sine, Ramp, Range and Random use the built-in one too.
             switch (generator.Type)
             {
                     // use self made configuration form. 
@@ -242,6 +242,10 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
                         return ConfigureVariableSignalGenerator(generator, this.mAffectedItem, affectedSignal);
                     }
                 case GeneratorType.Off:
+                case GeneratorType.Sine:
+                case GeneratorType.Ramp:
+                case GeneratorType.Range:
+                case GeneratorType.Random:
                 case GeneratorType.Toggle:
                 case GeneratorType.Pulse:
                 case GeneratorType.Counter:

@@ -62,7 +62,7 @@ namespace JaldaNex.A429.IG.View.Presenters
         {
             List<ValueTypeWrapper<GeneratorType>> types = new List<ValueTypeWrapper<GeneratorType>>();
             // Enum.GetValues returns the members sorted by their underlying value, so the choices
-            // come in that order, except for the two types skipped below.
+            // come in that order, except for the types skipped below.
             Array values = Enum.GetValues(typeof(GeneratorType));
             for (int i = 0; i < values.Length; i++)
             {
@@ -75,8 +75,14 @@ namespace JaldaNex.A429.IG.View.Presenters
                     continue;
                 }
                 // GeneratorTypeUndefined is not filtered out, so it appears among the choices
-                // offered to the user.
-                types.Add(new SignalGeneratorTypeWrapper(type));
+                // offered to the user. A type the host names more than once, or one without a
+                // label of its own, is not offered again.
+                SignalGeneratorTypeWrapper wrapper = new SignalGeneratorTypeWrapper(type);
+                if (types.Contains(wrapper) || ((type != GeneratorType.GeneratorTypeUndefined) && (wrapper.ToString() == Properties.Resources.SignalGeneratorTypeUndefined)))
+                {
+                    continue;
+                }
+                types.Add(wrapper);
             }
             return types;
         }
