@@ -211,6 +211,41 @@ public class TreeTests
     }
 
     [Fact]
+    public void CtrlVAfterCtrlCOnTwoSensorsSelectsThePastedSensorAloneWithItsPage()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            var channel = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            ClickMenu(h, channel, ContextMenuStrings.AddSensor);
+            ClickMenu(h, channel, ContextMenuStrings.AddSensor);
+            int sensors = channel.Sensors.Count;
+            h.Tree.SelectItem(channel.Sensors[0], true);
+
+            // Ctrl held through the Ctrl+click, Ctrl+C, the channel's selection and Ctrl+V, as Mono reports it
+            byte[] keys = Reflect.Get<byte[]>(Reflect.Get(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11"), "Keyboard"), "key_state_table");
+            keys[(int)Keys.ControlKey] |= 0x80;
+            try
+            {
+                Rectangle row = Node(h, channel.Sensors[1]).TreeNode.Bounds;
+                Reflect.Call(h.Tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + row.Height / 2, 0));
+                Assert.Equal(2, h.Tree.Selection.Count);
+                Reflect.Call(h.Tree, "OnKeyDown", new object[] { h.Tree, new KeyEventArgs(Keys.Control | Keys.C) });
+                h.Tree.SelectItem(channel, false);
+                Reflect.Call(h.Tree, "OnKeyDown", new object[] { h.Tree, new KeyEventArgs(Keys.Control | Keys.V) });
+                Application.DoEvents();
+            }
+            finally
+            {
+                keys[(int)Keys.ControlKey] &= 0x7f;
+            }
+            Assert.Equal(sensors + 2, channel.Sensors.Count);
+            Assert.Same(channel.Sensors.Last(), h.Tree.GetSelectedConfigItems().Single());
+            Assert.NotNull(Reflect.Get(h.Dialog, "mCurrentPage"));
+        }
+    }
+
+    [Fact]
     public void ModeCellIsEmptyBesideItemsWithoutAMode()
     {
         using (var h = new Harness())

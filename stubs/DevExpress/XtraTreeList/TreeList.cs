@@ -27,6 +27,8 @@ namespace DevExpress.XtraTreeList
         private Rectangle mEditorOnMouseUp;
         // True while a press focuses a node of the selection: the selection stays as it is.
         private bool mKeepSelection;
+        // True while the user's own press or keyboard move focuses a node: only then do held Ctrl or Shift add it to the selection.
+        private bool mUserSelect;
 
         public TreeList()
         {
@@ -285,11 +287,20 @@ namespace DevExpress.XtraTreeList
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(node, column, value));
         }
 
+        protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
+        {
+            // Mono's tree tells a keyboard move or a click from a node set by code here
+            mUserSelect |= e.Action != TreeViewAction.Unknown;
+            base.OnBeforeSelect(e);
+        }
+
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
+            bool userSelect = mUserSelect;
+            mUserSelect = false;
             base.OnAfterSelect(e);
             TreeListNode node = e.Node?.Tag as TreeListNode;
-            if (!mKeepSelection && (!OptionsSelection.MultiSelect || (ModifierKeys & (Keys.Control | Keys.Shift)) == 0))
+            if (!mKeepSelection && (!OptionsSelection.MultiSelect || !userSelect || (ModifierKeys & (Keys.Control | Keys.Shift)) == 0))
             {
                 Selection.Clear();
             }
@@ -324,8 +335,9 @@ namespace DevExpress.XtraTreeList
             if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && hit.Node != FocusedNode)
             {
                 keepSelection = mKeepSelection = hit.Node.Selected;
+                mUserSelect = true;
                 FocusedNode = hit.Node;
-                mKeepSelection = false;
+                mKeepSelection = mUserSelect = false;
             }
             if (hit.Column != null)
             {
@@ -779,7 +791,9 @@ namespace DevExpress.XtraTreeList
                 // a press focuses the node (Mono's tree selects it on the mouse up); a node of the selection keeps it
                 if (!node.Selected)
                 {
+                    mUserSelect = true;
                     FocusedNode = node;
+                    mUserSelect = false;
                 }
                 var args = new BeforeDragNodeEventArgs(node);
                 BeforeDragNode?.Invoke(this, args);
