@@ -57,6 +57,28 @@ public class TraceTests
     }
 
     [Fact]
+    public void EditConditionRenamesTheConditionInTheTree()
+    {
+        using (var h = new Harness())
+        {
+            AnalysisFilterView view = OpenFilterGroup(h, out AnalysisFilterGroup group);
+            Reflect.Set(view, "mContextMenuControl", group);
+            Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddStopFilterToolStripMenuItem"));
+            AnalysisFilter filter = Harness.Find<AnalysisFilter>(group);
+            h.Host.EventList.Items[2].Selected = true;
+            Reflect.Set(view, "mContextMenuControl", filter);
+            Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddEventConditionToolStripMenuItem"));
+
+            TreeView tree = Reflect.Get<TreeView>(filter, "mFilterConditionsTreeView");
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            h.Host.EventList.Items[0].Selected = true;
+            Harness.Click(Reflect.Get<ToolStripItem>(view, "mEditConditionToolStripMenuItem"));
+
+            Assert.Equal("EngineData", tree.Nodes[0].Nodes[0].Text);
+        }
+    }
+
+    [Fact]
     public void RenameInlineRenamesTheFilterGroup()
     {
         using (var h = new Harness())

@@ -125,8 +125,7 @@ namespace DevExpress.XtraTreeList
 
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
         {
-            TreeListNodes nodes = parentNode != null ? parentNode.Nodes : Nodes;
-            return nodes.Add(nodeData as object[] ?? new[] { nodeData });
+            return AppendNode(nodeData, parentNode, null);
         }
 
         public virtual object GetDataRecordByNode(TreeListNode node)
@@ -543,7 +542,7 @@ namespace DevExpress.XtraTreeList
             e.Node = e.Node ?? CreateNode(e.NodeID, owner, tag);
             if (e.Node == null)
             {
-                TreeListNode node = AppendNode(nodeData, parentNode);
+                TreeListNode node = owner.Add(nodeData as object[] ?? new[] { nodeData });
                 node.Tag = tag;
                 return node;
             }
@@ -757,7 +756,7 @@ namespace DevExpress.XtraTreeList
         public event CheckNodeEventHandler BeforeCheckNode;
         public event BeforeDragNodeEventHandler BeforeDragNode;
 
-        /// <summary>Creates the node object for a new node (AppendNode with a tag); null: a plain node.</summary>
+        /// <summary>Creates the node object for a new node (AppendNode); null: a plain node.</summary>
         protected virtual TreeListNode CreateNode(int nodeID, TreeListNodes owner, object tag)
         {
             return null;

@@ -179,7 +179,7 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         /// <summary>
-        /// The value of a column given as TreeListColumn, field name or column name; a bound node
+        /// The value of a column given as TreeListColumn, column index, field name or column name; a bound node
         /// without such a column reads the field of its record.
         /// </summary>
         public object this[object columnID]
@@ -241,6 +241,10 @@ namespace DevExpress.XtraTreeList.Nodes
             if (columnID is TreeListColumn column)
             {
                 return column;
+            }
+            if (columnID is int index)
+            {
+                return index >= 0 && index < TreeList.Columns.Count ? TreeList.Columns[index] : null;
             }
             string name = columnID as string;
             return name == null ? null : TreeList.Columns.FirstOrDefault(c => c.FieldName == name) ?? TreeList.Columns.FirstOrDefault(c => c.Name == name);
