@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using JaldaNex.Trace;
@@ -75,6 +76,30 @@ public class TraceTests
             Harness.Click(Reflect.Get<ToolStripItem>(view, "mEditConditionToolStripMenuItem"));
 
             Assert.Equal("EngineData", tree.Nodes[0].Nodes[0].Text);
+        }
+    }
+
+    [Fact]
+    public void PressOnTheFocusedFilterRowThenDeleteRemovesTheFilter()
+    {
+        using (var h = new Harness())
+        {
+            AnalysisFilterView view = OpenFilterGroup(h, out AnalysisFilterGroup group);
+            Reflect.Set(view, "mContextMenuControl", group);
+            Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddStopFilterToolStripMenuItem"));
+            AnalysisFilter filter = Harness.Find<AnalysisFilter>(group);
+            TreeView tree = Reflect.Get<TreeView>(filter, "mFilterConditionsTreeView");
+            tree.SelectedNode = tree.Nodes[0];
+            h.Host.EventList.Items[2].Selected = true;
+            Reflect.Set(view, "mContextMenuControl", filter);
+            Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddEventConditionToolStripMenuItem"));
+
+            // the new condition is selected, the filter row keeps the focus; the user presses the filter row
+            Rectangle row = tree.Nodes[0].Bounds;
+            Reflect.Call(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + row.Height / 2, 0));
+            filter.ProcessKeyDownEvent(0x2E);
+
+            Assert.Null(Harness.Find<AnalysisFilter>(group));
         }
     }
 

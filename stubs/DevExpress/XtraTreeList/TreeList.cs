@@ -338,6 +338,16 @@ namespace DevExpress.XtraTreeList
                 FocusedNode = hit.Node;
                 mKeepSelection = mUserSelect = false;
             }
+            else if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && !hit.Node.Selected)
+            {
+                // the focused node that the part left out of its selection (Mono's tree selects it again on no press)
+                if (!OptionsSelection.MultiSelect || (ModifierKeys & (Keys.Control | Keys.Shift)) == 0)
+                {
+                    Selection.Clear();
+                }
+                Selection.Add(hit.Node);
+                OnSelectionChanged();
+            }
             if (hit.Column != null)
             {
                 FocusedColumn = hit.Column;
