@@ -44,14 +44,7 @@ public class TraceTests
     {
         using (var h = new Harness())
         {
-            AnalysisFilterView view = OpenFilterGroup(h, out AnalysisFilterGroup group);
-            Reflect.Set(view, "mContextMenuControl", group);
-            Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddPassFilterToolStripMenuItem"));
-            AnalysisFilter filter = Harness.Find<AnalysisFilter>(group);
-
-            h.Host.EventList.Items[2].Selected = true;
-            Reflect.Set(view, "mContextMenuControl", filter);
-            Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddEventConditionToolStripMenuItem"));
+            AddFilterWithCondition(h, "mAddPassFilterToolStripMenuItem", out _, out _);
 
             Assert.Equal(new[] { "ErrorFrame" }, h.Host.EventList.ShownRows.Select(r => r[1]).ToArray());
         }
@@ -62,14 +55,7 @@ public class TraceTests
     {
         using (var h = new Harness())
         {
-            AnalysisFilterView view = OpenFilterGroup(h, out AnalysisFilterGroup group);
-            Reflect.Set(view, "mContextMenuControl", group);
-            Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddStopFilterToolStripMenuItem"));
-            AnalysisFilter filter = Harness.Find<AnalysisFilter>(group);
-            h.Host.EventList.Items[2].Selected = true;
-            Reflect.Set(view, "mContextMenuControl", filter);
-            Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddEventConditionToolStripMenuItem"));
-
+            AnalysisFilter filter = AddFilterWithCondition(h, "mAddStopFilterToolStripMenuItem", out AnalysisFilterView view, out _);
             TreeView tree = Reflect.Get<TreeView>(filter, "mFilterConditionsTreeView");
             tree.SelectedNode = tree.Nodes[0].Nodes[0];
             h.Host.EventList.Items[0].Selected = true;
@@ -84,15 +70,8 @@ public class TraceTests
     {
         using (var h = new Harness())
         {
-            AnalysisFilterView view = OpenFilterGroup(h, out AnalysisFilterGroup group);
-            Reflect.Set(view, "mContextMenuControl", group);
-            Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddStopFilterToolStripMenuItem"));
-            AnalysisFilter filter = Harness.Find<AnalysisFilter>(group);
+            AnalysisFilter filter = AddFilterWithCondition(h, "mAddStopFilterToolStripMenuItem", out _, out AnalysisFilterGroup group);
             TreeView tree = Reflect.Get<TreeView>(filter, "mFilterConditionsTreeView");
-            tree.SelectedNode = tree.Nodes[0];
-            h.Host.EventList.Items[2].Selected = true;
-            Reflect.Set(view, "mContextMenuControl", filter);
-            Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddEventConditionToolStripMenuItem"));
 
             // the new condition is selected, the filter row keeps the focus; the user presses the filter row
             Rectangle row = tree.Nodes[0].Bounds;
@@ -226,5 +205,20 @@ public class TraceTests
         Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddNewFilterGroupToolStripMenuItem"));
         group = Harness.Find<AnalysisFilterGroup>(view);
         return view;
+    }
+
+    /// <summary>Adds a filter by the group menu's item and a condition on the third event, the filter row focused as the tree's focus leaves it.</summary>
+    private static AnalysisFilter AddFilterWithCondition(Harness h, string addFilterItem, out AnalysisFilterView view, out AnalysisFilterGroup group)
+    {
+        view = OpenFilterGroup(h, out group);
+        Reflect.Set(view, "mContextMenuControl", group);
+        Harness.Click(Reflect.Get<ToolStripItem>(view, addFilterItem));
+        AnalysisFilter filter = Harness.Find<AnalysisFilter>(group);
+        TreeView tree = Reflect.Get<TreeView>(filter, "mFilterConditionsTreeView");
+        tree.SelectedNode = tree.Nodes[0];
+        h.Host.EventList.Items[2].Selected = true;
+        Reflect.Set(view, "mContextMenuControl", filter);
+        Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddEventConditionToolStripMenuItem"));
+        return filter;
     }
 }
