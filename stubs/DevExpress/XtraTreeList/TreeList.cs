@@ -299,18 +299,24 @@ namespace DevExpress.XtraTreeList
             mUserSelect = false;
             base.OnAfterSelect(e);
             TreeListNode node = e.Node?.Tag as TreeListNode;
-            if (!mKeepSelection && (!OptionsSelection.MultiSelect || !userSelect || (ModifierKeys & (Keys.Control | Keys.Shift)) == 0))
-            {
-                Selection.Clear();
-            }
-            Selection.Add(node);
-            OnSelectionChanged();
+            SelectNode(node, userSelect);
             if (node != mLastFocusedNode)
             {
                 TreeListNode old = mLastFocusedNode;
                 mLastFocusedNode = node;
                 RaiseFocusedNodeChanged(old, node);
             }
+        }
+
+        /// <summary>Selects a node: alone, or beside the selection where the user's own press or key move holds Ctrl or Shift (or a press keeps it).</summary>
+        private void SelectNode(TreeListNode node, bool userSelect)
+        {
+            if (!mKeepSelection && (!OptionsSelection.MultiSelect || !userSelect || (ModifierKeys & (Keys.Control | Keys.Shift)) == 0))
+            {
+                Selection.Clear();
+            }
+            Selection.Add(node);
+            OnSelectionChanged();
         }
 
         /// <summary>
@@ -340,13 +346,8 @@ namespace DevExpress.XtraTreeList
             }
             else if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && !hit.Node.Selected)
             {
-                // the focused node that the part left out of its selection (Mono's tree selects it again on no press)
-                if (!OptionsSelection.MultiSelect || (ModifierKeys & (Keys.Control | Keys.Shift)) == 0)
-                {
-                    Selection.Clear();
-                }
-                Selection.Add(hit.Node);
-                OnSelectionChanged();
+                // the focused node that the part left out of its selection (Mono's tree raises no select for the node it has)
+                SelectNode(hit.Node, true);
             }
             if (hit.Column != null)
             {

@@ -18,7 +18,7 @@ namespace JaldaNex.A429.IG.View.SignalGeneratorConfiguration
         public static string DefaultSignalImportAndExportFilePath { get; set; }
 
         public UserDefinedConfig(ISignalGenerator generator, CANwinCommunicator communicator)
-            : base(((generator is Model.SignalGeneratorWrapper) ? ((Model.SignalGeneratorWrapper)generator).Generator : generator) as ZenraRo.SignalGenerators.Model.SignalGenerator)
+            : base(((generator as Model.SignalGeneratorWrapper)?.Generator ?? generator) as ZenraRo.SignalGenerators.Model.SignalGenerator)
         {
             mCommunicator = communicator;
         }

@@ -18,8 +18,8 @@ namespace HostStart.StartValues020
         {
             // A symbol that carries only its full name (the symbol access's entries) takes the parts of the signal of that name.
             StartValuesApplication application = StartValuesApplication.Current;
-            SymbolSelectionItem found = application == null || application.DatabaseFile == null || Symbol.DatabaseName != Symbol.FullName ? null
-                : application.DatabaseFile.Frames.SelectMany(f => f.Signals.Select(s => HostDbSignal.CreateSymbol(application.DatabaseFile.Name, f, s))).FirstOrDefault(s => s.FullName == Symbol.FullName);
+            SymbolSelectionItem found = application == null || Symbol.DatabaseName != Symbol.FullName ? null
+                : application.GetSymbols().FirstOrDefault(s => s.ItemType == SymbolItemType.Signal && s.FullName == Symbol.FullName);
             if (found != null)
             {
                 Symbol.DatabaseName = found.DatabaseName;

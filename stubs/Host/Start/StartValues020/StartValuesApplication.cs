@@ -166,6 +166,15 @@ namespace HostStart.StartValues020
         /// </summary>
         public override object GetSymbolSelectionDialog()
         {
+            LastSymbolSelectionDialog = new SymbolSelectionDialog(GetSymbols());
+            return LastSymbolSelectionDialog;
+        }
+
+        /// <summary>
+        /// The symbols of the database's signals and environment variables and of the system variables.
+        /// </summary>
+        internal List<SymbolSelectionItem> GetSymbols()
+        {
             List<SymbolSelectionItem> items = new List<SymbolSelectionItem>();
             if (DatabaseFile != null)
             {
@@ -185,8 +194,7 @@ namespace HostStart.StartValues020
             {
                 items.Add(HostConfiguredSysVar.CreateSymbol(variable, -1));
             }
-            LastSymbolSelectionDialog = new SymbolSelectionDialog(items);
-            return LastSymbolSelectionDialog;
+            return items;
         }
 
         public override ISystemVariablesManager GetSystemVariablesManager()
