@@ -405,6 +405,43 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void StaticDaqListsChosenInTheDialogShowInTheDevicesRowAndComeBackWhenReopened()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            h.SelectDevice(device);
+            var view = (ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridCAN)h.Main.DeviceViewManager.GetDeviceView(device);
+            var grid = (DevExpress.XtraVerticalGrid.VGridControlBase)Reflect.Get(view, "mPropertyGrid");
+            grid.FocusedRow = grid.Rows.SelectMany(r => r.ChildRows).Single(r => r.Properties.FieldName == "DaqConfiguration");
+            int reopened = -1;
+            Action openDialog = () =>
+            {
+                grid.ShowEditor();
+                var editor = (DevExpress.XtraEditors.ButtonEdit)grid.ActiveEditor;
+                editor.PerformClick(editor.Properties.Buttons[0]);
+            };
+            Dialogs.OnDialog<ZenraRo.XCPConfigurator.Views.DeviceView.General.VDAQConfigurationDialogXCP>(dialog =>
+            {
+                Reflect.Get<RadioButton>(dialog, "mRadioBtnCustomEvents").Checked = true;
+                Reflect.Get<ComboBox>(dialog, "mComboBoxDynamicStatic").SelectedIndex = 1;
+                Reflect.Get<Button>(dialog, "mBtnOk").PerformClick();
+            });
+            openDialog();
+            object row = grid[1, grid.CurrentCell.RowIndex].FormattedValue;
+            Dialogs.OnDialog<ZenraRo.XCPConfigurator.Views.DeviceView.General.VDAQConfigurationDialogXCP>(dialog =>
+            {
+                reopened = Reflect.Get<ComboBox>(dialog, "mComboBoxDynamicStatic").SelectedIndex;
+                Reflect.Get<Button>(dialog, "mBtnCancel").PerformClick();
+            });
+            openDialog();
+
+            Assert.Equal("StrDaqConfig Custom A2L", row);
+            Assert.Equal(1, reopened);
+        }
+    }
+
+    [Fact]
     public void UploadButtonOfAValueTableSignalUploadsOnceWhileItsListButtonListsTheValues()
     {
         using (var h = Open())

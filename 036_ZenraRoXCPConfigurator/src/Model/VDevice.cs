@@ -442,12 +442,11 @@ namespace ZenraRo.XCPConfigurator.Model
             mData.DaqConfigurationSettings.UsePredefinedDaqLists = predefined;
             if (mXcpType == XcpType.CcpOnCan)
             {
-                mData.DaqConfigurationSettings.UseDaqListsDynamic = automaticOrDynamic;
+                mData.DaqConfigurationSettings.UseDaqListsAutomaticDetection = automaticOrDynamic;
             }
             else
             {
-                mData.DaqConfigurationSettings.UseDaqListsAutomaticDetection = automaticOrDynamic;
-                mData.DaqConfigurationSettings.UseDaqListsDynamic = !predefined && !automaticOrDynamic;
+                mData.DaqConfigurationSettings.UseDaqListsDynamic = automaticOrDynamic;
             }
             mData.DaqConfigurationSettings.UseA2LDaqLists = useA2LDaqLists;
             mDaqListsCustom = customDaqLists;

@@ -240,6 +240,13 @@ namespace DevExpress.XtraVerticalGrid
             RaiseFocusChanges();
         }
 
+        /// <summary>Shows the rows' values again and redraws the grid.</summary>
+        public override void Refresh()
+        {
+            RefreshGrid();
+            base.Refresh();
+        }
+
         protected override void OnCurrentCellChanged(EventArgs e)
         {
             base.OnCurrentCellChanged(e);
