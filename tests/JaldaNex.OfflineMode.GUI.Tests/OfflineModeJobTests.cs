@@ -239,6 +239,44 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         }
 
         [Fact]
+        public void ShiftClickSelectsTheRangeAndOneClickOnIsActiveSwitchesItAllOff()
+        {
+            var form = new Form { Width = 1000, Height = 650 };
+            form.Controls.Add(mView);
+            mView.Dock = DockStyle.Fill;
+            form.Show();
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("a.blf"), Path("c.asc"), Path("v.avi") });
+            TreeListColumn title = Tree.Columns.Cast<TreeListColumn>().First(item => item.FieldName == "FileTitle");
+            TreeListColumn active = Tree.Columns.Cast<TreeListColumn>().First(item => item.FieldName == "IsActive");
+            Action<int, TreeListColumn> click = (index, column) =>
+            {
+                TreeNode row = Tree.Nodes[index].TreeNode;
+                string before = string.Join("   ", Tree.VisibleColumns.TakeWhile(item => item != column).Select(Tree.Nodes[index].GetDisplayText)) + "   ";
+                var args = new MouseEventArgs(MouseButtons.Left, 1, row.Bounds.X + TextRenderer.MeasureText(before, Tree.Font).Width + 2, row.Bounds.Y + 2, 0);
+                Reflect.Call(Tree, "OnMouseDown", args);
+                Reflect.Call(Tree, "OnMouseUp", args);
+            };
+
+            click(0, title);
+            // Shift held through the click on the third source, as Mono reports it
+            byte[] keys = Reflect.Get<byte[]>(Reflect.Get(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11"), "Keyboard"), "key_state_table");
+            keys[(int)Keys.ShiftKey] |= 0x80;
+            try
+            {
+                click(2, title);
+            }
+            finally
+            {
+                keys[(int)Keys.ShiftKey] &= 0x7f;
+            }
+            Assert.Equal(3, Tree.Selection.Count);
+            click(2, active);
+
+            Assert.All(ViewModel.OfflineSources, source => Assert.False(source.Model.IsActive));
+            form.Dispose();
+        }
+
+        [Fact]
         public void AHiddenColumnStaysHiddenAfterSaveAndLoad()
         {
             TreeListColumn column = Tree.Columns.Cast<TreeListColumn>().First(item => item.FieldName == "FileSize");

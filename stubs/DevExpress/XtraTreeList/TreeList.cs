@@ -29,6 +29,10 @@ namespace DevExpress.XtraTreeList
         private bool mKeepSelection;
         // True while the user's own press or keyboard move focuses a node: only then do held Ctrl or Shift add it to the selection.
         private bool mUserSelect;
+        // The node focused last without Shift: the user's Shift selects the visible nodes from it to the focused one.
+        private TreeListNode mSelectionAnchor;
+        // The node of the selection whose press changes the selection on the mouse up where no drag started; null when none.
+        private TreeListNode mSelectOnMouseUp;
 
         public TreeList()
         {
@@ -236,6 +240,8 @@ namespace DevExpress.XtraTreeList
             mActiveEditor = editor;
             mEditorNode = node;
             mEditorColumn = column;
+            // the press that opened it hands its click to the editor: the selection stays
+            mSelectOnMouseUp = null;
             Controls.Add(editor);
             editor.Focus();
             ShownEditor?.Invoke(this, EventArgs.Empty);
@@ -308,12 +314,29 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Selects a node: alone, or beside the selection where the user's own press or key move holds Ctrl or Shift (or a press keeps it).</summary>
+        /// <summary>
+        /// Selects a node: alone, or beside the selection where the user's own press or key move holds Ctrl (or a press keeps it);
+        /// with Shift held the visible nodes from the anchor to it (beside the selection with Ctrl).
+        /// </summary>
         private void SelectNode(TreeListNode node, bool userSelect)
         {
-            if (!mKeepSelection && (!OptionsSelection.MultiSelect || !userSelect || (ModifierKeys & (Keys.Control | Keys.Shift)) == 0))
+            bool shift = OptionsSelection.MultiSelect && userSelect && (ModifierKeys & Keys.Shift) != 0;
+            if (!mKeepSelection && (!OptionsSelection.MultiSelect || !userSelect || (ModifierKeys & Keys.Control) == 0))
             {
                 Selection.Clear();
+            }
+            if (!shift)
+            {
+                mSelectionAnchor = node;
+            }
+            else if (!mKeepSelection)
+            {
+                List<TreeListNode> visible = GetVisibleNodes();
+                int from = visible.IndexOf(mSelectionAnchor), to = visible.IndexOf(node);
+                if (from >= 0 && to >= 0)
+                {
+                    Selection.Add(visible.GetRange(Math.Min(from, to), Math.Abs(to - from) + 1));
+                }
             }
             Selection.Add(node);
             OnSelectionChanged();
@@ -333,6 +356,10 @@ namespace DevExpress.XtraTreeList
             base.OnMouseDown(e);
             TreeListHitInfo hit = CalcHitInfo(e.Location);
             mPressedNode = hit.Node;
+            // a press on the focused node of a selection of several, or with Ctrl on any node of the selection, changes the
+            // selection on the mouse up (Mono's tree selects there only a node the press focused, and keeps it with Ctrl)
+            mSelectOnMouseUp = e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && OptionsSelection.MultiSelect && hit.Node.Selected
+                && (hit.Node == FocusedNode && Selection.Count > 1 || (ModifierKeys & Keys.Control) != 0) ? hit.Node : null;
             // a left press focuses the cell's node before its column (Mono's tree selects it on the mouse up), so an editor
             // the press opens is the pressed node's; a node of the selection keeps the others selected until the mouse up
             // (a drag takes them all) and opens its editor there
@@ -390,6 +417,22 @@ namespace DevExpress.XtraTreeList
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
+            // where no drag started and the press opened no editor: Ctrl takes the node out of the selection, else it is selected alone
+            // (or the range with Shift)
+            TreeListNode selectOnMouseUp = mSelectOnMouseUp;
+            mSelectOnMouseUp = null;
+            if (e.Button == MouseButtons.Left && selectOnMouseUp != null)
+            {
+                if ((ModifierKeys & (Keys.Control | Keys.Shift)) == Keys.Control)
+                {
+                    Selection.Remove(selectOnMouseUp);
+                    OnSelectionChanged();
+                }
+                else
+                {
+                    SelectNode(selectOnMouseUp, true);
+                }
+            }
             if (e.Button == MouseButtons.Left && mEditorOnMouseUp.Contains(e.Location))
             {
                 mEditorOnMouseUp = Rectangle.Empty;
@@ -796,6 +839,7 @@ namespace DevExpress.XtraTreeList
         /// </summary>
         protected override void OnItemDrag(ItemDragEventArgs e)
         {
+            mSelectOnMouseUp = null;
             if (mPressedNode is TreeListNode node)
             {
                 // a press focuses the node (Mono's tree selects it on the mouse up); a node of the selection keeps it
