@@ -139,6 +139,27 @@ namespace JaldaNex.MappingDialog.Tests
         }
 
         [Fact]
+        public void RelationsMovedByDragStaySelectedAndAreWhatDeleteRemoves()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                MappingRelationViewModel speed = AddRelation(fixture, "Speed", "SpeedDisplay");
+                MappingRelationViewModel gear = AddRelation(fixture, "Gear", "GearDisplay");
+                MappingRelationViewModel display = AddRelation(fixture, "SpeedDisplay", "Speed");
+                LogicalGroupViewModel group = fixture.FocusLogicalGroup();
+                MappingRelationsView view = RelationsView(fixture);
+                GridView grid = Reflect.Get<GridView>(view, "mGridView");
+
+                // the Gear and SpeedDisplay relations dropped on the first row (Speed): the part puts new row view models of them before it
+                fixture.Mappings.MoveMappingRelationInternallyCommand.Execute(new object[] { new List<MappingRelationViewModel> { gear, display }, speed });
+                Assert.Same(gear.Model, ((MappingRelationViewModel)grid.GetRow(grid.FocusedRowHandle)).Model);
+
+                fixture.Mappings.DeleteMappingRelationsCommand.Execute(Tuple.Create(group, (IList<MappingRelationViewModel>)Reflect.Call(view, "GetSelectedItems")));
+                Assert.Equal(new[] { speed }, group.MappingRelationsViewModelList);
+            }
+        }
+
+        [Fact]
         public void ValidationFindsARelationMappingASymbolOnItself()
         {
             using (DialogFixture fixture = new DialogFixture())

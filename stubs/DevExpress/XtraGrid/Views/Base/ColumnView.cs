@@ -20,6 +20,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private readonly List<int> mShownHandles = new List<int>();
         private string mFilterString = "";
         private int mLockUpdate;
+        private int mLockData;
         private int mLockSort;
         private BaseEdit mActiveEditor;
         private object mEditorValue;
@@ -296,8 +297,8 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        /// <summary>Updates are locked (BeginUpdate, BeginDataUpdate): the rows are read again at the last EndUpdate.</summary>
-        internal bool IsUpdateLocked => mLockUpdate > 0;
+        /// <summary>Data updates are locked (BeginDataUpdate): the rows are read again at the last EndDataUpdate (BeginUpdate holds back painting only).</summary>
+        internal bool IsUpdateLocked => mLockData > 0;
 
         public void BeginSort()
         {
@@ -465,7 +466,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Reads the rows of the DataSource again and shows them (also when called through BaseView, as for a detail view).</summary>
         public override void RefreshData()
         {
-            if (GridControl == null || mLockUpdate > 0 || mRefreshing)
+            if (GridControl == null || mLockData > 0 || mRefreshing)
             {
                 return;
             }
@@ -897,12 +898,16 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void BeginDataUpdate()
         {
-            BeginUpdate();
+            mLockData++;
         }
 
         public void EndDataUpdate()
         {
-            EndUpdate();
+            if (--mLockData <= 0)
+            {
+                mLockData = 0;
+                RefreshData();
+            }
         }
 
         /// <summary>The editor of a cell: the column's (GridView asks CustomRowCellEdit).</summary>

@@ -216,16 +216,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl?.Invalidate();
         }
 
-        public void BeginDataUpdate()
-        {
-            BeginUpdate();
-        }
-
-        public void EndDataUpdate()
-        {
-            EndUpdate();
-        }
-
         public bool ActiveFilterEnabled { get; set; } = true;
 
         /// <summary>The value in the open editor.</summary>
