@@ -153,7 +153,14 @@ namespace JaldaNex.MapWindow.Tests
             DataObject data = new DataObject();
             data.SetData(typeof(GridHitInfo), new GridHitInfo { RowHandle = source });
 
-            Call("gridControl_DragDrop", grid, new DragEventArgs(data, 0, drop.X, drop.Y, DragDropEffects.All, DragDropEffects.Move));
+            // as Windows Forms hands a drop on: only to a control that takes drops, and only where its DragOver shows an effect
+            DragEventArgs e = new DragEventArgs(data, 0, drop.X, drop.Y, DragDropEffects.All, DragDropEffects.None);
+            if (grid.AllowDrop)
+            {
+                Reflect.Call(grid, "OnDragOver", e);
+                if (e.Effect != DragDropEffects.None)
+                    Reflect.Call(grid, "OnDragDrop", e);
+            }
 
             Assert.Equal(target, RowOf(Stations, Truck));
 
