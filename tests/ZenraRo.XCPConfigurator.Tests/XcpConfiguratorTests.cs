@@ -219,6 +219,27 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void RenameFromTheRightClickMenuOfAGroupRenamesTheGroup()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            var tree = ((ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)Reflect.Get(h.Main, "mTreeControl")).TreeList;
+            DevExpress.XtraTreeList.Menu.TreeListMenu menu = null;
+            tree.PopupMenuShowing += (s, e) => { menu = e.Menu; e.Allow = false; };
+            System.Drawing.Rectangle row = tree.Nodes[0].Nodes[0].TreeNode.Bounds;
+            Reflect.Call(tree, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, row.X + 5, row.Y + row.Height / 2, 0));
+
+            menu.Items.Cast<DevExpress.Utils.Menu.DXMenuItem>().Single(i => i.Caption == ZenraRo.XCPConfigurator.Properties.Resources.StrContextRenameMeasurementGroup).OnClick();
+            tree.ActiveEditor.EditValue = "Fast";
+            tree.CloseEditor();
+
+            Assert.Equal("Fast", device.MeasurementGroupList[0].Name);
+            Assert.Equal("Engine", device.Name);
+        }
+    }
+
+    [Fact]
     public void MeasurementGroupExportedFromTheToolbarAsXcpgrpImportsBack()
     {
         using (var h = Open())

@@ -397,7 +397,8 @@ namespace DevExpress.XtraTreeList
             }
             if (e.Button == MouseButtons.Right)
             {
-                var args = new PopupMenuShowingEventArgs(new TreeListMenu(this, TreeListMenuType.Node), e.Location);
+                TreeListNode node = CalcHitInfo(e.Location).Node;
+                var args = new PopupMenuShowingEventArgs(node != null ? new TreeListNodeMenu(this) { Node = node } : new TreeListMenu(this, TreeListMenuType.Node), e.Location);
                 RaisePopupMenuShowing(args);
                 if (args.Allow && args.Menu != null)
                 {
@@ -1270,6 +1271,12 @@ namespace DevExpress.XtraTreeList
             if (mData == null || node.Tag == null || string.IsNullOrEmpty(column.FieldName))
             {
                 return false;
+            }
+            if (mDataSource is IVirtualTreeListData virtualData)
+            {
+                // a virtual source writes the node's own record (a child node's record is no item of the list)
+                virtualData.VirtualTreeSetCellValue(new VirtualTreeSetCellValueInfo(node.Tag, column, node.GetValue(column), value));
+                return true;
             }
             mData.SetValue(node.Id, column.FieldName, value);
             return true;
