@@ -83,6 +83,27 @@ public class TraceTests
     }
 
     [Fact]
+    public void DeletedConditionsLeaveTheSelectionADragTakes()
+    {
+        using (var h = new Harness())
+        {
+            AnalysisFilter filter = AddFilterWithCondition(h, "mAddStopFilterToolStripMenuItem", out AnalysisFilterView view, out _);
+            var tree = Reflect.Get<DevExpress.XtraTreeList.TreeList>(filter, "mFilterConditionsTreeView");
+            for (int i = 0; i < 2; i++)
+            {
+                h.Host.EventList.Items[i].Selected = true;
+                Harness.Click(Reflect.Get<ToolStripItem>(view, "mAddEventConditionToolStripMenuItem"));
+            }
+            DevExpress.XtraTreeList.Nodes.TreeListNode[] conditions = tree.Nodes[0].Nodes.ToArray();
+            tree.Focus();
+            tree.Selection.Set(conditions.Take(2));
+            filter.ProcessKeyDownEvent(0x2E);
+
+            Assert.Equal(new[] { conditions[2] }, tree.Selection.ToArray());
+        }
+    }
+
+    [Fact]
     public void RenameInlineRenamesTheFilterGroup()
     {
         using (var h = new Harness())

@@ -37,11 +37,13 @@ namespace DevExpress.XtraTreeList.Nodes
             if (mNodes.Remove(node))
             {
                 node.TreeNode.Remove();
+                Deselect(node);
             }
         }
 
         public void Clear()
         {
+            mNodes.ForEach(Deselect);
             mNodes.Clear();
             OwnerTreeNodes.Clear();
         }
@@ -59,6 +61,16 @@ namespace DevExpress.XtraTreeList.Nodes
         IEnumerator IEnumerable.GetEnumerator()
         {
             return GetEnumerator();
+        }
+
+        /// <summary>Takes a removed node and its children out of the tree list's selection.</summary>
+        private static void Deselect(TreeListNode node)
+        {
+            node.Selected = false;
+            foreach (TreeListNode child in node.Nodes)
+            {
+                Deselect(child);
+            }
         }
 
         private TreeNodeCollection OwnerTreeNodes => ParentNode != null ? ParentNode.TreeNode.Nodes : ((TreeView)TreeList).Nodes;
