@@ -278,6 +278,47 @@ public class GeneratorJobTests
     }
 
     [Fact]
+    public void PayloadBytes_TypedWithTabBetween_GoIntoNeighbouringBytes()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object rawView = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "RawFrameDataEditor");
+            DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(rawView, "RawFrameView");
+            view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(rawView, "colByte2");
+
+            view.ShowEditor();
+            view.ActiveEditor.Text = "7";
+            Reflect.Call(((DevExpress.XtraEditors.TextEdit)view.ActiveEditor).MaskBox, "ProcessDialogKey", Keys.Tab);
+            view.ActiveEditor.Text = "9";
+            view.CloseEditor();
+
+            Assert.Equal(new byte[] { 9, 7 }, ((byte[])Reflect.Get(h.Frame(0), "FramePayload")).Skip(1).Take(2));
+        }
+    }
+
+    [Fact]
+    public void PayloadByte_OutOfRangeInTheRawDataGrid_IsRefusedAndTheByteKept()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object rawView = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "RawFrameDataEditor");
+            DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(rawView, "RawFrameView");
+            view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(rawView, "colByte1");
+
+            view.ShowEditor();
+            view.ActiveEditor.Text = "256";
+            view.CloseEditor();
+
+            Assert.NotNull(view.ActiveEditor);
+            Assert.Equal(0, ((byte[])Reflect.Get(h.Frame(0), "FramePayload"))[1]);
+        }
+    }
+
+    [Fact]
     public void UndoRedo_AndPausedPayloadUpdates()
     {
         using (Harness h = new Harness())

@@ -107,6 +107,29 @@ namespace DevExpress.XtraEditors
             mMaskBox.ReadOnly = base.Properties.ReadOnly;
         }
 
+        /// <summary>The item's KeyDown takes the editor's keys first; the item's MaxLength limits the text typed.</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            mMaskBox.MaxLength = Math.Max(0, Properties?.MaxLength ?? 0);
+            Properties?.RaiseKeyDown(this, e);
+            base.OnKeyDown(e);
+        }
+
+        /// <summary>Tab, which the text box leaves to the form, is a key of the editor for the item's KeyDown.</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if ((keyData & Keys.KeyCode) == Keys.Tab)
+            {
+                var e = new KeyEventArgs(keyData);
+                Properties?.RaiseKeyDown(this, e);
+                if (e.Handled)
+                {
+                    return true;
+                }
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);

@@ -32,6 +32,12 @@ namespace DevExpress.XtraEditors.Repository
 
         public event KeyEventHandler KeyDown;
 
+        /// <summary>Raises KeyDown for a key of the editor (the sender).</summary>
+        public void RaiseKeyDown(object sender, KeyEventArgs e)
+        {
+            KeyDown?.Invoke(sender, e);
+        }
+
         public ContextMenuStrip ContextMenuStrip { get; set; }
 
         public System.Drawing.Image ContextImage { get; set; }

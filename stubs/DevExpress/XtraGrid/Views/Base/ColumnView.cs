@@ -768,7 +768,16 @@ namespace DevExpress.XtraGrid.Views.Base
             var e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(mActiveEditor.EditValue);
             if (!validating.Cancel)
             {
-                ValidatingEditor?.Invoke(this, e);
+                try
+                {
+                    ValidatingEditor?.Invoke(this, e);
+                }
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+                {
+                    // a value that the validation cannot convert is rejected as an invalid one is
+                    e.Valid = false;
+                    e.ErrorText = ex.Message;
+                }
             }
             if (validating.Cancel || !e.Valid)
             {

@@ -20,6 +20,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridView()
         {
             OptionsView.NewItemRowPositionChanged += delegate { LayoutChanged(); };
+            // a focus move (a click on a cell) selects the focused cell alone; SelectCell adds cells to it
+            FocusedRowChanged += delegate { SelectFocusedCell(); };
+            FocusedColumnChanged += delegate { SelectFocusedCell(); };
         }
 
         public GridView(GridControl gridControl) : this()
@@ -624,10 +627,17 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private readonly System.Collections.Generic.List<DevExpress.XtraGrid.Views.Base.GridCell> mSelectedCells = new System.Collections.Generic.List<DevExpress.XtraGrid.Views.Base.GridCell>();
 
-        /// <summary>The cells selected by SelectCell/SelectCells.</summary>
+        /// <summary>The focused cell, selected when the focus moved, and the cells SelectCell/SelectCells added since.</summary>
         public DevExpress.XtraGrid.Views.Base.GridCell[] GetSelectedCells()
         {
             return mSelectedCells.ToArray();
+        }
+
+        private void SelectFocusedCell()
+        {
+            mSelectedCells.Clear();
+            if (FocusedColumn != null)
+                SelectCell(FocusedRowHandle, FocusedColumn);
         }
 
         public void SelectCell(int rowHandle, GridColumn column)
