@@ -257,18 +257,24 @@ public class GeneratorJobTests
         }
     }
 
+    /// <summary>Adds a raw word, shows its raw data grid and opens the editor of the given byte column.</summary>
+    private static DevExpress.XtraGrid.Views.Grid.GridView OpenRawByteEditor(Harness h, string column)
+    {
+        h.AddRawWord();
+        Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+        object rawView = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "RawFrameDataEditor");
+        DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(rawView, "RawFrameView");
+        view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(rawView, column);
+        view.ShowEditor();
+        return view;
+    }
+
     [Fact]
     public void PayloadByte_TypedInTheRawDataGrid_IsTakenIntoTheWord()
     {
         using (Harness h = new Harness())
         {
-            h.AddRawWord();
-            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
-            object rawView = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "RawFrameDataEditor");
-            DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(rawView, "RawFrameView");
-            view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(rawView, "colByte1");
-
-            view.ShowEditor();
+            DevExpress.XtraGrid.Views.Grid.GridView view = OpenRawByteEditor(h, "colByte1");
             view.ActiveEditor.Text = "25";
             view.CloseEditor();
 
@@ -282,13 +288,7 @@ public class GeneratorJobTests
     {
         using (Harness h = new Harness())
         {
-            h.AddRawWord();
-            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
-            object rawView = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "RawFrameDataEditor");
-            DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(rawView, "RawFrameView");
-            view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(rawView, "colByte2");
-
-            view.ShowEditor();
+            DevExpress.XtraGrid.Views.Grid.GridView view = OpenRawByteEditor(h, "colByte2");
             view.ActiveEditor.Text = "7";
             Reflect.Call(((DevExpress.XtraEditors.TextEdit)view.ActiveEditor).MaskBox, "ProcessDialogKey", Keys.Tab);
             view.ActiveEditor.Text = "9";
@@ -303,17 +303,11 @@ public class GeneratorJobTests
     {
         using (Harness h = new Harness())
         {
-            h.AddRawWord();
-            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
-            object rawView = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "RawFrameDataEditor");
-            DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(rawView, "RawFrameView");
-            view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(rawView, "colByte1");
-
-            view.ShowEditor();
+            DevExpress.XtraGrid.Views.Grid.GridView view = OpenRawByteEditor(h, "colByte1");
             view.ActiveEditor.Text = "256";
             view.CloseEditor();
 
-            Assert.NotNull(view.ActiveEditor);
+            Assert.Equal("0", view.ActiveEditor.Text);
             Assert.Equal(0, ((byte[])Reflect.Get(h.Frame(0), "FramePayload"))[1]);
         }
     }

@@ -782,7 +782,13 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             if (validating.Cancel || !e.Valid)
             {
-                InvalidValueException?.Invoke(this, new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.ErrorText, value));
+                var invalid = new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.ErrorText, value);
+                InvalidValueException?.Invoke(this, invalid);
+                if (invalid.ExceptionMode == DevExpress.XtraEditors.Controls.ExceptionMode.Ignore && mActiveEditor != null)
+                {
+                    // the invalid value is dropped: the editor shows the last valid one again
+                    mActiveEditor.EditValue = mEditorValue;
+                }
                 return false;
             }
             value = e.Value;
