@@ -240,6 +240,31 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void ActivateFromTheRightClickMenuOfAGroupShowsThatGroupBoldAlone()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            var tree = ((ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)Reflect.Get(h.Main, "mTreeControl")).TreeList;
+            DevExpress.XtraTreeList.Menu.TreeListMenu menu = null;
+            tree.PopupMenuShowing += (s, e) => { menu = e.Menu; e.Allow = false; };
+            Action<int, string> choose = (group, caption) =>
+            {
+                System.Drawing.Rectangle row = tree.Nodes[0].Nodes[group].TreeNode.Bounds;
+                Reflect.Call(tree, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, row.X + 5, row.Y + row.Height / 2, 0));
+                menu.Items.Cast<DevExpress.Utils.Menu.DXMenuItem>().Single(i => i.Caption == caption).OnClick();
+            };
+
+            choose(0, ZenraRo.XCPConfigurator.Properties.Resources.StrContextDuplicateMeasurementGroup);
+            choose(1, ZenraRo.XCPConfigurator.Properties.Resources.StrContextActivateMeasurementGroup);
+            tree.Refresh();
+
+            Assert.True(device.MeasurementGroupList[1].Active);
+            Assert.Equal(new[] { false, true }, tree.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.TreeNode.NodeFont?.Bold == true));
+        }
+    }
+
+    [Fact]
     public void MeasurementGroupExportedFromTheToolbarAsXcpgrpImportsBack()
     {
         using (var h = Open())

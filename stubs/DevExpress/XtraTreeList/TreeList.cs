@@ -696,11 +696,31 @@ namespace DevExpress.XtraTreeList
                     node.TreeNode.StateImageIndex = e.NodeImageIndex;
                 }
             }
+            ShowNodeCellStyle(node);
+        }
+
+        /// <summary>Shows the node's style as NodeCellStyle gives it (its font), where it changed.</summary>
+        private void ShowNodeCellStyle(TreeListNode node)
+        {
             if (NodeCellStyle != null && VisibleColumns.Count > 0)
             {
                 var appearance = new DevExpress.Utils.AppearanceObject { Font = Font };
                 NodeCellStyle(this, new GetCustomNodeCellStyleEventArgs(node, VisibleColumns[0], appearance));
-                node.TreeNode.NodeFont = appearance.Font.Equals(Font) ? null : appearance.Font;
+                Font font = appearance.Font.Equals(Font) ? null : appearance.Font;
+                if (!Equals(font, node.TreeNode.NodeFont))
+                {
+                    node.TreeNode.NodeFont = font;
+                }
+            }
+        }
+
+        /// <summary>The tree list asks its nodes' styles on each paint: a style changed since (036: the active group's bold) shows.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (NodeCellStyle != null)
+            {
+                GetVisibleNodes().ForEach(ShowNodeCellStyle);
             }
         }
 
