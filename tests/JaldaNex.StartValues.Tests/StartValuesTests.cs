@@ -390,6 +390,29 @@ namespace JaldaNex.StartValues.Tests
             }
         }
 
+        [Fact]
+        public void ValueTypedAfterAClickOnTheFocusedRowOfASelection_GoesIntoEverySelectedRow()
+        {
+            using (var h = WithSymbols("Test::Gear", "Engine::EngineData::EngineSpeed"))
+            {
+                Assert.Equal(2, h.Tree.Selection.Count);
+                var value = h.Tree.Columns.ColumnByFieldName("PhysValue");
+                h.Tree.FocusedColumn = value;
+                System.Drawing.Rectangle row = h.Tree.FocusedNode.TreeNode.Bounds;
+                int y = row.Y + row.Height / 2;
+                int x = Enumerable.Range(row.X, row.Width).First(i => h.Tree.CalcHitInfo(new System.Drawing.Point(i, y)).Column == value) + 5;
+
+                Mouse(h, "OnMouseDown", x, y);
+                Mouse(h, "OnMouseUp", x, y);
+                h.Tree.ActiveEditor.Text = "3";
+                h.Tree.CloseEditor();
+                h.Idle();
+
+                Assert.Equal("3", h.Node("Test::Gear").GetDisplayText("PhysValue"));
+                Assert.Equal("3", h.Node("Engine::EngineData::EngineSpeed").GetDisplayText("PhysValue"));
+            }
+        }
+
         private static void Mouse(Harness h, string handler, int x, int y)
         {
             Reflect.Call(h.Tree, handler, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0));

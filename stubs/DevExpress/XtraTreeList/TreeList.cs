@@ -353,12 +353,14 @@ namespace DevExpress.XtraTreeList
             mEditorOnMouseUp = Rectangle.Empty;
             TreeListNode focusedNode = FocusedNode;
             TreeListColumn focusedColumn = FocusedColumn;
-            base.OnMouseDown(e);
+            var args = DevExpress.Utils.DXMouseEventArgs.GetMouseArgs(e);
+            base.OnMouseDown(args);
             TreeListHitInfo hit = CalcHitInfo(e.Location);
             mPressedNode = hit.Node;
             // a press on the focused node of a selection of several, or with Ctrl on any node of the selection, changes the
-            // selection on the mouse up (Mono's tree selects there only a node the press focused, and keeps it with Ctrl)
-            mSelectOnMouseUp = e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && OptionsSelection.MultiSelect && hit.Node.Selected
+            // selection on the mouse up (Mono's tree selects there only a node the press focused, and keeps it with Ctrl),
+            // unless a MouseDown handler handled the press (020 keeps the selection for an edit of all its rows)
+            mSelectOnMouseUp = !args.Handled && e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && OptionsSelection.MultiSelect && hit.Node.Selected
                 && (hit.Node == FocusedNode && Selection.Count > 1 || (ModifierKeys & Keys.Control) != 0) ? hit.Node : null;
             // a left press focuses the cell's node before its column (Mono's tree selects it on the mouse up), so an editor
             // the press opens is the pressed node's; a node of the selection keeps the others selected until the mouse up
