@@ -148,19 +148,7 @@ namespace JaldaNex.MapWindow.Tests
             GridControl grid = (GridControl)Reflect.Get(mControl, "gridControl");
             int source = RowOf(Stations, Truck);
             int target = 1 - source;
-            Rectangle cell = grid.GetCellDisplayRectangle(0, target, false);
-            Point drop = grid.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
-            DataObject data = new DataObject();
-            data.SetData(typeof(GridHitInfo), new GridHitInfo { RowHandle = source });
-
-            // as Windows Forms hands a drop on: only to a control that takes drops, and only where its DragOver shows an effect
-            DragEventArgs e = new DragEventArgs(data, 0, drop.X, drop.Y, DragDropEffects.All, DragDropEffects.None);
-            if (grid.AllowDrop)
-            {
-                Reflect.Call(grid, "OnDragOver", e);
-                if (e.Effect != DragDropEffects.None)
-                    Reflect.Call(grid, "OnDragDrop", e);
-            }
+            DropStation(grid, source, target);
 
             Assert.Equal(target, RowOf(Stations, Truck));
 
@@ -175,6 +163,39 @@ namespace JaldaNex.MapWindow.Tests
             Assert.Equal(BusType.BUS_WLAN, symbol.BusType);
             Assert.Equal(SymbolItemType.PDU, symbol.ItemType);
             Assert.StartsWith("7755443322110004-", symbol.SignalName);
+        }
+
+        /// <summary>Drops the station row on the target row as Windows Forms hands a drop on: only to a control that takes drops, and only where its DragOver shows an effect.</summary>
+        private static void DropStation(GridControl grid, int source, int target)
+        {
+            Rectangle cell = grid.GetCellDisplayRectangle(0, target, false);
+            Point drop = grid.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+            DataObject data = new DataObject();
+            data.SetData(typeof(GridHitInfo), new GridHitInfo { RowHandle = source });
+            DragEventArgs e = new DragEventArgs(data, 0, drop.X, drop.Y, DragDropEffects.All, DragDropEffects.None);
+            if (grid.AllowDrop)
+            {
+                Reflect.Call(grid, "OnDragOver", e);
+                if (e.Effect != DragDropEffects.None)
+                    Reflect.Call(grid, "OnDragDrop", e);
+            }
+        }
+
+        [Fact]
+        public void AStationDraggedInTheGridSortedByNameMovesThere()
+        {
+            mApplication.Buffer.AddNode(1, "Car", 0xFF0000, null);
+            mApplication.Buffer.AddNode(2, "Truck", 0x0000FF, null);
+            Run();
+            Stop();
+            GridControl grid = (GridControl)Reflect.Get(mControl, "gridControl");
+            // as a click on the name column's header sorts the grid
+            ((DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(mControl, "gridColumnName")).SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
+            int source = RowOf(Stations, Truck);
+
+            DropStation(grid, source, 1 - source);
+
+            Assert.Equal(1 - source, RowOf(Stations, Truck));
         }
 
         [Fact]

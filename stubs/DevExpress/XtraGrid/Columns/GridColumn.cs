@@ -92,16 +92,21 @@ namespace DevExpress.XtraGrid.Columns
         }
 
 
-        /// <summary>The column's sort order; setting it sorts the view by this column.</summary>
+        /// <summary>The column's sort order; setting it sorts the view by this column, None on the sort column unsorts the view.</summary>
         public DevExpress.Data.ColumnSortOrder SortOrder
         {
             get { return mSortOrder; }
             set
             {
+                bool sorted = mSortOrder != DevExpress.Data.ColumnSortOrder.None && GroupIndex < 0;
                 mSortOrder = value;
                 if (View != null && value != DevExpress.Data.ColumnSortOrder.None)
                 {
                     View.SortBy(this, value == DevExpress.Data.ColumnSortOrder.Descending);
+                }
+                else if (View != null && sorted)
+                {
+                    View.ClearSorting();
                 }
             }
         }
