@@ -426,16 +426,23 @@ public class XcpConfiguratorJobTests
         }
     }
 
+    /// <summary>Selects the device and focuses the DaqConfiguration row of its property grid.</summary>
+    private static DevExpress.XtraVerticalGrid.VGridControlBase FocusDaqConfigurationRow(XcpConfiguratorHarness h, VDevice device)
+    {
+        h.SelectDevice(device);
+        var view = (ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridCAN)h.Main.DeviceViewManager.GetDeviceView(device);
+        var grid = (DevExpress.XtraVerticalGrid.VGridControlBase)Reflect.Get(view, "mPropertyGrid");
+        grid.FocusedRow = grid.Rows.SelectMany(r => r.ChildRows).Single(r => r.Properties.FieldName == "DaqConfiguration");
+        return grid;
+    }
+
     [Fact]
     public void DaqConfigurationDialogFromTheDevicesRowDrawsItsEventsAndKeepsItsEditsOnOk()
     {
         using (var h = Open())
         {
             VDevice device = h.AddCanDevice();
-            h.SelectDevice(device);
-            var view = (ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridCAN)h.Main.DeviceViewManager.GetDeviceView(device);
-            var grid = (DevExpress.XtraVerticalGrid.VGridControlBase)Reflect.Get(view, "mPropertyGrid");
-            grid.FocusedRow = grid.Rows.SelectMany(r => r.ChildRows).Single(r => r.Properties.FieldName == "DaqConfiguration");
+            var grid = FocusDaqConfigurationRow(h, device);
             grid.ShowEditor();
             Dialogs.OnDialog<ZenraRo.XCPConfigurator.Views.DeviceView.General.VDAQConfigurationDialogXCP>(dialog =>
             {
@@ -456,10 +463,7 @@ public class XcpConfiguratorJobTests
         using (var h = Open())
         {
             VDevice device = h.AddCanDevice();
-            h.SelectDevice(device);
-            var view = (ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridCAN)h.Main.DeviceViewManager.GetDeviceView(device);
-            var grid = (DevExpress.XtraVerticalGrid.VGridControlBase)Reflect.Get(view, "mPropertyGrid");
-            grid.FocusedRow = grid.Rows.SelectMany(r => r.ChildRows).Single(r => r.Properties.FieldName == "DaqConfiguration");
+            var grid = FocusDaqConfigurationRow(h, device);
             int reopened = -1;
             Action openDialog = () =>
             {
