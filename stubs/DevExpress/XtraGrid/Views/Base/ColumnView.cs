@@ -782,17 +782,22 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             if (validating.Cancel || !e.Valid)
             {
-                var invalid = new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.ErrorText, value);
-                InvalidValueException?.Invoke(this, invalid);
-                if (invalid.ExceptionMode == DevExpress.XtraEditors.Controls.ExceptionMode.Ignore && mActiveEditor != null)
-                {
-                    // the invalid value is dropped: the editor shows the last valid one again
-                    mActiveEditor.EditValue = mEditorValue;
-                }
+                RaiseInvalidValueException(e.ErrorText, value);
                 return false;
             }
             value = e.Value;
             return true;
+        }
+
+        /// <summary>Raises InvalidValueException for a rejected value; with ExceptionMode.Ignore the editor shows the last valid value again.</summary>
+        private void RaiseInvalidValueException(string errorText, object value)
+        {
+            var invalid = new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(errorText, value);
+            InvalidValueException?.Invoke(this, invalid);
+            if (invalid.ExceptionMode == DevExpress.XtraEditors.Controls.ExceptionMode.Ignore && mActiveEditor != null)
+            {
+                mActiveEditor.EditValue = mEditorValue;
+            }
         }
 
         private bool FitsCustomRowFilter(int listSourceRow, bool visible)
@@ -890,7 +895,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     // a value that does not convert to the cell's type is refused as a rejected one is
                     mEditorValue = postedValue;
                     editor.OldEditValue = postedValue;
-                    InvalidValueException?.Invoke(this, new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.GetBaseException().Message, value));
+                    RaiseInvalidValueException(e.GetBaseException().Message, value);
                     return false;
                 }
             }
