@@ -148,6 +148,24 @@ namespace JaldaNex.StartValues.Tests
         }
 
         [Fact]
+        public void NegativePhysicalValue_WithinTheRawRange_WrittenAtMeasurementStart()
+        {
+            // EngineTemp: 8 bits signed, offset -40: raw -128..127 is physical -168..87
+            using (var h = WithSymbols("Engine::EngineData::EngineTemp"))
+            {
+                h.Node("Engine::EngineData::EngineTemp").SetValue("PhysValue", "-150");
+                h.Idle();
+                h.App.StartValuesManager.MeasurementStart();
+                Assert.Equal(-110, h.App.SignalValues["Engine::EngineData::EngineTemp"]);
+
+                h.Node("Engine::EngineData::EngineTemp").SetValue("PhysValue", "-200");
+                h.Idle();
+                h.App.StartValuesManager.MeasurementStart();
+                Assert.Equal(-110, h.App.SignalValues["Engine::EngineData::EngineTemp"]);
+            }
+        }
+
+        [Fact]
         public void ResetSymbols_ToInitialValues_AndUpdateSymbols()
         {
             using (var h = WithSymbols("Test::Gear"))

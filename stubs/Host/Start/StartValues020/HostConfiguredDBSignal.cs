@@ -65,8 +65,11 @@ namespace HostStart.StartValues020
             valueObject.HeuristicalOffset = signal.Definition.Offset;
             valueObject.RangeMin = signal.Definition.Minimum;
             valueObject.RangeMax = signal.Definition.Maximum;
-            valueObject.DataTypeMin = signal.RawMin;
-            valueObject.DataTypeMax = signal.RawMax;
+            // the value object's values are physical: its data type's limits are the raw limits through factor and offset
+            double rawMinPhys = signal.RawMin * signal.Definition.Factor + signal.Definition.Offset;
+            double rawMaxPhys = signal.RawMax * signal.Definition.Factor + signal.Definition.Offset;
+            valueObject.DataTypeMin = Math.Min(rawMinPhys, rawMaxPhys);
+            valueObject.DataTypeMax = Math.Max(rawMinPhys, rawMaxPhys);
             valueObject.Unit = signal.Definition.Unit;
             return valueObject;
         }
