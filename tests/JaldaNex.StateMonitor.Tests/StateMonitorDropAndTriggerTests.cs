@@ -134,28 +134,39 @@ public class StateMonitorDropAndTriggerTests
     }
 
     [Fact]
-    public void ValueTypedIntoTheTriggerValueCellLeavesTheTriggerUnchanged()
+    public void ValueTypedIntoTheTriggerValueCellOfTwoSelectedRowsSetsBothTriggers()
     {
         using (Harness h = new Harness())
         {
-            ZenraRo.SystemVariables.ISystemVariable variable = h.App.SystemVariables.Define("Engine", "Load", 0, "");
-            h.Monitor.Component.AddVariablesFromSymbolicData(new System.Collections.ArrayList { new SymbolSelectionItem { ItemType = SymbolItemType.SysVar, Name = variable.Name, FullName = variable.FullName } }, true);
-            IMonitoredSignal item = h.Monitor.Component.ConfiguredObjects.Single();
-            item.LegendPresenter.SimpleTriggerCondition = new SimpleTriggerConditionPresenter(SimpleTriggerCondition.CondGreater);
-            Assert.True(item.LegendPresenter.SimpleTriggerValue.SetValueText("50"));
+            foreach (string name in new[] { "Load", "Temp" })
+            {
+                ZenraRo.SystemVariables.ISystemVariable variable = h.App.SystemVariables.Define("Engine", name, 0, "");
+                h.Monitor.Component.AddVariablesFromSymbolicData(new System.Collections.ArrayList { new SymbolSelectionItem { ItemType = SymbolItemType.SysVar, Name = variable.Name, FullName = variable.FullName } }, true);
+            }
+            IMonitoredSignal[] items = h.Monitor.Component.ConfiguredObjects.ToArray();
+            items[0].LegendPresenter.SimpleTriggerCondition = new SimpleTriggerConditionPresenter(SimpleTriggerCondition.CondGreater);
+            items[1].LegendPresenter.SimpleTriggerCondition = new SimpleTriggerConditionPresenter(SimpleTriggerCondition.CondInRange);
 
             object legend = Legend(h);
             var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(legend, "mGridViewItems");
             Reflect.Call(legend, "mLinkLabelToggleSimpleTriggerView_LinkClicked", null, null);
             Application.DoEvents();
             view.FocusedRowHandle = 0;
+            view.SelectRow(1);
             view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(legend, "colTriggValue");
-            view.ShowEditor();
-            view.ActiveEditor.Text = "25";
-            view.ActiveEditor.SendKey(new KeyEventArgs(Keys.Enter));
+            foreach (string typed in new[] { "10..30", "x" })
+            {
+                view.ShowEditor();
+                view.ActiveEditor.Text = typed;
+                view.ActiveEditor.SendKey(new KeyEventArgs(Keys.Enter));
+            }
 
+            // "10..30" went into both rows (the range, and the greater's one value 10); "x" changed neither
             Assert.Null(view.ActiveEditor);
-            Assert.Equal(50.0, item.SimpleTrigger.Value.LowerLimit);
+            Assert.Equal(10.0, items[0].SimpleTrigger.Value.LowerLimit);
+            Assert.Equal(new[] { 10.0, 30.0 }, new[] { items[1].SimpleTrigger.Value.LowerLimit, items[1].SimpleTrigger.Value.UpperLimit });
+            var grid = (DataGridView)Reflect.Get(legend, "mGridControlItems");
+            Assert.Contains(grid.Rows[1].Cells.Cast<DataGridViewCell>(), c => Equals(c.FormattedValue, "10 (10)..30 (30)"));
         }
     }
 }

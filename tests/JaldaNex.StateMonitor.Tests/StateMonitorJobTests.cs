@@ -227,7 +227,7 @@ public class StateMonitorJobTests
         {
             IMonitoredSignal item = AddSystemVariable(h, "Gear");
             item.LegendPresenter.SimpleTriggerCondition = new SimpleTriggerConditionPresenter(SimpleTriggerCondition.CondEquals);
-            Assert.True(item.LegendPresenter.SimpleTriggerValue.SetValueText("5"));
+            item.LegendPresenter.SimpleTriggerValue = "5";
             h.Monitor.InitMeasurement();
             h.Monitor.StartMeasurement();
             Record(h, item, 1000000L, 2);
@@ -339,7 +339,7 @@ public class StateMonitorJobTests
             IMonitoredSignal item = AddSystemVariable(h, "Temp");
             LegendSignalPresenter legend = item.LegendPresenter;
             legend.SimpleTriggerCondition = new SimpleTriggerConditionPresenter(SimpleTriggerCondition.CondGreater);
-            Assert.True(legend.SimpleTriggerValue.SetValueText("50"));
+            legend.SimpleTriggerValue = "50";
             legend.SimpleTriggerAction = new TriggerActionPresenter(SimpleTriggerAction.ActionPause);
             h.Monitor.Component.Configuration.SimpleTriggerPostDelayInterval = 0;
             h.Monitor.InitMeasurement();

@@ -55,9 +55,18 @@ namespace JaldaNex.StateMonitor.Signals
             }
         }
 
-        public SimpleTriggerValueDefinitionPresenter SimpleTriggerValue
+        /// <summary>
+        /// The simple trigger's value as text. A text typed into the cell sets the value (one value or two, raw or
+        /// physical as the display mode says); a text that does not parse leaves it unchanged.
+        /// </summary>
+        public string SimpleTriggerValue
         {
-            get { return new SimpleTriggerValueDefinitionPresenter(mItem.SimpleTrigger, mItem); }
+            get { return new SimpleTriggerValueDefinitionPresenter(mItem.SimpleTrigger, mItem).ToString(); }
+            set
+            {
+                new SimpleTriggerValueDefinitionPresenter(mItem.SimpleTrigger, mItem).SetValueText(value);
+                OnPropertyChanged("SimpleTriggerValue");
+            }
         }
 
         public TriggerActionPresenter SimpleTriggerAction
