@@ -492,6 +492,53 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void DaqListModeComesFromTheA2LAndResetBringsItBack()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            var grid = FocusDaqConfigurationRow(h, device);
+            int opened = -1;
+            Dialogs.OnDialog<ZenraRo.XCPConfigurator.Views.DeviceView.General.VDAQConfigurationDialogXCP>(dialog =>
+            {
+                opened = Reflect.Get<ComboBox>(dialog, "mComboBoxDynamicStatic").SelectedIndex;
+                Reflect.Get<ComboBox>(dialog, "mComboBoxDynamicStatic").SelectedIndex = 2;
+                Reflect.Get<Button>(dialog, "mBtnOk").PerformClick();
+            });
+            grid.ShowEditor();
+            var editor = (DevExpress.XtraEditors.ButtonEdit)grid.ActiveEditor;
+            editor.PerformClick(editor.Properties.Buttons[0]);
+            h.Click("mBtnReset");
+
+            // Engine.a2l's DAQ block says DYNAMIC: the dialog opens on Dynamic (index 0) and Reset goes back to it
+            Assert.Equal(0, opened);
+            Assert.True(device.Data.DaqConfigurationSettings.UseDaqListsDynamic);
+            var view = (ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridCAN)h.Main.DeviceViewManager.GetDeviceView(device);
+            Assert.True(((ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridPresenterCAN)view.Presenter).DaqConfiguration.IsDefault());
+        }
+    }
+
+    [Fact]
+    public void CcpSignalIsMeasuredByDaqOnARasterOfItsA2L()
+    {
+        using (var h = Open())
+        {
+            File.WriteAllText(h.A2L, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(h.A2L), "/begin IF_DATA XCP.*?/end IF_DATA",
+                "/begin IF_DATA ASAP1B_CCP /begin RASTER \"10ms\" \"10ms\" 0 4 1 /end RASTER /begin RASTER \"100ms\" \"100ms\" 1 5 1 /end RASTER " +
+                "/begin TP_BLOB 0x201 0x202 0x600 0x601 1 1 /end TP_BLOB /end IF_DATA", System.Text.RegularExpressions.RegexOptions.Singleline));
+            h.Configurator.COMServices.AddDevice(h.A2L, XcpType.CcpOnCan);
+            h.SelectGroup(h.Data.DeviceList.Single().GetActiveMeasurementGroup());
+            var presenters = (System.Collections.IList)((DevExpress.XtraGrid.GridControl)Reflect.Get(h.Main.SignalGridControl, "mGridControl")).DataSource;
+            var speed = presenters.Cast<ZenraRo.XCPConfigurator.Views.SignalView.VSignalPresenter>().First(p => p.GetSignalInstance().Name == "EngineSpeed");
+
+            Assert.True(speed.IsDAQAllowed());
+            speed.MeasurementMethod = ZenraRo.XCPConfigurator.Views.SignalView.VSignalGridControl.MeasurementMethodDAQItem;
+            speed.MeasurementCycle = "100ms";
+            Assert.Equal(100u, speed.GetSignalInstance().GetDaqEventCycleInMs());
+        }
+    }
+
+    [Fact]
     public void UploadButtonOfAValueTableSignalUploadsOnceWhileItsListButtonListsTheValues()
     {
         using (var h = Open())

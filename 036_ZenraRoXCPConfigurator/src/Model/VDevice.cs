@@ -128,6 +128,7 @@ namespace ZenraRo.XCPConfigurator.Model
                 {
                     mDaqListsA2l.Add(new VDaqList(mcDaqList));
                 }
+                mData.DaqConfigurationSettings.SetMcDaqConfig(mcDevice.Daq);
             }
 
             mSysVars = new VSysVarDictionary();
@@ -453,7 +454,7 @@ namespace ZenraRo.XCPConfigurator.Model
         }
 
         /// <summary>
-        /// Goes back to the A2L's events and DAQ lists.
+        /// Goes back to the A2L's events, DAQ lists and DAQ list mode.
         /// </summary>
         public void ResetDaqConfiguration()
         {
@@ -461,6 +462,9 @@ namespace ZenraRo.XCPConfigurator.Model
             mDaqListsCustom = new List<VDaqList>();
             mData.DaqConfigurationSettings.UseA2LDaqEvents = true;
             mData.DaqConfigurationSettings.UseA2LDaqLists = true;
+            mData.DaqConfigurationSettings.UseDaqListsAutomaticDetection = mData.DaqConfigurationSettings.DefaultUseDaqListsAutomaticDetection;
+            mData.DaqConfigurationSettings.UseDaqListsDynamic = mData.DaqConfigurationSettings.DefaultUseDaqListsDynamic;
+            mData.DaqConfigurationSettings.UsePredefinedDaqLists = mData.DaqConfigurationSettings.DefaultUsePredefinedDaqLists;
         }
 
         /// <summary>

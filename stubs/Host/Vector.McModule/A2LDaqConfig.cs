@@ -1,5 +1,5 @@
-// Stand-in for the maker's A2L (ASAP2) reader library: the DAQ block of an IF_DATA (events, timestamps)
-// (namespace Vector.McModule).
+// Stand-in for the maker's A2L (ASAP2) reader library: the DAQ block of an IF_DATA (events, timestamps), or the
+// event channels of a CCP IF_DATA (namespace Vector.McModule).
 using System;
 using System.Collections.Generic;
 
@@ -41,6 +41,44 @@ namespace Vector.McModule
                 TimestampSize = size == "SIZE_BYTE" ? 1u : size == "SIZE_WORD" ? 2u : 4u;
                 TimestampsFixed = timestamp.Tokens.Contains("TIMESTAMP_FIXED");
             }
+        }
+
+        /// <summary>
+        /// Reads the event channels of a CCP IF_DATA: each RASTER block (name, short name, channel, scaling unit,
+        /// rate), or where there is none, each SOURCE block (name, scaling unit, rate) on the channel its QP_BLOB
+        /// names after RASTER, else on its DAQ list number.
+        /// </summary>
+        public void ReadCcpEvents(A2LBlock ifData)
+        {
+            foreach (A2LBlock raster in ifData.Children.FindAll(c => c.Keyword == "RASTER"))
+            {
+                mEvents.Add(CcpEvent(raster.Text(0), raster.Text(2), raster.Text(3), raster.Text(4)));
+            }
+            if (mEvents.Count > 0)
+            {
+                return;
+            }
+            foreach (A2LBlock source in ifData.Children.FindAll(c => c.Keyword == "SOURCE"))
+            {
+                A2LBlock qp = source.Child("QP_BLOB");
+                string channel = qp == null ? null : qp.After("RASTER") ?? qp.Text(0);
+                mEvents.Add(CcpEvent(source.Text(0), channel, source.Text(1), source.Text(2)));
+            }
+        }
+
+        /// <summary>
+        /// A CCP event channel; the scaling units 0 to 6 are 1 us to 1 s, the others (angle, new data) no time.
+        /// </summary>
+        private static A2LDaqEvent CcpEvent(string name, string channel, string scalingUnit, string rate)
+        {
+            int unit = (int)A2LBlock.Number(scalingUnit);
+            return new A2LDaqEvent
+            {
+                Name = name,
+                Id = (uint)A2LBlock.Number(channel),
+                Rate = (uint)A2LBlock.Number(rate),
+                Unit = unit >= 0 && unit <= 6 ? (EnumSampleUnit)(unit + (int)EnumSampleUnit.SU_MICROSECOND) : EnumSampleUnit.TICKS
+            };
         }
 
         public uint TimestampTicks { get; private set; }

@@ -43,6 +43,7 @@ namespace Vector.McModule
                     ByteOrderMotorola = A2LBlock.Number(blob.Text(5)) == 1;
                 }
                 mDaq = new A2LDaqConfig(null);
+                mDaq.ReadCcpEvents(ifData);
             }
             else
             {
