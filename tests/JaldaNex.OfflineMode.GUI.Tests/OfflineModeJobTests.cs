@@ -500,6 +500,21 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         }
 
         [Fact]
+        public void TheBreakConditionTreeOpensExpandedAndShowsWhichConditionsAreEnabled()
+        {
+            new BreakCondition018("Signal Gear = 0", BreakConditionType.Condition, (BreakCondition018)mProxy.GetBreakConditions()) { IsEnabled = false };
+            var shown = new List<string>();
+            InConfigDialog(mComponent, dialog =>
+            {
+                BreakConditionConfigView breaks = dialog.EmbeddedViews.OfType<BreakConditionConfigView>().Single();
+                var tree = Reflect.Get<DevExpress.XtraTreeList.TreeList>(breaks, "mTreeListConditionTree");
+                tree.NodesIterator.DoOperation(node => shown.Add(node.TreeNode.Text.Trim() + (node.Checked ? " checked" : "") + (node.Nodes.Count > 0 && node.Expanded ? " expanded" : "")));
+            }, false);
+
+            Assert.Equal(new[] { "Break conditions checked expanded", "Signal Speed > 100 checked", "Signal Gear = 0" }, shown);
+        }
+
+        [Fact]
         public void ADefinedConditionComesBackAfterANewStartAndCancelDropsIt()
         {
             Action<ConfigDialogView> define = dialog =>

@@ -154,6 +154,22 @@ public class TraceTests
     }
 
     [Fact]
+    public void TheHostsEnabledSearchConditionsShowChecked()
+    {
+        using (var h = new Harness())
+        {
+            Harness.Click(Reflect.Get<ToolStripItem>(h.View, "mToolStripButtonSearch"));
+            SearchView search = Harness.Find<SearchView>(h.View.TraceExplorerPanel);
+            Reflect.Call(search, "mConditionSearchLabel_LinkClicked", null, null);
+            Reflect.Get<Button>(search, "mConditionSearchCfgButton").PerformClick();
+
+            var tree = Reflect.Get<DevExpress.XtraTreeList.TreeList>(search, "mSearchConditionTree");
+            Assert.Equal(4, tree.AllNodesCount);
+            tree.NodesIterator.DoOperation(node => Assert.True(node.Checked));
+        }
+    }
+
+    [Fact]
     public void NavigationPastTheNewestEventMovesToTheNewestEvent()
     {
         using (var h = new Harness())

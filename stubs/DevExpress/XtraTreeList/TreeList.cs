@@ -613,12 +613,20 @@ namespace DevExpress.XtraTreeList
             {
                 TreeListNode node = owner.Add(nodeData as object[] ?? new[] { nodeData });
                 node.Tag = tag;
+                RaiseNodeAdded(node);
                 return node;
             }
             e.Node.Tag = tag;
             e.Node.SetInitialValues(nodeData as object[] ?? new[] { nodeData });
             owner.Add(e.Node);
+            RaiseNodeAdded(e.Node);
             return e.Node;
+        }
+
+        /// <summary>Raises NodeChanged with Add for a node just added, once its values (tag, record) are set.</summary>
+        private void RaiseNodeAdded(TreeListNode node)
+        {
+            NodeChanged?.Invoke(this, new NodeChangedEventArgs(node, NodeChangeTypeEnum.Add));
         }
 
         public void DeleteNode(TreeListNode node)
@@ -820,6 +828,7 @@ namespace DevExpress.XtraTreeList
                         nodesByKey[key] = node;
                     }
                     RefreshNode(node);
+                    RaiseNodeAdded(node);
                     AppendVirtualChildren(node, record);
                     pending.Remove(record);
                 }
@@ -925,10 +934,13 @@ namespace DevExpress.XtraTreeList
             return e;
         }
 
-        /// <summary>A click on a check box first asks BeforeCheckNode, which may keep the state.</summary>
+        /// <summary>
+        /// A click on a check box (or Space) first asks BeforeCheckNode, which may keep the state; Checked set by code
+        /// (TreeViewAction.Unknown) asks nothing.
+        /// </summary>
         protected override void OnBeforeCheck(TreeViewCancelEventArgs e)
         {
-            if (e.Node?.Tag is TreeListNode node)
+            if (e.Action != TreeViewAction.Unknown && e.Node?.Tag is TreeListNode node)
             {
                 CheckState state = node.Checked ? CheckState.Unchecked : CheckState.Checked;
                 var args = new CheckNodeEventArgs(node, node.CheckState, state);
@@ -1087,6 +1099,7 @@ namespace DevExpress.XtraTreeList
             node.Id = nodeID;
             node.Tag = mData?.GetDataRow(nodeID);
             RefreshNode(node);
+            RaiseNodeAdded(node);
             return node;
         }
 
@@ -1556,6 +1569,7 @@ namespace DevExpress.XtraTreeList
                 TreeListNode childNode = node.Nodes.Add(new object[0]);
                 childNode.Tag = child;
                 RefreshNode(childNode);
+                RaiseNodeAdded(childNode);
                 AppendVirtualChildren(childNode, child);
             }
         }
