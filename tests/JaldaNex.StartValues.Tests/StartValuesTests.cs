@@ -413,6 +413,20 @@ namespace JaldaNex.StartValues.Tests
             }
         }
 
+        [Fact]
+        public void ResetStartValuesToInitial_RowShowsTheResetValue()
+        {
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.Node("Test::Gear").SetValue("PhysValue", "3");
+                h.Idle();
+                h.Select(h.Node("Test::Gear"));
+                h.Click("initialValuesToolStripMenuItem_Click");
+                Assert.Equal("1", h.Node("Test::Gear").GetDisplayText("PhysValue"));
+                Assert.Contains("Test::Gear   1   ", h.Node("Test::Gear").TreeNode.Text);
+            }
+        }
+
         private static void Mouse(Harness h, string handler, int x, int y)
         {
             Reflect.Call(h.Tree, handler, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0));

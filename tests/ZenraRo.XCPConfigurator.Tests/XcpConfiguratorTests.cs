@@ -219,6 +219,24 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void RemoveGroupFromTheToolbarFocusesANodeAndShowsItsView()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            h.SelectDevice(device);
+            h.Click("mBtnAddMeasurementGroup");
+            h.Click("mBtnRemoveMeasurementGroup");
+
+            var tree = ((ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)Reflect.Get(h.Main, "mTreeControl")).TreeList;
+            Assert.Equal(1, device.MeasurementGroupList.Count);
+            Assert.Same(tree.Nodes[0], tree.FocusedNode);
+            var panel = ((ZenraRo.XCPConfigurator.Views.CustomControls.SplitPanel.VSplitPanelControl)Reflect.Get(h.Main, "mSplitPanelControl")).PanelRight;
+            Assert.Same(((VDeviceViewManager)Reflect.Get(h.Main, "mDeviceViewManager")).GetDeviceView(device), panel.Controls[0]);
+        }
+    }
+
+    [Fact]
     public void RenameFromTheRightClickMenuOfAGroupRenamesTheGroup()
     {
         using (var h = Open())

@@ -831,6 +831,7 @@ namespace DevExpress.XtraTreeList
             }
             AfterReloadNodes(expanded);
             EndUpdate();
+            RaiseNodesReloaded();
         }
         private DevExpress.XtraTreeList.Data.TreeListData mData;
         private BindingContext mOwnBindingContext;
@@ -1293,9 +1294,13 @@ namespace DevExpress.XtraTreeList
             base.BeginUpdate();
         }
 
+        /// <summary>The last EndUpdate shows the nodes' values again (their records may have changed meanwhile).</summary>
         public new void EndUpdate()
         {
-            mLockUpdate = Math.Max(0, mLockUpdate - 1);
+            if (mLockUpdate > 0 && --mLockUpdate == 0)
+            {
+                NodesIterator.DoOperation(RefreshNode);
+            }
             base.EndUpdate();
         }
 
