@@ -413,6 +413,25 @@ namespace JaldaNex.StartValues.Tests
             }
         }
 
+        [Fact]
+        public void ValueTypedOnTheFocusedCellWithNoEditorOpen_ThenReturn_IsTheNewValue()
+        {
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.Select(h.Node("Test::Gear"));
+                h.Tree.FocusedColumn = h.Tree.Columns.ColumnByFieldName("PhysValue");
+
+                Reflect.Call(h.Tree, "OnKeyDown", new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.D5));
+                Reflect.Call(h.Tree, "OnKeyPress", new System.Windows.Forms.KeyPressEventArgs('5'));
+                System.Windows.Forms.TextBox box = ((DevExpress.XtraEditors.TextEdit)h.Tree.ActiveEditor).MaskBox;
+                box.SelectedText = "8";
+                Reflect.Call(box, "ProcessDialogKey", System.Windows.Forms.Keys.Enter);
+                h.Idle();
+
+                Assert.Equal("58", h.Node("Test::Gear").GetDisplayText("PhysValue"));
+            }
+        }
+
         private static void Mouse(Harness h, string handler, int x, int y)
         {
             Reflect.Call(h.Tree, handler, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0));

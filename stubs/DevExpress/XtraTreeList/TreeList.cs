@@ -33,6 +33,8 @@ namespace DevExpress.XtraTreeList
         private TreeListNode mSelectionAnchor;
         // The node of the selection whose press changes the selection on the mouse up where no drag started; null when none.
         private TreeListNode mSelectOnMouseUp;
+        // The key data of the last key down: a character that opens an editor hands the editor its key down first.
+        private Keys mLastKeyData;
 
         public TreeList()
         {
@@ -464,11 +466,30 @@ namespace DevExpress.XtraTreeList
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            mLastKeyData = e.KeyData;
             base.OnKeyDown(e);
             if (!e.Handled && mActiveEditor == null && (e.KeyCode == Keys.F2 || e.KeyCode == Keys.Enter))
             {
                 ShowEditor();
                 e.Handled = mActiveEditor != null;
+            }
+        }
+
+        /// <summary>A printable character that no KeyPress handler took opens the focused cell's editor and is its first key, as typed there.</summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (!e.Handled && !char.IsControl(e.KeyChar) && mActiveEditor == null)
+            {
+                ShowEditor();
+                if (mActiveEditor is TextEdit textEdit && !textEdit.MaskBox.ReadOnly)
+                {
+                    // the opening key is the editor's first key: its key down, then its character
+                    textEdit.SendKey(new KeyEventArgs(mLastKeyData));
+                    textEdit.Text = e.KeyChar.ToString();
+                    textEdit.SelectionStart = textEdit.Text.Length;
+                    e.Handled = true;
+                }
             }
         }
 
