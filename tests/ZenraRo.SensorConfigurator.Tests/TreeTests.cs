@@ -246,6 +246,39 @@ public class TreeTests
     }
 
     [Fact]
+    public void CtrlClickOnTheFocusedSelectedSensorTakesItOutOfTheSelectionAndOpensNoEditor()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            var channel = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            ClickMenu(h, channel, ContextMenuStrings.AddSensor);
+            ClickMenu(h, channel, ContextMenuStrings.AddSensor);
+            h.Tree.SelectItem(channel.Sensors[0], true);
+
+            // Ctrl held through both clicks on the second sensor, as Mono reports it
+            byte[] keys = Reflect.Get<byte[]>(Reflect.Get(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11"), "Keyboard"), "key_state_table");
+            keys[(int)Keys.ControlKey] |= 0x80;
+            try
+            {
+                Rectangle row = Node(h, channel.Sensors[1]).TreeNode.Bounds;
+                var press = new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + row.Height / 2, 0);
+                for (int i = 0; i < 2; i++)
+                {
+                    Reflect.Call(h.Tree, "OnMouseDown", press);
+                    Reflect.Call(h.Tree, "OnMouseUp", press);
+                }
+            }
+            finally
+            {
+                keys[(int)Keys.ControlKey] &= 0x7f;
+            }
+            Assert.Null(h.Tree.ActiveEditor);
+            Assert.Same(channel.Sensors[0], h.Tree.GetSelectedConfigItems().Single());
+        }
+    }
+
+    [Fact]
     public void ModeCellIsEmptyBesideItemsWithoutAMode()
     {
         using (var h = new Harness())

@@ -345,7 +345,7 @@ namespace DevExpress.XtraTreeList
         }
 
         /// <summary>
-        /// A click closes the open editor and focuses the cell under it (a left click its node too); a left click opens the cell's editor
+        /// A click closes the open editor and focuses the cell under it (a left click its node too); a left click with no Ctrl, Shift or Alt held opens the cell's editor
         /// (on any cell for MouseDown, on the cell focused before for Default and MouseDownFocused, on any check cell for Default),
         /// with ShowEditorOnMouseUp (or on a node of the selection) on the mouse up unless the mouse left the drag box around the press (a drag started).
         /// </summary>
@@ -384,8 +384,9 @@ namespace DevExpress.XtraTreeList
             {
                 FocusedColumn = hit.Column;
             }
+            // a press with Ctrl, Shift or Alt held changes the selection only: it opens no editor
             TreeListEditorShowMode mode = OptionsBehavior.EditorShowMode;
-            if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && (mode == TreeListEditorShowMode.MouseDown && hit.Node == FocusedNode
+            if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && (ModifierKeys & (Keys.Control | Keys.Shift | Keys.Alt)) == 0 && (mode == TreeListEditorShowMode.MouseDown && hit.Node == FocusedNode
                 || (mode == TreeListEditorShowMode.Default || mode == TreeListEditorShowMode.MouseDownFocused) && hit.Node == focusedNode && hit.Column == focusedColumn
                 || mode == TreeListEditorShowMode.Default && hit.Node == FocusedNode && GetCellEdit(hit.Node, hit.Column) is RepositoryItemCheckEdit))
             {
