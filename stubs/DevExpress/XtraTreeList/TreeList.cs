@@ -33,6 +33,8 @@ namespace DevExpress.XtraTreeList
         private TreeListNode mSelectionAnchor;
         // The node of the selection whose press changes the selection on the mouse up where no drag started; null when none.
         private TreeListNode mSelectOnMouseUp;
+        // The key data of the last key down: a character that opens an editor hands the editor its key down first.
+        private Keys mLastKeyData;
 
         public TreeList()
         {
@@ -343,7 +345,7 @@ namespace DevExpress.XtraTreeList
         }
 
         /// <summary>
-        /// A click closes the open editor and focuses the cell under it (a left click its node too); a left click opens the cell's editor
+        /// A click closes the open editor and focuses the cell under it (a left click its node too); a left click with no Ctrl, Shift or Alt held opens the cell's editor
         /// (on any cell for MouseDown, on the cell focused before for Default and MouseDownFocused, on any check cell for Default),
         /// with ShowEditorOnMouseUp (or on a node of the selection) on the mouse up unless the mouse left the drag box around the press (a drag started).
         /// </summary>
@@ -382,8 +384,9 @@ namespace DevExpress.XtraTreeList
             {
                 FocusedColumn = hit.Column;
             }
+            // a press with Ctrl, Shift or Alt held changes the selection only: it opens no editor
             TreeListEditorShowMode mode = OptionsBehavior.EditorShowMode;
-            if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && (mode == TreeListEditorShowMode.MouseDown && hit.Node == FocusedNode
+            if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Cell && (ModifierKeys & (Keys.Control | Keys.Shift | Keys.Alt)) == 0 && (mode == TreeListEditorShowMode.MouseDown && hit.Node == FocusedNode
                 || (mode == TreeListEditorShowMode.Default || mode == TreeListEditorShowMode.MouseDownFocused) && hit.Node == focusedNode && hit.Column == focusedColumn
                 || mode == TreeListEditorShowMode.Default && hit.Node == FocusedNode && GetCellEdit(hit.Node, hit.Column) is RepositoryItemCheckEdit))
             {
@@ -464,11 +467,30 @@ namespace DevExpress.XtraTreeList
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            mLastKeyData = e.KeyData;
             base.OnKeyDown(e);
             if (!e.Handled && mActiveEditor == null && (e.KeyCode == Keys.F2 || e.KeyCode == Keys.Enter))
             {
                 ShowEditor();
                 e.Handled = mActiveEditor != null;
+            }
+        }
+
+        /// <summary>A printable character that no KeyPress handler took opens the focused cell's editor and is its first key, as typed there.</summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (!e.Handled && !char.IsControl(e.KeyChar) && mActiveEditor == null)
+            {
+                ShowEditor();
+                if (mActiveEditor is TextEdit textEdit && !textEdit.MaskBox.ReadOnly)
+                {
+                    // the opening key is the editor's first key: its key down, then its character
+                    textEdit.SendKey(new KeyEventArgs(mLastKeyData));
+                    textEdit.Text = e.KeyChar.ToString();
+                    textEdit.SelectionStart = textEdit.Text.Length;
+                    e.Handled = true;
+                }
             }
         }
 
