@@ -299,6 +299,31 @@ public class GeneratorJobTests
     }
 
     [Fact]
+    public void PayloadBytes_TypedPastAFullByte_GoOnIntoTheNextByte()
+    {
+        using (Harness h = new Harness())
+        using (Form window = new Form { Size = new System.Drawing.Size(1000, 600) })
+        {
+            h.View.Dock = DockStyle.Fill;
+            window.Controls.Add(h.View);
+            window.Show();
+            DevExpress.XtraGrid.Views.Grid.GridView view = OpenRawByteEditor(h, "colByte2");
+            // each key as the keyboard gives it: its key down, then its character to the box that had the key down
+            foreach (char key in "2005")
+            {
+                TextBox box = ((DevExpress.XtraEditors.TextEdit)view.ActiveEditor).MaskBox;
+                Message down = Message.Create(box.Handle, 0x0100, (IntPtr)(Keys.D0 + (key - '0')), IntPtr.Zero);
+                Message character = Message.Create(box.Handle, 0x0102, (IntPtr)key, IntPtr.Zero);
+                Reflect.Call(box, "WndProc", down);
+                Reflect.Call(box, "WndProc", character);
+            }
+            view.CloseEditor();
+
+            Assert.Equal(new byte[] { 5, 200 }, ((byte[])Reflect.Get(h.Frame(0), "FramePayload")).Skip(1).Take(2));
+        }
+    }
+
+    [Fact]
     public void PayloadByte_OutOfRangeInTheRawDataGrid_IsRefusedAndTheByteKept()
     {
         using (Harness h = new Harness())

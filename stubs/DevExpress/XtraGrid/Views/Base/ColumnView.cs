@@ -23,6 +23,8 @@ namespace DevExpress.XtraGrid.Views.Base
         private int mLockData;
         private int mLockSort;
         private BaseEdit mActiveEditor;
+        private BaseEdit mClosedEditor;
+        private Action mUnhookEditor;
         private object mEditorValue;
         private int mEditorRowHandle = GridControl.InvalidRowHandle;
         private GridColumn mEditorColumn;
@@ -369,7 +371,9 @@ namespace DevExpress.XtraGrid.Views.Base
             GridColumn column = FocusedColumn;
             int rowHandle = FocusedRowHandle;
             RepositoryItem item = GetRowCellRepositoryItem(rowHandle, column) ?? new RepositoryItemTextEdit();
-            BaseEdit editor = item.CreateEditor();
+            // the grid keeps one in-place editor per repository item: the one just closed for this item opens again (see HideEditor)
+            BaseEdit editor = mClosedEditor != null && mClosedEditor.Properties == item ? mClosedEditor : item.CreateEditor();
+            mClosedEditor = null;
             editor.InitEditValue(GetRowCellValue(rowHandle, column));
             // an expanded master row keeps its detail below its cells (the row's bottom padding): the editor takes the cell's own height
             System.Drawing.Rectangle bounds = GridControl.GetCellDisplayRectangle(GridColumnIndex(column), GridRowOf(rowHandle), false);
@@ -377,19 +381,30 @@ namespace DevExpress.XtraGrid.Views.Base
             editor.Bounds = bounds;
             editor.KeyDown += ActiveEditor_KeyDown;
             // a value the user gives the editor (a check toggled, an item picked, a key typed) is told at once, before it is posted
-            editor.EditValueChanged += delegate { CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, editor.EditValue)); };
+            EventHandler changing = delegate { CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, editor.EditValue)); };
+            editor.EditValueChanged += changing;
             // the focus stays in the editor while its value is refused (the click that would take it away does nothing)
-            editor.Validating += delegate (object sender, CancelEventArgs e) { e.Cancel = !PostEditor(); };
+            CancelEventHandler validating = delegate (object sender, CancelEventArgs e) { e.Cancel = !PostEditor(); };
+            editor.Validating += validating;
             mEditorValue = editor.EditValue;
             mActiveEditor = editor;
             mEditorRowHandle = rowHandle;
             mEditorColumn = column;
             // the item's buttons are shared by the column's cells, whose drawing sets their states: a press on the editor draws its own
             // cell first, so that its buttons have the states this cell's drawing gives
+            MouseEventHandler press = delegate { DrawCell(rowHandle, column); };
             if (item is RepositoryItemButtonEdit)
             {
-                editor.MouseDown += delegate { DrawCell(rowHandle, column); };
+                editor.MouseDown += press;
             }
+            // the editor drops this cell's handlers as it closes
+            mUnhookEditor = delegate
+            {
+                editor.KeyDown -= ActiveEditor_KeyDown;
+                editor.EditValueChanged -= changing;
+                editor.Validating -= validating;
+                editor.MouseDown -= press;
+            };
             GridControl.Controls.Add(editor);
             editor.Focus();
             ShownEditor?.Invoke(this, EventArgs.Empty);
@@ -454,8 +469,27 @@ namespace DevExpress.XtraGrid.Views.Base
                 popupEdit.ClosePopup();
             }
             mActiveEditor = null;
+            mUnhookEditor();
             GridControl?.Controls.Remove(editor);
-            editor.Dispose();
+            // the closed editor stays its item's in-place editor until the messages already sent to it are handled: the character of
+            // a key whose KeyDown moved the editor on to a cell of the same item goes into that cell; then it is disposed unless it opened again
+            mClosedEditor = editor;
+            Action dispose = delegate
+            {
+                if (mActiveEditor != editor)
+                {
+                    mClosedEditor = mClosedEditor == editor ? null : mClosedEditor;
+                    editor.Dispose();
+                }
+            };
+            if (GridControl != null && GridControl.IsHandleCreated)
+            {
+                GridControl.BeginInvoke(dispose);
+            }
+            else
+            {
+                dispose();
+            }
             if (focusGrid)
             {
                 GridControl?.Focus();
