@@ -324,6 +324,39 @@ public class GeneratorJobTests
     }
 
     [Fact]
+    public void PayloadBytes_DraggedOverInTheRawDataGrid_AreResetTogether()
+    {
+        using (Harness h = new Harness())
+        using (Form window = new Form { Size = new System.Drawing.Size(1000, 600) })
+        {
+            h.View.Dock = DockStyle.Fill;
+            window.Controls.Add(h.View);
+            window.Show();
+            h.AddRawWord();
+            h.Presenter(0).UseChannelDefaults = false;
+            h.Presenter(0).Parity = A429Parity.Disabled;
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object payloadView = Reflect.Get(h.View, "FramePayloadViewControl");
+            Reflect.Set(payloadView, "FramePayload", new byte[] { 1, 17, 34, 51 });
+            object rawView = Reflect.Get(payloadView, "RawFrameDataEditor");
+            DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(rawView, "RawFrameGridControl");
+            Func<int, MouseEventArgs> at = column =>
+            {
+                System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, 0, false);
+                return new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            };
+
+            // a drag from byte 3 to byte 1 (the first three cells), then Reset Selected
+            Reflect.Call(grid, "OnMouseDown", at(0));
+            Reflect.Call(grid, "OnMouseMove", at(2));
+            Reflect.Call(grid, "OnMouseUp", at(2));
+            h.Click(rawView, "mResetSelectedToolStripMenuItem");
+
+            Assert.Equal(new byte[] { 1, 0, 0, 0 }, (byte[])Reflect.Get(h.Frame(0), "FramePayload"));
+        }
+    }
+
+    [Fact]
     public void PayloadByte_OutOfRangeInTheRawDataGrid_IsRefusedAndTheByteKept()
     {
         using (Harness h = new Harness())

@@ -47,6 +47,8 @@ namespace DevExpress.XtraGrid
         private GridColumn mPressColumn;
         private object mPressValue;
         private object mSelectAloneRow;
+        private DataGridViewCell mSelectFromCell;
+        private bool mCellsDragged;
 
         public GridControl()
         {
@@ -160,8 +162,11 @@ namespace DevExpress.XtraGrid
             int focused = view.RowHandleAt(rowIndex);
             rowIndex = view is GridView grouped && grouped.IsGroupRow(focused) ? view.GridRowOf(grouped.GetDataRowHandleByGroupRowHandle(focused)) : rowIndex;
             int columnIndex = CurrentCell?.ColumnIndex ?? 0;
-            // the selected data rows are selected again after the fill, as the focused row is (found again by their objects)
+            // the selected data rows are selected again after the fill, as the focused row is (found again by their objects), and
+            // so are selected cells of data rows in cell selection
             List<object> selected = SelectedDataRows();
+            var selectedCells = SelectedCells.Cast<DataGridViewCell>().Where(c => SelectionMode == DataGridViewSelectionMode.CellSelect && Rows[c.RowIndex].Tag != null)
+                .Select(c => Tuple.Create(Rows[c.RowIndex].Tag, Columns[c.ColumnIndex].Tag)).ToList();
             // a list that its owner emptied and fills again had data rows: its refill is no first fill
             bool hadDataRows = mListEmptied || Rows.Cast<DataGridViewRow>().Any(r => r.Tag != null);
             SuspendLayout();
@@ -191,6 +196,7 @@ namespace DevExpress.XtraGrid
                 RowHeadersVisible = gridView.OptionsView.ShowIndicator || DetailLevel != null;
                 ColumnHeadersVisible = gridView.OptionsView.ShowColumnHeaders;
                 MultiSelect = gridView.OptionsSelection.MultiSelect;
+                SelectionMode = gridView.IsCellSelection ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
                 AllowUserToOrderColumns = gridView.OptionsCustomization.AllowColumnMoving;
                 AutoSizeColumnsMode = gridView.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
                 AutoSizeRowsMode = gridView.OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
@@ -229,6 +235,10 @@ namespace DevExpress.XtraGrid
                 foreach (DataGridViewRow gridRow in Rows.Cast<DataGridViewRow>().Where(r => selected.Contains(r.Tag)))
                 {
                     gridRow.Selected = true;
+                }
+                foreach (DataGridViewCell cell in Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Where(c => selectedCells.Contains(Tuple.Create(c.OwningRow.Tag, c.OwningColumn.Tag))))
+                {
+                    cell.Selected = true;
                 }
             }
             ResumeLayout();
@@ -328,6 +338,8 @@ namespace DevExpress.XtraGrid
         {
             mPressLocation = e.Location;
             mSelectAloneRow = null;
+            mSelectFromCell = null;
+            mCellsDragged = false;
             (Parent as GridControl ?? this).FocusView(mMainView);
             var gridView = mMainView as GridView;
             GridHitInfo hit = gridView?.CalcHitInfo(e.Location);
@@ -343,14 +355,22 @@ namespace DevExpress.XtraGrid
             {
                 return;
             }
-            // a right click on a selected row keeps the selection for the row menu (Mono's base grid selects the clicked row alone)
-            if (gridView != null && e.Button == MouseButtons.Right && gridView.IsRowSelected(hit.RowHandle))
+            DataGridViewCell pressedCell = gridView != null && gridView.IsCellSelection && hit.InRowCell ? Rows[gridView.GridRowOf(hit.RowHandle)].Cells[gridView.GridColumnIndex(hit.Column)] : null;
+            bool pressedCellSelected = pressedCell != null && pressedCell.Selected;
+            // a right click on a selected row (a selected cell in cell selection) keeps the selection for the row menu (Mono's base grid
+            // selects the clicked row or cell alone)
+            if (gridView != null && e.Button == MouseButtons.Right && (gridView.IsRowSelected(hit.RowHandle) || pressedCellSelected))
             {
                 return;
             }
             // a plain left press on a row of a multi-selection keeps the selection until the mouse up (a drag takes the selected rows)
             List<object> kept = gridView != null && e.Button == MouseButtons.Left && ModifierKeys == Keys.None && hit.RowHandle >= 0 && gridView.SelectedRowsCount > 1 && gridView.IsRowSelected(hit.RowHandle) ? SelectedDataRows() : null;
             base.OnMouseDown(e);
+            // in cell selection a left press with Ctrl adds the cell to the selection or takes it out (Mono's base grid leaves it as it was)
+            if (pressedCell != null && e.Button == MouseButtons.Left && (ModifierKeys & Keys.Control) != 0)
+            {
+                Settle(() => pressedCell.Selected = !pressedCellSelected);
+            }
             // a press with Ctrl or Shift held changes the selection only: it opens no editor
             if (gridView != null && hit.InRowCell && e.Button == MouseButtons.Left && (ModifierKeys & (Keys.Control | Keys.Shift)) == 0)
             {
@@ -368,6 +388,11 @@ namespace DevExpress.XtraGrid
             {
                 Settle(() => Rows.Cast<DataGridViewRow>().Where(r => kept.Contains(r.Tag)).ToList().ForEach(r => r.Selected = true));
                 mSelectAloneRow = gridView.GetRow(hit.RowHandle);
+            }
+            // in cell selection, a plain left press on a cell that opened no editor starts a drag that selects cells (see OnMouseMove)
+            if (gridView != null && gridView.IsCellSelection && hit.InRowCell && e.Button == MouseButtons.Left && ModifierKeys == Keys.None && gridView.ActiveEditor == null)
+            {
+                mSelectFromCell = CurrentCell;
             }
         }
 
@@ -404,6 +429,7 @@ namespace DevExpress.XtraGrid
             if (args.Handled)
             {
                 mPressRow = null;
+                mSelectFromCell = null;
                 return;
             }
             base.OnMouseUp(e);
@@ -414,7 +440,7 @@ namespace DevExpress.XtraGrid
                 {
                     gridView.ShowMenu(hit, e.Location);
                 }
-                else if (e.Button == MouseButtons.Left && hit.InRowCell && (ModifierKeys & (Keys.Control | Keys.Shift)) == 0 && (gridView.OptionsBehavior.EditorShowMode == EditorShowMode.Click || gridView.OptionsBehavior.EditorShowMode == EditorShowMode.MouseUp))
+                else if (e.Button == MouseButtons.Left && hit.InRowCell && !mCellsDragged && (ModifierKeys & (Keys.Control | Keys.Shift)) == 0 && (gridView.OptionsBehavior.EditorShowMode == EditorShowMode.Click || gridView.OptionsBehavior.EditorShowMode == EditorShowMode.MouseUp))
                 {
                     gridView.ShowEditor();
                 }
@@ -425,6 +451,7 @@ namespace DevExpress.XtraGrid
                 }
             }
             mPressRow = null;
+            mSelectFromCell = null;
         }
 
         /// <summary>A left click on a column header sorts the view by the column (where the view and the column allow it).</summary>
@@ -828,6 +855,22 @@ namespace DevExpress.XtraGrid
         {
             base.OnMouseMove(e);
             (mMainView as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseMouseMove(e);
+            // a drag from the pressed cell selects the block of cells from it to the cell under the mouse
+            HitTestInfo hit = mSelectFromCell != null && e.Button == MouseButtons.Left ? HitTest(e.X, e.Y) : HitTestInfo.Nowhere;
+            if (hit.Type == DataGridViewHitTestType.Cell && (mCellsDragged || hit.RowIndex != mSelectFromCell.RowIndex || hit.ColumnIndex != mSelectFromCell.ColumnIndex))
+            {
+                mCellsDragged = true;
+                int[] rows = { mSelectFromCell.RowIndex, hit.RowIndex };
+                int[] columns = { mSelectFromCell.OwningColumn.DisplayIndex, Columns[hit.ColumnIndex].DisplayIndex };
+                Settle(delegate
+                {
+                    base.ClearSelection();
+                    foreach (DataGridViewCell cell in Rows.Cast<DataGridViewRow>().Where(r => r.Index >= rows.Min() && r.Index <= rows.Max()).SelectMany(r => r.Cells.Cast<DataGridViewCell>()))
+                    {
+                        cell.Selected = cell.OwningColumn.DisplayIndex >= columns.Min() && cell.OwningColumn.DisplayIndex <= columns.Max();
+                    }
+                });
+            }
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)

@@ -2,6 +2,7 @@
 // options, appearances, hit test and column menu.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -617,11 +618,23 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private readonly System.Collections.Generic.List<DevExpress.XtraGrid.Views.Base.GridCell> mSelectedCells = new System.Collections.Generic.List<DevExpress.XtraGrid.Views.Base.GridCell>();
 
-        /// <summary>The focused cell, selected when the focus moved, and the cells SelectCell/SelectCells added since.</summary>
+        /// <summary>
+        /// The selected cells, by row and column: in cell selection (MultiSelect, CellSelect) those of the grid, which the mouse,
+        /// SelectAll, ClearSelection and SelectCell select; otherwise the focused cell, selected when the focus moved, and the cells
+        /// SelectCell/SelectCells added since.
+        /// </summary>
         public DevExpress.XtraGrid.Views.Base.GridCell[] GetSelectedCells()
         {
-            return mSelectedCells.ToArray();
+            if (!IsCellSelection)
+            {
+                return mSelectedCells.ToArray();
+            }
+            return GridControl.SelectedCells.Cast<DataGridViewCell>().Where(c => IsValidRowHandle(RowHandleAt(c.RowIndex))).OrderBy(c => c.RowIndex).ThenBy(c => c.OwningColumn.DisplayIndex)
+                .Select(c => new DevExpress.XtraGrid.Views.Base.GridCell(RowHandleAt(c.RowIndex), (GridColumn)c.OwningColumn.Tag)).ToArray();
         }
+
+        /// <summary>Cells, not rows, are selected (MultiSelect in CellSelect mode): the grid selects them.</summary>
+        internal bool IsCellSelection => GridControl != null && OptionsSelection.MultiSelect && OptionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect;
 
         private void SelectFocusedCell()
         {
@@ -632,7 +645,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void SelectCell(int rowHandle, GridColumn column)
         {
-            if (!mSelectedCells.Exists(c => c.RowHandle == rowHandle && c.Column == column))
+            if (IsCellSelection)
+            {
+                if (GridRowOf(rowHandle) >= 0 && GridColumnIndex(column) >= 0)
+                    GridControl.Rows[GridRowOf(rowHandle)].Cells[GridColumnIndex(column)].Selected = true;
+            }
+            else if (!mSelectedCells.Exists(c => c.RowHandle == rowHandle && c.Column == column))
                 mSelectedCells.Add(new DevExpress.XtraGrid.Views.Base.GridCell(rowHandle, column));
         }
 
