@@ -179,6 +179,21 @@ public class SchedulerTests
     }
 
     [Fact]
+    public void PropertyGridTakesANumberTypedAndTabAndTheFocusGoesToTheNextControl()
+    {
+        using (var h = new Harness())
+        {
+            var grid = h.OpenEditor((IPropertyList)h.Network, "SyncBreakLength");
+            TextBox box = ((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox;
+            box.Text = "25";
+            Reflect.Call(box, "ProcessDialogKey", Keys.Tab);
+            Assert.Null(grid.ActiveEditor);
+            Assert.Equal(25.0, h.Network.SyncBreakLength);
+            Assert.False(grid.ContainsFocus);
+        }
+    }
+
+    [Fact]
     public void PropertyGridSendsANumberOnceWhileTheNetworksNameEditorIsOpen()
     {
         using (var h = new Harness())

@@ -380,6 +380,24 @@ namespace JaldaNex.MappingDialog.Tests
         }
 
         [Fact]
+        public void AFactorTypedAndTabIsKeptAndTheFocusMovesToTheNextCell()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                MappingRelationViewModel relation = AddRelation(fixture, "Speed", "SpeedDisplay");
+                GridView grid = Reflect.Get<GridView>(RelationsView(fixture), "mGridView");
+                grid.FocusedColumn = Reflect.Get<GridColumn>(RelationsView(fixture), "mColFactor");
+                grid.ShowEditor();
+                grid.ActiveEditor.Text = "25";
+                Reflect.Call(((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox, "ProcessDialogKey", Keys.Tab);
+
+                Assert.Null(grid.ActiveEditor);
+                Assert.Equal(25, relation.Model.Factor, 6);
+                Assert.Same(Reflect.Get<GridColumn>(RelationsView(fixture), "mColMultiplication"), grid.FocusedColumn);
+            }
+        }
+
+        [Fact]
         public void HelpShowsTheMappingTopic()
         {
             using (DialogFixture fixture = new DialogFixture())

@@ -280,7 +280,7 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>Enter and Escape in the open cell editor are the editor's keys (the base grid would move to the next row, the form would press its Cancel button).</summary>
+        /// <summary>Enter, Escape and Tab in the open cell editor are the editor's keys (the base grid would move to the next row or cell, the form would press its Cancel button).</summary>
         protected override bool ProcessDialogKey(Keys keyData)
         {
             if ((keyData == Keys.Enter || keyData == Keys.Escape) && mMainView is ColumnView view && view.ActiveEditor != null)
@@ -299,6 +299,22 @@ namespace DevExpress.XtraGrid
                 }
                 mEscapeRaised = true;
                 return false;
+            }
+            // Tab in the open editor goes to the editor's key handlers, then posts and closes it (a refused value keeps it open);
+            // the focus moves on to the next cell, or to the next control where the view does not use the Tab key
+            if ((keyData & ~Keys.Shift) == Keys.Tab && mMainView is ColumnView tabView)
+            {
+                if (tabView.ActiveEditor != null)
+                {
+                    KeyEventArgs e = new KeyEventArgs(keyData);
+                    tabView.ProcessEditorKey(e);
+                    if (e.Handled || tabView.ActiveEditor != null)
+                    {
+                        return true;
+                    }
+                }
+                // the base grid hands a standard Tab on to the form, which moves the focus to the next control
+                StandardTab = tabView is GridView tabGridView && !tabGridView.OptionsNavigation.UseTabKey;
             }
             return base.ProcessDialogKey(keyData);
         }

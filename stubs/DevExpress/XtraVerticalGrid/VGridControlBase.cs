@@ -300,7 +300,42 @@ namespace DevExpress.XtraVerticalGrid
                 mActiveEditor.SendKey(new KeyEventArgs(keyData));
                 return true;
             }
+            // Tab posts and closes the open editor (a refused value keeps it open) and moves the focus to the next row, or to
+            // the next control where the grid does not use the Tab key or the last row has it
+            if ((keyData & ~Keys.Shift) == Keys.Tab)
+            {
+                if (mActiveEditor != null && !PostEditor())
+                {
+                    return true;
+                }
+                HideEditor();
+                Focus();
+                int index = (CurrentCell?.RowIndex ?? -1) + ((keyData & Keys.Shift) == 0 ? 1 : -1);
+                if (OptionsBehavior.UseTabKey && index >= 0 && index < mShownRows.Count)
+                {
+                    FocusedRow = mShownRows[index];
+                    return true;
+                }
+                // the base grid hands a standard Tab on to the form, which moves the focus to the next control
+                StandardTab = true;
+            }
             return base.ProcessDialogKey(keyData);
+        }
+
+        /// <summary>A character typed on the focused value opens its editor with the character as its text.</summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (mActiveEditor == null && !char.IsControl(e.KeyChar))
+            {
+                ShowEditor();
+                if (mActiveEditor is TextEdit textEdit && !textEdit.MaskBox.ReadOnly)
+                {
+                    textEdit.Text = e.KeyChar.ToString();
+                    textEdit.SelectionStart = textEdit.Text.Length;
+                    e.Handled = true;
+                }
+            }
+            base.OnKeyPress(e);
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace DevExpress.XtraVerticalGrid
         public bool ResizeHeaderPanel { get; set; } = true;
         public bool ResizeRowHeaders { get; set; } = true;
         public bool ResizeRowValues { get; set; } = true;
-        public bool UseTabKey { get; set; }
+        public bool UseTabKey { get; set; } = true;
         public bool AutoSelectAllInEditor { get; set; } = true;
     }
 }

@@ -699,6 +699,12 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>A key of the open editor that reaches the grid, not the editor's KeyDown (Tab): handed on as the editor's KeyDown.</summary>
+        internal void ProcessEditorKey(KeyEventArgs e)
+        {
+            ActiveEditor_KeyDown(mActiveEditor, e);
+        }
+
         private void ActiveEditor_KeyDown(object sender, KeyEventArgs e)
         {
             GridControl?.RaiseEditorKeyDown(e);
@@ -715,6 +721,11 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 HideEditor();
                 e.Handled = true;
+            }
+            else if (e.KeyCode == Keys.Tab)
+            {
+                // the grid moves the focus on once the editor has closed
+                CloseEditor();
             }
         }
 
