@@ -537,6 +537,35 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void DaqConfigurationRowIsBoldWhileItsModeIsChangedAndPlainAfterReset()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            h.Window.ClientSize = new System.Drawing.Size(1000, 700);
+            var grid = FocusDaqConfigurationRow(h, device);
+            var bold = new System.Collections.Generic.List<bool>();
+            grid.CustomDrawRowValueCell += (s, e) => { if (e.Row.Properties.FieldName == "DaqConfiguration") bold.Add(e.Appearance.Font.Bold); };
+            Dialogs.OnDialog<ZenraRo.XCPConfigurator.Views.DeviceView.General.VDAQConfigurationDialogXCP>(dialog =>
+            {
+                Reflect.Get<ComboBox>(dialog, "mComboBoxDynamicStatic").SelectedIndex = 2;
+                Reflect.Get<Button>(dialog, "mBtnOk").PerformClick();
+            });
+            grid.ShowEditor();
+            var editor = (DevExpress.XtraEditors.ButtonEdit)grid.ActiveEditor;
+            editor.PerformClick(editor.Properties.Buttons[0]);
+            grid.Refresh();
+            bool changed = bold.Last();
+            h.Click("mBtnReset");
+            grid.Refresh();
+
+            // Predefined differs from Engine.a2l's DYNAMIC: the row's value is drawn bold as modified until Reset
+            Assert.True(changed);
+            Assert.False(bold.Last());
+        }
+    }
+
+    [Fact]
     public void CcpSignalIsMeasuredByDaqOnARasterOfItsA2L()
     {
         using (var h = Open())

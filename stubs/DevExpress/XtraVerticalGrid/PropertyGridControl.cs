@@ -101,6 +101,14 @@ namespace DevExpress.XtraVerticalGrid
             return descriptor;
         }
 
+        /// <summary>A value is modified where its property would be serialized (ShouldSerialize..., or a value other than its DefaultValue).</summary>
+        protected override bool IsModifiedValue(BaseRow row, int recordIndex)
+        {
+            object owner;
+            PropertyDescriptor property = GetPropertyDescriptor(row, out owner);
+            return property != null && owner != null && property.ShouldSerializeValue(owner);
+        }
+
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
 
         public void BeginDataUpdate()

@@ -25,6 +25,7 @@ namespace DevExpress.XtraVerticalGrid
         private BaseRow mLastRow;
         private int mLastRecord = -1;
         private bool mFilling;
+        private Font mModifiedFont;
 
         public VGridControlBase()
         {
@@ -263,11 +264,23 @@ namespace DevExpress.XtraVerticalGrid
             {
                 return;
             }
+            if (IsModifiedValue(mShownRows[e.RowIndex], e.ColumnIndex - 1))
+            {
+                // a modified value is drawn in the ModifiedRecordValue appearance, bold unless the caller set its font
+                mModifiedFont = mModifiedFont ?? new Font(Font, FontStyle.Bold);
+                e.CellStyle.Font = Appearance.ModifiedRecordValue.Options.UseFont ? Appearance.ModifiedRecordValue.Font : mModifiedFont;
+            }
             var appearance = new AppearanceObject { BackColor = e.CellStyle.BackColor, ForeColor = e.CellStyle.ForeColor, Font = e.CellStyle.Font };
             var args = new CustomDrawRowValueCellEventArgs(e.Graphics, e.CellBounds, appearance, mShownRows[e.RowIndex], e.ColumnIndex - 1, 0);
             CustomDrawRowValueCell?.Invoke(this, args);
             e.Handled = args.Handled;
             e.CellStyle.ForeColor = appearance.ForeColor;
+        }
+
+        /// <summary>Whether a row's value in a record differs from its default (a property grid's modified value).</summary>
+        protected virtual bool IsModifiedValue(BaseRow row, int recordIndex)
+        {
+            return false;
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
