@@ -350,6 +350,19 @@ public class IOConfigDialogTests
         }
     }
 
+    [Fact]
+    public void ALetterTypedOnTheFocusedModeCell_LeavesTheDevicesMode()
+    {
+        using (var h = new Harness())
+        {
+            var tree = h.Field<JaldaNex.IO.View.Navigator.NavigationTree>("mNavTreeList");
+            tree.FocusedColumn = tree.Columns[1];
+            Reflect.Call(tree, "OnKeyPress", new KeyPressEventArgs('C'));
+
+            Assert.Equal(ConfigType.Standard, h.Working[0].ConfigType);
+        }
+    }
+
     private static DragDropEffects DragOver(Harness h, DataObject data)
     {
         var e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);

@@ -6,6 +6,12 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemImageComboBox : RepositoryItemComboBox
     {
+        /// <summary>An image combo's text is not typed (DisableTextEditor): its value is one of its items.</summary>
+        public RepositoryItemImageComboBox()
+        {
+            TextEditStyle = TextEditStyles.DisableTextEditor;
+        }
+
         public override string EditorTypeName => "ImageComboBoxEdit";
 
         public new ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
