@@ -528,5 +528,35 @@ namespace JaldaNex.StartValues.Tests
                 Assert.Equal(new[] { "1", "7", "3" }, (string[])typeof(Vector.Common.DevExpress.ArrayEditValue).GetProperty("StringAsArray", flags).GetValue(value));
             }
         }
+
+        [Fact]
+        public void ArrayEditor_ValueTypedIntoOneOfSeveralSelectedCells_GoesToEachOfTheirRows()
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var value = (Vector.Common.DevExpress.ArrayEditValue)Activator.CreateInstance(typeof(Vector.Common.DevExpress.ArrayEditValue), flags, null, new object[] { true, "1;2;3;4" }, null);
+            using (var form = new Vector.Common.DevExpress.ArrayEditorForm { Array = value })
+            {
+                form.Show();
+                var grid = Reflect.Get<DevExpress.XtraGrid.GridControl>(form, "mGridControl");
+                Func<int, System.Windows.Forms.MouseEventArgs> at = row =>
+                {
+                    System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(1, row, false);
+                    return new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                };
+
+                // the values of elements 0 to 2 selected by a drag, then a click on the focused one and 9 typed
+                Reflect.Call(grid, "OnMouseDown", at(0));
+                Reflect.Call(grid, "OnMouseMove", at(2));
+                Reflect.Call(grid, "OnMouseUp", at(2));
+                Reflect.Call(grid, "OnMouseDown", at(0));
+                Reflect.Call(grid, "OnMouseUp", at(0));
+                var view = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView");
+                view.ActiveEditor.Text = "9";
+                view.CloseEditor();
+
+                var list = (System.ComponentModel.BindingList<Vector.Common.DevExpress.ArrayElement>)typeof(Vector.Common.DevExpress.ArrayEditorForm).GetField("mList", flags).GetValue(form);
+                Assert.Equal(new[] { "9", "9", "9", "4" }, list.Select(e => e.Value).ToArray());
+            }
+        }
     }
 }

@@ -112,7 +112,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     // Where several rows may be selected, a selection stays as it is when only the focus moves (the focused row stays
                     // out of it unless it was in it); a view with one selected row at most selects the focused row alone.
                     // The move and the restore raise one SelectionChanged once settled (no row is reported unselected on the way).
-                    int[] selected = GetSelectedRows();
+                    // Selected cells (cell selection) are the base grid's.
+                    int[] selected = GridControl.SelectionMode == DataGridViewSelectionMode.CellSelect ? new int[0] : GetSelectedRows();
                     GridControl.Settle(delegate
                     {
                         GridControl.CurrentCell = GridControl.Rows[gridRow].Cells[columnIndex];
@@ -139,12 +140,16 @@ namespace DevExpress.XtraGrid.Views.Base
             set
             {
                 int index = GridColumnIndex(value);
-                if (GridControl == null || index < 0 || GridControl.CurrentCell == null)
+                // the selected cells (cell selection) stay as they are where the focused column does not change (Mono's base grid
+                // selects the current cell alone)
+                if (GridControl == null || index < 0 || GridControl.CurrentCell == null
+                    || index == GridControl.CurrentCell.ColumnIndex && GridControl.SelectionMode == DataGridViewSelectionMode.CellSelect)
                 {
                     return;
                 }
-                // the selected rows stay selected when only the focused column changes (Mono's base grid selects the current row alone)
-                int[] selected = GetSelectedRows();
+                // the selected rows stay selected when only the focused column changes (Mono's base grid selects the current row alone);
+                // selected cells (cell selection) are the base grid's
+                int[] selected = GridControl.SelectionMode == DataGridViewSelectionMode.CellSelect ? new int[0] : GetSelectedRows();
                 GridControl.CurrentCell = GridControl.Rows[GridControl.CurrentCell.RowIndex].Cells[index];
                 foreach (int rowHandle in selected)
                 {
@@ -254,7 +259,10 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return new int[0];
             }
-            return GridControl.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).Select(RowHandleAt).Where(h => h != GridControl.InvalidRowHandle).ToArray();
+            // in cell selection, the rows that hold a selected cell
+            IEnumerable<int> gridRows = GridControl.SelectionMode == DataGridViewSelectionMode.CellSelect ? GridControl.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Distinct()
+                : GridControl.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index);
+            return gridRows.OrderBy(i => i).Select(RowHandleAt).Where(h => h != GridControl.InvalidRowHandle).ToArray();
         }
 
         public int SelectedRowsCount => GetSelectedRows().Length;
