@@ -199,6 +199,35 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void MessageIDTypedAndTab_IsKeptAndTheFocusGoesToTheToolStrip()
+    {
+        using (Harness h = new Harness())
+        using (Form form = new Form())
+        {
+            h.Control.Dock = DockStyle.Fill;
+            form.Controls.Add(h.Control);
+            form.Show();
+            object view = Reflect.Get(h.Control, "mMessageFilterView");
+            Dialogs.OnDialog<AddMessageFilterWindow>(dialog =>
+            {
+                dialog.Controls["Message ID"].Text = "25";
+                ((Button)dialog.Controls["OK"]).PerformClick();
+            });
+            Reflect.Call(view, "MenuItemPacketAdd_Click", null, EventArgs.Empty);
+            var grid = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(view, "GridView");
+            grid.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(view, "mMessageIDColumn");
+            grid.ShowEditor();
+            grid.ActiveEditor.Text = "26";
+            Reflect.Call(((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox, "ProcessDialogKey", Keys.Tab);
+            Application.DoEvents();
+
+            // the grid does not use the Tab key: the value is kept and the focus goes on to the part's tool strip
+            Assert.Equal(26u, h.Conditions.OfType<MessageCondition>().Single().MessageID);
+            Assert.True(Reflect.Get<ToolStrip>(h.Control, "mToolStrip").Focused);
+        }
+    }
+
+    [Fact]
     public void MessageDialog_AddsAnActiveCondition()
     {
         using (Harness h = new Harness())

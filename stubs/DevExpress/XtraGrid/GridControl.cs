@@ -326,7 +326,19 @@ namespace DevExpress.XtraGrid
                 // the base grid hands a standard Tab on to the form, which moves the focus to the next control
                 StandardTab = tabView is GridView tabGridView && !tabGridView.OptionsNavigation.UseTabKey;
             }
-            return base.ProcessDialogKey(keyData);
+            bool processed = base.ProcessDialogKey(keyData);
+            // Mono's ToolStrip, selected by that Tab, highlights its first item but leaves the focus here: the ToolStrip takes it
+            if (StandardTab && (keyData & ~Keys.Shift) == Keys.Tab && ContainsFocus && FindForm() is Form form)
+            {
+                Control next = this;
+                do
+                {
+                    next = form.GetNextControl(next, (keyData & Keys.Shift) == 0);
+                }
+                while (next != null && (Contains(next) || !next.CanSelect || !next.TabStop));
+                (next as ToolStrip)?.Focus();
+            }
+            return processed;
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
