@@ -113,7 +113,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     // out of it unless it was in it); a view with one selected row at most selects the focused row alone.
                     // The move and the restore raise one SelectionChanged once settled (no row is reported unselected on the way).
                     // Selected cells (cell selection) are the base grid's.
-                    int[] selected = GridControl.SelectionMode == DataGridViewSelectionMode.CellSelect ? new int[0] : GetSelectedRows();
+                    int[] selected = GridSelectsCells ? new int[0] : GetSelectedRows();
                     GridControl.Settle(delegate
                     {
                         GridControl.CurrentCell = GridControl.Rows[gridRow].Cells[columnIndex];
@@ -143,13 +143,13 @@ namespace DevExpress.XtraGrid.Views.Base
                 // the selected cells (cell selection) stay as they are where the focused column does not change (Mono's base grid
                 // selects the current cell alone)
                 if (GridControl == null || index < 0 || GridControl.CurrentCell == null
-                    || index == GridControl.CurrentCell.ColumnIndex && GridControl.SelectionMode == DataGridViewSelectionMode.CellSelect)
+                    || index == GridControl.CurrentCell.ColumnIndex && GridSelectsCells)
                 {
                     return;
                 }
                 // the selected rows stay selected when only the focused column changes (Mono's base grid selects the current row alone);
                 // selected cells (cell selection) are the base grid's
-                int[] selected = GridControl.SelectionMode == DataGridViewSelectionMode.CellSelect ? new int[0] : GetSelectedRows();
+                int[] selected = GridSelectsCells ? new int[0] : GetSelectedRows();
                 GridControl.CurrentCell = GridControl.Rows[GridControl.CurrentCell.RowIndex].Cells[index];
                 foreach (int rowHandle in selected)
                 {
@@ -260,12 +260,15 @@ namespace DevExpress.XtraGrid.Views.Base
                 return new int[0];
             }
             // in cell selection, the rows that hold a selected cell
-            IEnumerable<int> gridRows = GridControl.SelectionMode == DataGridViewSelectionMode.CellSelect ? GridControl.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Distinct()
+            IEnumerable<int> gridRows = GridSelectsCells ? GridControl.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Distinct()
                 : GridControl.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index);
             return gridRows.OrderBy(i => i).Select(RowHandleAt).Where(h => h != GridControl.InvalidRowHandle).ToArray();
         }
 
         public int SelectedRowsCount => GetSelectedRows().Length;
+
+        /// <summary>The base grid selects cells, not rows (cell selection: see GridView.GetSelectedCells).</summary>
+        private bool GridSelectsCells => GridControl.SelectionMode == DataGridViewSelectionMode.CellSelect;
 
         public bool IsRowSelected(int rowHandle)
         {
