@@ -332,6 +332,19 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void ValueChangedTriggerTypedAsItsCellShowsItSetsFromAndTo()
+    {
+        using (Harness h = new Harness())
+        {
+            LegendSignalPresenter legend = AddSystemVariable(h, "Gear").LegendPresenter;
+            legend.SimpleTriggerCondition = new SimpleTriggerConditionPresenter(SimpleTriggerCondition.CondValueChanged);
+            legend.SimpleTriggerValue = "1->2";
+
+            Assert.Equal("1 (1)->2 (2)", legend.SimpleTriggerValue);
+        }
+    }
+
+    [Fact]
     public void SimpleTriggerPausesTheDisplayWhenItsConditionHolds()
     {
         using (Harness h = new Harness())

@@ -88,14 +88,14 @@ namespace JaldaNex.StateMonitor.Utils
         }
 
         /// <summary>
-        /// Reads one trigger value or a range of two ("a..b" or "a - b").
+        /// Reads one trigger value or two ("a..b" or "a - b" for a range, "a->b" for a value change).
         /// </summary>
         internal static List<double> ParseTriggerValues(string text, bool physical)
         {
             List<double> values = new List<double>();
             if (string.IsNullOrWhiteSpace(text))
                 return values;
-            string[] parts = Regex.Split(text.Trim(), @"\.\.|\s+-\s+");
+            string[] parts = Regex.Split(text.Trim(), @"\.\.|\s+-\s+|->");
             if (parts.Length > 2)
                 return values;
             foreach (string part in parts)
