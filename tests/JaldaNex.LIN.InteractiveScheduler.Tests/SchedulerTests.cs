@@ -194,6 +194,22 @@ public class SchedulerTests
     }
 
     [Fact]
+    public void PropertyGridKeepsTheFocusAfterEscapeSoTheNextNumberOpensTheEditor()
+    {
+        using (var h = new Harness())
+        {
+            double before = h.Network.SyncBreakLength;
+            var grid = h.OpenEditor((IPropertyList)h.Network, "SyncBreakLength");
+            TextBox box = ((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox;
+            box.Text = "40";
+            Reflect.Call(box, "ProcessDialogKey", Keys.Escape);
+            Assert.Null(grid.ActiveEditor);
+            Assert.Equal(before, h.Network.SyncBreakLength);
+            Assert.True(grid.Focused);
+        }
+    }
+
+    [Fact]
     public void PropertyGridSendsANumberOnceWhileTheNetworksNameEditorIsOpen()
     {
         using (var h = new Harness())

@@ -452,7 +452,7 @@ namespace DevExpress.XtraVerticalGrid
             InvalidValueException?.Invoke(this, e);
         }
 
-        /// <summary>Closes the open editor without taking its value.</summary>
+        /// <summary>Closes the open editor without taking its value; the grid takes the focus where the editor had it.</summary>
         public void HideEditor()
         {
             BaseEdit editor = mActiveEditor;
@@ -460,9 +460,14 @@ namespace DevExpress.XtraVerticalGrid
             {
                 return;
             }
+            bool focused = editor.ContainsFocus;
             mActiveEditor = null;
             Controls.Remove(editor);
             editor.Dispose();
+            if (focused)
+            {
+                Focus();
+            }
             HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
 
