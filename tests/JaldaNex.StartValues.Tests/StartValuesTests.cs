@@ -464,6 +464,29 @@ namespace JaldaNex.StartValues.Tests
             }
         }
 
+        [Fact]
+        public void ValueTypedThenTab_KeepsTheValue_TheNextKeyGoesToTheNextCell()
+        {
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.Select(h.Node("Test::Gear"));
+                h.Tree.FocusedColumn = h.Tree.Columns.ColumnByFieldName("PhysValue");
+
+                Reflect.Call(h.Tree, "OnKeyDown", new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.D3));
+                Reflect.Call(h.Tree, "OnKeyPress", new System.Windows.Forms.KeyPressEventArgs('3'));
+                System.Windows.Forms.TextBox box = ((DevExpress.XtraEditors.TextEdit)h.Tree.ActiveEditor).MaskBox;
+                box.SelectedText = "7";
+                Reflect.Call(box, "ProcessDialogKey", System.Windows.Forms.Keys.Tab);
+                Assert.Null(h.Tree.ActiveEditor);
+                // the tree uses the Tab key: the next key goes to the next cell
+                Reflect.Call(h.Tree, "OnKeyPress", new System.Windows.Forms.KeyPressEventArgs('9'));
+                Reflect.Call(h.Tree, "ProcessDialogKey", System.Windows.Forms.Keys.Enter);
+                h.Idle();
+
+                Assert.Equal("37", h.Node("Test::Gear").GetDisplayText("PhysValue"));
+            }
+        }
+
         private static void Mouse(Harness h, string handler, int x, int y)
         {
             Reflect.Call(h.Tree, handler, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0));

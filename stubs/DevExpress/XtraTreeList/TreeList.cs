@@ -494,7 +494,7 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Enter and Escape in the open editor are the editor's keys (the form would press its OK or Cancel button).</summary>
+        /// <summary>Enter, Escape and Tab in the open editor are the editor's keys (the form would press its OK or Cancel button, or move the focus away from the open editor).</summary>
         protected override bool ProcessDialogKey(Keys keyData)
         {
             if ((keyData == Keys.Enter || keyData == Keys.Escape) && mActiveEditor != null)
@@ -502,7 +502,40 @@ namespace DevExpress.XtraTreeList
                 mActiveEditor.SendKey(new KeyEventArgs(keyData));
                 return true;
             }
+            // Tab in the open editor goes to the editor's key handlers, then posts and closes it (a refused value keeps it open);
+            // the focus moves on to the next cell where the tree uses the Tab key, else (or past the last cell) to the next control
+            if ((keyData & ~Keys.Shift) == Keys.Tab)
+            {
+                if (mActiveEditor != null)
+                {
+                    KeyEventArgs e = new KeyEventArgs(keyData);
+                    ActiveEditor_KeyDown(mActiveEditor, e);
+                    if (e.Handled || mActiveEditor != null)
+                    {
+                        return true;
+                    }
+                }
+                if (OptionsNavigation.UseTabKey && MoveFocusedCell((keyData & Keys.Shift) == 0))
+                {
+                    return true;
+                }
+            }
             return base.ProcessDialogKey(keyData);
+        }
+
+        /// <summary>Focuses the next (previous) visible cell whose column can take the focus, on to the next (previous) visible node's first (last) one; false past the last (first) cell.</summary>
+        private bool MoveFocusedCell(bool forward)
+        {
+            List<TreeListColumn> columns = VisibleColumns.Where(c => c.OptionsColumn.AllowFocus).ToList();
+            List<TreeListNode> nodes = GetVisibleNodes();
+            int cell = nodes.IndexOf(FocusedNode) * columns.Count + columns.IndexOf(FocusedColumn) + (forward ? 1 : -1);
+            if (FocusedNode == null || cell < 0 || cell >= nodes.Count * columns.Count)
+            {
+                return false;
+            }
+            FocusedNode = nodes[cell / columns.Count];
+            FocusedColumn = columns[cell % columns.Count];
+            return true;
         }
 
         private List<TreeListNode> GetVisibleNodes()
@@ -540,6 +573,11 @@ namespace DevExpress.XtraTreeList
             {
                 HideEditor();
                 e.Handled = true;
+            }
+            else if (e.KeyCode == Keys.Tab)
+            {
+                // the focus moves on once the editor has closed
+                CloseEditor();
             }
         }
 
