@@ -501,6 +501,29 @@ public class FilterBlockWindowTests
     }
 
     [Fact]
+    public void FramePaneIdAndTabKeepsTheIdAndFocusesTheNextValue()
+    {
+        using (Window w = new Window())
+        {
+            Pick("SeatPosition");
+            w.Execute("mFrameFilterControl", "mCmdAddFromDatabase");
+            object filter = ((IList)Reflect.Get(Reflect.Get(Reflect.Get(w.Block, "mComponent"), "Model"), "FrameFilters"))[0];
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)Reflect.Get(Reflect.Get(w.Main, "mFrameFilterControl"), "mGridControlFrameProperties")).MainView;
+
+            // the pane's ID, then Tab: the part lists its properties anew as the ID is taken
+            EditInPane(w, "mFrameFilterControl", "mGridControlFrameProperties", "FrameFilterPropertyID", editor =>
+            {
+                editor.EditValue = "40";
+                Reflect.Call(((DevExpress.XtraEditors.TextEdit)editor).MaskBox, "ProcessDialogKey", Keys.Tab);
+            });
+
+            Assert.Equal((bool)Reflect.Get(filter, "HexDecMode") ? 0x40u : 40u, w.Events.OfType<CanConfiguredFrame>().Single().ID);
+            Assert.Equal("FrameFilterPropertyChannel", view.GetRow(view.FocusedRowHandle).GetType().Name);
+            Assert.Equal("colValue", view.FocusedColumn.Name);
+        }
+    }
+
+    [Fact]
     public void ECUPaneTakesTheDirection()
     {
         using (Window w = new Window())

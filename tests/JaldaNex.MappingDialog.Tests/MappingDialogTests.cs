@@ -380,7 +380,7 @@ namespace JaldaNex.MappingDialog.Tests
         }
 
         [Fact]
-        public void AFactorTypedAndTabIsKeptAndTheFocusMovesToTheNextCell()
+        public void AFactorTypedAndTabIsKeptAndTheFocusMovesToTheNextCellThatCanTakeIt()
         {
             using (DialogFixture fixture = new DialogFixture())
             {
@@ -393,7 +393,8 @@ namespace JaldaNex.MappingDialog.Tests
 
                 Assert.Null(grid.ActiveEditor);
                 Assert.Equal(25, relation.Model.Factor, 6);
-                Assert.Same(Reflect.Get<GridColumn>(RelationsView(fixture), "mColMultiplication"), grid.FocusedColumn);
+                // the multiplication sign and source type columns cannot take the focus
+                Assert.Same(Reflect.Get<GridColumn>(RelationsView(fixture), "mColSourceName"), grid.FocusedColumn);
             }
         }
 

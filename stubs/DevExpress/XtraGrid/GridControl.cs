@@ -161,7 +161,8 @@ namespace DevExpress.XtraGrid
             // a group row keeps no focus over a fill: its first data row takes it, as the first row of a new list does
             int focused = view.RowHandleAt(rowIndex);
             rowIndex = view is GridView grouped && grouped.IsGroupRow(focused) ? view.GridRowOf(grouped.GetDataRowHandleByGroupRowHandle(focused)) : rowIndex;
-            int columnIndex = CurrentCell?.ColumnIndex ?? 0;
+            // with no current cell (a first fill, an emptied list) the first column that can take the focus takes it
+            int columnIndex = CurrentCell?.ColumnIndex ?? Math.Max(0, view.VisibleColumns.FindIndex(c => c.OptionsColumn.AllowFocus));
             // the selected data rows are selected again after the fill, as the focused row is (found again by their objects), and
             // so are selected cells of data rows in cell selection
             List<object> selected = SelectedDataRows();
@@ -325,6 +326,20 @@ namespace DevExpress.XtraGrid
                 }
                 // the base grid hands a standard Tab on to the form, which moves the focus to the next control
                 StandardTab = tabView is GridView tabGridView && !tabGridView.OptionsNavigation.UseTabKey;
+                // a view that uses the Tab key moves on to the next (previous) cell of a column that can take the focus (the base
+                // grid stops on every column), on to the next (previous) row; past the last one the Tab goes on to the form
+                if (!StandardTab && CurrentCell != null)
+                {
+                    List<DataGridViewCell> cells = Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>().OrderBy(c => c.OwningColumn.DisplayIndex))
+                        .Where(c => c == CurrentCell || (c.OwningColumn.Tag as GridColumn)?.OptionsColumn.AllowFocus != false).ToList();
+                    int next = cells.IndexOf(CurrentCell) + ((keyData & Keys.Shift) == 0 ? 1 : -1);
+                    if (next >= 0 && next < cells.Count)
+                    {
+                        CurrentCell = cells[next];
+                        return true;
+                    }
+                    StandardTab = true;
+                }
             }
             bool processed = base.ProcessDialogKey(keyData);
             // Mono's ToolStrip, selected by that Tab, highlights its first item but leaves the focus here: the ToolStrip takes it
