@@ -566,6 +566,24 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void ConnectionAttemptsTypedInTheDevicesRowAndReturnAreKept()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            var grid = FocusDaqConfigurationRow(h, device);
+            grid.FocusedRow = grid.Rows.SelectMany(r => r.ChildRows).Single(r => r.Properties.FieldName == "ConnectionAttempts");
+            grid.ShowEditor();
+            grid.ActiveEditor.Text = "5";
+            grid.ActiveEditor.SendKey(new KeyEventArgs(Keys.Enter));
+
+            // the presenter's converter takes the typed text through the grid's descriptor context
+            Assert.Null(grid.ActiveEditor);
+            Assert.Equal(5, device.Data.NumberOfConnects);
+        }
+    }
+
+    [Fact]
     public void CcpSignalIsMeasuredByDaqOnARasterOfItsA2L()
     {
         using (var h = Open())

@@ -126,7 +126,8 @@ namespace DevExpress.XtraVerticalGrid
             }
             if (value != null && !property.PropertyType.IsInstanceOfType(value) && property.Converter.CanConvertFrom(value.GetType()))
             {
-                value = property.Converter.ConvertFrom(value);
+                // the converter gets the cell's descriptor context (the record, the property and its current value)
+                value = property.Converter.ConvertFrom(new Data.DescriptorContext(record, property, this as IServiceProvider), System.Globalization.CultureInfo.CurrentCulture, value);
             }
             property.SetValue(record, value);
             RefreshGrid();
