@@ -584,6 +584,23 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void StandardRequestIdAbove7FFTypedInTheDevicesRowIsMarkedAsError()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            var grid = FocusDaqConfigurationRow(h, device);
+            grid.FocusedRow = grid.Rows.SelectMany(r => r.ChildRows).Single(r => r.Properties.FieldName == "RequestID");
+            grid.ShowEditor();
+            grid.ActiveEditor.Text = "0x800";
+            grid.ActiveEditor.SendKey(new KeyEventArgs(Keys.Enter));
+
+            // the grid's CellValueChanged lets the view mark a standard identifier above 0x7FF on the row's value cell
+            Assert.Equal("StrExtendedIDError", grid[1, grid.CurrentCell.RowIndex].ErrorText);
+        }
+    }
+
+    [Fact]
     public void CcpSignalIsMeasuredByDaqOnARasterOfItsA2L()
     {
         using (var h = Open())

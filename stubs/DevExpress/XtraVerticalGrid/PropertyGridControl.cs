@@ -123,7 +123,7 @@ namespace DevExpress.XtraVerticalGrid
 
         private readonly Dictionary<RowProperties, string> mRowErrors = new Dictionary<RowProperties, string>();
 
-        /// <summary>Marks a row with an error text; an empty text clears it.</summary>
+        /// <summary>Marks a row with an error text (shown on its value cell); an empty text clears it.</summary>
         public void SetRowError(RowProperties properties, string errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType errorType)
         {
             if (string.IsNullOrEmpty(errorText))
@@ -134,6 +134,13 @@ namespace DevExpress.XtraVerticalGrid
             {
                 mRowErrors[properties] = errorText;
             }
+            RefreshGrid();
+        }
+
+        protected override string GetRowErrorText(RowProperties properties)
+        {
+            string errorText;
+            return mRowErrors.TryGetValue(properties, out errorText) ? errorText : null;
         }
 
         public bool HasRowErrors

@@ -228,6 +228,8 @@ namespace DevExpress.XtraVerticalGrid
                     values.Add(row.Properties.RowEdit != null ? row.Properties.RowEdit.GetDisplayText(value) : value);
                 }
                 int index = base.Rows.Add(values.ToArray());
+                // a row's error (a property grid's SetRowError) shows as the error icon of its value cell
+                base.Rows[index].Cells[1].ErrorText = GetRowErrorText(row.Properties);
                 if (row is CategoryRow)
                 {
                     base.Rows[index].DefaultCellStyle.Font = new Font(Font, FontStyle.Bold);
@@ -276,6 +278,12 @@ namespace DevExpress.XtraVerticalGrid
             CustomDrawRowValueCell?.Invoke(this, args);
             e.Handled = args.Handled;
             e.CellStyle.ForeColor = appearance.ForeColor;
+        }
+
+        /// <summary>A row's error text; the vertical grid has none.</summary>
+        protected virtual string GetRowErrorText(RowProperties properties)
+        {
+            return null;
         }
 
         /// <summary>Whether a row's value in a record differs from its default (a property grid's modified value).</summary>
@@ -472,7 +480,7 @@ namespace DevExpress.XtraVerticalGrid
             HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>Takes the open editor's value; a value the property refuses raises InvalidValueException and stays in the open editor.</summary>
+        /// <summary>Takes the open editor's value and raises CellValueChanged; a value the property refuses raises InvalidValueException and stays in the open editor.</summary>
         public bool PostEditor()
         {
             object value = mActiveEditor?.EditValue;
@@ -487,6 +495,7 @@ namespace DevExpress.XtraVerticalGrid
                     RaiseInvalidValueException(new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(exception.Message, value));
                     return false;
                 }
+                RaiseCellValueChanged(mEditorRow, mEditorRecord, value);
             }
             return true;
         }
