@@ -232,6 +232,25 @@ public class SchedulerTests
     }
 
     [Fact]
+    public void NetworkNameEditorTakesF2AndThenKeepsUpInTheCell()
+    {
+        using (var h = new Harness())
+        {
+            var networks = Reflect.Get<ExtendedTreeList>(h.Find<TabbedTreeViewControl>("mTabbedTreeViewControl"), "mNetworksTreeList");
+            networks.FocusedNode = networks.Nodes[0];
+            networks.ShowEditor();
+            var f2 = new KeyEventArgs(Keys.F2);
+            var up = new KeyEventArgs(Keys.Up);
+            networks.ActiveEditor.SendKey(f2);
+            networks.ActiveEditor.SendKey(up);
+            // the tree's keyboard service: F2 switches to full edit mode, where Up stays in the editor
+            Assert.True(f2.Handled);
+            Assert.True(up.SuppressKeyPress);
+            Assert.NotNull(networks.ActiveEditor);
+        }
+    }
+
+    [Fact]
     public void PropertyGridRefusesABadNumber()
     {
         using (var h = new Harness())

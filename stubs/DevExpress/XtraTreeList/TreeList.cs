@@ -559,7 +559,7 @@ namespace DevExpress.XtraTreeList
 
         private void ActiveEditor_KeyDown(object sender, KeyEventArgs e)
         {
-            EditorKeyDown?.Invoke(sender, e);
+            RaiseEditorKeyDown(e);
             if (e.Handled)
             {
                 return;
