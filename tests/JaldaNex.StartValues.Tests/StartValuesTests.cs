@@ -567,12 +567,13 @@ namespace JaldaNex.StartValues.Tests
                     return new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
                 };
 
-                // the values of elements 0 to 2 selected by a drag, then a click on the focused one and 9 typed
-                Reflect.Call(grid, "OnMouseDown", at(0));
-                Reflect.Call(grid, "OnMouseMove", at(2));
-                Reflect.Call(grid, "OnMouseUp", at(2));
-                Reflect.Call(grid, "OnMouseDown", at(0));
+                // the values of elements 2 to 0 selected by a drag (element 0's value has the focus: a press there opens its editor), then a
+                // click on the focused one and 9 typed
+                Reflect.Call(grid, "OnMouseDown", at(2));
+                Reflect.Call(grid, "OnMouseMove", at(0));
                 Reflect.Call(grid, "OnMouseUp", at(0));
+                Reflect.Call(grid, "OnMouseDown", at(2));
+                Reflect.Call(grid, "OnMouseUp", at(2));
                 var view = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView");
                 view.ActiveEditor.Text = "9";
                 view.CloseEditor();
