@@ -257,6 +257,23 @@ public class PanelViewTests : IDisposable
     }
 
     [Fact]
+    public void TabPastTheLastCellOfAnExpandedMessagesSignalsLeavesTheMessageRowAsItIs()
+    {
+        Open(false);
+        GridView messages = Grid(ShowView(0));
+        Reflect.Call(messages.GridControl, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, messages.GridControl.GetRowDisplayRectangle(0, false).Y + 5, 0));
+        GridView signals = (GridView)messages.GetDetailView(0, 0);
+        signals.FocusedRowHandle = signals.RowCount - 1;
+        signals.FocusedColumn = signals.Columns["colSymbolicValue"];
+        signals.GridControl.Focus();
+        DataGridViewCell master = messages.GridControl.CurrentCell;
+
+        Reflect.Call(signals.GridControl, "ProcessDialogKey", Keys.Tab);
+
+        Assert.Same(master, messages.GridControl.CurrentCell);
+    }
+
+    [Fact]
     public void ResetSignalsShowsTheResetPhysValueInAnExpandedRxNode()
     {
         Open(false);

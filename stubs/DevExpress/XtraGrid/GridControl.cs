@@ -324,8 +324,9 @@ namespace DevExpress.XtraGrid
                         return true;
                     }
                 }
-                // the base grid hands a standard Tab on to the form, which moves the focus to the next control
-                StandardTab = tabView is GridView tabGridView && !tabGridView.OptionsNavigation.UseTabKey;
+                // the base grid hands a standard Tab on to the form, which moves the focus to the next control; so does a Tab that
+                // the expanded row's detail grid handed on past its last cell (moving this grid's row would leave the keys in the detail grid)
+                StandardTab = tabView is GridView tabGridView && !tabGridView.OptionsNavigation.UseTabKey || mDetailGrid?.ContainsFocus == true;
                 // a view that uses the Tab key moves on to the next (previous) cell of a column that can take the focus (the base
                 // grid stops on every column), on to the next (previous) row; past the last one the Tab goes on to the form
                 if (!StandardTab && CurrentCell != null)
