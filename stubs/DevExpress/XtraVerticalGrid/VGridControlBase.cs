@@ -114,20 +114,21 @@ namespace DevExpress.XtraVerticalGrid
             {
                 return;
             }
+            // the converter gets the cell's descriptor context (the record, the property and its current value)
+            var context = new Data.DescriptorContext(record, property, this as IServiceProvider);
             if (property.IsReadOnly)
             {
                 // A read-only property takes a value only through its converter (which updates the object it holds).
                 if (value != null && property.Converter.CanConvertFrom(value.GetType()))
                 {
-                    property.Converter.ConvertFrom(new PropertyContext(record, property), System.Globalization.CultureInfo.CurrentCulture, value);
+                    property.Converter.ConvertFrom(context, System.Globalization.CultureInfo.CurrentCulture, value);
                     RefreshGrid();
                 }
                 return;
             }
             if (value != null && !property.PropertyType.IsInstanceOfType(value) && property.Converter.CanConvertFrom(value.GetType()))
             {
-                // the converter gets the cell's descriptor context (the record, the property and its current value)
-                value = property.Converter.ConvertFrom(new Data.DescriptorContext(record, property, this as IServiceProvider), System.Globalization.CultureInfo.CurrentCulture, value);
+                value = property.Converter.ConvertFrom(context, System.Globalization.CultureInfo.CurrentCulture, value);
             }
             property.SetValue(record, value);
             RefreshGrid();
