@@ -553,6 +553,24 @@ namespace JaldaNex.StartValues.Tests
         }
 
         [Fact]
+        public void ArrayEditor_NonNumberTypedIntoAnIntegerElement_IsMarkedWithTheDataType()
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var value = (Vector.Common.DevExpress.ArrayEditValue)Activator.CreateInstance(typeof(Vector.Common.DevExpress.ArrayEditValue), flags, null, new object[] { true, "5;6;7" }, null);
+            using (var form = new Vector.Common.DevExpress.ArrayEditorForm { Array = value })
+            {
+                form.Show();
+                // element 0's value has the focus: "x" typed there and the editor closed
+                var view = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "mGridView");
+                view.ShowEditor();
+                view.ActiveEditor.Text = "x";
+                view.CloseEditor();
+
+                Assert.Equal("Value Integer (32 Bit signed) is out of value range.", view.DataController.GetErrorText(0, "Value"));
+            }
+        }
+
+        [Fact]
         public void ArrayEditor_ValueTypedIntoOneOfSeveralSelectedCells_GoesToEachOfTheirRows()
         {
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
