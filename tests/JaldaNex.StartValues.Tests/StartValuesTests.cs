@@ -537,6 +537,29 @@ namespace JaldaNex.StartValues.Tests
         }
 
         [Fact]
+        public void ArrayVariableOfTheDefinitionFile_EditedInTheArrayEditorOfItsValueCell_TheValueReachesTheList()
+        {
+            using (var h = WithSymbols("Test::Levels", "Test::Factors"))
+            {
+                h.Select(h.Node("Test::Levels"));
+                h.Tree.FocusedColumn = h.Tree.Columns.ColumnByFieldName("PhysValue");
+                h.Tree.ShowEditor();
+                var editor = Assert.IsType<Vector.Common.DevExpress.IntegerArrayEdit>(h.Tree.ActiveEditor);
+
+                // the button opens the array editor: element 1 gets 30, then OK
+                Dialogs.OnDialog<Vector.Common.DevExpress.ArrayEditorForm>(form =>
+                {
+                    Reflect.Get<System.ComponentModel.BindingList<Vector.Common.DevExpress.ArrayElement>>(form, "mList")[1].Value = "30";
+                    Reflect.Get<System.Windows.Forms.Button>(form, "mOKButton").PerformClick();
+                });
+                editor.PerformClick(editor.Properties.Buttons[0]);
+
+                Assert.Equal("5;30;7", h.Node("Test::Levels").GetDisplayText("PhysValue"));
+                Assert.Equal("0.5;1.5", h.Node("Test::Factors").GetDisplayText("PhysValue"));
+            }
+        }
+
+        [Fact]
         public void ArrayEditor_EditsElements()
         {
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.ButtonEdit (third-party DevExpress): a text editor with buttons; a click on a
-// button raises ButtonClick.
+// button goes to OnClickButton, which raises ButtonClick.
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -30,7 +30,7 @@ namespace DevExpress.XtraEditors
 
         public void PerformClick(EditorButton button)
         {
-            Properties?.RaiseButtonClick(this, button);
+            OnClickButton(new DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs(button));
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -45,6 +45,7 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnClickButton(DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs buttonInfo)
         {
+            Properties?.RaiseButtonClick(this, buttonInfo.Button);
         }
 
         public BaseEditViewInfo GetViewInfo()

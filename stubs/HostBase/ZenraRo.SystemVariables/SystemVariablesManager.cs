@@ -1,6 +1,7 @@
 // Stand-in for the host's system variables manager (namespace ZenraRo.SystemVariables): keeps the variables in memory and
 // reads definition files: <systemvariables><namespace name="A"><namespace name="B"><variable name="V" type="int"
-// startValue="1" comment=""/></namespace></namespace></systemvariables>.
+// startValue="1" comment=""/></namespace></namespace></systemvariables>; type "string", "float", "intarray" or "floatarray"
+// (start value "5;6;7"), any other an integer.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -50,6 +51,8 @@ namespace ZenraRo.SystemVariables
                 {
                     case "string": value = text; break;
                     case "float": value = double.Parse(text, CultureInfo.InvariantCulture); break;
+                    case "intarray": value = text.Split(';').Select(t => int.Parse(t, CultureInfo.InvariantCulture)).ToArray(); break;
+                    case "floatarray": value = text.Split(';').Select(t => double.Parse(t, CultureInfo.InvariantCulture)).ToArray(); break;
                     default: value = long.Parse(text, CultureInfo.InvariantCulture); break;
                 }
                 Define(nameSpace, (string)variable.Attribute("name"), value, (string)variable.Attribute("comment"));

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraTreeList.Data.TreeListData (third-party DevExpress): the records behind the nodes of a
-// bound TreeList; a node's Id is the index of its record.
+// bound TreeList; a node's Id is the index of its record; a value written to a field of another type is converted to it
+// (the field's converter, else IConvertible), as the grid's SetRowCellValue does.
 namespace DevExpress.XtraTreeList.Data
 {
     public abstract class TreeListData
@@ -51,6 +52,11 @@ namespace DevExpress.XtraTreeList.Data
 
         protected virtual void SetValueCore(DataColumnInfo info, int nodeID, object listItem, object value)
         {
+            if (value != null && !info.Type.IsInstanceOfType(value))
+            {
+                System.ComponentModel.TypeConverter converter = info.Descriptor.Converter;
+                value = converter != null && converter.CanConvertFrom(value.GetType()) ? converter.ConvertFrom(value) : System.Convert.ChangeType(value, System.Nullable.GetUnderlyingType(info.Type) ?? info.Type);
+            }
             info.Descriptor.SetValue(listItem, value);
         }
 
