@@ -159,6 +159,16 @@ public class VisualSequencerTests
     }
 
     [Fact]
+    public void StepTable_JustOpened_HasTheFocusOnTheCommandColumn()
+    {
+        using (Harness h = new Harness())
+        {
+            // the icon column before it cannot take the focus, so a command typed goes into the new row's Command cell
+            Assert.Same(h.Field<DevExpress.XtraGrid.Columns.GridColumn>("mColCommand"), h.View.FocusedColumn);
+        }
+    }
+
+    [Fact]
     public void RawFrameDialogAndByteEditor_WriteTheObjectAndTheHexdump()
     {
         using (Harness h = new Harness())

@@ -161,8 +161,10 @@ namespace DevExpress.XtraGrid
             // a group row keeps no focus over a fill: its first data row takes it, as the first row of a new list does
             int focused = view.RowHandleAt(rowIndex);
             rowIndex = view is GridView grouped && grouped.IsGroupRow(focused) ? view.GridRowOf(grouped.GetDataRowHandleByGroupRowHandle(focused)) : rowIndex;
-            // with no current cell (a first fill, an emptied list) the first column that can take the focus takes it
-            int columnIndex = CurrentCell?.ColumnIndex ?? Math.Max(0, view.VisibleColumns.FindIndex(c => c.OptionsColumn.AllowFocus));
+            // with no current cell (a first fill, an emptied list), or one on a column that cannot take the focus (put there by a fill that
+            // showed no column that can, or by the base grid's move to column 0 as its window is made), the first column that can takes it
+            int columnIndex = CurrentCell != null && (CurrentCell.OwningColumn.Tag as GridColumn)?.OptionsColumn.AllowFocus != false ? CurrentCell.ColumnIndex
+                : Math.Max(0, view.VisibleColumns.FindIndex(c => c.OptionsColumn.AllowFocus));
             // the selected data rows are selected again after the fill, as the focused row is (found again by their objects), and
             // so are selected cells of data rows in cell selection
             List<object> selected = SelectedDataRows();
