@@ -118,6 +118,21 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
+        public void CtrlAInThePackets_SelectsEveryPacketAndShowsTheirSignals()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData", "CabinData", "StatusData");
+                h.Select(1);
+                Reflect.Call(h.Packets.GridControl, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.A));
+
+                Assert.Equal(new[] { 0, 1, 2 }, h.Packets.GetSelectedRows());
+                IEnumerable<AFDXSignalGridRow> signals = (IEnumerable<AFDXSignalGridRow>)Reflect.Get(h.Window, "mSignalGridRows");
+                Assert.Equal(h.PacketRows.Select(r => r.KeyUID), signals.Select(signal => signal.KeyUID).Distinct());
+            }
+        }
+
+        [Fact]
         public void SignalUpdateCheckOfAnUnfocusedPacket_TogglesOnOneClick()
         {
             using (Harness h = new Harness())

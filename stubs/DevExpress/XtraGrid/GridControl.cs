@@ -285,7 +285,12 @@ namespace DevExpress.XtraGrid
                 view.ShowEditor();
                 e.Handled = view.ActiveEditor != null;
             }
-            if (!e.Handled)
+            // Ctrl+A: the base grid selects every row, row by row, as SelectAll does
+            if (!e.Handled && e.Control && e.KeyCode == Keys.A)
+            {
+                Settle(() => base.OnKeyDown(e));
+            }
+            else if (!e.Handled)
             {
                 base.OnKeyDown(e);
             }
@@ -685,6 +690,11 @@ namespace DevExpress.XtraGrid
         public new void ClearSelection()
         {
             Settle(base.ClearSelection);
+        }
+
+        public new void SelectAll()
+        {
+            Settle(base.SelectAll);
         }
 
         /// <summary>The base grid clears its selection as it is disposed: the part is told nothing.</summary>
