@@ -118,7 +118,7 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
-        public void CtrlAInThePackets_SelectsEveryPacketAndShowsTheirSignals()
+        public void CtrlAInThePackets_SelectsEveryPacketAndShowsTheirSignals_DownThenTheNextOneAlone()
         {
             using (Harness h = new Harness())
             {
@@ -129,6 +129,10 @@ namespace JaldaNex.AFDX.IG.Tests
                 Assert.Equal(new[] { 0, 1, 2 }, h.Packets.GetSelectedRows());
                 IEnumerable<AFDXSignalGridRow> signals = (IEnumerable<AFDXSignalGridRow>)Reflect.Get(h.Window, "mSignalGridRows");
                 Assert.Equal(h.PacketRows.Select(r => r.KeyUID), signals.Select(signal => signal.KeyUID).Distinct());
+
+                // Down from the multi-row selection selects the next packet alone
+                Reflect.Call(h.Packets.GridControl, "OnKeyDown", new KeyEventArgs(Keys.Down));
+                Assert.Equal(new[] { 2 }, h.Packets.GetSelectedRows());
             }
         }
 

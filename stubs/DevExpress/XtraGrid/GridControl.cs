@@ -287,14 +287,10 @@ namespace DevExpress.XtraGrid
                 view.ShowEditor();
                 e.Handled = view.ActiveEditor != null;
             }
-            // Ctrl+A: the base grid selects every row, row by row, as SelectAll does
-            if (!e.Handled && e.Control && e.KeyCode == Keys.A)
+            // the base grid's keys change the selection row by row (Ctrl+A selects every row, a move clears a multi-row selection)
+            if (!e.Handled)
             {
                 Settle(() => base.OnKeyDown(e));
-            }
-            else if (!e.Handled)
-            {
-                base.OnKeyDown(e);
             }
         }
 
