@@ -147,7 +147,7 @@ namespace JaldaNex.Panels.Common.Tests
         }
 
         [Fact]
-        public void ValueRangeDialogOpensShowingAllItsRows()
+        public void ValueRangeDialogOpensShowingAllItsRowsWithTheFocusOnTheFirstRxValue()
         {
             ValueRangeCollection ranges;
             ArrayEditHelper.TryParseRangeArray("[0..10]/5;(10..20]/15;[20..30]/25", out ranges);
@@ -159,24 +159,8 @@ namespace JaldaNex.Panels.Common.Tests
 
                 ArrayEditorControl editor = Reflect.Get<ArrayEditorControl>(dialog, "mArrayEditorControl");
                 Assert.Equal(3, Reflect.Get<DevExpress.XtraGrid.GridControl>(editor, "mGridControl").DisplayedRowCount(false));
-            }
-        }
-
-        [Fact]
-        public void ValueRangeDialogOpensWithTheFocusOnTheFirstRxValue()
-        {
-            ValueRangeCollection ranges;
-            ArrayEditHelper.TryParseRangeArray("[0..10]/5;(10..20]/15", out ranges);
-            using (ArrayEditorDialog dialog = new ArrayEditorDialog())
-            {
-                dialog.ValueRangeData = ranges;
-                dialog.Show();
-                Application.DoEvents();
-
                 // the Index column cannot take the focus, so a range typed goes into the first row's Rx value
-                ArrayEditorControl editor = Reflect.Get<ArrayEditorControl>(dialog, "mArrayEditorControl");
-                DevExpress.XtraGrid.Views.Grid.GridView view = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(editor, "mGridView");
-                Assert.Same(Reflect.Get<DevExpress.XtraGrid.Columns.GridColumn>(editor, "mGridColumnRxValue"), view.FocusedColumn);
+                Assert.Same(Reflect.Get<DevExpress.XtraGrid.Columns.GridColumn>(editor, "mGridColumnRxValue"), Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(editor, "mGridView").FocusedColumn);
             }
         }
 
