@@ -52,12 +52,7 @@ namespace DevExpress.XtraTreeList.Data
 
         protected virtual void SetValueCore(DataColumnInfo info, int nodeID, object listItem, object value)
         {
-            if (value != null && !info.Type.IsInstanceOfType(value))
-            {
-                System.ComponentModel.TypeConverter converter = info.Descriptor.Converter;
-                value = converter != null && converter.CanConvertFrom(value.GetType()) ? converter.ConvertFrom(value) : System.Convert.ChangeType(value, System.Nullable.GetUnderlyingType(info.Type) ?? info.Type);
-            }
-            info.Descriptor.SetValue(listItem, value);
+            info.Descriptor.SetValue(listItem, DevExpress.Data.FieldValue.ConvertTo(info.Descriptor, value));
         }
 
         private int mLastNodeID;

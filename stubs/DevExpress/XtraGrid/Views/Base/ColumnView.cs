@@ -204,10 +204,9 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
-            if (!unbound && value != null && !property.PropertyType.IsInstanceOfType(value))
+            if (!unbound)
             {
-                TypeConverter converter = property.Converter;
-                value = converter != null && converter.CanConvertFrom(value.GetType()) ? converter.ConvertFrom(value) : Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
+                value = DevExpress.Data.FieldValue.ConvertTo(property, value);
             }
             if (unbound)
             {
