@@ -156,6 +156,32 @@ public class GeneratorJobTests
     }
 
     [Fact]
+    public void SendList_DownThenShiftDown_SelectsBothWords_ForTheControllerAndTheDelete()
+    {
+        using (Harness h = new Harness())
+        using (Form window = new Form { Size = new System.Drawing.Size(1000, 600) })
+        {
+            h.View.Dock = DockStyle.Fill;
+            window.Controls.Add(h.View);
+            window.Show();
+            h.AddRawWord();
+            h.AddRawWord();
+            h.AddRawWord();
+            uint first = Id(h.Items[0]);
+            DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(h.Grid, "SendItemList");
+
+            foreach (Keys key in new[] { Keys.Control | Keys.Home, Keys.Down, Keys.Shift | Keys.Down })
+            {
+                Reflect.Call(grid, "OnKeyDown", new KeyEventArgs(key));
+            }
+
+            Assert.Equal(2, ((IList)Reflect.Get(h.Controller, "mSelectedFramePresentersBackup")).Count);
+            h.Click(h.Grid, "deleteToolStripMenuItem");
+            Assert.Equal(new[] { first }, h.Items.Select(Id));
+        }
+    }
+
+    [Fact]
     public void WordProperties_AndComment_EditedInTheGrid_ReachTheWord()
     {
         using (Harness h = new Harness())

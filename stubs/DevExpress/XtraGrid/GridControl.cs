@@ -33,6 +33,7 @@ namespace DevExpress.XtraGrid
         private bool mListEmptied;
         private bool mSettling;
         private bool mSelectionChanged;
+        private bool mFocusChanged;
         private int mLastRowHandle = InvalidRowHandle;
         private object mLastRow;
         private GridColumn mLastColumn;
@@ -412,7 +413,7 @@ namespace DevExpress.XtraGrid
             }
             // a plain left press on a row of a multi-selection keeps the selection until the mouse up (a drag takes the selected rows)
             List<object> kept = gridView != null && e.Button == MouseButtons.Left && ModifierKeys == Keys.None && hit.RowHandle >= 0 && gridView.SelectedRowsCount > 1 && gridView.IsRowSelected(hit.RowHandle) ? SelectedDataRows() : null;
-            base.OnMouseDown(e);
+            Settle(() => base.OnMouseDown(e));
             // in cell selection a left press with Ctrl adds the cell to the selection or takes it out (Mono's base grid leaves it as it was)
             if (pressedCell != null && e.Button == MouseButtons.Left && (ModifierKeys & Keys.Control) != 0)
             {
@@ -628,6 +629,11 @@ namespace DevExpress.XtraGrid
             {
                 return;
             }
+            if (mSettling)
+            {
+                mFocusChanged = true;
+                return;
+            }
             int rowHandle = view.FocusedRowHandle;
             GridColumn column = view.FocusedColumn;
             mLastRow = view.GetRow(rowHandle);
@@ -704,7 +710,9 @@ namespace DevExpress.XtraGrid
 
         /// <summary>
         /// Changes the base grid's selection, which it does row by row, and raises one SelectionChanged once it has settled: a part
-        /// that refills the grid on the first row's change would leave the base grid going on with rows no longer in it.
+        /// that refills the grid on the first row's change would leave the base grid going on with rows no longer in it. A focus
+        /// change on the way is raised first, once settled: a part's FocusedRowChanged reads the selection that the key or press
+        /// made (Shift extends it after the current cell has moved).
         /// </summary>
         internal void Settle(Action change)
         {
@@ -717,6 +725,11 @@ namespace DevExpress.XtraGrid
             finally
             {
                 mSettling = settling;
+            }
+            if (!mSettling && mFocusChanged)
+            {
+                mFocusChanged = false;
+                RaiseFocusChanges();
             }
             if (!mSettling && mSelectionChanged)
             {
