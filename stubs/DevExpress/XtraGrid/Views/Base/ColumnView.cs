@@ -204,16 +204,13 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
-            if (!unbound)
-            {
-                value = DevExpress.Data.FieldValue.ConvertTo(property, value);
-            }
             if (unbound)
             {
                 RaiseCustomUnboundColumnData(row, column, value, false);
             }
             else
             {
+                value = DevExpress.Data.FieldValue.ConvertTo(property, value);
                 property.SetValue(row, value);
             }
             int index = GridColumnIndex(column);
