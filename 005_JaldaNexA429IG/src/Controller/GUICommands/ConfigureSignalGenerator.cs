@@ -91,7 +91,9 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
             addSignal.ValueGenerator.DeleteNativeSignalGenerator(); // we dont need it anymore 
             // mSerializedNewGenerator is written only by UndoOnModel, so this branch relies on an
             // undo having run before the redo.
-            addSignal.ValueGenerator = this.mCANwinCommunicator.LoadGeneratorIntoAnlyzPart(this.mSerializedNewGenerator);
+            SignalGeneratorWrapper newGenerator = this.mCANwinCommunicator.LoadGeneratorIntoAnlyzPart(this.mSerializedNewGenerator);
+            newGenerator.State = this.mNewGeneratorStatus;
+            addSignal.ValueGenerator = newGenerator;
         }
 
 
@@ -138,6 +140,7 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
             
             // save new generator to redo command
             this.mSerializedNewGenerator = this.mCANwinCommunicator.SerializeForAnlyzPart(removeSignalGenerator.ValueGenerator);
+            this.mNewGeneratorStatus = removeSignalGenerator.ValueGenerator.State;
 
             // The native generator is released before the wrapper is replaced, so the replaced
             // generator leaves no native object behind.
@@ -374,6 +377,11 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
         /// does not keep this status.
         /// </summary>
         private GeneratorStatus mOldGeneratorStatus;
+
+        /// <summary>
+        /// Status of the new generator, saved at undo and set again after reload on redo.
+        /// </summary>
+        private GeneratorStatus mNewGeneratorStatus;
         
         /// <summary>
         /// Holds the serialized version of the old signal generator (for undo) which is overwritten by the new signalgenerator
