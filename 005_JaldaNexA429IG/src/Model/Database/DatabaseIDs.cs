@@ -101,14 +101,14 @@ namespace JaldaNex.A429.IG.Model.Database
         {
             // Each name is weighted by a different prime, so the same names in swapped positions
             // give different hashes.
-            return DatabaseName.GetHashCode() * 3 + NodeName.GetHashCode() * 5 + FrameName.GetHashCode() * 7 + SignalName.GetHashCode() * 11 + NetworkName.GetHashCode() * 13;
+            return DatabaseName.GetHashCode() * 3 + (NodeName ?? string.Empty).GetHashCode() * 5 + FrameName.GetHashCode() * 7 + SignalName.GetHashCode() * 11 + NetworkName.GetHashCode() * 13;
         }
 
         public bool Equals(DatabaseSignalID other)
         {
             // A null node name and an empty node name count as the same node, so a signal read
             // without a node still matches one stored with an empty node.
-            if (DatabaseName == other.DatabaseName && (NodeName == other.NodeName || (string.IsNullOrEmpty(NodeName) && string.IsNullOrEmpty(other.NodeName))) && FrameName == other.FrameName && SignalName == other.SignalName)
+            if (DatabaseName == other.DatabaseName && (NodeName == other.NodeName || (string.IsNullOrEmpty(NodeName) && string.IsNullOrEmpty(other.NodeName))) && FrameName == other.FrameName && SignalName == other.SignalName && NetworkName == other.NetworkName)
             {
                 return true;
             }
