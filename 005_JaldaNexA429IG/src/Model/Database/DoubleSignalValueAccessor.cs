@@ -46,8 +46,10 @@ namespace JaldaNex.A429.IG.Model.Database
             // encoding.
             if (mPhysicalMax == 0 && mPhysicalMin == 0)
             {
-                mPhysicalMax = GetPhysicalMaxValue(dbSignal);
-                mPhysicalMin = GetPhysicalMinValue(dbSignal);
+                double derivedMax = GetPhysicalMaxValue(dbSignal);
+                double derivedMin = GetPhysicalMinValue(dbSignal);
+                mPhysicalMax = Math.Max(derivedMax, derivedMin);
+                mPhysicalMin = Math.Min(derivedMax, derivedMin);
             }
 
             // The default step is one twentieth of the range. Each bound is divided before
