@@ -229,7 +229,7 @@ namespace JaldaNex.A429.IG.Model.Database
                     {
                         Val = Val - 1;                        
                         Val = ~Val;
-                        Val = -1 * (Val & (long)(System.Math.Pow(2, mBitCount - 1) -1));
+                        Val = -1 * (Val & ((1L << (int)mBitCount) - 1));
                     }
                 }
 
@@ -389,7 +389,7 @@ namespace JaldaNex.A429.IG.Model.Database
             }
             else
             {
-                return Convert.ToUInt64(physicalValue);
+                return DBSignal.Signal.IsSigned ? (ulong)Convert.ToInt64(physicalValue) : Convert.ToUInt64(physicalValue);
             }
         }
 
@@ -617,14 +617,14 @@ namespace JaldaNex.A429.IG.Model.Database
                     // Rounds the requested physical step to a whole number of raw steps, using the
                     // encoding chosen for physical value 1.0. The result is at least |factor|, the
                     // smallest step the encoding can represent.
-                    decimal rawStepSize = ((physicalStepSize - (decimal)linearEncoding.Offset) / (decimal)linearEncoding.Factor) + 0.5m;
+                    decimal rawStepSize = (physicalStepSize / (decimal)linearEncoding.Factor) + 0.5m;
                     rawStepSize = decimal.Truncate(rawStepSize);
                     if (rawStepSize > (mRawMax - mRawMin))
                     {
                         return false;
                     }
 
-                    decimal adjustedRawStepSize = (rawStepSize * (decimal)linearEncoding.Factor) + (decimal)linearEncoding.Offset;
+                    decimal adjustedRawStepSize = rawStepSize * (decimal)linearEncoding.Factor;
                     physicalStepSize = Math.Max(adjustedRawStepSize, minRawStepSize);
                     return true;
 
