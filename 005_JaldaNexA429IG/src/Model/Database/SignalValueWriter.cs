@@ -28,10 +28,10 @@ namespace JaldaNex.A429.IG.Model.Database
                     result = signal.SignalRuntimeValue.SetTextualValue(destination, rawValue.ToString());
                     break;
 
-                // Double-typed signals are written through the Int64 setter, so the fraction is
-                // truncated.
+                // Double-typed signals are written through the double setter, so the fraction is
+                // kept.
                 case RuntimeValueType.rvtDouble:
-                    result = signal.SignalRuntimeValue.SetRawValueInt64(destination, (long)rawValue);
+                    result = signal.SignalRuntimeValue.SetRawValueDouble(destination, rawValue);
                     break;
 
                 case RuntimeValueType.rvtArray:
