@@ -223,6 +223,44 @@ public class GeneratorJobTests
     }
 
     [Fact]
+    public void Trigger_ToggledOnALoadedWord_AndUndone_ShowsItsOldStateAgain()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.Presenter(0).TriggerCondition = (JaldaNex.A429.IG.Model.SendItemList.TriggerConditionBase)New("JaldaNex.A429.IG.Model.SendItemList.PeriodicTrigger");
+            CANwinCommunicator loaded = HostStart.Parts.Part005.SaveAndLoad(h.Communicator, h.App);
+            loaded.SetCommandInterface(h.Commands);
+            Control view = loaded.Control;
+            object item = ((IEnumerable)Reflect.Get(Reflect.Get(Reflect.Get(loaded, "mController"), "mModel"), "SendListItems")).Cast<object>().Single();
+            FramePresenter presenter = (FramePresenter)Reflect.Get(item, "FramePresenter");
+            bool active = presenter.IsTriggerActive;
+
+            presenter.IsTriggerActive = !active;
+            h.Click(view, "UndoToolStripButton");
+
+            Assert.Equal(active, presenter.IsTriggerActive);
+            loaded.Dispose();
+        }
+    }
+
+    [Fact]
+    public void Trigger_ManualWithKey_StoredInFormat100_LoadsWithItsKey()
+    {
+        Type persistor = sPart.GetType("JaldaNex.A429.IG.Model.Persistence.TriggerConditionPersistor", true);
+        System.Runtime.Serialization.SerializationInfo info = new System.Runtime.Serialization.SerializationInfo(persistor, new System.Runtime.Serialization.FormatterConverter());
+        info.AddValue("SerializationVersion", new JaldaNex.Serialization.SerializationVersion(1, 0, 0));
+        info.AddValue("TriggerType", 1);
+        info.AddValue("IsActive", true);
+        info.AddValue("TriggerKey", "a");
+        info.AddValue("TriggerKeyCode", Keys.A);
+
+        object trigger = Reflect.Call(New(persistor.FullName, info, new System.Runtime.Serialization.StreamingContext()), "GetTriggerCondition");
+
+        Assert.Equal(Keys.A, Reflect.Get(trigger, "KeyCode"));
+    }
+
+    [Fact]
     public void TriggerColumnHeader_Clicked_SortsByTheTriggersOrder_AndRenumbersTheRows()
     {
         using (Harness h = new Harness())

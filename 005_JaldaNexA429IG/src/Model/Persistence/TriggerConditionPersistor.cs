@@ -103,22 +103,18 @@ namespace JaldaNex.A429.IG.Model.Persistence
             switch (mType)
             {
                 case TriggerType.Manual:
-                    // HasTriggerKey is read for every version, so 1.0.0 data must also contain it.
-                    bool hasTriggerKey = info.GetBoolean(PersistenceNames.HasTriggerKey);
+                    // HasTriggerKey exists from 1.0.1 on; 1.0.0 data always contains the key fields.
+                    bool hasTriggerKey = currentVersion.IsGreaterOrEqualTo(1, 0, 1) ? info.GetBoolean(PersistenceNames.HasTriggerKey) : true;
                     if (hasTriggerKey)
                     {
-                        // Before 1.0.1 no key fields exist, so the key is cleared even when the
-                        // flag says one was set.
-                        if (currentVersion.IsGreaterOrEqualTo(1, 0, 1))
-                        {
-                            mTriggerKey = info.GetString(PersistenceNames.TriggerKey);
-                            mTriggerKeyCode = (Keys)info.GetValue(PersistenceNames.TriggerKeyCode, typeof(Keys));
-                        }
-                        else
-                        {
-                            mTriggerKey = null;
-                            mTriggerKeyCode = Keys.None;
-                        }
+                        // The key fields are present whenever the flag is set or the flag is absent.
+                        mTriggerKey = info.GetString(PersistenceNames.TriggerKey);
+                        mTriggerKeyCode = (Keys)info.GetValue(PersistenceNames.TriggerKeyCode, typeof(Keys));
+                    }
+                    else
+                    {
+                        mTriggerKey = null;
+                        mTriggerKeyCode = Keys.None;
                     }
                     break;
 
