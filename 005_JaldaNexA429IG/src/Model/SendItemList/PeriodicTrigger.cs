@@ -38,11 +38,11 @@ namespace JaldaNex.A429.IG.Model.SendItemList
             // A zero period shows only the label with no time appended.
             if (PeriodInMilliseconds != 0)
             {
-                // The millisecond value is divided by 1000 yet still suffixed "ms"; for example 10
-                // prints as "0.010 ms".
+                // The millisecond value is divided by 1000 and suffixed "s"; for example 10
+                // prints as "0.010 s".
                 return Resources.ResourceManager.GetString("PeriodicTriggerDefined")
                        + String.Format("{0:0.000}", PeriodInMilliseconds/1000.0)
-                       + " ms";
+                       + " s";
             }
             else
             {
