@@ -114,6 +114,7 @@ namespace JaldaNex.A429.IG.Model.SendItemList
             var triggerPersistor = info.GetValue(PersistenceNames.TriggerCondition, typeof(Persistence.TriggerConditionPersistor)) as Persistence.TriggerConditionPersistor;
             // The trigger is rebuilt right away, as it needs no database.
             this.mTriggerCondition = triggerPersistor.GetTriggerCondition();
+            this.mTriggerCondition.PropertiesChanged += TriggerConditionPropertiesChanged;
 
             this.IsInitialized = false;
         }
