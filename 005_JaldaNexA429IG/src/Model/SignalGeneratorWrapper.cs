@@ -57,14 +57,14 @@ namespace JaldaNex.A429.IG.Model
 
         public bool AutomaticStart
         {
-            // AutomaticStart reads and writes the same Active flag as Active.
+            // AutomaticStart reads and writes the generator's automatic-start setting.
             get
             {
-                return mGenerator.Active;
+                return mGenerator.AutomaticStart;
             }
             set
             {
-                mGenerator.Active = value;
+                mGenerator.AutomaticStart = value;
             }
         }
 
