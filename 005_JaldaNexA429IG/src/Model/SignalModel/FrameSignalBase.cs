@@ -662,6 +662,12 @@ namespace JaldaNex.A429.IG.Model.SignalModel
             }
             set
             {
+                if (this.SignalValueAccessor == null)
+                {
+                    this.mIsNumberFormatHex = value;
+                    return;
+                }
+
                 // after setting the value convert the cached values if we have data access
                 Boolean oldNumberFormat = this.SignalValueAccessor.UseHexadecimalNumberFormat;
                 this.SignalValueAccessor.UseHexadecimalNumberFormat = value;
