@@ -354,7 +354,7 @@ namespace JaldaNex.A429.IG.Persistency
                 XmlSerializer serializer = new XmlSerializer(typeof(T));
                 // FileMode.Open with default sharing takes a read lock for the duration of the
                 // read.
-                using (var fileStrm = new FileStream(fullFilePath, FileMode.Open)) {
+                using (var fileStrm = new FileStream(fullFilePath, FileMode.Open, FileAccess.Read)) {
 
                     definitions  = (T)serializer.Deserialize(fileStrm);
                 }
