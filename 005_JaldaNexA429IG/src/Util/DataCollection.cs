@@ -346,9 +346,8 @@ namespace JaldaNex.A429.IG.Util
         /// <param name="item">The object to insert into the <see cref="DataCollection&lt;T&gt;"/>.</param>
         public void Insert(int index, T item)
         {
-            // An index equal to Count, meaning append, and any out-of-range index are ignored
-            // silently.
-            if (index >= 0 && index < mInnerList.Count) {
+            // An index equal to Count appends; any out-of-range index is ignored silently.
+            if (index >= 0 && index <= mInnerList.Count) {
                 mInnerList.Insert(index, item);
             }
         }
