@@ -321,6 +321,22 @@ public class GeneratorJobTests
         }
     }
 
+    [Fact]
+    public void PayloadValue_TypedAfterPickingTheSDI_KeepsTheSDIBits()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object rawView = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "RawFrameDataEditor");
+
+            ((RadioButton)Reflect.Get(rawView, "radioBtnSDIVal11")).Checked = true;
+            ((Control)Reflect.Get(rawView, "PayloadValueTextEdit")).Text = "1";
+
+            Assert.Equal(0x07, ((byte[])Reflect.Get(h.Frame(0), "FramePayload"))[1]);
+        }
+    }
+
     /// <summary>Adds a raw word, shows its raw data grid and opens the editor of the given byte column.</summary>
     private static DevExpress.XtraGrid.Views.Grid.GridView OpenRawByteEditor(Harness h, string column)
     {

@@ -1046,6 +1046,8 @@ namespace JaldaNex.A429.IG.View.FrameSignalPayloadView
 
             UInt32 value = 0;
             ErrorProvider.ClearErrors();
+            bool hasLocalSDI = (mCurrentDisplayedItem.Frame.SDITypeRaw != RawSDIType.None) || mCurrentDisplayedItem.Frame.HasDBSDISignal;
+            bool hasLocalSSM = (mCurrentDisplayedItem.Frame.SSMTypeRaw != RawSSMType.None) || mCurrentDisplayedItem.Frame.HasDBSSMSignal;
             // If the text is not valid hex, including when it is empty, TryParse leaves value at 0
             // and the code goes on to write 0. Only an out-of-range number leaves the payload
             // unchanged and shows an error.
@@ -1055,13 +1057,11 @@ namespace JaldaNex.A429.IG.View.FrameSignalPayloadView
                 // more bits. With both present the limit is 2^19-1 = 0x7FFFF; with neither it is
                 // 0x7FFFFF.
                 int iBits = 23;
-                // Only SDITypeRaw and SSMTypeRaw decide the width here. The display in
-                // UpdateValues also counts HasDBSDISignal and HasDBSSMSignal.
-                if (mCurrentDisplayedItem.Frame.SDITypeRaw != RawSDIType.None)
+                if (hasLocalSDI)
                 {
                     iBits -= 2;
                 }
-                if (mCurrentDisplayedItem.Frame.SSMTypeRaw != RawSSMType.None)
+                if (hasLocalSSM)
                 {
                     iBits -= 2;
                 }
@@ -1073,18 +1073,26 @@ namespace JaldaNex.A429.IG.View.FrameSignalPayloadView
                     return;
                 }
             }
-            if (mCurrentDisplayedItem.Frame.SDITypeRaw != RawSDIType.None)
+            if (hasLocalSDI)
             {
                 value = (UInt32)(value << 2);
             }
-            // Bytes 1 to 3 are replaced completely from value. Byte 0 is kept, and the parity bit
-            // is set again below.
+            // Bytes 1 to 3 are replaced from value, except the SDI and SSM bits, which are kept.
+            // Byte 0 is kept, and the parity bit is set again below.
             byte byte1 = (byte)(value & 0x0000FF);
             byte byte2 = (byte)((value & 0x00FF00) >> 8);
             byte byte3 = (byte)((value & 0xFF0000) >> 16);
             byte[] currentPayload = GetCurrentValues();
             if (currentPayload.Length == 4)
             {
+                if (hasLocalSDI)
+                {
+                    byte1 = (byte)((byte1 & 0xFC) | (currentPayload[1] & 0x03));
+                }
+                if (hasLocalSSM)
+                {
+                    byte3 = (byte)((byte3 & 0x9F) | (currentPayload[3] & 0x60));
+                }
                 currentPayload[1] = byte1;
                 currentPayload[2] = byte2;
                 currentPayload[3] = byte3;
