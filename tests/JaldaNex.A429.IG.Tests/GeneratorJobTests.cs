@@ -156,6 +156,22 @@ public class GeneratorJobTests
     }
 
     [Fact]
+    public void AddRawWord_AfterTheLastWordIsDeleted_GetsAPositionOfItsOwn()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            h.AddRawWord();
+            h.AddRawWord();
+            Reflect.Call(h.Grid, "SetSelectedItemByIndex", 2);
+            h.Click(h.Grid, "deleteToolStripMenuItem");
+            h.AddRawWord();
+
+            Assert.Equal(3, h.Items.Select(i => (decimal)Reflect.Get(i, "PositionInList")).Distinct().Count());
+        }
+    }
+
+    [Fact]
     public void SendList_DownThenShiftDown_SelectsBothWords_ForTheControllerAndTheDelete()
     {
         using (Harness h = new Harness())

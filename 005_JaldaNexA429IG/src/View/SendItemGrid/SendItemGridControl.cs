@@ -1636,9 +1636,9 @@ namespace JaldaNex.A429.IG.View.SendItemGrid
         }
 
         /// <summary>
-        /// Subscribers run first, so RowCount and the last row are read after they have handled the
-        /// deletion. mCurrentMaxPositionNumber becomes the last row's PositionInList, or 0 for an
-        /// empty list.
+        /// Subscribers run first, so RowCount and the rows are read after they have handled the
+        /// deletion. mCurrentMaxPositionNumber becomes one past the highest PositionInList, or 0 for
+        /// an empty list.
         /// </summary>
         protected virtual void OnDeleteSelectedSendItem(List<FramePresenter> itemToDelete)
         {
@@ -1653,7 +1653,7 @@ namespace JaldaNex.A429.IG.View.SendItemGrid
                 }
                 else
                 {
-                    mCurrentMaxPositionNumber = (mSendItemGridView.GetRow(mSendItemGridView.RowCount - 1) as FramePresenter).PositionInList;
+                    mCurrentMaxPositionNumber = GetAllRowsAsFramePresenter().Max(p => p.PositionInList) + 1;
                 }
             }
         }
