@@ -115,7 +115,7 @@ namespace JaldaNex.A429.IG.View
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return EqualityComparer<T>.Default.GetHashCode(mValue);
         }
     } // ValueTypeWrapper
 } // namespace JaldaNex.A429.IG.View
