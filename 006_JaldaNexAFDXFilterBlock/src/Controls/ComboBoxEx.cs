@@ -19,6 +19,7 @@ namespace JaldaNex.AFDX.FilterBlock.Controls
                 // Each entry gets the tallest item's height rounded up plus one pixel, so the
                 // drop-down shows every item without a scroll bar.
                 DropDownHeight = (int)(Math.Ceiling(maxSize.Height + 1)) * Items.Count;
+                ItemHeight = (int)Math.Ceiling(maxSize.Height);
                 using (Graphics g = CreateGraphics())
                 {
                     // Scales the fixed 17-pixel allowance next to the text from 96 dpi to the
