@@ -365,6 +365,11 @@ namespace JaldaNex.AFDX.FilterBlock
         {
             // Detaches from application events that would otherwise keep calling into this
             // disposed control.
+            // The block disposes its configuration before this control.
+            if (FilterBlock.Configuration != null)
+            {
+                FilterBlock.Configuration.FilterConditions.ListChanged -= OnConditionsListChanged;
+            }
             FilterBlock.Application.Options.OptionsChanged -= OnOptionsChanged;
             FilterBlock.Application.Configuration.CommitPendingActions -= OnCommitPendingActions;
 
