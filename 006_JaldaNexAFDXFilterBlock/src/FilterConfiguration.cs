@@ -121,15 +121,15 @@ public class FilterConfiguration : ISerializable, IDisposable
         info.AddValue("FilterBlock", mFilterBlock);
         info.AddValue("Mode", (int)mOperationMode);
         info.AddValue("Enabled", mFilterEnabled);
-        // Formats before 4.6 save one condition fewer, because FlagsCondition entries are left out
-        // there.
+        // Formats before 4.6 save only the conditions that are not FlagsCondition entries, because
+        // those are left out there.
         if (version.IsGreaterOrEqualTo(4, 6, 0))
         {
             info.AddValue("ConditionCount", FilterConditions.Count);
         }
         else
         {
-            info.AddValue("ConditionCount", FilterConditions.Count - 1);
+            info.AddValue("ConditionCount", Enumerable.Count(FilterConditions, c => !(c is FlagsCondition)));
         }
         int i = 0;
         bool is46 = version.Major < 4 || (version.Major == 4 && version.Minor < 6);
