@@ -249,7 +249,9 @@ namespace JaldaNex.AFDX.FilterBlock
               }
             }
 
-            restoreHWFilterElement = currentHWFilterElement;
+            restoreHWFilterElement.Field = currentHWFilterElement.Field;
+            restoreHWFilterElement.Code = currentHWFilterElement.Code;
+            restoreHWFilterElement.Mask = currentHWFilterElement.Mask;
             // End system and name are looked up again because Code may have changed.
             SetParameters(restoreHWFilterElement, hw);
             hw.HWFilterBlockElement = restoreHWFilterElement;

@@ -279,6 +279,36 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void HardwareSourceRowEdited_ReplacesItsFilter()
+    {
+        using (Harness h = new Harness())
+        {
+            FilterBlock block = new FilterBlock(h.App);
+            block.HWFilter = new ArrayList { new AFDXHWFilterBlockElement { Field = 3, Code = 0x0A010101L, Mask = 0xFFFFFFL } };
+            Dialogs.OnDialog<AddRawFrameFilterWindow>(form =>
+            {
+                form.Controls["Code"].Text = "0x0A010102";
+                ((Button)form.Controls["OK"]).PerformClick();
+            });
+            Dialogs.OnDialog<HardwareFilterDlg>(dialog =>
+            {
+                object view = Reflect.Get(dialog, "mHWSrcFilterView");
+                DevExpress.XtraGrid.Views.Grid.GridView gridView = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(view, "GridView");
+                gridView.SelectRow(0);
+                System.Drawing.Rectangle cell = gridView.GridControl.GetCellDisplayRectangle(0, 0, false);
+                Reflect.Call(view, "DoRowDoubleClick", new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+                ((Button)Reflect.Get(dialog, "mButtonOK")).PerformClick();
+            });
+            block.ShowHWDialog();
+
+            // The edited filter takes the old one's place; the old code is filtered no more.
+            JaldaNex.IAFDXHWFilterBlockElement element = block.HWFilter.Cast<JaldaNex.IAFDXHWFilterBlockElement>().Single();
+            Assert.Equal(0x0A010102L, element.Code);
+            block.Dispose();
+        }
+    }
+
+    [Fact]
     public void SavedBlock_LoadsWithItsConditions()
     {
         using (Harness h = new Harness())
