@@ -226,6 +226,7 @@ namespace JaldaNex.AFDX.FilterBlock
       {
         FilterBlock.Application.Options.OptionsChanged -= OnGlobalOptionsChanged;
       }
+      base.Dispose(disposing);
     }
 
     protected void OnGlobalOptionsChanged(object sender, EventArgs e)
