@@ -766,16 +766,9 @@ namespace JaldaNex.AFDX.FilterBlock
             int nrDoubles = 0;
             foreach (SymbolSelectionItem item in list)
             {
-                MessageCondition lNewFilterCond = new MessageCondition(this.FilterBlock.Configuration);
-                lNewFilterCond.Enabled = true;
-
                 //get the fitting message from model
                 ISystem aSystem = CSystemFactory.Instance.ActualSystem;
                 IMessages aMessages = aSystem.Messages;
-
-                MessageBinding newMB = new MessageBinding(lNewFilterCond);
-                newMB.MessageName   = item.MessageName;
-                newMB.DatabaseName  = item.DatabaseName;
 
                 // Model messages are matched by name, and every message with that name is checked
                 // against the grid.
@@ -784,6 +777,12 @@ namespace JaldaNex.AFDX.FilterBlock
                     KeyValuePair<CMessageID, IMessage> item1 = aMessages.ElementAt(i);
                     if (item1.Value.Name.Equals(item.MessageName))
                     {
+                        // Each matching message gets a condition and binding of its own.
+                        MessageCondition lNewFilterCond = new MessageCondition(this.FilterBlock.Configuration);
+                        lNewFilterCond.Enabled = true;
+                        MessageBinding newMB = new MessageBinding(lNewFilterCond);
+                        newMB.MessageName   = item.MessageName;
+                        newMB.DatabaseName  = item.DatabaseName;
                         newMB.VLName    = aMessages.ElementAt(i).Value.Identifier.VirtualLink.Name;
                         // The grid ID comes from the model's DBCIdentifier, not from the symbol
                         // item.

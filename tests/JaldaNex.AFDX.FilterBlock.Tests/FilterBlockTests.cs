@@ -73,6 +73,25 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void MessageNameOnTwoLinks_BecomesTwoConditions()
+    {
+        using (Harness h = new Harness())
+        {
+            AFDXDataModel.NET.ISystem system = CSystemFactory.Instance.ActualSystem;
+            AFDXDataModel.NET.IVirtualLink cabin = system.VirtualLinks.Values.First(l => l.Name == "VL_Cabin");
+            ((AFDXDataModel.NET.Messages)system.Messages).Add(new AFDXDataModel.NET.Message("EngineSpeed", cabin, 0x40, 0x40, 0x0A020101));
+            h.App.SymbolPicks.Add("EngineSpeed");
+            Reflect.Call(Reflect.Get(h.Control, "mMessageFilterView"), "AddFromDBCToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            MessageCondition[] conditions = h.Conditions.OfType<MessageCondition>().ToArray();
+            Assert.Equal(new[] { (0x0102u << 16) | 0x20u, (0x0201u << 16) | 0x40u }, conditions.Select(c => c.MessageID).OrderBy(id => id));
+            // Each condition filters through its own packet, and no other packet is left in the checker.
+            Assert.Equal(2, h.Hook.Checker.Events.Count);
+            Assert.All(conditions, c => Assert.Contains(Reflect.Get(c, "ConfiguredPacket"), h.Hook.Checker.Events));
+        }
+    }
+
+    [Fact]
     public void TxApplicationDialog_AddsASourceIPCondition()
     {
         using (Harness h = new Harness())
