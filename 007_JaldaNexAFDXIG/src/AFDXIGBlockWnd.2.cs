@@ -55,10 +55,10 @@ namespace JaldaNex.AFDX.IG
                                 else
                                 {
                                     // The first refusal shows the error and leaves the whole
-                                    // method. Rows already handled keep their new state, but
-                                    // EndTrackingPacketChanges is never reached, so nothing from
-                                    // this run is validated or sent.
+                                    // method. Rows already handled keep their new state, and
+                                    // their packets are validated and sent before leaving.
                                     mBlock.ReportErrorModal(string.Format(Properties.Resources.RID_STR_FMT_SWITCHTOFSNODENIED, emptySignals), true);
+                                    SendChangedPackets(ValidateChangedPackets(mSignalManager.EndTrackingPacketChanges()));
                                     return;
                                 }
                             }
@@ -80,6 +80,7 @@ namespace JaldaNex.AFDX.IG
                         else
                         {
                             mBlock.ReportErrorModal(string.Format(Properties.Resources.RID_STR_FMT_SWITCHTOFSNODENIED, emptySignals), true);
+                            SendChangedPackets(ValidateChangedPackets(mSignalManager.EndTrackingPacketChanges()));
                             return;
                         }
                     }
@@ -134,7 +135,7 @@ namespace JaldaNex.AFDX.IG
 
             IDataObject clipboardData = Clipboard.GetDataObject();
             // Pasting needs at least one selected row and text on the clipboard.
-            menuItemSignalsPasteValue.Enabled = (rowSelected && clipboardData.GetDataPresent(DataFormats.Text));
+            menuItemSignalsPasteValue.Enabled = (rowSelected && clipboardData != null && clipboardData.GetDataPresent(DataFormats.Text));
             setSignalValueTo0ToolStripMenuItem.Enabled = (rowSelected);
         }
 

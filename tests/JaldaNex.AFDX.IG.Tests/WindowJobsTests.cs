@@ -268,6 +268,27 @@ namespace JaldaNex.AFDX.IG.Tests
         }
 
         [Fact]
+        public void SignalMenuOpenedWithAnEmptyClipboard_OffersNoPaste()
+        {
+            using (Harness h = new Harness())
+            {
+                h.AddPackets("EngineData");
+                h.Select(0);
+                GridView signals = (GridView)Reflect.Get(h.Window, "gridViewSignals");
+                signals.ClearSelection();
+                signals.SelectRow(0);
+                Clipboard.Clear();
+
+                Control grid = (Control)Reflect.Get(h.Window, "mSignalGrid");
+                ContextMenuStrip menu = grid.ContextMenuStrip;
+                menu.Show(grid, System.Drawing.Point.Empty);
+                menu.Close();
+                Assert.True(((ToolStripMenuItem)Reflect.Get(h.Window, "menuItemSignalsReset")).Enabled);
+                Assert.False(((ToolStripMenuItem)Reflect.Get(h.Window, "menuItemSignalsPasteValue")).Enabled);
+            }
+        }
+
+        [Fact]
         public void SignalValueAndStatus_GoIntoTheSentPayload()
         {
             using (Harness h = new Harness())
