@@ -138,7 +138,7 @@ namespace JaldaNex.AFDX.IG
             if (databaseSig != null && sigValue != null &&
                 databaseSig.Signal.TextualEncodingAccess.TextualEncodings.Count > 0)
             {
-                long numVal = Int32.Parse(RemoveValueComment(sigValue), (AFDXIGBlock.IsHex ? System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer));
+                long numVal = Int32.Parse(RemoveValueComment(sigValue), (AFDXIGBlock.IsHex ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer));
 
                 foreach (Vector.COMdbLib.ITextualEncoding enc in
                     databaseSig.Signal.TextualEncodingAccess.TextualEncodings.GetTextualEncodingsSortedByIndex(true))
@@ -347,14 +347,14 @@ namespace JaldaNex.AFDX.IG
                         {
                             if (sigType == eAfdxSigtype.BOOLEAN)
                             {
-                                byte val = Byte.Parse(sigValue, (AFDXIGBlock.IsHex ? System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer));
+                                byte val = Byte.Parse(sigValue, (AFDXIGBlock.IsHex ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer));
                                 // Only 0 and 1 produce bytes. Any other value leaves valueBytes
                                 // unchanged.
                                 if (val <= 1) valueBytes = new byte[] { val };
                             }
                             if (sigType == eAfdxSigtype.ENUM)
                             {
-                                valueBytes = BitConverter.GetBytes(Int32.Parse(sigValue, (AFDXIGBlock.IsHex ? System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer)));
+                                valueBytes = BitConverter.GetBytes(Int32.Parse(sigValue, (AFDXIGBlock.IsHex ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer)));
                             }
                             break;
                         }
@@ -365,12 +365,12 @@ namespace JaldaNex.AFDX.IG
                         }                   
                     case eAfdxSigtype.INT32:
                         {
-                            valueBytes = BitConverter.GetBytes(Int32.Parse(sigValue, (AFDXIGBlock.IsHex ? System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer)));
+                            valueBytes = BitConverter.GetBytes(Int32.Parse(sigValue, (AFDXIGBlock.IsHex ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer)));
                             break;
                         }
                     case eAfdxSigtype.INT64:
                         {
-                            valueBytes = BitConverter.GetBytes(Int64.Parse(sigValue, (AFDXIGBlock.IsHex ? System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer)));
+                            valueBytes = BitConverter.GetBytes(Int64.Parse(sigValue, (AFDXIGBlock.IsHex ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer)));
                             break;
                         }
                     case eAfdxSigtype.NONE:
@@ -402,7 +402,7 @@ namespace JaldaNex.AFDX.IG
                     case eAfdxSigtype.UINT8:
                         {
                             valueBytes = new byte[1];
-                            valueBytes[0] = Byte.Parse(sigValue, (AFDXIGBlock.IsHex ? System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer));
+                            valueBytes[0] = Byte.Parse(sigValue, (AFDXIGBlock.IsHex ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer));
                             break;
                         }
                     case eAfdxSigtype.VISIBLESTRING:
