@@ -669,7 +669,7 @@ namespace JaldaNex.CAN.FilterBlock
 
         private void mGridViewFrames_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
-            IConfiguredFrameFilter filter = GetSelectedItem(mGridViewFrames.FocusedRowHandle);
+            IConfiguredFrameFilter filter = GetSelectedItem(e.RowHandle);
             if (filter != null)
             {
                 Drawing.DrawFrameFilterCell(filter, e);
