@@ -69,11 +69,12 @@ namespace JaldaNex.FlexRay.FilterBlock.Controls
             mChanneMask = new ChannelMask(ChannelMaskFlag.A);
             mComboBoxChannelMask.Items.AddRange(ChannelMask.GetValues());
             mComboBoxChannelMask.SelectedIndex = 0; // CM_A
-            // At least one FlexRay channel must be configured, because selecting index 0 of an
-            // empty list throws.
+            // Index 0 is selected only when at least one FlexRay channel is configured, because
+            // selecting index 0 of an empty list throws.
             for (var i = 1; i <= component.Application.Configuration.GetChannels(JaldaNex.BusType.BUS_FLEXRAY); i++)
                 mComboBoxChannel.Items.Add(i.ToString());
-            mComboBoxChannel.SelectedIndex = 0; // 1
+            if (mComboBoxChannel.Items.Count > 0)
+                mComboBoxChannel.SelectedIndex = 0; // 1
 
             /*
              * Valid default values must be implemented here, because 'ValidateData()' will fail, if there are any errors.
