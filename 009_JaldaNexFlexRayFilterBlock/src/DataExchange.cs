@@ -107,7 +107,7 @@ namespace JaldaNex.FlexRay.FilterBlock
         }
 
         /// <summary>
-        /// Only FlexRay items of signal type are kept; null items and anything received during a
+        /// Only FlexRay items of message type are kept; null items and anything received during a
         /// drag are skipped.
         /// </summary>
         public void ProcessSymbolicInfo(SymbolSelectionItem symbolicData, Object controlData, ISignalInfo signalInfo, IntPtr dataValues)
@@ -117,7 +117,7 @@ namespace JaldaNex.FlexRay.FilterBlock
                 return;
             }
 
-            if ((symbolicData.BusType == BusType.BusType_FlexRay) && (symbolicData.ItemType == SymbolItemType.ItemType_Signal))
+            if ((symbolicData.BusType == BusType.BusType_FlexRay) && (symbolicData.ItemType == SymbolItemType.Message))
             {
                 mDropedSymbols.Add(new FrameDataExchangeInfo(symbolicData));
             }

@@ -169,7 +169,7 @@ public class FilterBlockTests
             ExchangeDataList list = new ExchangeDataList();
             list.AddSymbolicData(new JaldaNex.SymbolSelectionItem
             {
-                BusType = JaldaNex.BusType.FlexRay, ItemType = JaldaNex.SymbolItemType.Signal, MessageName = "GatewayDiag",
+                BusType = JaldaNex.BusType.FlexRay, ItemType = JaldaNex.SymbolItemType.Message, MessageName = "GatewayDiag",
                 ID = 45 | (2 << 22) | (2 << 24), DatabaseName = h.App.NetworkName, NetworkName = h.App.NetworkName
             }, null);
             DragAndDrop.DragDataList(list);
