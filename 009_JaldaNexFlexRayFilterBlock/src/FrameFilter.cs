@@ -314,6 +314,7 @@ namespace JaldaNex.FlexRay.FilterBlock
         NF = NF,
         Sync = Sync,
         Startup = Startup,
+        Direction = Direction,
       };
 
     } //Clone
