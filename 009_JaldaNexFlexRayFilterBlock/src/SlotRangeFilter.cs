@@ -289,10 +289,10 @@ namespace JaldaNex.FlexRay.FilterBlock
 
          set
          {
-            // Unlike the other setters, this raises no notification and leaves Schedule as it is.
-            // The segment is recomputed only on construction, in Bind2Model or on a hardware
-            // config change.
+            // Unlike the other setters, this raises no notification; the caller notifies once
+            // both IDs are stored. Schedule is recomputed for the new range.
             mConfigEvent.SlotID1 = value;
+            InitSegmentType();
          }
       }
 
@@ -309,6 +309,7 @@ namespace JaldaNex.FlexRay.FilterBlock
          set
          {
             mConfigEvent.SlotID2 = value;
+            InitSegmentType();
          }
       }
 
@@ -408,8 +409,14 @@ namespace JaldaNex.FlexRay.FilterBlock
       {
          var factory = mModel.Component.ApplicationInterface.Application.ConfiguredEventFactory;
          // Only the slot range, base cycle, repetition, channel mask and channel go to the
-         // factory. The copy's flags and direction are read from the event the factory creates.
+         // factory. The flags and direction are copied onto the event the factory creates.
          IConfiguredEvent ev = factory.CreateFlexRayConfiguredSlotRange(mConfigEvent.SlotID1, mConfigEvent.SlotID2, mConfigEvent.BaseCycle,  mConfigEvent.CycleRepetition, mConfigEvent.ChannelMask, (uint)mConfigEvent.ChannelNumber);
+         var range = ev as IConfiguredFlexRaySlotRange;
+         range.NullframeFlag = mConfigEvent.NullframeFlag;
+         range.SyncFlag = mConfigEvent.SyncFlag;
+         range.StartupFlag = mConfigEvent.StartupFlag;
+         range.PPFlag = mConfigEvent.PPFlag;
+         range.DirFlag = mConfigEvent.DirFlag;
          // The initializer goes through the Enabled setter, so the copy reports its state to the
          // model and marks the data dirty.
          return new SlotRangeFilter(ev as IConfiguredFlexRaySlotRange, mModel) { Enabled = Enabled };
