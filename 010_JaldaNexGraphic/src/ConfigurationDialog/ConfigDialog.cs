@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 
 using Vector.Common.Forms;
 using JaldaNex.Graphic.GUI;
@@ -306,9 +307,9 @@ namespace JaldaNex.Graphic.ConfigurationDialog
 			mData.mSignalsYAxisData.Groups.AddRange(mGroups);
 			mData.mOptimizationData.Accuracy = mAccuracy;
 			mData.mDiagramData.ShowMarkerBar = mShowMarkerBar;
-			// Needs at least one group holding at least one signal, otherwise the indexing throws.
+			// Only applies when there is at least one group holding at least one signal.
 			// In XY mode the first valid signal is forced active.
-			if ((data.XAxisMode == EnumXAxisMode.eXYDisplay) && (mData.mSignalsYAxisData.Groups[0].Signals[0].Invalid == false))
+			if ((data.XAxisMode == EnumXAxisMode.eXYDisplay) && (mData.mSignalsYAxisData.Groups.Count > 0) && mData.mSignalsYAxisData.Groups[0].Signals.Any() && (mData.mSignalsYAxisData.Groups[0].Signals[0].Invalid == false))
 			{
 				mData.mSignalsYAxisData.Groups[0].Signals[0].Active = true;
 			}
