@@ -202,9 +202,10 @@ namespace JaldaNex.Graphic
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing)
             {
-                components.Dispose();
+                if (components != null)
+                    components.Dispose();
 
                 mComponentWrapper.SerializationStore.Serializing -= SerializationStore_Serializing;
             }
