@@ -279,7 +279,7 @@ namespace JaldaNex.Graphic
             {
                 mProgressBar.Value = 100;
                 mState = DialogState.LoadFinished;
-                mExtractStopButton.Enabled = false;
+                mExtractStopButton.Text = GlobalStringResources.ButtonExtract;
                 mCANoePathEdit.Enabled = true;
                 mOKButton.Enabled = true;
                 mCancelButton.Enabled = true;

@@ -356,6 +356,26 @@ public class GraphicTests
     }
 
     [Fact]
+    public void ExtractAfterAFinishedLoadReadsTheFileAgain()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "graphic010-reload.csv");
+        File.WriteAllText(file, "Time;Current\n0;1\n");
+        using (Harness h = new Harness())
+        {
+            h.Host.ImportPath = file;
+            WhenShown<ImportDialog>(dialog =>
+            {
+                Reflect.Call(dialog, "LoadData");
+                File.WriteAllText(file, "Time;Current;Voltage\n0;1;2\n");
+                ((Button)Reflect.Get(dialog, "mExtractStopButton")).PerformClick();
+                ((Button)Reflect.Get(dialog, "mOKButton")).PerformClick();
+            });
+            h.Host.Import();
+            Assert.Equal(new[] { "Time", "Current", "Voltage" }, h.Host.LastImport.ImportedSignals);
+        }
+    }
+
+    [Fact]
     public void SavedLayoutLoadsWithTheWindowAndHelpGoesToTheHost()
     {
         using (Harness h = new Harness())
