@@ -132,9 +132,12 @@ namespace JaldaNex.Graphic
                     mMenuItemUseAsXAxis.Checked = this.XSignalSelected() && !this.MultipleSymbolsSelected() && !this.OneOrMoreGroupSelected() && !this.OneOrMoreInvalidSymbolsSelected();
                     mMenuItemUseAsXAxis.Enabled = !this.MultipleSymbolsSelected() && !this.OneOrMoreGroupSelected() && !this.OneOrMoreInvalidSymbolsSelected();
 
-                    // This indexes infoList[6] to infoList[8] without the mCount guard used above,
-                    // so it assumes the graphic view returns at least nine entries.
-                    mMenuItemUserDefinedSignals.Visible = infoList[6].mIsVisible || infoList[7].mIsVisible || infoList[8].mIsVisible;
+                    // This reads infoList[6] to infoList[8], so it runs only when the graphic view
+                    // returns at least nine entries.
+                    if (mCount >= 8)
+                    {
+                        mMenuItemUserDefinedSignals.Visible = infoList[6].mIsVisible || infoList[7].mIsVisible || infoList[8].mIsVisible;
+                    }
 
                     mMenuItemCopy.Visible = this.OneOrMoreValidSymbolsSelected();
                     mMenuItemCopy.Enabled = !this.OneOrMoreGroupSelected() && !this.OneOrMoreInvalidSymbolsSelected();
