@@ -256,6 +256,17 @@ public class IOConfigDialogTests
     }
 
     [Fact]
+    public void OldIniFile_WithoutAPwmFrequencyIsImportedWhole()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "io011-nofrequency.ini");
+        File.WriteAllText(file, "[IOCab1]\nPWM=1\n[IOCab2]\nDIO_NAME0=Brake\n");
+        IIOConfiguration cfg = HostStart.Parts.Part011.CreateService().IOConfiguration;
+        new JaldaNex.IO.FileHandling.IniReader().ImportIniIntoConfiguration(file, cfg);
+        Assert.Equal(2, cfg.Count);
+        Assert.Equal("Brake", ((IIOCabConfig)cfg[1]).DigiIOPins[0].Name);
+    }
+
+    [Fact]
     public void HelpButtonAndF1_AskForTheSelectedPagesHelp()
     {
         using (var h = new Harness())

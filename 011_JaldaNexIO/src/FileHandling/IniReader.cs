@@ -115,9 +115,10 @@ namespace JaldaNex.IO.FileHandling
                     {
                         cabConfig.PWMPin.Mode = IOMode.Function1;
                         string freqVal = iniConfig.IniReadValue(iniSection, "PWM_FREQUENCY");
-                        // A missing or non-numeric frequency throws a FormatException and aborts
-                        // the import after the old IOCab configs have already been removed.
-                        cabConfig.PWMSettings.Frequency = uint.Parse(freqVal);
+                        // A missing or non-numeric frequency keeps the default frequency.
+                        uint freq;
+                        if (uint.TryParse(freqVal, out freq))
+                            cabConfig.PWMSettings.Frequency = freq;
                         cabConfig.PWMSettings.DutyCycle = 5000; // duty cycle not supported in .ini -> reset to base
                     }
 
@@ -174,9 +175,11 @@ namespace JaldaNex.IO.FileHandling
                     {
                         cabConfig.AnalogTriggerSettings.Active = true;
                         string triggerLevelVal = iniConfig.IniReadValue(iniSection, "A_TRIGGER_LEVEL");
-                        // The level is parsed with uint.Parse, so a missing or negative value
-                        // throws in the same way as the PWM frequency.
-                        cabConfig.AnalogTriggerSettings.TriggerLevel = uint.Parse(triggerLevelVal);
+                        // A missing or negative level keeps the default level, in the same way as
+                        // the PWM frequency.
+                        uint triggerLevel;
+                        if (uint.TryParse(triggerLevelVal, out triggerLevel))
+                            cabConfig.AnalogTriggerSettings.TriggerLevel = triggerLevel;
                         string triggerTypeVal = iniConfig.IniReadValue(iniSection, "A_TRIGGER_TYPE");
                         if (triggerTypeVal == "0")
                             cabConfig.AnalogTriggerSettings.TriggerType = VTriggerType.Transition;
@@ -192,7 +195,9 @@ namespace JaldaNex.IO.FileHandling
                         cabConfig.CyclicSettings.Active = true;
                         String samplingTimeVal = iniConfig.IniReadValue(iniSection, "UPDATE_TIME");
                         // The update time is taken as milliseconds straight from UPDATE_TIME.
-                        cabConfig.CyclicSettings.UpdateTimeMs = uint.Parse(samplingTimeVal);
+                        uint updateTime;
+                        if (uint.TryParse(samplingTimeVal, out updateTime))
+                            cabConfig.CyclicSettings.UpdateTimeMs = updateTime;
                     }
                 }
             }
