@@ -118,6 +118,19 @@ public class PagesTests
     }
 
     [Fact]
+    public void IOCabPwmPage_StoresAOneDecimalDutyCycleExactly()
+    {
+        using (var h = new Harness())
+        {
+            h.Dialog.ChangeDeviceMode(h.Dialog, ConfigType.Custom);
+            Reflect.Get<NumericUpDown>(Page(h, "PWM"), "mNumDutyCycle").Value = 2.3m;
+
+            h.Click("mButOk");
+            Assert.Equal(230u, ((IIOCabConfig)h.Service.IOConfiguration[0]).PWMSettings.DutyCycle);
+        }
+    }
+
+    [Fact]
     public void IOPiggyLevelsPage_WritesThresholdAndHoldTimes()
     {
         using (var h = new Harness())

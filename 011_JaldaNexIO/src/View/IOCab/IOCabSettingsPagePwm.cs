@@ -64,7 +64,7 @@ namespace JaldaNex.IO.View.IOCab
             mCfg.PWMSettings.Frequency = (UInt32)mNumFrequency.Value;
             // Duty cycle is shown in percent with one decimal and stored times 100. For example,
             // 12.5 becomes 1250.
-            mCfg.PWMSettings.DutyCycle = (UInt32)((double)mNumDutyCycle.Value * 100.0);
+            mCfg.PWMSettings.DutyCycle = (UInt32)(mNumDutyCycle.Value * 100m);
         }
 
         // Adjusts the frequency range and shows/hides additional warning info if a low pwm frequency is selected
