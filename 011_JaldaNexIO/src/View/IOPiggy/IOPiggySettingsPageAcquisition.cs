@@ -87,17 +87,18 @@ namespace JaldaNex.IO.View.IOPiggy
             for (int i = 0; i < mCfg.DigiIOPins.Length; ++i)
             {
                 mTriggerCheckBoxes[i].Text = CleanupPinName(mCfg.DigiIOPins[i].Name, 10);
-                mTriggerCheckBoxes[i].CheckedChanged += OnMChkTriggerCheckedChanged;
+                mTriggerCheckBoxes[i].CheckedChanged -= OnMChkTriggerCheckedChanged;
             }
 
             // AnalogPins must hold at least one pin; the title uses the first pin's name.
             mGroupAnalogTrigger.Title = string.Format(Properties.LocalStrings.PiggyTriggerHeadline, mCfg.AnalogPins[0].Name);
-            // The handlers are already attached at this point. If loading the mask would clear the
-            // last checked box, the handler checks that box again.
+            // The handlers are detached at this point and attached again once the mask is loaded,
+            // so loading the mask does not make the handler check a box again.
             for (int i = 0; i < mCfg.DigiIOPins.Length; ++i)
             {
                 // For example, mask 0x05 checks pins 0 and 2.
                 mTriggerCheckBoxes[i].Checked = (0 != ((1 << i) & mCfg.TriggerSettings.DigitalTriggerPinMask));
+                mTriggerCheckBoxes[i].CheckedChanged += OnMChkTriggerCheckedChanged;
             }
 
             // For the standard config type, hide both the analog and the digital trigger group box
