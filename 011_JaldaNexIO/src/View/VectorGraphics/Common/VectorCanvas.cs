@@ -372,8 +372,8 @@ namespace JaldaNex.IO.View.VectorGraphics.Common
             float scaledWidth = CanvasWidth*mScale;
             float scaledHeight = CanvasHeight*mScale;
             // The offsets are in drawing units, since they are added before the scale transform.
-            mOffsetX = ((ClientRectangle.Width - scaledWidth - CanvasBorder)/2.0f)/mScale;
-            mOffsetY = ((ClientRectangle.Height - scaledHeight - CanvasBorder)/2.0f)/mScale;
+            mOffsetX = ((ClientRectangle.Width - scaledWidth)/2.0f)/mScale;
+            mOffsetY = ((ClientRectangle.Height - scaledHeight)/2.0f)/mScale;
         }
 
         private void Redraw(Graphics g)
