@@ -928,6 +928,8 @@ namespace JaldaNex.J1587.FilterBlock
 
         private void mGridViewNodeProperties_RowStyle(object sender, RowStyleEventArgs e)
         {
+            if (e.RowHandle < 0)
+                return;
             IFilterProperty property = mBindingSourceNodeProperties[mGridViewNodeProperties.GetDataSourceRowIndex(e.RowHandle)] as IFilterProperty;
             if (property != null && e.RowHandle >= 0)
             {
@@ -1135,7 +1137,7 @@ namespace JaldaNex.J1587.FilterBlock
         {
             if (e.Column == colName)
             {
-                e.DisplayText = "aaaa" + e.Value;
+                e.DisplayText = Convert.ToString(e.Value);
             }
         }
 

@@ -243,6 +243,19 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void NodeName_IsShownAsItIs()
+    {
+        using (Harness h = new Harness())
+        {
+            PickSymbol("Transmission");
+            Execute(h.Nodes, "mCmdAddFromDatabase");
+            DataGridView grid = (DataGridView)Reflect.Get(h.Nodes, "mGridControlNodes");
+            DataGridViewColumn name = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Reflect.Get(h.Nodes, "colName"));
+            Assert.Equal("Transmission", grid.Rows[0].Cells[name.Index].FormattedValue);
+        }
+    }
+
+    [Fact]
     public void Properties_EditChannelAndColumnsHide()
     {
         using (Harness h = new Harness())
