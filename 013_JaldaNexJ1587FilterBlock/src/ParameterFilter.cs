@@ -14,8 +14,8 @@ namespace JaldaNex.J1587.FilterBlock
         private bool mRuntimeDisabledAndInvisible;
 
         /// <summary>
-        /// Setting this pushes (value &amp;&amp; Enabled) to the model, so a filter is active there
-        /// only when it is flagged and enabled.
+        /// Setting this pushes (!value &amp;&amp; Enabled) to the model, so a filter is active there
+        /// only when it is not flagged and enabled.
         /// </summary>
         public bool RuntimeDisabledAndInvisible
         {
@@ -26,7 +26,7 @@ namespace JaldaNex.J1587.FilterBlock
             set
             {
                 this.mRuntimeDisabledAndInvisible = value;
-                this.mModel.EnableFilter(this, value && this.mEnabled);
+                this.mModel.EnableFilter(this, !value && this.mEnabled);
                 this.NotifyPropertyChanged();
             }
         }
