@@ -1055,7 +1055,8 @@ namespace JaldaNex.J1587.FilterBlock
 
         void mGridViewPGProperties_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
-            IFilterProperty prop = mBindingSourcePGProperties[mGridViewPGProperties.GetDataSourceRowIndex(mGridViewPGProperties.FocusedRowHandle)] as IFilterProperty;
+            int rowIndex = mGridViewPGProperties.GetDataSourceRowIndex(mGridViewPGProperties.FocusedRowHandle);
+            IFilterProperty prop = rowIndex < 0 ? null : mBindingSourcePGProperties[rowIndex] as IFilterProperty;
             if (prop != null && prop.ReadOnly == true)
             {
                 colValue.OptionsColumn.AllowFocus = false;
@@ -1068,7 +1069,8 @@ namespace JaldaNex.J1587.FilterBlock
 
         void mGridViewPGProperties_RowStyle(object sender, RowStyleEventArgs e)
         {
-            IFilterProperty prop = mBindingSourcePGProperties[mGridViewPGProperties.GetDataSourceRowIndex(e.RowHandle)] as IFilterProperty;
+            int rowIndex = mGridViewPGProperties.GetDataSourceRowIndex(e.RowHandle);
+            IFilterProperty prop = (e.RowHandle < 0 || rowIndex < 0) ? null : mBindingSourcePGProperties[rowIndex] as IFilterProperty;
             // RowStyle can fire for group rows with negative handles, which are skipped.
             if (prop != null && e.RowHandle >= 0 &&
                 prop.ReadOnly == true)
@@ -1130,16 +1132,18 @@ namespace JaldaNex.J1587.FilterBlock
             if (prop == null)
                 return;
 
-            // Channel and enabled properties share the channel combo box; database and name
-            // properties keep the default editor.
+            // The channel property uses the channel combo box and the enabled property the yes/no
+            // box; database and name properties keep the default editor.
             switch (prop.Type)
             {
                 case FilterColType.ParameterId:
                     e.RepositoryItem = mInPlaceEditParameter;
                     break;
                 case FilterColType.ParameterChannel:
-                case FilterColType.ParameterEnabled:
                     e.RepositoryItem = mInPlaceEditChannel;
+                    break;
+                case FilterColType.ParameterEnabled:
+                    e.RepositoryItem = mInPlaceEditEnabledCBox;
                     break;
                 case FilterColType.ParameterDatabase:
                 case FilterColType.ParameterName:

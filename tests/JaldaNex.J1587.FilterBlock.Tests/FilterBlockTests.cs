@@ -256,6 +256,21 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void EnabledProperty_IsEditedWithTheYesNoBox()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Model.CreateRawParameterFilter(84, JaldaNex.J1587.FilterBlock.Parameters.ParameterType.None, 1);
+            DevExpress.XtraGrid.Views.Grid.GridView properties = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(h.Parameters, "mGridViewPGProperties");
+            BindingSource rows = (BindingSource)Reflect.Get(h.Parameters, "mBindingSourcePGProperties");
+            properties.FocusedColumn = (GridColumn)Reflect.Get(h.Parameters, "colValue");
+            properties.FocusedRowHandle = properties.GetRowHandle(rows.Cast<IFilterProperty>().ToList().FindIndex(p => p.Type == FilterColType.ParameterEnabled));
+            properties.ShowEditor();
+            Assert.Same(Reflect.Get(h.Parameters, "mInPlaceEditEnabledCBox"), properties.ActiveEditor.Properties);
+        }
+    }
+
+    [Fact]
     public void Properties_EditChannelAndColumnsHide()
     {
         using (Harness h = new Harness())
