@@ -37,7 +37,7 @@ namespace JaldaNex.J1587.FilterBlock
             set
             {
                 // The model is updated before the field is stored and listeners are notified.
-                mModel.EnableFilter(this, value);
+                mModel.EnableFilter(this, value && !mRuntimeIgnored);
                 mEnabled = value;
 
                 NotifyPropertyChanged();
@@ -411,6 +411,7 @@ namespace JaldaNex.J1587.FilterBlock
             // or disabled with the model and each assignment marks the data dirty.
             pgfilter.Enabled = this.Enabled;
             pgfilter.SrcAddr = this.SrcAddr;
+            pgfilter.mConfigEvent.SrcDisp = mConfigEvent.SrcDisp;
 
             return pgfilter;
         }
