@@ -146,9 +146,14 @@ namespace JaldaNex.J1587.FilterBlock
             { return false; }
             id = frame.ID;
             AppChannelMapping m = dbLibManager.GetAppChannelMapping(db);
-            // Unlike the other lookups, the mapping and list are not checked for null before being
-            // sorted.
-            List<ushort> channels = m.GetAllAppChannelNumbers() as List<ushort>;
+            // Like the other lookups, a missing mapping or list makes the resolution fail.
+            List<ushort> channels = (null == m) ? null : m.GetAllAppChannelNumbers() as List<ushort>;
+
+            if (null == channels)
+            {
+                id = 0;
+                return false;
+            }
             channels.Sort();
 
             // The lowest mapped channel is the fallback when no network name is given or none of
@@ -195,7 +200,10 @@ namespace JaldaNex.J1587.FilterBlock
             if (null == db || !(db is ICANBus) || !IsJ1708DB(db))
             { return; }
             AppChannelMapping m = dbLibManager.GetAppChannelMapping(db);
-            List<ushort> channels = m.GetAllAppChannelNumbers() as List<ushort>;
+            List<ushort> channels = (null == m) ? null : m.GetAllAppChannelNumbers() as List<ushort>;
+
+            if (null == channels)
+            { return; }
             channels.Sort();
 
             if (channels.Count > 0)
