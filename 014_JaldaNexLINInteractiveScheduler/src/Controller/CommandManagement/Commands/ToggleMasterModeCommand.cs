@@ -99,7 +99,20 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Command
             // Raised before the switch so the UI disables the command while mCommandExecuting is
             // set.
             OnCanExecuteChanged();
-            commandArgs.CommandExecutionSucceeded = CommandManager.Controller.NetworkManager.SetNetworkMasterMode(mCurrentMasterControllingNetwork, masterMode);
+            bool switchSucceeded = false;
+            try
+            {
+                switchSucceeded = CommandManager.Controller.NetworkManager.SetNetworkMasterMode(mCurrentMasterControllingNetwork, masterMode);
+            }
+            finally
+            {
+                if (!switchSucceeded)
+                {
+                    mCommandExecuting = false;
+                    OnCanExecuteChanged();
+                }
+            }
+            commandArgs.CommandExecutionSucceeded = switchSucceeded;
             base.Execute(commandArgs);
         }
 
