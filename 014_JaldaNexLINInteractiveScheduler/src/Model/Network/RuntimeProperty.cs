@@ -126,7 +126,12 @@ namespace JaldaNex.LIN.InteractiveScheduler.Model.Network
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return this.mPropertyFormatVersion.GetHashCode() ^ this.mPropertyValues.GetHashCode();
+            int hash = this.mPropertyFormatVersion.GetHashCode();
+            foreach (KeyValuePair<RuntimeProperty, long> kvp in this.mPropertyValues)
+            {
+                hash ^= unchecked((((uint)kvp.Key).GetHashCode() * 397) ^ kvp.Value.GetHashCode());
+            }
+            return hash;
         }
 
         /// <summary>
