@@ -333,12 +333,13 @@ namespace JaldaNex.LIN.InteractiveScheduler.Utilities.Containers
 					if ( ( index >= 0 ) && ( index < mInnerList.Count ) )
 					{
 						// The old item is unsubscribed before it is swapped out, so it stops
-						// reporting to this list. The new item does not get Parent set, unlike on
+						// reporting to this list. The new item gets Parent set, as on
 						// insert.
 						mInnerList[ index ].PropertyChanged -= ContainerItemPropertyChanged;
 						mInnerList[ index ] = value;
 						mInnerList[ index ].PropertyChanged += ContainerItemPropertyChanged;
 						item = mInnerList[ index ];
+						item.Parent = this;
 					}
 					else
 					{
