@@ -65,16 +65,15 @@ namespace JaldaNex.LIN.InteractiveScheduler.Utilities.TypeConverters
                 // instance.
                 var translatedValueText = Resources.ResourceManager.GetString(
                     resourceLookupKey, Resources.Culture);
-                // Enum.GetValues yields one entry per distinct value, so members that are aliases
-                // of one value add only one key. Dictionary.Add therefore does not meet a
-                // duplicate here.
+                // Enum.GetValues yields one entry per member, so members that are aliases of one
+                // value repeat that value. The indexer below keeps a single key per value.
                 if (string.IsNullOrWhiteSpace(translatedValueText))
                 {
                     translatedValueText = resourceLookupKey; /* fallback */
                 }
 
                 /* map enum value to translation */
-                mValueTranslations.Add(value, translatedValueText);
+                mValueTranslations[value] = translatedValueText;
             }
         }
 
