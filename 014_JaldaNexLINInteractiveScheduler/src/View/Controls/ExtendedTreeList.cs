@@ -416,14 +416,11 @@ namespace JaldaNex.LIN.InteractiveScheduler.View.Controls
             base.RaiseFocusedNodeChanged(oldNode, newNode);
 
             // A null new node while the list still has rows is treated as transient, so the
-            // focused cloneable object and the tree service keep the last real selection instead
-            // of being cleared.
-            if (newNode == null && this.DataSource is IList && ((IList)this.DataSource).Count > 0)
+            // tree service keeps the last real selection instead of being cleared.
+            if (!(newNode == null && this.DataSource is IList && ((IList)this.DataSource).Count > 0))
             {
-                return;
+                this.mTreeListService.FocusedNodeChanged(new FocusedNodeChangedEventArgs(oldNode, newNode));
             }
-
-            this.mTreeListService.FocusedNodeChanged(new FocusedNodeChangedEventArgs(oldNode, newNode));
 
             // Set as well focused CloneableObject
             ITreeListItem treeListItem = this.GetDataRecordByNode(newNode) as ITreeListItem;
