@@ -68,14 +68,19 @@ namespace JaldaNex.LIN.InteractiveScheduler.View.DataAdapters
         /// <param name="network"> New network.</param>
         private void AddNetworkToList(INetwork network)
         {
-            // Only additions and removals of nodes after this point are tracked; the nodes that
-            // already exist are not added as entries here.
+            // Additions and removals of nodes after this point are tracked; the nodes that
+            // already exist are added as entries below.
             network.Nodes.ListChanged += Nodes_ListChanged;
 
             Add(new NetworkTreeListData(TreeList, network));
             // Each network contributes two entries, the network itself and a "Schedule Tables"
             // entry for its schedule table list.
             Add(new NetworkTreeListData(TreeList, network.ScheduleTables, Resources.TreeListItem_Schedule_Tables));
+
+            foreach (INode node in network.Nodes)
+            {
+                AddNodeToList(node);
+            }
         }
 
         /// <summary> Called when a network should be removed from the lists.</summary>
