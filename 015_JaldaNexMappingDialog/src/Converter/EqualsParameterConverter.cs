@@ -8,9 +8,9 @@ namespace JaldaNex.MappingDialog.Converter
   {
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
-      // Compares references, not values, so boxed value types that are equal still give false
-      // unless the same instance is passed.
-      return value == parameter;
+      // Compares values, not references, so boxed value types that are equal give true
+      // even when they are separate instances.
+      return Equals(value, parameter);
     }
 
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
