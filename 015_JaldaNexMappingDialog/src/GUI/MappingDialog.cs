@@ -617,13 +617,13 @@ namespace JaldaNex.MappingDialog.GUI
 
                     if (MappingHelper.GetInstance().WarnIfDataTypeMismatch && mModelState.HasDataTypeWarning)
                     {
-                        result = mDialogService.ShowWarnInfoDialog(WarnInfoDialog.DlgStyles.DoNotShowAgain, "WarnIfSymbolDataTypeMismatchFound", Properties.Resources.DatatypeMismatch_CheckBox_Text, Properties.Resources.DatatypeMismatch_WarningInfoDlg_Text, this.Text, out doNotShowAgain);
+                        result = mDialogService.ShowWarnInfoDialog(WarnInfoDialog.DlgStyles.DoNotShowAgain, "WarnIfSymbolDataTypeMismatchFound", Properties.Resources.DatatypeMismatch_CheckBox_Text, Properties.Resources.DatatypeMismatch_WarningInfoDlg_Text, this.Text, out doNotShowAgain) != DialogResult.Yes ? DialogResult.No : result;
                         MappingHelper.GetInstance().WarnIfDataTypeMismatch = !doNotShowAgain;
                     }
 
                     if (MappingHelper.GetInstance().WarnIfSeparateTransmissionFlag && mModelState.HasSeparateTransmissionFlagWarning)
                     {
-                        result = mDialogService.ShowWarnInfoDialog(WarnInfoDialog.DlgStyles.DoNotShowAgain, "WarnIfTransmissionFlagFound", Properties.Resources.SeparateTransmissionFlag_Checkbox_Text, Properties.Resources.SeparateTransmissionFlag_WarningInfoDlg_Text, this.Text, out doNotShowAgain);
+                        result = mDialogService.ShowWarnInfoDialog(WarnInfoDialog.DlgStyles.DoNotShowAgain, "WarnIfTransmissionFlagFound", Properties.Resources.SeparateTransmissionFlag_Checkbox_Text, Properties.Resources.SeparateTransmissionFlag_WarningInfoDlg_Text, this.Text, out doNotShowAgain) != DialogResult.Yes ? DialogResult.No : result;
                         MappingHelper.GetInstance().WarnIfSeparateTransmissionFlag = !doNotShowAgain;
                     }
 
