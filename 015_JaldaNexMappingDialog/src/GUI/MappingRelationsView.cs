@@ -220,10 +220,6 @@ namespace JaldaNex.MappingDialog.GUI
             dataProvider.DataSources.AdviseDataSource(mappingHelper.GetSymbolAccess());
 
             var settings = mappingHelper.SymbolAccessSettings;
-            if (settings == null)
-            {
-                return;
-            }
 
             // Provider kinds: namespace only → VNamespace; all → VNamespace plus the allowed
             // symbol types (the |= below keeps VNamespace); plain symbol provider → the allowed
@@ -233,7 +229,7 @@ namespace JaldaNex.MappingDialog.GUI
                 dataProvider.SelectableSymbolTypes = Vector.PopupList.Data.SymbolTypes.VNamespace;
             }
 
-            if (!isNamespace || all)
+            if (settings != null && (!isNamespace || all))
             {
                 dataProvider.SelectableSymbolTypes |= settings.AllowedVSymbolTypes;
                 dataProvider.Options.VisibleSignalDataTypes = settings.AllowedVSignalDataTypes;
