@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using JaldaNex.MappingDialog.DataModel;
 using JaldaNex.MappingDialog.Helpers;
 using JaldaNex.MappingDialog.Interfaces;
@@ -110,10 +111,10 @@ namespace JaldaNex.MappingDialog.ImEx
                 // only true supported since GUI version0.14
                 writer.WriteAttributeString("DirectionVar1ToVar2", true.ToString());
             }
-            // Convert.ToString uses the current culture, so a Factor of 1.5 can be written as
-            // "1,5" on some systems.
-            writer.WriteAttributeString("Offset", Convert.ToString(relationModel.Offset));
-            writer.WriteAttributeString("Factor", Convert.ToString(relationModel.Factor));
+            // Offset and Factor are written with the invariant culture, so a Factor of 1.5 is
+            // always written as "1.5".
+            writer.WriteAttributeString("Offset", Convert.ToString(relationModel.Offset, CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("Factor", Convert.ToString(relationModel.Factor, CultureInfo.InvariantCulture));
             writer.WriteAttributeString("Assignment", Convert.ToString(relationModel.Assignment));
         }
 
