@@ -193,6 +193,42 @@ namespace JaldaNex.MappingDialog.Tests
             }
         }
 
+        [Theory]
+        [InlineData("de-DE", "en-US")]
+        [InlineData("en-US", "de-DE")]
+        [InlineData("de-DE", "de-DE")]
+        public void AFractionalFactorLoadsBackUnderAnotherCulture(string saveCulture, string loadCulture)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "Mapping015Culture.vmap");
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(saveCulture);
+                using (DialogFixture fixture = new DialogFixture())
+                {
+                    AddRelation(fixture, "Speed", "SpeedDisplay").Model.Factor = 1.5;
+                    string error = string.Empty;
+                    Assert.True(fixture.Dialog.SaveMappingFile(file, ref error), error);
+                }
+                // a file that an earlier version wrote with the decimal comma of the culture
+                if (saveCulture == loadCulture)
+                {
+                    File.WriteAllText(file, File.ReadAllText(file).Replace("\"1.5\"", "\"1,5\""));
+                }
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(loadCulture);
+                using (DialogFixture fixture = new DialogFixture())
+                {
+                    string error = string.Empty;
+                    Assert.True(fixture.Dialog.LoadMappingFile(file, ref error), error);
+                    Assert.Equal(1.5, fixture.Dialog.GetMappingGroups().SelectMany(g => g.LogicalGroupModelList).SelectMany(l => l.MappingRelationModelList).Single().Factor);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         [Fact]
         public void ContextMenuOffersTheRelationCommands()
         {

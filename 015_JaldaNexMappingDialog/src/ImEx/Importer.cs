@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using System.Windows.Forms;
@@ -82,9 +83,9 @@ namespace JaldaNex.MappingDialog.ImEx
                     double version = 1.0;
                     // A missing or unparsable Version attribute is treated as 1.0, which routes
                     // the file to the legacy path and also requires DirectionVar1ToVar2 on each
-                    // relation. TryParse uses the current culture, so "3.5" may fail to parse
-                    // under a comma-decimal culture and fall back to 1.0.
-                    if (string.IsNullOrEmpty(versionString) || !double.TryParse(versionString, out version))
+                    // relation. "3.5" parses with the invariant culture under every culture; a
+                    // file written with the current culture's decimal comma parses with that culture.
+                    if (string.IsNullOrEmpty(versionString) || (!double.TryParse(versionString, NumberStyles.Float, CultureInfo.InvariantCulture, out version) && !double.TryParse(versionString, out version)))
                     {
                         version = 1.0;
                     }
@@ -552,15 +553,15 @@ namespace JaldaNex.MappingDialog.ImEx
 
             // Offset
             valueStr = node.GetAttribute("Offset");
-            // Offset and Factor are required; their parse is culture-dependent like the version.
-            if (string.IsNullOrEmpty(valueStr) || !double.TryParse(valueStr, out offset))
+            // Offset and Factor are required; they parse like the version.
+            if (string.IsNullOrEmpty(valueStr) || (!double.TryParse(valueStr, NumberStyles.Float, CultureInfo.InvariantCulture, out offset) && !double.TryParse(valueStr, out offset)))
             {
                 return false;
             }
 
             // Factor
             valueStr = node.GetAttribute("Factor");
-            if (string.IsNullOrEmpty(valueStr) || !double.TryParse(valueStr, out factor))
+            if (string.IsNullOrEmpty(valueStr) || (!double.TryParse(valueStr, NumberStyles.Float, CultureInfo.InvariantCulture, out factor) && !double.TryParse(valueStr, out factor)))
             {
                 return false;
             }
