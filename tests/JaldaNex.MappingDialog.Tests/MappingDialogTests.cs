@@ -230,6 +230,17 @@ namespace JaldaNex.MappingDialog.Tests
         }
 
         [Fact]
+        public void AFailedExportOfTheGroupsIsReported()
+        {
+            using (DialogFixture fixture = new DialogFixture())
+            {
+                fixture.DialogService.FileName = Path.Combine(Path.GetTempPath(), "Mapping015NoFolder", "groups.vmap");
+                fixture.Groups.ExportMappingGroupsCommand.Execute(null);
+                Assert.Single(fixture.DialogService.Messages);
+            }
+        }
+
+        [Fact]
         public void ContextMenuOffersTheRelationCommands()
         {
             using (DialogFixture fixture = new DialogFixture())

@@ -607,8 +607,12 @@ namespace JaldaNex.MappingDialog.ViewModel
                 ) == DialogResult.OK)
             {
                 Exporter keepExpMaps = new Exporter();
-                // Any error text from the export is not shown to the user.
+                // Any error text from the export is shown to the user.
                 keepExpMaps.ExportGroups(mMainModel.Groups, fileName, out errMsg);
+                if (!string.IsNullOrEmpty(errMsg))
+                {
+                    mDialogService.ShowMessageBox(errMsg, JaldaNex.MappingDialog.Properties.Resources.GeneralError_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
         #endregion
@@ -1127,10 +1131,8 @@ namespace JaldaNex.MappingDialog.ViewModel
             object[] parameters = parameter as object[];
             if (parameters != null && parameters.Length == 2 && parameters[0] is IList<MappingRelationViewModel>)
             {
-                // The first check is already covered by the second, so any non-null target is
-                // accepted here. The execute lambda's cast then fails if the target is not a
-                // LogicalGroupViewModel.
-                if (parameters[1] is LogicalGroupViewModel || parameters[1] != null)
+                // Only a logical group is accepted as the target.
+                if (parameters[1] is LogicalGroupViewModel)
                 {
                     return true;
                 }
