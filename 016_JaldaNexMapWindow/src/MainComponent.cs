@@ -68,8 +68,11 @@ namespace JaldaNex.MapWindow
         /// </summary>
         ~MainComponent()
         {
-            this.contextActivation.Deactivate();
-            this.contextActivation.Release();
+            if (this.contextActivation != null)
+            {
+                this.contextActivation.Deactivate();
+                this.contextActivation.Release();
+            }
         }
 
         //////////////////////////////////////////////////////////////////////////////
@@ -126,6 +129,7 @@ namespace JaldaNex.MapWindow
                     string configDir = Path.GetDirectoryName(configPath);
 
                     this.control.AxGPSx.MapWindowSink.ConfigPath = configDir;
+                    this.control.AxGPSx.MapWindowSink.UpdateRequest -= mapAxHost_UpdateRequest;
                     this.control.AxGPSx.MapWindowSink.UpdateRequest += mapAxHost_UpdateRequest;
                 }                
 
@@ -250,7 +254,10 @@ namespace JaldaNex.MapWindow
         {
             // Online measurement refreshes ten times as often as offline: 100 against 1000.
             int updateInterval = (this.application.Options.IsOnline) ? 100 : 1000;
-            this.control.AxGPSx.MapWindowSink.SetUpdateInternval(updateInterval);
+            if (this.control != null && this.control.AxGPSx != null && this.control.AxGPSx.MapWindowSink != null)
+            {
+                this.control.AxGPSx.MapWindowSink.SetUpdateInternval(updateInterval);
+            }
 
             // Clears data left from the previous run before starting.
             this.simulation.Clear();
