@@ -220,6 +220,8 @@ namespace JaldaNex.MapWindow
                     simulation.Paused -= new EventHandler(simulation_Paused);
                     simulation.Resumed -= new EventHandler(simulation_Resumed);
                     simulation.Updated -= new TimeEventHandler(simulation_Updated);
+                    simulation.SyncStarted -= this.simulation_SyncStarted;
+                    simulation.SyncFinished -= this.simulation_SyncFinished;
                 }
                 splitContainerControl.SplitGroupPanelCollapsed -= new SplitGroupPanelCollapsedEventHandler(splitContainerControl1_SplitGroupPanelCollapsed);
                 repositoryItemCheckEdit.CheckedChanged -= new EventHandler(repositoryItemCheckEditShow_CheckedChange);
@@ -282,8 +284,7 @@ namespace JaldaNex.MapWindow
 
         /// <summary>
         /// A missing ActiveX file, or a COM error equal to REGDB_E_CLASSNOTREG, hides the control,
-        /// shows a message and returns false. Any other COM error is swallowed, and the method
-        /// still returns true.
+        /// shows a message and returns false. Any other COM error is passed on to the caller.
         /// </summary>
         private bool InitGPSActiveX()
         {
@@ -307,6 +308,7 @@ namespace JaldaNex.MapWindow
                     Visible = false;
                     return false;
                 }
+                throw;
             }
 
             return true;
@@ -478,7 +480,7 @@ namespace JaldaNex.MapWindow
         {
             base.WndProc(ref m);
 
-            if (null == axGPSx.MapWindowSink)
+            if (null == axGPSx || null == axGPSx.MapWindowSink)
             {
                 return;
             }
