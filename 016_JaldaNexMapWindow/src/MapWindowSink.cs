@@ -863,8 +863,9 @@ namespace JaldaNex.MapWindow
         }
 
         /// <summary>
-        /// Handlers are added on every CreateObject call. They are removed only where the station's
-        /// handle is released in Clear and simulation_AddressRemoved.
+        /// Handlers are added on every CreateObject call. They are removed wherever the station's
+        /// handle is released: in Clear, simulation_AddressRemoved and on fade-out in
+        /// UpdateConfigMapObjects.
         /// </summary>
         internal void BindEvents(ConfigObject configObject)
         {
@@ -1682,6 +1683,13 @@ namespace JaldaNex.MapWindow
             foreach (GeoNetworkingAddress address in handlesToDelete)
             {
                 UIntPtr handle = this.objectToHandle[address];
+                ConfigObject fadedObject;
+                if (this.configuration.TryGetObject(address, out fadedObject))
+                {
+                    fadedObject.AutoScrollChanged -= new EventHandler(configObject_AutoScrollChanged);
+                    fadedObject.ShowChanged -= new EventHandler(configObject_ShowChanged);
+                    fadedObject.ColorChanged -= new EventHandler(configObject_ColorChanged);
+                }
                 try
                 {
                     this.ax.ReleaseObject(handle, 0);
@@ -1960,12 +1968,15 @@ namespace JaldaNex.MapWindow
                     // are marked, the last one enumerated wins.
                     if (item.Value.EvtPresenter.AutoScroll)
                     {
-                        try
+                        if (!this.timerReEnableAutoFollow.Enabled)
                         {
-                            this.ax.SetMasterObject(item.Value.MapHandleEventPos);
-                        }
-                        catch
-                        {
+                            try
+                            {
+                                this.ax.SetMasterObject(item.Value.MapHandleEventPos);
+                            }
+                            catch
+                            {
+                            }
                         }
                         this.currentAutoFollowId = item.Value.MapHandleEventPos;
                     }

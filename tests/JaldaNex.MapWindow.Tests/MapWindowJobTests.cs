@@ -22,7 +22,7 @@ namespace JaldaNex.MapWindow.Tests
         private static readonly GeoNetworkingAddress Car = new GeoNetworkingAddress(0x0400112233445566UL, 1u);
         private static readonly GeoNetworkingAddress Truck = new GeoNetworkingAddress(0x0400112233445577UL, 2u);
         private readonly WlanApplication016 mApplication = new WlanApplication016 { MapProvider = MapProvider.LOCAL_MAP };
-        private readonly MapControlObject mMap = new MapControlObject();
+        private readonly FollowingMap mMap = new FollowingMap();
         private readonly Form mForm = new Form { Width = 1000, Height = 650 };
         private readonly MainComponent mWindow;
         private readonly object mControl;
@@ -43,6 +43,27 @@ namespace JaldaNex.MapWindow.Tests
         {
             mForm.Close();
             mWindow.Dispose();
+        }
+
+        /// <summary>The map object, with the objects the view was told to follow.</summary>
+        private sealed class FollowingMap : MapControlObject, IGrafx
+        {
+            public readonly System.Collections.Generic.List<UIntPtr> Followed = new System.Collections.Generic.List<UIntPtr>();
+
+            public new void SetMasterObject(UIntPtr objectHandle)
+            {
+                Followed.Add(objectHandle);
+            }
+        }
+
+        private static void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         private void Call(string method, object sender, EventArgs e)
@@ -245,6 +266,27 @@ namespace JaldaNex.MapWindow.Tests
             Assert.Equal(2000000000L, synced);
             Assert.False(hook.GetSyncState());
             Assert.Equal(0, EventIcon(presenter));
+        }
+
+        [Fact]
+        public void AStationMovedToStaysInViewWhileAnEventIsFollowed()
+        {
+            Run(() => mApplication.Raise(new Car2xApplicationEvent { AppEventIdentity = 5, EventTimeNS = 1000000000L, EventName = "Brake", DeviceId = 2, Hash = "brake-2", AppEventType = WlanAppEventType.EmergencyElectronicBrakeLight }));
+            GridView events = (GridView)Reflect.Get(mControl, "gridViewEvents");
+            events.ClearSelection();
+            events.SelectRow(0);
+            Call("autoFollowEventsToolStripMenuItem_Click", null, EventArgs.Empty);
+            Pump(300);
+            Stations.ClearSelection();
+            Stations.SelectRow(RowOf(Stations, Car));
+            mMap.Followed.Clear();
+
+            Call("moveToToolStripMenuItem_Click", null, EventArgs.Empty);
+            Pump(500);
+
+            // the view stops following for the move, and the updates leave it so
+            Assert.Equal(new[] { UIntPtr.Zero }, mMap.Followed);
+            Stop();
         }
 
         [Fact]
