@@ -509,6 +509,11 @@ namespace JaldaNex.MapWindow
                 }
                 else
                 {
+                    if (iter != null)
+                    {
+                        iter.Dispose();
+                    }
+
                     // Remove on an address that is not present does nothing.
                     this.eventOfSender.Remove(configuredGeoCoordSender.ConfiguredNode.Address);
                 }
