@@ -101,10 +101,8 @@ namespace JaldaNex.MOST.SystemViewer.IniFile
                         found = true;
                     }
 
-                    // A later header ends the section, but only if it does not contain the section
-                    // name as a substring. For example, section "1" keeps collecting through
-                    // "[12]".
-                    if (line.StartsWith("[") && line.EndsWith("]") && (!line.Contains(section)))
+                    // A later header of any other section ends the section.
+                    if (line.StartsWith("[") && line.EndsWith("]") && (line != "[" + section + "]"))
                     {
                         found = false;
                     }
