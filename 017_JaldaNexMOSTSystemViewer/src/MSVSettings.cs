@@ -22,23 +22,23 @@ namespace JaldaNex.MOST.SystemViewer
 
 		#region Get/Set
 		/// <summary>
-		/// Each setter overwrites mChanged with whether its own value differed, so only the most
-		/// recent assignment decides whether Fire_Changed raises the event.
+		/// Each setter marks mChanged when its own value differed, and the mark stays until
+		/// Fire_Changed clears it.
 		/// </summary>
-		public bool ShowRingView { get { return mShowRingView; } set { mChanged = (mShowRingView != value); mShowRingView = value; } }
-		public bool ShowStatisticView { get { return mShowStatisticView; } set { mChanged = (mShowStatisticView != value); mShowStatisticView = value; } }
-		public int SplitterPos { get { return mSplitterPos; } set { mChanged = (mSplitterPos != value); mSplitterPos = value; } }
-		public bool Fit { get { return mFit; } set { mChanged = (mFit != value); mFit = value; } }
-		public float Zoom { get { return mZoom; } set { mChanged = (mZoom != value); mZoom = value; } }
-		public bool AutomaticAddrScan { get { return mAutomaticAddrScan; } set { mChanged = (mAutomaticAddrScan != value); mAutomaticAddrScan = value; } }
+		public bool ShowRingView { get { return mShowRingView; } set { mChanged |= (mShowRingView != value); mShowRingView = value; } }
+		public bool ShowStatisticView { get { return mShowStatisticView; } set { mChanged |= (mShowStatisticView != value); mShowStatisticView = value; } }
+		public int SplitterPos { get { return mSplitterPos; } set { mChanged |= (mSplitterPos != value); mSplitterPos = value; } }
+		public bool Fit { get { return mFit; } set { mChanged |= (mFit != value); mFit = value; } }
+		public float Zoom { get { return mZoom; } set { mChanged |= (mZoom != value); mZoom = value; } }
+		public bool AutomaticAddrScan { get { return mAutomaticAddrScan; } set { mChanged |= (mAutomaticAddrScan != value); mAutomaticAddrScan = value; } }
 		/// <summary>
 		/// Only this setter and CanPerformScan raise Changed themselves; the other setters wait for
 		/// an explicit Fire_Changed call.
 		/// </summary>
-		public bool AutoSaveRingInfo { get { return mAutoSaveRingInfo; } set { mChanged = (mAutoSaveRingInfo != value); mAutoSaveRingInfo = value; Fire_Changed(); } }
-		public bool CanPerformScan { get { return mCanPerformScan; } set { mChanged = (mCanPerformScan != value); mCanPerformScan= value; Fire_Changed(); } }
-		public bool CanOpenRegisterEditor { get { return mCanOpenRegisterEditor; } set { mChanged = (mCanOpenRegisterEditor != value); mCanOpenRegisterEditor = value; } }
-		public bool CanOpenStressWindow { get { return mCanOpenStressWindow; } set { mChanged = (mCanOpenStressWindow != value); mCanOpenStressWindow = value; } } 
+		public bool AutoSaveRingInfo { get { return mAutoSaveRingInfo; } set { mChanged |= (mAutoSaveRingInfo != value); mAutoSaveRingInfo = value; Fire_Changed(); } }
+		public bool CanPerformScan { get { return mCanPerformScan; } set { mChanged |= (mCanPerformScan != value); mCanPerformScan= value; Fire_Changed(); } }
+		public bool CanOpenRegisterEditor { get { return mCanOpenRegisterEditor; } set { mChanged |= (mCanOpenRegisterEditor != value); mCanOpenRegisterEditor = value; } }
+		public bool CanOpenStressWindow { get { return mCanOpenStressWindow; } set { mChanged |= (mCanOpenStressWindow != value); mCanOpenStressWindow = value; } } 
 		#endregion
 
 		public MSVSettings()
