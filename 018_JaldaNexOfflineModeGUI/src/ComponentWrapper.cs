@@ -545,7 +545,10 @@ namespace JaldaNex.OfflineMode.GUI
         {
             // Editing is locked before the services are disposed, so the view cannot start an edit
             // that reaches a service already disposed.
-            mFrontEndViewModel.IsEditable = false;
+            if (mFrontEndViewModel != null)
+            {
+                mFrontEndViewModel.IsEditable = false;
+            }
             mFrontEndServiceContext.ConfigDialogService.SetIsEditable(false);
             // Enumerating a Stack runs from the most recently pushed item, so services are
             // disposed in the reverse of their creation order, and a service goes before the
