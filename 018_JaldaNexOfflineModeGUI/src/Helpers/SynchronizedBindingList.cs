@@ -45,11 +45,15 @@ namespace JaldaNex.OfflineMode.GUI.Helpers
         {
             switch (e.ListChangedType)
             {
-                // A reset only clears the mirror; the inner items are not copied back, so after a
-                // reset the mirror stays empty until new items are added.
+                // A reset clears the mirror and copies the inner items back, so after a
+                // reset the mirror matches the inner list again.
                 case ListChangedType.Reset:
                     RaiseBeforeListChanged();
                     this.Clear();
+                    for (int i = 0; i < InnerList.Count; i++)
+                    {
+                        base.Add(InnerList[i]);
+                    }
                     break;
                 case ListChangedType.ItemAdded:
                     RaiseBeforeListChanged();
