@@ -380,10 +380,10 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
                     if (currentLine.Contains("version"))
                     {
                         // The text after the last "version" is kept. A trailing space is left in
-                        // place because Trim runs before Substring, and the index comes from the
-                        // untrimmed line, which is identical here because it was trimmed before
-                        // the loop.
-                        versionString = currentLine.Trim().Substring(currentLine.LastIndexOf("version", StringComparison.InvariantCulture) + "version".Length);
+                        // place because Trim runs before Substring, and the index is taken from
+                        // the same trimmed line.
+                        var trimmedLine = currentLine.Trim();
+                        versionString = trimmedLine.Substring(trimmedLine.LastIndexOf("version", StringComparison.InvariantCulture) + "version".Length);
                     }
 
                     if (currentLine.Contains("previous log file:"))
