@@ -357,9 +357,10 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
 
             var applicationNamesList = applicationNames as IList<string> ?? applicationNames.ToList();
 
-            if (applicationNamesList.Count == 1)
+            Version parsedVersion;
+            if (applicationNamesList.Count == 1 && Version.TryParse(applicationNamesList[0], out parsedVersion))
             {
-                metadata.CreatorApplicationVersion = Version.Parse(applicationNamesList[0]);
+                metadata.CreatorApplicationVersion = parsedVersion;
             }
         }
 
@@ -568,16 +569,16 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
             }
 
             // Split number
-            IEnumerable<long> splitNumbers = from measurement in extendedMetadata.Descendants("sequence")
-                                             select (long)measurement.Attribute("index");
+            IEnumerable<long?> splitNumbers = from measurement in extendedMetadata.Descendants("sequence")
+                                              select TryParseLong((string)measurement.Attribute("index"));
 
-            var splitNumbersList = splitNumbers as IList<long> ?? splitNumbers.ToList();
+            var splitNumbersList = splitNumbers as IList<long?> ?? splitNumbers.ToList();
 
             long splitNumber;
 
-            if (splitNumbersList.Count() == 1)
+            if (splitNumbersList.Count() == 1 && splitNumbersList.First().HasValue)
             {
-                splitNumber = splitNumbersList.First();
+                splitNumber = splitNumbersList.First().Value;
             }
             else
             {
@@ -589,6 +590,12 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
             // Build the splitting information
             var splittingInfo = new SplittingInfo(configurationId, blockId, startTicks, splitNumber);
             completeMetadata.FileSplittingInfo = splittingInfo;
+        }
+
+        private static long? TryParseLong(string text)
+        {
+            long value;
+            return long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : (long?)null;
         }
 
         private void ParseUnhandledProperties(XContainer extendedMetadata, IOfflineSourceMetadata completeMetadata)
