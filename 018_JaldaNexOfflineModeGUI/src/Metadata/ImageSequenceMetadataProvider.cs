@@ -54,14 +54,17 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
 
             
 
-            // The result is used without a null check, unlike in TryGetMeasurementStart.
+            // A missing start/end result leaves the time stamps unset, as in TryGetMeasurementStart.
             var startEnd = mProxy.GetImageSequenceStartEnd(conv.DirectoryName, conv.Pattern);
             var result = new OfflineSourceMetadata()
             {
-                MeasurementStart = startEnd.Item1,
-                LastTimeStamp = startEnd.Item2,
                 FormatName = mDescription
             };
+            if (startEnd != null)
+            {
+                result.MeasurementStart = startEnd.Item1;
+                result.LastTimeStamp = startEnd.Item2;
+            }
 
             return result;
         }
