@@ -75,7 +75,7 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
 
             DateTime? result;
             // Unlike the Try variant, a source that no provider accepts is an error here.
-            if (!this.TryGetMeasurementStart(offlineSource, out result))
+            if (!this.TryGetMeasurementStart(offlineSource, out result) && this.GetMetadataProvider(offlineSource) == null)
             {
                 throw new InvalidOperationException(string.Format(ExceptionTexts.UnexpectedSourceFormat, offlineSource));
             }
