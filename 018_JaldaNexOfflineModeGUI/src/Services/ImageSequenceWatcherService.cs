@@ -194,7 +194,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
             }
 
             // lookup watcher from path and fetch offline source instance
-            string foundWatcherKey = mWatcherDict.Keys.FirstOrDefault(path.StartsWith);
+            string foundWatcherKey = mWatcherDict.Keys.Where(path.StartsWith).OrderByDescending(k => k.Length).FirstOrDefault();
             if (foundWatcherKey != null)
             {
                 foundSource = mWatcherDict[foundWatcherKey].Item1;
