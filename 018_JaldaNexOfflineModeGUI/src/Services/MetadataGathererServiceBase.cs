@@ -101,6 +101,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
                 // The flag is cleared before starting, so a later AddItem does not call
                 // RunWorkerAsync on a worker that is already busy.
                 this.mWorkerCompleted = false;
+                this.mWorkerDoneEvent.Reset();
                 this.mBackgroundWorker.RunWorkerAsync(null);
             }
         }
@@ -328,6 +329,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
             }
             else
             {
+                this.mWorkerDoneEvent.Reset();
                 this.mBackgroundWorker.RunWorkerAsync(null);
             }
         }
