@@ -42,7 +42,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
             {
                 // The next dialog opens where the first chosen file was; the full path is used so
                 // relative names still resolve.
-                mOpenFileDialog.InitialDirectory = Path.GetFullPath(fileNames.First());
+                mOpenFileDialog.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(fileNames.First()));
             }
 
             return fileNames;
