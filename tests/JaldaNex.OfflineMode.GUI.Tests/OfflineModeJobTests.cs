@@ -566,6 +566,23 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         }
 
         [Fact]
+        public void AWallClockRangeComesBackAfterSaveAndLoadAsTheSameOffsetFromTheStart()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("c.asc") });
+            Pump(() => ViewModel.OfflineSources.Single().Metadata != null);
+            InConfigDialog(mComponent, dialog =>
+            {
+                var flow = (FlowControlConfigViewModel)dialog.EmbeddedViews.OfType<FlowControlConfigView>().Single().DataContext;
+                flow.TimeRangeMode = TimeRangeMode.RangeSpecifiedByWallclockTime;
+                flow.TimeRangeStart = flow.MeasurementStart + TimeSpan.FromSeconds(1).Ticks;
+            });
+
+            Reload();
+
+            Assert.Equal(TimeSpan.FromSeconds(1).Ticks, mComponent.GetTimeRangeSelection().Start.Time);
+        }
+
+        [Fact]
         public void EditingIsLockedWhileMeasuring()
         {
             string[] files = { Path("a.blf") };

@@ -291,9 +291,9 @@ namespace JaldaNex.OfflineMode.GUI.Services
                         if (rootFileSourceStart != null && start != null && start.Mode == TimeMode.WallClockTime)
                         {
                             // A wall-clock start is shifted by the root measurement start and
-                            // marked relative: for example, a Time of 100 with a root start of
-                            // 1000 becomes 1100.
-                            start = new TimeObject(start.Time + rootSource.MeasurementStart.Value, TimeMode.RelativeTime);
+                            // marked relative: for example, a Time of 1100 with a root start of
+                            // 1000 becomes 100.
+                            start = new TimeObject(start.Time - rootSource.MeasurementStart.Value, TimeMode.RelativeTime);
                         }
                     }
 
@@ -305,7 +305,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
                         {
                             // The end is converted the same way; when either value is missing, the
                             // original TimeObject is kept unchanged.
-                            end = new TimeObject(end.Time + rootSource.MeasurementStart.Value, TimeMode.RelativeTime);
+                            end = new TimeObject(end.Time - rootSource.MeasurementStart.Value, TimeMode.RelativeTime);
                         }
                     }
                 }
