@@ -486,6 +486,22 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         }
 
         [Fact]
+        public void TheBreakOnTimeStampComesBackWhenTheRangeIsClearedAfterTwoRangeModes()
+        {
+            Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("c.asc") });
+            InConfigDialog(mComponent, dialog =>
+            {
+                var flow = (FlowControlConfigViewModel)dialog.EmbeddedViews.OfType<FlowControlConfigView>().Single().DataContext;
+                ((CheckBox)Reflect.Get(dialog.EmbeddedViews.OfType<BreakConditionConfigView>().Single(), "mCheckBoxBreakOnTimeStamp")).Checked = true;
+                flow.TimeRangeMode = TimeRangeMode.RangeSpecifiedInSeconds;
+                flow.TimeRangeMode = TimeRangeMode.RangeSpecifiedInDaysHoursMinutesAndSeconds;
+                flow.TimeRangeMode = TimeRangeMode.EntireRange;
+            });
+
+            Assert.NotEqual(BreakpointHandlingMode.NoBreak, DataModel().BreakpointOffsetMode);
+        }
+
+        [Fact]
         public void DefineIsEnabledAsSoonAsBreakOnConditionIsTicked()
         {
             bool enabled = false;

@@ -410,8 +410,11 @@ namespace JaldaNex.OfflineMode.GUI.ViewModels
             {
                 // The current choice is saved before it is forced off, so clearing the time range
                 // later brings it back.
-                mBreakOnTimeStampBackup = BreakOnTimeStamp;
-                mBreakpointTimeModeBackup = BreakpointTimeMode;
+                if (IsBreakOnTimeStampPossible)
+                {
+                    mBreakOnTimeStampBackup = BreakOnTimeStamp;
+                    mBreakpointTimeModeBackup = BreakpointTimeMode;
+                }
                 IsBreakOnTimeStampPossible = false;
 
                 //Diese Aktion pusht diese Änderung sofort weiter
