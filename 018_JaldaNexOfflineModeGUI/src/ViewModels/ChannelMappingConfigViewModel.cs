@@ -305,7 +305,7 @@ namespace JaldaNex.OfflineMode.GUI.ViewModels
         /// <see cref="IChannelMappingConfigViewModel"/>
         private bool CanAddNewMapping(object parameter)
         {
-            return IsEditable;
+            return IsEditable && ConfiguredChannels.Any();
         }
 
         /// <see cref="IChannelMappingConfigViewModel"/>
