@@ -137,7 +137,7 @@ namespace JaldaNex.OfflineMode.GUI.Views
             
             DataBinding.BindToPropertyPathOneWay(() => mXtraTabPageConfiguration.PageVisible, () => DataContext.ChannelInfos, 
                                                  new CollectionHasElementsConverter());
-            DataBinding.BindToPropertyPathOneWay(() => mXtraTabPageFormatSpecific.PageVisible, () => DataContext.FileTitle,
+            DataBinding.BindToPropertyPathOneWay(() => mXtraTabPageMiscellaneous.PageVisible, () => DataContext.MiscData,
                                                  new CollectionHasElementsConverter());
 
             // The handler is attached after the initial views below are set up. Only later changes
