@@ -121,7 +121,7 @@ namespace JaldaNex.OfflineMode.GUI.Views
                 () => mTimeRangeModeComboBox.SelectedValue,
                 () => DataContext.TimeRangeMode);
 
-            DataBinding.BindToPropertyPathTwoWay(
+            DataBinding.BindToPropertyPathOneWay(
                 () => mTimeRangeModeComboBox.Enabled, () => DataContext.IsTimeRangeSelectionAllowed);
 
             DataBinding.BindToPropertyPathsOneWay(
