@@ -429,8 +429,8 @@ namespace JaldaNex.OfflineMode.GUI.Views
             if (tree.FocusedColumn == mSelectedTargetColumn)
             {
                 var editor = (TreeListLookUpEdit)tree.ActiveEditor;
-                // The row comes from the first selected node, not the focused node.
-                IOfflineSourceViewModel currentViewModel = mTreeListOfflineSource.GetDataRecordByNode(tree.Selection[0]) as IOfflineSourceViewModel;
+                // The row comes from the focused node, the one whose editor is open.
+                IOfflineSourceViewModel currentViewModel = mTreeListOfflineSource.GetDataRecordByNode(tree.FocusedNode) as IOfflineSourceViewModel;
                 if (currentViewModel == null)
                 {
                     return;
