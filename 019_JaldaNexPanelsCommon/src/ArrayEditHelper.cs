@@ -380,12 +380,16 @@ namespace JaldaNex.Panels.Common
                         // stripped first: "0xFF" parses as 255.
                         string strValueWithoutPrefix = GetHexadecimalValueWithoutPrefix(strArray[i]);
 
-                        // When a hex entry does not parse, its slot stays 0 and retval is left
-                        // unchanged.
+                        // When a hex entry does not parse, the whole conversion fails.
                         if (int.TryParse(strValueWithoutPrefix, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out result) ||
                             int.TryParse(strValueWithoutPrefix, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out result))
                         {
                             resultArray[i] = result;
+                        }
+                        else
+                        {
+                            retval = false;
+                            break;
                         }
                     }
                     else if (int.TryParse(strArray[i], NumberStyles.Integer, CultureInfo.InvariantCulture, out result) ||
