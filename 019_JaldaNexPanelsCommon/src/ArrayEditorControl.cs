@@ -358,7 +358,9 @@ namespace JaldaNex.Panels.Common
                 // array leaves mOneRowHeight at zero.
                 if (i == 0)
                 {
+                    mGridView.EndDataUpdate();
                     mOneRowHeight = GetContentHeight() - mCaptionHeight;
+                    mGridView.BeginDataUpdate();
                 }
             }
 
