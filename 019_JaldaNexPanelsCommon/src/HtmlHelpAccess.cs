@@ -484,6 +484,11 @@ namespace JaldaNex.Panels.Common
         [DllImport("user32.dll")]
         private static extern bool CloseWindow(IntPtr hWnd);
 
+        private const UInt32 WM_CLOSE = 0x0010;
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr SendMessage(IntPtr hWnd, UInt32 Msg, IntPtr wParam, IntPtr lParam);
+
         #endregion
 
         private static HtmlHelpAccess mHtmlHelpAccess;
@@ -607,7 +612,7 @@ namespace JaldaNex.Panels.Common
             if ((n > 0) && (wt.pszFile != null) && (fi != null) && (!wt.pszFile.EndsWith(fullQualifiedChmHelpFileName)))
             {
                 // The handle from GetWinType is passed on as the window to close.
-                CloseWindow(new IntPtr(n)); // see above
+                SendMessage(new IntPtr(n), WM_CLOSE, IntPtr.Zero, IntPtr.Zero); // see above
                 // Forcing -1 makes the next block define the window type again for the newly
                 // requested file.
                 n = -1; // for next if statement, window was closed
@@ -626,7 +631,7 @@ namespace JaldaNex.Panels.Common
                 newWindowType.cbStruct = Marshal.SizeOf(newWindowType);
                 newWindowType.fUniCodeStrings = false;
                 newWindowType.pszType = winTypeName;
-                newWindowType.pszFile = chmHelpFileName;
+                newWindowType.pszFile = fullQualifiedChmHelpFileName;
                 // The TOC and index are addressed inside the help file with the "file::/entry"
                 // syntax; an empty name leaves them unset.
                 newWindowType.pszToc = string.IsNullOrEmpty(curChm.TocFileName) ? string.Empty : chmHelpFileName + "::/" + curChm.TocFileName;
