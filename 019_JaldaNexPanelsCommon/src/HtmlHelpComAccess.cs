@@ -205,7 +205,6 @@ namespace JaldaNex.Panels.Common
 
             // Opens an existing stream object within this storage object in the specified access mode.
             [return: MarshalAs(UnmanagedType.Interface)]
-            [PreserveSig]
             System.Runtime.InteropServices.ComTypes.IStream OpenStream(
                 // Pointer to a '\0'-terminated array of characters containing the name of the stream to open.
                 [In, MarshalAs(UnmanagedType.BStr)] string pwcsName, /* void PTR */
@@ -414,7 +413,6 @@ namespace JaldaNex.Panels.Common
 
             // Opens an existing storage object with the specified name in the specified access mode.
             [return: MarshalAs(UnmanagedType.Interface)]
-            [PreserveSig]
             IStorage StgOpenStorage(
                 // Pointer to a '\0'-terminated array of characters identifying the storage file to open.
                 [In, MarshalAs(UnmanagedType.BStr)] string pwcsName, /* void PTR */
