@@ -102,6 +102,39 @@ namespace JaldaNex.Panels.Common.Tests
             Assert.Equal("99", Control<ValueBox019>("SpeedBox").DisplayedText);
         }
 
+        [Fact]
+        public void PanelLoadedWhileTheGuiIsLocked_IsInitializedWhenTheLockEnds()
+        {
+            mApplication.LockGui();
+            IList<GeneralError> errors;
+            JaldaNex.Panels.Runtime.Panel panel = Part019.LoadPanel("/tmp/Panel019/Panel019.xvp", out errors);
+            try
+            {
+                Assert.Empty(errors);
+                mApplication.UnlockGui();
+
+                Assert.False(((ValueBox019)panel.Controls["BrakeBox"]).Enabled);
+                Assert.True(((ValueBox019)panel.Controls["SpeedBox"]).SendText("12"));
+            }
+            finally
+            {
+                panel.Deinitialize();
+            }
+        }
+
+        [Fact]
+        public void ControlWithoutASymbol_StaysEnabled()
+        {
+            JaldaNex.Panels.Runtime.Panel panel = new JaldaNex.Panels.Runtime.Panel();
+            ValueBox019 box = new ValueBox019();
+            panel.Controls.Add(box);
+            IList<GeneralError> errors = new List<GeneralError>();
+            panel.Initialize("/tmp/Panel019/Panel019.xvp", ref errors);
+
+            Assert.True(box.Enabled);
+            panel.Deinitialize();
+        }
+
         private static Vector.PanelControlPlugin.IExchangeSymbolValue IExchange(PluginPanelControl gauge)
         {
             return (Vector.PanelControlPlugin.IExchangeSymbolValue)typeof(PluginPanelControl)

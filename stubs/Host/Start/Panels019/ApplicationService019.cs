@@ -40,5 +40,16 @@ namespace HostStart.Panels019
             IsMeasurementRunning = false;
             MeasurementStopped?.Invoke(this, EventArgs.Empty);
         }
+
+        public void LockGui()
+        {
+            IsGuiLocked = true;
+        }
+
+        public void UnlockGui()
+        {
+            IsGuiLocked = false;
+            GuiLockEnd?.Invoke(this, EventArgs.Empty);
+        }
     }
 }

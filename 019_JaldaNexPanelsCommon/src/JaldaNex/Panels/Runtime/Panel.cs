@@ -983,6 +983,8 @@ namespace JaldaNex.Panels.Runtime
              && appSvc.IsGuiLocked == true)
             {
                 mPanelLoaded = true;
+                ServiceContainer.Instance().ApplicationEventsService.GuiLockEnd -= new EventHandler(ApplicationEventsService_GuiLockEnd);
+                ServiceContainer.Instance().ApplicationEventsService.GuiLockEnd += new EventHandler(ApplicationEventsService_GuiLockEnd);
                 return;
             }
             mPanelLoaded = false;
@@ -1221,11 +1223,10 @@ namespace JaldaNex.Panels.Runtime
             }
 
             // switch off control, if all symbols are invalid
-            if (allSymbolsInvalid == true || oneSymbolValid == true)
+            if (allSymbolsInvalid == true && oneSymbolValid == true)
             {
-                // The control ends disabled when no configuration passed the runtime check, which
-                // includes having no configurations at all, or when any non-null configuration
-                // failed it.
+                // The control ends disabled only when at least one non-null configuration failed
+                // the runtime check and no configuration passed it.
                 control.Enabled = false;
             }
 
@@ -2083,6 +2084,8 @@ namespace JaldaNex.Panels.Runtime
 
         internal void SetToImageSize()
         {
+            if (this.BackgroundImage == null)
+                return;
             // Proportional mode is switched off while the size is set. Otherwise WndProc would
             // recompute the height from the width and the stored ratio, and the image size would
             // be lost.
@@ -2090,7 +2093,7 @@ namespace JaldaNex.Panels.Runtime
             this.IsPanelProportional = false;
             System.Drawing.Size newSize;
             System.ComponentModel.PropertyDescriptor pdSize;
-            // BackgroundImage must be set before this is called; FitImageSizeEnabled only checks
+            // Nothing is done without a loaded BackgroundImage; FitImageSizeEnabled only checks
             // that an image file name is set.
             newSize = new Size(this.BackgroundImage.Size.Width, this.BackgroundImage.Size.Height);
             if (newSize.Width < CommonConst.cPanelMinimumSize.Width)
