@@ -267,6 +267,7 @@ namespace JaldaNex.Panels.Common
           {
             DesignerTransaction dt = StartTransaction("propertyName");
             mProperty2SymbolDisplay[propertyName] = (SymbolDisplay)value;
+            mProperty2SymbolDisplay[propertyName.Replace("Display", "Filter")] = (SymbolDisplay)value;
             CommitTransaction(dt);
           }
         }
