@@ -171,7 +171,22 @@ namespace JaldaNex.Panels.Common
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                if (mArray != null)
+                {
+                    for (int i = 0; i < mArray.GetLength(0); i++)
+                    {
+                        for (int j = 0; j < mArray.GetLength(1) && j < 2; j++)
+                        {
+                            string cell = mArray[i, j];
+                            hash = hash * 31 + (cell == null ? 0 : cell.GetHashCode());
+                        }
+                    }
+                }
+                return hash;
+            }
         }
         #endregion
 
