@@ -313,8 +313,9 @@ namespace JaldaNex.Panels.Common
 
       // A volume separator in the first part means the name is already absolute, so it is returned
       // unchanged.
-      if ((filenameDirs.Length > 0)
+      if (((filenameDirs.Length > 0)
 		    && (filenameDirs[0].LastIndexOf(volSepChar) >= 0))
+		    || relativeFilename.StartsWith(new string(dirSepChar, 2)))
       {
         // it looks like we're really ready to return back relativeFilename
         return relativeFilename;
