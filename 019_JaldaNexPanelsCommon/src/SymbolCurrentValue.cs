@@ -9,6 +9,7 @@ namespace JaldaNex.Panels.Common
     public class SymbolCurrentValue
     {
         private string mStringValue;
+        private string mAdditionalStringValue;
         private double mDoubleValue;
         private long mLongValue;
         private int[] mLongArray;
@@ -28,6 +29,7 @@ namespace JaldaNex.Panels.Common
             // Starts as an empty string rather than null, so the string forms can be read before
             // any value arrives.
             mStringValue = "";
+            mAdditionalStringValue = "";
         }
 
         public Symbol Symbol
@@ -47,12 +49,12 @@ namespace JaldaNex.Panels.Common
         }
 
         /// <summary>
-        /// Shares its field with StringValue, so setting either one overwrites the other.
+        /// Kept in its own field, separate from StringValue.
         /// </summary>
         public string AdditionalStringValue
         {
-            get { return mStringValue; }
-            set { mStringValue = value; }
+            get { return mAdditionalStringValue; }
+            set { mAdditionalStringValue = value; }
         }
 
         public double DoubleValue
