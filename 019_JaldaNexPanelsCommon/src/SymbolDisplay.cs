@@ -599,9 +599,10 @@ namespace JaldaNex.Panels.Common
                         SingleSymbolPanelControlDesigner designer = host.GetDesigner(control) as SingleSymbolPanelControlDesigner;
                         // This is set before the designer check, so an array whose first designer
                         // is not a SingleSymbolPanelControlDesigner still counts as a
-                        // multi-selection, while mSymbolDisplay keeps the value from the previous
-                        // edit.
+                        // multi-selection, and mSymbolDisplay is cleared so that no dialog is
+                        // shown for it.
                         mIsMultiSelection = true;
+                        mSymbolDisplay = null;
                         if (designer != null)
                         {
                             SymbolTypes selectedFilter = designer.DesignerSymbolFilter;
@@ -697,7 +698,7 @@ namespace JaldaNex.Panels.Common
                             ServiceContainer.Instance().SymbolProviderService.SymbolSelectionChanged += SymbolProviderService_SymbolSelectionChanged;
                             mNewSymbolConfiguration = null;
                             mPropName = context.PropertyDescriptor.Name;
-                            var ctrl = context.Instance as Control;
+                            var ctrl = context.Instance as Control ?? (symbolControl != null ? symbolControl.SymbolControl : null);
                             if (ctrl != null)
                             {
                                 string defaultFileDialogTitle = Utility.GetControlTypeName(ctrl);
@@ -927,7 +928,7 @@ namespace JaldaNex.Panels.Common
                                 // The configuration is updated first, and then the control is
                                 // told, so the control sees the new path.
                                 config.ParameterAndPathChanged(value);
-                                mSymbolControl.SymbolChanged(mPropertyName, config, null, false);
+                                mSymbolControl.SymbolChanged(mCustomName, config, null, false);
                             }
                             else
                             {

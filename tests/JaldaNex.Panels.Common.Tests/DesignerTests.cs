@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Linq;
 using System.Windows.Forms;
@@ -98,6 +99,64 @@ namespace JaldaNex.Panels.Common.Tests
                 }
                 Assert.Null(gauge.GetSymbolConfiguration("Gear"));
                 Assert.Equal("Panel019::Speed", gauge.GetSymbolConfiguration("Speed").QualifiedName);
+            }
+        }
+
+        [Fact]
+        public void SymbolPickedForSeveralSelectedControls_IsSetOnEachOfThem()
+        {
+            ApplicationService019 application = new ApplicationService019();
+            Part019.RegisterServices(application, new PanelServices019());
+            SymbolProviderService019 provider = (SymbolProviderService019)ServiceContainer.Instance().SymbolProviderService;
+
+            using (DesignSurface surface = new DesignSurface(typeof(UserControl)))
+            {
+                IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+                ValueBox019 first = (ValueBox019)host.CreateComponent(typeof(ValueBox019), "First");
+                ValueBox019 second = (ValueBox019)host.CreateComponent(typeof(ValueBox019), "Second");
+                // The property grid shows each control's symbol before the user edits it.
+                Assert.NotNull(((SingleSymbolPanelControlDesigner)host.GetDesigner(first)).DesignerSymbolDisplay);
+                Assert.NotNull(((SingleSymbolPanelControlDesigner)host.GetDesigner(second)).DesignerSymbolDisplay);
+                SelectionContext selection = new SelectionContext(host.Container, new object[] { first, second }, TypeDescriptor.GetProperties(first)["DesignerSymbolDisplay"]);
+
+                provider.NextPick = "Panel019::Speed";
+                new SymbolDisplay.SymbolEditor().EditValue(selection, null, null);
+
+                Assert.Equal("Panel019::Speed", first.SymbolConfiguration?.QualifiedName);
+                Assert.Equal("Panel019::Speed", second.SymbolConfiguration?.QualifiedName);
+            }
+        }
+
+        /// <summary>
+        /// The property grid's context of a property shown for several selected controls.
+        /// </summary>
+        private class SelectionContext : ITypeDescriptorContext
+        {
+            public SelectionContext(IContainer container, object instance, PropertyDescriptor property)
+            {
+                Container = container;
+                Instance = instance;
+                PropertyDescriptor = property;
+            }
+
+            public IContainer Container { get; private set; }
+
+            public object Instance { get; private set; }
+
+            public PropertyDescriptor PropertyDescriptor { get; private set; }
+
+            public object GetService(Type serviceType)
+            {
+                return null;
+            }
+
+            public bool OnComponentChanging()
+            {
+                return true;
+            }
+
+            public void OnComponentChanged()
+            {
             }
         }
 
