@@ -114,9 +114,8 @@ namespace JaldaNex.Panels.Common
             if (symbolDataType == SymbolDataTypes.Unknown)
                 return false;
 
-            // A miss here fills the cache and then reads the per-property key. Once the bare type
-            // name has been cached, though, that value is returned directly, so with a
-            // propertyName this returns the union over all properties and not the value for that
+            // A miss here fills the cache and then reads the per-property key. Later calls read
+            // the same per-property key, so with a propertyName this returns the value for that
             // one property.
             SymbolDataTypes supportedSymbolDataTypes = Instance().SupportedSymbolDataTypes(control, propertyName);
 
@@ -946,10 +945,9 @@ namespace JaldaNex.Panels.Common
                     string controlTypeName = Utility.GetControlTypeName(control);
                     string controlTypeNameWithProperty = Utility.GetControlTypeName(control, propertyName);
 
-                    // The cache check uses the bare type name, but the read that follows uses the
-                    // name with the property added. A type is reflected once, and later calls
-                    // return the bare-name union of its properties.
-                    if (!mType2SymbolDataType.TryGetValue(controlTypeName, out supportedSymbolDataTypes))
+                    // The cache check and the read that follows both use the name with the
+                    // property added, so each property is reflected once and keeps its own value.
+                    if (!mType2SymbolDataType.TryGetValue(controlTypeNameWithProperty, out supportedSymbolDataTypes))
                     {
                         // With an empty propertyName both keys are the same, so the per-property
                         // add also fills the bare-name entry.
