@@ -678,7 +678,7 @@ namespace JaldaNex.StartValues.GUI
 
             StartValuePresenter data = GetStartValueFromNode(mTreeList.FocusedNode);
             int dataIndex = 0;
-            if (data != null)
+            if (data != null && mTreeList.FocusedNode.ParentNode != null)
             {
                 // The new group goes before the group that follows the focused node's parent, or
                 // at the end of the model if there is none.
