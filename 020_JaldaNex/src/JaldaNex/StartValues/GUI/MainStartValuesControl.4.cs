@@ -233,6 +233,7 @@ namespace JaldaNex.StartValues.GUI
       // Remove drag target highlight
       mTreeList.DragTargetNode = null;
       mDataExchangeClient = null;
+      mFileDrag = false;
       // If the left button is no longer down, the drag was released or abandoned inside the tree,
       // so no outgoing drag is started.
       if(Control.MouseButtons != MouseButtons.Left)
