@@ -623,5 +623,48 @@ namespace JaldaNex.StartValues.Tests
                 Assert.Equal(new[] { "9", "9", "9", "4" }, list.Select(e => e.Value).ToArray());
             }
         }
+
+        [Fact]
+        public void UpdateStartValues_OfAllValues_TakesTheActiveOnesToo()
+        {
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.App.SystemVariables.GetSystemVariable("Test::Gear").Value = 6L;
+                h.Controller.UpdateStartValues(string.Empty, false);
+                Assert.Equal("6", h.Node("Test::Gear").GetDisplayText("PhysValue"));
+            }
+        }
+
+        [Fact]
+        public void FindPrevious_SearchesACollapsedGroup()
+        {
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.Click("addEmptyGroupToolStripMenuItem_Click");
+                h.Select(h.Tree.Nodes[1].Nodes[0]);
+                h.InsertSymbols("Test::Speed");
+                h.Tree.Nodes[0].Expanded = false;
+                h.Select(h.Node("Test::Speed"));
+                var search = (JaldaNex.StartValues.GUI.TreeListSearchHelper)h.Field("mSearchHelper");
+                search.SearchText = "Gear";
+                Assert.True(search.PerformSearch(false));
+                Assert.Equal("Test::Gear", search.CurrentSearchNode.GetDisplayText("Name"));
+            }
+        }
+
+        [Fact]
+        public void Paste_IntoTheListTheHostEmptied_PutsTheEntryIntoANewGroup()
+        {
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.Select(h.Node("Test::Gear"));
+                h.Click("copyToolStripMenuItem_Click");
+                string error = null;
+                Assert.True(h.Controller.DeleteStartValueList(ref error), error);
+                h.Call("RefreshData");
+                h.Click("pasteToolStripMenuItem_Click");
+                Assert.Equal(1, h.Node("Test::Gear").Level);
+            }
+        }
     }
 }

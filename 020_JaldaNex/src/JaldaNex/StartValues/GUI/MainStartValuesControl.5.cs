@@ -219,6 +219,8 @@ namespace JaldaNex.StartValues.GUI
                     else
                     {
                         // paste StartValue outside group
+                        // An emptied list first gets a group for the entry, as ExecRemoveCmd does.
+                        if (targetData == null && mModel.StartValues.Count == 0) ExecCreateGroupCmd(0, null);
                         if (targetData == null) targetData = mModel.StartValues[mModel.StartValues.Count - 1];
                         // Without a target, the last entry of the model is used, so pasted entries
                         // go next to the end of the list.
