@@ -70,7 +70,7 @@ namespace JaldaNex.StartValues.GUI
             }
             if (null == CurrentSearchColumn)
             {
-                CurrentSearchColumn = mSearchColumnList[0];
+                CurrentSearchColumn = FirstVisibleSearchColumn;
             }
             // The start cell is the end marker for the loop in FindNode; a search that finds
             // nothing stops here after one full round.
@@ -175,8 +175,21 @@ namespace JaldaNex.StartValues.GUI
                 if (null == node)
                 {
                     // Wraps past the ends: forward to the first root node, backward to the last
-                    // child of the last root node.
-                    node = forward ? mTreeList.Nodes.FirstNode : mTreeList.Nodes.LastNode.LastNode;
+                    // visible node under the last root node.
+                    node = forward ? mTreeList.Nodes.FirstNode : mTreeList.Nodes.LastNode;
+                    while (!forward && node.HasChildren && node.Expanded)
+                    {
+                        node = node.Nodes.LastNode;
+                    }
+                }
+                if (!forward && node.HasChildren && !node.Expanded)
+                {
+                    mCollapsedNodeList.Add(node);
+                    node.ExpandAll();
+                    while (node.HasChildren)
+                    {
+                        node = node.Nodes.LastNode;
+                    }
                 }
                 col = forward ? FirstVisibleSearchColumn : LastVisibleSearchColumn;
             }
