@@ -135,10 +135,9 @@ namespace JaldaNex.StartValues.Helpers.Commands
     }
 
     /// <summary>
-    /// Copy derives only from TreeListCommand, so it neither is put on the undo stack nor clears
-    /// it.
+    /// Copy is an OrderCommand, so it is not put on the undo stack and it clears that stack.
     /// </summary>
-    class CopyCmd : TreeListCommand
+    class CopyCmd : OrderCommand
     {
         private Dictionary<int, StartValuePresenter> mStartValueList = new Dictionary<int, StartValuePresenter>();
         private StartValuePresenter mTarget = null;
