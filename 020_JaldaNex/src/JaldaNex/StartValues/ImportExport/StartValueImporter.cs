@@ -128,8 +128,8 @@ namespace JaldaNex.StartValues.ImportExport
             bool foundSymbol = false;
             bool foundGroup = false;
 
-            // If parsing fails or throws, this method returns before IsInitializing is reset to
-            // false, so the model stays in the initializing state.
+            // IsInitializing is reset to false in the finally block, also when parsing fails or
+            // throws.
             mModel.IsInitializing = true;
 
             try
@@ -249,8 +249,10 @@ namespace JaldaNex.StartValues.ImportExport
             {
                 return false;
             }
-
-            mModel.IsInitializing = false;
+            finally
+            {
+                mModel.IsInitializing = false;
+            }
 
             return true;
         }
@@ -338,8 +340,15 @@ namespace JaldaNex.StartValues.ImportExport
                     // to the end of the line and is then dropped.
                     if (part.StartsWith(kCSVStringMark))
                     {
-                        foundStringStart = true;
-                        currentString = part.Substring(kCSVStringMark.Length);
+                        if (part.Length > kCSVStringMark.Length && part.EndsWith(kCSVStringMark))
+                        {
+                            values.Add(part.Substring(kCSVStringMark.Length, part.Length - 2 * kCSVStringMark.Length));
+                        }
+                        else
+                        {
+                            foundStringStart = true;
+                            currentString = part.Substring(kCSVStringMark.Length);
+                        }
                     }
                     else
                     {
@@ -350,9 +359,8 @@ namespace JaldaNex.StartValues.ImportExport
                 {
                     if (part.EndsWith(kCSVStringMark))
                     {
-                        // The test runs on the very next piece, so an opening piece that already
-                        // ends in a quote (a quoted field without a comma) is not closed until a
-                        // later piece.
+                        // A quoted field without a comma is closed on its opening piece; this
+                        // branch closes a field that spans several pieces.
                         currentString += kCSVSeparatorStr + part.Substring(0, part.Length - kCSVStringMark.Length);
                         values.Add(currentString);
                         foundStringStart = false;
