@@ -234,25 +234,25 @@ namespace JaldaNex.StartValues.Model
         // error text.
         if ((configDBSignalValueObject != null) && (configDBSignalValueObject.DBSignal == null))
         {
-          errorMessage = mPresenter.ObjectToolTip;
+          errorMessage = (mPresenter != null) ? mPresenter.ObjectToolTip : Resources.Validation_SymbolMissing;
         }
         else
         {
           if ((configEnvVarValueObject != null) && (configEnvVarValueObject.EnvVar == null))
           {
-            errorMessage = mPresenter.ObjectToolTip;
+            errorMessage = (mPresenter != null) ? mPresenter.ObjectToolTip : Resources.Validation_SymbolMissing;
           }
           else
           {
             if ((configSysVarValueObject != null) && (configSysVarValueObject.SysVar == null))
             {
-              errorMessage = mPresenter.ObjectToolTip;
+              errorMessage = (mPresenter != null) ? mPresenter.ObjectToolTip : Resources.Validation_SymbolMissing;
             }
             else
             {
               if ((configSysVarMemberValueObject != null) && (configSysVarMemberValueObject.SysVarMember == null))
               {
-                errorMessage = mPresenter.ObjectToolTip;
+                errorMessage = (mPresenter != null) ? mPresenter.ObjectToolTip : Resources.Validation_SymbolMissing;
               }
             }
           }
@@ -704,17 +704,8 @@ namespace JaldaNex.StartValues.Model
 
           if (canBus != null)
           {
-            // All three flags are tested independently and each overwrites the same message, so a
-            // CAN signal needs CAN, CanFd and Ethernet all allowed.
-            if ((mModel.SignalBusFilterType & SignalBusFilterTypes.CAN) == 0)
-            {
-              errorMessage = Resources.Validation_SignalsNotAllowed;
-            }
-            if ((mModel.SignalBusFilterType & SignalBusFilterTypes.CanFd) == 0)
-            {
-              errorMessage = Resources.Validation_SignalsNotAllowed;
-            }
-            if ((mModel.SignalBusFilterType & SignalBusFilterTypes.Ethernet) == 0)
+            // A CAN signal is allowed if either the CAN or the CanFd flag is set.
+            if ((mModel.SignalBusFilterType & (SignalBusFilterTypes.CAN | SignalBusFilterTypes.CanFd)) == 0)
             {
               errorMessage = Resources.Validation_SignalsNotAllowed;
             }
