@@ -310,9 +310,9 @@ namespace JaldaNex.StartValues.Model
             effectiveValues &= line.Parent.Active;
           }
 
-          // With onlyActiveStartValues true, only effective values are returned; with false, only
-          // non-effective ones are returned, not all. For example, an active value in an inactive
-          // group, with no group name, is returned only when the flag is false.
+          // With onlyActiveStartValues true, only effective values are returned; with false, all
+          // values are returned. For example, an active value in an inactive group, with no group
+          // name, is returned only when the flag is false.
           if (onlyActiveStartValues && (effectiveValues != false))
           {
             if ( ((string.IsNullOrEmpty(groupName)) || (!string.IsNullOrEmpty(groupName) && groupNameOfStartValue == groupName)) ) 
@@ -320,7 +320,7 @@ namespace JaldaNex.StartValues.Model
               startValueList.Add(line.StartValue);
             }
           }
-          else if (!onlyActiveStartValues && (!effectiveValues))
+          else if (!onlyActiveStartValues)
           {
             if ( ((string.IsNullOrEmpty(groupName)) || (!string.IsNullOrEmpty(groupName) && groupNameOfStartValue == groupName)) )
             {
