@@ -666,5 +666,20 @@ namespace JaldaNex.StartValues.Tests
                 Assert.Equal(1, h.Node("Test::Gear").Level);
             }
         }
+
+        [Fact]
+        public void DragAndDropCopy_KeepsTheComment()
+        {
+            using (var h = WithSymbols("Test::Gear", "Test::Speed"))
+            {
+                h.Node("Test::Gear").SetValue("Comment", "first gear");
+                h.Select(h.Node("Test::Gear"));
+                h.Control.GetType().GetField("mMouseDownInTree", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(h.Control, true);
+                ((JaldaNex.StartValues.GUI.DragDropTreeList)h.Tree).DragTargetNode = h.Node("Test::Speed");
+                var copy = System.Windows.Forms.DragDropEffects.Copy;
+                h.Call("mTreeList_DragDrop", h.Tree, new System.Windows.Forms.DragEventArgs(new System.Windows.Forms.DataObject(), 0, 0, 0, copy, copy));
+                Assert.Equal(2, h.Rows("Comment").Count(r => r.Trim() == "first gear"));
+            }
+        }
     }
 }

@@ -192,6 +192,7 @@ namespace JaldaNex.StartValues.Presenter
                 Name = copy.Name;
             }
             PhysValue = copy.PhysValue;
+            Comment = copy.Comment;
 
             if (copy.StartValueGroup != null)
             {
