@@ -732,11 +732,16 @@ namespace JaldaNex.StartValues
     /// <param name="importer">Object to aggregate start values</param>
     private void AddStartValueList(StartValueImporter importer)
     {
-      // COM mode is reset only on success. If Import throws, the model stays in COM mode, and the
-      // callers' catch blocks do not clear it.
+      // COM mode is reset when Import returns or throws.
       mModel.IsCOMMode = true;
-      importer.Import();
-      mModel.IsCOMMode = false;
+      try
+      {
+        importer.Import();
+      }
+      finally
+      {
+        mModel.IsCOMMode = false;
+      }
     }
     /// <summary>
     /// Sets the start values immediatly
@@ -963,11 +968,17 @@ namespace JaldaNex.StartValues
           errorMessage = Resources.Validation_Automation_Export;
           return false;
         }
-        // Like import, COM mode is cleared only when Export finishes without throwing.
+        // Like import, COM mode is cleared when Export finishes or throws.
         mModel.IsCOMMode = true; // disables expansion state change
-        StartValueExporter exporter = new StartValueExporter(filePath, mModel);
-        exporter.Export();
-        mModel.IsCOMMode = false;
+        try
+        {
+          StartValueExporter exporter = new StartValueExporter(filePath, mModel);
+          exporter.Export();
+        }
+        finally
+        {
+          mModel.IsCOMMode = false;
+        }
       }
       catch (Exception ex)
       {
