@@ -105,7 +105,18 @@ namespace Vector.Common.DevExpress
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = (int)ArrayType;
+                if (mArray != null)
+                {
+                    foreach (string value in mArray)
+                    {
+                        hash = hash * 31 + (value == null ? 0 : value.GetHashCode());
+                    }
+                }
+                return hash;
+            }
         }
 
         public int CompareTo(object obj)
