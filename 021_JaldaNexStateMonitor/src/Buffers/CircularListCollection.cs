@@ -241,6 +241,7 @@ namespace JaldaNex.StateMonitor.Buffers
         internal void AddRange(T[] values)
         {
             mElements.AddRange(values);
+            mWriteIndex = mElements.Count;
         }
 
         public List<T> CreateSortedList()
@@ -261,9 +262,10 @@ namespace JaldaNex.StateMonitor.Buffers
         /// </summary>
         internal void SwitchToLinearMode()
         {
-            // After this the items sit at 0..Count-1 in time order, but the write index is not
-            // moved.
+            // After this the items sit at 0..Count-1 in time order, and the write index is moved
+            // to Count.
             this.LinearizeCollection(this.mElements, this.mWriteIndex, this.mRingPufferOverwriteOccured);
+            this.mWriteIndex = this.mElements.Count;
             this.mRingPufferOverwriteOccured = false;
             mDeletedItem = default(T);
         }
