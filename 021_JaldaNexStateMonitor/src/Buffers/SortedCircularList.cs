@@ -44,7 +44,7 @@ namespace JaldaNex.StateMonitor.Buffers
         {
             get
             {
-                return mWriteIndex == (mMaxLength + mBlockSize) && mElements.Count > 0;
+                return mElements.Count == (mMaxLength + mBlockSize) && mElements.Count > 0;
             }
         }
 
