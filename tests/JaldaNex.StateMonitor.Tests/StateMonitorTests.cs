@@ -163,5 +163,21 @@ public class StateMonitorVariableTests
             });
             Assert.Null(error);
         }
+
+        // With the view switched off in the host's settings the window shows the reason instead,
+        // and the measurement runs just the same.
+        HostApplication app = new HostApplication();
+        ((HostOptions)app.Options).SetSettingFileEntry(JaldaNex.IGlobalOptions.SettingFile.Global, "STATETRACKER", "EnabledComponent", "0");
+        using (StateMonitor monitor = new StateMonitor(app))
+        {
+            Assert.IsNotType<MainControl>(monitor.Control);
+            Assert.Null(Record.Exception(() =>
+            {
+                monitor.InitMeasurement();
+                monitor.StartMeasurement();
+                monitor.StopMeasurement();
+                monitor.EndMeasurement();
+            }));
+        }
     }
 }

@@ -363,7 +363,7 @@ namespace JaldaNex.StateMonitor.Component
             // A new measurement always starts unpaused, which also resets PausedTime to 0.
             Paused = false;
 
-            if(mMainControl != null)
+            if(mMainControl is MainControl)
             {
                 ((MainControl)mMainControl).MeasurementInit();
             }
@@ -377,7 +377,7 @@ namespace JaldaNex.StateMonitor.Component
 
             mBuffer.ClearMeasurementData();
 
-            if (mMainControl != null)
+            if (mMainControl is MainControl)
             {
                 ((MainControl)mMainControl).ClearMeasurementData();
             }
@@ -396,7 +396,7 @@ namespace JaldaNex.StateMonitor.Component
 
             // The simulation time is read again here, separately from the value stored in
             // MeasurementTime.
-            if(mMainControl != null)
+            if(mMainControl is MainControl)
             {
                 ((MainControl)mMainControl).MeasurementStarted(mStateMonitor.Hook.Buffer.GetCurrentSimulationTimeNS());
             }
@@ -417,7 +417,7 @@ namespace JaldaNex.StateMonitor.Component
             // The buffer and the view both get the same final time value.
             mBuffer.SetupOnMeasurementStop(TimeService.MeasurementTime);
 
-            if(mMainControl != null)
+            if(mMainControl is MainControl)
             {
                 ((MainControl)mMainControl).MeasurementEnd(TimeService.MeasurementTime);
             }
