@@ -325,7 +325,7 @@ namespace JaldaNex.StateMonitor.Controls.Configuration
 		}
 		private void mGridViewColorMapping_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
 		{
-			ValueConfigurationPresenter mapping = GetColorMappingByRowHandle(mGridViewColorMapping.FocusedRowHandle);
+			ValueConfigurationPresenter mapping = GetColorMappingByRowHandle(e.RowHandle);
 			if (mapping != null)
 			{
 				GridHelper.DrawColorMappingCell(mapping, e);
