@@ -192,7 +192,7 @@ namespace JaldaNex.StateMonitor.Graphics
                     {
                         AddViewSamplePoint(mPixelValues[0].Time);
 
-                        AddHistoryItem(s);
+                        AddHistoryItem(mPixelValues[0]);
                         mLastDisplayedState = null;
                     }
 
