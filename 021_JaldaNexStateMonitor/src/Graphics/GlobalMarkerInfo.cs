@@ -73,7 +73,7 @@ namespace JaldaNex.StateMonitor.Graphics
 
 
     internal GlobalMarkerInfo(StateMonitorComponent comp, Marker marker)
-      : base(marker.ShortenedDisplayName)
+      : base(marker != null ? marker.ShortenedDisplayName : null)
     {
       mConfiguredIntervalMeasurements = new List<ConfiguredInterval>();
 
@@ -82,7 +82,7 @@ namespace JaldaNex.StateMonitor.Graphics
       if (marker == null)
       {
         // With no marker the cursor sits mid-axis, e.g. XMin 100 and XMax 300 give time 200.
-        Time = comp.LayoutManager.XMin + (comp.LayoutManager.XMax - comp.LayoutManager.XMin) / 2;
+        base.Time = comp.LayoutManager.XMin + (comp.LayoutManager.XMax - comp.LayoutManager.XMin) / 2;
         return;
       }
 
