@@ -556,7 +556,7 @@ namespace JaldaNex.StateMonitor.Graphics
                 }
                 else
                 {
-                    retVal = division.ToString("F0", System.Globalization.CultureInfo.InvariantCulture);
+                    retVal = division.ToString((this.mMainTickDuration % tickLabelFormattingDivisor == 0) ? "F0" : "F2", System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             else
@@ -592,14 +592,15 @@ namespace JaldaNex.StateMonitor.Graphics
                     else
                     {
                         // All remaining intervals, including those under 0.01 of the unit, get
-                        // three decimals, e.g. "0.004".
+                        // at least three decimals, e.g. "0.004", and more for smaller intervals.
                         if (division % tickLabelFormattingDivisor == Math.Truncate(division))
                         {
                             retVal = division.ToString("F0", System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else
                         {
-                            retVal = division.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                            int decimals = Math.Max(3, (int)Math.Ceiling(-Math.Log10((double)this.mMainTickDuration / (double)tickLabelFormattingDivisor) - 1e-9));
+                            retVal = division.ToString("F" + decimals.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
 
