@@ -680,14 +680,14 @@ namespace JaldaNex.StateMonitor.Rendering.WPF
         {
             int y = TranslateY(yPos);
             if (y > bitmapContext_h || y < 0) return;
-            int yPixSrc = y * bitmapContext_w * cSizeOfArgb;
+            int yPixSrc = y * bitmapContext_w;
             int yPixDst;
             int yBottom = (bitmapContext_h - 1) * bitmapContext_w;
-            for (yPixDst = yPixSrc + bitmapContext_w * cSizeOfArgb;
+            for (yPixDst = yPixSrc + bitmapContext_w;
                  yPixDst < yBottom;
                  yPixDst += bitmapContext_w)
             {
-                BitmapContext.BlockCopy(bitmapContext, yPixSrc, bitmapContext, yPixDst * 4, bitmapContext_w);
+                BitmapContext.BlockCopy(bitmapContext, yPixSrc * cSizeOfArgb, bitmapContext, yPixDst * cSizeOfArgb, bitmapContext_w * cSizeOfArgb);
             }
         }
         #endregion
