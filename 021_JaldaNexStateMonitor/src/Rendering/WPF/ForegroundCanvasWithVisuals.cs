@@ -195,7 +195,7 @@ namespace JaldaNex.StateMonitor.Rendering.WPF
             {
                 Color cc = Color.FromArgb(c.A, c.R, c.G, c.B);
                 p = new Pen(GetBrush(c), width);
-                p.DashStyle = DashStyles.Dash;
+                p.DashStyle = DashStyles.Solid;
                 p.Freeze();
                 width2solidPens[width] = p;
             }
@@ -592,6 +592,11 @@ namespace JaldaNex.StateMonitor.Rendering.WPF
                 // texts that are off-screen
                 return;
             }            
+
+            if (storageInst.glyphIndexes.Length == 0)
+            {
+                return;
+            }
 
             var glyphRun = new GlyphRun(
                                     glyphTypeface,
