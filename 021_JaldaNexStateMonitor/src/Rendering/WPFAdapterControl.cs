@@ -81,7 +81,10 @@ namespace JaldaNex.StateMonitor.Rendering
         public void OnWPFMouseUp(object sender, MouseButtonEventArgs e)
         {
             OnMouseUp(
-                new System.Windows.Forms.MouseEventArgs(GetButtonsPressed(e),
+                new System.Windows.Forms.MouseEventArgs(
+                    e.ChangedButton == MouseButton.Left ? System.Windows.Forms.MouseButtons.Left :
+                    e.ChangedButton == MouseButton.Right ? System.Windows.Forms.MouseButtons.Right :
+                    System.Windows.Forms.MouseButtons.None,
                     e.ClickCount,
                     (int)e.GetPosition(wpfControl).X,
                     (int)e.GetPosition(wpfControl).Y, 0));
