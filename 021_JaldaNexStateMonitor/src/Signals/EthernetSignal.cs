@@ -43,6 +43,7 @@ namespace JaldaNex.StateMonitor.Signals
                 mColorTable = (ColorConfiguration)info.GetValue("mColorTable", typeof(ColorConfiguration));
                 mQualifier = (IConfiguredDBSignal)info.GetValue("mQualifier", typeof(IConfiguredValueObject));
                 mSimpleTrigger = (SimpleTrigger)info.GetValue("mSimpleTrigger", typeof(SimpleTrigger));
+                mDrawMissingUpdate = info.GetBoolean("mDrawMissingUpdate");
                 // Unconditional read: every Ethernet stream has carried this entry since 1.0.0.
                 mValueDisplayMode = new ValueDisplayModePresenter((int)info.GetValue("mValueDisplayMode", typeof(int)));
             }
@@ -60,7 +61,7 @@ namespace JaldaNex.StateMonitor.Signals
             info.AddValue("mColorTable", mColorTable);
             info.AddValue("mQualifier", mQualifier);
             info.AddValue("mSimpleTrigger", mSimpleTrigger);
-            // Written but never read back by the deserializing constructor.
+            // Read back by the deserializing constructor.
             info.AddValue("mDrawMissingUpdate", mDrawMissingUpdate);
             info.AddValue("mValueDisplayMode", (int)mValueDisplayMode.ToInt());
         } // GetObjectData()
