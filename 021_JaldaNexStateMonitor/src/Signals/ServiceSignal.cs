@@ -16,7 +16,7 @@ using JaldaNex.StateMonitor.Resources;
 namespace JaldaNex.StateMonitor.Signals
 {
     using Common = JaldaNex.StateMonitor.Utils.Common; // JaldaNex.Common (a host namespace) would hide the class
-    [Versionable(1, 0, 0)]
+    [Versionable(1, 0, 1)]
     [Serializable]
     internal partial class ServiceSignal : MonitoredSignal, ISerializable
     {
@@ -101,10 +101,11 @@ namespace JaldaNex.StateMonitor.Signals
         public override void InitializeAfterDeserialization(IStateMonitor sm, RenderingFactory factory, GraphicsLayoutManager layoutManager)
         {
             base.InitializeAfterDeserialization(sm, factory, layoutManager);
-            mValueDisplayMode = new ValueDisplayModePresenter();
-            // Display mode and value description are not restored by the deserialization
-            // constructor's keys in the same way, so they are rebuilt here before the first
-            // refresh uses them.
+            if (mValueDisplayMode == null)
+                mValueDisplayMode = new ValueDisplayModePresenter();
+            // The value description is not restored by the deserialization constructor, so it
+            // is rebuilt here before the first refresh uses it; the display mode is created only
+            // if missing.
             mValTable = new ServiceSignalValueDescription(this);
             StateMonitor smObj = sm as StateMonitor;
             // The cast assumes the owner is the concrete StateMonitor; any other IStateMonitor
