@@ -19,8 +19,8 @@ namespace JaldaNex.StateMonitor.Signals
         private IMonitoredSignal mOwner;
 
         /// <summary>
-        /// mDBDataTypeDecl and its encoding access may be null. GetValueDescFromPhysValue and
-        /// GetSymbolicValues check both, but GetValueSymbolic checks neither.
+        /// mDBDataTypeDecl and its encoding access may be null. GetValueDescFromPhysValue,
+        /// GetSymbolicValues and GetValueSymbolic check both.
         /// </summary>
         private IConfiguredValueObject mConfObj;
         private IDataTypeDeclaration mDBDataTypeDecl;
@@ -326,10 +326,11 @@ namespace JaldaNex.StateMonitor.Signals
                 // it does for CAN signals.
                 Min = mValueObj.RangeMin;
                 Max = mValueObj.RangeMax;
-                // Signed 8- to 64-bit types count as integers, but unsigned types do not, so their
-                // raw values format as floating point.
+                // Signed and unsigned 8- to 64-bit types count as integers.
                 IsIntegerValue = mValueObj.ValueType == typeof(Int64) || mValueObj.ValueType == typeof(Int32)
-                                    || mValueObj.ValueType == typeof(Int16) || mValueObj.ValueType == typeof(SByte);
+                                    || mValueObj.ValueType == typeof(Int16) || mValueObj.ValueType == typeof(SByte)
+                                    || mValueObj.ValueType == typeof(UInt64) || mValueObj.ValueType == typeof(UInt32)
+                                    || mValueObj.ValueType == typeof(UInt16) || mValueObj.ValueType == typeof(Byte);
                 mValTable = mValueObj.ValueTable;
             }
         }
@@ -360,11 +361,11 @@ namespace JaldaNex.StateMonitor.Signals
             }
             else if ((val.Options & Value.ValueFieldOptions.eOptionPhys) != 0)
             {
-                // Neither the declaration nor its encoding access is null-checked on this path.
-                // Also, when no textual encodings exist, or the conversion fails, the result stays
-                // empty instead of falling back to the number.
-                ISignalEncodingAccess enc = mDBDataTypeDecl.SignalEncodingAccess;
-                if (enc.HasTextualEncodings)
+                // When the declaration or its encoding access is missing, no textual encodings
+                // exist, or the conversion fails, the result stays empty instead of falling back
+                // to the number.
+                ISignalEncodingAccess enc = null != mDBDataTypeDecl ? mDBDataTypeDecl.SignalEncodingAccess : null;
+                if (null != enc && enc.HasTextualEncodings)
                 {
                     uint temp = 0;
                     if (0 == enc.ValueConversion.Phys2RawUInt32(val.Phys, ref temp))
