@@ -19,8 +19,7 @@ namespace JaldaNex.StateMonitor.Signals
         private IMonitoredSignal mOwner;
 
         /// <summary>
-        /// mConfObj and mDBSignal may be null independently. Each one is checked before use, except
-        /// where noted in GetValueSymbolic.
+        /// mConfObj and mDBSignal may be null independently. Each one is checked before use.
         /// </summary>
         private IConfiguredValueObject mConfObj;
         private ISignal mDBSignal;
@@ -316,11 +315,10 @@ namespace JaldaNex.StateMonitor.Signals
         /// <param name="signal"></param>
         internal void Update(IConfiguredValueObject confObj, ISignal signal)
         {
-            // The fields are assigned before the null check, but confObj is dereferenced first, so
-            // a null confObj throws before the early return can run.
+            // The fields are assigned before the null check; a null confObj leaves no value object.
             mConfObj = confObj;
             mDBSignal = signal;
-            mValueObj = confObj.GetValueObject();
+            mValueObj = null != confObj ? confObj.GetValueObject() : null;
             if(null == mConfObj)
             {
                 return;
@@ -378,10 +376,9 @@ namespace JaldaNex.StateMonitor.Signals
             }
             else if ((val.Options & Value.ValueFieldOptions.eOptionPhys) != 0)
             {
-                // This path reads mDBSignal without a null check, unlike the other methods, so a
-                // null signal throws here. When the physical value cannot be converted to raw, the
-                // result stays empty.
-                if(mDBSignal.HasTextualEncodings)
+                // Without a database signal the physical value is shown. When the physical value
+                // cannot be converted to raw, the result stays empty.
+                if(null != mDBSignal && mDBSignal.HasTextualEncodings)
                 {
                     uint temp = 0;
                     if (0 == mDBSignal.ValueConversion.Phys2RawUInt32(val.Phys, ref temp))
