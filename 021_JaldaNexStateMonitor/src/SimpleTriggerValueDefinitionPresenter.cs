@@ -24,7 +24,7 @@ namespace JaldaNex.StateMonitor
     }
 
     /// <summary>
-    /// Accepts one value or two; two are put in ascending order. Any other count returns false and
+    /// Accepts one value or two; two are kept in the order entered. Any other count returns false and
     /// leaves the trigger unchanged.
     /// </summary>
     internal bool SetValueText(string inputText)
@@ -45,7 +45,7 @@ namespace JaldaNex.StateMonitor
         }
         else if (values.Count == 2)
         {
-          return SetValues(Math.Min(values[0], values[1]), Math.Max(values[0], values[1]));
+          return SetValues(values[0], values[1]);
         }
       }
       else
@@ -63,7 +63,7 @@ namespace JaldaNex.StateMonitor
         }
         else if (values.Count == 2)
         {
-          return SetValues(Math.Min(values[0], values[1]), Math.Max(values[0], values[1]));
+          return SetValues(values[0], values[1]);
         }
       }
       return false;
@@ -89,14 +89,13 @@ namespace JaldaNex.StateMonitor
           break;
         case SimpleTriggerCondition.CondInRange:
         case SimpleTriggerCondition.CondOutOfRange:
-          // Range limits are ordered again here in case SetValues is reached without the caller
-          // ordering them.
+          // Range limits are ordered here, since the caller passes them in the order entered.
           mTrigger.Value.LowerLimit = Math.Min(v1, v2);
           mTrigger.Value.UpperLimit = Math.Max(v1, v2);
           done = true;
           break;
-        // Value changed is from-to, so the order is kept, but the caller has already sorted it:
-        // "5->2" is stored as 2 then 5.
+        // Value changed is from-to, so the order is kept:
+        // "5->2" is stored as 5 then 2.
         case SimpleTriggerCondition.CondValueChanged:
           mTrigger.Value.LowerLimit = v1;
           mTrigger.Value.UpperLimit = v2;

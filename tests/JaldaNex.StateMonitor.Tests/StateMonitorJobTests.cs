@@ -341,6 +341,9 @@ public class StateMonitorJobTests
             legend.SimpleTriggerValue = "1->2";
 
             Assert.Equal("1 (1)->2 (2)", legend.SimpleTriggerValue);
+
+            legend.SimpleTriggerValue = "2->1";
+            Assert.Equal("2 (2)->1 (1)", legend.SimpleTriggerValue);
         }
     }
 
