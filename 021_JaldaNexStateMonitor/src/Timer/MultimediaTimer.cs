@@ -195,6 +195,9 @@ namespace JaldaNex.StateMonitor.Timer
 
         private void TimerOneShotEventCallback(int id, int msg, int user, int param1, int param2)
         {
+            // Stopping before raising a one-shot event marks the timer idle so Start can arm it again.
+            Stop();
+
             if (mSynchronize)
             {
                 if (mSynchronizingObject != null)
@@ -212,8 +215,6 @@ namespace JaldaNex.StateMonitor.Timer
                 this.ElapsedEventRaiser(System.EventArgs.Empty);
             }
 
-            // Stopping after a one-shot event marks the timer idle so Start can arm it again.
-            Stop();
         }
 
         public void Dispose()
@@ -227,7 +228,7 @@ namespace JaldaNex.StateMonitor.Timer
         {
             if (!this._disposed)
             {
-                if (disposing && IsRunning)
+                if (IsRunning)
                     Stop();
 
                 this._disposed = true;
