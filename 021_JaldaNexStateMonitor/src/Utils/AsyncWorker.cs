@@ -135,6 +135,7 @@ namespace JaldaNex.StateMonitor.Utils
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
 
