@@ -202,10 +202,13 @@ namespace JaldaNex.StateMonitor.Utils
             Color foreColor = GetForeColor(state, presenter.Item.Active);
 
             Rectangle bounds = e.Bounds;
-            // Vertically centres the text on the symbol height. This throws when Symbol is null,
-            // unlike the name cell.
-            bounds.Height -= (e.Bounds.Height - presenter.Item.Symbol.Height) / 2;
-            bounds.Y += (e.Bounds.Height - presenter.Item.Symbol.Height) / 2;
+            // Vertically centres the text on the symbol height. Without a symbol the full cell
+            // bounds are used, as in the name cell.
+            if (presenter.Item.Symbol != null)
+            {
+                bounds.Height -= (e.Bounds.Height - presenter.Item.Symbol.Height) / 2;
+                bounds.Y += (e.Bounds.Height - presenter.Item.Symbol.Height) / 2;
+            }
 
             using (SolidBrush brush = new SolidBrush(foreColor))
             {
