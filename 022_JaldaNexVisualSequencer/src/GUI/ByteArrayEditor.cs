@@ -190,7 +190,7 @@ namespace JaldaNex.VisualSequencer.GUI
 
                 // if a position in a following row was edited, we need to update the edit position
                 // in the model, otherwise we might get no expansion to fill the air gaps
-                if (e.RowIndex > lastEntryPos.Item1 || e.ColumnIndex > lastEntryPos.Item2)
+                if (e.RowIndex > lastEntryPos.Item1 || (e.RowIndex == lastEntryPos.Item1 && e.ColumnIndex > lastEntryPos.Item2))
                 {
                     mModel.UpdateLastEntryPosition(e.RowIndex, e.ColumnIndex);
                     lastEntryPos = mModel.GetLastEntryPosition();
@@ -296,7 +296,7 @@ namespace JaldaNex.VisualSequencer.GUI
                 {
                     // someone deleted the airgap fills. Reset the fill, do not reset the last entry, because this could mean
                     // that the clause above could not trigger the padding any more as last entry would be the invalidated entry
-                    if (lastEntryPos.Item1 != e.RowIndex && lastEntryPos.Item2 != e.ColumnIndex)
+                    if (lastEntryPos.Item1 != e.RowIndex || lastEntryPos.Item2 != e.ColumnIndex)
                     {
                         mModel.Rows[e.RowIndex][e.ColumnIndex] = "00";
                         // Limit redrawing only to cells which were changed
