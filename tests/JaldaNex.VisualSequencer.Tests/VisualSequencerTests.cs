@@ -195,6 +195,27 @@ public class VisualSequencerTests
     }
 
     [Fact]
+    public void ByteEditor_OddDigitsOfACanFdStep_LeaveNoRowOfTheStepShownBefore()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            Step full = h.AddStep("Send CAN Raw Frame", "CAN2.0x100", null, string.Join(" ", Enumerable.Repeat("11", 24)));
+            Step odd = h.AddStep("Send CAN Raw Frame", "CAN2.0x101", null, "0102030405060708ABC");
+            foreach (Step step in new[] { full, odd })
+            {
+                step.ObjectDetailIsCANFDActive = true;
+                step.ObjectDetailCanIsEDLEnabled = true;
+            }
+
+            ByteArrayEditor editor = new ByteArrayEditor();
+            editor.SetDataSource(full);
+            editor.SetDataSource(odd);
+            Assert.Equal("01 02 03 04 05 06 07 08 AB 0C", editor.GetOperandAsString());
+        }
+    }
+
+    [Fact]
     public void RawFrameDialogOfTheObjectCell_KeepsCanFdFlagsOnCancelAndDropsThemOnClassicCan1()
     {
         using (Harness h = new Harness())

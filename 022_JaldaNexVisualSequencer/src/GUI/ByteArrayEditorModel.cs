@@ -266,8 +266,8 @@ namespace JaldaNex.VisualSequencer.GUI
                             {
                                 // handle case of non-even hex length - separate path adds leading zero to cell and transforms to upper case
                                 dataRow[lastEntryColumn] = "0" + newOperandString.Substring(newStringPos, 1).ToUpper();
-                                // forward string pos past the end, the last char is used
-                                newStringPos += 2;
+                                // forward string pos to the end, the last char is used
+                                newStringPos += 1;
                                 // iterator below for character left
                                 charsLeft--;
                             }
