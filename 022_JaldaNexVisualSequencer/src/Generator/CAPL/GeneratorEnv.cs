@@ -15,11 +15,14 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
     {
         /// <summary>
         /// Disposes only the writer; mWriter is assigned only by CreateFile, so disposing before a
-        /// file was created dereferences a null writer.
+        /// file was created does nothing.
         /// </summary>
         public void Dispose()
         {
-            this.mWriter.Dispose();
+            if (this.mWriter != null)
+            {
+                this.mWriter.Dispose();
+            }
         }
 
         #region Construction
