@@ -41,6 +41,7 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
 			mEnv.WriteLine("  {");
 			mEnv.WriteLine("    // do the loop");
 			mEnv.WriteLine("    long kLoopCycles = " + maxNoOfRepetitions + ";");
+			mEnv.WriteLine("    long loopIdx;");
 
 			// When enabled, this flags a loop that cycles 100 more times without the clock
 			// advancing than with it, and stops the sequence with an error.
@@ -55,8 +56,11 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
 			}
 
 			mEnv.WriteLine("    gRepeatCnt = 0;");
-			mEnv.WriteLine("    while(gRepeatCnt < kLoopCycles)");
+			mEnv.WriteLine("    loopIdx = 0;");
+			mEnv.WriteLine("    while(loopIdx < kLoopCycles)");
 			mEnv.WriteLine("    {");
+			mEnv.WriteLine("      gRepeatCnt = loopIdx;");
+			mEnv.WriteLine("      ++loopIdx;");
 
 			if (mEnv.BusyLoopSurveillance)
 			{	// implement busy loop detection
