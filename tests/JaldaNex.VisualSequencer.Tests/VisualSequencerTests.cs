@@ -568,6 +568,24 @@ public class VisualSequencerTests
     }
 
     [Fact]
+    public void ReplayBlockSetFile_WritesTheWindowsPathAsAStringLiteral()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            // beside the configuration, written as the file dialog gives it
+            string logs = Path.Combine(Path.GetDirectoryName(h.App.SequencerConfiguration.ConfigurationPath), "logs");
+            Directory.CreateDirectory(logs);
+            File.WriteAllText(Path.Combine(logs, "new.blf"), string.Empty);
+            h.AddStep("Control Replay Block", "Block1", "setfile", @"logs\new.blf");
+            h.Component.Model.SetModified(ValidationType.Strong, false);
+            h.Component.Model.Generate();
+
+            Assert.Contains(@"char filename[512] = ""logs\\new.blf"";", File.ReadAllText(h.Stub.GeneratedFile));
+        }
+    }
+
+    [Fact]
     public void ExportImportThroughTheFileDialogsUndoRedo_RestoreTheSteps()
     {
         using (Harness h = new Harness())

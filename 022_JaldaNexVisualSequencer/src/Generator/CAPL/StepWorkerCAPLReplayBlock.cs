@@ -78,7 +78,7 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
       {
         mEnv.WriteLine("  {");
         mEnv.WriteLine("    char name[512] = \"" + mName + "\";");
-        mEnv.WriteLine("    char filename[512] = \"" + mFileName + "\";");
+        mEnv.WriteLine("    char filename[512] = \"" + mFileName.Replace("\\", "\\\\") + "\";");
         // The type string goes into a 10-char buffer, so it must stay under 10 characters.
         mEnv.WriteLine("    char filetype[10] = \"" + mFileType + "\";");
         mEnv.WriteLine("    SetReplayFilename(name, filename, filetype);");
