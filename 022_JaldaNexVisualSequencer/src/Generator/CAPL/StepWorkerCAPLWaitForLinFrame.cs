@@ -46,7 +46,7 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
       string strMessage = mMsgName;
       string strWait = TextResources.Waiting_For_Message;
       strWait += strMessage;
-      mEnv.WriteLine("    gWaitForKeyActive = 1;");
+      mEnv.WriteLine("    gWaitForKeyActive = 0;");
       if(mEnv.Sequence.DebugMode)
       {
         mEnv.WriteLine("  if(2==DoWaitForTextEventDebug(\"" + strWait + "\"))");
