@@ -640,7 +640,8 @@ public class GeneratorJobTests
             return;
         string path = Path.Combine(Path.GetTempPath(), "A429DB.txt");
         File.WriteAllLines(path, new[] { "NODE FMS", "FRAME Altitude CC 4 FMS", "SIGNAL ALT 10 19 5 2 0 ft",
-            "FRAME Status 41 4 FMS", "SIGNAL MODE 10 3 0 1 0", "VALUE 0 Off", "VALUE 1 Standby", "VALUE 2 Active" });
+            "FRAME Status 41 4 FMS", "SIGNAL MODE 10 3 0 1 0", "VALUE 0 Off", "VALUE 1 Standby", "VALUE 2 Active",
+            "FRAME Descent 43 4 FMS", "SIGNAL RATE 10 8 0 -1 0" });
         HostStart.Parts.Part005.LoadDatabase(path);
         sDatabaseLoaded = true;
     }
@@ -718,6 +719,27 @@ public class GeneratorJobTests
             Assert.Equal("2000", shown("colPhysicalValue"));
             type("colPhysicalValue", "90");
             Assert.Equal("45", shown("colRawValue"));
+        }
+    }
+
+    [Fact]
+    public void SignalValue_OfANegativeFactorSignal_TypedInTheSignalGrid_IsTakenAsWithinItsLimits()
+    {
+        using (Harness h = new Harness())
+        {
+            AddDatabaseWord(h, "Descent");
+            Reflect.Call(h.View, "UpdateTabControl", h.Presenter(0));
+            object signalList = Reflect.Get(Reflect.Get(h.View, "FramePayloadViewControl"), "SignalListControl");
+            DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)Reflect.Get(signalList, "SignalList");
+            DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+            view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Reflect.Get(signalList, "colPhysicalValue");
+            view.ShowEditor();
+            view.ActiveEditor.Text = "-10";
+            view.CloseEditor();
+
+            Assert.Equal(0x28, ((byte[])Reflect.Get(h.Frame(0), "FramePayload"))[1]);
+            object signal = ((IEnumerable)Reflect.Get(signalList, "mAllPresenters")).Cast<object>().Single();
+            Assert.False((bool)Reflect.Get(Reflect.Get(signal, "PhysicalValue"), "ShouldHighlight"));
         }
     }
 

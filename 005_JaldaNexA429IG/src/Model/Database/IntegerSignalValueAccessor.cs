@@ -57,8 +57,10 @@ namespace JaldaNex.A429.IG.Model.Database
             // full raw range through the encoding.
             if (mPhysicalMax == 0 && mPhysicalMin == 0)
             {
-                mPhysicalMax = GetPhysicalMaxValue(dbSignal);
-                mPhysicalMin = GetPhysicalMinValue(dbSignal);
+                decimal derivedMax = GetPhysicalMaxValue(dbSignal);
+                decimal derivedMin = GetPhysicalMinValue(dbSignal);
+                mPhysicalMax = Math.Max(derivedMax, derivedMin);
+                mPhysicalMin = Math.Min(derivedMax, derivedMin);
             }
 
             // Default steps split the range into 20; both are at least 1. Example: raw 0..255
