@@ -125,8 +125,10 @@ namespace JaldaNex.A429.IG.Model.Database
 
             DatabaseMinimum = comDbLibEntry.Signal.Min;
 
-            MaximumAllowedPhysicalValue = SignalValueAccessorBase.GetMaxPhysicalValueAsDouble(comDbLibEntry);
-            MinimumAllowedPhysicalValue = SignalValueAccessorBase.GetMinPhysicalValueAsDouble(comDbLibEntry);
+            double maxPhysicalValue = SignalValueAccessorBase.GetMaxPhysicalValueAsDouble(comDbLibEntry);
+            double minPhysicalValue = SignalValueAccessorBase.GetMinPhysicalValueAsDouble(comDbLibEntry);
+            MaximumAllowedPhysicalValue = Math.Max(maxPhysicalValue, minPhysicalValue);
+            MinimumAllowedPhysicalValue = Math.Min(maxPhysicalValue, minPhysicalValue);
 
             ValueType = comDbLibEntry.Signal.ValueType;
 
