@@ -191,8 +191,8 @@ namespace JaldaNex.FlexRay.FilterBlock
       get { return mConfigEvent.SlotID; }
       set
       {
-        // Changing the slot does not recompute Schedule.
         mConfigEvent.SlotID = value;
+        InitSegmentType();
         NotifyPropertyChanged("SlotID1");
       } //set
     } //Slot
