@@ -59,9 +59,8 @@ namespace JaldaNex.J1587.FilterBlock
             }
             set
             {
-                // Enabling in the model happens regardless of the runtime flags, so a later change
-                // to those flags recomputes the model state from mEnabled.
-                this.mModel.EnableFilter(this, value);
+                // A filter ignored at runtime stays inactive in the model whatever Enabled says.
+                this.mModel.EnableFilter(this, value && !this.mRuntimeIgnored);
                 this.mEnabled = value;
                 this.NotifyPropertyChanged();
             }

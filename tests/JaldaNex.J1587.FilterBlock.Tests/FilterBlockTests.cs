@@ -243,6 +243,20 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void EnableAll_LeavesFiltersSetAsideWithoutTheirDatabaseInactive()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Model.CreateRawParameterFilter(12, JaldaNex.J1587.FilterBlock.Parameters.ParameterType.PID, 1);
+            h.Model.CreateParameterRangeFilter(12, 14, JaldaNex.J1587.FilterBlock.Parameters.ParameterType.PID, 1);
+            ((HostStart.Lin.HostDatabase)h.App.Database).RaiseDatabaseChanged();
+            Execute(h.Parameters, "mCmdDisableAll");
+            Execute(h.Parameters, "mCmdEnableAll");
+            Assert.Empty(h.Hook.Checker.Events);
+        }
+    }
+
+    [Fact]
     public void NodeName_IsShownAsItIs()
     {
         using (Harness h = new Harness())
