@@ -381,9 +381,10 @@ namespace JaldaNex.J1587.FilterBlock
 
         public IConfiguredFilter Clone()
         {
-            // The clone gets a new event built from parameter, type and channel only; the source
-            // display name is not copied, and SrcAddr is set separately below.
+            // The clone gets a new event built from parameter, type and channel; the source
+            // display name is copied onto it, and SrcAddr is set separately below.
             JaldaNex.IConfiguredEvent configuredEvent = this.mModel.Component.ApplicationInterface.Application.ConfiguredEventFactory.CreateJ1587ConfiguredParameter((uint)this.mConfigEvent.Parameter, (uint)this.ParameterType, (uint)this.Channel);
+            ((IConfiguredJ1587Parameter)(object)configuredEvent).SrcDisp = this.mConfigEvent.SrcDisp;
             // The setters in the initializer go through the model, enabling the clone there and
             // marking data dirty.
             return new ParameterFilter((object)configuredEvent as IConfiguredJ1587Parameter, this.mModel)
