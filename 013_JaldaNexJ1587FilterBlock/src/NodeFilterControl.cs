@@ -860,7 +860,8 @@ namespace JaldaNex.J1587.FilterBlock
         /// </summary>
         private void mGridViewNodeProperties_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
-            IFilterProperty property = mBindingSourceNodeProperties[mGridViewNodeProperties.GetDataSourceRowIndex(mGridViewNodeProperties.FocusedRowHandle)] as IFilterProperty;
+            int rowIndex = mGridViewNodeProperties.GetDataSourceRowIndex(mGridViewNodeProperties.FocusedRowHandle);
+            IFilterProperty property = rowIndex < 0 ? null : mBindingSourceNodeProperties[rowIndex] as IFilterProperty;
             if (property != null && property.ReadOnly == true)
                 colValue.OptionsColumn.AllowFocus = false;
             else

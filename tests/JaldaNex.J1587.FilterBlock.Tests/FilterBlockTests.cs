@@ -285,6 +285,20 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void PropertiesGroupRow_TakesTheFocus()
+    {
+        using (Harness h = new Harness())
+        {
+            foreach (Control view in new Control[] { h.Parameters, h.Nodes })
+            {
+                DevExpress.XtraGrid.Views.Grid.GridView properties = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(view, view == h.Nodes ? "mGridViewNodeProperties" : "mGridViewPGProperties");
+                properties.FocusedRowHandle = -1;
+                Assert.Equal(-1, properties.FocusedRowHandle);
+            }
+        }
+    }
+
+    [Fact]
     public void Properties_EditChannelAndColumnsHide()
     {
         using (Harness h = new Harness())
