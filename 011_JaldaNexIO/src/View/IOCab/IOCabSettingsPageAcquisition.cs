@@ -63,7 +63,7 @@ namespace JaldaNex.IO.View.IOCab
             mCfg.AnalogTriggerSettings.TriggerType = (VTriggerType)mCbxTriggerType.SelectedIndex;
             // The UI shows the level with one decimal, and the model holds it times 1000. For
             // example, 2.5 becomes 2500, and the cast drops any fraction left over.
-            mCfg.AnalogTriggerSettings.TriggerLevel = (uint)((double)mNumTriggerLevel.Value * 1000);
+            mCfg.AnalogTriggerSettings.TriggerLevel = (uint)(mNumTriggerLevel.Value * 1000m);
         }
 
         // Sets model specific data into the UI
