@@ -290,7 +290,10 @@ namespace JaldaNex.MapWindow
 
             // Runs after the flag is cleared, so the view refreshes with the measurement already
             // over.
-            this.control.RefreshDataSource();
+            if (this.control != null && this.control.AxGPSx != null)
+            {
+                this.control.RefreshDataSource();
+            }
         }
 
         //////////////////////////////////////////////////////////////////////////////
