@@ -235,7 +235,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
             mCurrentSyncContext.Post(unused =>
             {
                 // send one change for the loss of old file name and one for the gain of new file name
-                string foundOldWatcherKey = mWatcherDict.Keys.FirstOrDefault(e.OldFullPath.StartsWith);
+                string foundOldWatcherKey = mWatcherDict.Keys.Where(e.OldFullPath.StartsWith).OrderByDescending(k => k.Length).FirstOrDefault();
                 if (foundOldWatcherKey != null)
                 {
                     string dirName = Path.GetDirectoryName(e.OldFullPath);
@@ -259,7 +259,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
                     AddChangeToList(foundOldWatcherKey, changeType);
                 }
 
-                string foundWatcherKey = mWatcherDict.Keys.FirstOrDefault(e.FullPath.StartsWith);
+                string foundWatcherKey = mWatcherDict.Keys.Where(e.FullPath.StartsWith).OrderByDescending(k => k.Length).FirstOrDefault();
 
                 if (foundWatcherKey != null)
                 {
