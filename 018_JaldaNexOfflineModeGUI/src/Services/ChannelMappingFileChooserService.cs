@@ -43,7 +43,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
             {
                 // GetFullPath resolves a relative result against the process's current directory
                 // before it is stored for the next dialog.
-                mOpenFileDialog.InitialDirectory = Path.GetFullPath(filePath);
+                mOpenFileDialog.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(filePath));
             }
 
             return filePath;
@@ -57,7 +57,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
             // dialog.
             if (!string.IsNullOrWhiteSpace(filePath))
             {
-                mSaveFileDialog.InitialDirectory = Path.GetFullPath(filePath);
+                mSaveFileDialog.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(filePath));
             }
 
             return filePath;
