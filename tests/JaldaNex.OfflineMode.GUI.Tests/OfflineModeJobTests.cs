@@ -599,6 +599,23 @@ namespace JaldaNex.OfflineMode.GUI.Tests
         }
 
         [Fact]
+        public void TheBreakSettingsOfTheOpenDialogStayWhenAMeasurementStartsBeforeOk()
+        {
+            InConfigDialog(mComponent, dialog =>
+            {
+                BreakConditionConfigView breaks = dialog.EmbeddedViews.OfType<BreakConditionConfigView>().Single();
+                ((CheckBox)Reflect.Get(breaks, "mCheckBoxBreakOnTimeStamp")).Checked = true;
+                ((CheckBox)Reflect.Get(breaks, "mCheckBoxBreakOnCondition")).Checked = true;
+                mComponent.InitMeasurement();
+                mComponent.StartMeasurement();
+            });
+            mComponent.StopMeasurement();
+
+            Assert.NotEqual(BreakpointHandlingMode.NoBreak, DataModel().BreakpointOffsetMode);
+            Assert.True(DataModel().BreakOnCondition);
+        }
+
+        [Fact]
         public void EditingIsLockedWhileMeasuring()
         {
             string[] files = { Path("a.blf") };

@@ -147,13 +147,13 @@ namespace JaldaNex.OfflineMode.GUI.Views
 
             DataBinding.BindToPropertyPathTwoWay(() => mCheckBoxBreakOnCondition.Checked, () => this.DataContext.BreakOnCondition);
             // The tree is disabled whenever break-on-condition is unchecked.
-            DataBinding.BindToPropertyPathTwoWay(() => mTreeListConditionTree.Enabled, () => mCheckBoxBreakOnCondition.Checked);
+            DataBinding.BindToPropertyPathOneWay(() => mTreeListConditionTree.Enabled, () => mCheckBoxBreakOnCondition.Checked);
 
             DataBinding.BindToPropertyPathTwoWay(() => mCheckBoxBreakOnTimeStamp.Checked, () => this.DataContext.BreakOnTimeStamp);
-            DataBinding.BindToPropertyPathTwoWay(() => mCheckBoxBreakOnTimeStamp.Enabled, () => this.DataContext.IsBreakOnTimeStampPossible);
+            DataBinding.BindToPropertyPathOneWay(() => mCheckBoxBreakOnTimeStamp.Enabled, () => this.DataContext.IsBreakOnTimeStampPossible);
             // The offset and its mode are editable only while break-on-timestamp is checked.
-            DataBinding.BindToPropertyPathTwoWay(() => mDateTimeBreakOffset.Enabled, () => mCheckBoxBreakOnTimeStamp.Checked);
-            DataBinding.BindToPropertyPathTwoWay(() => mComboBoxBreakpointOffsetType.Enabled, () => mCheckBoxBreakOnTimeStamp.Checked);
+            DataBinding.BindToPropertyPathOneWay(() => mDateTimeBreakOffset.Enabled, () => mCheckBoxBreakOnTimeStamp.Checked);
+            DataBinding.BindToPropertyPathOneWay(() => mComboBoxBreakpointOffsetType.Enabled, () => mCheckBoxBreakOnTimeStamp.Checked);
 
             MvvmHelpers.BindValidatorToControl<string>(mDateTimeBreakOffset, () => mDateTimeBreakOffset.ValidationErrorMessage, this.mGuiValidator, new DateTimeControlValidator(), (l) => { }, this.mDateTimeBreakOffset, mDateTimeBreakOffset.TabIndex.ToString());
         }
