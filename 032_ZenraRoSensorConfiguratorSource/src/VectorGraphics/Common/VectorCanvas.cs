@@ -219,8 +219,8 @@ namespace ZenraRo.SensorConfigurator.Source.VectorGraphics.Common
             mScale = Math.Min(horizontal, vertical);
             float visibleWidth = CanvasWidth * mScale;
             float visibleHeight = CanvasHeight * mScale;
-            mOffsetX = ((ClientRectangle.Width - visibleWidth - CanvasBorder) / 2) / mScale;
-            mOffsetY = ((ClientRectangle.Height - visibleHeight - CanvasBorder) / 2) / mScale;
+            mOffsetX = ((ClientRectangle.Width - visibleWidth) / 2) / mScale;
+            mOffsetY = ((ClientRectangle.Height - visibleHeight) / 2) / mScale;
         }
 
         /// <summary>
