@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 
 using Vector.Common.Forms;
 using JaldaNex.Graphic.GUI;
@@ -309,7 +308,7 @@ namespace JaldaNex.Graphic.ConfigurationDialog
 			mData.mDiagramData.ShowMarkerBar = mShowMarkerBar;
 			// Only applies when there is at least one group holding at least one signal.
 			// In XY mode the first valid signal is forced active.
-			if ((data.XAxisMode == EnumXAxisMode.eXYDisplay) && (mData.mSignalsYAxisData.Groups.Count > 0) && mData.mSignalsYAxisData.Groups[0].Signals.Any() && (mData.mSignalsYAxisData.Groups[0].Signals[0].Invalid == false))
+			if ((data.XAxisMode == EnumXAxisMode.eXYDisplay) && (mData.mSignalsYAxisData.Groups.Count > 0) && (mData.mSignalsYAxisData.Groups[0].Signals.Count > 0) && (mData.mSignalsYAxisData.Groups[0].Signals[0].Invalid == false))
 			{
 				mData.mSignalsYAxisData.Groups[0].Signals[0].Active = true;
 			}

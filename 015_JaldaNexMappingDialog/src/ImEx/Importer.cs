@@ -85,7 +85,7 @@ namespace JaldaNex.MappingDialog.ImEx
                     // the file to the legacy path and also requires DirectionVar1ToVar2 on each
                     // relation. "3.5" parses with the invariant culture under every culture; a
                     // file written with the current culture's decimal comma parses with that culture.
-                    if (string.IsNullOrEmpty(versionString) || (!double.TryParse(versionString, NumberStyles.Float, CultureInfo.InvariantCulture, out version) && !double.TryParse(versionString, out version)))
+                    if (string.IsNullOrEmpty(versionString) || !TryParseNumber(versionString, out version))
                     {
                         version = 1.0;
                     }
@@ -554,14 +554,14 @@ namespace JaldaNex.MappingDialog.ImEx
             // Offset
             valueStr = node.GetAttribute("Offset");
             // Offset and Factor are required; they parse like the version.
-            if (string.IsNullOrEmpty(valueStr) || (!double.TryParse(valueStr, NumberStyles.Float, CultureInfo.InvariantCulture, out offset) && !double.TryParse(valueStr, out offset)))
+            if (string.IsNullOrEmpty(valueStr) || !TryParseNumber(valueStr, out offset))
             {
                 return false;
             }
 
             // Factor
             valueStr = node.GetAttribute("Factor");
-            if (string.IsNullOrEmpty(valueStr) || (!double.TryParse(valueStr, NumberStyles.Float, CultureInfo.InvariantCulture, out factor) && !double.TryParse(valueStr, out factor)))
+            if (string.IsNullOrEmpty(valueStr) || !TryParseNumber(valueStr, out factor))
             {
                 return false;
             }
@@ -776,6 +776,15 @@ namespace JaldaNex.MappingDialog.ImEx
                 importSuccessfull = false;
             }
             return importSuccessfull;
+        }
+
+        /// <summary>
+        /// Reads a number as the exporter writes it, with the invariant culture, and else with the
+        /// current culture, as files of earlier versions hold it (e.g. "1,5").
+        /// </summary>
+        private static bool TryParseNumber(string text, out double value)
+        {
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) || double.TryParse(text, out value);
         }
 
         /// <summary>
