@@ -776,9 +776,9 @@ namespace JaldaNex.VisualSequencer.Model
                     double floatMaxValue;
                     mSyntax.GetMinMax<double>(propertyHandle, mStep, out floatMinValue, out floatMaxValue);
                     double owF;
-                    // Double.TryParse uses the current culture, so the decimal separator accepted
-                    // depends on the user's locale.
-                    if (!Double.TryParse(baseData, out owF) || (owF < floatMinValue) || (owF > floatMaxValue))
+                    // Double.TryParse uses the invariant culture, so the decimal separator accepted
+                    // does not depend on the user's locale.
+                    if (!Double.TryParse(baseData, NumberStyles.Float, CultureInfo.InvariantCulture, out owF) || (owF < floatMinValue) || (owF > floatMaxValue))
                     {
                         mResultCollector.SetErrorText(ValidationErrorClass.LocalModelError, mStep, propertyHandle,
                                                       TextResources.Validation_InvalidValue + Environment.NewLine +
