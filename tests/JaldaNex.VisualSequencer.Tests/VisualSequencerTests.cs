@@ -617,6 +617,21 @@ public class VisualSequencerTests
     }
 
     [Fact]
+    public void ImportOfAFileThatCannotBeRead_LeavesUndoWorking()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            h.AddStep("Write Text", "first", null, null);
+            Assert.ThrowsAny<IOException>(() => h.Component.Model.Import(Path.Combine(Path.GetTempPath(), "seq022_missing.vsq"), null));
+
+            h.Main.DeleteRows(new[] { 0 });
+            h.Click("mToolStripButtonUndo");
+            Assert.Single(h.Sequence.Steps);
+        }
+    }
+
+    [Fact]
     public void DroppedMessage_BecomesTheObjectOfTheStep()
     {
         using (Harness h = new Harness())

@@ -366,17 +366,21 @@ namespace JaldaNex.VisualSequencer.Model
 			// The whole import runs as one transaction, so it becomes a single undo step and is
 			// validated once, when EndTransaction closes the outermost level.
 			BeginTransaction();
-
-			if(ext.Equals(".gen", StringComparison.InvariantCultureIgnoreCase) || fromTake)
+			try
 			{
-				importedLines = ImportGen(filepath, owner);
+				if(ext.Equals(".gen", StringComparison.InvariantCultureIgnoreCase) || fromTake)
+				{
+					importedLines = ImportGen(filepath, owner);
+				}
+				else
+				{
+					importedLines = ImportVsq(filepath, owner);
+				}
 			}
-			else
+			finally
 			{
-				importedLines = ImportVsq(filepath, owner);
+				EndTransaction();
 			}
-
-			EndTransaction();
 
 			if (!fromTake)
 			{
@@ -762,6 +766,7 @@ namespace JaldaNex.VisualSequencer.Model
 						// Frame lines are read from the top of the file again, up to the first "~"
 						// line.
 						reader.BaseStream.Seek(0, SeekOrigin.Begin);
+						reader.DiscardBufferedData();
 
 						var canFrames = new List<Step>();
 						while ((line = reader.ReadLine()) != null)
