@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using JaldaNex.VisualSequencer.Properties;
 using Vector.PopupList.Data;
@@ -728,9 +729,9 @@ namespace JaldaNex.VisualSequencer.Syntax
     private static double TryParse(string value, double x, out bool success)
     {
       double result;
-      // The parse uses the current culture, so a setting such as "1.5" may fail to parse or parse
-      // differently under a culture that uses a comma as the decimal separator.
-      success = double.TryParse(value, out result);
+      // The parse uses the invariant culture, so a setting such as "1.5" reads the same under
+      // every culture, including one that uses a comma as the decimal separator.
+      success = double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result);
       return result;
     }   
   }
