@@ -79,8 +79,12 @@ namespace JaldaNex.VisualSequencer.Syntax
         public void Refresh(IDictionary<SyntaxType, SyntaxTypeItem> allowedSyntaxTypes, SyntaxOptionData syntaxOptionData)
         {
             mIsAllowed = allowedSyntaxTypes.Keys.Contains<SyntaxType>(mSyntaxType);
-            // The operand is checked only for read access, whatever its access attribute says.
+            // The operand is checked for read access, and also for write access if its access attribute requires it.
             mIsAllowed &= mSyntaxTypeItem.IsAccessAllowed(AccessType.Read, syntaxOptionData);
+            if (mRequiresWriteAccess)
+            {
+                mIsAllowed &= mSyntaxTypeItem.IsAccessAllowed(AccessType.Write, syntaxOptionData);
+            }
         }
 
         #region public members
