@@ -23,11 +23,9 @@ namespace ZenraRo.BBGUI.SomeIP
         public AEPPresenter(VAEP vAEP, NEPPresenter nepPresenter, SOMEIPBindingWrapper someIPBindingWrapper)
         {
             this.mVAEP = vAEP;
-            // Assigning through the property also writes the network endpoint into the model and
-            // raises NEPChanged, though no subscriber can exist yet; it must precede the event
-            // hook below because that hook reads mNEPPresenter.
+            // Assigning through the property also writes the network endpoint into the model,
+            // hooks its NEPDeleted event and raises NEPChanged, though no subscriber can exist yet.
             this.NEP = nepPresenter;
-            mNEPPresenter.NEPDeleted += new NEPPresenter.NEPDeletedHandler(mNEPPresenter_NEPDeleted);
             this.mSomeIPBindingWrapper = someIPBindingWrapper;
         }
 
@@ -131,6 +129,11 @@ namespace ZenraRo.BBGUI.SomeIP
 
             set
             {
+                if (mNEPPresenter != null)
+                {
+                    mNEPPresenter.NEPDeleted -= new NEPPresenter.NEPDeletedHandler(mNEPPresenter_NEPDeleted);
+                }
+
                 mNEPPresenter = value;
                 if (mNEPPresenter == null)
                 {
@@ -141,6 +144,7 @@ namespace ZenraRo.BBGUI.SomeIP
                     // The model is given the underlying network endpoint of the presenter's
                     // wrapped item, keeping model and presenter in step.
                     mVAEP.NEP = mNEPPresenter.NEP.NEP;
+                    mNEPPresenter.NEPDeleted += new NEPPresenter.NEPDeletedHandler(mNEPPresenter_NEPDeleted);
                 }
 
                 if (NEPChanged != null)
@@ -156,8 +160,8 @@ namespace ZenraRo.BBGUI.SomeIP
         /// <param name="nepPresenter">NEP-presenter.</param>
         private void mNEPPresenter_NEPDeleted(NEPPresenter nepPresenter)
         {
-            // Deleting the endpoint happens for every NEPDeleted notification received, even when
-            // the deleted presenter is not the one this endpoint references.
+            // Only the network endpoint presenter this endpoint references reaches this handler,
+            // as the NEP setter moves the subscription.
             if (mNEPPresenter == nepPresenter)
             {
                 mVAEP.NEP = null;
@@ -183,7 +187,7 @@ namespace ZenraRo.BBGUI.SomeIP
         /// <returns>The string.</returns>
         public override string ToString()
         {
-            return NEP.IPAddress + " " + this.Protocol + " " + this.Port;
+            return (NEP == null ? " " : NEP.IPAddress + " ") + this.Protocol + " " + this.Port;
         }
 
         /// <summary>
