@@ -32,21 +32,14 @@ namespace ZenraRo.BBGUI.SomeIP
         {
             mVNEP = vNEP;
 
-            // Assigning through the property also copies the IP settings into mVNEP; no
-            // IPConfigChanged handler can be attached yet, so nothing is raised here.
+            // Assigning through the property also copies the IP settings into mVNEP and attaches
+            // the deleted handler; no IPConfigChanged handler can be attached yet, so nothing is
+            // raised here.
             IPConfig = ipConfigPresenter;
-            if(mIPConfigPresenter != null)
-            {
-                mIPConfigPresenter.IPConfigDeleted += new IPConfigPresenter.IPConfigDeletedHandler(mIPConfigPresenter_IPConfigDeleted);
-            }
 
-            // Same as above for the segment: the property writes it into mVNEP before the deleted
-            // handler is attached.
+            // Same as above for the segment: the property writes it into mVNEP and attaches the
+            // deleted handler.
             EthernetSegment = ethernetSegmentPresenter;
-            if(mEthernetSemgnetPresenter != null)
-            {
-                mEthernetSemgnetPresenter.EthernetSegmentDeleted += new EthernetSegmentPresenter.EthernetSegmentDeletedHandler(mEthernetSemgnetPresenter_EthernetSegmentDeleted);
-            }
 
             MAC = macPresenter;
 
@@ -188,6 +181,10 @@ namespace ZenraRo.BBGUI.SomeIP
             }
             set
             {
+                if (mIPConfigPresenter != null)
+                {
+                    mIPConfigPresenter.IPConfigDeleted -= new IPConfigPresenter.IPConfigDeletedHandler(mIPConfigPresenter_IPConfigDeleted);
+                }
                 mIPConfigPresenter = value;
                 if (mIPConfigPresenter == null)
                 {
@@ -196,6 +193,7 @@ namespace ZenraRo.BBGUI.SomeIP
                 else
                 {
                     mVNEP.IPConfig = mIPConfigPresenter.IPConfig.IPConfig;
+                    mIPConfigPresenter.IPConfigDeleted += new IPConfigPresenter.IPConfigDeletedHandler(mIPConfigPresenter_IPConfigDeleted);
                 }
 
                 // Raised on every assignment, even when the same presenter is set again.
@@ -217,6 +215,10 @@ namespace ZenraRo.BBGUI.SomeIP
             }
             set
             {
+                if (mEthernetSemgnetPresenter != null)
+                {
+                    mEthernetSemgnetPresenter.EthernetSegmentDeleted -= new EthernetSegmentPresenter.EthernetSegmentDeletedHandler(mEthernetSemgnetPresenter_EthernetSegmentDeleted);
+                }
                 mEthernetSemgnetPresenter = value;
                 if (mEthernetSemgnetPresenter == null)
                 {
@@ -225,6 +227,7 @@ namespace ZenraRo.BBGUI.SomeIP
                 else
                 {
                     mVNEP.EthernetSegment = mEthernetSemgnetPresenter.EthernetSegment.EthernetSegment;
+                    mEthernetSemgnetPresenter.EthernetSegmentDeleted += new EthernetSegmentPresenter.EthernetSegmentDeletedHandler(mEthernetSemgnetPresenter_EthernetSegmentDeleted);
                 }
 
                 if(EthernetSegmentChanged != null)
@@ -239,8 +242,8 @@ namespace ZenraRo.BBGUI.SomeIP
         /// </summary>
         void mIPConfigPresenter_IPConfigDeleted(IPConfigPresenter ipConfigPresenter)
         {
-            // The endpoint is deleted even when the sender is not its current IP settings
-            // presenter, because only the stored link is guarded.
+            // Only the current IP settings presenter reaches this handler, as the IPConfig
+            // setter moves the subscription.
             if(ipConfigPresenter == mIPConfigPresenter)
             {
                 mVNEP.IPConfig = null;
@@ -255,8 +258,7 @@ namespace ZenraRo.BBGUI.SomeIP
         /// </summary>
         void mEthernetSemgnetPresenter_EthernetSegmentDeleted(EthernetSegmentPresenter ethernetSegmentPresenter)
         {
-            // As with the IP settings, deletion happens whatever segment presenter raised the
-            // event.
+            // As with the IP settings, only the current segment presenter reaches this handler.
             if(ethernetSegmentPresenter == mEthernetSemgnetPresenter)
             {
                 mVNEP.EthernetSegment = null;
@@ -305,9 +307,8 @@ namespace ZenraRo.BBGUI.SomeIP
         /// </summary>
         internal void DeleteNEPPresenter()
         {
-            // Only the presenters linked at the moment are detached. Since the IPConfig and
-            // EthernetSegment setters never subscribe, handlers attached in the constructor to
-            // presenters that were replaced later stay registered.
+            // Only the presenters linked at the moment are detached. The IPConfig and
+            // EthernetSegment setters keep handlers attached to the linked presenters only.
             if (mIPConfigPresenter != null)
             {
                 mIPConfigPresenter.IPConfigDeleted -= new IPConfigPresenter.IPConfigDeletedHandler(mIPConfigPresenter_IPConfigDeleted);
