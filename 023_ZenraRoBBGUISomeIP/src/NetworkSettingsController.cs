@@ -102,8 +102,13 @@ namespace ZenraRo.BBGUI.SomeIP
             // by name in the dictionary filled by the step before it.
             mTreeItemsBindingList.Clear();
 
-            // mMACPresenterList is never cleared here. A second initialization therefore appends a
-            // second presenter for each MAC, and GetMACPresenter returns the first match it finds.
+            // The MAC list and the presenter maps are cleared as well, so a second initialization
+            // does not keep presenters from the previous one.
+            mMACPresenterList.Clear();
+            mEthernetSegmentTreeItemToPresenterList.Clear();
+            mIPConfigTreeItemToPresenterList.Clear();
+            mNEPTreeItemToPresenterList.Clear();
+            mAEPTreeItemToPresenterList.Clear();
             MACPresenter macPresenter;
             foreach (ModelItemBase mac in mSomeIPConfigurationProvider.SomeIPBindingWrapper.MACList)
             {
@@ -111,8 +116,8 @@ namespace ZenraRo.BBGUI.SomeIP
                 mMACPresenterList.Add(macPresenter);
             }
 
-            // Only the name dictionary is cleared here. The presenter map and the binding list are
-            // not touched, except that the binding list was already cleared above.
+            // Only the name dictionary is cleared here. The presenter map and the binding list
+            // were already cleared above.
             mAllEthernetSegmentItems.Clear();
             foreach (ModelItemBase ethernetSegmentItem in mSomeIPConfigurationProvider.SomeIPBindingWrapper.EthernetSegmentList)
             {
@@ -1228,9 +1233,8 @@ namespace ZenraRo.BBGUI.SomeIP
         {
             if (nep != null && mNEPTreeItemToPresenterList.Count > 0)
             {
-                // Unlike the AEP overload, this has no catch. A NEP with no presenter makes First
-                // throw InvalidOperationException.
-                return mNEPTreeItemToPresenterList.Values.First(nepPresenter => nepPresenter.NEP.NEP == nep);
+                // A NEP with no presenter yields null.
+                return mNEPTreeItemToPresenterList.Values.FirstOrDefault(nepPresenter => nepPresenter.NEP.NEP == nep);
             }
             return null;
         }
