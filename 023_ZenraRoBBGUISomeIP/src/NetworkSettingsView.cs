@@ -681,6 +681,16 @@ namespace ZenraRo.BBGUI.SomeIP
 			}
 		}
 
+		private void ClearPropertyView()
+		{
+			List<Control> oldViews = mSplitContainerNetworkElements.Panel2.Controls.Cast<Control>().ToList();
+			mSplitContainerNetworkElements.Panel2.Controls.Clear();
+			foreach (Control oldView in oldViews)
+			{
+				oldView.Dispose();
+			}
+		}
+
 		private void ShowPropertyView(TreeListItemPresenter selectedTreeItem)
 		{
 			if (selectedTreeItem == null)
@@ -693,7 +703,7 @@ namespace ZenraRo.BBGUI.SomeIP
 				case TreeListItemPresenter.TreeListItemType.EthernetSegment:
 					// The previous property view is removed before the new one is added, so only
 					// one view fills the pane.
-					mSplitContainerNetworkElements.Panel2.Controls.Clear();
+					ClearPropertyView();
 					EthernetSegmentPropertyView etsPropertyView = new EthernetSegmentPropertyView(mController);
 					etsPropertyView.Dock = DockStyle.Fill;
 					EthernetSegmentPresenter ethernetSegmentPresenter = mController.GetEthernetSegmentPresenter(selectedTreeItem as EthernetSegmentTreeListItem);
@@ -708,7 +718,7 @@ namespace ZenraRo.BBGUI.SomeIP
 
 				case TreeListItemPresenter.TreeListItemType.IPv4Config:
 				case TreeListItemPresenter.TreeListItemType.IPv6Config:
-					mSplitContainerNetworkElements.Panel2.Controls.Clear();
+					ClearPropertyView();
 					IPConfigPropertyView ipConfigPropertyView = new IPConfigPropertyView(mController);
 					ipConfigPropertyView.Dock = DockStyle.Fill;
 					IPConfigPresenter ipConfigPresenter = mController.GetIPConfigPresenter(selectedTreeItem as IPConfigTreeListItem);
@@ -721,7 +731,7 @@ namespace ZenraRo.BBGUI.SomeIP
 
 				case TreeListItemPresenter.TreeListItemType.IPv4NEP:
 				case TreeListItemPresenter.TreeListItemType.IPv6NEP:
-					mSplitContainerNetworkElements.Panel2.Controls.Clear();
+					ClearPropertyView();
 					NEPPropertyView nepPropertyView = new NEPPropertyView(mController);
 					nepPropertyView.Dock = DockStyle.Fill;
 					NEPPresenter nepPresenter = mController.GetNEPPresenter(selectedTreeItem as NEPTreeListItem);
@@ -733,7 +743,7 @@ namespace ZenraRo.BBGUI.SomeIP
 					break;
 
 				case TreeListItemPresenter.TreeListItemType.AEP:
-					mSplitContainerNetworkElements.Panel2.Controls.Clear();
+					ClearPropertyView();
 					AEPPropertyView aepPropertyView = new AEPPropertyView(mController);
 					aepPropertyView.Dock = DockStyle.Fill;
 					AEPPresenter aepPresenter = mController.GetAEPPresenter(selectedTreeItem as AEPTreeListItem);
