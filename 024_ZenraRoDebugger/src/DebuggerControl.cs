@@ -2271,7 +2271,7 @@ namespace ZenraRo.Debugger
         /// </summary>
         private void editor_ViewMouseDown(object sender, EditorViewMouseEventArgs e)
         {
-            mCurrentLineIndex = e.HitTestResult.DisplayLineIndex;
+            mCurrentLineIndex = GetDocumentLineIndex(e.HitTestResult.DisplayLineIndex);
             mIndicatorMarginClicked = (e.HitTestResult.Target == SyntaxEditorHitTestTarget.IndicatorMargin);
 
             if (e.Button == MouseButtons.Right)
