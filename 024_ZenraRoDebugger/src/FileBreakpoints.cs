@@ -122,11 +122,19 @@ namespace ZenraRo.Debugger
                 return null;
             }
 
+            // As in the constructor, a statement keeps the breakpoint it already has: a second
+            // one on the same statement start line is removed from the file again, not tracked.
+            IBreakpoint existing;
+            if (mLinesToBreakpoints.TryGetValue(bp.Statement.StartLine, out existing))
+            {
+                if (existing != bp)
+                    mFile.RemoveBreakpoint(bp);
+                return null;
+            }
+
             // Add breakpoint to the file breakpoint map.
             mBreakpoints.Add(bp);
-            // Keyed by the statement start line, which can differ from the requested line; an
-            // existing entry for that line is overwritten in the map while the old one stays in
-            // the list.
+            // Keyed by the statement start line, which can differ from the requested line.
             mLinesToBreakpoints[bp.Statement.StartLine] = bp;
 
             return bp;

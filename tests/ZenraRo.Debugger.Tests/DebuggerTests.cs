@@ -208,6 +208,24 @@ public class DebuggerTests
     }
 
     [Fact]
+    public void Breakpoints_AClickAboveAStatementThatHasOne_AddsNoSecond()
+    {
+        using (var h = new Harness())
+        {
+            IFile file = h.File(0);
+            Harness.Call(h.Control, "AddRemoveBreakpoint", true, 24 - 1);
+            // the "{" line above sets on the same statement
+            Harness.Call(h.Control, "AddRemoveBreakpoint", true, 23 - 1);
+            Assert.Single(file.GetBreakpoints());
+            Assert.Single(h.Model.BreakpointsList);
+
+            Harness.Call(h.Control, "AddRemoveBreakpoint", true, 24 - 1);
+            Assert.Empty(file.GetBreakpoints());
+            Assert.Empty(h.Model.BreakpointsList);
+        }
+    }
+
+    [Fact]
     public void BreakpointState_FollowsDebugModeAndRealMode()
     {
         using (var h = new Harness())
