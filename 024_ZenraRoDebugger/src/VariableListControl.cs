@@ -854,6 +854,7 @@ namespace ZenraRo.Debugger
             }
             else
             {
+                m_AllowDrag = false;
                 e.Effect = DragDropEffects.None;
             }
         }

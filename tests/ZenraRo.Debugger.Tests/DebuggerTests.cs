@@ -319,6 +319,25 @@ public class DebuggerTests
     }
 
     [Fact]
+    public void WatchList_AfterADropOfVariables_RefusesADragOfText()
+    {
+        using (var h = new Harness())
+        {
+            var window = Reflect.Get<VariableListControl>(h.Control, "mWatchListControl");
+            TreeList watch = Reflect.Get<TreeList>(window, "mTreeListVariables");
+            var variables = new DataObject(typeof(List<IVariable>).FullName, h.Program.GetVariables().Where(v => v.Name == "gLimit").ToList());
+            foreach (DataObject data in new[] { variables, new DataObject(DataFormats.Text, "gLimit") })
+            {
+                var e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                Harness.Call(window, "mTreeListVariables_DragEnter", watch, e);
+                Harness.Call(window, "mTreeListVariables_DragDrop", watch, e);
+            }
+
+            Assert.Equal("gLimit", h.Model.WatchedVariables.Single().Name);
+        }
+    }
+
+    [Fact]
     public void OneClickOnTheWatchCellOfAVariable_WatchesIt()
     {
         using (var h = new Harness())
