@@ -129,8 +129,8 @@ namespace ZenraRo.FBTypeLibGenerator
     {
       get
       {
-        // Stays null when no model namespace was given; Namespace would then pass null to
-        // BuildNamespace, whose foreach needs a non-null array.
+        // Stays null when no model namespace was given; Namespace then passes an empty array to
+        // BuildNamespace instead.
         if ( mNamespaces == null && mModelNamespace != null )
           mNamespaces = SplitNamespaces( mModelNamespace );
 
@@ -143,7 +143,7 @@ namespace ZenraRo.FBTypeLibGenerator
       get
       {
         if ( mNamespace == null )
-          mNamespace = BuildNamespace( Namespaces );
+          mNamespace = BuildNamespace( Namespaces ?? new String[0] );
 
         return mNamespace;
       }
