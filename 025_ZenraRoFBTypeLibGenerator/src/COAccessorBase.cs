@@ -555,10 +555,10 @@ namespace ZenraRo.FBTypeLibGenerator
 
                     foreach (PortAccessor targetPort in TargetPorts)
                     {
-                        // Target collection ports always use (-1, -1), even if they carry FEPs, so
-                        // they only pair with source ports that have no FEPs.
-                        int sourceFEPIndex = targetPort.IsSpecificPort ? (int)targetPort.Port.SourceFEP.FEPIndex : -1;
-                        int targetFEPIndex = targetPort.IsSpecificPort ? (int)targetPort.Port.TargetFEP.FEPIndex : -1;
+                        // Target ports use the same key scheme as source ports, with -1 for a
+                        // missing FEP, so they pair with source ports on the same FEPs.
+                        int sourceFEPIndex = targetPort.Port.SourceFEP != null ? (int)targetPort.Port.SourceFEP.FEPIndex : -1;
+                        int targetFEPIndex = targetPort.Port.TargetFEP != null ? (int)targetPort.Port.TargetFEP.FEPIndex : -1;
                         Tuple<int, int> key = new Tuple<int, int>(sourceFEPIndex, targetFEPIndex);
 
                         PortAccessor sourcePort = null;
