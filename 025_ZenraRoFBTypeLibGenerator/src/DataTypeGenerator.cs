@@ -964,9 +964,9 @@ namespace ZenraRo.FBTypeLibGenerator
 			{
 				get
 				{
-					// Depends on IsPrimitive, so a boolean that has an encoding is not reported as
-					// bool.
-					return IsPrimitive &&
+					// Depends on the primitive data type only, so a boolean that has an encoding
+					// is still reported as bool.
+					return IsPrimitiveType(ImplDataType) &&
 						mSemanticType.NumericProperties != null &&
 						mSemanticType.NumericProperties.IsBoolean;
 				}

@@ -80,6 +80,14 @@ namespace ZenraRo.FBTypeLibGenerator.Tests
         }
 
         [Fact]
+        public void ABooleanWithALinearEncodingStaysBool()
+        {
+            Assembly types = Build("Bool.dll");
+
+            Assert.Equal(typeof(bool), types.GetType("Body.Locked").GetField("Value").FieldType);
+        }
+
+        [Fact]
         public void FailuresReachTheHostAsGeneratorException()
         {
             Library.Load("Vehicle.xml");
