@@ -287,9 +287,9 @@ namespace ZenraRo.FBTypeLibGenerator
 					{
 						if (mBaseClassReference == null)
 						{
-							// Unlike the port reference, the parent name is inserted without a
-							// null check, so with no parent the name starts with "_TxPDU_".
-							mBaseClassReference = mParent.Namespace + "Internal_." + mParent.ParentName + "_TxPDU_" + mParent.Name + "_" + Name;
+							// As for the port reference, the parent prefix is added only when
+							// ParentName is set, so with no parent the name starts with "TxPDU_".
+							mBaseClassReference = mParent.Namespace + "Internal_." + (mParent.ParentName != null ? mParent.ParentName + "_" : "") + "TxPDU_" + mParent.Name + "_" + Name;
 						}
 
 						return mBaseClassReference;
