@@ -243,7 +243,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
                 }
                 else
                 {
-                    fbClass = mModelFactory.CreateClass(dsServiceInterface.ShortName, nsTypes);
+                    fbClass = mModelFactory.CreateClass(mModelFactory.CreateUniqueNameInFBObjectList(dsServiceInterface.ShortName, nsTypes.DataTypes), nsTypes);
                     foreach (var dsMethod in dsServiceInterface.MethodList)
                     {
                         // add new class method
