@@ -753,9 +753,9 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
 
             // need to find the provider
             var dsAEP = dsService.Parent as IApplicationEndpoint;
-            // Only instances whose parent is an AEP can be resolved. If dsAEP is null, TryGetValue
-            // on the dictionary throws.
-            if (this.mAepMapping.TryGetValue(dsAEP, out IAEP fbAepObject))
+            // Only instances whose parent is an AEP can be resolved. If dsAEP is null, no proxy
+            // is returned.
+            if (dsAEP != null && this.mAepMapping.TryGetValue(dsAEP, out IAEP fbAepObject))
             {
                 return this.mSomeIPBinding.AEPProxies.FirstOrDefault(p =>
                     p.ReliableAEP == fbAepObject ||
