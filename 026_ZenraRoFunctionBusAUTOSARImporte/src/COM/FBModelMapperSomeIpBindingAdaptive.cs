@@ -135,6 +135,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
             // and the NEP. The list is local to one channel, so AEPs are never shared across
             // channels.
             var alreadyMappedUniqueAEPs = new List<Tuple<IARObject, bool, int, INetworkEndpoint>>(); // already mapped AEP, UDP flag, port and the NEP where the AEP is unique
+            var sdMulticastCountBefore = channelSDMulticastAEPs.Count;
 
             // Get all communication connectors referencing this channel
             foreach (var channelRef in channel.CommConnectorList)
@@ -202,7 +203,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
             }
 
             // Handle SD PortAEPs referenced only by NEPs from the physical channel (no ServiceInstanceToMachineMapping for them)
-            if (channelSDMulticastAEPs.Count == 0 && sdAepPort.HasValue)
+            if (channelSDMulticastAEPs.Count == sdMulticastCountBefore && sdAepPort.HasValue)
             {
                 foreach (var dsNepOfChannel in channel.NetworkEndpointList)
                 {
