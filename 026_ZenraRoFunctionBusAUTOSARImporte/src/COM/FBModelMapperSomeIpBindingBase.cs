@@ -150,10 +150,11 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
 
             // Try to find an existing profile in FB
 
-            if (mSomeIPBinding.E2EProfiles.Any(x => EqualityChecker.Compare(x,newE2eProfile)))
+            IE2EProfile existingE2eProfile = mSomeIPBinding.E2EProfiles.FirstOrDefault(x => EqualityChecker.Compare(x,newE2eProfile));
+            if (existingE2eProfile != null)
             {
               // We found an existing profile so we add this TransTech to the dictionary and dont create a new profile
-              mTransTechToE2EProfileMapping.Add(transTech, newE2eProfile);
+              mTransTechToE2EProfileMapping.Add(transTech, existingE2eProfile);
             }
             else
             {
