@@ -46,9 +46,11 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
             switch (a.ValueType)
             {
                 case VariantType.Binary:
-                    // Arrays compare by reference here, so two separately created arrays with the
-                    // same bytes are not equal unless they are the same instance.
-                    return a.ByteArrayValue == b.ByteArrayValue;
+                    // Arrays compare by content, so two separately created arrays with the
+                    // same bytes are equal.
+                    return a.ByteArrayValue == b.ByteArrayValue ||
+                           (a.ByteArrayValue != null && b.ByteArrayValue != null &&
+                            a.ByteArrayValue.SequenceEqual(b.ByteArrayValue));
                 case VariantType.Double:
                     // Plain double equality: NaN never equals NaN, while 0.0 and -0.0 are equal.
                     return a.DoubleValue == b.DoubleValue;
@@ -255,7 +257,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
             return
                 a.DataId == b.DataId &&
                 a.FreshnessValueId == b.FreshnessValueId &&
-                Compare(a.Profile, b.Profile);
+                (a.Profile == b.Profile || (a.Profile != null && Compare(a.Profile, b.Profile)));
 
         }
 
