@@ -178,6 +178,21 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Tests
         }
 
         [Fact]
+        public void ImportSwcKeepsTheValueFieldOfAStructure()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".arxml");
+            File.WriteAllText(file, File.ReadAllText(Swc)
+                .Replace("<CATEGORY>VALUE</CATEGORY>", "<CATEGORY>STRUCTURE</CATEGORY><SUB-ELEMENTS><IMPLEMENTATION-DATA-TYPE-ELEMENT><SHORT-NAME>Kmh</SHORT-NAME><CATEGORY>VALUE</CATEGORY>")
+                .Replace("</IMPLEMENTATION-DATA-TYPE>", "</IMPLEMENTATION-DATA-TYPE-ELEMENT></SUB-ELEMENTS></IMPLEMENTATION-DATA-TYPE>"));
+            IImportResult result;
+            IFunctionBusLibrary library = Import(file, out result, AutosarLayer.SWC);
+            File.Delete(file);
+
+            var speed = (ICompositeDataType)AllObjects(library.Namespaces).OfType<ISignal>().Single().DataType.DataType;
+            Assert.Equal("Kmh", speed.Fields.Single().Name);
+        }
+
+        [Fact]
         public void ImportSwcLayerConnectsTheEcusOfThePorts()
         {
             IImportResult result;

@@ -166,6 +166,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
             switch (subElement.Category)
             {
                 case "TYPE_REFERENCE":
+                case "VALUE":
                     return GetType(subElement.SwDataDefProps, modelFactory, nsDataTypes, isMotorola, fixLength);
                 case "VECTOR":
                 case "ARRAY":
