@@ -872,8 +872,12 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
       }
       else if (cluster is IFlexrayCluster)
       {
-        // AddRange throws if the FlexRay overload returns null for a cluster with no variants.
-        result.AddRange(GetPhysicalChannels(cluster as IFlexrayCluster));
+        // The FlexRay overload returns null for a cluster with no variants; nothing is added then.
+        var flexrayChannels = GetPhysicalChannels(cluster as IFlexrayCluster);
+        if (flexrayChannels != null)
+        {
+          result.AddRange(flexrayChannels);
+        }
       }
       else if (cluster is IEthernetCluster)
       {
@@ -1252,11 +1256,9 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
 
             if (!pduSysSigToRoutingGroupMapping.ContainsKey(systemSignal))
             {
-              // The list from the first identifier is stored as is and then extended in place for
-              // later identifiers. It is a fresh list per call to
-              // GetSocketConnectionIPduIdentifierRoutingGroups, so no other identifier's list is
-              // altered.
-              pduSysSigToRoutingGroupMapping.Add(systemSignal, routingGroups);
+              // Each signal gets its own copy of the list from the first identifier, which is then
+              // extended in place for later identifiers, so no other signal's list is altered.
+              pduSysSigToRoutingGroupMapping.Add(systemSignal, new List<ISoAdRoutingGroup>(routingGroups));
             }
             else
             {
