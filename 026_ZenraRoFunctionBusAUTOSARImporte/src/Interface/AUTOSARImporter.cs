@@ -131,7 +131,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Interface
                     }
                     fileStructureValid = false;
                 }
-                else if (fileInfo.Version == null || fileInfo.Version.StartsWith("3") || fileInfo.Version == "4-3-0-00042")
+                else if (fileInfo.Version == null || fileInfo.Version.StartsWith("3") || fileInfo.Version == "00042")
                 {
                     if (result != null)
                     {
