@@ -42,6 +42,20 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Tests
         }
 
         [Fact]
+        public void VersionOneSettingsKeepNamespaceAndClusterNameThroughAClone()
+        {
+            var loaded = new ImportParameters();
+            Assert.True(loaded.Deserialize("<ImportParameters><Version>1</Version><NameSpaceDataObjects>ComObjects</NameSpaceDataObjects>" +
+                "<Clusters><Cluster Protocol=\"ProtocolType_Ethernet\">EthCluster<Channels><Channel>EthChannel</Channel></Channels></Cluster></Clusters></ImportParameters>"));
+
+            var copy = (ImportParameters)loaded.Clone();
+
+            Assert.Equal("ComObjects", copy.NameSpaceDataObjectsCOM);
+            Assert.Equal("EthCluster", copy.Clusters.Single().ShortName);
+            Assert.Equal("EthChannel", copy.Clusters.Single().Channels.Single().ShortName);
+        }
+
+        [Fact]
         public void CloneIsASeparateCopy()
         {
             var parameters = MakeParameters();

@@ -290,11 +290,11 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Interface
                         AutosarLayerToImport = (AutosarLayer)layerToImport;
                     }
 
-                    // The document's Version picks the naming-space schema. Version 3 and later
-                    // store separate COM and SWC names. Older documents hold one
+                    // The document's Version, or the presence of the COM elements, picks the
+                    // naming-space schema. Version 3 and later store separate COM and SWC names. Older documents hold one
                     // NameSpaceDataTypes and one NameSpaceDataObjects, and each value is copied
                     // into both the COM and SWC properties.
-                    if (version >= 3)
+                    if (version >= 3 || importParametersElement.Element("NameSpaceDataTypesCOM") != null)
                     {
                         XElement nameSpaceDataTypesElementCOM = importParametersElement.Elements().SingleOrDefault(e => e.Name.LocalName == "NameSpaceDataTypesCOM");
                         if (nameSpaceDataTypesElementCOM != null)
@@ -427,13 +427,13 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Interface
                                 {
                                     ClusterInfo cluster = new ClusterInfo();
 
-                                    // Must match the branch in Serialize. Before version 2, Value
-                                    // holds the cluster's whole text, including any Channel text
-                                    // nested under it. From version 2 on, a missing ShortName
+                                    // Must match the branch in Serialize. Before version 2, the
+                                    // cluster's own text nodes hold the name, leaving out any
+                                    // Channel text nested under it. From version 2 on, a missing ShortName
                                     // attribute leaves the name unset.
                                     if (version < 2)
                                     {
-                                        cluster.ShortName = clusterElement.Value;
+                                        cluster.ShortName = string.Concat(clusterElement.Nodes().OfType<XText>().Select(t => t.Value));
                                     }
                                     else
                                     {
