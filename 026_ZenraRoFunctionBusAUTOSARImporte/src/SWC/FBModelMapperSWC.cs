@@ -657,9 +657,9 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.SWC
                 }
             }
 
-            // dataElement is dereferenced from here on, so a null element is only tolerated up to
-            // this point.
-            var tDescription = dataElement.GetDesc();
+            // A null element takes its description from the type and its path element name from
+            // coName.
+            var tDescription = dataElement != null ? dataElement.GetDesc() : null;
             if (string.IsNullOrEmpty(tDescription)) tDescription = tType.DataType.Comment;
             var tSignal = ModelFactory.CreateSignal(tType, tInitValues, tName, tDescription, nsDataObjects, null, true, mLayer);
 
@@ -668,7 +668,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.SWC
                 return;
             }
 
-            var dataElementName = dataElement.ShortName;
+            var dataElementName = dataElement != null ? dataElement.ShortName : coName;
             var tAsrInfo = CreateAsrPath(port, dataElementName);
             var tPublisherPortPaths = new [] { tAsrInfo };
 
@@ -696,7 +696,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.SWC
 
             if (involvedECUsInConnection != null && involvedECUsInConnection.Count > 0)
             {
-                CreateFEPsForInvolvedECUsInPortConnections(tSignal, involvedECUsInConnection, tIsSenderFep ? null : ecu, tType.DataType, dataElementName);
+                CreateFEPsForInvolvedECUsInPortConnections(tSignal, involvedECUsInConnection, tIsSenderFep ? ecu : null, tType.DataType, dataElementName);
             }
 
             CreateSignalDummyFEP(tSignal, mLayer);
@@ -827,7 +827,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.SWC
 
             if (involvedECUsInConnection != null && involvedECUsInConnection.Count > 0)
             {
-                CreateFEPsForInvolvedECUsInPortConnections(tService, involvedECUsInConnection, tIsSenderFep ? null : ecu);
+                CreateFEPsForInvolvedECUsInPortConnections(tService, involvedECUsInConnection, tIsSenderFep ? ecu : null);
             }
 
             CreateServiceDummyFEP(tService, mLayer);
