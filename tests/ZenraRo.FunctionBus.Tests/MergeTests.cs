@@ -44,6 +44,20 @@ namespace ZenraRo.FunctionBus.Tests
             Assert.Equal("km/h", merged.Namespaces.Single().DataTypes.Single(t => t.Name == "Speed").Comment);
         }
 
+        [Fact]
+        public void ArrayChangedOnBothSides_HasAFixedLengthForEqualBounds()
+        {
+            IFunctionBusLibrary merged;
+            List<ConflictInfo> conflicts;
+
+            Merge(new Handler { Resolution = ConflictResolution.DeleteElement }, out merged, out conflicts);
+
+            var pair = (IArrayDataType)merged.Namespaces.Single().DataTypes.Single(t => t.Name == "Pair");
+            Assert.Equal("x, y", pair.Comment);
+            Assert.Equal(4u, pair.MaxLength);
+            Assert.True(pair.HasFixedLength);
+        }
+
         private class Handler : IConflictHandler
         {
             public ConflictResolution Resolution;

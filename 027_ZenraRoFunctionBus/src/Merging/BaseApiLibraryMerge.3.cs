@@ -218,6 +218,12 @@ namespace ZenraRo.FunctionBus.Merging
       merged.MinLength = mergedMinLength;
       UpdateOverallResult(ref overallResult, r);
 
+      mLaterActions.Add(() =>
+      {
+        var o = merged;
+        merged.HasFixedLength = (o.MinLength == o.MaxLength);
+      });
+
       return overallResult;
     }
 
