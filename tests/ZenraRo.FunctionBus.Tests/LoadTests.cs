@@ -47,6 +47,20 @@ namespace ZenraRo.FunctionBus.Tests
         }
 
         [Fact]
+        public void MalformedBase64Value_IsALoadErrorWithAnIssue()
+        {
+            IFunctionBusLibrary library = GeneralApiModelFactory.CreateFunctionBusLibrary();
+            ILibraryPart part = GeneralApiModelFactory.CreateLibraryPart();
+            part.PartContent = cSignals.Replace("</Signal>", "<InitialValues><InitialValue MemberPath='' Value='%%' ValueType='Array' /></InitialValues></Signal>");
+            List<IValidationIssue> issues;
+
+            var result = Library.Provider.AddLibraryParts(library, new List<ILibraryPart> { part, Library.Part("Types.xml") }, out issues);
+
+            Assert.Equal(FunctionBusLibraryResult.LoadError, result);
+            Assert.Contains(issues, i => i.Description.Contains("'Value' whose value '%%' cannot be parsed"));
+        }
+
+        [Fact]
         public void MissingFile_IsAFailure()
         {
             IFunctionBusLibrary library = GeneralApiModelFactory.CreateFunctionBusLibrary();

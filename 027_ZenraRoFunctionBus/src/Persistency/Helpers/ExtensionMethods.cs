@@ -231,8 +231,8 @@ namespace ZenraRo.FunctionBus.Persistency.Helpers
 						}
 						else
 						{
-							// Malformed base64 throws FormatException, which is not caught here
-							// and propagates to the caller.
+							// Malformed base64 throws FormatException, which is caught below
+							// and reported as an unparsable value.
 							valueObj = Convert.FromBase64String(valueString);
 						}
 					}
@@ -261,6 +261,11 @@ namespace ZenraRo.FunctionBus.Persistency.Helpers
 				valueObj = defaultObj;
 			}
 			catch (ArgumentException)
+			{
+				valid = false;
+				valueObj = defaultObj;
+			}
+			catch (FormatException)
 			{
 				valid = false;
 				valueObj = defaultObj;
@@ -591,7 +596,7 @@ namespace ZenraRo.FunctionBus.Persistency.Helpers
 			const string IdentifierStartCharacter = "(" + UnicodeCharacter_OfTypeUppercase + "|" + UnicodeCharacter_OfTypeLowercase + "|" + UnicodeCharacter_OfTypeTitlecase + "|" + UnicodeCharacter_OfTypeOtherNumber + "|" + UnicodeCharacter_OfTypeModifier + "|" + UnicodeCharacter_OfTypeOther + "|" + UnderscoreCharacter + ")";
 			const string IdentifierPartCharacter = "(" + UnicodeCharacter_OfTypeUppercase + "|" + UnicodeCharacter_OfTypeLowercase + "|" + UnicodeCharacter_OfTypeTitlecase + "|" + UnicodeCharacter_OfTypeModifier + "|" + UnicodeCharacter_OfTypeOther + "|" + UnicodeCharacter_OfTypeOtherNumber + "|" + UnicodeCharacter_OfTypeDigit + "|" + UnicodeCharacter_OfTypeConnectingPunctuation + "|" + UnicodeCharacterClass_NonSpacingMark + "|" + UnicodeCharacterClass_SpacingCombiningMark + "|" + UnicodeCharacterClass_Formatting + ")";
 			const string IdentifierPartCharacters = IdentifierPartCharacter + "+";
-			const string IdentifierOrKeyword = IdentifierStartCharacter + "(" + IdentifierPartCharacters + ")*";
+			const string IdentifierOrKeyword = IdentifierStartCharacter + "(" + IdentifierPartCharacters + ")?";
 
 			// See unicode standard regarding these characters:
 			// http://www.unicode.org/reports/tr31/#Identifier_Syntax
