@@ -189,7 +189,7 @@ namespace ZenraRo.FunctionBus.Persistency.Helpers
                         nextEndOfIndex = propertyPath.IndexOfAny(new char[] { '[', '.' }, nextEndOfIndex);
                         if (nextEndOfIndex == -1)
                         {
-                            nextEndOfIndex = propertyPath.Length - 2;
+                            nextEndOfIndex = propertyPath.Length - 1;
                         }
                         else
                         {
@@ -198,7 +198,7 @@ namespace ZenraRo.FunctionBus.Persistency.Helpers
                     }
                     result.Add(propertyPath.Substring(nextBeginOfIndex, nextEndOfIndex - nextBeginOfIndex + 1));
                     idx = nextEndOfIndex + 1;
-                    if (idx == propertyPath.Length - 1)
+                    if (idx == propertyPath.Length)
                     {
                         break;
                     }
