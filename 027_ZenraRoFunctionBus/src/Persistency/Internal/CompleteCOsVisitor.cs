@@ -461,7 +461,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 					{
 						allCoBindings.AddElement(node);
 					}
-					node.Bindings = node.CommunicationObject.Bindings;
+					node.Bindings = node.IsCallReturnBinding ? (node.CommunicationObject as IFunction).CallReturnBindings : node.CommunicationObject.Bindings;
 				}
 			}
 		}
