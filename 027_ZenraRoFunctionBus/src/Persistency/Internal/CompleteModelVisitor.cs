@@ -169,11 +169,11 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     else if (fields.Count() > 1)
                     {
                         // multiple usage: use the last one - most common case
-                        IEnumerable<ICOPDUMapping> commonMappings = node.PDU.MappedCOs.TakeWhile(m => m != node && m.CommunicationObject != null &&
+                        IEnumerable<ICOPDUMapping> commonMappings = node.PDU.MappedCOs.TakeWhile(m => m != node).Where(m => m.CommunicationObject != null &&
                                                                     ((ISignal)m.CommunicationObject).DataType.DataType.Id ==
                                                                     ((ISignal)node.CommunicationObject).DataType.DataType.Id);
                         // Counts mappings in front of this one that map signals of the same type;
-                        // the count stops at the first mapping of another type or at this node. It
+                        // the count stops at this node. It
                         // indexes the candidate fields and is clamped to the last field.
                         int numPrecMappings = commonMappings.Count();
                         node.DataTypeField = numPrecMappings < fields.Count()
