@@ -133,11 +133,11 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                 }
             }
 
-            // Here any signal-level mapping with a stimulated second endpoint counts, whichever
-            // endpoint it was made for.
+            // Here a signal-level mapping made for this endpoint with a stimulated second endpoint
+            // counts.
             foreach (IFEPMapping fepMapping in signal.FEPMappings)
             {
-                if (fepMapping.SecondFEP != null && fepMapping.SecondFEP.State == FEPState.Stimulated)
+                if (fepMapping.FirstFEP == fep && fepMapping.SecondFEP != null && fepMapping.SecondFEP.State == FEPState.Stimulated)
                 {
                     fep.State = FEPState.Stimulated;
                     return;
