@@ -19,5 +19,18 @@ namespace ZenraRo.FunctionBus.Tests
             issue.AutoFixes.Single().Action();
             Assert.Equal(FunctionBusLibraryResult.Success, Library.Provider.ValidateLibrary(library, out issues));
         }
+
+        [Fact]
+        public void PduMappingWithoutPdu_IsReportedWithoutStoppingTheValidation()
+        {
+            var library = Library.Load("Basic.xml");
+            var doorState = (ISignal)library.Namespaces.Single().CommunicationObjects.Single();
+            var mapping = GeneralApiModelFactory.CreateCOPDUMapping();
+            mapping.CommunicationObject = doorState;
+            doorState.PDUMappings.AddElement(mapping);
+            List<IValidationIssue> issues;
+
+            Assert.Equal(FunctionBusLibraryResult.ValidationError, Library.Provider.ValidateLibrary(library, out issues));
+        }
     }
 }

@@ -355,16 +355,16 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             if(node.PDUMappings.Size >0)
             {
                 var firstMapping = node.PDUMappings.GetElement(0);
-                // Unlike the loop above, this part reads pdu.ParentCO with no null check on PDU.
+                // A mapping whose PDU is not set counts as not global here.
                 var pdu = firstMapping.PDU;
-                var global = (pdu.ParentCO != null && pdu.ParentCO.ObjectType == COType.Global);
+                var global = (pdu != null && pdu.ParentCO != null && pdu.ParentCO.ObjectType == COType.Global);
                 // The index is uint to match Size and GetElement; starting at 1 skips the
                 // reference mapping.
                 for (uint i = 1; i < node.PDUMappings.Size; i++)
                 {
                     var mapping = node.PDUMappings.GetElement(i);
                     pdu = mapping.PDU;
-                    var globalPdu = (pdu.ParentCO != null && pdu.ParentCO.ObjectType == COType.Global);
+                    var globalPdu = (pdu != null && pdu.ParentCO != null && pdu.ParentCO.ObjectType == COType.Global);
                     if (global != globalPdu)
                     {
                         this.issues.Add(new ValidationIssue
