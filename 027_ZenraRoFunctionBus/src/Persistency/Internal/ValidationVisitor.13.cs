@@ -38,6 +38,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             // Containment cycles are removed here, before the parent-link and duplicate checks
             // below, so those checks iterate over lists that no longer hold the cycle.
             var removalMap = new List<KeyValuePair<IParticipant, IParticipant>>();
+            var expanded = new List<IParticipant>();
             foreach (var child in node.SubParticipants)
             {
                 removalMap.Add(new KeyValuePair<IParticipant, IParticipant>(child, node));
@@ -71,10 +72,15 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                 else
                 {
                     // Children are queued only when no cycle was found here, so the subtree below
-                    // a removed link is not walked again.
-                    foreach (var child in removalMap[0].Key.SubParticipants)
+                    // a removed link is not walked again. Each participant is expanded only once.
+                    var current = removalMap[0].Key;
+                    if (!expanded.Any(p => (Object)p == current))
                     {
-                        removalMap.Add(new KeyValuePair<IParticipant, IParticipant>(child, removalMap[0].Key));
+                        expanded.Add(current);
+                        foreach (var child in current.SubParticipants)
+                        {
+                            removalMap.Add(new KeyValuePair<IParticipant, IParticipant>(child, current));
+                        }
                     }
                 }
 
