@@ -188,13 +188,13 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                 EditorHelper.WithConsew(node, () => node.Bitcount = bitCount);
                 // Byte count rounds up to whole bytes, so 13 bits give (13 + 7) / 8 = 2 bytes and
                 // 16 bits give 2 bytes.
-                EditorHelper.WithConsew(node, () => node.Bytecount = (bitCount + 7) / 8);
+                EditorHelper.WithConsew(node, () => node.Bytecount = bitCount == uint.MaxValue ? uint.MaxValue : (bitCount + 7) / 8);
             }
 
             if (node.RawBitcount != rawBitCount)
             {
                 EditorHelper.WithConsew(node, () => node.RawBitcount = rawBitCount);
-                EditorHelper.WithConsew(node, () => node.RawBytecount = (rawBitCount + 7) / 8);
+                EditorHelper.WithConsew(node, () => node.RawBytecount = rawBitCount == uint.MaxValue ? uint.MaxValue : (rawBitCount + 7) / 8);
             }
 
             base.Visit(node);
@@ -503,6 +503,8 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     }
                 }
             }
+
+            base.Visit(node);
         }
 
 
@@ -633,8 +635,8 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             {
                 if (node.MinimumDelay > node.CycleTime)
                 {
-                    EditorHelper.WithConsew(node, () => timing.MinimumDelay = 0);
                     EditorHelper.WithConsew(node, () => timing.CycleTime = timing.MinimumDelay);
+                    EditorHelper.WithConsew(node, () => timing.MinimumDelay = 0);
                 }
                 break;
             }
@@ -652,7 +654,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 
                 if (node.RelativeTolerance > 1)
                 {
-                    EditorHelper.WithConsew(node, () => timeRange.RelativeTolerance = -timeRange.RelativeTolerance);
+                    EditorHelper.WithConsew(node, () => timeRange.RelativeTolerance = 1);
                 }
 
                 // A negative absolute tolerance is clamped to 0.
