@@ -4,6 +4,8 @@ using Xunit;
 
 namespace ZenraRo.FunctionBus.Tests
 {
+    using ZenraRo.FunctionBus.Editing;
+
     public class ValidateTests
     {
         [Fact]
@@ -31,6 +33,18 @@ namespace ZenraRo.FunctionBus.Tests
             List<IValidationIssue> issues;
 
             Assert.Equal(FunctionBusLibraryResult.ValidationError, Library.Provider.ValidateLibrary(library, out issues));
+        }
+
+        [Fact]
+        public void StructFieldWithoutDataType_IsReported()
+        {
+            var library = Library.Load("Basic.xml");
+            var position = (IStructDataType)library.Namespaces.Single().DataTypes.Single(t => t.Name == "Position");
+            position.Fields.GetElement(0).DataType = null;
+            List<IValidationIssue> issues;
+
+            Assert.Equal(FunctionBusLibraryResult.ValidationError, Library.Provider.ValidateLibrary(library, out issues));
+            Assert.Contains(issues, i => i.Description.EndsWith(": DataType must be set."));
         }
     }
 }

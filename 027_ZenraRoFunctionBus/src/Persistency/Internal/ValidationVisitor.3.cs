@@ -222,20 +222,21 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     node.RawBitcount = node.RawBytecount * 8u;
                 }
 
-                // The first field's byte order is the reference, and every later field is compared
-                // with it.
-                if (node.Fields.Size > 0)
+                // The first field with a data type gives the reference byte order, and every later
+                // field is compared with it.
+                var firstField = node.Fields.ToEnumerable<IDataTypeField>().FirstOrDefault(f => (f != null) && (f.DataType != null));
+                if (firstField != null)
                 {
-                    var hasMotorolaByteOrder = node.Fields.First().DataType.DataType.HasMotorolaByteOrder;
+                    var hasMotorolaByteOrder = firstField.DataType.DataType.HasMotorolaByteOrder;
                     // If the first field has no raw value type, its raw byte order falls back to
                     // the byte order of its value type.
-                    var rawHasMotorolaByteOrder = (node.Fields.First().DataType.RawValueDataType != null) ? node.Fields.First().DataType.RawValueDataType.HasMotorolaByteOrder : hasMotorolaByteOrder;
+                    var rawHasMotorolaByteOrder = (firstField.DataType.RawValueDataType != null) ? firstField.DataType.RawValueDataType.HasMotorolaByteOrder : hasMotorolaByteOrder;
                     for (uint i = 1u; i < node.Fields.Size; i++)
                     {
                         IDataTypeField field2 = node.Fields.GetElement(i);
                         // A field without a raw value type is compared only on its value type's
                         // byte order.
-                        if ((field2.DataType.DataType.HasMotorolaByteOrder != hasMotorolaByteOrder) || ((field2.DataType.RawValueDataType != null) && (field2.DataType.RawValueDataType.HasMotorolaByteOrder != rawHasMotorolaByteOrder)))
+                        if ((field2.DataType != null) && ((field2.DataType.DataType.HasMotorolaByteOrder != hasMotorolaByteOrder) || ((field2.DataType.RawValueDataType != null) && (field2.DataType.RawValueDataType.HasMotorolaByteOrder != rawHasMotorolaByteOrder))))
                         {
                             // This issue has an empty AutoFixes list, so mixed byte order must be
                             // corrected by hand.
@@ -282,7 +283,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                 // flag means "the field type is allowed". Type tags not listed in the switch keep
                 // the default of true.
                 bool flag = true;
-                switch (field.DataType.DataType.TypeTag)
+                switch (((field.DataType != null) && (field.DataType.DataType != null)) ? field.DataType.DataType.TypeTag : DataTypeType.Undefined)
                 {
                     // Undefined, predefined and communication object types are never valid as
                     // union fields.
@@ -302,13 +303,14 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     // The field collection is captured so the removal fix works on this union's
                     // own fields.
                     var impl = node.Fields;
+                    IDataTypeField invalidField = field;
                     issues.Add(new ValidationIssue
                     {
                         Severity = SeverityLevel.SevereError,
                         Type = IssueType.ErrorInModel,
                         Description = node.ObjectName() + ": invalid data type for field " + field.Name,
                         AffectedElements = new List<IFBModelObject> { node, field },
-                        AutoFixes = new List<IAutoFix> { new AutoFix() { Action = () => impl.RemoveElement(field), Description = "Remove the invalid field" } }
+                        AutoFixes = new List<IAutoFix> { new AutoFix() { Action = () => impl.RemoveElement(invalidField), Description = "Remove the invalid field" } }
                     });
                 }
             }
@@ -338,7 +340,8 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 
             foreach (IDataTypeField field in node.Fields)
             {
-                switch (field.DataType.DataType.TypeTag)
+                IDataTypeField fieldImpl = field;
+                switch (((field.DataType != null) && (field.DataType.DataType != null)) ? field.DataType.DataType.TypeTag : DataTypeType.Undefined)
                 {
                     // Undefined, predefined and communication object types are rejected as struct
                     // fields, and the fix removes the field.
@@ -352,7 +355,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                             Type = IssueType.ErrorInModel,
                             Description = node.ObjectName() + ": invalid data type for field " + field.Name,
                             AffectedElements = new List<IFBModelObject> { node, field },
-                            AutoFixes = new List<IAutoFix> { new AutoFix() { Action = () => impl.RemoveElement(field), Description = "Remove the invalid field" } }
+                            AutoFixes = new List<IAutoFix> { new AutoFix() { Action = () => impl.RemoveElement(fieldImpl), Description = "Remove the invalid field" } }
                         });
                         break;
                     case DataTypeType.Union:
@@ -368,7 +371,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                                 Type = IssueType.ErrorInModel,
                                 Description = node.ObjectName() + ": field " + field.Name + "is a union with fixed binary layout, but doesn't have a valid discriminator",
                                 AffectedElements = new List<IFBModelObject> { node, field },
-                                AutoFixes = new List<IAutoFix> { new AutoFix() { Action = () => node.Fields.RemoveElement(field), Description = "Remove the invalid field" } }
+                                AutoFixes = new List<IAutoFix> { new AutoFix() { Action = () => node.Fields.RemoveElement(fieldImpl), Description = "Remove the invalid field" } }
                             });
                         }
                         break;
