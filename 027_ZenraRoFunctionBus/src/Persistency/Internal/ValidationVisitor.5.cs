@@ -55,10 +55,10 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 
                 foreach (IBitFieldElement element in elements)
                 {
-                    // Value is unsigned, so the upper check compares as ulong before the cast; a
-                    // negative bit pattern such as 0xFFFF...FF exceeds max as ulong and is only
-                    // accepted because the signed cast then gives -1, which is within min.
-                    if (element.Value > (ulong)max || (long)element.Value < min)
+                    // Value is unsigned and holds the two's-complement bit pattern, so both checks
+                    // compare the value cast to long; a pattern such as 0xFFFF...FF gives -1,
+                    // which is within min and max.
+                    if ((long)element.Value > max || (long)element.Value < min)
                     {
                         issues.Add(new ValidationIssue()
                         {
