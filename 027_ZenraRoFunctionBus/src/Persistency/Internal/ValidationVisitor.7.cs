@@ -185,7 +185,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     Type = IssueType.NonRecommendedValue,
                     Description = node.ObjectName() + ": Prototype not set.",
                     AffectedElements = new List<IFBModelObject>() { node },
-                    AutoFixes = new List<IAutoFix>
+                    AutoFixes = node.CommunicationObject is IFunction ? new List<IAutoFix>
                     {
                         new AutoFix
                         {
@@ -195,7 +195,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                             },
                             Description = "Set Prototype to the Prototype of the the communication object",
                         }
-                    }
+                    } : new List<IAutoFix>(),
                 });
             }
             // Duplicate checks and the nested visit only run when the default values exist.
@@ -476,8 +476,13 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
         /// <param name="node">library part to validate</param>
         private void VisitLibraryPart(ILibraryPart node)
         {
-            // Both path checks only add informational issues and never block the model.
-            if (File.Exists(node.FilePath))
+            // Both path checks only add informational issues and never block the model. A part
+            // read from a string has no file path to check.
+            if (string.IsNullOrEmpty(node.FilePath))
+            {
+                return;
+            }
+            if (!File.Exists(node.FilePath) && Directory.Exists(Path.GetDirectoryName(node.FilePath)))
             {
                 issues.Add(new ValidationIssue
                 {
@@ -487,7 +492,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     AffectedElements = new List<IFBModelObject>() { node },
                 });
             }
-            else if (Directory.Exists(node.FilePath))
+            else if (!File.Exists(node.FilePath))
             {
                 issues.Add(new ValidationIssue
                 {
