@@ -227,7 +227,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             {
                 Action = () =>
                 {
-                    ((Editing.ISignal)mapping.CommunicationObject).PDUMappings.RemoveElement(mapping);
+                    (mapping.CommunicationObject as Editing.ISignal)?.PDUMappings.RemoveElement(mapping);
                     node.MappedCOs.RemoveElement(mapping);
                 },
                 Description = "Remove the problematic mapping."
