@@ -317,7 +317,7 @@ namespace ZenraRo.LIN.StressIG
         public static bool ReconfCommandType2PCIAndSID(ReconfCommandType type, out byte pci, out byte sid)
         {
             // Request types without a PCI of their own fall through with 6, which the request
-            // cases from AssignNAD to AssignFrameIDRange rely on.
+            // cases from AssignNAD to AssignFrameIDRange, except SaveConfiguration, rely on.
             pci = 0x6;
             switch (type)
             {
@@ -337,6 +337,7 @@ namespace ZenraRo.LIN.StressIG
                     sid = 0xB4;
                     break;
                 case ReconfCommandType.SaveConfiguration:
+                    pci = 0x1;
                     sid = 0xB6;
                     break;
                 case ReconfCommandType.AssignFrameIDRange:

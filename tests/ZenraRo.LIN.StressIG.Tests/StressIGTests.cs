@@ -211,6 +211,18 @@ public class StressIGTests
     }
 
     [Fact]
+    public void SaveConfigurationRequest_IsDecodedFromItsBytes()
+    {
+        using (Harness h = new Harness())
+        {
+            StressEntryData request = h.AddRawEntry("60");
+            request.Frame.RawSettings.ModifyDatabyteValue(1, 0x01);
+            request.Frame.RawSettings.ModifyDatabyteValue(2, 0xB6);
+            Assert.Equal(ReconfCommandType.SaveConfiguration, DiagAuxData.GetReconfCommandType(request));
+        }
+    }
+
+    [Fact]
     public void HexDecDisplayAndHelp_FollowTheHost()
     {
         using (Harness h = new Harness())
