@@ -118,6 +118,8 @@ namespace ZenraRo.LIN.StressIG
             }
             catch (Exception ex)
             {
+                e.Value = this.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                e.ParsingApplied = true;
                 MessageBox.Show(ex.ToString());
             }
         }
