@@ -144,6 +144,9 @@ namespace ZenraRo.LIN.StressIG
                 // Any failure while reading is only shown to the user; the object is still
                 // constructed with whatever entries were read up to that point.
                 MessageBox.Show("Exception: " + e.ToString());
+
+                this.SetEntriesHostReference();
+                this.InitLINSupplierInfo();
             }
         }
 
@@ -345,6 +348,7 @@ namespace ZenraRo.LIN.StressIG
             symbSelDlg.Options.VisibleBusTypes = BusTypes.LIN;
             // The handler also catches the Apply button, so an entry can be created before OK; it
             // is detached again after the dialog closes.
+            this.mSymSelEntry = null;
             symbSelDlg.DialogApplied += new DialogAppliedEventHandler(this.SymbolSelectionDialog_DialogApplied);
             if (symbSelDlg.ShowDialog() == DialogResult.OK)
             {
