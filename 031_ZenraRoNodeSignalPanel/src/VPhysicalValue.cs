@@ -61,9 +61,9 @@ namespace ZenraRo.NodeSignalPanel
         /// <param name="rawVal">The raw value representation</param>
         public void ToRaw(VRawValue rawVal)
         {
-            // Float raw types get a double result. Int64 types get a long, and signed and unsigned
-            // signals are converted the same way.
-            if (rawVal.ValueType == RuntimeValueType.rvtSingle || rawVal.ValueType == RuntimeValueType.rvtDouble)
+            // Float and phys-range raw types get a double result. Int64 types get a long, and
+            // signed and unsigned signals are converted the same way.
+            if (rawVal.ValueType == RuntimeValueType.vFloat || rawVal.ValueType == RuntimeValueType.vPhysRange)
             {
                 double factor = 0.0;
 
@@ -71,7 +71,7 @@ namespace ZenraRo.NodeSignalPanel
 
                 rawVal.Set(factor);
             }
-            else if (rawVal.ValueType == RuntimeValueType.rvtInt64)
+            else if (rawVal.ValueType == RuntimeValueType.vInteger)
             {
                 if (rawVal.Signed)
                 {
