@@ -140,6 +140,9 @@ namespace ZenraRo.NodeSignalPanel
                 return;
             }
 
+            // Pending signal triggers are removed so no callback reaches this view after disposal.
+            mSignalChecker.RemoveAllOnSignalHandler();
+
             if (mModel != null)
             {
                 // The handlers are detached before the model reference is dropped. Otherwise the
