@@ -22,10 +22,10 @@ namespace ZenraRo.NodeSignalPanel
                 case RuntimeValueType.rtFloatValue :
                     double dRawVal = 0.0 ;
                     signal.ValueConversion.Phys2RawDouble( phys , ref dRawVal );                    
-                    // Clamping happens in double, so a 64-bit bound is rounded to the nearest
-                    // double before the final Convert.ToInt64.
+                    // Clamping happens in double; at or above the upper bound the raw maximum
+                    // is returned directly, as the int branch does.
                     if ( dRawVal < Convert.ToDouble( lMinRawVal ) ) dRawVal = Convert.ToDouble( lMinRawVal );
-                    if ( dRawVal > Convert.ToDouble( ulMaxRawVal ) ) dRawVal = Convert.ToDouble( ulMaxRawVal );
+                    if ( dRawVal >= Convert.ToDouble( ulMaxRawVal ) ) return (long)ulMaxRawVal;
                         
                     // Convert.ToInt64 rounds to the nearest integer (banker's rounding) rather
                     // than truncating, so 2.5 gives 2 and 3.5 gives 4.
