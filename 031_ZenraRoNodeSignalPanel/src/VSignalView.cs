@@ -149,6 +149,8 @@ namespace ZenraRo.NodeSignalPanel
     {
       if ( mDisposed ) return;
 
+      mSignalChecker.RemoveAllOnSignalHandler();
+
       if ( mModel != null )
       {
         mModel.OnDataLoaded -= new VModel.OnDataLoadedHandler( Model_OnDataLoaded );
