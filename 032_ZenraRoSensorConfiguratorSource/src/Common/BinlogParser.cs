@@ -282,6 +282,7 @@ namespace ZenraRo.SensorConfigurator.Source.Common
         {
             // Results are reset per call, so duplicate suppression covers only a single run.
             mProtocol = protocol;
+            mCancel = false;
             mResults = new HashSet<string>();
             // The parse and all events run on a thread-pool thread. Handlers that touch Windows
             // Forms controls must marshal to the UI thread.
