@@ -80,13 +80,13 @@ namespace ZenraRo.SensorConfigurator.Source.Common
             // Index 10 is the last of the three sensor-reserved slots, 8 to 10.
             base_table[10] = FixedStrings.Status_DefinedByOem;
 
-            // Indices 18 to 20 fall within the six sensor-reserved slots, 16 to 21.
+            // Indices 18 to 21 fall within the six sensor-reserved slots, 16 to 21.
             base_table[18] = FixedStrings.Status_SensorTempError;
 
             base_table[19] = FixedStrings.Status_SensorFuncProcError;
 
             base_table[20] = FixedStrings.Status_InvalidValue;
-            base_table[20] = FixedStrings.Status_Init;
+            base_table[21] = FixedStrings.Status_Init;
 
             return base_table;
         }
