@@ -6,6 +6,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList.Columns;
+using JaldaNex.Sensor.Interfaces;
 using ZenraRo.SensorConfigurator.Resources.Strings;
 using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Common;
@@ -76,6 +77,24 @@ public class ValidationTests
                 h.Tree.CloseEditor();
             }
             Assert.Contains(ConfigValidator.Instance.Validate(h.Controller.Configuration), i => i.AffectedItem == sent.Sensor && i.Description == LocalizedStrings.ErrorSensorAndEcuSimulated);
+        }
+    }
+
+    [Fact]
+    public void APsi5SlotThatContainsAnotherIsReportedAsOverlapping()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            var channel = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0];
+            channel.ChannelMode = Psi5ChannelModes.PWM;
+            Psi5SensorConfig sensor = channel.AddSensor(false);
+            Psi5TimeSlotConfig outer = sensor.AddTimeSlot();
+            Psi5TimeSlotConfig inner = sensor.AddTimeSlot();
+            inner.StartTimeUs = outer.StartTimeUs + 10;
+            inner.SlotLengthUs = 20;
+            Assert.Contains(ConfigValidator.Instance.Validate(h.Controller.Configuration), i => i.AffectedItem == outer
+                && i.Description == string.Format(LocalizedStrings.TimeSlotsOverlap, inner.Name));
         }
     }
 

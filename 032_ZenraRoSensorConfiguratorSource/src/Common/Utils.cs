@@ -108,12 +108,13 @@ namespace ZenraRo.SensorConfigurator.Source.Common
 
     public static bool DoPsi5SlotsOverlap(Psi5TimeSlotConfig ts1, Psi5TimeSlotConfig ts2)
     {
-      // Slots are closed intervals, so touching end points count as overlap. The test only checks
-      // whether ts1's start or end lies inside ts2, so the check depends on argument order when
-      // ts1 fully contains ts2.
+      // Slots are closed intervals, so touching end points count as overlap. The test checks
+      // whether ts1's start or end lies inside ts2, or ts2's start lies inside ts1.
       if (ts1.StartTimeUs >= ts2.StartTimeUs && ts1.StartTimeUs <= ts2.GetEndTime())
         return true;
       else if (ts1.GetEndTime() >= ts2.StartTimeUs && ts1.GetEndTime() <= ts2.GetEndTime())
+        return true;
+      else if (ts2.StartTimeUs >= ts1.StartTimeUs && ts2.StartTimeUs <= ts1.GetEndTime())
         return true;
       else
         return false;
