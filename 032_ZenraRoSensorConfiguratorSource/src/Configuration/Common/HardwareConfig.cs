@@ -206,9 +206,9 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration.Common
     /// <returns>The hardware channel. NULL if none was found.</returns>
     public HardwareChannel GetChannelByType(SensorTypes type)
     {
-      // Because the placeholder channel has no types, it supports everything, and so it can be
-      // returned whenever it comes before a more specific channel.
-      return this.Channels.FirstOrDefault(ch => ch.SupportsSensorType(type));
+      // Channels with explicit supported types are preferred; unrestricted channels such as the
+      // placeholder are only returned when no more specific channel matches.
+      return this.Channels.OrderBy(ch => ch.SupportedSensorTypes.Count == 0).FirstOrDefault(ch => ch.SupportsSensorType(type));
     }
 
     /// <summary>
