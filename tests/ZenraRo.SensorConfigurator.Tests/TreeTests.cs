@@ -67,6 +67,24 @@ public class TreeTests
     }
 
     [Fact]
+    public void APastedTimeSlotKeepsItsOwnStatusValueDescriptions()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            Psi5SensorConfig sensor = ((Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0]).AddSensor(false);
+            Psi5TimeSlotConfig slot = sensor.AddTimeSlot();
+            h.Controller.RefreshNavigationTree();
+            ClickMenu(h, slot, ContextMenuStrings.Copy);
+            ClickMenu(h, sensor, ContextMenuStrings.Paste);
+            Psi5TimeSlotConfig pasted = sensor.TimeSlots.Last();
+            Assert.NotSame(slot, pasted);
+            pasted.StatusValueDescriptions[0] = "Edited";
+            Assert.NotEqual("Edited", slot.StatusValueDescriptions[0]);
+        }
+    }
+
+    [Fact]
     public void NewSensorsOfAChannelAreNumbered()
     {
         using (var h = new Harness())

@@ -290,6 +290,7 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration.Psi5
             // would share and edit the original's init data; its Parent then refers to the copy.
             copy.InitData = new Psi5InitDataConfig(copy);
             copy.Signals = Utils.CopyList(Signals);
+            copy.StatusValueDescriptions = new List<string>(StatusValueDescriptions);
 
             Utils.CopyProperties(copy.InitData.GetType(), InitData, copy.InitData);
             foreach (Psi5SignalConfig signal in copy.Signals)
