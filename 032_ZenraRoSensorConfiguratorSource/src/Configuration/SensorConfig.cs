@@ -275,8 +275,9 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration
             {
                 // Ids are handed out one at a time, and each call sees the ids already assigned,
                 // so channels get distinct ids in AllChannels order; a channel with no id left
-                // gets -1. The channel's own current id counts as used while its new one is
+                // gets -1. The channel's own current id is released before its new one is
                 // sought.
+                ch.HardwareChannelId = -1;
                 ch.HardwareChannelId = FindFreeHardwareChannelIdBySensorType(ch.Parent.SensorType);
             }
         }
