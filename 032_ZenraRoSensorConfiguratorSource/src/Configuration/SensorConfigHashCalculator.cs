@@ -42,6 +42,7 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration
             // The whole configuration is flattened into one string and then hashed.
             var sb = new StringBuilder("");
 
+            mSeenObjects.Clear();
             CalculateHashForObject(sb, cfg);
 
             // String.GetHashCode can differ between runtimes and processes, so the value should
@@ -63,8 +64,7 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration
                 return;
             }
 
-            // The seen set is never cleared, so a second CalculateHash call on the same instance
-            // skips objects seen by the first.
+            // The seen set is cleared at the start of each CalculateHash call.
             mSeenObjects.Add(obj.GetHashCode());
 
             // Property order from reflection decides the string layout, so the hash depends on it.
