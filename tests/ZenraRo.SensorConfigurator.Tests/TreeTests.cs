@@ -297,6 +297,22 @@ public class TreeTests
     }
 
     [Fact]
+    public void ReselectingOneOfSeveralSelectedItemsShowsItsPageAgain()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            h.Click("mToolStripButtonAddPsi5");
+            var channels = h.Controller.Configuration.Psi5Config.Channels;
+            h.Controller.HandleSelectionChanged(new List<ConfigItem> { channels[0] });
+            h.Controller.HandleSelectionChanged(new List<ConfigItem> { channels[0], channels[1] });
+            Assert.Null(Reflect.Get(h.Dialog, "mCurrentPage"));
+            h.Controller.HandleSelectionChanged(new List<ConfigItem> { channels[0] });
+            Assert.NotNull(Reflect.Get(h.Dialog, "mCurrentPage"));
+        }
+    }
+
+    [Fact]
     public void ModeCellIsEmptyBesideItemsWithoutAMode()
     {
         using (var h = new Harness())

@@ -437,6 +437,7 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Controllers
       var numSelected = selectedConfigurationItems != null ? selectedConfigurationItems.Count : 0;
       if (numSelected > 1)
       {
+        mCurrentlySelectedItem = null;
         mView.ShowConfigurationPage(null);
       }
       else if (numSelected > 0)
