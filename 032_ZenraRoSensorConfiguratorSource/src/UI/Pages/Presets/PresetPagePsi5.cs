@@ -179,16 +179,20 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Presets
             if (mCbxPreset.SelectedItem != null)
             {
                 string selected = mCbxPreset.SelectedItem.ToString();
+                int index = mCbxPreset.SelectedIndex;
                 foreach (Preset preset in mPresets)
                 {
                     // Display names come only from the upper-cased tokens, so two files can map to
-                    // the same name. With no break, the last one wins.
-                    if (preset.DisplayName == selected)
+                    // the same name. The selected position within the current application decides.
+                    if (mCurApplication != preset.Application)
+                        continue;
+                    if (index-- == 0 && preset.DisplayName == selected)
                     {
                         SelectedPreset.PresetResourceFile = preset.File;
                         mTxtDescription.Text = FileNameToDescription(SelectedPreset.PresetResourceFile.FileName);
                         mTxtDescription.SelectionStart = 0;
                         mTxtDescription.SelectionLength = 0;
+                        break;
                     }
                 }
             }
