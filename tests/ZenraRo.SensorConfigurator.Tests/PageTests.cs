@@ -110,6 +110,21 @@ public class PageTests
         }
     }
 
+    [Fact]
+    public void SentSignalPageShowsAStoredInitialValueBeyondTheDesignersRange()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddSent");
+            SentSignalConfig signal = ((SentChannelConfig)h.Controller.Configuration.SentConfig.Channels[0]).Sensor.AddSignal();
+            signal.Length = 16;
+            signal.Scaling.Factor = 10;
+            signal.InitialValue = 300000;
+            h.Controller.RefreshNavigationTree();
+            Assert.Equal(300000m, ((NumericUpDown)Reflect.Get(Show(h, signal), "mNumInitValue")).Value);
+        }
+    }
+
     /// <summary>The canvas as it is painted on the screen.</summary>
     private static System.Drawing.Bitmap Paint(VectorCanvas canvas)
     {

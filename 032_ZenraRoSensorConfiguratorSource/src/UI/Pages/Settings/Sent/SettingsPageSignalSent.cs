@@ -191,8 +191,9 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Sent
         /// </summary>
         public override void RefreshGuiSettings()
         {
-            // Loads the control values from the config before the overlays and limits are set from
-            // the config.
+            // Sets the initial value's range from the config first, then loads the control values
+            // from the config before the overlays and the other limits are set from the config.
+            RecomputeDefaultValueRange();
             mBindings.RefreshGuiSettings();
             UpdateNumericOverlays();
             ApplyDataSourceSetting();
