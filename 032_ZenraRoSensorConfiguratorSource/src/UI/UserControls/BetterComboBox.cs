@@ -82,6 +82,7 @@ namespace ZenraRo.SensorConfigurator.Source.UI.UserControls
             // Suppressing the key press still lets KeyDown reach the combo box, so arrows and
             // other navigation keys work; only the typed character is dropped.
             e.SuppressKeyPress = !doProcessInput;
+            e.Handled = false;
         }
 
         /// <summary>
