@@ -588,10 +588,11 @@ namespace ZenraRo.SensorConfigurator.Source.UI.UserControls.Navigator
             if (item.IsPropertyEditable(FocusedColumn.FieldName) == false)
             {
                 e.Cancel = true;
+                return;
             }
-            // Strips the postfix before editing so the user renames only the base name. This also
-            // runs when the edit is cancelled just above, and HiddenEditor then restores the
-            // postfix.
+            // Strips the postfix before editing so the user renames only the base name. This is
+            // skipped when the edit is cancelled just above; otherwise HiddenEditor then restores
+            // the postfix.
             if (FocusedColumn.FieldName == "DisplayName")
             {
                 item.DisplayName = item.DisplayNameWithoutPostfix;
