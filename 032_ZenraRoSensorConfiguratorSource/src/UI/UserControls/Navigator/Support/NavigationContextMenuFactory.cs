@@ -391,13 +391,13 @@ namespace ZenraRo.SensorConfigurator.Source.UI.UserControls.Navigator.Support
             }
 
             // The entry appears if any selected item is deleteable. The handler then passes every
-            // selected item to RemoveItem, with one notification at the end.
+            // deleteable selected item to RemoveItem, with one notification at the end.
             var showDeleteMenu = contextItems.Any(i => i.IsDeleteable);
             if (showDeleteMenu)
             {
                 CreateMenuItem(menu, ContextMenuStrings.Remove, TreeListIcons.Remove, (sender, args) =>
                 {
-                    foreach (var item in contextItems)
+                    foreach (var item in contextItems.Where(i => i.IsDeleteable))
                     {
                         service.Configuration.RemoveItem(item.ConfigItem);
                     }
