@@ -128,6 +128,7 @@ namespace ZenraRo.SensorConfigurator.Source.UI.UserControls.SpiControls
 
             // Rebuilds mValue from the tags, so every click reports the mask and BitCount.
             UpdateGuiToValue();
+            UpdateValueToGui();
         }
 
         private static bool IsBitActive(Control bitLabel)
