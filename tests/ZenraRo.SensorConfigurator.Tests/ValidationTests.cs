@@ -12,6 +12,7 @@ using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Psi5;
 using ZenraRo.SensorConfigurator.Source.Configuration.Sent;
+using ZenraRo.SensorConfigurator.Source.Configuration.Spi;
 using ZenraRo.SensorConfigurator.Source.UI.Forms;
 using ZenraRo.SensorConfigurator.Source.UI.UserControls;
 using ZenraRo.SensorConfigurator.Source.Validation;
@@ -116,6 +117,25 @@ public class ValidationTests
             var channel = (Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels.Single();
             Assert.Equal(8.5, channel.Ecu.SupplyVoltageV);
             Assert.Empty(h.Controller.Configuration.SentConfig.Channels);
+        }
+    }
+
+    [Fact]
+    public void SpiFramesWhoseLsb0ConstantsDifferInTheLowestBitAreDistinguishable()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddSpi");
+            SpiSlaveConfig slave = ((SpiChannelConfig)h.Controller.Configuration.SpiConfig.Channels[0]).AddSlave(false);
+            foreach (int value in new[] { 1, 0 })
+            {
+                SpiSignalConfig constant = slave.AddFrame().MosiFrameMembers.AddSignal();
+                constant.IsConstant = true;
+                constant.BitOrder = BitOrders.Lsb0;
+                constant.InitialValue = value;
+            }
+            string same = string.Format(LocalizedStrings.SpiWarningFramesIndistinguishable, slave.Frames[0].Name, slave.Frames[1].Name);
+            Assert.DoesNotContain(ConfigValidator.Instance.Validate(h.Controller.Configuration), i => i.Description == same);
         }
     }
 }

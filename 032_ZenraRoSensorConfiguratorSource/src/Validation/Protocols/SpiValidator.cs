@@ -118,8 +118,8 @@ namespace ZenraRo.SensorConfigurator.Source.Validation.Protocols
         private static bool GetBitFromSignalValue(SpiSignalConfig sig, int index)
         {
             // With a non-Msb0 order the index is mirrored against the length, e.g. LengthBits 8
-            // and index 0 give bit 8.
-            var bitIdx = (sig.BitOrder == BitOrders.Msb0) ? index : (int)sig.LengthBits - index;
+            // and index 0 give bit 7.
+            var bitIdx = (sig.BitOrder == BitOrders.Msb0) ? index : (int)sig.LengthBits - 1 - index;
 
             // The raw value is worked out again for every bit, so a long constant repeats the same
             // conversion once per bit.
