@@ -121,6 +121,29 @@ public class ValidationTests
     }
 
     [Fact]
+    public void ExportsASentEcuWithASentChannelAboveIt()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "032-sent-ecu.sensor");
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddSent");
+            var sent = (SentChannelConfig)h.Controller.Configuration.SentConfig.Channels[0];
+            sent.Ecu.SupplyVoltageV = 9.5;
+            bool error = false;
+            Harness.AnswerModal(DialogResult.OK, form => error = true);
+            h.Controller.ExportConfigItemToXml(sent.Ecu, file);
+            Assert.False(error);
+        }
+        using (var h = new Harness())
+        {
+            h.Controller.ImportConfigFromFile(file);
+            var channel = (SentChannelConfig)h.Controller.Configuration.SentConfig.Channels.Single();
+            Assert.Equal(9.5, channel.Ecu.SupplyVoltageV);
+            Assert.Empty(h.Controller.Configuration.Psi5Config.Channels);
+        }
+    }
+
+    [Fact]
     public void SpiFramesWhoseLsb0ConstantsDifferInTheLowestBitAreDistinguishable()
     {
         using (var h = new Harness())

@@ -102,7 +102,7 @@ namespace ZenraRo.SensorConfigurator.Source.Xml
             }
             else if (cfg is SentEcuConfig)
             {
-                var channelCfg = sensorConfig.Psi5Config.AddChannel();
+                var channelCfg = sensorConfig.SentConfig.AddChannel();
                 var ecuCfg = channelCfg.Ecu;
                 Utils.CopyProperties(cfg.GetType(), cfg, ecuCfg);
             }
