@@ -48,9 +48,8 @@ namespace ZenraRo.SensorConfigurator
             StimChannel channel = mChannels[mChannel];
             I2CFilterChannel filterChannel = (I2CFilterChannel)channel;
 
-            // UseAddress7Bit equal to 0 selects the 7-bit label. The flag is read in inverted form
-            // here.
-            mCbxAddressMode.SetCtrlValue((filterChannel.UseAddress7Bit == 0) ? SK.ParamValueBit7 : SK.ParamValueBit10);
+            // A nonzero UseAddress7Bit selects the 7-bit label; zero selects the 10-bit label.
+            mCbxAddressMode.SetCtrlValue((filterChannel.UseAddress7Bit != 0) ? SK.ParamValueBit7 : SK.ParamValueBit10);
             mNumAddress.SetCtrlValue(filterChannel.LimitingAddress);
             mChkAckGeneralCall.Checked  = (filterChannel.AcknowledgeGeneralCall != 0);
             // AcknowledgeGeneralCall is expected to be strictly 0 or 1. Any nonzero value still
