@@ -437,6 +437,22 @@ public class SignalGeneratorsTests
     }
 
     [Fact]
+    public void ReplayMenu_OffersNoReplaceWhenALaterGeneratorOfTheFileIsInvalid()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddReplay(h);
+            var grid = Reflect.Get<DevExpress.XtraGrid.Views.Grid.GridView>(h.View, "mGridViewReplay");
+            ((SignalGeneratorData.GeneratorRow)grid.GetDataRow(grid.GetChildRowHandle(-1, 1))).GeneratorState = (int)GeneratorState.GeneratorState_Invalid;
+            Harness.Pump();
+            grid.FocusedRowHandle = -1;
+
+            Harness.Call(h.View, "mRepContextMenuStrip_Opening", Reflect.Get<ContextMenuStrip>(h.View, "mRepContextMenuStrip"), new System.ComponentModel.CancelEventArgs());
+            Assert.False(Reflect.Get<ToolStripItem>(h.View, "mRepReplaceFileToolStripMenuItem").Enabled);
+        }
+    }
+
+    [Fact]
     public void ReplayConfiguration_SwitchesTheReplayGeneratorOff()
     {
         using (var h = new Harness(LicenseVariants.CANoe_PRO))
