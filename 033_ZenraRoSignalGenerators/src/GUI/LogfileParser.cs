@@ -1214,7 +1214,7 @@ namespace ZenraRo.SignalGenerators.GUI
             // mSymbolParserData
             // 
             this.mSymbolParserData.DataSetName = "SignalGeneratorData";
-            this.mSymbolParserData.Locale = new System.Globalization.CultureInfo(Resources.ToolTipOptions);
+            this.mSymbolParserData.Locale = System.Globalization.CultureInfo.InvariantCulture;
             this.mSymbolParserData.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
             // 
             // mGridView
