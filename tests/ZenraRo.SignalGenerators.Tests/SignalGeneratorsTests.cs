@@ -518,4 +518,26 @@ public class SignalGeneratorsTests
             Assert.Equal(new[] { 1.0, 4.0 }, imported.Select(p => p.Y));
         }
     }
+
+    [Fact]
+    public void SigFile_AValueWithADecimalCommaIsRefused()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            int id = h.Rows[0].UniqueGeneratorID;
+            h.Component.SignalGeneratorServices.SetGeneratorType(id, GeneratorType.UserDefined);
+            string sig = Path.Combine(Path.GetTempPath(), "sg033_comma.sig");
+            System.IO.File.WriteAllLines(sig, new[] { "Interpolation;Constant", "Sample rate [ms];0", "Delay [ms];0", "Time [ms];DoorState", "0;1", "10;4,5" });
+            int result = 0;
+            Harness.WhenShown<UserDefinedConfig>(dialog =>
+            {
+                result = (int)Harness.Call(dialog, "ImportFromSigFile", sig);
+                Reflect.Get<Button>(dialog, "mBtnCancel").PerformClick();
+            });
+            h.Component.SignalGeneratorServices.ConfigureSignalGenerator(id);
+
+            Assert.Equal(5, result);
+        }
+    }
 }

@@ -1117,7 +1117,7 @@ namespace ZenraRo.SignalGenerators.GUI
 				// localized file fails and yields false.
 				NumberFormatInfo info = new NumberFormatInfo();
 				info.NumberDecimalSeparator = ".";
-				doubleValue = double.Parse(value, info);
+				doubleValue = double.Parse(value, NumberStyles.Float, info);
 			} 
 			catch
 			{
