@@ -239,6 +239,25 @@ public class SignalGeneratorsTests
     }
 
     [Fact]
+    public void ContextMenu_StopsARunningGenerator()
+    {
+        using (var h = new Harness(LicenseVariants.CANoe_PRO))
+        {
+            AddSignal(h, "DoorState");
+            h.Component.InitMeasurement();
+            h.Component.StartMeasurement();
+            h.Select(0);
+            var buttons = Reflect.Get<RepositoryItemButtonEdit>(h.View, "mRepoItemStartStopPauseButtonEdit").Buttons;
+            Harness.Call(h.View, "mRepoItemStartStopPauseButtonEdit_ButtonPressed", null, new ButtonPressedEventArgs(buttons[0]));
+
+            Harness.Call(h.View, "mSigContextMenuStrip_Opening", Reflect.Get<ContextMenuStrip>(h.View, "mSigContextMenuStrip"), new System.ComponentModel.CancelEventArgs());
+            Assert.True(Reflect.Get<ToolStripItem>(h.View, "mStartStopToolStripMenuItem").Enabled);
+            h.Menu("mStartStopToolStripMenuItem");
+            Assert.Equal((int)GeneratorState.GeneratorState_Stopped, h.Rows[0].GeneratorState);
+        }
+    }
+
+    [Fact]
     public void OneClickOnTheRunningRowsPause_PausesItWhereAnIdleRowWasDrawnLast()
     {
         using (var h = new Harness(LicenseVariants.CANoe_PRO))

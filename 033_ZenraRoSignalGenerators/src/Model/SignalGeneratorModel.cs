@@ -776,12 +776,12 @@ namespace ZenraRo.SignalGenerators.Model
             {
                 return false;
             }
-            // Startable here means an inactive or paused state. A running generator is not offered
-            // Start/Stop by this check.
+            // Start/Stop is offered for an inactive, running or paused state, so a running
+            // generator can be stopped through the shared toggle.
             if (!generatorRow.Active ||
                 (int)GeneratorType.Logfile == generatorRow.GeneratorType ||
                 (int)GeneratorType.MessageLogfile == generatorRow.GeneratorType ||
-                (SignalGeneratorState.Inactive != generatorRow.GeneratorState && SignalGeneratorState.Paused != generatorRow.GeneratorState))
+                (SignalGeneratorState.Inactive != generatorRow.GeneratorState && SignalGeneratorState.Paused != generatorRow.GeneratorState && SignalGeneratorState.Running != generatorRow.GeneratorState))
             {
                 return false;
             }
