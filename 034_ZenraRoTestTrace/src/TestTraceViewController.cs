@@ -576,7 +576,7 @@ namespace ZenraRo.TestTrace {
                 OpenSearchView();
                 // The explorer panel may show other content, so focus is passed only when a
                 // SearchView actually ended up there.
-                if (mTraceView.TestTraceExplorerPanel.NestedControl is SearchView) {
+                if (mTraceView != null && mTraceView.TestTraceExplorerPanel.NestedControl is SearchView) {
                     (mTraceView.TestTraceExplorerPanel.NestedControl as SearchView).Activate();
                 }
                 return true;
