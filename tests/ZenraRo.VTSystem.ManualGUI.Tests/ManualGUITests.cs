@@ -210,6 +210,31 @@ public class ManualGUITests
     }
 
     [Fact]
+    public void CodeGen_RecordsAThresholdWithADecimalPointOnACommaLocale()
+    {
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            using (var h = new Harness())
+            {
+                h.Main.CodeGenExpandedChanged(true);
+                h.Select("M2_VT2516");
+                var list = (ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUIListView)Reflect.Get(h.Component.Control, "lvSideBar");
+                int index = Enumerable.Range(0, list.Items.Count).First(i => list.GetEmbeddedControl(1, i) is ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUITextBox);
+                ((LogicalViewController)Reflect.Get(h.Main, "mLogicalViewController")).SidebarController.SetSidebarValue(index, "2.5");
+                Application.DoEvents();
+
+                Assert.Contains("Threshold1To8 = 2.5;", ((Control)Reflect.Get(h.Component.Control, "txtCode")).Text);
+            }
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
     public void DocGen_TextAndCsvDocumentationOfTheSystemAreWritten()
     {
         using (var h = new Harness())

@@ -197,7 +197,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.CodeGen
                 // name.
                 return EnumAttributeReader.GetAttributeValue<CaplName>(arg as Enum);
             }
-            return arg.ToString();
+            return Convert.ToString(arg, CultureInfo.InvariantCulture);
         }
 
         private static string CreateFunctionArgumentList(IEnumerable<object> args = null)
