@@ -536,7 +536,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.CodeGen
 				case ChannelType.VT2710ChannelI2C:
 					return "IVT2710I2cChannel";
 				case ChannelType.VT2710ChannelSpi:
-					return "IVT2710Channel";
+					return "IVT2710SpiChannel";
 				case ChannelType.VT2710ChannelUart:
 					return "IVT2710UartChannel";
 				case ChannelType.VT2710ChannelLvds:
