@@ -30,9 +30,9 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.CodeGen
             // A null argument fails both type tests and throws when GetType is called below.
             if (arg is string)
             {
-                // Every backslash is doubled and the value is wrapped in double quotes, so C:\a is
-                // emitted as "C:\\a".
-                result = "\"" + arg.ToString().Replace(@"\", @"\\") + "\"";
+                // Every double quote is doubled and the value is wrapped in double quotes; VB does
+                // not escape backslashes, so C:\a is emitted as "C:\a".
+                result = "\"" + arg.ToString().Replace("\"", "\"\"") + "\"";
             }
             else if (arg is bool)
             {
