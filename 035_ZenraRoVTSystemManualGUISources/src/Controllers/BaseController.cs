@@ -400,8 +400,8 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controllers
         /// <param name="target">The target.</param>
         public void ZoomIn(Point? target = null)
         {
-            // Unlike the Can* checks, this dereferences MainDrawable without a null test.
-            if (MainDrawable.AllowZoomingAndScrolling == false)
+            // Like the Can* checks, this ignores the request when nothing is loaded.
+            if (MainDrawable == null || MainDrawable.AllowZoomingAndScrolling == false)
             {
                 return;
             }
@@ -455,6 +455,11 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controllers
         /// <param name="target">The target point.</param>
         public void ZoomOut(Point? target = null)
         {
+            if (MainDrawable == null)
+            {
+                return;
+            }
+
             // Update zoom parameter.
             float prevScale = CurTransformation.ScaleXY;
             // Each step divides the scale by 1.5 and stops at the fit scale, which marks the view
