@@ -103,8 +103,15 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controllers.LogicalView
             MainUserControl = mainControl;
             mChannelStateService = channelStateService;
 
-            // A new timer is created on every SetControl call, and the earlier timer is neither
-            // stopped nor unhooked.
+            // A new timer is created on every SetControl call; the earlier timer is stopped,
+            // unhooked and released first.
+            if (UpdateTimer != null)
+            {
+                UpdateTimer.Stop();
+                UpdateTimer.Tick -= OnTimerUpdate;
+                UpdateTimer.Dispose();
+            }
+
             UpdateTimer = new Timer
             {
                 Interval = SingletonBase<AppSettingsProvider>.Instance.ChannelStateUpdateRateMs
