@@ -202,10 +202,13 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controllers
             }
             mVtsProxy.SetControl(functionInterface);
 
-            // A new manager is created on every Init, while controllers that already exist keep
-            // the manager they were built with.
-            mCodeGenManager = new CodeGenManager();
-            mCodeGenManager.RegisterWithProxies(mSysvarProxy, mVtsProxy);
+            // The manager is created once, so controllers that already exist keep using the same
+            // manager.
+            if (mCodeGenManager == null)
+            {
+                mCodeGenManager = new CodeGenManager();
+                mCodeGenManager.RegisterWithProxies(mSysvarProxy, mVtsProxy);
+            }
 
             mChannelStateManager.SetVTSInterfaces(channelInterface, mSysvarProxy);
 
