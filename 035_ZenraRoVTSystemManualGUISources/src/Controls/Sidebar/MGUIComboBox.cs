@@ -55,9 +55,9 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar
 
             set
             {
-                // The requested value is remembered even while focused, so a repeated set is
-                // ignored even though the view was never updated.
-                if (mVirtualSelectedIndex == value)
+                // The requested value is remembered even while focused; a repeated set is
+                // ignored only when the view already shows that value.
+                if (mVirtualSelectedIndex == value && Value == value)
                     return;
                 mVirtualSelectedIndex = value;
 
