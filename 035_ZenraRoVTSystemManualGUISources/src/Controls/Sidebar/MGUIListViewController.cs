@@ -152,8 +152,8 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar
             }
             else if (ctrl is MGUICheckBox)
             {
-                // bool.ToString gives "True"/"False", but SetItemValue checks only for "1", so
-                // this string does not round-trip.
+                // bool.ToString gives "True"/"False"; SetItemValue takes "True" as well as "1", so
+                // this string round-trips.
                 return (ctrl as MGUICheckBox).Checked.ToString();
             }
             else
@@ -200,7 +200,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar
             }
             else if (ctrl is MGUICheckBox)
             {
-                (ctrl as MGUICheckBox).Checked = value == "1";
+                (ctrl as MGUICheckBox).Checked = value == "1" || value == bool.TrueString;
             }
             else if (ctrl is MGUILinkLabel)
             {
