@@ -332,6 +332,14 @@ public class ManualGUITests
     }
 
     [Fact]
+    public void Sidebar_ValueWithTheHectoPrefixIsAHundredTimesTheNumber()
+    {
+        double value;
+        Assert.True(new ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar.MGUITextBox("V").TryParseDouble("0.05hV", out value));
+        Assert.Equal(5.0, value, 9);
+    }
+
+    [Fact]
     public void Sidebar_WaveformLinkClickedLoadsTheChosenFileOffline()
     {
         using (var h = new Harness())

@@ -93,7 +93,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Controls.Sidebar
             }
             if (symbol == 'h')
             {
-                return 1e1;
+                return 1e2;
             }
             if (symbol == 'd')
             {
