@@ -534,6 +534,22 @@ public class ManualGUITests
             File.Delete(file);
         }
     }
+
+    [Fact]
+    public void DocGen_BitmapChosenAsBmpIsWrittenAsBmp()
+    {
+        using (var h = new Harness())
+        using (var dialog = new DocGenDialog(ChannelStateManager.Instance, h.Main))
+        {
+            dialog.SelectedIndex = dialog.Generators.ToList().FindIndex(g => g is DocGenBitmap);
+            dialog.SetSelectedObject(CANoeBasedDatabase.Instance.GetVTSystemInfo().Modules.First(), ViewType.Front);
+            string file = Path.Combine(Path.GetTempPath(), "035doc.bmp");
+            Assert.True(dialog.Generate(file));
+            byte[] head = File.ReadAllBytes(file).Take(2).ToArray();
+            File.Delete(file);
+            Assert.Equal("BM", System.Text.Encoding.ASCII.GetString(head));
+        }
+    }
     [Fact]
     public void DocGen_PdfOfTheSystemIsWritten()
     {

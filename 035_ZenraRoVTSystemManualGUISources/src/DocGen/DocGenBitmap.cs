@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 using ZenraRo.VTSystem.ManualGUI.Sources.Database.VTSInfo;
 using ZenraRo.VTSystem.ManualGUI.Sources.Drawing;
@@ -80,7 +81,20 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.DocGen
                 // The coloured bitmap is replaced by a new one and not disposed here.
                 img = MakeGrayscale(img);
             }
-            img.Save(filename);
+            img.Save(filename, GetImageFormat(filename));
+        }
+
+        private static ImageFormat GetImageFormat(string filename)
+        {
+            switch ((Path.GetExtension(filename) ?? string.Empty).ToLowerInvariant())
+            {
+                case ".bmp": return ImageFormat.Bmp;
+                case ".jpg":
+                case ".jpeg": return ImageFormat.Jpeg;
+                case ".tif":
+                case ".tiff": return ImageFormat.Tiff;
+                default: return ImageFormat.Png;
+            }
         }
         
         /// <summary>
@@ -182,8 +196,8 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.DocGen
 
         public string FileFilter
         {
-            // Image.Save(string) without a format argument picks the encoder from the bitmap, so
-            // the extension chosen here does not pick the file format.
+            // The image is saved with the format that matches the extension chosen here; any
+            // other extension is written as PNG.
             get { return "PNG|*.png|BMP|*.bmp|JPG|*.jpg;*.jpeg|TIFF|*.tif;*.tiff"; }
         }
 
