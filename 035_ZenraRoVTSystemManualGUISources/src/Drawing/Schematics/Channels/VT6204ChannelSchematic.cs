@@ -159,7 +159,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Channels {
       SchematicDrawingToolbox.Instance.DrawLine(g, 1033, 760, 1033, 839);
       SchematicDrawingToolbox.Instance.DrawLine(g, 1075, 367, 1075, 604);   // RelayOpen connections
       SchematicDrawingToolbox.Instance.DrawLine(g, 1183, 367, 1183, 604);
-      SchematicDrawingToolbox.Instance.DrawLine(g, 340, 918, 340, 996);   // connect probe 2 FR B lines
+      SchematicDrawingToolbox.Instance.DrawLine(g, 340, 918, 340, 840);   // connect probe 2 FR B lines
       // Drawn from bottom to top; the ends are the same as a top-to-bottom line.
       SchematicDrawingToolbox.Instance.DrawLine(g, 340, 1233, 340, 1155);   // connect probe 1 FR B lines
 
@@ -213,7 +213,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Channels {
       SchematicDrawingToolbox.Instance.DrawConnectionDot(g, 1075, 367);
       SchematicDrawingToolbox.Instance.DrawConnectionDot(g, 1183, 604);
       SchematicDrawingToolbox.Instance.DrawConnectionDot(g, 1183, 367);
-      SchematicDrawingToolbox.Instance.DrawConnectionDot(g, 340, 996);   // connect probe 2 FR B lines
+      SchematicDrawingToolbox.Instance.DrawConnectionDot(g, 340, 840);   // connect probe 2 FR B lines
       SchematicDrawingToolbox.Instance.DrawConnectionDot(g, 340, 1155);   // connect probe 1 FR B lines
 
       // Texts
