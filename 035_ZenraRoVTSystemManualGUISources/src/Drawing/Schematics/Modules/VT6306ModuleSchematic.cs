@@ -88,7 +88,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Modules
                 for (var i = 0; i < 4; i++)
                 {
                     SchematicDrawingToolbox.Instance.DrawConnectionDot(g, n, 368+i*47);
-                    SchematicDrawingToolbox.Instance.DrawLine(g, n, 366, n, 630);
+                    SchematicDrawingToolbox.Instance.DrawLine(g, n, 368 + i * 47, n, 630);
                     // A line dropping from horizontal bar i crosses the 3 - i bars below it, so
                     // those crossings get hops; e.g. i = 0 gets hops at 415, 462 and 509, and i =
                     // 3 gets none.
