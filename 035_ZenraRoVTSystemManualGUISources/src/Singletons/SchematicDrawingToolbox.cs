@@ -521,9 +521,9 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Singletons
         /// <param name="y2">Second vertical coordinate.</param>
         public void DrawFatLine(IGraphics g, int x1, int y1, int x2, int y2)
         {
-            // This draws with the selected pen like DrawLine, so a line is only thick when
+            // This draws with the dedicated fat pen, so the line is thick whether or not
             // UseFatPen has been set.
-            g.DrawLine(Pens.SchematicLinePen, x1, y1, x2, y2);
+            g.DrawLine(Pens.SchematicLinePenFat, x1, y1, x2, y2);
         }
 
         /// <summary>
