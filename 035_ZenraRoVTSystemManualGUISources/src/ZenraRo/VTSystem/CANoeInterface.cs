@@ -201,6 +201,7 @@ namespace ZenraRo.VTSystem
             info.AddValue("mCANoe", mCANoe);
 
             // save all UI settings
+            LazyInit();
             mManualGUIControl.SaveSettings(info);
         }
     }
