@@ -518,6 +518,20 @@ public class ManualGUITests
     }
 
     [Fact]
+    public void Settings_PdfPaperWidthEditedOnThePageIsSaved()
+    {
+        using (var h = new Harness())
+        using (var page = new ConfigPageDocGenPdf())
+        {
+            page.OnViewOpening();
+            ((ComboBox)Reflect.Get(page, "cbxPhysUnit")).SelectedIndex = 0;
+            ((NumericUpDown)Reflect.Get(page, "numPhysWidth")).Value = 30;
+            Assert.True(page.SavePageData());
+            Assert.Equal(30.0, AppSettingsProvider.Instance.DocGenPDFPaperWidth);
+        }
+    }
+
+    [Fact]
     public void DocGen_BitmapOfTheModuleIsWritten()
     {
         using (var h = new Harness())

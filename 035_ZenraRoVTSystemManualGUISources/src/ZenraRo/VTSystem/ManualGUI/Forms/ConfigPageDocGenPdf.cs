@@ -225,8 +225,8 @@ namespace ZenraRo.VTSystem.ManualGUI.Forms
 
     private void StoreCurrentSettings()
     {
-      // Width and height are read from the controls only here, and this runs only when the border
-      // changes.
+      // Width and height are read from the controls only here, and this runs when the border, width
+      // or height changes.
       this.mPaperWidth = (double) this.numPhysWidth.Value*this.mFactorToCm;
       this.mPaperHeight = (double) this.numPhysHeight.Value*this.mFactorToCm;
       this.mBorderWidth = (double) this.numBorder.Value*this.mFactorToCm;
@@ -365,6 +365,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Forms
             0,
             0});
       numPhysWidth.Name = "numPhysWidth";
+      numPhysWidth.ValueChanged += numBorder_ValueChanged;
       // 
       // label10
       // 
@@ -398,6 +399,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Forms
             0,
             0});
       numPhysHeight.Name = "numPhysHeight";
+      numPhysHeight.ValueChanged += numBorder_ValueChanged;
       // 
       // titledGroup2
       // 
