@@ -122,6 +122,8 @@ namespace ZenraRo.XCPConfigurator.Application
             }
             catch (Exception)
             {
+                VCallbackProvider.Instance.DirtyLock = false;
+                throw;
             }
 
             VCallbackProvider.Instance.DirtyLock = false;
