@@ -771,6 +771,7 @@ namespace ZenraRo.XCPConfigurator.Database
                 }
                 else
                 {
+                    Reload();
                     string msg = String.Format(Properties.Resources.StrWarningA2LChangedReloaded, mAbsoluteFileName);
                     VCallbackProvider.Instance.Write(IWriteWindow.ESeverity.swsError, msg);
                 }
