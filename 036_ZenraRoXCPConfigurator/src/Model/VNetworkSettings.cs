@@ -299,7 +299,7 @@ namespace ZenraRo.XCPConfigurator.Model {
                 // Only a change of channel, network name or validity replaces the current bus and
                 // raises BusChanged; a value equal in those three is ignored even if it is a
                 // different instance.
-                if (newBus.TransportLayer.Channel != this.mBus.TransportLayer.Channel || newBus.NetworkName != this.mBus.NetworkName || newBus.Valid != this.mBus.Valid) {
+                if (this.mBus.TransportLayer == null || newBus.TransportLayer.Channel != this.mBus.TransportLayer.Channel || newBus.NetworkName != this.mBus.NetworkName || newBus.Valid != this.mBus.Valid) {
                     this.SetBus(value);
                     if (this.BusChanged != null) {
                         this.BusChanged(this.mBus);
@@ -399,7 +399,7 @@ namespace ZenraRo.XCPConfigurator.Model {
             // The active transport layer follows the new bus, so setting a bus whose transport
             // layer differs from mActive switches the active layer without the IP
             // Release/Initialize done by the Active setter.
-            this.mActive = this.mBus.TransportLayer.BusType;
+            this.mActive = this.mBus.TransportLayer != null ? this.mBus.TransportLayer.BusType : BusType.Unknown;
 
             //updates the channel for the transport settings
             if (this.mActive == BusType.CAN) {
