@@ -380,7 +380,7 @@ namespace ZenraRo.XCPConfigurator.Model
             {
                 // Equal stacks may still be different objects; the reference is replaced but
                 // StackChanged is not raised.
-                if (mEthernetStack.Equals(value)) 
+                if (object.Equals(mEthernetStack, value)) 
                 {
                     // keeps the reference used by the stack list up to date
                     mEthernetStack = value;
