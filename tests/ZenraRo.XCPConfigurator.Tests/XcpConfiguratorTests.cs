@@ -444,6 +444,23 @@ public class XcpConfiguratorJobTests
         }
     }
 
+    [Fact]
+    public void ExpandedGroupWhoseNameHasASemicolonIsExpandedAgainAfterLoad()
+    {
+        using (var h = Open())
+        {
+            h.AddCanDevice().GetActiveMeasurementGroup().Name = "Fast;Slow";
+            var tree = (ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)Reflect.Get(h.Main, "mTreeControl");
+            tree.TreeList.Nodes[0].Nodes[0].Expanded = true;
+
+            var loaded = HostStart.HostPart.SaveAndLoad(h.Configurator);
+            loaded.XcpCallbackProvider = new XcpCallbackProvider { FeatureMode = 4 };
+            var loadedTree = (ZenraRo.XCPConfigurator.Views.SelectionView.VTreeControl)Reflect.Get((VMainControl)loaded.Control, "mTreeControl");
+
+            Assert.True(loadedTree.TreeList.Nodes[0].Nodes[0].Expanded);
+        }
+    }
+
     /// <summary>Selects the device and focuses the DaqConfiguration row of its property grid.</summary>
     private static DevExpress.XtraVerticalGrid.VGridControlBase FocusDaqConfigurationRow(XcpConfiguratorHarness h, VDevice device)
     {

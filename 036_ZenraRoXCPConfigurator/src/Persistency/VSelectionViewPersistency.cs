@@ -286,31 +286,46 @@ namespace ZenraRo.XCPConfigurator.Persistency
             {
                 char[] seps = new char[] {';'};
 
-                // The format is "name;level;root". The limit of 3 keeps any ';' inside the root
-                // name, but a ';' in the node name breaks the split. An entry with fewer than
-                // three parts throws.
-                string[] info = nodeInfo.Split(seps, 3);
-
-                string  expandedNodeName = info[0];
-                // Convert.ToInt32 throws on a non-numeric level field.
-                int     expandedNodelevel = Convert.ToInt32( info[1] );
-                string  expandedNodesRootName = info[2];
-
-                TreeListExpandedNodeOperation expOperation = 
-                    new TreeListExpandedNodeOperation(
-                        mParentControl.TreeList,
-                        expandedNodeName,
-                        expandedNodelevel,
-                        expandedNodesRootName );
-
-                // Each saved entry walks the whole tree once, so restoring costs entries times
-                // nodes.
-                mParentControl.TreeList.NodesIterator.DoOperation( expOperation );
-
-                TreeListNode expandedNode = expOperation.ExpandedNode;
-                if( expandedNode != null )
+                // The format is "name;level;root". Both names may contain ';', so every split
+                // whose middle part is numeric is tried, leftmost first, until a node matches.
+                // An entry with fewer than three parts is skipped.
+                int sepIndex = nodeInfo.IndexOfAny(seps);
+                int levelEnd = sepIndex < 0 ? -1 : nodeInfo.IndexOfAny(seps, sepIndex + 1);
+                while( levelEnd >= 0 )
                 {
-                    expandedNode.Expanded = true;
+                    string[] info = new string[] {
+                        nodeInfo.Substring(0, sepIndex),
+                        nodeInfo.Substring(sepIndex + 1, levelEnd - sepIndex - 1),
+                        nodeInfo.Substring(levelEnd + 1) };
+
+                    int parsedLevel;
+                    if( int.TryParse( info[1], out parsedLevel ) )
+                    {
+                        string  expandedNodeName = info[0];
+                        int     expandedNodelevel = parsedLevel;
+                        string  expandedNodesRootName = info[2];
+
+                        TreeListExpandedNodeOperation expOperation = 
+                            new TreeListExpandedNodeOperation(
+                                mParentControl.TreeList,
+                                expandedNodeName,
+                                expandedNodelevel,
+                                expandedNodesRootName );
+
+                        // Each tried split walks the whole tree once, so restoring costs at least
+                        // entries times nodes.
+                        mParentControl.TreeList.NodesIterator.DoOperation( expOperation );
+
+                        TreeListNode expandedNode = expOperation.ExpandedNode;
+                        if( expandedNode != null )
+                        {
+                            expandedNode.Expanded = true;
+                            break;
+                        }
+                    }
+
+                    sepIndex = levelEnd;
+                    levelEnd = nodeInfo.IndexOfAny(seps, sepIndex + 1);
                 }
             }
             
