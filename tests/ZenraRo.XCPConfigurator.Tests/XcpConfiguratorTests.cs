@@ -194,6 +194,22 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void SeedAndKeyPathWithAnAmpersandComesBackFromTheDeviceConfiguration()
+    {
+        using (var h = Open())
+        {
+            string dll = Path.Combine(h.Folder, "R&D", "SeedKey.dll");
+            h.AddCanDevice().Data.SeedAndKeyDll = dll;
+
+            string xml = h.Data.ExportData(ZenraRo.XCPConfigurator.Persistency.XcpCANwinVersion.eCurrentVersion);
+            h.Configurator.ApplicationServices.RemoveDevices();
+            h.Data.ImportData(xml, true);
+
+            Assert.Equal(dll, h.Data.DeviceList.Single().Data.SeedAndKeyDll);
+        }
+    }
+
+    [Fact]
     public void MeasurementGroupsFromTheToolbar()
     {
         using (var h = Open())

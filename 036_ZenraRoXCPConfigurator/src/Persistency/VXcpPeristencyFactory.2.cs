@@ -223,7 +223,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
 
 						// A path is reconstructed
 						device.Data.SeedAndKeyDll = VCallbackProvider.Instance.GetAbsoluteFileName(
-							xmlSeedKeyDLL.InnerXml.ToString());
+							xmlSeedKeyDLL.InnerText);
 
 						XmlAttribute xmlSeedKeyCalActive = mXmlReaderHelper.GetAttributeOptional(xmlDevice,
 							"settings/seedandkeycal/@active");
@@ -238,7 +238,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
 
 							// A path is reconstructed
 							device.Data.SeedAndKeyDllCalibration = VCallbackProvider.Instance.GetAbsoluteFileName(
-								xmlSeedKeyCalDLL.InnerXml.ToString());
+								xmlSeedKeyCalDLL.InnerText);
 						}
 						else
 						{
@@ -246,7 +246,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
 
 							// A path is reconstructed
 							device.Data.SeedAndKeyDllCalibration = VCallbackProvider.Instance.GetAbsoluteFileName(
-								xmlSeedKeyDLL.InnerXml.ToString());
+								xmlSeedKeyDLL.InnerText);
 						}
 					}
 					else if (xmlCCPSettings != null && device != null)
@@ -265,7 +265,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
 
 						// A path is reconstructed
 						device.Data.SeedAndKeyDllCalibration = VCallbackProvider.Instance.GetAbsoluteFileName(
-							xmlSeedKeyDLL.InnerXml.ToString());
+							xmlSeedKeyDLL.InnerText);
 
 						XmlAttribute xmlSeedKeyCalActive = mXmlReaderHelper.GetAttributeRequired(xmlDevice,
 							"ccpsettings/seedandkeydaq/@active", "Expected seedandkeydaq activity");
@@ -275,7 +275,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
 
 						// A path is reconstructed
 						device.Data.SeedAndKeyDll = VCallbackProvider.Instance.GetAbsoluteFileName(
-							xmlSeedKeyCalDLL.InnerXml.ToString());
+							xmlSeedKeyCalDLL.InnerText);
 
 						XmlAttribute xmlCCPMasterId = mXmlReaderHelper.GetAttributeOptional(xmlDevice,
 							"ccpsettings/ccpMasterId/@value");

@@ -323,7 +323,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
                     XmlElement a2lElement = mXmlReaderHelper.GetElementRequired(configSettings, "a2l", "Expected path to seed and key DLL");
                     // The stored A2L path may be relative and is resolved to an absolute file
                     // name. A device without settings or ccpsettings yields an empty path.
-                    return VCallbackProvider.Instance.GetAbsoluteFileName(a2lElement.InnerXml.ToString());
+                    return VCallbackProvider.Instance.GetAbsoluteFileName(a2lElement.InnerText);
                 }
                 return String.Empty;
             }
@@ -469,7 +469,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
                         XmlAttribute settingsSeedAndKeyActiveAttribute = mXmlReaderHelper.GetAttributeRequired(xmlDevice, "settings/seedandkey/@active", "Expected seedAndKey activity");
                         device.Data.SeedAndKeyActive = System.Convert.ToBoolean(settingsSeedAndKeyActiveAttribute.Value);
                         XmlElement settingsSeedAndKeyElement = mXmlReaderHelper.GetElementRequired(xmlDevice, "settings/seedandkey", "Expected seedAndKey element");
-                        device.Data.SeedAndKeyDll = VCallbackProvider.Instance.GetAbsoluteFileName(settingsSeedAndKeyElement.InnerXml.ToString());
+                        device.Data.SeedAndKeyDll = VCallbackProvider.Instance.GetAbsoluteFileName(settingsSeedAndKeyElement.InnerText);
                         // If no separate calibration seed and key entry exists, calibration reuses
                         // the main seed and key activity and DLL.
                         XmlAttribute settingsSeedAndKeyCalibrationActiveAttribute = mXmlReaderHelper.GetAttributeOptional(xmlDevice, "settings/seedandkeycal/@active");
@@ -477,12 +477,12 @@ namespace ZenraRo.XCPConfigurator.Persistency
                         {
                             device.Data.SeedAndKeyCalibrationActive = System.Convert.ToBoolean(settingsSeedAndKeyCalibrationActiveAttribute.Value);
                             XmlElement settingsSeedAndKeyCalibrationElement = mXmlReaderHelper.GetElementRequired(xmlDevice, "settings/seedandkeycal", "Expected seedandkeycal element");
-                            device.Data.SeedAndKeyDllCalibration = VCallbackProvider.Instance.GetAbsoluteFileName(settingsSeedAndKeyCalibrationElement.InnerXml.ToString());
+                            device.Data.SeedAndKeyDllCalibration = VCallbackProvider.Instance.GetAbsoluteFileName(settingsSeedAndKeyCalibrationElement.InnerText);
                         }
                         else
                         {
                             device.Data.SeedAndKeyCalibrationActive = device.Data.SeedAndKeyActive;
-                            device.Data.SeedAndKeyDllCalibration = VCallbackProvider.Instance.GetAbsoluteFileName(settingsSeedAndKeyElement.InnerXml.ToString());
+                            device.Data.SeedAndKeyDllCalibration = VCallbackProvider.Instance.GetAbsoluteFileName(settingsSeedAndKeyElement.InnerText);
                         }
                     }
                     else if ((ccpConfigSettingsElement != null) && (device != null))
@@ -496,12 +496,12 @@ namespace ZenraRo.XCPConfigurator.Persistency
                         // properties.
                         device.Data.SeedAndKeyCalibrationActive = System.Convert.ToBoolean(settingsSeedAndKeyActiveAttribute.Value);
                         XmlElement settingsSeedAndKeyElement = mXmlReaderHelper.GetElementRequired(xmlDevice, "ccpsettings/seedandkey", "Expected seedAndKey element");
-                        device.Data.SeedAndKeyDllCalibration = VCallbackProvider.Instance.GetAbsoluteFileName(settingsSeedAndKeyElement.InnerXml.ToString());
+                        device.Data.SeedAndKeyDllCalibration = VCallbackProvider.Instance.GetAbsoluteFileName(settingsSeedAndKeyElement.InnerText);
 
                         XmlAttribute settingsSeedAndKeyDaqActiveAttribute = mXmlReaderHelper.GetAttributeRequired(xmlDevice, "ccpsettings/seedandkeydaq/@active", "Expected seedandkeydaq activity");
                         device.Data.SeedAndKeyActive = System.Convert.ToBoolean(settingsSeedAndKeyDaqActiveAttribute.Value);
                         XmlElement settingsSeedAndKeyDaqElement = mXmlReaderHelper.GetElementRequired(xmlDevice, "ccpsettings/seedandkeydaq", "Expected seedandkeydaq element");
-                        device.Data.SeedAndKeyDll = VCallbackProvider.Instance.GetAbsoluteFileName(settingsSeedAndKeyDaqElement.InnerXml.ToString());
+                        device.Data.SeedAndKeyDll = VCallbackProvider.Instance.GetAbsoluteFileName(settingsSeedAndKeyDaqElement.InnerText);
 
                         // When the file has no CCP master ID, the value is taken from the INI
                         // source instead.

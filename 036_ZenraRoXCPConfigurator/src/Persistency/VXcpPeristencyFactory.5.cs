@@ -45,12 +45,12 @@ namespace ZenraRo.XCPConfigurator.Persistency
             // seed and key dll
             xmlWriter.WriteStartElement( "seedandkey" );
             xmlWriter.WriteAttributeString("active", slaveData.Data.SeedAndKeyActive == true?"true":"false");
-            xmlWriter.WriteRaw( VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDll) );
+            xmlWriter.WriteString( VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDll) );
             xmlWriter.WriteEndElement();
             // seed and key cal dll
             xmlWriter.WriteStartElement( "seedandkeycal" );
             xmlWriter.WriteAttributeString("active", slaveData.Data.SeedAndKeyCalibrationActive == true?"true":"false");
-            xmlWriter.WriteRaw( VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDllCalibration) );
+            xmlWriter.WriteString( VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDllCalibration) );
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
           }
@@ -65,12 +65,12 @@ namespace ZenraRo.XCPConfigurator.Persistency
             // calibration DLL and flag, and "seedandkeydaq" holds the plain SeedAndKey DLL and
             // flag. A reader has to map these the same way.
             xmlWriter.WriteAttributeString("active", slaveData.Data.SeedAndKeyCalibrationActive == true?"true":"false");
-            xmlWriter.WriteRaw( VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDllCalibration) );
+            xmlWriter.WriteString( VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDllCalibration) );
             xmlWriter.WriteEndElement();
             // seed and key daq dll
             xmlWriter.WriteStartElement( "seedandkeydaq" );
             xmlWriter.WriteAttributeString("active", slaveData.Data.SeedAndKeyActive == true?"true":"false");
-            xmlWriter.WriteRaw( VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDll) );
+            xmlWriter.WriteString( VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDll) );
             xmlWriter.WriteEndElement();
             // ccp master id
             xmlWriter.WriteStartElement( "ccpMasterId" );
@@ -343,11 +343,11 @@ namespace ZenraRo.XCPConfigurator.Persistency
         // path. This applies to every device written in the same call.
         if (replaceA2l)
         {
-          xmlWriter.WriteRaw(VCallbackProvider.Instance.GetBasedFileName(a2lPath));
+          xmlWriter.WriteString(VCallbackProvider.Instance.GetBasedFileName(a2lPath));
         }
         else
         {
-          xmlWriter.WriteRaw(VCallbackProvider.Instance.GetBasedFileName(slaveData.Database.AbsoluteFileName));
+          xmlWriter.WriteString(VCallbackProvider.Instance.GetBasedFileName(slaveData.Database.AbsoluteFileName));
         }
           
         xmlWriter.WriteEndElement();

@@ -730,7 +730,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
           // The a2l element is required inside whichever settings element was found; its text is
           // turned into an absolute file name.
           XmlElement xmlA2LPath = mXmlReaderHelper.GetElementRequired(xmlA2LSettings, "a2l", "Expected path to seed and key DLL");
-          return VCallbackProvider.Instance.GetAbsoluteFileName(xmlA2LPath.InnerXml.ToString());
+          return VCallbackProvider.Instance.GetAbsoluteFileName(xmlA2LPath.InnerText);
         }
         // An empty path is returned when neither settings element exists.
         return string.Empty;
