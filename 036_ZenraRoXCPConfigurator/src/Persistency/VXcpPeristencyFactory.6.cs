@@ -39,14 +39,14 @@ namespace ZenraRo.XCPConfigurator.Persistency
 
                         xmlWriter.WriteStartElement("seedandkey");
                         xmlWriter.WriteAttributeString("active", slaveData.Data.SeedAndKeyActive ? "true" : "false");
-                        // WriteRaw puts the based file name into the element without XML escaping,
-                        // so the text is emitted exactly as GetBasedFileName returns it.
-                        xmlWriter.WriteRaw(VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDll));
+                        // WriteString puts the based file name into the element with XML escaping,
+                        // so a reader gets the text back exactly as GetBasedFileName returns it.
+                        xmlWriter.WriteString(VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDll));
                         xmlWriter.WriteEndElement();
 
                         xmlWriter.WriteStartElement("seedandkeycal");
                         xmlWriter.WriteAttributeString("active", slaveData.Data.SeedAndKeyCalibrationActive ? "true" : "false");
-                        xmlWriter.WriteRaw(VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDllCalibration));
+                        xmlWriter.WriteString(VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDllCalibration));
                         xmlWriter.WriteEndElement();
 
                         xmlWriter.WriteEndElement(); // settings
@@ -63,12 +63,12 @@ namespace ZenraRo.XCPConfigurator.Persistency
                         // per settings kind rather than share one mapping.
                         xmlWriter.WriteStartElement("seedandkey");
                         xmlWriter.WriteAttributeString("active", slaveData.Data.SeedAndKeyCalibrationActive ? "true" : "false");
-                        xmlWriter.WriteRaw(VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDllCalibration));
+                        xmlWriter.WriteString(VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDllCalibration));
                         xmlWriter.WriteEndElement();
 
                         xmlWriter.WriteStartElement("seedandkeydaq");
                         xmlWriter.WriteAttributeString("active", slaveData.Data.SeedAndKeyActive ? "true" : "false");
-                        xmlWriter.WriteRaw(VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDll));
+                        xmlWriter.WriteString(VCallbackProvider.Instance.GetBasedFileName(slaveData.Data.SeedAndKeyDll));
                         xmlWriter.WriteEndElement();
 
                         xmlWriter.WriteStartElement("ccpMasterId");
@@ -265,9 +265,9 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 xmlWriter.WriteStartElement("a2l");
                 // When replaceA2l is set the caller-supplied a2lPath is stored instead of the
                 // device's current database file, so a configuration can be saved pointing at a
-                // different description file; the path is written raw, not escaped, after being
+                // different description file; the path is written escaped, after being
                 // made relative by GetBasedFileName.
-                xmlWriter.WriteRaw(VCallbackProvider.Instance.GetBasedFileName(replaceA2l ? a2lPath : slaveData.Database.AbsoluteFileName));
+                xmlWriter.WriteString(VCallbackProvider.Instance.GetBasedFileName(replaceA2l ? a2lPath : slaveData.Database.AbsoluteFileName));
                 xmlWriter.WriteEndElement();
             }
             
