@@ -346,6 +346,23 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void VsfEntriesWithNumberMemberAndIndexImportTheirSignals()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            string file = Path.Combine(h.Folder, "signals.vsf");
+            File.WriteAllLines(file, new[] { "// Selection file", "[EngineSpeed;0;-1;3]" });
+            var notFound = new System.Collections.Generic.List<string>();
+
+            VMeasurementGroup imported = ZenraRo.XCPConfigurator.Persistency.VXcpPeristencyFactory.CreateImportFileReader(file, device).ImportMeasurementGroup(notFound);
+
+            Assert.Empty(notFound);
+            Assert.Contains(imported.SignalInstanceList, s => s.Name == "EngineSpeed" && s.Enabled);
+        }
+    }
+
+    [Fact]
     public void ConnectAndDisconnectDuringMeasurement()
     {
         using (var h = Open())

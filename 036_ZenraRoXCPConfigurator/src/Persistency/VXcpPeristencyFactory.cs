@@ -377,9 +377,10 @@ namespace ZenraRo.XCPConfigurator.Persistency
             // measurement checkbox (is is not used in the XCP measurement dialogs).
             // Therefore we have to hack here. 
             string signalId = line.TrimStart('[');
-            // Trimming removes only the outer brackets, so any ;num;mem;inx suffix stays part of
-            // the name passed to FindSignal.
+            // The outer brackets are trimmed and any ;num;mem;inx suffix is dropped, so only the
+            // name is passed to FindSignal.
             signalId = signalId.TrimEnd(']');
+            signalId = signalId.Split(';')[0];
 
             Database.VDatabaseSignal signal = mDevice.Database.FindSignal(signalId);
             if (signal != null)
