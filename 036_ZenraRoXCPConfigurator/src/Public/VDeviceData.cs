@@ -52,9 +52,8 @@ namespace ZenraRo.XCPConfigurator.Public
                 }
                 else if (ixcpExtSettings.Type == ExtendedSettingsType.Numerical)
                 {
-                    // The cast here is to the public wrapper type, not to a model type as in the
-                    // Collection branch.
-                    VXcpExtSettingsNumerical numerical = ixcpExtSettings as VXcpExtSettingsNumerical;
+                    // The cast here is to the model type, as in the Collection branch.
+                    Model.VXcpExtSettingsNumerical numerical = ixcpExtSettings as Model.VXcpExtSettingsNumerical;
                     if (numerical != null)
                     {
                         this.mXcpExtSettingsWrapperList.Add(new VXcpExtSettingsNumerical(numerical));
