@@ -54,9 +54,9 @@ namespace ZenraRo.XCPConfigurator.Public
     /// </summary>
     internal class VXcpExtSettingsNumerical : IXcpExtSettingsNumerical, IXcpExtSettings
     {
-        private VXcpExtSettingsNumerical mXcpExtSettingsNumerical;
+        private ZenraRo.XCPConfigurator.Model.VXcpExtSettingsNumerical mXcpExtSettingsNumerical;
 
-        public VXcpExtSettingsNumerical(VXcpExtSettingsNumerical settings)
+        public VXcpExtSettingsNumerical(ZenraRo.XCPConfigurator.Model.VXcpExtSettingsNumerical settings)
         {
             mXcpExtSettingsNumerical = settings;
         }
