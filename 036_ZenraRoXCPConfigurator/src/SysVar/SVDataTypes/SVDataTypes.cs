@@ -739,7 +739,7 @@ namespace ZenraRo.XCPConfigurator.SysVar.SVDataTypes
 
         private long GetMaxLong(double svMax)
         {
-            return (svMax > (double)long.MaxValue) ? long.MaxValue : (long)svMax;
+            return (svMax >= (double)long.MaxValue) ? long.MaxValue : (long)svMax;
         }
 
         private ulong GetMinULong(double svMin)
@@ -749,11 +749,11 @@ namespace ZenraRo.XCPConfigurator.SysVar.SVDataTypes
 
         /// <summary>
         /// (double)ulong.MaxValue rounds up to 2^64, so any limit below that reaches the cast, and
-        /// a limit equal to 2^64 casts out of range.
+        /// a limit at or above 2^64 clamps to ulong.MaxValue.
         /// </summary>
         private ulong GetMaxULong(double svMax)
         {
-            return (svMax > (double)ulong.MaxValue) ? ulong.MaxValue : (ulong)svMax;
+            return (svMax >= (double)ulong.MaxValue) ? ulong.MaxValue : (ulong)svMax;
         }
     }
 
