@@ -48,6 +48,7 @@ namespace ZenraRo.XCPConfigurator.Utilities
             {
                 this.mOnFileChangeTimerElapsed = true;
                 this.mOnFileChangeTimer = new Timer(500.0);
+                this.mOnFileChangeTimer.AutoReset = false;
                 this.mOnFileChangeTimer.Elapsed += new ElapsedEventHandler(this.mOnFileChangeTimer_Elapsed);
                 this.mOnFileChangeTimer.Enabled = false;
                 this.mOnFileDeletedTimer = new VTimerHelper(this.mApplication, 1000u);
@@ -174,7 +175,7 @@ namespace ZenraRo.XCPConfigurator.Utilities
                 {
                     return;
                 }
-                // The timer runs only while this handler is executing; a notice arriving while the
+                // The timer runs for 500 ms after a reported notice; a notice arriving while the
                 // flag is false is dropped until the timer elapses and sets it back to true.
                 this.mOnFileChangeTimer.Enabled = true;
                 if (this.mOnFileChangeTimerElapsed)
@@ -192,7 +193,7 @@ namespace ZenraRo.XCPConfigurator.Utilities
                     }
                 }
                 // Checked again because a FileChanged handler may have called ClearFileWatcher.
-                if (this.mOnFileChangeTimer != null)
+                if (this.mOnFileChangeTimer != null && this.mOnFileChangeTimerElapsed)
                 {
                     this.mOnFileChangeTimer.Enabled = false;
                 }
