@@ -37,7 +37,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
         {
             // A new item never equals the current one by reference, so this always goes through
             // validation and Selected.
-            SelectedItem = new VStringPresenterItem(mDevice.Data.NumberOfConnects.ToString());
+            SelectedItem = new VStringPresenterItem(mDevice.Data.NumberOfConnects == 0 ? Resources.StrInfiniteNumber : mDevice.Data.NumberOfConnects.ToString());
         }
 
         public bool IsDefault()
@@ -47,7 +47,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
 
         public void Reset()
         {
-            SelectedItem = new VStringPresenterItem(mDevice.Data.DefaultNumberOfConnects.ToString());
+            SelectedItem = new VStringPresenterItem(mDevice.Data.DefaultNumberOfConnects == 0 ? Resources.StrInfiniteNumber : mDevice.Data.DefaultNumberOfConnects.ToString());
         }
 
         /// <summary>
