@@ -577,6 +577,10 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
 		private void btnEventPlus_Click(object sender, EventArgs e)
 		{
 			uint newEventId = GetNextFreeEventId();
+			while (mCustomDaqEventList.ContainsKey(newEventId))
+			{
+				newEventId++;
+			}
 
 			byte priority = 1;
 
