@@ -93,7 +93,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
 
                 // A getter with a side effect: for XCP, a fixed channel with no matching event is
                 // cleared while the cell is read.
-                if (mDevice.ProtocolType == Public.ProtocolType.XCP)
+                if (mDaqList.IsEventChannelFixed && mDevice.ProtocolType == Public.ProtocolType.XCP)
                 {
                     mDaqList.IsEventChannelFixed = false;
                     return Properties.Resources.StrInvalid;
