@@ -95,7 +95,8 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
             daqListGridView.OptionsView.EnableAppearanceEvenRow = true;
 
             // Init units combo box 
-            CreateDaqEventUnitItems();
+            if (mDaqEventUnit1ps == null)
+                CreateDaqEventUnitItems();
             // Items are added from shortest to longest unit, with not-cyclic last.
             comboBoxUnit.Items.Add(DaqEventUnit1ps);
             comboBoxUnit.Items.Add(DaqEventUnit10ps);
