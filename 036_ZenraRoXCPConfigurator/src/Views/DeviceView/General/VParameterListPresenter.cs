@@ -42,8 +42,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
         /// </summary>
         public void Refresh()
         {
-            // Every collection setting is applied in turn, so the last collection found decides
-            // the shown item.
+            // The first collection found decides the shown item, matching the listed entries.
             foreach (IXcpExtSettings xs in mDevice.Data.ExtendedSettings)
             {
                 if (xs is Model.VXcpExtSettingsCollection)
@@ -51,6 +50,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
                     Model.VXcpExtSettingsCollection xces = (Model.VXcpExtSettingsCollection)xs;
                     // Index must lie within Enumerations, or the lookup throws.
                     SelectedItem = new VStringPresenterItem(xces.Enumerations[xces.Index].ToString());
+                    break;
                 }
             }
         }
@@ -85,12 +85,12 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
                 {
                     Model.VXcpExtSettingsCollection collection = (Model.VXcpExtSettingsCollection)xs;
                     collection.Reset();
-                    SelectedItem = new VStringPresenterItem(collection.Enumerations[collection.Index].ToString());
                     // The project is marked changed once per collection reset, even if it already
                     // held its default.
                     VCallbackProvider.Instance.SetDirty();
                 }
             }
+            Refresh();
         }
         
         // this event is triggered after setting the Initial Values of the combobox contents
