@@ -828,6 +828,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
         {
             // This reset puts the device's default value back into the model.
             mDevice.Data.AutoDisconnect = mDevice.Data.DefaultAutoDisconnect;
+            VCallbackProvider.Instance.SetDirty();
         }
 
 
@@ -883,6 +884,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
         {
             // This reset puts the device's default value back into the model.
             mDevice.Data.AllowReconnect = mDevice.Data.DefaultAllowReconnect;
+            VCallbackProvider.Instance.SetDirty();
         }
         #endregion -------------------- Category: Connection Settings --------------------
 
