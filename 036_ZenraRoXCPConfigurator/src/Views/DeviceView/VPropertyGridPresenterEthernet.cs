@@ -645,6 +645,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
     private void ResetUseSeedAndKey()
     {
       mDevice.Data.SeedAndKeyActive = mDevice.Data.DefaultSeedAndKeyActive;
+      mDevice.Data.SeedAndKeyCalibrationActive = mDevice.Data.DefaultSeedAndKeyCalibrationActive;
       VCallbackProvider.Instance.SetDirty();
     }
 
