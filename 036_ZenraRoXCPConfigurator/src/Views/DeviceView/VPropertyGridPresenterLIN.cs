@@ -698,11 +698,12 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
       return mDevice.Data.AutoDisconnect != mDevice.Data.DefaultAutoDisconnect;
     }
     /// <summary>
-    /// Unlike most resets here, this one does not mark the configuration dirty.
+    /// Like the other resets here, this one marks the configuration dirty.
     /// </summary>
     private void ResetAutoDisconnect()
     {
       mDevice.Data.AutoDisconnect = mDevice.Data.DefaultAutoDisconnect;
+      Application.VCallbackProvider.Instance.SetDirty();
     }
 
     [LocalizedCategory("StrDevCatConnectionSettings"), LocalizedDisplayName("StrDevConAttempts")]
@@ -747,11 +748,12 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
       return mDevice.Data.AllowReconnect != mDevice.Data.DefaultAllowReconnect;
     }
     /// <summary>
-    /// Unlike most resets here, this one does not mark the configuration dirty.
+    /// Like the other resets here, this one marks the configuration dirty.
     /// </summary>
     private void ResetAllowReconnect()
     {
       mDevice.Data.AllowReconnect = mDevice.Data.DefaultAllowReconnect;
+      Application.VCallbackProvider.Instance.SetDirty();
     }
 
     #endregion//General Settings
