@@ -98,7 +98,7 @@ namespace ZenraRo.XCPConfigurator.Views.SelectionView
         }
         /// <summary>
         /// Unhooks every tree handler before disposing the tree, then disposes each device item.
-        /// The items are disposed without unsubscribing from DeviceStateChanged. The foreach cast
+        /// Each item is unsubscribed from DeviceStateChanged before it is disposed. The foreach cast
         /// assumes that the root list holds only VTreeItemDevice.
         /// </summary>
         protected override void Dispose(Boolean disposing)
@@ -130,6 +130,7 @@ namespace ZenraRo.XCPConfigurator.Views.SelectionView
                 {
                     foreach(VTreeItemDevice device in this.mRootItems)
                     {
+                        device.Device.DeviceStateChanged -= this.Device_DeviceStateChanged;
                         device.Dispose();
                     }
                     this.mRootItems = null;
