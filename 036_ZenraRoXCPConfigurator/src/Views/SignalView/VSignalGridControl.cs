@@ -295,6 +295,10 @@ namespace ZenraRo.XCPConfigurator.Views.SignalView
                     VSignalPresenterList signalPresenterList = this.mGridControl.DataSource as VSignalPresenterList;
                     if (signalPresenterList != null)
                     {
+                        foreach (VSignalPresenter presenter in signalPresenterList)
+                        {
+                            presenter.RefreshRequired -= new VSignalPresenter.RefreshRequiredHandler(this.SignalPresenter_RefreshRequired);
+                        }
                         signalPresenterList.StatisticsChanged -= new VSignalPresenterList.StatisticsChangedHandler(this.VSignalPresenterList_StatisticsChanged);
                         this.mGridControl.DataSource = null;
                     }
@@ -309,6 +313,7 @@ namespace ZenraRo.XCPConfigurator.Views.SignalView
                     {
                         this.mCurrentGroup.Device.McDevice.Daq.DAQEventListChanged -= new EventHandler(this.DAQEventsChanged);
                     }
+                    this.mCurrentGroup.RefreshRequired -= new VMeasurementGroup.RefreshRequiredHandler(this.CurrentGroup_RefreshRequired);
                     this.mCurrentGroup = null;
                 }
 
