@@ -132,6 +132,10 @@ namespace ZenraRo.XCPConfigurator.Views.SignalView
                     }
                 }
             }
+            else if (e.ListChangedType == ListChangedType.Reset)
+            {
+                RecountSignals();
+            }
             else if (e.ListChangedType == ListChangedType.ItemChanged)
             {
                 /*
@@ -192,6 +196,33 @@ namespace ZenraRo.XCPConfigurator.Views.SignalView
                         StatisticsChanged();
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Recomputes both counters from the current list content.
+        /// </summary>
+        private void RecountSignals()
+        {
+            mConfiguredCount = 0;
+            mAutoReadCount   = 0;
+
+            foreach (VSignalPresenter lSignal in this)
+            {
+                if (lSignal.Enabled)
+                {
+                    ++mConfiguredCount;
+
+                    if (lSignal.AutoRead)
+                    {
+                        ++mAutoReadCount;
+                    }
+                }
+            }
+
+            if (StatisticsChanged != null)
+            {
+                StatisticsChanged();
             }
         }
 
