@@ -178,6 +178,19 @@ public class GridServiceTests
     }
 
     [Fact]
+    public void LoadingIndicatorItem_ActiveWithTheDefaultSegmentSize_DrawsItsArc()
+    {
+        var item = new LoadingIndicatorItem { Size = new Size(30, 30) };
+        item.Properties.IsActive = true;
+        using (Ui.Show(item))
+        using (var bitmap = new Bitmap(30, 30))
+        {
+            item.DrawToBitmap(bitmap, new Rectangle(0, 0, 30, 30));
+            Assert.Contains(Enumerable.Range(0, 30 * 30).Select(i => bitmap.GetPixel(i % 30, i / 30)), c => c.R < 80 && c.G < 80 && c.B < 80);
+        }
+    }
+
+    [Fact]
     public void SmallControls_IndicatorIconEditSplitterAndListGroups()
     {
         var indicator = new LoadingIndicator { Size = new Size(30, 30), ColorMode = IndicatorColors.VectorRed };

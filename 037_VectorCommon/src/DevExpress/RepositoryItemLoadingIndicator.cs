@@ -42,6 +42,11 @@ namespace Vector.Common.DevExpress
             RegisterLoadingIndicator();
         }
 
+        public RepositoryItemLoadingIndicator()
+        {
+            SegmentSize = mSegmentSize;
+        }
+
         public override string EditorTypeName
         {
             get
