@@ -139,6 +139,20 @@ public class GridServiceTests
     }
 
     [Fact]
+    public void NumericalTextEdit_ClearedOrGivenInvalidTextWhileEmpty_StaysEmpty()
+    {
+        var edit = new NumericalTextEdit();
+        using (Ui.Show(edit))
+        {
+            edit.EditValue = "zz";
+            Assert.Null(edit.EditValue);
+            edit.EditValue = "12";
+            edit.EditValue = null;
+            Assert.Null(edit.EditValue);
+        }
+    }
+
+    [Fact]
     public void TreeListKeyboardNavigation_CollapsesExpandsAndEntersChildren()
     {
         var tree = new TreeList { Dock = DockStyle.Fill };

@@ -116,7 +116,7 @@ namespace Vector.Common.DevExpress
 
             TextEdit editText = sender as TextEdit;
             // An empty value is always accepted so the field can be cleared.
-            if(!e.NewValue.ToString().Equals(""))
+            if(e.NewValue != null && !e.NewValue.ToString().Equals(""))
             { 
                 if ( !NumericalInputUtils.InputValidation(Mode, IsIntervalSupported, e.NewValue.ToString()))
                 {
@@ -129,7 +129,7 @@ namespace Vector.Common.DevExpress
                     if(e.NewValue.ToString().Length == 1)
                         curetPosition = 0;
                     else
-                        curetPosition = editText.SelectionStart - (e.NewValue.ToString().Length - e.OldValue.ToString().Length);
+                        curetPosition = editText.SelectionStart - (e.NewValue.ToString().Length - (e.OldValue == null ? 0 : e.OldValue.ToString().Length));
 
                     // Done asynchronously because DevExpress caret position must be reset after the InputLanguageChange event occurs
                     editText.BeginInvoke(new MethodInvoker(() => editText.SelectionStart = curetPosition));
