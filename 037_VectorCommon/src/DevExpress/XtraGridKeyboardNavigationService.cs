@@ -81,7 +81,7 @@ namespace Vector.Common.DevExpress
             if (mGridView.ActiveEditor == null)
             {
                 // invoke quick-edit mode
-                if (KeyCheck.IsPrintable(e.KeyCode))
+                if (KeyCheck.IsPrintable(e.KeyCode) && (!e.Control || e.Alt))
                 {
                     // The key is not marked handled, so the grid goes on to open the editor and
                     // pass the typed character to it.
