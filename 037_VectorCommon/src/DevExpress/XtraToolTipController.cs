@@ -372,8 +372,8 @@ namespace Vector.Common.DevExpress
             var viewInfo = ViewInfo as XtraToolTipViewInfo;
             // The system fonts are null when visual styles were off at construction. In that case
             // the early return below leaves e.Size unchanged.
-            if (this.CanUseNativeLookAndFeel && !this.AllowHtmlText
-                && e.ShowInfo.AllowHtmlText != DefaultBoolean.True)
+            if (this.CanUseNativeLookAndFeel && (e.ShowInfo.AllowHtmlText == DefaultBoolean.False
+                || (!this.AllowHtmlText && e.ShowInfo.AllowHtmlText != DefaultBoolean.True)))
             {
                 titleFont = this.mSysTooltipTitleFontVisualStyles;
                 textFont = this.mSysTooltipFontVisualStyles;
