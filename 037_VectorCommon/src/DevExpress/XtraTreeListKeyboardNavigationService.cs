@@ -155,7 +155,7 @@ namespace Vector.Common.DevExpress
                     // Space would otherwise toggle the node checkbox, so the editor is opened here
                     // and the key is passed on to it. HandleTextEditorKeyUpQuickEditMode then
                     // turns it into a leading space.
-                    if (mTreeList.OptionsView.ShowCheckBoxes && e.KeyData == Keys.Space)
+                    if (mTreeList.OptionsView.ShowCheckBoxes && e.KeyData == Keys.Space && !(GetFocusedRepositoryItem() is RepositoryItemCheckEdit))
                     {
                         mTreeList.ShowEditor();
                         mTreeList.ActiveEditor?.SendKey(e);
