@@ -57,13 +57,15 @@ namespace Vector.Common.DevExpress
 			if (mGridControl.ActiveEditor != null)
 				return;
 
-			if (KeyCheck.IsPrintable(e.KeyCode))
+			RepositoryItem repositoryItem = GetFocusedRepositoryItem();
+
+			if (KeyCheck.IsPrintable(e.KeyCode) && repositoryItem is RepositoryItemTextEdit && !repositoryItem.ReadOnly
+				&& (!(repositoryItem is RepositoryItemPopupBase) || repositoryItem is RepositoryItemPopupBaseAutoSearchEdit))
 			{
 				mIsQuickEditModeActivating = true;
 				mIsEditModeActive = false;
 			}
 
-			RepositoryItem repositoryItem = GetFocusedRepositoryItem();
 			var popupBaseEdit = repositoryItem as RepositoryItemPopupBase;
 
 			if (popupBaseEdit != null)

@@ -3,7 +3,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemComboBox : RepositoryItemPopupBaseAutoSearch
+    public class RepositoryItemComboBox : RepositoryItemPopupBaseAutoSearchEdit
     {
         public override string EditorTypeName => "ComboBoxEdit";
 

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemLookUpEdit : RepositoryItemPopupBaseAutoSearch
+    public class RepositoryItemLookUpEdit : RepositoryItemPopupBaseAutoSearchEdit
     {
         public override string EditorTypeName => "LookUpEdit";
 

@@ -1,7 +1,0 @@
-// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemPopupBaseAutoSearch (third-party DevExpress).
-namespace DevExpress.XtraEditors.Repository
-{
-    public class RepositoryItemPopupBaseAutoSearch : RepositoryItemPopupBase
-    {
-    }
-}
