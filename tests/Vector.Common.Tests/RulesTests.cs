@@ -24,6 +24,17 @@ public class RulesTests
     }
 
     [Fact]
+    public void RoundUpToMs_KeepsTheMilliseconds()
+    {
+        var control = new DateTimeControl { TimeDisplayMode = TimeDisplayMode.RelativeSeconds, RoundUp = RoundUpMode.ToMs };
+        using (Ui.Show(control))
+        {
+            control.Offset = new TimeSpan(12345678);
+            Assert.Equal("1.234s", Reflect.Get<TextBox>(control, "mTextBox").Text);
+        }
+    }
+
+    [Fact]
     public void NumericalInput_TakesIntervalsOnlyWhereSupported()
     {
         var control = new NumericalControl { IsIntervalSupported = true };

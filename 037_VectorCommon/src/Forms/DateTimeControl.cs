@@ -296,9 +296,9 @@ namespace Vector.Common.Forms
             switch(roundUpdMode)
             {
                 case RoundUpMode.ToMs:
-                    // Integer division truncates toward zero to a multiple of 100000 ticks, e.g.
-                    // 1234567 becomes 1200000.
-                    val = value / 100000 * 100000;
+                    // Integer division truncates toward zero to a multiple of 10000 ticks, e.g.
+                    // 1234567 becomes 1230000.
+                    val = value / 10000 * 10000;
                     break;
                 case RoundUpMode.None:
                 default:
