@@ -16,8 +16,8 @@ namespace Vector.Common.Forms
       set
       {
         mImage.Image = value;
-        // A null value is not handled: reading its size throws.
-        mImage.Size = mImage.Image.Size;
+        // A null value collapses the image to an empty size.
+        mImage.Size = value != null ? value.Size : Size.Empty;
         // Integer centring: a 301 px wide control with a 16 px image puts it at x = 142.
         mImage.Location = new Point( ( Width - mImage.Width ) / 2, ( Height - mImage.Height ) / 2 );
       }
