@@ -14,7 +14,7 @@ namespace Vector.Common.Forms
     bool mShowText = true;
 
     Alignment mAlignment;
-    bool mFillWhenInactive;
+    bool mFillWhenInactive = true;
 
     public LoadingIndicator()
     {
