@@ -35,6 +35,19 @@ public class RulesTests
     }
 
     [Fact]
+    public void AbsoluteTime_ReadsALowercaseAfternoonSuffix()
+    {
+        var control = new DateTimeControl { TimeDisplayMode = TimeDisplayMode.AbsoluteDateTime };
+        using (Ui.Show(control))
+        {
+            var box = Reflect.Get<TextBox>(control, "mTextBox");
+            box.Text = "1:30 pm";
+            Ui.Raise(box, "OnLeave", EventArgs.Empty);
+            Assert.Equal(new TimeSpan(13, 30, 0), control.AbsoluteDateTime.TimeOfDay);
+        }
+    }
+
+    [Fact]
     public void NumericalInput_TakesIntervalsOnlyWhereSupported()
     {
         var control = new NumericalControl { IsIntervalSupported = true };

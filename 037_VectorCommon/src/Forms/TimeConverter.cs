@@ -184,12 +184,12 @@ namespace Vector.Common.Forms
           if (!string.IsNullOrEmpty(timeFormat))
           {
             // 0 to 11 PM become 12 to 23; 12 PM stays 12.
-            if ("PM" == timeFormat)
+            if (string.Equals("PM", timeFormat, StringComparison.OrdinalIgnoreCase))
             {
               // AM/PM time: 12PM ≡ 12 <= 12 ; 1PM ≡ 1 <= 13 ; ... 11PM ≡ 11 <= 23 and applies to values from 1-11 
               hours = hours < 12 ? hours + 12 : hours;
             }
-            else if ("AM" == timeFormat)
+            else if (string.Equals("AM", timeFormat, StringComparison.OrdinalIgnoreCase))
             {
               // 12 AM becomes hour 0; hours above 12 with AM are rejected.
               if (12 == hours)
