@@ -138,8 +138,11 @@ namespace Vector.SymbolAccess
                 return false;
 
             // Picks the first active binding in AllBindings rather than calling
-            // GetActiveCOBinding. A null Bindings on a signal is not guarded here, unlike in
+            // GetActiveCOBinding. A null Bindings on a signal gives false, as in
             // GetActiveBindingType.
+            if (signal.Bindings == null)
+                return false;
+
             IBinding activeBinding = signal.Bindings.AllBindings.FirstOrDefault(IsActiveBinding);
             if (activeBinding == null)
                 return false;
