@@ -509,6 +509,8 @@ namespace JaldaNex.Trace
 
       if (DialogResult == DialogResult.OK)
       {
+        CheckForDuplicates();
+
         if (mDuplicateLayoutNames)
         {
           WarnOnDuplicate();

@@ -221,6 +221,37 @@ public class TraceTests
     }
 
     [Fact]
+    public void ColumnLayoutDialogRefusesOkOnANameAnotherLayoutHas()
+    {
+        var layouts = new HostStart.Trace040.TraceConfigurationService040().Settings.LayoutSettings.OwnLayouts;
+        using (var dialog = new ColumnLayoutCfgDialog(null))
+        {
+            dialog.OwnLayouts = layouts;
+            dialog.PredefinedLayouts = new System.Collections.Generic.List<ColumnLayout>();
+            dialog.ForeignLayouts = new System.Collections.Generic.Dictionary<string, ColumnLayout>();
+            dialog.Show();
+            Harness.Pump();
+            Reflect.Get<Button>(dialog, "mNewFromTemplate").PerformClick();
+            Reflect.Get<TextBox>(dialog, "mLayoutName").Text = layouts[0].LayoutName;
+            Form warning = null;
+            System.EventHandler idle = (s, e) =>
+            {
+                if (warning == null && (warning = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm")) != null)
+                    warning.Close();
+            };
+            Application.Idle += idle;
+
+            // Enter presses OK while the focus stays in the name box
+            dialog.DialogResult = DialogResult.OK;
+            dialog.Close();
+            Application.Idle -= idle;
+
+            Assert.NotNull(warning);
+            Assert.NotEqual(layouts[0].LayoutName, layouts[1].LayoutName);
+        }
+    }
+
+    [Fact]
     public void WindowStateComesBackThroughTheHost()
     {
         GUIConfiguration state;
