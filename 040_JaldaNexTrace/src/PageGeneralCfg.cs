@@ -27,9 +27,9 @@ namespace JaldaNex.Trace
         /// </summary>
         public override object Clone()
         {
-            // The column name is the first added subitem, but SubItems[0] is the item's own text,
-            // so the clone passes the field name as its column argument.
-            ColumnListViewItem lNewItem = new ColumnListViewItem(Text, SubItems.Count > 0 ? SubItems[0].Text : "", ImageIndex, ColumnIndex, UserName);
+            // The column name is the first added subitem; SubItems[0] is the item's own text,
+            // so the clone reads the column argument from SubItems[1].
+            ColumnListViewItem lNewItem = new ColumnListViewItem(Text, SubItems.Count > 1 ? SubItems[1].Text : "", ImageIndex, ColumnIndex, UserName);
             lNewItem.Checked = this.Checked;
 
             return lNewItem;
