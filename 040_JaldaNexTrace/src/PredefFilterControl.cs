@@ -28,9 +28,9 @@ namespace JaldaNex.Trace
             {
                 mPredefFilterData.ShowEvents = value;
                 mFilterVisibleCheckBox.Checked = mPredefFilterData.ShowEvents;
-                // This sets Enabled to the opposite of what UpdateFilterView sets, so the labels'
-                // state depends on which of the two ran last.
-                mFilterNameLinkLabel.Enabled = mFilterNameLabel.Enabled = !mPredefFilterData.ShowEvents;
+                // This sets Enabled the same way UpdateFilterView does, so the labels' state does
+                // not depend on which of the two ran last.
+                mFilterNameLinkLabel.Enabled = mFilterNameLabel.Enabled = mPredefFilterData.ShowEvents;
             }
         }
 
