@@ -790,10 +790,12 @@ namespace JaldaNex.Trace
             Point curPos = mPatternsView.PointToClient(new Point(e.X, e.Y));
             ListViewItem dropTarget = mPatternsView.GetItemAt(0, curPos.Y);
             int preItemIndex = -1;
+            ListViewItem preItem = null;
             if (dropTarget != null)
             {
                 preItemIndex = mPatternsView.Items.IndexOf(dropTarget);
                 while (preItemIndex > 0 && mPatternsView.Items[preItemIndex].Selected) preItemIndex--;
+                preItem = mPatternsView.Items[preItemIndex];
             }
 
             List<PatternSearchItem> patternItems = new List<PatternSearchItem>();
@@ -806,12 +808,11 @@ namespace JaldaNex.Trace
             // set new insert point according to the earlier index
             insertIndex = dropTarget != null ? mPatternsView.Items.IndexOf(dropTarget) : mPatternsView.Items.Count;
 
-            // The target row was one of the moved items, so the fallback is the unselected item
-            // found before removal. If preItemIndex is still -1, no target was found and Count was
-            // already used.
+            // The target row was one of the moved items, so the items go right after the unselected
+            // item found before removal, or to the top when that item was moved too.
             if (insertIndex == -1)
             {
-                insertIndex = preItemIndex;
+                insertIndex = mPatternsView.Items.IndexOf(preItem) + 1;
             }
             foreach (PatternSearchItem pItem in patternItems)
             {

@@ -154,6 +154,35 @@ public class TraceTests
     }
 
     [Fact]
+    public void PatternItemsDroppedOnOneOfThemKeepTheHostsOrder()
+    {
+        using (var h = new Harness())
+        {
+            foreach (string name in new[] { "A", "B", "C", "D", "E", "F", "G" })
+                h.Host.SearchService.AddPatternEvent(name, 9);
+            Harness.Click(Reflect.Get<ToolStripItem>(h.View, "mToolStripButtonSearch"));
+            SearchView search = Harness.Find<SearchView>(h.View.TraceExplorerPanel);
+            Reflect.Call(search, "mPatternSearchLabel_LinkClicked", null, null);
+            ListView patterns = Reflect.Get<ListView>(search, "mPatternsView");
+            Harness.Pump();
+
+            // A, C, E and G are dragged and dropped on G while the drag runs
+            foreach (int i in new[] { 0, 2, 4, 6 })
+            {
+                patterns.Items[i].Selected = true;
+                Reflect.Get<System.Collections.Generic.List<int>>(search, "mDraggedIDs").Add(((PatternSearchItem)patterns.Items[i]).ItemID);
+            }
+            Point drop = patterns.PointToScreen(new Point(5, patterns.Items[6].Bounds.Y + 2));
+            Reflect.Call(search, "mPatternsView_DragDrop", patterns, new DragEventArgs(new DataObject(DataFormats.Text, "A\nC\nE\nG"), 0, drop.X, drop.Y, DragDropEffects.All, DragDropEffects.Move));
+
+            var hosts = new System.Collections.Generic.List<PatternSearchItem>();
+            h.Host.SearchService.GetSearchPattern(hosts);
+            Assert.Equal(new[] { "B", "D", "F", "A", "C", "E", "G" }, hosts.Select(p => p.Text).ToArray());
+            Assert.Equal(hosts.Select(p => p.Text), patterns.Items.Cast<ListViewItem>().Select(i => i.Text));
+        }
+    }
+
+    [Fact]
     public void TheHostsEnabledSearchConditionsShowChecked()
     {
         using (var h = new Harness())
