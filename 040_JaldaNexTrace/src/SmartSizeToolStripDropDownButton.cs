@@ -43,7 +43,7 @@ namespace JaldaNex.Trace
             // take 150 gives 240.
             int preWidth = this.MainToolStrip.Width - GetPredecessorWidth(MainToolStrip.Size) - 10;
             if (preWidth >= preferredSize.Width)
-                return preferredSize;
+                return new Size(preWidth, preferredSize.Height);
             // Below 50 px of free space the natural size is used, so the button never gets too
             // narrow to show its content.
             if (preWidth < 50)
