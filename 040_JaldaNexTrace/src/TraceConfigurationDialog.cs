@@ -100,7 +100,10 @@ namespace JaldaNex.Trace
 
             IDictionary<string, INativeConfigurationPageHolder> customPageHolders = new Dictionary<string, INativeConfigurationPageHolder>();
 
-            this.TraceViewController.TraceConfigurationService.GetNativeConfigurationPages(customPageHolders);
+            if (this.TraceViewController != null && this.TraceViewController.TraceConfigurationService != null)
+            {
+                this.TraceViewController.TraceConfigurationService.GetNativeConfigurationPages(customPageHolders);
+            }
             // Host-supplied pages are numbered after the buttons already in the panel. Example:
             // with four built-in buttons the first extra page gets ID 5, the next 6.
             uint pageId = (uint)mButtonsPanel.Items.Count + 1;
