@@ -1401,7 +1401,7 @@ namespace JaldaNex.Trace
 				}
 				else if (commandUI.ControlCommand == ControlCommand.QuickHLMessages)
 				{
-					mTraceViewController.OnUpdateDropDownItems(mQuickHLToolStripMenuItem, ControlCommand.QuickHLMessages, new System.EventHandler(QuickHL_Click), commandUI.Checked, commandUI.Enabled);
+					mTraceViewController.OnUpdateDropDownItems(mQuickHLToolStripMenuItem, ControlCommand.QuickHLMessages, new System.EventHandler(QuickHL_Click), commandUI.Visible, commandUI.Enabled);
 				}
 				else if (commandUI.ControlCommand == ControlCommand.PinEvent)
 				{
@@ -1441,8 +1441,8 @@ namespace JaldaNex.Trace
 				}
 			}
             // Import is enabled only with no running measurement and while IsLoggingImportAllowed
-            // is false.
-            mImportToolStripMenuItem.Enabled = !mTraceViewController.MeasurementRunning && !mTraceViewController.IsLoggingImportAllowed;
+            // is true.
+            mImportToolStripMenuItem.Enabled = !mTraceViewController.MeasurementRunning && mTraceViewController.IsLoggingImportAllowed;
             mExportToolStripMenuItem.Enabled = !mTraceViewController.MeasurementRunning;
             mExportSelectionToolStripMenuItem.Enabled = !mTraceViewController.MeasurementRunning;
 		}

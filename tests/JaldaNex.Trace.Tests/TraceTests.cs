@@ -23,6 +23,18 @@ public class TraceTests
     }
 
     [Fact]
+    public void MainContextMenuOffersQuickHighlightAndTheImportTheHostAllows()
+    {
+        using (var h = new Harness())
+        {
+            Reflect.Call(h.View, "UpdateMainContextMenu");
+
+            Assert.True(Reflect.Get<ToolStripItem>(h.View, "mQuickHLToolStripMenuItem").Available);
+            Assert.True(Reflect.Get<ToolStripItem>(h.View, "mImportToolStripMenuItem").Enabled);
+        }
+    }
+
+    [Fact]
     public void ExplorerSwitchesBetweenItsViewsAndTheHostsDetailView()
     {
         using (var h = new Harness())
