@@ -817,7 +817,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                 Action =
                         () =>
                         {
-                            ((ISignal)mapping.CommunicationObject).PDUMappings.RemoveElement(mapping);
+                            (mapping.CommunicationObject as ISignal)?.PDUMappings.RemoveElement(mapping);
                             node.MappedCOs.RemoveElement(mapping);
                         }
             };
