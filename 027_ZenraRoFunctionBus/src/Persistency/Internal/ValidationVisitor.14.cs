@@ -32,7 +32,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             {
                 bool fieldIsNotValid = false;
 
-                switch (field.DataType.DataType.TypeTag)
+                switch (((field.DataType != null) && (field.DataType.DataType != null)) ? field.DataType.DataType.TypeTag : DataTypeType.Undefined)
                 {
                     // Data type "Method"
                     case DataTypeType.Method:           
