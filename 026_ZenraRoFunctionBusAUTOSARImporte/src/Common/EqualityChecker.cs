@@ -247,7 +247,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
                 a.MinDataLength == b.MinDataLength &&
                 a.DataIds.Count() == b.DataIds.Count() &&
                 a.DataIds.All(i => b.DataIds.Any(i2 => Compare(i2, i))) &&
-                (a.Profile == b.Profile || Compare(a.Profile, b.Profile));
+                (a.Profile == b.Profile || (a.Profile != null && Compare(a.Profile, b.Profile)));
         }
 
         internal static bool Compare(this ISecOCConfig a, ISecOCConfig b)
