@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using ZenraRo.VTSystem.ManualGUI.Sources.Interfaces;
 
@@ -40,7 +41,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.CodeGen
             }
             else
             {
-                result = arg.ToString();
+                result = Convert.ToString(arg, CultureInfo.InvariantCulture);
             }
 
             return result;
