@@ -803,6 +803,22 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void ResetTurnsSeedAndKeyOffForCalibrationToo()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            var view = (ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridCAN)h.Main.DeviceViewManager.GetDeviceView(device);
+            ((ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridPresenterCAN)view.Presenter).UseSeedAndKey = true;
+            h.SelectDevice(device);
+            h.Click("mBtnReset");
+
+            Assert.False(device.Data.SeedAndKeyActive);
+            Assert.False(device.Data.SeedAndKeyCalibrationActive);
+        }
+    }
+
+    [Fact]
     public void SaveAndLoadWithTheHostConfiguration()
     {
         using (var h = Open())

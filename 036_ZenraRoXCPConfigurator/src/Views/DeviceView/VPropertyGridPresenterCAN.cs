@@ -795,8 +795,8 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
 
 		private void ResetUseSeedAndKey()
 		{
-			// Restores only SeedAndKeyActive. SeedAndKeyCalibrationActive keeps its current value.
 			this.mDevice.Data.SeedAndKeyActive = this.mDevice.Data.DefaultSeedAndKeyActive;
+			this.mDevice.Data.SeedAndKeyCalibrationActive = this.mDevice.Data.DefaultSeedAndKeyCalibrationActive;
 			VCallbackProvider.Instance.SetDirty();
 		}
 
@@ -878,6 +878,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
 		private void ResetAutoDisconnect()
 		{
 			this.mDevice.Data.AutoDisconnect = this.mDevice.Data.DefaultAutoDisconnect;
+			VCallbackProvider.Instance.SetDirty();
 		}
 
 		[LocalizedCategory("StrDevCatConnectionSettings")]
@@ -930,6 +931,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
 		private void ResetAllowReconnect()
 		{
 			mDevice.Data.AllowReconnect = mDevice.Data.DefaultAllowReconnect;
+			VCallbackProvider.Instance.SetDirty();
 		}
 
 		#endregion
