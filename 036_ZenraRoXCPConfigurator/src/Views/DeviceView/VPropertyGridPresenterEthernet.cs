@@ -708,6 +708,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
     private void ResetAutoDisconnect()
     {
       mDevice.Data.AutoDisconnect = mDevice.Data.DefaultAutoDisconnect;
+      VCallbackProvider.Instance.SetDirty();
     }
 
     // "No of Connection Attempts" in page "General" of the "Device" Feature
@@ -752,6 +753,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
     private void ResetAllowReconnect()
     {
       mDevice.Data.AllowReconnect = mDevice.Data.DefaultAllowReconnect;
+      VCallbackProvider.Instance.SetDirty();
     }
 
     /// <summary>
