@@ -864,6 +864,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
     private void ResetUseSeedAndKey()
     {
       mDevice.Data.SeedAndKeyActive = mDevice.Data.DefaultSeedAndKeyActive;
+      mDevice.Data.SeedAndKeyCalibrationActive = mDevice.Data.DefaultSeedAndKeyCalibrationActive;
 	    VCallbackProvider.Instance.SetDirty();
     }
 
@@ -947,6 +948,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
     private void ResetAutoDisconnect()
     {
       mDevice.Data.AutoDisconnect = mDevice.Data.DefaultAutoDisconnect;
+      VCallbackProvider.Instance.SetDirty();
     }
     /// <summary>
     /// Connection attempts setting of the device (read/write)
@@ -1007,6 +1009,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
     private void ResetAllowReconnect()
     {
       mDevice.Data.AllowReconnect = mDevice.Data.DefaultAllowReconnect;
+      VCallbackProvider.Instance.SetDirty();
     }
 
     #endregion ECU CONNECTION
