@@ -611,7 +611,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
       set
       {
         // Turning seed and key on or off applies the same value to calibration, so the two flags
-        // are kept equal through this property; resetting restores only SeedAndKeyActive.
+        // are kept equal through this property; resetting restores both defaults.
         mDevice.Data.SeedAndKeyActive = value;
         mDevice.Data.SeedAndKeyCalibrationActive = value;
         Application.VCallbackProvider.Instance.SetDirty();
@@ -624,6 +624,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
     private void ResetUseSeedAndKey()
     {
       mDevice.Data.SeedAndKeyActive = mDevice.Data.DefaultSeedAndKeyActive;
+      mDevice.Data.SeedAndKeyCalibrationActive = mDevice.Data.DefaultSeedAndKeyCalibrationActive;
       Application.VCallbackProvider.Instance.SetDirty();
     }
 
