@@ -127,6 +127,10 @@ namespace ZenraRo.XCPConfigurator.Views.MainView
 
 				if (mDeviceViewManager != null)
 				{
+					foreach (VDevice device in mDeviceViewManager.DeviceViewDictionary.Keys)
+					{
+						device.DeviceStateChanged -= mToolbarView.Device_DeviceStateChanged;
+					}
 					mDeviceViewManager.DatabaseReplaced -= mDeviceViewManager_DatabaseReplaced;
 					mDeviceViewManager.Dispose();
 					mDeviceViewManager = null;
