@@ -115,6 +115,7 @@ namespace Vector.Common.Forms
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            base.OnKeyDown(e);
 
             if (!e.SuppressKeyPress)
             {
