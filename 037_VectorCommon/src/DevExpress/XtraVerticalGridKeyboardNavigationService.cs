@@ -59,7 +59,7 @@ namespace Vector.Common.DevExpress
 
 			RepositoryItem repositoryItem = GetFocusedRepositoryItem();
 
-			if (KeyCheck.IsPrintable(e.KeyCode) && repositoryItem is RepositoryItemTextEdit && !repositoryItem.ReadOnly
+			if (KeyCheck.IsPrintable(e.KeyCode) && (!e.Control || e.Alt) && repositoryItem is RepositoryItemTextEdit && !repositoryItem.ReadOnly
 				&& (!(repositoryItem is RepositoryItemPopupBase) || repositoryItem is RepositoryItemPopupBaseAutoSearchEdit))
 			{
 				mIsQuickEditModeActivating = true;
