@@ -80,24 +80,24 @@ namespace Vector.Common.DevExpress
             // KeyDown handler takes over.
             if (mGridView.ActiveEditor == null)
             {
+                GridViewInfo viewInfo = mGridView.GetViewInfo() as GridViewInfo;
+                GridCellInfo cellInfo = viewInfo == null ? null : viewInfo.GetGridCellInfo(mGridView.FocusedRowHandle, mGridView.FocusedColumn);
+
                 // invoke quick-edit mode
                 if (KeyCheck.IsPrintable(e.KeyCode) && (!e.Control || e.Alt))
                 {
                     // The key is not marked handled, so the grid goes on to open the editor and
-                    // pass the typed character to it.
-                    mIsQuickEditModeActivating = true;
+                    // pass the typed character to it. A read-only or non-text cell opens no editor
+                    // that takes the key, and the flag would stay for the next editor.
+                    RepositoryItem cellEditor = cellInfo == null ? null : cellInfo.Editor;
+                    mIsQuickEditModeActivating = cellEditor is RepositoryItemTextEdit && !cellEditor.ReadOnly
+                        && (!(cellEditor is RepositoryItemPopupBase) || cellEditor is RepositoryItemPopupBaseAutoSearchEdit);
                     mIsEditModeActive = false;
                     return;
                 }
 
                 // else, check for special unedited-cell keystrokes
 
-                GridViewInfo viewInfo = mGridView.GetViewInfo() as GridViewInfo;
-                if (viewInfo == null)
-                {
-                    return;
-                }
-                GridCellInfo cellInfo = viewInfo.GetGridCellInfo(mGridView.FocusedRowHandle, mGridView.FocusedColumn);
                 if (cellInfo == null)
                 {
                     return;
