@@ -59,11 +59,9 @@ namespace ZenraRo.BBGUI.SomeIP
         {
             mIPConfig = ipConfig;
             mSomeIPBindingWrapper = someIPBindingWrapper;
-            // Assigning through the property syncs the model and raises EthernetSegmentChanged; no
-            // handler can be attached yet, so none fires here.
+            // Assigning through the property syncs the model, hooks the segment's deleted handler
+            // and raises EthernetSegmentChanged; no handler can be attached yet, so none fires here.
             EthernetSegment = ethernetSegment;
-            // Needs a non-null segment, otherwise subscribing throws.
-            mEthernetSemgnetPresenter.EthernetSegmentDeleted += new EthernetSegmentPresenter.EthernetSegmentDeletedHandler(mEthernetSemgnetPresenter_EthernetSegmentDeleted);
             mMulticastAEP = null;
             mSDMulticastAEP = null;
         }
@@ -116,8 +114,10 @@ namespace ZenraRo.BBGUI.SomeIP
             set
             {
                 EthernetSegmentPresenter ethernetSegment = value;
-                // The old segment's deletion handler stays subscribed; only the new presenter is
-                // stored here.
+                if (mEthernetSemgnetPresenter != null)
+                {
+                    mEthernetSemgnetPresenter.EthernetSegmentDeleted -= new EthernetSegmentPresenter.EthernetSegmentDeletedHandler(mEthernetSemgnetPresenter_EthernetSegmentDeleted);
+                }
                 mEthernetSemgnetPresenter = ethernetSegment;
 
                 if (mEthernetSemgnetPresenter == null)
@@ -127,6 +127,7 @@ namespace ZenraRo.BBGUI.SomeIP
                 else
                 {
                     mIPConfig.EthernetSegment = ethernetSegment.EthernetSegment.EthernetSegment;
+                    mEthernetSemgnetPresenter.EthernetSegmentDeleted += new EthernetSegmentPresenter.EthernetSegmentDeletedHandler(mEthernetSemgnetPresenter_EthernetSegmentDeleted);
                 }
 
                 if (EthernetSegmentChanged != null)
@@ -142,8 +143,8 @@ namespace ZenraRo.BBGUI.SomeIP
         /// <param name="ethernetSegmentPresenter">EthernetSegmentPresenter object.</param>
         void mEthernetSemgnetPresenter_EthernetSegmentDeleted(EthernetSegmentPresenter ethernetSegmentPresenter)
         {
-            // Clears the model link only when the deleted segment is the current one, but the IP
-            // config is deleted in both cases.
+            // Only the current segment reaches this handler, as the EthernetSegment setter moves the
+            // subscription.
             if (ethernetSegmentPresenter == mEthernetSemgnetPresenter)
             {
                 mIPConfig.EthernetSegment = null;

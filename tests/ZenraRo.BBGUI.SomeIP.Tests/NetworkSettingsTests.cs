@@ -103,6 +103,31 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
         }
 
         [Fact]
+        public void ElementsMovedToAnotherParentOutliveTheOldParent()
+        {
+            Form editor;
+            NetworkSettingsController controller = Controller(Open(out editor));
+            EthernetSegmentTreeListItem oldSegment = controller.CreateEthernetSegment(false);
+            IPConfigTreeListItem oldConfig = controller.CreateIPConfig(oldSegment, TreeListItemPresenter.TreeListItemType.IPv4Config);
+            IPConfigTreeListItem config = controller.CreateIPConfig(oldSegment, TreeListItemPresenter.TreeListItemType.IPv4Config);
+            NEPTreeListItem oldNep = controller.CreateNEP(oldConfig, TreeListItemPresenter.TreeListItemType.IPv4NEP);
+            NEPTreeListItem nep = controller.CreateNEP(oldConfig, TreeListItemPresenter.TreeListItemType.IPv4NEP);
+            AEPTreeListItem aep = controller.CreateAEP(oldNep);
+
+            controller.GetAEPPresenter(aep).NEP = controller.GetNEPPresenter(nep);
+            controller.DeleteNEP(oldNep);
+            controller.GetNEPPresenter(nep).IPConfig = controller.GetIPConfigPresenter(config);
+            controller.DeleteIPConfig(oldConfig);
+            controller.GetIPConfigPresenter(config).EthernetSegment = controller.GetEthernetSegmentPresenter(controller.CreateEthernetSegment(false));
+            controller.DeleteEthernetSegment(oldSegment);
+
+            Assert.NotNull(controller.GetAEPPresenter(aep));
+            Assert.NotNull(controller.GetNEPPresenter(nep));
+            Assert.NotNull(controller.GetIPConfigPresenter(config));
+            editor.Dispose();
+        }
+
+        [Fact]
         public void PropertyEditsKeepOnlyValidValues()
         {
             Form editor;
