@@ -2212,7 +2212,7 @@ namespace ZenraRo.Debugger
         {
             if (e.HitTestResult.Target == SyntaxEditorHitTestTarget.IndicatorMargin)
             {
-                mCurrentLineIndex = e.HitTestResult.DisplayLineIndex;
+                mCurrentLineIndex = GetDocumentLineIndex(e.HitTestResult.DisplayLineIndex);
                 string currentTooltip = GetCurrentEditorTooltipText(mCurrentLineIndex);
                 if (currentTooltip.Length > 0)
                 {
