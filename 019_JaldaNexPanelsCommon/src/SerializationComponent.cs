@@ -314,7 +314,7 @@ namespace JaldaNex.Panels.Common
 
         // Out-of-range or badly formed text throws here and becomes false with doubleValue left at
         // 0.
-        doubleValue = Double.Parse(value, numberFormat);
+        doubleValue = Double.Parse(value, NumberStyles.Float, numberFormat);
       }
       catch
       {
