@@ -242,6 +242,8 @@ namespace ZenraRo.NodeSignalPanel
             if (mDisposed)
                 return;
 
+            mSignalChecker.RemoveAllOnSignalHandler();
+
             if (mModel != null)
             {
                 mModel.OnDataLoaded -= new VModel.OnDataLoadedHandler(Model_OnDataLoaded);
