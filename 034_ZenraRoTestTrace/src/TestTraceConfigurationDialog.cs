@@ -95,8 +95,8 @@ namespace ZenraRo.TestTrace
 
             // add configuration pages of the native component
             IDictionary<string, INativeConfigurationPageHolder> nativeConfigurationPages = new Dictionary<string, INativeConfigurationPageHolder>();
-            // Unlike the checks above, this line needs a controller with a configuration service.
-            TestTraceViewController.TraceConfigurationService.GetNativeConfigurationPages(nativeConfigurationPages);
+            if (TestTraceViewController != null && TestTraceViewController.TraceConfigurationService != null)
+                TestTraceViewController.TraceConfigurationService.GetNativeConfigurationPages(nativeConfigurationPages);
 
             // Native page IDs start right after the number of buttons already in the panel,
             // including the buffer button even when it got no page; with four buttons the first
