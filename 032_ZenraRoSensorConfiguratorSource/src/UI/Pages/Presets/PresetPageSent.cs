@@ -102,11 +102,14 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Presets
             if (mCbxPreset.SelectedItem != null)
             {
                 string selected = mCbxPreset.SelectedItem.ToString();
+                int index = mCbxPreset.SelectedIndex;
                 foreach (Preset preset in mPresets)
                 {
-                    // There is no break, so if two presets share a display name, the last one in
-                    // the list wins.
-                    if (preset.DisplayName == selected)
+                    // Two presets can share a display name. The selected position within the
+                    // current application decides.
+                    if (!mCurApplication.StartsWith(preset.Application))
+                        continue;
+                    if (index-- == 0 && preset.DisplayName == selected)
                     {
                         SelectedPreset.PresetResourceFile = preset.File;                        
                         mTxtDescription.Text = preset.Description;
@@ -114,6 +117,7 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Presets
                         // shows from its beginning.
                         mTxtDescription.SelectionStart = 0;
                         mTxtDescription.SelectionLength = 0;
+                        break;
                     }
                 }
             }
