@@ -10,6 +10,7 @@ using JaldaNex.Sensor.Interfaces;
 using ZenraRo.SensorConfigurator.Resources.Strings;
 using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Common;
+using ZenraRo.SensorConfigurator.Source.Configuration.I2C;
 using ZenraRo.SensorConfigurator.Source.Configuration.Psi5;
 using ZenraRo.SensorConfigurator.Source.Configuration.Sent;
 using ZenraRo.SensorConfigurator.Source.Configuration.Spi;
@@ -159,6 +160,24 @@ public class ValidationTests
             }
             string same = string.Format(LocalizedStrings.SpiWarningFramesIndistinguishable, slave.Frames[0].Name, slave.Frames[1].Name);
             Assert.DoesNotContain(ConfigValidator.Instance.Validate(h.Controller.Configuration), i => i.Description == same);
+        }
+    }
+
+    [Fact]
+    public void I2CFramesWhoseLsb0ConstantsDifferInTheLowestBitAreDistinguishable()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddI2c");
+            I2CSlaveConfig slave = ((I2CChannelConfig)h.Controller.Configuration.I2CConfig.Channels[0]).AddSlave(false);
+            foreach (int value in new[] { 1, 0 })
+            {
+                I2CSignalConfig constant = slave.AddFrame(1, 0).WriteFrameMembers.AddSignal();
+                constant.IsConstant = true;
+                constant.BitOrder = BitOrders.Lsb0;
+                constant.InitialValue = value;
+            }
+            Assert.DoesNotContain(ConfigValidator.Instance.Validate(h.Controller.Configuration), i => i.Severity == ValidationSeverity.Warning && i.AffectedItem == slave.Frames[0]);
         }
     }
 }

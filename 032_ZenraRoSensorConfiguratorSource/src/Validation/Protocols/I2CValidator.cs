@@ -113,7 +113,7 @@ namespace ZenraRo.SensorConfigurator.Source.Validation.Protocols
         private static bool GetBitFromSignalValue(I2CSignalConfig sig, int index)
         {
             // look for right byte order (msb0/ lsb0)
-            var iter = sig.BitOrder == Common.BitOrders.Msb0 ? index : (int)sig.LengthBits - index;
+            var iter = sig.BitOrder == Common.BitOrders.Msb0 ? index : (int)sig.LengthBits - 1 - index;
             // The initial value is converted to its raw value with the signal's factor, offset,
             // length and signedness before single bits are taken out.
             var rawValue = Utils.GetSignalRawValue(sig.InitialValue, sig.Scaling.Factor, sig.Scaling.Offset, (int)sig.LengthBits, sig.IsSigned);
