@@ -125,6 +125,20 @@ public class PageTests
         }
     }
 
+    [Fact]
+    public void Psi5SignalPageShowsAStoredInitialValueBeyondTheDesignersRange()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddPsi5");
+            Psi5SignalConfig signal = ((Psi5ChannelConfig)h.Controller.Configuration.Psi5Config.Channels[0]).AddSensor(false).AddTimeSlot().AddSignal();
+            signal.Scaling.Factor = 1000;
+            signal.InitialValue = 300000;
+            h.Controller.RefreshNavigationTree();
+            Assert.Equal(300000m, ((NumericUpDown)Reflect.Get(Show(h, signal), "mNumInitValue")).Value);
+        }
+    }
+
     /// <summary>The canvas as it is painted on the screen.</summary>
     private static System.Drawing.Bitmap Paint(VectorCanvas canvas)
     {

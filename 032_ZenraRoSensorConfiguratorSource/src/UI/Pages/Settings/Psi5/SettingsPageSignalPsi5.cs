@@ -150,6 +150,8 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Psi5
         /// </summary>
         public override void RefreshGuiSettings()
         {
+            // The initial value's range is set from the config before the controls are loaded.
+            RecomputeDefaultValueRange();
             mBindings.RefreshGuiSettings();
             // This runs after the bindings refresh, so the message id field follows the
             // transmission type just loaded.
