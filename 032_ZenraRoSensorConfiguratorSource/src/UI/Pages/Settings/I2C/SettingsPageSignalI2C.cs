@@ -245,6 +245,9 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.I2C
         /// </summary>
         public sealed override void RefreshGuiSettings()
         {
+            // The initial value's range follows the config, which may have changed since the
+            // page was built.
+            RecomputeDefaultValueRange();
             mBindings.RefreshGuiSettings();
         }
 
