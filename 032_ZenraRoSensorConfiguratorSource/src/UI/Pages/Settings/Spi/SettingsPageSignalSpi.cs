@@ -145,6 +145,9 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Spi
         /// </summary>
         public sealed override void RefreshGuiSettings( )
         {
+            // The initial value's range follows the config, which may have changed since the
+            // page was built.
+            RecomputeDefaultValueRange();
             mBindings.RefreshGuiSettings();
         }
 
