@@ -1,3 +1,4 @@
+using DevExpress.XtraEditors.Repository;
 using System.Windows.Forms;
 
 namespace Vector.Common
@@ -28,6 +29,16 @@ namespace Vector.Common
         {
             Keys code = key & Keys.KeyCode;
             return code == Keys.Left || code == Keys.Right || code == Keys.Up || code == Keys.Down;
+        }
+
+        /// <summary>
+        /// True for a cell editor that takes a typed key in quick-edit mode: a text editor that is not read-only and,
+        /// of the drop-downs, only one that searches as you type.
+        /// </summary>
+        public static bool TakesTypedKey(RepositoryItem item)
+        {
+            return item is RepositoryItemTextEdit && !item.ReadOnly
+                && (!(item is RepositoryItemPopupBase) || item is RepositoryItemPopupBaseAutoSearchEdit);
         }
     }
 }

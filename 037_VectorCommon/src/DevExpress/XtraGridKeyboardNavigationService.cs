@@ -89,9 +89,7 @@ namespace Vector.Common.DevExpress
                     // The key is not marked handled, so the grid goes on to open the editor and
                     // pass the typed character to it. A read-only or non-text cell opens no editor
                     // that takes the key, and the flag would stay for the next editor.
-                    RepositoryItem cellEditor = cellInfo == null ? null : cellInfo.Editor;
-                    mIsQuickEditModeActivating = cellEditor is RepositoryItemTextEdit && !cellEditor.ReadOnly
-                        && (!(cellEditor is RepositoryItemPopupBase) || cellEditor is RepositoryItemPopupBaseAutoSearchEdit);
+                    mIsQuickEditModeActivating = KeyCheck.TakesTypedKey(cellInfo == null ? null : cellInfo.Editor);
                     mIsEditModeActive = false;
                     return;
                 }

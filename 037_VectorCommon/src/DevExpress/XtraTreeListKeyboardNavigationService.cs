@@ -151,8 +151,7 @@ namespace Vector.Common.DevExpress
                 if (KeyCheck.IsPrintable(e.KeyCode))
                 {   // Start quick mode editing, unless a Ctrl chord (AltGr aside) or a read-only or non-text cell
                     // opens no editor that takes the key: the flag would stay for the next editor.
-                    mIsQuickEditModeActivating = (!e.Control || e.Alt) && GetFocusedRepositoryItem() is RepositoryItemTextEdit item && !item.ReadOnly
-                        && (!(item is RepositoryItemPopupBase) || item is RepositoryItemPopupBaseAutoSearchEdit);
+                    mIsQuickEditModeActivating = (!e.Control || e.Alt) && KeyCheck.TakesTypedKey(GetFocusedRepositoryItem());
                     mIsEditModeActive = false;
                     // Space would otherwise toggle the node checkbox, so the editor is opened here
                     // and the key is passed on to it. HandleTextEditorKeyUpQuickEditMode then

@@ -59,8 +59,7 @@ namespace Vector.Common.DevExpress
 
 			RepositoryItem repositoryItem = GetFocusedRepositoryItem();
 
-			if (KeyCheck.IsPrintable(e.KeyCode) && (!e.Control || e.Alt) && repositoryItem is RepositoryItemTextEdit && !repositoryItem.ReadOnly
-				&& (!(repositoryItem is RepositoryItemPopupBase) || repositoryItem is RepositoryItemPopupBaseAutoSearchEdit))
+			if (KeyCheck.IsPrintable(e.KeyCode) && (!e.Control || e.Alt) && KeyCheck.TakesTypedKey(repositoryItem))
 			{
 				mIsQuickEditModeActivating = true;
 				mIsEditModeActive = false;
