@@ -1536,7 +1536,6 @@ namespace ZenraRo.SignalGenerators.GUI
                     row.SymbolType != (int)SymbolType.SYMBOLTYPE_EMPTY)
                 {
                     isActivateAllowed = true;
-                    continue;
                 }
             }
 

@@ -293,24 +293,15 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 int levelEnd = sepIndex < 0 ? -1 : nodeInfo.IndexOfAny(seps, sepIndex + 1);
                 while( levelEnd >= 0 )
                 {
-                    string[] info = new string[] {
-                        nodeInfo.Substring(0, sepIndex),
-                        nodeInfo.Substring(sepIndex + 1, levelEnd - sepIndex - 1),
-                        nodeInfo.Substring(levelEnd + 1) };
-
-                    int parsedLevel;
-                    if( int.TryParse( info[1], out parsedLevel ) )
+                    int expandedNodelevel;
+                    if( int.TryParse( nodeInfo.Substring(sepIndex + 1, levelEnd - sepIndex - 1), out expandedNodelevel ) )
                     {
-                        string  expandedNodeName = info[0];
-                        int     expandedNodelevel = parsedLevel;
-                        string  expandedNodesRootName = info[2];
-
                         TreeListExpandedNodeOperation expOperation = 
                             new TreeListExpandedNodeOperation(
                                 mParentControl.TreeList,
-                                expandedNodeName,
+                                nodeInfo.Substring(0, sepIndex),
                                 expandedNodelevel,
-                                expandedNodesRootName );
+                                nodeInfo.Substring(levelEnd + 1) );
 
                         // Each tried split walks the whole tree once, so restoring costs at least
                         // entries times nodes.
