@@ -57,23 +57,23 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 			IEditableList<IProviderSpecificInfo> additionalInfo = node.AdditionalInfo;
 			if (additionalInfo.Size > 0u)
 			{
-				uint num = 0u;
-				uint num2 = 0u;
-				// Only num advances past a kept element; a removed element shifts the next one
-				// into the same index. With three elements where index 0 is removed, num stays 0
+				uint listIndex = 0u;
+				uint pathIndex = 0u;
+				// Only listIndex advances past a kept element; a removed element shifts the next one
+				// into the same index. With three elements where index 0 is removed, listIndex stays 0
 				// and the former element 1 is read next.
-				while (num < additionalInfo.Size)
+				while (listIndex < additionalInfo.Size)
 				{
-					IProviderSpecificInfo element = additionalInfo.GetElement(num);
+					IProviderSpecificInfo element = additionalInfo.GetElement(listIndex);
 					if (this.data.removedObjects.Contains(element))
 					{
 						// An element already removed elsewhere is dropped without a new warning
-						// and without advancing num2, so it gets no path entry.
+						// and without advancing pathIndex, so it gets no path entry.
 						additionalInfo.RemoveElement(element);
 					}
 					else
 					{
-						this.data.UpdateCurrentPath(element, "AdditionalInfo", num2);
+						this.data.UpdateCurrentPath(element, "AdditionalInfo", pathIndex);
 						// A null entry is not visited but still goes through the incomplete check,
 						// so it stays in the list unless an earlier flag is still set.
 						if (element != null)
@@ -105,14 +105,14 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 						}
 						else
 						{
-							num++;
+							listIndex++;
 						};
 						// Each UpdateCurrentPath is paired with RestoreLastPath on both branches,
 						// so the path always returns to the parent before the next element.
 						this.data.RestoreLastPath();
-						// num2 counts every visited element, including removed ones, so reported
+						// pathIndex counts every visited element, including removed ones, so reported
 						// paths keep the original positions rather than the shrinking list index.
-						num2++;
+						pathIndex++;
 					};
 				};
 			};
@@ -156,18 +156,18 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 			IEditableObjectList<ISignalGroupDefinition> signalGroups = node.SignalGroups;
 			if (signalGroups.Size > 0u)
 			{
-				uint num = 0u;
-				uint num2 = 0u;
-				while (num < signalGroups.Size)
+				uint listIndex = 0u;
+				uint pathIndex = 0u;
+				while (listIndex < signalGroups.Size)
 				{
-					ISignalGroupDefinition element = signalGroups.GetElement(num);
+					ISignalGroupDefinition element = signalGroups.GetElement(listIndex);
 					if (this.data.removedObjects.Contains(element))
 					{
 						signalGroups.RemoveElement(element);
 					}
 					else
 					{
-						this.data.UpdateCurrentPath(element, "SignalGroups", num2);
+						this.data.UpdateCurrentPath(element, "SignalGroups", pathIndex);
 						this.PreVisit(element);
 						this.Visit(element);
 						this.PostVisit(element);
@@ -189,10 +189,10 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 						}
 						else
 						{
-							num++;
+							listIndex++;
 						};
 						this.data.RestoreLastPath();
-						num2++;
+						pathIndex++;
 					};
 				};
 			};
@@ -242,18 +242,18 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 			IEditableList<IProviderSpecificInfo> additionalInfo = node.AdditionalInfo;
 			if (additionalInfo.Size > 0u)
 			{
-				uint num = 0u;
-				uint num2 = 0u;
-				while (num < additionalInfo.Size)
+				uint listIndex = 0u;
+				uint pathIndex = 0u;
+				while (listIndex < additionalInfo.Size)
 				{
-					IProviderSpecificInfo element = additionalInfo.GetElement(num);
+					IProviderSpecificInfo element = additionalInfo.GetElement(listIndex);
 					if (this.data.removedObjects.Contains(element))
 					{
 						additionalInfo.RemoveElement(element);
 					}
 					else
 					{
-						this.data.UpdateCurrentPath(element, "AdditionalInfo", num2);
+						this.data.UpdateCurrentPath(element, "AdditionalInfo", pathIndex);
 						if (element != null)
 						{
 							this.PreVisit(element);
@@ -281,10 +281,10 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 						}
 						else
 						{
-							num++;
+							listIndex++;
 						};
 						this.data.RestoreLastPath();
-						num2++;
+						pathIndex++;
 					};
 				};
 			};
@@ -305,18 +305,18 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 			IEditableObjectList<IMethod> methods = node.Methods;
 			if (methods.Size > 0u)
 			{
-				uint num = 0u;
-				uint num2 = 0u;
-				while (num < methods.Size)
+				uint listIndex = 0u;
+				uint pathIndex = 0u;
+				while (listIndex < methods.Size)
 				{
-					IMethod element = methods.GetElement(num);
+					IMethod element = methods.GetElement(listIndex);
 					if (this.data.removedObjects.Contains(element))
 					{
 						methods.RemoveElement(element);
 					}
 					else
 					{
-						this.data.UpdateCurrentPath(element, "Methods", num2);
+						this.data.UpdateCurrentPath(element, "Methods", pathIndex);
 						this.PreVisit(element);
 						// Visit(IMethod) may see Class as this node. The class is not in
 						// removedObjects at this point, so methods of a surviving class keep their
@@ -341,10 +341,10 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 						}
 						else
 						{
-							num++;
+							listIndex++;
 						};
 						this.data.RestoreLastPath();
-						num2++;
+						pathIndex++;
 					};
 				};
 			};
@@ -357,25 +357,25 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 			IEditableObjectList<IMemberPDU> pDUs = node.PDUs;
 			if (pDUs.Size > 0u)
 			{
-				uint num3 = 0u;
-				uint num4 = 0u;
-				while (num3 < pDUs.Size)
+				uint listIndex = 0u;
+				uint pathIndex = 0u;
+				while (listIndex < pDUs.Size)
 				{
-					IMemberPDU element2 = pDUs.GetElement(num3);
-					if (this.data.removedObjects.Contains(element2))
+					IMemberPDU element = pDUs.GetElement(listIndex);
+					if (this.data.removedObjects.Contains(element))
 					{
-						pDUs.RemoveElement(element2);
+						pDUs.RemoveElement(element);
 					}
 					else
 					{
-						this.data.UpdateCurrentPath(element2, "PDUs", num4);
-						this.PreVisit(element2);
-						this.Visit(element2);
-						this.PostVisit(element2);
+						this.data.UpdateCurrentPath(element, "PDUs", pathIndex);
+						this.PreVisit(element);
+						this.Visit(element);
+						this.PostVisit(element);
 						if (this.data.isObjectIncomplete)
 						{
-							this.data.AddRemovedObject(element2);
-							pDUs.RemoveElement(element2);
+							this.data.AddRemovedObject(element);
+							pDUs.RemoveElement(element);
 							this.issues.Add(new ValidationIssue
 							{ 
 								Severity = SeverityLevel.Warning, 
@@ -383,17 +383,17 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 								Description = "Removed object " + this.data.currentObjectPath + " because its member '" + this.data.lastInvalidMember + "' is missing.", 
 								AffectedElements = new List<IFBModelObject>
 								{ 
-									element2
+									element
 								}
 							});
 							this.data.isObjectIncomplete = false;
 						}
 						else
 						{
-							num3++;
+							listIndex++;
 						};
 						this.data.RestoreLastPath();
-						num4++;
+						pathIndex++;
 					};
 				};
 			};
@@ -404,25 +404,25 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 			IEditableObjectList<IDataTypeProperty> properties = node.Properties;
 			if (properties.Size > 0u)
 			{
-				uint num5 = 0u;
-				uint num6 = 0u;
-				while (num5 < properties.Size)
+				uint listIndex = 0u;
+				uint pathIndex = 0u;
+				while (listIndex < properties.Size)
 				{
-					IDataTypeProperty element3 = properties.GetElement(num5);
-					if (this.data.removedObjects.Contains(element3))
+					IDataTypeProperty element = properties.GetElement(listIndex);
+					if (this.data.removedObjects.Contains(element))
 					{
-						properties.RemoveElement(element3);
+						properties.RemoveElement(element);
 					}
 					else
 					{
-						this.data.UpdateCurrentPath(element3, "Properties", num6);
-						this.PreVisit(element3);
-						this.Visit(element3);
-						this.PostVisit(element3);
+						this.data.UpdateCurrentPath(element, "Properties", pathIndex);
+						this.PreVisit(element);
+						this.Visit(element);
+						this.PostVisit(element);
 						if (this.data.isObjectIncomplete)
 						{
-							this.data.AddRemovedObject(element3);
-							properties.RemoveElement(element3);
+							this.data.AddRemovedObject(element);
+							properties.RemoveElement(element);
 							this.issues.Add(new ValidationIssue
 							{ 
 								Severity = SeverityLevel.Warning, 
@@ -430,17 +430,17 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 								Description = "Removed object " + this.data.currentObjectPath + " because its member '" + this.data.lastInvalidMember + "' is missing.", 
 								AffectedElements = new List<IFBModelObject>
 								{ 
-									element3
+									element
 								}
 							});
 							this.data.isObjectIncomplete = false;
 						}
 						else
 						{
-							num5++;
+							listIndex++;
 						};
 						this.data.RestoreLastPath();
-						num6++;
+						pathIndex++;
 					};
 				};
 			};
@@ -489,18 +489,18 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 			IEditableList<ITextualEncoding> encodings = node.Encodings;
 			if (encodings.Size > 0u)
 			{
-				uint num = 0u;
-				uint num2 = 0u;
-				while (num < encodings.Size)
+				uint listIndex = 0u;
+				uint pathIndex = 0u;
+				while (listIndex < encodings.Size)
 				{
-					ITextualEncoding element = encodings.GetElement(num);
+					ITextualEncoding element = encodings.GetElement(listIndex);
 					if (this.data.removedObjects.Contains(element))
 					{
 						encodings.RemoveElement(element);
 					}
 					else
 					{
-						this.data.UpdateCurrentPath(element, "Encodings", num2);
+						this.data.UpdateCurrentPath(element, "Encodings", pathIndex);
 						this.PreVisit(element);
 						this.Visit(element);
 						this.PostVisit(element);
@@ -522,10 +522,10 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 						}
 						else
 						{
-							num++;
+							listIndex++;
 						};
 						this.data.RestoreLastPath();
-						num2++;
+						pathIndex++;
 					};
 				};
 			};
@@ -565,18 +565,18 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 			IEditableList<ILinearEncoding> encodings = node.Encodings;
 			if (encodings.Size > 0u)
 			{
-				uint num = 0u;
-				uint num2 = 0u;
-				while (num < encodings.Size)
+				uint listIndex = 0u;
+				uint pathIndex = 0u;
+				while (listIndex < encodings.Size)
 				{
-					ILinearEncoding element = encodings.GetElement(num);
+					ILinearEncoding element = encodings.GetElement(listIndex);
 					if (this.data.removedObjects.Contains(element))
 					{
 						encodings.RemoveElement(element);
 					}
 					else
 					{
-						this.data.UpdateCurrentPath(element, "Encodings", num2);
+						this.data.UpdateCurrentPath(element, "Encodings", pathIndex);
 						this.PreVisit(element);
 						this.Visit(element);
 						this.PostVisit(element);
@@ -598,10 +598,10 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 						}
 						else
 						{
-							num++;
+							listIndex++;
 						};
 						this.data.RestoreLastPath();
-						num2++;
+						pathIndex++;
 					};
 				};
 			};
@@ -730,23 +730,23 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 			{
 				return;
 			};
-			// Bit-field elements follow the same in-place removal as the other lists: num indexes
-			// the shrinking list and num2 counts for the path.
+			// Bit-field elements follow the same in-place removal as the other lists: listIndex indexes
+			// the shrinking list and pathIndex counts for the path.
 			IEditableList<IBitFieldElement> bitFieldElements = node.BitFieldElements;
 			if (bitFieldElements.Size > 0u)
 			{
-				uint num = 0u;
-				uint num2 = 0u;
-				while (num < bitFieldElements.Size)
+				uint listIndex = 0u;
+				uint pathIndex = 0u;
+				while (listIndex < bitFieldElements.Size)
 				{
-					IBitFieldElement element = bitFieldElements.GetElement(num);
+					IBitFieldElement element = bitFieldElements.GetElement(listIndex);
 					if (this.data.removedObjects.Contains(element))
 					{
 						bitFieldElements.RemoveElement(element);
 					}
 					else
 					{
-						this.data.UpdateCurrentPath(element, "BitFieldElements", num2);
+						this.data.UpdateCurrentPath(element, "BitFieldElements", pathIndex);
 						this.PreVisit(element);
 						this.Visit(element);
 						this.PostVisit(element);
@@ -768,10 +768,10 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 						}
 						else
 						{
-							num++;
+							listIndex++;
 						};
 						this.data.RestoreLastPath();
-						num2++;
+						pathIndex++;
 					};
 				};
 			};

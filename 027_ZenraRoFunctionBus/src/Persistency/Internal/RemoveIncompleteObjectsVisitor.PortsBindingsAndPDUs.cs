@@ -138,16 +138,16 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             IEditableList<IBinding> allBindings = node.AllBindings;
             if (allBindings.Size > 0)
             {
-                uint num = 0u;
-                uint num2 = 0u;
+                uint listIndex = 0u;
+                uint pathIndex = 0u;
                 // The read index advances only when the element stays; after a RemoveElement the
-                // next element has moved into the same slot, so incrementing would skip it. num2
+                // next element has moved into the same slot, so incrementing would skip it. pathIndex
                 // counts every element seen and keeps paths in their loaded positions, e.g. with
                 // bindings A, B, C where B is removed, C is still reported as AllBindings[2] while
                 // being read from index 1.
-                while (num < allBindings.Size)
+                while (listIndex < allBindings.Size)
                 {
-                    IBinding element = allBindings.GetElement(num);
+                    IBinding element = allBindings.GetElement(listIndex);
                     if (data.removedObjects.Contains(element))
                     {
                         allBindings.RemoveElement(element);
@@ -156,7 +156,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                         // position counter moves for them.
                         continue;
                     }
-                    data.UpdateCurrentPath(element, "AllBindings", num2);
+                    data.UpdateCurrentPath(element, "AllBindings", pathIndex);
                     PreVisit(element);
                     Visit(element);
                     PostVisit(element);
@@ -178,12 +178,12 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     }
                     else
                     {
-                        num++;
+                        listIndex++;
                     }
                     // UpdateCurrentPath and RestoreLastPath must stay paired, and the warning must
                     // be built before this call so that currentObjectPath still names the element.
                     data.RestoreLastPath();
-                    num2++;
+                    pathIndex++;
                 }
             }
         }
@@ -412,18 +412,18 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             IEditableList<ICOPDUMapping> mappedCOs = node.MappedCOs;
             if (mappedCOs.Size > 0)
             {
-                uint num = 0u;
+                uint listIndex = 0u;
                 // Mapped COs are only purged of already removed mappings, not visited here, so
                 // there is no path handling and no warning in this loop.
-                while (num < mappedCOs.Size)
+                while (listIndex < mappedCOs.Size)
                 {
-                    ICOPDUMapping element = mappedCOs.GetElement(num);
+                    ICOPDUMapping element = mappedCOs.GetElement(listIndex);
                     if (data.removedObjects.Contains(element))
                     {
                         mappedCOs.RemoveElement(element);
                         continue;
                     }
-                    num++;
+                    listIndex++;
                 }
             }
             if (data.isObjectIncomplete)
@@ -433,39 +433,39 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             IEditableList<IInitialValue> initialValues = node.InitialValues;
             if (initialValues.Size > 0)
             {
-                uint num2 = 0u;
-                uint num3 = 0u;
-                while (num2 < initialValues.Size)
+                uint listIndex = 0u;
+                uint pathIndex = 0u;
+                while (listIndex < initialValues.Size)
                 {
-                    IInitialValue element2 = initialValues.GetElement(num2);
-                    if (data.removedObjects.Contains(element2))
+                    IInitialValue element = initialValues.GetElement(listIndex);
+                    if (data.removedObjects.Contains(element))
                     {
-                        initialValues.RemoveElement(element2);
+                        initialValues.RemoveElement(element);
                         continue;
                     }
-                    data.UpdateCurrentPath(element2, "InitialValues", num3);
-                    PreVisit(element2);
-                    Visit(element2);
-                    PostVisit(element2);
+                    data.UpdateCurrentPath(element, "InitialValues", pathIndex);
+                    PreVisit(element);
+                    Visit(element);
+                    PostVisit(element);
                     if (data.isObjectIncomplete)
                     {
-                        data.AddRemovedObject(element2);
-                        initialValues.RemoveElement(element2);
+                        data.AddRemovedObject(element);
+                        initialValues.RemoveElement(element);
                         issues.Add(new ValidationIssue
                         {
                             Severity = SeverityLevel.Warning,
                             Type = IssueType.InvalidReference,
                             Description = "Removed object " + data.currentObjectPath + " because its member '" + data.lastInvalidMember + "' is missing.",
-                            AffectedElements = new List<IFBModelObject> { element2 }
+                            AffectedElements = new List<IFBModelObject> { element }
                         });
                         data.isObjectIncomplete = false;
                     }
                     else
                     {
-                        num2++;
+                        listIndex++;
                     }
                     data.RestoreLastPath();
-                    num3++;
+                    pathIndex++;
                 }
             }
             if (data.isObjectIncomplete)
@@ -475,39 +475,39 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             IEditableObjectList<ISignalGroup> signalGroups = node.SignalGroups;
             if (signalGroups.Size > 0)
             {
-                uint num4 = 0u;
-                uint num5 = 0u;
-                while (num4 < signalGroups.Size)
+                uint listIndex = 0u;
+                uint pathIndex = 0u;
+                while (listIndex < signalGroups.Size)
                 {
-                    ISignalGroup element3 = signalGroups.GetElement(num4);
-                    if (data.removedObjects.Contains(element3))
+                    ISignalGroup element = signalGroups.GetElement(listIndex);
+                    if (data.removedObjects.Contains(element))
                     {
-                        signalGroups.RemoveElement(element3);
+                        signalGroups.RemoveElement(element);
                         continue;
                     }
-                    data.UpdateCurrentPath(element3, "SignalGroups", num5);
-                    PreVisit(element3);
-                    Visit(element3);
-                    PostVisit(element3);
+                    data.UpdateCurrentPath(element, "SignalGroups", pathIndex);
+                    PreVisit(element);
+                    Visit(element);
+                    PostVisit(element);
                     if (data.isObjectIncomplete)
                     {
-                        data.AddRemovedObject(element3);
-                        signalGroups.RemoveElement(element3);
+                        data.AddRemovedObject(element);
+                        signalGroups.RemoveElement(element);
                         issues.Add(new ValidationIssue
                         {
                             Severity = SeverityLevel.Warning,
                             Type = IssueType.InvalidReference,
                             Description = "Removed object " + data.currentObjectPath + " because its member '" + data.lastInvalidMember + "' is missing.",
-                            AffectedElements = new List<IFBModelObject> { element3 }
+                            AffectedElements = new List<IFBModelObject> { element }
                         });
                         data.isObjectIncomplete = false;
                     }
                     else
                     {
-                        num4++;
+                        listIndex++;
                     }
                     data.RestoreLastPath();
-                    num5++;
+                    pathIndex++;
                 }
             }
         }
@@ -598,17 +598,17 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             IEditableList<IProviderSpecificInfo> additionalInfo = node.AdditionalInfo;
             if (additionalInfo.Size > 0)
             {
-                uint num = 0u;
-                uint num2 = 0u;
-                while (num < additionalInfo.Size)
+                uint listIndex = 0u;
+                uint pathIndex = 0u;
+                while (listIndex < additionalInfo.Size)
                 {
-                    IProviderSpecificInfo element = additionalInfo.GetElement(num);
+                    IProviderSpecificInfo element = additionalInfo.GetElement(listIndex);
                     if (data.removedObjects.Contains(element))
                     {
                         additionalInfo.RemoveElement(element);
                         continue;
                     }
-                    data.UpdateCurrentPath(element, "AdditionalInfo", num2);
+                    data.UpdateCurrentPath(element, "AdditionalInfo", pathIndex);
                     // The null check skips the visit of a null entry, but the path is still
                     // updated and restored, so the pairing stays intact.
                     if (element != null)
@@ -638,10 +638,10 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     }
                     else
                     {
-                        num++;
+                        listIndex++;
                     }
                     data.RestoreLastPath();
-                    num2++;
+                    pathIndex++;
                 }
             }
             if (data.isObjectIncomplete)
@@ -668,39 +668,39 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             IEditableList<IFEPMapping> fEPMappings = node.FEPMappings;
             if (fEPMappings.Size > 0)
             {
-                uint num3 = 0u;
-                uint num4 = 0u;
-                while (num3 < fEPMappings.Size)
+                uint listIndex = 0u;
+                uint pathIndex = 0u;
+                while (listIndex < fEPMappings.Size)
                 {
-                    IFEPMapping element2 = fEPMappings.GetElement(num3);
-                    if (data.removedObjects.Contains(element2))
+                    IFEPMapping element = fEPMappings.GetElement(listIndex);
+                    if (data.removedObjects.Contains(element))
                     {
-                        fEPMappings.RemoveElement(element2);
+                        fEPMappings.RemoveElement(element);
                         continue;
                     }
-                    data.UpdateCurrentPath(element2, "FEPMappings", num4);
-                    PreVisit(element2);
-                    Visit(element2);
-                    PostVisit(element2);
+                    data.UpdateCurrentPath(element, "FEPMappings", pathIndex);
+                    PreVisit(element);
+                    Visit(element);
+                    PostVisit(element);
                     if (data.isObjectIncomplete)
                     {
-                        data.AddRemovedObject(element2);
-                        fEPMappings.RemoveElement(element2);
+                        data.AddRemovedObject(element);
+                        fEPMappings.RemoveElement(element);
                         issues.Add(new ValidationIssue
                         {
                             Severity = SeverityLevel.Warning,
                             Type = IssueType.InvalidReference,
                             Description = "Removed object " + data.currentObjectPath + " because its member '" + data.lastInvalidMember + "' is missing.",
-                            AffectedElements = new List<IFBModelObject> { element2 }
+                            AffectedElements = new List<IFBModelObject> { element }
                         });
                         data.isObjectIncomplete = false;
                     }
                     else
                     {
-                        num3++;
+                        listIndex++;
                     }
                     data.RestoreLastPath();
-                    num4++;
+                    pathIndex++;
                 }
             }
         }
