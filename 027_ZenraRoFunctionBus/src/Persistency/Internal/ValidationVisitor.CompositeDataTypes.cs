@@ -280,9 +280,8 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 
             foreach (IDataTypeField field in node.Fields)
             {
-                // flag means "the field type is allowed". Type tags not listed in the switch keep
-                // the default of true.
-                bool flag = true;
+                // Type tags not listed in the switch keep the default of true.
+                bool fieldTypeAllowed = true;
                 switch (((field.DataType != null) && (field.DataType.DataType != null)) ? field.DataType.DataType.TypeTag : DataTypeType.Undefined)
                 {
                     // Undefined, predefined and communication object types are never valid as
@@ -290,15 +289,15 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     case DataTypeType.Undefined:
                     case DataTypeType.Predefined:
                     case DataTypeType.CommunicationObject:
-                        flag = false;
+                        fieldTypeAllowed = false;
                         break;
                     case DataTypeType.Union:
                         // A union nested in a union is accepted only when that nested union has no
                         // fixed binary layout.
-                        flag = !field.DataType.DataType.HasFixedBinaryLayout;
+                        fieldTypeAllowed = !field.DataType.DataType.HasFixedBinaryLayout;
                         break;
                 }
-                if (!flag)
+                if (!fieldTypeAllowed)
                 {
                     // The field collection is captured so the removal fix works on this union's
                     // own fields.
