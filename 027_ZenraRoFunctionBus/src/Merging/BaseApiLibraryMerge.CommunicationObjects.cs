@@ -384,8 +384,7 @@ namespace ZenraRo.FunctionBus.Merging
             // so the name is read from dest's actual type when those actions run.
             mLaterActions.Add(() =>
             {
-                var dest2 = dest;
-                dest.ObjectType = (COType)Enum.Parse(typeof(COType), dest2.GetType().Name);
+                dest.ObjectType = (COType)Enum.Parse(typeof(COType), dest.GetType().Name);
 
             });
             dest.UsageType = source.UsageType;
