@@ -78,8 +78,8 @@ namespace ZenraRo.FunctionBus.Merging
             // MergeBaseTypes settles the cases it can decide alone; only a result of Merged means
             // all three versions must be merged member by member, so every other result is handed
             // back unchanged.
-            System.Tuple<MergeResult, IDataType> resultTulpe = MergeBaseTypes(path, parent, original, incoming, local, CloneIDataType, mGeneralApiComparer.CompareBaseIDataType2, conflictHandler);
-            if (resultTulpe.Item1 != MergeResult.Merged) return resultTulpe;
+            System.Tuple<MergeResult, IDataType> resultTuple = MergeBaseTypes(path, parent, original, incoming, local, CloneIDataType, mGeneralApiComparer.CompareBaseIDataType2, conflictHandler);
+            if (resultTuple.Item1 != MergeResult.Merged) return resultTuple;
             else
             {
                 // The branch is picked from the type of the original version alone, and incoming
@@ -88,63 +88,63 @@ namespace ZenraRo.FunctionBus.Merging
                 // throw InvalidCastException.
                 if(original is IVoidDataType)
                 {
-                    System.Tuple<MergeResult, IVoidDataType> resultTulpe1 = MergeIVoidDataType(path, parent, (IVoidDataType)original,(IVoidDataType)incoming, (IVoidDataType)local, conflictHandler);
-                    return new System.Tuple<MergeResult, IDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IVoidDataType> typedResult = MergeIVoidDataType(path, parent, (IVoidDataType)original,(IVoidDataType)incoming, (IVoidDataType)local, conflictHandler);
+                    return new System.Tuple<MergeResult, IDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is IIntegerDataType)
                 {
-                    System.Tuple<MergeResult, IIntegerDataType> resultTulpe1 = MergeIIntegerDataType(path, parent, (IIntegerDataType)original,(IIntegerDataType)incoming, (IIntegerDataType)local, conflictHandler);
-                    return new System.Tuple<MergeResult, IDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IIntegerDataType> typedResult = MergeIIntegerDataType(path, parent, (IIntegerDataType)original,(IIntegerDataType)incoming, (IIntegerDataType)local, conflictHandler);
+                    return new System.Tuple<MergeResult, IDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is IFloatDataType)
                 {
-                    System.Tuple<MergeResult, IFloatDataType> resultTulpe1 = MergeIFloatDataType(path, parent, (IFloatDataType)original,(IFloatDataType)incoming, (IFloatDataType)local, conflictHandler);
-                    return new System.Tuple<MergeResult, IDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IFloatDataType> typedResult = MergeIFloatDataType(path, parent, (IFloatDataType)original,(IFloatDataType)incoming, (IFloatDataType)local, conflictHandler);
+                    return new System.Tuple<MergeResult, IDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is IStringDataType)
                 {
-                    System.Tuple<MergeResult, IStringDataType> resultTulpe1 = MergeIStringDataType(path, parent, (IStringDataType)original,(IStringDataType)incoming, (IStringDataType)local, conflictHandler);
-                    return new System.Tuple<MergeResult, IDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IStringDataType> typedResult = MergeIStringDataType(path, parent, (IStringDataType)original,(IStringDataType)incoming, (IStringDataType)local, conflictHandler);
+                    return new System.Tuple<MergeResult, IDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is IArrayDataType)
                 {
-                    System.Tuple<MergeResult, IArrayDataType> resultTulpe1 = MergeIArrayDataType(path, parent, (IArrayDataType)original,(IArrayDataType)incoming, (IArrayDataType)local, conflictHandler);
-                    return new System.Tuple<MergeResult, IDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IArrayDataType> typedResult = MergeIArrayDataType(path, parent, (IArrayDataType)original,(IArrayDataType)incoming, (IArrayDataType)local, conflictHandler);
+                    return new System.Tuple<MergeResult, IDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is IMapDataType)
                 {
-                    System.Tuple<MergeResult, IMapDataType> resultTulpe1 = MergeIMapDataType(path, parent, (IMapDataType)original,(IMapDataType)incoming, (IMapDataType)local, conflictHandler);
-                    return new System.Tuple<MergeResult, IDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IMapDataType> typedResult = MergeIMapDataType(path, parent, (IMapDataType)original,(IMapDataType)incoming, (IMapDataType)local, conflictHandler);
+                    return new System.Tuple<MergeResult, IDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is IUnionDataType)
                 {
-                    System.Tuple<MergeResult, IUnionDataType> resultTulpe1 = MergeIUnionDataType(path, parent, (IUnionDataType)original,(IUnionDataType)incoming, (IUnionDataType)local, conflictHandler);
-                    return new System.Tuple<MergeResult, IDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IUnionDataType> typedResult = MergeIUnionDataType(path, parent, (IUnionDataType)original,(IUnionDataType)incoming, (IUnionDataType)local, conflictHandler);
+                    return new System.Tuple<MergeResult, IDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is IStructDataType)
                 {
-                    System.Tuple<MergeResult, IStructDataType> resultTulpe1 = MergeIStructDataType(path, parent, (IStructDataType)original,(IStructDataType)incoming, (IStructDataType)local, conflictHandler);
-                    return new System.Tuple<MergeResult, IDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IStructDataType> typedResult = MergeIStructDataType(path, parent, (IStructDataType)original,(IStructDataType)incoming, (IStructDataType)local, conflictHandler);
+                    return new System.Tuple<MergeResult, IDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is ISignalGroupDefinition)
                 {
-                    System.Tuple<MergeResult, ISignalGroupDefinition> resultTulpe1 = MergeISignalGroupDefinition(path, parent, (ISignalGroupDefinition)original,(ISignalGroupDefinition)incoming, (ISignalGroupDefinition)local, conflictHandler);
-                    return new System.Tuple<MergeResult, IDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, ISignalGroupDefinition> typedResult = MergeISignalGroupDefinition(path, parent, (ISignalGroupDefinition)original,(ISignalGroupDefinition)incoming, (ISignalGroupDefinition)local, conflictHandler);
+                    return new System.Tuple<MergeResult, IDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is IPDUDefinition)
                 {
-                    System.Tuple<MergeResult, IPDUDefinition> resultTulpe1 = MergeIPDUDefinition(path, parent, (IPDUDefinition)original,(IPDUDefinition)incoming, (IPDUDefinition)local, conflictHandler);
-                    return new System.Tuple<MergeResult, IDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IPDUDefinition> typedResult = MergeIPDUDefinition(path, parent, (IPDUDefinition)original,(IPDUDefinition)incoming, (IPDUDefinition)local, conflictHandler);
+                    return new System.Tuple<MergeResult, IDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is IClass)
                 {
-                    System.Tuple<MergeResult, IClass> resultTulpe1 = MergeIClass(path, parent, (IClass)original,(IClass)incoming, (IClass)local, conflictHandler);
-                    return new System.Tuple<MergeResult, IDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IClass> typedResult = MergeIClass(path, parent, (IClass)original,(IClass)incoming, (IClass)local, conflictHandler);
+                    return new System.Tuple<MergeResult, IDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is IFunctionPrototype)
                 {
-                    System.Tuple<MergeResult, IFunctionPrototype> resultTulpe1 = MergeIFunctionPrototype(path, parent, (IFunctionPrototype)original,(IFunctionPrototype)incoming, (IFunctionPrototype)local, conflictHandler);
-                    return new System.Tuple<MergeResult, IDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IFunctionPrototype> typedResult = MergeIFunctionPrototype(path, parent, (IFunctionPrototype)original,(IFunctionPrototype)incoming, (IFunctionPrototype)local, conflictHandler);
+                    return new System.Tuple<MergeResult, IDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 // A data type kind with no branch above is not merged field by field; the local
                 // version is cloned and reported as UsedLocalVersion, so incoming changes to such
@@ -275,24 +275,24 @@ namespace ZenraRo.FunctionBus.Merging
         /// </summary>
         protected virtual System.Tuple<MergeResult, ISimpleDataType> MergeISimpleDataType(string path, IFBModelObject parent, ISimpleDataType original, ISimpleDataType incoming, ISimpleDataType local, IConflictHandler conflictHandler)
         {
-            System.Tuple<MergeResult, ISimpleDataType> resultTulpe = MergeBaseTypes(path, parent, original, incoming, local, CloneISimpleDataType, mGeneralApiComparer.CompareBaseISimpleDataType2, conflictHandler);
-            if (resultTulpe.Item1 != MergeResult.Merged) return resultTulpe;
+            System.Tuple<MergeResult, ISimpleDataType> resultTuple = MergeBaseTypes(path, parent, original, incoming, local, CloneISimpleDataType, mGeneralApiComparer.CompareBaseISimpleDataType2, conflictHandler);
+            if (resultTuple.Item1 != MergeResult.Merged) return resultTuple;
             else
             {
                 if(original is IIntegerDataType)
                 {
-                    System.Tuple<MergeResult, IIntegerDataType> resultTulpe1 = MergeIIntegerDataType(path, parent, (IIntegerDataType)original,(IIntegerDataType)incoming, (IIntegerDataType)local, conflictHandler);
-                    return new System.Tuple<MergeResult, ISimpleDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IIntegerDataType> typedResult = MergeIIntegerDataType(path, parent, (IIntegerDataType)original,(IIntegerDataType)incoming, (IIntegerDataType)local, conflictHandler);
+                    return new System.Tuple<MergeResult, ISimpleDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is IFloatDataType)
                 {
-                    System.Tuple<MergeResult, IFloatDataType> resultTulpe1 = MergeIFloatDataType(path, parent, (IFloatDataType)original,(IFloatDataType)incoming, (IFloatDataType)local, conflictHandler);
-                    return new System.Tuple<MergeResult, ISimpleDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IFloatDataType> typedResult = MergeIFloatDataType(path, parent, (IFloatDataType)original,(IFloatDataType)incoming, (IFloatDataType)local, conflictHandler);
+                    return new System.Tuple<MergeResult, ISimpleDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 if(original is IStringDataType)
                 {
-                    System.Tuple<MergeResult, IStringDataType> resultTulpe1 = MergeIStringDataType(path, parent, (IStringDataType)original,(IStringDataType)incoming, (IStringDataType)local, conflictHandler);
-                    return new System.Tuple<MergeResult, ISimpleDataType>(resultTulpe1.Item1, resultTulpe1.Item2);
+                    System.Tuple<MergeResult, IStringDataType> typedResult = MergeIStringDataType(path, parent, (IStringDataType)original,(IStringDataType)incoming, (IStringDataType)local, conflictHandler);
+                    return new System.Tuple<MergeResult, ISimpleDataType>(typedResult.Item1, typedResult.Item2);
                 }
                 // Reached only when MergeBaseTypes reports Merged but the original is none of the
                 // three handled kinds; incoming changes are then discarded in favour of local.
