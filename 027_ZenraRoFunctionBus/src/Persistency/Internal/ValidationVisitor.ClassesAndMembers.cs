@@ -81,8 +81,8 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
 
             // Methods without a name are never grouped, so any number of unnamed methods raises no
             // duplicate issue.
-            var methods1 = node.Methods.Where(x => x.Name != null).GroupBy(x => x.Name);
-            foreach (var group in methods1)
+            var methodsByName = node.Methods.Where(x => x.Name != null).GroupBy(x => x.Name);
+            foreach (var group in methodsByName)
             {
                 string name = group.Key;
                 int count = group.Count();
@@ -90,11 +90,11 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                 if (count > 1)
                 {
                     // Save list as closure for lambda expression.
-                    var methods2 = new List<IMethod>();
+                    var duplicateMethods = new List<IMethod>();
                     // The group is copied into a list when the issue is created, so the fix
                     // removes these exact methods even if node.Methods changes before the user
                     // applies it.
-                    methods2.AddRange(group.ToList());
+                    duplicateMethods.AddRange(group.ToList());
 
                     issues.Add(new ValidationIssue
                     {
@@ -114,7 +114,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                                     // and 2 go.
                                     for (int i = 1; i < count; i++)
                                     {
-                                        node.Methods.RemoveElement(methods2[i]);
+                                        node.Methods.RemoveElement(duplicateMethods[i]);
                                     }
                                 },
                                 Description = "Removing duplicate methods."

@@ -80,15 +80,15 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     select g;
                 // One issue is raised per duplicated MemberPath. It lists every initial value that
                 // shares that path as an affected element.
-                foreach( IGrouping<string, IInitialValue> g1 in IV_multidef)
+                foreach( IGrouping<string, IInitialValue> duplicates in IV_multidef)
                 {
                     issues.Add(new ValidationIssue()
                         {
                             Severity = SeverityLevel.Error,
                             Type = IssueType.NonRecommendedValue,
-                            Description = node.ObjectName() + ": SignalFEP defines " + g1.Count() + " InitialValues for MemberPath '"
-                                        + g1.Key + "', but only one is allowed.",
-                            AffectedElements = g1.ToList<IFBModelObject>(),
+                            Description = node.ObjectName() + ": SignalFEP defines " + duplicates.Count() + " InitialValues for MemberPath '"
+                                        + duplicates.Key + "', but only one is allowed.",
+                            AffectedElements = duplicates.ToList<IFBModelObject>(),
                         }
                     );
                 }     
@@ -152,15 +152,15 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     group v by v.MemberPath into g
                     where g.Count() > 1
                     select g;
-                foreach( IGrouping<string, IInitialValue> g1 in IV_multidef)
+                foreach( IGrouping<string, IInitialValue> duplicates in IV_multidef)
                 {
                     issues.Add(new ValidationIssue()
                         {
                             Severity = SeverityLevel.Error,
                             Type = IssueType.NonRecommendedValue,
-                            Description = node.ObjectName() + ": PDU-FEP defines " + g1.Count() + " InitialValues for MemberPath '"
-                                        + g1.Key + "', but only one is allowed.",
-                            AffectedElements = g1.ToList<IFBModelObject>()
+                            Description = node.ObjectName() + ": PDU-FEP defines " + duplicates.Count() + " InitialValues for MemberPath '"
+                                        + duplicates.Key + "', but only one is allowed.",
+                            AffectedElements = duplicates.ToList<IFBModelObject>()
                         }
                     );
                 }             
@@ -207,15 +207,15 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     where g.Count() > 1
                     select g;
                 // One error is raised per MemberPath that has more than one default value.
-                foreach( IGrouping<string, IInitialValue> g1 in IV_multidef)
+                foreach( IGrouping<string, IInitialValue> duplicates in IV_multidef)
                 {
                     issues.Add(new ValidationIssue()
                         {
                             Severity = SeverityLevel.Error,
                             Type = IssueType.NonRecommendedValue,
-                            Description = node.ObjectName() + ": FunctionFEP defines " + g1.Count() + " InitialDefaultValues for MemberPath '"
-                                        + g1.Key + "', but only one is allowed.",
-                            AffectedElements = g1.ToList<IFBModelObject>()
+                            Description = node.ObjectName() + ": FunctionFEP defines " + duplicates.Count() + " InitialDefaultValues for MemberPath '"
+                                        + duplicates.Key + "', but only one is allowed.",
+                            AffectedElements = duplicates.ToList<IFBModelObject>()
                         }
                     );
                 }
