@@ -55,7 +55,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                         Severity = SeverityLevel.Warning,
                         Type = IssueType.InvalidReference,
                         Description = "Removed object " + data.currentObjectPath + " because its member '" + data.lastInvalidMember + "' is missing.",
-                        AffectedElements = new List<IFBModelObject>() { (IFBModelObject)simulatorMode },
+                        AffectedElements = new List<IFBModelObject>() { simulatorMode },
                     });
                     simulatorMode = null;
 
@@ -110,7 +110,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                         Severity = SeverityLevel.Warning,
                         Type = IssueType.InvalidReference,
                         Description = "Removed object " + data.currentObjectPath + " because its member '" + data.lastInvalidMember + "' is missing.",
-                        AffectedElements = new List<IFBModelObject>() { (IFBModelObject)returnDelay },
+                        AffectedElements = new List<IFBModelObject>() { returnDelay },
                     });
                     returnDelay = null;
 
@@ -157,7 +157,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                         Severity = SeverityLevel.Warning,
                         Type = IssueType.InvalidReference,
                         Description = "Removed object " + data.currentObjectPath + " because its member '" + data.lastInvalidMember + "' is missing.",
-                        AffectedElements = new List<IFBModelObject>() { (IFBModelObject)inOutBehavior },
+                        AffectedElements = new List<IFBModelObject>() { inOutBehavior },
                     });
                     inOutBehavior = null;
 

@@ -25,7 +25,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                     Severity = SeverityLevel.WARNING,
                     Type = IssueType.INVALID_ELEMENT_CONTENT,
                     Description = node.ObjectName() + ": bit fields can only be defined for integer data types",
-                    AffectedElements = new List<IFBModelObject> { (IFBModelObject)node, (IFBModelObject)node.NumericProperties },
+                    AffectedElements = new List<IFBModelObject> { node, node.NumericProperties },
                     AutoFixes = new List<IAutoFix>()
                     {
                         new AutoFix()
@@ -65,7 +65,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                             Severity = SeverityLevel.WARNING,
                             Type = IssueType.OUT_OF_RANGE_PROPERTY,
                             Description = node.ObjectName() + ": value of bit field element '" + element.DisplayValue + "' is out of range",
-                            AffectedElements = new List<IFBModelObject> { (IFBModelObject)node, (IFBModelObject)node.NumericProperties },
+                            AffectedElements = new List<IFBModelObject> { node, node.NumericProperties },
                             AutoFixes = new List<IAutoFix>()
                             {
                                 new AutoFix()
@@ -101,7 +101,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
                                 Severity = SeverityLevel.WARNING,
                                 Type = IssueType.OUT_OF_RANGE_PROPERTY,
                                 Description = node.ObjectName() + ": value of bit field element '" + element.DisplayValue + "' is out of range",
-                                AffectedElements = new List<IFBModelObject> { (IFBModelObject)node, (IFBModelObject)node.NumericProperties },
+                                AffectedElements = new List<IFBModelObject> { node, node.NumericProperties },
                                 AutoFixes = new List<IAutoFix>()
                                 {
                                     new AutoFix()
