@@ -174,8 +174,7 @@ namespace ZenraRo.FunctionBus.Merging
         /// </summary>
         protected virtual MergeResult MergePropertiesForIPredefinedDataTypes(string path, IFBModelObject parent, IPredefinedDataTypes original, IPredefinedDataTypes incoming, IPredefinedDataTypes local, IPredefinedDataTypes merged, IConflictHandler conflictHandler)
         {
-            var result = MergeResult.Unchanged;
-            return result;
+            return MergeResult.Unchanged;
         }
 
         protected void CopyPropertiesForIPredefinedDataTypes(IPredefinedDataTypes source, IPredefinedDataTypes dest)

@@ -70,8 +70,7 @@ namespace ZenraRo.FunctionBus.Merging
             ITimingCondition original, ITimingCondition incoming, ITimingCondition local, ITimingCondition merged,
             IConflictHandler conflictHandler)
         {
-            var overallResult = MergeResult.NoChangeOrConflictsResolved;
-            return overallResult;
+            return MergeResult.NoChangeOrConflictsResolved;
         }
 
         /// <summary>
