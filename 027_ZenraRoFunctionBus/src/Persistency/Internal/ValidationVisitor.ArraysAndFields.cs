@@ -46,7 +46,7 @@ namespace ZenraRo.FunctionBus.Persistency.Internal
             }
 
             // check if maximum length is 'infinity' and the array is not fixed binary layout
-            if (node.MaxLength == 2147483647 && !node.HasFixedBinaryLayout)
+            if (node.MaxLength == int.MaxValue && !node.HasFixedBinaryLayout)
             {
                 this.issues.Add(new ValidationIssue
                 {
