@@ -127,9 +127,9 @@ namespace Vector.SymbolAccess
         }
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			bool flag = A_0;
+			bool flag = disposing;
 			if (flag)
 			{
 				_Release();

@@ -52,9 +52,9 @@ namespace Vector.SymbolAccess
       /// class's own cleanup throws.
       /// </summary>
       [HandleProcessCorruptedStateExceptions]
-      protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
       {
-         if (A_0)
+         if (disposing)
          {
             try
             {
@@ -143,9 +143,9 @@ namespace Vector.SymbolAccess
 
 
       [HandleProcessCorruptedStateExceptions]
-      protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
       {
-         if (A_0)
+         if (disposing)
          {
             try
             {

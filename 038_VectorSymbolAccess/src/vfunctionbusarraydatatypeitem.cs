@@ -33,11 +33,11 @@ namespace Vector.SymbolAccess
 			return mFunctionBusArrayDataType;
 		}
 
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			// Only an explicit dispose drops the reference; the finalizer path goes straight to
 			// the base.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -33,11 +33,11 @@ namespace Vector.SymbolAccess
 			return mFunctionBusClass;
 		}
 
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			// Clears only this class's reference; the base dispose then clears the composite
 			// reference.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -33,11 +33,11 @@ namespace Vector.SymbolAccess
 			return mFunctionBusCompositeDataType;
 		}
 
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			// The reference is cleared only on explicit dispose, and the base is disposed even if
 			// clearing throws.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

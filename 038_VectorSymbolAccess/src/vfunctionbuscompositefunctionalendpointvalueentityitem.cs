@@ -82,11 +82,11 @@ namespace Vector.SymbolAccess
 			return mFunctionBusParameter;
 		}
 
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Only the data type reference is cleared; the parameter reference stays set after
 			// Dispose.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -86,11 +86,11 @@ namespace Vector.SymbolAccess
 			return mFunctionBusParameter;
 		}
 
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// The parameter reference is kept after Dispose; only the data type reference is
 			// cleared.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

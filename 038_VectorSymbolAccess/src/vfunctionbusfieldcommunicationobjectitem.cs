@@ -32,10 +32,10 @@ namespace Vector.SymbolAccess
 			return mFunctionBusField;
 		}
 
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			// Only an explicit dispose clears the field reference.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
