@@ -129,8 +129,7 @@ namespace Vector.SymbolAccess
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				_Release();
 			}
