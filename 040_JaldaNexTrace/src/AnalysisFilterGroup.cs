@@ -340,7 +340,7 @@ namespace JaldaNex.Trace
                      height += filter.Height;
 
                  // adjust group control height
-                 this.Size = new System.Drawing.Size(this.Size.Width, height + (int)(1.2 * mExpandablePanelIntern.TitleHeight)); // TTP 61139 adjust group control height
+                 this.Size = new System.Drawing.Size(this.Size.Width, height + (int)(1.2 * mExpandablePanelIntern.TitleHeight));
              }
          }
          #endregion
