@@ -1,4 +1,4 @@
-// Host stand-in: one part the host can open; each part's issue adds a subclass of its own (Parts/PartNNN.cs).
+// Host stand-in: one part the host can open; each part adds a subclass of its own (Parts/PartNNN.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
