@@ -156,8 +156,7 @@ public partial class SymbolAccess : ISymbolAccess , IDisposable
     /// </summary>
     public virtual unsafe IntPtr ConvertToNative()
     {
-        IntPtr objAsIntPtr = new IntPtr(mSymbolAccess);
-        return objAsIntPtr;
+        return new IntPtr(mSymbolAccess);
     }
 
     ////

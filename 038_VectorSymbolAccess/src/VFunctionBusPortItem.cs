@@ -138,8 +138,7 @@ namespace Vector.SymbolAccess
             get
             {
                 // Derived only from IsSourcePort: true gives Source and false gives Sink.
-                VFEPSide side = (mFunctionBusPort.IsSourcePort) ? VFEPSide.Source : VFEPSide.Sink;
-                return side;
+                return (mFunctionBusPort.IsSourcePort) ? VFEPSide.Source : VFEPSide.Sink;
             }
         }
     

@@ -99,8 +99,7 @@ namespace Vector.SymbolAccess
 
             // Known semantic signals are test-usage signals exchanged online; runtime signals
             // never qualify.
-            bool isSignalKnown = ((signalKnown.CommunicationType == COCommunicationType.OnlineDataExchange) && signalKnown.UsageType == COUsageType.Test);
-            return isSignalKnown;
+            return ((signalKnown.CommunicationType == COCommunicationType.OnlineDataExchange) && signalKnown.UsageType == COUsageType.Test);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -159,8 +158,7 @@ namespace Vector.SymbolAccess
             if (oldestMapping.PDU == null)
                 return false;
 
-            bool isMappedToServicePdu = (oldestMapping.PDU.UsageType == COUsageType.Runtime) && (oldestMapping.PDU.ParentCO != null) && (oldestMapping.PDU.ParentCO.ObjectType == COType.Service);
-            return isMappedToServicePdu;
+            return (oldestMapping.PDU.UsageType == COUsageType.Runtime) && (oldestMapping.PDU.ParentCO != null) && (oldestMapping.PDU.ParentCO.ObjectType == COType.Service);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -436,8 +434,7 @@ namespace Vector.SymbolAccess
             // Flips the endpoint's own source flag when the object's roles are reversed, so a
             // target endpoint of a service event, field notification or service PDU counts as the
             // sending side here. For an ordinary object the flag is returned unchanged.
-            var isSourceFEP = item.IsSourceFEP ^ HasReversedCommunicationRoles(item.CommunicationObject);
-            return isSourceFEP;
+            return item.IsSourceFEP ^ HasReversedCommunicationRoles(item.CommunicationObject);
         }
     }
 }
