@@ -44,11 +44,7 @@ namespace Vector.Common.Forms
       // decimals.
       decimal nanos = (decimal)s + ((decimal)remainder / mFactorSecondsInNs);
 
-      string time = string.Empty;
-
-      time = string.Format("{0}d {1:00}h {2:00}min {3:00.###}s", d, h, min, nanos);
-
-      return time;
+      return string.Format("{0}d {1:00}h {2:00}min {3:00.###}s", d, h, min, nanos);
     }
 
     #endregion
