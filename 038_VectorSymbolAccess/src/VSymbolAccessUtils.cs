@@ -51,22 +51,18 @@ namespace Vector.SymbolAccess
         {
             // A runtime signal whose parent is a service; any other parent, a missing parent or a
             // test-usage signal gives false.
-            bool signalServiceOriented = (item != null) && (item.ObjectType == COType.Signal) &&
+            return (item != null) && (item.ObjectType == COType.Signal) &&
                 (item.UsageType == COUsageType.Runtime) && (item.ParentCO != null) &&
                 (item.ParentCO.ObjectType == COType.Service);
-
-            return signalServiceOriented;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IsFieldNotification(ICommunicationObject item)
         {
             // Same test as IsServiceEvent, but the parent must be a field.
-            bool notifierServiceOriented = (item != null) && (item.ObjectType == COType.Signal) &&
+            return (item != null) && (item.ObjectType == COType.Signal) &&
                 (item.UsageType == COUsageType.Runtime) && (item.ParentCO != null) &&
                 (item.ParentCO.ObjectType == COType.Field);
-
-            return notifierServiceOriented;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -168,11 +164,9 @@ namespace Vector.SymbolAccess
                 return false;
 
             // Runtime PDU directly under a service.
-            bool pduServiceOriented = (item != null) && (item.ObjectType == COType.PDU) &&
+            return (item != null) && (item.ObjectType == COType.PDU) &&
                 (item.UsageType == COUsageType.Runtime) && (item.ParentCO != null) &&
                 (item.ParentCO.ObjectType == COType.Service);
-
-            return pduServiceOriented;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -182,11 +176,9 @@ namespace Vector.SymbolAccess
                 return false;
 
             // Runtime field directly under a service.
-            bool fieldServiceOriented = (item != null) && (item.ObjectType == COType.Field) &&
+            return (item != null) && (item.ObjectType == COType.Field) &&
                 (item.UsageType == COUsageType.Runtime) && (item.ParentCO != null) &&
                 (item.ParentCO.ObjectType == COType.Service);
-
-            return fieldServiceOriented;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -196,11 +188,9 @@ namespace Vector.SymbolAccess
                 return false;
 
             // Runtime function directly under a service.
-            bool functionServiceOriented = (item != null) && (item.ObjectType == COType.Function) &&
+            return (item != null) && (item.ObjectType == COType.Function) &&
                 (item.UsageType == COUsageType.Runtime) && (item.ParentCO != null) &&
                 (item.ParentCO.ObjectType == COType.Service);
-
-            return functionServiceOriented;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -210,11 +200,9 @@ namespace Vector.SymbolAccess
                 return false;
 
             // Runtime function directly under a field, such as a field getter or setter.
-            bool fieldFunctionality = (item != null) && (item.ObjectType == COType.Function) &&
+            return (item != null) && (item.ObjectType == COType.Function) &&
                 (item.UsageType == COUsageType.Runtime) && (item.ParentCO != null) &&
                 (item.ParentCO.ObjectType == COType.Field);
-
-            return fieldFunctionality;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -346,10 +334,8 @@ namespace Vector.SymbolAccess
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IsPDUSignal(VValueEntityType valueEntityType)
         {
-            bool isPDUSignal = (valueEntityType == VValueEntityType.PduSignal) ||
+            return (valueEntityType == VValueEntityType.PduSignal) ||
                 (valueEntityType == VValueEntityType.PduFEPSignal);
-
-            return isPDUSignal;
         }
 
         public static VFEPRoles GetFEPRoles(IFunctionalEndPoint item)
@@ -418,11 +404,9 @@ namespace Vector.SymbolAccess
 
             // Either the object is a field itself, or it is a runtime child of one. The usage
             // check applies only to the second case.
-            bool isField = (item.ObjectType == COType.Field) || // variant 1
+            return (item.ObjectType == COType.Field) || // variant 1
                 ((item.UsageType == COUsageType.Runtime) && (item.ParentCO != null) && // variant 2
                 (item.ParentCO.ObjectType == COType.Field));
-
-            return isField;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
