@@ -19,9 +19,8 @@ namespace HostStart
 
         private static BinaryFormatter CreateFormatter()
         {
-            BinaryFormatter formatter = new BinaryFormatter(new VersionSurrogate(),
+            return new BinaryFormatter(new VersionSurrogate(),
                 new StreamingContext(StreamingContextStates.Persistence, ApplicationVersion));
-            return formatter;
         }
 
         public static void Save(object block, Stream stream)
