@@ -419,7 +419,7 @@ namespace Vector.WinFormsMvvm
             {
                 IDataObject data = value as IDataObject;
                 string[] files = data != null && data.GetDataPresent(DataFormats.FileDrop) ? data.GetData(DataFormats.FileDrop) as string[] : null;
-                return files != null && files.Length > 0 ? (object)files : DoNothing;
+                return files != null && files.Length > 0 ? files : DoNothing;
             }
 
             public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
@@ -520,7 +520,7 @@ namespace Vector.WinFormsMvvm
             public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
             {
                 TValue mapped;
-                return value is TKey && mMap.TryGetValue((TKey)value, out mapped) ? (object)mapped : DoNothing;
+                return value is TKey && mMap.TryGetValue((TKey)value, out mapped) ? mapped : DoNothing;
             }
 
             public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
