@@ -155,7 +155,6 @@ namespace JaldaNex.Trace
         mFilterImageNumber = this.mEventImages.Images.Count;
 
         Bitmap bitmap = new Bitmap(ResourcesTrace.folders);
-        var x = this.mEventImages.Images;
         this.mEventImages.Images.AddImageStrip(bitmap);
         bitmap.Dispose();
 
