@@ -291,43 +291,43 @@ namespace Vector.Common.Forms
 
         private void UpdateTimeInputControl(long value, RoundUpMode roundUpdMode, bool timeIsInTicks)
         {
-            long val;
+            long roundedValue;
 
             switch(roundUpdMode)
             {
                 case RoundUpMode.ToMs:
                     // Integer division truncates toward zero to a multiple of 10000 ticks, e.g.
                     // 1234567 becomes 1230000.
-                    val = value / 10000 * 10000;
+                    roundedValue = value / 10000 * 10000;
                     break;
                 case RoundUpMode.None:
                 default:
-                    val = value;
+                    roundedValue = value;
                     break;
             }
 
-            // The only call here passes true, so val2 equals val.
-            long val2 = timeIsInTicks ? val : val / 100;
+            // The only call here passes true, so ticks equals roundedValue.
+            long ticks = timeIsInTicks ? roundedValue : roundedValue / 100;
 
             if(mTimeDisplayMode == TimeDisplayMode.AbsoluteDateTime)
             {
-                var temp = new DateTime(val2);
-                mTextBox.Text = TimeFormatConverter.ConvertTimeToString(temp.Ticks, timeIsInTicks);
+                var dateTime = new DateTime(ticks);
+                mTextBox.Text = TimeFormatConverter.ConvertTimeToString(dateTime.Ticks, timeIsInTicks);
                 // Assigning a date below MinDate to a DateTimePicker throws, so the constructor's
                 // start date is used instead.
-                if(temp < mDateTimePicker.MinDate)
+                if(dateTime < mDateTimePicker.MinDate)
                 {
                     mDateTimePicker.Value = new DateTime(1847, 1, 1);
                 }
                 else
                 {
                     // The picker holds only the date part; the time is shown in the text box.
-                    mDateTimePicker.Value = temp.Date;
+                    mDateTimePicker.Value = dateTime.Date;
                 }
             }
             else
             {
-                mTextBox.Text = TimeFormatConverter.ConvertTimeToString(val, timeIsInTicks);
+                mTextBox.Text = TimeFormatConverter.ConvertTimeToString(roundedValue, timeIsInTicks);
             }
         }
 
