@@ -9,6 +9,6 @@ namespace Vector.TFS.MixedModeUtils
         /// <summary>
         /// Largest list size, equal to Int32.MaxValue (2147483647).
         /// </summary>
-        public static int MaxListCount = Convert.ToInt32(Int32.MaxValue);
+        public static int MaxListCount = Int32.MaxValue;
     }
 }
