@@ -70,9 +70,9 @@ namespace Vector.SymbolAccess
 		{
 			get
 			{
-                // The cast makes the text the ParameterDirection member name; an undefined value
-                // prints as its number.
-                return ((ZenraRo.FunctionBus.ParameterDirection)mParameterItem.Direction).ToString();
+                // The text is the ParameterDirection member name; an undefined value prints as its
+                // number.
+                return mParameterItem.Direction.ToString();
 			}
 		}
 
