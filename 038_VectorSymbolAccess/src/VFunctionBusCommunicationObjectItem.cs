@@ -29,7 +29,7 @@ namespace Vector.SymbolAccess {
 			this.mFunctionBusCommunicationObject = item;
 			this.mRole = role;
 			this.mSide = side;
-			if ((object)item == null) {
+			if (item == null) {
 				throw new ArgumentNullException("item");
 			}
 		}

@@ -19,7 +19,7 @@ namespace Vector.SymbolAccess {
 			this.mIsDisposed = false;
             {
                mFunctionBusDataType = item;
-               if ((object)item == null) {
+               if (item == null) {
                   throw new ArgumentNullException("item");
                }
             }
