@@ -1292,7 +1292,7 @@ namespace JaldaNex.Trace
         if (m.Msg == 0x014)
           return;
         // key down event
-        else if (m.Msg == 0x100)
+        else if (m.Msg == Constants.WM_KEYDOWN)
         {
           // forward the event to the filter control
           if (FilterControl != null && FilterControl.ProcessKeyDownEvent(m.WParam.ToInt32()))
