@@ -1,4 +1,4 @@
-// Stand-in for the maker's utility library namespace Vector.CommonUtilities: parts import it; no type of it is called yet.
+// Stand-in for the maker's utility library namespace Vector.CommonUtilities: parts import it.
 namespace Vector.CommonUtilities
 {
     /// <summary>
