@@ -1467,7 +1467,7 @@ namespace Vector.SymbolAccess
 		/// class can override it to intercept forwarded notifications.
 		/// </summary>
 		[SpecialName]
-		protected virtual void raise_DataSourcesChanged(Object value0, DataSourcesChangedEventArgs value1)
+		protected virtual void raise_DataSourcesChanged(Object sender, DataSourcesChangedEventArgs e)
 		{
 			// The field is read into a local once, so a handler removed on another thread between
 			// the null check and the call cannot cause a null invocation. Handlers run
@@ -1477,7 +1477,7 @@ namespace Vector.SymbolAccess
 
 			if (null != handler)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
@@ -1501,14 +1501,14 @@ namespace Vector.SymbolAccess
 		/// Same as raise_DataSourcesChanged, for the Closed notification.
 		/// </summary>
 		[SpecialName]
-		protected virtual void raise_Closed(Object value0, EventArgs value1)
+		protected virtual void raise_Closed(Object sender, EventArgs e)
 		{
 			// Same single read into a local as for DataSourcesChanged, for the same reason.
 			EventHandler handler = mClosed;
 
 			if (null != handler)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 

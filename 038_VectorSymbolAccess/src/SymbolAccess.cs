@@ -2502,7 +2502,7 @@ public partial class SymbolAccess : ISymbolAccess , IDisposable
                             // prototype's result type and differ only by name. They go through the
                             // filter but are never expanded recursively.
                             string vServerSimulatorModeName = "ServerSimulatorMode";
-                            IFunctionBusValueEntityItem vElement2
+                            IFunctionBusValueEntityItem vServerSimulatorModeElement
                                 = VSymbolAccessItemFactory.Create(
                                     vFunctionPrototype.Result
                                     , vParentFunctionBusPort
@@ -2510,20 +2510,20 @@ public partial class SymbolAccess : ISymbolAccess , IDisposable
                                     , vServerSimulatorModeName
                                     , VValueEntityType.FunctionDefaults);
 
-                            if (vParentFilter.Accept(vElement2))
+                            if (vParentFilter.Accept(vServerSimulatorModeElement))
                             {
-                                result.Add(vElement2);
+                                result.Add(vServerSimulatorModeElement);
                             }
                             else
                             {
-                                using (vElement2)
+                                using (vServerSimulatorModeElement)
                                 {
                                     // do nothing but make sure that vElement is disposed!
                                 }
                             }
 
                             string vReturnDelayName = "ReturnDelay";
-                            IFunctionBusValueEntityItem vElement3
+                            IFunctionBusValueEntityItem vReturnDelayElement
                                 = VSymbolAccessItemFactory.Create(
                                     vFunctionPrototype.Result
                                     , vParentFunctionBusPort
@@ -2531,13 +2531,13 @@ public partial class SymbolAccess : ISymbolAccess , IDisposable
                                     , vReturnDelayName
                                     , VValueEntityType.FunctionDefaults);
 
-                            if (vParentFilter.Accept(vElement3))
+                            if (vParentFilter.Accept(vReturnDelayElement))
                             {
-                                result.Add(vElement3);
+                                result.Add(vReturnDelayElement);
                             }
                             else
                             {
-                                using (vElement3)
+                                using (vReturnDelayElement)
                                 {
                                     // do nothing but make sure that vElement is disposed!
                                 }
