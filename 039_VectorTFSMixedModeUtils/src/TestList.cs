@@ -38,10 +38,10 @@ namespace Vector.TFS.MixedModeUtils
         /// <summary>
         /// Records are appended in call order; duplicates and null are kept as given.
         /// </summary>
-        public void Add(ListCallInfo param)
+        public void Add(ListCallInfo listCallInfo)
         {
             // Adds a new list element to the List.
-            this.mListParameters?.Add(param);
+            this.mListParameters?.Add(listCallInfo);
         } // TestList.Add()
 
         public void Dispose()
