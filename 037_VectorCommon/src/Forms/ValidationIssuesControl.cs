@@ -348,8 +348,8 @@ namespace Vector.Common.Forms
                 var selectedRowsData = new System.Text.StringBuilder();
                 foreach (int selectedRow in selectedRows)
                 {
-                    var param = mGridView.GetRow(selectedRow) as ValidationPresenter;
-                    var clipboardLine = AssembleClipboardLine(param);
+                    var presenter = mGridView.GetRow(selectedRow) as ValidationPresenter;
+                    var clipboardLine = AssembleClipboardLine(presenter);
                     // Rows without a presenter give an empty line and are skipped. If no line
                     // remains, the clipboard keeps its old content.
                     if (!string.IsNullOrEmpty(clipboardLine))
