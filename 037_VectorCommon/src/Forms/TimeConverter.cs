@@ -164,13 +164,13 @@ namespace Vector.Common.Forms
                 // For a fraction without leading zeros, fractionLength ends up as the digit count
                 // minus one; "5" gives 0 and scales to 5,000,000 (0.5 s), while "25" gives 1 and
                 // scales to 2,500,000.
-                int temp2 = 6;
-                for (; temp >= 10; temp /= 10, temp2--)
+                int missingDigits = 6;
+                for (; temp >= 10; temp /= 10, missingDigits--)
                 {
                   // Determine length of fraction
                 }
 
-                fractionLength = fractionLength - temp2;
+                fractionLength = fractionLength - missingDigits;
               }
             }
           }
