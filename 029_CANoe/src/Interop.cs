@@ -40,11 +40,11 @@ namespace CANoe
             return;
         }
 
-        public void OnStop(CANoe.eTestModuleStopReason A_1)
+        public void OnStop(CANoe.eTestModuleStopReason reason)
         {
             if (m_OnStopDelegate != null)
             {
-                m_OnStopDelegate.Invoke(A_1);
+                m_OnStopDelegate.Invoke(reason);
                 return;
             }
             return;
@@ -63,11 +63,11 @@ namespace CANoe
         /// <summary>
         /// Arguments are forwarded unchanged and in order, including null strings.
         /// </summary>
-        public void OnReportGenerated(bool A_1, string A_2, string A_3)
+        public void OnReportGenerated(bool success, string sourceFullName, string generatedFullName)
         {
             if (m_OnReportGeneratedDelegate != null)
             {
-                m_OnReportGeneratedDelegate.Invoke(A_1, A_2, A_3);
+                m_OnReportGeneratedDelegate.Invoke(success, sourceFullName, generatedFullName);
                 return;
             }
             return;
@@ -133,7 +133,7 @@ namespace CANoe
             return;
         }
 
-        public void add_OnStart(CANoe._ITSTestModuleEvents_OnStartEventHandler A_1)
+        public void add_OnStart(CANoe._ITSTestModuleEvents_OnStartEventHandler handler)
         {
             // Locking on this serializes all adds and removes on one provider, so Init runs once
             // and the list and connection point change together. Sink callbacks do not take this
@@ -153,7 +153,7 @@ namespace CANoe
                 sinkHelper.m_dwCookie = cookie;
                 // Assigned after Advise, so an event in between reaches a sink whose delegate is
                 // still null.
-                sinkHelper.m_OnStartDelegate = A_1;
+                sinkHelper.m_OnStartDelegate = handler;
                 // Keeping the sink in the list lets remove find its cookie.
                 m_aEventSinkHelpers.Add((object)sinkHelper);
                 return;
@@ -165,11 +165,11 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes only the first sink whose delegate equals A_1, so a handler added twice needs
+        /// Removes only the first sink whose delegate equals handler, so a handler added twice needs
         /// two removals. An unknown handler, or a provider with no subscriptions, is ignored
         /// without error.
         /// </summary>
-        public void remove_OnStart(CANoe._ITSTestModuleEvents_OnStartEventHandler A_1)
+        public void remove_OnStart(CANoe._ITSTestModuleEvents_OnStartEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -187,7 +187,7 @@ namespace CANoe
                             CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = (CANoe._ITSTestModuleEvents_SinkHelper)m_aEventSinkHelpers[index];
                             // Delegate equality compares target and method, so a new delegate over
                             // the same method and instance matches the one that was added.
-                            if (sinkHelper.m_OnStartDelegate != null && sinkHelper.m_OnStartDelegate.Equals((System.Object)A_1))
+                            if (sinkHelper.m_OnStartDelegate != null && sinkHelper.m_OnStartDelegate.Equals((System.Object)handler))
                             {
                                 // The sink leaves the list before Unadvise. If Unadvise throws,
                                 // the sink is already gone from the list and the lock is still
@@ -222,7 +222,7 @@ namespace CANoe
         /// <summary>
         /// Same sequence as add_OnStart; only the delegate field set on the sink differs.
         /// </summary>
-        public void add_OnStop(CANoe._ITSTestModuleEvents_OnStopEventHandler A_1)
+        public void add_OnStop(CANoe._ITSTestModuleEvents_OnStopEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -235,7 +235,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnStopDelegate = A_1;
+                sinkHelper.m_OnStopDelegate = handler;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
                 return;
             }
@@ -248,7 +248,7 @@ namespace CANoe
         /// <summary>
         /// Same matching and teardown rules as remove_OnStart, applied to m_OnStopDelegate.
         /// </summary>
-        public void remove_OnStop(CANoe._ITSTestModuleEvents_OnStopEventHandler A_1)
+        public void remove_OnStop(CANoe._ITSTestModuleEvents_OnStopEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -262,7 +262,7 @@ namespace CANoe
                         do
                         {
                             CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = (CANoe._ITSTestModuleEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnStopDelegate != null && sinkHelper.m_OnStopDelegate.Equals((System.Object)A_1))
+                            if (sinkHelper.m_OnStopDelegate != null && sinkHelper.m_OnStopDelegate.Equals((System.Object)handler))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -292,7 +292,7 @@ namespace CANoe
         /// <summary>
         /// Same sequence as add_OnStart, storing the handler in m_OnVerdictFailDelegate.
         /// </summary>
-        public void add_OnVerdictFail(CANoe._ITSTestModuleEvents_OnVerdictFailEventHandler A_1)
+        public void add_OnVerdictFail(CANoe._ITSTestModuleEvents_OnVerdictFailEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -305,7 +305,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnVerdictFailDelegate = A_1;
+                sinkHelper.m_OnVerdictFailDelegate = handler;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
                 return;
             }
@@ -318,7 +318,7 @@ namespace CANoe
         /// <summary>
         /// Same matching and teardown rules as remove_OnStart, applied to m_OnVerdictFailDelegate.
         /// </summary>
-        public void remove_OnVerdictFail(CANoe._ITSTestModuleEvents_OnVerdictFailEventHandler A_1)
+        public void remove_OnVerdictFail(CANoe._ITSTestModuleEvents_OnVerdictFailEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -332,7 +332,7 @@ namespace CANoe
                         do
                         {
                             CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = (CANoe._ITSTestModuleEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnVerdictFailDelegate != null && sinkHelper.m_OnVerdictFailDelegate.Equals((System.Object)A_1))
+                            if (sinkHelper.m_OnVerdictFailDelegate != null && sinkHelper.m_OnVerdictFailDelegate.Equals((System.Object)handler))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -362,7 +362,7 @@ namespace CANoe
         /// <summary>
         /// Same sequence as add_OnStart, storing the handler in m_OnReportGeneratedDelegate.
         /// </summary>
-        public void add_OnReportGenerated(CANoe._ITSTestModuleEvents_OnReportGeneratedEventHandler A_1)
+        public void add_OnReportGenerated(CANoe._ITSTestModuleEvents_OnReportGeneratedEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -375,7 +375,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnReportGeneratedDelegate = A_1;
+                sinkHelper.m_OnReportGeneratedDelegate = handler;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
                 return;
             }
@@ -389,7 +389,7 @@ namespace CANoe
         /// Same matching and teardown rules as remove_OnStart, applied to
         /// m_OnReportGeneratedDelegate.
         /// </summary>
-        public void remove_OnReportGenerated(CANoe._ITSTestModuleEvents_OnReportGeneratedEventHandler A_1)
+        public void remove_OnReportGenerated(CANoe._ITSTestModuleEvents_OnReportGeneratedEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -403,7 +403,7 @@ namespace CANoe
                         do
                         {
                             CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = (CANoe._ITSTestModuleEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnReportGeneratedDelegate != null && sinkHelper.m_OnReportGeneratedDelegate.Equals((System.Object)A_1))
+                            if (sinkHelper.m_OnReportGeneratedDelegate != null && sinkHelper.m_OnReportGeneratedDelegate.Equals((System.Object)handler))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -433,7 +433,7 @@ namespace CANoe
         /// <summary>
         /// Same sequence as add_OnStart, storing the handler in m_OnPauseDelegate.
         /// </summary>
-        public void add_OnPause(CANoe._ITSTestModuleEvents_OnPauseEventHandler A_1)
+        public void add_OnPause(CANoe._ITSTestModuleEvents_OnPauseEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -446,7 +446,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnPauseDelegate = A_1;
+                sinkHelper.m_OnPauseDelegate = handler;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
                 return;
             }
@@ -459,7 +459,7 @@ namespace CANoe
         /// <summary>
         /// Same matching and teardown rules as remove_OnStart, applied to m_OnPauseDelegate.
         /// </summary>
-        public void remove_OnPause(CANoe._ITSTestModuleEvents_OnPauseEventHandler A_1)
+        public void remove_OnPause(CANoe._ITSTestModuleEvents_OnPauseEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -473,7 +473,7 @@ namespace CANoe
                         do
                         {
                             CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = (CANoe._ITSTestModuleEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnPauseDelegate != null && sinkHelper.m_OnPauseDelegate.Equals((System.Object)A_1))
+                            if (sinkHelper.m_OnPauseDelegate != null && sinkHelper.m_OnPauseDelegate.Equals((System.Object)handler))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -503,11 +503,11 @@ namespace CANoe
         /// <summary>
         /// No connection is made here; the connection point is looked up on the first add.
         /// </summary>
-        public _ITSTestModuleEvents_EventProvider(System.Object A_1)
+        public _ITSTestModuleEvents_EventProvider(System.Object connectionPointContainer)
         {
             // On a COM object this cast queries for IConnectionPointContainer and throws
             // InvalidCastException if the object does not support it.
-            m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+            m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) connectionPointContainer;
             return;
         }
 
@@ -575,21 +575,21 @@ namespace CANoe
         /// Events this sink was not subscribed for arrive here too and are dropped by the null
         /// check.
         /// </summary>
-        public void OnChange(System.Object A_1)
+        public void OnChange(System.Object value)
         {
             if (m_OnChangeDelegate != null)
             {
-                m_OnChangeDelegate.Invoke(A_1);
+                m_OnChangeDelegate.Invoke(value);
                 return;
             }
             return;
         }
 
-        public void OnChangeAndTime(System.Object A_1, int A_2, int A_3)
+        public void OnChangeAndTime(System.Object value, int timeHigh, int time)
         {
             if (m_OnChangeAndTimeDelegate != null)
             {
-                m_OnChangeAndTimeDelegate.Invoke(A_1, A_2, A_3);
+                m_OnChangeAndTimeDelegate.Invoke(value, timeHigh, time);
                 return;
             }
             return;
@@ -599,11 +599,11 @@ namespace CANoe
         /// The unsigned variant delivers its two values as uint, so values above int.MaxValue
         /// arrive intact, unlike in OnChangeAndTime.
         /// </summary>
-        public void OnChangeAndTimeU(System.Object A_1, uint A_2, uint A_3)
+        public void OnChangeAndTimeU(System.Object value, uint timeHigh, uint time)
         {
             if (m_OnChangeAndTimeUDelegate != null)
             {
-                m_OnChangeAndTimeUDelegate.Invoke(A_1, A_2, A_3);
+                m_OnChangeAndTimeUDelegate.Invoke(value, timeHigh, time);
                 return;
             }
             return;
@@ -649,7 +649,7 @@ namespace CANoe
             return;
         }
 
-        public void add_OnChange(CANoe._IEnvironmentVariableEvents_OnChangeEventHandler A_1)
+        public void add_OnChange(CANoe._IEnvironmentVariableEvents_OnChangeEventHandler handler)
         {
             // The lock on this keeps Init, Advise and the list update atomic with respect to other
             // adds and removes.
@@ -666,7 +666,7 @@ namespace CANoe
                 // unchanged.
                 m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnChangeDelegate = A_1;
+                sinkHelper.m_OnChangeDelegate = handler;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
                 return;
             }
@@ -680,7 +680,7 @@ namespace CANoe
         /// Removes only the first sink with an equal delegate. Unmatched handlers and an empty
         /// provider are ignored.
         /// </summary>
-        public void remove_OnChange(CANoe._IEnvironmentVariableEvents_OnChangeEventHandler A_1)
+        public void remove_OnChange(CANoe._IEnvironmentVariableEvents_OnChangeEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -695,7 +695,7 @@ namespace CANoe
                         do
                         {
                             CANoe._IEnvironmentVariableEvents_SinkHelper sinkHelper = (CANoe._IEnvironmentVariableEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnChangeDelegate != null && sinkHelper.m_OnChangeDelegate.Equals((System.Object)A_1))
+                            if (sinkHelper.m_OnChangeDelegate != null && sinkHelper.m_OnChangeDelegate.Equals((System.Object)handler))
                             {
                                 // The sink leaves the list before Unadvise, so a throwing Unadvise
                                 // still leaves it out of the list.
@@ -729,7 +729,7 @@ namespace CANoe
         /// <summary>
         /// Same sequence as add_OnChange, storing the handler in m_OnChangeAndTimeDelegate.
         /// </summary>
-        public void add_OnChangeAndTime(CANoe._IEnvironmentVariableEvents_OnChangeAndTimeEventHandler A_1)
+        public void add_OnChangeAndTime(CANoe._IEnvironmentVariableEvents_OnChangeAndTimeEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -742,7 +742,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnChangeAndTimeDelegate = A_1;
+                sinkHelper.m_OnChangeAndTimeDelegate = handler;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
                 return;
             }
@@ -756,7 +756,7 @@ namespace CANoe
         /// Same matching and teardown rules as remove_OnChange, applied to
         /// m_OnChangeAndTimeDelegate.
         /// </summary>
-        public void remove_OnChangeAndTime(CANoe._IEnvironmentVariableEvents_OnChangeAndTimeEventHandler A_1)
+        public void remove_OnChangeAndTime(CANoe._IEnvironmentVariableEvents_OnChangeAndTimeEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -770,7 +770,7 @@ namespace CANoe
                         do
                         {
                             CANoe._IEnvironmentVariableEvents_SinkHelper sinkHelper = (CANoe._IEnvironmentVariableEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnChangeAndTimeDelegate != null && sinkHelper.m_OnChangeAndTimeDelegate.Equals((System.Object)A_1))
+                            if (sinkHelper.m_OnChangeAndTimeDelegate != null && sinkHelper.m_OnChangeAndTimeDelegate.Equals((System.Object)handler))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -800,7 +800,7 @@ namespace CANoe
         /// <summary>
         /// Same sequence as add_OnChange, storing the handler in m_OnChangeAndTimeUDelegate.
         /// </summary>
-        public void add_OnChangeAndTimeU(CANoe._IEnvironmentVariableEvents_OnChangeAndTimeUEventHandler A_1)
+        public void add_OnChangeAndTimeU(CANoe._IEnvironmentVariableEvents_OnChangeAndTimeUEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -813,7 +813,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnChangeAndTimeUDelegate = A_1;
+                sinkHelper.m_OnChangeAndTimeUDelegate = handler;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
                 return;
             }
@@ -827,7 +827,7 @@ namespace CANoe
         /// Same matching and teardown rules as remove_OnChange, applied to
         /// m_OnChangeAndTimeUDelegate.
         /// </summary>
-        public void remove_OnChangeAndTimeU(CANoe._IEnvironmentVariableEvents_OnChangeAndTimeUEventHandler A_1)
+        public void remove_OnChangeAndTimeU(CANoe._IEnvironmentVariableEvents_OnChangeAndTimeUEventHandler handler)
         {
             System.Threading.Monitor.Enter((System.Object)this);
             try
@@ -841,7 +841,7 @@ namespace CANoe
                         do
                         {
                             CANoe._IEnvironmentVariableEvents_SinkHelper sinkHelper = (CANoe._IEnvironmentVariableEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnChangeAndTimeUDelegate != null && sinkHelper.m_OnChangeAndTimeUDelegate.Equals((System.Object)A_1))
+                            if (sinkHelper.m_OnChangeAndTimeUDelegate != null && sinkHelper.m_OnChangeAndTimeUDelegate.Equals((System.Object)handler))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -872,9 +872,9 @@ namespace CANoe
         /// Casting a COM object queries for IConnectionPointContainer and throws if it is
         /// unsupported. Connecting waits for the first add.
         /// </summary>
-        public _IEnvironmentVariableEvents_EventProvider(System.Object A_1)
+        public _IEnvironmentVariableEvents_EventProvider(System.Object connectionPointContainer)
         {
-            m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+            m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) connectionPointContainer;
             return;
         }
 
@@ -962,11 +962,11 @@ namespace CANoe
             return;
         }
 
-        public void OnSetTime(int A_1, int A_2)
+        public void OnSetTime(int timeHigh, int time)
         {
             if (m_OnSetTimeDelegate != null)
             {
-                m_OnSetTimeDelegate.Invoke(A_1, A_2);
+                m_OnSetTimeDelegate.Invoke(timeHigh, time);
                 return;
             }
             return;
@@ -975,11 +975,11 @@ namespace CANoe
         /// <summary>
         /// Same pair of int arguments as OnSetTime, forwarded unchanged to its own delegate.
         /// </summary>
-        public void OnSetTimeNS(int A_1, int A_2)
+        public void OnSetTimeNS(int timeHigh, int time)
         {
             if (m_OnSetTimeNSDelegate != null)
             {
-                m_OnSetTimeNSDelegate.Invoke(A_1, A_2);
+                m_OnSetTimeNSDelegate.Invoke(timeHigh, time);
                 return;
             }
             return;

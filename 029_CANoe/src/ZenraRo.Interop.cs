@@ -50,11 +50,11 @@ this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
         /// <summary>
-        /// A_1 must implement IConnectionPointContainer, or the cast throws InvalidCastException
+        /// connectionPointContainer must implement IConnectionPointContainer, or the cast throws InvalidCastException
         /// here rather than at the first subscription.
         /// </summary>
-        public _IMeasurementSetupEvents_EventProvider(object A_1) {
-            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(A_1));
+        public _IMeasurementSetupEvents_EventProvider(object connectionPointContainer) {
+            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(connectionPointContainer));
         }
         
         /// <summary>
@@ -123,8 +123,8 @@ tempGuid = new System.Guid(new byte[] {
 this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
-        public _ISimulationSetupEvents_EventProvider(object A_1) {
-            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(A_1));
+        public _ISimulationSetupEvents_EventProvider(object connectionPointContainer) {
+            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(connectionPointContainer));
         }
         
         public void Dispose() {
@@ -235,7 +235,7 @@ this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         /// Every add gets its own sink and its own Advise, even for a handler already added. Two
         /// adds of the same delegate mean two callbacks per event, until two removes.
         /// </summary>
-        public void add_OnBusRegistry(_IApplicationSocketEvents_OnBusRegistryEventHandler A_1) {
+        public void add_OnBusRegistry(_IApplicationSocketEvents_OnBusRegistryEventHandler handler) {
             // Serializes add and remove on this provider, so Init, the list and the connection
             // point change together.
             lock (this) {
@@ -250,17 +250,17 @@ int tempCookie = 0;
 // delegate is null and is ignored.
 this.m_ConnectionPoint.Advise(tempSinkHelper, out tempCookie);
 tempSinkHelper.m_dwCookie = tempCookie;
-tempSinkHelper.m_OnBusRegistryDelegate = A_1;
+tempSinkHelper.m_OnBusRegistryDelegate = handler;
 this.m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
         
         /// <summary>
-        /// Removes at most one registration, the first helper whose delegate equals A_1, where
+        /// Removes at most one registration, the first helper whose delegate equals handler, where
         /// equality means the same target and method. A handler never added, or a call when nothing
         /// is registered, changes nothing.
         /// </summary>
-        public void remove_OnBusRegistry(_IApplicationSocketEvents_OnBusRegistryEventHandler A_1) {
+        public void remove_OnBusRegistry(_IApplicationSocketEvents_OnBusRegistryEventHandler handler) {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     // Count is taken before RemoveAt. helperCount <= 1 therefore means this
@@ -271,7 +271,7 @@ if (index < helperCount) {
     do {
         _IApplicationSocketEvents_SinkHelper tempSinkHelper = ((_IApplicationSocketEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
         if (((tempSinkHelper.m_OnBusRegistryDelegate != null) 
-                    && tempSinkHelper.m_OnBusRegistryDelegate.Equals(A_1))) {
+                    && tempSinkHelper.m_OnBusRegistryDelegate.Equals(handler))) {
             // The helper leaves the list before Unadvise. If Unadvise throws, the entry is already
             // gone.
             this.m_aEventSinkHelpers.RemoveAt(index);
@@ -298,7 +298,7 @@ if (index < helperCount) {
         /// <summary>
         /// Same pattern as add_OnBusRegistry, but the helper's bus registry delegate stays null.
         /// </summary>
-        public void add_OnFBlockList(_IApplicationSocketEvents_OnFBlockListEventHandler A_1) {
+        public void add_OnFBlockList(_IApplicationSocketEvents_OnFBlockListEventHandler handler) {
             lock (this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -307,7 +307,7 @@ _IApplicationSocketEvents_SinkHelper tempSinkHelper = new _IApplicationSocketEve
 int tempCookie = 0;
 this.m_ConnectionPoint.Advise(tempSinkHelper, out tempCookie);
 tempSinkHelper.m_dwCookie = tempCookie;
-tempSinkHelper.m_OnFBlockListDelegate = A_1;
+tempSinkHelper.m_OnFBlockListDelegate = handler;
 this.m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
@@ -316,7 +316,7 @@ this.m_aEventSinkHelpers.Add(tempSinkHelper);
         /// Matches only on the block list delegate. Helpers added for bus registry share the list
         /// but are never removed here.
         /// </summary>
-        public void remove_OnFBlockList(_IApplicationSocketEvents_OnFBlockListEventHandler A_1) {
+        public void remove_OnFBlockList(_IApplicationSocketEvents_OnFBlockListEventHandler handler) {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -325,7 +325,7 @@ if (index < helperCount) {
     do {
         _IApplicationSocketEvents_SinkHelper tempSinkHelper = ((_IApplicationSocketEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
         if (((tempSinkHelper.m_OnFBlockListDelegate != null) 
-                    && tempSinkHelper.m_OnFBlockListDelegate.Equals(A_1))) {
+                    && tempSinkHelper.m_OnFBlockListDelegate.Equals(handler))) {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
             if ((helperCount <= 1)) {
@@ -343,8 +343,8 @@ if (index < helperCount) {
             }
         }
         
-        public _IApplicationSocketEvents_EventProvider(object A_1) {
-            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(A_1));
+        public _IApplicationSocketEvents_EventProvider(object connectionPointContainer) {
+            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(connectionPointContainer));
         }
         
         public void Dispose() {
@@ -390,9 +390,9 @@ if (index < helperCount) {
         
         public int m_dwCookie;
         
-        public void OnGenerated(bool A_1, string A_2, string A_3) {
+        public void OnGenerated(bool success, string sourceFullName, string generatedFullName) {
             if ((this.m_OnGeneratedDelegate != null)) {
-                this.m_OnGeneratedDelegate(A_1, A_2, A_3);
+                this.m_OnGeneratedDelegate(success, sourceFullName, generatedFullName);
             }
         }
         
@@ -438,7 +438,7 @@ this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         /// Lazy Init, one Advise per handler. The delegate is stored after Advise, and an early
         /// callback is dropped by the null check in OnGenerated.
         /// </summary>
-        public void add_OnGenerated(_ITestConfigurationReportEvents_OnGeneratedEventHandler A_1) {
+        public void add_OnGenerated(_ITestConfigurationReportEvents_OnGeneratedEventHandler handler) {
             lock (this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -447,7 +447,7 @@ _ITestConfigurationReportEvents_SinkHelper tempSinkHelper = new _ITestConfigurat
 int tempCookie = 0;
 this.m_ConnectionPoint.Advise(tempSinkHelper, out tempCookie);
 tempSinkHelper.m_dwCookie = tempCookie;
-tempSinkHelper.m_OnGeneratedDelegate = A_1;
+tempSinkHelper.m_OnGeneratedDelegate = handler;
 this.m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
@@ -456,7 +456,7 @@ this.m_aEventSinkHelpers.Add(tempSinkHelper);
         /// Removes the first equal handler only. Emptying the list releases the connection point,
         /// and a later add re-runs Init.
         /// </summary>
-        public void remove_OnGenerated(_ITestConfigurationReportEvents_OnGeneratedEventHandler A_1) {
+        public void remove_OnGenerated(_ITestConfigurationReportEvents_OnGeneratedEventHandler handler) {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -465,7 +465,7 @@ if (index < helperCount) {
     do {
         _ITestConfigurationReportEvents_SinkHelper tempSinkHelper = ((_ITestConfigurationReportEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
         if (((tempSinkHelper.m_OnGeneratedDelegate != null) 
-                    && tempSinkHelper.m_OnGeneratedDelegate.Equals(A_1))) {
+                    && tempSinkHelper.m_OnGeneratedDelegate.Equals(handler))) {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
             if ((helperCount <= 1)) {
@@ -483,8 +483,8 @@ if (index < helperCount) {
             }
         }
         
-        public _ITestConfigurationReportEvents_EventProvider(object A_1) {
-            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(A_1));
+        public _ITestConfigurationReportEvents_EventProvider(object connectionPointContainer) {
+            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(connectionPointContainer));
         }
         
         public void Dispose() {
@@ -533,15 +533,15 @@ if (index < helperCount) {
         
         public int m_dwCookie;
         
-        public void OnChange(object A_1) {
+        public void OnChange(object value) {
             if ((this.m_OnChangeDelegate != null)) {
-                this.m_OnChangeDelegate(A_1);
+                this.m_OnChangeDelegate(value);
             }
         }
         
-        public void OnChangeAndTime(object A_1, int A_2, int A_3) {
+        public void OnChangeAndTime(object value, int timeHigh, int time) {
             if ((this.m_OnChangeAndTimeDelegate != null)) {
-                this.m_OnChangeAndTimeDelegate(A_1, A_2, A_3);
+                this.m_OnChangeAndTimeDelegate(value, timeHigh, time);
             }
         }
         
@@ -588,7 +588,7 @@ this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         /// Each handler gets its own advised sink. Adding the same delegate twice yields two
         /// notifications per change.
         /// </summary>
-        public void add_OnChange(_IVariableEvents_OnChangeEventHandler A_1) {
+        public void add_OnChange(_IVariableEvents_OnChangeEventHandler handler) {
             lock (this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -597,16 +597,16 @@ _IVariableEvents_SinkHelper tempSinkHelper = new _IVariableEvents_SinkHelper();
 int tempCookie = 0;
 this.m_ConnectionPoint.Advise(tempSinkHelper, out tempCookie);
 tempSinkHelper.m_dwCookie = tempCookie;
-tempSinkHelper.m_OnChangeDelegate = A_1;
+tempSinkHelper.m_OnChangeDelegate = handler;
 this.m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
         
         /// <summary>
-        /// Only helpers whose change delegate equals A_1 match. Helpers for change-and-time are
+        /// Only helpers whose change delegate equals handler match. Helpers for change-and-time are
         /// left alone even in the same list.
         /// </summary>
-        public void remove_OnChange(_IVariableEvents_OnChangeEventHandler A_1) {
+        public void remove_OnChange(_IVariableEvents_OnChangeEventHandler handler) {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -615,7 +615,7 @@ if (index < helperCount) {
     do {
         _IVariableEvents_SinkHelper tempSinkHelper = ((_IVariableEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
         if (((tempSinkHelper.m_OnChangeDelegate != null) 
-                    && tempSinkHelper.m_OnChangeDelegate.Equals(A_1))) {
+                    && tempSinkHelper.m_OnChangeDelegate.Equals(handler))) {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
             // The list held only this helper, so the connection point is released and the next add
@@ -639,7 +639,7 @@ if (index < helperCount) {
         /// Same order as add_OnChange: Init when needed, Advise, then store the cookie and
         /// delegate.
         /// </summary>
-        public void add_OnChangeAndTime(_IVariableEvents_OnChangeAndTimeEventHandler A_1) {
+        public void add_OnChangeAndTime(_IVariableEvents_OnChangeAndTimeEventHandler handler) {
             lock (this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -648,7 +648,7 @@ _IVariableEvents_SinkHelper tempSinkHelper = new _IVariableEvents_SinkHelper();
 int tempCookie = 0;
 this.m_ConnectionPoint.Advise(tempSinkHelper, out tempCookie);
 tempSinkHelper.m_dwCookie = tempCookie;
-tempSinkHelper.m_OnChangeAndTimeDelegate = A_1;
+tempSinkHelper.m_OnChangeAndTimeDelegate = handler;
 this.m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
@@ -657,7 +657,7 @@ this.m_aEventSinkHelpers.Add(tempSinkHelper);
         /// Removes one change-and-time registration. Releasing happens only when the list held just
         /// this helper.
         /// </summary>
-        public void remove_OnChangeAndTime(_IVariableEvents_OnChangeAndTimeEventHandler A_1) {
+        public void remove_OnChangeAndTime(_IVariableEvents_OnChangeAndTimeEventHandler handler) {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -666,7 +666,7 @@ if (index < helperCount) {
     do {
         _IVariableEvents_SinkHelper tempSinkHelper = ((_IVariableEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
         if (((tempSinkHelper.m_OnChangeAndTimeDelegate != null) 
-                    && tempSinkHelper.m_OnChangeAndTimeDelegate.Equals(A_1))) {
+                    && tempSinkHelper.m_OnChangeAndTimeDelegate.Equals(handler))) {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
             if ((helperCount <= 1)) {
@@ -684,8 +684,8 @@ if (index < helperCount) {
             }
         }
         
-        public _IVariableEvents_EventProvider(object A_1) {
-            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(A_1));
+        public _IVariableEvents_EventProvider(object connectionPointContainer) {
+            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(connectionPointContainer));
         }
         
         public void Dispose() {
@@ -756,8 +756,8 @@ tempGuid = new System.Guid(new byte[] {
 this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
-        public _IGeneralSetupEvents_EventProvider(object A_1) {
-            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(A_1));
+        public _IGeneralSetupEvents_EventProvider(object connectionPointContainer) {
+            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(connectionPointContainer));
         }
         
         public void Dispose() {
@@ -803,9 +803,9 @@ this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         
         public int m_dwCookie;
         
-        public void OnOpen(string A_1) {
+        public void OnOpen(string fullName) {
             if ((this.m_OnOpenDelegate != null)) {
-                this.m_OnOpenDelegate(A_1);
+                this.m_OnOpenDelegate(fullName);
             }
         }
         
@@ -857,7 +857,7 @@ this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         /// <summary>
         /// One Advise per handler. The sink is in the list only after Advise has returned a cookie.
         /// </summary>
-        public void add_OnOpen(_IApplicationEvents_OnOpenEventHandler A_1) {
+        public void add_OnOpen(_IApplicationEvents_OnOpenEventHandler handler) {
             lock (this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -866,7 +866,7 @@ _IApplicationEvents_SinkHelper tempSinkHelper = new _IApplicationEvents_SinkHelp
 int tempCookie = 0;
 this.m_ConnectionPoint.Advise(tempSinkHelper, out tempCookie);
 tempSinkHelper.m_dwCookie = tempCookie;
-tempSinkHelper.m_OnOpenDelegate = A_1;
+tempSinkHelper.m_OnOpenDelegate = handler;
 this.m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
@@ -875,7 +875,7 @@ this.m_aEventSinkHelpers.Add(tempSinkHelper);
         /// First equal open handler only. The list empties when this was the last helper of either
         /// event, and then the shared connection point is released.
         /// </summary>
-        public void remove_OnOpen(_IApplicationEvents_OnOpenEventHandler A_1) {
+        public void remove_OnOpen(_IApplicationEvents_OnOpenEventHandler handler) {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -884,7 +884,7 @@ if (index < helperCount) {
     do {
         _IApplicationEvents_SinkHelper tempSinkHelper = ((_IApplicationEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
         if (((tempSinkHelper.m_OnOpenDelegate != null) 
-                    && tempSinkHelper.m_OnOpenDelegate.Equals(A_1))) {
+                    && tempSinkHelper.m_OnOpenDelegate.Equals(handler))) {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
             if ((helperCount <= 1)) {
@@ -905,7 +905,7 @@ if (index < helperCount) {
         /// <summary>
         /// Same lazy Init and Advise order as add_OnOpen.
         /// </summary>
-        public void add_OnQuit(_IApplicationEvents_OnQuitEventHandler A_1) {
+        public void add_OnQuit(_IApplicationEvents_OnQuitEventHandler handler) {
             lock (this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -914,7 +914,7 @@ _IApplicationEvents_SinkHelper tempSinkHelper = new _IApplicationEvents_SinkHelp
 int tempCookie = 0;
 this.m_ConnectionPoint.Advise(tempSinkHelper, out tempCookie);
 tempSinkHelper.m_dwCookie = tempCookie;
-tempSinkHelper.m_OnQuitDelegate = A_1;
+tempSinkHelper.m_OnQuitDelegate = handler;
 this.m_aEventSinkHelpers.Add(tempSinkHelper);
             }
         }
@@ -923,7 +923,7 @@ this.m_aEventSinkHelpers.Add(tempSinkHelper);
         /// Quit and open helpers share one list and one connection point. Removing the last of
         /// either kind releases it.
         /// </summary>
-        public void remove_OnQuit(_IApplicationEvents_OnQuitEventHandler A_1) {
+        public void remove_OnQuit(_IApplicationEvents_OnQuitEventHandler handler) {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -932,7 +932,7 @@ if (index < helperCount) {
     do {
         _IApplicationEvents_SinkHelper tempSinkHelper = ((_IApplicationEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
         if (((tempSinkHelper.m_OnQuitDelegate != null) 
-                    && tempSinkHelper.m_OnQuitDelegate.Equals(A_1))) {
+                    && tempSinkHelper.m_OnQuitDelegate.Equals(handler))) {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
             if ((helperCount <= 1)) {
@@ -950,8 +950,8 @@ if (index < helperCount) {
             }
         }
         
-        public _IApplicationEvents_EventProvider(object A_1) {
-            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(A_1));
+        public _IApplicationEvents_EventProvider(object connectionPointContainer) {
+            this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(connectionPointContainer));
         }
         
         public void Dispose() {

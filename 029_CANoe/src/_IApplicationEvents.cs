@@ -13,7 +13,7 @@ namespace CANoe
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _IApplicationEvents
     {
-        void OnOpen(string A_1);
+        void OnOpen(string fullName);
         void OnQuit();
     }
 
@@ -26,13 +26,13 @@ namespace CANoe
     [ComEventInterface(typeof(_IApplicationEvents), typeof(_IApplicationEvents_EventProvider))]
     public interface _IApplicationEvents_Event
     {
-        void add_OnOpen(_IApplicationEvents_OnOpenEventHandler A_1);
-        void remove_OnOpen(_IApplicationEvents_OnOpenEventHandler A_1);
+        void add_OnOpen(_IApplicationEvents_OnOpenEventHandler handler);
+        void remove_OnOpen(_IApplicationEvents_OnOpenEventHandler handler);
 
-        void add_OnQuit(_IApplicationEvents_OnQuitEventHandler A_1);
-        void remove_OnQuit(_IApplicationEvents_OnQuitEventHandler A_1);
+        void add_OnQuit(_IApplicationEvents_OnQuitEventHandler handler);
+        void remove_OnQuit(_IApplicationEvents_OnQuitEventHandler handler);
     }
 
     [ComVisible(false)]
-    public delegate void _IApplicationEvents_OnOpenEventHandler(string A_1);
+    public delegate void _IApplicationEvents_OnOpenEventHandler(string fullName);
 }

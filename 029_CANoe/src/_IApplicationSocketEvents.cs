@@ -26,11 +26,11 @@ namespace CANoe
     [ComEventInterface(typeof(_IApplicationSocketEvents), typeof(_IApplicationSocketEvents_EventProvider))]
     public interface _IApplicationSocketEvents_Event
     {
-        void add_OnBusRegistry(_IApplicationSocketEvents_OnBusRegistryEventHandler A_1);
-        void remove_OnBusRegistry(_IApplicationSocketEvents_OnBusRegistryEventHandler A_1);
+        void add_OnBusRegistry(_IApplicationSocketEvents_OnBusRegistryEventHandler handler);
+        void remove_OnBusRegistry(_IApplicationSocketEvents_OnBusRegistryEventHandler handler);
 
-        void add_OnFBlockList(_IApplicationSocketEvents_OnFBlockListEventHandler A_1);
-        void remove_OnFBlockList(_IApplicationSocketEvents_OnFBlockListEventHandler A_1);
+        void add_OnFBlockList(_IApplicationSocketEvents_OnFBlockListEventHandler handler);
+        void remove_OnFBlockList(_IApplicationSocketEvents_OnFBlockListEventHandler handler);
     }
 
     [ComVisible(false)]

@@ -62,7 +62,7 @@ namespace CANoe
 			this.m_ConnectionPoint = (IConnectionPoint)point;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
-		public void add_OnChange(_IDatabaseSetupEvents_OnChangeEventHandler A_1)
+		public void add_OnChange(_IDatabaseSetupEvents_OnChangeEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -76,11 +76,11 @@ namespace CANoe
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise(_IDatabaseSetupEvents_SinkHelper, out dwCookie);
 				_IDatabaseSetupEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IDatabaseSetupEvents_SinkHelper.m_OnChangeDelegate = A_1;
+				_IDatabaseSetupEvents_SinkHelper.m_OnChangeDelegate = handler;
 				this.m_aEventSinkHelpers.Add(_IDatabaseSetupEvents_SinkHelper);
 			}
 		}
-		public void remove_OnChange(_IDatabaseSetupEvents_OnChangeEventHandler A_1)
+		public void remove_OnChange(_IDatabaseSetupEvents_OnChangeEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -98,7 +98,7 @@ namespace CANoe
 							_IDatabaseSetupEvents_SinkHelper _IDatabaseSetupEvents_SinkHelper = (_IDatabaseSetupEvents_SinkHelper)this.m_aEventSinkHelpers[num];
 							// Equals matches delegates with the same target and method, so an
 							// equal but separately created delegate removes the registration.
-							bool flag3 = _IDatabaseSetupEvents_SinkHelper.m_OnChangeDelegate != null && _IDatabaseSetupEvents_SinkHelper.m_OnChangeDelegate.Equals(A_1);
+							bool flag3 = _IDatabaseSetupEvents_SinkHelper.m_OnChangeDelegate != null && _IDatabaseSetupEvents_SinkHelper.m_OnChangeDelegate.Equals(handler);
 							if (flag3)
 							{
 								this.m_aEventSinkHelpers.RemoveAt(num);
@@ -128,9 +128,9 @@ namespace CANoe
 		/// <summary>
 		/// No connection is made here. The first add_OnChange opens it.
 		/// </summary>
-		public _IDatabaseSetupEvents_EventProvider(object A_1)
+		public _IDatabaseSetupEvents_EventProvider(object connectionPointContainer)
 		{
-			this.m_ConnectionPointContainer = (IConnectionPointContainer)A_1;
+			this.m_ConnectionPointContainer = (IConnectionPointContainer)connectionPointContainer;
 		}
 		public void Dispose()
 		{

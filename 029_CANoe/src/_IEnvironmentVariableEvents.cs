@@ -14,9 +14,9 @@ namespace CANoe
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _IEnvironmentVariableEvents
     {
-        void OnChange(object A_1);
-        void OnChangeAndTime(object A_1, int A_2, int A_3);
-        void OnChangeAndTimeU(object A_1, uint A_2, uint A_3);
+        void OnChange(object value);
+        void OnChangeAndTime(object value, int timeHigh, int time);
+        void OnChangeAndTimeU(object value, uint timeHigh, uint time);
     }
 
     /// <summary>
@@ -28,22 +28,22 @@ namespace CANoe
     [ComEventInterface(typeof(_IEnvironmentVariableEvents), typeof(_IEnvironmentVariableEvents_EventProvider))]
     public interface _IEnvironmentVariableEvents_Event
     {
-        void add_OnChange(_IEnvironmentVariableEvents_OnChangeEventHandler A_1);
-        void remove_OnChange(_IEnvironmentVariableEvents_OnChangeEventHandler A_1);
+        void add_OnChange(_IEnvironmentVariableEvents_OnChangeEventHandler handler);
+        void remove_OnChange(_IEnvironmentVariableEvents_OnChangeEventHandler handler);
 
-        void add_OnChangeAndTime(_IEnvironmentVariableEvents_OnChangeAndTimeEventHandler A_1);
-        void remove_OnChangeAndTime(_IEnvironmentVariableEvents_OnChangeAndTimeEventHandler A_1);
+        void add_OnChangeAndTime(_IEnvironmentVariableEvents_OnChangeAndTimeEventHandler handler);
+        void remove_OnChangeAndTime(_IEnvironmentVariableEvents_OnChangeAndTimeEventHandler handler);
 
-        void add_OnChangeAndTimeU(_IEnvironmentVariableEvents_OnChangeAndTimeUEventHandler A_1);
-        void remove_OnChangeAndTimeU(_IEnvironmentVariableEvents_OnChangeAndTimeUEventHandler A_1);
+        void add_OnChangeAndTimeU(_IEnvironmentVariableEvents_OnChangeAndTimeUEventHandler handler);
+        void remove_OnChangeAndTimeU(_IEnvironmentVariableEvents_OnChangeAndTimeUEventHandler handler);
     }
 
     [ComVisible(false)]
-    public delegate void _IEnvironmentVariableEvents_OnChangeEventHandler(object A_1);
+    public delegate void _IEnvironmentVariableEvents_OnChangeEventHandler(object value);
 
     [ComVisible(false)]
-    public delegate void _IEnvironmentVariableEvents_OnChangeAndTimeEventHandler(object A_1, int A_2, int A_3);
+    public delegate void _IEnvironmentVariableEvents_OnChangeAndTimeEventHandler(object value, int timeHigh, int time);
 
     [ComVisible(false)]
-    public delegate void _IEnvironmentVariableEvents_OnChangeAndTimeUEventHandler(object A_1, uint A_2, uint A_3);
+    public delegate void _IEnvironmentVariableEvents_OnChangeAndTimeUEventHandler(object value, uint timeHigh, uint time);
 }

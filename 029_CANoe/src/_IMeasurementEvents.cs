@@ -28,16 +28,16 @@ namespace CANoe
     [ComEventInterface(typeof(_IMeasurementEvents), typeof(_IMeasurementEvents_EventProvider))]
     public interface _IMeasurementEvents_Event
     {
-        void add_OnInit(_IMeasurementEvents_OnInitEventHandler A_1);
-        void remove_OnInit(_IMeasurementEvents_OnInitEventHandler A_1);
+        void add_OnInit(_IMeasurementEvents_OnInitEventHandler handler);
+        void remove_OnInit(_IMeasurementEvents_OnInitEventHandler handler);
 
-        void add_OnStart(_IMeasurementEvents_OnStartEventHandler A_1);
-        void remove_OnStart(_IMeasurementEvents_OnStartEventHandler A_1);
+        void add_OnStart(_IMeasurementEvents_OnStartEventHandler handler);
+        void remove_OnStart(_IMeasurementEvents_OnStartEventHandler handler);
 
-        void add_OnStop(_IMeasurementEvents_OnStopEventHandler A_1);
-        void remove_OnStop(_IMeasurementEvents_OnStopEventHandler A_1);
+        void add_OnStop(_IMeasurementEvents_OnStopEventHandler handler);
+        void remove_OnStop(_IMeasurementEvents_OnStopEventHandler handler);
 
-        void add_OnExit(_IMeasurementEvents_OnExitEventHandler A_1);
-        void remove_OnExit(_IMeasurementEvents_OnExitEventHandler A_1);
+        void add_OnExit(_IMeasurementEvents_OnExitEventHandler handler);
+        void remove_OnExit(_IMeasurementEvents_OnExitEventHandler handler);
     }
 }

@@ -99,7 +99,7 @@ namespace CANoe
 		/// All four events share one connection point and one sink list. Each add advises a fresh
 		/// sink, whichever event it is for.
 		/// </summary>
-		public void add_OnInit(_IMeasurementEvents_OnInitEventHandler A_1)
+		public void add_OnInit(_IMeasurementEvents_OnInitEventHandler handler)
 		{
 			object obj = this;
 			// Locks on the provider so adds and removes of all four events cannot interleave on
@@ -117,7 +117,7 @@ namespace CANoe
 				// sink.
 				this.m_ConnectionPoint.Advise(_IMeasurementEvents_SinkHelper, out dwCookie);
 				_IMeasurementEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IMeasurementEvents_SinkHelper.m_OnInitDelegate = A_1;
+				_IMeasurementEvents_SinkHelper.m_OnInitDelegate = handler;
 				this.m_aEventSinkHelpers.Add(_IMeasurementEvents_SinkHelper);
 			}
 		}
@@ -125,7 +125,7 @@ namespace CANoe
 		/// Walks the shared list for the first sink whose OnInit slot equals the handler. Sinks for
 		/// Start, Stop or Exit have a null slot and are passed over.
 		/// </summary>
-		public void remove_OnInit(_IMeasurementEvents_OnInitEventHandler A_1)
+		public void remove_OnInit(_IMeasurementEvents_OnInitEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -141,7 +141,7 @@ namespace CANoe
 						do
 						{
 							_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnInitDelegate != null && _IMeasurementEvents_SinkHelper.m_OnInitDelegate.Equals(A_1);
+							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnInitDelegate != null && _IMeasurementEvents_SinkHelper.m_OnInitDelegate.Equals(handler);
 							if (flag3)
 							{
 								this.m_aEventSinkHelpers.RemoveAt(num);
@@ -174,7 +174,7 @@ namespace CANoe
 		/// <summary>
 		/// Same as add_OnInit, but fills the OnStart slot.
 		/// </summary>
-		public void add_OnStart(_IMeasurementEvents_OnStartEventHandler A_1)
+		public void add_OnStart(_IMeasurementEvents_OnStartEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -188,11 +188,11 @@ namespace CANoe
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise(_IMeasurementEvents_SinkHelper, out dwCookie);
 				_IMeasurementEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IMeasurementEvents_SinkHelper.m_OnStartDelegate = A_1;
+				_IMeasurementEvents_SinkHelper.m_OnStartDelegate = handler;
 				this.m_aEventSinkHelpers.Add(_IMeasurementEvents_SinkHelper);
 			}
 		}
-		public void remove_OnStart(_IMeasurementEvents_OnStartEventHandler A_1)
+		public void remove_OnStart(_IMeasurementEvents_OnStartEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -208,7 +208,7 @@ namespace CANoe
 						do
 						{
 							_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnStartDelegate != null && _IMeasurementEvents_SinkHelper.m_OnStartDelegate.Equals(A_1);
+							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnStartDelegate != null && _IMeasurementEvents_SinkHelper.m_OnStartDelegate.Equals(handler);
 							if (flag3)
 							{
 								this.m_aEventSinkHelpers.RemoveAt(num);
@@ -236,7 +236,7 @@ namespace CANoe
 		/// <summary>
 		/// Same as add_OnInit, but fills the OnStop slot.
 		/// </summary>
-		public void add_OnStop(_IMeasurementEvents_OnStopEventHandler A_1)
+		public void add_OnStop(_IMeasurementEvents_OnStopEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -250,11 +250,11 @@ namespace CANoe
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise(_IMeasurementEvents_SinkHelper, out dwCookie);
 				_IMeasurementEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IMeasurementEvents_SinkHelper.m_OnStopDelegate = A_1;
+				_IMeasurementEvents_SinkHelper.m_OnStopDelegate = handler;
 				this.m_aEventSinkHelpers.Add(_IMeasurementEvents_SinkHelper);
 			}
 		}
-		public void remove_OnStop(_IMeasurementEvents_OnStopEventHandler A_1)
+		public void remove_OnStop(_IMeasurementEvents_OnStopEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -270,7 +270,7 @@ namespace CANoe
 						do
 						{
 							_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnStopDelegate != null && _IMeasurementEvents_SinkHelper.m_OnStopDelegate.Equals(A_1);
+							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnStopDelegate != null && _IMeasurementEvents_SinkHelper.m_OnStopDelegate.Equals(handler);
 							if (flag3)
 							{
 								this.m_aEventSinkHelpers.RemoveAt(num);
@@ -298,7 +298,7 @@ namespace CANoe
 		/// <summary>
 		/// Same as add_OnInit, but fills the OnExit slot.
 		/// </summary>
-		public void add_OnExit(_IMeasurementEvents_OnExitEventHandler A_1)
+		public void add_OnExit(_IMeasurementEvents_OnExitEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -312,11 +312,11 @@ namespace CANoe
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise(_IMeasurementEvents_SinkHelper, out dwCookie);
 				_IMeasurementEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IMeasurementEvents_SinkHelper.m_OnExitDelegate = A_1;
+				_IMeasurementEvents_SinkHelper.m_OnExitDelegate = handler;
 				this.m_aEventSinkHelpers.Add(_IMeasurementEvents_SinkHelper);
 			}
 		}
-		public void remove_OnExit(_IMeasurementEvents_OnExitEventHandler A_1)
+		public void remove_OnExit(_IMeasurementEvents_OnExitEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -332,7 +332,7 @@ namespace CANoe
 						do
 						{
 							_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnExitDelegate != null && _IMeasurementEvents_SinkHelper.m_OnExitDelegate.Equals(A_1);
+							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnExitDelegate != null && _IMeasurementEvents_SinkHelper.m_OnExitDelegate.Equals(handler);
 							if (flag3)
 							{
 								this.m_aEventSinkHelpers.RemoveAt(num);
@@ -361,9 +361,9 @@ namespace CANoe
 		/// The argument must implement IConnectionPointContainer, or the cast throws
 		/// InvalidCastException.
 		/// </summary>
-		public _IMeasurementEvents_EventProvider(object A_1)
+		public _IMeasurementEvents_EventProvider(object connectionPointContainer)
 		{
-			this.m_ConnectionPointContainer = (IConnectionPointContainer)A_1;
+			this.m_ConnectionPointContainer = (IConnectionPointContainer)connectionPointContainer;
 		}
 		/// <summary>
 		/// Runs the finalizer's cleanup directly, then suppresses the finalizer so the GC does not run

@@ -47,7 +47,7 @@ namespace CANoe
         /// Registers one OnCMSRx handler: ensures the connection point exists, advises a new sink
         /// for it, and records the cookie.
         /// </summary>
-        public void add_OnCMSRx(_IMostNetworkInterfaceEvents_OnCMSRxEventHandler A_1)
+        public void add_OnCMSRx(_IMostNetworkInterfaceEvents_OnCMSRxEventHandler handler)
         {
             // Every add and remove method locks this same instance, so the list and the connection
             // point change as one unit across all event kinds. Any other code that locks this
@@ -72,7 +72,7 @@ namespace CANoe
                 sinkHelper.m_dwCookie = cookie;
                 // Removal matches on this field, so it must hold the exact delegate the caller
                 // will later pass to remove_OnCMSRx.
-                sinkHelper.m_OnCMSRxDelegate = A_1;
+                sinkHelper.m_OnCMSRxDelegate = handler;
                 // Only helpers whose Advise succeeded are listed, so every listed helper carries a
                 // cookie from a completed Advise.
                 m_aEventSinkHelpers.Add(sinkHelper);
@@ -84,11 +84,11 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose OnCMSRx delegate equals A_1 by delegate equality, meaning
+        /// Removes the first helper whose OnCMSRx delegate equals handler by delegate equality, meaning
         /// the same target and method. A handler added twice needs two removals. A handler that was
         /// never added, or null, matches nothing and the call does nothing.
         /// </summary>
-        public void remove_OnCMSRx(_IMostNetworkInterfaceEvents_OnCMSRxEventHandler A_1)
+        public void remove_OnCMSRx(_IMostNetworkInterfaceEvents_OnCMSRxEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -103,7 +103,7 @@ namespace CANoe
                         // Helpers made for other event kinds have this field null and are skipped,
                         // because each add sets exactly one delegate on a fresh helper.
                         if (((sinkHelper.m_OnCMSRxDelegate != null) 
-                                    && sinkHelper.m_OnCMSRxDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnCMSRxDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             // The cookie stored at registration names exactly this connection.
                             // Connections of the other helpers are not affected.
@@ -139,7 +139,7 @@ namespace CANoe
         /// Registers an OnCMSTx handler the same way as add_OnCMSRx and stores it in
         /// m_OnCMSTxDelegate.
         /// </summary>
-        public void add_OnCMSTx(_IMostNetworkInterfaceEvents_OnCMSTxEventHandler A_1)
+        public void add_OnCMSTx(_IMostNetworkInterfaceEvents_OnCMSTxEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -150,7 +150,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnCMSTxDelegate = A_1;
+                sinkHelper.m_OnCMSTxDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -159,10 +159,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnCMSTxDelegate equals A_1, with the same release rule
+        /// Removes the first helper whose m_OnCMSTxDelegate equals handler, with the same release rule
         /// as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnCMSTx(_IMostNetworkInterfaceEvents_OnCMSTxEventHandler A_1)
+        public void remove_OnCMSTx(_IMostNetworkInterfaceEvents_OnCMSTxEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -171,7 +171,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnCMSTxDelegate != null) 
-                                    && sinkHelper.m_OnCMSTxDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnCMSTxDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -194,7 +194,7 @@ namespace CANoe
         /// Registers an OnAMSRx handler the same way as add_OnCMSRx and stores it in
         /// m_OnAMSRxDelegate.
         /// </summary>
-        public void add_OnAMSRx(_IMostNetworkInterfaceEvents_OnAMSRxEventHandler A_1)
+        public void add_OnAMSRx(_IMostNetworkInterfaceEvents_OnAMSRxEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -205,7 +205,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnAMSRxDelegate = A_1;
+                sinkHelper.m_OnAMSRxDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -214,10 +214,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnAMSRxDelegate equals A_1, with the same release rule
+        /// Removes the first helper whose m_OnAMSRxDelegate equals handler, with the same release rule
         /// as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnAMSRx(_IMostNetworkInterfaceEvents_OnAMSRxEventHandler A_1)
+        public void remove_OnAMSRx(_IMostNetworkInterfaceEvents_OnAMSRxEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -226,7 +226,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnAMSRxDelegate != null) 
-                                    && sinkHelper.m_OnAMSRxDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnAMSRxDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -249,7 +249,7 @@ namespace CANoe
         /// Registers an OnAMSTx handler the same way as add_OnCMSRx and stores it in
         /// m_OnAMSTxDelegate.
         /// </summary>
-        public void add_OnAMSTx(_IMostNetworkInterfaceEvents_OnAMSTxEventHandler A_1)
+        public void add_OnAMSTx(_IMostNetworkInterfaceEvents_OnAMSTxEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -260,7 +260,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnAMSTxDelegate = A_1;
+                sinkHelper.m_OnAMSTxDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -269,10 +269,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnAMSTxDelegate equals A_1, with the same release rule
+        /// Removes the first helper whose m_OnAMSTxDelegate equals handler, with the same release rule
         /// as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnAMSTx(_IMostNetworkInterfaceEvents_OnAMSTxEventHandler A_1)
+        public void remove_OnAMSTx(_IMostNetworkInterfaceEvents_OnAMSTxEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -281,7 +281,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnAMSTxDelegate != null) 
-                                    && sinkHelper.m_OnAMSTxDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnAMSTxDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -304,7 +304,7 @@ namespace CANoe
         /// Registers an OnPacketRx handler the same way as add_OnCMSRx and stores it in
         /// m_OnPacketRxDelegate.
         /// </summary>
-        public void add_OnPacketRx(_IMostNetworkInterfaceEvents_OnPacketRxEventHandler A_1)
+        public void add_OnPacketRx(_IMostNetworkInterfaceEvents_OnPacketRxEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -315,7 +315,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnPacketRxDelegate = A_1;
+                sinkHelper.m_OnPacketRxDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -324,10 +324,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnPacketRxDelegate equals A_1, with the same release
+        /// Removes the first helper whose m_OnPacketRxDelegate equals handler, with the same release
         /// rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnPacketRx(_IMostNetworkInterfaceEvents_OnPacketRxEventHandler A_1)
+        public void remove_OnPacketRx(_IMostNetworkInterfaceEvents_OnPacketRxEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -336,7 +336,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnPacketRxDelegate != null) 
-                                    && sinkHelper.m_OnPacketRxDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnPacketRxDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -359,7 +359,7 @@ namespace CANoe
         /// Registers an OnPacketTx handler the same way as add_OnCMSRx and stores it in
         /// m_OnPacketTxDelegate.
         /// </summary>
-        public void add_OnPacketTx(_IMostNetworkInterfaceEvents_OnPacketTxEventHandler A_1)
+        public void add_OnPacketTx(_IMostNetworkInterfaceEvents_OnPacketTxEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -370,7 +370,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnPacketTxDelegate = A_1;
+                sinkHelper.m_OnPacketTxDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -379,10 +379,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnPacketTxDelegate equals A_1, with the same release
+        /// Removes the first helper whose m_OnPacketTxDelegate equals handler, with the same release
         /// rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnPacketTx(_IMostNetworkInterfaceEvents_OnPacketTxEventHandler A_1)
+        public void remove_OnPacketTx(_IMostNetworkInterfaceEvents_OnPacketTxEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -391,7 +391,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnPacketTxDelegate != null) 
-                                    && sinkHelper.m_OnPacketTxDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnPacketTxDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -414,7 +414,7 @@ namespace CANoe
         /// Registers an OnControlSpyCMS handler the same way as add_OnCMSRx and stores it in
         /// m_OnControlSpyCMSDelegate.
         /// </summary>
-        public void add_OnControlSpyCMS(_IMostNetworkInterfaceEvents_OnControlSpyCMSEventHandler A_1)
+        public void add_OnControlSpyCMS(_IMostNetworkInterfaceEvents_OnControlSpyCMSEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -425,7 +425,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnControlSpyCMSDelegate = A_1;
+                sinkHelper.m_OnControlSpyCMSDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -434,10 +434,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnControlSpyCMSDelegate equals A_1, with the same
+        /// Removes the first helper whose m_OnControlSpyCMSDelegate equals handler, with the same
         /// release rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnControlSpyCMS(_IMostNetworkInterfaceEvents_OnControlSpyCMSEventHandler A_1)
+        public void remove_OnControlSpyCMS(_IMostNetworkInterfaceEvents_OnControlSpyCMSEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -446,7 +446,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnControlSpyCMSDelegate != null) 
-                                    && sinkHelper.m_OnControlSpyCMSDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnControlSpyCMSDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -469,7 +469,7 @@ namespace CANoe
         /// Registers an OnControlSpyAMS handler the same way as add_OnCMSRx and stores it in
         /// m_OnControlSpyAMSDelegate.
         /// </summary>
-        public void add_OnControlSpyAMS(_IMostNetworkInterfaceEvents_OnControlSpyAMSEventHandler A_1)
+        public void add_OnControlSpyAMS(_IMostNetworkInterfaceEvents_OnControlSpyAMSEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -480,7 +480,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnControlSpyAMSDelegate = A_1;
+                sinkHelper.m_OnControlSpyAMSDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -489,10 +489,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnControlSpyAMSDelegate equals A_1, with the same
+        /// Removes the first helper whose m_OnControlSpyAMSDelegate equals handler, with the same
         /// release rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnControlSpyAMS(_IMostNetworkInterfaceEvents_OnControlSpyAMSEventHandler A_1)
+        public void remove_OnControlSpyAMS(_IMostNetworkInterfaceEvents_OnControlSpyAMSEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -501,7 +501,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnControlSpyAMSDelegate != null) 
-                                    && sinkHelper.m_OnControlSpyAMSDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnControlSpyAMSDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -524,7 +524,7 @@ namespace CANoe
         /// Registers an OnAsynchronousSpy handler the same way as add_OnCMSRx and stores it in
         /// m_OnAsynchronousSpyDelegate.
         /// </summary>
-        public void add_OnAsynchronousSpy(_IMostNetworkInterfaceEvents_OnAsynchronousSpyEventHandler A_1)
+        public void add_OnAsynchronousSpy(_IMostNetworkInterfaceEvents_OnAsynchronousSpyEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -535,7 +535,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnAsynchronousSpyDelegate = A_1;
+                sinkHelper.m_OnAsynchronousSpyDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -544,10 +544,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnAsynchronousSpyDelegate equals A_1, with the same
+        /// Removes the first helper whose m_OnAsynchronousSpyDelegate equals handler, with the same
         /// release rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnAsynchronousSpy(_IMostNetworkInterfaceEvents_OnAsynchronousSpyEventHandler A_1)
+        public void remove_OnAsynchronousSpy(_IMostNetworkInterfaceEvents_OnAsynchronousSpyEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -556,7 +556,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnAsynchronousSpyDelegate != null) 
-                                    && sinkHelper.m_OnAsynchronousSpyDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnAsynchronousSpyDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -579,7 +579,7 @@ namespace CANoe
         /// Registers an OnLight handler the same way as add_OnCMSRx and stores it in
         /// m_OnLightDelegate.
         /// </summary>
-        public void add_OnLight(_IMostNetworkInterfaceEvents_OnLightEventHandler A_1)
+        public void add_OnLight(_IMostNetworkInterfaceEvents_OnLightEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -590,7 +590,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnLightDelegate = A_1;
+                sinkHelper.m_OnLightDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -599,10 +599,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnLightDelegate equals A_1, with the same release rule
+        /// Removes the first helper whose m_OnLightDelegate equals handler, with the same release rule
         /// as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnLight(_IMostNetworkInterfaceEvents_OnLightEventHandler A_1)
+        public void remove_OnLight(_IMostNetworkInterfaceEvents_OnLightEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -611,7 +611,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnLightDelegate != null) 
-                                    && sinkHelper.m_OnLightDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnLightDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -634,7 +634,7 @@ namespace CANoe
         /// Registers an OnNoLight handler the same way as add_OnCMSRx and stores it in
         /// m_OnNoLightDelegate.
         /// </summary>
-        public void add_OnNoLight(_IMostNetworkInterfaceEvents_OnNoLightEventHandler A_1)
+        public void add_OnNoLight(_IMostNetworkInterfaceEvents_OnNoLightEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -645,7 +645,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnNoLightDelegate = A_1;
+                sinkHelper.m_OnNoLightDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -654,10 +654,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnNoLightDelegate equals A_1, with the same release
+        /// Removes the first helper whose m_OnNoLightDelegate equals handler, with the same release
         /// rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnNoLight(_IMostNetworkInterfaceEvents_OnNoLightEventHandler A_1)
+        public void remove_OnNoLight(_IMostNetworkInterfaceEvents_OnNoLightEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -666,7 +666,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnNoLightDelegate != null) 
-                                    && sinkHelper.m_OnNoLightDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnNoLightDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -689,7 +689,7 @@ namespace CANoe
         /// Registers an OnStableLock handler the same way as add_OnCMSRx and stores it in
         /// m_OnStableLockDelegate.
         /// </summary>
-        public void add_OnStableLock(_IMostNetworkInterfaceEvents_OnStableLockEventHandler A_1)
+        public void add_OnStableLock(_IMostNetworkInterfaceEvents_OnStableLockEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -700,7 +700,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnStableLockDelegate = A_1;
+                sinkHelper.m_OnStableLockDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -709,10 +709,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnStableLockDelegate equals A_1, with the same release
+        /// Removes the first helper whose m_OnStableLockDelegate equals handler, with the same release
         /// rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnStableLock(_IMostNetworkInterfaceEvents_OnStableLockEventHandler A_1)
+        public void remove_OnStableLock(_IMostNetworkInterfaceEvents_OnStableLockEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -721,7 +721,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnStableLockDelegate != null) 
-                                    && sinkHelper.m_OnStableLockDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnStableLockDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -744,7 +744,7 @@ namespace CANoe
         /// Registers an OnLock handler the same way as add_OnCMSRx and stores it in
         /// m_OnLockDelegate.
         /// </summary>
-        public void add_OnLock(_IMostNetworkInterfaceEvents_OnLockEventHandler A_1)
+        public void add_OnLock(_IMostNetworkInterfaceEvents_OnLockEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -755,7 +755,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnLockDelegate = A_1;
+                sinkHelper.m_OnLockDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -764,10 +764,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnLockDelegate equals A_1, with the same release rule
+        /// Removes the first helper whose m_OnLockDelegate equals handler, with the same release rule
         /// as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnLock(_IMostNetworkInterfaceEvents_OnLockEventHandler A_1)
+        public void remove_OnLock(_IMostNetworkInterfaceEvents_OnLockEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -776,7 +776,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnLockDelegate != null) 
-                                    && sinkHelper.m_OnLockDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnLockDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -799,7 +799,7 @@ namespace CANoe
         /// Registers an OnUnlock handler the same way as add_OnCMSRx and stores it in
         /// m_OnUnlockDelegate.
         /// </summary>
-        public void add_OnUnlock(_IMostNetworkInterfaceEvents_OnUnlockEventHandler A_1)
+        public void add_OnUnlock(_IMostNetworkInterfaceEvents_OnUnlockEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -810,7 +810,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnUnlockDelegate = A_1;
+                sinkHelper.m_OnUnlockDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -819,10 +819,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnUnlockDelegate equals A_1, with the same release rule
+        /// Removes the first helper whose m_OnUnlockDelegate equals handler, with the same release rule
         /// as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnUnlock(_IMostNetworkInterfaceEvents_OnUnlockEventHandler A_1)
+        public void remove_OnUnlock(_IMostNetworkInterfaceEvents_OnUnlockEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -831,7 +831,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnUnlockDelegate != null) 
-                                    && sinkHelper.m_OnUnlockDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnUnlockDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -854,7 +854,7 @@ namespace CANoe
         /// Registers an OnCriticalUnlock handler the same way as add_OnCMSRx and stores it in
         /// m_OnCriticalUnlockDelegate.
         /// </summary>
-        public void add_OnCriticalUnlock(_IMostNetworkInterfaceEvents_OnCriticalUnlockEventHandler A_1)
+        public void add_OnCriticalUnlock(_IMostNetworkInterfaceEvents_OnCriticalUnlockEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -865,7 +865,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnCriticalUnlockDelegate = A_1;
+                sinkHelper.m_OnCriticalUnlockDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -874,10 +874,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnCriticalUnlockDelegate equals A_1, with the same
+        /// Removes the first helper whose m_OnCriticalUnlockDelegate equals handler, with the same
         /// release rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnCriticalUnlock(_IMostNetworkInterfaceEvents_OnCriticalUnlockEventHandler A_1)
+        public void remove_OnCriticalUnlock(_IMostNetworkInterfaceEvents_OnCriticalUnlockEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -886,7 +886,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnCriticalUnlockDelegate != null) 
-                                    && sinkHelper.m_OnCriticalUnlockDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnCriticalUnlockDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -909,7 +909,7 @@ namespace CANoe
         /// Registers an OnNetState handler the same way as add_OnCMSRx and stores it in
         /// m_OnNetStateDelegate.
         /// </summary>
-        public void add_OnNetState(_IMostNetworkInterfaceEvents_OnNetStateEventHandler A_1)
+        public void add_OnNetState(_IMostNetworkInterfaceEvents_OnNetStateEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -920,7 +920,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnNetStateDelegate = A_1;
+                sinkHelper.m_OnNetStateDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -929,10 +929,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnNetStateDelegate equals A_1, with the same release
+        /// Removes the first helper whose m_OnNetStateDelegate equals handler, with the same release
         /// rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnNetState(_IMostNetworkInterfaceEvents_OnNetStateEventHandler A_1)
+        public void remove_OnNetState(_IMostNetworkInterfaceEvents_OnNetStateEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -941,7 +941,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnNetStateDelegate != null) 
-                                    && sinkHelper.m_OnNetStateDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnNetStateDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -964,7 +964,7 @@ namespace CANoe
         /// Registers an OnAllocationTable handler the same way as add_OnCMSRx and stores it in
         /// m_OnAllocationTableDelegate.
         /// </summary>
-        public void add_OnAllocationTable(_IMostNetworkInterfaceEvents_OnAllocationTableEventHandler A_1)
+        public void add_OnAllocationTable(_IMostNetworkInterfaceEvents_OnAllocationTableEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -975,7 +975,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnAllocationTableDelegate = A_1;
+                sinkHelper.m_OnAllocationTableDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -984,10 +984,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnAllocationTableDelegate equals A_1, with the same
+        /// Removes the first helper whose m_OnAllocationTableDelegate equals handler, with the same
         /// release rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnAllocationTable(_IMostNetworkInterfaceEvents_OnAllocationTableEventHandler A_1)
+        public void remove_OnAllocationTable(_IMostNetworkInterfaceEvents_OnAllocationTableEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -996,7 +996,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnAllocationTableDelegate != null) 
-                                    && sinkHelper.m_OnAllocationTableDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnAllocationTableDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -1019,7 +1019,7 @@ namespace CANoe
         /// Registers an OnRegister handler the same way as add_OnCMSRx and stores it in
         /// m_OnRegisterDelegate.
         /// </summary>
-        public void add_OnRegister(_IMostNetworkInterfaceEvents_OnRegisterEventHandler A_1)
+        public void add_OnRegister(_IMostNetworkInterfaceEvents_OnRegisterEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1030,7 +1030,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnRegisterDelegate = A_1;
+                sinkHelper.m_OnRegisterDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -1039,10 +1039,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnRegisterDelegate equals A_1, with the same release
+        /// Removes the first helper whose m_OnRegisterDelegate equals handler, with the same release
         /// rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnRegister(_IMostNetworkInterfaceEvents_OnRegisterEventHandler A_1)
+        public void remove_OnRegister(_IMostNetworkInterfaceEvents_OnRegisterEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1051,7 +1051,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnRegisterDelegate != null) 
-                                    && sinkHelper.m_OnRegisterDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnRegisterDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -1074,7 +1074,7 @@ namespace CANoe
         /// Registers an OnNodeAddress handler the same way as add_OnCMSRx and stores it in
         /// m_OnNodeAddressDelegate.
         /// </summary>
-        public void add_OnNodeAddress(_IMostNetworkInterfaceEvents_OnNodeAddressEventHandler A_1)
+        public void add_OnNodeAddress(_IMostNetworkInterfaceEvents_OnNodeAddressEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1085,7 +1085,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnNodeAddressDelegate = A_1;
+                sinkHelper.m_OnNodeAddressDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -1094,10 +1094,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnNodeAddressDelegate equals A_1, with the same release
+        /// Removes the first helper whose m_OnNodeAddressDelegate equals handler, with the same release
         /// rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnNodeAddress(_IMostNetworkInterfaceEvents_OnNodeAddressEventHandler A_1)
+        public void remove_OnNodeAddress(_IMostNetworkInterfaceEvents_OnNodeAddressEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1106,7 +1106,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnNodeAddressDelegate != null) 
-                                    && sinkHelper.m_OnNodeAddressDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnNodeAddressDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -1129,7 +1129,7 @@ namespace CANoe
         /// Registers an OnGroupAddress handler the same way as add_OnCMSRx and stores it in
         /// m_OnGroupAddressDelegate.
         /// </summary>
-        public void add_OnGroupAddress(_IMostNetworkInterfaceEvents_OnGroupAddressEventHandler A_1)
+        public void add_OnGroupAddress(_IMostNetworkInterfaceEvents_OnGroupAddressEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1140,7 +1140,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnGroupAddressDelegate = A_1;
+                sinkHelper.m_OnGroupAddressDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -1149,10 +1149,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnGroupAddressDelegate equals A_1, with the same
+        /// Removes the first helper whose m_OnGroupAddressDelegate equals handler, with the same
         /// release rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnGroupAddress(_IMostNetworkInterfaceEvents_OnGroupAddressEventHandler A_1)
+        public void remove_OnGroupAddress(_IMostNetworkInterfaceEvents_OnGroupAddressEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1161,7 +1161,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnGroupAddressDelegate != null) 
-                                    && sinkHelper.m_OnGroupAddressDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnGroupAddressDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -1184,7 +1184,7 @@ namespace CANoe
         /// Registers an OnAlternativePacketAddress handler the same way as add_OnCMSRx and stores
         /// it in m_OnAlternativePacketAddressDelegate.
         /// </summary>
-        public void add_OnAlternativePacketAddress(_IMostNetworkInterfaceEvents_OnAlternativePacketAddressEventHandler A_1)
+        public void add_OnAlternativePacketAddress(_IMostNetworkInterfaceEvents_OnAlternativePacketAddressEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1195,7 +1195,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnAlternativePacketAddressDelegate = A_1;
+                sinkHelper.m_OnAlternativePacketAddressDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -1204,10 +1204,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnAlternativePacketAddressDelegate equals A_1, with the
+        /// Removes the first helper whose m_OnAlternativePacketAddressDelegate equals handler, with the
         /// same release rule as remove_OnCMSRx.
         /// </summary>
-        public void remove_OnAlternativePacketAddress(_IMostNetworkInterfaceEvents_OnAlternativePacketAddressEventHandler A_1)
+        public void remove_OnAlternativePacketAddress(_IMostNetworkInterfaceEvents_OnAlternativePacketAddressEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1216,7 +1216,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnAlternativePacketAddressDelegate != null) 
-                                    && sinkHelper.m_OnAlternativePacketAddressDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnAlternativePacketAddressDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -1238,7 +1238,7 @@ namespace CANoe
         /// <summary>
         /// Registers an OnMPR handler the same way as add_OnCMSRx and stores it in m_OnMPRDelegate.
         /// </summary>
-        public void add_OnMPR(_IMostNetworkInterfaceEvents_OnMPREventHandler A_1)
+        public void add_OnMPR(_IMostNetworkInterfaceEvents_OnMPREventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1249,7 +1249,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnMPRDelegate = A_1;
+                sinkHelper.m_OnMPRDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -1258,10 +1258,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnMPRDelegate equals A_1, with the same release rule as
+        /// Removes the first helper whose m_OnMPRDelegate equals handler, with the same release rule as
         /// remove_OnCMSRx.
         /// </summary>
-        public void remove_OnMPR(_IMostNetworkInterfaceEvents_OnMPREventHandler A_1)
+        public void remove_OnMPR(_IMostNetworkInterfaceEvents_OnMPREventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1270,7 +1270,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnMPRDelegate != null) 
-                                    && sinkHelper.m_OnMPRDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnMPRDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -1292,7 +1292,7 @@ namespace CANoe
         /// <summary>
         /// Registers an OnNPR handler the same way as add_OnCMSRx and stores it in m_OnNPRDelegate.
         /// </summary>
-        public void add_OnNPR(_IMostNetworkInterfaceEvents_OnNPREventHandler A_1)
+        public void add_OnNPR(_IMostNetworkInterfaceEvents_OnNPREventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1303,7 +1303,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnNPRDelegate = A_1;
+                sinkHelper.m_OnNPRDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -1312,10 +1312,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnNPRDelegate equals A_1, with the same release rule as
+        /// Removes the first helper whose m_OnNPRDelegate equals handler, with the same release rule as
         /// remove_OnCMSRx.
         /// </summary>
-        public void remove_OnNPR(_IMostNetworkInterfaceEvents_OnNPREventHandler A_1)
+        public void remove_OnNPR(_IMostNetworkInterfaceEvents_OnNPREventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1324,7 +1324,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnNPRDelegate != null) 
-                                    && sinkHelper.m_OnNPRDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnNPRDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -1346,7 +1346,7 @@ namespace CANoe
         /// <summary>
         /// Registers an OnSBC handler the same way as add_OnCMSRx and stores it in m_OnSBCDelegate.
         /// </summary>
-        public void add_OnSBC(_IMostNetworkInterfaceEvents_OnSBCEventHandler A_1)
+        public void add_OnSBC(_IMostNetworkInterfaceEvents_OnSBCEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1357,7 +1357,7 @@ namespace CANoe
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnSBCDelegate = A_1;
+                sinkHelper.m_OnSBCDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -1366,10 +1366,10 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Removes the first helper whose m_OnSBCDelegate equals A_1, with the same release rule as
+        /// Removes the first helper whose m_OnSBCDelegate equals handler, with the same release rule as
         /// remove_OnCMSRx.
         /// </summary>
-        public void remove_OnSBC(_IMostNetworkInterfaceEvents_OnSBCEventHandler A_1)
+        public void remove_OnSBC(_IMostNetworkInterfaceEvents_OnSBCEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1378,7 +1378,7 @@ namespace CANoe
                     for (int i = 0; (i < count); i = (i + 1)) {
                         _IMostNetworkInterfaceEvents_SinkHelper sinkHelper = ((_IMostNetworkInterfaceEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                         if (((sinkHelper.m_OnSBCDelegate != null) 
-                                    && sinkHelper.m_OnSBCDelegate.Equals(A_1))) {
+                                    && sinkHelper.m_OnSBCDelegate.Equals(handler))) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count > 1)) {
@@ -1398,13 +1398,13 @@ namespace CANoe
         }
 
         /// <summary>
-        /// Only casts the source; no COM call happens until the first handler is added. A_1 must
-        /// implement IConnectionPointContainer or the cast throws InvalidCastException. A null A_1
+        /// Only casts the source; no COM call happens until the first handler is added. connectionPointContainer must
+        /// implement IConnectionPointContainer or the cast throws InvalidCastException. A null connectionPointContainer
         /// passes the cast and fails later in Init.
         /// </summary>
-        public _IMostNetworkInterfaceEvents_EventProvider(object A_1)
+        public _IMostNetworkInterfaceEvents_EventProvider(object connectionPointContainer)
         {
-            m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(A_1));
+            m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(connectionPointContainer));
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace CANoe
         /// The handler type must take these eight parameters in this order. If a parameter is
         /// added, removed or reordered on either side, the forwarding call stops compiling.
         /// </summary>
-        public void OnCMSRx(int A_1, int A_2, eMostRType A_3, int A_4, int A_5, int A_6, object A_7, int A_8)
+        public void OnCMSRx(int timeHigh, int time, eMostRType rType, int sourceAddress, int destinationAddress, int DLC, object dataArray, int State)
         {
             // A null field means no handler is registered, and the event is dropped with nothing
             // reported back. Every method below follows the same rule.
@@ -58,122 +58,122 @@ namespace CANoe
                 // The handler runs on the thread that delivered the event, and this method returns
                 // only after it finishes. An exception from the handler is not caught here, so it
                 // passes back to the caller.
-                m_OnCMSRxDelegate(A_1, A_2, A_3, A_4, A_5, A_6, A_7, A_8);
+                m_OnCMSRxDelegate(timeHigh, time, rType, sourceAddress, destinationAddress, DLC, dataArray, State);
                 return;
             }
         }
-        public void OnCMSTx(int A_1, int A_2, eMostRType A_3, int A_4, int A_5, int A_6, object A_7, int A_8, int A_9)
+        public void OnCMSTx(int timeHigh, int time, eMostRType rType, int sourceAddress, int destinationAddress, int DLC, object dataArray, int State, int ackNack)
         {
             if (m_OnCMSTxDelegate != null)
             {
-                m_OnCMSTxDelegate(A_1, A_2, A_3, A_4, A_5, A_6, A_7, A_8, A_9);
+                m_OnCMSTxDelegate(timeHigh, time, rType, sourceAddress, destinationAddress, DLC, dataArray, State, ackNack);
                 return;
             }
         }
-        public void OnAMSRx(int A_1, int A_2, int A_3, int A_4, int A_5, int A_6, int A_7, int A_8, int A_9, object A_10, int A_11)
+        public void OnAMSRx(int timeHigh, int time, int sourceAddress, int destinationAddress, int fBlockID, int instanceID, int FunctionID, int opType, int dataLength, object dataArray, int State)
         {
             if (m_OnAMSRxDelegate != null)
             {
-                m_OnAMSRxDelegate(A_1, A_2, A_3, A_4, A_5, A_6, A_7, A_8, A_9, A_10, A_11);
+                m_OnAMSRxDelegate(timeHigh, time, sourceAddress, destinationAddress, fBlockID, instanceID, FunctionID, opType, dataLength, dataArray, State);
                 return;
             }
         }
-        public void OnAMSTx(int A_1, int A_2, int A_3, int A_4, int A_5, int A_6, int A_7, int A_8, int A_9, object A_10, int A_11)
+        public void OnAMSTx(int timeHigh, int time, int sourceAddress, int destinationAddress, int fBlockID, int instanceID, int FunctionID, int opType, int dataLength, object dataArray, int State)
         {
             if (m_OnAMSTxDelegate != null)
             {
-                m_OnAMSTxDelegate(A_1, A_2, A_3, A_4, A_5, A_6, A_7, A_8, A_9, A_10, A_11);
+                m_OnAMSTxDelegate(timeHigh, time, sourceAddress, destinationAddress, fBlockID, instanceID, FunctionID, opType, dataLength, dataArray, State);
                 return;
             }
         }
         /// <summary>
         /// The object argument is handed on as received, and its contents are not examined here.
         /// </summary>
-        public void OnPacketRx(int A_1, int A_2, int A_3, int A_4, int A_5, object A_6)
+        public void OnPacketRx(int timeHigh, int time, int sourceAddress, int destinationAddress, int DLC, object dataArray)
         {
             if (m_OnPacketRxDelegate != null)
             {
-                m_OnPacketRxDelegate(A_1, A_2, A_3, A_4, A_5, A_6);
+                m_OnPacketRxDelegate(timeHigh, time, sourceAddress, destinationAddress, DLC, dataArray);
                 return;
             }
         }
-        public void OnPacketTx(int A_1, int A_2, int A_3, int A_4, int A_5, object A_6)
+        public void OnPacketTx(int timeHigh, int time, int sourceAddress, int destinationAddress, int DLC, object dataArray)
         {
             if (m_OnPacketTxDelegate != null)
             {
-                m_OnPacketTxDelegate(A_1, A_2, A_3, A_4, A_5, A_6);
+                m_OnPacketTxDelegate(timeHigh, time, sourceAddress, destinationAddress, DLC, dataArray);
                 return;
             }
         }
-        public void OnControlSpyCMS(int A_1, int A_2, eMostRType A_3, int A_4, int A_5, int A_6, object A_7, int A_8, int A_9, int A_10)
+        public void OnControlSpyCMS(int timeHigh, int time, eMostRType mostRTType, int sourceAddress, int destinationAddress, int DLC, object dataArray, int State, int ackNack, int CRC)
         {
             if (m_OnControlSpyCMSDelegate != null)
             {
-                m_OnControlSpyCMSDelegate(A_1, A_2, A_3, A_4, A_5, A_6, A_7, A_8, A_9, A_10);
+                m_OnControlSpyCMSDelegate(timeHigh, time, mostRTType, sourceAddress, destinationAddress, DLC, dataArray, State, ackNack, CRC);
                 return;
             }
         }
-        public void OnControlSpyAMS(int A_1, int A_2, int A_3, int A_4, int A_5, int A_6, int A_7, int A_8, int A_9, object A_10, int A_11, int A_12)
+        public void OnControlSpyAMS(int timeHigh, int time, int sourceAddress, int destinationAddress, int fBlockID, int instanceID, int FunctionID, int opType, int dataLength, object dataArray, int State, int ackNack)
         {
             if (m_OnControlSpyAMSDelegate != null)
             {
-                m_OnControlSpyAMSDelegate(A_1, A_2, A_3, A_4, A_5, A_6, A_7, A_8, A_9, A_10, A_11, A_12);
+                m_OnControlSpyAMSDelegate(timeHigh, time, sourceAddress, destinationAddress, fBlockID, instanceID, FunctionID, opType, dataLength, dataArray, State, ackNack);
                 return;
             }
         }
-        public void OnAsynchronousSpy(int A_1, int A_2, int A_3, int A_4, int A_5, object A_6)
+        public void OnAsynchronousSpy(int timeHigh, int time, int sourceAddress, int destinationAddress, int DLC, object dataArray)
         {
             if (m_OnAsynchronousSpyDelegate != null)
             {
-                m_OnAsynchronousSpyDelegate(A_1, A_2, A_3, A_4, A_5, A_6);
+                m_OnAsynchronousSpyDelegate(timeHigh, time, sourceAddress, destinationAddress, DLC, dataArray);
                 return;
             }
         }
-        public void OnLight(int A_1, int A_2)
+        public void OnLight(int timeHigh, int time)
         {
             if (m_OnLightDelegate != null)
             {
-                m_OnLightDelegate(A_1, A_2);
+                m_OnLightDelegate(timeHigh, time);
                 return;
             }
         }
-        public void OnNoLight(int A_1, int A_2)
+        public void OnNoLight(int timeHigh, int time)
         {
             if (m_OnNoLightDelegate != null)
             {
-                m_OnNoLightDelegate(A_1, A_2);
+                m_OnNoLightDelegate(timeHigh, time);
                 return;
             }
         }
-        public void OnStableLock(int A_1, int A_2)
+        public void OnStableLock(int timeHigh, int time)
         {
             if (m_OnStableLockDelegate != null)
             {
-                m_OnStableLockDelegate(A_1, A_2);
+                m_OnStableLockDelegate(timeHigh, time);
                 return;
             }
         }
-        public void OnLock(int A_1, int A_2)
+        public void OnLock(int timeHigh, int time)
         {
             if (m_OnLockDelegate != null)
             {
-                m_OnLockDelegate(A_1, A_2);
+                m_OnLockDelegate(timeHigh, time);
                 return;
             }
         }
-        public void OnUnlock(int A_1, int A_2)
+        public void OnUnlock(int timeHigh, int time)
         {
             if (m_OnUnlockDelegate != null)
             {
-                m_OnUnlockDelegate(A_1, A_2);
+                m_OnUnlockDelegate(timeHigh, time);
                 return;
             }
         }
-        public void OnCriticalUnlock(int A_1, int A_2)
+        public void OnCriticalUnlock(int timeHigh, int time)
         {
             if (m_OnCriticalUnlockDelegate != null)
             {
-                m_OnCriticalUnlockDelegate(A_1, A_2);
+                m_OnCriticalUnlockDelegate(timeHigh, time);
                 return;
             }
         }
@@ -181,75 +181,75 @@ namespace CANoe
         /// The enum value is passed to the handler unchanged, with no check against its named
         /// members.
         /// </summary>
-        public void OnNetState(int A_1, int A_2, eMostNetState A_3)
+        public void OnNetState(int timeHigh, int time, eMostNetState netState)
         {
             if (m_OnNetStateDelegate != null)
             {
-                m_OnNetStateDelegate(A_1, A_2, A_3);
+                m_OnNetStateDelegate(timeHigh, time, netState);
                 return;
             }
         }
-        public void OnAllocationTable(int A_1, int A_2, object A_3)
+        public void OnAllocationTable(int timeHigh, int time, object allocationTable)
         {
             if (m_OnAllocationTableDelegate != null)
             {
-                m_OnAllocationTableDelegate(A_1, A_2, A_3);
+                m_OnAllocationTableDelegate(timeHigh, time, allocationTable);
                 return;
             }
         }
-        public void OnRegister(int A_1, int A_2, eMostChip A_3, int A_4, int A_5, object A_6)
+        public void OnRegister(int timeHigh, int time, eMostChip chip, int Offset, int dataLength, object dataArray)
         {
             if (m_OnRegisterDelegate != null)
             {
-                m_OnRegisterDelegate(A_1, A_2, A_3, A_4, A_5, A_6);
+                m_OnRegisterDelegate(timeHigh, time, chip, Offset, dataLength, dataArray);
                 return;
             }
         }
-        public void OnNodeAddress(int A_1, int A_2, int A_3)
+        public void OnNodeAddress(int timeHigh, int time, int NodeAddress)
         {
             if (m_OnNodeAddressDelegate != null)
             {
-                m_OnNodeAddressDelegate(A_1, A_2, A_3);
+                m_OnNodeAddressDelegate(timeHigh, time, NodeAddress);
                 return;
             }
         }
-        public void OnGroupAddress(int A_1, int A_2, int A_3)
+        public void OnGroupAddress(int timeHigh, int time, int GroupAddress)
         {
             if (m_OnGroupAddressDelegate != null)
             {
-                m_OnGroupAddressDelegate(A_1, A_2, A_3);
+                m_OnGroupAddressDelegate(timeHigh, time, GroupAddress);
                 return;
             }
         }
-        public void OnAlternativePacketAddress(int A_1, int A_2, int A_3)
+        public void OnAlternativePacketAddress(int timeHigh, int time, int AlternativePacketAddress)
         {
             if (m_OnAlternativePacketAddressDelegate != null)
             {
-                m_OnAlternativePacketAddressDelegate(A_1, A_2, A_3);
+                m_OnAlternativePacketAddressDelegate(timeHigh, time, AlternativePacketAddress);
                 return;
             }
         }
-        public void OnMPR(int A_1, int A_2, int A_3)
+        public void OnMPR(int timeHigh, int time, int MPR)
         {
             if (m_OnMPRDelegate != null)
             {
-                m_OnMPRDelegate(A_1, A_2, A_3);
+                m_OnMPRDelegate(timeHigh, time, MPR);
                 return;
             }
         }
-        public void OnNPR(int A_1, int A_2, int A_3)
+        public void OnNPR(int timeHigh, int time, int NPR)
         {
             if (m_OnNPRDelegate != null)
             {
-                m_OnNPRDelegate(A_1, A_2, A_3);
+                m_OnNPRDelegate(timeHigh, time, NPR);
                 return;
             }
         }
-        public void OnSBC(int A_1, int A_2, int A_3)
+        public void OnSBC(int timeHigh, int time, int SBC)
         {
             if (m_OnSBCDelegate != null)
             {
-                m_OnSBCDelegate(A_1, A_2, A_3);
+                m_OnSBCDelegate(timeHigh, time, SBC);
                 return;
             }
         }

@@ -27,7 +27,7 @@ namespace CANoe
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void add_OnChange(_IPanelSetupEvents_OnChangeEventHandler A_1)
+        public void add_OnChange(_IPanelSetupEvents_OnChangeEventHandler handler)
         {
             // The instance lock keeps add and remove from interleaving.
             Monitor.Enter(this);
@@ -45,7 +45,7 @@ namespace CANoe
                 element.m_dwCookie = pdwCookie;
                 // Assigned only after Advise succeeds. If Advise throws, the sink is never added
                 // to the list.
-                element.m_OnChangeDelegate = A_1;
+                element.m_OnChangeDelegate = handler;
                 this.m_aEventSinkHelpers.Add(element);
             }
             finally
@@ -54,7 +54,7 @@ namespace CANoe
             }
         }
 
-        public void remove_OnChange(_IPanelSetupEvents_OnChangeEventHandler A_1)
+        public void remove_OnChange(_IPanelSetupEvents_OnChangeEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -68,7 +68,7 @@ namespace CANoe
                         _IPanelSetupEvents_SinkHelper helper = (_IPanelSetupEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // Removes only the first sink whose delegate equals the argument. A
                         // handler that was never added is a no-op.
-                        if (!(helper.m_OnChangeDelegate == null) && helper.m_OnChangeDelegate.Equals(A_1))
+                        if (!(helper.m_OnChangeDelegate == null) && helper.m_OnChangeDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -92,10 +92,10 @@ namespace CANoe
             }
         }
 
-        public _IPanelSetupEvents_EventProvider(object A_1)
+        public _IPanelSetupEvents_EventProvider(object connectionPointContainer)
         {
             // An object without IConnectionPointContainer fails here with InvalidCastException.
-            this.m_ConnectionPointContainer = (IConnectionPointContainer) A_1;
+            this.m_ConnectionPointContainer = (IConnectionPointContainer) connectionPointContainer;
         }
 
         public void Dispose()

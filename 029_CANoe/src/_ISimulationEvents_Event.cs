@@ -11,10 +11,10 @@ namespace CANoe
     [ComEventInterface(typeof(_ISimulationEvents), typeof(_ISimulationEvents_EventProvider))]
     public interface _ISimulationEvents_Event
     {
-        void add_OnIdle(_ISimulationEvents_OnIdleEventHandler A_1);
-        void remove_OnIdle(_ISimulationEvents_OnIdleEventHandler A_1);
+        void add_OnIdle(_ISimulationEvents_OnIdleEventHandler handler);
+        void remove_OnIdle(_ISimulationEvents_OnIdleEventHandler handler);
 
-        void add_OnIdleU(_ISimulationEvents_OnIdleUEventHandler A_1);
-        void remove_OnIdleU(_ISimulationEvents_OnIdleUEventHandler A_1);
+        void add_OnIdleU(_ISimulationEvents_OnIdleUEventHandler handler);
+        void remove_OnIdleU(_ISimulationEvents_OnIdleUEventHandler handler);
     }
 }

@@ -30,7 +30,7 @@ namespace CANoe
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void add_OnIdle(_ISimulationEvents_OnIdleEventHandler A_1)
+        public void add_OnIdle(_ISimulationEvents_OnIdleEventHandler handler)
         {
             // This lock is shared by all four add and remove methods.
             Monitor.Enter(this);
@@ -48,7 +48,7 @@ namespace CANoe
                 element.m_dwCookie = pdwCookie;
                 // Set after Advise. A callback arriving earlier meets a null delegate and is
                 // skipped.
-                element.m_OnIdleDelegate = A_1;
+                element.m_OnIdleDelegate = handler;
                 this.m_aEventSinkHelpers.Add(element);
             }
             finally
@@ -57,7 +57,7 @@ namespace CANoe
             }
         }
 
-        public void remove_OnIdle(_ISimulationEvents_OnIdleEventHandler A_1)
+        public void remove_OnIdle(_ISimulationEvents_OnIdleEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -72,7 +72,7 @@ namespace CANoe
                         _ISimulationEvents_SinkHelper helper = (_ISimulationEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // The null check skips OnIdleU sinks in the shared list. Only the first
                         // equal delegate is removed.
-                        if (!(helper.m_OnIdleDelegate == null) && helper.m_OnIdleDelegate.Equals(A_1))
+                        if (!(helper.m_OnIdleDelegate == null) && helper.m_OnIdleDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -95,7 +95,7 @@ namespace CANoe
             }
         }
 
-        public void add_OnIdleU(_ISimulationEvents_OnIdleUEventHandler A_1)
+        public void add_OnIdleU(_ISimulationEvents_OnIdleUEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -110,7 +110,7 @@ namespace CANoe
                 // dropped by the sink's null check.
                 this.m_ConnectionPoint.Advise(element, out pdwCookie);
                 element.m_dwCookie = pdwCookie;
-                element.m_OnIdleUDelegate = A_1;
+                element.m_OnIdleUDelegate = handler;
                 this.m_aEventSinkHelpers.Add(element);
             }
             finally
@@ -119,7 +119,7 @@ namespace CANoe
             }
         }
 
-        public void remove_OnIdleU(_ISimulationEvents_OnIdleUEventHandler A_1)
+        public void remove_OnIdleU(_ISimulationEvents_OnIdleUEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -131,7 +131,7 @@ namespace CANoe
                     {
                         _ISimulationEvents_SinkHelper helper = (_ISimulationEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // OnIdle sinks have a null OnIdleU delegate and are skipped here.
-                        if (!(helper.m_OnIdleUDelegate == null) && helper.m_OnIdleUDelegate.Equals(A_1))
+                        if (!(helper.m_OnIdleUDelegate == null) && helper.m_OnIdleUDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -153,11 +153,11 @@ namespace CANoe
             }
         }
 
-        public _ISimulationEvents_EventProvider(object A_1)
+        public _ISimulationEvents_EventProvider(object connectionPointContainer)
         {
             // Throws InvalidCastException if the source is not a connection point container.
             // Nothing is connected until the first add.
-            this.m_ConnectionPointContainer = (IConnectionPointContainer) A_1;
+            this.m_ConnectionPointContainer = (IConnectionPointContainer) connectionPointContainer;
         }
 
         public void Dispose()

@@ -17,22 +17,22 @@ namespace CANoe
         public _ISimulationEvents_OnIdleUEventHandler m_OnIdleUDelegate;
         public int m_dwCookie;
 
-        public void OnIdle(int A_1, int A_2)
+        public void OnIdle(int CurrentTimeHigh, int CurrentTime)
         {
             if (this.m_OnIdleDelegate != null)
             {
-                this.m_OnIdleDelegate(A_1, A_2);
+                this.m_OnIdleDelegate(CurrentTimeHigh, CurrentTime);
             }
         }
 
         /// <summary>
         /// Unsigned counterpart of OnIdle. It forwards both arguments unchanged.
         /// </summary>
-        public void OnIdleU(uint A_1, uint A_2)
+        public void OnIdleU(uint CurrentTimeHigh, uint CurrentTime)
         {
             if (this.m_OnIdleUDelegate != null)
             {
-                this.m_OnIdleUDelegate(A_1, A_2);
+                this.m_OnIdleUDelegate(CurrentTimeHigh, CurrentTime);
             }
         }
 

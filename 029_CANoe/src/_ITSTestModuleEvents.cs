@@ -14,9 +14,9 @@ namespace CANoe
     public interface _ITSTestModuleEvents
     {
         void OnStart();
-        void OnStop(eTestModuleStopReason A_1);
+        void OnStop(eTestModuleStopReason reason);
         void OnVerdictFail();
-        void OnReportGenerated(bool A_1, string A_2, string A_3);
+        void OnReportGenerated(bool success, string sourceFullName, string generatedFullName);
         void OnPause();
     }
 
@@ -29,22 +29,22 @@ namespace CANoe
     [ComEventInterface(typeof(_ITSTestModuleEvents), typeof(_ITSTestModuleEvents_EventProvider))]
     public interface _ITSTestModuleEvents_Event
     {
-        void add_OnStart(_ITSTestModuleEvents_OnStartEventHandler A_1);
-        void remove_OnStart(_ITSTestModuleEvents_OnStartEventHandler A_1);
+        void add_OnStart(_ITSTestModuleEvents_OnStartEventHandler handler);
+        void remove_OnStart(_ITSTestModuleEvents_OnStartEventHandler handler);
 
-        void add_OnStop(_ITSTestModuleEvents_OnStopEventHandler A_1);
-        void remove_OnStop(_ITSTestModuleEvents_OnStopEventHandler A_1);
+        void add_OnStop(_ITSTestModuleEvents_OnStopEventHandler handler);
+        void remove_OnStop(_ITSTestModuleEvents_OnStopEventHandler handler);
 
-        void add_OnVerdictFail(_ITSTestModuleEvents_OnVerdictFailEventHandler A_1);
-        void remove_OnVerdictFail(_ITSTestModuleEvents_OnVerdictFailEventHandler A_1);
+        void add_OnVerdictFail(_ITSTestModuleEvents_OnVerdictFailEventHandler handler);
+        void remove_OnVerdictFail(_ITSTestModuleEvents_OnVerdictFailEventHandler handler);
 
-        void add_OnReportGenerated(_ITSTestModuleEvents_OnReportGeneratedEventHandler A_1);
-        void remove_OnReportGenerated(_ITSTestModuleEvents_OnReportGeneratedEventHandler A_1);
+        void add_OnReportGenerated(_ITSTestModuleEvents_OnReportGeneratedEventHandler handler);
+        void remove_OnReportGenerated(_ITSTestModuleEvents_OnReportGeneratedEventHandler handler);
 
-        void add_OnPause(_ITSTestModuleEvents_OnPauseEventHandler A_1);
-        void remove_OnPause(_ITSTestModuleEvents_OnPauseEventHandler A_1);
+        void add_OnPause(_ITSTestModuleEvents_OnPauseEventHandler handler);
+        void remove_OnPause(_ITSTestModuleEvents_OnPauseEventHandler handler);
     }
 
     [ComVisible(false)]
-    public delegate void _ITSTestModuleEvents_OnReportGeneratedEventHandler(bool A_1, string A_2, string A_3);
+    public delegate void _ITSTestModuleEvents_OnReportGeneratedEventHandler(bool success, string sourceFullName, string generatedFullName);
 }

@@ -14,9 +14,9 @@ namespace CANoe
     public interface _ITestConfigurationEvents
     {
         void OnStart();
-        void OnStop(eStopReason A_1);
+        void OnStop(eStopReason reason);
         void OnVerdictFail();
-        void OnVerdictChanged(eVerdictState A_1);
+        void OnVerdictChanged(eVerdictState Verdict);
         void OnVariantsChanged();
     }
 
@@ -29,19 +29,19 @@ namespace CANoe
     [ComEventInterface(typeof(_ITestConfigurationEvents), typeof(_ITestConfigurationEvents_EventProvider))]
     public interface _ITestConfigurationEvents_Event
     {
-        void add_OnStart(_ITestConfigurationEvents_OnStartEventHandler A_1);
-        void remove_OnStart(_ITestConfigurationEvents_OnStartEventHandler A_1);
+        void add_OnStart(_ITestConfigurationEvents_OnStartEventHandler handler);
+        void remove_OnStart(_ITestConfigurationEvents_OnStartEventHandler handler);
 
-        void add_OnStop(_ITestConfigurationEvents_OnStopEventHandler A_1);
-        void remove_OnStop(_ITestConfigurationEvents_OnStopEventHandler A_1);
+        void add_OnStop(_ITestConfigurationEvents_OnStopEventHandler handler);
+        void remove_OnStop(_ITestConfigurationEvents_OnStopEventHandler handler);
 
-        void add_OnVerdictFail(_ITestConfigurationEvents_OnVerdictFailEventHandler A_1);
-        void remove_OnVerdictFail(_ITestConfigurationEvents_OnVerdictFailEventHandler A_1);
+        void add_OnVerdictFail(_ITestConfigurationEvents_OnVerdictFailEventHandler handler);
+        void remove_OnVerdictFail(_ITestConfigurationEvents_OnVerdictFailEventHandler handler);
 
-        void add_OnVerdictChanged(_ITestConfigurationEvents_OnVerdictChangedEventHandler A_1);
-        void remove_OnVerdictChanged(_ITestConfigurationEvents_OnVerdictChangedEventHandler A_1);
+        void add_OnVerdictChanged(_ITestConfigurationEvents_OnVerdictChangedEventHandler handler);
+        void remove_OnVerdictChanged(_ITestConfigurationEvents_OnVerdictChangedEventHandler handler);
 
-        void add_OnVariantsChanged(_ITestConfigurationEvents_OnVariantsChangedEventHandler A_1);
-        void remove_OnVariantsChanged(_ITestConfigurationEvents_OnVariantsChangedEventHandler A_1);
+        void add_OnVariantsChanged(_ITestConfigurationEvents_OnVariantsChangedEventHandler handler);
+        void remove_OnVariantsChanged(_ITestConfigurationEvents_OnVariantsChangedEventHandler handler);
     }
 }

@@ -34,7 +34,7 @@ namespace CANoe
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void add_OnStart(_ITestConfigurationEvents_OnStartEventHandler A_1)
+        public void add_OnStart(_ITestConfigurationEvents_OnStartEventHandler handler)
         {
             // One instance lock guards all ten add and remove methods.
             Monitor.Enter(this);
@@ -52,7 +52,7 @@ namespace CANoe
                 element.m_dwCookie = pdwCookie;
                 // Set after Advise. A callback arriving in between hits a null delegate and is
                 // dropped.
-                element.m_OnStartDelegate = A_1;
+                element.m_OnStartDelegate = handler;
                 this.m_aEventSinkHelpers.Add(element);
             }
             finally
@@ -61,7 +61,7 @@ namespace CANoe
             }
         }
 
-        public void remove_OnStart(_ITestConfigurationEvents_OnStartEventHandler A_1)
+        public void remove_OnStart(_ITestConfigurationEvents_OnStartEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -76,7 +76,7 @@ namespace CANoe
                         _ITestConfigurationEvents_SinkHelper helper = (_ITestConfigurationEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // Sinks for the other events have a null start delegate and are skipped.
                         // Only the first equal delegate is removed, and an unknown one is a no-op.
-                        if (!(helper.m_OnStartDelegate == null) && helper.m_OnStartDelegate.Equals(A_1))
+                        if (!(helper.m_OnStartDelegate == null) && helper.m_OnStartDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -100,7 +100,7 @@ namespace CANoe
             }
         }
 
-        public void add_OnStop(_ITestConfigurationEvents_OnStopEventHandler A_1)
+        public void add_OnStop(_ITestConfigurationEvents_OnStopEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -117,7 +117,7 @@ namespace CANoe
                 element.m_dwCookie = pdwCookie;
                 // Assigned after Advise, so a stop callback arriving in between is ignored by the
                 // sink.
-                element.m_OnStopDelegate = A_1;
+                element.m_OnStopDelegate = handler;
                 this.m_aEventSinkHelpers.Add(element);
             }
             finally
@@ -126,7 +126,7 @@ namespace CANoe
             }
         }
 
-        public void remove_OnStop(_ITestConfigurationEvents_OnStopEventHandler A_1)
+        public void remove_OnStop(_ITestConfigurationEvents_OnStopEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -140,7 +140,7 @@ namespace CANoe
                         _ITestConfigurationEvents_SinkHelper helper = (_ITestConfigurationEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // The null check passes over sinks registered for other events in the
                         // shared list.
-                        if (!(helper.m_OnStopDelegate == null) && helper.m_OnStopDelegate.Equals(A_1))
+                        if (!(helper.m_OnStopDelegate == null) && helper.m_OnStopDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -164,7 +164,7 @@ namespace CANoe
             }
         }
 
-        public void add_OnVerdictFail(_ITestConfigurationEvents_OnVerdictFailEventHandler A_1)
+        public void add_OnVerdictFail(_ITestConfigurationEvents_OnVerdictFailEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -180,7 +180,7 @@ namespace CANoe
                 this.m_ConnectionPoint.Advise(element, out pdwCookie);
                 element.m_dwCookie = pdwCookie;
                 // Set after Advise. An early callback finds a null delegate.
-                element.m_OnVerdictFailDelegate = A_1;
+                element.m_OnVerdictFailDelegate = handler;
                 this.m_aEventSinkHelpers.Add(element);
             }
             finally
@@ -189,7 +189,7 @@ namespace CANoe
             }
         }
 
-        public void remove_OnVerdictFail(_ITestConfigurationEvents_OnVerdictFailEventHandler A_1)
+        public void remove_OnVerdictFail(_ITestConfigurationEvents_OnVerdictFailEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -203,7 +203,7 @@ namespace CANoe
                         _ITestConfigurationEvents_SinkHelper helper = (_ITestConfigurationEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // Matches by delegate equality, removes only the first hit, and skips
                         // sinks for other events.
-                        if (!(helper.m_OnVerdictFailDelegate == null) && helper.m_OnVerdictFailDelegate.Equals(A_1))
+                        if (!(helper.m_OnVerdictFailDelegate == null) && helper.m_OnVerdictFailDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -227,7 +227,7 @@ namespace CANoe
             }
         }
 
-        public void add_OnVerdictChanged(_ITestConfigurationEvents_OnVerdictChangedEventHandler A_1)
+        public void add_OnVerdictChanged(_ITestConfigurationEvents_OnVerdictChangedEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -243,7 +243,7 @@ namespace CANoe
                 this.m_ConnectionPoint.Advise(element, out pdwCookie);
                 element.m_dwCookie = pdwCookie;
                 // Set only after Advise succeeds. If Advise throws, nothing is added to the list.
-                element.m_OnVerdictChangedDelegate = A_1;
+                element.m_OnVerdictChangedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(element);
             }
             finally
@@ -252,7 +252,7 @@ namespace CANoe
             }
         }
 
-        public void remove_OnVerdictChanged(_ITestConfigurationEvents_OnVerdictChangedEventHandler A_1)
+        public void remove_OnVerdictChanged(_ITestConfigurationEvents_OnVerdictChangedEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -266,7 +266,7 @@ namespace CANoe
                         _ITestConfigurationEvents_SinkHelper helper = (_ITestConfigurationEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // Only the first equal delegate is removed. Sinks for other events are
                         // skipped by the null check.
-                        if (!(helper.m_OnVerdictChangedDelegate == null) && helper.m_OnVerdictChangedDelegate.Equals(A_1))
+                        if (!(helper.m_OnVerdictChangedDelegate == null) && helper.m_OnVerdictChangedDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -290,7 +290,7 @@ namespace CANoe
             }
         }
 
-        public void add_OnVariantsChanged(_ITestConfigurationEvents_OnVariantsChangedEventHandler A_1)
+        public void add_OnVariantsChanged(_ITestConfigurationEvents_OnVariantsChangedEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -307,7 +307,7 @@ namespace CANoe
                 element.m_dwCookie = pdwCookie;
                 // Assigned after Advise. An intervening callback reaches a null delegate and is
                 // skipped.
-                element.m_OnVariantsChangedDelegate = A_1;
+                element.m_OnVariantsChangedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(element);
             }
             finally
@@ -316,7 +316,7 @@ namespace CANoe
             }
         }
 
-        public void remove_OnVariantsChanged(_ITestConfigurationEvents_OnVariantsChangedEventHandler A_1)
+        public void remove_OnVariantsChanged(_ITestConfigurationEvents_OnVariantsChangedEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -330,7 +330,7 @@ namespace CANoe
                         _ITestConfigurationEvents_SinkHelper helper = (_ITestConfigurationEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // Skips sinks for the other four events and removes the first equal
                         // delegate only.
-                        if (!(helper.m_OnVariantsChangedDelegate == null) && helper.m_OnVariantsChangedDelegate.Equals(A_1))
+                        if (!(helper.m_OnVariantsChangedDelegate == null) && helper.m_OnVariantsChangedDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -354,11 +354,11 @@ namespace CANoe
             }
         }
 
-        public _ITestConfigurationEvents_EventProvider(object A_1)
+        public _ITestConfigurationEvents_EventProvider(object connectionPointContainer)
         {
             // Throws InvalidCastException for a source that is not a connection point container.
             // No connection is made until the first add.
-            this.m_ConnectionPointContainer = (IConnectionPointContainer) A_1;
+            this.m_ConnectionPointContainer = (IConnectionPointContainer) connectionPointContainer;
         }
 
         public void Dispose()

@@ -35,11 +35,11 @@ namespace CANoe
         /// <summary>
         /// Forwards the stop reason unchanged.
         /// </summary>
-        public void OnStop(eStopReason A_1)
+        public void OnStop(eStopReason reason)
         {
             if (this.m_OnStopDelegate != null)
             {
-                this.m_OnStopDelegate(A_1);
+                this.m_OnStopDelegate(reason);
             }
         }
 
@@ -54,11 +54,11 @@ namespace CANoe
         /// <summary>
         /// Forwards the new verdict unchanged.
         /// </summary>
-        public void OnVerdictChanged(eVerdictState A_1)
+        public void OnVerdictChanged(eVerdictState Verdict)
         {
             if (this.m_OnVerdictChangedDelegate != null)
             {
-                this.m_OnVerdictChangedDelegate(A_1);
+                this.m_OnVerdictChangedDelegate(Verdict);
             }
         }
 

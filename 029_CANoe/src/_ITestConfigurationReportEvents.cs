@@ -14,7 +14,7 @@ namespace CANoe
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _ITestConfigurationReportEvents
     {
-        void OnGenerated(bool A_1, string A_2, string A_3);
+        void OnGenerated(bool success, string sourceFullName, string generatedFullName);
     }
 
     /// <summary>
@@ -30,5 +30,5 @@ namespace CANoe
     }
 
     [ComVisible(false)]
-    public delegate void _ITestConfigurationReportEvents_OnGeneratedEventHandler(bool A_1, string A_2, string A_3);
+    public delegate void _ITestConfigurationReportEvents_OnGeneratedEventHandler(bool success, string sourceFullName, string generatedFullName);
 }

@@ -12,13 +12,13 @@ namespace CANoe
 	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	public sealed class _ITestReportEvents_SinkHelper : _ITestReportEvents
 	{
-		public void OnReportGenerated(bool A_1, string A_2, string A_3)
+		public void OnReportGenerated(bool success, string sourceFullName, string generatedFullName)
 		{
 			// Checks for null because the sink is advised before its delegate is set.
 			bool flag = this.m_OnReportGeneratedDelegate != null;
 			if (flag)
 			{
-				this.m_OnReportGeneratedDelegate(A_1, A_2, A_3);
+				this.m_OnReportGeneratedDelegate(success, sourceFullName, generatedFullName);
 			}
 		}
 		internal _ITestReportEvents_SinkHelper()
@@ -59,7 +59,7 @@ namespace CANoe
 			this.m_ConnectionPoint = (IConnectionPoint)point;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
-		public void add_OnReportGenerated(_ITestReportEvents_OnReportGeneratedEventHandler A_1)
+		public void add_OnReportGenerated(_ITestReportEvents_OnReportGeneratedEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -75,7 +75,7 @@ namespace CANoe
 				// later.
 				this.m_ConnectionPoint.Advise(_ITestReportEvents_SinkHelper, out dwCookie);
 				_ITestReportEvents_SinkHelper.m_dwCookie = dwCookie;
-				_ITestReportEvents_SinkHelper.m_OnReportGeneratedDelegate = A_1;
+				_ITestReportEvents_SinkHelper.m_OnReportGeneratedDelegate = handler;
 				this.m_aEventSinkHelpers.Add(_ITestReportEvents_SinkHelper);
 			}
 		}
@@ -83,7 +83,7 @@ namespace CANoe
 		/// Each call undoes one add of an equal handler. Unknown handlers, and calls after full
 		/// removal, are ignored.
 		/// </summary>
-		public void remove_OnReportGenerated(_ITestReportEvents_OnReportGeneratedEventHandler A_1)
+		public void remove_OnReportGenerated(_ITestReportEvents_OnReportGeneratedEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -99,7 +99,7 @@ namespace CANoe
 						do
 						{
 							_ITestReportEvents_SinkHelper _ITestReportEvents_SinkHelper = (_ITestReportEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _ITestReportEvents_SinkHelper.m_OnReportGeneratedDelegate != null && _ITestReportEvents_SinkHelper.m_OnReportGeneratedDelegate.Equals(A_1);
+							bool flag3 = _ITestReportEvents_SinkHelper.m_OnReportGeneratedDelegate != null && _ITestReportEvents_SinkHelper.m_OnReportGeneratedDelegate.Equals(handler);
 							if (flag3)
 							{
 								this.m_aEventSinkHelpers.RemoveAt(num);
@@ -126,9 +126,9 @@ namespace CANoe
 				}
 			}
 		}
-		public _ITestReportEvents_EventProvider(object A_1)
+		public _ITestReportEvents_EventProvider(object connectionPointContainer)
 		{
-			this.m_ConnectionPointContainer = (IConnectionPointContainer)A_1;
+			this.m_ConnectionPointContainer = (IConnectionPointContainer)connectionPointContainer;
 		}
 		public void Dispose()
 		{

@@ -13,7 +13,7 @@ namespace CANoe
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _ITestUnitReportEvents
     {
-        void OnGenerated(bool A_1, string A_2, string A_3);
+        void OnGenerated(bool success, string sourceFullName, string generatedFullName);
     }
 
     /// <summary>
@@ -29,5 +29,5 @@ namespace CANoe
     }
 
     [ComVisible(false)]
-    public delegate void _ITestUnitReportEvents_OnGeneratedEventHandler(bool A_1, string A_2, string A_3);
+    public delegate void _ITestUnitReportEvents_OnGeneratedEventHandler(bool success, string sourceFullName, string generatedFullName);
 }

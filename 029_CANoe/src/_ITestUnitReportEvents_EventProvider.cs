@@ -32,7 +32,7 @@ namespace CANoe
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void add_OnGenerated(_ITestUnitReportEvents_OnGeneratedEventHandler A_1)
+        public void add_OnGenerated(_ITestUnitReportEvents_OnGeneratedEventHandler handler)
         {
             // Locking on the instance serializes this method with remove_OnGenerated, so Init runs
             // once and the list is never changed concurrently.
@@ -51,7 +51,7 @@ namespace CANoe
                 element.m_dwCookie = pdwCookie;
                 // The delegate is set after Advise. An event arriving in between finds a null
                 // delegate, and the sink ignores it.
-                element.m_OnGeneratedDelegate = A_1;
+                element.m_OnGeneratedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(element);
             }
             finally
@@ -60,7 +60,7 @@ namespace CANoe
             }
         }
 
-        public void remove_OnGenerated(_ITestUnitReportEvents_OnGeneratedEventHandler A_1)
+        public void remove_OnGenerated(_ITestUnitReportEvents_OnGeneratedEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -75,7 +75,7 @@ namespace CANoe
                         _ITestUnitReportEvents_SinkHelper helper = (_ITestUnitReportEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // Delegate equality compares target and method. Only the first matching
                         // sink is removed, and a handler that was never added changes nothing.
-                        if (!(helper.m_OnGeneratedDelegate == null) && helper.m_OnGeneratedDelegate.Equals(A_1))
+                        if (!(helper.m_OnGeneratedDelegate == null) && helper.m_OnGeneratedDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -99,11 +99,11 @@ namespace CANoe
             }
         }
 
-        public _ITestUnitReportEvents_EventProvider(object A_1)
+        public _ITestUnitReportEvents_EventProvider(object connectionPointContainer)
         {
             // Throws InvalidCastException if the source is not a connection point container. No
             // connection is made until the first handler is added.
-            this.m_ConnectionPointContainer = (IConnectionPointContainer) A_1;
+            this.m_ConnectionPointContainer = (IConnectionPointContainer) connectionPointContainer;
         }
 
         public void Dispose()

@@ -15,12 +15,12 @@ namespace CANoe
         public _ITestUnitReportEvents_OnGeneratedEventHandler m_OnGeneratedDelegate;
         public int m_dwCookie;
 
-        public void OnGenerated(bool A_1, string A_2, string A_3)
+        public void OnGenerated(bool success, string sourceFullName, string generatedFullName)
         {
             // Null until the provider stores the handler after Advise.
             if (this.m_OnGeneratedDelegate != null)
             {
-                this.m_OnGeneratedDelegate(A_1, A_2, A_3);
+                this.m_OnGeneratedDelegate(success, sourceFullName, generatedFullName);
             }
         }
 

@@ -13,8 +13,8 @@ namespace CANoe
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _IVariableEvents
     {
-        void OnChange(object A_1);
-        void OnChangeAndTime(object A_1, int A_2, int A_3);
+        void OnChange(object value);
+        void OnChangeAndTime(object value, int timeHigh, int time);
     }
 
     /// <summary>
@@ -26,16 +26,16 @@ namespace CANoe
     [ComEventInterface(typeof(_IVariableEvents), typeof(_IVariableEvents_EventProvider))]
     public interface _IVariableEvents_Event
     {
-        void add_OnChange(_IVariableEvents_OnChangeEventHandler A_1);
-        void remove_OnChange(_IVariableEvents_OnChangeEventHandler A_1);
+        void add_OnChange(_IVariableEvents_OnChangeEventHandler handler);
+        void remove_OnChange(_IVariableEvents_OnChangeEventHandler handler);
 
-        void add_OnChangeAndTime(_IVariableEvents_OnChangeAndTimeEventHandler A_1);
-        void remove_OnChangeAndTime(_IVariableEvents_OnChangeAndTimeEventHandler A_1);
+        void add_OnChangeAndTime(_IVariableEvents_OnChangeAndTimeEventHandler handler);
+        void remove_OnChangeAndTime(_IVariableEvents_OnChangeAndTimeEventHandler handler);
     }
 
     [ComVisible(false)]
-    public delegate void _IVariableEvents_OnChangeEventHandler(object A_1);
+    public delegate void _IVariableEvents_OnChangeEventHandler(object value);
 
     [ComVisible(false)]
-    public delegate void _IVariableEvents_OnChangeAndTimeEventHandler(object A_1, int A_2, int A_3);
+    public delegate void _IVariableEvents_OnChangeAndTimeEventHandler(object value, int timeHigh, int time);
 }

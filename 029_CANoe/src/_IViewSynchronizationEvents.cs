@@ -16,8 +16,8 @@ namespace CANoe
     {
         void OnSynchronizationEnabled();
         void OnSynchronizationDisabled();
-        void OnSetTime(int A_1, int A_2);
-        void OnSetTimeNS(int A_1, int A_2);
+        void OnSetTime(int timeHigh, int time);
+        void OnSetTimeNS(int timeHigh, int time);
     }
 
     /// <summary>

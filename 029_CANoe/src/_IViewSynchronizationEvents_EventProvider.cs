@@ -42,7 +42,7 @@ namespace CANoe
 		/// Each added handler gets its own sink and its own Advise cookie, so adding the same
 		/// handler twice registers it twice with the source.
 		/// </summary>
-		public void add_OnSynchronizationEnabled(_IViewSynchronizationEvents_OnSynchronizationEnabledEventHandler A_1)
+		public void add_OnSynchronizationEnabled(_IViewSynchronizationEvents_OnSynchronizationEnabledEventHandler handler)
 		{
 			object obj = this;
 			// Add and remove for every event of this source serialize on the provider itself,
@@ -62,7 +62,7 @@ namespace CANoe
 				// The cookie is kept on the sink because Unadvise needs it to detach exactly this
 				// registration.
 				_IViewSynchronizationEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationEnabledDelegate = A_1;
+				_IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationEnabledDelegate = handler;
 				this.m_aEventSinkHelpers.Add(_IViewSynchronizationEvents_SinkHelper);
 			}
 		}
@@ -70,7 +70,7 @@ namespace CANoe
 		/// Removes the first sink whose delegate equals the given handler, so one call undoes one
 		/// add. An unknown handler, or a call before any add, does nothing.
 		/// </summary>
-		public void remove_OnSynchronizationEnabled(_IViewSynchronizationEvents_OnSynchronizationEnabledEventHandler A_1)
+		public void remove_OnSynchronizationEnabled(_IViewSynchronizationEvents_OnSynchronizationEnabledEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -88,7 +88,7 @@ namespace CANoe
 							_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
 							// Sinks added for the other events never set this field, hence the
 							// null check before Equals.
-							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationEnabledDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationEnabledDelegate.Equals(A_1);
+							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationEnabledDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationEnabledDelegate.Equals(handler);
 							if (flag3)
 							{
 								this.m_aEventSinkHelpers.RemoveAt(num);
@@ -121,7 +121,7 @@ namespace CANoe
 		/// Same scheme as OnSynchronizationEnabled, storing the handler in the sink's disabled
 		/// slot.
 		/// </summary>
-		public void add_OnSynchronizationDisabled(_IViewSynchronizationEvents_OnSynchronizationDisabledEventHandler A_1)
+		public void add_OnSynchronizationDisabled(_IViewSynchronizationEvents_OnSynchronizationDisabledEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -135,11 +135,11 @@ namespace CANoe
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise(_IViewSynchronizationEvents_SinkHelper, out dwCookie);
 				_IViewSynchronizationEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationDisabledDelegate = A_1;
+				_IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationDisabledDelegate = handler;
 				this.m_aEventSinkHelpers.Add(_IViewSynchronizationEvents_SinkHelper);
 			}
 		}
-		public void remove_OnSynchronizationDisabled(_IViewSynchronizationEvents_OnSynchronizationDisabledEventHandler A_1)
+		public void remove_OnSynchronizationDisabled(_IViewSynchronizationEvents_OnSynchronizationDisabledEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -155,7 +155,7 @@ namespace CANoe
 						do
 						{
 							_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationDisabledDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationDisabledDelegate.Equals(A_1);
+							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationDisabledDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationDisabledDelegate.Equals(handler);
 							if (flag3)
 							{
 								this.m_aEventSinkHelpers.RemoveAt(num);
@@ -184,7 +184,7 @@ namespace CANoe
 		/// OnSetTime and OnSetTimeNS follow the same add and remove scheme, each with its own
 		/// delegate slot on the sink.
 		/// </summary>
-		public void add_OnSetTime(_IViewSynchronizationEvents_OnSetTimeEventHandler A_1)
+		public void add_OnSetTime(_IViewSynchronizationEvents_OnSetTimeEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -198,11 +198,11 @@ namespace CANoe
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise(_IViewSynchronizationEvents_SinkHelper, out dwCookie);
 				_IViewSynchronizationEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IViewSynchronizationEvents_SinkHelper.m_OnSetTimeDelegate = A_1;
+				_IViewSynchronizationEvents_SinkHelper.m_OnSetTimeDelegate = handler;
 				this.m_aEventSinkHelpers.Add(_IViewSynchronizationEvents_SinkHelper);
 			}
 		}
-		public void remove_OnSetTime(_IViewSynchronizationEvents_OnSetTimeEventHandler A_1)
+		public void remove_OnSetTime(_IViewSynchronizationEvents_OnSetTimeEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -218,7 +218,7 @@ namespace CANoe
 						do
 						{
 							_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeDelegate.Equals(A_1);
+							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeDelegate.Equals(handler);
 							if (flag3)
 							{
 								this.m_aEventSinkHelpers.RemoveAt(num);
@@ -243,7 +243,7 @@ namespace CANoe
 				}
 			}
 		}
-		public void add_OnSetTimeNS(_IViewSynchronizationEvents_OnSetTimeNSEventHandler A_1)
+		public void add_OnSetTimeNS(_IViewSynchronizationEvents_OnSetTimeNSEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -257,11 +257,11 @@ namespace CANoe
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise(_IViewSynchronizationEvents_SinkHelper, out dwCookie);
 				_IViewSynchronizationEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IViewSynchronizationEvents_SinkHelper.m_OnSetTimeNSDelegate = A_1;
+				_IViewSynchronizationEvents_SinkHelper.m_OnSetTimeNSDelegate = handler;
 				this.m_aEventSinkHelpers.Add(_IViewSynchronizationEvents_SinkHelper);
 			}
 		}
-		public void remove_OnSetTimeNS(_IViewSynchronizationEvents_OnSetTimeNSEventHandler A_1)
+		public void remove_OnSetTimeNS(_IViewSynchronizationEvents_OnSetTimeNSEventHandler handler)
 		{
 			object obj = this;
 			lock (obj)
@@ -277,7 +277,7 @@ namespace CANoe
 						do
 						{
 							_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeNSDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeNSDelegate.Equals(A_1);
+							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeNSDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeNSDelegate.Equals(handler);
 							if (flag3)
 							{
 								this.m_aEventSinkHelpers.RemoveAt(num);
@@ -306,9 +306,9 @@ namespace CANoe
 		/// The source object must implement IConnectionPointContainer or the cast throws. No
 		/// connection is made until the first handler is added.
 		/// </summary>
-		public _IViewSynchronizationEvents_EventProvider(object A_1)
+		public _IViewSynchronizationEvents_EventProvider(object connectionPointContainer)
 		{
-			this.m_ConnectionPointContainer = (IConnectionPointContainer)A_1;
+			this.m_ConnectionPointContainer = (IConnectionPointContainer)connectionPointContainer;
 		}
 		/// <summary>
 		/// Runs the finalizer's cleanup now, then tells the GC not to run it again for this instance.
