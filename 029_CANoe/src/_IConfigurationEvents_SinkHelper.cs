@@ -12,16 +12,14 @@ namespace CANoe
 	{
 		public void OnClose()
 		{
-			bool flag = this.m_OnCloseDelegate != null;
-			if (flag)
+			if (this.m_OnCloseDelegate != null)
 			{
 				this.m_OnCloseDelegate();
 			}
 		}
 		public void OnSystemVariablesDefinitionChanged()
 		{
-			bool flag = this.m_OnSystemVariablesDefinitionChangedDelegate != null;
-			if (flag)
+			if (this.m_OnSystemVariablesDefinitionChangedDelegate != null)
 			{
 				this.m_OnSystemVariablesDefinitionChangedDelegate();
 			}

@@ -16,8 +16,7 @@ namespace CANoe
 		{
 			// Advise runs before the delegate is stored, so an event arriving in that gap reaches
 			// a null delegate and is skipped.
-			bool flag = this.m_OnChangeDelegate != null;
-			if (flag)
+			if (this.m_OnChangeDelegate != null)
 			{
 				this.m_OnChangeDelegate();
 			}
@@ -64,49 +63,42 @@ namespace CANoe
 		}
 		public void add_OnChange(_IDatabaseSetupEvents_OnChangeEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_IDatabaseSetupEvents_SinkHelper _IDatabaseSetupEvents_SinkHelper = new _IDatabaseSetupEvents_SinkHelper();
+				_IDatabaseSetupEvents_SinkHelper sinkHelper = new _IDatabaseSetupEvents_SinkHelper();
 				int dwCookie = 0;
-				this.m_ConnectionPoint.Advise(_IDatabaseSetupEvents_SinkHelper, out dwCookie);
-				_IDatabaseSetupEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IDatabaseSetupEvents_SinkHelper.m_OnChangeDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_IDatabaseSetupEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+				sinkHelper.m_dwCookie = dwCookie;
+				sinkHelper.m_OnChangeDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		public void remove_OnChange(_IDatabaseSetupEvents_OnChangeEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					bool flag2 = 0 < count;
-					if (flag2)
+					int i = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_IDatabaseSetupEvents_SinkHelper _IDatabaseSetupEvents_SinkHelper = (_IDatabaseSetupEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							_IDatabaseSetupEvents_SinkHelper sinkHelper = (_IDatabaseSetupEvents_SinkHelper)this.m_aEventSinkHelpers[i];
 							// Equals matches delegates with the same target and method, so an
 							// equal but separately created delegate removes the registration.
-							bool flag3 = _IDatabaseSetupEvents_SinkHelper.m_OnChangeDelegate != null && _IDatabaseSetupEvents_SinkHelper.m_OnChangeDelegate.Equals(handler);
-							if (flag3)
+							if (sinkHelper.m_OnChangeDelegate != null && sinkHelper.m_OnChangeDelegate.Equals(handler))
 							{
-								this.m_aEventSinkHelpers.RemoveAt(num);
-								this.m_ConnectionPoint.Unadvise(_IDatabaseSetupEvents_SinkHelper.m_dwCookie);
+								this.m_aEventSinkHelpers.RemoveAt(i);
+								this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 								// Compares the count taken before RemoveAt, so only the last
 								// removal releases the connection point.
-								bool flag4 = count > 1;
-								if (flag4)
+								if (count > 1)
 								{
 									break;
 								}
@@ -117,10 +109,10 @@ namespace CANoe
 							}
 							else
 							{
-								num++;
+								i++;
 							}
 						}
-						while (num < count);
+						while (i < count);
 					}
 				}
 			}

@@ -16,32 +16,28 @@ namespace CANoe
 		{
 			// Null whenever this sink was added for a different event, or when the event arrives
 			// between Advise and the slot being set.
-			bool flag = this.m_OnInitDelegate != null;
-			if (flag)
+			if (this.m_OnInitDelegate != null)
 			{
 				this.m_OnInitDelegate();
 			}
 		}
 		public void OnStart()
 		{
-			bool flag = this.m_OnStartDelegate != null;
-			if (flag)
+			if (this.m_OnStartDelegate != null)
 			{
 				this.m_OnStartDelegate();
 			}
 		}
 		public void OnStop()
 		{
-			bool flag = this.m_OnStopDelegate != null;
-			if (flag)
+			if (this.m_OnStopDelegate != null)
 			{
 				this.m_OnStopDelegate();
 			}
 		}
 		public void OnExit()
 		{
-			bool flag = this.m_OnExitDelegate != null;
-			if (flag)
+			if (this.m_OnExitDelegate != null)
 			{
 				this.m_OnExitDelegate();
 			}
@@ -101,24 +97,22 @@ namespace CANoe
 		/// </summary>
 		public void add_OnInit(_IMeasurementEvents_OnInitEventHandler handler)
 		{
-			object obj = this;
 			// Locks on the provider so adds and removes of all four events cannot interleave on
 			// the shared list.
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = new _IMeasurementEvents_SinkHelper();
+				_IMeasurementEvents_SinkHelper sinkHelper = new _IMeasurementEvents_SinkHelper();
 				int dwCookie = 0;
 				// The returned cookie is the only handle Unadvise accepts, so it is stored on the
 				// sink.
-				this.m_ConnectionPoint.Advise(_IMeasurementEvents_SinkHelper, out dwCookie);
-				_IMeasurementEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IMeasurementEvents_SinkHelper.m_OnInitDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_IMeasurementEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+				sinkHelper.m_dwCookie = dwCookie;
+				sinkHelper.m_OnInitDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		/// <summary>
@@ -127,30 +121,25 @@ namespace CANoe
 		/// </summary>
 		public void remove_OnInit(_IMeasurementEvents_OnInitEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					bool flag2 = 0 < count;
-					if (flag2)
+					int i = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnInitDelegate != null && _IMeasurementEvents_SinkHelper.m_OnInitDelegate.Equals(handler);
-							if (flag3)
+							_IMeasurementEvents_SinkHelper sinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (sinkHelper.m_OnInitDelegate != null && sinkHelper.m_OnInitDelegate.Equals(handler))
 							{
-								this.m_aEventSinkHelpers.RemoveAt(num);
-								this.m_ConnectionPoint.Unadvise(_IMeasurementEvents_SinkHelper.m_dwCookie);
+								this.m_aEventSinkHelpers.RemoveAt(i);
+								this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 								// Example: with sinks for OnInit and OnStop, removing the OnInit
 								// handler sees count 2 and keeps the connection point. Removing
 								// OnStop next sees count 1 and releases it.
-								bool flag4 = count > 1;
-								if (flag4)
+								if (count > 1)
 								{
 									break;
 								}
@@ -163,10 +152,10 @@ namespace CANoe
 							}
 							else
 							{
-								num++;
+								i++;
 							}
 						}
-						while (num < count);
+						while (i < count);
 					}
 				}
 			}
@@ -176,45 +165,38 @@ namespace CANoe
 		/// </summary>
 		public void add_OnStart(_IMeasurementEvents_OnStartEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = new _IMeasurementEvents_SinkHelper();
+				_IMeasurementEvents_SinkHelper sinkHelper = new _IMeasurementEvents_SinkHelper();
 				int dwCookie = 0;
-				this.m_ConnectionPoint.Advise(_IMeasurementEvents_SinkHelper, out dwCookie);
-				_IMeasurementEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IMeasurementEvents_SinkHelper.m_OnStartDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_IMeasurementEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+				sinkHelper.m_dwCookie = dwCookie;
+				sinkHelper.m_OnStartDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		public void remove_OnStart(_IMeasurementEvents_OnStartEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					bool flag2 = 0 < count;
-					if (flag2)
+					int i = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnStartDelegate != null && _IMeasurementEvents_SinkHelper.m_OnStartDelegate.Equals(handler);
-							if (flag3)
+							_IMeasurementEvents_SinkHelper sinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (sinkHelper.m_OnStartDelegate != null && sinkHelper.m_OnStartDelegate.Equals(handler))
 							{
-								this.m_aEventSinkHelpers.RemoveAt(num);
-								this.m_ConnectionPoint.Unadvise(_IMeasurementEvents_SinkHelper.m_dwCookie);
-								bool flag4 = count > 1;
-								if (flag4)
+								this.m_aEventSinkHelpers.RemoveAt(i);
+								this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
 								{
 									break;
 								}
@@ -225,10 +207,10 @@ namespace CANoe
 							}
 							else
 							{
-								num++;
+								i++;
 							}
 						}
-						while (num < count);
+						while (i < count);
 					}
 				}
 			}
@@ -238,45 +220,38 @@ namespace CANoe
 		/// </summary>
 		public void add_OnStop(_IMeasurementEvents_OnStopEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = new _IMeasurementEvents_SinkHelper();
+				_IMeasurementEvents_SinkHelper sinkHelper = new _IMeasurementEvents_SinkHelper();
 				int dwCookie = 0;
-				this.m_ConnectionPoint.Advise(_IMeasurementEvents_SinkHelper, out dwCookie);
-				_IMeasurementEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IMeasurementEvents_SinkHelper.m_OnStopDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_IMeasurementEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+				sinkHelper.m_dwCookie = dwCookie;
+				sinkHelper.m_OnStopDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		public void remove_OnStop(_IMeasurementEvents_OnStopEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					bool flag2 = 0 < count;
-					if (flag2)
+					int i = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnStopDelegate != null && _IMeasurementEvents_SinkHelper.m_OnStopDelegate.Equals(handler);
-							if (flag3)
+							_IMeasurementEvents_SinkHelper sinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (sinkHelper.m_OnStopDelegate != null && sinkHelper.m_OnStopDelegate.Equals(handler))
 							{
-								this.m_aEventSinkHelpers.RemoveAt(num);
-								this.m_ConnectionPoint.Unadvise(_IMeasurementEvents_SinkHelper.m_dwCookie);
-								bool flag4 = count > 1;
-								if (flag4)
+								this.m_aEventSinkHelpers.RemoveAt(i);
+								this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
 								{
 									break;
 								}
@@ -287,10 +262,10 @@ namespace CANoe
 							}
 							else
 							{
-								num++;
+								i++;
 							}
 						}
-						while (num < count);
+						while (i < count);
 					}
 				}
 			}
@@ -300,45 +275,38 @@ namespace CANoe
 		/// </summary>
 		public void add_OnExit(_IMeasurementEvents_OnExitEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = new _IMeasurementEvents_SinkHelper();
+				_IMeasurementEvents_SinkHelper sinkHelper = new _IMeasurementEvents_SinkHelper();
 				int dwCookie = 0;
-				this.m_ConnectionPoint.Advise(_IMeasurementEvents_SinkHelper, out dwCookie);
-				_IMeasurementEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IMeasurementEvents_SinkHelper.m_OnExitDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_IMeasurementEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+				sinkHelper.m_dwCookie = dwCookie;
+				sinkHelper.m_OnExitDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		public void remove_OnExit(_IMeasurementEvents_OnExitEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					bool flag2 = 0 < count;
-					if (flag2)
+					int i = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_IMeasurementEvents_SinkHelper _IMeasurementEvents_SinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IMeasurementEvents_SinkHelper.m_OnExitDelegate != null && _IMeasurementEvents_SinkHelper.m_OnExitDelegate.Equals(handler);
-							if (flag3)
+							_IMeasurementEvents_SinkHelper sinkHelper = (_IMeasurementEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (sinkHelper.m_OnExitDelegate != null && sinkHelper.m_OnExitDelegate.Equals(handler))
 							{
-								this.m_aEventSinkHelpers.RemoveAt(num);
-								this.m_ConnectionPoint.Unadvise(_IMeasurementEvents_SinkHelper.m_dwCookie);
-								bool flag4 = count > 1;
-								if (flag4)
+								this.m_aEventSinkHelpers.RemoveAt(i);
+								this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
 								{
 									break;
 								}
@@ -349,10 +317,10 @@ namespace CANoe
 							}
 							else
 							{
-								num++;
+								i++;
 							}
 						}
-						while (num < count);
+						while (i < count);
 					}
 				}
 			}

@@ -15,8 +15,7 @@ namespace CANoe
 		public void OnReportGenerated(bool success, string sourceFullName, string generatedFullName)
 		{
 			// Checks for null because the sink is advised before its delegate is set.
-			bool flag = this.m_OnReportGeneratedDelegate != null;
-			if (flag)
+			if (this.m_OnReportGeneratedDelegate != null)
 			{
 				this.m_OnReportGeneratedDelegate(success, sourceFullName, generatedFullName);
 			}
@@ -61,22 +60,20 @@ namespace CANoe
 		}
 		public void add_OnReportGenerated(_ITestReportEvents_OnReportGeneratedEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_ITestReportEvents_SinkHelper _ITestReportEvents_SinkHelper = new _ITestReportEvents_SinkHelper();
+				_ITestReportEvents_SinkHelper sinkHelper = new _ITestReportEvents_SinkHelper();
 				int dwCookie = 0;
 				// If Advise throws, the sink is never listed, so nothing is left here to unadvise
 				// later.
-				this.m_ConnectionPoint.Advise(_ITestReportEvents_SinkHelper, out dwCookie);
-				_ITestReportEvents_SinkHelper.m_dwCookie = dwCookie;
-				_ITestReportEvents_SinkHelper.m_OnReportGeneratedDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_ITestReportEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+				sinkHelper.m_dwCookie = dwCookie;
+				sinkHelper.m_OnReportGeneratedDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		/// <summary>
@@ -85,27 +82,22 @@ namespace CANoe
 		/// </summary>
 		public void remove_OnReportGenerated(_ITestReportEvents_OnReportGeneratedEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					bool flag2 = 0 < count;
-					if (flag2)
+					int i = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_ITestReportEvents_SinkHelper _ITestReportEvents_SinkHelper = (_ITestReportEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _ITestReportEvents_SinkHelper.m_OnReportGeneratedDelegate != null && _ITestReportEvents_SinkHelper.m_OnReportGeneratedDelegate.Equals(handler);
-							if (flag3)
+							_ITestReportEvents_SinkHelper sinkHelper = (_ITestReportEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (sinkHelper.m_OnReportGeneratedDelegate != null && sinkHelper.m_OnReportGeneratedDelegate.Equals(handler))
 							{
-								this.m_aEventSinkHelpers.RemoveAt(num);
-								this.m_ConnectionPoint.Unadvise(_ITestReportEvents_SinkHelper.m_dwCookie);
-								bool flag4 = count > 1;
-								if (flag4)
+								this.m_aEventSinkHelpers.RemoveAt(i);
+								this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
 								{
 									break;
 								}
@@ -118,10 +110,10 @@ namespace CANoe
 							}
 							else
 							{
-								num++;
+								i++;
 							}
 						}
-						while (num < count);
+						while (i < count);
 					}
 				}
 			}

@@ -44,26 +44,24 @@ namespace CANoe
 		/// </summary>
 		public void add_OnSynchronizationEnabled(_IViewSynchronizationEvents_OnSynchronizationEnabledEventHandler handler)
 		{
-			object obj = this;
 			// Add and remove for every event of this source serialize on the provider itself,
 			// guarding the shared list and connection point.
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = new _IViewSynchronizationEvents_SinkHelper();
+				_IViewSynchronizationEvents_SinkHelper sinkHelper = new _IViewSynchronizationEvents_SinkHelper();
 				int dwCookie = 0;
 				// If Advise throws, the sink never reaches the list, so a later remove has nothing
 				// to find for it.
-				this.m_ConnectionPoint.Advise(_IViewSynchronizationEvents_SinkHelper, out dwCookie);
+				this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
 				// The cookie is kept on the sink because Unadvise needs it to detach exactly this
 				// registration.
-				_IViewSynchronizationEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationEnabledDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_IViewSynchronizationEvents_SinkHelper);
+				sinkHelper.m_dwCookie = dwCookie;
+				sinkHelper.m_OnSynchronizationEnabledDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		/// <summary>
@@ -72,31 +70,26 @@ namespace CANoe
 		/// </summary>
 		public void remove_OnSynchronizationEnabled(_IViewSynchronizationEvents_OnSynchronizationEnabledEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					bool flag2 = 0 < count;
-					if (flag2)
+					int i = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							_IViewSynchronizationEvents_SinkHelper sinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[i];
 							// Sinks added for the other events never set this field, hence the
 							// null check before Equals.
-							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationEnabledDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationEnabledDelegate.Equals(handler);
-							if (flag3)
+							if (sinkHelper.m_OnSynchronizationEnabledDelegate != null && sinkHelper.m_OnSynchronizationEnabledDelegate.Equals(handler))
 							{
-								this.m_aEventSinkHelpers.RemoveAt(num);
-								this.m_ConnectionPoint.Unadvise(_IViewSynchronizationEvents_SinkHelper.m_dwCookie);
+								this.m_aEventSinkHelpers.RemoveAt(i);
+								this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 								// count was read before RemoveAt, so count > 1 means other sinks
 								// remain and the connection point must stay open.
-								bool flag4 = count > 1;
-								if (flag4)
+								if (count > 1)
 								{
 									break;
 								}
@@ -109,10 +102,10 @@ namespace CANoe
 							}
 							else
 							{
-								num++;
+								i++;
 							}
 						}
-						while (num < count);
+						while (i < count);
 					}
 				}
 			}
@@ -123,45 +116,38 @@ namespace CANoe
 		/// </summary>
 		public void add_OnSynchronizationDisabled(_IViewSynchronizationEvents_OnSynchronizationDisabledEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = new _IViewSynchronizationEvents_SinkHelper();
+				_IViewSynchronizationEvents_SinkHelper sinkHelper = new _IViewSynchronizationEvents_SinkHelper();
 				int dwCookie = 0;
-				this.m_ConnectionPoint.Advise(_IViewSynchronizationEvents_SinkHelper, out dwCookie);
-				_IViewSynchronizationEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationDisabledDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_IViewSynchronizationEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+				sinkHelper.m_dwCookie = dwCookie;
+				sinkHelper.m_OnSynchronizationDisabledDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		public void remove_OnSynchronizationDisabled(_IViewSynchronizationEvents_OnSynchronizationDisabledEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					bool flag2 = 0 < count;
-					if (flag2)
+					int i = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationDisabledDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSynchronizationDisabledDelegate.Equals(handler);
-							if (flag3)
+							_IViewSynchronizationEvents_SinkHelper sinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (sinkHelper.m_OnSynchronizationDisabledDelegate != null && sinkHelper.m_OnSynchronizationDisabledDelegate.Equals(handler))
 							{
-								this.m_aEventSinkHelpers.RemoveAt(num);
-								this.m_ConnectionPoint.Unadvise(_IViewSynchronizationEvents_SinkHelper.m_dwCookie);
-								bool flag4 = count > 1;
-								if (flag4)
+								this.m_aEventSinkHelpers.RemoveAt(i);
+								this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
 								{
 									break;
 								}
@@ -172,10 +158,10 @@ namespace CANoe
 							}
 							else
 							{
-								num++;
+								i++;
 							}
 						}
-						while (num < count);
+						while (i < count);
 					}
 				}
 			}
@@ -186,45 +172,38 @@ namespace CANoe
 		/// </summary>
 		public void add_OnSetTime(_IViewSynchronizationEvents_OnSetTimeEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = new _IViewSynchronizationEvents_SinkHelper();
+				_IViewSynchronizationEvents_SinkHelper sinkHelper = new _IViewSynchronizationEvents_SinkHelper();
 				int dwCookie = 0;
-				this.m_ConnectionPoint.Advise(_IViewSynchronizationEvents_SinkHelper, out dwCookie);
-				_IViewSynchronizationEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IViewSynchronizationEvents_SinkHelper.m_OnSetTimeDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_IViewSynchronizationEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+				sinkHelper.m_dwCookie = dwCookie;
+				sinkHelper.m_OnSetTimeDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		public void remove_OnSetTime(_IViewSynchronizationEvents_OnSetTimeEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					bool flag2 = 0 < count;
-					if (flag2)
+					int i = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeDelegate.Equals(handler);
-							if (flag3)
+							_IViewSynchronizationEvents_SinkHelper sinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (sinkHelper.m_OnSetTimeDelegate != null && sinkHelper.m_OnSetTimeDelegate.Equals(handler))
 							{
-								this.m_aEventSinkHelpers.RemoveAt(num);
-								this.m_ConnectionPoint.Unadvise(_IViewSynchronizationEvents_SinkHelper.m_dwCookie);
-								bool flag4 = count > 1;
-								if (flag4)
+								this.m_aEventSinkHelpers.RemoveAt(i);
+								this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
 								{
 									break;
 								}
@@ -235,55 +214,48 @@ namespace CANoe
 							}
 							else
 							{
-								num++;
+								i++;
 							}
 						}
-						while (num < count);
+						while (i < count);
 					}
 				}
 			}
 		}
 		public void add_OnSetTimeNS(_IViewSynchronizationEvents_OnSetTimeNSEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = new _IViewSynchronizationEvents_SinkHelper();
+				_IViewSynchronizationEvents_SinkHelper sinkHelper = new _IViewSynchronizationEvents_SinkHelper();
 				int dwCookie = 0;
-				this.m_ConnectionPoint.Advise(_IViewSynchronizationEvents_SinkHelper, out dwCookie);
-				_IViewSynchronizationEvents_SinkHelper.m_dwCookie = dwCookie;
-				_IViewSynchronizationEvents_SinkHelper.m_OnSetTimeNSDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_IViewSynchronizationEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+				sinkHelper.m_dwCookie = dwCookie;
+				sinkHelper.m_OnSetTimeNSDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		public void remove_OnSetTimeNS(_IViewSynchronizationEvents_OnSetTimeNSEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					bool flag2 = 0 < count;
-					if (flag2)
+					int i = 0;
+					if (0 < count)
 					{
 						do
 						{
-							_IViewSynchronizationEvents_SinkHelper _IViewSynchronizationEvents_SinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag3 = _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeNSDelegate != null && _IViewSynchronizationEvents_SinkHelper.m_OnSetTimeNSDelegate.Equals(handler);
-							if (flag3)
+							_IViewSynchronizationEvents_SinkHelper sinkHelper = (_IViewSynchronizationEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (sinkHelper.m_OnSetTimeNSDelegate != null && sinkHelper.m_OnSetTimeNSDelegate.Equals(handler))
 							{
-								this.m_aEventSinkHelpers.RemoveAt(num);
-								this.m_ConnectionPoint.Unadvise(_IViewSynchronizationEvents_SinkHelper.m_dwCookie);
-								bool flag4 = count > 1;
-								if (flag4)
+								this.m_aEventSinkHelpers.RemoveAt(i);
+								this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
 								{
 									break;
 								}
@@ -294,10 +266,10 @@ namespace CANoe
 							}
 							else
 							{
-								num++;
+								i++;
 							}
 						}
-						while (num < count);
+						while (i < count);
 					}
 				}
 			}
