@@ -138,7 +138,7 @@ namespace CANoe
             // Locking on this serializes all adds and removes on one provider, so Init runs once
             // and the list and connection point change together. Sink callbacks do not take this
             // lock.
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
@@ -149,18 +149,18 @@ namespace CANoe
                 int cookie = 0;
                 // Advise runs before the cookie, delegate and list entry are recorded. If it
                 // throws, nothing is recorded, and the finally still releases the lock.
-                m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
                 // Assigned after Advise, so an event in between reaches a sink whose delegate is
                 // still null.
                 sinkHelper.m_OnStartDelegate = handler;
                 // Keeping the sink in the list lets remove find its cookie.
-                m_aEventSinkHelpers.Add((object)sinkHelper);
+                m_aEventSinkHelpers.Add(sinkHelper);
                 return;
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -171,7 +171,7 @@ namespace CANoe
         /// </summary>
         public void remove_OnStart(CANoe._ITSTestModuleEvents_OnStartEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_aEventSinkHelpers != null)
@@ -187,7 +187,7 @@ namespace CANoe
                             CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = (CANoe._ITSTestModuleEvents_SinkHelper)m_aEventSinkHelpers[index];
                             // Delegate equality compares target and method, so a new delegate over
                             // the same method and instance matches the one that was added.
-                            if (sinkHelper.m_OnStartDelegate != null && sinkHelper.m_OnStartDelegate.Equals((System.Object)handler))
+                            if (sinkHelper.m_OnStartDelegate != null && sinkHelper.m_OnStartDelegate.Equals(handler))
                             {
                                 // The sink leaves the list before Unadvise. If Unadvise throws,
                                 // the sink is already gone from the list and the lock is still
@@ -200,7 +200,7 @@ namespace CANoe
                                 }
                                 // The last sink is gone. Releasing the connection point and
                                 // nulling both fields makes the next add call Init again.
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                                 break;
@@ -215,7 +215,7 @@ namespace CANoe
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -224,7 +224,7 @@ namespace CANoe
         /// </summary>
         public void add_OnStop(CANoe._ITSTestModuleEvents_OnStopEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
@@ -233,15 +233,15 @@ namespace CANoe
                 }
                 CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = new CANoe._ITSTestModuleEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_OnStopDelegate = handler;
-                m_aEventSinkHelpers.Add((object)sinkHelper);
+                m_aEventSinkHelpers.Add(sinkHelper);
                 return;
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -250,7 +250,7 @@ namespace CANoe
         /// </summary>
         public void remove_OnStop(CANoe._ITSTestModuleEvents_OnStopEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_aEventSinkHelpers != null)
@@ -262,7 +262,7 @@ namespace CANoe
                         do
                         {
                             CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = (CANoe._ITSTestModuleEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnStopDelegate != null && sinkHelper.m_OnStopDelegate.Equals((System.Object)handler))
+                            if (sinkHelper.m_OnStopDelegate != null && sinkHelper.m_OnStopDelegate.Equals(handler))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -270,7 +270,7 @@ namespace CANoe
                                 {
                                     break;
                                 }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                                 break;
@@ -285,7 +285,7 @@ namespace CANoe
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -294,7 +294,7 @@ namespace CANoe
         /// </summary>
         public void add_OnVerdictFail(CANoe._ITSTestModuleEvents_OnVerdictFailEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
@@ -303,15 +303,15 @@ namespace CANoe
                 }
                 CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = new CANoe._ITSTestModuleEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_OnVerdictFailDelegate = handler;
-                m_aEventSinkHelpers.Add((object)sinkHelper);
+                m_aEventSinkHelpers.Add(sinkHelper);
                 return;
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -320,7 +320,7 @@ namespace CANoe
         /// </summary>
         public void remove_OnVerdictFail(CANoe._ITSTestModuleEvents_OnVerdictFailEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_aEventSinkHelpers != null)
@@ -332,7 +332,7 @@ namespace CANoe
                         do
                         {
                             CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = (CANoe._ITSTestModuleEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnVerdictFailDelegate != null && sinkHelper.m_OnVerdictFailDelegate.Equals((System.Object)handler))
+                            if (sinkHelper.m_OnVerdictFailDelegate != null && sinkHelper.m_OnVerdictFailDelegate.Equals(handler))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -340,7 +340,7 @@ namespace CANoe
                                 {
                                     break;
                                 }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                                 break;
@@ -355,7 +355,7 @@ namespace CANoe
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -364,7 +364,7 @@ namespace CANoe
         /// </summary>
         public void add_OnReportGenerated(CANoe._ITSTestModuleEvents_OnReportGeneratedEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
@@ -373,15 +373,15 @@ namespace CANoe
                 }
                 CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = new CANoe._ITSTestModuleEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_OnReportGeneratedDelegate = handler;
-                m_aEventSinkHelpers.Add((object)sinkHelper);
+                m_aEventSinkHelpers.Add(sinkHelper);
                 return;
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -391,7 +391,7 @@ namespace CANoe
         /// </summary>
         public void remove_OnReportGenerated(CANoe._ITSTestModuleEvents_OnReportGeneratedEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_aEventSinkHelpers != null)
@@ -403,7 +403,7 @@ namespace CANoe
                         do
                         {
                             CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = (CANoe._ITSTestModuleEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnReportGeneratedDelegate != null && sinkHelper.m_OnReportGeneratedDelegate.Equals((System.Object)handler))
+                            if (sinkHelper.m_OnReportGeneratedDelegate != null && sinkHelper.m_OnReportGeneratedDelegate.Equals(handler))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -411,7 +411,7 @@ namespace CANoe
                                 {
                                     break;
                                 }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                                 break;
@@ -426,7 +426,7 @@ namespace CANoe
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -435,7 +435,7 @@ namespace CANoe
         /// </summary>
         public void add_OnPause(CANoe._ITSTestModuleEvents_OnPauseEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
@@ -444,15 +444,15 @@ namespace CANoe
                 }
                 CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = new CANoe._ITSTestModuleEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_OnPauseDelegate = handler;
-                m_aEventSinkHelpers.Add((object)sinkHelper);
+                m_aEventSinkHelpers.Add(sinkHelper);
                 return;
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -461,7 +461,7 @@ namespace CANoe
         /// </summary>
         public void remove_OnPause(CANoe._ITSTestModuleEvents_OnPauseEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_aEventSinkHelpers != null)
@@ -473,7 +473,7 @@ namespace CANoe
                         do
                         {
                             CANoe._ITSTestModuleEvents_SinkHelper sinkHelper = (CANoe._ITSTestModuleEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnPauseDelegate != null && sinkHelper.m_OnPauseDelegate.Equals((System.Object)handler))
+                            if (sinkHelper.m_OnPauseDelegate != null && sinkHelper.m_OnPauseDelegate.Equals(handler))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -481,7 +481,7 @@ namespace CANoe
                                 {
                                     break;
                                 }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                                 break;
@@ -496,7 +496,7 @@ namespace CANoe
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -518,7 +518,7 @@ namespace CANoe
         public void Dispose()
         {
             Cleanup();
-            System.GC.SuppressFinalize((object)this);
+            System.GC.SuppressFinalize(this);
             return;
         }
 
@@ -653,7 +653,7 @@ namespace CANoe
         {
             // The lock on this keeps Init, Advise and the list update atomic with respect to other
             // adds and removes.
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
@@ -664,15 +664,15 @@ namespace CANoe
                 int cookie = 0;
                 // Advise runs before anything is recorded, so a failed Advise leaves the list
                 // unchanged.
-                m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_OnChangeDelegate = handler;
-                m_aEventSinkHelpers.Add((object)sinkHelper);
+                m_aEventSinkHelpers.Add(sinkHelper);
                 return;
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -682,7 +682,7 @@ namespace CANoe
         /// </summary>
         public void remove_OnChange(CANoe._IEnvironmentVariableEvents_OnChangeEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_aEventSinkHelpers != null)
@@ -695,7 +695,7 @@ namespace CANoe
                         do
                         {
                             CANoe._IEnvironmentVariableEvents_SinkHelper sinkHelper = (CANoe._IEnvironmentVariableEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnChangeDelegate != null && sinkHelper.m_OnChangeDelegate.Equals((System.Object)handler))
+                            if (sinkHelper.m_OnChangeDelegate != null && sinkHelper.m_OnChangeDelegate.Equals(handler))
                             {
                                 // The sink leaves the list before Unadvise, so a throwing Unadvise
                                 // still leaves it out of the list.
@@ -707,7 +707,7 @@ namespace CANoe
                                 }
                                 // With the last sink gone, the connection point is released and
                                 // both fields are nulled, so the next add reinitializes.
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                                 break;
@@ -722,7 +722,7 @@ namespace CANoe
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -731,7 +731,7 @@ namespace CANoe
         /// </summary>
         public void add_OnChangeAndTime(CANoe._IEnvironmentVariableEvents_OnChangeAndTimeEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
@@ -740,15 +740,15 @@ namespace CANoe
                 }
                 CANoe._IEnvironmentVariableEvents_SinkHelper sinkHelper = new CANoe._IEnvironmentVariableEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_OnChangeAndTimeDelegate = handler;
-                m_aEventSinkHelpers.Add((object)sinkHelper);
+                m_aEventSinkHelpers.Add(sinkHelper);
                 return;
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -758,7 +758,7 @@ namespace CANoe
         /// </summary>
         public void remove_OnChangeAndTime(CANoe._IEnvironmentVariableEvents_OnChangeAndTimeEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_aEventSinkHelpers != null)
@@ -770,7 +770,7 @@ namespace CANoe
                         do
                         {
                             CANoe._IEnvironmentVariableEvents_SinkHelper sinkHelper = (CANoe._IEnvironmentVariableEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnChangeAndTimeDelegate != null && sinkHelper.m_OnChangeAndTimeDelegate.Equals((System.Object)handler))
+                            if (sinkHelper.m_OnChangeAndTimeDelegate != null && sinkHelper.m_OnChangeAndTimeDelegate.Equals(handler))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -778,7 +778,7 @@ namespace CANoe
                                 {
                                     break;
                                 }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                                 break;
@@ -793,7 +793,7 @@ namespace CANoe
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -802,7 +802,7 @@ namespace CANoe
         /// </summary>
         public void add_OnChangeAndTimeU(CANoe._IEnvironmentVariableEvents_OnChangeAndTimeUEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint == null)
@@ -811,15 +811,15 @@ namespace CANoe
                 }
                 CANoe._IEnvironmentVariableEvents_SinkHelper sinkHelper = new CANoe._IEnvironmentVariableEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((System.Object)sinkHelper, out cookie);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_OnChangeAndTimeUDelegate = handler;
-                m_aEventSinkHelpers.Add((object)sinkHelper);
+                m_aEventSinkHelpers.Add(sinkHelper);
                 return;
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -829,7 +829,7 @@ namespace CANoe
         /// </summary>
         public void remove_OnChangeAndTimeU(CANoe._IEnvironmentVariableEvents_OnChangeAndTimeUEventHandler handler)
         {
-            System.Threading.Monitor.Enter((System.Object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_aEventSinkHelpers != null)
@@ -841,7 +841,7 @@ namespace CANoe
                         do
                         {
                             CANoe._IEnvironmentVariableEvents_SinkHelper sinkHelper = (CANoe._IEnvironmentVariableEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            if (sinkHelper.m_OnChangeAndTimeUDelegate != null && sinkHelper.m_OnChangeAndTimeUDelegate.Equals((System.Object)handler))
+                            if (sinkHelper.m_OnChangeAndTimeUDelegate != null && sinkHelper.m_OnChangeAndTimeUDelegate.Equals(handler))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -849,7 +849,7 @@ namespace CANoe
                                 {
                                     break;
                                 }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                                 break;
@@ -864,7 +864,7 @@ namespace CANoe
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
 
@@ -885,7 +885,7 @@ namespace CANoe
         public void Dispose()
         {
             Cleanup();
-            System.GC.SuppressFinalize((object)this);
+            System.GC.SuppressFinalize(this);
             return;
         }
 
