@@ -126,7 +126,7 @@ namespace CANoe
             // If the container has no such point, the failing HRESULT throws here. No field is
             // assigned yet, so the next add retries Init.
             m_ConnectionPointContainer.FindConnectionPoint(ref interfaceId, out connectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint;
+            m_ConnectionPoint = connectionPoint;
             // A fresh list on every Init, because the last remove drops the list together with the
             // connection point.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -644,7 +644,7 @@ namespace CANoe
             interfaceId = new System.Guid(interfaceIdBytes);
             // A failing lookup throws before any field is set, so a later add retries.
             m_ConnectionPointContainer.FindConnectionPoint(ref interfaceId, out connectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint;
+            m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
             return;
         }

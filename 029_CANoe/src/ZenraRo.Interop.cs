@@ -45,7 +45,7 @@ tempGuid = new System.Guid(new byte[] {
             // A failing HRESULT from the container is raised as an exception, so the list below is
             // not created on that path.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            this.m_ConnectionPoint = tempConnectionPoint;
 this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -119,7 +119,7 @@ tempGuid = new System.Guid(new byte[] {
 1,
 123});
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            this.m_ConnectionPoint = tempConnectionPoint;
 this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -227,7 +227,7 @@ tempGuid = new System.Guid(new byte[] {
 47,
 8});
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            this.m_ConnectionPoint = tempConnectionPoint;
 this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -430,7 +430,7 @@ tempGuid = new System.Guid(new byte[] {
 197,
 211});
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            this.m_ConnectionPoint = tempConnectionPoint;
 this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -580,7 +580,7 @@ tempGuid = new System.Guid(new byte[] {
 41,
 116});
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            this.m_ConnectionPoint = tempConnectionPoint;
 this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -752,7 +752,7 @@ tempGuid = new System.Guid(new byte[] {
 1,
 123});
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            this.m_ConnectionPoint = tempConnectionPoint;
 this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -850,7 +850,7 @@ tempGuid = new System.Guid(new byte[] {
 1,
 123});
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            this.m_ConnectionPoint = tempConnectionPoint;
 this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         

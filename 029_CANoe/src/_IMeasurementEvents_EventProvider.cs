@@ -88,7 +88,7 @@ namespace CANoe
 				123
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
-			this.m_ConnectionPoint = (IConnectionPoint)point;
+			this.m_ConnectionPoint = point;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 		/// <summary>

@@ -23,7 +23,7 @@ namespace CANoe
                 0xd1, 0xee, 0xc4, 0x3b, 0x5f, 210, 0xd3, 0x11, 0x85, 230, 0, 0x10, 90, 0x3e, 1, 0x7b
              });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out pcc);
-            this.m_ConnectionPoint = (IConnectionPoint) pcc;
+            this.m_ConnectionPoint = pcc;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -26,7 +26,7 @@ namespace CANoe
                 0xd1, 0xf5, 0x44, 13, 0x74, 0x9b, 0xd4, 0x11, 0x86, 0xd0, 0, 0x10, 90, 0x3e, 1, 0x7b
              });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out pcc);
-            this.m_ConnectionPoint = (IConnectionPoint) pcc;
+            this.m_ConnectionPoint = pcc;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -30,7 +30,7 @@ namespace CANoe
                 200, 0x77, 5, 30, 0x2f, 0xb6, 0xe7, 0x43, 0xa8, 150, 0x3e, 0x17, 0x1a, 0x1b, 0xa9, 0xdf
              });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out pcc);
-            this.m_ConnectionPoint = (IConnectionPoint) pcc;
+            this.m_ConnectionPoint = pcc;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -55,7 +55,7 @@ namespace CANoe
 			// A failed lookup throws and leaves the connection point null, so the next add tries
 			// again.
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
-			this.m_ConnectionPoint = (IConnectionPoint)point;
+			this.m_ConnectionPoint = point;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 		public void add_OnReportGenerated(_ITestReportEvents_OnReportGeneratedEventHandler handler)

@@ -35,7 +35,7 @@ namespace CANoe
 			// A failed lookup surfaces as an exception and leaves the connection point null, so
 			// the next add retries it.
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
-			this.m_ConnectionPoint = (IConnectionPoint)point;
+			this.m_ConnectionPoint = point;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 		/// <summary>
