@@ -33,8 +33,8 @@ namespace CANoe
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             // Identifier of the outgoing event interface whose connection point is requested.
             // Handlers of every event kind share the one connection point found with it.
-            System.Guid tmp = new System.Guid(new byte[] {0xf2, 0xc1, 0x4d, 0x3a, 0x7c, 0xd2, 0x4d, 0x45, 0xb1, 0xd8, 0xb7, 0x6d, 0x53, 0xb7, 0xb0, 0x49});
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
+            System.Guid riid = new System.Guid(new byte[] {0xf2, 0xc1, 0x4d, 0x3a, 0x7c, 0xd2, 0x4d, 0x45, 0xb1, 0xd8, 0xb7, 0x6d, 0x53, 0xb7, 0xb0, 0x49});
+            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pCP);
             // Assigned only after the lookup returns, so a failed lookup leaves the both-null
             // state intact.
             m_ConnectionPoint = pCP;

@@ -18,12 +18,12 @@ namespace CANoe
         /// </summary>
         private void Init()
         {
-            IConnectionPoint pcc = null;
+            IConnectionPoint connectionPoint = null;
             Guid guid = new Guid(new byte[] { 
                 0xd1, 0xee, 0xc4, 0x3b, 0x5f, 210, 0xd3, 0x11, 0x85, 230, 0, 0x10, 90, 0x3e, 1, 0x7b
              });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out pcc);
-            this.m_ConnectionPoint = pcc;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -21,12 +21,12 @@ namespace CANoe
         /// </summary>
         private void Init()
         {
-            IConnectionPoint pcc = null;
+            IConnectionPoint connectionPoint = null;
             Guid guid = new Guid(new byte[] { 
                 0xd1, 0xf5, 0x44, 13, 0x74, 0x9b, 0xd4, 0x11, 0x86, 0xd0, 0, 0x10, 90, 0x3e, 1, 0x7b
              });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out pcc);
-            this.m_ConnectionPoint = pcc;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

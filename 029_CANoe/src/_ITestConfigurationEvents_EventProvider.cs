@@ -25,12 +25,12 @@ namespace CANoe
         /// </summary>
         private void Init()
         {
-            IConnectionPoint pcc = null;
+            IConnectionPoint connectionPoint = null;
             Guid guid = new Guid(new byte[] { 
                 200, 0x77, 5, 30, 0x2f, 0xb6, 0xe7, 0x43, 0xa8, 150, 0x3e, 0x17, 0x1a, 0x1b, 0xa9, 0xdf
              });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out pcc);
-            this.m_ConnectionPoint = pcc;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

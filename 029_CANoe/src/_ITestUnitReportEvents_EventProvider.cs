@@ -23,12 +23,12 @@ namespace CANoe
         /// </summary>
         private void Init()
         {
-            IConnectionPoint pcc = null;
+            IConnectionPoint connectionPoint = null;
             Guid guid = new Guid(new byte[] { 
                 0x3d, 70, 0x6f, 0xc3, 0xff, 0xb9, 0x16, 0x4e, 0xa2, 0xc0, 0xb1, 150, 0x4c, 0x84, 0x21, 250
              });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out pcc);
-            this.m_ConnectionPoint = pcc;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
