@@ -488,7 +488,7 @@ namespace ZenraRo.NodeSignalPanel
                     mControl.TxNodeColumn.Visible = true;
             }
 
-            // for #8681: applied preferences won't be applied to tab id=2 and id=3
+            // applied preferences won't be applied to tab id=2 and id=3
             mControl.GridView.Appearance.HorzLine.BackColor = GridColors.GridLines;
             mControl.GridView.Appearance.VertLine.BackColor = GridColors.GridLines;
             mControl.GridView.Appearance.FixedLine.BackColor = GridColors.GridLines;
