@@ -231,7 +231,7 @@ namespace ZenraRo.SensorConfigurator.Source.Common
         /// <summary>
         /// Stores all variables found in the logfile that pertain to sensors.
         /// These are all currently present variables only, older, now not present anymore
-        /// sensors are generally not written to the logfile (bug "not present anymore" #44524)
+        /// sensors are generally not written to the logfile
         /// </summary>
         private HashSet<string> mResults;
 
