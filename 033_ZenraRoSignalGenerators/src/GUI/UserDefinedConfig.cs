@@ -938,7 +938,7 @@ namespace ZenraRo.SignalGenerators.GUI
 		{
 			List<DataPoint> copyPoints = new List<DataPoint>();
 
-			// v2.0.0 Bug-ID:10518 add counter for failed point and return it
+			// add counter for failed point and return it
 			int counter = 0;
 
 			foreach (DataPoint point in points)
@@ -947,7 +947,6 @@ namespace ZenraRo.SignalGenerators.GUI
 				if (Math.Abs(point.X - time) < 0.000001) 
 				{
 					copyPoints.Add(point);
-					// v2.0.0 Bug-ID:10518
 					counter++;
 				}
 			}
@@ -956,7 +955,6 @@ namespace ZenraRo.SignalGenerators.GUI
 			{
 				points.Remove(dp); 
 			}
-			// v2.0.0 Bug-ID:10518
 			return counter;
 		}
 
