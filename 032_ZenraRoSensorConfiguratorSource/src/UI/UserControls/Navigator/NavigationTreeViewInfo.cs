@@ -69,8 +69,8 @@ namespace ZenraRo.SensorConfigurator.Source.UI.UserControls.Navigator
             FieldInfo field = line.GetType().GetField("Appearance", BindingFlags.Public | BindingFlags.Instance);
             if (field != null)
                 {
-                AppearanceObject obj2 = (AppearanceObject) field.GetValue(line);
-                return ReferenceEquals(obj2, PaintAppearance.VertLine);
+                AppearanceObject appearance = (AppearanceObject) field.GetValue(line);
+                return ReferenceEquals(appearance, PaintAppearance.VertLine);
                 }
             return false;
         }
