@@ -177,10 +177,10 @@ namespace ZenraRo.SignalGenerators.Model
         }
         private string mNetwork;
 
-        public Channel(int num, ChannelType type, string network)
+        public Channel(int number, ChannelType type, string network)
         {
             mType = type;
-            mNumber = num;
+            mNumber = number;
             mNetwork = network;
         }
 
