@@ -385,7 +385,7 @@ namespace ZenraRo.LIN.StressIG
             // bytes with gaps 1 and 2, and a checksum gap of 0, give 11+12+10=33.
             for (int i = 0; i < HostEntry.Frame.LengthTrans && i < mTimingValues.Count; ++i)
                 length += 10 + mTimingValues[i];
-            length += 10 + mTimingValues[(int)FrameData.kMaxFrameLengthTrans];
+            length += 10 + mTimingValues[FrameData.kMaxFrameLengthTrans];
             return length;
         }
 
@@ -439,7 +439,7 @@ namespace ZenraRo.LIN.StressIG
         {
             minValue = 0;
             // Timing values are entered as single bytes, so the range is 0..255.
-            maxValue = (int)((1 << 8) - 1);
+            maxValue = (1 << 8) - 1;
         }
 
         ///<summary>

@@ -576,7 +576,7 @@ namespace ZenraRo.LIN.StressIG
             HeaderComponent syncBreak = mFrameData.HeaderSettings.GetHeaderComponent(HeaderComponentType.SyncBreak);
             if (syncBreak.IsToTransmit)
             {
-                int sbLength = (int)syncBreak.Value;
+                int sbLength = syncBreak.Value;
                 // Writes whole zero bytes while at least 8 bits remain, then single bits. Byte
                 // writes assume the break starts on a byte boundary, which holds because it starts
                 // at bit 0.
@@ -584,13 +584,13 @@ namespace ZenraRo.LIN.StressIG
                 {
                     if (sbLength >= 8)
                     {
-                        bitStream[(int)(currentBit >> 3)] = 0;
+                        bitStream[currentBit >> 3] = 0;
                         sbLength -= 8;
                         currentBit += 8;
                     }
                     else
                     {
-                        bitStream[(int)(currentBit >> 3)] &= (byte)~(1 << (currentBit & 7));
+                        bitStream[currentBit >> 3] &= (byte)~(1 << (currentBit & 7));
                         --sbLength;
                         ++currentBit;
                     }
@@ -600,7 +600,7 @@ namespace ZenraRo.LIN.StressIG
             // The delimiter is recessive, so it is only skipped, and those bits stay 1.
             HeaderComponent syncDel = mFrameData.HeaderSettings.GetHeaderComponent(HeaderComponentType.SyncDel);
             if (syncDel.IsToTransmit)
-                currentBit += (int)syncDel.Value;
+                currentBit += syncDel.Value;
 
             // Sync, start bit
             HeaderComponent syncByte = mFrameData.HeaderSettings.GetHeaderComponent(HeaderComponentType.SyncByte);
@@ -608,13 +608,13 @@ namespace ZenraRo.LIN.StressIG
             {
                 // Each UART byte is a 0 start bit, then 8 data bits with the least significant bit
                 // first, then a 1 stop bit.
-                bitStream[(int)(currentBit >> 3)] &= (byte)~(1 << (currentBit & 7));
+                bitStream[currentBit >> 3] &= (byte)~(1 << (currentBit & 7));
                 ++currentBit;
                 // Sync, data bits
                 for (int bitIndex = 0; bitIndex < 8; ++bitIndex)
                 {
                     if ((syncByte.Value & (1 << bitIndex)) == 0)
-                        bitStream[(int)(currentBit >> 3)] &= (byte)~(1 << (currentBit & 7));
+                        bitStream[currentBit >> 3] &= (byte)~(1 << (currentBit & 7));
                     ++currentBit;
                 }
                 // Sync, stop bit
@@ -623,20 +623,20 @@ namespace ZenraRo.LIN.StressIG
             // Transfer delay
             HeaderComponent interbyte = mFrameData.HeaderSettings.GetHeaderComponent(HeaderComponentType.Interbyte);
             if (interbyte.IsToTransmit)
-                currentBit += (int)interbyte.Value;
+                currentBit += interbyte.Value;
 
             // The PID has no stop bit here, so the returned length ends at its last data bit.
             HeaderComponent pidByte = mFrameData.HeaderSettings.GetHeaderComponent(HeaderComponentType.PIDByte);
             if (pidByte.IsToTransmit)
             {
                 // PID, start bit
-                bitStream[(int)(currentBit >> 3)] &= (byte)~(1 << (currentBit & 7));
+                bitStream[currentBit >> 3] &= (byte)~(1 << (currentBit & 7));
                 ++currentBit;
                 // PID, data bits
                 for (int bitIndex = 0; bitIndex < 8; ++bitIndex)
                 {
                     if ((pidByte.Value & (1 << bitIndex)) == 0)
-                        bitStream[(int)(currentBit >> 3)] &= (byte)~(1 << (currentBit & 7));
+                        bitStream[currentBit >> 3] &= (byte)~(1 << (currentBit & 7));
                     ++currentBit;
                 }
             }
@@ -668,28 +668,28 @@ namespace ZenraRo.LIN.StressIG
             {
                 // Start bit
                 currentBit += mFrameData.ResponseSettings.TimingValues[j];
-                bitStream[(int)(currentBit >> 3)] &= (byte)~(1 << (currentBit & 7));
+                bitStream[currentBit >> 3] &= (byte)~(1 << (currentBit & 7));
                 ++currentBit;
                 for (int bitIndex = 0; bitIndex < 8; ++bitIndex)
                 {
                     // Data bits
                     if ((mFrameData.RawSettings.DataBytes[j] & (1 << bitIndex)) == 0)
-                        bitStream[(int)(currentBit >> 3)] &= (byte)~(1 << (currentBit & 7));
+                        bitStream[currentBit >> 3] &= (byte)~(1 << (currentBit & 7));
                     ++currentBit;
                 }
                 // Stop bit
                 ++currentBit;
             }
             // Checksum Byte
-            currentBit += mFrameData.ResponseSettings.TimingValues[(int)FrameData.kMaxFrameLengthTrans];
+            currentBit += mFrameData.ResponseSettings.TimingValues[FrameData.kMaxFrameLengthTrans];
             // Start bit
-            bitStream[(int)(currentBit >> 3)] &= (byte)~(1 << (currentBit & 7));
+            bitStream[currentBit >> 3] &= (byte)~(1 << (currentBit & 7));
             ++currentBit;
             for (int bit = 0; bit < 8; ++bit)
             {
                 // Data bits
                 if ((mFrameData.RawSettings.CSData.Value & (1 << bit)) == 0)
-                    bitStream[(int)(currentBit >> 3)] &= (byte)~(1 << (currentBit & 7));
+                    bitStream[currentBit >> 3] &= (byte)~(1 << (currentBit & 7));
                 ++currentBit;
             }
             // Stop bit
