@@ -334,7 +334,7 @@ namespace ZenraRo.NodeSignalPanel
             DisposeControl();
 
             mControl = new VMessageControl();
-            mControl.GridControl.ContextMenuStrip = (ContextMenuStrip)new VContextMenuFactory(this);
+            mControl.GridControl.ContextMenuStrip = new VContextMenuFactory(this);
 
             mControl.Dock = DockStyle.Fill;
 

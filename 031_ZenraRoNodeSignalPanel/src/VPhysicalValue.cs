@@ -47,7 +47,7 @@ namespace ZenraRo.NodeSignalPanel
         /// <returns>The value of type double</returns>
         public override object Get()
         {
-            return (double)mValue;
+            return mValue;
         }
 
         public double GetDouble()
