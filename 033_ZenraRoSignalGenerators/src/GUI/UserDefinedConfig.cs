@@ -399,11 +399,11 @@ namespace ZenraRo.SignalGenerators.GUI
 			if (mConfigInfo.ConfDlgInitialized && mConfigInfo.Delay >= kMinDelay)
 				delay = mConfigInfo.Delay;
 			else
-				delay = (Int64)kSamplingTimeDef;
+				delay = kSamplingTimeDef;
 
 			if (this.mChkBoxSampling.Checked)
 			{
-				long sampleTime = (long)(this.mGenerator.CycleTime / kCycleFactor);
+				long sampleTime = this.mGenerator.CycleTime / kCycleFactor;
 				// Rounds the delay to a multiple of the sample time in ms. With delay 100 and
 				// sample time 30: 100 / 30 = 3.33, which rounds to 3, giving 90. A delay that
 				// rounds to 0 is raised to one sample period.
@@ -695,7 +695,7 @@ namespace ZenraRo.SignalGenerators.GUI
 					if (this.mGenerator.CycleTime > 0)
 						sampleTime = this.mGenerator.CycleTime / kCycleFactor;
 					else
-						sampleTime = (long)kSamplingTimeDef;
+						sampleTime = kSamplingTimeDef;
 				}
 
 				// delay
