@@ -66,7 +66,7 @@ namespace ZenraRo.TestTrace
                         mView.UpdateViewSettings(mMainDialog.Settings.ViewSettings);
                     }
                 }
-                return mView as Control;
+                return mView;
             }
         }
  

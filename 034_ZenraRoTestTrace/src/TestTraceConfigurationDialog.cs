@@ -110,7 +110,7 @@ namespace ZenraRo.TestTrace
                 // it.
                 mButtonsPanel.Items.Add(pageButton);
                 NativeConfigurationPageController pageController = new NativeConfigurationPageController(pageEntry.Value);
-                pageController.PageID = (UInt32)pageID;
+                pageController.PageID = pageID;
                 AddConfigurationPage(pageButton, pageController);
                 mNativeConfigurationPages.Add(pageButton, pageController);
                 pageID++;
