@@ -178,8 +178,7 @@ namespace ZenraRo.LIN.StressIG
           hexMode = true;
           t = t.Substring(2, t.Length - 2);
         }
-        UInt64 val = hexMode ? UInt64.Parse(t, System.Globalization.NumberStyles.HexNumber) : UInt64.Parse(t);
-        return val;
+        return hexMode ? UInt64.Parse(t, System.Globalization.NumberStyles.HexNumber) : UInt64.Parse(t);
       }
       catch (FormatException)
       {
