@@ -479,8 +479,7 @@ namespace ZenraRo.NodeSignalPanel
         {
             if ( gridView != null && rowHandle != int.MinValue )
             {
-                IData data = gridView.GetRow( rowHandle ) as IData;
-                return data;
+                return gridView.GetRow( rowHandle ) as IData;
             }
             return null;
         }
