@@ -409,9 +409,7 @@ namespace ZenraRo.SensorConfigurator.Source.Common
       // This relies on numBits being below 32. Shift counts are taken modulo 32, so for 32 bits
       // the mask becomes zero.
       int mask = (1 << numBits) - 1;
-      int ret = value & mask;
-
-      return ret;
+      return value & mask;
     }
     #endregion
   }

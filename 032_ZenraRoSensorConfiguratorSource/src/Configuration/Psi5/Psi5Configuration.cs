@@ -499,9 +499,7 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration.Psi5
 
         public bool CanAddSlave()
         {
-            bool canAddSlave = Sensors.Count < MaxNumSensors;
-
-            return canAddSlave;
+            return Sensors.Count < MaxNumSensors;
         }
 
         /// <summary>

@@ -206,8 +206,7 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration.Spi
         public String FindFreeFrameName()
         {
             // Generates the default numbered frame name with the first index no frame is using.
-            String result = Utils.FindFreeItemName((string suggestedName) => Frames.All(ch => ch.Name != suggestedName), FixedStrings.DefaultNumberedFrameName);
-            return result;
+            return Utils.FindFreeItemName((string suggestedName) => Frames.All(ch => ch.Name != suggestedName), FixedStrings.DefaultNumberedFrameName);
         }
 
         /// <summary>
@@ -219,8 +218,7 @@ namespace ZenraRo.SensorConfigurator.Source.Configuration.Spi
         /// </returns>
         public String FindFreeFrameNameCopied(String originalName)
         {
-            String result = Utils.FindFreeNameCopied(originalName, Frames.Select(item => item.Name).ToList());
-            return result;
+            return Utils.FindFreeNameCopied(originalName, Frames.Select(item => item.Name).ToList());
         }
 
         /// <summary>
