@@ -469,8 +469,7 @@ namespace ZenraRo.SignalGenerators.Model
         /// </summary>
         public object Clone()
         {
-            File clone = new File(Name, Path);
-            return clone;
+            return new File(Name, Path);
         }
 
         public override string ToString()
