@@ -131,10 +131,10 @@ namespace JaldaNex.StateMonitor.Graphics
                                                                               new ViewSamplePoint(end),
                                                                               mComparer);
 
-                int num;
-                if ((num = visibleSamples.Count) > 0)
+                int visibleCount;
+                if ((visibleCount = visibleSamples.Count) > 0)
                 {
-                    if (num < cMinSamplesForRecursiveAlgorithm)
+                    if (visibleCount < cMinSamplesForRecursiveAlgorithm)
                     {
                         StandardDrawing(background, visibleSamples.ToArray());
                         return;
@@ -144,12 +144,12 @@ namespace JaldaNex.StateMonitor.Graphics
                     // than drawing in granularity of one pixel
                     long max = (long)(2.0D * 3 * section.PixelWidth);
 
-                    bool flag = DivideAndPaint2(background, 
-                                visibleSamples, 0, num, start, section.WorldWidth, max, -9);
+                    bool isDense = DivideAndPaint2(background, 
+                                visibleSamples, 0, visibleCount, start, section.WorldWidth, max, -9);
 
                     // A true result means the whole visible span was dense, so one bar covers it
                     // from edge to edge.
-                    if (flag)
+                    if (isDense)
                     {
                         DrawLine2(background, start, end, -9);
                     }
@@ -174,19 +174,19 @@ namespace JaldaNex.StateMonitor.Graphics
                 double minTimeForLine = 2 * pixelWidth;
                 long endTimeOffset = (long)(cEndOfLineOffsetPx * pixelWidth);
 
-                int num5 = visibleSamples.Length;
-                ViewSamplePoint point = (num5 > 0) ? visibleSamples[0] : null;
-                ViewSamplePoint point2 = null;
-                int num7 = -1;
-                for (int i = 1; i < num5; i++)
+                int sampleCount = visibleSamples.Length;
+                ViewSamplePoint point = (sampleCount > 0) ? visibleSamples[0] : null;
+                ViewSamplePoint runStart = null;
+                int runStartIndex = -1;
+                for (int i = 1; i < sampleCount; i++)
                 {
-                    ViewSamplePoint offset2 = visibleSamples[i];
-                    long num9 = offset2.mTime - point.mTime;
-                    if (num9 > minTimeDiffForDistinctPoints)
+                    ViewSamplePoint sample = visibleSamples[i];
+                    long timeDiff = sample.mTime - point.mTime;
+                    if (timeDiff > minTimeDiffForDistinctPoints)
                     {
-                        // point2 marks where the current dense run starts; null means the previous
+                        // runStart marks where the current dense run starts; null means the previous
                         // sample stood alone.
-                        if (point2 == null)
+                        if (runStart == null)
                         {
                             canvas.DrawPoint(this, point.ToPoint(worldRect));
                         }
@@ -194,38 +194,38 @@ namespace JaldaNex.StateMonitor.Graphics
                         {
                             // Equal times mean the run collapsed to one instant, which is drawn as
                             // a dot instead of a zero-length bar.
-                            if (point.mTime > point2.mTime)
+                            if (point.mTime > runStart.mTime)
                             {
-                                DrawLine(canvas, worldRect, point2, point, minTimeForLine, 
+                                DrawLine(canvas, worldRect, runStart, point, minTimeForLine, 
                                     minTimeDiffForDistinctPoints, endTimeOffset);
                             }
                             else
                             {
                                 canvas.DrawPoint(this, point.ToPoint(worldRect));
                             }
-                            point2 = null;
+                            runStart = null;
                         }
                     }
-                    else if (point2 == null)
+                    else if (runStart == null)
                     {
-                        // num7 is written but never read.
-                        point2 = point;
-                        num7 = i;
+                        // runStartIndex is written but never read.
+                        runStart = point;
+                        runStartIndex = i;
                     }
-                    point = offset2;
+                    point = sample;
                 }
                 // The last sample never reaches the gap test inside the loop, so it, or the run it
                 // closes, is drawn here; with an empty array point stays null and nothing is
                 // drawn.
                 if (point != null)
                 {
-                    if (point2 == null)
+                    if (runStart == null)
                     {
                         canvas.DrawPoint(this, point.ToPoint(worldRect));
                         return;
                     }
 
-                    DrawLine(canvas, worldRect, point2, point, minTimeForLine, 
+                    DrawLine(canvas, worldRect, runStart, point, minTimeForLine, 
                         minTimeDiffForDistinctPoints, endTimeOffset);
                 }
             }
@@ -237,53 +237,53 @@ namespace JaldaNex.StateMonitor.Graphics
             private bool DivideAndPaint1(IBackgroundCanvas canvas, Rectangle<long> worldRect, 
                 List<ViewSamplePoint> samples, int start, int end, long minTimeRange, long pointY)
             {
-                int num = end - start;
-                if (num == 1)
+                int count = end - start;
+                if (count == 1)
                 {
                     canvas.DrawPoint(this, new Point<long>(samples[start].mTime, pointY));
                     return false;
                 }
 
                 long time = samples[start].mTime;
-                long num3 = samples[end - 1].mTime - time;
+                long timeRange = samples[end - 1].mTime - time;
 
-                if (num3 == 0L)
+                if (timeRange == 0L)
                 {
                     canvas.DrawPoint(this, new Point<long>(samples[start].mTime, pointY));
                     return false;
                 }
-                if (num3 < minTimeRange)
+                if (timeRange < minTimeRange)
                 {
-                    // num is at least 2 here, so this always returns true.
-                    return (num > 0);
+                    // count is at least 2 here, so this always returns true.
+                    return (count > 0);
                 }
-                int num5 = num >> 1;
-                bool flag2 = DivideAndPaint1(canvas, worldRect, samples, start, end - num5, minTimeRange, pointY);
-                bool flag = DivideAndPaint1(canvas, worldRect, samples, start + num5, end, minTimeRange, pointY);
-                if (flag2)
+                int half = count >> 1;
+                bool firstHalfDense = DivideAndPaint1(canvas, worldRect, samples, start, end - half, minTimeRange, pointY);
+                bool secondHalfDense = DivideAndPaint1(canvas, worldRect, samples, start + half, end, minTimeRange, pointY);
+                if (firstHalfDense)
                 {
-                    if (flag)
+                    if (secondHalfDense)
                     {
                         // The merged range is reported upward while it is smaller than the whole
                         // list; only the full list draws its own bar.
-                        if (num < samples.Count)
+                        if (count < samples.Count)
                         {
                             return true;
                         }
-                        canvas.DrawHorizontalLine(this, time, time + num3, pointY, cLineWidth);
+                        canvas.DrawHorizontalLine(this, time, time + timeRange, pointY, cLineWidth);
                         return false;
                     }
                 }
-                if (flag2)
+                if (firstHalfDense)
                 {
-                    ViewSamplePoint point = samples[start + num5 - 1];
-                    canvas.DrawHorizontalLine(this, time, point.mTime, pointY, cLineWidth);
+                    ViewSamplePoint lastOfFirstHalf = samples[start + half - 1];
+                    canvas.DrawHorizontalLine(this, time, lastOfFirstHalf.mTime, pointY, cLineWidth);
                     return false;
                 }
-                if (flag)
+                if (secondHalfDense)
                 {
-                    ViewSamplePoint point2 = samples[start + num5];
-                    canvas.DrawHorizontalLine(this, point2.mTime, samples[end - 1].mTime, pointY, cLineWidth); 
+                    ViewSamplePoint firstOfSecondHalf = samples[start + half];
+                    canvas.DrawHorizontalLine(this, firstOfSecondHalf.mTime, samples[end - 1].mTime, pointY, cLineWidth); 
                 }
                 return false;
             }
@@ -298,10 +298,10 @@ namespace JaldaNex.StateMonitor.Graphics
                                     int start, int end, long parentStartTime, 
                                     long parentRange, long minTimeRange, long pointY)
             {
-                int num = end - start;
+                int count = end - start;
 
                 // An empty range contributes nothing, even when it is narrow.
-                if (num == 0)
+                if (count == 0)
                 {
                     return false;
                 }
@@ -313,7 +313,7 @@ namespace JaldaNex.StateMonitor.Graphics
                     return true;
                 }
 
-                if (num == 1)
+                if (count == 1)
                 {
                     canvas.DrawPoint(this, new Point<long>(samples[start].mTime, pointY));
                     return false;
@@ -321,39 +321,39 @@ namespace JaldaNex.StateMonitor.Graphics
 
                 // Halving with a shift rounds down; with an odd range of 7 each half gets 3, so
                 // the last unit of the parent range falls outside both halves.
-                long num3 = parentRange >> 1;
-                long num4 = parentStartTime + num3;
+                long halfRange = parentRange >> 1;
+                long midTime = parentStartTime + halfRange;
 
-                int num5 = samples.BinarySearch(start, num, new ViewSamplePoint(num4), mComparer);
+                int midIndex = samples.BinarySearch(start, count, new ViewSamplePoint(midTime), mComparer);
 
-                if (num5 < 0)
+                if (midIndex < 0)
                 {
                     // When the midpoint time is not present, the complement of the result is the
                     // first index at or after it, which keeps both halves sorted and contiguous.
-                    num5 = ~num5;
+                    midIndex = ~midIndex;
                 }
 
-                bool flag2 = DivideAndPaint2(canvas, samples, start, num5, parentStartTime, num3, minTimeRange, pointY);
-                bool flag = DivideAndPaint2(canvas, samples, num5, end, num4, num3, minTimeRange, pointY);
+                bool firstHalfDense = DivideAndPaint2(canvas, samples, start, midIndex, parentStartTime, halfRange, minTimeRange, pointY);
+                bool secondHalfDense = DivideAndPaint2(canvas, samples, midIndex, end, midTime, halfRange, minTimeRange, pointY);
 
                 // Both halves dense: the caller can paint them as one piece or pass the range up
                 // further.
-                if (flag2)
+                if (firstHalfDense)
                 {
-                    if (flag)
+                    if (secondHalfDense)
                     {
                         return true;
                     }
                 }
-                if (flag2)
+                if (firstHalfDense)
                 {
-                    DrawLine2(canvas, parentStartTime, num4, pointY);
+                    DrawLine2(canvas, parentStartTime, midTime, pointY);
                 }
                 else
                 {
-                    if (flag)
+                    if (secondHalfDense)
                     {
-                        DrawLine2(canvas, num4, parentStartTime + parentRange, pointY);
+                        DrawLine2(canvas, midTime, parentStartTime + parentRange, pointY);
                     }
                 }
 
@@ -391,8 +391,8 @@ namespace JaldaNex.StateMonitor.Graphics
                     return;
                 }
 
-                long num3 = diff >> 1;
-                long x = start + num3;
+                long halfDiff = diff >> 1;
+                long x = start + halfDiff;
                 canvas.DrawPoint(this, new Point<long>(x, y));
             }
 
