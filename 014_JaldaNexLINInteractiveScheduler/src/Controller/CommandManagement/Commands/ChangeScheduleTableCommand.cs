@@ -45,7 +45,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Command
               commandArgs != null &&
               commandArgs.ScheduleTable != null &&
               commandArgs.ScheduleTable.Network != null &&
-              ((JaldaNex.ApplicationChannel)commandArgs.ScheduleTable.Network.Channel).BusType == JaldaNex.BusType.BusType_LIN &&
+              commandArgs.ScheduleTable.Network.Channel.BusType == JaldaNex.BusType.BusType_LIN &&
               commandArgs.ScheduleTable.Network.Channel.ChannelNumber > 0 &&
               commandArgs.ScheduleTable.Network.Permissions.CanControlScheduler)
             {

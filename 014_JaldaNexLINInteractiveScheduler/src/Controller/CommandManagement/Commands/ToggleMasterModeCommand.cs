@@ -46,7 +46,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Command
         {
             // Subscribing here means Dispose must unsubscribe, or the network list keeps this
             // command alive.
-            mCurrentMasterControllingNetwork = (INetwork)CommandManager.Controller.Data.Networks.FirstOrDefault();
+            mCurrentMasterControllingNetwork = CommandManager.Controller.Data.Networks.FirstOrDefault();
             CommandManager.Controller.Data.Networks.PropertyChanged += Networks_PropertyChanged;
             CommandManager.Controller.Data.Networks.ListChanged += Networks_ListChanged;
         }
@@ -147,7 +147,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Command
             INetwork oldNetwork = mCurrentMasterControllingNetwork;
             // The first network is re-read only on additions and deletions. Reordering or
             // replacing an item does not reach this method.
-            INetwork newNetwork = (INetwork)CommandManager.Controller.Data.Networks.FirstOrDefault();
+            INetwork newNetwork = CommandManager.Controller.Data.Networks.FirstOrDefault();
             if (newNetwork == oldNetwork)
             {
                 return;

@@ -44,7 +44,7 @@ namespace JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Command
             if (base.CanExecute(commandArgs) &&
                 commandArgs != null &&
                 commandArgs.Network != null &&
-                ((JaldaNex.ApplicationChannel)commandArgs.Network.Channel).BusType == JaldaNex.BusType.BusType_LIN  &&
+                commandArgs.Network.Channel.BusType == JaldaNex.BusType.BusType_LIN  &&
                 commandArgs.Network.Channel.ChannelNumber > 0)
             {
                 // Allowed when this network's master is Active. Outside CANoe it is also allowed
