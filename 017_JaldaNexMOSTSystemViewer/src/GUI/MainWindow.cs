@@ -170,7 +170,7 @@ namespace JaldaNex.MOST.SystemViewer.GUI
             mRingPanel = new RingPanel(mController,
                                        this,
                                        mNodeContextMenuStrip);
-            mRingPanel.Parent = (Control)mSplitContainer.Panel1;
+            mRingPanel.Parent = mSplitContainer.Panel1;
             mRingPanel.Dock = DockStyle.Fill;
             mRingPanel.AutoScroll = true;
             mRingPanel.ContextMenuStrip = mRingContextMenuStrip;
@@ -345,7 +345,7 @@ namespace JaldaNex.MOST.SystemViewer.GUI
                     }
 
                     // retrieve MAC
-                    long macAdress = (long)node.NodeMacAdr;
+                    long macAdress = node.NodeMacAdr;
                         string strMacAdr;
                         // The low 48 bits of the node value are split into six bytes, most
                         // significant first. Each (byte) cast keeps only the low 8 bits of the

@@ -18,7 +18,7 @@ namespace JaldaNex.MOST.SystemViewer.Model
         {
             // This instance's address is 0, so Update only accepts snapshots whose NodeAddress is
             // also 0.
-            this.NodeAddress = (long)(0);
+            this.NodeAddress = 0L;
             Reset();
         }
 
