@@ -127,7 +127,7 @@ namespace JaldaNex.OfflineMode.GUI.Models
 
         public IOfflineConfigDataModel DeepClone()
         {
-            var rootGroup = mRootGroup != null ? (IOfflineSourceRootGroup)mRootGroup.DeepClone() : null;
+            var rootGroup = mRootGroup != null ? mRootGroup.DeepClone() : null;
             var clone = new OfflineConfigDataModel(rootGroup)
             {
                 OfflineSourceMergeMode = OfflineSourceMergeMode,

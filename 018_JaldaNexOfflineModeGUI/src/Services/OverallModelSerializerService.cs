@@ -252,8 +252,8 @@ namespace JaldaNex.OfflineMode.GUI.Services
                 overallModel.DataModel = legacyDataModel;
                 overallModel.DataModel.OfflineSourceMergeMode = mergeMode;
                 // If the stored model had no root group, the legacy root group is kept.
-                overallModel.DataModel.RootGroup = (IOfflineSourceRootGroup)newRootGroup ?? overallModel.DataModel.RootGroup;
-                ((IOfflineSourceRootGroup)overallModel.DataModel.RootGroup).SkipTimeUpToFirstEvent = skipTimeUpToFirstEvent;
+                overallModel.DataModel.RootGroup = newRootGroup ?? overallModel.DataModel.RootGroup;
+                overallModel.DataModel.RootGroup.SkipTimeUpToFirstEvent = skipTimeUpToFirstEvent;
 
                 // Check file validity and update startup times.
                 foreach (IOfflineSource source in overallModel.DataModel.RootGroup.OfflineSources)
