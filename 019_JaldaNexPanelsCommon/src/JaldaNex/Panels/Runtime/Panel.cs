@@ -1929,7 +1929,7 @@ namespace JaldaNex.Panels.Runtime
             // WM_WINDOWPOSCHANGING (0x46) arrives before the window takes its new position and
             // size, so changing the WINDOWPOS in LParam changes the size the window ends up with.
             const int WM_WINDOWPOSCHANGING = 70;
-            if (m.Msg == (int)WM_WINDOWPOSCHANGING)
+            if (m.Msg == WM_WINDOWPOSCHANGING)
             {
                 WINDOWPOS winPos = new WINDOWPOS();
                 // A copy of the native structure. Edits only take effect once they are written
