@@ -171,7 +171,7 @@ namespace JaldaNex.StartValues.GUI
         // add the dropped symbols to the MRU list
         foreach(StartValuePresenter svp in insertSVPresentersByIndex.Values)
         {
-          var symInfo = svp.Name as PopupListEditValue;
+          var symInfo = svp.Name;
           if(symInfo != null && symInfo.Item != null)
           {
             AddToSymbolMRUList(symInfo);

@@ -558,7 +558,7 @@ namespace JaldaNex.StartValues.Model
                 SerializationVersion v;
                 if (attributes.Length > 0)
                 {
-                    Versionable t = (Versionable)attributes[0];
+                    Versionable t = attributes[0];
                     v = new SerializationVersion(t.Major, t.Minor, t.Patch);
                 }
                 else

@@ -375,7 +375,7 @@ namespace JaldaNex.StartValues.Model
       {
         if (viewedStartvalue.ParentID == group.ID)
         {
-          result.Add((StartValuePresenter)viewedStartvalue);
+          result.Add(viewedStartvalue);
           firstMatchingFound = true;
         }
         else if (firstMatchingFound)
