@@ -240,7 +240,7 @@ namespace JaldaNex.StateMonitor.Signals
             info.AddValue("mQualifier", mQualifier);
             info.AddValue("mSimpleTrigger", mSimpleTrigger);
             // Added with V1.0.1
-            info.AddValue("mValueDisplayMode", (int)mValueDisplayMode.ToInt());
+            info.AddValue("mValueDisplayMode", mValueDisplayMode.ToInt());
         } // GetObjectData()
 
         #endregion

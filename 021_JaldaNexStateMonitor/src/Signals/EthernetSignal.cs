@@ -63,7 +63,7 @@ namespace JaldaNex.StateMonitor.Signals
             info.AddValue("mSimpleTrigger", mSimpleTrigger);
             // Read back by the deserializing constructor.
             info.AddValue("mDrawMissingUpdate", mDrawMissingUpdate);
-            info.AddValue("mValueDisplayMode", (int)mValueDisplayMode.ToInt());
+            info.AddValue("mValueDisplayMode", mValueDisplayMode.ToInt());
         } // GetObjectData()
 
         #endregion Serialization

@@ -68,7 +68,7 @@ namespace JaldaNex.StateMonitor.Signals
             // Added with V1.0.1
             info.AddValue("mDrawMissingUpdate", mDrawMissingUpdate);
             // Added with V1.0.2
-            info.AddValue("mValueDisplayMode", (int)mValueDisplayMode.ToInt());
+            info.AddValue("mValueDisplayMode", mValueDisplayMode.ToInt());
         } // GetObjectData()
 
         #endregion Serialization

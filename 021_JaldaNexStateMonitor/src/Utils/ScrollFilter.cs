@@ -83,7 +83,7 @@ namespace JaldaNex.StateMonitor.Utils
       }
       else
       {
-        avgInterval = (long)lastMeasuredInterval;
+        avgInterval = lastMeasuredInterval;
       }
 
       if (lastMeasuredInterval >= minDiffMs)

@@ -13,7 +13,7 @@ namespace JaldaNex.StateMonitor.Rendering.WPF
             int i = 0;
             while (i < s.Length)
             {
-                yield return (int) char.ConvertToUtf32(s, i);
+                yield return char.ConvertToUtf32(s, i);
                 if (char.IsHighSurrogate(s, i))
                 {
                     i++;
