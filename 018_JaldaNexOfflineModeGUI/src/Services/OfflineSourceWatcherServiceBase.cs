@@ -144,7 +144,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
         /// </summary>
         private void HealBrokenSynchContext()
         {
-            // BUG fixed since the hosting application command line seems to break the synchronization context (#193609)
+            // The hosting application command line seems to break the synchronization context; it is healed here.
             if ((AsyncOperationManager.SynchronizationContext == null) ||
                 (AsyncOperationManager.SynchronizationContext.GetType() == typeof(SynchronizationContext)))
             {
