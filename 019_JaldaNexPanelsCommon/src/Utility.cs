@@ -1053,7 +1053,7 @@ namespace JaldaNex.Panels.Common
                 // else it is not supported, check later
             }
             else
-            {   // #31555 check if none of the defined symbols (channel/asw/system var) is readonly (only symbols have a readonly property)
+            {   // check if none of the defined symbols (channel/asw/system var) is readonly (only symbols have a readonly property)
                 SymbolTypes symbolType = SymbolTypes.Unknown;
 
                 ISymbolControl symControl = control as ISymbolControl;
@@ -1094,7 +1094,7 @@ namespace JaldaNex.Panels.Common
                     }
                 }
 
-                //#51849 check if control is indicating only, control has to be prohibited
+                //check if control is indicating only, control has to be prohibited
                 if ((readOnly) && (controlUsingKind == Panels.Common.ControlUsingKind.Operating))
                 {
                     prohibited = true;
@@ -1309,7 +1309,7 @@ namespace JaldaNex.Panels.Common
                                 // Unnamed attributes are always skipped.
                                 if (propertyName == "" || propertyName == supportedSymbolDataTypesAttribute.Name)
                                 {
-                                    //Support for Multisymbol Controls ST-5314
+                                    //Support for Multisymbol Controls
                                     symbolDataTypes |= supportedSymbolDataTypesAttribute.SupportedSymbolDataTypes;
                                 }
                             }
