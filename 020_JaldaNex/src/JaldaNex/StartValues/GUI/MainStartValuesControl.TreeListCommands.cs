@@ -574,7 +574,7 @@ namespace JaldaNex.StartValues.GUI
                             // A focused group receives the new entries itself. For a focused plain
                             // entry, its parent is used.
                             StartValuePresenter startValueParent = parentStartValue.IsGroup ? parentStartValue : parentStartValue.Parent;
-                            // START-13079 set tempID to distinguish each symbol as unique in dictionary
+                            // set tempID to distinguish each symbol as unique in dictionary
                             StartValuePresenter startValue = StartValuePresenter.CreateSymbolPresenterFromSymbSelItem(mController, startValueParent, symbSelItem);
                             startValues.Add(tempID--, startValue);
                         }

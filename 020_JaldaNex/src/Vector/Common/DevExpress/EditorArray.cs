@@ -19,7 +19,7 @@ namespace Vector.Common.DevExpress
     {
         #region public fields
         /// <summary>
-        /// Event handler for getting feedback if the popup is closed - This is check against FRS-31048 
+        /// Event handler for getting feedback if the popup is closed
         /// </summary>
         public EventHandler OnPopupClosed;
         #endregion

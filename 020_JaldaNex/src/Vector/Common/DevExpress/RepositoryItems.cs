@@ -24,7 +24,7 @@ namespace Vector.Common.DevExpress
         public const string ArrayEditName = "IntegerArrayEdit";
 
         /// <summary>
-        /// Event handler for getting feedback if the popup is closed - This is check against FRS-31048 
+        /// Event handler for getting feedback if the popup is closed
         /// </summary>
         public EventHandler OnArrayEditPopupClosed;
 
@@ -156,7 +156,7 @@ namespace Vector.Common.DevExpress
         public const string ArrayEditName = "DoubleArrayEdit";
 
         /// <summary>
-        /// Event handler for getting feedback if the popup is closed - This is check against FRS-31048 
+        /// Event handler for getting feedback if the popup is closed
         /// </summary>
         public EventHandler OnArrayEditPopupClosed;
 
