@@ -71,7 +71,7 @@ namespace JaldaNex.StateMonitor.Graphics
 
             if (rect == null && mEndtimeNs > 0)
             {
-                /* Due to double issue (TFS 268308), in some rare case, two bars are connected
+                /* Due to double rounding errors, in some rare case, two bars are connected
                    togather (with tiny size gap) when zooming in timeline. But using integer
                    as rectangle size calculation, situation is much better. */
                 long pixelSize = (long)background.WorldSection.PixelWidth;
