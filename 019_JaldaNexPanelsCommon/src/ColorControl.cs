@@ -689,8 +689,8 @@ private System.Windows.Forms.Label mUserdefinedColorText;
                 rect.Y = MARGIN + down *(CELLSIZE + MARGIN);
                 if (down >= CELLSDOWN)
                     rect.Y += CELLSSPACE;
-                rect.Width = 16;
-                rect.Height = 16;
+                rect.Width = CELLSIZE;
+                rect.Height = CELLSIZE;
             }
 
             private static int Get1DFrom2D(int x, int y)
