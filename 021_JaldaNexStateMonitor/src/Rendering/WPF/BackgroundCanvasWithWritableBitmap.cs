@@ -620,12 +620,12 @@ namespace JaldaNex.StateMonitor.Rendering.WPF
                             // The first extra row that would fall outside the bitmap ends the
                             // method, so no further rows are added on either side.
                             if (y - i < 0) return;
-                            BitmapContext.BlockCopy(bitmapContext, srcoffset, bitmapContext, srcoffset - srcadd * lineInc, srcwidth * 4);
+                            BitmapContext.BlockCopy(bitmapContext, srcoffset, bitmapContext, srcoffset - srcadd * lineInc, srcwidth * cSizeOfArgb);
                         }
                         else
                         {
                             if (y + i >= bitmapContext_h) return;
-                            BitmapContext.BlockCopy(bitmapContext, srcoffset, bitmapContext, srcoffset + srcadd * lineInc, 4 * srcwidth);
+                            BitmapContext.BlockCopy(bitmapContext, srcoffset, bitmapContext, srcoffset + srcadd * lineInc, cSizeOfArgb * srcwidth);
                         }
                     }
                 }
