@@ -298,8 +298,7 @@ namespace JaldaNex.OfflineMode.GUI
             watcherServices.Add(typeof(IVideoOfflineSource), videoFileWatcherService);
             var imageSeqWatcherService = RegisterForDisposeIfApplicable(new ImageSequenceWatcherService(100));
             watcherServices.Add(typeof(IImageSequenceOfflineSource), imageSeqWatcherService);
-            var aggregatedWatcherService = RegisterForDisposeIfApplicable(new AggregatedOfflineSourceWatcherService(watcherServices));
-            return aggregatedWatcherService;
+            return RegisterForDisposeIfApplicable(new AggregatedOfflineSourceWatcherService(watcherServices));
         }
 
         private IMetadataGathererService<IOfflineSourceViewModel> InitializeMetadataGathererService(IMetadataProvider metadataProvider)
@@ -311,8 +310,7 @@ namespace JaldaNex.OfflineMode.GUI
             // mFileTypeProvider is only assigned in
             // InitializeAggregatedFileBasedMetadataProviderAndFileTypeProvider, so that method
             // must have run before this line.
-            IMetadataGathererService<IOfflineSourceViewModel> metadataGathererService = RegisterForDisposeIfApplicable(new DispatchingMetadataGathererService(logfileMetadataGatherer, unknownSourceMetadataGatherer, mFileTypeProvider));
-            return metadataGathererService;
+            return RegisterForDisposeIfApplicable(new DispatchingMetadataGathererService(logfileMetadataGatherer, unknownSourceMetadataGatherer, mFileTypeProvider));
         }
 
         private IMetadataProvider InitializeCompositeMetadataProviderAndFileTypeProvider()
@@ -323,8 +321,7 @@ namespace JaldaNex.OfflineMode.GUI
             builder.AddProvider(typeof (IImageSequenceOfflineSource),
                 RegisterForDisposeIfApplicable(new ImageSequenceMetadataProvider(this.mProxy, Texts.ImageSequenceFormatName)));
             builder.AddProvider(typeof(UnknownOfflineSource), RegisterForDisposeIfApplicable(new UnknownSourceMetadataProvider()));
-            IMetadataProvider aggregatedMetadataProvider = RegisterForDisposeIfApplicable(new OfflineSourceMetadataProvider(builder));
-            return aggregatedMetadataProvider;
+            return RegisterForDisposeIfApplicable(new OfflineSourceMetadataProvider(builder));
         }
 
         private IMetadataProvider InitializeAggregatedFileBasedMetadataProviderAndFileTypeProvider()
@@ -444,8 +441,7 @@ namespace JaldaNex.OfflineMode.GUI
                 }
             }
 
-            IMetadataProvider fileBasedMetadataProvider = RegisterForDisposeIfApplicable(new AggregatedFileBasedMetadataProvider(fileBasedProviderStorage));
-            return fileBasedMetadataProvider;
+            return RegisterForDisposeIfApplicable(new AggregatedFileBasedMetadataProvider(fileBasedProviderStorage));
         }
 
         private IConfigDialogService InitializeConfigDialogService(IMessageService messageService, IOnlineHelpService onlineHelpService)

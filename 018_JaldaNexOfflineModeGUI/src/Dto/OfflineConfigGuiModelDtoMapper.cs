@@ -31,8 +31,7 @@ namespace JaldaNex.OfflineMode.GUI.Dto
             }
 
             // Both states are passed through as they are, without conversion.
-            var offlineConfigGuiModel = new OfflineConfigGuiModel(offlineConfigGuiModelDto.FrontEndViewState, offlineConfigGuiModelDto.ConfigDialogState);
-            return offlineConfigGuiModel;
+            return new OfflineConfigGuiModel(offlineConfigGuiModelDto.FrontEndViewState, offlineConfigGuiModelDto.ConfigDialogState);
         }
 
         public IDto MapToDto(IOfflineConfigGuiModel source)

@@ -21,8 +21,7 @@ namespace JaldaNex.OfflineMode.GUI.Helpers
             // null rather than an exception.
             try
             {
-                var dateTime = new DateTime(binLogTime.wYear, binLogTime.wMonth, binLogTime.wDay, binLogTime.wHour, binLogTime.wMinute, binLogTime.wSecond, binLogTime.wMilliseconds);
-                return dateTime;
+                return new DateTime(binLogTime.wYear, binLogTime.wMonth, binLogTime.wDay, binLogTime.wHour, binLogTime.wMinute, binLogTime.wSecond, binLogTime.wMilliseconds);
             }
             catch (ArgumentOutOfRangeException)
             {

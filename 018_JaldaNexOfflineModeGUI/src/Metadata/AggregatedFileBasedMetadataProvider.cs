@@ -128,9 +128,7 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
 
             // The provider may still return null, so callers must accept a null result even when a
             // provider was found.
-            IOfflineSourceMetadata metadata = provider.GetMetadata(fileBasedOfflineSource);
-            
-            return metadata;
+            return provider.GetMetadata(fileBasedOfflineSource);
         }
 
         /// <summary>
@@ -256,9 +254,7 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
             // Any is enough here because only existence matters, while GetMetadataProvider needs
             // the first match. An extension with no registrations yields an empty list and
             // therefore false.
-            bool hasProvider = metadataProviderList.Any(provider => provider.IsSourceOfExpectedFormat(fileBasedOfflineSource));
-
-            return hasProvider;
+            return metadataProviderList.Any(provider => provider.IsSourceOfExpectedFormat(fileBasedOfflineSource));
         }
 
         /// <summary>
@@ -302,9 +298,7 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
                 extension = extension.Substring(1);
             }
 
-            var providerList = mMetadataProviderStorage.GetProviders(extension);
-
-            return providerList;
+            return mMetadataProviderStorage.GetProviders(extension);
         }
 
         private IMetadataProvider GetMetadataProvider(IFileBasedOfflineSource offlineSource)
@@ -312,8 +306,7 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
             var providerList = GetMetadataProviderList(offlineSource);
             // Find a provider that recognizes the concrete file format.
             // Typically all providers for the same file extension must be evaluated to identify the right provider.
-            var metadataProvider = providerList.FirstOrDefault(provider => provider.IsSourceOfExpectedFormat(offlineSource));
-            return metadataProvider;
+            return providerList.FirstOrDefault(provider => provider.IsSourceOfExpectedFormat(offlineSource));
         }
     }
 }

@@ -90,9 +90,7 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
                         GeneralUtil.GetMemberName(() => offlineSource));
             }
 
-            IOfflineSourceMetadata sourcemetadata = GetMetadata(((IFileBasedOfflineSource)offlineSource).FileName);
-
-            return sourcemetadata;
+            return GetMetadata(((IFileBasedOfflineSource)offlineSource).FileName);
         }
 
         /// <summary>

@@ -111,9 +111,7 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
             }
 
             BinLogSimpleMetadata simpleMetadata = GetMetadataFromBinLog(offlineSource);
-            DateTime? starttime = BinLogHelper.TryConvertBinLogSystemTimeToDateTime(simpleMetadata.mMeasurementStartTime);
-
-            return starttime;
+            return BinLogHelper.TryConvertBinLogSystemTimeToDateTime(simpleMetadata.mMeasurementStartTime);
         }
 
         /// <summary>

@@ -141,8 +141,7 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
 
             // If several providers accept the source, registration order decides; the first one
             // wins.
-            var provider = providerList.FirstOrDefault(metadataProvider => metadataProvider.IsSourceOfExpectedFormat(offlineSource));
-            return provider;
+            return providerList.FirstOrDefault(metadataProvider => metadataProvider.IsSourceOfExpectedFormat(offlineSource));
         }
 
         private IEnumerable<IMetadataProvider> GetMetadataProviderList(IOfflineSource offlineSource)

@@ -200,8 +200,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
         private IConfigDialogState GetConfigDialogState()
         {
             IOfflineConfigOverallModel offlineConfigOverallModel = mOverallModelGetter();
-            IConfigDialogState configDialogState = offlineConfigOverallModel.GuiModel.ConfigDialogState;
-            return configDialogState;
+            return offlineConfigOverallModel.GuiModel.ConfigDialogState;
         }
 
         /// <summary>

@@ -40,9 +40,7 @@ namespace JaldaNex.OfflineMode.GUI.Services
         throw new ArgumentException(string.Format(ExceptionTexts.DirectoryNotSpecified), GeneralUtil.GetMemberName(() => directory));
       }
 
-      IEnumerable<IOfflineSource> sources = mProxy.GetOfflineSourcesFromFolder(directory);
-
-      return sources;
+      return mProxy.GetOfflineSourcesFromFolder(directory);
     }
     #endregion
   }

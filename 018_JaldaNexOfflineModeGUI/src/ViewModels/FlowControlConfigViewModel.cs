@@ -563,8 +563,7 @@ namespace JaldaNex.OfflineMode.GUI.ViewModels
             BigInteger normalizedValue = new BigInteger(NormalizedMaxValue) * new BigInteger((long)pointInMeasurement) / new BigInteger((long)measurementLength);
             // Clamps to NormalizedMaxValue so the int cast never overflows when the point still
             // lies beyond the measurement length.
-            var returnValue = (int)((normalizedValue > NormalizedMaxValue) ? NormalizedMaxValue : normalizedValue);
-            return returnValue;
+            return (int)((normalizedValue > NormalizedMaxValue) ? NormalizedMaxValue : normalizedValue);
         }
 
         private long? CalculateTimeValueFromNormalizedValue(long? measurementStart, long? measurementEnd, int? normalizedValue)
@@ -591,8 +590,7 @@ namespace JaldaNex.OfflineMode.GUI.ViewModels
             // Returns a value relative to the measurement start; the normalized setters add
             // MeasurementStart themselves in wall-clock mode. Example: length 2000 at 500,000
             // gives 1000.
-            var value = (long)(new BigInteger(length) * new BigInteger(normalizedValue.Value) / new BigInteger(NormalizedMaxValue));
-            return value;
+            return (long)(new BigInteger(length) * new BigInteger(normalizedValue.Value) / new BigInteger(NormalizedMaxValue));
         }
 
         private void UpdateNormalizedTimeRange()
