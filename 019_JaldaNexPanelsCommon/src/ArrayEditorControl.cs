@@ -324,9 +324,7 @@ namespace JaldaNex.Panels.Common
         {
             // The Tx column can only be edited when Rx is a range and the control is not
             // display-only. For a single Rx value, Tx is always derived from Rx.
-            bool readOnly = ((column == mGridColumnTxValue) && (mIsDisplayOnly || !IsRxValueRange(arrElem)));
-
-            return readOnly;
+            return ((column == mGridColumnTxValue) && (mIsDisplayOnly || !IsRxValueRange(arrElem)));
         }
 
         /// <summary>
