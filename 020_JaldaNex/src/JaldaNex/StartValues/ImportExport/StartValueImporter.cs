@@ -550,9 +550,7 @@ namespace JaldaNex.StartValues.ImportExport
         /// <returns>true/false - depending on the activeState string.</returns>
         private bool IsActive(string activeState)
         {
-            bool isActive = activeState.Equals("1");
-
-            return isActive;
+            return activeState.Equals("1");
         }
 
         private string RetrieveCommentFromCsvString(ref string line)
