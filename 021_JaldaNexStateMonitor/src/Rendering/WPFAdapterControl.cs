@@ -224,8 +224,7 @@ namespace JaldaNex.StateMonitor.Rendering
                 // The whole WPF data object is stored under the matched format, so the Windows
                 // Forms object below wraps that object rather than the raw payload.
                 wpfDataObj.SetData(dataFormat, e.Data);
-                System.Windows.Forms.IDataObject result = new System.Windows.Forms.DataObject(wpfDataObj.GetData(dataFormat));
-                return result;
+                return new System.Windows.Forms.DataObject(wpfDataObj.GetData(dataFormat));
             }
             return null;
         }

@@ -174,8 +174,7 @@ namespace JaldaNex.StateMonitor.Signals
             if (bExt)
             {
                 UInt32 eId = (id & ~CANIDENTIFIER_ISEXTENDED);
-                String dec = eId.ToString() + "x";
-                return dec;
+                return eId.ToString() + "x";
             }
             return id.ToString();
         }

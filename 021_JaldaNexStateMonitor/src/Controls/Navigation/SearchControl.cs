@@ -338,9 +338,7 @@ namespace JaldaNex.StateMonitor.Controls.Navigation
 
             // The percentage is the sample time relative to the newest main buffer time, for
             // example time 250 with newest 1000 gives 25.
-            int progress = (int)(value.Time * 100 / newestTimestamp);
-
-            return progress;
+            return (int)(value.Time * 100 / newestTimestamp);
         }
 
         private void BeginSearch(bool searchInMainBuffer)

@@ -382,16 +382,14 @@ namespace JaldaNex.StateMonitor.Rendering.WPF
         {
             // Screen x = (coord - worldOffset.x) * zoomFactorX + screenOffset.x; coord 1000,
             // offset 200, zoom 0.5 and screen offset 10 give 410. The cast truncates toward zero.
-            int x = (int)((coord - worldSection.worldOffset.x) * worldSection.zoomFactorX + worldSection.screenOffset.x);
-            return x;
+            return (int)((coord - worldSection.worldOffset.x) * worldSection.zoomFactorX + worldSection.screenOffset.x);
         }
 
         protected override int TranslateY(long coord)
         {
             // Here worldOffset.y is subtracted after scaling, so it is in screen units; coord 40,
             // zoom 2, offset 30 and screen offset 5 give 55.
-            int y = (int)(coord * worldSection.zoomFactorY - worldSection.worldOffset.y + worldSection.screenOffset.y);
-            return y;
+            return (int)(coord * worldSection.zoomFactorY - worldSection.worldOffset.y + worldSection.screenOffset.y);
         }
 
         private WinPoint ToWinPoint(Point<long> p)
