@@ -21,12 +21,12 @@ namespace Vector.Common.DevExpress
                 return "";
             }
 
-            string[] array2 = new string[array.Length];
+            string[] texts = new string[array.Length];
             for (int i = 0; i < array.Length; i++)
             {
-                array2[i] = array[i].ToString(CultureInfo.InvariantCulture);
+                texts[i] = array[i].ToString(CultureInfo.InvariantCulture);
             }
-            return ConvertToString(array2);
+            return ConvertToString(texts);
         }
 
         public static string ConvertToString(double[] array)
@@ -36,12 +36,12 @@ namespace Vector.Common.DevExpress
                 return "";
             }
 
-            string[] array2 = new string[array.Length];
+            string[] texts = new string[array.Length];
             for (int i = 0; i < array.Length; i++)
             {
-                array2[i] = array[i].ToString(CultureInfo.InvariantCulture);
+                texts[i] = array[i].ToString(CultureInfo.InvariantCulture);
             }
-            return ConvertToString(array2);
+            return ConvertToString(texts);
         }
 
         public static string ConvertToString(string[] array)
