@@ -9,7 +9,6 @@ using JaldaNex.LIN.InteractiveScheduler.Controller;
 using JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.CommandArgs;
 using JaldaNex.LIN.InteractiveScheduler.Controller.CommandManagement.Interfaces;
 using JaldaNex.LIN.InteractiveScheduler.Model.Network.Interfaces;
-using JaldaNex.LIN.InteractiveScheduler.Utilities.Interfaces;
 using JaldaNex.LIN.InteractiveScheduler.View.Controls;
 using JaldaNex.Miscellaneous.InteractiveGenerator;
 using Xunit;
@@ -143,7 +142,7 @@ public class SchedulerTests
         {
             h.StartMeasurement();
             ISlot slot = h.Network.ScheduleTables.ElementAt(0).Slots.ElementAt(0);
-            var grid = h.OpenEditor((IPropertyList)slot, "Active");
+            var grid = h.OpenEditor(slot, "Active");
             grid.ActiveEditor.EditValue = false;
             grid.CloseEditor();
             Assert.False(slot.Active);
@@ -159,7 +158,7 @@ public class SchedulerTests
             h.StartMeasurement();
             INetwork network = h.Network;
             int sent = h.Commands.Commands.OfType<IMessagePropertiesChange>().Count();
-            var grid = h.OpenEditor((IPropertyList)network, "SyncBreakLength");
+            var grid = h.OpenEditor(network, "SyncBreakLength");
             TextBox box = ((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox;
             box.Text = "25";
             // the key as the editor's box hands it on to its parents, the grid first
@@ -183,7 +182,7 @@ public class SchedulerTests
     {
         using (var h = new Harness())
         {
-            var grid = h.OpenEditor((IPropertyList)h.Network, "SyncBreakLength");
+            var grid = h.OpenEditor(h.Network, "SyncBreakLength");
             TextBox box = ((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox;
             box.Text = "25";
             Reflect.Call(box, "ProcessDialogKey", Keys.Tab);
@@ -199,7 +198,7 @@ public class SchedulerTests
         using (var h = new Harness())
         {
             double before = h.Network.SyncBreakLength;
-            var grid = h.OpenEditor((IPropertyList)h.Network, "SyncBreakLength");
+            var grid = h.OpenEditor(h.Network, "SyncBreakLength");
             TextBox box = ((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox;
             box.Text = "40";
             Reflect.Call(box, "ProcessDialogKey", Keys.Escape);
@@ -221,7 +220,7 @@ public class SchedulerTests
             networks.ShowEditor();
             Assert.NotNull(networks.ActiveEditor);
             int sent = h.Commands.Commands.OfType<IMessagePropertiesChange>().Count();
-            var grid = h.OpenEditor((IPropertyList)h.Network, "SyncBreakLength");
+            var grid = h.OpenEditor(h.Network, "SyncBreakLength");
             TextBox box = ((DevExpress.XtraEditors.TextEdit)grid.ActiveEditor).MaskBox;
             box.Text = "25";
             Reflect.Call(box, "ProcessDialogKey", Keys.Enter);
@@ -257,7 +256,7 @@ public class SchedulerTests
         {
             INetwork network = h.Network;
             double before = network.SyncBreakLength;
-            var grid = h.OpenEditor((IPropertyList)network, "SyncBreakLength");
+            var grid = h.OpenEditor(network, "SyncBreakLength");
             grid.ActiveEditor.EditValue = "abc";
             grid.CloseEditor();
             Assert.NotNull(grid.ActiveEditor);
@@ -277,7 +276,7 @@ public class SchedulerTests
     {
         using (var h = new Harness())
         {
-            var grid = h.OpenEditor((IPropertyList)h.Network, "SyncBreakLength");
+            var grid = h.OpenEditor(h.Network, "SyncBreakLength");
             grid.ActiveEditor.EditValue = "abc";
             // another control would take the focus (a click on an item in the networks tree)
             Control tree = h.Find<Control>("mNetworksTreeList");
