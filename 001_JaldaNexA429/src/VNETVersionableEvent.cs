@@ -69,7 +69,6 @@ namespace JaldaNex.A429
             {
                 throw new NullReferenceException("Serialization info is null !");
             }
-            Version Version = new Version(0, 0, 0);
             VersionHelper.CheckForVersionableComponent(GetType(), out mCurrentVersion);
             // Every derived object writes its version under "SerializationVersion" before its own
             // fields, and the deserialize constructor reads it under the same name.
