@@ -224,7 +224,7 @@ namespace JaldaNex.A429.IG.Controller
 			{
 				// The settings are rebuilt on every raise, so listeners always get the current hex
 				// option and channel count.
-				this.CANwinOptionsChanged(this, new CANWinSettings(this.UseHexadecimalFormat, (uint)this.GetNumberOfA429Channels()));
+				this.CANwinOptionsChanged(this, new CANWinSettings(this.UseHexadecimalFormat, this.GetNumberOfA429Channels()));
 			}
 		}
 
@@ -630,7 +630,7 @@ namespace JaldaNex.A429.IG.Controller
 			// Both events go to the same handler, so a channel configuration change also raises
 			// CANwinOptionsChanged, carrying the updated A429 channel count.
 			this.mCANwinInterface.Configuration.ChannelConfigurationChanged += new EventHandler(this.CANwinSettingsDidChange);
-			CANWinSettings s = new CANWinSettings(this.UseHexadecimalFormat, (uint)this.GetNumberOfA429Channels());
+			CANWinSettings s = new CANWinSettings(this.UseHexadecimalFormat, this.GetNumberOfA429Channels());
 			// The controller is initialized last, after the event handlers are in place, so a
 			// change raised during its setup reaches this object.
 			this.mController.Initialize(this);

@@ -623,14 +623,11 @@ namespace JaldaNex.A429.IG.Controller
         /// <returns>The command that has not been executed yet.</returns>
         private ICommand GetAddMessageCommandForFrame(ARINC429Word frame, uint itemID, bool isItemActive)
         {
-            ICommand command = null;
-
             // Channel, label, parity and both gap time parts go into the properties. The payload
             // is carried separately.
             var properties = new CANMessageProperties(frame.Channel, frame.Label, frame.Parity, frame.GapTime, frame.GapTimeNano);
             var payload = new CANMessagePayload(frame.FramePayload);
-            command = new AddCANMessage(itemID, properties, payload, isItemActive);
-            return command;
+            return new AddCANMessage(itemID, properties, payload, isItemActive);
         }
 
         private ICommand GetAddTriggerTypeCommandForItem(SendListItem item)

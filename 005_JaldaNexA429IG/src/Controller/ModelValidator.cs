@@ -78,9 +78,8 @@ namespace JaldaNex.A429.IG.Controller
         /// <returns>True, when the id is valid</returns>
         private static bool SetResultContainerErrorText(FramePresenter presenter, GUIValidator resultContainer, uint canID)
         {
-            bool isValid = true;
             // Always returns true, so no ID value makes the frame presenter invalid.
-            return isValid;
+            return true;
         }
 
         /// <summary>

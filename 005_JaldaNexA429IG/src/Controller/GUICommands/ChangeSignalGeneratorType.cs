@@ -136,8 +136,7 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
             ISignalIdentifier selectedSignal = SignalIdentifierFactory.CreateSignalIdentifier(mAffectedItem.Frame, signalInFrame);
 
             // Uses the stored type and ignores the type argument, so the two must agree.
-            SignalGeneratorWrapper wrapper = mCANwinCommunicator.CreateDefaultSignalGenerator(selectedSignal, mNewGeneratorType);
-            return wrapper;
+            return mCANwinCommunicator.CreateDefaultSignalGenerator(selectedSignal, mNewGeneratorType);
         }
     }
 }

@@ -139,8 +139,7 @@ namespace JaldaNex.A429.IG.Model.Database
 
             if( network != null )
             {
-                Vector.COMdbLib.IFrameOrPDU frame = network.FrameOrPDUs.GetFrameOrPDUByName( dbID.FrameName );
-                return frame;
+                return network.FrameOrPDUs.GetFrameOrPDUByName( dbID.FrameName );
             }
 
             return null;

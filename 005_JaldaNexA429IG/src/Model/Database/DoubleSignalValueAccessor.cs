@@ -56,7 +56,7 @@ namespace JaldaNex.A429.IG.Model.Database
             // subtracting so that Double.MaxValue - Double.MinValue does not overflow to infinity.
             // For example, a range of -100..100 gives a step of 5 - (-5) = 10.
             mPhysicalStepSize = (mPhysicalMax / 20) - (mPhysicalMin / 20);
-            mRawValueStepSize = ((double)mRawMax / 20) - ((double)mRawMin / 20);
+            mRawValueStepSize = (mRawMax / 20) - (mRawMin / 20);
 
             // the float/double range would give a far too large step size,
             // so step sizes above 1e+10 fall back to 1
@@ -124,8 +124,7 @@ namespace JaldaNex.A429.IG.Model.Database
             
             // Physical value = raw * factor + offset. For example, raw 10 with factor 0.5 and
             // offset 2 gives 7.
-            double maxPhysicalValue = (rawValue * linearEncoding.Factor + linearEncoding.Offset);
-            return maxPhysicalValue;
+            return rawValue * linearEncoding.Factor + linearEncoding.Offset;
         }
 
         /// <summary>
@@ -356,8 +355,7 @@ namespace JaldaNex.A429.IG.Model.Database
             {
                 // The step size may not exceed the full raw span. Negative values pass this check
                 // and turn increase into decrease.
-                var valid = rawStepSizeAsDouble <= Math.Abs(mRawMax - mRawMin);
-                return valid;
+                return rawStepSizeAsDouble <= Math.Abs(mRawMax - mRawMin);
             }
             return false;
         }

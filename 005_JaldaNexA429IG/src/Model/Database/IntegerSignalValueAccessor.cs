@@ -403,8 +403,7 @@ namespace JaldaNex.A429.IG.Model.Database
             // Signals with a textual encoding always show text, or "-", instead of a number.
             if (DBSignal.Signal.HasTextualEncodings)
             {
-                string textEncoding = GetTextualEncodingForRawValue(rawVal);
-                return textEncoding;
+                return GetTextualEncodingForRawValue(rawVal);
             }
             return GetPhysicalValueForRawValue(DBSignal, rawVal).ToString(CultureInfo.InvariantCulture);
         }

@@ -68,7 +68,7 @@ namespace JaldaNex.A429.IG.Model.SendItemList
         /// </summary>
         internal IList<SendListItem> SendListItems
         {
-            get { return mSendListItems as IList<SendListItem>; }
+            get { return mSendListItems; }
         }
 
         #endregion Model Container

@@ -70,8 +70,7 @@ namespace JaldaNex.A429.IG.Model.SignalModel
 
         internal static FrameSignalBase CreateFrameSignalCopy(FrameSignalBase original, byte[] framePayload)
         {
-            FrameSignalBase copy = new FrameSignal(original, framePayload);
-            return copy;
+            return new FrameSignal(original, framePayload);
         }
     }
 }

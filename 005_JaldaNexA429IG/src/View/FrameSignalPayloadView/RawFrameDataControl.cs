@@ -1075,7 +1075,7 @@ namespace JaldaNex.A429.IG.View.FrameSignalPayloadView
             }
             if (hasLocalSDI)
             {
-                value = (UInt32)(value << 2);
+                value = value << 2;
             }
             // Bytes 1 to 3 are replaced from value, except the SDI and SSM bits, which are kept.
             // Byte 0 is kept, and the parity bit is set again below.

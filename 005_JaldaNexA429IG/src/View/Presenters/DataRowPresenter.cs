@@ -376,7 +376,7 @@ namespace JaldaNex.A429.IG.View.Presenters
             int posDataArray = mPropertyNameToPosByteArray[fieldName] + offset;
             if (posDataArray < mDataLength)
             {
-                mData[posDataArray] = (byte)value;
+                mData[posDataArray] = value;
                 ret = true;
             }
             

@@ -223,8 +223,7 @@ namespace JaldaNex.A429.IG.View.Presenters
 
         private string LabelToString(uint label)
         {
-            string result = label.ToString();
-            return result;
+            return label.ToString();
         }
 
         #endregion
@@ -237,8 +236,7 @@ namespace JaldaNex.A429.IG.View.Presenters
 
         public uint GetCANFrameIDWithIdentifierExtensionBit()
         {
-            uint canID =CANUtilities.GetCANIdentifierFromString(this);
-            return canID;
+            return CANUtilities.GetCANIdentifierFromString(this);
         }
 
         #endregion
