@@ -224,10 +224,10 @@ namespace JaldaNex.AFDX.FilterBlock
                 switch (mTabControl.SelectedIndex)
                 {
                     case 0:
-                        return (IFilterView)mHWSrcFilterView;
+                        return mHWSrcFilterView;
 
                     case 1:
-                        return (IFilterView)mHWDestFilterView;
+                        return mHWDestFilterView;
                 }
                 return null;
             }

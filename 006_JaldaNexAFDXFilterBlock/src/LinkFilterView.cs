@@ -257,7 +257,7 @@ namespace JaldaNex.AFDX.FilterBlock
     protected UInt16 HiWord(UInt32 ptr)
     {
       // The upper 16 bits, so 0x12345678 gives 0x1234 (and LowWord gives 0x5678).
-      return ((UInt16)(((UInt32)(ptr) >> 16) & 0xffff));
+      return ((UInt16)((ptr >> 16) & 0xffff));
     }
 
     protected UInt16 LowWord(UInt32 ptr)

@@ -297,7 +297,7 @@ namespace JaldaNex.AFDX.FilterBlock
 
                     // The row being edited is excluded by reference, so keeping its own identifier
                     // does not count as a duplicate.
-                    int count = this.VLBindingList.Where(x => (x.FilterCondition.Identifier == fc.Identifier) && ((object)x != (object)bind)).Count();
+                    int count = this.VLBindingList.Where(x => (x.FilterCondition.Identifier == fc.Identifier) && (x != bind)).Count();
 
                     if (count >= 1)
                     {

@@ -487,7 +487,7 @@ namespace JaldaNex.AFDX.FilterBlock
         {
             if (null != node)
             {
-                FilterCondition cond = (FilterCondition)node.FilterCondition;                
+                FilterCondition cond = node.FilterCondition;                
                 // A count above 1 means the edited address now equals the address of another
                 // entry. In that case the condition's address is reset from the node's Address and
                 // the update is refused. The check runs before any name lookup.
