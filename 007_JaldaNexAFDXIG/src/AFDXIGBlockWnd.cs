@@ -194,7 +194,7 @@ namespace JaldaNex.AFDX.IG
         /// </summary>
         public void RevalidateAllMessages()
         {
-            var keyUIDs = mPacketGridRows.Select((Func<JaldaNex.AFDX.IG.Bindings.AFDXPacketGridRow, string>)((JaldaNex.AFDX.IG.Bindings.AFDXPacketGridRow row) => row.KeyUID));
+            var keyUIDs = mPacketGridRows.Select(row => row.KeyUID);
             ValidateChangedPackets(keyUIDs.ToList());
         }
 

@@ -196,7 +196,6 @@ namespace JaldaNex.AFDX.IG
                 case eAfdxSigtype.BOOLEAN:
                 case eAfdxSigtype.ENUM:
                     {
-                        string result = null;
                         int value32 = 0;
                         if (sigDataType == eAfdxSigtype.BOOLEAN)
                         {
@@ -213,8 +212,7 @@ namespace JaldaNex.AFDX.IG
                             int rawValue = BitConverter.ToInt32(packetPayload, (int)startByte);
                             value32 = isMotorola ? SwapEndianI32(rawValue) : rawValue;
                         }
-                        result = value32.ToString(hexFormat ? "X" : "g");
-                        return result;
+                        return value32.ToString(hexFormat ? "X" : "g");
                     }
                 case eAfdxSigtype.DOUBLE:
                     {
