@@ -419,8 +419,7 @@ namespace JaldaNex.CAN.FilterBlock
             {
                 uint msgID = (uint)ID1;
 
-                string retMsgID = Utils.GetMsgIdAsText(msgID, mConfigEvent.HasDBConnection, HexDecMode);
-                return retMsgID;
+                return Utils.GetMsgIdAsText(msgID, mConfigEvent.HasDBConnection, HexDecMode);
             }
         }
 

@@ -89,7 +89,7 @@ namespace JaldaNex.CAN.FilterBlock
                 // Text that does not parse as a channel is ignored and the channel keeps its
                 // value.
                 if (retVal)
-                    ChannelNumber = (int)ch;
+                    ChannelNumber = ch;
             }
         }
         

@@ -36,7 +36,7 @@ namespace JaldaNex.CAN.FilterBlock
             get
             {
                 // Fixed pixel height, not scaled by DPI, unlike GetDesiredHeight.
-                return (int)20;
+                return 20;
             }
         }
 
@@ -99,8 +99,7 @@ namespace JaldaNex.CAN.FilterBlock
 
         private ControlItem GetSelectedItem()
         {
-            ControlItem item = mGridView.GetRow(mGridView.FocusedRowHandle) as ControlItem;
-            return item;
+            return mGridView.GetRow(mGridView.FocusedRowHandle) as ControlItem;
         }
 
         private void mInPlaceEditLink_OpenLink(object sender, OpenLinkEventArgs e)
