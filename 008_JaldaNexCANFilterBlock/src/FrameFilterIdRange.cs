@@ -397,9 +397,9 @@ namespace JaldaNex.CAN.FilterBlock
         /// <inheritdoc/>
         protected FrameFilterIdRange(SerializationInfo info, StreamingContext context)
         {
-            SerializationVersion v1 = (SerializationVersion)info.GetValue("SerializationVersion", typeof(SerializationVersion));
+            SerializationVersion version = (SerializationVersion)info.GetValue("SerializationVersion", typeof(SerializationVersion));
             // Patch is compared with zero, so every saved version is loaded the same way.
-            if (v1.Patch >= 0)
+            if (version.Patch >= 0)
             {
                 // Only the event and the Enabled flag are stored; all other state is rebuilt from
                 // the event below.
