@@ -147,16 +147,16 @@ namespace JaldaNex.AFDX.FilterBlock
             {
                 if (condition is FilterCondition)
                 {                    
-                    FilterCondition FilterCondition = condition as FilterCondition;
+                    FilterCondition filterCondition = condition as FilterCondition;
 
                     // An address is kept only if it is IPv4, or if it is IPv6 and its first byte
                     // is 2. Because && binds tighter than ||, that byte test applies only to the
                     // IPv6 case. Conditions with a null address are skipped, and so are conditions
                     // of any type other than FilterCondition.
-                    if (FilterCondition.Address != null && (FilterCondition.Address.Type == AddressType.IPv4 || 
-                        FilterCondition.Address.Type == AddressType.IPv6 && 2 == FilterCondition.Address.ToArray()[0]))
+                    if (filterCondition.Address != null && (filterCondition.Address.Type == AddressType.IPv4 || 
+                        filterCondition.Address.Type == AddressType.IPv6 && 2 == filterCondition.Address.ToArray()[0]))
                     {
-                        FilterConditions.Add(FilterCondition);
+                        FilterConditions.Add(filterCondition);
                     }
                 }
             }
