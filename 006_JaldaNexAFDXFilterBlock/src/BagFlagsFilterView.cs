@@ -294,7 +294,7 @@ namespace JaldaNex.AFDX.FilterBlock
         {
         }
 
-        public void EnableAll(bool flag)
+        public void EnableAll(bool enable)
         {
         }
 

@@ -18,7 +18,7 @@ namespace JaldaNex.AFDX.FilterBlock
         void Init(FilterBlockControl control, FilterBlock block);
         void PostEditors();
 
-        void EnableAll(bool flag);
+        void EnableAll(bool enable);
         void SetChannelNumber(int index);
 
         ContextMenuStrip GetContextMenuPacketGrid();

@@ -136,7 +136,7 @@ namespace JaldaNex.AFDX.FilterBlock
       Binding.IsHex = FilterBlock.Application.Options.HexadecimalNumberDisplay;
     }
 
-    public virtual void EnableAll(bool flag)
+    public virtual void EnableAll(bool enable)
     {
     }
 

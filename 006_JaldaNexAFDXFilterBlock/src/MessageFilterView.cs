@@ -256,13 +256,13 @@ namespace JaldaNex.AFDX.FilterBlock
         /// <summary>
         /// Sets the MessageID checked/enabled without showing the changed.
         /// </summary>
-        /// <param name="flag"></param>
-        public override void EnableAll(bool flag)
+        /// <param name="enable"></param>
+        public override void EnableAll(bool enable)
         {
             //select all and set their enabled state
             GridView.SelectAll();
             // All rows stay selected after this call.
-            SetFilterEnabled(flag);
+            SetFilterEnabled(enable);
         }
         #endregion
 

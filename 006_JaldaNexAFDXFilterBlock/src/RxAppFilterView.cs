@@ -245,14 +245,14 @@ namespace JaldaNex.AFDX.FilterBlock
         /// <summary>
         /// Enables or disables all grid rows.
         /// </summary>
-        /// <param name="flag">The state for all entries.</param>
-        public override void EnableAll(bool flag)
+        /// <param name="enable">The state for all entries.</param>
+        public override void EnableAll(bool enable)
         {
             // first, select all rows in grid view
             this.GridView.SelectAll();
 
             // change the filter enabled state
-            this.SetFilterEnabled(flag);
+            this.SetFilterEnabled(enable);
         }
 
         /// <summary>

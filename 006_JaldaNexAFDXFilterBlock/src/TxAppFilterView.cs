@@ -129,11 +129,11 @@ namespace JaldaNex.AFDX.FilterBlock
             base.Init(control, block); 
         }
 
-        public override void EnableAll(bool flag)
+        public override void EnableAll(bool enable)
         {
             // All rows are selected first because SetFilterEnabled acts on the current selection.
             GridView.SelectAll();
-            SetFilterEnabled(flag);
+            SetFilterEnabled(enable);
         }
 
         public override ContextMenuStrip GetContextMenuPacketGrid()
