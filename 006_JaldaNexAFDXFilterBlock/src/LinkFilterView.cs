@@ -361,8 +361,8 @@ namespace JaldaNex.AFDX.FilterBlock
 
     protected bool ParseID(string value)
     {
-      uint tmp = 0;
-      return ParseID(value, out tmp);
+      uint id = 0;
+      return ParseID(value, out id);
     }
 
     protected bool ParseID(string value, out uint result)

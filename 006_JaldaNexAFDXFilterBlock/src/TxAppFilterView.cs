@@ -491,8 +491,8 @@ namespace JaldaNex.AFDX.FilterBlock
                 // A count above 1 means the edited address now equals the address of another
                 // entry. In that case the condition's address is reset from the node's Address and
                 // the update is refused. The check runs before any name lookup.
-                int tmp = AppBindingList.FindAll(x => x.FilterCondition.Address.ToString() == cond.Address.ToString()).Count;
-                if (1 < tmp)
+                int sameAddressCount = AppBindingList.FindAll(x => x.FilterCondition.Address.ToString() == cond.Address.ToString()).Count;
+                if (1 < sameAddressCount)
                 {
                     int ix = AppBindingList.FindIndex(x => x == node);
                     if (-1 != ix)
