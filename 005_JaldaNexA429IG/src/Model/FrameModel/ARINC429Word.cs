@@ -281,11 +281,11 @@ namespace JaldaNex.A429.IG.Model.FrameModel
                 // Make sure that the label is the first byte of the payload always.
                 mFramePayload[0] = (byte)Label;
 
-                var b = CalcNeededParity(null, mFramePayload);
+                var neededParity = CalcNeededParity(null, mFramePayload);
 
-                if (b.HasValue)
+                if (neededParity.HasValue)
                 {
-                    SetParityBit(b.Value, mFramePayload);
+                    SetParityBit(neededParity.Value, mFramePayload);
                 }
 
                 return mFramePayload;
@@ -299,11 +299,11 @@ namespace JaldaNex.A429.IG.Model.FrameModel
                 mFramePayload[0] = (byte)Label; // Make sure that the label is the first byte of the payload
                 // No payload is passed here, so the calculation reads FramePayload, which points
                 // at the new array by now.
-                var b = CalcNeededParity(null);
+                var neededParity = CalcNeededParity(null);
 
-                if (b.HasValue)
+                if (neededParity.HasValue)
                 {
-                    SetParityBit(b.Value, mFramePayload);
+                    SetParityBit(neededParity.Value, mFramePayload);
                 }
 
                 // The pointers in the frame signals must be renewed because the reference to mFramePayload is changed
