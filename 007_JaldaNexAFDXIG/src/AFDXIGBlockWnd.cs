@@ -369,19 +369,19 @@ namespace JaldaNex.AFDX.IG
             }
             if (noInsertMsg.Count > 0)
             {
-                string str = string.Empty;
+                string message = string.Empty;
                 // With one item the single-message text is used; otherwise the count of failures
                 // and the total count fill the format, for example 2 of 15. The modal message is
                 // followed by one write-window entry per failure.
                 if (list.Count == 1)
                 {
-                    str = Properties.Resources.RID_STR_MODALNOINSERTMSG_ONE;
+                    message = Properties.Resources.RID_STR_MODALNOINSERTMSG_ONE;
                 }
                 else
                 {
-                    str = string.Format(Properties.Resources.RID_STR_FMT_MODALNOINSERTMSG_MANY, noInsertMsg.Count, list.Count);
+                    message = string.Format(Properties.Resources.RID_STR_FMT_MODALNOINSERTMSG_MANY, noInsertMsg.Count, list.Count);
                 }
-                mBlock.ReportErrorModal(str, false);
+                mBlock.ReportErrorModal(message, false);
 
                 foreach (string msg in noInsertMsg)
                 {
