@@ -151,8 +151,8 @@ namespace JaldaNex.AFDX.IG
                 // IPAddress expects network order, so the bytes are reversed. A stored value of
                 // 0xC0A80001 thus gives bytes C0 A8 00 01 and shows as 192.168.0.1.
                 Array.Reverse(bytes);
-                IPAddress dummyIPAddress = new IPAddress(bytes);
-                ipString = dummyIPAddress.ToString();
+                IPAddress defaultSourceIPAddress = new IPAddress(bytes);
+                ipString = defaultSourceIPAddress.ToString();
             }
             this.toolStripTopEditSrcIP.Text = ipString;
             this.toolStripTopMenuSrcIP.Text = mBlock.BlockConfiguration.OverrideSourceIP ? this.toolStripTopMenuSrcIPUseForAllMessages.Text : this.toolStripTopMenuSrcIPUseWhenUndefined.Text;
