@@ -12,7 +12,7 @@ namespace JaldaNex.AFDX.IG.Bindings
     public class AFDXSignalGridRow
     {
         public AFDXSignalGridRow(
-            uint num,
+            uint keyIdx,
             string value,
             eAfdxSigtype type,
             string message,
@@ -25,7 +25,7 @@ namespace JaldaNex.AFDX.IG.Bindings
             IMappedSignal databaseSig,
             AFDXIGSignalManager signalManager)
         {
-            this.KeyIdx = num;
+            this.KeyIdx = keyIdx;
             this.SignalValue = value;
             this.Type = type;
             this.Message = message;
