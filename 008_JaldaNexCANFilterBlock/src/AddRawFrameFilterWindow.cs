@@ -375,7 +375,7 @@ namespace JaldaNex.CAN.FilterBlock
         /// </summary>
         private bool ValidateData()
         {
-            bool flag = false;
+            bool hasError = false;
             // cleanse error info
             mErrProvider.SetError(mTextBoxID1, "");
             mErrProvider.SetError(mTextBoxID2, "");
@@ -391,7 +391,7 @@ namespace JaldaNex.CAN.FilterBlock
                 // reports the mixed-range error, even when it is also descending.
                 if (CANId.IsXtd(number1) != CANId.IsXtd(number2))
                 {
-                    flag = true;
+                    hasError = true;
                     // Both boxes get the error because the rule concerns the pair, not either
                     // value alone.
                     mErrProvider.SetError(mTextBoxID1, TextResources.TEXT_MSG_INVALID_XTD_RANGE);
@@ -408,14 +408,14 @@ namespace JaldaNex.CAN.FilterBlock
                 }
                 else
                 {
-                    flag = true;
+                    hasError = true;
                     mErrProvider.SetError(mTextBoxID1, TextResources.TEXT_MSG_INVALID_ID_RANGE);
                     mErrProvider.SetError(mTextBoxID2, TextResources.TEXT_MSG_INVALID_ID_RANGE);
                 }
             }
             else
             {
-                flag = true;
+                hasError = true;
                 if (number1 < 0 || !bValid1)
                 {
                     mErrProvider.SetError(mTextBoxID1, TextResources.TEXT_MSG_INVALID_ID);
@@ -426,13 +426,13 @@ namespace JaldaNex.CAN.FilterBlock
                 }
             }
 
-            if (!flag)
+            if (!hasError)
             {
                 mErrProvider.SetError(mTextBoxID1, "");
                 mErrProvider.SetError(mTextBoxID2, "");
             }
 
-            return flag;
+            return hasError;
         }
 
 
