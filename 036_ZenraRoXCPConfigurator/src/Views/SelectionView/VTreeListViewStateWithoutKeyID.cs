@@ -35,13 +35,13 @@ namespace ZenraRo.XCPConfigurator.Views.SelectionView
         // Collapsing first means only the saved nodes end up expanded, not those left open since
         // the save.
         this.mTreeList.CollapseAll();
-        foreach (object y in (this.mExpanded as ICollection))
+        foreach (object entry in (this.mExpanded as ICollection))
         {
-          int num;
+          int id;
           // Saved values are parsed back from text, so an entry that is not an integer is skipped.
-          if (int.TryParse(y.ToString(), out num))
+          if (int.TryParse(entry.ToString(), out id))
           {
-            var node = this.mTreeList.FindNodeByID(num);
+            var node = this.mTreeList.FindNodeByID(id);
             if (node != null)
             {
               node.Expanded = true;
@@ -51,31 +51,31 @@ namespace ZenraRo.XCPConfigurator.Views.SelectionView
 
         this.mTreeList.Selection.Clear();
 
-        foreach (object y2 in (this.mSelected as ICollection))
+        foreach (object entry in (this.mSelected as ICollection))
         {
-          int num2;
-          if (int.TryParse(y2.ToString(), out num2))
+          int id;
+          if (int.TryParse(entry.ToString(), out id))
           {
-            var node2 = this.mTreeList.FindNodeByID(num2);
-            if (node2 != null)
+            var node = this.mTreeList.FindNodeByID(id);
+            if (node != null)
             {
-              this.mTreeList.Selection.Add(node2);
+              this.mTreeList.Selection.Add(node);
             }
           }
         }
 
         if (this.mFocused != null)
         {
-          int num3;
-          if (int.TryParse(this.mFocused.ToString(), out num3))
+          int id;
+          if (int.TryParse(this.mFocused.ToString(), out id))
           {
-            var node3 = this.mTreeList.FindNodeByID(num3);
-            if (node3 != null)
+            var node = this.mTreeList.FindNodeByID(id);
+            if (node != null)
             {
-              this.mTreeList.FocusedNode = node3;
+              this.mTreeList.FocusedNode = node;
               // Focusing a node may change its expansion, so the value read just before is written
               // back.
-              this.mTreeList.FocusedNode.Expanded = node3.Expanded;
+              this.mTreeList.FocusedNode.Expanded = node.Expanded;
             }
           }
         }
