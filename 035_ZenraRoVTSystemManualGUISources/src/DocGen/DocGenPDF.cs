@@ -357,7 +357,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.DocGen
                 // The module state is appended after the channel states so the relay provider sees
                 // every channel plus the module itself; VT7001 relays are set from this combined
                 // list rather than from one state alone.
-                var channelList = module.Channels.Select(ch => (IChannelState) ch.StartState).ToList();
+                var channelList = module.Channels.Select(ch => ch.StartState).ToList();
                 channelList.Add(module.StartState);
                 // The module start state is applied even when a channel schematic is drawn,
                 // because for VT7001 the module state drives the shown channel too.

@@ -129,7 +129,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Modules
             var moduleState = config.ChannelStateService.GetChannelState(config.ModuleInfo.Name);
             if (moduleState is IVT7001ModuleState)
             {
-                interconnectionMode = (int)((IVT7001ModuleState)moduleState).InterconnectionMode;
+                interconnectionMode = ((IVT7001ModuleState)moduleState).InterconnectionMode;
             }
             // Tall control spanning both channel halves, from y = 467 to y = 1307 before the
             // centring offset is applied.

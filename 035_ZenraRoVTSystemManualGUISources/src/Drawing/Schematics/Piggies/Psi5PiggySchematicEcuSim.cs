@@ -110,11 +110,11 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Piggies
             toolbox.DrawText(g, "data acquisition", (int)1257.13, (int)178.12);
             // A diagonal through a square with "A" and "D" written on either side: the converter
             // symbol feeding the sync-pulse block.
-            toolbox.DrawLine(g, (int)966, (int)459, (int)1032, (int)393);
-            toolbox.DrawLine(g, (int)966, (int)459, (int)1032, (int)459);
-            toolbox.DrawLine(g, (int)1032, (int)459, (int)1032, (int)393);
-            toolbox.DrawLine(g, (int)1032, (int)393, (int)966, (int)393);
-            toolbox.DrawLine(g, (int)966, (int)393, (int)966, (int)459);
+            toolbox.DrawLine(g, 966, 459, 1032, 393);
+            toolbox.DrawLine(g, 966, 459, 1032, 459);
+            toolbox.DrawLine(g, 1032, 459, 1032, 393);
+            toolbox.DrawLine(g, 1032, 393, 966, 393);
+            toolbox.DrawLine(g, 966, 393, 966, 459);
             toolbox.DrawText(g, "A", (int)977.5206, (int)396.97);
             toolbox.DrawText(g, "D", (int)1005.46, (int)429.24);
             toolbox.DrawRect(g, (int)1053.6, (int)394.87, 233, 64);
@@ -127,18 +127,18 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Piggies
             toolbox.DrawLine(g, (int)150.76, (int)158.75, (int)150.76, (int)141.75);
             toolbox.DrawLine(g, (int)701.55, (int)448.53, (int)701.55, (int)448.53);
             toolbox.DrawLine(g, (int)701.55, (int)448.53, (int)771.55, (int)448.53);
-            toolbox.DrawLine(g, (int)107.16, (int)150.76, (int)1, (int)150.76);
+            toolbox.DrawLine(g, (int)107.16, (int)150.76, 1, (int)150.76);
             toolbox.DrawText(g, "486Ω", (int)103.8484, (int)112.97);
             toolbox.DrawLine(g, (int)150.76, (int)184.75, (int)107.16, (int)184.75);
             toolbox.DrawLine(g, (int)107.16, (int)184.75, (int)107.16, (int)201.75);
             toolbox.DrawLine(g, (int)107.16, (int)201.75, (int)150.76, (int)201.75);
             toolbox.DrawLine(g, (int)150.76, (int)201.75, (int)150.76, (int)184.75);
-            toolbox.DrawLine(g, (int)107.16, (int)192.75, (int)1, (int)192.75);
+            toolbox.DrawLine(g, (int)107.16, (int)192.75, 1, (int)192.75);
             toolbox.DrawLine(g, (int)150.76, (int)736.75, (int)107.16, (int)736.75);
             toolbox.DrawLine(g, (int)107.16, (int)736.75, (int)107.16, (int)753.75);
             toolbox.DrawLine(g, (int)107.16, (int)753.75, (int)150.76, (int)753.75);
             toolbox.DrawLine(g, (int)150.76, (int)753.75, (int)150.76, (int)736.75);
-            toolbox.DrawLine(g, (int)107.16, (int)745.75, (int)1, (int)745.75);
+            toolbox.DrawLine(g, (int)107.16, (int)745.75, 1, (int)745.75);
             toolbox.DrawText(g, "486Ω", (int)103.31, (int)159.5);
             toolbox.DrawText(g, "486Ω", (int)102.3484, (int)708.27);
             toolbox.DrawText(g, "resistance", (int)131.25, (int)397.31);
@@ -250,7 +250,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Piggies
             toolbox.DrawLine(g, (int)426.8663, (int)596.0436, (int)426.8662, (int)660.0);
             toolbox.DrawLine(g, 894, 474, 894, 660);
             toolbox.DrawLine(g, 894, 660, 426, 660);
-            toolbox.DrawTextV(g, "short circuit", (int)386, (int)608);
+            toolbox.DrawTextV(g, "short circuit", 386, 608);
             toolbox.DrawRect(g, (int)957.7764, (int)185.1355, 128, 55);
             toolbox.DrawLine(g, 1085, 213, 1128, 213);
             toolbox.DrawLine(g, 1128, 234, 1213, 192);
@@ -263,7 +263,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Piggies
             toolbox.DrawLine(g, 1134, 206, 1147, 206);
             toolbox.DrawLine(g, 1160, 180, 1173, 180);
             toolbox.DrawLine(g, 1234, 192, 1213, 192);
-            toolbox.DrawText(g, "sync pulse generation", (int)1068, (int)424);
+            toolbox.DrawText(g, "sync pulse generation", 1068, 424);
             // The probe 1 line along y 150 crosses all four bus-bar columns, so each crossing gets
             // a hop and not a dot.
             toolbox.DrawLine(g, 617, 150, 150, 150);

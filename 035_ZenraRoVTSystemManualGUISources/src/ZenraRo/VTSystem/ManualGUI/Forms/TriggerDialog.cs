@@ -204,7 +204,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Forms
             mSelectedTrigger.ExtSettings = (uint)mCbxTriggerStyle.SelectedIndex; // not % 2 - it is the user changing the setting - no VTS1 mindset
             // The control's Maximum is uint.MaxValue and its Minimum is 0, so this conversion
             // cannot overflow.
-            mSelectedTrigger.ThresholdEventCount = (uint)Convert.ToUInt32(mNumThreshold.Value);
+            mSelectedTrigger.ThresholdEventCount = Convert.ToUInt32(mNumThreshold.Value);
             mSelectedTrigger.RestartTime = Convert.ToDouble(mNumRestartTime.Value);
             mSelectedTrigger.MinPulseWidth = Convert.ToDouble(mNumMinPulseWidth.Value);
             mSelectedTrigger.RestartTriggers = mBitfieldStarting.GetBitsAsUint();
