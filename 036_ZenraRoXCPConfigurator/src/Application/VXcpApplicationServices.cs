@@ -173,12 +173,12 @@ namespace ZenraRo.XCPConfigurator.Application
                     else if (signalInstance.ReadMode == XcpSignalReadMode.Cyclic)
                     {
                         actionArgs.SignalList.Add(new VXcpSignalRtStatusData(signalInstance.AutoRead, signalInstance.SignalDatabaseId,
-                                                signalInstance.ReadMode, (uint)signalInstance.DaqEventId, (uint)signalInstance.Prescaler));
+                                                signalInstance.ReadMode, (uint)signalInstance.DaqEventId, signalInstance.Prescaler));
                     }
                     else if (signalInstance.ReadMode == XcpSignalReadMode.Polling)
                     {
                         actionArgs.SignalList.Add(new VXcpSignalRtStatusData(signalInstance.AutoRead, signalInstance.SignalDatabaseId,
-                                                signalInstance.ReadMode, (uint)signalInstance.PollingCycle, 1));
+                                                signalInstance.ReadMode, signalInstance.PollingCycle, 1));
                     }
                 }
                 // The action is raised even when no signal was added, so listeners still see the
@@ -499,7 +499,7 @@ namespace ZenraRo.XCPConfigurator.Application
 
         public void UpdateDatabaseDeviceConfiguration(uint ecuHandle)
         {
-            VDevice device = (VDevice)mDataManager.GetDevice(ecuHandle);
+            VDevice device = mDataManager.GetDevice(ecuHandle);
             if (device != null)
             {
                 device.UpdateDatabaseConfiguration();

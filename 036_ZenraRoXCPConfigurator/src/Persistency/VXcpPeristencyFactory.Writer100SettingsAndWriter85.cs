@@ -115,7 +115,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
             // element. Moving them after "request" would make the XmlWriter throw.
             xmlWriter.WriteAttributeString("bustype","CAN" );
 			      xmlWriter.WriteStartAttribute("channel");
-            xmlWriter.WriteValue( (UInt16)slaveData.Data.NetworkSettings.Can.Channel );
+            xmlWriter.WriteValue( slaveData.Data.NetworkSettings.Can.Channel );
 			      xmlWriter.WriteEndAttribute();
             xmlWriter.WriteStartElement("request");
             // The id is written as "0x" followed by lowercase hex with no padding, so 0x7E0
@@ -148,7 +148,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
             xmlWriter.WriteString( slaveData.Data.NetworkSettings.Ip.Host );
             xmlWriter.WriteEndElement();
             xmlWriter.WriteStartElement("port");
-            xmlWriter.WriteValue( (UInt16)slaveData.Data.NetworkSettings.Ip.Port );
+            xmlWriter.WriteValue( slaveData.Data.NetworkSettings.Ip.Port );
             xmlWriter.WriteEndElement();
             xmlWriter.WriteStartElement("stacksettings");  
             xmlWriter.WriteStartElement("stacktype");
@@ -176,7 +176,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
           {
             xmlWriter.WriteAttributeString("bustype","FR" );
 			      xmlWriter.WriteStartAttribute("channel");
-            xmlWriter.WriteValue( (UInt16)slaveData.Data.NetworkSettings.FlexRay.Channel );
+            xmlWriter.WriteValue( slaveData.Data.NetworkSettings.FlexRay.Channel );
 			      xmlWriter.WriteEndAttribute();
 			      xmlWriter.WriteStartAttribute("nax");
             xmlWriter.WriteValue( (int)slaveData.Data.NetworkSettings.FlexRay.Nax );
@@ -196,7 +196,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
           {
             xmlWriter.WriteAttributeString("bustype","LIN" );
             xmlWriter.WriteStartAttribute("channel");
-            xmlWriter.WriteValue( (UInt16)slaveData.Data.NetworkSettings.Lin.Channel );
+            xmlWriter.WriteValue( slaveData.Data.NetworkSettings.Lin.Channel );
             xmlWriter.WriteEndAttribute();
             xmlWriter.WriteStartElement("request");
             xmlWriter.WriteString("0x");

@@ -92,7 +92,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
                         xmlWriter.WriteStartElement("setting");
                         xmlWriter.WriteAttributeString("name", xcpExtSettingsCollection.Parameter);
                         xmlWriter.WriteAttributeString("type", "enum");
-                        xmlWriter.WriteValue((int)xcpExtSettingsCollection.Index);
+                        xmlWriter.WriteValue(xcpExtSettingsCollection.Index);
                         xmlWriter.WriteEndElement(); // sub entry
                     }
                     xmlWriter.WriteEndElement(); // end "extsettings"

@@ -321,7 +321,7 @@ namespace ZenraRo.XCPConfigurator.Utilities
                 {
                     // A parsed value that already has bit 31 set stays extended even without the
                     // "x" suffix.
-                    canId = (UInt32)(nId | isExtended);
+                    canId = nId | isExtended;
                     return true;
                 }
             }
@@ -331,7 +331,7 @@ namespace ZenraRo.XCPConfigurator.Utilities
                 // Decimal parsing uses the current culture, unlike the hex branch.
                 if (UInt32.TryParse(strId, out nId))
                 {
-                    canId = (UInt32)(nId | isExtended);
+                    canId = nId | isExtended;
                     return true;
                 }
             }

@@ -80,7 +80,7 @@ namespace ZenraRo.XCPConfigurator.SysVar.SVDataTypes
 
             for (int i = 0; i < length; i++)
             {
-                double sigval = (double)dblval[i];
+                double sigval = dblval[i];
                 // Uses the same away-from-zero rounding and fixed decimal places as the scalar
                 // double type.
                 sigval = Math.Round(sigval, sysVar.DoubleDecimalPlaces, MidpointRounding.AwayFromZero);

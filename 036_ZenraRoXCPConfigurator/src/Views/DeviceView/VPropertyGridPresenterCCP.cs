@@ -416,8 +416,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
 
         private void ResetRequestID()
         {
-            // The default ID is cast to uint because the RequestId property takes a uint.
-            mDevice.NetworkSettings.Can.RequestId = (uint)mDevice.NetworkSettings.Can.DefaultRequestId;
+            mDevice.NetworkSettings.Can.RequestId = mDevice.NetworkSettings.Can.DefaultRequestId;
             VCallbackProvider.Instance.SetDirty();
         }
 
@@ -447,7 +446,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView
 
         private void ResetResponseID()
         {
-            mDevice.NetworkSettings.Can.ResponseId = (uint)mDevice.NetworkSettings.Can.DefaultResponseId;
+            mDevice.NetworkSettings.Can.ResponseId = mDevice.NetworkSettings.Can.DefaultResponseId;
             VCallbackProvider.Instance.SetDirty();
         }
 

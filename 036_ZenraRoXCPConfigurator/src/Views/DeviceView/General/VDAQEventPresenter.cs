@@ -170,7 +170,7 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
 
         public byte Priority
         {
-            get => (byte)mDaqEvent.Priority;
+            get => mDaqEvent.Priority;
             set => mDaqEvent.Priority = value;
         }
 
