@@ -187,7 +187,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 // A nonzero result from the interface counts as failure and marks the link with an
                 // error.
-                if (VTSInterface.ResetMinMax("VTS::" + Name) != 0)
+                if (VTSInterface.ResetMinMax("VTS::" + Name) != ErrorCode.NoError)
                 {
                     LvController.SetError(lvi.Control, ErrorMessages.ResetMinMax);
                 }
@@ -198,7 +198,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // is not sent to the channel.
                 if (CheckIfValueIsInRange(lvi, 0.01, 107))
                 {
-                    if (VTSInterface.SetPWMMeasurementDuration("VTS::" + Name, ((MGUITextBox)mTbxMeasDur.Control).Value) != 0)
+                    if (VTSInterface.SetPWMMeasurementDuration("VTS::" + Name, ((MGUITextBox)mTbxMeasDur.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.MeasurementDuration);
                     }
@@ -209,7 +209,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // The threshold is accepted from -32 to 32 volts.
                 if (CheckIfValueIsInRange(lvi, -32, 32))
                 {
-                    if (VTSInterface.SetPWMThreshold("VTS::" + Name, ((MGUITextBox)mTbxThreshold.Control).Value) != 0)
+                    if (VTSInterface.SetPWMThreshold("VTS::" + Name, ((MGUITextBox)mTbxThreshold.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.PwmThreshold);
                     }
@@ -225,7 +225,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // extra value outside that range.
                 if (CheckIfValueIsInRange(lvi, 1, 255, new[] { 0.0 }))
                 {
-                    if (VTSInterface.SetLoadControlTimeout("VTS::" + Name, ((MGUITextBox)mTbxTimeout.Control).Value) != 0)
+                    if (VTSInterface.SetLoadControlTimeout("VTS::" + Name, ((MGUITextBox)mTbxTimeout.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.LoadControlTimeout);
                     }

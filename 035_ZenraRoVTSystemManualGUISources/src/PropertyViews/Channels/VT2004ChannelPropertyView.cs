@@ -317,7 +317,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 {
                     // PWM repeats and waveform repeats both call SetPWMRepeats and both display
                     // chStateVT.Repeats, so editing one also changes the value shown in the other.
-                    if (VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxPWMRepeats.Control).Value) != 0)
+                    if (VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxPWMRepeats.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetPWMRepeats);
                     }
@@ -330,7 +330,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // 0..4 s range, and both show chStateVT.WFStartDelay.
                 if (CheckIfValueIsInRange(lvi, 0, 4))
                 {
-                    if (VTSInterface.SetWFStartDelay("VTS::" + Name, ((MGUITextBox)mTbxPWMStartDelay.Control).Value) != 0)
+                    if (VTSInterface.SetWFStartDelay("VTS::" + Name, ((MGUITextBox)mTbxPWMStartDelay.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetWFStartDelay);
                     }
@@ -342,7 +342,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // The lower bound is 1 Ω here, not 0 as for the constant resistance.
                 if (CheckIfValueIsInRange(lvi, 1, 250000, -1))
                 {
-                    if (VTSInterface.SetPWMResistanceHigh("VTS::" + Name, ((MGUITextBox)mTbxResHigh.Control).Value) != 0)
+                    if (VTSInterface.SetPWMResistanceHigh("VTS::" + Name, ((MGUITextBox)mTbxResHigh.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetPWMResistanceHigh);
                     }
@@ -353,7 +353,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 if (CheckIfValueIsInRange(lvi, 1, 250000, -1))
                 {
-                    if (VTSInterface.SetPWMResistanceLow("VTS::" + Name, ((MGUITextBox)mTbxResLow.Control).Value) != 0)
+                    if (VTSInterface.SetPWMResistanceLow("VTS::" + Name, ((MGUITextBox)mTbxResLow.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetPWMResistanceLow);
                     }
@@ -364,7 +364,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 if (CheckIfValueIsInRange(lvi, 0, mMaxOutputVoltage))
                 {
-                    if (VTSInterface.SetPWMVoltageHigh("VTS::" + Name, ((MGUITextBox)mTbxVoltageHigh.Control).Value) != 0)
+                    if (VTSInterface.SetPWMVoltageHigh("VTS::" + Name, ((MGUITextBox)mTbxVoltageHigh.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetPWMVoltageHigh);
                     }
@@ -375,7 +375,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 if (CheckIfValueIsInRange(lvi, 0, mMaxOutputVoltage))
                 {
-                    if (VTSInterface.SetPWMVoltageLow("VTS::" + Name, ((MGUITextBox)mTbxVoltageLow.Control).Value) != 0)
+                    if (VTSInterface.SetPWMVoltageLow("VTS::" + Name, ((MGUITextBox)mTbxVoltageLow.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetPWMVoltageLow);
                     }
@@ -386,7 +386,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 if ((mTbxWfRepeats != null) && (CheckIfValueIsInRange(lvi, 0, 65535)))
                 {
-                    if (VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxWfRepeats.Control).Value) != 0)
+                    if (VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxWfRepeats.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetPWMRepeats);
                     }
@@ -398,7 +398,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // The pause range is 0 to 4294 s.
                 if ((mTbxPause != null) && (CheckIfValueIsInRange(lvi, 0, 4294)))
                 {
-                    if (VTSInterface.SetWFPause("VTS::" + Name, ((MGUITextBox)mTbxPause.Control).Value) != 0)
+                    if (VTSInterface.SetWFPause("VTS::" + Name, ((MGUITextBox)mTbxPause.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetWFPause);
                     }
@@ -411,7 +411,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // -0.065 to 0.065 s.
                 if ((mTbxTimeInc != null) && (CheckIfValueIsInRange(lvi, -0.065, 0.065)))
                 {
-                    if (VTSInterface.SetWFTimeIncrement("VTS::" + Name, ((MGUITextBox)mTbxTimeInc.Control).Value) != 0)
+                    if (VTSInterface.SetWFTimeIncrement("VTS::" + Name, ((MGUITextBox)mTbxTimeInc.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetWFTimeIncrement);
                     }
@@ -446,7 +446,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // The start point is cast to int after the 0..4096 check.
                 if (CheckIfValueIsInRange(lvi, 0, 4096))
                 {
-                    if (VTSInterface.SetWFStartPoint("VTS::" + Name, (int)((MGUITextBox)mTbxWfStartPoint.Control).Value) != 0)
+                    if (VTSInterface.SetWFStartPoint("VTS::" + Name, (int)((MGUITextBox)mTbxWfStartPoint.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetWFStartPoint);
                     }
@@ -457,7 +457,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 if (CheckIfValueIsInRange(lvi, 0, 4))
                 {
-                    if (VTSInterface.SetWFStartDelay("VTS::" + Name, ((MGUITextBox)mTbxWfStartDelay.Control).Value) != 0)
+                    if (VTSInterface.SetWFStartDelay("VTS::" + Name, ((MGUITextBox)mTbxWfStartDelay.Control).Value) != ErrorCode.NoError)
                     {
                         LvController.SetError(lvi.Control, ErrorMessages.SetWFStartDelay);
                     }
@@ -489,7 +489,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                             // later response finds it.
                             mCurLoadRequest = new FileLoadRequest(LvController, lvi.Control, ErrorMessages.Waveform, ofd.FileName);
 
-                            if (VTSInterface.LoadWFVoltage("VTS::" + Name, ofd.FileName) != 0)
+                            if (VTSInterface.LoadWFVoltage("VTS::" + Name, ofd.FileName) != ErrorCode.NoError)
                             {
                                 mCurLoadRequest.Fail();
                                 mCurLoadRequest = null;
@@ -533,7 +533,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                             // load above: the result may come back asynchronously.
                             mCurLoadRequest = new FileLoadRequest(LvController, lvi.Control, ErrorMessages.Waveform, ofd.FileName);
 
-                            if (VTSInterface.LoadWFResistance("VTS::" + Name, ofd.FileName) != 0)
+                            if (VTSInterface.LoadWFResistance("VTS::" + Name, ofd.FileName) != ErrorCode.NoError)
                             {
                                 mCurLoadRequest.Fail();
                                 mCurLoadRequest = null;

@@ -191,7 +191,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             // is set only when the setter returns nonzero. The same pattern is used for the other
             // range-checked text boxes below.
             if (lvi == mTbxMeasDur && CheckIfValueIsInRange(lvi, 0.01, 67)
-                && VTSInterface.SetPWMMeasurementDuration("VTS::" + Name, ((MGUITextBox)mTbxMeasDur.Control).Value) != 0) {
+                && VTSInterface.SetPWMMeasurementDuration("VTS::" + Name, ((MGUITextBox)mTbxMeasDur.Control).Value) != ErrorCode.NoError) {
                 LvController.SetError(lvi.Control, ErrorMessages.MeasurementDuration);
             }
 
@@ -231,38 +231,38 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             // The repeat count is limited to 0..65535 and then cast to int, which drops any
             // fractional part.
             if (lvi == mTbxRepeats && CheckIfValueIsInRange(lvi, 0, 65535)
-                && VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxRepeats.Control).Value) != 0) {
+                && VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxRepeats.Control).Value) != ErrorCode.NoError) {
                 LvController.SetError(lvi.Control, ErrorMessages.SetPWMRepeats);
             }
 
             // The high and low output voltages are each limited to 0..25 V. They are checked
             // separately, not against each other.
             if (lvi == mTbxVoltageHigh && CheckIfValueIsInRange(lvi, 0, 25)
-                && VTSInterface.SetPWMVoltageHigh("VTS::" + Name, ((MGUITextBox)mTbxVoltageHigh.Control).Value) != 0) {
+                && VTSInterface.SetPWMVoltageHigh("VTS::" + Name, ((MGUITextBox)mTbxVoltageHigh.Control).Value) != ErrorCode.NoError) {
                 LvController.SetError(lvi.Control, ErrorMessages.SetPWMVoltageHigh);
             }
 
             if (lvi == mTbxVoltageLow && CheckIfValueIsInRange(lvi, 0, 25)
-                && VTSInterface.SetPWMVoltageLow("VTS::" + Name, ((MGUITextBox)mTbxVoltageLow.Control).Value) != 0) {
+                && VTSInterface.SetPWMVoltageLow("VTS::" + Name, ((MGUITextBox)mTbxVoltageLow.Control).Value) != ErrorCode.NoError) {
                 LvController.SetError(lvi.Control, ErrorMessages.SetPWMVoltageLow);
             }
 
             // Waveform repeats go through the same SetPWMRepeats call as PWM repeats. Both text
             // boxes are refreshed from state.Repeats, so editing one changes both.
             if (lvi == mTbxWfRepeats && CheckIfValueIsInRange(lvi, 0, 65535)
-                && VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxWfRepeats.Control).Value) != 0) {
+                && VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxWfRepeats.Control).Value) != ErrorCode.NoError) {
                 LvController.SetError(lvi.Control, ErrorMessages.SetPWMRepeats);
             }
 
             // The pause is limited to 0..4294 s.
             if (lvi == mTbxPause && CheckIfValueIsInRange(lvi, 0, 4294)
-                && VTSInterface.SetWFPause("VTS::" + Name, ((MGUITextBox)mTbxPause.Control).Value) != 0) {
+                && VTSInterface.SetWFPause("VTS::" + Name, ((MGUITextBox)mTbxPause.Control).Value) != ErrorCode.NoError) {
                 LvController.SetError(lvi.Control, ErrorMessages.SetWFPause);
             }
 
             // The time increment is limited to 2e-6..65e-3 s, that is 2 µs to 65 ms.
             if (lvi == mTbxTimeInc && CheckIfValueIsInRange(lvi, 2e-6, 65e-3)
-                && VTSInterface.SetWFTimeIncrement("VTS::" + Name, ((MGUITextBox)mTbxTimeInc.Control).Value) != 0) {
+                && VTSInterface.SetWFTimeIncrement("VTS::" + Name, ((MGUITextBox)mTbxTimeInc.Control).Value) != ErrorCode.NoError) {
                 LvController.SetError(lvi.Control, ErrorMessages.SetWFTimeIncrement);
             }
 
@@ -280,7 +280,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                             // ProcessAsyncRequestResponse. A nonzero result fails the request at
                             // once and clears it, so the pending slot is free again.
                             int res = VTSInterface.LoadWFBitStream("VTS::" + Name, fileDialog.FileName);
-                            if (res != 0) {
+                            if (res != ErrorCode.NoError) {
                                 mCurLoadRequest.Fail();
                                 mCurLoadRequest = null;
                             }

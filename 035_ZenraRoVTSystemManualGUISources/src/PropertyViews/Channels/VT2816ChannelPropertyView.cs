@@ -255,7 +255,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // Device calls address the channel as "VTS::" followed by the channel name.
                 VTSInterface.SetMeasurementModeVT2816("VTS::" + Name, ((MGUIComboBox)mCbxMeasMode.Control).Value);
             }
-            if (lvi == mLlResetMinMax && VTSInterface.ResetMinMax("VTS::" + Name) != 0)
+            if (lvi == mLlResetMinMax && VTSInterface.ResetMinMax("VTS::" + Name) != ErrorCode.NoError)
             {
                 LvController.SetError(lvi.Control, ErrorMessages.ResetMinMax);
             }
@@ -286,17 +286,17 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             }
             // Repeats must be between 0 and 65535. The value is truncated to int, so 3.7 is sent
             // as 3.
-            if (lvi == mTbxWfRepeats && mTbxWfRepeats != null && CheckIfValueIsInRange(lvi, 0.0, 65535.0) && VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxWfRepeats.Control).Value) != 0)
+            if (lvi == mTbxWfRepeats && mTbxWfRepeats != null && CheckIfValueIsInRange(lvi, 0.0, 65535.0) && VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxWfRepeats.Control).Value) != ErrorCode.NoError)
             {
                 LvController.SetError(lvi.Control, ErrorMessages.SetPWMRepeats);
             }
             // The pause is limited to 0 to 4294 seconds.
-            if (lvi == mTbxPause && mTbxPause != null && CheckIfValueIsInRange(lvi, 0.0, 4294.0) && VTSInterface.SetWFPause("VTS::" + Name, ((MGUITextBox)mTbxPause.Control).Value) != 0)
+            if (lvi == mTbxPause && mTbxPause != null && CheckIfValueIsInRange(lvi, 0.0, 4294.0) && VTSInterface.SetWFPause("VTS::" + Name, ((MGUITextBox)mTbxPause.Control).Value) != ErrorCode.NoError)
             {
                 LvController.SetError(lvi.Control, ErrorMessages.SetWFPause);
             }
             // The time increment may be negative and is limited to ±0.065 s.
-            if (lvi == mTbxTimeInc && mTbxTimeInc != null && CheckIfValueIsInRange(lvi, -0.065, 0.065) && VTSInterface.SetWFTimeIncrement("VTS::" + Name, ((MGUITextBox)mTbxTimeInc.Control).Value) != 0)
+            if (lvi == mTbxTimeInc && mTbxTimeInc != null && CheckIfValueIsInRange(lvi, -0.065, 0.065) && VTSInterface.SetWFTimeIncrement("VTS::" + Name, ((MGUITextBox)mTbxTimeInc.Control).Value) != ErrorCode.NoError)
             {
                 LvController.SetError(lvi.Control, ErrorMessages.SetWFTimeIncrement);
             }
@@ -320,12 +320,12 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             }
             // The start point must be between 0 and 4096 and is truncated to int before it is
             // sent.
-            if (lvi == mTbxWfStartPoint && CheckIfValueIsInRange(lvi, 0.0, 4096.0) && VTSInterface.SetWFStartPoint("VTS::" + Name, (int)((MGUITextBox)mTbxWfStartPoint.Control).Value) != 0)
+            if (lvi == mTbxWfStartPoint && CheckIfValueIsInRange(lvi, 0.0, 4096.0) && VTSInterface.SetWFStartPoint("VTS::" + Name, (int)((MGUITextBox)mTbxWfStartPoint.Control).Value) != ErrorCode.NoError)
             {
                 LvController.SetError(lvi.Control, ErrorMessages.SetWFStartPoint);
             }
             // The start delay is limited to 0 to 4 seconds.
-            if (lvi == mTbxWfStartDelay && CheckIfValueIsInRange(lvi, 0.0, 4.0) && VTSInterface.SetWFStartDelay("VTS::" + Name, ((MGUITextBox)mTbxWfStartDelay.Control).Value) != 0)
+            if (lvi == mTbxWfStartDelay && CheckIfValueIsInRange(lvi, 0.0, 4.0) && VTSInterface.SetWFStartDelay("VTS::" + Name, ((MGUITextBox)mTbxWfStartDelay.Control).Value) != ErrorCode.NoError)
             {
                 LvController.SetError(lvi.Control, ErrorMessages.SetWFStartDelay);
             }
@@ -345,7 +345,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                             // later. A non-zero return means the load failed immediately, so the
                             // request is failed and dropped at once, and no response is expected.
                             mCurLoadRequest = new FileLoadRequest(LvController, lvi.Control, ErrorMessages.Waveform, openFileDialog.FileName);
-                            if (VTSInterface.LoadWFVoltage("VTS::" + Name, openFileDialog.FileName) != 0)
+                            if (VTSInterface.LoadWFVoltage("VTS::" + Name, openFileDialog.FileName) != ErrorCode.NoError)
                             {
                                 mCurLoadRequest.Fail();
                                 mCurLoadRequest = null;

@@ -4,6 +4,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
   using System.Collections.Generic;
   using System.IO;
   using System.Windows.Forms;
+  using ZenraRo.VTSystem.Common;
   using Controls.Sidebar;
   using Resources.Strings;
 
@@ -181,7 +182,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
       // with an error.
       if (lvi == mTbxMeasDur && CheckIfValueIsInRange(lvi, 0.01, 67.0))
       {
-        if (VTSInterface.SetPWMMeasurementDuration("VTS::" + Name, ((MGUITextBox)mTbxMeasDur.Control).Value) != 0)
+        if (VTSInterface.SetPWMMeasurementDuration("VTS::" + Name, ((MGUITextBox)mTbxMeasDur.Control).Value) != ErrorCode.NoError)
         {
           LvController.SetError(lvi.Control, ErrorMessages.MeasurementDuration);
         }
@@ -230,7 +231,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
       // The range check runs first, so the cast to int only sees 0 to 65535.
       if (lvi == mTbxRepeats && CheckIfValueIsInRange(lvi, 0, 65535))
       {
-        if (VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxRepeats.Control).Value) != 0)
+        if (VTSInterface.SetPWMRepeats("VTS::" + Name, (int)((MGUITextBox)mTbxRepeats.Control).Value) != ErrorCode.NoError)
         {
           LvController.SetError(lvi.Control, ErrorMessages.SetPWMRepeats);
         }
@@ -251,7 +252,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
               mCurLoadRequest = new FileLoadRequest(LvController, lvi.Control, ErrorMessages.Waveform, fdOpen.FileName);
               // A nonzero return means the load was refused at once. The request is failed and
               // dropped here, so no async response is expected for it.
-              if (VTSInterface.LoadWFBitStream("VTS::" + Name, fdOpen.FileName) != 0)
+              if (VTSInterface.LoadWFBitStream("VTS::" + Name, fdOpen.FileName) != ErrorCode.NoError)
               {
                 mCurLoadRequest.Fail();
                 mCurLoadRequest = null;
@@ -272,14 +273,14 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
       }
       if (lvi == mTbxWfRepeats && CheckIfValueIsInRange(lvi, 0, 65535))
       {
-        if (VTSInterface.SetPWMRepeats("VTS::" + Name, (int)(mTbxWfRepeats.Control as MGUITextBox).Value) != 0)
+        if (VTSInterface.SetPWMRepeats("VTS::" + Name, (int)(mTbxWfRepeats.Control as MGUITextBox).Value) != ErrorCode.NoError)
         {
           LvController.SetError(lvi.Control, ErrorMessages.SetPWMRepeats);
         }
       }
       if (lvi == mTbxPause && CheckIfValueIsInRange(lvi, 0, 4294))
       {
-        if (VTSInterface.SetWFPause("VTS::" + Name, (mTbxPause.Control as MGUITextBox).Value) != 0)
+        if (VTSInterface.SetWFPause("VTS::" + Name, (mTbxPause.Control as MGUITextBox).Value) != ErrorCode.NoError)
         {
           LvController.SetError(lvi.Control, ErrorMessages.SetWFPause);
         }
@@ -287,21 +288,21 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
       // The time increment may be negative and is limited to ±0.065 s.
       if (lvi == mTbxTimeInc && CheckIfValueIsInRange(lvi, -0.065, 0.065))
       {
-        if (VTSInterface.SetWFTimeIncrement("VTS::" + Name, (mTbxTimeInc.Control as MGUITextBox).Value) != 0)
+        if (VTSInterface.SetWFTimeIncrement("VTS::" + Name, (mTbxTimeInc.Control as MGUITextBox).Value) != ErrorCode.NoError)
         {
           LvController.SetError(lvi.Control, ErrorMessages.SetWFTimeIncrement);
         }
       }
       if (lvi == mTbxWfStartDelay && CheckIfValueIsInRange(lvi, 0, 4))
       {
-        if (VTSInterface.SetWFStartDelay("VTS::" + Name, (mTbxWfStartDelay.Control as MGUITextBox).Value) != 0)
+        if (VTSInterface.SetWFStartDelay("VTS::" + Name, (mTbxWfStartDelay.Control as MGUITextBox).Value) != ErrorCode.NoError)
         {
           LvController.SetError(lvi.Control, ErrorMessages.SetWFStartDelay);
         }
       }
       if (lvi == mTbxPWMStartDelay && CheckIfValueIsInRange(lvi, 0, 4))
       {
-        if (VTSInterface.SetWFStartDelay("VTS::" + Name, (mTbxPWMStartDelay.Control as MGUITextBox).Value) != 0)
+        if (VTSInterface.SetWFStartDelay("VTS::" + Name, (mTbxPWMStartDelay.Control as MGUITextBox).Value) != ErrorCode.NoError)
         {
           LvController.SetError(lvi.Control, ErrorMessages.SetWFStartDelay);
         }
@@ -309,7 +310,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
       // The start point is an index limited to 0 to 4096 and is cast to int.
       if (lvi == mTbxWfStartPoint && CheckIfValueIsInRange(lvi, 0, 4096))
       {
-        if (VTSInterface.SetWFStartPoint("VTS::" + Name, (int)(mTbxWfStartPoint.Control as MGUITextBox).Value) != 0)
+        if (VTSInterface.SetWFStartPoint("VTS::" + Name, (int)(mTbxWfStartPoint.Control as MGUITextBox).Value) != ErrorCode.NoError)
         {
           LvController.SetError(lvi.Control, ErrorMessages.SetWFStartPoint);
         }

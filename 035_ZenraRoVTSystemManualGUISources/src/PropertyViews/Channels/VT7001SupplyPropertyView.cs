@@ -181,7 +181,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                 // shown as an error on the control. Repeats run from 0 to 65535 and are truncated
                 // to int.
                 if (CheckIfValueIsInRange(lvi, 0, 65535) &&
-                    VTSInterface.SetPWMRepeats("VTS::" + Name, (int) ((MGUITextBox) mTbxWfRepeats.Control).Value) != 0)
+                    VTSInterface.SetPWMRepeats("VTS::" + Name, (int) ((MGUITextBox) mTbxWfRepeats.Control).Value) != ErrorCode.NoError)
                 {
                     LvController.SetError(lvi.Control, ErrorMessages.SetPWMRepeats);
                 }
@@ -191,7 +191,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 // Pause runs from 0 to 4294 s.
                 if (CheckIfValueIsInRange(lvi, 0, 4294) &&
-                    VTSInterface.SetWFPause("VTS::" + Name, ((MGUITextBox) mTbxPause.Control).Value) != 0)
+                    VTSInterface.SetWFPause("VTS::" + Name, ((MGUITextBox) mTbxPause.Control).Value) != ErrorCode.NoError)
                 {
                     LvController.SetError(lvi.Control, ErrorMessages.SetWFPause);
                 }
@@ -201,7 +201,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
             {
                 // Time increment runs from 1E-5 s to 0.065 s, i.e. 10 µs to 65 ms.
                 if (CheckIfValueIsInRange(lvi, 1E-5, 0.065) &&
-                    VTSInterface.SetWFTimeIncrement("VTS::" + Name, ((MGUITextBox) mTbxTimeInc.Control).Value) != 0)
+                    VTSInterface.SetWFTimeIncrement("VTS::" + Name, ((MGUITextBox) mTbxTimeInc.Control).Value) != ErrorCode.NoError)
                 {
                     LvController.SetError(lvi.Control, ErrorMessages.SetWFTimeIncrement);
                 }

@@ -59,7 +59,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Modules
       {
         // Accepts 0 to 25 V; values out of range are not sent to the module.
         if (CheckIfValueIsInRange(lvi, 0.0, 25.0))
-          if (VTSInterface.SetThreshold1To8("VTS::" + Name, ((MGUITextBox)mTbxThresh1To8.Control).Value) != 0)
+          if (VTSInterface.SetThreshold1To8("VTS::" + Name, ((MGUITextBox)mTbxThresh1To8.Control).Value) != ErrorCode.NoError)
             LvController.SetError(lvi.Control, ErrorMessages.SetThreshold);
       }
 
@@ -67,7 +67,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Modules
       {
         // Same 0 to 25 V limit as the first bank.
         if (CheckIfValueIsInRange(lvi, 0.0, 25.0))
-          if (VTSInterface.SetThreshold9To16("VTS::" + Name, ((MGUITextBox)mTbxThresh9To16.Control).Value) != 0)
+          if (VTSInterface.SetThreshold9To16("VTS::" + Name, ((MGUITextBox)mTbxThresh9To16.Control).Value) != ErrorCode.NoError)
             LvController.SetError(lvi.Control, ErrorMessages.SetThreshold);
       }
     }

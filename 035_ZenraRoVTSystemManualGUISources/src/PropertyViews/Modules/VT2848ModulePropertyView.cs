@@ -86,7 +86,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Modules
           // Values outside 0 to 40 V are not sent; only a nonzero return from the set call marks
           // the control with an error.
           if (CheckIfValueIsInRange(lvi, 0.0, 40.0))
-            if (VTSInterface.SetThreshold("VTS::" + Name, i, ((MGUITextBox)lvi.Control).Value) != 0)
+            if (VTSInterface.SetThreshold("VTS::" + Name, i, ((MGUITextBox)lvi.Control).Value) != ErrorCode.NoError)
               LvController.SetError(lvi.Control, ErrorMessages.SetThreshold);
         }
         // Increments on every pass, so the index matches list position whether or not this item
@@ -100,7 +100,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Modules
         if (ReferenceEquals(lvi, mgLvi))
         {
           // No range check here, since a combo box can only hold one of its listed sources.
-          if (VTSInterface.SetOutputSource("VTS::" + Name, i, ((MGUIComboBox)lvi.Control).Value) != 0)
+          if (VTSInterface.SetOutputSource("VTS::" + Name, i, ((MGUIComboBox)lvi.Control).Value) != ErrorCode.NoError)
             LvController.SetError(lvi.Control, ErrorMessages.SetOutputSource);
         }
         i++;
