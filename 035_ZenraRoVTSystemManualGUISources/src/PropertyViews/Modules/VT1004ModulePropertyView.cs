@@ -12,11 +12,8 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Modules
     {
         #region Constructors
 
-        /// <summary>
-        /// Passes 8 to the base constructor, the same value as NumTriggers.
-        /// </summary>
         public VT1004ModulePropertyView(PropertyViewConfig config)
-            : base(config, 8, false)
+            : base(config, NumTriggers, false)
         {
         }
 
