@@ -784,7 +784,7 @@ public class XcpConfiguratorJobTests
         using (var h = Open())
         {
             VDevice device = h.AddCanDevice();
-            var views = ((VMainControl)h.Main).DeviceViewManager;
+            var views = h.Main.DeviceViewManager;
             var view = (ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridCAN)views.GetDeviceView(device);
             Assert.NotNull(view);
             Assert.Equal("0x7E0", ((ZenraRo.XCPConfigurator.Views.DeviceView.VPropertyGridPresenterCAN)view.Presenter).RequestID.ToString());
