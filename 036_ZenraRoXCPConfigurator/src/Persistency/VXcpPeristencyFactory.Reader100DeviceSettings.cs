@@ -352,12 +352,12 @@ namespace ZenraRo.XCPConfigurator.Persistency
 			/// hierarchical partial ids, compatibility data types and the DAQ check are always
 			/// overwritten.
 			/// </summary>
-			private void ReadXcpDeviceCommonSettings(XmlElement xmlDeviceSettings, VDevice pParams)
+			private void ReadXcpDeviceCommonSettings(XmlElement xmlDeviceSettings, VDevice device)
 			{
 
 				XmlAttribute xmlTimeOut = mXmlReaderHelper.GetAttributeRequired(xmlDeviceSettings,
 					"@timeoutT1", "Expected timeout T1");
-				pParams.Data.TimeoutT1 = Convert.ToUInt32(xmlTimeOut.Value);
+				device.Data.TimeoutT1 = Convert.ToUInt32(xmlTimeOut.Value);
 
 				XmlAttribute xmlAllowReconnect = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@allowReconnect");
@@ -367,13 +367,13 @@ namespace ZenraRo.XCPConfigurator.Persistency
 				// both keep their current values.
 				if (xmlAllowReconnect != null && xmlNumberOfConnects != null)
 				{
-					pParams.Data.AllowReconnect = Convert.ToBoolean(xmlAllowReconnect.Value);
-					pParams.Data.NumberOfConnects = Convert.ToInt32(xmlNumberOfConnects.Value);
+					device.Data.AllowReconnect = Convert.ToBoolean(xmlAllowReconnect.Value);
+					device.Data.NumberOfConnects = Convert.ToInt32(xmlNumberOfConnects.Value);
 
 					// A negative connect count is clamped to 0 rather than rejected.
-					if (pParams.Data.NumberOfConnects < 0)
+					if (device.Data.NumberOfConnects < 0)
 					{
-						pParams.Data.NumberOfConnects = 0;
+						device.Data.NumberOfConnects = 0;
 					}
 				}
 
@@ -381,56 +381,56 @@ namespace ZenraRo.XCPConfigurator.Persistency
 					"@autoConn");
 				if (xmlAutoConnect != null)
 				{
-					pParams.Data.AutoConnect = Convert.ToBoolean(xmlAutoConnect.Value);
+					device.Data.AutoConnect = Convert.ToBoolean(xmlAutoConnect.Value);
 				}
 
 				XmlAttribute xmlAutoConnectDelay = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@autoConnDelay");
 				if (xmlAutoConnectDelay != null)
 				{
-					pParams.Data.AutoConnectDelay = Convert.ToUInt32(xmlAutoConnectDelay.Value);
+					device.Data.AutoConnectDelay = Convert.ToUInt32(xmlAutoConnectDelay.Value);
 				}
 
 				XmlAttribute xmlConnectMode = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@connectMode");
 				if (xmlConnectMode != null)
 				{
-					pParams.Data.ConnectMode = Convert.ToUInt32(xmlConnectMode.Value);
+					device.Data.ConnectMode = Convert.ToUInt32(xmlConnectMode.Value);
 				}
 
 				XmlAttribute xmlAutoDisconn = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@autoDisconn");
 				if (xmlAutoDisconn != null)
 				{
-					pParams.Data.AutoDisconnect = Convert.ToBoolean(xmlAutoDisconn.Value);
+					device.Data.AutoDisconnect = Convert.ToBoolean(xmlAutoDisconn.Value);
 				}
 
 				XmlAttribute xmlSKOnDemand = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@skOnDemand");
 				if (xmlSKOnDemand != null)
 				{
-					pParams.Data.SKOnDemand = Convert.ToBoolean(xmlSKOnDemand.Value);
+					device.Data.SKOnDemand = Convert.ToBoolean(xmlSKOnDemand.Value);
 				}
 
 				XmlAttribute xmlSysVarGenMode = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@sysvarMode");
 				if (xmlSysVarGenMode != null)
 				{
-					pParams.Data.SysVarGenMode = Convert.ToUInt32(xmlSysVarGenMode.Value);
+					device.Data.SysVarGenMode = Convert.ToUInt32(xmlSysVarGenMode.Value);
 				}
 
 				XmlAttribute xmlActive = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@active");
 				if (xmlActive != null)
 				{
-					pParams.Data.Active = Convert.ToBoolean(xmlActive.Value);
+					device.Data.Active = Convert.ToBoolean(xmlActive.Value);
 				}
 
 				XmlAttribute xmlObserver = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@observer");
 				if (xmlObserver != null)
 				{
-					pParams.Data.Observer = Convert.ToBoolean(xmlObserver.Value);
+					device.Data.Observer = Convert.ToBoolean(xmlObserver.Value);
 				}
 
 				//PageSwitching
@@ -438,7 +438,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
 					"@autoPageSwitching");
 				if (xmlPageSwitching != null)
 				{
-					pParams.Data.PageSwitchingData.Enabled = Convert.ToBoolean(xmlPageSwitching.Value);
+					device.Data.PageSwitchingData.Enabled = Convert.ToBoolean(xmlPageSwitching.Value);
 				}
 
 				XmlAttribute xmlRamPage = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
@@ -447,42 +447,42 @@ namespace ZenraRo.XCPConfigurator.Persistency
 				{
 					// Page and segment numbers are parsed as signed ints and cast to uint, so "-1"
 					// becomes 4294967295.
-					pParams.Data.PageSwitchingData.RAMpage = (uint)Convert.ToInt32(xmlRamPage.Value);
+					device.Data.PageSwitchingData.RAMpage = (uint)Convert.ToInt32(xmlRamPage.Value);
 				}
 
 				XmlAttribute xmlRamPageAsHex = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@ramPageAsHex");
 				if (xmlRamPageAsHex != null)
 				{
-					pParams.Data.PageSwitchingData.RAMpageAsHex = Convert.ToBoolean(xmlRamPageAsHex.Value);
+					device.Data.PageSwitchingData.RAMpageAsHex = Convert.ToBoolean(xmlRamPageAsHex.Value);
 				}
 
 				XmlAttribute xmlRamMode = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@ramPageMode");
 				if (xmlRamMode != null)
 				{
-					pParams.Data.PageSwitchingData.RAMmode = (uint)Convert.ToInt32(xmlRamMode.Value);
+					device.Data.PageSwitchingData.RAMmode = (uint)Convert.ToInt32(xmlRamMode.Value);
 				}
 
 				XmlAttribute xmlRamPageSegment = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@ramPageSegment");
 				if (xmlRamPageSegment != null)
 				{
-					pParams.Data.PageSwitchingData.RAMsegment = (uint)Convert.ToInt32(xmlRamPageSegment.Value);
+					device.Data.PageSwitchingData.RAMsegment = (uint)Convert.ToInt32(xmlRamPageSegment.Value);
 				}
 
 				XmlAttribute xmlRamPageSegmentAsHex = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@ramPageSegmentAsHex");
 				if (xmlRamPageSegmentAsHex != null)
 				{
-					pParams.Data.PageSwitchingData.SegmentAsHex = Convert.ToBoolean(xmlRamPageSegmentAsHex.Value);
+					device.Data.PageSwitchingData.SegmentAsHex = Convert.ToBoolean(xmlRamPageSegmentAsHex.Value);
 				}
 
 				XmlAttribute xmlUseStructsForDAQ = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@useStructsForDAQ");
 				if (xmlUseStructsForDAQ != null)
 				{
-					pParams.UseStructsForDAQ = Convert.ToBoolean(xmlUseStructsForDAQ.Value);
+					device.UseStructsForDAQ = Convert.ToBoolean(xmlUseStructsForDAQ.Value);
 				}
 
 
@@ -493,19 +493,19 @@ namespace ZenraRo.XCPConfigurator.Persistency
 				// means Unused.
 				if (xmlTimestamps != null)
 				{
-					pParams.Data.TimeStampSettings.TimeStampMode = (
+					device.Data.TimeStampSettings.TimeStampMode = (
 						(Convert.ToBoolean(xmlTimestamps.Value)) ? TimestampMode.Synthesized : TimestampMode.Standard);
 				}
 				else
 				{
-					pParams.Data.TimeStampSettings.TimeStampMode = TimestampMode.Unused;
+					device.Data.TimeStampSettings.TimeStampMode = TimestampMode.Unused;
 				}
 
 				XmlAttribute xmlTimeDiv = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@timediv");
 				if (xmlTimeDiv != null)
 				{
-					pParams.Data.TimeStampSettings.TimeStampOperatorDiv = Convert.ToBoolean(xmlTimeDiv.Value);
+					device.Data.TimeStampSettings.TimeStampOperatorDiv = Convert.ToBoolean(xmlTimeDiv.Value);
 				}
 
 				//Synth time params
@@ -513,14 +513,14 @@ namespace ZenraRo.XCPConfigurator.Persistency
 					"@driftcomp");
 				if (xmlDriftComp != null)
 				{
-					pParams.Data.TimeStampSettings.EnableDriftCompensation = Convert.ToBoolean(xmlDriftComp.Value);
+					device.Data.TimeStampSettings.EnableDriftCompensation = Convert.ToBoolean(xmlDriftComp.Value);
 				}
 				else
 				{
 					// When not stored, drift compensation follows the
 					// "XCP"/"EnableDriftCompensation" ini entry, defaulting to enabled when that
 					// entry is "1".
-					pParams.Data.TimeStampSettings.EnableDriftCompensation
+					device.Data.TimeStampSettings.EnableDriftCompensation
 						= VCallbackProvider.Instance.GetCANIniIntValue("XCP",
 						"EnableDriftCompensation", "1") == 1;
 				}
@@ -529,13 +529,13 @@ namespace ZenraRo.XCPConfigurator.Persistency
 					"@respdelay");
 				if (xmlRespDelay != null)
 				{
-					pParams.Data.TimeStampSettings.TimeSyncResponseDelay = Convert.ToByte(xmlRespDelay.Value);
+					device.Data.TimeStampSettings.TimeSyncResponseDelay = Convert.ToByte(xmlRespDelay.Value);
 				}
 				else
 				{
 					// The ini fallback is cast to byte without a range check, so an ini value of
 					// 300 becomes 44.
-					pParams.Data.TimeStampSettings.TimeSyncResponseDelay = (byte)VCallbackProvider.Instance.GetCANIniIntValue(
+					device.Data.TimeStampSettings.TimeSyncResponseDelay = (byte)VCallbackProvider.Instance.GetCANIniIntValue(
 						"XCP", "TimeSyncResponseDelay", "50");
 				}
 
@@ -543,37 +543,37 @@ namespace ZenraRo.XCPConfigurator.Persistency
 					"@resetSysVarsToZero");
 				if (xmlResetSyVarsToZero != null)
 				{
-					pParams.Data.ResetSysVarsToZero = Convert.ToBoolean(xmlResetSyVarsToZero.Value);
+					device.Data.ResetSysVarsToZero = Convert.ToBoolean(xmlResetSyVarsToZero.Value);
 				}
 
 				XmlAttribute xmlUpdateOnSysVarChanged = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 						"@updateOnSysVarChanged");
 				if (xmlUpdateOnSysVarChanged != null)
 				{
-					pParams.Data.UpdateOnSysVarChanged = Convert.ToBoolean(xmlUpdateOnSysVarChanged.Value);
+					device.Data.UpdateOnSysVarChanged = Convert.ToBoolean(xmlUpdateOnSysVarChanged.Value);
 				} else {
-					pParams.Data.UpdateOnSysVarChanged = false;
+					device.Data.UpdateOnSysVarChanged = false;
 				}
 
 				XmlAttribute xmlEpkActive = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@epkActive");
 				if (xmlEpkActive != null)
 				{
-					pParams.Data.EPKActive = Convert.ToBoolean(xmlEpkActive.Value);
+					device.Data.EPKActive = Convert.ToBoolean(xmlEpkActive.Value);
 				}
 
 				XmlAttribute xmlXcpVersion = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@xcpVersion");
 				if (xmlXcpVersion != null)
 				{
-					pParams.Data.XcpVersion = (XcpVersion)Convert.ToInt32(xmlXcpVersion.Value);
+					device.Data.XcpVersion = (XcpVersion)Convert.ToInt32(xmlXcpVersion.Value);
 				}
 
 				XmlAttribute xmlUseGetDaqProcessorInfo = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@useGetDaqProcessorInfo");
 				if (xmlUseGetDaqProcessorInfo != null)
 				{
-					pParams.Data.OptionalCommandSettings.UseGetDaqProcessorInfo
+					device.Data.OptionalCommandSettings.UseGetDaqProcessorInfo
 						= Convert.ToBoolean(xmlUseGetDaqProcessorInfo.Value);
 				}
 
@@ -581,7 +581,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
 					"@useGetDaqResolutionInfo");
 				if (xmlUseGetDaqResolutionInfo != null)
 				{
-					pParams.Data.OptionalCommandSettings.UseGetDaqResolutionInfo
+					device.Data.OptionalCommandSettings.UseGetDaqResolutionInfo
 						= Convert.ToBoolean(xmlUseGetDaqResolutionInfo.Value);
 				}
 
@@ -589,14 +589,14 @@ namespace ZenraRo.XCPConfigurator.Persistency
 					"@useModifyBits");
 				if (xmlUseModifyBits != null)
 				{
-					pParams.Data.OptionalCommandSettings.UseModifyBits = Convert.ToBoolean(xmlUseModifyBits.Value);
+					device.Data.OptionalCommandSettings.UseModifyBits = Convert.ToBoolean(xmlUseModifyBits.Value);
 				}
 
 				XmlAttribute xmlUseSetSessionStatusCAL = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@useSetSessionStatusCAL");
 				if (xmlUseSetSessionStatusCAL != null)
 				{
-					pParams.Data.OptionalCommandSettings.UseSetSessionStatusCAL
+					device.Data.OptionalCommandSettings.UseSetSessionStatusCAL
 						= Convert.ToBoolean(xmlUseSetSessionStatusCAL.Value);
 				}
 
@@ -604,7 +604,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
 					"@useSetSessionStatusDAQ");
 				if (xmlUseSetSessionStatusDAQ != null)
 				{
-					pParams.Data.OptionalCommandSettings.UseSetSessionStatusDAQ
+					device.Data.OptionalCommandSettings.UseSetSessionStatusDAQ
 						= Convert.ToBoolean(xmlUseSetSessionStatusDAQ.Value);
 				}
 
@@ -612,18 +612,18 @@ namespace ZenraRo.XCPConfigurator.Persistency
 					"@useShortDownload");
 				if (xmlUseShortDownload != null)
 				{
-					pParams.Data.OptionalCommandSettings.UseShortDownload = Convert.ToBoolean(xmlUseShortDownload.Value);
+					device.Data.OptionalCommandSettings.UseShortDownload = Convert.ToBoolean(xmlUseShortDownload.Value);
 				}
 
 				XmlAttribute xmlUseShortUpload = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@useShortUpload");
 				if (xmlUseShortUpload != null)
 				{
-					pParams.Data.OptionalCommandSettings.UseShortUpload = Convert.ToBoolean(xmlUseShortUpload.Value);
+					device.Data.OptionalCommandSettings.UseShortUpload = Convert.ToBoolean(xmlUseShortUpload.Value);
 				}
 				else
 				{
-					pParams.Data.OptionalCommandSettings.UseShortUpload =
+					device.Data.OptionalCommandSettings.UseShortUpload =
 						VCallbackProvider.Instance.GetCANIniIntValue("XCP", "UseShortUpload",
 						"1") == 1;
 				}
@@ -632,7 +632,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
 					"@daqTimeout");
 				if (xmlDaqTimeout != null)
 				{
-					pParams.Data.DaqTimeout = Convert.ToInt32(xmlDaqTimeout.Value);
+					device.Data.DaqTimeout = Convert.ToInt32(xmlDaqTimeout.Value);
 				}
 
 				XmlAttribute xmlFlatCmdIds = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
@@ -641,13 +641,13 @@ namespace ZenraRo.XCPConfigurator.Persistency
 				{
 					// The Default flag is true only when the attribute exists, which records
 					// whether the value came from the file.
-					pParams.Data.HierachicalPartialIds = Convert.ToBoolean(xmlFlatCmdIds.Value);
-					pParams.Data.DefaultHierachicalPartialIds = true;
+					device.Data.HierachicalPartialIds = Convert.ToBoolean(xmlFlatCmdIds.Value);
+					device.Data.DefaultHierachicalPartialIds = true;
 				}
 				else
 				{
-					pParams.Data.HierachicalPartialIds = false;
-					pParams.Data.DefaultHierachicalPartialIds = false;
+					device.Data.HierachicalPartialIds = false;
+					device.Data.DefaultHierachicalPartialIds = false;
 				}
 
 				XmlAttribute xmlCompatDataType = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
@@ -656,27 +656,27 @@ namespace ZenraRo.XCPConfigurator.Persistency
 				{
 					// Here the Default flag has the opposite meaning: false when the value came
 					// from the file, true when the built-in value true is used.
-					pParams.Data.CompatibilityDatatypes = Convert.ToBoolean(xmlCompatDataType.Value);
-					pParams.Data.DefaultCompatibilityDatatypes = false;
+					device.Data.CompatibilityDatatypes = Convert.ToBoolean(xmlCompatDataType.Value);
+					device.Data.DefaultCompatibilityDatatypes = false;
 				}
 				else
 				{
-					pParams.Data.CompatibilityDatatypes = true;
-					pParams.Data.DefaultCompatibilityDatatypes = true;
+					device.Data.CompatibilityDatatypes = true;
+					device.Data.DefaultCompatibilityDatatypes = true;
 				}
 
 				XmlAttribute xmlUseDaqCheck = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings,
 					"@checkDaqConfiguration");
 				if (xmlUseDaqCheck != null)
 				{
-					pParams.Data.CheckDaqConfiguration = Convert.ToBoolean(xmlUseDaqCheck.Value);
+					device.Data.CheckDaqConfiguration = Convert.ToBoolean(xmlUseDaqCheck.Value);
 					// Both branches set the Default flag to true.
-					pParams.Data.DefaultCheckDaqConfiguration = true;
+					device.Data.DefaultCheckDaqConfiguration = true;
 				}
 				else
 				{ 
-					pParams.Data.CheckDaqConfiguration = true;
-					pParams.Data.DefaultCheckDaqConfiguration = true;
+					device.Data.CheckDaqConfiguration = true;
+					device.Data.DefaultCheckDaqConfiguration = true;
 				}
 			}
 

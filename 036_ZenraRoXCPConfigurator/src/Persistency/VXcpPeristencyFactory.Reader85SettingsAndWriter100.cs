@@ -34,14 +34,14 @@ namespace ZenraRo.XCPConfigurator.Persistency
             /// reads the xcp configuration values of a device
             /// </summary>
             /// <param name="xmlDeviceSettings">xml device node</param>
-            /// <param name="pParams">VDevice object instance</param>
-            private void ReadXcpDeviceCommonSettings(XmlElement xmlDeviceSettings, VDevice pParams)
+            /// <param name="device">VDevice object instance</param>
+            private void ReadXcpDeviceCommonSettings(XmlElement xmlDeviceSettings, VDevice device)
             {
                 // The timeout attribute is required, and Convert.ToUInt32 throws on text that is
                 // not a non-negative number within 32 bits, so a malformed value stops reading
                 // this device.
                 XmlAttribute xmlTimeoutT1 = mXmlReaderHelper.GetAttributeRequired(xmlDeviceSettings, "@timeoutT1", "Expected timeout T1");
-                pParams.Data.TimeoutT1 = Convert.ToUInt32(xmlTimeoutT1.Value);
+                device.Data.TimeoutT1 = Convert.ToUInt32(xmlTimeoutT1.Value);
 
                 XmlAttribute xmlAllowReconnect = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@allowReconnect");
                 XmlAttribute xmlNumberOfConnects = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@numberOfConnects");
@@ -49,68 +49,68 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 // is present, neither is read and both keep their current values.
                 if (xmlAllowReconnect != null && xmlNumberOfConnects != null)
                 {
-                    pParams.Data.AllowReconnect = Convert.ToBoolean(xmlAllowReconnect.Value);
-                    pParams.Data.NumberOfConnects = Convert.ToInt32(xmlNumberOfConnects.Value);
+                    device.Data.AllowReconnect = Convert.ToBoolean(xmlAllowReconnect.Value);
+                    device.Data.NumberOfConnects = Convert.ToInt32(xmlNumberOfConnects.Value);
                     // A negative connect count read from the file is clamped to 0, so "-3" is
                     // stored as 0.
-                    if (pParams.Data.NumberOfConnects < 0)
+                    if (device.Data.NumberOfConnects < 0)
                     {
-                        pParams.Data.NumberOfConnects = 0;
+                        device.Data.NumberOfConnects = 0;
                     }
                 }
 
                 XmlAttribute xmlAutoConnect = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@autoConn");
                 if (xmlAutoConnect != null)
                 {
-                    pParams.Data.AutoConnect = Convert.ToBoolean(xmlAutoConnect.Value);
+                    device.Data.AutoConnect = Convert.ToBoolean(xmlAutoConnect.Value);
                 }
 
                 XmlAttribute xmlAutoConnectDelay = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@autoConnDelay");
                 if (xmlAutoConnectDelay != null)
                 {
-                    pParams.Data.AutoConnectDelay = Convert.ToUInt32(xmlAutoConnectDelay.Value);
+                    device.Data.AutoConnectDelay = Convert.ToUInt32(xmlAutoConnectDelay.Value);
                 }
 
                 XmlAttribute xmlConnectMode = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@connectMode");
                 if (xmlConnectMode != null)
                 {
-                    pParams.Data.ConnectMode = Convert.ToUInt32(xmlConnectMode.Value);
+                    device.Data.ConnectMode = Convert.ToUInt32(xmlConnectMode.Value);
                 }
 
                 XmlAttribute xmlAutoDisconnect = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@autoDisconn");
                 if (xmlAutoDisconnect != null)
                 {
-                    pParams.Data.AutoDisconnect = Convert.ToBoolean(xmlAutoDisconnect.Value);
+                    device.Data.AutoDisconnect = Convert.ToBoolean(xmlAutoDisconnect.Value);
                 }
 
                 XmlAttribute xmlSKOnDemand = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@skOnDemand");
                 if (xmlSKOnDemand != null)
                 {
-                    pParams.Data.SKOnDemand = Convert.ToBoolean(xmlSKOnDemand.Value);
+                    device.Data.SKOnDemand = Convert.ToBoolean(xmlSKOnDemand.Value);
                 }
 
                 XmlAttribute xmlSysVarGenMode = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@sysvarMode");
                 if (xmlSysVarGenMode != null)
                 {
-                    pParams.Data.SysVarGenMode = Convert.ToUInt32(xmlSysVarGenMode.Value);
+                    device.Data.SysVarGenMode = Convert.ToUInt32(xmlSysVarGenMode.Value);
                 }
 
                 XmlAttribute xmlActive = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@active");
                 if (xmlActive != null)
                 {
-                    pParams.Data.Active = Convert.ToBoolean(xmlActive.Value);
+                    device.Data.Active = Convert.ToBoolean(xmlActive.Value);
                 }
 
                 XmlAttribute xmlObserver = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@observer");
                 if (xmlObserver != null)
                 {
-                    pParams.Data.Observer = Convert.ToBoolean(xmlObserver.Value);
+                    device.Data.Observer = Convert.ToBoolean(xmlObserver.Value);
                 }
 
                 XmlAttribute xmlPageSwitching = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@autoPageSwitching");
                 if (xmlPageSwitching != null)
                 {
-                    pParams.Data.PageSwitchingData.Enabled = Convert.ToBoolean(xmlPageSwitching.Value);
+                    device.Data.PageSwitchingData.Enabled = Convert.ToBoolean(xmlPageSwitching.Value);
                 }
 
                 XmlAttribute xmlRAMpage = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@ramPage");
@@ -119,13 +119,13 @@ namespace ZenraRo.XCPConfigurator.Persistency
                     // The text is parsed as a signed int and then cast to uint without a range
                     // check. "-1" becomes 4294967295, and text above int.MaxValue throws instead
                     // of being accepted.
-                    pParams.Data.PageSwitchingData.RAMpage = (uint)Convert.ToInt32(xmlRAMpage.Value);
+                    device.Data.PageSwitchingData.RAMpage = (uint)Convert.ToInt32(xmlRAMpage.Value);
                 }
 
                 XmlAttribute xmlRAMpageAsHex = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@ramPageAsHex");
                 if (xmlRAMpageAsHex != null)
                 {
-                    pParams.Data.PageSwitchingData.RAMpageAsHex = Convert.ToBoolean(xmlRAMpageAsHex.Value);
+                    device.Data.PageSwitchingData.RAMpageAsHex = Convert.ToBoolean(xmlRAMpageAsHex.Value);
                 }
 
                 XmlAttribute xmlRAMpageMode = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@ramPageMode");
@@ -133,7 +133,7 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 {
                     // This uses the same signed parse and unsigned cast as the RAM page, so
                     // negative text wraps to a large unsigned value.
-                    pParams.Data.PageSwitchingData.RAMmode = (uint)Convert.ToInt32(xmlRAMpageMode.Value);
+                    device.Data.PageSwitchingData.RAMmode = (uint)Convert.ToInt32(xmlRAMpageMode.Value);
                 }
 
                 XmlAttribute xmlRAMsegment = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@ramPageSegment");
@@ -141,19 +141,19 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 {
                     // This uses the same signed parse and unsigned cast as the RAM page, so
                     // negative text wraps to a large unsigned value.
-                    pParams.Data.PageSwitchingData.RAMsegment = (uint)Convert.ToInt32(xmlRAMsegment.Value);
+                    device.Data.PageSwitchingData.RAMsegment = (uint)Convert.ToInt32(xmlRAMsegment.Value);
                 }
 
                 XmlAttribute xmlSegmentAsHex = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@ramPageSegmentAsHex");
                 if (xmlSegmentAsHex != null)
                 {
-                    pParams.Data.PageSwitchingData.SegmentAsHex = Convert.ToBoolean(xmlSegmentAsHex.Value);
+                    device.Data.PageSwitchingData.SegmentAsHex = Convert.ToBoolean(xmlSegmentAsHex.Value);
                 }
 
                 XmlAttribute xmlUseStructsForDAQ = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@useStructsForDAQ");
                 if (xmlUseStructsForDAQ != null)
                 {
-                    pParams.UseStructsForDAQ = Convert.ToBoolean(xmlUseStructsForDAQ.Value);
+                    device.UseStructsForDAQ = Convert.ToBoolean(xmlUseStructsForDAQ.Value);
                 }
 
                 // The file stores timestamps as a boolean, which is mapped onto the two-state
@@ -162,17 +162,17 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 XmlAttribute xmlTimestamps = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@timestamps");
                 if (xmlTimestamps != null)
                 {
-                    pParams.Data.TimeStampSettings.TimeStampMode = (TimestampMode)((Convert.ToBoolean(xmlTimestamps.Value) == true) ? (int)TimestampMode.Used : (int)TimestampMode.Unused);
+                    device.Data.TimeStampSettings.TimeStampMode = (TimestampMode)((Convert.ToBoolean(xmlTimestamps.Value) == true) ? (int)TimestampMode.Used : (int)TimestampMode.Unused);
                 }
                 else
                 {
-                    pParams.Data.TimeStampSettings.TimeStampMode = TimestampMode.Unused;
+                    device.Data.TimeStampSettings.TimeStampMode = TimestampMode.Unused;
                 }
 
                 XmlAttribute xmlTimeDiv = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@timediv");
                 if (xmlTimeDiv != null)
                 {
-                    pParams.Data.TimeStampSettings.TimeStampOperatorDiv = Convert.ToBoolean(xmlTimeDiv.Value);
+                    device.Data.TimeStampSettings.TimeStampOperatorDiv = Convert.ToBoolean(xmlTimeDiv.Value);
                 }
 
                 // When the attribute is absent, the value comes from the ini setting
@@ -181,12 +181,12 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 XmlAttribute xmlDriftComp = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@driftcomp");
                 if (xmlDriftComp != null)
                 {
-                    pParams.Data.TimeStampSettings.EnableDriftCompensation = Convert.ToBoolean(xmlDriftComp.Value);
+                    device.Data.TimeStampSettings.EnableDriftCompensation = Convert.ToBoolean(xmlDriftComp.Value);
                 }
                 else
                 {
                     // Backwards compatibility
-                    pParams.Data.TimeStampSettings.EnableDriftCompensation = (VCallbackProvider.Instance.GetCANIniIntValue("XCP", "EnableDriftCompensation", "1") == 1);
+                    device.Data.TimeStampSettings.EnableDriftCompensation = (VCallbackProvider.Instance.GetCANIniIntValue("XCP", "EnableDriftCompensation", "1") == 1);
                 }
 
                 // Convert.ToByte throws above 255. The ini fallback (default "50") is cast to byte
@@ -194,18 +194,18 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 XmlAttribute xmlResponseDelay = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@respdelay");
                 if (xmlResponseDelay != null)
                 {
-                    pParams.Data.TimeStampSettings.TimeSyncResponseDelay = Convert.ToByte(xmlResponseDelay.Value);
+                    device.Data.TimeStampSettings.TimeSyncResponseDelay = Convert.ToByte(xmlResponseDelay.Value);
                 }
                 else
                 {
                     // Backwards compatibility
-                    pParams.Data.TimeStampSettings.TimeSyncResponseDelay = (byte)VCallbackProvider.Instance.GetCANIniIntValue("XCP", "TimeSyncResponseDelay", "50");
+                    device.Data.TimeStampSettings.TimeSyncResponseDelay = (byte)VCallbackProvider.Instance.GetCANIniIntValue("XCP", "TimeSyncResponseDelay", "50");
                 }
 
                 XmlAttribute jmlResetSysVars = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@resetSysVarsToZero");
                 if (jmlResetSysVars != null)
                 {
-                    pParams.Data.ResetSysVarsToZero = Convert.ToBoolean(jmlResetSysVars.Value);
+                    device.Data.ResetSysVarsToZero = Convert.ToBoolean(jmlResetSysVars.Value);
                 }
 
                 // A missing attribute forces false here instead of keeping the device's current
@@ -213,59 +213,59 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 XmlAttribute xmlUpdateOnSysVarChanged = (mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@updateOnSysVarChanged"));
                 if (xmlUpdateOnSysVarChanged != null)
                 {
-                    pParams.Data.UpdateOnSysVarChanged = Convert.ToBoolean(xmlUpdateOnSysVarChanged.Value);
+                    device.Data.UpdateOnSysVarChanged = Convert.ToBoolean(xmlUpdateOnSysVarChanged.Value);
                 }
                 else
                 {
-                    pParams.Data.UpdateOnSysVarChanged = false;
+                    device.Data.UpdateOnSysVarChanged = false;
                 }
 
                 XmlAttribute xmlEpkActive = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@epkActive");
                 if (xmlEpkActive != null)
                 {
-                    pParams.Data.EPKActive = Convert.ToBoolean(xmlEpkActive.Value);
+                    device.Data.EPKActive = Convert.ToBoolean(xmlEpkActive.Value);
                 }
 
                 XmlAttribute xmlXcpVersion = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@xcpVersion");
                 if (xmlXcpVersion != null)
                 {
-                    pParams.Data.XcpVersion = (XcpVersion)Convert.ToInt32(xmlXcpVersion.Value);
+                    device.Data.XcpVersion = (XcpVersion)Convert.ToInt32(xmlXcpVersion.Value);
                 }
 
                 XmlAttribute xmlGetDaqProcessorInfo = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@useGetDaqProcessorInfo");
                 if (xmlGetDaqProcessorInfo != null)
                 {
-                    pParams.Data.OptionalCommandSettings.UseGetDaqProcessorInfo = Convert.ToBoolean(xmlGetDaqProcessorInfo.Value);
+                    device.Data.OptionalCommandSettings.UseGetDaqProcessorInfo = Convert.ToBoolean(xmlGetDaqProcessorInfo.Value);
                 }
 
                 XmlAttribute xmlGetDaqResolutionInfo = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@useGetDaqResolutionInfo");
                 if (xmlGetDaqResolutionInfo != null)
                 {
-                    pParams.Data.OptionalCommandSettings.UseGetDaqResolutionInfo = Convert.ToBoolean(xmlGetDaqResolutionInfo.Value);
+                    device.Data.OptionalCommandSettings.UseGetDaqResolutionInfo = Convert.ToBoolean(xmlGetDaqResolutionInfo.Value);
                 }
 
                 XmlAttribute xmlUseModifyBits = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@useModifyBits");
                 if (xmlUseModifyBits != null)
                 {
-                    pParams.Data.OptionalCommandSettings.UseModifyBits = Convert.ToBoolean(xmlUseModifyBits.Value);
+                    device.Data.OptionalCommandSettings.UseModifyBits = Convert.ToBoolean(xmlUseModifyBits.Value);
                 }
 
                 XmlAttribute xmlSetSessionStatusStatCAL = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@useSetSessionStatusCAL");
                 if (xmlSetSessionStatusStatCAL != null)
                 {
-                    pParams.Data.OptionalCommandSettings.UseSetSessionStatusCAL = Convert.ToBoolean(xmlSetSessionStatusStatCAL.Value);
+                    device.Data.OptionalCommandSettings.UseSetSessionStatusCAL = Convert.ToBoolean(xmlSetSessionStatusStatCAL.Value);
                 }
 
                 XmlAttribute xmlSetSessionStatusDAQ = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@useSetSessionStatusDAQ");
                 if (xmlSetSessionStatusDAQ != null)
                 {
-                    pParams.Data.OptionalCommandSettings.UseSetSessionStatusDAQ = Convert.ToBoolean(xmlSetSessionStatusDAQ.Value);
+                    device.Data.OptionalCommandSettings.UseSetSessionStatusDAQ = Convert.ToBoolean(xmlSetSessionStatusDAQ.Value);
                 }
 
                 XmlAttribute xmlUseShortDownload = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@useShortDownload");
                 if (xmlUseShortDownload != null)
                 {
-                    pParams.Data.OptionalCommandSettings.UseShortDownload = Convert.ToBoolean(xmlUseShortDownload.Value);
+                    device.Data.OptionalCommandSettings.UseShortDownload = Convert.ToBoolean(xmlUseShortDownload.Value);
                 }
 
                 // When the attribute is absent, the ini setting "XCP/UseShortUpload" decides, with
@@ -273,18 +273,18 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 XmlAttribute xmlUseShortUpload = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@useShortUpload");
                 if (xmlUseShortUpload != null)
                 {
-                    pParams.Data.OptionalCommandSettings.UseShortUpload = Convert.ToBoolean(xmlUseShortUpload.Value);
+                    device.Data.OptionalCommandSettings.UseShortUpload = Convert.ToBoolean(xmlUseShortUpload.Value);
                 }
                 else
                 {
                     // Backwards compatibility
-                    pParams.Data.OptionalCommandSettings.UseShortUpload = (VCallbackProvider.Instance.GetCANIniIntValue("XCP", "UseShortUpload", "1") == 1);
+                    device.Data.OptionalCommandSettings.UseShortUpload = (VCallbackProvider.Instance.GetCANIniIntValue("XCP", "UseShortUpload", "1") == 1);
                 }
 
                 XmlAttribute xmlDaqTimeout = mXmlReaderHelper.GetAttributeOptional(xmlDeviceSettings, "@daqTimeout");
                 if (xmlDaqTimeout != null)
                 {
-                    pParams.Data.DaqTimeout = Convert.ToInt32(xmlDaqTimeout.Value);
+                    device.Data.DaqTimeout = Convert.ToInt32(xmlDaqTimeout.Value);
                 }
 
                 // The attribute name is matched exactly as spelled here, so it must stay identical
@@ -295,14 +295,14 @@ namespace ZenraRo.XCPConfigurator.Persistency
                 // the flag is false and the value is off.
                 if (xmlHierachicalPartialIds != null)
                 {
-                    pParams.Data.HierachicalPartialIds = Convert.ToBoolean(xmlHierachicalPartialIds.Value);
-                    pParams.Data.DefaultHierachicalPartialIds = true;
+                    device.Data.HierachicalPartialIds = Convert.ToBoolean(xmlHierachicalPartialIds.Value);
+                    device.Data.DefaultHierachicalPartialIds = true;
                 }
                 else
                 {
                     // no option usage -> default to off
-                    pParams.Data.HierachicalPartialIds = false;
-                    pParams.Data.DefaultHierachicalPartialIds = false;
+                    device.Data.HierachicalPartialIds = false;
+                    device.Data.DefaultHierachicalPartialIds = false;
                 }
 
                 
@@ -313,14 +313,14 @@ namespace ZenraRo.XCPConfigurator.Persistency
 
                 if (xmlCompatibilityDatatypes != null)
                 {
-                    pParams.Data.CompatibilityDatatypes = Convert.ToBoolean(xmlCompatibilityDatatypes.Value);
-                    pParams.Data.DefaultCompatibilityDatatypes = false;
+                    device.Data.CompatibilityDatatypes = Convert.ToBoolean(xmlCompatibilityDatatypes.Value);
+                    device.Data.DefaultCompatibilityDatatypes = false;
                 }
                 else
                 {
                     // no option usage -> default to on
-                    pParams.Data.CompatibilityDatatypes = true;
-                    pParams.Data.DefaultCompatibilityDatatypes = true;
+                    device.Data.CompatibilityDatatypes = true;
+                    device.Data.DefaultCompatibilityDatatypes = true;
                 }
 
             }
