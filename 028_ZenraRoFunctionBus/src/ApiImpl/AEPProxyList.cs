@@ -99,8 +99,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
     // archives.
     archive.Add(mHandle);
     }
-    protected virtual void PreSerialization(BinaryWriteArchive A_0) { }
-    protected virtual void PostSerialization(BinaryWriteArchive A_0) { }
+    protected virtual void PreSerialization(BinaryWriteArchive archive) { }
+    protected virtual void PostSerialization(BinaryWriteArchive archive) { }
     }
     internal abstract class AEPProxyListImplBase : AEPProxyHandleObject
     , ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IAEPProxy>

@@ -97,8 +97,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
     // The handle follows the elements. The read constructors depend on this order.
     archive.Add(mHandle);
     }
-    protected virtual void PreSerialization(BinaryWriteArchive A_0) { }
-    protected virtual void PostSerialization(BinaryWriteArchive A_0) { }
+    protected virtual void PreSerialization(BinaryWriteArchive archive) { }
+    protected virtual void PostSerialization(BinaryWriteArchive archive) { }
     }
     internal abstract class ClientFEPConfigListImplBase : ClientFEPConfigHandleObject
     , ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IClientFEPConfig>

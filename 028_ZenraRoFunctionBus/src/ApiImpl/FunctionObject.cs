@@ -89,11 +89,11 @@ namespace ZenraRo.FunctionBus.ApiImpl
         /// <summary>
         /// Allows to do own stuff prior to the whole serialization of the object
         /// </summary>
-        protected virtual void PreSerialization(BinaryWriteArchive A_0) {}
+        protected virtual void PreSerialization(BinaryWriteArchive archive) {}
         /// <summary>
         /// Allows to do own stuff after the whole serialization of the object
         /// </summary>
-        protected virtual void PostSerialization(BinaryWriteArchive A_0) {}
+        protected virtual void PostSerialization(BinaryWriteArchive archive) {}
         #endregion
     }
 }

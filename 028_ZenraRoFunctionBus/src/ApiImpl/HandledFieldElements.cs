@@ -42,7 +42,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
 		    archive.Add(mHandle);
 		}
 
-        protected virtual void PreSerialization(BinaryWriteArchive A_0){ ; }
-        protected virtual void PostSerialization(BinaryWriteArchive A_0) { ; }
+        protected virtual void PreSerialization(BinaryWriteArchive archive){ ; }
+        protected virtual void PostSerialization(BinaryWriteArchive archive) { ; }
 	}
 }

@@ -262,10 +262,10 @@ namespace ZenraRo.FunctionBus.ApiImpl
         }
 
         /// <summary>
-        /// Empty by default. An override writing to A_0 puts bytes before the class id.
+        /// Empty by default. An override writing to archive puts bytes before the class id.
         /// </summary>
-        protected virtual void PreSerialization(BinaryWriteArchive A_0) { }
-        protected virtual void PostSerialization(BinaryWriteArchive A_0) { }
+        protected virtual void PreSerialization(BinaryWriteArchive archive) { }
+        protected virtual void PostSerialization(BinaryWriteArchive archive) { }
     }
 
     /// <summary>
@@ -424,8 +424,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
             archive.Add(mHandle);
         }
 
-        protected virtual void PreSerialization(BinaryWriteArchive A_0) { }
-        protected virtual void PostSerialization(BinaryWriteArchive A_0) { }
+        protected virtual void PreSerialization(BinaryWriteArchive archive) { }
+        protected virtual void PostSerialization(BinaryWriteArchive archive) { }
     }
 
     /// <summary>
@@ -580,8 +580,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
             archive.Add(mHandle);
         }
 
-        protected virtual void PreSerialization(BinaryWriteArchive A_0) { }
-        protected virtual void PostSerialization(BinaryWriteArchive A_0) { }
+        protected virtual void PreSerialization(BinaryWriteArchive archive) { }
+        protected virtual void PostSerialization(BinaryWriteArchive archive) { }
     }
 
     /// <summary>
@@ -690,8 +690,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
             archive.Add(mHandle);
         }
 
-        protected virtual void PreSerialization(BinaryWriteArchive A_0) { }
-        protected virtual void PostSerialization(BinaryWriteArchive A_0) { }
+        protected virtual void PreSerialization(BinaryWriteArchive archive) { }
+        protected virtual void PostSerialization(BinaryWriteArchive archive) { }
     }
 
     /// <summary>
@@ -897,8 +897,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
             archive.Add(mHandle);
         }
 
-        protected virtual void PreSerialization(BinaryWriteArchive A_0) { }
-        protected virtual void PostSerialization(BinaryWriteArchive A_0) { }
+        protected virtual void PreSerialization(BinaryWriteArchive archive) { }
+        protected virtual void PostSerialization(BinaryWriteArchive archive) { }
     }
 
     /// <summary>
@@ -1054,7 +1054,7 @@ namespace ZenraRo.FunctionBus.ApiImpl
             archive.Add(mHandle);
         }
 
-        protected virtual void PreSerialization(BinaryWriteArchive A_0) { }
-        protected virtual void PostSerialization(BinaryWriteArchive A_0) { }
+        protected virtual void PreSerialization(BinaryWriteArchive archive) { }
+        protected virtual void PostSerialization(BinaryWriteArchive archive) { }
     }
 }

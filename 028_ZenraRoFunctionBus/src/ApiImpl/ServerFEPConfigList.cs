@@ -97,8 +97,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
     // corrupts round trips.
     archive.Add(mHandle);
     }
-    protected virtual void PreSerialization(BinaryWriteArchive A_0) { }
-    protected virtual void PostSerialization(BinaryWriteArchive A_0) { }
+    protected virtual void PreSerialization(BinaryWriteArchive archive) { }
+    protected virtual void PostSerialization(BinaryWriteArchive archive) { }
     }
     internal abstract class ServerFEPConfigListImplBase : ServerFEPConfigHandleObject
     , ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.IServerFEPConfig>

@@ -99,8 +99,8 @@ namespace ZenraRo.FunctionBus.ApiImpl
     // order breaks round trips.
     archive.Add(mHandle);
     }
-    protected virtual void PreSerialization(BinaryWriteArchive A_0) { }
-    protected virtual void PostSerialization(BinaryWriteArchive A_0) { }
+    protected virtual void PreSerialization(BinaryWriteArchive archive) { }
+    protected virtual void PostSerialization(BinaryWriteArchive archive) { }
     }
     internal abstract class SignalPDUReceiverFEPConfigListImplBase : SignalPDUReceiverHandleObject
     , ZenraRo.FunctionBus.IList<ZenraRo.FunctionBus.ISignalPDUReceiverFEPConfig>

@@ -157,11 +157,11 @@ namespace ZenraRo.FunctionBus.ApiImpl
 			archive.Add(mHandle);
 		}
 
-		protected virtual void PreSerialization(BinaryWriteArchive A_0)
+		protected virtual void PreSerialization(BinaryWriteArchive archive)
 		{
 		}
 
-		protected virtual void PostSerialization(BinaryWriteArchive A_0)
+		protected virtual void PostSerialization(BinaryWriteArchive archive)
 		{
 		}
 
@@ -406,11 +406,11 @@ namespace ZenraRo.FunctionBus.ApiImpl
 			archive.Add(mHandle);
 		}
 
-		protected virtual void PreSerialization(BinaryWriteArchive A_0)
+		protected virtual void PreSerialization(BinaryWriteArchive archive)
 		{
 		}
 
-		protected virtual void PostSerialization(BinaryWriteArchive A_0)
+		protected virtual void PostSerialization(BinaryWriteArchive archive)
 		{
 		}
 
@@ -720,11 +720,11 @@ namespace ZenraRo.FunctionBus.ApiImpl
 			archive.Add(mHandle);
 		}
 
-		protected virtual void PreSerialization(BinaryWriteArchive A_0)
+		protected virtual void PreSerialization(BinaryWriteArchive archive)
 		{
 		}
 
-		protected virtual void PostSerialization(BinaryWriteArchive A_0)
+		protected virtual void PostSerialization(BinaryWriteArchive archive)
 		{
 		}
 
@@ -1091,11 +1091,11 @@ namespace ZenraRo.FunctionBus.ApiImpl
 			archive.Add(mHandle);
 		}
 
-		protected virtual void PreSerialization(BinaryWriteArchive A_0)
+		protected virtual void PreSerialization(BinaryWriteArchive archive)
 		{
 		}
 
-		protected virtual void PostSerialization(BinaryWriteArchive A_0)
+		protected virtual void PostSerialization(BinaryWriteArchive archive)
 		{
 		}
 
