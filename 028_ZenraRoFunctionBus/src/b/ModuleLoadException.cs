@@ -1,4 +1,4 @@
-namespace b
+namespace CrtImplementationDetails
 {
     #region Using Directives
 

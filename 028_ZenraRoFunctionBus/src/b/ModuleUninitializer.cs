@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Security;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Runs registered handlers once when the application domain unloads or the process exits, so

@@ -56,7 +56,7 @@ internal struct NativeHandle
 {
 	private long vj;
 }
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// A fixed 8-byte opaque block. The managed side holds it only so it can hand it back to native
