@@ -396,15 +396,15 @@ namespace ZenraRo.FunctionBus.ApiImpl {
 
       // A null list is written with count 0, so on the next load it comes back either as an empty
       // list or null, and both read as empty.
-      archive.AddSerializableList((uint)(mMethodConfigs == null ? 0 : mMethodConfigs.Size), mMethodConfigs);
+      archive.AddSerializableList(mMethodConfigs == null ? 0 : mMethodConfigs.Size, mMethodConfigs);
 
-      archive.AddSerializableList((uint)(mEventConfigs == null ? 0 : mEventConfigs.Size), mEventConfigs);
+      archive.AddSerializableList(mEventConfigs == null ? 0 : mEventConfigs.Size, mEventConfigs);
 
-      archive.AddSerializableList((uint)(mFieldConfigs == null ? 0 : mFieldConfigs.Size), mFieldConfigs);
+      archive.AddSerializableList(mFieldConfigs == null ? 0 : mFieldConfigs.Size, mFieldConfigs);
 
-      archive.AddSerializableList((uint)(mPDUConfigs == null ? 0 : mPDUConfigs.Size), mPDUConfigs);
+      archive.AddSerializableList(mPDUConfigs == null ? 0 : mPDUConfigs.Size, mPDUConfigs);
 
-      archive.AddSerializableList((uint)(mEventGroupConfigs == null ? 0 : mEventGroupConfigs.Size), mEventGroupConfigs);
+      archive.AddSerializableList(mEventGroupConfigs == null ? 0 : mEventGroupConfigs.Size, mEventGroupConfigs);
 
       archive.AddSerializableObject(this.ClientServerEventGroupSubscription);
 
