@@ -29,7 +29,7 @@ namespace ZenraRo.BBGUI.SomeIP
             }
             // Falls back to VLAN 1 when there is no segment or the first one isn't a
             // VEthernetSegment.
-            mVlanID = (uint)(segment != null ? segment.VLANID : 1);
+            mVlanID = segment != null ? segment.VLANID : 1;
             mComboBoxEditVLANId.Text = mVlanID.ToString();
             mUdpPort = 0;
             mTcpPort = 0;

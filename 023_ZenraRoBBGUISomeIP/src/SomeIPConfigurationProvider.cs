@@ -241,9 +241,9 @@ namespace ZenraRo.BBGUI.SomeIP
             {
                 if (providerInfo is ZenraRo.FunctionBus.ISOMEIPBinding)
                 {
-                    // The double cast converts from the runtime binding interface to the editing
-                    // alias imported at the top of the file.
-                    binding = (ISOMEIPBinding)(object)providerInfo;
+                    // The cast converts from the runtime binding interface to the editing alias
+                    // imported at the top of the file.
+                    binding = (ISOMEIPBinding)providerInfo;
                     break;
                 }
             }
