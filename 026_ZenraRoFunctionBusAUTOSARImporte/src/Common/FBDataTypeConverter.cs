@@ -385,7 +385,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
             newString.BitCount = typeInfo.Item2;
             newString.TypeTag = DataTypeType.String;
             newString.Encoding = FBUtils.MapStringTypeEncoding(typeInfo.Item1);
-            newString.MaxLength = maxLength > 0 ? (uint)maxLength : 0;
+            newString.MaxLength = maxLength > 0 ? maxLength : 0;
             newString.HasFixedBinaryLayout = typeInfo.Item3;
             newString.HasMotorolaByteOrder = isMotorola;
             newString.Namespace = nsDataTypes;
