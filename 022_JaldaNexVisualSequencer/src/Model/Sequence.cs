@@ -1303,8 +1303,7 @@ namespace JaldaNex.VisualSequencer.Model
             bool isValid = PerformValidation( resultCollector, validationType, document, ref dataRefreshRequired );
 
             // update validation state and type
-            bool validationState = TransitState( isValid, validationType );
-            return validationState;
+            return TransitState( isValid, validationType );
         }
 
         private ValidationType GetValidationTypeOverride( ValidationType validationType )
