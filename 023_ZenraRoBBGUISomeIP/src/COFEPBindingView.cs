@@ -287,8 +287,7 @@ namespace ZenraRo.BBGUI.SomeIP
             {
                 return null;
             }
-            var clientFEPBindingPresenter = dataSource[dataSourceIndex];
-            return clientFEPBindingPresenter;
+            return dataSource[dataSourceIndex];
         }
 
         /// <summary>
@@ -350,8 +349,7 @@ namespace ZenraRo.BBGUI.SomeIP
             {
                 return null;
             }
-            var serverFEPBindingPresenter = dataSource[dataSourceIndex];
-            return serverFEPBindingPresenter;
+            return dataSource[dataSourceIndex];
         }
 
         private void mGridViewServerFEP_FocusedColumnChanged(object sender, FocusedColumnChangedEventArgs e)

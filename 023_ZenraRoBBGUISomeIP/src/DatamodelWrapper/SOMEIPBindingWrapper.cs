@@ -678,8 +678,7 @@ namespace ZenraRo.BBGUI.SomeIP.DatamodelWrapper
             newSDServerConfigTag.InitialRepetitionsBaseDelay = sdServerConfigToCopy.InitialRepetitionsBaseDelay;
             newSDServerConfigTag.InitialRepetitionsMax = sdServerConfigToCopy.InitialRepetitionsMax;
 
-            var newClientSDServerConfig = new VSDServerConfig(newSDServerConfigTag, this.mSomeIPBinding);
-            return newClientSDServerConfig;
+            return new VSDServerConfig(newSDServerConfigTag, this.mSomeIPBinding);
         }
 
         /// <summary>
@@ -699,8 +698,7 @@ namespace ZenraRo.BBGUI.SomeIP.DatamodelWrapper
             newSDClientConfigTag.InitialRepetitionsBaseDelay = sdClientConfigToCopy.InitialRepetitionsBaseDelay;
             newSDClientConfigTag.InitialRepetitionsMax = sdClientConfigToCopy.InitialRepetitionsMax;
 
-            var newClientSDClientConfig = new VSDClientConfig(newSDClientConfigTag, this.mSomeIPBinding);
-            return newClientSDClientConfig;
+            return new VSDClientConfig(newSDClientConfigTag, this.mSomeIPBinding);
         }
 
         /// <summary>
@@ -716,8 +714,7 @@ namespace ZenraRo.BBGUI.SomeIP.DatamodelWrapper
             newSerializationConfigTag.ByteOrder = serializationConfigToCopy.ByteOrder;
             newSerializationConfigTag.LengthFieldBitLength = serializationConfigToCopy.LengthFieldBitLength;
 
-            var newVSerializationConfig = new VSerializationConfig(newSerializationConfigTag, this.mSomeIPBinding);
-            return newVSerializationConfig;
+            return new VSerializationConfig(newSerializationConfigTag, this.mSomeIPBinding);
         }
 
         /// <summary>
@@ -738,8 +735,7 @@ namespace ZenraRo.BBGUI.SomeIP.DatamodelWrapper
             newSDServerConfigTag.InitialRepetitionsBaseDelay = 0.15;
             newSDServerConfigTag.InitialRepetitionsMax = 2;
 
-            VSDServerConfig newClientSDServerConfig = new VSDServerConfig(newSDServerConfigTag, mSomeIPBinding);
-            return newClientSDServerConfig;
+            return new VSDServerConfig(newSDServerConfigTag, mSomeIPBinding);
         }
 
         /// <summary>
@@ -759,8 +755,7 @@ namespace ZenraRo.BBGUI.SomeIP.DatamodelWrapper
             newSDClientConfigTag.InitialRepetitionsBaseDelay = 0.2;
             newSDClientConfigTag.InitialRepetitionsMax = 5;
 
-            VSDClientConfig newClientSDClientConfig = new VSDClientConfig(newSDClientConfigTag, mSomeIPBinding);
-            return newClientSDClientConfig;
+            return new VSDClientConfig(newSDClientConfigTag, mSomeIPBinding);
         }
 
         /// <summary>
@@ -776,8 +771,7 @@ namespace ZenraRo.BBGUI.SomeIP.DatamodelWrapper
             newSerializationConfigTag.Alignment = 8;
             newSerializationConfigTag.ByteOrder = ByteOrderType.MostSignificantFirst;
 
-            VSerializationConfig newClientSerializationConfig = new VSerializationConfig(newSerializationConfigTag, mSomeIPBinding);
-            return newClientSerializationConfig;
+            return new VSerializationConfig(newSerializationConfigTag, mSomeIPBinding);
         }
         #endregion
 
