@@ -196,8 +196,7 @@ namespace ZenraRo.Debugger
         {
             // A copy is returned so callers can add or remove breakpoints while iterating it
             // without changing the internal list.
-            List<IBreakpoint> bpsList = new List<IBreakpoint>(mBreakpoints);
-            return bpsList;
+            return new List<IBreakpoint>(mBreakpoints);
         }
     } //class FileBreakpoints
 }

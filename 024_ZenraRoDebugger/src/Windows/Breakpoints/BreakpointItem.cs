@@ -106,8 +106,7 @@ namespace ZenraRo.Debugger.Windows.Breakpoints
             {                
                 // The enabled state is always taken from the model, so the setter ignores
                 // assignments.
-                bool active = (mModel.GetBreakpointState(File, this) == BreakpointState.eBreakpointActive);
-                return active;
+                return (mModel.GetBreakpointState(File, this) == BreakpointState.eBreakpointActive);
             }
             set
             { }        
