@@ -1665,8 +1665,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
           IARRef<IReferrable> iRef = iSignal.ReferencedFromList[i];
           if (iRef.Owner is IISignalGroup)
           {
-            IISignalGroup isg = iRef.Owner as IISignalGroup;
-            return isg;
+            return iRef.Owner as IISignalGroup;
           }
         }
       }

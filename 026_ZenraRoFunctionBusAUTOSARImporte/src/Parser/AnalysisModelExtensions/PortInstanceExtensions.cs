@@ -148,8 +148,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Parser.AnalysisModelExtensions
 
       // Mappings whose path did not resolve carry a null DataElement and so leave their element
       // counted as unmapped.
-      var result = sr.DataElementList.Where(x => !mappedDataElements.Contains(x)).ToList();
-      return result;
+      return sr.DataElementList.Where(x => !mappedDataElements.Contains(x)).ToList();
     }
 
     /// <summary>
@@ -184,8 +183,7 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Parser.AnalysisModelExtensions
       }
 
       var mappedOperations = port.GetAllMappedOperations();
-      var result = cs.OperationList.Where(x => !mappedOperations.Contains(x)).ToList();
-      return result;
+      return cs.OperationList.Where(x => !mappedOperations.Contains(x)).ToList();
     }
     internal static List<ISystemSignal> MappedSignals(this PortInstance port)
     {
