@@ -162,7 +162,7 @@ namespace ZenraRo.Debugger
                 // old children; focus then falls back to this node.
                 if (TreeList.FocusedNode != null && TreeList.FocusedNode.TreeList != TreeList)
                 {
-                    TreeList.FocusedNode = this; // See Mantis 12677: fallback solution if focused node is neither this node nor a subnode of this node
+                    TreeList.FocusedNode = this; // Fallback solution if focused node is neither this node nor a subnode of this node
                 }
 
                 TreeList.EndUnboundLoad();// Ok, it seems that reinserting the same child nodes is optimized. But there may be cases where the list changes notifications comes in a seemingly unstructured order.
@@ -179,7 +179,7 @@ namespace ZenraRo.Debugger
                 else
                 { // Has node sub variables
                     if (Variable.HasSubVariables == true)
-                    { // This situation occurs if a user clears a watched variable which structure is changing over time. For details see Mantis 10023
+                    { // This situation occurs if a user clears a watched variable which structure is changing over time.
                         HasChildren = true; // Reinsert expander button
                     }
                 }
@@ -192,7 +192,7 @@ namespace ZenraRo.Debugger
             // removed here.
             if (!(Variable is WatchedVariable))
             {// Variables are always removed through sub variable notification
-                // Watched variables are not removed from the tree - they are held back for later reconnect (see Mantis 8751)
+                // Watched variables are not removed from the tree - they are held back for later reconnect
                 if (TreeList != null)
                 {
                     TreeList.DeleteNode(this);

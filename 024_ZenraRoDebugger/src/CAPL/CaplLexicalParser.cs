@@ -812,7 +812,7 @@ namespace ZenraRo.Debugger.CAPL
               mCh = nextCh( reader );
             }
             while( isdigit( mCh ) )
-            { // Bug report 21708 last letter of exponent omitted
+            { // The last letter of the exponent must not be omitted
               res += mCh;
               counter++;
               mCh = nextCh( reader );
