@@ -97,7 +97,7 @@ namespace JaldaNex.VisualSequencer.GUI
             // Stays empty when no model exists.
             String ret = "";
 
-            // kill row limiter (JIRA CANALYZER-1148)
+            // kill row limiter
             mDataGridViewBytes.CurrentCell = null;
 
             // DataTable in model contains a 2d array of strings which represents row/column of the DGV.
@@ -162,7 +162,7 @@ namespace JaldaNex.VisualSequencer.GUI
             if (dgv != null)
             {
                 // If the validation is triggered because of navigation, we don't want to validate, otherwise we get flickering
-                // in the error row due to the invalidation -> See JIRA CANALYZER-853.
+                // in the error row due to the invalidation.
                 // This is why we don't call the Validate() call here.
                 bool isCellSelected = dgv.SelectedCells.Count > 0;
                 // Validation runs only while a cell is selected; with no selection the edited
@@ -341,7 +341,7 @@ namespace JaldaNex.VisualSequencer.GUI
                     int lastEntryAbs = lastEntryPos.Item1 * 8 + (lastEntryPos.Item2 + 1);
 
                     // Keys pressed after the last entry are ignored.
-                    if (currEntryPos <= lastEntryAbs) // Added check for the CL crash issue -> See JIRA CANALYZER-6834
+                    if (currEntryPos <= lastEntryAbs) // Added check against a crash
                     {
                         // Pressing the backspace key or the delete key for the DGV cells
                         if (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back)

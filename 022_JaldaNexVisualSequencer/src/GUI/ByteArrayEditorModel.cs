@@ -295,7 +295,7 @@ namespace JaldaNex.VisualSequencer.GUI
                         {
                             // cells left which of this row are left to fill - but are not initialized with 00 due to the airgap fix in CellEndEdit
                             // this will be detected by the validation or if the user navigates away (UserEvent dgvBytes_CellEndEdit()) this is repaired to 00
-                            // or filled with gap fix (see 18415)
+                            // or filled with gap fix
                             // we still need to fill them with empty strings - lastEntryColum was forwarded at least once above.
                             for (int i1 = lastEntryColumn + 1; i1 < 8; i1++)
                             {

@@ -255,7 +255,7 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
 
         #endregion
 
-        #region #4878: Central place to control code generation for space, comments, and debugging
+        #region Central place to control code generation for space, comments, and debugging
 
         /// <summary>
         /// Fixed to false, so generated code carries no comments regardless of the sequence
@@ -282,7 +282,7 @@ namespace JaldaNex.VisualSequencer.Generator.CAPL
 
         #endregion
 
-        #region #8109: Enable other functions depending on context
+        #region Enable other functions depending on context
 
         /// <summary>
         /// True only in RT execution mode with the signal layer enabled; outside RT mode the
