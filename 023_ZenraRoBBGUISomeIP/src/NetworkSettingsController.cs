@@ -328,7 +328,7 @@ namespace ZenraRo.BBGUI.SomeIP
         }
 
         /// <summary>
-        /// This method sets the references of the IPConfigPresenters to preset (SD-)MulticastAEPs imported from FibexModul (see Bug 98160).
+        /// This method sets the references of the IPConfigPresenters to preset (SD-)MulticastAEPs imported from FibexModul.
         /// Otherwise, the references of the preset (SD-)MulticastAEPs in the IPConfigs are lost.
         /// </summary>
         private void SetReferencesOfSDMulticastAEPsInIPConfigs()
