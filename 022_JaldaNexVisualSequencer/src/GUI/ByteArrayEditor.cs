@@ -56,7 +56,7 @@ namespace JaldaNex.VisualSequencer.GUI
         /// <param name="step">Step whose data is edited.</param>
         internal void SetDataSource(Step step)
         {
-            // 10295: Too small DGV rows: Scale header
+            // Too small DGV rows: Scale header
             mDataGridViewBytes.RowHeadersWidth = (int)(ROW_HEADER_WIDTH * mScaleFactor.Width);
             // The header padding reuses the scaled header width as its value.
             mDataGridViewBytes.RowHeadersDefaultCellStyle.Padding = new Padding(mDataGridViewBytes.RowHeadersWidth);
@@ -80,7 +80,7 @@ namespace JaldaNex.VisualSequencer.GUI
             // Runs after the rows are loaded so error marks match the new step's data.
             mModel.Validate();
 
-            // 10295: Scale column
+            // Scale column
             for (int i = 0; i < mDataGridViewBytes.ColumnCount; i++)
             {
                 // MAX_COLUMN_WIDTH is the minimal width that avoids scrollbars and row resizing
@@ -209,7 +209,7 @@ namespace JaldaNex.VisualSequencer.GUI
                 // its last cell.
                 if (lastEntryAbs != expectedLength)
                 {
-                    // The last edited position does not match the expected DLC (10145), but there would be an air gap
+                    // The last edited position does not match the expected DLC, but there would be an air gap
                     maxEntryRow = ((expectedLength - 1) / 8);
                     maxEntryColumn = (expectedLength - 1) % 8;
                 }

@@ -222,11 +222,11 @@ namespace JaldaNex.VisualSequencer.GUI
                 }
             }
 
-            // 18295: iterate over rows of this step, either init with 00s or map there
+            // iterate over rows of this step, either init with 00s or map there
             for (int i = 0; i < rows; i++)
             {
                 DataRow dataRow = this.Rows[i];
-                // 18415: characters left, maybe less then 16 = 8 Rows
+                // characters left, maybe less then 16 = 8 Rows
                 int charsLeft = newOperandString.Length - newStringPos;
 
                 // Prefill operand string if its length is matching, meaning at least 1 character still present
@@ -253,7 +253,7 @@ namespace JaldaNex.VisualSequencer.GUI
                     }
                     else
                     {
-                        /* 18415: cells need to be initialized with special function to display air gaps - to do this we step through column by column, delete/insert 'expected' 00s 
+                        /* cells need to be initialized with special function to display air gaps - to do this we step through column by column, delete/insert 'expected' 00s 
                          * and insert 'unexpected' airgaps to a finally correctly displayed model content for the DGV
                          */
 
