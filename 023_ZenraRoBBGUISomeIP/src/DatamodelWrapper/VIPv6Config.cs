@@ -4,7 +4,6 @@ namespace ZenraRo.BBGUI.SomeIP.DatamodelWrapper
 
     /// <summary>
     /// This class will be used to represent the IPv6 interface in the GUI.
-    /// Feature : 22587
     /// </summary>
     internal class VIPv6Config : VIPConfig
     {
