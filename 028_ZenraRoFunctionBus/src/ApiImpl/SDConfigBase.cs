@@ -111,32 +111,30 @@ namespace ZenraRo.FunctionBus.ApiImpl {
     protected SDConfigBase(ZenraRo.FunctionBus.BinaryReadArchive archive)
       : base(archive) {
       //Serializable data
-      uint temp = 0;
-      double temp1 = 0, temp2 = 0, temp3 = 0, temp4 = 0, temp5 = 0;
-      // temp6 is read first and goes to TTL; the numbering of the temporaries runs opposite to the
-      // read order.
-      uint temp6 = 0;
+      uint initialRepetitionsMax = 0;
+      double initialRepetitionsBaseDelay = 0, initialDelayMax = 0, initialDelayMin = 0, responseDelayMax = 0, responseDelayMin = 0;
+      uint ttl = 0;
 
-      archive.Get(ref temp6);
-      TTL = temp6;
+      archive.Get(ref ttl);
+      TTL = ttl;
 
-      archive.Get(ref temp5);
-      ResponseDelayMin = temp5;
+      archive.Get(ref responseDelayMin);
+      ResponseDelayMin = responseDelayMin;
 
-      archive.Get(ref temp4);
-      ResponseDelayMax = temp4;
+      archive.Get(ref responseDelayMax);
+      ResponseDelayMax = responseDelayMax;
 
-      archive.Get(ref temp3);
-      InitialDelayMin = temp3;
+      archive.Get(ref initialDelayMin);
+      InitialDelayMin = initialDelayMin;
 
-      archive.Get(ref temp2);
-      InitialDelayMax =temp2;
+      archive.Get(ref initialDelayMax);
+      InitialDelayMax =initialDelayMax;
 
-      archive.Get(ref temp1);
-      InitialRepetitionsBaseDelay = temp1;
+      archive.Get(ref initialRepetitionsBaseDelay);
+      InitialRepetitionsBaseDelay = initialRepetitionsBaseDelay;
 
-      archive.Get(ref temp);
-      InitialRepetitionsMax = temp;
+      archive.Get(ref initialRepetitionsMax);
+      InitialRepetitionsMax = initialRepetitionsMax;
     }
 
     protected SDConfigBase()

@@ -43,10 +43,10 @@ namespace ZenraRo.FunctionBus.ApiImpl {
     protected SDServerConfig(ZenraRo.FunctionBus.BinaryReadArchive archive)
       : base(archive) {
       //Serializable data
-      double temp = 0;
+      double offerCycleTime = 0;
 
-      archive.Get(ref temp);
-      OfferCycleTime = temp;
+      archive.Get(ref offerCycleTime);
+      OfferCycleTime = offerCycleTime;
     }
 
     public SDServerConfig()

@@ -329,23 +329,23 @@ namespace ZenraRo.FunctionBus.ApiImpl {
 
       // The temporaries are declared in reverse, but the reads still run ServiceId, MajorVersion,
       // MinorVersion, ReliableMethods, ReliableEvents, matching the write order.
-      bool temp = false, temp1 = false;
-      uint temp2 = 0, temp3 = 0, temp4 = 0;
+      bool reliableEvents = false, reliableMethods = false;
+      uint minorVersion = 0, majorVersion = 0, serviceId = 0;
 
-      archive.Get(ref temp4);
-      this.ServiceId = temp4;
+      archive.Get(ref serviceId);
+      this.ServiceId = serviceId;
 
-      archive.Get(ref temp3);
-      this.MajorVersion = temp3;
+      archive.Get(ref majorVersion);
+      this.MajorVersion = majorVersion;
 
-      archive.Get(ref temp2);
-      this.MinorVersion = temp2;
+      archive.Get(ref minorVersion);
+      this.MinorVersion = minorVersion;
 
-      archive.Get(ref temp1);
-      this.ReliableMethods = temp1;
+      archive.Get(ref reliableMethods);
+      this.ReliableMethods = reliableMethods;
 
-      archive.Get(ref temp);
-      this.ReliableEvents = temp;
+      archive.Get(ref reliableEvents);
+      this.ReliableEvents = reliableEvents;
 
       archive.GetSerializableObject(SetmMethodConfigs);
 
