@@ -13,11 +13,11 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
         private IssueType mIssueType;
         private string mDescription;
 
-        internal ValidationIssue(SeverityLevel l, string s)
+        internal ValidationIssue(SeverityLevel severity, string description)
         {
-            mSeverityLevel = l;
+            mSeverityLevel = severity;
             mIssueType = IssueType.Profiling;
-            mDescription = s;
+            mDescription = description;
         }
         /// <summary>
         /// A new empty list on each read, so changes made by a caller are not kept.
