@@ -453,11 +453,11 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
 		protected EthernetSegment(BinaryReadArchive archive):base(archive)
 		{
-			uint t = 0;
+			uint vlanId = 0;
 			// VLANId comes after the handle because the base SerializeData writes the handle
 			// first.
-			archive.Get(ref t);
-			VLANId = t;
+			archive.Get(ref vlanId);
+			VLANId = vlanId;
 		}
 
 		public EthernetSegment():base()
@@ -513,9 +513,9 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
 		protected MAC(BinaryReadArchive archive):base(archive)
 		{
-			string t=null;
-			archive.Get(ref t);
-			Address = t;
+			string address=null;
+			archive.Get(ref address);
+			Address = address;
 		}
 
 		public MAC():base()
@@ -809,12 +809,12 @@ namespace ZenraRo.FunctionBus.ApiImpl
 		protected IPv4Config(BinaryReadArchive archive):base(archive)
 		{
 			// Address comes before the mask, mirroring SerializeData.
-			string u;
-			string s=null;u=null;
-			archive.Get(ref s);
-			SubNetAddress = s;
-			archive.Get(ref u);
-			SubNetMask = u;
+			string subNetMask;
+			string subNetAddress=null;subNetMask=null;
+			archive.Get(ref subNetAddress);
+			SubNetAddress = subNetAddress;
+			archive.Get(ref subNetMask);
+			SubNetMask = subNetMask;
 		}
 
 		public IPv4Config():base()
@@ -914,13 +914,13 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
 		protected IPv6Config(BinaryReadArchive archive):base(archive)
 		{
-			uint u = 0;
-			string s=null;
-			archive.Get(ref s);
-			SubNetAddress = s;
+			uint prefix = 0;
+			string subNetAddress=null;
+			archive.Get(ref subNetAddress);
+			SubNetAddress = subNetAddress;
 			// Prefix is read after the address, matching the write order.
-			archive.Get(ref u);
-			Prefix = u;
+			archive.Get(ref prefix);
+			Prefix = prefix;
 		}
 
 		/// <summary>
@@ -1177,9 +1177,9 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
 		protected IPv6NEP(BinaryReadArchive archive):base(archive)
 		{
-			string t=null;
-			archive.Get(ref t);
-			IPv6Address = t;
+			string ipv6Address=null;
+			archive.Get(ref ipv6Address);
+			IPv6Address = ipv6Address;
 			// The address string is read before the config reference, matching SerializeData.
 			archive.GetSerializableObject(SetIPv6Config);
 		}
@@ -1282,9 +1282,9 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
 		protected IPv4NEP(BinaryReadArchive archive):base(archive)
 		{
-			string t=null;
-			archive.Get(ref t);
-			IPv4Address = t;
+			string ipv4Address=null;
+			archive.Get(ref ipv4Address);
+			IPv4Address = ipv4Address;
 			// The address string is read before the config reference, matching SerializeData.
 			archive.GetSerializableObject(SetIPv4Config);
 		}
@@ -1396,12 +1396,12 @@ namespace ZenraRo.FunctionBus.ApiImpl
 
 		protected AEP(BinaryReadArchive archive):base(archive)
 		{
-			uint t = 0;
-			string s=null;
-			archive.Get(ref s);
-			Protocol = s;
-			archive.Get(ref t);
-			Port = t;
+			uint port = 0;
+			string protocol=null;
+			archive.Get(ref protocol);
+			Protocol = protocol;
+			archive.Get(ref port);
+			Port = port;
 			// Protocol, port and endpoint are read in the order SerializeData writes them. The NEP
 			// reference may be resolved through the callback.
 			archive.GetSerializableObject(SetNEP);
