@@ -80,7 +80,7 @@ internal class EventGroupConfig : FunctionBusObjectBase , Editing.IEventGroupCon
     // Removing an object that is not in the list throws rather than doing nothing, so callers must
     // know the object is a member.
     if (! this.EventGroupMembers.Contains(aEventGroupMember)) { throw new System.InvalidOperationException("To be removed element not found in list"); }
-    this.EventGroupMembers.RemoveElement((Editing.IEventGroupMember)aEventGroupMember);
+    this.EventGroupMembers.RemoveElement(aEventGroupMember);
   }
 
   IList<IEventGroupFieldMember> IEventGroupConfig.EventGroupFieldMembers
@@ -122,7 +122,7 @@ internal class EventGroupConfig : FunctionBusObjectBase , Editing.IEventGroupCon
     if(aEventGroupFieldMember == null){throw new System.ArgumentNullException("aEventGroupFieldMember");}
     // A field member that is not in the list throws on removal.
     if (! this.EventGroupFieldMembers.Contains(aEventGroupFieldMember)) { throw new System.InvalidOperationException("To be removed element not found in list"); }
-    this.EventGroupFieldMembers.RemoveElement((Editing.IEventGroupFieldMember)aEventGroupFieldMember);
+    this.EventGroupFieldMembers.RemoveElement(aEventGroupFieldMember);
   }
 
   IList<IEventGroupPDUMember> IEventGroupConfig.EventGroupPDUMembers
@@ -164,7 +164,7 @@ internal class EventGroupConfig : FunctionBusObjectBase , Editing.IEventGroupCon
     if(aEventGroupPDUMember == null){throw new System.ArgumentNullException("aEventGroupPDUMember");}
     // A PDU member that is not in the list throws on removal.
     if (! this.EventGroupPDUMembers.Contains(aEventGroupPDUMember)) { throw new System.InvalidOperationException("To be removed element not found in list"); }
-    this.EventGroupPDUMembers.RemoveElement((Editing.IEventGroupPDUMember)aEventGroupPDUMember);
+    this.EventGroupPDUMembers.RemoveElement(aEventGroupPDUMember);
   }
 
   /// <summary>
