@@ -3115,7 +3115,7 @@ namespace ZenraRo.FBTypeLibGenerator
 					: base("Consumer_" + sourceFEP.Name, 
 						methodAccessor.Method.Namespace, methodAccessor.Context, null, null)
 				{
-					FEP = sourceFEP as IFunctionFEP;
+					FEP = sourceFEP;
 				}
 				public IFunctionFEP FEP { get; private set; }
 			}
