@@ -593,7 +593,7 @@ namespace JaldaNex.VisualSequencer.GUI
         {
             // Checking one of the two replay modes clears the other. Setting Checked fires the
             // other handler, which updates the sequence too.
-            mSequence.NumberOfRepetitions = (uint)(mToolStripButtonReplayPeriodically.Checked ? uint.MaxValue : 1);
+            mSequence.NumberOfRepetitions = mToolStripButtonReplayPeriodically.Checked ? uint.MaxValue : 1;
             if (mToolStripButtonReplayPeriodically.Checked)
             {
                 mToolStripButtonRunUntilMeasurementStop.Checked = false;
