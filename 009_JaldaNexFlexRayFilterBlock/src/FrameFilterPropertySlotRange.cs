@@ -39,16 +39,16 @@ namespace JaldaNex.FlexRay.FilterBlock
 
                 int slotID1 = 1;
                 int slotID2 = 2;
-                bool s1 = false;
-                bool s2 = false;
+                bool firstValid = false;
+                bool secondValid = false;
 
-                s1 = (int.TryParse(split[0], out slotID1) == true) && (slotID1 > 0) && (slotID1 < 2048);
+                firstValid = (int.TryParse(split[0], out slotID1) == true) && (slotID1 > 0) && (slotID1 < 2048);
                 // The second ID must be larger than the first, so "20-5" or "7-7" are rejected.
-                s2 = (int.TryParse(split[1], out slotID2) == true) && (slotID2 > 0) && (slotID2 < 2048) && (slotID1 < slotID2);
+                secondValid = (int.TryParse(split[1], out slotID2) == true) && (slotID2 > 0) && (slotID2 < 2048) && (slotID1 < slotID2);
 
-                if (s1 == true)
+                if (firstValid == true)
                 {
-                    if (s2 == true)
+                    if (secondValid == true)
                     {
                         // The order of assignment keeps SlotID1 below SlotID2 after each step. For
                         // example, moving from 5-10 to 15-20 sets the end to 20 first, because
