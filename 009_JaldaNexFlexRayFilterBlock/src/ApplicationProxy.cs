@@ -16,7 +16,7 @@ namespace JaldaNex.FlexRay.FilterBlock
     /// </summary>
     [Serializable]
     [Versionable(1, 0, 2)]
-    [RequiredApplicationVersion((short)0x0048)]
+    [RequiredApplicationVersion(0x0048)]
     public class ApplicationProxy : 
         IControlProvider, 
         IDisposable,
@@ -271,7 +271,7 @@ namespace JaldaNex.FlexRay.FilterBlock
         public int GetConfiguredChannels()
         {
             // The channel count for the FlexRay bus is narrowed to int.
-            return (int)mApplication.Configuration.GetChannels(BusType.FlexRay);
+            return mApplication.Configuration.GetChannels(BusType.FlexRay);
         }
 
         /// <summary>

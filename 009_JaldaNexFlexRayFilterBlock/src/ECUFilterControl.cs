@@ -233,7 +233,7 @@ namespace JaldaNex.FlexRay.FilterBlock
         #region - filter collection delegates -
         void ECUFilters_OnFilterRemoved(object sender, IConfiguredECUFilter data)
         {
-            mFilter2Copy.Remove((IConfiguredFilter)data);
+            mFilter2Copy.Remove(data);
             this.mGridViewECUs.ClearSelection();
             this.mGridControlECUs.RefreshDataSource();
             UpdatePropertiesViewSelectedItem();

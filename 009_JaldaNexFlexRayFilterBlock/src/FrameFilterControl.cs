@@ -475,9 +475,9 @@ namespace JaldaNex.FlexRay.FilterBlock
 
       private void InitInPlaceEditors()
       {
-         this.mInPlaceEditNullframeFlag.Items.AddRange( ( object[] )FilterFlag.GetValues() );
-         this.mInPlaceEditChannelMask.Items.AddRange( ( object[] )ChannelMask.GetValues() );
-         this.mInPlaceEditFrameFlag.Items.AddRange( ( object[] )FilterFlag.GetValues() );
+         this.mInPlaceEditNullframeFlag.Items.AddRange( FilterFlag.GetValues() );
+         this.mInPlaceEditChannelMask.Items.AddRange( ChannelMask.GetValues() );
+         this.mInPlaceEditFrameFlag.Items.AddRange( FilterFlag.GetValues() );
          for ( int i = 1; i <= this.mComponent.ApplicationInterface.GetConfiguredChannels(); i++ )
          {
             this.mInPlaceEditChannel.Items.Add( i.ToString() );

@@ -38,7 +38,7 @@ namespace JaldaNex.FlexRay.FilterBlock
             get
             {
                 // Fixed pixel height, not scaled by DPI, unlike GetDesiredHeight.
-                return (int)20;
+                return 20;
             }
         }
 
@@ -101,8 +101,7 @@ namespace JaldaNex.FlexRay.FilterBlock
 
         private ControlItem GetSelectedItem()
         {
-            ControlItem item = mGridView.GetRow(mGridView.FocusedRowHandle) as ControlItem;
-            return item;
+            return mGridView.GetRow(mGridView.FocusedRowHandle) as ControlItem;
         }
 
         private void mInPlaceEditLink_OpenLink(object sender, OpenLinkEventArgs e)

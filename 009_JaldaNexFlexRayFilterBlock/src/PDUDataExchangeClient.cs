@@ -97,7 +97,7 @@ namespace JaldaNex.FlexRay.FilterBlock
                         // adds nothing.
                         List<IFlexRayPDU> mappedPDUs = Helper.GetMappedPDUs(mComponent.ApplicationInterface.Application.Database, symbolicData.DatabaseName, symbolicData.ID);
                         foreach (IFlexRayPDU pdu in mappedPDUs)
-                            mDropedSymbols.Add(new PDUDataExchangeInfo((int)((IFrameOrPDU)pdu).ID, symbolicData.NetworkName, symbolicData.DatabaseName));
+                            mDropedSymbols.Add(new PDUDataExchangeInfo((int)pdu.ID, symbolicData.NetworkName, symbolicData.DatabaseName));
                         break;
                     case SymbolItemType.Symbol_FlexRay_PDU:
                         mDropedSymbols.Add(new PDUDataExchangeInfo(symbolicData.ID, symbolicData.NetworkName, symbolicData.DatabaseName));

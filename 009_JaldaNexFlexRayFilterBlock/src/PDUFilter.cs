@@ -98,7 +98,7 @@ namespace JaldaNex.FlexRay.FilterBlock
                 // The text is parsed into mDir and written to the configured event as an int flag.
                 // The getter reads mDir, and after loading mDir is rebuilt from the event.
                 mDir.Text = value;
-                mConfigEvent.DirFlag = (int)mDir.ToInt();
+                mConfigEvent.DirFlag = mDir.ToInt();
                 NotifyPropertyChanged("Direction");
             }
         }
@@ -298,7 +298,7 @@ namespace JaldaNex.FlexRay.FilterBlock
         {
             // Direction, update bit and channel are not written; they come back from the event
             // when loading.
-            info.AddValue("ConfiguredPDUEvent", (object)ConfigEvent);
+            info.AddValue("ConfiguredPDUEvent", ConfigEvent);
             info.AddValue("Enabled", Enabled);
         }
 
@@ -337,7 +337,7 @@ namespace JaldaNex.FlexRay.FilterBlock
                     // afterwards.
                     if (mConfigEvent != null)
                     {
-                        ((IDisposable)mConfigEvent).Dispose();
+                        mConfigEvent.Dispose();
                         mConfigEvent = null;
                     }
                 }

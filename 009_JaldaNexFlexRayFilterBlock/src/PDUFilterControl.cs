@@ -230,7 +230,7 @@ namespace JaldaNex.FlexRay.FilterBlock
         {
             // Drops the removed filter from the copy buffer, so paste cannot clone a filter that
             // no longer exists in the model.
-            mFilter2Copy.Remove((IConfiguredFilter)data);
+            mFilter2Copy.Remove(data);
             mGridViewPDUs.ClearSelection();
             mGridControlPDUs.RefreshDataSource();
             UpdatePropertiesViewSelectedItem();
