@@ -339,25 +339,25 @@ namespace JaldaNex.Graphic
                     // A zero result means success. 10 to 13 and 101 to 103 map to specific
                     // messages. Any other nonzero code shows an error box with an empty text.
                     int result = mGraphicView.CopySymbols(selectedRows);
-                    string str = "";
+                    string msg = "";
                     switch (result)
                     {
                         case 10:
-                                str = GlobalStringResources.CopyCutInternalError;
+                                msg = GlobalStringResources.CopyCutInternalError;
                                 break;
                         case 11:
-                            str = GlobalStringResources.CopyCutOutOfMemory;
+                            msg = GlobalStringResources.CopyCutOutOfMemory;
                             break;
                         case 12:
-                            str = GlobalStringResources.CopyCutIOFailed;
+                            msg = GlobalStringResources.CopyCutIOFailed;
                             break;
                         case 13:
-                            str = GlobalStringResources.CopyCutPasteNoAccessClipboard;
+                            msg = GlobalStringResources.CopyCutPasteNoAccessClipboard;
                             break;
                         case 101:
                         case 102:
                         case 103:
-                            str = GlobalStringResources.CopyCutInternalError;
+                            msg = GlobalStringResources.CopyCutInternalError;
                             break;
                         default:
                             break;
@@ -365,7 +365,7 @@ namespace JaldaNex.Graphic
 
                     if (result != 0)
                     {
-                        MessageBox.Show(str, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(msg, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }

@@ -90,16 +90,16 @@ namespace JaldaNex.Graphic
 
         private void RefreshFocusedRow()
         {
-            LegendPresenter mFocusedSymbol = (LegendPresenter)mGraphicLegendGridView.GetFocusedRow();
+            LegendPresenter focusedSymbol = (LegendPresenter)mGraphicLegendGridView.GetFocusedRow();
 
-            if (mFocusedSymbol != null)
+            if (focusedSymbol != null)
             {
                 int rowHandle = mGraphicLegendGridView.FocusedRowHandle;
                 // A negative focused handle is a group row, so the handle is looked up again from
                 // the presenter's position in mLegendList.
                 if(mGraphicLegendGridView.FocusedRowHandle < 0)
                 {
-                    int rowIndex = mLegendList.IndexOf(mFocusedSymbol);
+                    int rowIndex = mLegendList.IndexOf(focusedSymbol);
                     rowHandle = mGraphicLegendGridView.GetRowHandle(rowIndex);
                 }
                 mGraphicView.SelectedIndexChanged(rowHandle);
