@@ -188,7 +188,7 @@ namespace JaldaNex.Graphic
           mGraphicView = new GraphicView(this, mApp.ConfiguredEventFactory);
         }
 
-        return mGraphicView as Control;
+        return mGraphicView;
       }
     }
 

@@ -253,7 +253,7 @@ namespace JaldaNex.Graphic
             /// <param name="e"></param>
             private void mMenuItemRemove_Click(object sender, EventArgs e)
             {
-                if (((GridView)mGraphicLegendGridView).IsEditing)
+                if (mGraphicLegendGridView.IsEditing)
                 {
                     return;
                 }

@@ -1020,7 +1020,7 @@ namespace JaldaNex.Graphic
             {
                 // Items are matched by their localized captions, so the filter and ungroup entries
                 // stay visible in any UI language.
-                foreach (DevExpress.Utils.Menu.DXMenuItem lItem in ((DevExpress.Utils.Menu.DXSubMenuItem)(e.Menu)).Items)
+                foreach (DevExpress.Utils.Menu.DXMenuItem lItem in e.Menu.Items)
                 {
                     if (
                         lItem.Caption != DevExpress.XtraGrid.Localization.GridLocalizer.Active.GetLocalizedString(DevExpress.XtraGrid.Localization.GridStringId.MenuColumnFilter)

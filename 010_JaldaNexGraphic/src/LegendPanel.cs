@@ -602,7 +602,7 @@ namespace JaldaNex.Graphic
                 // The x offsets arrive as long values and are divided by 1e9 for display, e.g.
                 // 2500000000 becomes 2.5. indexList and xoffsetList must match in length and
                 // order.
-                mLegendList[indexList[i]].XOffset = (double)xoffsetList[i] / XOffsetDivisor;
+                mLegendList[indexList[i]].XOffset = xoffsetList[i] / XOffsetDivisor;
             }
             mGraphicLegendGridView.RefreshData();
         }

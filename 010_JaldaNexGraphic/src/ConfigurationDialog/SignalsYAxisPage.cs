@@ -120,8 +120,8 @@ namespace JaldaNex.Graphic.ConfigurationDialog
             mGuiValidator.General.RegisterErrorProviderForErrorClass(ValidationErrorClass.FormatError, mErrorProvider);
 
             // create tooltip
-            (mGridControl as EditorContainer).ToolTipController = new XtraToolTipController();
-            (mGridControl as EditorContainer).ToolTipController.GetActiveObjectInfo += new ToolTipControllerGetActiveObjectInfoEventHandler(ShowTooltip);
+            mGridControl.ToolTipController = new XtraToolTipController();
+            mGridControl.ToolTipController.GetActiveObjectInfo += new ToolTipControllerGetActiveObjectInfoEventHandler(ShowTooltip);
         }
         #endregion
 
@@ -667,7 +667,7 @@ namespace JaldaNex.Graphic.ConfigurationDialog
                 for (int i = 1; i < mGridView.GetChildRowCount(groupRowHandle); i++)
                 {
                     int childRowIndex = mGridView.GetDataSourceRowIndex(mGridView.GetChildRowHandle(groupRowHandle, i));
-                    SignalsPresenter presenter = mList[childRowIndex] as SignalsPresenter;
+                    SignalsPresenter presenter = mList[childRowIndex];
                     presenter.Signal.Active = selectedPresenter.Signal.Active;
                     presenter.SetMinMax(selectedPresenter.Signal.Min, selectedPresenter.Signal.Max);
                 }
@@ -770,9 +770,7 @@ namespace JaldaNex.Graphic.ConfigurationDialog
         private bool IsCellReadOnlyAtAll(SignalsPresenter dataRecord, GridColumn column)
         {
             // The X signal's Active cell can never be edited.
-            bool cellReadOnly = dataRecord.IsXSignal && column == mColActive;
-
-            return cellReadOnly;
+            return dataRecord.IsXSignal && column == mColActive;
         }
 
         private bool IsCellReadOnlyByCellContent(SignalsPresenter dataRecord, GridColumn column)

@@ -28,7 +28,7 @@ namespace JaldaNex.Graphic.ConfigurationDialog
     {
       if (mView != null)
       {
-        ((Component)mView).Dispose();
+        mView.Dispose();
         mView = null;
       }
     }

@@ -281,14 +281,14 @@ namespace JaldaNex.Graphic.ConfigurationDialog
             if (mXAxisStyleFormatter.ParseDialogTimeString
                         (ref value, ref valueStr, valueDT.Year, valueDT.Month, valueDT.Day, ref mReferenceDateTime))
             {
-                mMin = (long)value;
+                mMin = value;
                 mTxtStart.Text
                     = mXAxisStyleFormatter.GetDialogTimeString(mMin, ref mReferenceDateTime).GetStrBuffer();
             }
 
             if (mXAxisStyleFormatter.ParseDialogDifferenceTimeString(ref value, ref valueStr2))
             {
-                mLength = (long)value;
+                mLength = value;
                 // Uses mMin as just updated, or the previous mMin if the start text did not parse.
                 mMax = mMin + mLength;
                 mTxtLength.Text
