@@ -265,9 +265,7 @@ namespace JaldaNex.IO.View
 
         private bool IsConfigurationValid()
         {
-            bool isConfigValid = true;
-
-            return isConfigValid;
+            return true;
         }
 
         /// <summary>

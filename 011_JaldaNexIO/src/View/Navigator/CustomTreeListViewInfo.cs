@@ -11,8 +11,7 @@ namespace JaldaNex.IO.View.Navigator
 
         protected override ResourceInfo CreateResourceCache()
         {
-            ResourceInfo rc = new CustomResourceInfo(this);
-            return rc;
+            return new CustomResourceInfo(this);
         }
 
         /// <summary>

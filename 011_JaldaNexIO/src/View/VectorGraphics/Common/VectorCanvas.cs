@@ -365,8 +365,8 @@ namespace JaldaNex.IO.View.VectorGraphics.Common
         private void RecalculateTransform()
         {            
             // we subtract the border twice so that we have a border both on the left and right
-            float scaleWidth = ((float) ClientRectangle.Width)/(CanvasWidth + CanvasBorder*2.0f);
-            float scaleHeight = ((float)ClientRectangle.Height)/(CanvasHeight + CanvasBorder*2.0f);
+            float scaleWidth = ClientRectangle.Width/(CanvasWidth + CanvasBorder*2.0f);
+            float scaleHeight = ClientRectangle.Height/(CanvasHeight + CanvasBorder*2.0f);
             mScale = Math.Min(scaleWidth, scaleHeight);
 
             float scaledWidth = CanvasWidth*mScale;
