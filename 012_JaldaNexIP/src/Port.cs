@@ -116,7 +116,7 @@ namespace JaldaNex.IP
             // Parsing as UInt16 bounds the port to 0..65535; larger or negative values fail.
             if (UInt16.TryParse(s, isHex ? NumberStyles.HexNumber : NumberStyles.Integer, CultureInfo.InvariantCulture, out val))
             {
-                port = new Port((int)val);
+                port = new Port(val);
             }
             else
             {

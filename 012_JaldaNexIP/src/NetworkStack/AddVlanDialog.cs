@@ -31,7 +31,7 @@ namespace JaldaNex.IP.NetworkStack
 
 		private void mVlanId_txt_Validated(object sender, EventArgs e)
 		{
-			AddVlan_errorProvider.SetError((Control)mVlanId_txt, string.Empty);
+			AddVlan_errorProvider.SetError(mVlanId_txt, string.Empty);
 		}
 
 		private void mVlanId_txt_Validating(object sender, System.ComponentModel.CancelEventArgs e)
@@ -67,7 +67,7 @@ namespace JaldaNex.IP.NetworkStack
 			catch (Exception)
 			{
 				// Empty, non-numeric, overflowing and out-of-range input all end here.
-				AddVlan_errorProvider.SetError((Control)mVlanId_txt, Resources.VlanIdError);
+				AddVlan_errorProvider.SetError(mVlanId_txt, Resources.VlanIdError);
 				e.Cancel = true;
 				return;
 			}
@@ -75,14 +75,14 @@ namespace JaldaNex.IP.NetworkStack
 			// The duplicate check runs against the currently selected channel only.
 			if (IsVlanAlreadyAsigned(mVlan.Identifier))
 			{
-				AddVlan_errorProvider.SetError((Control)mVlanId_txt, Resources.VlanAlreadyAssigned);
+				AddVlan_errorProvider.SetError(mVlanId_txt, Resources.VlanAlreadyAssigned);
 				e.Cancel = true;
 			}
 		}
 
 		private void mVlanPrio_txt_Validated(object sender, EventArgs e)
 		{
-			AddVlan_errorProvider.SetError((Control)mVlanPrio_txt, string.Empty);
+			AddVlan_errorProvider.SetError(mVlanPrio_txt, string.Empty);
 		}
 
 		private void mVlanPrio_txt_Validating(object sender, System.ComponentModel.CancelEventArgs e)
@@ -94,7 +94,7 @@ namespace JaldaNex.IP.NetworkStack
 			}
 			catch (Exception)
 			{
-				AddVlan_errorProvider.SetError((Control)mVlanPrio_txt, Resources.VlanPrioError);
+				AddVlan_errorProvider.SetError(mVlanPrio_txt, Resources.VlanPrioError);
 				e.Cancel = true;
 			}
 		}

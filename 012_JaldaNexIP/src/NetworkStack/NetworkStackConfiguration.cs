@@ -395,8 +395,7 @@ namespace JaldaNex.IP.NetworkStack
           {
             // Built from the parent's channel number and this VLAN ID, e.g. channel 1, ID 10 gives
             // "VLAN 1.10".
-            string vlanName = string.Format("VLAN {0:d}.{1:d}", ParentChannel.ApplicationChannel.ChannelNumber, mIdentifier);
-            return vlanName;
+            return string.Format("VLAN {0:d}.{1:d}", ParentChannel.ApplicationChannel.ChannelNumber, mIdentifier);
           }
         }
 

@@ -114,7 +114,7 @@ namespace JaldaNex.IP.NetworkStack
             collection.Add(node);
             // PageID must be unique across all pages. Dictionary.Add throws on a duplicate.
             // ShowNodePage uses this map to restore the selection.
-            mNodes.Add((uint)node.PageController.PageID, node);
+            mNodes.Add(node.PageController.PageID, node);
         }
 
         public static DialogResult ShowDialog(IntPtr parentWindowHandle, NetworkStackConfiguration[] configurations, IIPApplication application, bool isCANalyzer)
@@ -216,7 +216,7 @@ namespace JaldaNex.IP.NetworkStack
             {
                 ConfigurationNode channel = mChannelNodes[vlan];
                 channel.Remove();
-                mNodes.Remove((uint)channel.PageController.PageID);
+                mNodes.Remove(channel.PageController.PageID);
                 mChannelNodes.Remove(vlan);
             }
         }
