@@ -108,29 +108,29 @@ namespace JaldaNex.J1587.FilterBlock
 			{
 				// Lock-free subscribe: retry the combine until no other thread has replaced the
 				// delegate between the read and the compare-exchange.
-				EventHandler eventHandler = this.mPostEditor;
-				EventHandler eventHandler2;
+				EventHandler currentHandler = this.mPostEditor;
+				EventHandler previousHandler;
 				do
 				{
-					eventHandler2 = eventHandler;
-					EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-					eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.mPostEditor, value2, eventHandler2);
+					previousHandler = currentHandler;
+					EventHandler combinedHandler = (EventHandler)Delegate.Combine(previousHandler, value);
+					currentHandler = Interlocked.CompareExchange<EventHandler>(ref this.mPostEditor, combinedHandler, previousHandler);
 				}
-				while (eventHandler != eventHandler2);
+				while (currentHandler != previousHandler);
 			}
 			remove
 			{
 				// Same retry loop as add, using Delegate.Remove, so concurrent add and remove
 				// never lose a handler.
-				EventHandler eventHandler = this.mPostEditor;
-				EventHandler eventHandler2;
+				EventHandler currentHandler = this.mPostEditor;
+				EventHandler previousHandler;
 				do
 				{
-					eventHandler2 = eventHandler;
-					EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-					eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.mPostEditor, value2, eventHandler2);
+					previousHandler = currentHandler;
+					EventHandler reducedHandler = (EventHandler)Delegate.Remove(previousHandler, value);
+					currentHandler = Interlocked.CompareExchange<EventHandler>(ref this.mPostEditor, reducedHandler, previousHandler);
 				}
-				while (eventHandler != eventHandler2);
+				while (currentHandler != previousHandler);
 			}
 		}
 

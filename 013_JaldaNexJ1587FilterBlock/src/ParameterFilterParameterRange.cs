@@ -141,13 +141,13 @@ namespace JaldaNex.J1587.FilterBlock
         {
             set
             {
-                int iTmp;
-                if (int.TryParse(value, out iTmp) == true)
+                int page;
+                if (int.TryParse(value, out page) == true)
                 {
                     // Keeps each parameter's offset within its page (value % 256) and moves both
                     // ends to the given 1-based page, e.g. Parameter1 300 with page 3 becomes 44 +
                     // 512 = 556.
-                    mConfigEvent.SetParameters(mConfigEvent.Parameter1 % 256 + (iTmp - 1) * 256, mConfigEvent.Parameter2 % 256 + (iTmp - 1) * 256);
+                    mConfigEvent.SetParameters(mConfigEvent.Parameter1 % 256 + (page - 1) * 256, mConfigEvent.Parameter2 % 256 + (page - 1) * 256);
                     NotifyPropertyChanged();
                 }
 
@@ -157,17 +157,17 @@ namespace JaldaNex.J1587.FilterBlock
             {
                 // Page is 1-based: parameters 0..255 are page 1, so Parameter1 300 gives 300 / 256
                 // + 1 = 2.
-                int p1 = mConfigEvent.Parameter1 / 256 + 1;
-                int p2 = mConfigEvent.Parameter2 / 256 + 1;
+                int firstPage = mConfigEvent.Parameter1 / 256 + 1;
+                int lastPage = mConfigEvent.Parameter2 / 256 + 1;
                 // When both ends of the range share a page a single number is shown, otherwise
-                // "p1-p2".
-                if (p1 == p2)
+                // "firstPage-lastPage".
+                if (firstPage == lastPage)
                 {
-                    return p1.ToString();
+                    return firstPage.ToString();
                 }
                 else
                 {
-                    return p1.ToString() + "-" + p2.ToString();
+                    return firstPage.ToString() + "-" + lastPage.ToString();
                 }
             }
         }
