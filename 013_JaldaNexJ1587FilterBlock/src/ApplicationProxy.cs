@@ -188,7 +188,7 @@ namespace JaldaNex.J1587.FilterBlock
 			Application.Configuration.ConfigurationOpened += new EventHandler(Configuration_ConfigurationOpened);
 			Application.Options.OptionsChanged += new EventHandler(Options_OptionsChanged);
 			Application.Configuration.CommitPendingActions += new EventHandler(Configuration_CommitPendingActions);
-			((IRuntimeHook)Hook).ActivatedChanged += new EventHandler<IRuntimeHook.FunctionBlockActivatedChangedEventArgs>(Hook_ActivatedChanged);
+			Hook.ActivatedChanged += new EventHandler<IRuntimeHook.FunctionBlockActivatedChangedEventArgs>(Hook_ActivatedChanged);
 		}
 
 		private void UninitializeEventHandlers()
@@ -199,7 +199,7 @@ namespace JaldaNex.J1587.FilterBlock
 			Application.Configuration.ConfigurationOpened -= new EventHandler(Configuration_ConfigurationOpened);
 			Application.Options.OptionsChanged -= new EventHandler(Options_OptionsChanged);
 			Application.Configuration.CommitPendingActions -= new EventHandler(Configuration_CommitPendingActions);
-			((IRuntimeHook)Hook).ActivatedChanged -= new EventHandler<IRuntimeHook.FunctionBlockActivatedChangedEventArgs>(Hook_ActivatedChanged);
+			Hook.ActivatedChanged -= new EventHandler<IRuntimeHook.FunctionBlockActivatedChangedEventArgs>(Hook_ActivatedChanged);
 		}
 
 		private void Database_DatabaseChanged()
@@ -260,7 +260,7 @@ namespace JaldaNex.J1587.FilterBlock
 			UninitializeEventHandlers();
 
 			mComponent.Dispose();
-			((IDisposable)Hook).Dispose();
+			Hook.Dispose();
 		}
 
 		#endregion

@@ -349,9 +349,7 @@ namespace JaldaNex.J1587.FilterBlock
         {
           // The node is named as database name, "::", then node name.
           IConfiguredEvent configEvent =
-            mComponent.ApplicationInterface.Application.ConfiguredEventFactory.CreateJ1708ConfiguredNode(dbName + "::" + nodeName, channel)
-            as
-            IConfiguredEvent;
+            mComponent.ApplicationInterface.Application.ConfiguredEventFactory.CreateJ1708ConfiguredNode(dbName + "::" + nodeName, channel);
 
           NodeFilter nodeFilter = new NodeFilter(configEvent as IConfiguredJ1708Node, this);
           InsertNodeFilter(nodeFilter, insertafter);
@@ -393,9 +391,7 @@ namespace JaldaNex.J1587.FilterBlock
         if (Utils.IsJ1708Node(dbLibManager, dbName, networkName, nodeName))
         {
           IConfiguredEvent configEvent =
-            mComponent.ApplicationInterface.Application.ConfiguredEventFactory.CreateJ1708ConfiguredNode(dbName + "::" + nodeName, channel)
-            as
-            IConfiguredEvent;
+            mComponent.ApplicationInterface.Application.ConfiguredEventFactory.CreateJ1708ConfiguredNode(dbName + "::" + nodeName, channel);
 
           NodeFilter nodeFilter = new NodeFilter(configEvent as IConfiguredJ1708Node, this);
           AddNodeFilter(nodeFilter);
@@ -429,11 +425,11 @@ namespace JaldaNex.J1587.FilterBlock
 
           if (enable)
           {
-            ((IFilteringRuntimeHook)mComponent.ApplicationInterface.Hook).EventConfigurationChecker.AddConfiguredEvent(filter.ConfigEvent);
+            mComponent.ApplicationInterface.Hook.EventConfigurationChecker.AddConfiguredEvent(filter.ConfigEvent);
           }
           else
           {
-            ((IFilteringRuntimeHook)mComponent.ApplicationInterface.Hook).EventConfigurationChecker.RemoveConfiguredEvent(filter.ConfigEvent);
+            mComponent.ApplicationInterface.Hook.EventConfigurationChecker.RemoveConfiguredEvent(filter.ConfigEvent);
           }
         }
       }
@@ -443,7 +439,7 @@ namespace JaldaNex.J1587.FilterBlock
 
         if (enable)
         {
-          ((IFilteringRuntimeHook)mComponent.ApplicationInterface.Hook).EventConfigurationChecker.AddConfiguredEvent(filter.ConfigEvent);
+          mComponent.ApplicationInterface.Hook.EventConfigurationChecker.AddConfiguredEvent(filter.ConfigEvent);
         }
       }
     }

@@ -303,7 +303,7 @@ namespace JaldaNex.J1587.FilterBlock
 
         private void MainControl_VisibleChanged(object sender, EventArgs e)
         {
-            if (((IFilteringRuntimeHook)mComponent.ApplicationInterface.Hook).BlockStatusChangeableDuringMeasurement == false)
+            if (mComponent.ApplicationInterface.Hook.BlockStatusChangeableDuringMeasurement == false)
             {
                 UserControl userControl = sender as UserControl;
                 if (userControl != null && userControl.Visible)

@@ -74,8 +74,7 @@ namespace JaldaNex.J1587.FilterBlock
 
         private ControlItem GetSelectedItem()
         {
-            var curRow = mGridView.GetRow(mGridView.FocusedRowHandle) as ControlItem;
-            return curRow;
+            return mGridView.GetRow(mGridView.FocusedRowHandle) as ControlItem;
         }
 
         /// <summary>

@@ -322,8 +322,8 @@ namespace JaldaNex.J1587.FilterBlock
             // Channel and Enabled edits are applied to all selected rows by the multi-select
             // helper.
             this.multiSelectHelper = new XtraGridMultiSelectEditService(mGridViewPGs, new GridColumn[] { colChannel, colEnabled });
-            this.keyboardNavigationParameterHelper = new XtraGridKeyboardNavigationService((GridView)mGridViewPGs);
-            this.keyboardNavigationParameterPropertiesHelper = new XtraGridKeyboardNavigationService((GridView)mGridViewPGProperties);
+            this.keyboardNavigationParameterHelper = new XtraGridKeyboardNavigationService(mGridViewPGs);
+            this.keyboardNavigationParameterPropertiesHelper = new XtraGridKeyboardNavigationService(mGridViewPGProperties);
 
             this.AdjustColumnSelection();
         }
