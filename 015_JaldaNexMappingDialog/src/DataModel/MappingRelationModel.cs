@@ -178,34 +178,34 @@ namespace JaldaNex.MappingDialog.DataModel
       // Old children are disposed first so that repeated setter calls never let value objects pile
       // up.
       this.DisposeExpandedSymbolMappingList();
-      List<SymbolSelectionItem> symbolsByPath1 = MappingHelper.GetInstance().GetNamespaceSymbolsByPath(this.SourceNamespace, false);
-      List<SymbolSelectionItem> symbolsByPath2 = MappingHelper.GetInstance().GetNamespaceSymbolsByPath(this.DestNamespace, true);
-      foreach (SymbolSelectionItem symbolSelectionItem1 in symbolsByPath1)
+      List<SymbolSelectionItem> sourceSymbols = MappingHelper.GetInstance().GetNamespaceSymbolsByPath(this.SourceNamespace, false);
+      List<SymbolSelectionItem> destSymbols = MappingHelper.GetInstance().GetNamespaceSymbolsByPath(this.DestNamespace, true);
+      foreach (SymbolSelectionItem sourceSymbol in sourceSymbols)
       {
         // The 2 skips the separator that follows the namespace in a full name; for example,
         // namespace "A" and name "A::x" give "x". A name shorter than the namespace plus 2 throws.
-        string str1 = symbolSelectionItem1.Name.Substring(this.SourceNamespace.Length + 2);
-        foreach (SymbolSelectionItem symbolSelectionItem2 in symbolsByPath2)
+        string sourceName = sourceSymbol.Name.Substring(this.SourceNamespace.Length + 2);
+        foreach (SymbolSelectionItem destSymbol in destSymbols)
         {
-          string str2 = symbolSelectionItem2.Name.Substring(this.DestNamespace.Length + 2);
-          if (str1.Equals(str2))
+          string destName = destSymbol.Name.Substring(this.DestNamespace.Length + 2);
+          if (sourceName.Equals(destName))
           {
-            IConfiguredValueObject configuredValueObject1 = MappingHelper.GetInstance().GetConfiguredValueObject(symbolSelectionItem1);
-            IConfiguredValueObject configuredValueObject2 = MappingHelper.GetInstance().GetConfiguredValueObject(symbolSelectionItem2);
+            IConfiguredValueObject sourceValueObject = MappingHelper.GetInstance().GetConfiguredValueObject(sourceSymbol);
+            IConfiguredValueObject destValueObject = MappingHelper.GetInstance().GetConfiguredValueObject(destSymbol);
             bool flag = false;
-            if (!flag && MappingHelper.GetInstance().GetRawDataType(configuredValueObject1) == MappingHelper.GetInstance().GetRawDataType(configuredValueObject2))
+            if (!flag && MappingHelper.GetInstance().GetRawDataType(sourceValueObject) == MappingHelper.GetInstance().GetRawDataType(destValueObject))
             {
-              if (MappingHelper.GetInstance().GetArrayLength(configuredValueObject1) != MappingHelper.GetInstance().GetArrayLength(configuredValueObject2))
+              if (MappingHelper.GetInstance().GetArrayLength(sourceValueObject) != MappingHelper.GetInstance().GetArrayLength(destValueObject))
               {
                 // Value objects of a rejected pair are released here because the continue skips
                 // the disposal below.
-                configuredValueObject1?.Dispose();
-                configuredValueObject2?.Dispose();
+                sourceValueObject?.Dispose();
+                destValueObject?.Dispose();
                 continue;
               }
               // The children hold their own value objects through the symbol constructor, so
               // disposing the lookups below does not affect them.
-              IMappingRelationModel mappingRelationModel = (IMappingRelationModel) new MappingRelationModel(configuredValueObject1.GetSymbolicData(), configuredValueObject2.GetSymbolicData())
+              IMappingRelationModel mappingRelationModel = (IMappingRelationModel) new MappingRelationModel(sourceValueObject.GetSymbolicData(), destValueObject.GetSymbolicData())
               {
                 // Marking the child temporary with a parent makes Active, Assignment, Factor and
                 // Offset read through to this mapping.
@@ -214,8 +214,8 @@ namespace JaldaNex.MappingDialog.DataModel
               };
               this.ExpandedSymbolMappingList.Add(mappingRelationModel);
             }
-            configuredValueObject1?.Dispose();
-            configuredValueObject2?.Dispose();
+            sourceValueObject?.Dispose();
+            destValueObject?.Dispose();
             if (flag)
               break;
           }

@@ -513,13 +513,13 @@ namespace JaldaNex.MappingDialog.GUI
  
       mTreeList.IsInternalDragDrop = true; // indicate internal drag (need e.g for drop marker indication)
 
-      DataObject data2 = new DataObject();
-      data2.SetData( typeof( List<LogicalGroupViewModel> ), mDragSource );
+      DataObject dragData = new DataObject();
+      dragData.SetData( typeof( List<LogicalGroupViewModel> ), mDragSource );
 
       // DoDragDrop blocks until the drop completes or is cancelled, so everything after this call
       // runs once the drag is over. Copy is offered alongside Move so a Ctrl-drop can pick the
       // copy binding.
-      DragDropEffects effect = this.DoDragDrop(data2, DragDropEffects.Copy | DragDropEffects.Move); // use DragDropEffects.Copy to allow copy drag, because of DragDrop only Move is allowed; does not work with EffectKeyModifier!       
+      DragDropEffects effect = this.DoDragDrop(dragData, DragDropEffects.Copy | DragDropEffects.Move); // use DragDropEffects.Copy to allow copy drag, because of DragDrop only Move is allowed; does not work with EffectKeyModifier!       
 
 
       // now we are back from DoDragDrop thread
