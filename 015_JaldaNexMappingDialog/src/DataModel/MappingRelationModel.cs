@@ -26,7 +26,7 @@ namespace JaldaNex.MappingDialog.DataModel
     /// Filled only for namespace mappings; entries are owned by this instance and disposed whenever
     /// the list is rebuilt or this mapping is disposed.
     /// </summary>
-    private IList<IMappingRelationModel> mExpandedSymbolMappingList = (IList<IMappingRelationModel>) new List<IMappingRelationModel>();
+    private IList<IMappingRelationModel> mExpandedSymbolMappingList = new List<IMappingRelationModel>();
     private IMappingRelationModel mParentNamespace;
     private bool mIsTemporary;
     private SymbolSelectionItem mSourceSsi;
@@ -205,11 +205,11 @@ namespace JaldaNex.MappingDialog.DataModel
               }
               // The children hold their own value objects through the symbol constructor, so
               // disposing the lookups below does not affect them.
-              IMappingRelationModel mappingRelationModel = (IMappingRelationModel) new MappingRelationModel(sourceValueObject.GetSymbolicData(), destValueObject.GetSymbolicData())
+              IMappingRelationModel mappingRelationModel = new MappingRelationModel(sourceValueObject.GetSymbolicData(), destValueObject.GetSymbolicData())
               {
                 // Marking the child temporary with a parent makes Active, Assignment, Factor and
                 // Offset read through to this mapping.
-                ParentNamespace = (IMappingRelationModel) this,
+                ParentNamespace = this,
                 IsTemporary = true
               };
               this.ExpandedSymbolMappingList.Add(mappingRelationModel);
@@ -647,9 +647,9 @@ namespace JaldaNex.MappingDialog.DataModel
     public void Dispose()
     {
       this.mSourceConfiguredValueObject?.Dispose();
-      this.mSourceConfiguredValueObject = (IConfiguredValueObject) null;
+      this.mSourceConfiguredValueObject = null;
       this.mDestConfiguredValueObject?.Dispose();
-      this.mDestConfiguredValueObject = (IConfiguredValueObject) null;
+      this.mDestConfiguredValueObject = null;
       this.DisposeExpandedSymbolMappingList();
     }
 

@@ -91,7 +91,7 @@ namespace JaldaNex.MappingDialog.DataModel
 
     public string GetNextLogicalGroupName()
     {
-      return string.Format("{0} {1}", (object) Resources.GenericLogicalGroupName, (object) MappingHelper.GetNextLogicalGroupIndex());
+      return string.Format("{0} {1}", Resources.GenericLogicalGroupName, MappingHelper.GetNextLogicalGroupIndex());
     }
 
     public void Dispose()

@@ -112,7 +112,7 @@ namespace JaldaNex.MappingDialog.Helpers
             // to the file are picked up by the next read.
             string path = mApplication.CANoeSettingsFolder;
             path += "\\can.ini";
-            bResult = (GetPrivateProfileInt(section, key, (int)defaultValue, path) == 1 ? true : false);
+            bResult = (GetPrivateProfileInt(section, key, defaultValue, path) == 1 ? true : false);
 
             return bResult;
         }

@@ -263,7 +263,7 @@ namespace JaldaNex.MappingDialog.ImEx
             // Delete non-default RT groups
             for (int idx = rtGroups.Count - 1; idx >= 0 && idx < rtGroups.Count; idx--)
             {
-                IRtGroupModel rtGroupModel = rtGroups[idx] as IRtGroupModel;
+                IRtGroupModel rtGroupModel = rtGroups[idx];
 
                 if (rtGroupModel.IsDefaultRtGroup)
                 {
@@ -283,7 +283,7 @@ namespace JaldaNex.MappingDialog.ImEx
             // Delete all but first logical groups in the default RT group
             if (removeDefaultRtGroupContentExceptFirstGroup && rtGroups.Count > 0)
             {
-                IRtGroupModel rtGroupModel = rtGroups[0] as IRtGroupModel;
+                IRtGroupModel rtGroupModel = rtGroups[0];
                 // Index 0 is kept, so the default group keeps its first logical group; callers
                 // that need it empty call DeleteAllLogicalGroups afterwards.
                 if (rtGroupModel.LogicalGroupModelList.Count > 1)
@@ -325,7 +325,7 @@ namespace JaldaNex.MappingDialog.ImEx
 
                 // Remove all logical groups in the RT group
                 // Done here instead of Pre Importing due to order in  when removing group and adding a new one
-                IRtGroupModel rtGroupModel = rtGroups[0] as IRtGroupModel;
+                IRtGroupModel rtGroupModel = rtGroups[0];
                 this.DeleteAllLogicalGroups(rtGroupModel);
  
             }

@@ -987,7 +987,7 @@ namespace JaldaNex.MappingDialog.Validation
                 SymbolAccessSettings settings = MappingHelper.GetInstance().SymbolAccessSettings;
 
                 if (sysVar.AnlyzLocal == AnlyzLocalType.eAnlyzLocal &&
-                    ((int)settings.AllowedVSysVarAnlyzLocalMode & (int)AnlyzLocalBits.AnlyzLocalSet) == (int)0)
+                    ((int)settings.AllowedVSysVarAnlyzLocalMode & (int)AnlyzLocalBits.AnlyzLocalSet) == 0)
                 {
                     errorMessage = Resources.Validation_AnlyzLocalSysVarsNotAllowed;
                 }
