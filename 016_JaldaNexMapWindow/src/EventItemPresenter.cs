@@ -8,14 +8,14 @@ using System.Runtime.Serialization;
 namespace JaldaNex.MapWindow
 {
     [Serializable]
-    [Versionable((UInt16)(1), (UInt16)(0), (UInt16)(0))]
+    [Versionable(1, 0, 0)]
     public class EventItemPresenter : ConfiguredMapItemPresenter, ISerializable
     {
         #region constructor & destructor
 
         public EventItemPresenter(Car2xApplicationEvent car2xApplicationEvent,
                                   bool show, bool pinned, bool autoScroll)
-            : base(show, pinned, autoScroll, Color.White, (int) 0)
+            : base(show, pinned, autoScroll, Color.White, 0)
         {
             mCar2xApplicationEvent = car2xApplicationEvent;
 
@@ -24,7 +24,7 @@ namespace JaldaNex.MapWindow
             mAutoScroll = autoScroll;
             Name = (mCar2xApplicationEvent != null) ? mCar2xApplicationEvent.EventName : "";
             // A null event gives device id 0.
-            mDeviceID = (uint) ((mCar2xApplicationEvent != null) ? mCar2xApplicationEvent.DeviceId : 0);
+            mDeviceID = (mCar2xApplicationEvent != null) ? mCar2xApplicationEvent.DeviceId : 0;
             // The originator starts empty and is filled in only when the factory finds a matching
             // node.
             EventOriginator = "";

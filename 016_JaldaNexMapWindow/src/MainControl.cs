@@ -1413,7 +1413,7 @@ namespace JaldaNex.MapWindow
             // Example: Raw 0x0102 prints as 02:01:00:00:00:00:00:00.
             for (int i = 0; i < 8; i++)
             {
-                byte b = (byte)(raw & (UInt64)0xff);
+                byte b = (byte)(raw & 0xff);
                 tooltipText += b.ToString("X2");
                 if (i != 7)
                 {

@@ -665,8 +665,8 @@ namespace JaldaNex.MapWindow
                 }
                 // Width and height are both converted with the longitude scale at the event's
                 // latitude.
-                this.ax.SetPropertyValueOfDouble(mapHandle, TP_ELLIPSE_heightID, this.ConvertMetersToDegrees((uint)height, latEGO), 1, 0);
-                this.ax.SetPropertyValueOfDouble(mapHandle, TP_ELLIPSE_widthID, this.ConvertMetersToDegrees((uint)width, latEGO), 1, 0);
+                this.ax.SetPropertyValueOfDouble(mapHandle, TP_ELLIPSE_heightID, this.ConvertMetersToDegrees(height, latEGO), 1, 0);
+                this.ax.SetPropertyValueOfDouble(mapHandle, TP_ELLIPSE_widthID, this.ConvertMetersToDegrees(width, latEGO), 1, 0);
                 this.ax.SetPropertyValueOfDouble(mapHandle, TP_ELLIPSE_lineColorID, GrbFromColor(System.Drawing.Color.Red), 1, 0);
                 this.ax.SetPropertyValueOfDouble(mapHandle, TP_ELLIPSE_penWidthID, 2, 1, 0);
                 this.ax.SetPropertyValueOfDouble(mapHandle, TP_ELLIPSE_visibleID, eip.Show ? 3 : 0, 1, 0);
@@ -2051,7 +2051,7 @@ namespace JaldaNex.MapWindow
                         this.ax.SetPropertyValueOfDoubles(item.Value.MapHandleConnectionLine, TP_LINE_xArrayID, lat1.ToString() + ";" + lat2.ToString() + ";" + lat3.ToString(), 1, 0);
                         this.ax.SetPropertyValueOfDoubles(item.Value.MapHandleConnectionLine, TP_LINE_yArrayID, lon1.ToString() + ";" + lon2.ToString() + ";" + lon3.ToString(), 1, 0);
                     }
-                    this.ax.SetPropertyValueOfDouble(item.Value.MapHandleConnectionLine, TP_BMP_penWidthID, (double)2, 1, 0);
+                    this.ax.SetPropertyValueOfDouble(item.Value.MapHandleConnectionLine, TP_BMP_penWidthID, 2, 1, 0);
                     this.ax.SetPropertyValueOfDouble(item.Value.MapHandleConnectionLine, TP_BMP_visibleID, item.Value.EvtPresenter.Show ? 3 : 0, 1, 0);
  
 
@@ -2897,7 +2897,7 @@ namespace JaldaNex.MapWindow
                 this.OnGeoObjectSelected(configObject, MouseButtons.Left);
                 return;
             }
-            if ((object)eventItem != null)
+            if (eventItem != null)
             {
                 this.OnEventItemObjectSelected(eventItem, MouseButtons.Left);
             }

@@ -106,7 +106,7 @@ namespace JaldaNex.MapWindow
         {
             //// 1) Add mapping to geoeventhosts
             IConfiguredGeoCoordinate configuredEvent =
-                this.configuredEventFactory.CreateConfiguredGeoCoordinate((IGeoNetworkingAddress)e.Address);
+                this.configuredEventFactory.CreateConfiguredGeoCoordinate(e.Address);
             // The host is registered with the buffer here and unregistered in Dispose.
             IGeoEventHost geoEventHost = buffer.AddConfiguredGeoCoordinate(configuredEvent);
             //// 2) Save new seen obj information
@@ -131,7 +131,7 @@ namespace JaldaNex.MapWindow
                 }
             }
             // A repeated address replaces the stored info.
-            newObjectsInfo[(IGeoNetworkingAddress)e.Address] = info;
+            newObjectsInfo[e.Address] = info;
             this.geoEventHosts.Add(geoEventHost);
         }
 
@@ -195,7 +195,7 @@ namespace JaldaNex.MapWindow
             // obj must be a GeoNetworkingAddress, or the cast throws InvalidCastException. An
             // address without a current sample throws InvalidOperationException. The other Get
             // methods below follow the same rule.
-            if (eventOfSender.TryGetValue((IGeoNetworkingAddress)((GeoNetworkingAddress)obj), out coo))
+            if (eventOfSender.TryGetValue((GeoNetworkingAddress)obj, out coo))
             {
                 return coo.Coordinate.Location.Latitude;
             }
@@ -211,7 +211,7 @@ namespace JaldaNex.MapWindow
         public double GetLongitude(object obj)
         {
             SampledGeoCoordinate coo;
-            if (eventOfSender.TryGetValue((IGeoNetworkingAddress)((GeoNetworkingAddress)obj), out coo))
+            if (eventOfSender.TryGetValue((GeoNetworkingAddress)obj, out coo))
             {
                 return coo.Coordinate.Location.Longitude;
             }
@@ -227,7 +227,7 @@ namespace JaldaNex.MapWindow
         public double GetAltitude(object obj)
         {
             SampledGeoCoordinate coo;
-            if (eventOfSender.TryGetValue((IGeoNetworkingAddress)((GeoNetworkingAddress)obj), out coo))
+            if (eventOfSender.TryGetValue((GeoNetworkingAddress)obj, out coo))
             {
                 return coo.Coordinate.Location.Altitude;
             }
@@ -243,7 +243,7 @@ namespace JaldaNex.MapWindow
         public double GetSpeed(object obj)
         {
             SampledGeoCoordinate coo;
-            if (eventOfSender.TryGetValue((IGeoNetworkingAddress)((GeoNetworkingAddress)obj), out coo))
+            if (eventOfSender.TryGetValue((GeoNetworkingAddress)obj, out coo))
             {
                 return coo.Coordinate.Location.Speed;
             }
@@ -259,7 +259,7 @@ namespace JaldaNex.MapWindow
         public double GetCourse(object obj)
         {
             SampledGeoCoordinate coo;
-            if (eventOfSender.TryGetValue((IGeoNetworkingAddress)((GeoNetworkingAddress)obj), out coo))
+            if (eventOfSender.TryGetValue((GeoNetworkingAddress)obj, out coo))
             {
                 return coo.Coordinate.Location.Course;
             }
@@ -276,7 +276,7 @@ namespace JaldaNex.MapWindow
         {
             // This returns the time of the sender's current sample, not the simulation time.
             SampledGeoCoordinate coo;
-            if (eventOfSender.TryGetValue((IGeoNetworkingAddress)((GeoNetworkingAddress)obj), out coo))
+            if (eventOfSender.TryGetValue((GeoNetworkingAddress)obj, out coo))
             {
                 return coo.Time;
             }
@@ -312,7 +312,7 @@ namespace JaldaNex.MapWindow
         public GeoCoordinate GetCoordinate(object obj)
         {
             SampledGeoCoordinate coo;
-            if (eventOfSender.TryGetValue((IGeoNetworkingAddress)((GeoNetworkingAddress)obj), out coo))
+            if (eventOfSender.TryGetValue((GeoNetworkingAddress)obj, out coo))
             {
                 return coo.Coordinate.Location;
             }
@@ -612,7 +612,7 @@ namespace JaldaNex.MapWindow
                 // Pending samples are flushed first. Otherwise the next Update could add the
                 // address back from a sample queued before removal.
                 buffer.GetNewEventsAndFlush(out time);
-                this.eventOfSender.Remove((IGeoNetworkingAddress)gna);
+                this.eventOfSender.Remove(gna);
                 if (this.AddressRemoved != null)
                 {
                     this.AddressRemoved(this, new AddressEventArgs(gna));
@@ -669,7 +669,7 @@ namespace JaldaNex.MapWindow
         /// <returns>True if contains.</returns>
         public bool ContainsObject(object obj)
         {
-            return eventOfSender.ContainsKey((IGeoNetworkingAddress)((GeoNetworkingAddress)obj));
+            return eventOfSender.ContainsKey((GeoNetworkingAddress)obj);
         }
 
         /// <summary>
