@@ -987,7 +987,7 @@ namespace JaldaNex.Graphic
 			int rowHandle = index;
 
 			// set signal name and unit
-			if ((changeMask & 64) != 0)
+			if ((changeMask & UnitMask) != 0)
 			{
                 // Names are shortened again only when the unit changes, because GetDetails puts
                 // the unit into the displayed name.
@@ -1004,7 +1004,7 @@ namespace JaldaNex.Graphic
 			}
 
 			// set Y value of selected signal
-			if((changeMask & 1) != 0)
+			if((changeMask & ValueMask) != 0)
 			{
                 if (signalInfoDataNet.mYDefined) {
                     mLegendList[index].YValue = signalInfoDataNet.mY;
@@ -1020,7 +1020,7 @@ namespace JaldaNex.Graphic
 			}
 
             // set binary value of selected signal
-            if ((changeMask & 2) != 0)
+            if ((changeMask & BinaryMask) != 0)
             {
                 // Unlike DoUpdateSignalData, a missing Y here gives NotCalculableString rather
                 // than "-".
@@ -1051,7 +1051,7 @@ namespace JaldaNex.Graphic
             mGraphicLegendGridView.RefreshRowCell(rowHandle, mColDy);
 
 			// set difference of Y values of signals
-			if((changeMask & 32) != 0)
+			if((changeMask & YSelMinusYMask) != 0)
 			{
                 if (signalInfoDataNet.mYSelMinusYDefined)
                     mLegendList[index].YDiff = signalInfoDataNet.mYSelMinusY.ToString();
@@ -1061,7 +1061,7 @@ namespace JaldaNex.Graphic
 			}
 
             // set minimum value
-            if ((changeMask & 8) != 0)
+            if ((changeMask & MinMask) != 0)
             {
                 if (signalInfoDataNet.mMinMaxValueDefined)
                     mLegendList[index].Min = signalInfoDataNet.mMinValue.ToString();
@@ -1071,7 +1071,7 @@ namespace JaldaNex.Graphic
             }
 
             // set maximum value
-            if ((changeMask & 16) != 0)
+            if ((changeMask & MaxMask) != 0)
             {
                 if (signalInfoDataNet.mMinMaxValueDefined)
                     mLegendList[index].Max = signalInfoDataNet.mMaxValue.ToString();
