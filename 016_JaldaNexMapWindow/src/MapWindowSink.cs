@@ -1632,7 +1632,7 @@ namespace JaldaNex.MapWindow
             foreach (GeoNetworkingAddress address in this.simulation.Objects)
             {
                 // flashing rectangle
-                if ((time - this.simulation.GetTime(address)) < MapWindowSink.cFadeOutTimeRetainS * 1000000000L)
+                if ((time - this.simulation.GetTime(address)) < MapWindowSink.cFadeOutTimeRetainS * MapWindowSink.cNanoSecondsPerSec)
                 {
                     // get object with address
                     if (!this.objectToHandle.ContainsKey(address))
@@ -1727,9 +1727,9 @@ namespace JaldaNex.MapWindow
                         long age = time - timestamp;
 
                         // Stations heard within the last cFadeOutTimeBeginS seconds keep their
-                        // full colour and a black outline. The factor 1000000000L converts seconds
-                        // into the nanosecond timestamps that the simulation delivers.
-                        if (age < MapWindowSink.cFadeOutTimeBeginS * 1000000000L)
+                        // full colour and a black outline. The factor cNanoSecondsPerSec converts
+                        // seconds into the nanosecond timestamps that the simulation delivers.
+                        if (age < MapWindowSink.cFadeOutTimeBeginS * MapWindowSink.cNanoSecondsPerSec)
                         {
                             grbColor = this.GrbFromColor(conObj.Color);
                             grbLineColor = 0;
@@ -1741,7 +1741,7 @@ namespace JaldaNex.MapWindow
                             // cFadeOutTimeRetainS (8 s). For example, an age of 5.5 s gives (5.5e9
                             // - 3e9) / 5e9 = 0.5. Stations older than 8 s have already been
                             // released further up, so fadeOut stays in [0, 1) here.
-                            double fadeOut = ((double)(age - MapWindowSink.cFadeOutTimeBeginS * 1000000000L) / (double)((MapWindowSink.cFadeOutTimeRetainS - MapWindowSink.cFadeOutTimeBeginS) * 1000000000L));
+                            double fadeOut = ((double)(age - MapWindowSink.cFadeOutTimeBeginS * MapWindowSink.cNanoSecondsPerSec) / (double)((MapWindowSink.cFadeOutTimeRetainS - MapWindowSink.cFadeOutTimeBeginS) * MapWindowSink.cNanoSecondsPerSec));
                             int grbColordummy = this.GrbFromColor(conObj.Color);
                             // Each colour channel is blended toward 255, which fades the fill to
                             // white. With fadeOut 0.5, a channel of 0 becomes (int)(0 + 0.5 * 255)
@@ -1848,7 +1848,7 @@ namespace JaldaNex.MapWindow
                 // An event is dropped cFadeOutTimeRetainS seconds (8 s) after its own event time.
                 // All the graphics that hang off it are released with it: path points, event
                 // points, lines, numbers and the relevance circle.
-                if ((time - item.Value.EvtPresenter.ApplicationEvent.EventTimeNS) >= MapWindowSink.cFadeOutTimeRetainS * 1000000000L)
+                if ((time - item.Value.EvtPresenter.ApplicationEvent.EventTimeNS) >= MapWindowSink.cFadeOutTimeRetainS * MapWindowSink.cNanoSecondsPerSec)
                 {
                     itemsToDelete.Add(item.Key, item.Value);
                 }
