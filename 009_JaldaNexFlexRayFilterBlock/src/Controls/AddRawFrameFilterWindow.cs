@@ -144,13 +144,13 @@ namespace JaldaNex.FlexRay.FilterBlock.Controls
 			mErrProvider.SetError(mTextBoxSlotID, String.Empty);
 			// Each error is cleared just before its check, so an icon from an earlier failed
 			// attempt disappears once the input is corrected.
-			int c;
+			int slotID;
 			// Only 1 through 2047 is accepted. Empty or non-numeric text fails the parse and sets
 			// the error.
-			if (int.TryParse(mTextBoxSlotID.Text, out c) && (c > 0) && (c < 2048))
+			if (int.TryParse(mTextBoxSlotID.Text, out slotID) && (slotID > 0) && (slotID < 2048))
 			{
 				// assign valid value
-				mSlotID = c;
+				mSlotID = slotID;
 			}
 			else
 			{
@@ -159,8 +159,8 @@ namespace JaldaNex.FlexRay.FilterBlock.Controls
 			}
 
 			mErrProvider.SetError(mTextBoxBaseCycle, String.Empty);
-			int b;
-			if (int.TryParse(mTextBoxBaseCycle.Text, out b) && (b >= 0) && (b < 64))
+			int baseCycle;
+			if (int.TryParse(mTextBoxBaseCycle.Text, out baseCycle) && (baseCycle >= 0) && (baseCycle < 64))
 			{
 				// assign valid value
 				int cycleRepetition = 1;
@@ -168,7 +168,7 @@ namespace JaldaNex.FlexRay.FilterBlock.Controls
 				// The base cycle is reduced into the range of the repetition. For example, 5 with
 				// repetition 4 gives 1, 63 with 64 stays 63, and any value with 1 gives 0. The
 				// text box is rewritten so the user sees the stored value.
-				mBaseCycle = b % cycleRepetition;
+				mBaseCycle = baseCycle % cycleRepetition;
 				mTextBoxBaseCycle.Text = mBaseCycle.ToString();
 			}
 			else

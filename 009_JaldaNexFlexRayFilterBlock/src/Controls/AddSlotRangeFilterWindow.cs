@@ -221,8 +221,8 @@ namespace JaldaNex.FlexRay.FilterBlock.Controls
 				( mErrProvider ).SetError(mTextBoxSlotID2, TextResources.TEXT_MSG_INVALID_SLOTID);
 			}
 
-			int b;
-			if (int.TryParse(mTextBoxBaseCycle.Text, out b) && ( b >= 0 ) && ( b < 64 ))
+			int baseCycle;
+			if (int.TryParse(mTextBoxBaseCycle.Text, out baseCycle) && ( baseCycle >= 0 ) && ( baseCycle < 64 ))
 			{
 				// assign valid value
 				int cycleRepetition = 1;
@@ -230,7 +230,7 @@ namespace JaldaNex.FlexRay.FilterBlock.Controls
 				// The base cycle is reduced into the range of the repetition. For example, 5 with
 				// repetition 4 gives 1, 63 with 64 stays 63, and any value with 1 gives 0. The
 				// text box is rewritten so the user sees the stored value.
-				mBaseCycle = b % cycleRepetition;
+				mBaseCycle = baseCycle % cycleRepetition;
 				mTextBoxBaseCycle.Text = mBaseCycle.ToString();
 			}
 			else
