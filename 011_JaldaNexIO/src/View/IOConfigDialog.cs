@@ -274,7 +274,7 @@ namespace JaldaNex.IO.View
         /// </summary>
         private static bool IsDraggedIOConfiguration(DragEventArgs e, out FileInfo filePath)
         {
-            var flag = false;
+            var isIOConfiguration = false;
             filePath = null;
 
             if (e.Data.GetDataPresent(DataFormats.FileDrop, false))
@@ -288,11 +288,11 @@ namespace JaldaNex.IO.View
                     if (curFilePath.Extension.Equals(".iocfg"))
                     {
                         filePath = curFilePath;
-                        flag = true;
+                        isIOConfiguration = true;
                     }
                 }
             }
-            return flag;
+            return isIOConfiguration;
         }
 
         /// <summary>
