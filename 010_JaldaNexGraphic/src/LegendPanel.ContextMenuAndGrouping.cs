@@ -404,30 +404,30 @@ namespace JaldaNex.Graphic
                 // and it is passed on unchanged.
                 int result = mGraphicView.PasteSymbols(mGraphicLegendGridView.FocusedRowHandle);
 
-                string temp = "";
+                string msg = "";
                 switch (result)
                 {
                    case 10:
-                        temp = GlobalStringResources.PasteInternalError;
+                        msg = GlobalStringResources.PasteInternalError;
                         break;
                     case 11:
-                        temp = GlobalStringResources.PasteOutOfMemory;
+                        msg = GlobalStringResources.PasteOutOfMemory;
                         break;
                     case 12:
-                        temp = GlobalStringResources.PasteIOFailed;
+                        msg = GlobalStringResources.PasteIOFailed;
                         break;
                    case 13:
-                        temp = GlobalStringResources.CopyCutPasteNoAccessClipboard;
+                        msg = GlobalStringResources.CopyCutPasteNoAccessClipboard;
                         break;
                 	case 14:
-                        temp = GlobalStringResources.PasteUnknownFormat;
+                        msg = GlobalStringResources.PasteUnknownFormat;
                         break;
                 	case 1:
                 	case 2:
                     case 101:
                     case 102:
                     case 103:
-                        temp = GlobalStringResources.PasteInternalError;
+                        msg = GlobalStringResources.PasteInternalError;
                         break;
                     default:
                         break;
@@ -436,7 +436,7 @@ namespace JaldaNex.Graphic
                 // Nonzero codes without their own case show an error box with an empty message.
                 if (result != 0)
                 {
-                    MessageBox.Show(temp, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(msg, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
 
