@@ -286,12 +286,12 @@ namespace JaldaNex.J1587.FilterBlock
             }
             set
             {
-                int num;
-                if (int.TryParse(value, out num))
+                int page;
+                if (int.TryParse(value, out page))
                 {
                     // Keeps the in-page number and replaces the page. Example: Parameter 300, text
                     // "1" gives 300%256 + 0 = 44.
-                    this.mConfigEvent.Parameter = this.mConfigEvent.Parameter % 256 + (num - 1) * 256;
+                    this.mConfigEvent.Parameter = this.mConfigEvent.Parameter % 256 + (page - 1) * 256;
                     this.NotifyPropertyChanged();
                 }
             }
