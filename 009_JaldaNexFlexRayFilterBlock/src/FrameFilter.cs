@@ -473,7 +473,7 @@ namespace JaldaNex.FlexRay.FilterBlock
     public List<IFilterProperty> GetProperties()
     {
 
-      List<IFilterProperty> props = new List<IFilterProperty>()
+      return new List<IFilterProperty>()
                 {
                     new FrameFilterPropertyName(this),
                     new FrameFilterPropertySlot(this),
@@ -491,8 +491,6 @@ namespace JaldaNex.FlexRay.FilterBlock
                     new FrameFilterPropertySendNode(this),
                     new FrameFilterPropertyServiceType(this),
                 };
-
-      return props;
 
     } //GetProperties
 
