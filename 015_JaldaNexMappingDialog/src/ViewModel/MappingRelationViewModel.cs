@@ -219,10 +219,7 @@ namespace JaldaNex.MappingDialog.ViewModel
 
                 if (DestSsi.ItemType == SymbolItemType.Namespace)
                 {
-                    PopupListEditValue listEditValue =
-                        new PopupListEditValue(DestSsi.Name, item);
-
-                    return listEditValue;
+                    return new PopupListEditValue(DestSsi.Name, item);
                 }
                 else
                 {
