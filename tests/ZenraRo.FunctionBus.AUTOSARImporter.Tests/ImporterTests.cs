@@ -152,6 +152,40 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Tests
             Assert.Contains("Server SpeedService.Server: instance 1", output.ToString());
         }
 
+        private static string NmPdu(string name)
+        {
+            return "<NM-PDU><SHORT-NAME>" + name + "</SHORT-NAME><LENGTH>2</LENGTH><I-SIGNAL-TO-I-PDU-MAPPINGS><I-SIGNAL-TO-I-PDU-MAPPING><SHORT-NAME>NmMapping</SHORT-NAME>"
+                + "<I-SIGNAL-REF DEST=\"I-SIGNAL\">/Signals/Speed</I-SIGNAL-REF><PACKING-BYTE-ORDER>MOST-SIGNIFICANT-BYTE-FIRST</PACKING-BYTE-ORDER><START-POSITION>0</START-POSITION>"
+                + "</I-SIGNAL-TO-I-PDU-MAPPING></I-SIGNAL-TO-I-PDU-MAPPINGS></NM-PDU>";
+        }
+
+        private static string NmTriggering(string name, string pdu)
+        {
+            return "<PDU-TRIGGERING><SHORT-NAME>" + name + "</SHORT-NAME><I-PDU-REF DEST=\"NM-PDU\">/Pdus/" + pdu + "</I-PDU-REF></PDU-TRIGGERING>";
+        }
+
+        private static IFunctionBusLibrary ImportClassicWith(string pdus, string triggerings, string packages = "")
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".arxml");
+            File.WriteAllText(file, File.ReadAllText(Classic).Replace("</I-SIGNAL-I-PDU>", "</I-SIGNAL-I-PDU>" + pdus)
+                .Replace("</PDU-TRIGGERINGS>", triggerings + "</PDU-TRIGGERINGS>").Replace("</AR-PACKAGES>", packages + "</AR-PACKAGES>"));
+            IImportResult result;
+            IFunctionBusLibrary library = Import(file, out result);
+            File.Delete(file);
+            Assert.Equal(ImportResultType.Success, result.Result);
+            return library;
+        }
+
+        [Fact]
+        public void ImportNmPduOfTwoTriggeringsFillsItsDefinitionOnce()
+        {
+            IFunctionBusLibrary library = ImportClassicWith(NmPdu("NmPdu"), NmTriggering("NmTriggering1", "NmPdu") + NmTriggering("NmTriggering2", "NmPdu"));
+
+            var definition = (IPDUDefinition)AllObjects(library.Namespaces).OfType<IPDU>().Single(p => p.Name == "NmPdu").DataType.DataType;
+            Assert.Equal("Speed", definition.Fields.Single().Name);
+            Assert.Equal(16u, definition.Bitcount);
+        }
+
         [Fact]
         public void ImportAdaptiveCreatesServiceWithEvent()
         {

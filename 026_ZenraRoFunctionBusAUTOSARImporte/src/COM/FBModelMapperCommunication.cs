@@ -322,10 +322,12 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
                         {
                             MapNMPduFEPs(dsNmPduTiming, fbNmPdu);
 
-                            // The fields are remapped for every triggering. The mapping dictionary
-                            // ignores repeats for the same PDU.
+                            // The first triggering fills a new definition; later ones find its fields
+                            // and signal groups by name. The mapping dictionary ignores repeats for
+                            // the same PDU.
                             ModelUtils.GetNonSomeIPTransformingSignalToPduMappings(dsNmPdu, out var signalGroupToPduMappings);
                             MapPDUSignalGroupAndSignalDatatypeFields(part, signalGroupToPduMappings, fbNmPdu, nmpdu2pdu, pduExists ? pduDef : null);
+                            pduExists = true;
 
                             if (!pduTriggerings.ContainsKey(channel.ShortName))
                             {
