@@ -187,6 +187,21 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Tests
         }
 
         [Fact]
+        public void ImportSignalReusedOnAChannelOfTheSameNameMapsItsNewPdu()
+        {
+            // A second cluster Eth, whose channel EthChannel carries a third NM PDU with the signal
+            // of the two NM PDUs on the first one.
+            IFunctionBusLibrary library = ImportClassicWith(NmPdu("NmPdu1") + NmPdu("NmPdu2") + NmPdu("NmPdu3"),
+                NmTriggering("NmTriggering1", "NmPdu1") + NmTriggering("NmTriggering2", "NmPdu2"),
+                "<AR-PACKAGE><SHORT-NAME>Cluster2</SHORT-NAME><ELEMENTS><ETHERNET-CLUSTER><SHORT-NAME>Eth</SHORT-NAME><ETHERNET-CLUSTER-VARIANTS><ETHERNET-CLUSTER-CONDITIONAL>"
+                + "<PHYSICAL-CHANNELS><ETHERNET-PHYSICAL-CHANNEL><SHORT-NAME>EthChannel</SHORT-NAME><PDU-TRIGGERINGS>" + NmTriggering("NmTriggering3", "NmPdu3")
+                + "</PDU-TRIGGERINGS></ETHERNET-PHYSICAL-CHANNEL></PHYSICAL-CHANNELS></ETHERNET-CLUSTER-CONDITIONAL></ETHERNET-CLUSTER-VARIANTS></ETHERNET-CLUSTER></ELEMENTS></AR-PACKAGE>");
+
+            var speed = AllObjects(library.Namespaces).OfType<ISignal>().Single(x => x.Name == "Speed");
+            Assert.Equal(new[] { "NmPdu1", "NmPdu2", "NmPdu3" }, speed.PDUMappings.Select(m => m.PDU.Name).OrderBy(n => n));
+        }
+
+        [Fact]
         public void ImportAdaptiveCreatesServiceWithEvent()
         {
             IImportResult result;

@@ -722,16 +722,15 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Common
         }
 
         /// <summary>
-        /// The mapping work below runs only when the signal was not new. As written, a newly
-        /// created signal is returned with no PDU mappings.
+        /// The signal, new or reused, is mapped to every PDU of pduSigs; mappings it already has
+        /// are found and get no second binding.
         /// </summary>
         internal ISignal MapPduSemanticSignal(string signalName, string comment, IEnumerable<IInitialValue> initValues, ISemanticDataType semDataType,
             ILibraryPart part, INamespace nsRootObjects, Dictionary<IPDU, IDataTypeField> pduSigs, string asrPath, LayerType layer)
         {
             ISignal semanticSignal;
-            var isSemSignalNew = CreateOrGetPduSemanticSignal(signalName, comment, initValues, semDataType, asrPath, nsRootObjects, layer, out semanticSignal);
+            CreateOrGetPduSemanticSignal(signalName, comment, initValues, semDataType, asrPath, nsRootObjects, layer, out semanticSignal);
 
-            if (!isSemSignalNew)
             {
                 ICOPDUMapping pduSignalMapping;
                 bool mappingExists;
