@@ -252,6 +252,39 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void SecondPressOnTheSetMarkersButtonRemovesTheSignalsMarkers()
+    {
+        using (Harness h = new Harness())
+        {
+            IMonitoredSignal item = AddSystemVariable(h, "Gear");
+            item.LegendPresenter.SimpleTriggerCondition = new SimpleTriggerConditionPresenter(SimpleTriggerCondition.CondEquals);
+            item.LegendPresenter.SimpleTriggerValue = "5";
+            h.Monitor.InitMeasurement();
+            h.Monitor.StartMeasurement();
+            Record(h, item, 2000000L, 5);
+            h.Monitor.Component.Buffer.PollData();
+            h.Monitor.StopMeasurement();
+            h.Monitor.EndMeasurement();
+
+            object legend = Legend(h);
+            Reflect.Call(legend, "mLinkLabelToggleSimpleTriggerView_LinkClicked", null, null);
+            Application.DoEvents();
+            var grid = (DataGridView)Reflect.Get(legend, "mGridControlItems");
+            DataGridViewColumn column = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Reflect.Get(legend, "colSetMarkers"));
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column.Index, 0, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 4, cell.Y + cell.Height / 2, 0);
+            Reflect.Call(grid, "OnMouseDown", click);
+            Reflect.Call(grid, "OnMouseUp", click);
+            Assert.Single(h.App.GetGlobalMarkersService().Groups);
+
+            Reflect.Call(grid, "OnMouseDown", click);
+            Reflect.Call(grid, "OnMouseUp", click);
+
+            Assert.Empty(h.App.GetGlobalMarkersService().Groups);
+        }
+    }
+
+    [Fact]
     public void LegendShowsTheCurrentValueAndSearchFindsIt()
     {
         using (Harness h = new Harness())

@@ -1364,10 +1364,9 @@ namespace JaldaNex.StateMonitor.Controls.Navigation
         }
 
         /// <summary>
-        /// Toggles trigger markers for the focused row. Any group already made for this signal is
-        /// deleted first, and a new group is then built from the buffer whenever fewer than 100
-        /// groups exist. So a second click deletes the old group and then, with that limit not
-        /// reached, creates a fresh one from the same buffer with the current condition. Nothing
+        /// Toggles trigger markers for the focused row. A group already made for this signal is
+        /// deleted and nothing else is done, so a second click removes the markers. Otherwise a
+        /// new group is built from the buffer whenever fewer than 100 groups exist. Nothing
         /// happens while a measurement runs or when no row is focused.
         /// </summary>
         private void mInPlaceEditSetMarkers_ButtonClick(object sender, ButtonPressedEventArgs e)
@@ -1401,6 +1400,7 @@ namespace JaldaNex.StateMonitor.Controls.Navigation
                         break;
                     }
                 }
+                return;
             }
 
             // max count of marker groups
