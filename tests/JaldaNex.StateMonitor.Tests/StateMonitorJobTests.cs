@@ -285,6 +285,40 @@ public class StateMonitorJobTests
     }
 
     [Fact]
+    public void BackwardReadWithoutAnIteratorKeepsTheSamplesInTimeOrder()
+    {
+        using (Harness h = new Harness())
+        {
+            IMonitoredSignal item = AddSystemVariable(h, "Gear");
+            h.Monitor.InitMeasurement();
+            h.Monitor.StartMeasurement();
+            Record(h, item, 1000000L, 2);
+            Record(h, item, 2000000L, 5);
+            h.Monitor.Component.Buffer.PollData();
+            h.Monitor.StopMeasurement();
+            h.Monitor.EndMeasurement();
+
+            JaldaNex.StateMonitor.Buffers.SamplingSet set = h.Monitor.Component.Buffer[item];
+            long[] times = set.Samplings.Select(v => v.Time).ToArray();
+            set.ReadSystemBufferData(new NoIteratorBuffer(), null, 0L, 3000000L, false, new System.ComponentModel.BackgroundWorker());
+
+            Assert.Equal(new[] { 1000000L, 2000000L }, times.Where(t => t > 0));
+            Assert.Equal(times, set.Samplings.Select(v => v.Time).ToArray());
+        }
+    }
+
+    /// <summary>
+    /// A system buffer that has no iterator for any object.
+    /// </summary>
+    private sealed class NoIteratorBuffer : IStateMonitorBuffer
+    {
+        public event EventHandler<EventArgs> ClientBufferDestroying { add { } remove { } }
+        public long GetCurrentSimulationTimeNS() { return 0L; }
+        public IValueIterator CreateSystemBufferValueIterator(IHostValueObject valueObject, long startTime, bool forward, bool includeStartValue) { return null; }
+        public IHostValueObject CreateHostValueObject(IConfiguredEvent configuredObject) { return null; }
+    }
+
+    [Fact]
     public void LegendShowsTheCurrentValueAndSearchFindsIt()
     {
         using (Harness h = new Harness())

@@ -365,10 +365,10 @@ namespace JaldaNex.StateMonitor.Buffers
                             }
                         }
                     }
+                    // Samples were collected newest first. Reversing puts them into ascending time order.
+                    mValues.Reverse();
                 }
             }
-            // Samples were collected newest first. Reversing puts them into ascending time order.
-            mValues.Reverse();
         }
 
         internal void ReadSystemBufferDataForward(IStateMonitorBuffer buffer, IHostValueObject valueObject, long tStart, long tEnd, BackgroundWorker bw)
