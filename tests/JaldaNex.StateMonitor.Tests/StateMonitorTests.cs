@@ -67,6 +67,22 @@ public class StateMonitorTests
     }
 
     [Fact]
+    public void WorldRectangleOfAVerticallyZoomedAndOffsetSectionFillsItsScreen()
+    {
+        var section = new JaldaNex.StateMonitor.Rendering.WorldSectionImpl();
+        section.WorldOffset = new JaldaNex.StateMonitor.Rendering.Point<long>(0L, -16L);
+        section.WorldHeight = 48L;
+        section.ScreenHeight = 24;
+        var canvas = new JaldaNex.StateMonitor.Rendering.Gdi.GdiCanvas(section);
+        using (var bitmap = new System.Drawing.Bitmap(section.ScreenWidth, section.ScreenHeight))
+        using (canvas.Graphics = System.Drawing.Graphics.FromImage(bitmap))
+        {
+            canvas.DrawRectangleWithoutBorder(null, section.GetWorldRectangle(), System.Drawing.Color.Red);
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), bitmap.GetPixel(50, 2).ToArgb());
+        }
+    }
+
+    [Fact]
     public void ZoomInNarrowsTheRangeAndUndoRestoresIt()
     {
         using (var h = new Harness())

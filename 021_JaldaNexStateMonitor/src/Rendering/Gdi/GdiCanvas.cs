@@ -58,7 +58,7 @@ namespace JaldaNex.StateMonitor.Rendering.Gdi
 
         private int TranslateY(long coord)
         {
-            return (int)(coord * mWorldSection.zoomFactorY - mWorldSection.worldOffset.y + mWorldSection.screenOffset.y);
+            return (int)((coord - mWorldSection.worldOffset.y) * mWorldSection.zoomFactorY + mWorldSection.screenOffset.y);
         }
 
         private System.Drawing.Rectangle Translate(Rectangle<long> r)

@@ -251,11 +251,11 @@ namespace JaldaNex.StateMonitor.Rendering.WPF
         }
 
         /// <summary>
-        /// For example, coord 200, zoomFactorY 0.5 and worldOffset.y 30 give 70.
+        /// For example, coord 200, zoomFactorY 0.5 and worldOffset.y 30 give 85.
         /// </summary>
         protected override int TranslateY(long coord)
         {
-            return (int) (coord * worldSection.zoomFactorY - worldSection.worldOffset.y);
+            return (int) ((coord - worldSection.worldOffset.y) * worldSection.zoomFactorY);
         }
         #endregion
 

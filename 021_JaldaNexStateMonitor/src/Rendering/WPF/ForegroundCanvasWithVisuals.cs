@@ -387,9 +387,9 @@ namespace JaldaNex.StateMonitor.Rendering.WPF
 
         protected override int TranslateY(long coord)
         {
-            // Here worldOffset.y is subtracted after scaling, so it is in screen units; coord 40,
-            // zoom 2, offset 30 and screen offset 5 give 55.
-            return (int)(coord * worldSection.zoomFactorY - worldSection.worldOffset.y + worldSection.screenOffset.y);
+            // As for x, worldOffset.y is subtracted before scaling; coord 40, zoom 2, offset 30
+            // and screen offset 5 give 25.
+            return (int)((coord - worldSection.worldOffset.y) * worldSection.zoomFactorY + worldSection.screenOffset.y);
         }
 
         private WinPoint ToWinPoint(Point<long> p)
