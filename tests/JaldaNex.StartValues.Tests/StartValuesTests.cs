@@ -681,5 +681,23 @@ namespace JaldaNex.StartValues.Tests
                 Assert.Equal(2, h.Rows("Comment").Count(r => r.Trim() == "first gear"));
             }
         }
+
+        [Fact]
+        public void SaveAndLoad_KeepsTheColumnWidthTheUserSet()
+        {
+            var stream = new MemoryStream();
+            using (var h = new Harness())
+            {
+                h.Tree.Columns.ColumnByFieldName("PhysValue").Width = 211;
+                ((HostStart.Afdx006.AfdxConfiguration)h.App.Configuration).Commit();
+                ConfigurationSerializer.Save(h.Controller, stream);
+            }
+            stream.Position = 0;
+            var loaded = (StartValuesController)ConfigurationSerializer.Load(stream);
+            using (var h = new Harness(loaded))
+            {
+                Assert.Equal(211, h.Tree.Columns.ColumnByFieldName("PhysValue").Width);
+            }
+        }
     }
 }

@@ -64,6 +64,10 @@ namespace JaldaNex.StartValues.GUI
 
                 mHandle = info.GetInt32("mHandle");
                 mDefaultWidth = info.GetInt32("mDefaultWidth");
+                // Init sets the width to the default width and the sort order to None, so it runs
+                // before the stored values are read. Passing -1 assigns the built-in visible index
+                // for the handle.
+                Init(mHandle, mDefaultWidth, -1);
                 mWidth = info.GetInt32("mWidth");
 
                 // Only 1.0.0 data stores the sort order as an enum; from 1.0.1 on it is read from
@@ -73,9 +77,6 @@ namespace JaldaNex.StartValues.GUI
                     // version 1.0.0
                     mSortOrder = (ColumnSortOrder)info.GetValue("mSortOrder", typeof(ColumnSortOrder));
                 }
-                // Init resets mWidth to the default width and the sort order to None, undoing the
-                // values just read. Passing -1 assigns the built-in visible index for the handle.
-                Init(mHandle, mDefaultWidth, -1);
             }
 
             // This runs after Init, so the sort order read here is kept.
