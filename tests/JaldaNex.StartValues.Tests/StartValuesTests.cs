@@ -699,5 +699,24 @@ namespace JaldaNex.StartValues.Tests
                 Assert.Equal(211, h.Tree.Columns.ColumnByFieldName("PhysValue").Width);
             }
         }
+
+        [Fact]
+        public void RowSwitchedToAVariableOfAnotherType_TakesAValueOfThatType()
+        {
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.Select(h.Node("Test::Gear"));
+                h.Tree.FocusedColumn = h.Tree.Columns.ColumnByFieldName("Name");
+                h.Tree.ShowEditor();
+                h.Tree.ActiveEditor.Text = "Test::Speed";
+                h.Tree.CloseEditor();
+                h.Idle();
+
+                h.Node("Test::Speed").SetValue("PhysValue", "2.5");
+                h.Idle();
+                h.App.StartValuesManager.MeasurementStart();
+                Assert.Equal(2.5, h.App.SystemVariables.GetSystemVariable("Test::Speed").Value);
+            }
+        }
     }
 }

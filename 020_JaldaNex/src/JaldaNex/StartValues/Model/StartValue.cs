@@ -213,10 +213,14 @@ namespace JaldaNex.StartValues.Model
                     // reset members (reset value if no configured value object)
                     if (!mIsInitialized)
                     {
-                        // Members are reset only on the first assignment; once initialized,
-                        // switching objects keeps the entered value and only refreshes image index
-                        // and unit below.
+                        // The value is reset only on the first assignment.
                         InitMembers(true);
+                    }
+                    else
+                    {
+                        // Once initialized, switching objects keeps the entered value and only
+                        // refreshes the data types, value table, initial value, image index and unit.
+                        InitMembers(false);
                     }
                     mImageIndex = ValueHelpers.GetImageIndex(value);
                     mUnit = ValueHelpers.GetUnit(value);
