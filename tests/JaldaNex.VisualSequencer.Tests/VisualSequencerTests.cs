@@ -759,6 +759,54 @@ public class VisualSequencerTests
         }
     }
 
+    /// <summary>
+    /// A member of a structured system variable as the host configures it; only its kind matters here.
+    /// </summary>
+    private sealed class SysVarMemberEvent : IConfiguredSysVarMember
+    {
+        public event EventHandler<IConfiguredValueObject.ValueObjectChangedEventArgs> ValueObjectChanged { add { } remove { } }
+        public ZenraRo.SystemVariables.IElement Member { get { return null; } }
+        public JaldaNex.ValueObjects.IMember SysVarMember { get { return null; } }
+        public ZenraRo.SystemVariables.ISystemVariable SysVar { get { return null; } }
+        public int ArrayIndex { get { return -1; } }
+        public string Namespace { get { return "Engine"; } }
+        public string SysVarName { get { return "Frame"; } }
+        public string MemberName { get { return "Data"; } }
+        public SymbolSelectionItem GetSymbolicData() { return null; }
+        public JaldaNex.ValueObjects.IValueObject GetValueObject() { return null; }
+        public IConfiguredValueObject.DBChangeResult CheckDBConnection() { return IConfiguredValueObject.DBChangeResult.Connected; }
+        public string GetNameForDisplay(IConfiguredValueObject.NameDisplay display) { return "Engine::Frame.Data"; }
+        public string GetShortenedNameForDisplay(IConfiguredValueObject.NameDisplay display, System.Drawing.Graphics g, System.Drawing.Font f, int maxWidth) { return "Engine::Frame.Data"; }
+        public IConfiguredEvent CreateOldObjectForOldPersistencyFormats() { return null; }
+        public string GetFirstTooltipLine() { return string.Empty; }
+        public string GetSecondTooltipLine() { return string.Empty; }
+        public string GetValueObjectId() { return "Engine|Frame"; }
+        public void Dispose() { }
+    }
+
+    [Fact]
+    public void RawFrameWithAVariableMemberOperand_SavedIn44Format_LoadsWithItsCanFdFlags()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            Step step = h.AddStep("Send CAN Raw Frame", "CAN2.0x100", null, "01 02 03");
+            Assert.True(step.ObjectDetailCanIsEDLEnabled);
+            Reflect.Set(step, "mOperandDetail", new SysVarMemberEvent());
+
+            var context = new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.Persistence, JaldaNex.Serialization.SerializationVersion.MakeVersion(4, 4, 0));
+            using (MemoryStream stream = new MemoryStream())
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter(new JaldaNex.Serialization.VersionSurrogate(), context).Serialize(stream, step);
+                stream.Position = 0;
+                Step loaded = (Step)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter(null, context).Deserialize(stream);
+
+                Assert.True(loaded.ObjectDetailCanIsEDLEnabled);
+                Assert.True(loaded.ObjectDetailCanIsBRSEnabled);
+            }
+        }
+    }
+
     [Fact]
     public void OptionsDialogCommentColumnSaveLoadAndHelp()
     {

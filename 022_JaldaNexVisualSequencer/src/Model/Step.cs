@@ -470,15 +470,12 @@ namespace JaldaNex.VisualSequencer.Model
                     info.AddValue("OperandDetail", null, typeof(IConfiguredEvent));
                 }
 
-                // The CAN FD flags are written under the same condition the operand detail uses.
-                // Any change here has to stay in step with the reader in the constructor, which
-                // expects these keys for every 4.4.0+ file with a CAN FD command.
-                if (((SerializationVersion)context.Context).IsGreaterOrEqualTo(4, 5, 0) || !(mOperandDetail is IConfiguredSysVarMember))
-                {
-                    info.AddValue("EDLEnabled", mObjectDetailCanIsEdlEnabled);
-                    info.AddValue("BRSEnabled", mObjectDetailCanIsBrsEnabled);
-                    info.AddValue("ESIEnabled", mObjectDetailCanIsEsiEnabled);
-                }
+                // The CAN FD flags are written for every 4.4.0+ file. Any change here has to stay in
+                // step with the reader in the constructor, which expects these keys for every 4.4.0+
+                // file with a CAN FD command.
+                info.AddValue("EDLEnabled", mObjectDetailCanIsEdlEnabled);
+                info.AddValue("BRSEnabled", mObjectDetailCanIsBrsEnabled);
+                info.AddValue("ESIEnabled", mObjectDetailCanIsEsiEnabled);
             }
 		}
 
