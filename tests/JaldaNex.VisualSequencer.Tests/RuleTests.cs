@@ -49,4 +49,19 @@ public class RuleTests
             Assert.True(h.Component.Model.GuiValidator.General.HasErrors(step, Step.Handle_Object));
         }
     }
+
+    [Fact]
+    public void SyntaxTypeRequiringACanIniOption_IsAllowedOnlyWhileTheOptionIsSet()
+    {
+        using (Harness h = new Harness())
+        {
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            document.LoadXml("<syntaxtype type=\"Hexdump\"><optionrequirement><caninioption>RawFdFrames</caninioption></optionrequirement></syntaxtype>");
+            SyntaxOptionData options = new SyntaxOptionData(h.Component);
+
+            Assert.False(new SyntaxTypeItem(h.Component, document.DocumentElement, options).IsAllowed);
+            ((HostStart.Lin.HostOptions)h.App.Options).SetSettingFileEntry(JaldaNex.IGlobalOptions.SettingFile.Application, "VisualSequencer", "RawFdFrames", "1");
+            Assert.True(new SyntaxTypeItem(h.Component, document.DocumentElement, options).IsAllowed);
+        }
+    }
 }

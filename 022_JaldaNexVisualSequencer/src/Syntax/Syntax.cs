@@ -96,7 +96,7 @@ namespace JaldaNex.VisualSequencer.Syntax
             SyntaxTypeItem item;
             foreach (XmlNode xmlNode in xmlSyntaxTypeNodes)
             {
-                item = new SyntaxTypeItem(xmlNode, optionData);
+                item = new SyntaxTypeItem(component, xmlNode, optionData);
                 // A duplicate syntax type or command name in the XML throws on Add and stops the
                 // loading of everything that follows.
                 mSyntaxTypes.Add(item.SyntaxType, item);

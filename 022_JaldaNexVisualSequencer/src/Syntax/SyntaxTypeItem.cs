@@ -21,15 +21,16 @@ namespace JaldaNex.VisualSequencer.Syntax
         /// <summary>
         /// Constructor
         /// </summary>
+        /// <param name="component">The component whose options the caninioption requirements read.</param>
         /// <param name="xmlNode">XmlNode contains the configuration of a syntax item.</param>
         /// <param name="syntaxOptionData">SyntaxOptionData</param>
-        public SyntaxTypeItem(System.Xml.XmlNode xmlNode, SyntaxOptionData syntaxOptionData)
+        public SyntaxTypeItem(VisualSequencerComponent component, System.Xml.XmlNode xmlNode, SyntaxOptionData syntaxOptionData)
         {
             mXmlNode = xmlNode;
             // Order matters. Every access option gets its default before Init overrides some of
             // them, and the requirements must be parsed before Refresh evaluates them.
             InitDefaultValues();
-            Init();
+            Init(component);
             Refresh(syntaxOptionData);
         }
 
@@ -45,7 +46,7 @@ namespace JaldaNex.VisualSequencer.Syntax
             }
         }
 
-        private void Init()
+        private void Init(VisualSequencerComponent component)
         {
             // first get and parse the type.
             System.Xml.XmlNode xmlTypeAttribute = mXmlNode.Attributes.GetNamedItem("type");
@@ -93,7 +94,7 @@ namespace JaldaNex.VisualSequencer.Syntax
                         // the caninioption option.
                         else if (xmlNode.Name.Equals("caninioption", StringComparison.OrdinalIgnoreCase))
                         {
-                            var caninioption = SyntaxOptionRequirement.GetExecModeReq(xmlNode.InnerText);
+                            var caninioption = SyntaxOptionRequirement.GetVisualSequencerOption(component, xmlNode.InnerText);
                             mOptionRequirements.Add(new SyntaxOptionRequirement(caninioption));
                         }
                     }
