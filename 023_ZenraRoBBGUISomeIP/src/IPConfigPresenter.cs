@@ -148,9 +148,8 @@ namespace ZenraRo.BBGUI.SomeIP
             if (ethernetSegmentPresenter == mEthernetSemgnetPresenter)
             {
                 mIPConfig.EthernetSegment = null;
+                mSomeIPBindingWrapper.DeleteIPConfig(IPConfig);
             }
-
-            mSomeIPBindingWrapper.DeleteIPConfig(IPConfig);
         }
 
         /// <summary>

@@ -262,8 +262,8 @@ namespace ZenraRo.BBGUI.SomeIP
             if(ethernetSegmentPresenter == mEthernetSemgnetPresenter)
             {
                 mVNEP.EthernetSegment = null;
+                mSomeIPBindingWrapper.DeleteNEP(this.NEP);
             }
-            mSomeIPBindingWrapper.DeleteNEP(this.NEP);
         }
 
         /// <summary>

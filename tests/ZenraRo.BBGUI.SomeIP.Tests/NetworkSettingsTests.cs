@@ -128,6 +128,30 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
         }
 
         [Fact]
+        public void DeletionOfASegmentNoLongerTheirsKeepsIPConfigAndMulticastNEP()
+        {
+            Form editor;
+            NetworkSettingsController controller = Controller(Open(out editor));
+            EthernetSegmentTreeListItem oldSegment = controller.CreateEthernetSegment(false);
+            EthernetSegmentPresenter segment = controller.GetEthernetSegmentPresenter(controller.CreateEthernetSegment(false));
+            IPConfigTreeListItem config = controller.CreateIPConfig(oldSegment, TreeListItemPresenter.TreeListItemType.IPv4Config);
+            NEPTreeListItem nep = controller.CreateNEP(oldSegment, TreeListItemPresenter.TreeListItemType.IPv4NEP);
+            IPConfigPresenter configPresenter = controller.GetIPConfigPresenter(config);
+            NEPPresenter nepPresenter = controller.GetNEPPresenter(nep);
+            configPresenter.EthernetSegment = segment;
+            nepPresenter.EthernetSegment = segment;
+
+            Reflect.Call(configPresenter, "mEthernetSemgnetPresenter_EthernetSegmentDeleted", controller.GetEthernetSegmentPresenter(oldSegment));
+            Reflect.Call(nepPresenter, "mEthernetSemgnetPresenter_EthernetSegmentDeleted", controller.GetEthernetSegmentPresenter(oldSegment));
+
+            Assert.Same(configPresenter, controller.GetIPConfigPresenter(config));
+            Assert.Same(segment, configPresenter.EthernetSegment);
+            Assert.Same(nepPresenter, controller.GetNEPPresenter(nep));
+            Assert.Same(segment, nepPresenter.EthernetSegment);
+            editor.Dispose();
+        }
+
+        [Fact]
         public void PropertyEditsKeepOnlyValidValues()
         {
             Form editor;
