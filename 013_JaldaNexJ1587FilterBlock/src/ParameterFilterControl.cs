@@ -1243,13 +1243,13 @@ namespace JaldaNex.J1587.FilterBlock
 
 
         /// <summary>
-        /// Every name cell shown gets "aaaa" put in front of its value.
+        /// Every name cell shown gets its value as text.
         /// </summary>
         void mGridViewPGs_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
         {
             if (e.Column == colName)
             {
-                e.DisplayText = "aaaa" + e.Value;
+                e.DisplayText = Convert.ToString(e.Value);
             }
         }
 

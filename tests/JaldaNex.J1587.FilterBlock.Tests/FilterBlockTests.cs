@@ -270,6 +270,19 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void ParameterName_IsShownAsItIs()
+    {
+        using (Harness h = new Harness())
+        {
+            PickSymbol("EngineSpeed");
+            Execute(h.Parameters, "mCmdAddFromDatabase");
+            DataGridView grid = (DataGridView)Reflect.Get(h.Parameters, "mGridControlPGs");
+            DataGridViewColumn name = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Reflect.Get(h.Parameters, "colName"));
+            Assert.Equal("EngineSpeed", grid.Rows[0].Cells[name.Index].FormattedValue);
+        }
+    }
+
+    [Fact]
     public void EnabledProperty_IsEditedWithTheYesNoBox()
     {
         using (Harness h = new Harness())
