@@ -300,6 +300,20 @@ namespace JaldaNex.MOST.SystemViewer.Tests
         }
 
         [Fact]
+        public void NodeMenu_OpensOnABoxBeyondTheNodes()
+        {
+            Start();
+            mViewer.ScanRing(true);
+            RunScans();
+            RingPanel.UpdateGUINodes(mViewer.Ring.NodesInfo.Count + 1);
+            DeviceBox box = All(RingPanel).OfType<DeviceBox>().Single(b => RingPanel.IndexOfBox(b) == mViewer.Ring.NodesInfo.Count);
+
+            box.ContextMenuStrip.Show(box, new System.Drawing.Point(5, 5));
+            Assert.True(box.ContextMenuStrip.Visible);
+            box.ContextMenuStrip.Close();
+        }
+
+        [Fact]
         public void Statistics_AreSummedPerDevice_AndReset()
         {
             Start();

@@ -1136,6 +1136,10 @@ using JaldaNex.Serialization;
             // The menu's source box is mapped to the node at the same index, which relies on boxes
             // and nodes sharing the ring order.
             int tmpIndex = mBoxesToDraw.IndexOf((DeviceBox)mNodeContextMenuStrip.SourceControl);
+            if (tmpIndex < 0 || tmpIndex >= Ring.NodesInfo.Count)
+            {
+                return;
+            }
             mCurrentContextMenuNode = Ring.NodesInfo[tmpIndex];
             UpdateContextMenuEnableStates();
         }
