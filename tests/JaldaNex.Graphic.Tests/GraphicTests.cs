@@ -273,6 +273,34 @@ public class GraphicTests
     }
 
     [Fact]
+    public void SignalRemovedFromTheLastCommonAxisOnTheSignalsPageMovesBelowItOnItsOwnAxis()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Host.Axes.Add(new LegendAxisDataNet { mAxisId = 0, mAxisName = "Speeds", mAxisCaption = "Speeds" });
+            h.Host.AddSignal("Gear", -1);
+            h.Host.Signals.ForEach(s => s.mAxisId = 0);
+            h.Host.Push();
+            string shown = null;
+            WhenShown<ConfigDialog>(dialog =>
+            {
+                SignalsYAxisPage page = FindAll(dialog).OfType<SignalsYAxisPage>().First();
+                DevExpress.XtraGrid.Views.Grid.GridView grid = (DevExpress.XtraGrid.Views.Grid.GridView)Reflect.Get(page, "mGridView");
+                grid.ClearSelection();
+                grid.SelectRow(grid.GetRowHandle(2));
+                grid.FocusedRowHandle = grid.GetRowHandle(2);
+                Reflect.Call(page, "mRemoveFromAxisMenuItem_Click", null, EventArgs.Empty);
+                SignalsYAxisDataNet data = new SignalsYAxisDataNet();
+                page.GetData(ref data);
+                shown = string.Join(" | ", data.Groups.Select(g => (g.Name == "" ? "" : g.Name + ": ") + string.Join(",", g.Signals.Select(s => s.Name))));
+                ((Button)Reflect.Get(dialog, "mCancel")).PerformClick();
+            });
+            h.Host.ShowConfigDialog();
+            Assert.Equal("Speeds: EngineSpeed,Gear | VehicleSpeed", shown);
+        }
+    }
+
+    [Fact]
     public void RangeAndActiveSetOnTheSignalsPageComeBackWhenTheDialogOpensAgain()
     {
         using (Harness h = new Harness())

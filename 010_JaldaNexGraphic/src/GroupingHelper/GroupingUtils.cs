@@ -1109,20 +1109,22 @@ namespace JaldaNex.Graphic.GroupingHelper
       }
 
       /// <summary>
-      /// The signals are detached only if a row follows the group's last row. That row's group
-      /// header becomes the drop target.
+      /// The signals are detached and placed after the group's last row. The group header of the
+      /// row that follows becomes the drop target, or the end of the list if no row follows.
       /// </summary>
       internal void DoRemoveSelectedSignalsFromGroup(ref List<GroupingPresenter> selectedSignals, int rowHandle)
       {
          int lastRowHandle = this.mPresenterHost.GetLastRowHandleInTheGroup(rowHandle);
+         this.DropTargetRowHandle = this.mPresenterHost.PresenterCount;
          if (lastRowHandle + 1 < this.mPresenterHost.PresenterCount)
          {
             this.DropTargetRowHandle = this.mPresenterHost.GetGroupHeaderHandleOfGroup(lastRowHandle + 1);
-            for (int i = 0; i < selectedSignals.Count; ++i)
-            {
-               selectedSignals[i].AxisGroup = this.mAxisList[0];
-               selectedSignals[i].RaiseMovedToSingleAxis();
-            }
+         }
+
+         for (int i = 0; i < selectedSignals.Count; ++i)
+         {
+            selectedSignals[i].AxisGroup = this.mAxisList[0];
+            selectedSignals[i].RaiseMovedToSingleAxis();
          }
 
          this.ReorderSignals(selectedSignals, ActionType.MoveGroups);
