@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using JaldaNex.Sensor.Interfaces;
+using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.I2C;
 using ZenraRo.SensorConfigurator.Source.Configuration.Psi5;
@@ -159,6 +161,25 @@ public class PageTests
             }
         }
         return count;
+    }
+
+    [Fact]
+    public void SpiChannelPageListsTheSpiHardwareChannelsAndKeepsTheAssignedOne()
+    {
+        using (var h = new Harness())
+        {
+            var hardware = h.Controller.Configuration.Hardware;
+            hardware.ResetChannels();
+            hardware.AddChannel(5, "SPI 1", HardwareInterfaceTypes.VN, new[] { SensorTypes.Spi });
+            hardware.AddChannel(7, "PSI 1", HardwareInterfaceTypes.VN, new[] { SensorTypes.ClassicPsi });
+            h.Click("mToolStripButtonAddSpi");
+            var channel = (SpiChannelConfig)h.Controller.Configuration.SpiConfig.Channels[0];
+            Assert.Equal(5, channel.HardwareChannelId);
+
+            var channels = (ComboBox)Reflect.Get(Show(h, channel), "mCbxChannels");
+            Assert.Equal(new[] { hardware.GetChannelById(-1).FullDisplayName, hardware.GetChannelById(5).FullDisplayName }, channels.Items.Cast<string>());
+            Assert.Equal(5, channel.HardwareChannelId);
+        }
     }
 
     [Fact]

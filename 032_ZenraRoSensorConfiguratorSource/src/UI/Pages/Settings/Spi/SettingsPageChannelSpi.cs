@@ -77,8 +77,8 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Spi
         {
             // Clearing first keeps repeated refreshes from adding duplicate entries.
             this.mCbxChannels.Items.Clear();
-            List<HardwareChannel> classicPsiChannels = this.mHwCfg.GetChannelsByType(JaldaNex.Sensor.Interfaces.SensorTypes.ClassicPsi);
-            foreach(HardwareChannel channel in classicPsiChannels)
+            List<HardwareChannel> spiChannels = this.mHwCfg.GetChannelsByType(JaldaNex.Sensor.Interfaces.SensorTypes.Spi);
+            foreach(HardwareChannel channel in spiChannels)
             {
                 this.mCbxChannels.Items.Add(channel.FullDisplayName);
             }
