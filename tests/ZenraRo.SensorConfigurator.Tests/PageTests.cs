@@ -128,6 +128,22 @@ public class PageTests
     }
 
     [Fact]
+    public void SentSensorPageShowsAStoredAdaptiveFrameLengthBeyondTheConstantPauseRange()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddSent");
+            SentSensorConfig sensor = ((SentChannelConfig)h.Controller.Configuration.SentConfig.Channels[0]).Sensor;
+            sensor.PauseMode = SentPauseModes.AdaptivePauseSymbolLength;
+            sensor.NumDataNibbles = 6;
+            sensor.NumPauseTicks = 900;
+            h.Controller.RefreshNavigationTree();
+            Assert.Equal(900m, ((NumericUpDown)Reflect.Get(Show(h, sensor), "mNumPauseTicks")).Value);
+            Assert.Equal(900u, sensor.NumPauseTicks);
+        }
+    }
+
+    [Fact]
     public void Psi5SignalPageShowsAStoredInitialValueBeyondTheDesignersRange()
     {
         using (var h = new Harness())

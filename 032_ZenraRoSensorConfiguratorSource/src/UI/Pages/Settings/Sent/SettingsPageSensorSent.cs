@@ -233,10 +233,12 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Sent
         public sealed override void RefreshGuiSettings()
         {
             // The order matters. The bindings push the config into the controls first. The pause
-            // range is then rebuilt from the config. UpdateEnabledStates reads the checkbox's
+            // range is then rebuilt from the config, and the bindings push again, so a value the
+            // old range cut is shown as stored. UpdateEnabledStates reads the checkbox's
             // Checked state, so it must run after the checkbox has been refreshed.
             mBindings.RefreshGuiSettings();
             OnPauseModeChanged();
+            mBindings.RefreshGuiSettings();
             UpdateEnabledStates();
         }
 
