@@ -8,6 +8,7 @@ using ZenraRo.SensorConfigurator.Source.Configuration.Psi5;
 using ZenraRo.SensorConfigurator.Source.Configuration.Sent;
 using ZenraRo.SensorConfigurator.Source.PresetManagement;
 using ZenraRo.SensorConfigurator.Source.UI.Forms;
+using ZenraRo.SensorConfigurator.Source.UI.Pages.Presets;
 using Xunit;
 
 public class DialogTests
@@ -65,6 +66,21 @@ public class DialogTests
             h.Controller.RequestNewConfiguration(true, true);
             Assert.Single(config.SentConfig.Channels);
             Assert.Single(config.AllChannels);
+        }
+    }
+
+    [Fact]
+    public void SentPresetPageShowsTheDescriptionOfTheSelectedPreset()
+    {
+        using (var form = new Form())
+        {
+            var page = new PresetPageSent();
+            form.Controls.Add(page);
+            form.Show();
+            Application.DoEvents();
+            ((ComboBox)Reflect.Get(page, "mCbxApplication")).SelectedIndex = 1;
+            Assert.Equal("A2 Sensor", ((ComboBox)Reflect.Get(page, "mCbxPreset")).SelectedItem);
+            Assert.Equal("Sent Class A2", ((TextBox)Reflect.Get(page, "mTxtDescription")).Text);
         }
     }
 

@@ -59,7 +59,7 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Presets
 
         /// <summary>
         /// Imports the whole configuration only to read its name and comment. The comment then
-        /// serves as the preset's application key.
+        /// serves as the preset's application key and as its description.
         /// </summary>
         private static PresetFileInfo GetPresetFileInfoFromResource(ResourceFile file)
         {
@@ -70,6 +70,7 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Pages.Presets
 
             info.Name = sensorConfig.Name;
             info.Comment = sensorConfig.Comment;
+            info.Description = sensorConfig.Comment;
             return info;
         }
 
