@@ -4,6 +4,7 @@ using Vector.COMdbLib;
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using JaldaNex.AFDX.IG.COMdbAccess;
 using JaldaNex.AFDX.IG.AFDXDBAdapter;
@@ -678,6 +679,7 @@ namespace JaldaNex.AFDX.IG
                 {
                     // Create the binary depending gzip stream
                     BinaryFormatter binFormatter = new BinaryFormatter();
+                    binFormatter.Binder = new AXCFileBinder();
 
                     if (append)
                     {
@@ -716,6 +718,25 @@ namespace JaldaNex.AFDX.IG
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Binds the persistor types SerializeAXC writes. Any other type in the file throws, so the
+        /// load fails without creating it.
+        /// </summary>
+        private sealed class AXCFileBinder : SerializationBinder
+        {
+            private static readonly Type[] mAXCFileTypes = { typeof(BlockConfigPersistor), typeof(AFDXPacketPersistor), typeof(FDSPersistor), typeof(FSPersistor), typeof(AFDXSignalPersistor) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type fileType = mAXCFileTypes.FirstOrDefault(type => type.FullName == typeName);
+
+                if (fileType == null)
+                    throw new SerializationException(typeName);
+
+                return fileType;
+            }
         }
 
         #endregion
