@@ -137,8 +137,9 @@ public class FilterChannel : IComparable
         ushort channelNumber = JaldaNex.ApplicationChannel.CHANNEL_WILDCARD;
         BusType busType = BusType.Unknown;
         int i = 0;
-        // Text starting with "AFDX" is Ethernet and the rest is the number; any other text leaves
-        // the bus unknown.
+        // Text starting with "AFDX" is Ethernet and text starting with "All" is the AFDX bus, as
+        // ConvertToString writes them, and the rest is the number; any other text leaves the bus
+        // unknown.
         if (String.IsNullOrEmpty(text))
         {
             busType = BusType.Unknown;
@@ -150,10 +151,9 @@ public class FilterChannel : IComparable
         }
         else if (String.CompareOrdinal("All", 0, text, 0, 3) == 0)
         {
-            busType = BusType.Unknown;
+            busType = BusType.BusType_AFDX;
             channelNumber = JaldaNex.ApplicationChannel.CHANNEL_WILDCARD;
-            // Returns early, so the "All" text leaves the current channel unchanged.
-            return;
+            i = 3;
         }
         else
         {

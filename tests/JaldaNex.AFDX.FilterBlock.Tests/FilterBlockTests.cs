@@ -384,6 +384,25 @@ public class FilterBlockTests
     }
 
     [Fact]
+    public void BagTab_ConditionOnAChannel_LoadsWithItsChannel()
+    {
+        using (Harness h = new Harness())
+        {
+            h.Block.SelectedChannel = 2;
+            BagFlagsFilterView view = (BagFlagsFilterView)Reflect.Get(h.Control, "mBagFlagsFilterView");
+            ((CheckBox)Reflect.Get(view, "mBAGMinActive")).Checked = true;
+            ((TextBox)Reflect.Get(view, "mBAGMinValue")).Text = "4";
+
+            FilterBlock loaded = Part006.SaveAndLoad(h.Block, h.App);
+
+            FlagsCondition condition = ((IList)Reflect.Get(loaded.Configuration, "FilterConditions")).OfType<FlagsCondition>().Single();
+            Assert.Equal(1u, condition.AppChannel.ChannelNumber);
+            Assert.Equal(JaldaNex.BusType.BusType_AFDX, condition.AppChannel.BusType);
+            loaded.Dispose();
+        }
+    }
+
+    [Fact]
     public void FlagsTab_FrameStatusGivesMaskAndFlags()
     {
         using (Harness h = new Harness())
