@@ -488,6 +488,24 @@ public class GeneratorJobTests
     }
 
     [Fact]
+    public void WordLabel_ChangedAndUndoneDuringAMeasurement_SendsThePayloadFromBeforeTheChange()
+    {
+        using (Harness h = new Harness())
+        {
+            h.AddRawWord();
+            byte[] before = (byte[])((byte[])Reflect.Get(h.Frame(0), "FramePayload")).Clone();
+            h.StartMeasurement();
+            h.Presenter(0).ID = "12";
+            h.Commands.Commands.Clear();
+
+            h.Click(h.View, "UndoToolStripButton");
+
+            IMessagePayloadChange change = h.Commands.Commands.OfType<IMessagePayloadChange>().Single();
+            Assert.Equal(before, change.GetPayload().GetPayload());
+        }
+    }
+
+    [Fact]
     public void Import_A429xFile_AppendsItsWords()
     {
         using (Harness h = new Harness())

@@ -142,6 +142,8 @@ namespace JaldaNex.A429.IG.Controller.GUICommands
                 throw new InvalidOperationException("GetValuesToSetInFrame() must not return null");
             }
 
+            communicator.ExecuteCommand(new ChangePayload(ItemToChange.ItemID, new CANMessagePayload(MessagePayloadBeforeChange), ItemToChange.IsValid()));
+
             // Generator commands are sent only for words with a database entry.
             if (ItemToChange.Frame.FrameDBEntry != null)
             {
