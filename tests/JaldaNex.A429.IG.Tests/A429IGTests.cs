@@ -56,6 +56,55 @@ public class A429IGTests
         File.Delete(path);
     }
 
+    /// <summary>
+    /// A database object of interface T whose members answer by name: getters and methods return what
+    /// the function gives; a ref argument is set from its out value.
+    /// </summary>
+    private class DatabaseObject<T> : System.Runtime.Remoting.Proxies.RealProxy
+    {
+        private readonly Func<string, object[], object> mAnswer;
+
+        private DatabaseObject(Func<string, object[], object> answer) : base(typeof(T))
+        {
+            mAnswer = answer;
+        }
+
+        public static T Create(Func<string, object[], object> answer)
+        {
+            return (T)new DatabaseObject<T>(answer).GetTransparentProxy();
+        }
+
+        public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage message)
+        {
+            var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)message;
+            object[] args = call.Args;
+            object result = mAnswer(call.MethodName, args);
+            return new System.Runtime.Remoting.Messaging.ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
+        }
+    }
+
+    [Fact]
+    public void SignalStartValue_WithFactorAndOffset_IsTheDefaultAsAPhysicalValue()
+    {
+        // A signal with only the raw start value 10, a factor of 2 and an offset of 1.
+        var encoding = DatabaseObject<Vector.COMdbLib.ILinearEncoding>.Create((name, args) => name == "get_Factor" ? 2.0 : 1.0);
+        var encodings = DatabaseObject<Vector.COMdbLib.ILinearEncodingAccess>.Create((name, args) => encoding);
+        var attributes = DatabaseObject<Vector.COMdbLib.IAttributeValueSet>.Create((name, args) =>
+        {
+            if ((string)args[0] != "GenSigStartValue")
+                return Vector.COMdbLib.AttributeResult.AR_NOT_FOUND;
+            args[1] = 10.0;
+            return Vector.COMdbLib.AttributeResult.AR_OK;
+        });
+        var signal = DatabaseObject<Vector.COMdbLib.ISignal>.Create((name, args) =>
+            name == "get_Attributes" ? attributes : name == "get_HasLinearEncodings" ? (object)true : encodings);
+        var mappedSignal = DatabaseObject<Vector.COMdbLib.IMappedSignal>.Create((name, args) => signal);
+        object accessor = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(sPart.GetType("JaldaNex.A429.IG.Model.Database.IntegerSignalValueAccessor"));
+        Reflect.Set(accessor, "DBSignal", mappedSignal);
+
+        Assert.Equal(21.0, Reflect.Call(accessor, "GetDefaultValueAsDouble"));
+    }
+
     private class ChannelVariables : ZenraRo.SystemVariables.ISystemVariablesValueManager
     {
         public Dictionary<string, object> Values = new Dictionary<string, object>();

@@ -142,8 +142,8 @@ namespace JaldaNex.A429.IG.Model.Database
         internal double? GetDefaultValueAsDouble()
         {
             // The precedence matches WriteDefaultValueToArray: SignalDefault first, then
-            // GenSigStartValue. Both are returned as-is, without telling which attribute supplied
-            // the value.
+            // GenSigStartValue. SignalDefault is returned as-is; GenSigStartValue is a raw value,
+            // as WriteDefaultValueToArray writes it, and is returned through the linear encoding.
             double? defaultPhysicalValue = DatabaseAttributeAccess.GetDBAttributeByName(DBSignal.Signal.Attributes,
                                                                                         "SignalDefault");
             if (defaultPhysicalValue != null)
@@ -154,6 +154,11 @@ namespace JaldaNex.A429.IG.Model.Database
                                                                                       "GenSigStartValue");
             if (startPhysicalValue != null)
             {
+                if (DBSignal.Signal.HasLinearEncodings)
+                {
+                    var linearEncoding = DBSignal.Signal.LinearEncodingAccess.GetLinearEncodingForRawValue((long)startPhysicalValue.Value);
+                    return startPhysicalValue.Value * linearEncoding.Factor + linearEncoding.Offset;
+                }
                 return startPhysicalValue;
             }
 
