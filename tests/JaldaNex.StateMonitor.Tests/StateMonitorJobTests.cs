@@ -221,7 +221,7 @@ public class StateMonitorJobTests
     }
 
     [Fact]
-    public void OnePressOnTheSetMarkersButtonBuildsTheSignalsMarkers()
+    public void SetMarkersButtonBuildsTheSignalsMarkersAndASecondPressRemovesThem()
     {
         using (Harness h = new Harness())
         {
@@ -248,38 +248,10 @@ public class StateMonitorJobTests
             Reflect.Call(grid, "OnMouseUp", click);
 
             Assert.Equal(2000000L, h.App.GetGlobalMarkersService().Groups.Single().Markers.Single().Time);
-        }
-    }
 
-    [Fact]
-    public void SecondPressOnTheSetMarkersButtonRemovesTheSignalsMarkers()
-    {
-        using (Harness h = new Harness())
-        {
-            IMonitoredSignal item = AddSystemVariable(h, "Gear");
-            item.LegendPresenter.SimpleTriggerCondition = new SimpleTriggerConditionPresenter(SimpleTriggerCondition.CondEquals);
-            item.LegendPresenter.SimpleTriggerValue = "5";
-            h.Monitor.InitMeasurement();
-            h.Monitor.StartMeasurement();
-            Record(h, item, 2000000L, 5);
-            h.Monitor.Component.Buffer.PollData();
-            h.Monitor.StopMeasurement();
-            h.Monitor.EndMeasurement();
-
-            object legend = Legend(h);
-            Reflect.Call(legend, "mLinkLabelToggleSimpleTriggerView_LinkClicked", null, null);
-            Application.DoEvents();
-            var grid = (DataGridView)Reflect.Get(legend, "mGridControlItems");
-            DataGridViewColumn column = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Reflect.Get(legend, "colSetMarkers"));
-            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column.Index, 0, false);
-            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 4, cell.Y + cell.Height / 2, 0);
+            // a second press removes them
             Reflect.Call(grid, "OnMouseDown", click);
             Reflect.Call(grid, "OnMouseUp", click);
-            Assert.Single(h.App.GetGlobalMarkersService().Groups);
-
-            Reflect.Call(grid, "OnMouseDown", click);
-            Reflect.Call(grid, "OnMouseUp", click);
-
             Assert.Empty(h.App.GetGlobalMarkersService().Groups);
         }
     }
