@@ -202,6 +202,34 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.Tests
         }
 
         [Fact]
+        public void ImportPduOfTwoIdentifiersJoinsTheEventGroupOfTheSecond()
+        {
+            // SpeedPdu is sent a second time under header 0x12348002 in SpeedGroup2, the routing
+            // group of event group 2, which a client on the same channel consumes.
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".arxml");
+            File.WriteAllText(file, File.ReadAllText(Classic)
+                .Replace("</SO-AD-ROUTING-GROUP>", "</SO-AD-ROUTING-GROUP><SO-AD-ROUTING-GROUP><SHORT-NAME>SpeedGroup2</SHORT-NAME></SO-AD-ROUTING-GROUP>")
+                .Replace("</SOCKET-CONNECTION-IPDU-IDENTIFIER>", "</SOCKET-CONNECTION-IPDU-IDENTIFIER><SOCKET-CONNECTION-IPDU-IDENTIFIER><HEADER-ID>0x12348002</HEADER-ID>"
+                    + "<PDU-TRIGGERING-REF DEST=\"PDU-TRIGGERING\">/Cluster/Eth/EthChannel/SpeedPduTriggering</PDU-TRIGGERING-REF>"
+                    + "<ROUTING-GROUP-REFS><ROUTING-GROUP-REF DEST=\"SO-AD-ROUTING-GROUP\">/Cluster/SpeedGroup2</ROUTING-GROUP-REF></ROUTING-GROUP-REFS></SOCKET-CONNECTION-IPDU-IDENTIFIER>")
+                .Replace("</SOCKET-ADDRESSS>", "<SOCKET-ADDRESS><SHORT-NAME>ClientSocket</SHORT-NAME><APPLICATION-ENDPOINT><SHORT-NAME>ClientAep</SHORT-NAME>"
+                    + "<NETWORK-ENDPOINT-REF DEST=\"NETWORK-ENDPOINT\">/Cluster/Eth/EthChannel/ServerEndpoint</NETWORK-ENDPOINT-REF><CONSUMED-SERVICE-INSTANCES><CONSUMED-SERVICE-INSTANCE>"
+                    + "<SHORT-NAME>SpeedClient</SHORT-NAME><CONSUMED-EVENT-GROUPS><CONSUMED-EVENT-GROUP><SHORT-NAME>SpeedEvents2</SHORT-NAME><EVENT-GROUP-IDENTIFIER>2</EVENT-GROUP-IDENTIFIER>"
+                    + "<ROUTING-GROUP-REFS><ROUTING-GROUP-REF DEST=\"SO-AD-ROUTING-GROUP\">/Cluster/SpeedGroup2</ROUTING-GROUP-REF></ROUTING-GROUP-REFS></CONSUMED-EVENT-GROUP></CONSUMED-EVENT-GROUPS>"
+                    + "<PROVIDED-SERVICE-INSTANCE-REF DEST=\"PROVIDED-SERVICE-INSTANCE\">/Cluster/Eth/EthChannel/ServerSocket/ServerAep/SpeedService</PROVIDED-SERVICE-INSTANCE-REF>"
+                    + "<SD-CLIENT-CONFIG><CLIENT-SERVICE-MAJOR-VERSION>1</CLIENT-SERVICE-MAJOR-VERSION></SD-CLIENT-CONFIG></CONSUMED-SERVICE-INSTANCE></CONSUMED-SERVICE-INSTANCES></APPLICATION-ENDPOINT>"
+                    + "<CONNECTOR-REF DEST=\"ETHERNET-COMMUNICATION-CONNECTOR\">/Ecus/Client/Connector</CONNECTOR-REF></SOCKET-ADDRESS></SOCKET-ADDRESSS>")
+                .Replace("</ECU-INSTANCE>", "</ECU-INSTANCE><ECU-INSTANCE><SHORT-NAME>Client</SHORT-NAME><CONNECTORS><ETHERNET-COMMUNICATION-CONNECTOR><SHORT-NAME>Connector</SHORT-NAME>"
+                    + "</ETHERNET-COMMUNICATION-CONNECTOR></CONNECTORS></ECU-INSTANCE>"));
+            IImportResult result;
+            IFunctionBusLibrary library = Import(file, out result);
+            File.Delete(file);
+
+            var eventGroup = library.ProviderInfo.OfType<ISOMEIPBinding>().Single().ServiceConfigs.Single().EventGroupConfigs.Single(g => g.EventGroupId == 2);
+            Assert.Equal("SpeedPdu", eventGroup.EventGroupPDUMembers.Single().PDU.Name);
+        }
+
+        [Fact]
         public void ImportAdaptiveCreatesServiceWithEvent()
         {
             IImportResult result;

@@ -233,8 +233,8 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
                                     servicePdus.Add(service, new List<IPdu>());
                                 }
                                 // Each PDU is created only once per service, even when several
-                                // identifiers carry it. Later identifiers are still recorded below
-                                // only when the PDU is first added.
+                                // identifiers carry it. Later identifiers are recorded in the else
+                                // branch for the PDU the first one created.
                                 if (!servicePdus[service].Contains(dsPdu))
                                 {
                                     servicePdus[service].Add(dsPdu);
@@ -269,6 +269,10 @@ namespace ZenraRo.FunctionBus.AUTOSARImporter.COM
                                     {
                                         MapPduTiming(fbPDU, dsPdu as IISignalIPdu, mapIsigToPduField, nsTimings);
                                     }
+                                }
+                                else
+                                {
+                                    scPduIDToFbPduMapping[service.PDUs.First(p => p.Name == dsPdu.ShortName)].Add(scPduID.Key);
                                 }
                             }
                         }
