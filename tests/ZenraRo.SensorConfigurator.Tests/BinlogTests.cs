@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using JaldaNex.Sensor.Interfaces;
+using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Psi5;
 using ZenraRo.SensorConfigurator.Source.UI.Forms;
 using ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Common;
@@ -53,4 +55,18 @@ public class BinlogTests
         }
     }
 
+    [Fact]
+    public void AParseThatThrowsReportsItsError()
+    {
+        string log = Path.Combine(Path.GetTempPath(), "032-failing.blf");
+        File.WriteAllLines(log, new[] { "SV ::SENSOR::SENT::Throttle::Pedal::Data" });
+        var parser = new BinlogParser(log);
+        parser.OnVariableFound += name => { throw new InvalidOperationException(name); };
+        var failed = new TaskCompletionSource<Exception>();
+        parser.OperationFailed += e => failed.SetResult(e);
+        parser.GetSensorSysvarsAsync(SensorTypes.Sent);
+
+        Assert.True(failed.Task.Wait(5000));
+        Assert.Equal("Throttle::Pedal", failed.Task.Result.Message);
+    }
 }

@@ -219,6 +219,11 @@ namespace ZenraRo.SensorConfigurator.Source.Common
         public event Action OperationComplete;
 
         /// <summary>
+        /// Called with the exception when the operation fails, in place of OperationComplete
+        /// </summary>
+        public event Action<Exception> OperationFailed;
+
+        /// <summary>
         /// Progress holder
         /// </summary>
         private int mLastReportedProgress;
@@ -286,7 +291,14 @@ namespace ZenraRo.SensorConfigurator.Source.Common
             mResults = new HashSet<string>();
             // The parse and all events run on a thread-pool thread. Handlers that touch Windows
             // Forms controls must marshal to the UI thread.
-            mTask = Task.Factory.StartNew(GetSensorSysvarsAsyncInternal);
+            mTask = Task.Factory.StartNew(GetSensorSysvarsAsyncInternal).ContinueWith(parse =>
+            {
+                // A parse that throws never reaches OperationComplete, so its error is reported here.
+                if (parse.IsFaulted && OperationFailed != null && !mCancel)
+                {
+                    OperationFailed(parse.Exception.InnerException);
+                }
+            });
         }
         #endregion Public Methods
 

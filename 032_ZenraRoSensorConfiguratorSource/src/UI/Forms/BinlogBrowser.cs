@@ -50,6 +50,7 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Forms
       mParser.ProgressChanged += OnProgressChanged;
       mParser.OnVariableFound += OnVariableFound;
       mParser.OperationComplete += OnOperationComplete;
+      mParser.OperationFailed += OnOperationFailed;
       mParser.GetSensorSysvarsAsync(mProtocolType);
     }
 
@@ -74,6 +75,7 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Forms
         mParser.ProgressChanged -= OnProgressChanged;
         mParser.OnVariableFound -= OnVariableFound;
         mParser.OperationComplete -= OnOperationComplete;
+        mParser.OperationFailed -= OnOperationFailed;
         mParser.Cancel();
       }
     }
@@ -111,6 +113,15 @@ namespace ZenraRo.SensorConfigurator.Source.UI.Forms
     private void OnOperationComplete()
     {
       this.UIThreadInvoke(HandleScanComplete);
+    }
+
+    private void OnOperationFailed(Exception exception)
+    {
+      this.UIThreadInvoke(() =>
+                                 {
+                                   MessageBox.Show(exception.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                   Close();
+                                 });
     }
 
     private void OnProgressChanged(int progress)
