@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using JaldaNex.Sensor.Interfaces;
+using ZenraRo.SensorConfigurator.Resources.Strings;
 using ZenraRo.SensorConfigurator.Source.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.Common;
 using ZenraRo.SensorConfigurator.Source.Configuration.I2C;
@@ -11,6 +12,7 @@ using ZenraRo.SensorConfigurator.Source.Configuration.Sent;
 using ZenraRo.SensorConfigurator.Source.Configuration.Spi;
 using ZenraRo.SensorConfigurator.Source.UI.Forms;
 using ZenraRo.SensorConfigurator.Source.UI.Pages.Settings.Common;
+using ZenraRo.SensorConfigurator.Source.Validation;
 using ZenraRo.SensorConfigurator.Source.VectorGraphics.Common;
 using Xunit;
 
@@ -124,6 +126,21 @@ public class PageTests
             signal.InitialValue = 300000;
             h.Controller.RefreshNavigationTree();
             Assert.Equal(300000m, ((NumericUpDown)Reflect.Get(Show(h, signal), "mNumInitValue")).Value);
+        }
+    }
+
+    [Fact]
+    public void SentSignalPutInTheStatusRegionOnItsPageIsCheckedAgainstTheStatusNibble()
+    {
+        using (var h = new Harness())
+        {
+            h.Click("mToolStripButtonAddSent");
+            SentSignalConfig signal = ((SentChannelConfig)h.Controller.Configuration.SentConfig.Channels[0]).Sensor.AddSignal();
+            h.Controller.RefreshNavigationTree();
+            ((ComboBox)Reflect.Get(Show(h, signal), "mCbxDataRegion")).SelectedIndex = 1;
+            signal.Offset = 3;   // the page limits the length to the status nibble's 4 bits
+            Assert.Contains(ConfigValidator.Instance.Validate(h.Controller.Configuration), i => i.AffectedItem == signal
+                && i.Description == LocalizedStrings.ErrorSignalExceedsStatusNibble);
         }
     }
 

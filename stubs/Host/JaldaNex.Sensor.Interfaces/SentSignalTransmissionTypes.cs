@@ -3,12 +3,13 @@ namespace JaldaNex.Sensor.Interfaces
 {
     public enum SentSignalTransmissionTypes
     {
+        // The part names each region twice; the signal page's list (data, status, serial) picks by index.
         Nibble,
-        DataNibbleSignal,
-        StatusNibbleSignal,
+        DataNibbleSignal = Nibble,
         Status,
+        StatusNibbleSignal = Status,
         Serial,
-        SerialMessage,
+        SerialMessage = Serial,
         LSM,
     }
 }
