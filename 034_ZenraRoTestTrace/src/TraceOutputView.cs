@@ -254,9 +254,9 @@ namespace ZenraRo.TestTrace
                 case NavigationOption.Cancel:
                     return NavigatonTarget.eCancel;
                 case NavigationOption.GoDownHalfScreen:
-                    return NavigatonTarget.eMoveUp50;
-                case NavigationOption.GoUpHalfScreen:
                     return NavigatonTarget.eMoveDown50;
+                case NavigationOption.GoUpHalfScreen:
+                    return NavigatonTarget.eMoveUp50;
                 case NavigationOption.NewestEvent:
                     return NavigatonTarget.eNewestEvent;
                 case NavigationOption.OldestEvent:

@@ -130,6 +130,23 @@ public class TestTraceTests
     }
 
     [Fact]
+    public void HistoryNavigator_UpHalfScreen_SelectsAnEarlierRow()
+    {
+        using (Harness h = new Harness())
+        {
+            for (int i = 0; i < 6; i++)
+                h.Native.AddTestCase();
+            Harness.Pump();
+            NavigatorControl navigator = h.Find<NavigatorControl>(h.View, "mBufferNavigator");
+            navigator.Navigate(NavigationOption.NewestEvent, navigator.MainBufferNewestTimeStampNS);
+
+            navigator.Navigate(NavigationOption.GoUpHalfScreen, navigator.MainBufferNewestTimeStampNS);
+
+            Assert.True(h.Native.ShownRows.IndexOf(h.Native.MainView.SelectedRow) < h.Native.ShownRows.Count - 1);
+        }
+    }
+
+    [Fact]
     public void ConfigurationDialog_GeneralPage_SwitchesToRelativeTime()
     {
         using (Harness h = new Harness())
