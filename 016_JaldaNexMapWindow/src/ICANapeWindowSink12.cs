@@ -84,10 +84,11 @@ namespace JaldaNex.MapWindow
             int col);
 
         /// <summary>
-        /// Generic List is not a COM type, so marshalling this call needs care.
+        /// The display handles travel as a VARIANT holding an array of uint, like the other lists
+        /// of this sink.
         /// </summary>
         void BeginDrag(
-            System.Collections.Generic.List<uint> displayHandles);
+            [MarshalAs(UnmanagedType.Struct)] object displayHandles);
 
         void GetColor(
             uint objectHandle,

@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Drawing;
@@ -54,6 +57,31 @@ namespace JaldaNex.MapWindow.Tests
             simulation.RemoveAddress(Car);
 
             Assert.False(simulation.ContainsObject(Car));
+        }
+
+        private delegate int QueryInterface(IntPtr self, ref Guid iid, out IntPtr sink);
+        private delegate int SinkCall(IntPtr self, IntPtr arg);
+
+        [Fact]
+        public void BeginDragHandsTheDisplayHandlesToTheSink()
+        {
+            // A native sink whose every slot answers S_OK; slot 13 is BeginDrag.
+            bool dragged = false;
+            QueryInterface query = (IntPtr self, ref Guid iid, out IntPtr sink) => { sink = self; return 0; };
+            SinkCall other = (self, arg) => 0, beginDrag = (self, arg) => { dragged = true; return 0; };
+            IntPtr[] slots = Enumerable.Repeat(Marshal.GetFunctionPointerForDelegate(other), 14).ToArray();
+            slots[0] = Marshal.GetFunctionPointerForDelegate(query);
+            slots[13] = Marshal.GetFunctionPointerForDelegate(beginDrag);
+            IntPtr vtable = Marshal.AllocHGlobal(IntPtr.Size * slots.Length), native = Marshal.AllocHGlobal(IntPtr.Size);
+            Marshal.Copy(slots, 0, vtable, slots.Length);
+            Marshal.WriteIntPtr(native, vtable);
+            var sinkObject = (ICANapeWindowSink12)Marshal.GetObjectForIUnknown(native);
+
+            sinkObject.BeginDrag(new uint[] { 3, 4 });
+
+            Marshal.ReleaseComObject(sinkObject);
+            GC.KeepAlive(query); GC.KeepAlive(other); GC.KeepAlive(beginDrag);
+            Assert.True(dragged);
         }
 
         [Fact]
