@@ -658,4 +658,18 @@ public class ManualGUITests
             Assert.True(state.RelaySwapBusBar1A);
         }
     }
+
+    [Fact]
+    public void RS232Console_ClosedByTheWindowCloseBoxClosesTheSerialChannel()
+    {
+        var functions = new VtsFunctions035(new VtsSysvars035());
+        using (var console = new RS232Console("M1_Ch1", 0, functions))
+        {
+            console.Show();
+            Reflect.Get<Button>(console, "btnConnect").PerformClick();
+            // the close box closes the form without its Close button or Escape
+            console.Close();
+            Assert.Equal("SerialClose M1_Ch1", functions.Calls.Last());
+        }
+    }
 }

@@ -92,10 +92,14 @@ namespace ZenraRo.VTSystem.ManualGUI.Forms
         /// </summary>
         private void Quit()
         {
-            // The serial channel is closed before the form closes, whether the user clicks Close
-            // or presses Escape.
-            mVtsInterface.SerialClose(mChannelName);
+            // The serial channel is closed as the form closes (RS232Console_FormClosed), whether
+            // the user clicks Close, presses Escape or uses the window's close box.
             Close();
+        }
+
+        private void RS232Console_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            mVtsInterface.SerialClose(mChannelName);
         }
 
         private void RS232Console_KeyDown(object sender, KeyEventArgs e)
@@ -484,6 +488,7 @@ namespace ZenraRo.VTSystem.ManualGUI.Forms
             ShowInTaskbar = false;
             SizeGripStyle = SizeGripStyle.Show;
             KeyDown += new KeyEventHandler(RS232Console_KeyDown);
+            FormClosed += new FormClosedEventHandler(RS232Console_FormClosed);
             pnlLog.ResumeLayout(false);
             pnlInput.ResumeLayout(false);
             pnlInput.PerformLayout();
