@@ -506,9 +506,8 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                     if (channelState != null)
                     {
                         channelState.LoadedWFVoltage = "";
+                        ChannelService.SetChannelStateModified(channelState.Name, true);
                     }
-
-                    ChannelService.SetChannelStateModified(channelState.Name, true);
 
                     mLlWfVoltage.Control.Text = SidebarStrings.None;
                 }
@@ -548,9 +547,8 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                     if (channelState != null)
                     {
                         channelState.LoadedWFResistance = "";
+                        ChannelService.SetChannelStateModified(channelState.Name, true);
                     }
-
-                    ChannelService.SetChannelStateModified(channelState.Name, true);
 
                     mLlWfResistance.Control.Text = SidebarStrings.None;
                 }

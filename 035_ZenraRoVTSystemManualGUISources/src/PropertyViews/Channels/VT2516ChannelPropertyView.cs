@@ -291,8 +291,8 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                     IVT2516ChannelState chState = ChannelService.GetChannelState(Name) as IVT2516ChannelState;
                     if (chState != null) {
                         chState.LoadedWFBitstream = "";
+                        ChannelService.SetChannelStateModified(chState.Name, true);
                     }
-                    ChannelService.SetChannelStateModified(chState.Name, true);
                     // The label is reset here because UpdateSpecificChannelState ignores an empty
                     // path and would leave the old file name showing.
                     mLlWfBitstream.Control.Text = SidebarStrings.None;

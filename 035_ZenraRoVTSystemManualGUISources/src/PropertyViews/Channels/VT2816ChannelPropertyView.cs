@@ -362,8 +362,8 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                     if (iVT2816ChannelState != null)
                     {
                         iVT2816ChannelState.LoadedWFVoltage = "";
+                        ChannelService.SetChannelStateModified(iVT2816ChannelState.Name, true);
                     }
-                    ChannelService.SetChannelStateModified(iVT2816ChannelState.Name, true);
                     mLWfVoltage.Control.Text = SidebarStrings.None;
                 }
             }

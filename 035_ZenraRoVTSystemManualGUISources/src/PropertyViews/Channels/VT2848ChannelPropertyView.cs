@@ -266,8 +266,8 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
           if (vt2848State != null)
           {
             vt2848State.LoadedWFBitstream = "";
+            ChannelService.SetChannelStateModified(vt2848State.Name, true);
           }
-          ChannelService.SetChannelStateModified(vt2848State.Name, true);
           mLlWfBitstream.Control.Text = SidebarStrings.None;
         }
       }

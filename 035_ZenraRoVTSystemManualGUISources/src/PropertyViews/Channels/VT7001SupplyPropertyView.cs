@@ -240,9 +240,8 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.PropertyViews.Channels
                     if (chState != null)
                     {
                         chState.LoadedWFVoltage = "";
+                        ChannelService.SetChannelStateModified(chState.Name, true);
                     }
-                    // chState is dereferenced here even when the cast above gave null.
-                    ChannelService.SetChannelStateModified(chState.Name, true);
                     mLlFile.Control.Text = SidebarStrings.None;
                 }
             }
