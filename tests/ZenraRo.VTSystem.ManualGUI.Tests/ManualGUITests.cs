@@ -672,4 +672,23 @@ public class ManualGUITests
             Assert.Equal("SerialClose M1_Ch1", functions.Calls.Last());
         }
     }
+
+    [Fact]
+    public void Schematic_VT2820RowWiresEndAtItsWidth()
+    {
+        var module = new VTModuleInfo("M3_VT2820", ModuleType.VT2820, new List<VTChannelInfo>(), null, "", true, false);
+        var schematic = new ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Modules.VT2820ModuleSchematic(
+            new ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.ModuleSchematicsConfig { ModuleInfo = module });
+        using (var bitmap = new System.Drawing.Bitmap(760, 500))
+        using (var g = System.Drawing.Graphics.FromImage(bitmap))
+        {
+            g.Clear(System.Drawing.Color.White);
+            // the schematic is drawn round its centre, so its 720 wide box starts at x 0
+            g.TranslateTransform(360, 250);
+            schematic.Draw(new ZenraRo.VTSystem.ManualGUI.Sources.Drawing.GraphicsWrapperGDI(g));
+            Assert.NotEqual(-1, bitmap.GetPixel(700, 271).ToArgb());
+            Assert.Equal(-1, bitmap.GetPixel(735, 271).ToArgb());
+            Assert.Equal(-1, bitmap.GetPixel(735, 322).ToArgb());
+        }
+    }
 }

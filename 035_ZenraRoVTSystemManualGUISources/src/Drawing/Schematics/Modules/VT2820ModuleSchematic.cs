@@ -84,8 +84,8 @@ namespace ZenraRo.VTSystem.ManualGUI.Sources.Drawing.Schematics.Modules
             // The solid wire on the upper row stops at 452, where the dashed segment starts, and
             // starts again at 530, just before the dashed segment ends at 531.
             SingletonBase<SchematicDrawingToolbox>.Instance.DrawLine(g, 229, 271, 485 - 33, 271);
-            SingletonBase<SchematicDrawingToolbox>.Instance.DrawLine(g, 530, 271, 743, 271);
-            SingletonBase<SchematicDrawingToolbox>.Instance.DrawLine(g, 555, 322, 745, 322);
+            SingletonBase<SchematicDrawingToolbox>.Instance.DrawLine(g, 530, 271, 720, 271);
+            SingletonBase<SchematicDrawingToolbox>.Instance.DrawLine(g, 555, 322, 720, 322);
             SingletonBase<SchematicDrawingToolbox>.Instance.DrawLine(g, 197, 322, 507 - 33, 322);
 
             // Bus bar b drops at x 198 to the lower row at y 322, and bus bar a drops at x 229 to
