@@ -334,6 +334,22 @@ namespace JaldaNex.MOST.SystemViewer.Tests
         }
 
         [Fact]
+        public void ClickingAnUnlistedDevice_ShowsNoOtherDevicesStatistic()
+        {
+            Start();
+            mViewer.ScanRing(true);
+            RunScans();
+            mViewer.UpdateDeviceStatistic(new JaldaNex.MOST.DeviceStatistic { NodeAddress = 0x102, CtrlTxFrames = 3 });
+            DeviceBox box = All(RingPanel).OfType<DeviceBox>().Single(b => RingPanel.IndexOfBox(b) == 1);
+
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+
+            Assert.Null(All(mViewer.Window).OfType<ComboBox>().Single().SelectedItem);
+            Assert.Equal(0, mViewer.CurrentDeviceStatistic.CtrlTxFramesTotal);
+        }
+
+        [Fact]
         public void StatusBar_ShowsChannelAndSpy()
         {
             mChannel.CtrlSpy = true;

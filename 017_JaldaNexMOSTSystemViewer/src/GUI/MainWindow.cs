@@ -473,8 +473,8 @@ namespace JaldaNex.MOST.SystemViewer.GUI
                         int itemIdx = mComboBox_Statistic_Device.FindString("0x" + addr.ToString("X"));
                         if (itemIdx < 0)
                         {
-                            mComboBox_Statistic_Device.Items.Add("0x" + addr.ToString("X"));
-                            mComboBox_Statistic_Device.SelectedIndex = mComboBox_Statistic_Device.Items.Count - 1;
+                            itemIdx = mComboBox_Statistic_Device.Items.Add("0x" + addr.ToString("X"));
+                            mComboBox_Statistic_Device.SelectedIndex = itemIdx;
                         }
                         else
                         {
