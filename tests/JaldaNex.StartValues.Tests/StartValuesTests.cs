@@ -116,6 +116,25 @@ namespace JaldaNex.StartValues.Tests
         }
 
         [Fact]
+        public void SaveAndLoad_KeepsAHexRawValueWiderThan32Bits()
+        {
+            var stream = new MemoryStream();
+            using (var h = WithSymbols("Test::Gear"))
+            {
+                h.Node("Test::Gear").SetValue("RawValue", "0x100000000");
+                h.Idle();
+                ((HostStart.Afdx006.AfdxConfiguration)h.App.Configuration).Commit();
+                ConfigurationSerializer.Save(h.Controller, stream);
+            }
+            stream.Position = 0;
+            var loaded = (StartValuesController)ConfigurationSerializer.Load(stream);
+            using (var h = new Harness(loaded))
+            {
+                Assert.Equal("0x100000000", h.Node("Test::Gear").GetDisplayText("RawValue"));
+            }
+        }
+
+        [Fact]
         public void Help_And_Options()
         {
             using (var h = new Harness())

@@ -612,8 +612,8 @@ namespace JaldaNex.StartValues.Model
             info.AddValue("StartValueComment", ValueHelpers.SerializeString(mComment));
                       
             // Hex text is written in decimal form under "RawValueString" for readers before 1.0.4,
-            // with the hex text kept separately. If parsing fails, no "RawValueString" entry is
-            // written.
+            // with the hex text kept separately. If parsing fails, the hex text is written there
+            // too.
             if (ValueHelpers.IsHexadecimalNumber(mRawValueString))
             {
                 object tmpValue;
@@ -627,6 +627,10 @@ namespace JaldaNex.StartValues.Model
                         string tmpValueString = ValueHelpers.ToString(tmpValue);
                         info.AddValue("RawValueString", ValueHelpers.SerializeString(tmpValueString));
                     }
+                    else
+                    {
+                        info.AddValue("RawValueString", ValueHelpers.SerializeString(mRawValueString));
+                    }
                 
                 }
                 else //Single Value
@@ -635,6 +639,10 @@ namespace JaldaNex.StartValues.Model
                     {
                         string tmpValueString = ValueHelpers.ToString(tmpValue);
                         info.AddValue("RawValueString", ValueHelpers.SerializeString(tmpValueString));
+                    }
+                    else
+                    {
+                        info.AddValue("RawValueString", ValueHelpers.SerializeString(mRawValueString));
                     }
                     
                 }
