@@ -262,7 +262,7 @@ namespace JaldaNex.StartValues.Model
             
             // case: sysvar/envvar string or byte array
             // (there is no difference in value type -> use raw type)
-            if (ValueHelpers.IsSignal(mConfiguredValueObject, ref rawValueType, ref valueType))
+            if (!ValueHelpers.IsSignal(mConfiguredValueObject, ref rawValueType, ref valueType))
             {
                 if ((rawValueType == typeof(string)) || (rawValueType == typeof(byte[])))
                 {
