@@ -446,10 +446,12 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             Assert.Equal(2, mComponent.GetChannelMappingProvider().ChannelMappings.Single().DestinationChannel);
         }
 
-        [Fact]
-        public void TheCreatorOfALogNamesTheHostByItsPlaceholder()
+        [Theory]
+        [InlineData("11.0.1")]
+        [InlineData("11.0.1 SP2")]
+        public void TheCreatorOfALogNamesTheHostByItsPlaceholder(string version)
         {
-            File.WriteAllText(Path("v.asc"), "date Wed Jul 26 09:41:18.151 am 2017\n// version 11.0.1\n   0.010000 1  100  Rx   d 1 01\n");
+            File.WriteAllText(Path("v.asc"), "date Wed Jul 26 09:41:18.151 am 2017\n// version " + version + "\n   0.010000 1  100  Rx   d 1 01\n");
             Run(ViewModel.AddOfflineSourcesCommand, new[] { Path("v.asc") });
             IOfflineSourceViewModel row = ViewModel.OfflineSources.Single();
             Pump(() => row.Metadata != null);

@@ -456,9 +456,9 @@ namespace JaldaNex.OfflineMode.GUI.Metadata
             var result = new Version(0, 0, 0);
             if (!string.IsNullOrEmpty(versionString))
             {
-                // Version.Parse throws on text it cannot read, for example a version followed by a
-                // build label, so such a header makes the whole metadata query fail.
-                result = Version.Parse(versionString);
+                // Only the number is read: a version followed by a build label, for example
+                // "11.0.1 SP2", gives 11.0.1.
+                result = Version.Parse(versionString.Trim().Split(' ')[0]);
             }
 
             return result;
