@@ -760,6 +760,52 @@ public class VisualSequencerTests
     }
 
     /// <summary>
+    /// The host's configured events with a CAN FD database message (frame format 14) whose bit rate switch
+    /// attribute CANFD_BRS defaults to off.
+    /// </summary>
+    private sealed class CanFdMessageFactory : SequencerEventFactory
+    {
+        private sealed class Message : Vector.COMdbLib.DbcFrame, Vector.COMdbLib.ICANFDSupport, IConfiguredFrameOrPDU
+        {
+            private readonly SymbolSelectionItem mSymbol;
+
+            public Message(SymbolSelectionItem symbol, Vector.COMdbLib.IAttributeAccess attributes)
+                : base(symbol.Name, 0x100, attributes)
+            {
+                mSymbol = symbol;
+            }
+
+            public SymbolSelectionItem GetSymbolicData() { return mSymbol; }
+            public Vector.COMdbLib.IFrameOrPDU GetFrameOrPDU() { return this; }
+            public string NetworkName { get { return mSymbol.NetworkName; } }
+            public void Dispose() { }
+        }
+
+        public override IConfiguredEvent Create(SymbolSelectionItem symbolicData)
+        {
+            var definitions = new System.Collections.Generic.Dictionary<string, Vector.COMdbLib.DbcAttributeDefinition>();
+            definitions["VFrameFormat"] = new Vector.COMdbLib.DbcAttributeDefinition("VFrameFormat", Vector.COMdbLib.COMdbLibObjectType.aotMessage) { Default = "14" };
+            definitions["CANFD_BRS"] = new Vector.COMdbLib.DbcAttributeDefinition("CANFD_BRS", Vector.COMdbLib.COMdbLibObjectType.aotMessage) { Default = "0" };
+            return new Message(symbolicData, new Vector.COMdbLib.DbcAttributes(definitions, Vector.COMdbLib.COMdbLibObjectType.aotMessage));
+        }
+    }
+
+    [Fact]
+    public void CanFdMessageWithBitRateSwitchOff_IsSentWithEdlButWithoutBrs()
+    {
+        using (Harness h = new Harness())
+        {
+            h.App.IsCANoePex = false;
+            Reflect.Set(h.App, "EventFactory", new CanFdMessageFactory());
+            Step step = h.AddStep("Send CAN Frame", null, null, null);
+            step.ObjectSymbolItem = new SymbolSelectionItem { ItemType = SymbolItemType.Message, BusType = BusType.CAN, Name = "EngineData", MessageName = "EngineData", NetworkName = "CAN1" };
+
+            Assert.True(step.ObjectDetailCanIsEDLEnabled);
+            Assert.False(step.ObjectDetailCanIsBRSEnabled);
+        }
+    }
+
+    /// <summary>
     /// A member of a structured system variable as the host configures it; only its kind matters here.
     /// </summary>
     private sealed class SysVarMemberEvent : IConfiguredSysVarMember

@@ -1991,7 +1991,7 @@ namespace JaldaNex.VisualSequencer.Model
                             // messages where XLCAN_BRS is set to XL_CAN_TXMSG_FLAG_BRS are allowed to send bitrate switch
                             if (message.Attributes.GetNumberValue("CANFD_BRS", ref symbolPropValue) == AttributeResult.AttributeResult_SUCCESS)
                             {
-                                mObjectDetailCanIsBrsEnabled = true;
+                                mObjectDetailCanIsBrsEnabled = symbolPropValue == 1;
                             }
                         }
                         else
