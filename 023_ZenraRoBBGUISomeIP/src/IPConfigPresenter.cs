@@ -349,7 +349,10 @@ namespace ZenraRo.BBGUI.SomeIP
         {
             // Unsubscribing before raising IPConfigDeleted stops later segment deletions from
             // reaching this presenter.
-            mEthernetSemgnetPresenter.EthernetSegmentDeleted -= new EthernetSegmentPresenter.EthernetSegmentDeletedHandler(mEthernetSemgnetPresenter_EthernetSegmentDeleted);
+            if (mEthernetSemgnetPresenter != null)
+            {
+                mEthernetSemgnetPresenter.EthernetSegmentDeleted -= new EthernetSegmentPresenter.EthernetSegmentDeletedHandler(mEthernetSemgnetPresenter_EthernetSegmentDeleted);
+            }
 
             if (IPConfigDeleted != null)
             {

@@ -128,6 +128,19 @@ namespace ZenraRo.BBGUI.SomeIP.Tests
         }
 
         [Fact]
+        public void AnIPConfigWithoutASegmentCanBeDeleted()
+        {
+            Form editor;
+            NetworkSettingsController controller = Controller(Open(out editor));
+            IPConfigTreeListItem config = controller.CreateIPConfig(controller.CreateEthernetSegment(false), TreeListItemPresenter.TreeListItemType.IPv4Config);
+            controller.GetIPConfigPresenter(config).EthernetSegment = null;
+
+            Assert.True(controller.DeleteIPConfig(config));
+            Assert.Null(controller.GetIPConfigPresenter(config));
+            editor.Dispose();
+        }
+
+        [Fact]
         public void DeletionOfASegmentNoLongerTheirsKeepsIPConfigAndMulticastNEP()
         {
             Form editor;
