@@ -819,6 +819,22 @@ public class XcpConfiguratorJobTests
     }
 
     [Fact]
+    public void ResetBringsANumericalExtendedSettingBackToItsDefault()
+    {
+        using (var h = Open())
+        {
+            VDevice device = h.AddCanDevice();
+            var numerical = new ZenraRo.XCPConfigurator.Model.VXcpExtSettingsNumerical("MaxBusLoad", "Bus load limit", 50);
+            device.Data.ExtendedSettings.Add(numerical);
+            numerical.Value = 80;
+            h.SelectDevice(device);
+            h.Click("mBtnReset");
+
+            Assert.Equal(50, numerical.Value);
+        }
+    }
+
+    [Fact]
     public void SaveAndLoadWithTheHostConfiguration()
     {
         using (var h = Open())

@@ -78,15 +78,21 @@ namespace ZenraRo.XCPConfigurator.Views.DeviceView.General
 
         public void Reset()
         {
-            // Only collection settings are reset here; numerical settings are left as they are.
+            // Collection and numerical settings are reset here, as IsDefault checks both.
             foreach (IXcpExtSettings xs in mDevice.Data.ExtendedSettings)
             {
                 if (xs is Model.VXcpExtSettingsCollection)
                 {
                     Model.VXcpExtSettingsCollection collection = (Model.VXcpExtSettingsCollection)xs;
                     collection.Reset();
-                    // The project is marked changed once per collection reset, even if it already
+                    // The project is marked changed once per setting reset, even if it already
                     // held its default.
+                    VCallbackProvider.Instance.SetDirty();
+                }
+                if (xs is Model.VXcpExtSettingsNumerical)
+                {
+                    Model.VXcpExtSettingsNumerical numerical = (Model.VXcpExtSettingsNumerical)xs;
+                    numerical.Reset();
                     VCallbackProvider.Instance.SetDirty();
                 }
             }
