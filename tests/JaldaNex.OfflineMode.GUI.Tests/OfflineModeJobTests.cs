@@ -446,6 +446,32 @@ namespace JaldaNex.OfflineMode.GUI.Tests
             Assert.Equal(2, mComponent.GetChannelMappingProvider().ChannelMappings.Single().DestinationChannel);
         }
 
+        [Fact]
+        public void TheMappingGridsMenuShowsItsTextsAndRemovesTheFocusedMappingThenAll()
+        {
+            var captions = new List<string>();
+            var counts = new List<int>();
+            InConfigDialog(mComponent, dialog =>
+            {
+                ChannelMappingConfigView mappings = dialog.EmbeddedViews.OfType<ChannelMappingConfigView>().Single();
+                var viewModel = (ChannelMappingConfigViewModel)mappings.DataContext;
+                viewModel.AddNewMappingCommand.Execute(null);
+                viewModel.AddNewMappingCommand.Execute(null);
+                var menu = Reflect.Get<ChannelMappingContextMenu>(mappings, "mContextMenu");
+                menu.Init(null);
+                ContextMenuStrip strip = menu.CreateContextMenuStrip();
+                captions.AddRange(strip.Items.Cast<ToolStripItem>().Select(item => item.Text));
+                foreach (ToolStripItem item in strip.Items)
+                {
+                    item.PerformClick();
+                    counts.Add(viewModel.ChannelMappings.Count);
+                }
+            });
+
+            Assert.Equal(new[] { Resources.Texts.RemoveChannelMappingMenuItem, Resources.Texts.RemoveAllChannelMappingsMenuItem }, captions);
+            Assert.Equal(new[] { 1, 0 }, counts);
+        }
+
         [Theory]
         [InlineData("11.0.1")]
         [InlineData("11.0.1 SP2")]

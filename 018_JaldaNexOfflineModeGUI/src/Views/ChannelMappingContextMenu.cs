@@ -7,18 +7,6 @@ using Vector.WinFormsMvvm;
 namespace JaldaNex.OfflineMode.GUI.Views
 {   
     /// <summary>
-    /// Describes the keys (IDs) of all possible menu items of this type
-    /// </summary>
-    internal enum ChannelMappingContextMenuItemKey
-    {
-        /// <summary>
-        /// The order of these keys is the order the items are added to the menu in CreateItems.
-        /// </summary>
-        RemoveMapping,
-        RemoveAllMappings
-    }
-
-    /// <summary>
     /// Class to provide the context menu to the channel mapping grid control.
     /// </summary>
     internal class ChannelMappingContextMenu : GridContextMenuBase<ChannelMappingContextMenuItemKey>
